@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -850,6 +851,675 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Matches(@"WHERE ULOM_ID=@ULOM_ID @ULOM_ID=4[^\n]*@ULOM_Layout_Code=Grid", sql);
             Assert.Matches(@"INSERT INTO \S*UCP_layout_Override_Mapping[^\n]*@ULOM_Template_Id=12[^\n]*@ULOM_Layout_Code=Wide", sql);
+        }
+    
+
+        [Fact]
+        public void LayoutDesign_Get_UDFLayoutData_ReadsTheGridFieldsForAResponse_ElseTheLaidOutFields()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Field_Name,Display_Name,UCIF_Active_YN,UCIF_Misc1", "Ntl,Notional,Y,Grid", "Bk,Book,Y,Tab");
+            _b.Rows("UDF_META_DATA", "Sr_No:bigint,Display_Name,Field_Name,Template_ID", "4,Strike Level,Strike,12", "5,Cap Level,Cap,13");
+            Assert.Contains("Display_Name>Notional<", Layout("Get_UDFLayoutData", "<templateID>12</templateID><MarketClient>MARKET</MarketClient><sApplicationtype>RESPONSE</sApplicationtype><UDFsearch></UDFsearch>"));
+            Assert.Matches(@"from \S*UCP_Intersection_Field_Master[^\n]*AND UCIF_Misc1='Grid'\)[^\n]*where UCGM_Template_Id='12' and UCGM_Active_YN='Y'", _b.SqlOutput);
+
+            string fields = Layout("Get_UDFLayoutData", "<templateID>12</templateID><MarketClient></MarketClient><sApplicationtype>Web</sApplicationtype><UDFsearch>Str</UDFsearch>");
+            Assert.Contains("Display_Name>Strike Level<", fields);
+            Assert.DoesNotContain("Cap", fields);
+            Assert.Contains("AND Display_Name like '%Str%'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_Function_Definition_details_KeepsActiveRowsOfTheModeAndTarget()
+        {
+            _b.Rows("UCP_Function_Definition", "UFD_Function_Name,UFD_Template_ID,UFD_Active_YN,UFD_Mode,UFD_Target_Field", "CalcStrike,12,Y,Deal,Strike", "OldCalc,12,N,Deal,Strike", "CalcCap,12,Y,Deal,Cap");
+            string Details(string verify, string target) => Layout("Function_Definition_details", "<strTemplateId>12</strTemplateId><verifyFlag>" + verify + "</verifyFlag><sMode>Deal</sMode><sTargetField>" + target + "</sTargetField>");
+            string active = Details("false", "Strike");
+            Assert.Contains("UFD_Function_Name>CalcStrike<", active);
+            Assert.DoesNotContain("OldCalc", active);
+            Assert.DoesNotContain("CalcCap", active);
+            string all = Details("true", "");
+            Assert.Contains("OldCalc", all);
+            Assert.Contains("CalcCap", all);
+        }
+
+        /// <summary>IntersectionFields_details, Get_IntersectionFields and GetIntersectionFieldsForCustGridMpping: the intersection master's fields
+        /// of the tab named (GridName Intersection), else its grid fields; Get_IntersectionFields always reads the grid ones.</summary>
+        [Fact]
+        public void LayoutDesign_IntersectionFieldPickers_ReadTheMastersFieldsOfTheTabOrGrid()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Field_Name,Display_Name,UCIF_Active_YN,UCIF_Misc1", "Ntl,Notional,Y,Grid", "Bk,Book,Y,Tab");
+            string Pick(string op, string grid) => Layout(op, "<strTemplateId>12</strTemplateId><strGrid_Tab>Tab</strGrid_Tab><GridName>" + grid + "</GridName>");
+
+            string tab = Pick("IntersectionFields_details", "Intersection");
+            Assert.Contains("Display_Name>Book<", tab);
+            Assert.DoesNotContain("Notional", tab);
+            Assert.Contains("Display_Name>Notional<", Pick("IntersectionFields_details", "Grid"));
+            Assert.Matches(@"AND UCIF_Misc1='Grid'\)[^\n]*where UCGM_Template_Id='12'", _b.SqlOutput);
+            Assert.Contains("Display_Name>Notional<", Layout("Get_IntersectionFields", "<strtemplateId>12</strtemplateId><strGrid_Tab>Tab</strGrid_Tab><GridName>Intersection</GridName>"));
+            Assert.Contains("Display_Name>Book<", Pick("GetIntersectionFieldsForCustGridMpping", "Intersection"));
+            Assert.Contains("Display_Name>Notional<", Pick("GetIntersectionFieldsForCustGridMpping", "Grid"));
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_Intersection_Fields_KeepsActiveMappingsUnlessAllAreAskedFor()
+        {
+            // The first FROM of the query is that of the clone field's display name sub-query (UDF_META_DATA): the stand-in answers from it.
+            _b.Rows("UDF_META_DATA", "Inter_ID:bigint,Intersection_Field,Template_ID,Active_YN", "3,Strike,12,Y");
+            Assert.Contains("Intersection_Field>Strike<", Layout("Get_Intersection_Fields", "<templateID>12</templateID><sActiveYN>false</sActiveYN>"));
+            Assert.Contains("WHERE Template_ID = '12'  AND Active_YN='Y'", _b.SqlOutput);
+            Layout("Get_Intersection_Fields", "<templateID>13</templateID><sActiveYN>true</sActiveYN>");
+            Assert.DoesNotMatch(@"WHERE Template_ID = '13'\s+AND Active_YN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_CheckColumn_AsksForTheTablesColumn()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "Strike");
+            Assert.Contains("CheckColumnResult>true<", Layout("CheckColumn", "<sTable>EQN</sTable><sColumn>Strike</sColumn>"));
+            Assert.Contains("@TableName=EQN @ColumnName=Strike", _b.SqlOutput);
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            Assert.Contains("CheckColumnResult>false<", Layout("CheckColumn", "<sTable>EQN</sTable><sColumn>Cap</sColumn>"));
+        }
+
+        /// <summary>ucp_Get_note_masterFields, Get_note_DealsFields, getDealsIntersectionField, Get_ROH_Columns, Get_DealsFxFields, Get_EQCTable_Details and
+        /// Get_ColumnNameFields: the columns of one table each (the last two of the table named).</summary>
+        [Fact]
+        public void LayoutDesign_ColumnPickers_ListTheColumnsOfTheirTable()
+        {
+            _b.Rows("COLUMNS", "Field_Name,Display_Name,TABLE_NAME", "Notional,Notional,note_master", "Trade_Date,Trade_Date,note_deals", "Rule_Id,Rule_Id,Rule_Output_History",
+                "Ccy_Pair,Ccy_Pair,DealsFx", "Order_Qty,Order_Qty,EQC_Orders");
+            foreach (var (op, body, column) in new[] { ("ucp_Get_note_masterFields", "", "Notional"), ("Get_note_DealsFields", "", "Trade_Date"), ("getDealsIntersectionField", "", "Trade_Date"),
+                ("Get_ROH_Columns", "", "Rule_Id"), ("Get_DealsFxFields", "", "Ccy_Pair"), ("Get_EQCTable_Details", "<sTableName>EQC_Orders</sTableName>", "Order_Qty"),
+                ("Get_ColumnNameFields", "<sTableName>EQC_Orders</sTableName>", "Order_Qty") })
+            {
+                string answer = Layout(op, body);
+                Assert.Contains("Field_Name>" + column + "<", answer);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(answer, "<[\\w:]*Field_Name>").Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_ActionTypes_ListsTheActiveEventCodes()
+        {
+            _b.Rows("Tranche_Event_Master", "RM_Action_Class,TEM_Active_YN", "Coupon,Y", "Redeem,N");
+            string body = Layout("Get_ActionTypes", "");
+            Assert.Contains("RM_Action_Class>Coupon<", body);
+            Assert.DoesNotContain("Redeem", body);
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_defaultLogins_ReadsTheTemplatesOverrides()
+        {
+            _b.Rows("UCP_layout_Override_Mapping", "ULOM_ID:bigint,ULOM_Template_Id,ULOM_Layout_Code", "4,12,Grid", "5,13,Wide");
+            string body = Layout("Get_defaultLogins", "<strTemplateId>12</strTemplateId>");
+            Assert.Contains("ULOM_Layout_Code>Grid<", body);
+            Assert.DoesNotContain("Wide", body);
+        }
+
+        /// <summary>Get_CustomArray_Fields, Get_CustomArrayPrimarykey and GetAllication: the template's custom arrays, the fields of one, and the active arrays' sequences.</summary>
+        [Fact]
+        public void LayoutDesign_CustomArrayReaders_ReadTheTemplatesArrays()
+        {
+            _b.Rows("UCP_CustomArray", "CA_ID:bigint,CA_Template_ID:bigint,CA_TabName,sequence,CA_ActiveYN", "4,12,Legs,2,Y", "5,12,Old,3,N", "6,13,Fees,1,Y");
+            string arrays = Layout("Get_CustomArray_Fields", "<strTemplateId>12</strTemplateId>");
+            Assert.Contains("CA_TabName>Legs<", arrays);
+            Assert.DoesNotContain("Fees", arrays);
+            string sequences = Layout("GetAllication", "<iTemplateID>12</iTemplateID>");
+            Assert.Contains("sequence>2<", sequences);
+            Assert.DoesNotContain("sequence>3<", sequences);
+
+            _b.Rows("UDF_META_DATA", "Field_Name,Tab_Sequence,Template_ID", "Leg_No,Legs,12", "Fee_No,Fees,12");
+            string keys = Layout("Get_CustomArrayPrimarykey", "<strTemplateId>12</strTemplateId><CustomTabName>Legs</CustomTabName>");
+            Assert.Contains("Field_Name>Leg_No<", keys);
+            Assert.DoesNotContain("Fee_No", keys);
+        }
+
+        [Fact]
+        public void LayoutDesign_Insert_CustomArray_Field_UpdatesKnownIdsAndInsertsNewOnes()
+        {
+            _b.Rows("UCP_CustomArray", "CA_ID:bigint", "4");
+            string CustomArray(int id, string tab) => "<a:ucp_Get_CustomArray_Fields><a:CA_CreatedBy>ops</a:CA_CreatedBy><a:CA_ID>" + id + "</a:CA_ID><a:CA_TabName>" + tab
+                + "</a:CA_TabName><a:CA_Template_ID>12</a:CA_Template_ID></a:ucp_Get_CustomArray_Fields>";
+            Assert.Contains("Insert_CustomArray_FieldResult>true<", Layout("Insert_CustomArray_Field", "<Struct_CustomArray" + LayoutNs + ">" + CustomArray(4, "Legs") + CustomArray(-1, "Fees") + "</Struct_CustomArray>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"UPDATE \S*UCP_CustomArray[^\n]*WHERE CA_ID = @CA_ID0[^\n]*INSERT INTO \S*UCP_CustomArray[^\n]*@CA_ID0=4", sql);
+            Assert.Matches(@"@CA_TabName0=Legs[^\n]*@CA_TabName1=Fees @CA_ActiveYN1=[^\n]*@CA_Template_ID1=12", sql);
+        }
+
+        [Fact]
+        public void LayoutDesign_Get_Logins_ListsTheEnabledActiveLogins()
+        {
+            _b.Rows("login", "Code,ID,L_Status,Active:int", "ops1,ops1,E,1", "old,old,D,1", "idle,idle,E,0");
+            string body = Layout("Get_Logins", "");
+            Assert.Contains("Code>ops1<", body);
+            Assert.DoesNotContain("old", body);
+            Assert.DoesNotContain("idle", body);
+        }
+    
+
+        /// <summary>A data contract's members in the order that the serializer reads them (ordinal).</summary>
+        private static string Members(params (string Name, object Value)[] members) =>
+            string.Concat(members.OrderBy(m => m.Name, System.StringComparer.Ordinal).Select(m => "<a:" + m.Name + ">" + m.Value + "</a:" + m.Name + ">"));
+
+        private static string Dto(string type, params (string Name, object Value)[] members) => "<a:" + type + ">" + Members(members) + "</a:" + type + ">";
+
+        [Fact]
+        public void LayoutDesign_GetcustomerGridMapping_ReadsTheTemplatesDealMappings()
+        {
+            _b.Rows("UCP_DealMapping", "UDM_ID:bigint,UDM_Template_ID:bigint,UDM_FieldName,UDM_Type", "3,12,Ntl,Header", "4,13,Bk,Header");
+            string body = Layout("GetcustomerGridMapping", "<strTempid>12</strTempid>");
+            Assert.Contains("UDM_FieldName>Ntl<", body);
+            Assert.DoesNotContain("Bk", body);
+        }
+
+        [Fact]
+        public void LayoutDesign_InsertintoCustomerGridMapping_UpdatesKnownIdsAndInsertsNewOnes()
+        {
+            _b.Rows("UCP_DealMapping", "UDM_ID", "3");
+            string Map(string id, string field) => Dto("CustomerGridMappingDTO", ("UDM_ID", id), ("UDM_FieldName", field), ("UDM_Template_ID", 12), ("UDM_Created_By", "ops"));
+            Assert.Contains("InsertintoCustomerGridMappingResult>true<", Layout("InsertintoCustomerGridMapping", "<insertDto" + LayoutNs + ">" + Map("3", "Ntl") + Map("-1", "Bk") + "</insertDto><sUser>desk</sUser>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"UPDATE \S*UCP_DealMapping[^\n]*WHERE UDM_ID = @UDM_ID0[^\n]*INSERT INTO \S*UCP_DealMapping[^\n]*@UDM_Updated_By0=desk @UDM_ID0=3 @UDM_FieldName0=Ntl", sql);
+            Assert.Matches(@"@UDM_Template_ID1=12 @UDM_Created_By1=ops @UDM_FieldName1=Bk", sql);
+        }
+
+        /// <summary>GetCustomTabFields and InsertintoCustomTabFields: the template's custom tabs (of one type where named), and their save.</summary>
+        [Fact]
+        public void LayoutDesign_CustomTabs_ReadTheTemplatesTabsAndSaveThem()
+        {
+            _b.Rows("UCP_CustomTab", "CT_ID,CT_TabName,CT_Template_Id,Tab_Type", "3,Legs,12,Array", "4,Fees,12,Grid", "5,Other,13,Array");
+            string arrays = Layout("GetCustomTabFields", "<strtemplateid>12</strtemplateid><strtabType>Array</strtabType>");
+            Assert.Contains("CT_TabName>Legs<", arrays);
+            Assert.DoesNotContain("Fees", arrays);
+            Assert.DoesNotContain("Other", arrays);
+            Assert.Contains("CT_TabName>Fees<", Layout("GetCustomTabFields", "<strtemplateid>12</strtemplateid><strtabType></strtabType>"));
+
+            string Tab(string id, string name) => Dto("CustomTabFieldDTO", ("CT_ID", id), ("CT_TabName", name), ("CT_Template_Id", 12));
+            Assert.Contains("InsertintoCustomTabFieldsResult>true<", Layout("InsertintoCustomTabFields", "<insertDto" + LayoutNs + ">" + Tab("3", "Leg's") + Tab("-1", "Caps") + "</insertDto>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"SET CT_TabName= 'Leg''s'[^\n]*WHERE CT_ID='3'\s+AND CT_Template_Id='12'", sql);
+            Assert.Matches(@"VALUES \(\s*'Caps'", sql);
+        }
+
+        /// <summary>GetTabMasterDetails and Get_TabMasterDetails (the active tabs), Getbutton (a tab's buttons) and Get_InterSectionFXFieldsByType
+        /// (the fields of a kind): each reads the intersection field master.</summary>
+        [Fact]
+        public void LayoutDesign_IntersectionMasterReaders_KeepTheirKindOfField()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Field_Name,Display_Name,UCIF_Field_Name,UCIF_Display_Name,UCIF_Active_YN,UCIF_Misc1,UCIF_Misc2",
+                "Bk,Book,Bk,Book,Y,Tab,", "Ntl,Notional,Ntl,Notional,Y,Grid,", "Px,Price,Px,Price Deal,Y,button,Pricing", "Ap,Approve,Ap,Approve Deal,Y,button,Booking");
+            foreach (string op in new[] { "GetTabMasterDetails", "Get_TabMasterDetails" })
+            {
+                string tabs = Layout(op, "");
+                Assert.Contains("Display_Name>Book<", tabs);
+                Assert.DoesNotContain("Notional", tabs);
+            }
+            string buttons = Layout("Getbutton", "<Tabname>Pricing</Tabname>");
+            Assert.Contains("UCIF_Display_Name>Price Deal<", buttons);
+            Assert.DoesNotContain("Approve", buttons);
+            string grid = Layout("Get_InterSectionFXFieldsByType", "<strType>Grid</strType>");
+            Assert.Contains("Display_Name>Notional<", grid);
+            Assert.DoesNotContain("Book", grid);
+        }
+
+        /// <summary>GetfieldVsTabFields and InsertField_vs_Tab: the template's field to tab rules, and their save (update of a known id, else insert).</summary>
+        [Fact]
+        public void LayoutDesign_FieldVsTab_ReadsTheTemplatesRulesAndSavesThem()
+        {
+            _b.Rows("UCP_Field_Tab_Mapping", "UFTM_Id,UFTM_Template_Id,UFTM_Field_Name,UFTM_Tab_Name", "4,12,Barrier,Barrier Tab", "5,13,Cap,Cap Tab");
+            string rules = Layout("GetfieldVsTabFields", "<strTemplateID>12</strTemplateID>");
+            Assert.Contains("UFTM_Tab_Name>Barrier Tab<", rules);
+            Assert.DoesNotContain("Cap", rules);
+
+            string Rule(string id, string field) => Dto("FieldvsTabdtoResponse", ("UFTM_Id", id), ("UFTM_Field_Name", field), ("UFTM_Template_Id", 12), ("UFTM_Active_YN", "Y"));
+            Assert.Contains("Status>Succeed<", Layout("InsertField_vs_Tab", "<insertDto" + LayoutNs + ">" + Rule("4", "Barrier") + Rule("-1", "Strike") + "</insertDto>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"WHERE UFTM_ID =  @ID[^\n]*@FieldName=Barrier[^\n]*@ID=4", sql);
+            Assert.Matches(@"INSERT INTO \S*UCP_Field_Tab_Mapping[^\n]*@FieldName=Strike[^\n]*@TemplateId=12", sql);
+        }
+
+        /// <summary>Get_customerCptyGridMapping, GetMaxColumnSequence and Insert_Customer_GridCpty_Mapping: the template's customer grid columns,
+        /// the next column sequence, and their save (update of a known id, else insert).</summary>
+        [Fact]
+        public void LayoutDesign_CustomerGrid_ReadsTheTemplatesColumnsAndSavesThem()
+        {
+            _b.Rows("UCP_Customer_Grid_Mapping", "UCGM_Id:bigint,UCGM_Template_Id,UCGM_Display_Name,UCGM_Active_YN", "7,12,Notional,Y", "8,12,Old,N", "9,13,Other,Y");
+            string active = Layout("Get_customerCptyGridMapping", "<TemplateID>12</TemplateID><sActiveYN>false</sActiveYN>");
+            Assert.Contains("UCGM_Display_Name>Notional<", active);
+            Assert.DoesNotContain("Old", active);
+            Assert.DoesNotContain("Other", active);
+            Assert.Contains("UCGM_Display_Name>Old<", Layout("Get_customerCptyGridMapping", "<TemplateID>12</TemplateID><sActiveYN>true</sActiveYN>"));
+
+            _b.Rows("UCP_Customer_Grid_Mapping", "Next:int,UCGM_Template_Id,UCGM_Id", "6,12,7", "9,13,8");
+            Assert.Contains("GetMaxColumnSequenceResult>6<", Layout("GetMaxColumnSequence", "<TemplateID>12</TemplateID>"));
+
+            string Column(long id, string name) => Dto("UCP_Customer_Grid_Mapping", ("UCGM_Id", id), ("UCGM_Display_Name", name), ("UCGM_Template_ID", 12), ("UCGM_NoteOrders_Clmn", ""),
+                ("UCGM_NoteAccount_Clmn", ""), ("UCGM_NoteDealsMisc_Clmn", ""), ("UCGM_Feature1", ""), ("UCGM_Feature2", ""), ("UCGM_Free_Format_Tag", ""), ("UCGM_DealDetailsFieldProperties", "YNN"), ("UCGM_Misc5", ""));
+            Assert.Contains("Insert_Customer_GridCpty_MappingResult>true<", Layout("Insert_Customer_GridCpty_Mapping", "<oCustomerGridMapping" + LayoutNs + ">" + Column(7, "Notional's") + Column(-1, "Fee")
+                + "</oCustomerGridMapping><sUser>ops</sUser>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"SET UCGM_Display_Name =N'Notional''s'[^\n]*UCGM_UpdatedBy='ops'[^\n]*WHERE UCGM_Id = '7'", sql);
+            Assert.Matches(@"VALUES \(\s*N'Fee'", sql);
+        }
+
+        /// <summary>GetIntersectionFieldSequence and GetUDFFieldSeq: the template's grid fields in sequence, the second leaving out its visibility mapped fields.</summary>
+        [Fact]
+        public void LayoutDesign_FieldSequences_ReadTheGridFields()
+        {
+            _b.Rows("ucp_intersection_field_master", "UCIF_Field_Name,UCIF_Display_Name,UCIF_Misc3,UCIF_Misc1,UCIF_Active_YN", "Ntl,Notional,2,Grid,Y", "Bk,Book,1,Tab,Y");
+            string body = Layout("GetIntersectionFieldSequence", "<iTemplateID>12</iTemplateID>");
+            Assert.Contains("UCIF_Misc3>2<", body);
+            Assert.DoesNotContain("Book", body);
+
+            _b.Rows("UCP_DealMapping", "UDM_FieldName,UDM_Template_ID,UDM_Type,UDM_Active_YN", "\"Px,Fee\",12,Visibility,Y");
+            Assert.Contains("UCIF_Display_Name>Notional<", Layout("GetUDFFieldSeq", "<notemaster_id>12</notemaster_id>"));
+            Assert.Matches(@"not in \( @FieldName0,@FieldName1 \)[^\n]*@TemplateID=12 @FieldName0=Px @FieldName1=Fee", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_GetDynamicCustGrif_SourcingData_ListsDataTypesOrTheTemplatesCurrencyFields()
+        {
+            _b.Rows("Common_Data", "Field_Display_Name,Field_Name", "Tenor,Tenor");
+            Assert.Contains("Field_Name>Tenor<", Layout("GetDynamicCustGrif_SourcingData", "<sType>COMMON DATA</sType><TemplateID>12</TemplateID>"));
+            _b.Rows("UDF_META_DATA", "Field_Name,Field_Display_Name,Field_PelroRio_Type,Template_ID", "Ccy,Currency,Exchange,12", "Ntl,Notional,Amount,12", "Ccy2,Other Ccy,Exchange,13");
+            string body = Layout("GetDynamicCustGrif_SourcingData", "<sType>CURRENCY</sType><TemplateID>12</TemplateID>");
+            Assert.Contains("Field_Display_Name>Currency<", body);
+            Assert.DoesNotContain("Notional", body);
+            Assert.DoesNotContain("Other", body);
+        }
+
+        [Fact]
+        public void LayoutDesign_GetProductClass_MapsTheUcpProducts()
+        {
+            _b.Rows("Product_Class", "Product_Id,Product_Name,Product_Document_Type", "3,Autocall,UCPQEN");
+            string body = Layout("GetProductClass", "");
+            Assert.Contains("Product_Name>Autocall<", body);
+            Assert.Contains("Product_Document_Type in ('UCPQEN','OPSTRP')", _b.SqlOutput);
+        }
+
+        /// <summary>SaveDSNLayout and VerifyDSNLayout: the layout's save (one table of the changed fields) and its verification, which is then audited.</summary>
+        [Fact]
+        public void LayoutDesign_DsnLayout_SavesAndVerifiesThroughTheirProcedures()
+        {
+            Assert.Contains("SaveDSNLayoutResult>true<", Layout("SaveDSNLayout", "<oChangedLayoutFields" + LayoutNs + "><a:UDT_UCP_Layout><a:ULM_Field_Name>Strike</a:ULM_Field_Name>"
+                + "<a:ULM_Template_ID>12</a:ULM_Template_ID></a:UDT_UCP_Layout></oChangedLayoutFields><templateID>12</templateID><ApplicationType>Web</ApplicationType>"));
+            Assert.Matches(@"UCP_SaveLayout\] @TemplateID=12 @UDT_Layout=\[TVP[^\]]*Strike[^\]]*\] @ApplicationType=Web", _b.SqlOutput);
+
+            Assert.Contains("VerifyDSNLayoutResult>true<", Layout("VerifyDSNLayout", "<templateID>12</templateID><ApplicationType>Web</ApplicationType><layoutStyle>Grid</layoutStyle><sUserID>ops</sUserID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("[UCP_VerifyLayoutDesign] @TemplateID=12 @ApplicationType=Web @LayoutStyle=Grid @UserID=ops", sql);
+            Assert.Contains("[UCP_AuditTrailLayout] @TemplateID=12 @ApplicationType=Web @UserID=ops", sql);
+        }
+    
+
+        /// <summary>GetProductRecipeData (the template's recipe groups), GetMappedFieldOfPR (the fields of one child and recipe, of every child with -1),
+        /// GetMappedParentUDFFieldOfPR and GetMappedChildUDFFieldOfPR (those fields with their UDF's display name): each reads the building blocks.</summary>
+        [Fact]
+        public void LayoutDesign_ProductRecipeReaders_ReadTheTemplatesBuildingBlocks()
+        {
+            _b.Rows("UCP_Building_Blocks", "UBB_ID:bigint,UBB_Parent_Template_Id,UBB_BB_Template_Id:bigint,UBB_Field_Type,UBB_Mode,UBB_Child_Template_Count:bigint,UBB_ROH_Mode,UBB_Misc1,UBB_UDF_Parent,UBB_UDF_Pointer,Field_Display_Name,UBB_Recipe_Type",
+                "5,12,20,Group,Deal,1,Trade,,,,,Basket", "6,12,20,UDF,Deal,1,Trade,5,Strike,Strike,Strike Level,", "7,12,21,UDF,Deal,2,Trade,5,Cap,Cap,Cap Level,");
+            string groups = Layout("GetProductRecipeData", "<templateid>12</templateid><mode>Deal</mode>");
+            Assert.Contains("UBB_Recipe_Type>Basket<", groups);
+            Assert.DoesNotContain("Strike", groups);
+            string Mapped(string op, string child, string seq) => Layout(op, "<strTemplateId>12</strTemplateId><mode>Deal</mode><childTemplateId>" + child + "</childTemplateId><childTemplateSeq>" + seq
+                + "</childTemplateSeq><ROHmode>Trade</ROHmode><sID>5</sID>");
+            string first = Mapped("GetMappedFieldOfPR", "20", "1");
+            Assert.Contains("UBB_UDF_Pointer>Strike<", first);
+            Assert.DoesNotContain("Cap", first);
+            Assert.Contains("UBB_UDF_Pointer>Cap<", Mapped("GetMappedFieldOfPR", "20", "-1"));
+            string parent = Mapped("GetMappedParentUDFFieldOfPR", "20", "1");
+            Assert.Contains("Field_Display_Name>Strike Level<", parent);
+            Assert.DoesNotContain("Cap", parent);
+            string child = Mapped("GetMappedChildUDFFieldOfPR", "21", "2");
+            Assert.Contains("Field_Display_Name>Cap Level<", child);
+            Assert.DoesNotContain("Strike", child);
+        }
+
+        [Fact]
+        public void LayoutDesign_InsertUpdateProductRecipe_UpdatesKnownBlocksAndTheirChildren_AndInsertsNewOnes()
+        {
+            _b.Rows("UCP_Building_Blocks", "UBB_ID", "40");
+            string Block(long id, string parent) => Dto("UCP_Building_Blocks_Insert_Update_Data", ("UBB_ID", id), ("UBB_Parent_Template_Id", 12), ("UBB_UDF_Parent", parent), ("UBB_Recipe_Type", "Basket"));
+            Assert.Contains("InsertUpdateProductRecipeResult>true<", Layout("InsertUpdateProductRecipe", "<Struct_Mapping" + LayoutNs + ">" + Block(40, "O'Strike") + Block(-1, "Cap") + "</Struct_Mapping>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"set UBB_Parent_Template_Id='12',[^\n]*UBB_UDF_Parent='O''Strike'[^\n]*Where UBB_ID='40'[^\n]*set UBB_Recipe_Type='Basket'\s+Where UBB_Misc1='40'", sql);
+            Assert.Matches(@"INSERT INTO \S*UCP_Building_Blocks[^\n]*values\(\s*'12',", sql);
+        }
+
+        [Fact]
+        public void LayoutDesign_FillDefaultCombo_ReadsCurrenciesOrTheCommonDataOfTheType()
+        {
+            _b.Rows("AssetDef", "Code,ID,TypeAsset", "USD,1,FX", "AAPL,2,EQ");
+            string currencies = Layout("FillDefaultCombo", "<Type>Currency</Type><Commondatavalue></Commondatavalue>");
+            Assert.Contains("Code>USD<", currencies);
+            Assert.DoesNotContain("AAPL", currencies);
+            _b.Rows("Common_Data", "code,id,Data_Type", "1M,1M,Tenor", "EUR,EUR,Ccy");
+            string tenors = Layout("FillDefaultCombo", "<Type>Common Data</Type><Commondatavalue>Tenor</Commondatavalue>");
+            Assert.Contains("Code>1M<", tenors);
+            Assert.DoesNotContain("EUR", tenors);
+        }
+
+        [Fact]
+        public void LayoutDesign_GetIntersectionFieldName_SplitsTheTabsFieldList()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "UCIF_Field_Name,UCIF_Misc1,UCIF_Misc2", "Pricing,Tab,Ntl~Px", "Booking,Tab,Bk");
+            string body = Layout("GetIntersectionFieldName", "<tabName>Pricing</tabName>");
+            Assert.Contains("CT_IntersectionField>Ntl<", body);
+            Assert.Contains("CT_IntersectionField>Px<", body);
+            Assert.DoesNotContain("Bk", body);
+        }
+
+        /// <summary>Get_QueueNameWorkflow and Get_QueueNameWorkflow_Left (the queues of the template's workflows, of one workflow), DBGet_QueueMaster_Data and
+        /// Get_QueueMaster_Data (every queue): each reads the queue master.</summary>
+        [Fact]
+        public void LayoutDesign_QueueReaders_ReadTheQueuesOfTheTemplatesWorkflows()
+        {
+            _b.Rows("QueueMaster", "WT_Workflow_Type_ID,wtm_title,QM_ID,QM_Name,TYPE,WT_Template_ID,QM_Workflow_Type_ID", "7,RFQ,3,Desk,Desk-RFQ,12,7", "8,OPS,4,Ops,Ops-OPS,12,8", "7,RFQ,5,Other,Other-RFQ,13,7");
+            string queues = Layout("Get_QueueNameWorkflow", "<TemplateIndex>12</TemplateIndex>");
+            Assert.Contains("TYPE>Desk-RFQ<", queues);
+            Assert.Contains("QM_Name>Ops<", queues);
+            Assert.DoesNotContain("Other", queues);
+            string left = Layout("Get_QueueNameWorkflow_Left", "<TemplateIndex>12</TemplateIndex><workflowID>7</workflowID>");
+            Assert.Contains("QM_Name>Desk<", left);
+            Assert.DoesNotContain("Ops", left);
+            foreach (string op in new[] { "DBGet_QueueMaster_Data", "Get_QueueMaster_Data" })
+                Assert.Contains("QM_Name>Other<", Layout(op, ""));
+        }
+
+        /// <summary>Get_Tab_Fields and Insert_Tab_Field: the template's tabs, and their save (update of a known id, else insert).</summary>
+        [Fact]
+        public void LayoutDesign_Tabs_ReadTheTemplatesTabsAndSaveThem()
+        {
+            _b.Rows("ucp_tabcontrol", "UTC_ID:int,UTC_Tab_Name,UTC_Template_Id:int,UTC_Type", "3,Pricing,12,Tab", "4,Desk,12,Queue", "5,Other,13,Tab");
+            string tabs = Layout("Get_Tab_Fields", "<ID>12</ID>");
+            Assert.Contains("UTC_Tab_Name>Pricing<", tabs);
+            Assert.DoesNotContain("Desk", tabs);
+            Assert.DoesNotContain("Other", tabs);
+
+            string Tab(int id, string name) => Dto("UCP_TabControl", ("UTC_ID", id), ("UTC_Tab_Name", name), ("UTC_Template_Id", 12), ("UTC_Tab_ID", "T" + id), ("UTC_Mics4", ""), ("UTC_Mics5", ""), ("UTC_Type", "Tab"));
+            Assert.Contains("Insert_Tab_FieldResult>true<", Layout("Insert_Tab_Field", "<param" + LayoutNs + ">" + Tab(3, "Pricing") + Tab(-1, "Booking") + "</param><sUser>ops</sUser>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"WHERE UTC_ID = @UTC_ID[^\n]*@UTC_Tab_Name=Pricing[^\n]*@UTC_ID=3[^\n]*@UTC_Updated_By=ops", sql);
+            Assert.Matches(@"INSERT INTO \S*ucp_tabcontrol[^\n]*@UTC_Tab_ID=T-1[^\n]*@UTC_Tab_Name=Booking", sql);
+        }
+    
+
+        [Fact]
+        public void LayoutDesign_test_Execute_SP_RunsTheProcedureOrFunctionOnTheNamedDatabase()
+        {
+            _b.Rows("UCP_Calc", "Strike:decimal", "101.5");
+            string Run(string name, string mode, string ret, string table) => Layout("test_Execute_SP", "<SpName>" + name + "</SpName><strDBName>Pelrorio Common</strDBName><param" + LayoutNs + ">"
+                + Dto("ucp_layoudesign_testDTO", ("Param_BDType", "String"), ("Param_Name", "@Code"), ("Param_Value", "EQN")) + "</param><SQLmode>" + mode + "</SQLmode><retRes>" + ret + "</retRes><istablevalue>" + table + "</istablevalue>");
+            Assert.Contains("Strike&gt;101.5&lt;", Run("UCP_Calc", "SP", "Yes", "false"));
+            Assert.Contains("UCP_Calc @Code=EQN", _b.SqlOutput);
+            Assert.Contains("test_Execute_SPResult>&lt;Response&gt;True&lt;/Response&gt;<", Run("UCP_Calc", "SP", "No", "false"));
+
+            _b.Rows("fn_Legs", "Leg", "L1");
+            Assert.Contains("Leg&gt;L1&lt;", Run("fn_Legs", "Function", "", "true"));
+            Assert.Contains("select * from  dbo.fn_Legs(EQN)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_Insert_Update_UCP_Function_Definition_AuditsAroundAnUpdate_OrInserts()
+        {
+            _b.Rows("UCP_Function_Definition", "UFD_ID,UFD_Template_ID", "8,12");
+            string Save(string id, string name) => Layout("Insert_Update_UCP_Function_Definition", "<objFunctionDetails" + LayoutNs + ">" + Dto("ucp_FunctionDetails_data", ("Function_ID", id),
+                ("Function_TemplateID", 12), ("Function_FunctionName", name), ("Function_Restrict_WFL_Button", "")) + "</objFunctionDetails><sUserID>ops</sUserID>");
+            Assert.Contains("Insert_Update_UCP_Function_DefinitionResult>true<", Save("8", "O'Calc"));
+            Assert.Matches(@"UCP_FD_AuditTrail\] @UFDID=8 @OldNewValue=O[\s\S]*UFD_Function_Name = 'O''Calc'[^\n]*WHERE UFD_ID   = '8'[\s\S]*UCP_FD_AuditTrail\] @UFDID=8 @OldNewValue=N", _b.SqlOutput);
+
+            Assert.Contains("Insert_Update_UCP_Function_DefinitionResult>true<", Save("", "Calc"));
+            Assert.Matches(@"INSERT INTO \S*UCP_Function_Definition[^\n]*'Calc'[\s\S]*UCP_FD_AuditTrail[^\n]*@OldNewValue=I", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_GetEQLOrderDetails_AnswersTheOrdersRowsAsXmlWithSchema()
+        {
+            _b.Rows("Get_EQCOrderDetails", "RFQ_ID,Order_Qty:int", "R1,100");
+            string body = Layout("GetEQLOrderDetails", "<sRFQID>R1</sRFQID>");
+            Assert.Contains("Order_Qty&gt;100&lt;/Order_Qty", body);
+            Assert.Contains("xs:schema", body);
+            Assert.Contains("select * from Get_EQCOrderDetails('R1')", _b.SqlOutput);
+        }
+
+        /// <summary>SaveLayoutRowColCount, getTemplate_ApplLayout_MappingDetails and GetTemplateApplID: the template's application layout row (replaced on save) and its id.</summary>
+        [Fact]
+        public void LayoutDesign_ApplicationLayoutMapping_ReplacesAndReadsTheTemplatesRow()
+        {
+            Assert.Contains("SaveLayoutRowColCountResult>true<", Layout("SaveLayoutRowColCount", "<templateID>12</templateID><layoutStyle>Grid</layoutStyle><loginuser>ops</loginuser><ApplicationType>Web</ApplicationType>"
+                + "<ApplicationRowCount>4</ApplicationRowCount><ApplicationColCount>3</ApplicationColCount><UDFColCount>2</UDFColCount><UDFRowCount>5</UDFRowCount><UCPColCnt>1</UCPColCnt><UCPRowCount>1</UCPRowCount>"
+                + "<Orientation>H</Orientation><showRider>true</showRider><ColumnWidth>120</ColumnWidth><LabelWidth>80</LabelWidth><BorderVisibility>Y</BorderVisibility><ShowPricingGrid>N</ShowPricingGrid>"
+                + "<HideEmptyFields>N</HideEmptyFields><PricingMode>Auto</PricingMode><TabSeqMode>Row</TabSeqMode><DealEntryControlsVisibility>Y</DealEntryControlsVisibility><Tab_Orientation>Top</Tab_Orientation><FreshInputStyle>Plain</FreshInputStyle>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"Delete from \S*UCP_Template_ApplicationLayout_Mapping with \(ROWLOCK\)\s+WHERE Template_Id = '12'\s+AND Application_Type = 'Web'\s+AND LayoutStyle = 'Grid'", sql);
+            Assert.Matches(@"VALUES \(\s*'12',\s*'Web',\s*'Grid',\s*'3',\s*'4',\s*'2',\s*'5',\s*'H',\s*'ops',\s*getdate\(\),\s*'Y',\s*'120',\s*'80'", sql);
+
+            _b.Rows("UCP_Template_ApplicationLayout_Mapping", "ID,Template_Id,Application_Type,LayoutStyle,ColSize:int,Orientation", "31,12,Web,Grid,3,H", "32,12,Mobile,Grid,1,V");
+            string row = Layout("getTemplate_ApplLayout_MappingDetails", "<templateID>12</templateID><sApplication>Web</sApplication><sLayoutStyle>Grid</sLayoutStyle>");
+            Assert.Contains("ColSize>3<", row);
+            Assert.DoesNotContain(">V<", row);
+            string Id(string application) => Layout("GetTemplateApplID", "<objGetTemplateApplID" + LayoutNs + ">" + Members(("Template_Id", 12), ("Application_Type", application), ("LayoutStyle", "Grid")) + "</objGetTemplateApplID>");
+            Assert.Contains("GetTemplateApplIDResult>32<", Id("Mobile"));
+            Assert.Contains("GetTemplateApplIDResult>0<", Id("Tablet"));
+        }
+
+        [Fact]
+        public void LayoutDesign_CopyToFunctionDefinition_CopiesTheChosenFunctionsToTheNewTemplate()
+        {
+            string[] columns = { "UFD_Function_Type", "UFD_Function_Name", "UFD_Function_Description", "UFD_Function_Output_Form", "UFD_Target_Field", "UFD_Misc1", "UFD_Active_YN", "UFD_Function_Prototype", "UFD_DB_Name",
+                "UFD_Class_Name", "UFD_Event", "UFD_CSV_Input", "UFD_Tab_Name", "UFD_Tab_Type", "UFD_Mode", "UFD_Cascade_YN", "UFD_Execution", "UFD_Reference_Object_CSV", "Restrict_WFL_Button", "UFD_Remote_Acnt_LogIN" };
+            _b.Rows("UCP_FUNCTION_DEFINITION", "UFD_ID,UFD_Template_Id," + string.Join(",", columns), "8,12,SP,O'Calc" + new string(',', columns.Length - 2), "9,13,SP,Other" + new string(',', columns.Length - 2));
+            string Copy(bool delete) => Layout("CopyToFunctionDefinition", "<oTemplateID>12</oTemplateID><nTemplateID>14</nTemplateID><sUserID>ops</sUserID><sFunctionID>8,9</sFunctionID><bDeleteFlag>" + (delete ? "true" : "false") + "</bDeleteFlag>");
+            Assert.Contains("CopyToFunctionDefinitionResult>true<", Copy(true));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where UFD_Template_Id='12' and UFD_ID in(8,9)", sql);
+            Assert.Matches(@"delete from \S*UCP_FUNCTION_DEFINITION  WITH \(ROWLOCK\)\s+Where UFD_Template_Id='14'\s+INSERT INTO[^\n]*values\(\s*'14'\s*,'SP'\s*,'O''Calc'", sql);
+            Assert.DoesNotContain("Other", sql);
+            Copy(false);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(_b.SqlOutput, "delete from").Cast<object>());
+        }
+
+        [Fact]
+        public void LayoutDesign_copyToIntersectionField_ReplacesTheNewTemplatesMappings_OrAnswersFalseForNone()
+        {
+            string[] columns = { "Intersection_Field", "UCP_Clone_Field", "UCP_Clone_Sum", "UCP_Clone_Count", "UCP_Field_Dir", "UCP_Sum_Dir", "UCP_Count_Dir", "Deal_Dir", "Field_Visible_YN",
+                "Misc1", "Misc2", "Misc3", "Misc4", "Misc5", "Active_YN", "UFD_Mode", "UFD_Cascade_YN", "application", "UCP_Mode", "Cascade_YN" };
+            _b.Rows("UCP_intersection_mapping", "Template_Id," + string.Join(",", columns), "12,Strike,Strike_Copy" + new string(',', columns.Length - 2));
+            Assert.Contains("copyToIntersectionFieldResult>true<", Layout("copyToIntersectionField", "<oTemplateID>12</oTemplateID><nTemplateID>14</nTemplateID><sUserID>ops</sUserID>"));
+            Assert.Matches(@"Delete from \S*UCP_intersection_mapping\s+Where Template_Id='14'\s+INSERT INTO[^\n]*values\(\s*'Strike'\s*,'Strike_Copy'\s*,'14'", _b.SqlOutput);
+            Assert.Contains("copyToIntersectionFieldResult>false<", Layout("copyToIntersectionField", "<oTemplateID>13</oTemplateID><nTemplateID>14</nTemplateID><sUserID>ops</sUserID>"));
+        }
+
+        /// <summary>CopyToTabMapping, CopyToCustomTab, CopyToCustomArray, copyToDynamicCustomerGirdTab, CopyToCustomerGridMapping and CopyToFieldTabMapping:
+        /// each copies the old template's rows of one table to the new template in one statement.</summary>
+        [Fact]
+        public void LayoutDesign_TableCopies_CopyTheOldTemplatesRowsToTheNewOne()
+        {
+            foreach (var (op, copied) in new[] { ("CopyToTabMapping", "UTC_Group_Name,'14',UTC_Type"), ("CopyToCustomTab", "select '14',CT_TabName"), ("CopyToCustomArray", "select '14',CA_TabName"),
+                ("copyToDynamicCustomerGirdTab", "UCGM_Cpy_UDF_Field,'14',UCGM_Active_YN"), ("CopyToCustomerGridMapping", "@nTemplateID=14 @sessionuserid=ops @oTemplateID=12"),
+                ("CopyToFieldTabMapping", "@newId=14 @oldId=12") })
+            {
+                Assert.Contains(op + "Result>true<", Layout(op, "<oTemplateID>12</oTemplateID><nTemplateID>14</nTemplateID><sUserID>ops</sUserID>"));
+                Assert.Contains(copied, _b.SqlOutput);
+            }
+            string sql = _b.SqlOutput;
+            foreach (string source in new[] { "where utc_Template_Id = '12'", "where CT_Template_Id = '12'", "where CA_Template_ID = '12'", "where UCGM_Template_Id = '12'" })
+                Assert.Contains(source, sql);
+        }
+
+        [Fact]
+        public void LayoutDesign_CopyToEditRightsTab_CopiesEachGroupWithItsUdfRights()
+        {
+            _b.Rows("UCP_Edit_Rights", "ER_Id,ER_Group_Name,ER_UDF_Field,ER_Template_Id,ER_Active_YN,ER_Misc1,ER_Misc2,ER_Misc3,ER_Misc4,ER_GroupUDF,ER_Group_Id,ER_Group_Type,ER_Visible_YN,ER_Queue",
+                "5,Pricing,,12,Y,,,,,Group,,Edit,Y,", "6,Pricing,Strike,12,Y,,,,,UDF,5,Edit,Y,");
+            Assert.Contains("CopyToEditRightsTabResult>true<", Layout("CopyToEditRightsTab", "<oTemplateID>12</oTemplateID><nTemplateID>14</nTemplateID><sUserID>ops</sUserID>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"Delete from \S*ucp_edit_rights WITH \(ROWLOCK\)\s+Where ER_Template_Id=@nTemplateID", sql);
+            Assert.Matches(@"SELECT\s+'Pricing'\s*,''\s*,@nTemplateID[^\n]*SELECT\s+'Pricing'\s*,'Strike'\s*,@nTemplateID[^\n]*@nTemplateID=14 @sUserID=ops", sql);
+        }
+    
+
+        [Fact]
+        public void LayoutDesign_GetFillWFLButton_MapsTheTemplatesWorkflowButtons()
+        {
+            _b.Rows("Workflow_Buttons", "WB_ID,WB_Caption,WT_Workflow_Name,WB_Code,DisplayName", "3,Approve,RFQ,APR,WF : Hedge : Approve");
+            string body = Layout("GetFillWFLButton", "<TemplateID>12</TemplateID>");
+            Assert.Contains("DisplayName>WF : Hedge : Approve<", body);
+            Assert.Contains("WB_Code>APR<", body);
+            Assert.Contains("Where convert(nvarchar,TM.WT_Template_ID)= '12'", _b.SqlOutput);
+        }
+
+        /// <summary>DB_Get_Tabs (the active tabs), DB_Get_BUTTONNAMES (a tab's active buttons) and DB_Get_MappingDetails (the template's queue buttons).</summary>
+        [Fact]
+        public void LayoutDesign_QueueButtonReaders_ReadTheTabsButtonsAndMappings()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "UCIF_Field_Name,UCIF_Display_Name,UCIF_Active_YN,UCIF_Misc1,UCIF_Misc2,Button,Name",
+                "Pricing,Pricing Tab,Y,Tab,,,", "Old,Old Tab,N,Tab,,,", "Ap,Approve,Y,Button,Pricing,Ap,Approve", "Bk,Book,Y,Button,Booking,Bk,Book");
+            string tabs = Layout("DB_Get_Tabs", "");
+            Assert.Contains("UCIF_Display_Name>Pricing Tab<", tabs);
+            Assert.DoesNotContain("Old", tabs);
+            string buttons = Layout("DB_Get_BUTTONNAMES", "<strTabName>Pricing</strTabName><QueueID>3</QueueID>");
+            Assert.Contains("Name>Approve<", buttons);
+            Assert.DoesNotContain("Book", buttons);
+            Assert.Contains("and UQ.QBM_Queue_ID= @QueueID", _b.SqlOutput);
+
+            _b.Rows("UCP_Queue_Button_Mapping", "QBM_Queue_ID,QM_Name,TabName,ButtonName,QBM_Template_ID", "3,Desk,Pricing Tab,Approve,EQN", "4,Ops,Booking,Book,RTN");
+            string mapped = Layout("DB_Get_MappingDetails", "<strTemplateCode>EQN</strTemplateCode>");
+            Assert.Contains("ButtonName>Approve<", mapped);
+            Assert.DoesNotContain("Book", mapped);
+        }
+
+        [Fact]
+        public void LayoutDesign_Add_ButtonQueue_UpdatesAKnownMapping_OrInsertsANewOne()
+        {
+            _b.Rows("UCP_Queue_Button_Mapping", "QBM_ID", "9");
+            string Add(string id) => Layout("Add_ButtonQueue", "<struct_QueueButtonMapping" + LayoutNs + ">" + Dto("QueueButtonMapping_DTO", ("QBM_ID", id), ("QBM_ButtonName", "Ap"),
+                ("QBM_Queue_ID", 3), ("QBM_Template_ID", "EQN")) + "</struct_QueueButtonMapping><QueueName>Desk</QueueName>");
+            Assert.Contains("Add_ButtonQueueResult>true<", Add("9"));
+            Assert.Matches(@"UPDATE \S*UCP_Queue_Button_Mapping[^\n]*WHERE QBM_ID = @QBM_ID @QBM_Queue_ID=3 @QBM_ButtonName=Ap[^\n]*@QBM_ID=9", _b.SqlOutput);
+            Assert.Contains("Add_ButtonQueueResult>true<", Add(""));
+            Assert.Matches(@"INSERT INTO \S*UCP_Queue_Button_Mapping[^\n]*@QBM_Queue_ID=3 @QBM_TabName=[^\n]*@QBM_ButtonName=Ap @QBM_Template_ID=EQN", _b.SqlOutput);
+        }
+
+        /// <summary>getCurrencyFields (the template's currency fields and grid columns) and Get_AppTableColumn (the columns of the template's app table).</summary>
+        [Fact]
+        public void LayoutDesign_TemplateColumnPickers_ReadTheTemplatesFields()
+        {
+            // The stand-in answers no rows to a SELECT that opens with a bracket, as this union does: only the query is checked.
+            Layout("getCurrencyFields", "<oTemplateID>12</oTemplateID>");
+            Assert.Contains("where  Template_ID='12' and (Field_PelroRio_Type='Currency' or Field_PelroRio_Type='Currency Pair')", _b.SqlOutput);
+            Assert.Contains("where  ucgm_template_id='12' and (UCGM_Type='Currency'", _b.SqlOutput);
+
+            _b.Rows("columns", "AppTable_Column", "Strike");
+            Assert.Contains("AppTable_Column>Strike<", Layout("Get_AppTableColumn", "<oTemplateName>EQN</oTemplateName>"));
+            Assert.Contains("OBJECT_ID = OBJECT_ID('pelrorioApp.EQN')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void LayoutDesign_CopyToLayout_ReplacesTheNewLayoutWithTheOldOnesFieldsKnownToTheNewTemplate()
+        {
+            _b.Rows("UCP_LAYOUTMAPPING", "ULM_Template_ID,ULM_Application,ULM_LayoutStyle,ULM_UDFSr_no,ULM_Field_Name,ULM_Display_Name,ULM_LayoutSequence,ULM_Unverfied_Layout_Sequence,ULM_Misc1,ULM_Misc2,ULM_Misc3,ULM_Misc4,ULM_Misc5,ULM_Active_YN",
+                "12,Web,Grid,4,Strike,Strike Level,2,2,,,,,,Y");
+            string Copy() => Layout("CopyToLayout", "<oTemplateID>12</oTemplateID><nTemplateID>14</nTemplateID><sUserID>ops</sUserID><sApplication>Web</sApplication><oLayoutStyle>Grid</oLayoutStyle>"
+                + "<nLayoutStyle>Wide</nLayoutStyle><nLayoutApplication>Mobile</nLayoutApplication><sLayoutSequence>1</sLayoutSequence>");
+            _b.Rows("UDF_META_DATA", "Sr_No,template_id", "44,14");
+            Assert.Contains("CopyToLayoutResult>true<", Copy());
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where ULM_Template_ID='14' and ULM_Application ='Mobile' and ULM_LayoutStyle='Wide' and ULM_LayoutSequence >= ' 1'", sql);
+            Assert.Matches(@"values\(\s*'14'\s*,'Wide'\s*,'Strike'\s*,'Strike Level'[^\n]*, '44'\s*,'Mobile'", sql);
+
+            _b.Rows("UDF_META_DATA", "Sr_No,template_id", "45,15");
+            Assert.Contains("CopyToLayoutResult>false<", Copy());
+        }
+
+        /// <summary>GetActionClass (the event classes) and GetRuleLevel (the recipe rule levels): the pickers of the recipe rules.</summary>
+        [Fact]
+        public void LayoutDesign_RecipeRulePickers_ReadTheEventsAndRuleLevels()
+        {
+            _b.Rows("tranche_event_master", "TEM_Id:int,TEM_LongName", "3,Coupon Payment");
+            Assert.Contains("TEM_LongName>Coupon Payment<", Layout("GetActionClass", ""));
+            _b.Rows("common_data", "Data_Value,data_type", "Deal,UCPRecipeRuleLevel", "1M,Tenor");
+            string levels = Layout("GetRuleLevel", "");
+            Assert.Contains("Data_Value>Deal<", levels);
+            Assert.DoesNotContain("1M", levels);
+        }
+
+        /// <summary>GetUCPDetails (UCP_Getdetails_JSON) and Get_EventsDropdown (UCP_GetButtonDatatypeList): each passes its arguments to its procedure and maps its rows.</summary>
+        [Fact]
+        public void LayoutDesign_ProcedureReaders_MapTheirProceduresRows()
+        {
+            _b.Rows("UCP_Getdetails_JSON", "TableName,Data", "UDF_META_DATA,[{}]");
+            Assert.Contains("TableName>UDF_META_DATA<", Layout("GetUCPDetails", "<templateID>12</templateID><display_name>Strike</display_name>"));
+            _b.Rows("UCP_GetButtonDatatypeList", "ButtonCode,ButtonName,ButtonType", "APR,Approve,WFL");
+            Assert.Contains("ButtonName>Approve<", Layout("Get_EventsDropdown", "<TemplateID>12</TemplateID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("[UCP_Getdetails_JSON] @Template_ID=12 @Display_name=Strike", sql);
+            Assert.Contains("[UCP_GetButtonDatatypeList] @TemplateID=12", sql);
+        }
+
+        /// <summary>Fill_ZoneMaster (the zones of a layout), GetUCPZoneDetails (the template's active zones), InsertUpdate_ZoneMaster_Records and Update_ZoneMaster_Records.</summary>
+        [Fact]
+        public void LayoutDesign_ZoneMaster_ReadsAndSavesTheLayoutsZones()
+        {
+            _b.Rows("UCP_Layout_Zone_Master", "ULZM_ID:bigint,ULZM_Layout_Mapping_ID:bigint,ULZM_Template_Id:bigint,ULZM_Zone_Code,ULZM_Zone_Title", "1,31,12,Z1,Header", "2,32,13,Z2,Footer");
+            string zones = Layout("Fill_ZoneMaster", "<Name>31</Name>");
+            Assert.Contains("ULZM_Zone_Title>Header<", zones);
+            Assert.DoesNotContain("Footer", zones);
+            string details = Layout("GetUCPZoneDetails", "<templateid>13</templateid>");
+            Assert.Contains("ULZM_Zone_Code>Z2<", details);
+            Assert.DoesNotContain("Header", details);
+
+            string Zone(string op, long id, string title) => Layout(op, "<objZoneMasterDetails" + LayoutNs + ">" + Members(("ULZM_ID", id), ("ULZM_Layout_Mapping_ID", 31),
+                ("ULZM_Template_Id", 12), ("ULZM_Zone_Code", "Z3"), ("ULZM_Zone_Title", title)) + "</objZoneMasterDetails>");
+            Assert.Contains("InsertUpdate_ZoneMaster_RecordsResult>true<", Zone("InsertUpdate_ZoneMaster_Records", 0, "Rider's"));
+            Assert.Matches(@"INSERT INTO \S*UCP_Layout_Zone_Master[^\n]*VALUES \(\s*'31','12'\s*,'Z3','Rider''s'", _b.SqlOutput);
+            Assert.Contains("Update_ZoneMaster_RecordsResult>true<", Zone("Update_ZoneMaster_Records", 3, "Legs"));
+            Assert.Matches(@", ULZM_Zone_Title='Legs'[^\n]*WHERE ULZM_ID='3'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void MetaData_GetdataforOverrideMetadata_ReadsTheSubTemplatesOverrides()
+        {
+            _b.Rows("UDF_Override_META_DATA", "Field_Name,Field_Display_Name,Sr_No:bigint,Template_ID,SubTemplate_ID", "Strike,Strike Level,4,12,7", "Cap,Cap Level,5,12,8");
+            string sub = Meta("GetdataforOverrideMetadata", "<TemplateId>12</TemplateId><SubTemplateId>7</SubTemplateId>");
+            Assert.Contains("Field_Display_Name>Strike Level<", sub);
+            Assert.DoesNotContain("Cap", sub);
+            Assert.Contains("TABLE_NAME = (select Template_Code from  PelroRioCommon..Template_Master WITH (NOLOCK) where Template_id='12'", _b.SqlOutput);
+            Assert.Contains("Field_Name>Cap<", Meta("GetdataforOverrideMetadata", "<TemplateId>12</TemplateId><SubTemplateId></SubTemplateId>"));
+        }
+
+        [Fact]
+        public void MetaData_GenerateFilesFromByte_ReadsEachSheetWithTheMetadataColumnNames()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "a261-udfmet");
+            System.IO.Directory.CreateDirectory(dir);
+            byte[] xlsx;
+            using (var ms = new System.IO.MemoryStream())
+            {
+                using (var doc = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Create(ms, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+                {
+                    var book = doc.AddWorkbookPart();
+                    book.Workbook = new DocumentFormat.OpenXml.Spreadsheet.Workbook();
+                    var sheet = book.AddNewPart<DocumentFormat.OpenXml.Packaging.WorksheetPart>();
+                    DocumentFormat.OpenXml.Spreadsheet.Row Row(uint n, string a, string b) => new DocumentFormat.OpenXml.Spreadsheet.Row(
+                        new DocumentFormat.OpenXml.Spreadsheet.Cell { CellReference = "A" + n, DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String, CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(a) },
+                        new DocumentFormat.OpenXml.Spreadsheet.Cell { CellReference = "B" + n, DataType = DocumentFormat.OpenXml.Spreadsheet.CellValues.String, CellValue = new DocumentFormat.OpenXml.Spreadsheet.CellValue(b) }) { RowIndex = n };
+                    sheet.Worksheet = new DocumentFormat.OpenXml.Spreadsheet.Worksheet(new DocumentFormat.OpenXml.Spreadsheet.SheetData(Row(1, "Name", "Display Name"), Row(2, "Strike", "Strike Level")));
+                    book.Workbook.AppendChild(new DocumentFormat.OpenXml.Spreadsheet.Sheets(new DocumentFormat.OpenXml.Spreadsheet.Sheet { Id = book.GetIdOfPart(sheet), SheetId = 1, Name = "Fields" }));
+                }
+                xlsx = ms.ToArray();
+            }
+            _b.Settings("DOCGEN_TEMP_PATH," + dir + ",21,");
+            try
+            {
+                string body = Meta("GenerateFilesFromByte", "<FileData>" + System.Convert.ToBase64String(xlsx) + "</FileData><ientity>21</ientity><name>fields</name>");
+                Assert.Matches(@"&lt;Fields&gt;\s*&lt;Field_Name&gt;Strike&lt;/Field_Name&gt;\s*&lt;Field_Display_Name&gt;Strike Level&lt;", body);
+            }
+            finally
+            {
+                _b.Settings();
+            }
         }
     }
 }
