@@ -1391,15 +1391,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void LayoutDesign_Add_ButtonQueue_UpdatesAKnownMapping_OrInsertsANewOne()
+        public void LayoutDesign_Add_ButtonQueue_UpdatesEachKnownMappingAndInsertsEachNewOne()
         {
             _b.Rows("UCP_Queue_Button_Mapping", "QBM_ID", "9");
-            string Add(string id) => Layout("Add_ButtonQueue", "<struct_QueueButtonMapping" + LayoutNs + ">" + Dto("QueueButtonMapping_DTO", ("QBM_ID", id), ("QBM_ButtonName", "Ap"),
-                ("QBM_Queue_ID", 3), ("QBM_Template_ID", "EQN")) + "</struct_QueueButtonMapping><QueueName>Desk</QueueName>");
-            Assert.Contains("Add_ButtonQueueResult>true<", Add("9"));
-            Assert.Matches(@"UPDATE \S*UCP_Queue_Button_Mapping[^\n]*WHERE QBM_ID = @QBM_ID @QBM_Queue_ID=3 @QBM_ButtonName=Ap[^\n]*@QBM_ID=9", _b.SqlOutput);
-            Assert.Contains("Add_ButtonQueueResult>true<", Add(""));
-            Assert.Matches(@"INSERT INTO \S*UCP_Queue_Button_Mapping[^\n]*@QBM_Queue_ID=3 @QBM_TabName=[^\n]*@QBM_ButtonName=Ap @QBM_Template_ID=EQN", _b.SqlOutput);
+            string Mapping(string id, string button) => Dto("QueueButtonMapping_DTO", ("QBM_ID", id), ("QBM_ButtonName", button), ("QBM_Queue_ID", 3), ("QBM_Template_ID", "EQN"));
+            Assert.Contains("Add_ButtonQueueResult>true<", Layout("Add_ButtonQueue", "<struct_QueueButtonMapping" + LayoutNs + ">" + Mapping("9", "Ap") + Mapping("", "Bk")
+                + "</struct_QueueButtonMapping><QueueName>Desk</QueueName>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"UPDATE \S*UCP_Queue_Button_Mapping[^\n]*WHERE QBM_ID = @QBM_ID @QBM_Queue_ID=3 @QBM_ButtonName=Ap[^\n]*@QBM_ID=9\s", sql);
+            Assert.Matches(@"INSERT INTO \S*UCP_Queue_Button_Mapping[^\n]*VALUES \(\s*@QBM_Queue_ID[^\n]*\) @QBM_Queue_ID=3 @QBM_TabName=[^\n]*@QBM_ButtonName=Bk @QBM_Template_ID=EQN", sql);
         }
 
         /// <summary>getCurrencyFields (the template's currency fields and grid columns) and Get_AppTableColumn (the columns of the template's app table).</summary>

@@ -538,19 +538,17 @@ namespace PelroRio.Services.UDFLayoutDesign
                             oParam.Add(this.oConn.GetINParameter("@QBM_Misc5", struct_QueueButtonMapping[i].QBM_Misc5, System.Data.DbType.String));
                         }
                     }
-                }
 
-                // Runs the SQL text held at this point together with every parameter gathered in
-                // the loop. Any exception is turned into a FaultException with the innermost
-                // message.
-                if (this.oConn.ExecuteSQL(SQL.ToString(), oParam.ToArray()) == true)
-                {
-                    return true;
+                    // Each row's statement runs with its own parameters: the next row starts a new
+                    // statement. Any exception is turned into a FaultException with the innermost
+                    // message.
+                    if (this.oConn.ExecuteSQL(SQL.ToString(), oParam.ToArray()) == false)
+                    {
+                        return false;
+                    }
+                    oParam.Clear();
                 }
-                else
-                {
-                    return false;
-                }
+                return true;
             }
 
             catch (Exception ex)
