@@ -355,7 +355,7 @@ namespace BackEnd.Tests
         [Fact]
         public void CheckMappingForButtons_AuditsAndDeletesTheButtonsGroupMapping()
         {
-            _b.Rows("Workflow_Button_User_Group_Map", "BUG_ID:bigint,BUG_Button_ID", "31,9");
+            _b.Rows("Workflow_Button_User_Group_Map", "BUG_ID:bigint,BUG_Button_ID:bigint", "31,9");
 
             var (status, body) = Call("CheckMappingForButtons", "<ButtonID>9</ButtonID><Login>maker1</Login>");
 

@@ -578,7 +578,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                SQL.AppendLine("  SELECT  COUNT(*) ");
+                SQL.AppendLine("  SELECT  QM_Queue_Status , QM_Workflow_Type_ID ");
                 SQL.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..QueueMaster ").Append(DB_Com_Methods.WNLC());
 
                 if (strStatus == "Initial")
@@ -595,7 +595,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine("  And QM_Workflow_Type_ID='" + SqlLiteral(intWFTypeID) + "' ");
 
                 
-                if (oConn.ExecuteIntegerScalar(SQL.ToString()) > 0)
+                // A queue of the status stands when the statement answers a row.
+                if (oConn.GetDataTable(SQL.ToString()).Rows.Count > 0)
                     return true;
                 else
                     return false;

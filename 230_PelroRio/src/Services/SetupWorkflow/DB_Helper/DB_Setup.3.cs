@@ -220,7 +220,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (ButtonID != "")
                 {
-                    strSQl.Append("SELECT TOP 1 BUG_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Button_User_Group_Map WITH (NOLOCK) WHERE BUG_Button_ID = '").Append(Core_String.gFixSQLString(ButtonID)).Append("' ORDER BY BUG_Button_ID DESC");
+                    strSQl.Append("SELECT TOP 1 BUG_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Button_User_Group_Map WITH (NOLOCK) WHERE BUG_Button_ID = ' ").Append(Core_String.gFixSQLString(ButtonID)).Append("' ORDER BY BUG_Button_ID DESC");
                     parm[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
                     parm[1] = new SqlParameter("@tableName", "Workflow_Button_User_Group_Map");
                     parm[2] = new SqlParameter("@tableUniColumnName", "BUG_Button_ID");
