@@ -407,5 +407,113 @@ namespace BackEnd.Tests
             Assert.Contains("Result>05-Mar-2026 07:15:00 PM<", Call("GetBusinessDateTime", "<I_lngEntityId>1</I_lngEntityId><NeedTimeInUTCMode>false</NeedTimeInUTCMode>" + Time));
             Assert.Contains("Result>05-Mar-2026 10:15:00 AM<", Call("GetBusinessDateTime", "<I_lngEntityId>1</I_lngEntityId><NeedTimeInUTCMode>true</NeedTimeInUTCMode>" + Time));
         }
+            [Fact]
+        public void GetSubSchemeDetails_ReadsTheColumnsOfTheTemplatesTableForTheRow()
+        {
+            _b.Rows("T31", "SR_NO,Field_Name,Field_Display_Name", "1,F1,Field one", "2,F2,Field two");
+
+            string body = Call("Get_SubSchemeDetails", "<I_strTemplateCode>T31</I_strTemplateCode><I_strColumns>Field_Name, Field_Display_Name</I_strColumns><I_strSR_NO>1</I_strSR_NO>");
+            Assert.Contains("Field_Display_Name>Field one<", body);
+            Assert.DoesNotContain("Field two", body);
+            Assert.Contains("[Field_Name], [Field_Display_Name]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void NoteHedgeInterfaceExport_CopiesTheActiveInsertRequestAsADeleteRequest()
+        {
+            // SQL Server answers COLUMNPROPERTY with one row (NULL when unknown); the stand-in only with a served one.
+            // It answers MAX(NHIE_ID) from the table's file: its MAXVAL column.
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Note_Hedge_Interface_Export", "NHIE_ID:int,NHIE_Request_Type,MAXVAL:int", "5,INS,6", "6,DEL,6");
+            Assert.Contains("Result>true<", Call("Get_Note_Hedge_Interface_Export", "<I_strNote_Master_ID>12</I_strNote_Master_ID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("'7',", sql);
+            Assert.Contains("Where NHIE_ID = '5' And NHIE_Request_Type = 'INS'", sql);
+
+            // No active delete request after the copy: false.
+            _b.Rows("Note_Hedge_Interface_Export", "NHIE_ID:int,NHIE_Request_Type,MAXVAL:int", "5,INS,5");
+            Assert.Contains("Result>false<", Call("Get_Note_Hedge_Interface_Export", "<I_strNote_Master_ID>12</I_strNote_Master_ID>"));
+        }
+
+        [Fact]
+        public void InsertNoteHedgeInterfaceExport_ExportsTheHedgesThenMarksThem()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Note_Hedge_Interface_Export", "NHIE_ID:int,MAXVAL:int", "3,3");
+
+            Assert.Contains("Result>true<", Call("INSERT_Note_Hedge_Interface_Export", "<I_strNote_Master_ID>12</I_strNote_Master_ID><Global_Server_Date>05-Mar-2026</Global_Server_Date><UserId>ops</UserId>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("'FIQSWP4'", sql);
+            Assert.Contains("@I_strNote_Master_ID=12 @Global_Server_Date=05-Mar-2026 @UserId=ops", sql);
+            Assert.Contains("Set NH_Current_Interface_Ref_No= ''", sql);
+            Assert.Contains("NHIE_Request_Type = 'DEL'", sql);
+        }
+
+        [Fact]
+        public void UpdateNoteOrderRMData_LapsesTheNotesOrdersAndProducts()
+        {
+            Assert.Contains("Result>true<", Call("Update_NoteOrderRMData", "<Note_Master_Id>12</Note_Master_Id><UserId>ops</UserId>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Filled_Status = 'LAPSED' where  Note_Master_ID =@Note_Master_Id @Note_Master_Id=12", sql);
+            Assert.Contains("SET  Filled_Status ='LAPSED' where  Note_Master_ID =@Note_Master_Id", sql);
+        }
+
+        private const string Repair = "<Amount>1000</Amount><OrderNo>M1</OrderNo><User>ops</User><Counterparty>BRK</Counterparty><AccIntrst>5</AccIntrst><SettleAMt>1005</SettleAMt>"
+            + "<External_Order_Id>X1</External_Order_Id><ExecutionTime>10:00</ExecutionTime><YTM>4.1</YTM><FXRate>1</FXRate><M_D>M</M_D><SettlAmtInAltCcy>1005</SettlAmtInAltCcy>"
+            + "<SettlementDate>09-Mar-2026</SettlementDate><TradeDate>05-Mar-2026</TradeDate><Units>10</Units><Price>99.5</Price><Filled_Status>F</Filled_Status>"
+            + "<i_floatingVariable>false</i_floatingVariable><DealerPortfolio>PF</DealerPortfolio>";
+
+        [Fact]
+        public void TSOXRepairCounterpartyDeal_BooksANewDealOrUpdatesTheOrdersDeal()
+        {
+            _b.Rows("USP_TSOX_Generate_CounterParty_Deal", "DEAL_ID_Final", "CD9");
+
+            Assert.Contains("Result>CD9<", Call("TSOXRepairCounterpartyDeal", "<is_New>true</is_New>" + Repair));
+            Assert.Contains("Result>M1<", Call("TSOXRepairCounterpartyDeal", "<is_New>false</is_New>" + Repair));
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_TSOX_Generate_CounterParty_Deal @RO_ID=M1 @filled_By=ops @xmlOrderResponse=", sql);
+            Assert.Contains("EXEC USP_TSOXRepair_Update_CounterParty_Deal @RO_ID=M1 @filled_By=ops", sql);
+            Assert.Contains("<DealerPrice>99.5</DealerPrice><ExecutionID>X1</ExecutionID>", sql);
+        }
+
+        [Fact]
+        public void GetAggregationMonitor_AnswersTheProductsOfTheFilters()
+        {
+            _b.Rows("usp_Get_Product_Details_SPLITEDITOR_NEW", "Note_Master_Id:int,ISIN", "12,SG123");
+
+            string body = Call("DB_Get_Aggregation_Monitor", "<oParam " + Dc + "><a:FilterCriteria> x </a:FilterCriteria><a:I_strCounterPartyCSV>BRK</a:I_strCounterPartyCSV>"
+                + "<a:I_strDatetype>TRADE</a:I_strDatetype><a:I_strEntityId>1</a:I_strEntityId><a:I_strExchangeCSV>SGX</a:I_strExchangeCSV><a:I_strFromDate>01-Mar-2026</a:I_strFromDate>"
+                + "<a:I_strLogin>ops</a:I_strLogin><a:I_strNote_Master_Id>12</a:I_strNote_Master_Id><a:I_strTemplateId>31</a:I_strTemplateId><a:I_strToDate>05-Mar-2026</a:I_strToDate>"
+                + "<a:PageNo>1</a:PageNo><a:RowsPerPage>50</a:RowsPerPage></oParam>");
+
+            Assert.Contains("ISIN>SG123<", body);
+            Assert.Contains("@Filter_Internal_Counterparty=BRK @Filter_NoteType=ALL @Filter_Exchange=SGX", _b.SqlOutput);
+            Assert.Contains("@Entity_ID=1 @Misc1=31 @Misc2=ALL @Misc3=12 @Misc4=ops", _b.SqlOutput);
+            Assert.Contains("@RowsPerPage=50 @PageNo=1 @FilterCriteria=x", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void TSOXRepairOutstandingCustomerDeal_RepricesTheDealsOfTheMarketOrder()
+        {
+            _b.Rows("Note_Deals", "note_deal_id,Nominal_Amt,Interest_Amount,Filled_By,Settlement_Date,ExecutionTime,Ind_Fx_Rate_MD,trade_date",
+                "ND1,1000,5,ann,09-Mar-2026,10:00,M,05-Mar-2026");
+
+            Assert.Contains("Result>true<", Call("TSOXRepairOutstandingCustomerDeal", "<OrderNo>R1</OrderNo><MO_ID>M1</MO_ID><USerID>ops</USerID><i_FloatingVariable>false</i_FloatingVariable>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@TradeDate=05-Mar-2026 @Ro_ID=R1", sql);
+            Assert.Contains("EXEC USP_TSOX_Get_Customer_Deal_Details_New @Mo_ID=M1 @FXRate_M_D=M @TradeDAte=05-Mar-2026", sql);
+            Assert.Contains("SET Filled_By = @FilledBy", sql);
+        }
+
+        [Fact]
+        public void AddNormOrder_ResumesTheLaddersPartlyFilledOrders()
+        {
+            _b.Rows("Note_Order_RM", "RO_Id", "R5");
+
+            Assert.Contains("Result>true<", Call("Add_NORM_Order", "<RO_ID>R'1</RO_ID><LoginID>ops</LoginID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("where RO_ID in ( 'R''1')", sql);
+            Assert.Contains("EXEC USP_MultiProductOrderEntry_Save_Partially @OrderCreationMode=ADDON @O_strOrderID_Partially=R5", sql);
+        }
     }
 }
