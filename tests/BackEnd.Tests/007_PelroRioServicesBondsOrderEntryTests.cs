@@ -53,7 +53,12 @@ namespace BackEnd.Tests
         // Get_Entity_Details, Get_Customer_Tier, DB_Get_Party_ID_Of_SGX, Get_Selected_TemplateName, Get_CounterPartyDetails,
         // Get_Callback_Common_Data, Get_Caller_LoginDetails, Get_LockProduct_Details, Get_FilledAmt_LeavesQty, Get_Common_Data_Val,
         // Get_Callback_Ord_Details, DB_Get_DeletionReason, DB_Get_YieldBand, DB_Get_MaturityBand, DB_Get_NotionalBand, DB_Get_DeltaBand,
-        // DB_ValidateCustomerStatus, Get_Active_Books, FillInputBy, Get_NMID_BSDirection, Get_Total_Remaining_Inventory_Bond, Get_Note_Master_Data_EQ2.
+        // DB_ValidateCustomerStatus, Get_Active_Books, FillInputBy, Get_NMID_BSDirection, Get_Total_Remaining_Inventory_Bond, Get_Note_Master_Data_EQ2,
+        // GET_Prod_Details_For_Pricer, Get_Visit_Likes_Count, GET_RM, GetPersonalSettings, Get_Customer_Rules, Get_Customer_Accounts,
+        // Get_CustomerRules_for_Custodian, Get_Fill_Dealer_Details, Get_Deal_Details, Get_Note_Amount_Sell_Bond, Get_Bank_Sum_Inventory,
+        // Get_Note_Remaining_Issue_Size, Get_Template_Data, Get_App_Tbl_Values (both from the template's own table), Get_Cust_Portfolio_DefaultAccountNumbers,
+        // Get_Cust_Portfolio_AccountNumbers_CCY, FillInputByUsingCustomer, Get_MinNominalAndIncrementAmount, DB_Get_DefaultPersonalSettingsInfo,
+        // DB_Get_SpecialSpread, Get_Dealers_Reassign, Get_Loan_Order_Details (a table function), Get_Callback_Cust_Details (an order's customer).
         [Theory]
         [InlineData("Get_CCY_Data", "{}", "assetdef", "Id:bigint,Code,DecimalAmount,TypeMarket", "1,USD,2,FX", "Code>USD<")]
         [InlineData("DB_Get_CCY_Rounding", "\"JPY\"", "assetdef", "DecimalAmount:bigint,DecimalRate:bigint,Code,TypeMarket", "0,3,JPY,FX", "DecimalRate>3<")]
@@ -80,6 +85,34 @@ namespace BackEnd.Tests
         [InlineData("Get_NMID_BSDirection", "\"Q1\"", "Note_Master", "Note_Master_Id,RFQ_BuySell", "12,SELL", "RFQ_BuySell>SELL<")]
         [InlineData("Get_Total_Remaining_Inventory_Bond", "{\"I_strNoteMasterID\":\"12\",\"CustID\":\"C7\"}", "customer_holding_Details", "Net_Nominal_Amount", "7000", "Net_Nominal_Amount>7000<")]
         [InlineData("Get_Note_Master_Data_EQ2", "{\"Ticker\":\"D05\",\"exchange\":\"SGX\"}", "Note_Master", "ISIN,Feedcode", "SG9,D05", "ISIN>SG9<")]
+        [InlineData("GET_Prod_Details_For_Pricer", "{\"yieldfrom\":\"\",\"yieldTo\":\"\",\"couponfrom\":\"1\",\"couponTo\":\"5\",\"strMaturiyfrom\":\"\",\"strMaturiyTo\":\"\",\"strOrderby\":\"YIELD\"}",
+            "note_master", "Product_Name,Note_Master_Id", "Gov 2030,12", "Product_Name>Gov 2030<")]
+        [InlineData("Get_Visit_Likes_Count", "\"12\"", "Product_Likes", "Number_Of_Visits,Note_Master_Id", "40,12", "Number_Of_Visits>40<")]
+        [InlineData("GET_RM", "{\"I_vntEntity_Id\":\"1\",\"I_User\":\"ops\",\"I_vntEntity_Name\":\"SG\"}", "Login_RM_Map", "dealername,dealerid", "Ann,D2", "dealername>Ann<")]
+        [InlineData("GetPersonalSettings", "{\"strdcdqen\":\"BOND\",\"strloginid\":\"ops\",\"strentityid\":\"\"}", "PersonalSettings", "Login,Book,BookID", "ops,Gov,B9", "BookID>B9<")]
+        [InlineData("Get_Customer_Rules", Cust, "customerdetails", "SIRule,CustomerID", "DVP,C7", "SIRule>DVP<")]
+        [InlineData("Get_Customer_Accounts", Cust, "customerdetails", "AccountNo,SICurrency,CustomerID", "A-1,USD,C7", "AccountNo>A-1<")]
+        [InlineData("Get_CustomerRules_for_Custodian", Cust, "customerdetails", "SIRule,CustomerID", "Custody,C7", "SIRule>Custody<")]
+        [InlineData("Get_Fill_Dealer_Details", "{\"I_Entity_id\":\"1\",\"I_User\":\"ops\",\"I_CustomerID\":\"C7\"}", "customerdetails", "dealername,DealerId,BookId,CustomerID", "Ann,D2,B9,C7", "DealerId>D2<")]
+        [InlineData("Get_Deal_Details", "\"ND1\"", "Note_deals", "Customer_Name,Nominal_Amount,Note_Deal_Id", "Jane,1000,ND1", "Customer_Name>Jane<")]
+        [InlineData("Get_Note_Amount_Sell_Bond", "{\"I_strNoteMasterID\":\"12\",\"CustID\":\"C7\"}", "customer_holding_Details", "Net_Nominal_Amount", "6000", "Net_Nominal_Amount>6000<")]
+        [InlineData("Get_Bank_Sum_Inventory", "{\"Note_Master_Id\":\"12\",\"BS_Direction\":\"SELL\"}", "Note_Order_RM", "Total_Limit_Inventory,BS_Direction", "9000,SELL", "Total_Limit_Inventory>9000<")]
+        [InlineData("Get_Note_Remaining_Issue_Size", "\"12\"", "note_deals", "Remaining_Issue,Maximum_Issue_Size", "4000,10000", "Remaining_Issue>4000<")]
+        [InlineData("Get_Template_Data", "{\"template_Id\":\"5\",\"TemplateName\":\"BondT\",\"Template_SrNo\":\"1\"}", "BondT", "Face_Value,Sr_No", "100,1", "Face_Value>100<")]
+        [InlineData("Get_App_Tbl_Values", "{\"template_Code\":\"BondT\",\"sr_no\":\"1\"}", "BondT", "REDEMP_CRNCY,Sr_No", "USD,1", "REDEMP_CRNCY>USD<")]
+        [InlineData("Get_Cust_Portfolio_DefaultAccountNumbers", "{\"Portfolio\":\"P1\",\"customerId\":\"C7\",\"SICurrency\":\"USD\"}", "ssidefinition", "AccountNo,SIDefault", "A-2,Y", "AccountNo>A-2<")]
+        [InlineData("Get_Cust_Portfolio_AccountNumbers_CCY", "{\"Portfolio\":\"P1\",\"customerId\":\"C7\",\"AccountNo\":\"A-2\"}", "Get_Customers_SSI_By_Portfolio", "SICurrency,AccountNo", "EUR,A-2", "SICurrency>EUR<")]
+        [InlineData("FillInputByUsingCustomer", "{\"I_strLoginID\":\"ops\",\"CustomerId\":\"C7\",\"CustomerName\":\"Jane\"}", "CustomerDetails", "dealername,dealerid", "Bob,D3", "dealername>Bob<")]
+        [InlineData("Get_MinNominalAndIncrementAmount", "{\"entity_id\":\"1\",\"ccy\":\"USD\",\"ISIN\":\"XS1\",\"BBG_ID\":\"B1\",\"IndustrySector\":\"GOV\",\"LadderedYN\":\"N\",\"AuctionYN\":\"N\"}",
+            "Min_NominalIncrement_SetUp", "Min_Nominal,Min_Increment", "200000,1000", "Min_Increment>1000<")]
+        [InlineData("DB_Get_DefaultPersonalSettingsInfo", "{\"sObjectName\":\"BOND\",\"I_UserID\":\"ops\",\"I_EntityID\":\"1\"}", "PersonalSettings", "DepoCcy,Book,LoginName", "USD,Gov,ops", "DepoCcy>USD<")]
+        [InlineData("DB_Get_SpecialSpread", "{\"I_EntityID\":\"1\",\"I_NotionalBand\":\"N1\",\"I_MaturityBand\":\"M1\",\"I_YieldBand\":\"Y1\",\"I_DeltaBand\":\"D1\",\"I_CustomerGroup\":\"G\","
+            + "\"I_CustomerType\":\"T\",\"I_CustomerName\":\"Jane\",\"I_DealerName\":\"Ann\",\"I_BookName\":\"Gov\",\"bCaptureSpreadsByProduct\":false,\"bCaptureSpreadsByValidDateRange\":false,"
+            + "\"TradeDate\":\"05-Mar-2026\",\"I_ProductCode\":\"BOND\",\"I_DepoCcy\":\"USD\",\"I_AltCcy\":\"SGD\",\"I_DealerGroup\":\"\",\"I_CustomerIdType\":\"\",\"I_CustomerRelPckCode\":\"\","
+            + "\"I_CustomerStaffIndicator\":\"N\",\"I_Location\":\"SG\"}", "SpecialSpread", "SalesSpread,Remarks", "0.5,tier", "Remarks>tier<")]
+        [InlineData("Get_Dealers_Reassign", "{\"L_ID\":\"ops\",\"tokenid\":\"T1\"}", "Login", "Dealers", "bob", "Dealers>bob<")]
+        [InlineData("Get_Loan_Order_Details", "\"R1\"", "GetFundLoanDetails", "PARAM1,PARAM2", "L5,500", "PARAM1>L5<")]
+        [InlineData("Get_Callback_Cust_Details", "\"R1\"", "note_order_rm", "CustomerName,ro_id", "Jane,R1", "CustomerName>Jane<")]
         public void TableLookups_AnswerTheRowsOfTheirTable(string operation, string json, string table, string header, string row, string answer)
         {
             _b.Rows(table, header, row);
@@ -87,6 +120,8 @@ namespace BackEnd.Tests
             Assert.Contains(answer, Post(operation, json));
             Assert.Contains(table, _b.SqlOutput);
         }
+
+        private const string Cust = "{\"cust_id\":\"C7\",\"ccy\":\"USD\",\"accType\":\"\",\"Note_Master_ID\":\"\"}";
 
         [Fact]
         public void CustomerLookups_AnswerTheNameOfTheIdAndTheIdOfTheName()
@@ -160,7 +195,7 @@ namespace BackEnd.Tests
 
         // The look-ups that answer one value of their table's first row, or nothing: Get_WFLButtonId_for_callback, DB_Get_BookId,
         // DB_Get_DealerId, DB_Get_CustomerGroup, checkBond_NotEnrichedBBG, Get_Quanto_YN, Get_Issuer_Name, get_IPOFilledAmount,
-        // DB_Get_CustomerTaxStatus, DB_Get_CustomerType.
+        // DB_Get_CustomerTaxStatus, DB_Get_CustomerType, Get_Customer_GroupId, Get_Product_Orders_SUM, Get_AverageCost_for_Bond.
         [Theory]
         [InlineData("Get_WFLButtonId_for_callback", "{\"wb_caption\":\"Confirm\",\"product\":\"BOND\"}", "Workflow_Type_Master", "WB_ID,WTM_Code,WB_Caption", "77,BOND,Confirm")]
         [InlineData("DB_Get_BookId", "\"B1\"", "BookDetails", "BookId,BookName", "77,B1")]
@@ -172,6 +207,10 @@ namespace BackEnd.Tests
         [InlineData("get_IPOFilledAmount", "\"R1\"", "note_order_rm", "TSOX_Filled_Amount,ro_id", "77,R1")]
         [InlineData("DB_Get_CustomerTaxStatus", "\"C7\"", "CustomerDetails", "CustomerStatus,CustomerID", "77,C7")]
         [InlineData("DB_Get_CustomerType", "\"Jane\"", "CustomerDetails", "CustomerType,CustomerName", "77,Jane")]
+        [InlineData("Get_Customer_GroupId", "\"C7\"", "CustomerDetails", "Grpid,CustomerID", "77,C7")]
+        [InlineData("Get_Product_Orders_SUM", "{\"strNoteMasterId\":\"12\",\"BS_Direction\":\"BUY\"}", "Note_Order_RM", "Utilized_Amount:float", "77")]
+        // The stand-in names a SELECT without FROM after the first function it calls: isnull(dbo.Get_AverageCost_for_Security(...), 0).
+        [InlineData("Get_AverageCost_for_Bond", "{\"Customer_id\":\"C7\",\"Portfolio\":\"P1\",\"ISIN\":\"XS1\"}", "isnull", "AvgCost:float", "77")]
         public void ValueLookups_AnswerTheFirstRowsValue(string operation, string json, string table, string header, string row)
         {
             Assert.DoesNotContain(">77<", Post(operation, json));
@@ -325,6 +364,132 @@ namespace BackEnd.Tests
             _b.Rows("Get_top_orderNumber_For_Bonds", "RO_Id", "R77");
 
             Assert.Equal("\"R77\"", new WebClient().DownloadString(Url("Get_Order_Alert_JSON")));
+        }
+            [Fact]
+        public void NextLastCouponDate_TakesTheScheduleDatesUnlessTheStatusIsN()
+        {
+            const string Json = "{\"settlmentDate\":\"09-Mar-2026\",\"Note_master_Id\":\"12\"}";
+            const string Header = "O_Last_Coupon_Date:datetime,O_Next_Coupon_Date:datetime,O_Last_Call_Date:datetime,O_Next_Call_Date:datetime,O_Next_Par_Date:datetime,"
+                + "O_Last_Call_Price,O_Next_Call_Price,O_ExDiv_Date:datetime,record_date:datetime,O_Status";
+            _b.Rows("USP_GET_Bond_Schedule_Dates_New", Header, "2025-12-01,2026-06-01,2025-01-01,2027-01-01,2030-01-01,100,101,2026-05-25,2026-05-24,Y");
+
+            string body = Post("Bonds_Get_Next_Last_CouponDate", Json);
+            Assert.Contains("Next_Coupon_Date>2026-06-01T00:00:00<", body);
+            Assert.Contains("Next_Call_Price>101<", body);
+            Assert.Contains("EXEC USP_GET_Bond_Schedule_Dates_New @Note_ID=12 @Settlement_Date=09-Mar-2026", _b.SqlOutput);
+
+            _b.Rows("USP_GET_Bond_Schedule_Dates_New", Header, "2025-12-01,2026-06-01,2025-01-01,2027-01-01,2030-01-01,100,101,2026-05-25,2026-05-24,N");
+            body = Post("Bonds_Get_Next_Last_CouponDate", Json);
+            Assert.Contains("O_Status>N<", body);
+            Assert.DoesNotContain("2026-06-01", body);
+        }
+
+        [Fact]
+        public void AvgWeightedPrice_TakesTheBuyAndTheSellDealsAverages()
+        {
+            Assert.Contains("Buy_Avg_Price>0<", Post("Get_Avg_Weighted_Price_Buy_Sell", "\"12\""));
+            _b.Rows("Note_Deals", "BS_Direction,Weighted_Avg_Price_Buy:float,Weighted_Avg_Price_sell:float", "BUY,99.5,", "SELL,,98.25");
+
+            string body = Post("Get_Avg_Weighted_Price_Buy_Sell", "\"12\"");
+            Assert.Contains("Buy_Avg_Price>99.5<", body);
+            Assert.Contains("Sell_Avg_Price>98.25<", body);
+        }
+
+        [Fact]
+        public void BranchAvailAmt_IsTheBooksAllocationLessItsNetOrders()
+        {
+            _b.Rows("Note_Order_RM", "Utilized_Amount:float", "300");
+            _b.Rows("Bond_Security_Group_Mapping", "BND_Amount:float", "1000");
+
+            string body = Post("GetBranchAvailAmt", "{\"strBookName\":\"Gov\",\"strNoteMasterId\":\"12\",\"BS_Direction\":\"BUY\",\"strEntityId\":\"1\"}");
+            Assert.Contains("dblAvailAmt>700<", body);
+            Assert.Contains("blnExist>true<", body);
+            Assert.Contains("@strEntityId=1 @strNoteMasterId=12 @strBookName=Gov", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustPortfolio_ReadsTheSsiOrThePortfolioMappingByTheCustomersFlag()
+        {
+            _b.Rows("limit_deals", "portfolio,Facility_Description", "P1,Facility one");
+            _b.Rows("ssidefinition", "AccountNo", "A-1");
+            _b.Rows("portfolio_account_mapping", "AccountNo", "A-9");
+            const string Accounts = "{\"Portfolio\":\"P1\",\"customerId\":\"C7\",\"SICurrency\":\"USD\"}";
+
+            _b.Rows("customerdetails_misc", "CDM_PortFolioAccMap", "N");
+            Assert.Contains("Facility_Description>Facility one<", Post("Get_Cust_Portfolio", "{\"customerId\":\"C7\",\"SICurrency\":\"USD\"}"));
+            Assert.Contains("AccountNo>A-1<", Post("Get_Cust_Portfolio_AccountNumbers", Accounts));
+            Assert.Contains("ssd.SICurrency=@SICurrency", _b.SqlOutput);
+
+            _b.Rows("customerdetails_misc", "CDM_PortFolioAccMap", "Y");
+            Assert.Contains("portfolio>P1<", Post("Get_Cust_Portfolio", "{\"customerId\":\"C7\",\"SICurrency\":\"USD\"}"));
+            Assert.Contains("AccountNo>A-9<", Post("Get_Cust_Portfolio_AccountNumbers", Accounts));
+            Assert.Contains("select FacDesc as Facility_Description", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertCollateralDetails_AnswersTheNewCollateralDeal()
+        {
+            _b.Rows("USP_Insert_CollateralDeals_Bonds", "CD_ID,Message", "CD9,");
+
+            Assert.Contains(">CD9<", Post("Insert_Collateral_Details", "{\"Note_Deal_Id\":\"ND1\",\"ROID\":\"R1\",\"NoteMasterID\":\"12\",\"TemplateId\":\"5\",\"User\":\"ops\","
+                + "\"Customer_ID\":\"C7\",\"NominalAmt\":\"1000\",\"ExchRate\":\"1\",\"M_D\":\"M\",\"CD_ID\":\"\",\"Order_LTV\":\"50\",\"Fund_Type\":\"FULLY FUNDED\",\"NoOfUnits\":\"10\",\"bsdirection\":\"BUY\"}"));
+            Assert.Contains("EXEC USP_Insert_CollateralDeals_Bonds @NoteDealID=ND1 @ROID=R1 @NoteMasterID=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertCallbackOrdDetails_InsertsANewCallbackAndUpdatesAKnownOne()
+        {
+            const string Json = "{\"ro_id\":\"R1\",\"callbackdetails\":{\"call_staff_Id\":\"S1\",\"caller_name\":\"Ann\",\"comments\":\"ok\"}}";
+
+            Assert.Contains(">true<", Post("Insert_Callback_Ord_Details", Json));
+            Assert.Contains("Insert into PelroRioCommon..Callback_verification_Details", _b.SqlOutput);
+            Assert.Contains("@ref_id=R1 @clbk_staffID=S1", _b.SqlOutput);
+
+            _b.Rows("Callback_verification_Details", "CVD_Ref_ID", "R1");
+            Assert.Contains(">true<", Post("Insert_Callback_Ord_Details", Json));
+            Assert.Contains("CVD_caller_name = @Clbk_Caller", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SaveOrderBulk_SendsTheOrderAndItsStaticDataAndAnswersTheBulkId()
+        {
+            _b.Rows("USP_MultiProductOrderEntry_Save_Bulk", "O_strOrderIDBulk,O_errOut", "B42,");
+            const string Static = "{\"RM_Name\":\"R\",\"Customer_Name\":\" Jane \",\"CCY\":\"USD\",\"FX_Rate\":\"NA\",\"Settlement_Amt\":\"1,000\",\"Customer_ID\":\"C7\","
+                + "\"Nominal_Amt\":\"1,000\",\"Total_Proceeds\":\"995\",\"TSOX_PartialFill_YN\":\"YES\",\"Accrued_Interest\":\"5\",\"Profit_PNL\":\"0\"}";
+
+            string body = Post("Save_Order_Bulk", SaveOrder("N").TrimEnd('}') + ",\"objStaicBulk\":[" + Static + "," + Static.Replace("Jane", "Last") + "]}");
+            Assert.Contains(">B42<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_MultiProductOrderEntry_Save_Bulk @OrderCreationMode=NEW @xmlNote_Order_Details=<ROOT>", sql);
+            Assert.Contains("<Customer_Name>Jane</Customer_Name>", sql);
+            Assert.Contains("<FX_Rate></FX_Rate><Settlement_Amt>1000</Settlement_Amt>", sql);
+            Assert.Contains("<TSOX_Partial_YN>Y</TSOX_Partial_YN>", sql);
+        }
+
+        [Fact]
+        public void SaveOrderBulkEq_SavesAnOrderOfTheKnownTicker()
+        {
+            _b.Rows("Note_Master", "Note_Master_id,Template_id,Template_Sr_No,FeedCode", "12,5,1,D05");
+            _b.Rows("USP_Equities_MultiProductOrderEntry_Save", "O_strOrderID,O_errOut", "R77,");
+
+            Assert.Contains(">R77<", Post("Save_Order_Bulk_EQ", "{\"Product_Name\":\"D05\",\"Exchange\":\"SGX\",\"Currency\":\"SGD\",\"Nominal_Amount\":\"1,000\","
+                + "\"Settlement_Amt\":\"995\",\"Created_By\":\"ops\",\"Order_Type\":\"Market\"}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@securityid=D05 @Exchange=SGX @currency=SGD", sql);
+            Assert.Contains("EXEC USP_Equities_MultiProductOrderEntry_Save @OrderCreationMode=NEW_SP @xmlNote_Order_Details=<ROOT> <Note_Order_Details  Note_Master_Id = \"12\"", sql);
+        }
+
+        [Fact]
+        public void SubmitToAmmendCancelOrderDirect_SubmitsThenAcceptsTheAmendInATransaction()
+        {
+            Assert.Contains(">true<", Post("Submit_To_Ammend_Cancel_Order_Direct", "{\"strXML\":" + Order + ",\"sMode\":\"AMEND\",\"strIP\":\"10.0.0.1\",\"strTemplateID\":\"5\","
+                + "\"strTemplate_SR_No\":\"1\",\"Order_Entered_By\":\"ops\",\"strOrderNo\":\" R1 \",\"Reference_Note\":\"n\",\"HoldFundExpiryDate\":\"09-Mar-2026\",\"Verify_At\":\"\","
+                + "\"sModeDirect\":\"DIRECT\",\"strButtonId\":\"B1\",\"strTokenId\":\"T1\",\"sQueuePushSPName\":\"\",\"intNoteMasterID\":\"12\",\"strRemark\":\"\",\"strMessage\":\"\"}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_OrderSubmitToAmend @OrderCreationMode=AMEND", sql);
+            Assert.Contains("EXEC USP_OrderAmendAccept @OrderCreationMode=DIRECT", sql);
+            Assert.Contains("@Order_Entry_By=ops @RO_ID=R1 @Reference_Note=n @HoldFundExpiryDate=09-Mar-2026", sql);
+            Assert.Contains("COMMIT TRANSACTION", sql);
         }
     }
 }
