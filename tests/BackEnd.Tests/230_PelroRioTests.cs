@@ -1169,15 +1169,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void GetAccessTypeSetupRequestedBy_AnswersARowForTheRequest()
+        public void GetAccessTypeSetupRequestedBy_AnswersTheMaker()
         {
-            _b.Rows("Access_type_Checker", "AT_Checker_id,AT_Requested_By", "7,maker1", "8,maker2");
+            _b.Rows("Access_type_Checker", "AT_Checker_id,WB_Requested_By", "7,maker1", "8,maker2");
 
             var (status, body) = Call("GetAccessTypeSetupRequestedBy", "<checkerid>8</checkerid>");
 
             Assert.True(200 == (int)status, body);
             XNamespace a = Wf;
-            Assert.Single(XDocument.Parse(body).Descendants(a + "RequestedBy"));
+            Assert.Equal(new[] { "maker2" }, XDocument.Parse(body).Descendants(a + "WB_Requested_By").Select(e => e.Value).ToArray());
+            Assert.Contains("SELECT AT_Requested_By AS WB_Requested_By from", Line("Access_type_Checker"));
         }
 
         [Fact]

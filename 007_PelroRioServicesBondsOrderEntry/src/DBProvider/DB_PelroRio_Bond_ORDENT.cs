@@ -678,7 +678,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // An aggregate without GROUP BY always yields exactly one row. When the note has
                 // no likes rows, both totals come back as NULL rather than 0, because ISNULL
                 // applies per row and not to the empty sum.
-                SQL.AppendLine(" SELECT SUM(ISNULL(PL.Number_Of_Visits,0)) [Total Visits],SUM(ISNULL(PL.Number_Of_Likes,0)) [Total Likes] FROM  ");
+                SQL.AppendLine(" SELECT SUM(ISNULL(PL.Number_Of_Visits,0)) [Number_Of_Visits],SUM(ISNULL(PL.Number_Of_Likes,0)) [Number_Of_Likes] FROM  ");
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Product_Likes " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" where Note_Master_Id=@Note_Master_Id  ");
                 Params[0] = oConn.GetINParameter("@Note_Master_Id", Note_Master_Id, System.Data.DbType.String);

@@ -25,7 +25,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             {
                 SQL = new StringBuilder();
                 if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
-                SQL.AppendLine(" SELECT AT_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..Access_type_Checker").Append(DB_Com_Methods.WNLC());
+                SQL.AppendLine(" SELECT AT_Requested_By AS WB_Requested_By from " + PELRORIO_DBN.Instance().CommonDBName + "..Access_type_Checker").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(@" Where AT_Checker_id ='" + FixSQLValue(checkerid) + "'");
                 oDT = oConn.GetDataTable(SQL.ToString());
                 // GetDataTable is assumed never to return null here, since Rows is read without a
