@@ -540,5 +540,1020 @@ namespace BackEnd.Tests
             Assert.Contains("CheckDuplicateRecordsResult>true<", free);
             Assert.Contains("FROM PelroRioDCD..FXCASHPricerMetaDATA", _b.SqlOutput);
         }
+
+        // Industry descriptions: the rows of the entity in the table of the mode (IND: Industry_Description, DIV:
+        // Department_AllocationCode), and the duplicate check of a code in that table.
+        [Fact]
+        public void Industry_ReadAndDuplicate_UseTheTableOfTheMode()
+        {
+            _b.Rows("Industry_Description", "IndustryID:bigint,Code,Description_ENG,EntityID:bigint", "1,A1,Farming,5", "2,B2,Mining,6");
+            _b.Rows("Department_AllocationCode", "Code,EntityID:bigint", "D1,5");
+
+            var (status, rows) = Call("IndustryDescription", "IFX_IndustryDescription", "GetindustryData", "<EntityID>5</EntityID><EXEmode>IND</EXEmode>");
+            var (_, dup) = Call("IndustryDescription", "IFX_IndustryDescription", "chkDuplicateIndustries", "<code>D1</code><EntityID>5</EntityID><EXEmode>DIV</EXEmode>");
+            var (_, fresh) = Call("IndustryDescription", "IFX_IndustryDescription", "chkDuplicateIndustries", "<code>A1</code><EntityID>5</EntityID><EXEmode>DIV</EXEmode>");
+
+            Assert.True(status == 200, rows);
+            Assert.Contains("Description_ENG>Farming<", rows);
+            Assert.DoesNotContain("Mining", rows);
+            Assert.Contains("chkDuplicateIndustriesResult>true<", dup);
+            Assert.Contains("chkDuplicateIndustriesResult>false<", fresh);
+        }
+
+        // Industry saves: a division's insert names its type as the department; an industry's update sets its
+        // descriptions by code and entity; the delete binds each code of the quoted list as a parameter of its own.
+        [Fact]
+        public void Industry_InsertUpdateDelete()
+        {
+            string Ind(string code) => "<IndReq xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.IndustryDescription\"><d:Code>" + code
+                + "</d:Code><d:Created_By>ops</d:Created_By><d:Description_ENG>Farming</d:Description_ENG><d:EntityID>5</d:EntityID><d:Industry_Type>Agri</d:Industry_Type>"
+                + "<d:Updated_By>bob</d:Updated_By></IndReq>";
+
+            var (status, inserted) = Call("IndustryDescription", "IFX_IndustryDescription", "InsertIndustryData", Ind("D1") + "<EXEmode>DIV</EXEmode>");
+            var (_, updated) = Call("IndustryDescription", "IFX_IndustryDescription", "UpdateIndustryDescription", Ind("A1") + "<EXEmode>IND</EXEmode>");
+            var (_, deleted) = Call("IndustryDescription", "IFX_IndustryDescription", "deleteIndustryData", "<CSVCode>('A1','B2')</CSVCode><EntityID>5</EntityID><EXEmode>IND</EXEmode>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains("InsertIndustryDataResult>true<", inserted);
+            Assert.Contains("UpdateIndustryDescriptionResult>true<", updated);
+            Assert.Contains("deleteIndustryDataResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Department_AllocationCode", sql);
+            Assert.Contains("@Industry_Type=Agri", sql);
+            Assert.Contains("Description_ENG= @Description_ENG", sql);
+            Assert.Contains("@Updated_By=bob", sql);
+            Assert.Contains("Where Code in  (@Code0,@Code1)", sql);
+            Assert.Contains("@Code1=B2", sql);
+        }
+
+        private (int Status, string Body) Language(string operation, string body = "")
+        {
+            return Call("LanguageMasterService", "ILanguageMaster", operation, body);
+        }
+
+        // Language master: the list; the insert takes the next id and is audited as new; the update is audited old and new;
+        // the delete is audited before it.
+        [Fact]
+        public void LanguageMaster_ListSaveAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Language_Master", "language_id:int,language_name,MAXVAL:int", "3,Thai,3");
+            string Lang(string mode, int id) => "<I_AppMode>" + mode + "</I_AppMode><I_App_User>ops</I_App_User><Langmaster xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\">"
+                + "<d:LID>" + id + "</d:LID><d:LName>Lao</d:LName><d:Misc_1>LO</d:Misc_1></Langmaster><ip_address>127.0.0.1</ip_address>";
+
+            var (status, list) = Language("DB_Get_Language_Master_Data");
+            var (_, inserted) = Language("DB_InsertUpdate_Into_Language_Master", Lang("Insert", 0));
+            var (_, updated) = Language("DB_InsertUpdate_Into_Language_Master", Lang("Update", 3));
+            var (_, deleted) = Language("DB_Delete_Language", "<I_Language_Id>3</I_Language_Id><AppUser>ops</AppUser><ip_address>127.0.0.1</ip_address>");
+
+            Assert.True(status == 200, list);
+            Assert.Contains("language_name>Thai<", list);
+            Assert.Contains("DB_InsertUpdate_Into_Language_MasterResult>true<", inserted);
+            Assert.Contains("DB_InsertUpdate_Into_Language_MasterResult>true<", updated);
+            Assert.Contains("DB_Delete_LanguageResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Lng_Id=4", sql);
+            Assert.Contains("@LCode=LO", sql);
+            Assert.Contains("Where Language_Id=@LngID", sql);
+            Assert.Contains("@strOldNewFlag=O", sql);
+            Assert.Contains("DELETE FROM Language_Master", sql);
+        }
+
+        private static string EssData(string entity, string keyField, string product = "")
+        {
+            return "<d:Entity_Id>" + entity + "</d:Entity_Id><d:Key_Field>" + keyField + "</d:Key_Field><d:Key_Value>ALL - ALL</d:Key_Value>"
+                + product + "<d:System_Object>SYSTEM</d:System_Object>";
+        }
+
+        private const string EssNs = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntitySystemState\"";
+
+        // The entity system state rows of an entity and object: the key field and value count only when asked;
+        // the batch takes a list of entities (its IN list is not read by the stand-in, so both entities' rows come).
+        [Fact]
+        public void SystemState_ESSInfo_FiltersByKeyOnlyWhenAsked()
+        {
+            _b.Rows("Entity_System_State", "Entity_Id,System_Object,Key_Field,Key_Value,Current_Value", "5,SYSTEM,SYSTEM,ALL - ALL,ONLINE",
+                "5,SYSTEM,CCY,EUR,PAUSED", "6,SYSTEM,SYSTEM,ALL - ALL,OFFLINE");
+            string Body(string entity, bool key) => "<ESSData " + EssNs + ">" + EssData(entity, "SYSTEM") + "</ESSData><config " + EssNs + "/><checkKeyField>"
+                + (key ? "true" : "false") + "</checkKeyField>";
+
+            var (status, keyed) = Ess("GetESSInfo", Body("5", true));
+            var (_, all) = Ess("GetESSInfo", Body("5", false));
+            var (_, batch) = Ess("GetESSInfo_Batch", Body("5,6", true));
+
+            Assert.True(status == 200, keyed);
+            Assert.Contains(">ONLINE<", keyed);
+            Assert.DoesNotContain("PAUSED", keyed);
+            Assert.Contains(">PAUSED<", all);
+            Assert.DoesNotContain("OFFLINE", all);
+            Assert.Contains(">OFFLINE<", batch);
+            Assert.DoesNotContain("PAUSED", batch);
+            Assert.Contains("WHERE ENTSYS.Entity_Id in(5,6)", _b.SqlOutput);
+        }
+
+        // System state reads: GetESSData (an entity's rows, of one product when one is given), ESSGetProductList (the
+        // tradable products), GetEESReportData (the log rows of an entity), DB_Get_System_State_Details (each entity's
+        // SYSTEM state), GetEntitySystemStatus (USP_GetEntitySystemStatus's rows), GetINIValues (no USER_LOG_FILE: "").
+        [Fact]
+        public void SystemState_Reads()
+        {
+            _b.Rows("Entity_System_State", "Entity_Id,Product_Id:int,Key_Field,Current_Value", "5,4,CCY,SPOTON", "5,9,CCY,BONDON", "6,4,CCY,OTHER");
+            _b.Rows("Product_Class", "Product_ID:int,Product_Name,Tradable_Product", "4,FX Spot,Y", "9,Bond,N");
+            _b.Rows("Entity_System_State_Log", "Entity_ID:bigint,Key_Field,IUDType", "5,EURUSD,Update", "6,GBPUSD,Insert");
+            _b.Rows("Entity_Master", "Entity_Id,Entity_Name,System_Object,Key_Field,Key_Value,Current_Value", "5,Bank1,SYSTEM,SYSTEM,ALL - ALL,ONLINE", "6,Bank2,SYSTEM,CCY,EUR,X");
+            _b.Rows("USP_GetEntitySystemStatus", "Current_Value,Action_Prompt", "OFFLINE,Closed for the day");
+
+            var (status, one) = Ess("GetESSData", "<ESSData " + EssNs + ">" + EssData("5", "CCY", "<d:Product_ID>4</d:Product_ID>") + "</ESSData>");
+            var (_, every) = Ess("GetESSData", "<ESSData " + EssNs + ">" + EssData("5", "CCY") + "</ESSData>");
+            var (_, products) = Ess("ESSGetProductList");
+            var (_, log) = Ess("GetEESReportData", "<EntityID>5</EntityID><FromDate>2026-12-14T00:00:00</FromDate>");
+            var (_, states) = Ess("DB_Get_System_State_Details", "<TimeZoneCfg>NO</TimeZoneCfg>");
+            var (_, check) = Ess("GetEntitySystemStatus", "<CheckParam " + EssNs + "><d:Entity_Id>5</d:Entity_Id><d:Object_Code>SYSTEM</d:Object_Code><d:Product_Code>FXS</d:Product_Code></CheckParam>");
+            var (_, ini) = Ess("GetINIValues");
+
+            Assert.True(status == 200, one);
+            Assert.Contains(">SPOTON<", one);
+            Assert.DoesNotContain("BONDON", one);
+            Assert.Contains(">BONDON<", every);
+            Assert.DoesNotContain("OTHER", every);
+            Assert.Contains("Product_Name>FX Spot<", products);
+            Assert.DoesNotContain("Bond", products);
+            Assert.Contains("Key_Field>EURUSD<", log);
+            Assert.DoesNotContain("GBPUSD", log);
+            Assert.Contains("Entity_Name>Bank1<", states);
+            Assert.DoesNotContain("Bank2", states);
+            Assert.Contains("Action_Prompt>Closed for the day<", check);
+            Assert.Matches("<GetINIValuesResult ?/>|GetINIValuesResult></", ini);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Data_type=SystemObjectENTSYS", sql);
+            Assert.Contains("@ProductCode=FXS", sql);
+        }
+
+        // System state saves: InsertUpdateESS (USP_InsertUpdateEntitySystemState, the compatibility setting's first letter),
+        // InsertUpdateESS_Batch (the procedure once an entity), DeleteRecords (the row of the product named).
+        [Fact]
+        public void SystemState_SaveAndDelete()
+        {
+            string Req(string name, string entity) => "<" + name + " " + EssNs + ">" + EssData(entity, "CCY", "<d:Product_Name>FX Spot</d:Product_Name>") + "</" + name + ">";
+            const string Config = "<config " + EssNs + "><d:strEnableBackwardCompatiblityForENTSYS>yes</d:strEnableBackwardCompatiblityForENTSYS></config>";
+
+            var (status, saved) = Ess("InsertUpdateESS", Req("ESSReq", "5") + Config);
+            var (_, batch) = Ess("InsertUpdateESS_Batch", Req("ESSReq", "6,7") + Config);
+            var (_, deleted) = Ess("DeleteRecords", Req("ESSData", "5"));
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("InsertUpdateESSResult>true<", saved);
+            Assert.Contains("InsertUpdateESS_BatchResult>true<", batch);
+            Assert.Contains("DeleteRecordsResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@config=Y", sql);
+            Assert.Contains("@EntityID=6", sql);
+            Assert.Contains("@EntityID=7", sql);
+            Assert.Contains("DELETE FROM PelroRioCommon..Entity_System_State", sql);
+            Assert.Contains("@ProductName=FX Spot", sql);
+        }
+
+        // An entity's SYSTEM state: a stored row (not set by hand) is updated, OFFLINE with the message given; an entity
+        // without one gets an ONLINE row. The next local roll-over time is set on the entity's time zone row.
+        [Fact]
+        public void SystemState_OnlineOffline_UpdatesOrInserts()
+        {
+            _b.Rows("Entity_System_State", "Entity_Id:bigint,System_Object,Key_Field,Key_Value,System_State_Manual_YN", "5,SYSTEM,SYSTEM,ALL - ALL,N");
+            string Body(string active, int entity) => "<ActiveYN>" + active + "</ActiveYN><EntityId>" + entity + "</EntityId><EntityName>B</EntityName><sAppUser>ops</sAppUser>"
+                + "<System_Online_OffLine_Message>Closed</System_Online_OffLine_Message>";
+
+            var (status, off) = Ess("DB_update_Entity_System_State", Body("N", 5));
+            string offSql = _b.SqlOutput;
+            var (_, on) = Ess("DB_update_Entity_System_State", Body("Y", 6));
+            var (_, next) = Ess("DB_update_Next_Local_Rollover_Time", "<EntityId>5</EntityId><I_strNext_Local_Rollover_Time>15-Dec-2026 02:00</I_strNext_Local_Rollover_Time>");
+
+            Assert.True(status == 200, off);
+            Assert.Contains("DB_update_Entity_System_StateResult>true<", off);
+            Assert.Contains("Current_Value='OFFLINE'", offSql);
+            Assert.Contains("Action_Prompt='Closed'", offSql);
+            Assert.DoesNotContain("INSERT INTO", offSql);
+            Assert.Contains("DB_update_Entity_System_StateResult>true<", on);
+            Assert.Contains("DB_update_Next_Local_Rollover_TimeResult>true<", next);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES ('6','SYSTEM','SYSTEM','ALL - ALL',", sql);
+            Assert.Contains("Next_Local_Rollover_Date ='15-Dec-2026 02:00'", sql);
+        }
+
+        // The verified time of an entity's trade date, "" for an entity without one.
+        [Fact]
+        public void SystemState_TradeDateVerifiedAt_OfTheEntity()
+        {
+            _b.Rows("PelroRio_Trade_Date", "FTD_Entity_ID,FTD_Verified_At", "5,14-Dec-2026 10:00");
+
+            var (status, held) = Ess("DB_Get_Pelrorio_Trade_Date_Updatedate", "<strOffSet>0</strOffSet><EntityId>5</EntityId>");
+            var (_, none) = Ess("DB_Get_Pelrorio_Trade_Date_Updatedate", "<strOffSet>0</strOffSet><EntityId>6</EntityId>");
+
+            Assert.True(status == 200, held);
+            Assert.Contains("DB_Get_Pelrorio_Trade_Date_UpdatedateResult>14-Dec-2026 10:00<", held);
+            Assert.DoesNotContain("14-Dec", none);
+        }
+
+        // Entity master's lists: DB_Entity_Name (the entities), DB_BookandEntityData (the books of an entity, type B),
+        // DB_EntityTaxData (an entity's tax rows), DB_CcyCode (active FX asset codes), DB_GetUnderlineType; each table is
+        // read only where sysobjects holds it.
+        [Fact]
+        public void EntityMaster_MiscLists_ReadTheirTables()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Entity_Master,U");
+            _b.Rows("Entity_Master", "Entity_ID:bigint,Entity_Code,Entity_Name", "5,E1,Bank1");
+            _b.Rows("BookDetails", "BookId:bigint,BookName,book_entity_id", "1,Book A,5", "2,Book B,6");
+            _b.Rows("Entity_Tax_Master", "TaxID:int,Entity_ID,Entity_Name,Tax_Type", "1,5,Bank1,WHT", "2,6,Bank2,VAT");
+            _b.Rows("AssetDef", "Code,TypeAsset,ActivationFlag:int", "EUR,FX,1", "XAU,CMD,1");
+            _b.Rows("Tax_UnderLined_Type", "UnderlineType", "Bond");
+
+            var (status, names) = Master("DB_Entity_Name");
+            var (_, books) = Master("DB_BookandEntityData", "<I_Search>5</I_Search><I_objectType>B</I_objectType>");
+            var (_, taxes) = Master("DB_EntityTaxData", "<I_SearchName>5</I_SearchName><I_taxType></I_taxType>");
+            var (_, ccys) = Master("DB_CcyCode", "<I_SearchName>5</I_SearchName>");
+            var (_, types) = Master("DB_GetUnderlineType", "<I_SearchName>5</I_SearchName>");
+
+            Assert.True(status == 200, names);
+            Assert.Contains("entity_name>Bank1<", names);
+            Assert.Contains("BookName>Book A<", books);
+            Assert.DoesNotContain("Book B", books);
+            Assert.Contains("Tax_Type>WHT<", taxes);
+            Assert.DoesNotContain("VAT", taxes);
+            Assert.Contains("Code>EUR<", ccys);
+            Assert.DoesNotContain("XAU", ccys);
+            Assert.Contains("UnderlineType>Bond<", types);
+        }
+
+        // Entity master's maps: the delete of a member type's map (languages also leave entity_language_map), the insert
+        // of customer type members, the delete of tax rows (only numeric ids kept), and the tax duplicate check of a new row.
+        [Fact]
+        public void EntityMaster_MembersAndTaxes()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_member_map", "Entity_memberMap_Id:int", "4");
+            _b.Rows("Entity_Tax_Master", "TaxID:int,Entity_Name,Tax_type", "3,Bank1,WHT");
+            const string Misc = "<arrayobj xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\"><d:EntityMisc>"
+                + "<d:customer_type>RETAIL</d:customer_type><d:customer_type_id>7</d:customer_type_id><d:entity_id>5</d:entity_id></d:EntityMisc></arrayobj>";
+            string Dup(string type) => "<Entity_Name>Bank1</Entity_Name><Tax_type>" + type + "</Tax_type><Flag>Insert</Flag><EntityID>5</EntityID><TaxId>0</TaxId>";
+
+            var (status, unmapped) = Master("DeleteEntityMemberMap", "<strMemeberType>LNG</strMemeberType><entityId>5</entityId>");
+            var (_, mapped) = Master("InserEntityMisc", Misc + "<DBFlag>CT</DBFlag>");
+            var (_, untaxed) = Master("DeleteTaxMappingdata", "<ITaskId>'3',x,4</ITaskId>");
+            var (_, dup) = Master("CheckDuplicateTaxDefination", Dup("WHT"));
+            var (_, fresh) = Master("CheckDuplicateTaxDefination", Dup("VAT"));
+
+            Assert.True(status == 200, unmapped);
+            Assert.Contains("DeleteEntityMemberMapResult>true<", unmapped);
+            Assert.Contains("InserEntityMiscResult>true<", mapped);
+            Assert.Contains("DeleteTaxMappingdataResult>true<", untaxed);
+            Assert.Contains("CheckDuplicateTaxDefinationResult>true<", dup);
+            Assert.Contains("CheckDuplicateTaxDefinationResult>false<", fresh);
+            string sql = _b.SqlOutput;
+            Assert.Contains("delete from entity_language_map where entity_id ='5'", sql);
+            Assert.Contains("delete from entity_member_map where member_type ='LNG' And entity_id ='5'", sql);
+            Assert.Contains("'5','7','RETAIL');", sql);
+            Assert.Contains("delete from Entity_Tax_Master where TaxID in(3,4)", sql);
+        }
+
+        private (int Status, string Body) Pair(string operation, string body = "")
+        {
+            return Call("PelroRio_EntityPairSetup", "IPelroRio_EntityPairSetup", operation, body);
+        }
+
+        // Entity pair look-ups: Get_Entity_Data (SysAdm: the active verified entities; others: the mapped ones),
+        // Get_Asset_Data (FX assets), Get_Pair_Data and Get_PairSetupData (FX crosses), DB_Get_Product_Data (tradable
+        // products), Get_All_EntityPairSetup_Data (the system administrator's entity id sees every pair, another entity
+        // the pairs of the product given).
+        [Fact]
+        public void EntityPair_LookUps()
+        {
+            _b.Rows("entity_master", "entity_id:bigint,entity_name,entity_code,activeyn,verifyyn", "1,SysAdmin,SYSADM,y,y", "5,Bank1,B1,y,n");
+            _b.Rows("AssetDef", "Code,TypeMarket,TypeAsset,ActivationFlag:int", "EUR,FX,FX,1", "XAU,CMD,CMD,1");
+            _b.Rows("crossdef", "Code,TypeMarket,TypeAsset,ActivationFlag:int", "EURUSD,FX,FX,1", "OLDPAIR,FX,FX,0");
+            _b.Rows("product_class", "Product_Id:int,Product_Name,Tradable_Product", "4,FX Spot,Y", "9,Bond,N");
+            _b.Rows("entity_tradable_pair", "entity_name,cross_pair,Product_Id:int", "Bank1,EURUSD,4", "Bank1,USDJPY,9");
+            string All(string entity) => "<g_EntityName>" + entity + "</g_EntityName><User_ID>ops</User_ID><ProductId>4</ProductId>";
+
+            var (status, admin) = Pair("Get_Entity_Data", "<strMappedEntities>5,6</strMappedEntities><g_EntityName>sysadm</g_EntityName>");
+            var (_, mapped) = Pair("Get_Entity_Data", "<strMappedEntities>5,6</strMappedEntities><g_EntityName>Bank1</g_EntityName>");
+            var (_, assets) = Pair("Get_Asset_Data");
+            var (_, pairs) = Pair("Get_Pair_Data");
+            var (_, setup) = Pair("Get_PairSetupData");
+            var (_, products) = Pair("DB_Get_Product_Data");
+            var (_, every) = Pair("Get_All_EntityPairSetup_Data", All("1"));
+            var (_, ofProduct) = Pair("Get_All_EntityPairSetup_Data", All("5"));
+
+            Assert.True(status == 200, admin);
+            Assert.Contains(">SysAdmin<", admin);
+            Assert.DoesNotContain("Bank1", admin);
+            Assert.Contains(">Bank1<", mapped);
+            Assert.Contains(">EUR<", assets);
+            Assert.DoesNotContain("XAU", assets);
+            Assert.Contains(">EURUSD<", pairs);
+            Assert.DoesNotContain("OLDPAIR", pairs);
+            Assert.Contains("DC_GetPairSetupData>", setup);
+            Assert.Contains(">FX Spot<", products);
+            Assert.DoesNotContain("Bond", products);
+            Assert.Contains(">USDJPY<", every);
+            Assert.Contains(">EURUSD<", ofProduct);
+            Assert.DoesNotContain("USDJPY", ofProduct);
+            Assert.Contains("@strMappedEntities=5,6", _b.SqlOutput);
+        }
+
+        // Entity pair saves, each audited in Entity_Tradable_Pair_Log: the insert (new, the next id), the update (old and
+        // new rows around it) and the delete (the old row first).
+        [Fact]
+        public void EntityPair_InsertUpdateDelete_Audited()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Entity_Tradable_Pair", "Entity_Tradable_Pair_ID:bigint,MAXVAL:int", "8,8");
+            const string Fields = "<_EPS_Entity>Bank1</_EPS_Entity><_EPS_Type>D</_EPS_Type><_EPS_Pair>EURUSD</_EPS_Pair><_EPS_Priority>1</_EPS_Priority>"
+                + "<_EPS_Allow>Y</_EPS_Allow><_EPS_CreatedBy>ops</_EPS_CreatedBy><_EPS_CreatedAt></_EPS_CreatedAt><_Product_id>4</_Product_id><IP>127.0.0.1</IP>";
+
+            var (status, inserted) = Pair("Insert_EntityPair_Data", "<_EPS_ENTITY_ID>5</_EPS_ENTITY_ID>" + Fields);
+            var (_, updated) = Pair("Update_EntityPair_Data", "<_EPS_Id>8</_EPS_Id>" + Fields);
+            var (_, deleted) = Pair("Delete_EntityPair_Data", "<_EPS_Id>8</_EPS_Id><_EPS_CreatedBy>ops</_EPS_CreatedBy><_EPS_CreatedAt></_EPS_CreatedAt><IP>127.0.0.1</IP>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains("Insert_EntityPair_DataResult>true<", inserted);
+            Assert.Contains("Update_EntityPair_DataResult>true<", updated);
+            Assert.Contains("Delete_EntityPair_DataResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@intETpair_Id=9", sql);
+            Assert.Contains("WHERE Entity_Tradable_Pair_ID = @_EPS_Id", sql);
+            Assert.Contains("DELETE FROM PelroRioCommon..Entity_Tradable_Pair", sql);
+            Assert.Contains("@strOldNewFlag=O", sql);
+            Assert.True(System.Text.RegularExpressions.Regex.Matches(sql, "Entity_Tradable_Pair_Log With \\(rowlock\\)|Entity_Tradable_Pair_Log with \\(rowlock\\)").Count >= 4, sql);
+        }
+
+        // Configuration viewer lists: DB_Get_No_Of_Entity (SysAdm: every entity), DB_Get_No_Of_Config_Entity (the admin
+        // level's settings), DB_Get_No_Of_Config_System (system settings matching the criteria), DB_Get_Config_Viewer_Data
+        // (an entity's settings of a level, a page of them), DB_Get_Config_Viewer_Data_Entity (the entity level's settings
+        // of a list of entities).
+        [Fact]
+        public void ConfigView_Lists()
+        {
+            _b.Rows("entity_master", "ENTITY_ID:int,ENTITY_NAME", "5,Bank1");
+            _b.Rows("Config_Settings", "Setting_ID:bigint,CONFIG_NAME,Current_Value", "9,Rounding (2),2");
+            _b.Rows("Entity_Master", "Entity_Id:int,ENTITY_NAME,CONFIG_NAME,Setting_Id:bigint", "5,Bank1,Rounding (2),9", "6,Bank2,Other (1),10");
+
+            var (status, entities) = ConfigView("DB_Get_No_Of_Entity", "<EntityName>sysadm</EntityName><CSV_MappedEntities></CSV_MappedEntities>");
+            var (_, admin) = ConfigView("DB_Get_No_Of_Config_Entity", "<I_Criteria></I_Criteria><I_Mode>Admin</I_Mode>");
+            var (_, system) = ConfigView("DB_Get_No_Of_Config_System", "<I_Criteria>Round</I_Criteria>");
+            var (_, page) = ConfigView("DB_Get_Config_Viewer_Data", "<I_Entity_ID>5</I_Entity_ID><I_StrLevel>ENTITY</I_StrLevel><PageSize>20</PageSize><PageNumber>2</PageNumber><I_Criteria></I_Criteria>");
+            var (manyStatus, many) = ConfigView("DB_Get_Config_Viewer_Data_Entity", "<I_Entity_ID>5,6</I_Entity_ID><I_Criteria></I_Criteria><I_Mode>Entity</I_Mode>");
+
+            Assert.True(status == 200, entities);
+            Assert.Contains(">Bank1<", entities);
+            Assert.Contains("CONFIG_NAME>Rounding (2)<", admin);
+            Assert.Contains("CONFIG_NAME>Rounding (2)<", system);
+            Assert.Contains("Entity_Name>Bank1<", page);
+            Assert.DoesNotContain("Bank2", page);
+            Assert.True(manyStatus == 200, many);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPPER(CS.Setting_Level) = 'ADMIN'", sql);
+            Assert.Contains("UPPER(CS.Setting_Level) = 'SYSTEM'", sql);
+            Assert.Contains("@I_Criteria=Round", sql);
+            Assert.Contains("OFFSET((2- 1) *20) ROWS", sql);
+            Assert.Contains("Where upper(CS.setting_level) = 'ENTITY'", sql);
+            Assert.Contains("@I_Entity_ID=5,6", sql);
+        }
+
+        // An entity's setting: a stored one is updated (audited old and new), a new one inserted (audited as new); the
+        // insert of an empty value stores NULL.
+        [Fact]
+        public void ConfigView_EntitySetting_UpdatesOrInserts()
+        {
+            _b.Rows("entity_config", "Entity_Id:int,Setting_Id:int", "5,9");
+            string Set(int entity) => "<I_Entity_Id>" + entity + "</I_Entity_Id><I_Setting_Id>9</I_Setting_Id><I_Config_Value>Y</I_Config_Value><UserID>ops</UserID><ip_address>127.0.0.1</ip_address>";
+
+            var (status, edited) = ConfigView("DB_Update_Entity_Config_Entity", Set(5));
+            string editSql = _b.SqlOutput;
+            var (_, added) = ConfigView("DB_Update_Entity_Config_Entity", Set(6));
+            string addSql = _b.SqlOutput.Substring(editSql.Length);
+            var (_, empty) = ConfigView("DB_Insert_Update_Entity_Config_Entity", "<I_Entity_Id>7</I_Entity_Id><I_Setting_Id>9</I_Setting_Id><I_Default_Value></I_Default_Value><I_Mode>GUI_INSERT</I_Mode><UserID>ops</UserID><ip_address>127.0.0.1</ip_address>");
+
+            Assert.True(status == 200, edited);
+            Assert.Contains("DB_Update_Entity_Config_EntityResult>true<", edited);
+            Assert.Contains("set config_value=@I_Default_Value", editSql);
+            Assert.DoesNotContain("Insert into PelroRioCommon..entity_config", editSql);
+            Assert.Contains("DB_Update_Entity_Config_EntityResult>true<", added);
+            Assert.Contains("Insert into PelroRioCommon..entity_config", addSql);
+            Assert.Contains("@I_Entity_Id=6", addSql);
+            Assert.Contains("DB_Insert_Update_Entity_Config_EntityResult>true<", empty);
+            Assert.Contains(" , NULL,", _b.SqlOutput);
+        }
+
+        private (int Status, string Body) Cpt(string operation, string body = "")
+        {
+            return Call("CurrencyPairTrader", "ICPT", operation, body);
+        }
+
+        // Currency pair trader look-ups: DB_Get_Login (active logins of the entity), DB_Get_Entity (SysAdm: active verified
+        // entities), DB_Get_CurrrencyPairs (standard active FX crosses), DB_Get_Mapping (a trader's active pairs of the
+        // entity), DB_CurrencyPairTrader_Rpt (the audit rows of the entity, of the actions asked, by the login given).
+        [Fact]
+        public void CurrencyPairTrader_LookUps()
+        {
+            _b.Rows("login", "L_ID,Active:int", "ann,1", "old,0");
+            _b.Rows("entity_master", "Entity_Id:bigint,Entity_Name,activeyn,verifyyn", "5,Bank1,y,y", "6,Bank2,y,n");
+            _b.Rows("CrossDef", "CODE,ID:bigint,TypeAsset,AssetOrder,Activationflag:int", "EURUSD,1,FX,Standard,1", "USDTRY,2,FX,Exotic,1");
+            _b.Rows("Asset_Pair_Trader_Map", "AP_Pair_Id:bigint,AP_Trader_ID,AP_Entity_ID:int,AP_ActiveYN_Flag,AL_Entity_ID:bigint,AL_Trader_ID",
+                "1,ann,5,Y,5,ann", "2,bob,5,Y,6,bob");
+
+            var (status, logins) = Cpt("DB_Get_Login", "<Entity_Id>5</Entity_Id>");
+            var (_, entities) = Cpt("DB_Get_Entity", "<strEntityName>sysadm</strEntityName><strCSV_MappedEntities></strCSV_MappedEntities>");
+            var (_, pairs) = Cpt("DB_Get_CurrrencyPairs");
+            var (_, mapping) = Cpt("DB_Get_Mapping", "<Entity_Id>5</Entity_Id><strloginname>ann</strloginname>");
+            var (_, report) = Cpt("DB_CurrencyPairTrader_Rpt", "<I_lngEntity>5</I_lngEntity><I_strLogin>ann</I_strLogin><I_From_Date></I_From_Date><I_To_Date></I_To_Date>"
+                + "<I_blnDateFlag>false</I_blnDateFlag><I_blnInsertFlag>true</I_blnInsertFlag><I_blnDeleteFlag>false</I_blnDeleteFlag><I_blnUpdateOldFlag>false</I_blnUpdateOldFlag><I_blnUpdateNewFlag>true</I_blnUpdateNewFlag>");
+
+            Assert.True(status == 200, logins);
+            Assert.Contains("L_ID>ann<", logins);
+            Assert.DoesNotContain("old", logins);
+            Assert.Contains(">Bank1<", entities);
+            Assert.DoesNotContain("Bank2", entities);
+            Assert.Contains(">EURUSD<", pairs);
+            Assert.DoesNotContain("USDTRY", pairs);
+            Assert.Contains("AP_Pair_Id>1<", mapping);
+            Assert.DoesNotContain("AP_Pair_Id>2<", mapping);
+            Assert.Contains("AL_Trader_ID>ann<", report);
+            Assert.DoesNotContain("bob", report);
+            string sql = _b.SqlOutput;
+            Assert.Contains("in  (' ', 'IN','UN', ' ')", sql);
+            Assert.Contains("AND  AL_Audit_By =  @I_strLogin", sql);
+        }
+
+        // A trader's pairs: SaveCurrenyPairTraderMapping drops all the trader's pairs and inserts each pair given;
+        // SaveFXUserCcyPairMapping drops only the entity's pairs listed to remove and inserts those to add.
+        [Fact]
+        public void CurrencyPairTrader_SaveMappings()
+        {
+            var (status, all) = Cpt("SaveCurrenyPairTraderMapping", "<loginname>ann</loginname><PairID>1,2</PairID><EntityID>5</EntityID><User>ops</User>");
+            string allSql = _b.SqlOutput;
+            var (_, some) = Cpt("SaveFXUserCcyPairMapping", "<loginname>ann</loginname><PairIDAdd>3</PairIDAdd><PairIDRemove>1,2</PairIDRemove><EntityID>5</EntityID><User>ops</User>");
+            string someSql = _b.SqlOutput.Substring(allSql.Length);
+
+            Assert.True(status == 200, all);
+            Assert.Contains("SaveCurrenyPairTraderMappingResponse", all);
+            Assert.Contains("SaveFXUserCcyPairMappingResponse", some);
+            Assert.Contains("WHERE AP_Trader_ID=@loginname", allSql);
+            Assert.DoesNotContain("@PairsToRemove", allSql);
+            Assert.Contains("@tenor=1", allSql);
+            Assert.Contains("@tenor=2", allSql);
+            Assert.Contains("@PairsToRemove=1,2", someSql);
+            Assert.Contains("@tenor=3", someSql);
+            Assert.DoesNotContain("@tenor=1", someSql);
+        }
+
+        private (int Status, string Body) Threshold(string operation, string body = "")
+        {
+            return Call("FX_Threshold_Setup", "IFX_Threshold_Setup", operation, body);
+        }
+
+        // Threshold reads: Get_ThresholdData (the rows of a rule), Get_Rateset (active rate sets), Get_Threshold_RuleID
+        // (every rule id row, handed back in its ref argument), Get_UserName (the users of the groups named).
+        [Fact]
+        public void Threshold_Reads()
+        {
+            _b.Rows("ThresholdRule", "ID:bigint,RuleID:bigint,Parameter", "3,7,Amount", "4,8,Tenor");
+            _b.Rows("FX_RateSet_Master", "FXRateSet_ID:bigint,FXRateSet_Name,FXActiveYN", "1,Retail,Y", "2,Gone,N");
+            _b.Rows("Threshold_RuleID_Setup", "THR_RuleID:bigint,THR_Product", "7,FXS");
+            _b.Rows("users", "U_ID", "ann");
+
+            var (status, rule) = Threshold("Get_ThresholdData", "<RuleID>7</RuleID>");
+            var (_, ratesets) = Threshold("Get_Rateset");
+            var (_, ids) = Threshold("Get_Threshold_RuleID", "<objThresholdRule/>");
+            var (_, users) = Threshold("Get_UserName");
+
+            Assert.True(status == 200, rule);
+            Assert.Contains("Parameter>Amount<", rule);
+            Assert.DoesNotContain("Tenor", rule);
+            Assert.Contains("FXRateSet_Name>Retail<", ratesets);
+            Assert.DoesNotContain("Gone", ratesets);
+            Assert.Contains("Get_Threshold_RuleIDResult>true<", ids);
+            Assert.Contains("THR_Product>FXS<", ids);
+            Assert.Contains("U_ID>ann<", users);
+        }
+
+        // Threshold saves: a stored row (by id) is updated and a new one inserted, in one batch; the delete deactivates
+        // the listed ids; RemoveRuleID deletes the rule id row.
+        [Fact]
+        public void Threshold_SaveDeleteRemove()
+        {
+            _b.Rows("ThresholdRule", "ID:bigint,RuleID:bigint", "3,7");
+            string Row(int id, string parameter) => "<d:Threshold_Data><d:ActionType>B</d:ActionType><d:Active_YN>Y</d:Active_YN><d:ID>" + id + "</d:ID>"
+                + "<d:Parameter>" + parameter + "</d:Parameter><d:RuleID>7</d:RuleID><d:THR_RateSet_ID>1</d:THR_RateSet_ID><d:Value>1.5</d:Value></d:Threshold_Data>";
+            string body = "<objThresholdData xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Threshold\">" + Row(3, "Amount") + Row(0, "Tenor") + "</objThresholdData>";
+
+            var (status, saved) = Threshold("Save_ThresholdDetails", body);
+            var (_, deleted) = Threshold("Delete_ThresholdDetails", "<dealeteList>3,4</dealeteList>");
+            var (_, removed) = Threshold("RemoveRuleID", "<RuleID>7</RuleID>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("Save_ThresholdDetailsResult>true<", saved);
+            Assert.Contains("Delete_ThresholdDetailsResult>true<", deleted);
+            Assert.Contains("RemoveRuleIDResult>true<", removed);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE ID = @ID0", sql);
+            Assert.Contains("@Parameter0=Amount", sql);
+            Assert.Contains("INSERT INTO PelroRioDCD..ThresholdRule", sql);
+            Assert.Contains("@Parameter1=Tenor", sql);
+            Assert.Contains("SET Active_YN = 'N'", sql);
+            Assert.Contains("@ID=3,4", sql);
+            Assert.Contains("WHERE THR_RuleID = @ID", sql);
+        }
+
+        // Promotion code reads: GetProductDetails (active channel products), GetAssetCcy (active assets), GETCcyPairs
+        // (the code's pairs, then the standard crosses it lacks).
+        [Fact]
+        public void PromotionCode_Reads()
+        {
+            _b.Rows("Channel_Product_Rel", "Product_acrynm,Rate_Type,Side", "FXS,Spot,B");
+            _b.Rows("AssetDef", "Code,ID:bigint,ActivationFlag:int", "EUR,1,1", "OLD,2,0");
+            _b.Rows("Promotion_Code", "ID:bigint,PCC_ID:bigint,PC_ID:bigint,CCY_Pair", "1,10,1,EURUSD");
+
+            var (status, products) = Promo("GetProductDetails", "<LoginID>ops</LoginID>");
+            var (_, ccys) = Promo("GetAssetCcy", "<LoginID>ops</LoginID>");
+            var (_, pairs) = Promo("GETCcyPairs", "<strCcyName></strCcyName><intQueueID>1</intQueueID>");
+
+            Assert.True(status == 200, products);
+            Assert.Contains("Product_acrynm>FXS<", products);
+            Assert.Contains("Code>EUR<", ccys);
+            Assert.DoesNotContain("OLD", ccys);
+            Assert.Contains("CCY_Pair>EURUSD<", pairs);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND PCC.PC_Id = '1'", sql);
+            Assert.Contains("AND CD.Code NOT IN (SELECT CCY_Pair", sql);
+        }
+
+        // Promotion code saves: the insert and the update (by id) of the first code given, the insert of each currency
+        // pair, and the delete of the unchecked pairs' ids, each quoted.
+        [Fact]
+        public void PromotionCode_Saves()
+        {
+            const string Code = "<strAddQueue xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PromotionCode\"><d:PromoCodeDetail>"
+                + "<d:Code>SPRING</d:Code><d:Description>Spring offer</d:Description><d:Spread_Ccy>USD</d:Spread_Ccy></d:PromoCodeDetail></strAddQueue>";
+            const string Ccys = "<CcyInput xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PromotionCode\">"
+                + "<d:CcyDetail><d:CCY_Pair>EURUSD</d:CCY_Pair><d:PC_ID>1</d:PC_ID></d:CcyDetail><d:CcyDetail><d:CCY_Pair>USDJPY</d:CCY_Pair><d:PC_ID>1</d:PC_ID></d:CcyDetail></CcyInput>";
+
+            var (status, inserted) = Promo("InsertPromoCode", Code);
+            var (_, updated) = Promo("UpdatePromoCode", "<id>4</id>" + Code);
+            var (_, pairs) = Promo("SaveCcyDetails", Ccys);
+            var (_, dropped) = Promo("DeleteUncheckedCcy", "<I_UnchkedCcy>10,'11'</I_UnchkedCcy>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains("InsertPromoCodeResult>true<", inserted);
+            Assert.Contains("UpdatePromoCodeResult>true<", updated);
+            Assert.Contains("SaveCcyDetailsResult>true<", pairs);
+            Assert.Contains("DeleteUncheckedCcyResult>true<", dropped);
+            string sql = _b.SqlOutput;
+            Assert.Contains("N'SPRING',", sql);
+            Assert.Contains(", [Desc] = 'Spring offer'", sql);
+            Assert.Contains("where [ID] = '4'", sql);
+            Assert.Contains(",'USDJPY')", sql);
+            Assert.Contains("PCC_ID IN('10','11')", sql);
+        }
+
+        // The checker's grid: the entity's cancellation reasons neither verified nor rejected; the applicable reasons
+        // are Common_Data's 'Applied Reason' rows.
+        [Fact]
+        public void ReasonSetup_CheckerGridAndApplicableReasons()
+        {
+            _b.Rows("Cancellation_Reason", "ID:int,Unverified_Cancel_Reason,VerifiedYN,RejectedYN,Entity", "1,Client asked,N,N,5", "2,Old reason,Y,N,5", "3,Other bank,N,N,6");
+            _b.Rows("Common_Data", "Data_Type,Data_Value", "Applied Reason,Cancel", "Other,X");
+
+            var (status, grid) = Reason("Get_MakerCheckerData", "<mode>Checker</mode><EntityId>5</EntityId><ReasonType></ReasonType><ReasonDescription></ReasonDescription>");
+            var (_, applicable) = Reason("FetchApplicableReason", "");
+
+            Assert.True(status == 200, grid);
+            Assert.Contains(">Client asked<", grid);
+            Assert.DoesNotContain("Old reason", grid);
+            Assert.DoesNotContain("Other bank", grid);
+            Assert.Contains("Data_Value>Cancel<", applicable);
+            Assert.DoesNotContain(">X<", applicable);
+        }
+
+        // Cancellation reasons' saves: a stored id is updated and a new one inserted (InsertUpdateReason; the unverified
+        // save also marks the new row unverified for its entity); the verification deletes the rows marked deleted and
+        // verifies the others; the rejection marks the ids given.
+        [Fact]
+        public void ReasonSetup_SaveVerifyReject()
+        {
+            _b.Rows("Cancellation_Reason", "ID:int,DeletedYN", "1,Y", "2,N");
+            string Save(string id, string reason) => "<d:ReasonSave><d:ActiveYN>Y</d:ActiveYN><d:CR_id>" + id + "</d:CR_id><d:Created_By>ops</d:Created_By><d:EntityId>5</d:EntityId>"
+                + "<d:Unverified_Applicable>A</d:Unverified_Applicable><d:Unverified_Cancel_Reason>" + reason + "</d:Unverified_Cancel_Reason><d:Updated_By>ops</d:Updated_By></d:ReasonSave>";
+            string Queue(string items) => "<mode>Cancellation</mode><strAddQueue xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.ReasonSetup\">" + items + "</strAddQueue>";
+
+            var (status, saved) = Reason("InsertUpdateReason", Queue(Save("2", "Changed") + Save("9", "Fresh")));
+            var (_, unverified) = Reason("Unverified_InsertUpdateReason", Queue(Save("9", "Pending")));
+            var (_, verified) = Reason("Verify_Cancellation_reason_Setup", "<userId>chk</userId><CRId>1,2</CRId>");
+            var (_, rejected) = Reason("Reject_Cancellation_reason_Setup", "<userId>chk</userId><CRId>3</CRId>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("InsertUpdateReasonResult>true<", saved);
+            Assert.Contains("Unverified_InsertUpdateReasonResult>true<", unverified);
+            Assert.Contains("Verify_Cancellation_reason_SetupResult>1 Record(s) Deleted, 1 Record(s) Updated.<", verified);
+            Assert.Contains("Reject_Cancellation_reason_SetupResult>true<", rejected);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Reason=Changed", sql);
+            Assert.Contains("@CR_id=2", sql);
+            Assert.Contains("@Reason=Fresh", sql);
+            Assert.Contains("@Unverified_Cancel_Reason=Pending", sql);
+            Assert.Contains("@EntityId=5", sql);
+            Assert.Contains("where ID = @ID0", sql);
+            Assert.Contains("set VerifiedYN ='Y'", sql);
+            Assert.Contains("where ID IN (@CRId)", sql);
+        }
+
+        private (int Status, string Body) EntityConfig(string operation, string body = "")
+        {
+            return Call("EntityConfigService", "IEntityConfig", operation, body);
+        }
+
+        // Entity settings' reads: DB_Get_Entity_Config_Data (the settings of an entity), DB_Check_Duplicate (whether the
+        // entity holds the setting), DB_Get_Entity (SysAdm: every entity and 'All'), DB_Get_Entity_Config_Settings_Data
+        // (the settings of a level).
+        [Fact]
+        public void EntityConfig_Reads()
+        {
+            _b.Rows("entity_master", "ENTITY_ID:int,ENTITY_NAME,setting_name,config_value,setting_id:int", "5,Bank1,Rounding,2,9");
+            _b.Rows("Entity_Config", "Setting_Id:int,Entity_Id:int", "9,5");
+            _b.Rows("Config_Settings", "Setting_Id:int,Setting_Name,Setting_Level", "9,Rounding,ENTITY");
+
+            var (status, data) = EntityConfig("DB_Get_Entity_Config_Data", "<I_Entity_Id>5</I_Entity_Id><I_Criteria>Round</I_Criteria><CSV_MappedEntities></CSV_MappedEntities><EntityName>ops</EntityName>");
+            var (_, dup) = EntityConfig("DB_Check_Duplicate", "<I_Entity_Id>5</I_Entity_Id><I_Setting_Id>9</I_Setting_Id>");
+            var (_, fresh) = EntityConfig("DB_Check_Duplicate", "<I_Entity_Id>6</I_Entity_Id><I_Setting_Id>9</I_Setting_Id>");
+            var (_, entities) = EntityConfig("DB_Get_Entity", "<EntityName>SYSADM</EntityName><CSV_MappedEntities></CSV_MappedEntities>");
+            var (_, settings) = EntityConfig("DB_Get_Entity_Config_Settings_Data", "<I_strSearch></I_strSearch><I_strLevel>ENTITY</I_strLevel>");
+
+            Assert.True(status == 200, data);
+            Assert.Contains("setting_name>Rounding<", data);
+            Assert.Contains("DB_Check_DuplicateResult>true<", dup);
+            Assert.Contains("DB_Check_DuplicateResult>false<", fresh);
+            Assert.Contains("ENTITY_NAME>Bank1<", entities);
+            Assert.Contains("Setting_Name>Rounding<", settings);
+            string sql = _b.SqlOutput;
+            Assert.Contains("a.Entity_ID in (@Entity_ID )", sql);
+            Assert.Contains("@Criteria=Round", sql);
+            Assert.Contains("Union All Select 0,'All'", sql);
+            Assert.Contains("@Level=ENTITY", sql);
+        }
+
+        // Entity settings' saves: a setting the entity holds is updated (audited old and new) whatever mode is asked, one
+        // it lacks inserted; the delete takes the entity and setting lists pairwise.
+        [Fact]
+        public void EntityConfig_SaveAndDelete()
+        {
+            _b.Rows("entity_config", "entity_id:int,setting_id:int", "5,9");
+            string Save(int entity) => "<I_AppMode>Insert</I_AppMode><I_udtEntity_Config xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityConfig\">"
+                + "<d:Entity_Config><d:Default_Value>Y</d:Default_Value><d:ENTITY_ID>" + entity + "</d:ENTITY_ID><d:Setting_Id>9</d:Setting_Id></d:Entity_Config></I_udtEntity_Config>"
+                + "<UserID>ops</UserID><IP_Address>127.0.0.1</IP_Address>";
+
+            var (status, updated) = EntityConfig("DB_InsertUpdate_Entity_Config", Save(5));
+            string updateSql = _b.SqlOutput;
+            var (_, inserted) = EntityConfig("DB_InsertUpdate_Entity_Config", Save(6));
+            var (_, deleted) = EntityConfig("DB_Delete_Entity_Config_Data", "<I_Entity_Id>5,6</I_Entity_Id><I_Setting_Id>9,10</I_Setting_Id><User_ID>ops</User_ID><IP_Address>127.0.0.1</IP_Address>");
+
+            Assert.True(status == 200, updated);
+            Assert.Contains("DB_InsertUpdate_Entity_ConfigResult>true<", updated);
+            Assert.Contains("config_value=@Default_Value", updateSql);
+            Assert.DoesNotContain("Insert InTo", updateSql);
+            Assert.Contains("DB_InsertUpdate_Entity_ConfigResult>true<", inserted);
+            Assert.Contains("DB_Delete_Entity_Config_DataResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Insert InTo PelroRioCommon..Entity_Config", sql);
+            Assert.Contains("@EntityID=6", sql);
+            Assert.Contains("@SettingID=10", sql);
+        }
+
+        private (int Status, string Body) SourceSystems(string operation, string body = "")
+        {
+            return Call("SourceSystemService", "ISourceSystemService", operation, body);
+        }
+
+        // Source system reads: Get_Source_System_Table (the entity's systems; the stand-in answers the rows of the first
+        // table named, the user-mapping sub-query's), Get_SSMID (the last id), Get_UserMapping_Details (the entity's
+        // application users, mapped or not; with AllUnmapped, all of them unticked).
+        [Fact]
+        public void SourceSystem_Reads()
+        {
+            _b.Rows("Source_System_User_Mapping", "SSM_ID:int,SSM_Code,SSM_Name", "1,MX,Murex");
+            _b.Rows("source_system_master", "SSM_Id:int", "7");
+            _b.Rows("Users", "U_ID,Name,role,Users_Entity_ID,CheckboxValue", "app1,App One,Application,5,true", "app2,App Two,Application,6,false");
+
+            var (status, table) = SourceSystems("Get_Source_System_Table", "<EntityID>5</EntityID>");
+            var (_, id) = SourceSystems("Get_SSMID");
+            var (_, users) = SourceSystems("Get_UserMapping_Details", "<EntityID>5</EntityID><ID>0</ID><USer_ID></USer_ID><AllUnmapped>false</AllUnmapped>");
+            var (_, unmapped) = SourceSystems("Get_UserMapping_Details", "<EntityID>6</EntityID><ID>0</ID><USer_ID></USer_ID><AllUnmapped>true</AllUnmapped>");
+
+            Assert.True(status == 200, table);
+            Assert.Contains("SSM_Code>MX<", table);
+            Assert.Contains(">7<", id);
+            Assert.Contains(">App One<", users);
+            Assert.DoesNotContain("App Two", users);
+            Assert.Contains(">App Two<", unmapped);
+            Assert.DoesNotContain("App One", unmapped);
+            string sql = _b.SqlOutput;
+            Assert.Contains("source_system_master SSM where SSM.SSM_Entity_ID = @EntityID", sql);
+            Assert.Contains("union", sql);
+        }
+
+        // Source system changes of a list of ids for an entity: the delete, the deleted mark, the verification and the
+        // rejection (each its own column set); Save_UserMapping with all unmapped drops the system's user mappings.
+        [Fact]
+        public void SourceSystem_MarksAndDeletes()
+        {
+            const string Ids = "<user>ops</user><YN>Y</YN><entityID>5</entityID>";
+            const string Map = "<oSave_UsersMapping_Details xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.DataContract.Source_System_Master\">"
+                + "<d:Save_UsersMapping_Details><d:EntityID>5</d:EntityID><d:ID>3</d:ID></d:Save_UsersMapping_Details></oSave_UsersMapping_Details><UnmappedAllUsers>true</UnmappedAllUsers>";
+
+            var (status, deleted) = SourceSystems("Delete_SourceSystem", "<DeleteIDs>3</DeleteIDs>");
+            var (_, marked) = SourceSystems("delete_YN", "<ID>3</ID>" + Ids);
+            var (_, verified) = SourceSystems("Verify_YN", "<IDs>3</IDs>" + Ids);
+            var (_, rejected) = SourceSystems("Rejected_YN", "<IDs>3</IDs>" + Ids);
+            var (_, unmapped) = SourceSystems("Save_UserMapping", Map);
+
+            Assert.True(status == 200, deleted);
+            foreach (string answer in new[] { deleted, marked, verified, rejected, unmapped }) Assert.Contains("Result>true<", answer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SSM_Id in (@SID)", sql);
+            Assert.Contains("set Deleted_YN =@YN", sql);
+            Assert.Contains("set Verified_YN =@YN", sql);
+            Assert.Contains("set rejected_YN =@YN", sql);
+            Assert.Contains("@SID=3 @User=ops @YN=Y", sql);
+            Assert.Contains("delete from Source_System_User_Mapping where ID = @ID and Entity_ID = @EntityID", sql);
+        }
+
+        private (int Status, string Body) DownStream(string operation, string body = "")
+        {
+            return Call("FX_DownStreamSetUp", "IFX_DownStreamSetUp", operation, body);
+        }
+
+        // Down-stream reads and times: Fill_CurrencyPair_GridData (the entity's scheme rows), Fill_CurrencyPair (standard FX
+        // crosses with the 'ANY' rows), fill_TimeInterval (the entity's times), Save_TimeInterval, Delete_In_TimeInterval,
+        // Save_Specified_Time.
+        [Fact]
+        public void DownStream_ReadsAndTimes()
+        {
+            _b.Rows("FX_Counterparty_Pair_Scheme", "FCS_ID:bigint,FCS_Ccypair_Code,FCS_Entity_ID:bigint", "4,EURUSD,5", "6,USDJPY,6");
+            _b.Rows("FX_CPS_Time_Interval", "FCS_ID:bigint,FCS_Time_AMPM", "5,10:00 AM", "6,11:00 AM");
+            _b.Rows("Crossdef", "Code,TypeAsset,Assetorder,Activationflag:int", "EURUSD,FX,Standard,1");
+
+            var (status, grid) = DownStream("Fill_CurrencyPair_GridData", "<EntityID>5</EntityID>");
+            var (_, pairs) = DownStream("Fill_CurrencyPair", "<RiskMember>RB1</RiskMember><BankBaseCurrency>USD</BankBaseCurrency>");
+            var (_, times) = DownStream("fill_TimeInterval", "<EntityID>5</EntityID>");
+            var (_, saved) = DownStream("Save_TimeInterval", "<Time_Interval>09:00 AM</Time_Interval><EntityID>5</EntityID>");
+            var (_, deleted) = DownStream("Delete_In_TimeInterval", "<Time_Interval>10:00 AM</Time_Interval>");
+            var (_, specified) = DownStream("Save_Specified_Time", "<SpecifiedTime>17:00</SpecifiedTime>");
+
+            Assert.True(status == 200, grid);
+            Assert.Contains("FCS_Ccypair_Code>EURUSD<", grid);
+            Assert.DoesNotContain("USDJPY", grid);
+            Assert.Contains("Code>EURUSD<", pairs);
+            Assert.Contains("FCS_Time_AMPM>10:00 AM<", times);
+            Assert.DoesNotContain("11:00", times);
+            Assert.Contains("Save_TimeIntervalResult>true<", saved);
+            Assert.Contains("Delete_In_TimeIntervalResult>true<", deleted);
+            Assert.Contains("Save_Specified_TimeResult>true<", specified);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Select 'ANY - ANY' as Code", sql);
+            Assert.Contains("@EntityID=5 @Time_Based=09:00 AM", sql);
+            Assert.Contains("where FCS_Time_AMPM=@Time_Interval", sql);
+            Assert.Contains("set  FCS_Specified_Time=@SpecifiedTime", sql);
+        }
+
+        // Rate sets: the active rows (DB_GetRateSet_Records, GetRateSetInfo), the insert (the next id, audited), the rename
+        // and the deactivation by id (each audited), and RemoveRateSetInfo's delete by id.
+        [Fact]
+        public void Rateset_RecordsAndSaves()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("RATESET_MASTER", "RateSet_Id:int,RateSet_Name,ActiveYN,MAXVAL:int", "1,Retail,Y,1", "2,Gone,N,1");
+            string Set(int id) => "<I_RateSet xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\"><d:_RS_Id>" + id + "</d:_RS_Id>"
+                + "<d:_rsCreatedAt>2026-12-15</d:_rsCreatedAt><d:_rsCreatedBy>ops</d:_rsCreatedBy><d:_rsName>Private</d:_rsName></I_RateSet><ip_address>127.0.0.1</ip_address>";
+
+            var (status, records) = Call("Pelrorio_Rateset", "IPelrorio_Rateset", "DB_GetRateSet_Records", "");
+            var (_, info) = Call("Pelrorio_Rateset", "IPelrorio_Rateset", "GetRateSetInfo", "");
+            var (_, inserted) = Call("Pelrorio_Rateset", "IPelrorio_Rateset", "Insert_RateSet_Data", Set(0));
+            var (_, updated) = Call("Pelrorio_Rateset", "IPelrorio_Rateset", "Update_RateSet_Data", Set(1));
+            var (_, deleted) = Call("Pelrorio_Rateset", "IPelrorio_Rateset", "Delete_RateSet_Data", Set(1));
+            var (_, removed) = Call("Pelrorio_Rateset", "IPelrorio_Rateset", "RemoveRateSetInfo", "<RateSetID>2</RateSetID>");
+
+            Assert.True(status == 200, records);
+            Assert.Contains("RateSet_Name>Retail<", records);
+            Assert.DoesNotContain("Gone", records);
+            Assert.Contains("RateSet_Name>Retail<", info);
+            Assert.Contains("Insert_RateSet_DataResult>true<", inserted);
+            Assert.Contains("Update_RateSet_DataResult>true<", updated);
+            Assert.Contains("Delete_RateSet_DataResult>true<", deleted);
+            Assert.Contains("RemoveRateSetInfoResult>true<", removed);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@intRateset_Id=2", sql);
+            Assert.Contains("@Name=Private", sql);
+            Assert.Contains("RateSet_Name = @Name", sql);
+            Assert.Contains("ACTIVEYN = 'N'", sql);
+            Assert.Contains("Rateset_Master_Log", sql);
+            Assert.Contains("where RateSet_Id =@RateSetID", sql);
+        }
+
+        private (int Status, string Body) Template(string operation, string body = "")
+        {
+            return Call("PelroRio_Template_Master_New", "ITemplate_Master_New", operation, body);
+        }
+
+        // Template master reads: DB_Get_Common_Data (market types as asset classes), GetTemplateMasterData (by code and name
+        // when both are given), DB_Get_Template_Code (of an id), DB_Check_Note_Master_Data (the notes of a template).
+        [Fact]
+        public void TemplateMaster_Reads()
+        {
+            _b.Rows("Common_Data", "Data_Type,Template_Asset_Class", "Market_Type,FX");
+            _b.Rows("TEMPLATE_MASTER", "Code,Name,Template_Id,Template_Code,Template_Name", "FXO,FX Option,1,FXO,FX Option", "EQO,Eq Option,2,EQO,Eq Option");
+            _b.Rows("Note_Master", "Template_Id", "1", "3");
+            const string Strings = "<TempString xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\"><d:ShowAssetClassInTemplateMaster>NO</d:ShowAssetClassInTemplateMaster></TempString>";
+
+            var (status, classes) = Template("DB_Get_Common_Data");
+            var (_, templates) = Template("GetTemplateMasterData", "<I_strSearch></I_strSearch>" + Strings + "<I_strCode>FXO</I_strCode><I_strName>FX Option</I_strName>");
+            var (_, code) = Template("DB_Get_Template_Code", "<I_Template_Id>2</I_Template_Id>");
+            var (_, notes) = Template("DB_Check_Note_Master_Data", "<I_Template_Id>1</I_Template_Id>");
+
+            Assert.True(status == 200, classes);
+            Assert.Contains(">FX<", classes);
+            Assert.Contains(">FX Option<", templates);
+            Assert.DoesNotContain("Eq Option", templates);
+            Assert.Contains("DB_Get_Template_CodeResult>EQO<", code);
+            Assert.Contains("Template_Id>1<", notes);
+            Assert.DoesNotContain(">3<", notes);
+        }
+
+        // Counterparties: an entity's rows; a new code is inserted (Saved) unless a code or name of the entity stands (Exist);
+        // an edit of none standing answers NotExist.
+        [Fact]
+        public void CounterParty_ReadAndSave()
+        {
+_b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            string Save(string code, string mode) => "<CM_Entity_ID>5</CM_Entity_ID><CM_Code>" + code + "</CM_Code><CM_Name>Bank " + code + "</CM_Name><CM_Behaviour>B</CM_Behaviour>"
+                + "<CM_Active_YN>Y</CM_Active_YN><Misc1></Misc1><IUorD>" + mode + "</IUorD><strUserName>ops</strUserName>";
+
+            var (status, saved) = Call("CounterPartySetup", "ICounterPartySetup", "DB_GetInsertUpdateCounterParty", Save("CP2", "I"));
+            var (_, missing) = Call("CounterPartySetup", "ICounterPartySetup", "DB_GetInsertUpdateCounterParty", Save("CP2", "E"));
+            _b.Rows("Counterparty_Master", "CM_ID:bigint,CM_Code,CM_Name,CM_Entity_ID", "1,CP1,Bank CP1,5", "2,CP9,Bank CP9,6");
+            var (_, stored) = Call("CounterPartySetup", "ICounterPartySetup", "DB_GetInsertUpdateCounterParty", Save("CP1", "I"));
+            var (_, rows) = Call("CounterPartySetup", "ICounterPartySetup", "DB_Get_CounterParty_By_EntityId", "<strEntityId>5</strEntityId>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("DB_GetInsertUpdateCounterPartyResult>Saved<", saved);
+            Assert.Contains("DB_GetInsertUpdateCounterPartyResult>NotExist<", missing);
+            Assert.Contains("DB_GetInsertUpdateCounterPartyResult>Exist<", stored);
+            Assert.Contains("CM_Code>CP1<", rows);
+            Assert.DoesNotContain("CP9", rows);
+            Assert.Contains("@CM_Code=CP2 @CM_Name=Bank CP2", _b.SqlOutput);
+        }
+
+        // Event master: the events of a code search and the existence check of a field's upper-cased value.
+        [Fact]
+        public void EventMaster_ReadAndExistence()
+        {
+            _b.Rows("Event_Master", "EVENT_id:int,Event_Code,Event_Name", "1,BK,Booked");
+
+            var (status, events) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "GetEventMasterData", "<I_strSearch>BK</I_strSearch>");
+            var (_, held) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_IsValueExist", "<I_strFieldName>Event_Code</I_strFieldName><I_strFieldValue>bk</I_strFieldValue><I_strWhereCond></I_strWhereCond><I_EntityId>0</I_EntityId><IsMultiEntityEnabled>false</IsMultiEntityEnabled>");
+            var (_, other) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_IsValueExist", "<I_strFieldName>Event_Code</I_strFieldName><I_strFieldValue>xx</I_strFieldValue><I_strWhereCond></I_strWhereCond><I_EntityId>0</I_EntityId><IsMultiEntityEnabled>false</IsMultiEntityEnabled>");
+
+            Assert.True(status == 200, events);
+            Assert.Contains(">Booked<", events);
+            Assert.Contains("DB_IsValueExistResult>true<", held);
+            Assert.Contains("DB_IsValueExistResult>false<", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Like '%BK%'", sql);
+        }
+
+        // The business date's log count (the count column of the entity's row) and the next local roll-over date's update.
+        [Fact]
+        public void BusinessDate_LogCountAndNextRollover()
+        {
+            _b.Rows("PELRORIO_TRADE_DATE", "Count:int,FTD_Entity_ID", "2,5", "7,6");
+
+            var (status, count) = Call("BusinessDate", "IBusinessDate", "GetBusinessDateLogCount", "<Entity_ID>5</Entity_ID>");
+            var (_, updated) = Call("BusinessDate", "IBusinessDate", "UpdateNextLocalRolloverDate", "<Entity_ID>5</Entity_ID><NextLocalRollOverDate>16-Dec-2026</NextLocalRollOverDate>");
+
+            Assert.True(status == 200, count);
+            Assert.Contains("GetBusinessDateLogCountResult>2<", count);
+            Assert.Contains("UpdateNextLocalRolloverDateResult>true<", updated);
+            Assert.Contains("@EntityID=5 @NextLocalRollOverDate=16-Dec-2026", _b.SqlOutput);
+        }
+
+        // Quote validity timers: the insert, the update and the delete of an entity's deal type and channel.
+        [Fact]
+        public void QuoteValidityTimer_InsertUpdateDelete()
+        {
+            const string Qvt = "<QVT xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.QuoteValidityTimer\"><d:Channel>WEB</d:Channel><d:CreatedBy>ops</d:CreatedBy>"
+                + "<d:DealType>SPOT</d:DealType><d:EntityID>5</d:EntityID><d:RFQ_Time>30</d:RFQ_Time><d:SpotRate_ValidityTime>10</d:SpotRate_ValidityTime>"
+                + "<d:SwapPoints_ValidityTime>20</d:SwapPoints_ValidityTime><d:UpdatedBy>bob</d:UpdatedBy></QVT>";
+
+            var (status, inserted) = Call("QuoteValidityTimer", "IFXQuoteValidityTimer", "InsertQuotValidityTimerData", Qvt);
+            var (_, updated) = Call("QuoteValidityTimer", "IFXQuoteValidityTimer", "UpdateQuotValidityTimerData", Qvt);
+            var (_, deleted) = Call("QuoteValidityTimer", "IFXQuoteValidityTimer", "DeleteQuoteValidityTime", Qvt);
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains("InsertQuotValidityTimerDataResult>true<", inserted);
+            Assert.Contains("UpdateQuotValidityTimerDataResult>true<", updated);
+            Assert.Contains("DeleteQuoteValidityTimeResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@EntityID=5 @Dealtype=SPOT @SpotRate_ValidityTime=10 @SwapPoints_ValidityTime=20 @Channel=WEB @Createdby=ops @RFQ_Time=30", sql);
+            Assert.Contains("@UpdatedBy=bob", sql);
+            Assert.Contains("Quote_Validity_Time_By_DealType", sql);
+        }
+
+        // Credit officers: the update of the first officer given (by its code), the code check (a stored code counts),
+        // and an entity's compliance exceptions.
+        [Fact]
+        public void CreditOfficer_UpdateCheckAndExceptions()
+        {
+            _b.Rows("Credit_Officer", "officer_Code", "CO1");
+            _b.Rows("Compliance_Exception_View", "ID:bigint,TransactionId,Entity_Id", "1,TX1,5", "2,TX2,6");
+            string officer = "<strAddQueue xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.CreditOfficer\"><d:CreditOfficerDetail>"
+                + "<d:EmailId>ann@bank.test</d:EmailId><d:Eng_Name>Ann Lee</d:Eng_Name><d:OfficerCode>CO1</d:OfficerCode><d:UpdatedBy>ops</d:UpdatedBy></d:CreditOfficerDetail></strAddQueue>";
+
+            var (status, updated) = Call("CreditOfficer", "ICreditOfficer", "UpdateCreditOfficer", officer);
+            var (_, stored) = Call("CreditOfficer", "ICreditOfficer", "CheckOfficerCode", "<ofcrid>CO1</ofcrid>");
+            var (_, fresh) = Call("CreditOfficer", "ICreditOfficer", "CheckOfficerCode", "<ofcrid>CO7</ofcrid>");
+            var (_, exceptions) = Call("CreditOfficer", "ICreditOfficer", "GetComplianceException", "<EntityID>5</EntityID>");
+
+            Assert.True(status == 200, updated);
+            Assert.Contains("UpdateCreditOfficerResult>true<", updated);
+            Assert.Contains("CheckOfficerCodeResult>true<", stored);
+            Assert.Contains("CheckOfficerCodeResult>false<", fresh);
+            Assert.Contains("TransactionId>TX1<", exceptions);
+            Assert.DoesNotContain("TX2", exceptions);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where officer_code = @OfficerCode", sql);
+            Assert.Contains("@EmailId=ann@bank.test @OfficerCode=CO1", sql);
+        }
+
+        // The FX cash pricer's fields: an id not stored is inserted, a stored one updated; the delete by id.
+        [Fact]
+        public void FxCashPricer_SaveAndDelete()
+        {
+            _b.Rows("FXCASHPricerMetaDATA", "ID:int,FieldName", "1,Spot");
+            string Field(string id) => "<FxCashPricerContracts xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.FxCashPricer\"><d:EntityID>5</d:EntityID>"
+                + "<d:FieldName>Swap</d:FieldName><d:ID>" + id + "</d:ID><d:Mode>M</d:Mode></FxCashPricerContracts>";
+
+            var (status, inserted) = Call("FxCashPricer", "IFxCashPricer", "Insert_UpdateFXCashPricer", Field("9"));
+            string insertSql = _b.SqlOutput;
+            var (_, updated) = Call("FxCashPricer", "IFxCashPricer", "Insert_UpdateFXCashPricer", Field("1"));
+            var (_, deleted) = Call("FxCashPricer", "IFxCashPricer", "DeleteFXCashPricerDetail", "<ID>1</ID>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains("Insert_UpdateFXCashPricerResult>true<", inserted);
+            Assert.Contains("insert into PelroRioDCD..FXCASHPricerMetaDATA", insertSql);
+            Assert.Contains("Insert_UpdateFXCashPricerResult>true<", updated);
+            Assert.Contains("DeleteFXCashPricerDetailResult>true<", deleted);
+            string sql = _b.SqlOutput.Substring(insertSql.Length);
+            Assert.Contains("update PelroRioDCD..FXCASHPricerMetaDATA", sql);
+            Assert.Contains("@FieldName=Swap", sql);
+            Assert.Contains("Delete from PelroRioDCD..FXCASHPricerMetaDATA", sql);
+        }
+
+        // Purpose code reads and delete: Get_LimitPurpose (Common_Data's limit purposes), Get_PurposeCodeData (every code),
+        // Get_TakeupTemplate, and the delete of a list of ids, each bound as a parameter of its own.
+        [Fact]
+        public void PurposeCode_ReadsAndDelete()
+        {
+            _b.Rows("Common_data", "Data_Type,Data_Value", "Limit_purpose,TRADE");
+            _b.Rows("Purpose_code", "Purpose_Code:bigint,Limit_Purpose,Description", "101,TRADE,Trade payments");
+            _b.Rows("Scheme_Codes", "Template_Name", "FX Takeup");
+
+            var (status, purposes) = Call("FX_PurposeCode_Setup", "IFX_PurposeCode_Setup", "Get_LimitPurpose", "");
+            var (_, codes) = Call("FX_PurposeCode_Setup", "IFX_PurposeCode_Setup", "Get_PurposeCodeData", "");
+            var (_, templates) = Call("FX_PurposeCode_Setup", "IFX_PurposeCode_Setup", "Get_TakeupTemplate", "");
+            var (_, deleted) = Call("FX_PurposeCode_Setup", "IFX_PurposeCode_Setup", "Delete_PurposeCodeDetails", "<oDeletelist>'4',7</oDeletelist>");
+
+            Assert.True(status == 200, purposes);
+            Assert.Contains("Data_Value>TRADE<", purposes);
+            Assert.Contains(">Trade payments<", codes);
+            Assert.Contains("Template_Name>FX Takeup<", templates);
+            Assert.Contains("Delete_PurposeCodeDetailsResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Purpose_Code_ID in (@ID0,@ID1)", sql);
+            Assert.Contains("@ID0=4 @ID1=7", sql);
+        }
+
+        // Customer id formats' reads: DB_Get_Customer_Id_Format_Data (the document types of the entities given) and
+        // DB_Get_Doc_Code (the document codes of the mapped entities).
+        [Fact]
+        public void CustomerIdFormat_Reads()
+        {
+            _b.Rows("Identity_Document_Types", "Id_Doc_Type,Entity_Id,Doc_Code", "PASS,5,P01");
+
+            var (status, formats) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_Get_Customer_Id_Format_Data", "<I_Entity_Id>5</I_Entity_Id>");
+            var (_, codes) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_Get_Doc_Code", "<CSV_MappedEntities>5,6</CSV_MappedEntities>");
+
+            Assert.True(status == 200, formats);
+            Assert.Contains(">PASS<", formats);
+            Assert.Contains(">P01<", codes);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@I_Entity_Id=5", sql);
+            Assert.Contains("@CSV_MappedEntities=5,6", sql);
+        }
     }
 }

@@ -155,6 +155,7 @@ namespace PelroRio.Services.EntityPairSetup.DB_Provider
                 // match, rows for every entity and product are returned and ProductId is ignored.
                 if (g_EntityName.ToUpper().ToString().Equals(sysAdminId))
                 {
+                    sSQL = new StringBuilder();
                     sSQL.AppendLine(" SELECT ETP.entity_name,ETP.pair_type,ETP.cross_pair,ETP.reverse_yn,ETP.priority,ETP.allowed_yn, ETP.entity_tradable_pair_id,ETP.created_by,ETP.created_at ,ETP.Product_Id  ");
                     sSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..entity_tradable_pair ETP with (nolock) join " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC with (nolock) ");
                     sSQL.AppendLine(" On ETP.product_id = PC.Product_Id ");
