@@ -342,5 +342,252 @@ namespace BackEnd.Tests
             Assert.Contains("\"Blotter_Column\":\"Trade_Date\"", body);
             Assert.Contains("Datatype IN ('DATE','DATETIME')", _b.SqlOutput);
         }
+
+        // Blotter code master look-ups (no web attribute: XML answers): Get_Workflow_Type_Id, Get_Parent_Level (active levels),
+        // Get_Natural_Sort_Key (the columns of the level's view), GetUserGroup (the entity's users), GetUserGroupBySearch,
+        // GetPartnerMPG (active blotters), GetPartnerMPGBySearch (the active levels of the name), Check_BCM_Code, CheckBlotterUserGroup and
+        // CheckPartnerMPGgroup (their mapping tables stand).
+        [Fact]
+        public void WorkflowCodeMaster_LookUps()
+        {
+            _b.Rows("Workflow_Type_Master", "WTM_ID:bigint,WTM_Code", "1,WF1");
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_ViewName,BPLM_Id:bigint,BPLM_Long_Name,BPLM_Active_YN", "vw_FX,7,FX Level,Y", "vw_Old,8,Old Level,N");
+            _b.Rows("COLUMNS", "COLUMN_NAME,TABLE_NAME", "Trade_Date,vw_FX", "Deal_No,vw_EQ");
+            _b.Rows("Users", "U_Id,Name,Users_Entity_Id", "ann,Ann,5", "bob,Bob,6");
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_ID,BCM_Code,BCM_long_name,BCM_ActiveYN", "11,FXB,FX Blotter,Y", "12,OLD,Old Blotter,N");
+            _b.Rows("sysobjects", "Name", "MPG_Code_User_Group_Mapping");
+
+            var (status, types) = Workflow("Get_Workflow_Type_Id", "{}");
+            var (_, levels) = Workflow("Get_Parent_Level", "{}");
+            var (_, keys) = Workflow("Get_Natural_Sort_Key", "\"7\"");
+            var (_, users) = Workflow("GetUserGroup", "\"5\"");
+            var (_, found) = Workflow("GetUserGroupBySearch", "{\"search\":\"An\",\"EntityID\":\"ALL\"}");
+            var (_, partners) = Workflow("GetPartnerMPG", "\"5\"");
+            var (_, partnerLevels) = Workflow("GetPartnerMPGBySearch", "{\"search\":\"FX\",\"EntityID\":\"5\"}");
+            var (_, code) = Workflow("Check_BCM_Code", "\"FXB\"");
+            var (_, otherCode) = Workflow("Check_BCM_Code", "\"EQB\"");
+            var (_, userMap) = Workflow("CheckBlotterUserGroup", "{}");
+            var (_, partnerMap) = Workflow("CheckPartnerMPGgroup", "{}");
+
+            Assert.True(200 == (int)status, types);
+            Assert.Contains("WTM_Code>WF1<", types);
+            Assert.Contains("BPLM_Long_Name>FX Level<", levels);
+            Assert.DoesNotContain("Old Level", levels);
+            Assert.Contains(">Trade_Date<", keys);
+            Assert.DoesNotContain("Deal_No", keys);
+            Assert.Contains(">Ann<", users);
+            Assert.DoesNotContain("Bob", users);
+            Assert.Contains(">Bob<", found);
+            Assert.Contains(">FXB<", partners);
+            Assert.DoesNotContain("OLD", partners);
+            Assert.Contains("ArrayOfPartnerMPG", partnerLevels);
+            Assert.Contains(">true<", code);
+            Assert.Contains(">false<", otherCode);
+            Assert.Contains(">true<", userMap);
+            Assert.Contains(">true<", partnerMap);
+            Assert.Contains("@Name=An", _b.SqlOutput);
+            Assert.Contains("@Name=FX", _b.SqlOutput);
+        }
+
+        // A blotter's saved users and partners, as the comma lists that FOR XML PATH gives (here the first row's first column):
+        // GetUserPermissionsForGivenID (names), GetUserPermissionsIDCSV (ids), GetPartnerMPGIDCSV (partner blotters' names).
+        [Fact]
+        public void WorkflowCodeMaster_PermissionLists()
+        {
+            _b.Rows("Users", "Name", "Ann");
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_long_name", "FX Blotter");
+
+            var (status, names) = Workflow("GetUserPermissionsForGivenID", "\"11\"");
+            var (_, ids) = Workflow("GetUserPermissionsIDCSV", "\"11\"");
+            var (_, partners) = Workflow("GetPartnerMPGIDCSV", "\"11\"");
+
+            Assert.True(200 == (int)status, names);
+            Assert.Contains(">Ann<", names);
+            Assert.Contains(">Ann<", ids);
+            Assert.Contains(">FX Blotter<", partners);
+            string sql = _b.SqlOutput;
+            Assert.Contains("FOR XML PATH('')", sql);
+            Assert.Contains("where MPM_Blotter_code_id = @Blotter_code_id", sql);
+            Assert.Contains("@Blotter_code_id=11", sql);
+        }
+
+        // Blotter code master saves: a standing code is updated (its metadata refreshed by usp_InsertMPGMetaData with its id),
+        // the delete also drops the blotter's metadata and zoom rows, the user and partner maps are written anew, blotters are
+        // (de)activated by id and RefreshMetadata runs usp_InsertMPGMetaData for the code's id.
+        [Fact]
+        public void WorkflowCodeMaster_Saves()
+        {
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_ID:bigint,BCM_Code", "11,FXB");
+
+            var (status, updated) = Workflow("Update_MPG_Workflow_Code_Master", "{\"UpdateContract\":{\"BCM_Code\":\"FXB\",\"BCM_long_name\":\"FX Blotter 2\"},\"configShowGraph\":\"N\"}");
+            var (_, deleted) = Workflow("Delete_MPG_Workflow_Code_Master", "\"12\"");
+            var (_, users) = Workflow("InsertBlotterUsersMap", "{\"CreatedBy\":\"admin\",\"usergrpID\":[{\"U_ID\":\"ann\"}],\"BlotterCodeID\":\"11\",\"MappingFlag\":true}");
+            var (_, partners) = Workflow("InsertBlotterPartnerMPGMap", "{\"CreatedBy\":\"admin\",\"usergrpID\":[{\"MPM_Partner_code_id\":12}],\"BlotterCodeID\":\"11\",\"MappingFlag\":true}");
+            var (_, switched) = Workflow("ActivateDeactivateRecords", "[{\"BCM_ActiveYN\":\"N\",\"BCM_ID\":11}]");
+            var (_, refreshed) = Workflow("RefreshMetadata", "\"FXB\"");
+
+            Assert.True(200 == (int)status, updated);
+            foreach (string answer in new[] { updated, deleted, users, partners, switched, refreshed }) Assert.Contains(">true<", answer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET BCM_LONG_NAME = @BCM_long_name", sql);
+            Assert.Contains("@BCM_long_name=FX Blotter 2", sql);
+            Assert.Contains("usp_InsertMPGMetaData @I_Blotter_Id=11", sql);
+            Assert.Contains("usp_DeleteChild_MetaDataAndZoomTable @I_Blotter_Id=12", sql);
+            Assert.Contains("@U_ID=ann", sql);
+            Assert.Contains("@MPM_Partner_code_id=12", sql);
+            Assert.Contains("@BCM_ActiveYN0=N", sql);
+        }
+
+        private (System.Net.HttpStatusCode, string) Parent(string operation, string body)
+        {
+            return Soap("MPG_ParentLevelMaster", "I_MPG_ParentLevelMaster", operation, body);
+        }
+
+        // Parent levels: the delete by id, whether a level has blotters and whether its blotter is active, the (de)activation
+        // by id, the object checks (each its procedure's Result, Y or y true), and the export rows of a blotter name.
+        [Fact]
+        public void ParentLevel_ChecksAndSaves()
+        {
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_ActiveYN,BCM_Parent_level_id:int", "Y,7");
+            _b.Rows("USP_Is_View_Exists", "Result", "Y");
+            _b.Rows("USP_Is_Function_Exists", "Result", "y");
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Id:bigint,BPLM_Code,BCM_long_name", "7,FXL,FX Blotter");
+
+            var (status, deleted) = Parent("DeleteParentLevelMaster", "<BPLM_id>7</BPLM_id>");
+            var (_, children) = Parent("CheckIfChildrenExists", "<BCM_Parent_level_id>7</BCM_Parent_level_id>");
+            var (_, active) = Parent("CheckIfChildrenActiveN", "<BCM_Parent_level_id>7</BCM_Parent_level_id>");
+            var (_, none) = Parent("CheckIfChildrenActiveN", "<BCM_Parent_level_id>8</BCM_Parent_level_id>");
+            var (_, switched) = Parent("ActivateDeactivateParent", "<activate " + Dc + "><a:DC_MPGActiveYN>"
+                + "<a:BPLM_Active_YN>N</a:BPLM_Active_YN><a:BPLM_Id>7</a:BPLM_Id></a:DC_MPGActiveYN></activate>");
+            var (_, view) = Parent("Check_View_Exists", "<View>vw_FX</View>");
+            var (_, sp) = Parent("Check_SP_Exists", "<SP>usp_FX</SP>");
+            var (_, function) = Parent("Check_Function_Exists", "<strFunction>fn_FX</strFunction>");
+            var (_, export) = Parent("GetMPGDataForExp", "<BCM_Long_Name>FX</BCM_Long_Name>");
+
+            Assert.True(200 == (int)status, deleted);
+            Assert.Contains("DeleteParentLevelMasterResult>true<", deleted);
+            Assert.Contains("CheckIfChildrenExistsResult>true<", children);
+            Assert.Contains("CheckIfChildrenActiveNResult>true<", active);
+            Assert.Contains("CheckIfChildrenActiveNResult>false<", none);
+            Assert.Contains("ActivateDeactivateParentResult>true<", switched);
+            Assert.Contains("Check_View_ExistsResult>true<", view);
+            Assert.Contains("Check_SP_ExistsResult>false<", sp);
+            Assert.Contains("Check_Function_ExistsResult>true<", function);
+            Assert.Contains("BPLM_Code>FXL<", export);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where BPLM_Id in ( @BPLM_id )", sql);
+            Assert.Contains("@BPLM_Active_YN0=N", sql);
+            Assert.Contains("USP_Is_SP_Exists @SPName=usp_FX", sql);
+            Assert.Contains("@BCM_Long_Name=FX", sql);
+        }
+
+        private (System.Net.HttpStatusCode, string) ButtonMaster(string operation, string body)
+        {
+            return Soap("MPG_ButtonMaster", "IMPG_ButtonMaster", operation, body);
+        }
+
+        // Button users: GetUserGroup (the entity's users), GetUserGroupBySearch, AllUsersBUG (a button's mapped users),
+        // CheckButtonUserGroup (its mapping table stands), GetButtonIdUserMapData and GetUserPermissionsIDCSV (the FOR XML
+        // lists, here the first row's first column), Get_MPG_ButtonDetails_WithUsers (the buttons of a caption with their
+        // users' names, the list's last ", " cut).
+        [Fact]
+        public void ButtonUsers_Reads()
+        {
+            _b.Rows("Users", "Name,U_Id,Users_Entity_Id", "\"Ann, \",ann,5", "Bob,bob,6");
+            _b.Rows("MPG_Button_User_Group_Mapping", "Button_id:bigint,U_ID", "3,ann", "4,bob");
+            _b.Rows("sysobjects", "Name", "MPG_Button_User_Group_Mapping");
+            _b.Rows("MPG_Button_Master", "Button_Id:bigint,Button_Code,Button_Caption", "3,ZD,Zoom Deals");
+
+            var (status, users) = ButtonMaster("GetUserGroup", "<EntityID>6</EntityID>");
+            var (_, found) = ButtonMaster("GetUserGroupBySearch", "<search>Bo</search><EntityID>ALL</EntityID>");
+            var (_, mapped) = ButtonMaster("AllUsersBUG", "<BtnID>3</BtnID>");
+            var (_, table) = ButtonMaster("CheckButtonUserGroup", "");
+            var (_, names) = ButtonMaster("GetButtonIdUserMapData", "<Button_ID>3</Button_ID>");
+            var (_, ids) = ButtonMaster("GetUserPermissionsIDCSV", "<Button_ID>3</Button_ID>");
+            var (_, buttons) = ButtonMaster("Get_MPG_ButtonDetails_WithUsers", "<Button_Caption>Zoom</Button_Caption><EntityID>0</EntityID>");
+
+            Assert.True(200 == (int)status, users);
+            Assert.Contains("Name>Bob<", users);
+            Assert.DoesNotContain("ann", users);
+            Assert.Contains("Name>Bob<", found);
+            Assert.Contains("U_ID>ann<", mapped);
+            Assert.DoesNotContain("bob", mapped);
+            Assert.Contains("CheckButtonUserGroupResult>true<", table);
+            Assert.Contains("GetButtonIdUserMapDataResult>Ann, <", names);
+            Assert.Contains("GetUserPermissionsIDCSVResult>Ann, <", ids);
+            Assert.Contains("UserPermission>Ann<", buttons);
+            Assert.Contains("Button_Code>ZD<", buttons);
+            Assert.Contains("@Name=Bo", _b.SqlOutput);
+        }
+
+        // Button saves: the user map is written anew (the button's rows deleted, each user inserted); buttons are
+        // (de)activated by id.
+        [Fact]
+        public void ButtonUsers_MapAndActivate()
+        {
+            var (status, map) = ButtonMaster("InsertButtonUsersMap", "<CreatedBy>admin</CreatedBy><usergrpID " + Dc + "><a:UserGrpID><a:U_ID>ann</a:U_ID></a:UserGrpID></usergrpID>"
+                + "<ButtonID>3</ButtonID><MappingFlag>true</MappingFlag>");
+            var (_, switched) = ButtonMaster("ActivateDeactivateButtonMasterRecords", "<activateDeactivate " + Dc + "><a:ButtonMaster_ActiveYN><a:Button_Active_YN>N</a:Button_Active_YN>"
+                + "<a:Button_Id>3</a:Button_Id></a:ButtonMaster_ActiveYN></activateDeactivate>");
+
+            Assert.True(200 == (int)status, map);
+            Assert.Contains("InsertButtonUsersMapResult>true<", map);
+            Assert.Contains("ActivateDeactivateButtonMasterRecordsResult>true<", switched);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Button_id = @ButtonID", sql);
+            Assert.Contains("@ButtonID=3 @UID=ann @CreatedBy=admin", sql);
+            Assert.Contains("@Active_YN0=N @Button_ID0=3", sql);
+        }
+
+        // MPG master look-ups: Fill_Grid_Meta_Data (FillGridMetaData: the blotter's columns, JSON), and, with no web attribute
+        // (XML answers), ZoomButtonDetails (active zoom buttons), ZoomViewDetails (the rules of a button), Get_BCMLevelSpec and
+        // Get_GraphDetails (the blotter's row), Get_BCM_ID (the id of a code), Get_CombineColumns_For_ColumnID, and
+        // UpdateToggleRow (the procedure named, with the key and row).
+        [Fact]
+        public void Master_LookUps()
+        {
+            _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,BlotterCode", "1,Trade_Date,11", "2,Deal_No,12");
+            _b.Rows("mpg_zoom_master", "Zoom_Button_Id:bigint,Button_Caption,Zoom_Master_Active_YN,Right_Blotter_Column", "3,Zoom Deals,Y,Ref_No", "4,Old Zoom,N,Other_No");
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_ID,BCM_Level_Specifier,BCM_GraphYN", "11,Primary,Y", "12,Secondary,N");
+            _b.Rows("workflow_type_master", "BCM_ID,BCM_Code", "11,FXB", "12,EQB");
+            _b.Rows("MPG_Combine_Column_Search_Mapping", "CC_ID:bigint,ColumnId:bigint,Column_Name", "1,1,Trade_Date");
+
+            var (status, meta) = Master("FillGridMetaData", "{\"Blottercode\":\"11\"}");
+            var (_, buttons) = Master("ZoomButtonDetails", "{\"Blottercode\":\"11\",\"UserId\":\"trader1\"}");
+            var (_, views) = Master("ZoomViewDetails", "{\"Blottercode\":\"11\",\"zoomBtnID\":\"3\"}");
+            var (_, level) = Master("Get_BCMLevelSpec", "\"11\"");
+            var (_, graph) = Master("Get_GraphDetails", "\"12\"");
+            var (_, id) = Master("Get_BCM_ID", "{\"BCMLevelSpec\":\"Primary\",\"User_ID\":\"trader1\",\"BCM_Code\":\"EQB\"}");
+            var (_, combined) = Master("Get_CombineColumns_For_ColumnID", "\"1,2\"");
+            var (_, toggled) = Master("UpdateToggleRow", "{\"ToggleKey\":\"K1\",\"ToggleSP\":\"usp_Toggle\",\"RowIndex\":\"3\"}");
+
+            Assert.True(200 == (int)status, meta);
+            Assert.Contains("\"Blotter_Column\":\"Trade_Date\"", meta);
+            Assert.DoesNotContain("Deal_No", meta);
+            Assert.Contains(">Zoom Deals<", buttons);
+            Assert.DoesNotContain("Old Zoom", buttons);
+            Assert.Contains(">Ref_No<", views);
+            Assert.DoesNotContain("Other_No", views);
+            Assert.Contains(">Primary<", level);
+            Assert.Contains("BCM_GraphYN>N<", graph);
+            Assert.Contains(">12<", id);
+            Assert.Contains(">Trade_Date<", combined);
+            Assert.Contains(">true<", toggled);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND BWCM.BCM_Level_Specifier = 'Primary'", sql);
+            Assert.Contains("@columnIdList=1,2", sql);
+            Assert.Contains("usp_Toggle @ToggleKey=K1 @RowIndex=3", sql);
+        }
+
+        // A zoom rule's delete takes the rule ids and the button id as given.
+        [Fact]
+        public void DeleteMPGZoomMasterDetails_DeletesTheRulesOfTheButton()
+        {
+            var (status, body) = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "DeleteMPGZoomMasterDetails", "<zoomIDs>5</zoomIDs><zoomBtnID>3</zoomBtnID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteMPGZoomMasterDetailsResult>true<", body);
+            Assert.Contains("@zoomIDs=5 @zoomBtnID=3", _b.SqlOutput);
+        }
     }
 }
