@@ -129,5 +129,43 @@ namespace BackEnd.Tests
             Assert.Contains("1 of 1 zones updated successfully!", saved);
             Assert.Contains("VALUES  (@ZoneName , @ZoneLimit, @PairCode)", _b.SqlOutput);
         }
+
+        // The order watch thresholds: the insert (the next id), the update and the delete by id, and the duplicate check of a
+        // pair with both thresholds (the service hands its arguments on in the order of the DB method: pair, far, near).
+        [Fact]
+        public void CcyThresholdSetup_SaveDeleteAndDuplicate()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("OrderWatch_Ccy_ThresholdSetup", "ID:bigint,Ccy_Pair,Near_Threshold,Far_Threshold,MAXVAL:int", "4,EURUSD,0.5,1.5,4");
+
+            string inserted = Call("InsertCCYThresholdSetup", "<CCYPair>USDJPY</CCYPair><NearThreshold>0.25</NearThreshold><FarThreshold>2</FarThreshold>");
+            string updated = Call("UpdateCCYThresholdSetup", "<CCYThresholdID>4</CCYThresholdID><CCYPair>EURUSD</CCYPair><NearThreshold>0.75</NearThreshold><FarThreshold>1.5</FarThreshold>");
+            string deleted = Call("DeleteCCYThresholdSetup", "<CCYThresholdID>4</CCYThresholdID>");
+            string dup = Call("Is_Duplicate_OrderWatchThresholdSetup", "<Ccy_Pair>EURUSD</Ccy_Pair><Near_Threshold>0.5</Near_Threshold><Far_Threshold>1.5</Far_Threshold>");
+            string swapped = Call("Is_Duplicate_OrderWatchThresholdSetup", "<Ccy_Pair>EURUSD</Ccy_Pair><Near_Threshold>1.5</Near_Threshold><Far_Threshold>0.5</Far_Threshold>");
+
+            Assert.Contains("InsertCCYThresholdSetupResult>true<", inserted);
+            Assert.Contains("UpdateCCYThresholdSetupResult>true<", updated);
+            Assert.Contains("DeleteCCYThresholdSetupResult>true<", deleted);
+            Assert.Contains("Is_Duplicate_OrderWatchThresholdSetupResult>true<", dup);
+            Assert.Contains("Is_Duplicate_OrderWatchThresholdSetupResult>false<", swapped);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@CCYThreshold_ID=5", sql);
+            Assert.Contains("@CCYPair=USDJPY @NearThreshold=0.25 @FarThreshold=2", sql);
+            Assert.Contains("@NearThreshold=0.75", sql);
+            Assert.Contains("where ID =@CCYThresholdID", sql);
+        }
+
+        // An open order's details for cancel and rebook: its order row.
+        [Fact]
+        public void GetOrderDetailsForCancelAndRebook_AnswersTheOrdersRow()
+        {
+            _b.Rows("Order_Master", "OrderID,Active_YN,Order_Type", "11,Y,Limit");
+
+            string found = Call("GetOrderDetailsForCancelAndRebook", "<OrderId>11</OrderId>");
+
+            Assert.Contains("Order_Type>Limit<", found);
+            Assert.Contains("AND OM.OrderID = @OrderId", _b.SqlOutput);
+        }
     }
 }
