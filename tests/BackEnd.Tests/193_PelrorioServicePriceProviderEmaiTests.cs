@@ -87,5 +87,19 @@ namespace BackEnd.Tests
             Assert.Contains("SET PP_ActiveYN = 'N'", sql);
             Assert.Contains("@PP_ID=5", sql);
         }
+
+        // The duplicate check asks, leaving out the provider's own id, for another provider of the code or priority (trimmed);
+        // none found answers "false". (The stand-in answers no rows to the IF EXISTS batch, so only this answer is reached.)
+        [Fact]
+        public void CheckDuplicate_NoOtherProviderAnswersFalse()
+        {
+            var (status, body) = Call("Check_Duplicate", "<PP_Priority> 2 </PP_Priority><PP_CODE> BNK </PP_CODE><PP_ID>3</PP_ID>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Check_DuplicateResult>false<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE PP_ID <> @PP_ID", sql);
+            Assert.Contains("@PP_ID=3 @PP_CODE=BNK @PP_Priority=2", sql);
+        }
     }
 }
