@@ -1555,5 +1555,34 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("@I_Entity_Id=5", sql);
             Assert.Contains("@CSV_MappedEntities=5,6", sql);
         }
+
+        // Entity value days: the entities (SysAdm: all) and the VD members of an entity.
+        [Fact]
+        public void EntityValueDay_Reads()
+        {
+            _b.Rows("Entity_Master", "Entity_Id:bigint,Entity_Name,Member_Id,Member_Type", "5,Bank1,T+2,VD", "5,Bank1,XX,OT", "6,Bank2,T+1,VD");
+
+            var (status, entities) = Call("FXEntityValueDay", "IPelroRio_Entity_ValDay", "DB_Get_Entity_Data", "<Entityname>SYSADM</Entityname><CSV_MappedEntities></CSV_MappedEntities>");
+            var (_, days) = Call("FXEntityValueDay", "IPelroRio_Entity_ValDay", "DB_Get_Value_Days_Data", "<I_Entity_Id>5</I_Entity_Id>");
+
+            Assert.True(status == 200, entities);
+            Assert.Contains(">Bank1<", entities);
+            Assert.Contains(">T+2<", days);
+            Assert.DoesNotContain("XX", days);
+            Assert.DoesNotContain("T+1", days);
+        }
+
+        // An entity's customer types with their member map rows.
+        [Fact]
+        public void CustomerType_Data_OfTheEntity()
+        {
+            _b.Rows("Customer_Types", "Customer_Type,Customer_Type_Id:bigint,Entity_Id:bigint,Type_Description", "RETAIL,1,5,Retail clients");
+
+            var (status, types) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_Get_Customer_Type_Data", "<I_Entity_Id>5</I_Entity_Id><strEntityName>ops</strEntityName>");
+
+            Assert.True(status == 200, types);
+            Assert.Contains(">Retail clients<", types);
+            Assert.Contains("em.member_type='CT' and ct.entity_id in (@I_Entity_Id)", _b.SqlOutput);
+        }
     }
 }
