@@ -589,5 +589,29 @@ namespace BackEnd.Tests
             Assert.Contains("DeleteMPGZoomMasterDetailsResult>true<", body);
             Assert.Contains("@zoomIDs=5 @zoomBtnID=3", _b.SqlOutput);
         }
+
+        // MPG metadata (no web attribute: XML answers): Get_ProductSearchEngine_Meta_Data (a blotter's columns),
+        // Get_CombineColumn (every combined search column), and the active and repeatable flags set by column id.
+        [Fact]
+        public void Metadata_SearchColumnsAndFlags()
+        {
+            _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,BlotterCode,Header", "1,Trade_Date,11,Trade Date", "2,Deal_No,12,Deal No");
+            _b.Rows("MPG_Combine_Column_Search_Mapping", "CC_ID:bigint,ColumnId:bigint,Column_Name", "1,1,Trade_Date");
+
+            var (status, columns) = Master("Get_ProductSearchEngine_Meta_Data", "{\"strBlotterCode\":\"11\",\"blotterHeader\":\"\"}");
+            var (_, combined) = Master("Get_CombineColumn", "{}");
+            var (_, active) = Master("ActivateDeactivateMPGMetadataRecords", "[{\"Active_YN\":\"N\",\"BlotterCode\":1}]");
+            var (_, repeatable) = Master("ActivateDeactivate_RepeatableYN_MPGMetadataRecords", "[{\"Repeatable_YN\":\"Y\",\"BlotterCode\":2}]");
+
+            Assert.True(200 == (int)status, columns);
+            Assert.Contains(">Trade_Date<", columns);
+            Assert.DoesNotContain("Deal_No", columns);
+            Assert.Contains(">Trade_Date<", combined);
+            Assert.Contains(">true<", active);
+            Assert.Contains(">true<", repeatable);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Active_YN0=N @BlotterCode0=1", sql);
+            Assert.Contains("@Repeatable_YN0=Y @BlotterCode0=2", sql);
+        }
     }
 }
