@@ -717,7 +717,7 @@ namespace PelroRio.Services.SetupWorkflow
                         // returns false. This also happens when the action name matches nothing.
                         arrWFTM = new Workflow_Sequence_Master[0];
                         if (dt.Rows[0]["WSM_Id"].ToString() == "")
-                        { dt.Rows[0]["WTM_ID"] = "0"; }
+                        { dt.Rows[0]["WSM_Id"] = "0"; }
                         arrWFTM = dt.ToList<Workflow_Sequence_Master>().ToArray();
                     }
                 }
