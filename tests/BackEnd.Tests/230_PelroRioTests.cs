@@ -471,7 +471,12 @@ namespace BackEnd.Tests
             Assert.Matches("\\.\\." + table + " .*OFFSET .*@\\w+ ?=3 @\\w+ ?=20", Sql());
         }
 
-        /// <summary>getSetUpReport_RowsCount*: each answers the count that its query gives (the stand-in answers "SELECT COUNT(x) FROM ..Table" from COUNT.csv).</summary>
+        /// <summary>
+        /// getSetUpReport_RowsCountWTM, getSetUpReport_RowsCountQM, getSetUpReport_RowsCountWB, getSetUpReport_RowsCountWUM, getSetUpReport_RowsCountQUG,
+        /// getSetUpReport_RowsCountQBA, getSetUpReport_RowsCountWBM, getSetUpReport_RowsCountQBM, getSetUpReport_RowsCountWEM, getSetUpReport_RowsCountCUG,
+        /// getSetUpReport_RowsCountBUG, getSetUpReport_RowsCountFAC, getSetUpReport_RowsCountAT: each answers the count that its query gives
+        /// (the stand-in answers "SELECT COUNT(x) FROM ..Table" from COUNT.csv).
+        /// </summary>
         [Fact]
         public void SetupReportCounts_AnswerTheCountOfTheirTables()
         {
@@ -807,7 +812,7 @@ namespace BackEnd.Tests
         }
     
 
-        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. iudWEMdetails_Checker_MultiEdit
+        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. UpdateWFTypeData_Checker_MultiEdit
 
         [Fact]
         public void iudQBAdetails_multiDelete_DeletesEachActionAndCountsTheDeleted()
@@ -907,6 +912,68 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("iudWEMdetails_Checker_MultiEditResult>true<", body);
             Assert.Contains("'INSERT',@WEM_Requested_By ) @workflowid=3 @entityid=2 @priority=2 @createdBy=maker1 @updatedBy=maker1 @WEM_VerifiedYN=N @WEM_Requested_By=maker1", Sql());
+        }
+    
+
+        private static string WfType(int id, string code)
+        {
+            return "<a:WFTypeMaster><a:ShowButtonsOnWorkflow>Y</a:ShowButtonsOnWorkflow><a:ShowOnDashBoard>N</a:ShowOnDashBoard><a:WTM_ActiveYN>Y</a:WTM_ActiveYN><a:WTM_Code>" + code
+                + "</a:WTM_Code><a:WTM_Display_seqence>3</a:WTM_Display_seqence><a:WTM_ID>" + id + "</a:WTM_ID><a:WTM_NAME>" + code + " deals</a:WTM_NAME><a:superType>FX</a:superType></a:WFTypeMaster>";
+        }
+
+        [Fact]
+        public void SaveWFTypeData_MultiEdit_InsertsEachTypeWithItsPartnersColumnWhereItStandsAndAuditsIt()
+        {
+            _b.Rows("columns", "Found:int", "1");
+            _b.Rows("Workflow_Type_Master", "WTM_ID:int,WTM_Code", "11,FXD", "12,BND");
+
+            var (status, body) = MultiEdit("SaveWFTypeData_MultiEdit", "<arr xmlns:a=\"" + Wf + "\">" + WfType(0, "FXD") + WfType(0, "BND") + "</arr><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveWFTypeData_MultiEditResult>2<", body);
+            string sql = Sql();
+            Assert.Contains("WTM_Display_seqence ,WTM_Partner_Workflows", sql);
+            Assert.Contains("'BND' ,N'BND deals' ,'Y' ,GETDATE() ,'FX' ,'maker1' ,'N' ,'Y' ,'3'", sql);
+            Assert.Contains("@tableUniColumnValueChanged=12 @IUD_Type=I", sql);
+        }
+
+        [Fact]
+        public void UpdateWFTypeData_MultiEdit_UpdatesEachTypeAuditingItBeforeAndAfter()
+        {
+            var (status, body) = MultiEdit("UpdateWFTypeData_MultiEdit", "<arr xmlns:a=\"" + Wf + "\">" + WfType(11, "FXD") + "</arr><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateWFTypeData_MultiEditResult>1<", body);
+            string sql = Sql();
+            Assert.Contains("WTM_Code= 'FXD' ,WTM_Title = N'FXD deals'", sql);
+            Assert.Contains("WHERE WTM_ID in('11')", sql);
+            Assert.Contains("@tableUniColumnValueChanged=11 @IUD_Type=U @old_new_flag=O", sql);
+            Assert.Contains("@tableUniColumnValueChanged=11 @IUD_Type=U @old_new_flag=N", sql);
+        }
+
+        [Fact]
+        public void SaveWFTypeData_Checker_MultiEdit_RecordsAnInsertRequestForEachType()
+        {
+            var (status, body) = MultiEdit("SaveWFTypeData_Checker_MultiEdit", "<arr xmlns:a=\"" + Wf + "\">" + WfType(0, "FXD") + WfType(0, "BND") + "</arr><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveWFTypeData_Checker_MultiEditResult>2<", body);
+            var requests = Sql().Split('\n').Where(l => l.Contains("Workflow_Type_Master_Checker")).ToArray();
+            Assert.Equal(2, requests.Length);
+            Assert.Contains("'BND' ,'BND deals'", requests[1]);
+            Assert.Contains(", 'Insert' ,'maker1' )", requests[1]);
+        }
+
+        [Fact]
+        public void UpdateWFTypeData_Checker_MultiEdit_RecordsAnUpdateRequestForTheType()
+        {
+            var (status, body) = MultiEdit("UpdateWFTypeData_Checker_MultiEdit", "<arr xmlns:a=\"" + Wf + "\">" + WfType(11, "FXD") + "</arr><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateWFTypeData_Checker_MultiEditResult>1<", body);
+            string request = Sql().Split('\n').Single(l => l.Contains("Workflow_Type_Master_Checker"));
+            Assert.Contains(",'11' , 'N'", request);
+            Assert.Contains("'Update'", request);
         }
     }
 }
