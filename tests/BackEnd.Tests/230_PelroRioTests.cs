@@ -812,7 +812,7 @@ namespace BackEnd.Tests
         }
     
 
-        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. UpdateWFTypeData_Checker_MultiEdit
+        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. DeleteButtons_Checker_MultiEdit
 
         [Fact]
         public void iudQBAdetails_multiDelete_DeletesEachActionAndCountsTheDeleted()
@@ -974,6 +974,35 @@ namespace BackEnd.Tests
             string request = Sql().Split('\n').Single(l => l.Contains("Workflow_Type_Master_Checker"));
             Assert.Contains(",'11' , 'N'", request);
             Assert.Contains("'Update'", request);
+        }
+    
+
+        [Fact]
+        public void DeleteQueue_MultiEdit_DeletesTheQueuesInOneBatchAuditingTheFirst()
+        {
+            var (status, body) = MultiEdit("DeleteQueue_MultiEdit", "<I_FillStruAddQueue xmlns:a=\"" + Wf + "\"><a:AddQueueInput><a:strQId>15</a:strQId></a:AddQueueInput>"
+                + "<a:AddQueueInput><a:strQId>16</a:strQId></a:AddQueueInput></I_FillStruAddQueue><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteQueue_MultiEditResult>true<", body);
+            string sql = Sql();
+            Assert.Contains("Where QM_Id = '15' Delete from PelroRioCommon..QueueMaster", sql);
+            Assert.Contains("Where QM_Id = '16'", sql);
+            Assert.Contains("@tableUniColumnValueChanged=15 @IUD_Type=D @old_new_flag=O @actionby=maker1", sql);
+        }
+
+        [Fact]
+        public void DeleteButtons_Checker_MultiEdit_RecordsADeleteRequestForEachButton()
+        {
+            var (status, body) = MultiEdit("DeleteButtons_Checker_MultiEdit", "<buttonmaster xmlns:a=\"" + Wf + "\"><a:ButtonMaster><a:WBCaption>Approve</a:WBCaption><a:WFBID>9</a:WFBID></a:ButtonMaster>"
+                + "<a:ButtonMaster><a:WBCaption>Reject</a:WBCaption><a:WFBID>10</a:WFBID></a:ButtonMaster></buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteButtons_Checker_MultiEditResult>true<", body);
+            var requests = Sql().Split('\n').Where(l => l.Contains("Workflow_Buttons_Checker")).ToArray();
+            Assert.Equal(2, requests.Length);
+            Assert.Contains("VALUES( '10' ,'Reject'", requests[1]);
+            Assert.Contains(",'DELETE' ,'' ,'maker1'", requests[1]);
         }
     }
 }
