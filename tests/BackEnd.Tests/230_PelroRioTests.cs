@@ -812,7 +812,7 @@ namespace BackEnd.Tests
         }
     
 
-        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. DeleteButtons_Checker_MultiEdit
+        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. SaveButtonDetailsWFB_MultiEdit
 
         [Fact]
         public void iudQBAdetails_multiDelete_DeletesEachActionAndCountsTheDeleted()
@@ -1003,6 +1003,24 @@ namespace BackEnd.Tests
             Assert.Equal(2, requests.Length);
             Assert.Contains("VALUES( '10' ,'Reject'", requests[1]);
             Assert.Contains(",'DELETE' ,'' ,'maker1'", requests[1]);
+        }
+    
+
+        [Fact]
+        public void SaveButtonDetailsWFB_MultiEdit_InsertsEachNewButtonAndAuditsItsId()
+        {
+            _b.Rows("Workflow_Buttons", "WB_ID:int,WB_Caption,WB_WorkFlow_Type_ID", "31,Approve,4", "32,Reject,4", "33,Reject,5");
+            string button = "<a:ButtonMaster><a:WBCaption>{0}</a:WBCaption><a:WBWorkFlowTypeID>4</a:WBWorkFlowTypeID><a:WFBID>0</a:WFBID></a:ButtonMaster>";
+
+            var (status, body) = MultiEdit("SaveButtonDetailsWFB_MultiEdit", "<buttonmaster xmlns:a=\"" + Wf + "\">" + string.Format(button, "Approve") + string.Format(button, "Reject")
+                + "</buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveButtonDetailsWFB_MultiEditResult>2<", body);
+            string sql = Sql();
+            Assert.Contains("VALUES( N'Reject' ,''", sql);
+            Assert.Contains("@tableUniColumnValueChanged=31 @IUD_Type=I", sql);
+            Assert.Contains("@tableUniColumnValueChanged=32 @IUD_Type=I", sql);
         }
     }
 }
