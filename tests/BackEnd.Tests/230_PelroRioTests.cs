@@ -812,7 +812,7 @@ namespace BackEnd.Tests
         }
     
 
-        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. SaveButtonDetailsWFB_MultiEdit
+        // SetupWorkflow_MultiEdit: iudQBAdetails_multiDelete .. SaveButtonDetailsWFB_Checker_MultiEdit
 
         [Fact]
         public void iudQBAdetails_multiDelete_DeletesEachActionAndCountsTheDeleted()
@@ -1021,6 +1021,25 @@ namespace BackEnd.Tests
             Assert.Contains("VALUES( N'Reject' ,''", sql);
             Assert.Contains("@tableUniColumnValueChanged=31 @IUD_Type=I", sql);
             Assert.Contains("@tableUniColumnValueChanged=32 @IUD_Type=I", sql);
+        }
+    
+
+        [Fact]
+        public void SaveButtonDetailsWFB_Checker_MultiEdit_RecordsAnInsertRequestForANewButtonAndAnUpdateRequestForAStoredOne()
+        {
+            string button = "<a:ButtonMaster><a:WBCaption>{0}</a:WBCaption><a:WFBID>{1}</a:WFBID></a:ButtonMaster>";
+
+            var (status, body) = MultiEdit("SaveButtonDetailsWFB_Checker_MultiEdit", "<buttonmaster xmlns:a=\"" + Wf + "\">" + string.Format(button, "Approve", "")
+                + string.Format(button, "Reject", "9") + "</buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveButtonDetailsWFB_Checker_MultiEditResult>true<", body);
+            var requests = Sql().Split('\n').Where(l => l.Contains("Workflow_Buttons_Checker") && l.Contains("VALUES(")).ToArray();
+            Assert.Equal(2, requests.Length);
+            Assert.Contains("VALUES( 'Approve'", requests[0]);
+            Assert.Contains(",'INSERT' ,'maker1'", requests[0]);
+            Assert.Contains("VALUES( '9' ,'Reject'", requests[1]);
+            Assert.Contains(",'UPDATE' ,'maker1'", requests[1]);
         }
     }
 }
