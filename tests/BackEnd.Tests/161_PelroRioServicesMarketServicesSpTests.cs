@@ -85,6 +85,20 @@ namespace BackEnd.Tests
         [InlineData("GetCrossDeatils", "PelroRioDefinition..CrossDef WITH (NOLOCK)  WHER")]
         [InlineData("GetSpecialSwapSetupDetail", "PelroRioRates..SpecialDateSwapPoints WITH (NOLOC")]
         [InlineData("GetSpecialRates", "PelroRioRates..RatesBoardRates  WITH (NOLOCK)")]
+        [InlineData("GetSpotRatesTHBDetails_SpotRate", "PelroRioRates..RatesBoardRates RSR")]
+        [InlineData("GetSpotRatesDetails_SpotRate", "LTRIM(STR(convert(float,RSR.LastRate)")]
+        [InlineData("GetSpotRatesDetails_SpotRate_Fund", "LTRIM(STR(convert(float,RSBA.LastRate)")]
+        [InlineData("GetHistoricalRatesViewerDetails_SpotRate", "PelroRioRates..VW_SpotBidAskRate_Historical")]
+        [InlineData("GetSpotRatesCrossDetails_SpotRate", "Bid_Calculation_Divide_Multiply")]
+        [InlineData("DB_Rates_Yeild_Curve_Rpt", "SELECT main.RYH_AuditId")]
+        [InlineData("DB_Rates_Spot_Bid_Ask_Rpt", "main.CurrencyPairMnemonic Pair_Code")]
+        [InlineData("DB_GETCcyPairSpreads_Commodity", "AD.Misc1 = 'Metal'")]
+        [InlineData("Get_RegulatoryLimit", "PelroRioCommon..FX_Regulatory_Limit_History WITH")]
+        [InlineData("Get_RegulatoryLimit_Log", "PelroRioCommon..FX_Regulatory_Limit_History_Log WITH")]
+        [InlineData("ExceptionRuleForOffMarketControl", "SELECT * FROM PelroRioDCD..Off_market_exception_rule  WITH")]
+        [InlineData("ExceptionRuleForOffMarketControl_Audit_Trail", "FROM PelroRioDCD..Off_market_exception_rule_Log  WITH")]
+        [InlineData("DB_Get_CrossDef_CcyPair_Id", "SELECT Id as Code FROM PelroRioDefinition..CrossDef")]
+        [InlineData("GetHolidayDefAuditTrailInfo_CalenderFunctions", "Holiday_Pair = '%%% - %%%'")]
         public void Lookups_SendTheirQuery(string operation, string sql)
         {
             var (status, body) = Call(operation, "");
@@ -239,6 +253,126 @@ namespace BackEnd.Tests
             Assert.Contains("MoneyYield>1.25<", body);
             Assert.Contains("Rateset_RatesMoney RM", _b.SqlOutput);
             Assert.Contains("@I_vntROS_Entity_ID=3", _b.SqlOutput);
+        }
+
+        /// <summary>
+        /// Family: the look-ups and checks that pass their arguments to one query and map its rows (or answer whether it found one):
+        /// DB_Read_CrossDef_CcyPair_Data, GetSwapCcyPairSpreadsDetails_SwapPoint, ReadAllCurrencyHoliday_CalenderFunctions, ReadAllPairCurrency_CalenderFunctions, FillHolidayCalendarAuditTrailGrid_CalenderFunctions, FillDaysHoliday_CalenderFunctions, GetReadCurrencyDefinition_CalenderFunctions, DB_ReadCurrencyDefinition, Get_ReadDefinitionData, Read_HolidayDataPaging, DB_SelectID_HolidayCalender, DB_GetCcyTableOnDate, DB_Get_Entity_Logins, DB_Get_FX_Rateset_Master_Data, GetRateSetData, GetRateSetID, IXVITO_Regulatory_Customer_Limit_Get_Limit_Details, GetVolsWithSmile, DB_FillCurrencyCombo, DB_Read_NUSD_AllOptionCutLoc, Read_FixingRate_Data1_NUSD, GetHolidayCcyPairs, DB_CrossDefCcy, DB_SalesSpreadCrossDefCcy, DB_GETCcyPairSpreads, DB_GETCcyPair_Spreads_DuringImport, DB_Get_Entity_Rate_Details, GetEntityRateDetails, DB_GetQuoted_Days, GetQuotedDays_MoneySpread, GetAssetDefCcy, GetQuotedDaysN, DB_Get_MissingCurrencyFrom_AssetDef, Get_Vol_Underlying_Filter, GetVolatility, GetLeftRightPair, GetSpotRatesCrossDetails_SpotRate_Fund, DB_Get_AssetDef_CcyPair_Id, DB_getBloombergandISINCode, GetRatesetRatesMoneyCcyDetails_YieldCurve, GetQuotedDaysDetails_YieldCurve, FillCurrency_CalenderFunctions, Get_PricingComponent_Code_Data, Get_Vol_Exchange, GetAssetCrossPrioOrderDetails_PairCrosses_Checker, getCurrencyPairId, DB_GetFXRate, DB_Get_FXRate_USD, IsValueExistDefinitionDBName, IsValueExistRatesDBName, IsValueExistForAliasRatesDBName, IsValueExistForAliasDCDDBName, IsValueExistForAliasDefinitionDBName, GetIsColumnExists_AssetDef, CheckIsPairExistInChecker, CheckIsPairExistInMaker, Get_FX_Rateset_Master_Min_Max, Chk_Dubli_Min_Max.
+        /// Each is given a row of the table its SQL names, and must send its arguments and answer the row's value (or true).
+        /// </summary>
+        [Theory]
+        [InlineData("DB_Read_CrossDef_CcyPair_Data", "<I_strPair>EURUSD</I_strPair>", "CrossDef", "Code,Asset1,Asset2,DecimalRate:int", "EURUSD,EUR,USD,4", "@I_strPair=EURUSD", "Asset2>USD<")]
+        [InlineData("GetSwapCcyPairSpreadsDetails_SwapPoint", "<strMM_LIBOR></strMM_LIBOR><strSwapCode>SW1</strSwapCode>", "RatesSwapPoints", "YCCurrency,Rate_Bid:float,Rate_Ask:float,RSP_TenorCode,RSP_TenorDays:int", "EURUSD,1.5,2.5,1M,30", "@strSwapCode=SW1", "Rate_Ask>2.5<")]
+        [InlineData("ReadAllCurrencyHoliday_CalenderFunctions", "<month>4</month><year>2026</year>", "HolidayCalendar", "HolidayCcy,Day:int,Month:int,Holiday", "EUR,3,4,GoodFriday", "HolidayCcy @month=4 @year=2026", "Holiday>GoodFriday<")]
+        [InlineData("ReadAllPairCurrency_CalenderFunctions", "<month>4</month><year>2026</year>", "CrossDef", "Day:int,Description", "3,EURUSD(Val=Y)", "ORDER BY DAY(Holiday_Date) @month=4 @year=2026", "Description>EURUSD(Val=Y)<")]
+        [InlineData("FillHolidayCalendarAuditTrailGrid_CalenderFunctions", "<I_strFromDate>01-Apr-2026</I_strFromDate><I_strToDate>30-Apr-2026</I_strToDate><I_strCurrency>EUR</I_strCurrency>", "HolidayCalendar_Log", "HolidayCal_ID:int,AuditID:int,HolidayCcy,HolidayName,IUDType", "5,9,EUR,Easter,Insert", "@I_strCurrency=EUR", "IUDType>Insert<")]
+        [InlineData("FillDaysHoliday_CalenderFunctions", "<strStartDate>2026-04-01T00:00:00</strStartDate><strEndDate>2026-04-30T00:00:00</strEndDate><strccy>EUR</strccy><strHolidayType>CCY</strHolidayType>", "HolidayCalendar", "HolidayDate:datetime,Misc", "2026-04-03 00:00:00,Easter", "@strccy=EUR @strHolidayType=CCY", "Misc>Easter<")]
+        [InlineData("GetReadCurrencyDefinition_CalenderFunctions", "<I_strFromDate>01-Apr-2026</I_strFromDate><I_strToDate>30-Apr-2026</I_strToDate><Ccy_Pair>EURUSD</Ccy_Pair>", "PairHolidayVolatility", "ID:int,Holiday_Pair,Holiday_Date:datetime,Holiday_Type,Daily_Volatility", "3,EURUSD,2026-04-03 00:00:00,VOL,0.5", "PairHolidayVolatility  WITH (NOLOCK)", "Daily_Volatility>0.5<")]
+        [InlineData("DB_ReadCurrencyDefinition", "<I_strFromDate>01-Apr-2026</I_strFromDate><I_strToDate>30-Apr-2026</I_strToDate><Ccy_Pair>EURUSD</Ccy_Pair>", "PairHolidayVolatility", "ID:int,Holiday_Pair,Holiday_Date:datetime,Holiday_Type,Daily_Volatility", "3,EURUSD,2026-04-03 00:00:00,VOL,0.5", "@Ccy_Pair=EURUSD", "Holiday_Type>VOL<")]
+        [InlineData("Get_ReadDefinitionData", "<Holidaytype>CCY</Holidaytype><I_strFromDate>01-Apr-2026</I_strFromDate><I_strToDate>30-Apr-2026</I_strToDate><I_strCcy>EUR</I_strCcy>", "HolidayCalendar", "ID:int,HolidayCcy,HolidayDate:datetime,HolidayName,HolidayType,Misc", "7,EUR,2026-04-03 00:00:00,Easter,CCY,m", "@Holidaytype=CCY @I_strFromDate=01-Apr-2026", "HolidayName>Easter<")]
+        [InlineData("Read_HolidayDataPaging", "<RowsPerPage>10</RowsPerPage><PageNumber>2</PageNumber>", "HolidayCalendar", "Value:int,HolidayCcy,HolidayDate:datetime,HolidayName,Misc,HolidayType,RowCount:int", "7,EUR,2026-04-03 00:00:00,Easter,m,CCY,11", "OFFSET((2- 1) * 10) ROWS FETCH NEXT 10 ROWS", "RowCount>11<")]
+        [InlineData("DB_SelectID_HolidayCalender", "<holidayCcy>EUR</holidayCcy><holidayDate>03-Apr-2026</holidayDate>", "HolidayCalendar", "ID:int,HolidayCcy", "7,EUR", "@holidayCcy=EUR @holidayDate=03-Apr-2026", "ID>7<")]
+        [InlineData("DB_GetCcyTableOnDate", "<checkDate>03-Apr-2026</checkDate>", "HolidayCalendar", "Code", "EUR", "@checkDate=03-Apr-2026", "Code>EUR<")]
+        [InlineData("DB_Get_Entity_Logins", "<I_EntityId>3</I_EntityId>", "Entity_Member_Map", "Value", "u1", "@I_EntityId=3", "Value>u1<")]
+        [InlineData("DB_Get_FX_Rateset_Master_Data", "<I_str1>a</I_str1><I_str2>b</I_str2><RSID>5</RSID>", "FX_RateSet_Master", "FXRateSet_Id:int,FXRateSet_Name,Min_Amount,Max_Amount", "5,Gold,100,200", "WHERE FXRateSet_Id = @RSID", "Max_Amount>200<")]
+        [InlineData("GetRateSetData", "<strTranType>TTS</strTranType>", "FX_RateSet_Master", "Value:int,Code", "5,Gold", "@TTS_or_Fwd=TTS", "Code>Gold<")]
+        [InlineData("GetRateSetID", "<FXRateSet_Name>Gold</FXRateSet_Name>", "FX_RateSet_Master", "Value:int,Code", "5,Gold", "@FXRateSet_Name=Gold", "GetRateSetIDResult>5<")]
+        [InlineData("IXVITO_Regulatory_Customer_Limit_Get_Limit_Details", "<blnIsLog>false</blnIsLog>", "Regulatory_Customer_Limit", "Limit_ID:int,Limit_CCY", "6,USD", "Regulatory_Customer_Limit  WITH (NOLOCK)", "Limit_CCY>USD<")]
+        [InlineData("GetVolsWithSmile", "<pair>EURUSD</pair>", "RatesVolatilitySmile", "Pair,Fixing_Code,Fixing_days:int,Puts10d:float,Puts25d:float,ATM:float,Calls25d:float,Calls10d:float", "EURUSD,1M,30,1.1,1.2,1.3,1.4,1.5", "@pair=EURUSD", "Calls10d>1.5<")]
+        [InlineData("DB_FillCurrencyCombo", "<strAssetType>FX</strAssetType>", "CrossDef", "Value:int,Code", "3,EURUSD", "'RateSave' = 'RateSave'", "Code>EURUSD<")]
+        [InlineData("DB_Read_NUSD_AllOptionCutLoc", "<I_EventType>FIX</I_EventType>", "Option_Cut", "Code", "TKY", "@I_EventType=FIX", "Code>TKY<")]
+        [InlineData("Read_FixingRate_Data1_NUSD", "<I_strAsset_Type>FX</I_strAsset_Type>", "RatesFixingSpotRates", "Code,DecimalRate:int,CurrencySpotRate:float,CurrencyDate,CurrencyTime", "EURJPY,2,160.5,03-Apr-2026,10:00", "@I_strAsset_Type=FX", "CurrencySpotRate>160.5<")]
+        [InlineData("GetHolidayCcyPairs", "<_HolidayCacheDays>30</_HolidayCacheDays><_HolidayRangeFrom>2026-04-01T00:00:00</_HolidayRangeFrom>", "HolidayCalendar", "HolidayCcy,HolidayDate:datetime", "EUR,2026-04-03 00:00:00", "Getdate()   AND REPLACE(convert(NVARCHAR, '01-May-2026'", "HolidayCcy>EUR<")]
+        [InlineData("DB_CrossDefCcy", "<I_ROS_Entity_ID>3</I_ROS_Entity_ID>", "crossdef", "ID:int,Code", "4,EURUSD", "rateset_optionspread  WITH (NOLOCK)   WHERE ROS_Entity_ID= @I_ROS_Entity_ID", "Code>EURUSD<")]
+        [InlineData("DB_SalesSpreadCrossDefCcy", "<I_ROS_Entity_ID>3</I_ROS_Entity_ID>", "crossdef", "ID:int,Code", "4,EURUSD", "Rateset_Salesspread  WITH (NOLOCK)   WHERE RSS_Entity_ID=@I_ROS_Entity_ID", "Code>EURUSD<")]
+        [InlineData("DB_GETCcyPairSpreads", "<blnMultiEntityFlag>false</blnMultiEntityFlag><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE><strYieldcurvetenorcodereference>x</strYieldcurvetenorcodereference>", "AssetDef", "ID:int,Currency,YCTenorCode,TenorDays:int,Interbank_MMRate:float,UpdatedBy", "1,EUR,1M,30,2.5,ops", "AD.Misc1 <> 'Metal'", "Interbank_MMRate>2.5<")]
+        [InlineData("DB_GETCcyPair_Spreads_DuringImport", "<blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE><strCurrency>EUR</strCurrency>", "AssetDef", "Currency", "EUR", "@strCurrency=EUR", "Currency>EUR<")]
+        [InlineData("DB_Get_Entity_Rate_Details", "<EntityID>3</EntityID><strLoginId>u</strLoginId>", "rateset_master", "rateset_name,rateset_id:int", "Gold,5", "@EntityID=3", "rateset_name>Gold<")]
+        [InlineData("GetEntityRateDetails", "<strEntityID>3</strEntityID><strLoginId>u</strLoginId>", "rateset_master", "rateset_name,rateset_id:int", "Gold,5", "@EntityID=3", "RateSet_Name>Gold<")]
+        [InlineData("DB_GetQuoted_Days", "<condition>true</condition>", "Common_Data", "Data_Value", "30", "Data_Type = 'Quoted_Days'   ORDER BY", "Data_Value>30<")]
+        [InlineData("GetQuotedDays_MoneySpread", "<blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>", "Common_Data", "Data_Value", "30", "Data_Type = 'Quoted_Days'   ORDER BY", "Data_Value>30<")]
+        [InlineData("GetAssetDefCcy", "<I_RMY_Entity_ID>3</I_RMY_Entity_ID>", "AssetDef", "ID:int,Code", "1,EUR", "RMY_Entity_ID= @I_RMY_Entity_ID) AND activationflag=1", "Code>EUR<")]
+        [InlineData("GetQuotedDaysN", "<I_RMY_Entity_ID>3</I_RMY_Entity_ID>", "Common_Data", "Data_Value", "30", "MoneyMaturity FROM PelroRioRates..Rateset_RatesMoney", "Data_Value>30<")]
+        [InlineData("DB_Get_MissingCurrencyFrom_AssetDef", "<RMY_Entity_ID>3</RMY_Entity_ID>", "AssetDef", "ID:int,Code", "1,EUR", "@RMY_Entity_ID=3", "ID>1<")]
+        [InlineData("Get_Vol_Underlying_Filter", "<strExchange>HKEX</strExchange>", "AssetDef", "code", "0005.HK", "@strExchange=HKEX", "Code>0005.HK<")]
+        [InlineData("GetVolatility", "<strCode>0005.HK</strCode><strExchange>HKEX</strExchange>", "Equity_Volatility_Surface", "EVS_ID:int,EVS_Ticker,EVS_Strike:float,EVS_Volatility_Ask:float", "2,0005.HK,100,0.25", "@strCode=0005.HK", "EVS_Volatility_Ask>0.25<")]
+        [InlineData("GetLeftRightPair", "<code>EURJPY</code>", "CrossDef", "Assetorder,Asset1,Asset2", "STANDARD,EUR,JPY", "@Code=EURJPY", "Asset2>JPY<")]
+        [InlineData("GetSpotRatesCrossDetails_SpotRate_Fund", "<I_SearchString></I_SearchString>", "note_exchange", "paircode,CloseRate:float,OpenRate:float", "ABC - HKD,10.5,10", "Custodian_Name = 'fund house'", "CloseRate>10.5<")]
+        [InlineData("DB_Get_AssetDef_CcyPair_Id", "<strAssetDef>EUR</strAssetDef>", "AssetDef", "value:int", "11", "@strAssetDef=EUR", "Value>11<")]
+        [InlineData("DB_getBloombergandISINCode", "<Id>5</Id>", "AssetDef", "value,code", "BBG1,ISIN1", "@Id=5", "Code>ISIN1<")]
+        [InlineData("GetRatesetRatesMoneyCcyDetails_YieldCurve", "", "RatesYieldCurve", "Code", "EUR", "YCCurrency as Code FROM PelroRioRates..RatesYieldCurve", "Code>EUR<")]
+        [InlineData("GetQuotedDaysDetails_YieldCurve", "<blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>", "Common_Data", "Value", "30", "UPPER(DATA_VALUE)<>'SPOT'", "Value>30<")]
+        [InlineData("FillCurrency_CalenderFunctions", "", "AssetDef", "Code,Value:int", "EUR,1", "(TypeMarket ='FX' AND TypeAsset ='FX') ORDER BY Code", "Code>EUR<")]
+        [InlineData("Get_PricingComponent_Code_Data", "", "Common_data", "Value", "SPOT", "Data_Type='Pricing Component'", "Value>SPOT<")]
+        [InlineData("Get_Vol_Exchange", "", "note_exchange", "Code", "HKEX", "Exchange_name as Code  FROM PelroRioCommon..note_exchange", "Code>HKEX<")]
+        [InlineData("GetAssetCrossPrioOrderDetails_PairCrosses_Checker", "", "CrossDef_Checker", "ID:int,Code,DisplayPriority:int", "5,EURUSD,1", "CrossDef_Checker WITH (NOLOCK) ORDER BY DisplayPriority", "Code>EURUSD<")]
+        [InlineData("getCurrencyPairId", "<IPair>EURUSD</IPair>", "CrossDef", "Id:int", "9", "@IPair=EURUSD", "getCurrencyPairIdResult>9<")]
+        [InlineData("DB_GetFXRate", "<strCcy1>EUR</strCcy1><strCcy2>USD</strCcy2>", "RatesSpotRates", "CurrencySpotRate:float", "1.1", "DepositCurrency= @strCcy1 and AlternateCurrency= @strCcy2", "DB_GetFXRateResult>1.1<")]
+        [InlineData("DB_Get_FXRate_USD", "<strCcy1>EUR</strCcy1><strCcy2>USD</strCcy2>", "RatesSpotRates", "CurrencySpotRate:float", "1.1", "DepositCurrency=@strCcy1 AND AlternateCurrency=@strCcy2", "DB_Get_FXRate_USDResult>1.1<")]
+        [InlineData("IsValueExistDefinitionDBName", "<I_strDBName>x</I_strDBName><I_strTableName>AssetDef</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strWhereCond></I_strWhereCond>", "AssetDef", "Code", "EUR", "SELECT Code FROM PelroRioDefinition..AssetDef", ">true<")]
+        [InlineData("IsValueExistRatesDBName", "<I_strDBName>x</I_strDBName><I_strTableName>RatesSpotRates</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strWhereCond></I_strWhereCond>", "RatesSpotRates", "Code", "EUR", "SELECT   Code   FROM PelroRioRates..RatesSpotRates WITH", ">true<")]
+        [InlineData("IsValueExistForAliasRatesDBName", "<I_strDBName>x</I_strDBName><I_strTableName>RatesSpotRates</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strFieldIdValue>5</I_strFieldIdValue>", "RatesSpotRates", "Code", "EUR", "@I_strFieldValue=EUR @I_strFieldIdValue=5", ">true<")]
+        [InlineData("IsValueExistForAliasDCDDBName", "<I_strDBName>x</I_strDBName><I_strTableName>Assets</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strFieldIdValue>5</I_strFieldIdValue>", "Assets", "Code", "EUR", "SELECT  Code FROM PelroRioDCD..Assets", ">true<")]
+        [InlineData("IsValueExistForAliasDefinitionDBName", "<I_strDBName>x</I_strDBName><I_strTableName>AssetDef</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strFieldIdValue>5</I_strFieldIdValue>", "AssetDef", "Code", "EUR", "SELECT   Code   FROM PelroRioDefinition..AssetDef  WITH", ">true<")]
+        [InlineData("GetIsColumnExists_AssetDef", "<strTblName>AssetDef</strTblName><strFieldName>Misc9</strFieldName>", "SysColumns", "COLUMN_NAME", "Misc9", "@strTblName=AssetDef @strFieldName=Misc9", ">true<")]
+        [InlineData("CheckIsPairExistInChecker", "<strPair>EURUSD</strPair>", "CrossDef_Checker", "code", "EURUSD", "CrossDef_Checker   WITH (NOLOCK)  WHERE Code = @I_strpair", ">true<")]
+        [InlineData("CheckIsPairExistInMaker", "<strPair>EURUSD</strPair>", "CrossDef", "code", "EURUSD", "CrossDef   WITH (NOLOCK)  WHERE Code = @I_strpair", ">true<")]
+        [InlineData("Get_FX_Rateset_Master_Min_Max", "<I_strMin>100</I_strMin><I_strMax>200</I_strMax><I_CustSegType>GOLD</I_CustSegType>", "FX_RateSet_Master", "Cnt:int", "1", "@Min=100 @Max=200 @Other=GOLD", ">true<")]
+        [InlineData("Chk_Dubli_Min_Max", "<I_strMin>100</I_strMin><I_strMax>200</I_strMax><I_RatesetID>5</I_RatesetID>", "FX_RateSet_Master", "Cnt:int", "1", "@Min=100 @Max=200 @Other=5", ">true<")]
+        public void LookupsWithArguments_SendThemAndMapTheRows(string operation, string body, string table, string columns, string row, string sent, string answer)
+        {
+            _b.Rows(table, columns, row);
+
+            var (status, result) = Call(operation, body);
+
+            Assert.True(200 == (int)status, result);
+            Assert.Contains(sent, _b.SqlOutput);
+            Assert.Contains(answer, result);
+        }
+
+        /// <summary>
+        /// Family: the writes that pass their arguments to one statement (or procedure) and answer true:
+        /// DB_ActivateDeactivateAssetDef, DB_ActivateDeactivateAssetDef_EQC, DB_InsertUpdate_DCDAssets, DB_Delete_Rate_Record, DB_Delete_FX_Rateset_Master, Delete_Volatility, Update_RejectFlagAssetDef_MIDENO, InsertCrossDef_Verified_Data, InsertCrossDef_Activation_Deactivation, Delete_ExceptionRuleForOffMarketControlData, DB_Delete_RegulatoryData, UpdateHolidayCalender, Delete_HolidayCalender_ImportDataFromExcel, DB_UpdateDayCountNewDetails, Delete_Voleditor;
+        /// and, given nothing, those that look for the row's last log entry and then write one: InsertRatesNDFRate_SwapPoint, Holiday_Import_AuditTrail, RatesVolatilitySmile_log_AuditSQL.
+        /// </summary>
+        [Theory]
+        [InlineData("DB_ActivateDeactivateAssetDef", "<intID>5</intID><strADFlag>N</strADFlag><strStanderdPair>EURUSD</strStanderdPair><strReversePair>USDEUR</strReversePair>", "SET MakerActiveYN = @strADFlag", "@strADFlag=N @intID=5")]
+        [InlineData("DB_ActivateDeactivateAssetDef_EQC", "<intID>5</intID><strADFlag>N</strADFlag><strStanderdPair>EURUSD</strStanderdPair><strReversePair>USDEUR</strReversePair><strLendingRatioYN_VALBETRO>N</strLendingRatioYN_VALBETRO><StrCode>EUR</StrCode>", "SET MakerActiveYN = @strADFlag", "@strADFlag=N @intID=5")]
+        [InlineData("DB_InsertUpdate_DCDAssets", "<I_InsertUpdateType>U</I_InsertUpdateType><I_strCode>EUR</I_strCode><I_strName>Euro</I_strName><I_strAssetType>FX</I_strAssetType>", "UPDATE   PelroRioDCD..Assets", "@I_strName=Euro @I_strAssetType=FX @I_strCode=EUR")]
+        [InlineData("DB_Delete_Rate_Record", "<I_strTableName>RatesSpotRates</I_strTableName><I_strFieldName>Id</I_strFieldName><I_strFieldValue>5</I_strFieldValue>", "DELETE FROM PelroRioRates..[RatesSpotRates]", "WHERE [Id]  = @I_strFieldValue")]
+        [InlineData("DB_Delete_FX_Rateset_Master", "<I_FXRateset_Id>5</I_FXRateset_Id><strUserID>ops</strUserID><StrCurrentHostIPAddress>ip</StrCurrentHostIPAddress>", "DELETE FROM PelroRioCommon..FX_RateSet_Master", "@FXRateSet_Id=5")]
+        [InlineData("Delete_Volatility", "<I_EVS_Id>1,2</I_EVS_Id><strUserID>ops</strUserID><StrCurrentHostIPAddress>ip</StrCurrentHostIPAddress><strExchange>HKEX</strExchange><strCode>0005.HK</strCode><FlagChkYN>N</FlagChkYN>", "Equity_Volatility_Surface Where EVS_ID IN", "@I_EVS_Id=1,2")]
+        [InlineData("Update_RejectFlagAssetDef_MIDENO", "<intID>5</intID><Rejected_YN>Y</Rejected_YN><Rejected_At>d</Rejected_At><Rejected_By>chk</Rejected_By>", "Update PelroRioDefinition..AssetDef", "@intID=5 @Rejected_YN=Y @Rejected_At=d @Rejected_By=chk")]
+        [InlineData("InsertCrossDef_Verified_Data", "<ID>5</ID><Code>EURUSD</Code><strUserID>chk</strUserID><StrNowDate>2026-04-01T00:00:00</StrNowDate><strMakerActiveYN>Y</strMakerActiveYN>", "INSERT INTO PelroRioDefinition..CrossDef  WITH", ",'Y' ,@UserID  ,@DateTime")]
+        [InlineData("InsertCrossDef_Activation_Deactivation", "<ID>5</ID><Code>EURUSD</Code><strUserID>chk</strUserID><StrNowDate>2026-04-01T00:00:00</StrNowDate><ActDeactflag>N</ActDeactflag>", "INSERT INTO PelroRioDefinition..CrossDef_Checker", "OrderPriority   ,'N' ,")]
+        [InlineData("Delete_ExceptionRuleForOffMarketControlData", "<I_Id>4</I_Id><UserID>ops</UserID><CurrentHostIPAddress>ip</CurrentHostIPAddress>", "Delete  FROM PelroRioDCD..Off_market_exception_rule", "@UserID=ops @CurrentHostIPAddress=ip @strIntCnt=4")]
+        [InlineData("DB_Delete_RegulatoryData", "<I_Limit_Id>6</I_Limit_Id>", "Regulatory_Limits Where Limit_ID IN", "@I_Limit_Id=6")]
+        [InlineData("UpdateHolidayCalender", "<Holiday_Name>Easter</Holiday_Name><Holiday_Type>CCY</Holiday_Type><Misc>m</Misc><Holiday_Ccy>EUR</Holiday_Ccy><holiday_date>03-Apr-2026</holiday_date>", "Update PelroRioDefinition..HolidayCalendar", "@Holiday_Name=Easter @Holiday_Type=CCY @Misc=m @Holiday_Ccy=EUR @holiday_date=03-Apr-2026")]
+        [InlineData("Delete_HolidayCalender_ImportDataFromExcel", "<ID>7</ID><strHolidayType>CCY</strHolidayType>", "Delete FROM PelroRioDefinition..HolidayCalendar", "@ID=7 @strHolidayType=CCY")]
+        [InlineData("DB_UpdateDayCountNewDetails", "<strUserID>ops</strUserID>", "EXEC usp_PelroRio_Day_Count", "@AppUser=ops")]
+        [InlineData("Delete_Voleditor", "<strpair>EURUSD</strpair><I_SoftMaturity>1M</I_SoftMaturity><RSVID>3</RSVID>", "INSERT INTO PelroRioRates..RatesVolatilitySmile_log", "@Pair=EURUSD @RSV_ID=3")]
+        [InlineData("InsertRatesNDFRate_SwapPoint", "", "SELECT RSP.RSP_ID, RSP.RSP_Ccy_Pair", "Insert into PelroRioRates..RatesSwapPoints")]
+        [InlineData("Holiday_Import_AuditTrail", "", "MAX(sequenceID) as 'cnt'  from PelroRioDefinition..HolidayCalendar_Log", "INSERT INTO PelroRioDefinition..HolidayCalendar_Log")]
+        [InlineData("RatesVolatilitySmile_log_AuditSQL", "", "SELECT max(RVS_Sequence_Id)", "INSERT INTO PelroRioRates..RatesVolatilitySmile_log")]
+        public void Writes_SendTheirArguments(string operation, string body, string sql, string parameters)
+        {
+            var (_, answer) = Call(operation, body);
+
+            Assert.Contains(">true<", answer);
+            string sent = _b.SqlOutput;
+            Assert.Contains(sql, sent);
+            Assert.Contains(parameters, sent);
+        }
+
+        /// <summary>The pair helpers split "CCY1 - CCY2" and swap it; ZeroCheck keeps a number and turns zero into 1E-07.</summary>
+        [Fact]
+        public void PairHelpers_SplitAndSwapThePair_AndZeroCheckAvoidsZero()
+        {
+            Assert.Contains(">EUR<", Call("GetDepositCcy", "<I_CcyPair>EUR - USD</I_CcyPair>").Body);
+            Assert.Contains(">USD<", Call("GetAlternateCcy", "<I_CcyPair>EUR - USD</I_CcyPair>").Body);
+            Assert.Contains(">USD - EUR<", Call("GetSwapCcy", "<I_CurrencyPair>EUR - USD</I_CurrencyPair>").Body);
+            Assert.Contains(">2.5<", Call("ZeroCheck", "<dblInput>2.5</dblInput>").Body);
+            Assert.Contains(">1E-07<", Call("ZeroCheck", "<dblInput>0</dblInput>").Body);
         }
     }
 }
