@@ -257,7 +257,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Family: the look-ups and checks that pass their arguments to one query and map its rows (or answer whether it found one):
-        /// DB_Read_CrossDef_CcyPair_Data, GetSwapCcyPairSpreadsDetails_SwapPoint, ReadAllCurrencyHoliday_CalenderFunctions, ReadAllPairCurrency_CalenderFunctions, FillHolidayCalendarAuditTrailGrid_CalenderFunctions, FillDaysHoliday_CalenderFunctions, GetReadCurrencyDefinition_CalenderFunctions, DB_ReadCurrencyDefinition, Get_ReadDefinitionData, Read_HolidayDataPaging, DB_SelectID_HolidayCalender, DB_GetCcyTableOnDate, DB_Get_Entity_Logins, DB_Get_FX_Rateset_Master_Data, GetRateSetData, GetRateSetID, IXVITO_Regulatory_Customer_Limit_Get_Limit_Details, GetVolsWithSmile, DB_FillCurrencyCombo, DB_Read_NUSD_AllOptionCutLoc, Read_FixingRate_Data1_NUSD, GetHolidayCcyPairs, DB_CrossDefCcy, DB_SalesSpreadCrossDefCcy, DB_GETCcyPairSpreads, DB_GETCcyPair_Spreads_DuringImport, DB_Get_Entity_Rate_Details, GetEntityRateDetails, DB_GetQuoted_Days, GetQuotedDays_MoneySpread, GetAssetDefCcy, GetQuotedDaysN, DB_Get_MissingCurrencyFrom_AssetDef, Get_Vol_Underlying_Filter, GetVolatility, GetLeftRightPair, GetSpotRatesCrossDetails_SpotRate_Fund, DB_Get_AssetDef_CcyPair_Id, DB_getBloombergandISINCode, GetRatesetRatesMoneyCcyDetails_YieldCurve, GetQuotedDaysDetails_YieldCurve, FillCurrency_CalenderFunctions, Get_PricingComponent_Code_Data, Get_Vol_Exchange, GetAssetCrossPrioOrderDetails_PairCrosses_Checker, getCurrencyPairId, DB_GetFXRate, DB_Get_FXRate_USD, IsValueExistDefinitionDBName, IsValueExistRatesDBName, IsValueExistForAliasRatesDBName, IsValueExistForAliasDCDDBName, IsValueExistForAliasDefinitionDBName, GetIsColumnExists_AssetDef, CheckIsPairExistInChecker, CheckIsPairExistInMaker, Get_FX_Rateset_Master_Min_Max, Chk_Dubli_Min_Max, GetAllAssetDeatils_AssetDef, GetAssetDeatilsWithFilter_AssetDef, GetAllAssetDeatils_AssetDef_EQC, GetAssetDeatilsWithFilter_AssetDef_EQC, Get_CrossDef_Details, Get_AssetDef_Details, GetAssetIDMnemonic_PairCrosses, DB_GetCCyCount.
+        /// DB_Read_CrossDef_CcyPair_Data, GetSwapCcyPairSpreadsDetails_SwapPoint, ReadAllCurrencyHoliday_CalenderFunctions, ReadAllPairCurrency_CalenderFunctions, FillHolidayCalendarAuditTrailGrid_CalenderFunctions, FillDaysHoliday_CalenderFunctions, GetReadCurrencyDefinition_CalenderFunctions, DB_ReadCurrencyDefinition, Get_ReadDefinitionData, Read_HolidayDataPaging, DB_SelectID_HolidayCalender, DB_GetCcyTableOnDate, DB_Get_Entity_Logins, DB_Get_FX_Rateset_Master_Data, GetRateSetData, GetRateSetID, IXVITO_Regulatory_Customer_Limit_Get_Limit_Details, GetVolsWithSmile, DB_FillCurrencyCombo, DB_Read_NUSD_AllOptionCutLoc, Read_FixingRate_Data1_NUSD, GetHolidayCcyPairs, DB_CrossDefCcy, DB_SalesSpreadCrossDefCcy, DB_GETCcyPairSpreads, DB_GETCcyPair_Spreads_DuringImport, DB_Get_Entity_Rate_Details, GetEntityRateDetails, DB_GetQuoted_Days, GetQuotedDays_MoneySpread, GetAssetDefCcy, GetQuotedDaysN, DB_Get_MissingCurrencyFrom_AssetDef, Get_Vol_Underlying_Filter, GetVolatility, GetLeftRightPair, GetSpotRatesCrossDetails_SpotRate_Fund, DB_Get_AssetDef_CcyPair_Id, DB_getBloombergandISINCode, GetRatesetRatesMoneyCcyDetails_YieldCurve, GetQuotedDaysDetails_YieldCurve, FillCurrency_CalenderFunctions, Get_PricingComponent_Code_Data, Get_Vol_Exchange, GetAssetCrossPrioOrderDetails_PairCrosses_Checker, getCurrencyPairId, DB_GetFXRate, DB_Get_FXRate_USD, IsValueExistDefinitionDBName, IsValueExistRatesDBName, IsValueExistForAliasRatesDBName, IsValueExistForAliasDCDDBName, IsValueExistForAliasDefinitionDBName, GetIsColumnExists_AssetDef, CheckIsPairExistInChecker, CheckIsPairExistInMaker, Get_FX_Rateset_Master_Min_Max, Chk_Dubli_Min_Max, GetAllAssetDeatils_AssetDef, GetAssetDeatilsWithFilter_AssetDef, GetAllAssetDeatils_AssetDef_EQC, GetAssetDeatilsWithFilter_AssetDef_EQC, Get_CrossDef_Details, Get_AssetDef_Details, GetAssetIDMnemonic_PairCrosses, DB_GetCCyCount, DB_GetSimpleCrossRate (the product of the two legs' rates).
         /// Each is given a row of the table its SQL names, and must send its arguments and answer the row's value (or true).
         /// </summary>
         [Theory]
@@ -327,6 +327,7 @@ namespace BackEnd.Tests
         [InlineData("Get_AssetDef_Details", "<I_AssetType>FX</I_AssetType><I_ActiveFlag>1</I_ActiveFlag><I_SearchString>EUR</I_SearchString>", "AssetDef", "ID:int,Code", "1,EUR", "QuotationOrder,DecimalAmount", "Code>EUR<")]
         [InlineData("GetAssetIDMnemonic_PairCrosses", "<I_strTableName>AssetDef</I_strTableName>", "AssetDef", "ID:int,Code", "1,EUR", "Id As value, Code As Code FROM  PelroRioDefinition..AssetDef", "Code>EUR<")]
         [InlineData("DB_GetCCyCount", "", "AssetDef", "Code:int", "3", "count(Code) as Code from PelroRioDefinition..AssetDef", "DB_GetCCyCountResult>3<")]
+        [InlineData("DB_GetSimpleCrossRate", "<strCcy1>EUR</strCcy1><strCcy2>JPY</strCcy2>", "RatesSpotRates", "ASpotRate:float,BSpotRate:float,CurrencySpotRate:float", "1.1,150,1.1", "A.AlternateCurrency = B.DepositCurrency @strCcy1=EUR @strCcy2=JPY", "DB_GetSimpleCrossRateResult>165<")]
         public void LookupsWithArguments_SendThemAndMapTheRows(string operation, string body, string table, string columns, string row, string sent, string answer)
         {
             _b.Rows(table, columns, row);
@@ -375,7 +376,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Family: the writes that pass their arguments to one statement (or procedure) and answer true:
-        /// DB_ActivateDeactivateAssetDef, DB_ActivateDeactivateAssetDef_EQC, DB_InsertUpdate_DCDAssets, DB_Delete_Rate_Record, DB_Delete_FX_Rateset_Master, Delete_Volatility, Update_RejectFlagAssetDef_MIDENO, InsertCrossDef_Verified_Data, InsertCrossDef_Activation_Deactivation, Delete_ExceptionRuleForOffMarketControlData, DB_Delete_RegulatoryData, UpdateHolidayCalender, Delete_HolidayCalender_ImportDataFromExcel, DB_UpdateDayCountNewDetails, Delete_Voleditor;
+        /// DB_ActivateDeactivateAssetDef, DB_ActivateDeactivateAssetDef_EQC, DB_InsertUpdate_DCDAssets, DB_Delete_Rate_Record, DB_Delete_FX_Rateset_Master, Delete_Volatility, Update_RejectFlagAssetDef_MIDENO, InsertCrossDef_Verified_Data, InsertCrossDef_Activation_Deactivation, Delete_ExceptionRuleForOffMarketControlData, DB_Delete_RegulatoryData, UpdateHolidayCalender, Delete_HolidayCalender_ImportDataFromExcel, DB_UpdateDayCountNewDetails, Delete_Voleditor, Update_VerifiyFlagAssetDef, DB_Delete_Previous_RatesYieldCurve_Details;
         /// and, given nothing, those that look for the row's last log entry and then write one: InsertRatesNDFRate_SwapPoint, Holiday_Import_AuditTrail, RatesVolatilitySmile_log_AuditSQL.
         /// </summary>
         [Theory]
@@ -397,6 +398,8 @@ namespace BackEnd.Tests
         [InlineData("InsertRatesNDFRate_SwapPoint", "", "SELECT RSP.RSP_ID, RSP.RSP_Ccy_Pair", "Insert into PelroRioRates..RatesSwapPoints")]
         [InlineData("Holiday_Import_AuditTrail", "", "MAX(sequenceID) as 'cnt'  from PelroRioDefinition..HolidayCalendar_Log", "INSERT INTO PelroRioDefinition..HolidayCalendar_Log")]
         [InlineData("RatesVolatilitySmile_log_AuditSQL", "", "SELECT max(RVS_Sequence_Id)", "INSERT INTO PelroRioRates..RatesVolatilitySmile_log")]
+        [InlineData("Update_VerifiyFlagAssetDef", "<intID>5</intID><strverifyFlag>Y</strverifyFlag><strUserID>chk</strUserID>", "SET isVerify = @strverifyFlag", "@strverifyFlag=Y @strPending=V @intID=5 @Verified_By=chk")]
+        [InlineData("DB_Delete_Previous_RatesYieldCurve_Details", "<strYield_Curve_Diff_Common_Data_Value>Y</strYield_Curve_Diff_Common_Data_Value><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE><strYieldcurvetenorcodereference>R</strYieldcurvetenorcodereference>", "WHERE YCCurrency NOT IN", "WHERE Data_Type = 'Quoted_Days' ) @strYieldcurvetenorcodereference=R")]
         public void Writes_SendTheirArguments(string operation, string body, string sql, string parameters)
         {
             var (_, answer) = Call(operation, body);
@@ -405,6 +408,26 @@ namespace BackEnd.Tests
             string sent = _b.SqlOutput;
             Assert.Contains(sql, sent);
             Assert.Contains(parameters, sent);
+        }
+
+        /// <summary>
+        /// Family: the writes that number their row from the last one the table holds (the pair's log sequence, the history id, the yield curve id):
+        /// UpdateCrossDefLog_PairCrosses, UpdateCrossDefLog_PairCrosses_EQC, UpdateCrossDefLog_PairCrosses_EQC_Verify_Reject, DB_InsertIN_MMHistoy, BRT_DB_InsertMissingCcy_In_Rateset_RatesMoney.
+        /// </summary>
+        [Theory]
+        [InlineData("UpdateCrossDefLog_PairCrosses", "<ID>5</ID><strIUDType>U</strIUDType><strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><StrNowDate>01-Apr-2026</StrNowDate>", "CrossDef_Log", "Cnt:int", "2", "@strSequenceId=3")]
+        [InlineData("UpdateCrossDefLog_PairCrosses_EQC", "<ID>5</ID><strIUDType>U</strIUDType><strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><StrNowDate>2026-04-01T00:00:00</StrNowDate>", "CrossDef_Log", "Cnt:int", "2", "@strSequenceId=3 @strCurrentHostIPAddress=ip @ID=5")]
+        [InlineData("UpdateCrossDefLog_PairCrosses_EQC_Verify_Reject", "<ID>5</ID><strIUDType>U</strIUDType><strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><StrNowDate>2026-04-01T00:00:00</StrNowDate><strreject>N</strreject><strverify>Y</strverify>", "CrossDef_Log", "Cnt:int", "2", "@strSequenceId=3")]
+        [InlineData("DB_InsertIN_MMHistoy", "<strCCy>EUR</strCCy><strMaturity>1M</strMaturity><strRate>2.5</strRate><currentDateTime>2026-04-01T00:00:00</currentDateTime>", "MM_Rates_History", "MMRH_ID:int", "8", "@strCCy=EUR @strMaturity=1M @strRate=2.5 @MoneyDate=01-Apr-2026 00:00:00 @MMRH_ID=8")]
+        [InlineData("BRT_DB_InsertMissingCcy_In_Rateset_RatesMoney", "<CODE>EUR</CODE><Data_Value>30</Data_Value><currentDateTime>2026-04-01T00:00:00</currentDateTime>", "RatesYieldCurve", "SalesId:int", "9", "upper(YCCurrency) = @I_strCcy  AND ID = 9 @I_strCcy=EUR")]
+        public void NumberedWrites_TakeTheNextNumber(string operation, string body, string table, string columns, string row, string parameters)
+        {
+            _b.Rows(table, columns, row);
+
+            var (_, answer) = Call(operation, body);
+
+            Assert.Contains(">true<", answer);
+            Assert.Contains(parameters, _b.SqlOutput);
         }
 
         /// <summary>The pair helpers split "CCY1 - CCY2" and swap it; ZeroCheck keeps a number and turns zero into 1E-07.</summary>
