@@ -104,6 +104,34 @@ namespace BackEnd.Tests
             Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "trades_*.xlsx"));
         }
 
+        /// <summary>The lines split on the separator go to the schema's snapshot table, its procedure runs with the caller's mode, and the file is archived.</summary>
+        [Fact]
+        public void ReadPipeSeparatedFile_LoadsTheSplitLinesIntoTheSnapshot_CallsTheSchemasProcedure_AndArchivesTheFile()
+        {
+            Template("schema.xml");
+            Directory.CreateDirectory(Path.Combine(_dir, "archive"));
+            string field = "<FieldSchema><fieldName>{0}</fieldName><dbDataType>VARCHAR</dbDataType><dataFormat></dataFormat><sequence>{1}</sequence></FieldSchema>";
+            File.WriteAllText(Path.Combine(_dir, "schema.xml"), "<FileSchema><IsFileHasHeader>false</IsFileHasHeader><IsFileHasFooter>false</IsFileHasFooter><Body><dataSource>"
+                + "<dbOperationSourceName>USP_PipeImport</dbOperationSourceName><SnapshotTableName>Snap_Pipe</SnapshotTableName></dataSource><Fields>"
+                + string.Format(field, "DealRef", 1) + string.Format(field, "Amount", 2) + "</Fields></Body></FileSchema>");
+            string file = Path.Combine(_dir, "trades.txt");
+            File.WriteAllLines(file, new[] { "D1|100", "D2|250" });
+            _b.Rows("Snap_Pipe", "Cnt:int,DealRef,Amount,Processing_Date,Reason,Validate_YN", "0,,,,,");
+
+            var (status, body) = Call("ReadPipeSeparatedFile", "<UserId>ops</UserId><ProcessingDate>05-Mar-2026</ProcessingDate><Product>P</Product><Event>E</Event><Template>T1</Template>"
+                + "<EntityName>X</EntityName><EntityId>7</EntityId><P_Mode>M</P_Mode><strImportFilePath>" + file + "</strImportFilePath><separator>|</separator><IsbloombergFile>false</IsbloombergFile>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ReadPipeSeparatedFileResult>0<", body);
+            Call("CheckStatus");
+            string sql = _b.SqlOutput;
+            Assert.Contains("DealRef=D2 Amount=250", sql);
+            Assert.Contains("DealRef=D1 Amount=100", sql);
+            Assert.Contains("USP_PipeImport @LoginID=ops @Mode=M @EntityId=7", sql);
+            Assert.False(File.Exists(file));
+            Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "trades_*.txt"));
+        }
+
         [Fact]
         public void UCPMigration_ClearsTheSnapshotByChunk_LoadsTheRowsWithTheirChunk_AndCreatesEachChunksProducts()
         {

@@ -949,7 +949,7 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				else
 				{
-					result = array[0].ToString();
+					result = array[0].Name;
 				}
 			}
 			catch (Exception ex)
