@@ -430,6 +430,22 @@ namespace BackEnd.Tests
             Assert.Contains(parameters, _b.SqlOutput);
         }
 
+        /// <summary>Read_FixingRate_Data and Read_All_OptionCutLoc read their table only where sysobjects holds it (without it they answer nothing).</summary>
+        [Theory]
+        [InlineData("Read_FixingRate_Data", "<strAllowMultipleOptionCut>N</strAllowMultipleOptionCut><IO_udtFixingSpotRate></IO_udtFixingSpotRate><I_strAsset_Type>FX</I_strAsset_Type><I_blnUSDBased>true</I_blnUSDBased><I_strPair_Like>EUR</I_strPair_Like><strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>", "CrossDef", "AND UPPER(CD.Code) Like '%' + @I_strPair_Like + '%' @I_strAsset_Type=FX @I_strPair_Like=EUR")]
+        [InlineData("Read_All_OptionCutLoc", "<I_EventType>FIX</I_EventType>", "Option_Cut", "Active_YN_Flag='Y' ORDER BY Code ASC @I_EventType=FIX")]
+        public void TableGatedLookups_QueryTheirTableOnceItStands(string operation, string body, string table, string sent)
+        {
+            Call(operation, body);
+            Assert.DoesNotContain(sent, _b.SqlOutput);
+
+            _b.Rows("sysobjects", "name", table);
+            var (status, result) = Call(operation, body);
+
+            Assert.True(200 == (int)status, result);
+            Assert.Contains(sent, _b.SqlOutput);
+        }
+
         /// <summary>The pair helpers split "CCY1 - CCY2" and swap it; ZeroCheck keeps a number and turns zero into 1E-07.</summary>
         [Fact]
         public void PairHelpers_SplitAndSwapThePair_AndZeroCheckAvoidsZero()
