@@ -360,5 +360,143 @@ namespace BackEnd.Tests
             Assert.Contains("AND BookName IN (", sql);
             Assert.Contains("AND BookName NOT IN (", sql);
         }
+
+        /// <summary>Entities as a list go to usp_Get_Customer_Details (then kept by the mode's field); else the login's customers of the entity, "|FENTITY|" taken out of the text.</summary>
+        [Fact]
+        public void CustomerSearchcrossEntiy_ListOfEntitiesCallsTheProcedureElseSearchesTheLoginsCustomers()
+        {
+            _b.Rows("usp_Get_Customer_Details", "CustomerID:bigint,CustomerName,AH_CIF_No", "71,Chan,CIF71", "72,Lee,XX72");
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName", "73,Ho Chan", "74,Ho Lee");
+
+            string body = Ok("CustomerSearchcrossEntiy?QueryString=CIF7&Mode=CIFNUMBER&EntityID=3,4&LoginId=ops&LRCMode=LRC&I_Calling_Mode=DEAL&csvEntityFlag=Y&EnableCAConfig=N");
+            Assert.Contains("\"CustomerName\":\"Chan\"", body);
+            Assert.DoesNotContain("Lee", body);
+            body = Ok("CustomerSearchcrossEntiy?QueryString=chan%7CFENTITY%7C&Mode=CustomerName&EntityID=3&LoginId=ops&LRCMode=LRC&I_Calling_Mode=DEAL&csvEntityFlag=N&EnableCAConfig=N");
+            Assert.Contains("\"CustomerName\":\"Ho Chan\"", body);
+            Assert.DoesNotContain("Ho Lee", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Mode=CIFNUMBER @EntityID=3,4 @EnableCAConfig=N", sql);
+            Assert.Contains("@QueryString=%chan% @LoginId=ops", sql);
+            Assert.Contains("Login_RM_Map", sql);
+        }
+
+        /// <summary>GetCustomer takes the picker's properties: deactivated only keeps the flagged customers.</summary>
+        [Fact]
+        public void GetCustomer_NonLrc_KeepsTheCustomersThePickerAsksFor()
+        {
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName,CustomerActivationFlag:int", "71,Chan A,0", "72,Chan B,1");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "SearchEngine") + "/GetCustomer",
+                "{\"QueryString\":\"chan\",\"Mode\":0,\"EntityID\":\"3\",\"LoginId\":\"ops\",\"LRCMode\":\"NONLRC\",\"I_Calling_Mode\":\"DEAL\",\"Properties\":{\"Unverified\":1,\"DeActivated\":3}}");
+
+            Assert.True(status == HttpStatusCode.OK, body);
+            Assert.Contains("Chan B", body);
+            Assert.DoesNotContain("Chan A", body);
+            Assert.Contains("and CD.CustomerActivationFlag = 1", _b.SqlOutput);
+        }
+
+        /// <summary>CustomerSearchNew (NONLRC) keeps the customers of the type; mass market falls back on the document id where no name holds the text.</summary>
+        [Fact]
+        public void CustomerSearchNew_KeepsTheTypesCustomers_MassMarketFallsBackOnTheDocumentId()
+        {
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName,CustomerType,AH_Doc_ID", "71,Chan,CORP,A123", "72,Chan Jr,RETAIL,B999");
+
+            string body = Ok("CustomerSearchNew?QueryString=chan&Mode=CustomerName&EntityID=3&LoginId=ops&LRCMode=NONLRC&I_Calling_Mode=DEAL&CustomerType=CORP");
+            Assert.Contains("\"CustomerID\":71", body);
+            Assert.DoesNotContain("\"CustomerID\":72", body);
+            body = Ok("CustomerSearchNew?QueryString=a12&Mode=CustomerName&EntityID=3&LoginId=ops&LRCMode=MASSMARKET&I_Calling_Mode=DEAL&CustomerType=");
+            Assert.Contains("\"CustomerID\":71", body);
+            Assert.DoesNotContain("\"CustomerID\":72", body);
+        }
+
+        /// <summary>The refresh reads the entity's customers mapped to the login's RMs (its list is read by no operation).</summary>
+        [Fact]
+        public void RefreshCustomers_Lrc_ReadsTheLoginsMappedCustomers()
+        {
+            Ok("RefreshCustomers?EntityID=3&LoginId=ops&LRCMode=LRC");
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("..RM_Customer_Group_Map", sql);
+            Assert.Contains("@LoginId=ops @EntityID=3", sql);
+        }
+
+        [Fact]
+        public void GetCustomerProfile_KeepsTheEntitysHoldersWithThePickersFlags()
+        {
+            _b.Rows("Account_Holder", "AH_Id:bigint,Name,Doc_Id,AH_Entity_Id", "41,Chan,A123,3", "42,Lee,A124,4");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "SearchEngine") + "/GetCustomerProfile",
+                "{\"QueryString\":\"A12\",\"Mode\":3,\"EntityID\":\"3\",\"oPickerProperties\":{\"Unverified\":2,\"DeActivated\":3}}");
+
+            Assert.True(status == HttpStatusCode.OK, body);
+            Assert.Contains("\"AH_Id\":41", body);
+            Assert.DoesNotContain("\"AH_Id\":42", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AH.AH_Doc_Id like @QueryString", sql);
+            Assert.Contains("AH_Verified_YN_Flag ='0'", sql);
+            Assert.Contains("AH_Activation_Flag ='1'", sql);
+        }
+
+        /// <summary>The login's customers of the entity whose name holds the text; the parent companies' ids keep only digits and commas.</summary>
+        [Fact]
+        public void PerformCustomerSearch_KeepsTheCustomersOfTheName()
+        {
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName", "71,Chan", "72,Lee");
+
+            string body = Ok("PerformCustomerSearch?QueryString=chan&LoginID=ops&EntityID=3&check=YES&ParentIDs=1,2x&Mode=CustomerName");
+
+            Assert.Contains("\"CustomerID\":71", body);
+            Assert.DoesNotContain("\"CustomerID\":72", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("c.AH_Parent_Company IN (1,2)", sql);
+            Assert.Contains("@LoginID=ops @CustomerEntityId=3", sql);
+        }
+
+        [Fact]
+        public void PerformCDECustomerSearch_ByCif_KeepsTheBooksCustomersOfTheCif()
+        {
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName,CIF_NO", "71,Chan,CIF71", "72,Lee,XX72");
+
+            string body = Ok("PerformCDECustomerSearch?QueryString=CIF7&LoginID=ops&EntityID=3&check=NO&ParentIDs=&Mode=CIFNUMBER&BookName=HK");
+
+            Assert.Contains("\"CIF_NO\":\"CIF71\"", body);
+            Assert.DoesNotContain("XX72", body);
+            Assert.Contains("@LoginID=ops @BookName=HK", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PerformTAPSearch_ByPortfolio_KeepsTheRmsPortfoliosOfTheText()
+        {
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName,Portfolio,RM_ID", "71,Chan,PF71,R1", "72,Lee,PF72,R2", "73,Ho,XX73,R1");
+
+            string body = Ok("PerformTAPSearch?QueryString=PF&LoginID=ops&EntityID=3&check=NO&ParentIDs=&Mode=CustomerPortfolio&RMID=R1");
+
+            Assert.Contains("\"Portfolio\":\"PF71\"", body);
+            Assert.DoesNotContain("Lee", body);
+            Assert.DoesNotContain("Ho", body);
+        }
+
+        /// <summary>The smart searches answer JSON text: RM rows for RM, customers for SEGMENT (SpreadEngine) and ALL (ICX, by USP_ICXCustomerSearch_SpreadEngine).</summary>
+        [Fact]
+        public void SmartSearches_AnswerTheProceduresRowsAsJsonOfTheMode()
+        {
+            _b.Rows("usp_GetSmartSearchData", "DealerId:bigint,DealerName,RM_Code", "11,Ann,RM11");
+            _b.Rows("usp_GetSmartSearchData_SpreadEngine", "CustomerID:bigint,CustomerName", "12,Ben");
+            _b.Rows("USP_ICXCustomerSearch_SpreadEngine", "CustomerID:bigint,CustomerName", "13,Cat");
+            string url = _b.Address(Part, "SearchEngine") + "/", common = "\"SearchString\":\" An \",\"LoginID\":\"ops\",\"Entity\":\"3\",\"check\":\"N\",\"ParentIDs\":\"\",\"FilterMode\":0,\"BookingCentre\":\"HK\"";
+            string spread = ",\"RMID\":\"R1\",\"UserGroup\":\" G1 \",\"SearchType\":\"S\",\"ShowDeactivatedCustomers\":\"N\",\"Type\":\"T\"";
+
+            var rm = _b.PostJson(url + "PerformSmartCustomerSearch", "{" + common + ",\"SearchMode\":1}");
+            var segment = _b.PostJson(url + "PerformSmartCustomerSearch_SpreadEngine", "{" + common + ",\"SearchMode\":4" + spread + "}");
+            var icx = _b.PostJson(url + "SmartSearchCustomer_SpreadEngine_ICX", "{" + common + ",\"SearchMode\":6" + spread + "}");
+
+            Assert.Contains("RM_Code\\\":\\\"RM11", rm.Body);
+            Assert.Contains("CustomerName\\\":\\\"Ben", segment.Body);
+            Assert.Contains("CustomerName\\\":\\\"Cat", icx.Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@SmartSearchMode=RM", sql);
+            Assert.Contains("@RMID=R1", sql);
+            Assert.Contains("@SearchText=An @EntityID=3 @UID=G1", sql);
+        }
     }
 }
