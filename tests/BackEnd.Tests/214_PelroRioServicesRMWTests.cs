@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -24,8 +25,10 @@ namespace BackEnd.Tests
 
         // The reads that hand one procedure's rows on: getWBTGroupsForLogin, getWBTgroupMembers, GetRMWLayoutCodes,
         // GetFolderInfo_Reco, GetFolderInfo_Popular, GetRMWFiltersMetadataFields, GetRMWSortingMetadataFields,
-        // GetRMWAdditionalDataTypeInfo (the template id trimmed), GetDocumentDetails.
+        // GetRMWAdditionalDataTypeInfo (the template id trimmed), GetDocumentDetails, GetRMWTemplatesList, GetCustomerRiskRating.
         [Theory]
+        [InlineData("GetRMWTemplatesList", "<RiskProfile> R3 </RiskProfile><InvObj>Growth</InvObj>", "USP_GetRMWTemplatesList @riskprofile=R3 @Invobj=Growth", "Template_Id")]
+        [InlineData("GetCustomerRiskRating", "<RiskProfile>R3</RiskProfile>", "USP_GetRMWCustomerRiskRating @riskprofile=R3", "RiskRating")]
         [InlineData("getWBTGroupsForLogin", "<login>L1</login>", "usp_Get_WBTGroupsFromLoginGroup @login=L1", "Group_Code")]
         [InlineData("getWBTgroupMembers", "<groupCode>G1</groupCode><login>L1</login>", "usp_Get_WBTGroupMembers @groupCode=G1", "Template_Code")]
         [InlineData("GetRMWLayoutCodes", "", "USP_GetRMWLayoutCodes", "LayoutCode")]
@@ -46,8 +49,11 @@ namespace BackEnd.Tests
             Assert.Contains(sql, _b.SqlOutput);
         }
 
-        // The look-ups of plain tables: FillCustomerTiers and FillAssetClasses (their Common_Data type's values), FillCcy (AssetDef's FX assets).
+        // The look-ups of plain tables: FillCustomerTiers and FillAssetClasses (their Common_Data type's values), FillCcy (AssetDef's FX assets),
+        // FillExchange (the exchanges) and GetNotionalBands (the notional bands).
         [Theory]
+        [InlineData("FillExchange", "Note_Exchange", "Exchange_Name,Long_Name", "HKEX,Hong Kong", "Long_Name>Hong Kong<")]
+        [InlineData("GetNotionalBands", "BandNotional", "BandCode", "B1", "BandCode>B1<")]
         [InlineData("FillCustomerTiers", "Common_Data", "Data_Type,Data_Value", "Customer_Tier,Gold", "Data_Value>Gold<")]
         [InlineData("FillAssetClasses", "Common_Data", "Data_Type,Data_Value", "Market_Type,Equity", "Data_Value>Equity<")]
         [InlineData("FillCcy", "AssetDef", "ID:bigint,Code,TypeMarket,TypeAsset", "1,EUR,FX,FX", "Code>EUR<")]
@@ -109,6 +115,122 @@ namespace BackEnd.Tests
             Assert.True(status == System.Net.HttpStatusCode.OK, body);
             Assert.Contains("\"FieldDisplayName\":\"Coupon\"", body);
             Assert.Contains("USP_GetRMWMetadataFields @TemplateId=7", _b.SqlOutput);
+        }
+
+        // The reads whose WHERE keeps the rows of their arguments: FillProductID (the scheme's products), GetSelfLikes,
+        // Get_Visit_Likes_Count, ChkLike_Dislike_Products (L: already liked), Get_Saved_Filters, Get_Folders (the login's private folders of the entity),
+        // Get_CustomerDetails and GetCustomerAccountDetails (the id trimmed), GetProductRemark, GetRatingCodes (ALL: the
+        // agency's every rank), Check_Notes_Present_For_Customer, GetPublicList, GetChartFields, FillTemplates (the scheme's) and
+        // FillIssuerDetails (the active issuers), Get_CustomerFacilityType and Get_CustomerAccountNo (the customer's SSIs of the
+        // facility, currency and rule) and GetAmountValidationFields (the note's minimums).
+        [Theory]
+        [InlineData("Get_CustomerFacilityType", "<I_strCustomerId>7</I_strCustomerId><I_FacilityDesc>Margin</I_FacilityDesc><I_Currency> HKD </I_Currency>", "ssidefinition", "CustomerId,Facility_Description,SICurrency,SIRule", "7,Margin,HKD,DVP", "7,Margin,USD,FOP", "SIRule>DVP<", "FOP")]
+        [InlineData("Get_CustomerAccountNo", "<I_strCustomerId>7</I_strCustomerId><I_FacilityDesc>Margin</I_FacilityDesc><I_Currency>HKD</I_Currency><I_Rule>DVP</I_Rule>", "ssidefinition", "CustomerId,Facility_Description,SICurrency,SIRule,AccountNo", "7,Margin,HKD,DVP,ACC1", "7,Margin,HKD,FOP,ACC2", "AccountNo>ACC1<", "ACC2")]
+        [InlineData("GetAmountValidationFields", "<NoteMasterID> N1 </NoteMasterID>", "Note_Master", "Note_Master_ID,MinimumSIPInstallment", "N1,100", "N2,200", "MinimumSIPInstallment>100<", ">200<")]
+        [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>5</strSchemeID>", "Template_Master", "ST_Scheme_Code,Template_ID:bigint,Template_Code,Template_Name", "5,1,T1,Std", "6,2,T2,Alt", "Template_Code>T1<", "T2")]
+        [InlineData("FillIssuerDetails", "<strLoginFav>N</strLoginFav><strLoginID>U1</strLoginID>", "Issuer_Master", "Issuer_ID:bigint,Issuer_Name,Issuer_Code,Active_YN", "1,HSBC,HS,Y", "2,Old Bank,OB,N", "Issuer_Name>HSBC<", "Old Bank")]
+        [InlineData("FillProductID", "<strSchemeCode>ELN</strSchemeCode>", "Scheme_Codes", "Scheme_Alias,Product_Code,Product_Id:bigint", "ELN,PC1,1", "FCN,PC2,2", "Product_Code>PC1<", "PC2")]
+        [InlineData("ChkLike_Dislike_Products", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Type_VL,Note_Master_Id,Login_ID", "L,N1,U1", "DL,N2,U1", "Already Liked", "Not Liked")]
+        [InlineData("GetSelfLikes", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Note_Master_ID,Login_ID,Number_Of_Likes:bigint", "N1,U1,5", "N1,U2,7", "Number_Of_Likes>5<", "U2")]
+        [InlineData("Get_Visit_Likes_Count", "<strnotemasterid>N1</strnotemasterid>", "Product_Likes", "Note_Master_Id,Total_Visits:bigint,Total_Likes:bigint", "N1,10,3", "N2,20,4", "Total_Visits>10<", ">20<")]
+        [InlineData("Get_Saved_Filters", "<I_strLoginID> U1 </I_strLoginID><I_strFileName></I_strFileName>", "Get_Filters", "GF_Login_ID,GF_Filter_Name,GF_Filter_Cotent", "U1,F1,C1", "U2,F2,C2", "GF_Filter_Name>F1<", "F2")]
+        [InlineData("Get_Folders", "<I_strEntityID>3</I_strEntityID><I_strLoginId>U1</I_strLoginId>", "Product_Folders", "PF_Entity_ID,PFD_Created_By,PF_Folder_Name", "3,U1,Mine", "3,U2,Theirs", "PF_Folder_Name>Mine<", "Theirs")]
+        [InlineData("Get_CustomerDetails", "<I_strCustomerId> 7 </I_strCustomerId>", "CustomerDetails", "CustomerId,AccountNo,CIFNumber,CustomerName", "7,A7,C7,Ann", "8,A8,C8,Bob", "CIFNumber>C7<", "A8")]
+        [InlineData("GetCustomerAccountDetails", "<I_strCustomerId> 7 </I_strCustomerId>", "CustomerDetails", "CustomerId,AccountNo", "7,A7", "8,A8", "AccountNo>A7<", "A8")]
+        [InlineData("GetProductRemark", "<strNoteMasterId>N1</strNoteMasterId>", "Note_Master", "Note_Master_Id,Remarks", "N1,Good", "N2,Bad", "Remarks>Good<", "Bad")]
+        [InlineData("GetRatingCodes", "<I_strRatingCombination>ALL</I_strRatingCombination><I_strAgencyCode>SP</I_strAgencyCode>", "Bond_Rating_Master", "Agency_Code,Rating_Code,Rating_Rank", "SP,AAA,1", "MD,Aaa,1", "Rating_Code>AAA<", "Aaa")]
+        [InlineData("Check_Notes_Present_For_Customer", "<CustID>7</CustID><strNoteMasterID>N1</strNoteMasterID>", "Call_History", "CH_Misc1,CH_Misc2", "7,N1", "7,N2", "CH_Misc2>N1<", "N2")]
+        [InlineData("GetPublicList", "<I_strListName>L1</I_strListName><I_strLoginId></I_strLoginId>", "Note_Master", "PF_Folder_Name,Product_Name,Note_Master_Id", "L1,ELN,N1", "L2,FCN,N2", "Product_Name>ELN<", "FCN")]
+        [InlineData("GetChartFields", "<TemplateId> 7 </TemplateId><ChartType>PIE</ChartType>", "RMW_Fields_Metadata", "RFMD_TemplateId,RFMD_Field_DataType,ChartType,TargetFunction", "7,PIE,PIE,fnA", "7,BAR,BAR,fnB", "TargetFunction>fnA<", "fnB")]
+        public void ArgumentReads_KeepTheRowsOfTheArguments(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
+        {
+            _b.Rows(table, header, kept, dropped);
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+            Assert.DoesNotContain(notExpected, body);
+        }
+
+        // The reads that answer one value: Get_NAV (the pair's previous close), DB_GetCellNoFromCallHistoy (the customer's
+        // number), GetSchemeName ("scheme:template" of the template code), GetCutOffTimeFromCommonData (the timeout row),
+        // GetMinimumHoldingCriteria (the note's settlement amount), BranchEntity (the booking centre's entity) and GetBranches
+        // (the entity's booking centres, joined by commas).
+        [Theory]
+        [InlineData("GetMinimumHoldingCriteria", "<NoteMasterID>N1</NoteMasterID>", "Note_Master", "Settlement_Amount,Note_Master_ID", "1000,N2", "500,N1", ">500<")]
+        [InlineData("BranchEntity", "<Branch>SG</Branch>", "User_Group_Booking_Center_Mapping", "Entity_ID,Booking_center", "3,HK", "4,SG", ">4<")]
+        [InlineData("GetBranches", "<strEntity>3</strEntity>", "Common_Data", "Misc1,Data_Type,entity_id", "HK1,EQC_LORVIRA_BookingCenters,3\nHK2,EQC_LORVIRA_BookingCenters,3", "SG1,EQC_LORVIRA_BookingCenters,4", ">HK1,HK2<")]
+        [InlineData("Get_NAV", "<I_strFundCurrencyPair>USDHKD</I_strFundCurrencyPair>", "ratesspotbidask", "PairCode,PreviousClose", "EURUSD,1.1", "USDHKD,7.8", ">7.8<")]
+        [InlineData("DB_GetCellNoFromCallHistoy", "<CustID>7</CustID>", "Call_History", "CH_Phone_Number,CH_Misc1", "555,8", "999,7", ">999<")]
+        [InlineData("GetSchemeName", "<TemplateCode> T2 </TemplateCode>", "Template_Master", "Template_Code,Scheme_Name,Template_Name", "T1,ELN,Std", "T2,FCN,Alt", ">FCN:Alt<")]
+        [InlineData("GetCutOffTimeFromCommonData", "", "Common_Data", "Data_Value,Data_Type", "1,other", "17:00,timeout", ">17:00<")]
+        public void ValueReads_AnswerTheValueOfTheArguments(string operation, string args, string table, string header, string other, string row, string expected)
+        {
+            _b.Rows(table, new[] { header }.Concat(other.Split('\n')).Concat(new[] { row }).ToArray());
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+        }
+
+        /// <summary>A like or dislike of a note the login has a detail row for marks that row (L, DL).</summary>
+        [Fact]
+        public void LikeProduct_AndDisLikeProduct_MarkTheLoginsDetailRow()
+        {
+            _b.Rows("Product_Likes", "PL_Id:int,Note_Master_ID,Login_Id", "9,N1,U1", "8,N2,U1");
+            _b.Rows("Product_Like_Details", "PL_Id:int,Login_ID", "9,U1");
+
+            Assert.Contains(">true<", Call("LikeProduct", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId><isin>XS1</isin>").Body);
+            Assert.Contains(">true<", Call("DisLikeProduct", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId><isin>XS1</isin>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("set Type_VL='L'", sql);
+            Assert.Contains("Login_ID=@I_strLoginId @I_strLoginId=U1 @PL_Id=9", sql);
+            Assert.Contains("set Type_VL='DL'", sql);
+        }
+
+        /// <summary>A product is in a folder where a row of its note and the folder's name stands; a save inserts the trimmed values.</summary>
+        [Fact]
+        public void ProductFolders_CheckTheDuplicateAndSaveTheProduct()
+        {
+            _b.Rows("Product_Folders", "PFD_Note_Master_ID,PF_Folder_Name", "N1,Mine");
+
+            Assert.Contains(">true<", Call("Check_Duplicate_Product_Folders", "<I_strNoteMasterID> N1 </I_strNoteMasterID><I_strFolderName>Mine</I_strFolderName>").Body);
+            Assert.Contains(">false<", Call("Check_Duplicate_Product_Folders", "<I_strNoteMasterID>N2</I_strNoteMasterID><I_strFolderName>Mine</I_strFolderName>").Body);
+            Assert.Contains(">true<", Call("Save_ProductToFolders", "<I_strFolderName> Mine </I_strFolderName><I_strNoteMasterID>N2</I_strNoteMasterID><I_strCustomerID>7</I_strCustomerID><I_strEntityID>3</I_strEntityID><I_strUser>U1</I_strUser>").Body);
+            Assert.Contains("@FolderName=Mine @NoteMasterID=N2 @CustomerID=7 @User=U1 @EntityID=3", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SavedFilters_FillInsertsAndDeleteRemovesTheNamedFilter()
+        {
+            Assert.Contains(">true<", Call("Fill_Filters_XML", "<I_strLoginID>U1</I_strLoginID><I_strXMLFilters>&lt;f/&gt;</I_strXMLFilters><I_strFilterName>Mine</I_strFilterName>").Body);
+            Assert.Contains(">true<", Call("Delete_Saved_Filters", "<I_strFilterName>Mine</I_strFilterName>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@LoginId=U1 @XMLFilters=<f/> @FileName=Mine", sql);
+            Assert.Contains("GF_Filter_Name = @FileName @FileName=Mine", sql);
+        }
+
+        /// <summary>The rollover flag by its procedure; the NAV, type and units (commas dropped) of the note's fund set.</summary>
+        [Fact]
+        public void UpdateRolloverflag_AndUpdateNAV_SendTheTrimmedValues()
+        {
+            Assert.Contains(">true<", Call("UpdateRolloverflag", "<strRolloveredDealId> D1 </strRolloveredDealId>").Body);
+            Assert.Contains(">true<", Call("UpdateNAV", "<strNAV>10.5</strNAV><TranType>BUY</TranType><strSRNO> N1 </strSRNO><strUnits>1,000</strUnits>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_UpdateRolloverFlag_RMW @RolloveredDealId=D1", sql);
+            Assert.Contains("@NAV=10.5 @TranType=BUY @sr_no=N1 @Units=1000", sql);
+        }
+
+        /// <summary>The ids of the named templates, each name a parameter of its own, joined by commas.</summary>
+        [Fact]
+        public void GetTemplateIdsFromNames_JoinsTheIdsOfTheNames()
+        {
+            _b.Rows("Template_Master", "Template_ID:int", "4", "9");
+
+            Assert.Contains(">4,9<", Call("GetTemplateIdsFromNames", "<TemplateList>Std, 'Alt'</TemplateList>").Body);
+            Assert.Contains("IN (@TemplateName0,@TemplateName1) @TemplateName0=Std @TemplateName1=Alt", _b.SqlOutput);
         }
     }
 }
