@@ -124,5 +124,63 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Contains("Long_Name>Singapore Exchange<", body);
         }
+
+        // 214's reads through this service, the WHERE keeping the rows of the arguments: FillCcy (the FX assets), FillSchemes (N:
+        // the active ones), FillTemplates (the scheme's), FillCustomerTiers, FillAssetClasses (its LIKE keeps all), FillIssuerDetails (N: the active
+        // issuers, a page), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products (L: already liked), GetNotionalBands,
+        // Get_Saved_Filters, Get_Folders (the login's private folders), GetRatingCodes (ALL: the agency's every rank).
+        [Theory]
+        [InlineData("FillCcy", "", "AssetDef", "ID:bigint,Code,TypeMarket,TypeAsset", "1,EUR,FX,FX", "2,AAPL,EQ,EQ", "Code>EUR<", "AAPL")]
+        [InlineData("FillSchemes", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN", "1,ELN,ELN,Y", "2,Old,OLD,N", "Scheme_Name>ELN<", "Old")]
+        [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>5</strSchemeID>", "Template_Master", "ST_Scheme_Code,Template_ID:bigint,Template_Code,Template_Name", "5,1,T1,Std", "6,2,T2,Alt", "Template_Code>T1<", "T2")]
+        [InlineData("FillCustomerTiers", "", "Common_Data", "Data_Type,Data_Value", "Customer_Tier,Gold", "Market_Type,Equity", "Data_Value>Gold<", "Equity")]
+        [InlineData("FillAssetClasses", "", "Common_Data", "Data_Type,Data_Value", "Market_Type,Equity", "Customer_Tier,Gold", "Data_Value>Equity<", null)]
+        [InlineData("FillIssuerDetails", "<strLoginFav>N</strLoginFav><strLoginID>U1</strLoginID><strSearch>H</strSearch><strRowsPerPage>10</strRowsPerPage><strCurrentPage>1</strCurrentPage>", "Issuer_Master", "Issuer_ID:bigint,Issuer_Name,Issuer_Code,Active_YN", "1,HSBC,HS,Y", "2,Old Bank,OB,N", "Issuer_Name>HSBC<", "Old Bank")]
+        [InlineData("GetSelfLikes", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Note_Master_ID,Login_ID,Number_Of_Likes:bigint", "N1,U1,5", "N1,U2,7", "Number_Of_Likes>5<", "U2")]
+        [InlineData("Get_Visit_Likes_Count", "<strnotemasterid>N1</strnotemasterid>", "Product_Likes", "Note_Master_Id,Total_Visits:bigint,Total_Likes:bigint", "N1,10,3", "N2,20,4", "Total_Visits>10<", ">20<")]
+        [InlineData("ChkLike_Dislike_Products", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Type_VL,Note_Master_Id,Login_ID", "L,N1,U1", "DL,N2,U1", "Already Liked", "Not Liked")]
+        [InlineData("GetNotionalBands", "", "BandNotional", "BandCode", "B1", "B2", "BandCode>B1<", null)]
+        [InlineData("Get_Saved_Filters", "<I_strLoginID>U1</I_strLoginID><I_strFileName></I_strFileName>", "Get_Filters", "GF_Login_ID,GF_Filter_Name,GF_Filter_Cotent", "U1,F1,C1", "U2,F2,C2", "GF_Filter_Name>F1<", "F2")]
+        [InlineData("Get_Folders", "<I_strEntityID>3</I_strEntityID><I_strLoginId>U1</I_strLoginId>", "Product_Folders", "PF_Entity_ID,PFD_Created_By,PF_Folder_Name", "3,U1,Mine", "3,U2,Theirs", "PF_Folder_Name>Mine<", "Theirs")]
+        [InlineData("GetRatingCodes", "<I_strRatingCombination>ALL</I_strRatingCombination><I_strAgencyCode>SP</I_strAgencyCode>", "Bond_Rating_Master", "Agency_Code,Rating_Code,Rating_Rank", "SP,AAA,1", "MD,Aaa,1", "Rating_Code>AAA<", "Aaa")]
+        public void SharedReads_KeepTheRowsOfTheArguments(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
+        {
+            _b.Rows(table, header, kept, dropped);
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+            if (notExpected != null) Assert.DoesNotContain(notExpected, body);
+        }
+
+        /// <summary>A private list's duplicate is the creator's of the entity; a save of "N1,N2," inserts each note but the part after the last comma.</summary>
+        [Fact]
+        public void ProductFolders_CheckTheCreatorsDuplicateAndSaveEachNote()
+        {
+            _b.Rows("Product_Folders", "PFD_Note_Master_ID,PF_Folder_Name,PFD_List_Type,PFD_Created_By,PF_Entity_ID", "N1,Mine,PRIVATE,U1,3");
+            string args = "<I_strNoteMasterID>N1</I_strNoteMasterID><I_strFolderName>Mine</I_strFolderName><I_strListType>PRIVATE</I_strListType><I_strEntityID>3</I_strEntityID>";
+
+            Assert.Contains(">true<", Call("Check_Duplicate_Product_Folders", args + "<I_strUser>U1</I_strUser>").Body);
+            Assert.Contains(">false<", Call("Check_Duplicate_Product_Folders", args + "<I_strUser>U2</I_strUser>").Body);
+            Assert.Contains(">true<", Call("Save_ProductToFolders", "<I_strFolderName>Mine</I_strFolderName><I_strNoteMasterID>N1, N2,</I_strNoteMasterID><I_strCustomerID>7</I_strCustomerID><I_strEntityID>3</I_strEntityID><I_strUser>U1</I_strUser><I_strListType>PUBLIC</I_strListType>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@NoteMasterID0=N1 @NoteMasterID1=N2 @FolderName=Mine", sql);
+            Assert.DoesNotContain("@NoteMasterID2", sql);
+        }
+
+        /// <summary>The writes of filters and lists: Fill_Filters_XML inserts, Delete_Saved_Filters and RemoveBondFromList delete by name (a list's note where given).</summary>
+        [Fact]
+        public void FilterAndListWrites_SendTheNamedRows()
+        {
+            Assert.Contains(">true<", Call("Fill_Filters_XML", "<I_strLoginID>U1</I_strLoginID><I_strXMLFilters>x</I_strXMLFilters><I_strFilterName>Mine</I_strFilterName>").Body);
+            Assert.Contains(">true<", Call("Delete_Saved_Filters", "<I_strFilterName>Mine</I_strFilterName>").Body);
+            Assert.Contains(">true<", Call("RemoveBondFromList", "<I_strListName> L1 </I_strListName><I_strNoteMasterId>N1</I_strNoteMasterId><I_strListType>PUBLIC</I_strListType>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@LoginId=U1 @XMLFilters=x @FileName=Mine", sql);
+            Assert.Contains("GF_Filter_Name = @FileName @FileName=Mine", sql);
+            Assert.Contains("PFD_Note_Master_ID=@NoteMasterId", sql);
+            Assert.Contains("@ListName=L1 @ListType=PUBLIC", sql);
+        }
     }
 }
