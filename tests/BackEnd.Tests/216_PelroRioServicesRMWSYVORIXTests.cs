@@ -72,5 +72,58 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Matches("MaxKI>90<.*MaxTenor>24<.*MinKI>60<.*MinTenor>3<", body);
         }
+
+        // The reads whose WHERE keeps the rows of their arguments: FillSchemes (N: the active tranche schemes), FillTemplates (the
+        // scheme alias's), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products, Get_Saved_Filters, Get_Folders (the entity's), GetProductRemark.
+        [Theory]
+        [InlineData("FillSchemes", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN,Strategy_Prefix", "1,ELN,ELN,Y,Tranche", "2,FCN,FCN,Y,Other", "Scheme_Name>ELN<", "FCN")]
+        [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>ELN</strSchemeID><strRMWMode>X</strRMWMode>", "Template_Master", "Scheme_Alias,Template_ID:bigint,Template_Code,Template_Name", "ELN,1,T1,Std", "FCN,2,T2,Alt", "Template_Code>T1<", "T2")]
+        [InlineData("ChkLike_Dislike_Products", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Type_VL,Note_Master_Id,Login_ID", "L,N1,U1", "DL,N2,U1", "Already Liked", "Not Liked")]
+        [InlineData("GetSelfLikes", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Note_Master_ID,Login_ID,Number_Of_Likes:bigint", "N1,U1,5", "N1,U2,7", "Number_Of_Likes>5<", "U2")]
+        [InlineData("Get_Visit_Likes_Count", "<strnotemasterid>N1</strnotemasterid>", "Product_Likes", "Note_Master_Id,Total_Visits:bigint,Total_Likes:bigint", "N1,10,3", "N2,20,4", "Total_Visits>10<", ">20<")]
+        [InlineData("Get_Saved_Filters", "<I_strLoginID> U1 </I_strLoginID><I_strFileName>F1</I_strFileName>", "Get_Filters", "GF_Login_ID,GF_Filter_Name,GF_Filter_Cotent", "U1,F1,C1", "U1,F2,C2", "GF_Filter_Name>F1<", "F2")]
+        [InlineData("Get_Folders", "<I_strEntityID> 3 </I_strEntityID>", "Product_Folders", "PF_Entity_ID,PF_Folder_Name", "3,Mine", "4,Theirs", "PF_Folder_Name>Mine<", "Theirs")]
+        [InlineData("GetProductRemark", "<strNoteMasterId>N1</strNoteMasterId>", "Note_Master", "Note_Master_Id,Remarks", "N1,Good", "N2,Bad", "Remarks>Good<", "Bad")]
+        public void ArgumentReads_KeepTheRowsOfTheArguments(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
+        {
+            _b.Rows(table, header, kept, dropped);
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+            Assert.DoesNotContain(notExpected, body);
+        }
+
+        // The look-ups and values: FillExchange, GetNotionalBands, BranchEntity (the booking centre's entity), GetBranches (the
+        // entity's centres joined by commas), DB_GetTemplateName (the note's template) and GetCDMisc2 (a booking centres' entity).
+        [Theory]
+        [InlineData("FillExchange", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Note_Exchange", "Exchange_Name,Long_Name\nHKEX,Hong Kong", "Long_Name>Hong Kong<")]
+        [InlineData("GetNotionalBands", "", "BandNotional", "BandCode\nB1", "BandCode>B1<")]
+        [InlineData("BranchEntity", "<Branch>SG</Branch>", "User_Group_Booking_Center_Mapping", "Entity_ID,Booking_center\n3,HK\n4,SG", ">4<")]
+        [InlineData("GetBranches", "<strEntity> 3 </strEntity>", "Common_Data", "Misc1,Data_Type,entity_id\nHK1,EQC_SCB_BookingCenters,3\nHK2,EQC_SCB_BookingCenters,3\nSG1,EQC_SCB_BookingCenters,4", ">HK1,HK2<")]
+        [InlineData("DB_GetTemplateName", "<strNoteMasterId>N1</strNoteMasterId>", "Template_Master", "Template,Note_Master_Id\nELN,N2\nKOELN,N1", ">KOELN<")]
+        [InlineData("GetCDMisc2", "<entityid>3</entityid>", "Common_Data", "entity_id,Data_Type\n9,Other\n5,EQC_SCB_BookingCenters", ">5<")]
+        public void Lookups_AnswerTheRowsValue(string operation, string args, string table, string rows, string expected)
+        {
+            _b.Rows(table, rows.Split('\n'));
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+        }
+
+        /// <summary>A product is in a folder where a row of its note and the folder's name stands; a save inserts the trimmed values.</summary>
+        [Fact]
+        public void ProductFolders_CheckTheDuplicateAndSaveTheProduct()
+        {
+            _b.Rows("Product_Folders", "PFD_Note_Master_ID,PF_Folder_Name", "N1,Mine");
+
+            Assert.Contains(">true<", Call("Check_Duplicate_Product_Folders", "<I_strNoteMasterID> N1 </I_strNoteMasterID><I_strFolderName>Mine</I_strFolderName>").Body);
+            Assert.Contains(">false<", Call("Check_Duplicate_Product_Folders", "<I_strNoteMasterID>N2</I_strNoteMasterID><I_strFolderName>Mine</I_strFolderName>").Body);
+            Assert.Contains(">true<", Call("Save_ProductToFolders", "<I_strFolderName> Mine </I_strFolderName><I_strNoteMasterID>N2</I_strNoteMasterID><I_strCustomerID>7</I_strCustomerID><I_strEntityID>3</I_strEntityID><I_strUser>U1</I_strUser>").Body);
+            Assert.Contains("@FolderName=Mine", _b.SqlOutput);
+        }
     }
 }
