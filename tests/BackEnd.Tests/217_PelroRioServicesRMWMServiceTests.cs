@@ -74,5 +74,47 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Contains("GetTemplateCodeResult>ELI<", body);
         }
+
+        // The metadata reads whose WHERE keeps the template's (and layout's) rows: GetRFM, GetRSM, GetRAM, GetRADT, GetRCFM,
+        // GetRCSM, GetRLSM (the id trimmed); getRFMD_Field (the type's fields), getDesignLabelId_Xleft (the RMW_Fields labels)
+        // and GetRMWMetaDataColumns (the visible columns).
+        [Theory]
+        [InlineData("GetRFM", "<TemplateID> 7 </TemplateID>", "RMW_Filters_Metadata", "RFM_Template_ID,RFM_Filter_Name", "7,Coupon", "8,Tenor", "RFM_Filter_Name>Coupon<", "Tenor")]
+        [InlineData("GetRSM", "<TemplateID> 7 </TemplateID>", "RMW_Sorting_Metadata", "RSM_Template_ID,RSM_Sorting_Name", "7,ByDate", "8,ByName", "RSM_Sorting_Name>ByDate<", "ByName")]
+        [InlineData("GetRAM", "<TemplateID>7</TemplateID><LayoutCode>GRID</LayoutCode>", "RMW_Actions_Metadata", "RAM_TemplateID,RAM_Layout_Code,RAM_DisplayName", "7,GRID,Buy", "7,LIST,Sell", "RAM_DisplayName>Buy<", "Sell")]
+        [InlineData("GetRADT", "<TemplateID> 7 </TemplateID>", "RMW_Additional_Data_Types", "RADT_TemplateId,RADT_DataType", "7,Chart", "8,News", "RADT_DataType>Chart<", "News")]
+        [InlineData("GetRCFM", "<TemplateID> 7 </TemplateID>", "RMW_Common_Filters_Metadata", "RCFM_Template_ID,RCFM_Filter_Name", "7,Coupon", "8,Tenor", "RCFM_Filter_Name>Coupon<", "Tenor")]
+        [InlineData("GetRCSM", "<TemplateID> 7 </TemplateID>", "RMW_Common_Sorting_Metadata", "RCSM_Template_ID,RCSM_Sorting_Name", "7,ByDate", "8,ByName", "RCSM_Sorting_Name>ByDate<", "ByName")]
+        [InlineData("GetRLSM", "<TemplateID>7</TemplateID><LayoutCode>GRID</LayoutCode>", "RMW_LayoutStyle_Metadata", "RLSM_Template_ID,RLSM_Layout_Code,RLSM_Id", "7,GRID,S1", "7,LIST,S2", "RLSM_Id>S1<", "S2")]
+        [InlineData("getRFMD_Field", "<data_type>RMW_Filters</data_type>", "Common_Data", "Data_Type,misc1", "RMW_Filters,Coupon", "RMW_Sorting,ByDate", "misc1>Coupon<", "ByDate")]
+        [InlineData("getDesignLabelId_Xleft", "", "Common_Data", "Data_Type,XleftVal", "RMW_Fields,05", "Other,09", "XleftVal>05<", ">09<")]
+        [InlineData("GetRMWMetaDataColumns", "", "RMW_MetaDataColumns", "RMWM_Visibility,RMWM_ColumnHeader", "Y,Coupon", "N,Hidden", "RMWM_ColumnHeader>Coupon<", "Hidden")]
+        public void MetadataReads_KeepTheTemplatesRows(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
+        {
+            _b.Rows(table, header, kept, dropped);
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+            Assert.DoesNotContain(notExpected, body);
+        }
+
+        // The procedure reads of a template's layout: Get_RMWMetadataFields (USP_GetFilteredRMWMetadataFields), GET_ActionsData
+        // (USP_GetPositionedRMWActionData) and GET_ActionsCommonData (USP_GetFilteredActionDataFromCommon).
+        [Theory]
+        [InlineData("Get_RMWMetadataFields", "USP_GetFilteredRMWMetadataFields @TemplateId=7 @Layoutcode=GRID", "FieldDisplayName")]
+        [InlineData("GET_ActionsData", "USP_GetPositionedRMWActionData @TemplateId=7 @LayoutCode=GRID", "DisplayName")]
+        [InlineData("GET_ActionsCommonData", "USP_GetFilteredActionDataFromCommon @TemplateId=7 @LayoutCode=GRID", "Misc1")]
+        public void LayoutProcedureReads_HandTheRowsOn(string operation, string sql, string member)
+        {
+            _b.Rows(sql.Split(' ')[0], member, "Coupon");
+
+            var (status, body) = Call(operation, "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains(member + ">Coupon<", body);
+            Assert.Contains(sql, _b.SqlOutput);
+        }
     }
 }
