@@ -50,10 +50,15 @@ namespace BackEnd.Tests
         }
 
         // The look-ups of plain tables: FillCustomerTiers and FillAssetClasses (their Common_Data type's values), FillCcy (AssetDef's FX assets),
-        // FillExchange (the exchanges) and GetNotionalBands (the notional bands).
+        // FillExchange (the exchanges), GetNotionalBands (the notional bands), Get_Max_Values (the sliders' ranges) and the filter maps
+        // (Get_FilterTemplateMap, Get_FilterFieldsMap, Get_FilterTemplateFieldsMap).
         [Theory]
         [InlineData("FillExchange", "Note_Exchange", "Exchange_Name,Long_Name", "HKEX,Hong Kong", "Long_Name>Hong Kong<")]
         [InlineData("GetNotionalBands", "BandNotional", "BandCode", "B1", "BandCode>B1<")]
+        [InlineData("Get_FilterTemplateMap", "Workbench_Template_Map_for_filter", "WTM_ID,WTM_Template_Code", "1,Bonds", "WTM_Template_Code>Bonds<")]
+        [InlineData("Get_FilterFieldsMap", "Workbench_Filter_Fields_Map_for_filter", "ID,Filter_Name", "2,Coupon", "Filter_Name>Coupon<")]
+        [InlineData("Get_FilterTemplateFieldsMap", "Workbench_Template_And_Filter_Fields_Map_for_filter", "ID,Template_code", "3,ELN", "Template_code>ELN<")]
+        [InlineData("Get_Max_Values", "Note_Master", "Min_Customer_Yield:decimal,Max_Customer_Yield:decimal", "1.5,7.25", "Max_Customer_Yield>7.25<")]
         [InlineData("FillCustomerTiers", "Common_Data", "Data_Type,Data_Value", "Customer_Tier,Gold", "Data_Value>Gold<")]
         [InlineData("FillAssetClasses", "Common_Data", "Data_Type,Data_Value", "Market_Type,Equity", "Data_Value>Equity<")]
         [InlineData("FillCcy", "AssetDef", "ID:bigint,Code,TypeMarket,TypeAsset", "1,EUR,FX,FX", "Code>EUR<")]
@@ -121,12 +126,14 @@ namespace BackEnd.Tests
         // Get_Visit_Likes_Count, ChkLike_Dislike_Products (L: already liked), Get_Saved_Filters, Get_Folders (the login's private folders of the entity),
         // Get_CustomerDetails and GetCustomerAccountDetails (the id trimmed), GetProductRemark, GetRatingCodes (ALL: the
         // agency's every rank), Check_Notes_Present_For_Customer, GetPublicList, GetChartFields, FillTemplates (the scheme's) and
-        // FillIssuerDetails (the active issuers), Get_CustomerFacilityType and Get_CustomerAccountNo (the customer's SSIs of the
+        // FillIssuerDetails (the active issuers), GetActiveBooks (the dealer's of the entity), GetBusinessDate, Get_CustomerFacilityType and Get_CustomerAccountNo (the customer's SSIs of the
         // facility, currency and rule) and GetAmountValidationFields (the note's minimums).
         [Theory]
         [InlineData("Get_CustomerFacilityType", "<I_strCustomerId>7</I_strCustomerId><I_FacilityDesc>Margin</I_FacilityDesc><I_Currency> HKD </I_Currency>", "ssidefinition", "CustomerId,Facility_Description,SICurrency,SIRule", "7,Margin,HKD,DVP", "7,Margin,USD,FOP", "SIRule>DVP<", "FOP")]
         [InlineData("Get_CustomerAccountNo", "<I_strCustomerId>7</I_strCustomerId><I_FacilityDesc>Margin</I_FacilityDesc><I_Currency>HKD</I_Currency><I_Rule>DVP</I_Rule>", "ssidefinition", "CustomerId,Facility_Description,SICurrency,SIRule,AccountNo", "7,Margin,HKD,DVP,ACC1", "7,Margin,HKD,FOP,ACC2", "AccountNo>ACC1<", "ACC2")]
         [InlineData("GetAmountValidationFields", "<NoteMasterID> N1 </NoteMasterID>", "Note_Master", "Note_Master_ID,MinimumSIPInstallment", "N1,100", "N2,200", "MinimumSIPInstallment>100<", ">200<")]
+        [InlineData("GetActiveBooks", "<DealerId>D1</DealerId><Entity_Id>3</Entity_Id>", "DealerDetails", "Dealer_Entity_Id,DealerId,BookName,BookId", "3,D1,BK1,11", "3,D2,BK2,12", "BookName>BK1<", "BK2")]
+        [InlineData("GetBusinessDate", "<EntityId> 3 </EntityId>", "pelrorio_trade_date", "FTD_Entity_ID,BusinessDate", "3,15-Dec-2026", "4,14-Dec-2026", "BusinessDate>15-Dec-2026<", "14-Dec")]
         [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>5</strSchemeID>", "Template_Master", "ST_Scheme_Code,Template_ID:bigint,Template_Code,Template_Name", "5,1,T1,Std", "6,2,T2,Alt", "Template_Code>T1<", "T2")]
         [InlineData("FillIssuerDetails", "<strLoginFav>N</strLoginFav><strLoginID>U1</strLoginID>", "Issuer_Master", "Issuer_ID:bigint,Issuer_Name,Issuer_Code,Active_YN", "1,HSBC,HS,Y", "2,Old Bank,OB,N", "Issuer_Name>HSBC<", "Old Bank")]
         [InlineData("FillProductID", "<strSchemeCode>ELN</strSchemeCode>", "Scheme_Codes", "Scheme_Alias,Product_Code,Product_Id:bigint", "ELN,PC1,1", "FCN,PC2,2", "Product_Code>PC1<", "PC2")]
@@ -156,8 +163,11 @@ namespace BackEnd.Tests
         // The reads that answer one value: Get_NAV (the pair's previous close), DB_GetCellNoFromCallHistoy (the customer's
         // number), GetSchemeName ("scheme:template" of the template code), GetCutOffTimeFromCommonData (the timeout row),
         // GetMinimumHoldingCriteria (the note's settlement amount), BranchEntity (the booking centre's entity) and GetBranches
-        // (the entity's booking centres, joined by commas).
+        // (the entity's booking centres, joined by commas); Get_CustomerFacilityDesc (the rows of the customer portfolio function) and
+        // GetSourceData (the rows of the named source).
         [Theory]
+        [InlineData("Get_CustomerFacilityDesc", "<I_strCustomerId>7</I_strCustomerId><I_strCcy>HKD</I_strCcy>", "Get_CustomerPortfolio", "FacDesc", "Margin", "Cash", ">Cash<")]
+        [InlineData("GetSourceData", "<FunctionName>Fn_Chart</FunctionName>", "Fn_Chart", "XCoordinate,YCoordinate", "1,2", "3,4", "YCoordinate>4<")]
         [InlineData("GetMinimumHoldingCriteria", "<NoteMasterID>N1</NoteMasterID>", "Note_Master", "Settlement_Amount,Note_Master_ID", "1000,N2", "500,N1", ">500<")]
         [InlineData("BranchEntity", "<Branch>SG</Branch>", "User_Group_Booking_Center_Mapping", "Entity_ID,Booking_center", "3,HK", "4,SG", ">4<")]
         [InlineData("GetBranches", "<strEntity>3</strEntity>", "Common_Data", "Misc1,Data_Type,entity_id", "HK1,EQC_LORVIRA_BookingCenters,3\nHK2,EQC_LORVIRA_BookingCenters,3", "SG1,EQC_LORVIRA_BookingCenters,4", ">HK1,HK2<")]
@@ -231,6 +241,14 @@ namespace BackEnd.Tests
 
             Assert.Contains(">4,9<", Call("GetTemplateIdsFromNames", "<TemplateList>Std, 'Alt'</TemplateList>").Body);
             Assert.Contains("IN (@TemplateName0,@TemplateName1) @TemplateName0=Std @TemplateName1=Alt", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Delete_FilterMap_DeletesTheIdFromTheMapOfTheType()
+        {
+            Assert.Contains(">true<", Call("Delete_FilterMap", "<map_type>FilterMap</map_type><id>4</id>").Body);
+
+            Assert.Contains("Workbench_Filter_Fields_Map_for_filter with(rowlock) where ID = @id @id=4", _b.SqlOutput);
         }
     }
 }
