@@ -128,7 +128,7 @@ namespace BackEnd.Tests
         // 214's reads through this service, the WHERE keeping the rows of the arguments: FillCcy (the FX assets), FillSchemes (N:
         // the active ones), FillTemplates (the scheme's), FillCustomerTiers, FillAssetClasses (its LIKE keeps all), FillIssuerDetails (N: the active
         // issuers, a page), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products (L: already liked), GetNotionalBands,
-        // Get_Saved_Filters, Get_Folders (the login's private folders), GetRatingCodes (ALL: the agency's every rank).
+        // Get_Saved_Filters, Get_Folders (the login's private folders), GetRatingCodes (ALL: the agency's every rank), Get_Max_Values.
         [Theory]
         [InlineData("FillCcy", "", "AssetDef", "ID:bigint,Code,TypeMarket,TypeAsset", "1,EUR,FX,FX", "2,AAPL,EQ,EQ", "Code>EUR<", "AAPL")]
         [InlineData("FillSchemes", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN", "1,ELN,ELN,Y", "2,Old,OLD,N", "Scheme_Name>ELN<", "Old")]
@@ -140,6 +140,7 @@ namespace BackEnd.Tests
         [InlineData("Get_Visit_Likes_Count", "<strnotemasterid>N1</strnotemasterid>", "Product_Likes", "Note_Master_Id,Total_Visits:bigint,Total_Likes:bigint", "N1,10,3", "N2,20,4", "Total_Visits>10<", ">20<")]
         [InlineData("ChkLike_Dislike_Products", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Type_VL,Note_Master_Id,Login_ID", "L,N1,U1", "DL,N2,U1", "Already Liked", "Not Liked")]
         [InlineData("GetNotionalBands", "", "BandNotional", "BandCode", "B1", "B2", "BandCode>B1<", null)]
+        [InlineData("Get_Max_Values", "", "Note_Master", "Min_Customer_Yield:decimal,Max_Customer_Yield:decimal", "1.5,7.25", "0,0", "Max_Customer_Yield>7.25<", null)]
         [InlineData("Get_Saved_Filters", "<I_strLoginID>U1</I_strLoginID><I_strFileName></I_strFileName>", "Get_Filters", "GF_Login_ID,GF_Filter_Name,GF_Filter_Cotent", "U1,F1,C1", "U2,F2,C2", "GF_Filter_Name>F1<", "F2")]
         [InlineData("Get_Folders", "<I_strEntityID>3</I_strEntityID><I_strLoginId>U1</I_strLoginId>", "Product_Folders", "PF_Entity_ID,PFD_Created_By,PF_Folder_Name", "3,U1,Mine", "3,U2,Theirs", "PF_Folder_Name>Mine<", "Theirs")]
         [InlineData("GetRatingCodes", "<I_strRatingCombination>ALL</I_strRatingCombination><I_strAgencyCode>SP</I_strAgencyCode>", "Bond_Rating_Master", "Agency_Code,Rating_Code,Rating_Rank", "SP,AAA,1", "MD,Aaa,1", "Rating_Code>AAA<", "Aaa")]
@@ -181,6 +182,23 @@ namespace BackEnd.Tests
             Assert.Contains("GF_Filter_Name = @FileName @FileName=Mine", sql);
             Assert.Contains("PFD_Note_Master_ID=@NoteMasterId", sql);
             Assert.Contains("@ListName=L1 @ListType=PUBLIC", sql);
+        }
+
+        /// <summary>A like or dislike of a note the login has a detail row for marks that row (L, DL); a filter name is a duplicate where a saved filter has it.</summary>
+        [Fact]
+        public void LikesAndDuplicateFilters_ReadTheLoginsRows()
+        {
+            _b.Rows("Product_Likes", "PL_Id:int,Note_Master_ID,Login_Id", "9,N1,U1");
+            _b.Rows("Product_Like_Details", "PL_Id:int,Login_ID", "9,U1");
+            _b.Rows("Get_Filters", "GF_ID:int,GF_Filter_Name", "1,Mine");
+
+            Assert.Contains(">true<", Call("LikeProduct", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>").Body);
+            Assert.Contains(">true<", Call("DisLikeProduct", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>").Body);
+            Assert.Contains(">true<", Call("Check_Duplicate_Filters", "<I_strFileName> Mine </I_strFileName>").Body);
+            Assert.Contains(">false<", Call("Check_Duplicate_Filters", "<I_strFileName>Other</I_strFileName>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("set Type_VL='L'", sql);
+            Assert.Contains("set Type_VL='DL'", sql);
         }
     }
 }
