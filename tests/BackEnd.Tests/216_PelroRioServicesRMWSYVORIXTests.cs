@@ -73,11 +73,13 @@ namespace BackEnd.Tests
             Assert.Matches("MaxKI>90<.*MaxTenor>24<.*MinKI>60<.*MinTenor>3<", body);
         }
 
-        // The reads whose WHERE keeps the rows of their arguments: FillSchemes (N: the active tranche schemes), FillTemplates (the
+        // The reads whose WHERE keeps the rows of their arguments: FillCcy (the FX assets), FillCustomerTiers, FillSchemes (N: the active tranche schemes), FillTemplates (the
         // scheme alias's), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products, Get_Saved_Filters, Get_Folders (the entity's), GetProductRemark.
         [Theory]
         [InlineData("FillSchemes", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN,Strategy_Prefix", "1,ELN,ELN,Y,Tranche", "2,FCN,FCN,Y,Other", "Scheme_Name>ELN<", "FCN")]
         [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>ELN</strSchemeID><strRMWMode>X</strRMWMode>", "Template_Master", "Scheme_Alias,Template_ID:bigint,Template_Code,Template_Name", "ELN,1,T1,Std", "FCN,2,T2,Alt", "Template_Code>T1<", "T2")]
+        [InlineData("FillCcy", "", "AssetDef", "ID:bigint,Code,TypeMarket,TypeAsset", "1,EUR,FX,FX", "2,AAPL,EQ,EQ", "Code>EUR<", "AAPL")]
+        [InlineData("FillCustomerTiers", "", "Common_Data", "Data_Type,Data_Value", "Customer_Tier,Gold", "Market_Type,Equity", "Data_Value>Gold<", "Equity")]
         [InlineData("ChkLike_Dislike_Products", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Type_VL,Note_Master_Id,Login_ID", "L,N1,U1", "DL,N2,U1", "Already Liked", "Not Liked")]
         [InlineData("GetSelfLikes", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Note_Master_ID,Login_ID,Number_Of_Likes:bigint", "N1,U1,5", "N1,U2,7", "Number_Of_Likes>5<", "U2")]
         [InlineData("Get_Visit_Likes_Count", "<strnotemasterid>N1</strnotemasterid>", "Product_Likes", "Note_Master_Id,Total_Visits:bigint,Total_Likes:bigint", "N1,10,3", "N2,20,4", "Total_Visits>10<", ">20<")]
@@ -95,11 +97,12 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(notExpected, body);
         }
 
-        // The look-ups and values: FillExchange, GetNotionalBands, BranchEntity (the booking centre's entity), GetBranches (the
+        // The look-ups and values: FillExchange, GetNotionalBands, FillAssetClasses, BranchEntity (the booking centre's entity), GetBranches (the
         // entity's centres joined by commas), DB_GetTemplateName (the note's template) and GetCDMisc2 (a booking centres' entity).
         [Theory]
         [InlineData("FillExchange", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Note_Exchange", "Exchange_Name,Long_Name\nHKEX,Hong Kong", "Long_Name>Hong Kong<")]
         [InlineData("GetNotionalBands", "", "BandNotional", "BandCode\nB1", "BandCode>B1<")]
+        [InlineData("FillAssetClasses", "", "Common_Data", "Data_Type,Data_Value\nMarket_Type,Equity", "Data_Value>Equity<")]
         [InlineData("BranchEntity", "<Branch>SG</Branch>", "User_Group_Booking_Center_Mapping", "Entity_ID,Booking_center\n3,HK\n4,SG", ">4<")]
         [InlineData("GetBranches", "<strEntity> 3 </strEntity>", "Common_Data", "Misc1,Data_Type,entity_id\nHK1,EQC_SCB_BookingCenters,3\nHK2,EQC_SCB_BookingCenters,3\nSG1,EQC_SCB_BookingCenters,4", ">HK1,HK2<")]
         [InlineData("DB_GetTemplateName", "<strNoteMasterId>N1</strNoteMasterId>", "Template_Master", "Template,Note_Master_Id\nELN,N2\nKOELN,N1", ">KOELN<")]
@@ -124,6 +127,22 @@ namespace BackEnd.Tests
             Assert.Contains(">false<", Call("Check_Duplicate_Product_Folders", "<I_strNoteMasterID>N2</I_strNoteMasterID><I_strFolderName>Mine</I_strFolderName>").Body);
             Assert.Contains(">true<", Call("Save_ProductToFolders", "<I_strFolderName> Mine </I_strFolderName><I_strNoteMasterID>N2</I_strNoteMasterID><I_strCustomerID>7</I_strCustomerID><I_strEntityID>3</I_strEntityID><I_strUser>U1</I_strUser>").Body);
             Assert.Contains("@FolderName=Mine", _b.SqlOutput);
+        }
+
+        /// <summary>A like or dislike of a note the login has a detail row for marks that row (L, DL); a filter is saved under its name.</summary>
+        [Fact]
+        public void LikesAndFilters_WriteTheLoginsRows()
+        {
+            _b.Rows("Product_Likes", "PL_Id:int,Note_Master_ID,Login_Id", "9,N1,U1");
+            _b.Rows("Product_Like_Details", "PL_Id:int,Login_ID", "9,U1");
+
+            Assert.Contains(">true<", Call("LikeProduct", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>").Body);
+            Assert.Contains(">true<", Call("DisLikeProduct", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>").Body);
+            Assert.Contains(">true<", Call("Fill_Filters_XML", "<I_strLoginID>U1</I_strLoginID><I_strXMLFilters>x</I_strXMLFilters><I_strFilterName>Mine</I_strFilterName>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("set Type_VL='L'", sql);
+            Assert.Contains("set Type_VL='DL'", sql);
+            Assert.Contains("@LoginId=U1 @XMLFilters=x @FileName=Mine", sql);
         }
     }
 }
