@@ -76,9 +76,11 @@ namespace BackEnd.Tests
         }
 
         // The metadata reads whose WHERE keeps the template's (and layout's) rows: GetRFM, GetRSM, GetRAM, GetRADT, GetRCFM,
-        // GetRCSM, GetRLSM (the id trimmed); getRFMD_Field (the type's fields), getDesignLabelId_Xleft (the RMW_Fields labels)
-        // and GetRMWMetaDataColumns (the visible columns).
+        // GetRCSM, GetRLSM (the id trimmed); getRFMD_Field (the type's fields), getDesignLabelId_Xleft (the RMW_Fields labels),
+        // GetRMWMetaDataColumns (the visible columns), getDesignLabelId_Yright and GET_TemplateData (templates with a visible field).
         [Theory]
+        [InlineData("getDesignLabelId_Yright", "", "Common_Data", "Data_Type,YrightVal", "RMW_Fields,03", "Other,08", "YrightVal>03<", ">08<")]
+        [InlineData("GET_TemplateData", "", "Template_Master", "RFMD_Field_Visible_YN,Template_Name,Id", "Y,Std,7", "N,Hidden,8", "Template_Name>Std<", "Hidden")]
         [InlineData("GetRFM", "<TemplateID> 7 </TemplateID>", "RMW_Filters_Metadata", "RFM_Template_ID,RFM_Filter_Name", "7,Coupon", "8,Tenor", "RFM_Filter_Name>Coupon<", "Tenor")]
         [InlineData("GetRSM", "<TemplateID> 7 </TemplateID>", "RMW_Sorting_Metadata", "RSM_Template_ID,RSM_Sorting_Name", "7,ByDate", "8,ByName", "RSM_Sorting_Name>ByDate<", "ByName")]
         [InlineData("GetRAM", "<TemplateID>7</TemplateID><LayoutCode>GRID</LayoutCode>", "RMW_Actions_Metadata", "RAM_TemplateID,RAM_Layout_Code,RAM_DisplayName", "7,GRID,Buy", "7,LIST,Sell", "RAM_DisplayName>Buy<", "Sell")]
@@ -115,6 +117,61 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Contains(member + ">Coupon<", body);
             Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        // A template's export, by its trimmed name: GetExportData (fields), GetExportData_Filters, _Sortings and _Actions.
+        [Theory]
+        [InlineData("GetExportData", "RMW_Fields_Metadata", "RFMD_UserGroup")]
+        [InlineData("GetExportData_Filters", "RMW_Filters_Metadata", "RFM_Filter_Name")]
+        [InlineData("GetExportData_Sortings", "RMW_Sorting_Metadata", "RSM_Sorting_Name")]
+        [InlineData("GetExportData_Actions", "RMW_Actions_Metadata", "RAM_DisplayName")]
+        public void ExportReads_ReadTheNamedTemplatesRows(string operation, string table, string member)
+        {
+            _b.Rows(table, member, "Coupon");
+
+            var (status, body) = Call(operation, "<Template_Name> Std </Template_Name>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains(member + ">Coupon<", body);
+            Assert.Contains("WHERE Template_Name=@Template_Name) @Template_Name=Std", _b.SqlOutput);
+        }
+
+        /// <summary>A new sorting (-99) is refused where the template has its name, else inserted; a common sorting of an id is updated.</summary>
+        [Fact]
+        public void SaveRSM_AndSaveRCSM_InsertNewOrUpdateTheId()
+        {
+            _b.Rows("RMW_Sorting_Metadata", "RSM_ID:int,RSM_Sorting_Name,RSM_Template_Id", "1,ByDate,7");
+            string args = "</sortingName><visibleYN>Y</visibleYN><targetField>F</targetField><Id>-99</Id><displayName>D</displayName>";
+
+            Assert.Contains(">false<", Call("SaveRSM", "<templateId>7</templateId><sortingName>ByDate" + args).Body);
+            Assert.Contains(">true<", Call("SaveRSM", "<templateId>7</templateId><sortingName>ByName" + args).Body);
+            Assert.Contains(">true<", Call("SaveRCSM", "<templateId>7</templateId><sortingName>ByName</sortingName><visibleYN>N</visibleYN><targetField>F</targetField><Id>5</Id><displayName>D</displayName>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RSM_Template_ID=7 @RSM_Sorting_Name=ByName", sql);
+            Assert.Contains("WHERE RCSM_ID = @Id", sql);
+            Assert.Contains("@RCSM_Visible_YN=N @RCSM_Target_Field=F @Id=5", sql);
+        }
+
+        /// <summary>DeleteRecord deletes the field's row; CloneTemplate calls its procedure with both templates.</summary>
+        [Fact]
+        public void DeleteRecord_AndCloneTemplate_SendTheirIds()
+        {
+            Assert.Contains(">true<", Call("DeleteRecord", "<FieldId>12</FieldId>").Body);
+            Assert.Contains(">true<", Call("CloneTemplate", "<sourceTemplateId>7</sourceTemplateId><targetTemplateId>8</targetTemplateId>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where RFMD_Field_Id = @RFMD_Field_Id @RFMD_Field_Id=12", sql);
+            Assert.Matches("EXEC USP_CloneRMWTemplate @sourceTemplateId ?=7 @targetTemplateId ?=8", sql);
+        }
+
+        [Fact]
+        public void Get_RMWRowColumnDataForFields_ReadsItsProcedure()
+        {
+            _b.Rows("USP_GetRowColumnRMWFields", "Rows,Columns", "4,6");
+
+            var (status, body) = Call("Get_RMWRowColumnDataForFields", "");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("Columns>6<.*Rows>4<", body);
         }
     }
 }
