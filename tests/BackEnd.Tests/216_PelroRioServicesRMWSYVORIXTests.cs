@@ -73,13 +73,15 @@ namespace BackEnd.Tests
             Assert.Matches("MaxKI>90<.*MaxTenor>24<.*MinKI>60<.*MinTenor>3<", body);
         }
 
-        // The reads whose WHERE keeps the rows of their arguments: FillCcy (the FX assets), FillCustomerTiers, FillSchemes (N: the active tranche schemes), FillTemplates (the
+        // The reads whose WHERE keeps the rows of their arguments: FillCcy (the FX assets), FillCustomerTiers, FillIssuerDetails
+        // (the willing issuers), FillSchemes (N: the active tranche schemes), FillTemplates (the
         // scheme alias's), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products, Get_Saved_Filters, Get_Folders (the entity's), GetProductRemark.
         [Theory]
         [InlineData("FillSchemes", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN,Strategy_Prefix", "1,ELN,ELN,Y,Tranche", "2,FCN,FCN,Y,Other", "Scheme_Name>ELN<", "FCN")]
         [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>ELN</strSchemeID><strRMWMode>X</strRMWMode>", "Template_Master", "Scheme_Alias,Template_ID:bigint,Template_Code,Template_Name", "ELN,1,T1,Std", "FCN,2,T2,Alt", "Template_Code>T1<", "T2")]
         [InlineData("FillCcy", "", "AssetDef", "ID:bigint,Code,TypeMarket,TypeAsset", "1,EUR,FX,FX", "2,AAPL,EQ,EQ", "Code>EUR<", "AAPL")]
         [InlineData("FillCustomerTiers", "", "Common_Data", "Data_Type,Data_Value", "Customer_Tier,Gold", "Market_Type,Equity", "Data_Value>Gold<", "Equity")]
+        [InlineData("FillIssuerDetails", "<strProd></strProd>", "Two_Way_Map", "Issuer_Willing_YN,Buyer_Willing_YN,Issuer_Name", "YES,YES,HSBC", "NO,YES,Old Bank", "Issuer_Name>HSBC<", "Old Bank")]
         [InlineData("ChkLike_Dislike_Products", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Type_VL,Note_Master_Id,Login_ID", "L,N1,U1", "DL,N2,U1", "Already Liked", "Not Liked")]
         [InlineData("GetSelfLikes", "<strnotemasterid>N1</strnotemasterid><strLoginId>U1</strLoginId>", "Product_Likes", "Note_Master_ID,Login_ID,Number_Of_Likes:bigint", "N1,U1,5", "N1,U2,7", "Number_Of_Likes>5<", "U2")]
         [InlineData("Get_Visit_Likes_Count", "<strnotemasterid>N1</strnotemasterid>", "Product_Likes", "Note_Master_Id,Total_Visits:bigint,Total_Likes:bigint", "N1,10,3", "N2,20,4", "Total_Visits>10<", ">20<")]
