@@ -34,13 +34,15 @@ namespace BackEnd.Tests
             Assert.Matches("Id>7<.*Template_Name>ELI Daily<", body);
         }
 
-        // A template's layout codes from their procedure, the id trimmed.
-        [Fact]
-        public void GetLayoutCodes_ReadsTheTemplatesCodes()
+        // A template's layout codes from their procedure, the id trimmed (GetLayoutCodes and Get_LayoutCodesForTemplate).
+        [Theory]
+        [InlineData("GetLayoutCodes", "<TemplateID> 7 </TemplateID>")]
+        [InlineData("Get_LayoutCodesForTemplate", "<TemplateId> 7 </TemplateId>")]
+        public void GetLayoutCodes_ReadsTheTemplatesCodes(string operation, string args)
         {
             _b.Rows("USP_GetLayoutCodes", "RFMD_Layout_Code", "GRID");
 
-            var (status, body) = Call("GetLayoutCodes", "<TemplateID> 7 </TemplateID>");
+            var (status, body) = Call(operation, args);
 
             Assert.True(status == 200, body);
             Assert.Contains("RFMD_Layout_Code>GRID<", body);
@@ -77,9 +79,12 @@ namespace BackEnd.Tests
 
         // The metadata reads whose WHERE keeps the template's (and layout's) rows: GetRFM, GetRSM, GetRAM, GetRADT, GetRCFM,
         // GetRCSM, GetRLSM (the id trimmed); getRFMD_Field (the type's fields), getDesignLabelId_Xleft (the RMW_Fields labels),
-        // GetRMWMetaDataColumns (the visible columns), getDesignLabelId_Yright and GET_TemplateData (templates with a visible field).
+        // GetRMWMetaDataColumns (the visible columns), getDesignLabelId_Yright, GET_TemplateData (templates with a visible field),
+        // getTargetFieldValuesSmartSearch (the table's columns) and Get_ActionsInfoFieldsCommonnData (the RMW_Actions counts).
         [Theory]
         [InlineData("getDesignLabelId_Yright", "", "Common_Data", "Data_Type,YrightVal", "RMW_Fields,03", "Other,08", "YrightVal>03<", ">08<")]
+        [InlineData("getTargetFieldValuesSmartSearch", "<inputToSearch>Cou</inputToSearch><tableName>Note_Master</tableName>", "COLUMNS", "Table_Name,TargetFieldValues", "Note_Master,Coupon", "Other,Tenor", "TargetFieldValues>Coupon<", "Tenor")]
+        [InlineData("Get_ActionsInfoFieldsCommonnData", "", "Common_Data", "data_type,ActionsLinkData:int,InfoFieldData:int", "RMW_Actions,3,2", "Other,9,8", "ActionsLinkData>3<", ">9<")]
         [InlineData("GET_TemplateData", "", "Template_Master", "RFMD_Field_Visible_YN,Template_Name,Id", "Y,Std,7", "N,Hidden,8", "Template_Name>Std<", "Hidden")]
         [InlineData("GetRFM", "<TemplateID> 7 </TemplateID>", "RMW_Filters_Metadata", "RFM_Template_ID,RFM_Filter_Name", "7,Coupon", "8,Tenor", "RFM_Filter_Name>Coupon<", "Tenor")]
         [InlineData("GetRSM", "<TemplateID> 7 </TemplateID>", "RMW_Sorting_Metadata", "RSM_Template_ID,RSM_Sorting_Name", "7,ByDate", "8,ByName", "RSM_Sorting_Name>ByDate<", "ByName")]
@@ -172,6 +177,18 @@ namespace BackEnd.Tests
 
             Assert.True(status == 200, body);
             Assert.Matches("Columns>6<.*Rows>4<", body);
+        }
+
+        /// <summary>A layout's rows and columns are saved by their procedure and read back; a layout with none reads as 1 x 1.</summary>
+        [Fact]
+        public void MetadataSequence_SavedByItsProcedureAndReadBack()
+        {
+            _b.Rows("RMW_Metadata_Sequence", "RMWMS_TemplateId:int,RMWMS_LayoutCode,Rows,Columns", "7,GRID,4,6", "8,GRID,2,3");
+
+            Assert.Contains(">true<", Call("Save_RMWMetadataSequence", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode><Rows>4</Rows><Columns>6</Columns>").Body);
+            Assert.Matches("Columns>6<.*Rows>4<", Call("GET_RMWMSequenceRowColumn", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode>").Body);
+            Assert.Matches("Columns>1<.*Rows>1<", Call("GET_RMWMSequenceRowColumn", "<TemplateId>7</TemplateId><LayoutCode>LIST</LayoutCode>").Body);
+            Assert.Contains("EXEC USP_Insert_Update_RMW_Metadata_Sequence @RMWMS_TemplateId=7 @RMWMS_LayoutCode=GRID @RMWMS_ROWS=4 @RMWMS_COLUMNS=6", _b.SqlOutput);
         }
     }
 }
