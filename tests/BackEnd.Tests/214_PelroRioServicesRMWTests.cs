@@ -250,5 +250,23 @@ namespace BackEnd.Tests
 
             Assert.Contains("Workbench_Filter_Fields_Map_for_filter with(rowlock) where ID = @id @id=4", _b.SqlOutput);
         }
+
+        // The rollover and timeline reads, a procedure's rows answered as a table or as its XML: GetDealRolloverFlag,
+        // GetNoteMasterDetails, GetWflNoteDealDetails (the ids trimmed) and GetTimeLineDateData.
+        [Theory]
+        [InlineData("GetDealRolloverFlag", "<strRolloverDealId> D1 </strRolloverDealId>", "USP_Get_DealRolloverFlag_RMW @RolloveredDealId=D1")]
+        [InlineData("GetNoteMasterDetails", "<strNoteMasterId> N1 </strNoteMasterId>", "USP_Get_NOteMasterDataForRollover_RMW @NoteMasterId=N1")]
+        [InlineData("GetWflNoteDealDetails", "<strNoteDealId> W1 </strNoteDealId>", "USP_Get_DealDetailsForRollover_RMW @WflNoteDealId=W1")]
+        [InlineData("GetTimeLineDateData", "<strNoteMasterId> N1 </strNoteMasterId>", "Get_TimeLineDates @Note_Master_ID=N1")]
+        public void RolloverAndTimelineReads_AnswerTheProceduresRows(string operation, string args, string sql)
+        {
+            _b.Rows(sql.Split(' ')[0], "Flag", "ROLLED42");
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains("ROLLED42", body);
+            Assert.Contains(sql, _b.SqlOutput);
+        }
     }
 }
