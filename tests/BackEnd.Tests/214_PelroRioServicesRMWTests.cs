@@ -126,12 +126,15 @@ namespace BackEnd.Tests
         // Get_Visit_Likes_Count, ChkLike_Dislike_Products (L: already liked), Get_Saved_Filters, Get_Folders (the login's private folders of the entity),
         // Get_CustomerDetails and GetCustomerAccountDetails (the id trimmed), GetProductRemark, GetRatingCodes (ALL: the
         // agency's every rank), Check_Notes_Present_For_Customer, GetPublicList, GetChartFields, FillTemplates (the scheme's) and
-        // FillIssuerDetails (the active issuers), GetActiveBooks (the dealer's of the entity), GetBusinessDate, Get_CustomerFacilityType and Get_CustomerAccountNo (the customer's SSIs of the
+        // FillIssuerDetails (the active issuers), GetActiveBooks (the dealer's of the entity), GetBusinessDate,
+        // ProductWatch_GetNMDetails (the note's price), Get_QueueStatus (the group's tranche queues), Get_CustomerFacilityType and Get_CustomerAccountNo (the customer's SSIs of the
         // facility, currency and rule) and GetAmountValidationFields (the note's minimums).
         [Theory]
         [InlineData("Get_CustomerFacilityType", "<I_strCustomerId>7</I_strCustomerId><I_FacilityDesc>Margin</I_FacilityDesc><I_Currency> HKD </I_Currency>", "ssidefinition", "CustomerId,Facility_Description,SICurrency,SIRule", "7,Margin,HKD,DVP", "7,Margin,USD,FOP", "SIRule>DVP<", "FOP")]
         [InlineData("Get_CustomerAccountNo", "<I_strCustomerId>7</I_strCustomerId><I_FacilityDesc>Margin</I_FacilityDesc><I_Currency>HKD</I_Currency><I_Rule>DVP</I_Rule>", "ssidefinition", "CustomerId,Facility_Description,SICurrency,SIRule,AccountNo", "7,Margin,HKD,DVP,ACC1", "7,Margin,HKD,FOP,ACC2", "AccountNo>ACC1<", "ACC2")]
         [InlineData("GetAmountValidationFields", "<NoteMasterID> N1 </NoteMasterID>", "Note_Master", "Note_Master_ID,MinimumSIPInstallment", "N1,100", "N2,200", "MinimumSIPInstallment>100<", ">200<")]
+        [InlineData("ProductWatch_GetNMDetails", "<NoteMasterId>N1</NoteMasterId>", "Note_Master", "Note_Master_Id,Product_Name,CurrentPrice", "N1,ELN,101.5", "N2,FCN,99", "CurrentPrice>101.5<", "FCN")]
+        [InlineData("Get_QueueStatus", "<UserGroup>G1</UserGroup><QueueName></QueueName>", "Workflow_Type_Master", "WTM_Code,QUG_Group_ID,QueueName", "Retail ELI Tranche Workflow,G1,Pending", "Retail ELI Tranche Workflow,G2,Done", "QueueName>Pending<", "Done")]
         [InlineData("GetActiveBooks", "<DealerId>D1</DealerId><Entity_Id>3</Entity_Id>", "DealerDetails", "Dealer_Entity_Id,DealerId,BookName,BookId", "3,D1,BK1,11", "3,D2,BK2,12", "BookName>BK1<", "BK2")]
         [InlineData("GetBusinessDate", "<EntityId> 3 </EntityId>", "pelrorio_trade_date", "FTD_Entity_ID,BusinessDate", "3,15-Dec-2026", "4,14-Dec-2026", "BusinessDate>15-Dec-2026<", "14-Dec")]
         [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>5</strSchemeID>", "Template_Master", "ST_Scheme_Code,Template_ID:bigint,Template_Code,Template_Name", "5,1,T1,Std", "6,2,T2,Alt", "Template_Code>T1<", "T2")]
@@ -267,6 +270,14 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Contains("ROLLED42", body);
             Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Insert_update_FilterTemplateMap_UpdatesTheMapOfTheId()
+        {
+            Assert.Contains(">true<", Call("Insert_update_FilterTemplateMap", "<template_name>Std</template_name><template_code>ELN</template_code><template_keywords>eln~note</template_keywords><insert_update> u </insert_update><WTM_ID>3</WTM_ID>").Body);
+
+            Assert.Contains("where WTM_ID = @WTM_ID @template_name=Std @template_code=ELN @template_keywords=eln~note @WTM_ID=3", _b.SqlOutput);
         }
     }
 }
