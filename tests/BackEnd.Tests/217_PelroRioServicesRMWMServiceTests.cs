@@ -190,5 +190,13 @@ namespace BackEnd.Tests
             Assert.Matches("Columns>1<.*Rows>1<", Call("GET_RMWMSequenceRowColumn", "<TemplateId>7</TemplateId><LayoutCode>LIST</LayoutCode>").Body);
             Assert.Contains("EXEC USP_Insert_Update_RMW_Metadata_Sequence @RMWMS_TemplateId=7 @RMWMS_LayoutCode=GRID @RMWMS_ROWS=4 @RMWMS_COLUMNS=6", _b.SqlOutput);
         }
+
+        [Fact]
+        public void SaveRADT_OfAnId_UpdatesItsDataType()
+        {
+            Assert.Contains(">true<", Call("SaveRADT", "<Id>5</Id><templateId>7</templateId><dataType>Chart</dataType><subDataType>Pie</subDataType><sourceData>Fn</sourceData><CSSStyle>c</CSSStyle><displayPriority>1</displayPriority>").Body);
+
+            Assert.Contains("WHERE RADT_Id = @RADT_Id @RADT_Id=5 @RADT_TemplateId=7 @RADT_DataType=Chart @RADT_SubDataType=Pie", _b.SqlOutput);
+        }
     }
 }
