@@ -34,13 +34,15 @@ namespace BackEnd.Tests
             Assert.Matches("Id>7<.*Template_Name>ELI Daily<", body);
         }
 
-        // A template's layout codes from their procedure, the id trimmed.
-        [Fact]
-        public void GetLayoutCodes_ReadsTheTemplatesCodes()
+        // A template's layout codes from their procedure, the id trimmed (GetLayoutCodes and Get_LayoutCodesForTemplate).
+        [Theory]
+        [InlineData("GetLayoutCodes", "<TemplateID> 7 </TemplateID>")]
+        [InlineData("Get_LayoutCodesForTemplate", "<TemplateId> 7 </TemplateId>")]
+        public void GetLayoutCodes_ReadsTheTemplatesCodes(string operation, string args)
         {
             _b.Rows("USP_GetLayoutCodes", "RFMD_Layout_Code", "GRID");
 
-            var (status, body) = Call("GetLayoutCodes", "<TemplateID> 7 </TemplateID>");
+            var (status, body) = Call(operation, args);
 
             Assert.True(status == 200, body);
             Assert.Contains("RFMD_Layout_Code>GRID<", body);
@@ -73,6 +75,128 @@ namespace BackEnd.Tests
 
             Assert.True(status == 200, body);
             Assert.Contains("GetTemplateCodeResult>ELI<", body);
+        }
+
+        // The metadata reads whose WHERE keeps the template's (and layout's) rows: GetRFM, GetRSM, GetRAM, GetRADT, GetRCFM,
+        // GetRCSM, GetRLSM (the id trimmed); getRFMD_Field (the type's fields), getDesignLabelId_Xleft (the RMW_Fields labels),
+        // GetRMWMetaDataColumns (the visible columns), getDesignLabelId_Yright, GET_TemplateData (templates with a visible field),
+        // getTargetFieldValuesSmartSearch (the table's columns) and Get_ActionsInfoFieldsCommonnData (the RMW_Actions counts).
+        [Theory]
+        [InlineData("getDesignLabelId_Yright", "", "Common_Data", "Data_Type,YrightVal", "RMW_Fields,03", "Other,08", "YrightVal>03<", ">08<")]
+        [InlineData("getTargetFieldValuesSmartSearch", "<inputToSearch>Cou</inputToSearch><tableName>Note_Master</tableName>", "COLUMNS", "Table_Name,TargetFieldValues", "Note_Master,Coupon", "Other,Tenor", "TargetFieldValues>Coupon<", "Tenor")]
+        [InlineData("Get_ActionsInfoFieldsCommonnData", "", "Common_Data", "data_type,ActionsLinkData:int,InfoFieldData:int", "RMW_Actions,3,2", "Other,9,8", "ActionsLinkData>3<", ">9<")]
+        [InlineData("GET_TemplateData", "", "Template_Master", "RFMD_Field_Visible_YN,Template_Name,Id", "Y,Std,7", "N,Hidden,8", "Template_Name>Std<", "Hidden")]
+        [InlineData("GetRFM", "<TemplateID> 7 </TemplateID>", "RMW_Filters_Metadata", "RFM_Template_ID,RFM_Filter_Name", "7,Coupon", "8,Tenor", "RFM_Filter_Name>Coupon<", "Tenor")]
+        [InlineData("GetRSM", "<TemplateID> 7 </TemplateID>", "RMW_Sorting_Metadata", "RSM_Template_ID,RSM_Sorting_Name", "7,ByDate", "8,ByName", "RSM_Sorting_Name>ByDate<", "ByName")]
+        [InlineData("GetRAM", "<TemplateID>7</TemplateID><LayoutCode>GRID</LayoutCode>", "RMW_Actions_Metadata", "RAM_TemplateID,RAM_Layout_Code,RAM_DisplayName", "7,GRID,Buy", "7,LIST,Sell", "RAM_DisplayName>Buy<", "Sell")]
+        [InlineData("GetRADT", "<TemplateID> 7 </TemplateID>", "RMW_Additional_Data_Types", "RADT_TemplateId,RADT_DataType", "7,Chart", "8,News", "RADT_DataType>Chart<", "News")]
+        [InlineData("GetRCFM", "<TemplateID> 7 </TemplateID>", "RMW_Common_Filters_Metadata", "RCFM_Template_ID,RCFM_Filter_Name", "7,Coupon", "8,Tenor", "RCFM_Filter_Name>Coupon<", "Tenor")]
+        [InlineData("GetRCSM", "<TemplateID> 7 </TemplateID>", "RMW_Common_Sorting_Metadata", "RCSM_Template_ID,RCSM_Sorting_Name", "7,ByDate", "8,ByName", "RCSM_Sorting_Name>ByDate<", "ByName")]
+        [InlineData("GetRLSM", "<TemplateID>7</TemplateID><LayoutCode>GRID</LayoutCode>", "RMW_LayoutStyle_Metadata", "RLSM_Template_ID,RLSM_Layout_Code,RLSM_Id", "7,GRID,S1", "7,LIST,S2", "RLSM_Id>S1<", "S2")]
+        [InlineData("getRFMD_Field", "<data_type>RMW_Filters</data_type>", "Common_Data", "Data_Type,misc1", "RMW_Filters,Coupon", "RMW_Sorting,ByDate", "misc1>Coupon<", "ByDate")]
+        [InlineData("getDesignLabelId_Xleft", "", "Common_Data", "Data_Type,XleftVal", "RMW_Fields,05", "Other,09", "XleftVal>05<", ">09<")]
+        [InlineData("GetRMWMetaDataColumns", "", "RMW_MetaDataColumns", "RMWM_Visibility,RMWM_ColumnHeader", "Y,Coupon", "N,Hidden", "RMWM_ColumnHeader>Coupon<", "Hidden")]
+        public void MetadataReads_KeepTheTemplatesRows(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
+        {
+            _b.Rows(table, header, kept, dropped);
+
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(expected, body);
+            Assert.DoesNotContain(notExpected, body);
+        }
+
+        // The procedure reads of a template's layout: Get_RMWMetadataFields (USP_GetFilteredRMWMetadataFields), GET_ActionsData
+        // (USP_GetPositionedRMWActionData) and GET_ActionsCommonData (USP_GetFilteredActionDataFromCommon).
+        [Theory]
+        [InlineData("Get_RMWMetadataFields", "USP_GetFilteredRMWMetadataFields @TemplateId=7 @Layoutcode=GRID", "FieldDisplayName")]
+        [InlineData("GET_ActionsData", "USP_GetPositionedRMWActionData @TemplateId=7 @LayoutCode=GRID", "DisplayName")]
+        [InlineData("GET_ActionsCommonData", "USP_GetFilteredActionDataFromCommon @TemplateId=7 @LayoutCode=GRID", "Misc1")]
+        public void LayoutProcedureReads_HandTheRowsOn(string operation, string sql, string member)
+        {
+            _b.Rows(sql.Split(' ')[0], member, "Coupon");
+
+            var (status, body) = Call(operation, "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains(member + ">Coupon<", body);
+            Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        // A template's export, by its trimmed name: GetExportData (fields), GetExportData_Filters, _Sortings and _Actions.
+        [Theory]
+        [InlineData("GetExportData", "RMW_Fields_Metadata", "RFMD_UserGroup")]
+        [InlineData("GetExportData_Filters", "RMW_Filters_Metadata", "RFM_Filter_Name")]
+        [InlineData("GetExportData_Sortings", "RMW_Sorting_Metadata", "RSM_Sorting_Name")]
+        [InlineData("GetExportData_Actions", "RMW_Actions_Metadata", "RAM_DisplayName")]
+        public void ExportReads_ReadTheNamedTemplatesRows(string operation, string table, string member)
+        {
+            _b.Rows(table, member, "Coupon");
+
+            var (status, body) = Call(operation, "<Template_Name> Std </Template_Name>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains(member + ">Coupon<", body);
+            Assert.Contains("WHERE Template_Name=@Template_Name) @Template_Name=Std", _b.SqlOutput);
+        }
+
+        /// <summary>A new sorting (-99) is refused where the template has its name, else inserted; a common sorting of an id is updated.</summary>
+        [Fact]
+        public void SaveRSM_AndSaveRCSM_InsertNewOrUpdateTheId()
+        {
+            _b.Rows("RMW_Sorting_Metadata", "RSM_ID:int,RSM_Sorting_Name,RSM_Template_Id", "1,ByDate,7");
+            string args = "</sortingName><visibleYN>Y</visibleYN><targetField>F</targetField><Id>-99</Id><displayName>D</displayName>";
+
+            Assert.Contains(">false<", Call("SaveRSM", "<templateId>7</templateId><sortingName>ByDate" + args).Body);
+            Assert.Contains(">true<", Call("SaveRSM", "<templateId>7</templateId><sortingName>ByName" + args).Body);
+            Assert.Contains(">true<", Call("SaveRCSM", "<templateId>7</templateId><sortingName>ByName</sortingName><visibleYN>N</visibleYN><targetField>F</targetField><Id>5</Id><displayName>D</displayName>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RSM_Template_ID=7 @RSM_Sorting_Name=ByName", sql);
+            Assert.Contains("WHERE RCSM_ID = @Id", sql);
+            Assert.Contains("@RCSM_Visible_YN=N @RCSM_Target_Field=F @Id=5", sql);
+        }
+
+        /// <summary>DeleteRecord deletes the field's row; CloneTemplate calls its procedure with both templates.</summary>
+        [Fact]
+        public void DeleteRecord_AndCloneTemplate_SendTheirIds()
+        {
+            Assert.Contains(">true<", Call("DeleteRecord", "<FieldId>12</FieldId>").Body);
+            Assert.Contains(">true<", Call("CloneTemplate", "<sourceTemplateId>7</sourceTemplateId><targetTemplateId>8</targetTemplateId>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where RFMD_Field_Id = @RFMD_Field_Id @RFMD_Field_Id=12", sql);
+            Assert.Matches("EXEC USP_CloneRMWTemplate @sourceTemplateId ?=7 @targetTemplateId ?=8", sql);
+        }
+
+        [Fact]
+        public void Get_RMWRowColumnDataForFields_ReadsItsProcedure()
+        {
+            _b.Rows("USP_GetRowColumnRMWFields", "Rows,Columns", "4,6");
+
+            var (status, body) = Call("Get_RMWRowColumnDataForFields", "");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("Columns>6<.*Rows>4<", body);
+        }
+
+        /// <summary>A layout's rows and columns are saved by their procedure and read back; a layout with none reads as 1 x 1.</summary>
+        [Fact]
+        public void MetadataSequence_SavedByItsProcedureAndReadBack()
+        {
+            _b.Rows("RMW_Metadata_Sequence", "RMWMS_TemplateId:int,RMWMS_LayoutCode,Rows,Columns", "7,GRID,4,6", "8,GRID,2,3");
+
+            Assert.Contains(">true<", Call("Save_RMWMetadataSequence", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode><Rows>4</Rows><Columns>6</Columns>").Body);
+            Assert.Matches("Columns>6<.*Rows>4<", Call("GET_RMWMSequenceRowColumn", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode>").Body);
+            Assert.Matches("Columns>1<.*Rows>1<", Call("GET_RMWMSequenceRowColumn", "<TemplateId>7</TemplateId><LayoutCode>LIST</LayoutCode>").Body);
+            Assert.Contains("EXEC USP_Insert_Update_RMW_Metadata_Sequence @RMWMS_TemplateId=7 @RMWMS_LayoutCode=GRID @RMWMS_ROWS=4 @RMWMS_COLUMNS=6", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SaveRADT_OfAnId_UpdatesItsDataType()
+        {
+            Assert.Contains(">true<", Call("SaveRADT", "<Id>5</Id><templateId>7</templateId><dataType>Chart</dataType><subDataType>Pie</subDataType><sourceData>Fn</sourceData><CSSStyle>c</CSSStyle><displayPriority>1</displayPriority>").Body);
+
+            Assert.Contains("WHERE RADT_Id = @RADT_Id @RADT_Id=5 @RADT_TemplateId=7 @RADT_DataType=Chart @RADT_SubDataType=Pie", _b.SqlOutput);
         }
     }
 }
