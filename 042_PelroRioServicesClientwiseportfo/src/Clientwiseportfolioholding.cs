@@ -14,13 +14,10 @@ using System.IO;
 
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.Data;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.DAL;
 
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Util;
-using PelroRio.NDLib.Core.EncryptionUtil;
 
 //PELRORIOPlatform - END
 namespace PelroRio.Services.Clientwiseportfolioholding
@@ -205,7 +202,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
            }
            catch (Exception ex)
            {
-               throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+               throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
            }
            finally
@@ -226,7 +223,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             catch (Exception ex)
             {
                
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -340,7 +337,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -359,7 +356,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -378,7 +375,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -414,7 +411,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -434,7 +431,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -453,7 +450,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -472,7 +469,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -492,7 +489,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -516,7 +513,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -541,7 +538,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -566,7 +563,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -587,7 +584,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -605,7 +602,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -623,7 +620,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -647,7 +644,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -675,7 +672,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -698,7 +695,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -719,7 +716,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -743,7 +740,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -765,7 +762,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -787,7 +784,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -843,7 +840,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {
@@ -1084,11 +1081,11 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 {
                     // The exception object is created only for its logging side effect and is
                     // never thrown.
-                    new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE, "calculateCRR", LoginID);
+                    new PelroRioServiceException(ex, LogDestination.DISKFILE, "calculateCRR", LoginID);
                 }
                 else
                 {
-                    new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE, "calculateCRR");
+                    new PelroRioServiceException(ex, LogDestination.DISKFILE, "calculateCRR");
                 }
                 //datalog - END
             }
@@ -1260,7 +1257,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
 
             }
             finally
@@ -1277,7 +1274,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             }
             catch (Exception ex)
             {
-                throw new PelroRioServiceException(ex, LogDestination.LOG_INTERNAL_TO_FILE);
+                throw new PelroRioServiceException(ex, LogDestination.DISKFILE);
             }
             finally
             {

@@ -1,14 +1,6 @@
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Core;
-using PelroRio.NDLib.Core.Com.Core_Numeric;
-using PelroRio.NDLib.Core.Com.Def_CommonExtended;
-using PelroRio.NDLib.Core.Com.DTO;
-using PelroRio.NDLib.Core.Com.DTO.Common;
 using PelroRio.NDLib.Core.ExtendedMethods;
-using PelroRio.NDLib.Core.Modules;
 using PelroRio.SVCLib.Core.DB;
-using PelroRio.SVCLib.Core.Ser;
-using PelroRio.SVCLib.Core.Utl;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -52,7 +44,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             try
             {
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt_holding_UT = new DataTable("Holdings_UT");
 
 
@@ -89,7 +81,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             try
             {
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 DataTable dt_holding_UT = new DataTable("Holdings_UT");
 
 
@@ -122,7 +114,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 // reach its finally block, so in practice a new accessor is taken here every time.
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("select dbo.Get_IframeYesNo()");
                 return I_dbConn.ExecuteStringScalar(strSQL.ToString(),"");
@@ -143,7 +135,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_BusinessDateDetails = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] prams = new IDbDataParameter[1];
 
@@ -168,7 +160,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_BusinessDateDetails = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 return dt_BusinessDateDetails = I_dbConn.GetDataTableFromStProc("Get_SODBatchDetails");
             }
@@ -194,7 +186,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 strSQL.AppendLine("select dbo.Get_SODProcessingPWD()");
                 return I_dbConn.ExecuteStringScalar(strSQL.ToString(), "");
@@ -218,7 +210,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_RPDetails = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // Eleven slots, one per argument of the method; parameter names must match those
                 // declared by the procedure exactly.
@@ -258,7 +250,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             try
             {
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
 
                 return dt_RepoDetails = I_dbConn.GetDataTableFromStProc("Get_RepoTempDetails"); ;
@@ -283,7 +275,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 strSQL = new StringBuilder();
                 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[2];
                 prams[0] = new SqlParameter("@CustomerID", CustId);
                 prams[1] = new SqlParameter("@Currency", Ccy);
@@ -312,7 +304,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT * FROM [dbo].[Repo_defaultvalue] () ");
 
                 return I_dbConn.GetDataTable(strSQL.ToString());
@@ -338,7 +330,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] prams = new IDbDataParameter[1];
@@ -366,7 +358,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] prams = new IDbDataParameter[4];
@@ -393,7 +385,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] prams = new IDbDataParameter[1];
@@ -417,7 +409,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 IDbDataParameter[] prams = new IDbDataParameter[1];
@@ -441,7 +433,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[2];
 
                 prams[0] = new SqlParameter("@FromDate", fromDate);
@@ -467,7 +459,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[2];
 
                 prams[0] = new SqlParameter("@Note_master_ID", NoteMasterID);
@@ -492,7 +484,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[4];
                 
                 prams[0] = new SqlParameter("@Note_master_ID", NoteMasterID);
@@ -521,7 +513,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[3];
 
                 prams[0] = new SqlParameter("@notedealid", NoteDealID);
@@ -556,7 +548,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL.AppendLine("SELECT * FROM [dbo].[GetFundHouse_AllocBlotter] () ");
                 return I_dbConn.GetDataTable(strSQL.ToString());
             }
@@ -580,7 +572,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[3];
 
                 prams[0] = new SqlParameter("@strNoteMasterID", notemasterID);
@@ -609,7 +601,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[3];
 
                 prams[0] = new SqlParameter("@Note_master_ID", NoteMasterID);
@@ -636,7 +628,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[3];
                 prams[0] = new SqlParameter("@NoteMasterId", notemasterID);
                 prams[1] = new SqlParameter("@strEntityID", entityID);
@@ -662,7 +654,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 strSQL = new StringBuilder();
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[3];
                 prams[0] = new SqlParameter("@notemasterid", notemasterID);
                 prams[1] = new SqlParameter("@LoginId", loginid);
@@ -689,7 +681,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The deal array becomes a table-valued parameter, so the DTO's properties have to
                 // line up with the columns of the database table type.
@@ -732,7 +724,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt_Fund = objdealdetails.ToDataTable<DC_DealconfirmationDetails>();
 
@@ -773,7 +765,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt_Fund = objdealdetails.ToDataTable<DC_DealconfirmationDetails>();
 
@@ -813,7 +805,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt_Fund = objdealdetails.ToDataTable<DC_DealconfirmationDetails>();
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@UDT_FundAllocDeals", dt_Fund));
@@ -850,7 +842,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 dt_Fund = objdealdetails.ToDataTable<DC_DealconfirmationDetails>();
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@UDT_FundAllocDeals", dt_Fund));
@@ -880,7 +872,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt_Fund = objdealdetails.ToDataTable<DC_DealCreationDetails>();
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
@@ -914,7 +906,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@NoteDealID", note_deal_id));
 
@@ -954,7 +946,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Fund = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 dt_Fund = objdealdetails.ToDataTable<DC_DealconfirmationDetails>();
 
@@ -995,7 +987,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_PrivateproductList = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@ListName", I_strListName));
@@ -1024,7 +1016,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Swift = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@BrokerID", BrokerId));
@@ -1050,7 +1042,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@udt_SwiftSSITagmapping", dto.ToDataTable<DC_SaveSwiftSSITagMapping>()));
                 xparam.Add(new SqlParameter("@Mode", Mode.ToString()));
@@ -1078,7 +1070,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@BrokerId", BrokerId.ToString()));
                 xparam.Add(new SqlParameter("@TagValue", StrTagValue.ToString()));
@@ -1108,7 +1100,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             DataTable dt_Exist = new DataTable();
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
                 xparam.Add(new SqlParameter("@BrokerId", BrokerId.ToString()));
                 xparam.Add(new SqlParameter("@TagValue", StrTagValue.ToString()));
@@ -1149,7 +1141,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
@@ -1177,7 +1169,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                  strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                
@@ -1209,7 +1201,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 // runs.
                 string doc = System.Text.Encoding.UTF8.GetString(byteData);
 
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] prams = new IDbDataParameter[4];
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
@@ -1245,7 +1237,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             try
             {
                 //initialize db connection
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 //initialize parameters
                 List<IDbDataParameter> objArProm = new List<IDbDataParameter>
@@ -1255,7 +1247,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 };
 
                 //set command connection
-                objCMD.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO).FINIQDBConnection();
+                objCMD.Connection = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName).FINIQDBConnection();
                 objCMD.CommandText = "GET_DetailsForCashRecon";
                 objCMD.CommandType = CommandType.StoredProcedure;
 
@@ -1299,7 +1291,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -1332,7 +1324,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -1363,7 +1355,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 prams[0] = new SqlParameter("@ReconDate", ReconDate);
                 prams[1] = new SqlParameter("@ReconBatch", ReconBatch);
@@ -1397,7 +1389,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 prams[0] = new SqlParameter("@LoginUser", LoginUser);
                 prams[1] = new SqlParameter("@template_code", Template);
@@ -1431,7 +1423,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 prams[0] = new SqlParameter("@LoginUser", LoginUser);
                 prams[1] = new SqlParameter("@template_code", Template);
@@ -1461,7 +1453,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 prams[0] = new SqlParameter("@LoginUser", LoginUser);
                 return I_dbConn.GetDataTableFromStProc("GetDocumentEvent", prams);
@@ -1490,7 +1482,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
@@ -1520,7 +1512,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 prams[0] = new SqlParameter("@riskprofile", riskprofile);
                 prams[1] = new SqlParameter("@Invobj", invobjective);
@@ -1548,7 +1540,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
@@ -1572,7 +1564,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[2];
                 prams[0] = new SqlParameter("@RefNo", NoteDealID);
                 prams[1] = new SqlParameter("@Remark", Remark);
@@ -1610,7 +1602,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 prams[0] = new SqlParameter("@Record_Date", globalserverdate);
                 prams[1] = new SqlParameter("@LoginID", LoginUser);
@@ -1646,7 +1638,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 prams[0] = new SqlParameter("@EntityID", EntityID);
@@ -1677,7 +1669,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 prams[0] = new SqlParameter("@EntityID", EntityID);
@@ -1717,7 +1709,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 prams[0] = new SqlParameter("@TypeAsset", TypeAsset);
@@ -1744,7 +1736,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Redemption);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 prams[0] = new SqlParameter("@LoginID", LoginID);
@@ -1775,7 +1767,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.Redemption);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -1806,7 +1798,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 
@@ -1838,7 +1830,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 }
 
@@ -1871,7 +1863,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
             {
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 
                 }
                 
@@ -1906,7 +1898,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 strSQL = new StringBuilder();
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
                 List<IDbDataParameter> xparam = new List<IDbDataParameter>();
@@ -1930,7 +1922,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
         {
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] prams = new IDbDataParameter[2];
                 prams[0] = new SqlParameter("@RefNo", NoteDealID);
                 prams[1] = new SqlParameter("@Remark", Remark);
@@ -1971,7 +1963,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 
                 if (I_dbConn == null)
                 {
-                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                    I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
 

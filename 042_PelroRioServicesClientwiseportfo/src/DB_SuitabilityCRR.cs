@@ -29,7 +29,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 // Set first so the out parameter has a value on every path that returns.
                 CRRResult = String.Empty;
 
-                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.SVCLIB);
+                oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 IDbDataParameter[] dbPara = new IDbDataParameter[1];
                 dbPara[0] = oDBAccess.GetINParameter("@NoteMasterId", NMID, DbType.String);

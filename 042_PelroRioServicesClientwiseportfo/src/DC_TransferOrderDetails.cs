@@ -3,11 +3,7 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Ex;
-using PelroRio.NDLib.Core.Com.XMLParsing;
 
-using PelroRio.SVCLib.Core.Com.V47;
-using PelroRio.UCP.Service.V47;
 
 namespace PelroRio.Services.Clientwiseportfolioholding
 {

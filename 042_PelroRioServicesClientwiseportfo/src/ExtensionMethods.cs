@@ -10,11 +10,7 @@ using System.Runtime.Serialization.Json;
 using System.Data;
 
 using PelroRio.NDLib.Core.Com;
-using PelroRio.NDLib.Core.Com.Ex;
-using PelroRio.NDLib.Core.Com.Ex.SQL;
-using PelroRio.NDLib.Core.Com.XMLParsing;
 
-using PelroRio.SVCLib.Core.Com.V47;
 
 namespace PelroRio.Services.Clientwiseportfolioholding
 {

@@ -30,6 +30,12 @@ namespace PelroRio.SVCLib.Core.Com
             Log(ex.ToString(), Destination);
         }
 
+        /// <summary>The failure logged under the method that met it, and the login that called it where given.</summary>
+        public PelroRioServiceException(Exception ex, LogDestination Destination, string MethodName, string LoginID = null) : base(new FaultReason(ex.GetBaseException().Message))
+        {
+            Log(MethodName + (string.IsNullOrEmpty(LoginID) ? "" : " (" + LoginID + ")") + Environment.NewLine + ex, Destination);
+        }
+
         private static void Log(string Text, LogDestination Destination)
         {
             try
