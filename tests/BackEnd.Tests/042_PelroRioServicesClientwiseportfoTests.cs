@@ -1,0 +1,102 @@
+using System.Linq;
+using System.Net;
+using System.Xml.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>042_PelroRioServicesClientwiseportfo: the client-wise portfolio holding service (REST), as the host hosts it.</summary>
+    [Collection("BackEnd")]
+    [ClearRowsAfterTest]
+    public class ClientwiseportfoTests
+    {
+        private const string Part = "042_PelroRioServicesClientwiseportfo";
+        private readonly BackEndFixture _b;
+
+        public ClientwiseportfoTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        // The operations have no web attribute but calculateCRR's: a POST of the wrapped (or one bare) JSON argument, answered in XML.
+        private XDocument Post(string operation, string json)
+        {
+            var (status, body) = _b.PostJson(_b.Address(Part, "ClientWiseportfolioHolding") + "/" + operation, json);
+            Assert.True(status == HttpStatusCode.OK, operation + ": " + body);
+            return XDocument.Parse(body);
+        }
+
+        private static string Value(XDocument doc, string member)
+        {
+            return doc.Descendants().First(e => e.Name.LocalName == member).Value;
+        }
+
+        // The reads that pass their arguments to one procedure and answer its rows: GetGraphDataForPortfolioAll,
+        // GetGraphDataForPortfolioSPV, GetBusinessDateDetails, Get_FundIPODetails,
+        // Get_FundIPOSubscriptionDetails, Get_FundIPOOrderDetails, GetFundAllocClientQty, GetPrivateListProduct,
+        // GetSwiftSSITagMapping, GetReconTotalBatches, Get_OpeningBalCcy, GetMandatoryDocument,
+        // GetUploadedDocuments, GetDocumentEvent, GetCDRedempProdDetails, GetCDDealDetails, GetTemplateList,
+        // GetFundExpiryOrders, GetSecuritiesList, DB_GetRMDetails, FillOrderDetails, GetTBillDealDetails; and GetPortfolios, by its SELECT of Get_CustomerPortfolioDesc.
+        [Theory]
+        [InlineData("GetGraphDataForPortfolioAll", "\"C1\"", "CustomerHolding_Portfolio_client", "CEHDF_Facility_Code", "@CustomerID=C1")]
+        [InlineData("GetGraphDataForPortfolioSPV", "{\"CustID\":\"C1\",\"Portfolio\":\"P9\"}", "CustomerHolding_Portfolio_SPV", "CEHD_Stock_Code", "P9")]
+        [InlineData("GetBusinessDateDetails", "\"3\"", "Get_BusinessDateDetails", "FTD_transaction_Date", "3")]
+        [InlineData("Get_FundIPODetails", "{\"fromDate\":\"01-Jan-2026\",\"ToDate\":\"31-Jan-2026\"}", "USP_IPOFundDetails", "Product_Name", "31-Jan-2026")]
+        [InlineData("Get_FundIPOSubscriptionDetails", "{\"NotemasterID\":\"77\",\"TranType\":\"SUB\",\"entityID\":\"3\"}", "USP_FundIPOSubscriptionDetails", "Note_Deal_Id", "SUB")]
+        [InlineData("Get_FundIPOOrderDetails", "{\"NoteMasterID\":\"77\",\"EntityID\":\"3\",\"Mode\":\"M1\",\"TranType\":\"SUB\"}", "USP_GetFundIPOOrderDetails", "CIF", "M1")]
+        [InlineData("GetFundAllocClientQty", "{\"NotemasterID\":\"77\",\"EntityID\":\"3\",\"TranType\":\"RED\"}", "GetFundAllocClientQty", "Qty", "RED")]
+        [InlineData("GetPrivateListProduct", "{\"I_strListName\":\"L1\",\"I_strLoginId\":\"u1\"}", "GetPrivateListProductdetails", "Product_Name", "L1")]
+        [InlineData("GetSwiftSSITagMapping", "\"B7\"", "USP_GetSwiftSSITagMapping", "Tag", "B7")]
+        [InlineData("GetReconTotalBatches", "{\"ReconDate\":\"2026-01-05\",\"custodian\":\"CU\",\"mode\":\"H\"}", "USP_GetReconTotalBatches", "BatchNo", "CU")]
+        [InlineData("Get_OpeningBalCcy", "{\"ReconDate\":\"2026-01-05\",\"ReconBatch\":\"B2\"}", "Get_OpeningBalCcy", "OpeningBalanceCCy", "B2")]
+        [InlineData("GetMandatoryDocument", "{\"LoginUser\":\"u1\",\"Template\":\"T1\",\"segment\":\"S\",\"OrderPlacementMode\":\"O\",\"TransactionType\":\"B\",\"ProductRef\":12,\"MiscConditions\":\"\"}", "GetMandatoryDocument", "TemplateCode", "T1")]
+        [InlineData("GetUploadedDocuments", "{\"LoginUser\":\"u1\",\"Template\":\"T1\",\"NotemasterID\":\"77\"}", "GetUploadedDocuments", "TemplateCode", "77")]
+        [InlineData("GetDocumentEvent", "\"u1\"", "GetDocumentEvent", "EventCode", "u1")]
+        [InlineData("GetCDRedempProdDetails", "{\"strNoteMasterId\":\"77\",\"strMINo\":\"M5\"}", "USP_GetCDProdDetails", "ProductCode", "M5")]
+        [InlineData("GetCDDealDetails", "\"D4\"", "USP_GetCDDealDetails", "ProductCode", "D4")]
+        [InlineData("GetTemplateList", "{\"riskprofile\":\"R2\",\"invobjective\":\"I3\"}", "USP_GetTemplatesList_proposalGen", "Scheme_Name", "I3")]
+        [InlineData("GetFundExpiryOrders", "{\"EntityID\":\"3\",\"TemplateCode\":\"FT\"}", "USP_FundsExpiryOrdersDetails", "BS_Direction", "FT")]
+        [InlineData("GetSecuritiesList", "\"EQ\"", "USPGetTransfeerProductList", "Param1", "EQ")]
+        [InlineData("DB_GetRMDetails", "{\"LoginID\":\"u1\",\"userprofileCond\":\"C\",\"mode\":\"V\"}", "USP_RMUploadData", "Name", "u1")]
+        [InlineData("FillOrderDetails", "{\"notemasterID\":\"77\",\"templateCode\":\"TT\"}", "USP_TransferOrderDetails", "SecurityName", "TT")]
+        [InlineData("GetTBillDealDetails", "\"D8\"", "USP_GetTBillDealDetails", "Product_Name", "D8")]
+        [InlineData("GetPortfolios", "{\"CustId\":\"C1\",\"Ccy\":\"USD\"}", "Get_CustomerPortfolioDesc", "PortfolioName", "USD")]
+        public void ProcedureReads_AnswerTheProceduresRows(string operation, string json, string procedure, string member, string sent)
+        {
+            _b.Rows(procedure, member, "v1", "v2");
+
+            XDocument doc = Post(operation, json);
+
+            Assert.Equal(new[] { "v1", "v2" }, doc.Descendants().Where(e => e.Name.LocalName == member).Select(e => e.Value));
+            string exec = _b.SqlOutput.Replace("\r", "").Split('\n').First(l => l.Contains(procedure));
+            Assert.Contains(sent, exec);
+        }
+        // The writes that run one procedure with their arguments and answer true once it has run: UpdatefundManualAllocation,
+        // DeleteSwiftSSITagmapping, CancelOrderCD, CancelOrderTBill, InsertCustomerHodling (the entity name sent empty),
+        // ExpiredFundOrder, CancelTransferTrade, DeleteDoc_UploadDoc.
+        [Theory]
+        [InlineData("UpdatefundManualAllocation", "{\"NoteDealID\":\"N1\",\"AllocatedAmt\":\"500\",\"CounterPartyNotedealID\":\"N2\"}", "EXEC USP_UpdateFundManualAllocation @notedealid=N1 @nominalAmt=500 @CounterPartyNotedealID=N2")]
+        [InlineData("DeleteSwiftSSITagmapping", "{\"BrokerId\":\"B7\",\"StrTagValue\":\"57A\"}", "EXEC USP_DeleteSwiftSSITagmapping @BrokerId=B7 @TagValue=57A")]
+        [InlineData("CancelOrderCD", "{\"NoteDealID\":\"N1\",\"Remark\":\"r\"}", "EXEC USP_CancelOrder_CD @RefNo=N1 @Remark=r")]
+        [InlineData("CancelOrderTBill", "{\"NoteDealID\":\"N3\",\"Remark\":\"r\"}", "EXEC USP_CancelOrder_TBills @RefNo=N3 @Remark=r")]
+        [InlineData("InsertCustomerHodling", "{\"UserId\":\"u1\",\"EntityName\":\"E\",\"GlobalServerDate\":\"2026-01-05\"}", "EXEC USP_Insert_Customer_Holding_Snapshot @Record_Date=2026-01-05 @LoginID=u1")]
+        [InlineData("ExpiredFundOrder", "{\"EntityID\":\"3\",\"LoginUser\":\"u1\",\"TemplateCode\":\"FT\",\"NoteDealID\":\"N4\"}", "EXEC USP_FundsExpiredOrders @EntityID=3 @login_ID=u1 @TemplateCode=FT @dealID=N4")]
+        [InlineData("CancelTransferTrade", "{\"TradeId\":\"T1\",\"Remark\":\"r\",\"LoginID\":\"u1\"}", "EXEC USPCancelTransfertrade @TradeId=T1 @Remark=r @LoginID=u1")]
+        [InlineData("DeleteDoc_UploadDoc", "{\"NoterefID\":\"77\",\"eventcode\":\"EV\",\"DGI_ID\":\"9\"}", "EXEC USP_DeleteDocument @NoteRefID=77 @Event=EV @DGI_ID=9")]
+        public void ProcedureWrites_RunTheProcedureAndAnswerTrue(string operation, string json, string exec)
+        {
+            Assert.Equal("true", Post(operation, json).Root.Value);
+            Assert.Contains(exec, _b.SqlOutput);
+        }
+
+        // CHKDuplicateSwiftSSITagmapping: a duplicate is a row that the check procedure answers.
+        [Fact]
+        public void CHKDuplicateSwiftSSITagmapping_IsTrueOnlyWhenTheCheckAnswersARow()
+        {
+            const string json = "{\"BrokerId\":\"B7\",\"StrTagValue\":\"57A\"}";
+            Assert.Equal("false", Post("CHKDuplicateSwiftSSITagmapping", json).Root.Value);
+            _b.Rows("USP_CHKDuplicateSwiftSSITagmapping", "BrokerId", "B7");
+            Assert.Equal("true", Post("CHKDuplicateSwiftSSITagmapping", json).Root.Value);
+        }
+    }
+}
