@@ -36,7 +36,7 @@ namespace BackEnd.Tests
         // Get_FundIPOSubscriptionDetails, Get_FundIPOOrderDetails, GetFundAllocClientQty, GetPrivateListProduct,
         // GetSwiftSSITagMapping, GetReconTotalBatches, Get_OpeningBalCcy, GetMandatoryDocument,
         // GetUploadedDocuments, GetDocumentEvent, GetCDRedempProdDetails, GetCDDealDetails, GetTemplateList,
-        // GetFundExpiryOrders, GetSecuritiesList, DB_GetRMDetails, FillOrderDetails, GetTBillDealDetails; and GetPortfolios, by its SELECT of Get_CustomerPortfolioDesc.
+        // GetFundExpiryOrders, GetSecuritiesList, DB_GetRMDetails, FillOrderDetails, GetTBillDealDetails; and by their SELECTs GetFundAllocSubscriptionUnits, Get_FundAllocsub_CP_details and GetPortfolios.
         [Theory]
         [InlineData("GetGraphDataForPortfolioAll", "\"C1\"", "CustomerHolding_Portfolio_client", "CEHDF_Facility_Code", "@CustomerID=C1")]
         [InlineData("GetGraphDataForPortfolioSPV", "{\"CustID\":\"C1\",\"Portfolio\":\"P9\"}", "CustomerHolding_Portfolio_SPV", "CEHD_Stock_Code", "P9")]
@@ -60,6 +60,8 @@ namespace BackEnd.Tests
         [InlineData("DB_GetRMDetails", "{\"LoginID\":\"u1\",\"userprofileCond\":\"C\",\"mode\":\"V\"}", "USP_RMUploadData", "Name", "u1")]
         [InlineData("FillOrderDetails", "{\"notemasterID\":\"77\",\"templateCode\":\"TT\"}", "USP_TransferOrderDetails", "SecurityName", "TT")]
         [InlineData("GetTBillDealDetails", "\"D8\"", "USP_GetTBillDealDetails", "Product_Name", "D8")]
+        [InlineData("GetFundAllocSubscriptionUnits", "{\"NotemasterID\":\"77\",\"EntityID\":\"3\",\"TranType\":\"SUB\"}", "GetFundAllocSubscriptionUnits", "TotalsubscriptionUnit", "SUB")]
+        [InlineData("Get_FundAllocsub_CP_details", "{\"NotemasterID\":\"78\",\"EntityID\":\"3\",\"TranType\":\"SUB\"}", "Get_FundAllocsub_CP_details", "Reoffer_Price", "78")]
         [InlineData("GetPortfolios", "{\"CustId\":\"C1\",\"Ccy\":\"USD\"}", "Get_CustomerPortfolioDesc", "PortfolioName", "USD")]
         public void ProcedureReads_AnswerTheProceduresRows(string operation, string json, string procedure, string member, string sent)
         {
@@ -73,7 +75,7 @@ namespace BackEnd.Tests
         }
         // The writes that run one procedure with their arguments and answer true once it has run: UpdatefundManualAllocation,
         // DeleteSwiftSSITagmapping, CancelOrderCD, CancelOrderTBill, InsertCustomerHodling (the entity name sent empty),
-        // ExpiredFundOrder, CancelTransferTrade, DeleteDoc_UploadDoc.
+        // ExpiredFundOrder, CancelTransferTrade, DeleteDoc_UploadDoc, Get_FIFO_Allocation_Funds.
         [Theory]
         [InlineData("UpdatefundManualAllocation", "{\"NoteDealID\":\"N1\",\"AllocatedAmt\":\"500\",\"CounterPartyNotedealID\":\"N2\"}", "EXEC USP_UpdateFundManualAllocation @notedealid=N1 @nominalAmt=500 @CounterPartyNotedealID=N2")]
         [InlineData("DeleteSwiftSSITagmapping", "{\"BrokerId\":\"B7\",\"StrTagValue\":\"57A\"}", "EXEC USP_DeleteSwiftSSITagmapping @BrokerId=B7 @TagValue=57A")]
@@ -83,6 +85,7 @@ namespace BackEnd.Tests
         [InlineData("ExpiredFundOrder", "{\"EntityID\":\"3\",\"LoginUser\":\"u1\",\"TemplateCode\":\"FT\",\"NoteDealID\":\"N4\"}", "EXEC USP_FundsExpiredOrders @EntityID=3 @login_ID=u1 @TemplateCode=FT @dealID=N4")]
         [InlineData("CancelTransferTrade", "{\"TradeId\":\"T1\",\"Remark\":\"r\",\"LoginID\":\"u1\"}", "EXEC USPCancelTransfertrade @TradeId=T1 @Remark=r @LoginID=u1")]
         [InlineData("DeleteDoc_UploadDoc", "{\"NoterefID\":\"77\",\"eventcode\":\"EV\",\"DGI_ID\":\"9\"}", "EXEC USP_DeleteDocument @NoteRefID=77 @Event=EV @DGI_ID=9")]
+        [InlineData("Get_FIFO_Allocation_Funds", "{\"notemasterID\":\"77\",\"loginid\":\"u1\",\"counterpartynoteDealID\":\"N2\"}", "usp_FIFO_Allocation_Funds] @notemasterid=77 @LoginId=u1 @counterpartydealid=N2")]
         public void ProcedureWrites_RunTheProcedureAndAnswerTrue(string operation, string json, string exec)
         {
             Assert.Equal("true", Post(operation, json).Root.Value);
@@ -97,6 +100,19 @@ namespace BackEnd.Tests
             Assert.Equal("false", Post("CHKDuplicateSwiftSSITagmapping", json).Root.Value);
             _b.Rows("USP_CHKDuplicateSwiftSSITagmapping", "BrokerId", "B7");
             Assert.Equal("true", Post("CHKDuplicateSwiftSSITagmapping", json).Root.Value);
+        }
+
+        // ValidationPendingRO_ID_row: the deal is valid only when the check's first row says 1 in its output column.
+        [Fact]
+        public void ValidationPendingRO_ID_row_IsTrueOnlyForOutput1()
+        {
+            const string json = "{\"note_deal_id\":\"N5\",\"LoginID\":\"u1\",\"notemasterID\":\"77\",\"counterpartynoteDealID\":\"N2\"}";
+            Assert.Equal("false", Post("ValidationPendingRO_ID_row", json).Root.Value);
+            _b.Rows("USPValidationPendingRO_ID", "output", "0");
+            Assert.Equal("false", Post("ValidationPendingRO_ID_row", json).Root.Value);
+            _b.Rows("USPValidationPendingRO_ID", "output", "1");
+            Assert.Equal("true", Post("ValidationPendingRO_ID_row", json).Root.Value);
+            Assert.Contains("EXEC USPValidationPendingRO_ID @NoteDealID=N5", _b.SqlOutput);
         }
     }
 }
