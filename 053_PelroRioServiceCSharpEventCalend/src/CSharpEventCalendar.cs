@@ -5,7 +5,7 @@ using System.ServiceModel;
 using System.Xml.Serialization;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System.Data;
-using PelroRio.Service.CSharpEventCalendar.DataContract;
+using PelroRio.Services.EventCalendar.DataContract;
 
 namespace PelroRio.Service.CSharpEventCalendar
 {
@@ -16,7 +16,7 @@ namespace PelroRio.Service.CSharpEventCalendar
     public class CSharpEventCalendar : ICSharpEventCalendar
     {
         NDLib.Core.Com.Logger oLogger;
-        DB_Provider.DB_CSharpEventCalendar ODB;
+        PelroRio.Services.EventCalendar.DB_Provider.DB_EventCalendar ODB;
 
         /// <summary>
         /// The constructor sets up logging and the provider, so every operation can use ODB without
@@ -62,7 +62,7 @@ namespace PelroRio.Service.CSharpEventCalendar
                 {
                     // Every operation goes through this one provider, so all of them share the
                     // same logger.
-                    ODB = new DB_Provider.DB_CSharpEventCalendar(this.oLogger);
+                    ODB = new PelroRio.Services.EventCalendar.DB_Provider.DB_EventCalendar(this.oLogger);
                 }
             }
         }
@@ -625,6 +625,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         }
 
         //method to get facility description
+#if GETFACDESC // DB_GetFacDesc and DCFacDesc stand in no part
         public DCFacDesc[] GetFacDesc(string sCustomerId)
         {
             try
@@ -636,6 +637,7 @@ namespace PelroRio.Service.CSharpEventCalendar
                 throw new FaultException(oEx.GetBaseException().Message);
             }
         }
+#endif
 
 
     }

@@ -4,7 +4,7 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
 using System.ComponentModel.DataAnnotations;
-using PelroRio.Service.CSharpEventCalendar.DataContract;
+using PelroRio.Services.EventCalendar.DataContract;
 
 #endregion
 
@@ -36,7 +36,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         /// leave out arrives as null or as false.
         /// </summary>
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         FillProductContracts[] GetProductName(string strSchemeName, bool flag);
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         DealDetailsGridContracts[] FillDealDetailsGrid(ParameterForDealDetailsGridContracts oParameterForDealDetailsGridContracts);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         DealDetailsGridContracts[] FillDealDetailsGridFilter(string strProductID, string strEventName);
 
         /// <summary>
@@ -100,11 +100,11 @@ namespace PelroRio.Service.CSharpEventCalendar
         RMComboContracts[] FillRMCombo(string strEntityID);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         DGPNameContracts[] GetDGPName(string strEntityID, string strMode);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         EventNameForToolStripContracts[] GetEventNameForToolStrip(string strEntityID, string strMode);
 
         [OperationContract]
@@ -112,13 +112,13 @@ namespace PelroRio.Service.CSharpEventCalendar
         ProductDetailsInfoContracts[] GetProductDetailsInfo(string strProductID);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         ProductColumnNameContracts[] GetProductColumnName(string strTemplateID, string strTemplateCode);
 
         
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         FillEventComboCOntracts[] FillEventComboForReport(string  strSchemeName,string strEntityID);
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         /// both.
         /// </summary>
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         GetEventTrancheDataForReportContracts[] GetEventTrancheDataForReport(ParameterForReportDataContracts oParameterForReportDataContracts, string[] oEventList);
 
         /// <summary>
@@ -135,19 +135,19 @@ namespace PelroRio.Service.CSharpEventCalendar
         /// name, so the order of the JSON members does not matter, but the names do.
         /// </summary>
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         ReadAllProductAllEventContracts[] ReadAllProductAllEvent(ParameterForReadAllProductAllEventContracts oParameterForReadAllProductAllEventContracts, string[] oEventList, string[] oGroupEvent);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         ReadAllProductAllEventContracts[] ReadAllProductAllEventdisplay(ParameterForReadAllProductAllEventContracts oParameterForReadAllProductAllEventContracts, string[] oEventList, string[] oGroupEvent);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         ReadAllProductSelectedEventContracts[] ReadAllProductSelectedEvent(ParameterForReadAllProductAllEventContracts oParameterForReadAllProductAllEventContracts, string[] oEventList, string[] oGroupEvent);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         ReadAllProductSelectedEventContracts[] ReadAllProductSelectedEventdisplay(ParameterForReadAllProductAllEventContracts oParameterForReadAllProductAllEventContracts, string[] oEventList, string[] oGroupEvent);
 
         /// <summary>
@@ -163,19 +163,19 @@ namespace PelroRio.Service.CSharpEventCalendar
         string GetProductColumnData(ParameterProductColumnValueContracts oParameterProductColumnValueContracts);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         Data_DocumentViewer[] DB_Fill_Grid_DocumentViewer(string noteMasterId, string customerId, string UserID);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         DocumentHistory[] DB_Fill_DocumentHistory(string DGTID, string strUseDocgenDBForDocumentTracking, string UserID);
         
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         Document_CustCpy[] DB_Get_CustomerCptyName(string noteMasterId, string UCP_UseCustomerFromROHinEventTab);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         Data_DocumentViewer[] DB_Get_DocumentDetails(string link, string docType, string strUseDocgenDBForDocumentTracking, string noteMasterId, string customerId, string dealNo, string DVH_ID, string UserID);
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         /// outside Int32, fails deserialization before the method runs.
         /// </summary>
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         string GetPELRIVORule(int row_ind, string strYamlDt, int NoteMasterID, string EntityID);
 
         [OperationContract]
@@ -199,7 +199,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         /// number format is checked only by the implementation, not by the contract.
         /// </summary>
         [OperationContract]
-        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         ReadAllProductAllEventContracts[] Get_AdvancedModeProductEvents(string cboProcessingMode, string EntityId, string ActionClass, string ProcessingDate, string note_master_id);
 
 		#endregion
@@ -222,6 +222,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         RMContracts[] ReadRM();
 
+#if GETFACDESC // DB_GetFacDesc and DCFacDesc stand in no part
         /// <summary>
         /// The return type DCFacDesc must be a serializable contract type for the JSON response to
         /// be produced; changing its members changes this response.
@@ -229,6 +230,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         [OperationContract]
         [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         DCFacDesc[] GetFacDesc(string sCustomerId);
+#endif
 
 		#endregion
 	}
