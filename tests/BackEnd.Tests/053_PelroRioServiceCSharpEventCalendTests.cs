@@ -18,7 +18,9 @@ namespace BackEnd.Tests
         // Mono's host) to 116's query or procedure and map its rows onto a contract: GetSchemeName, GetProductName, GetEventCode,
         // FillDealDetailsGrid, GET_EventName, FillDealDetails, FillPaymentSchedule, FillCustomerCombo, FillBookCombo, FillRMCombo,
         // GetProductDetailsInfo, GetProductColumnName, FillEventComboForReport, DB_Fill_Grid_DocumentViewer, DB_Fill_DocumentHistory,
-        // DB_Get_DocumentDetails, DB_GetProductName, Get_AdvancedModeProductEvents, ReadIssuer, ReadTemplate, ReadRM.
+        // DB_Get_DocumentDetails, DB_GetProductName, Get_AdvancedModeProductEvents, ReadIssuer, ReadTemplate, ReadRM, ClearDealDetailsGrid(ELN),
+        // FillDealDetailsGridFilter, FillScheduleDetails, FillProductSearch, GetDGPName, GetEventNameForToolStrip, DB_Get_CustomerCptyName,
+        // GetProductColumnValue/Data (the rows as XML), ReadAllProductAllEvent(display), ReadAllProductSelectedEvent(display).
         [Theory]
         [InlineData("GetSchemeName", "\"5\"", "Event_Configuration_Master", "Scheme_Code:bigint,Scheme_Name", "3,Notes", "\"Scheme_Name\":\"Notes\"", "@strEntity=5")]
         [InlineData("GetProductName", "{\"strSchemeName\":\"Notes\",\"flag\":false}", "Note_Master", "Note_Master_ID:bigint,Product_Name", "9,Note A", "\"Product_Name\":\"Note A\"", "Launch_date is  null")]
@@ -41,6 +43,20 @@ namespace BackEnd.Tests
         [InlineData("ReadIssuer", "{}", "Issuer_Master", "Issuer_Code,Issuer_Name,Active_YN", "I1,Bank,Y", "\"Issuer_Name\":\"Bank\"", "..Issuer_Master IM")]
         [InlineData("ReadTemplate", "{}", "Template_Master", "Template_Id:bigint,Template_Code,Template_Name", "2,ELN,Equity Note", "\"Template_Name\":\"Equity Note\"", "..Template_Master TM")]
         [InlineData("ReadRM", "{}", "DealerDetails", "DealerName,DealerId:bigint", "Bob,6", "\"DealerId\":6", "..DealerDetails DD")]
+        [InlineData("ClearDealDetailsGrid", "{}", "Note_deals", "Note_deal_id,nominal_amt:float", "D1,1000", "\"nominal_amt\":1000", "..Note_deals ND")]
+        [InlineData("ClearDealDetailsGridELN", "{}", "Note_deals", "Deal_No,Customer_Name", "D1,Jane", "\"Customer_Name\":\"Jane\"", "..Note_deals ND")]
+        [InlineData("FillDealDetailsGridFilter", "{\"strProductID\":\"9\",\"strEventName\":\"COUPON\"}", "Note_deals", "Note_deal_id,note_master_id,active_YNflag", "D1,9,Y", "\"Note_deal_id\":\"D1\"", "@strProductID=9")]
+        [InlineData("FillScheduleDetails", "\"D1\"", "note_deals", "note_deal_id,NFR_Settlement_Amount:float", "D1,250", "\"NFR_Settlement_Amount\":250", "@strNoteMasterID=D1")]
+        [InlineData("FillProductSearch", "{\"SchemeName\":\"ELN\",\"TxtSearch\":\"ne\"}", "Note_Master", "Product_Name,Note_Master_ID:bigint,Length", "Note A,9,6", "\"Product_Name\":\"Note A\"", "@SchemeName=ELN @TxtSearch=ne")]
+        [InlineData("GetDGPName", "{\"strEntityID\":\"5\",\"strMode\":\"PRODUCT\"}", "Event_Party_Mapping", "DGP_Name,DGP_ID", "Issuer,1", "\"DGP_Name\":\"Issuer\"", "@strEntityID=5")]
+        [InlineData("GetEventNameForToolStrip", "{\"strEntityID\":\"5\",\"strMode\":\"DEAL\"}", "Event_Party_Mapping", "Event_Name,TEM_Code", "Coupon,COUPON", "\"Event_Name\":\"Coupon\"", "@strEntityID=5")]
+        [InlineData("DB_Get_CustomerCptyName", "{\"noteMasterId\":\"9\",\"UCP_UseCustomerFromROHinEventTab\":\"N\"}", "note_deals", "Customer_Id:bigint,Customer_Name,Active_YNFlag,Deal_Customer_Type", "11,Jane,Y,Customer", "\"Customer_Name\":\"Jane\"", "@noteMasterId=9")]
+        [InlineData("GetProductColumnValue", "{\"TemplateCode\":\"T1\",\"TemplateID\":\"2\",\"TemplateSrNo\":\"4\"}", "T1", "sr_no,Strike:float", "4,101.5", "Strike>101.5<", "Select * from PelroRioApp.[T1] WHERE sr_no=@TemplateSrNo")]
+        [InlineData("GetProductColumnData", "{\"TemplateCode\":\"T1\",\"TemplateID\":\"2\",\"TemplateSrNo\":\"4\"}", "Event_calendar_ProductDetails", "sr_no,Strike:float", "4,101.5", "Strike>101.5<", "@UA_Template_ID=2 @RM_Template_ID=2 @Sr_No=4 @TemplateCode=T1")]
+        [InlineData("ReadAllProductAllEvent", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar_ReadAllProductAllEvent", "Series_NO,Day:bigint", "S1,7", "\"Day\":7", "@EventName=COUPON @EntityID=5")]
+        [InlineData("ReadAllProductAllEventdisplay", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar", "Series_NO,ISIN", "S1,XS1", "\"ISIN\":\"XS1\"", "@strProductID=9")]
+        [InlineData("ReadAllProductSelectedEvent", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar_ReadAllProductSelectedEventData", "Series_NO,RESULT", "S1,OK", "\"RESULT\":\"OK\"", "@EventName=COUPON")]
+        [InlineData("ReadAllProductSelectedEventdisplay", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar_SelectedEvent", "Series_NO,RESULT", "S1,OK", "\"RESULT\":\"OK\"", "@strProductID=9")]
         public void Reads_MapTheirRowsOntoTheirContract(string operation, string body, string source, string header, string row, string expected, string sql)
         {
             _b.ClearRows();
