@@ -190,6 +190,21 @@ namespace BackEnd.Tests
             Assert.Contains("AND UPPER(SICurrency) IN (UPPER(@I_strCurrency), 'DEFAULT')", sql);
         }
 
+        /// <summary>Fill_AC_Lookup_Drop_Down, Get_AC_Type_Info and Get_Their_AcCode read the event's account types from ACTypeDefinition (the deal's entity when multi-entity).</summary>
+        [Fact]
+        public void AccountTypeLookups_AnswerFromTheEventsAccountTypes()
+        {
+            _b.Rows("ACTypeDefinition", "AC_Type_ID,Entity_ID,AC_Type_Code,Our_Code,Our_SubCode,Export_Code,Visibility_Map,ActiveYN", "1,2,CA,OC1,S1,001,YYYYYY,Y", "2,2,FD,OC2,S2,002,YYYYYY,Y");
+            string ids = "<g_EntityId>1</g_EntityId><g_DealEntityIdForSI>2</g_DealEntityIdForSI><g_EnableMultiEntity>Y</g_EnableMultiEntity>";
+
+            string list = Call("Fill_AC_Lookup_Drop_Down", "<g_udt_SI_Conf/><i_SI_Event_Const>SI_MCO</i_SI_Event_Const><I_strDebit_Ac_Type_Const></I_strDebit_Ac_Type_Const>"
+                + "<I_strCredit_Original_Ac_Type_Const></I_strCredit_Original_Ac_Type_Const><I_strCredit_Alternate_Ac_Type_Const></I_strCredit_Alternate_Ac_Type_Const>" + ids);
+            Assert.Matches("AC_Type_Code>CA<.*Export_Code>001<.*Our_Code>OC1<.*AC_Type_Code>FD<", list);
+            Assert.Contains("Get_AC_Type_InfoResult>OC2<", Call("Get_AC_Type_Info", "<g_udt_SI_Conf/><i_SI_Event_Const>SI_VDE</i_SI_Event_Const><i_SI_ACL_Const>ACL_OUR_CODE</i_SI_ACL_Const><i_strAC_Type>fd</i_strAC_Type>" + ids));
+            Assert.Contains("Get_Their_AcCodeResult>CA<", Call("Get_Their_AcCode", "<g_udt_SI_Conf/><i_strOurAcCode>oc1</i_strOurAcCode><i_strOurAcSubCode>s1</i_strOurAcSubCode><intSIEvent>5</intSIEvent>" + ids));
+            Assert.Contains("WHERE Entity_ID = '2' AND ActiveYN = 'Y' AND Visibility_Map LIKE '___Y%'", System.Text.RegularExpressions.Regex.Replace(_b.SqlOutput, @"\s+", " "));
+        }
+
         [Fact]
         public void ValidateAccountNumber_DBS_RejectsAZeroOrBlankNumberAndPassesCash()
         {
