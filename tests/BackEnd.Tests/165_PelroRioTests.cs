@@ -499,6 +499,37 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("Booked", events);
         }
 
+        // More language event look-ups: DB_Get_Language_Details (an entity's languages), DB_Fixing_Source_Master (active
+        // sources), DB_Get_Fill_UDF_Event_UnderlyingObject and _DocumentGenerationParty (the active rows), and
+        // DB_Get_FX_Rateset_Master (the active rate sets mapped to the entity and product).
+        [Fact]
+        public void LanguageEvent_MoreLookUps()
+        {
+            _b.Rows("entity_master", "language_name,language_id", "English,1");
+            _b.Rows("Fixing_Source_Master", "FSM_ID,FSM_Name,FSM_Active_YN", "1,Reuters,Y", "2,Telerate,N");
+            _b.Rows("Underlying_Object", "UO_Underlying_Object_Id,UO_Underlying_Object,UO_IsActive:int", "1,Deal,1", "2,Leg,0");
+            _b.Rows("Document_Generation_Party", "DGP_Id,DGP_Name,DGP_IsActive:int", "1,Bank,1");
+            _b.Rows("Rateset_Product_Map", "FXRateSet_Name,FXRateSet_Id,RPM_Entity_Id,RPM_Product_ID,RPM_ActiveYN_Flag", "Spot,3,5,4,Y", "Old,4,5,4,N", "Other,6,5,9,Y");
+
+            var (status, languages) = LangEvent("DB_Get_Language_Details", "<I_Entity_Id>5</I_Entity_Id>");
+            var (_, sources) = LangEvent("DB_Fixing_Source_Master", "<I_Entity_Id>5</I_Entity_Id>");
+            var (_, objects) = LangEvent("DB_Get_Fill_UDF_Event_UnderlyingObject");
+            var (_, parties) = LangEvent("DB_Get_Fill_UDF_Event_DocumentGenerationParty");
+            var (_, ratesets) = LangEvent("DB_Get_FX_Rateset_Master", "<I_Entity_Id>5</I_Entity_Id><I_Product_Id>4</I_Product_Id>");
+
+            Assert.True(status == 200, languages);
+            Assert.Contains("language_name>English<", languages);
+            Assert.Contains("[dbo].[ParmsToList](@I_Entity_Id,',')", _b.SqlOutput);
+            Assert.Contains("FSM_Name>Reuters<", sources);
+            Assert.DoesNotContain("Telerate", sources);
+            Assert.Contains("UO_Underlying_Object>Deal<", objects);
+            Assert.DoesNotContain("Leg", objects);
+            Assert.Contains("DGP_Name>Bank<", parties);
+            Assert.Contains("FXRateSet_Name>Spot<", ratesets);
+            Assert.DoesNotContain("Old", ratesets);
+            Assert.DoesNotContain("Other", ratesets);
+        }
+
         // The currency basis's entity list: with backward compatibility on, SysAdm sees every active verified entity and
         // another user the entities mapped to it; off, the active mapped entities.
         [Fact]
@@ -520,6 +551,26 @@ namespace BackEnd.Tests
             Assert.Contains(">Bank2<", user);
             Assert.Contains(">Bank2<", off);
             Assert.Contains("WHERE ActiveYN = 'Y' and entity_code not in", _b.SqlOutput);
+        }
+
+        // Currency basis reads: GetEntityCurrencyBasisData (without compatibility: the bases of the entity given, FX assets
+        // only) and GetComboCollectionForCCY (the FX asset codes).
+        [Fact]
+        public void CcyBasis_DataAndCurrencies()
+        {
+            _b.Rows("Entity_CCy_Basis", "Entity_Name,Code,Basis,Leapyear_Basis,entity_id", "Bank1,EUR,360,366,5", "Bank2,USD,365,366,6");
+            _b.Rows("AssetDef", "Code,Typeasset,TypeMarket", "EUR,FX,FX", "IBM,EQ,EQ");
+
+            var (status, bases) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "GetEntityCurrencyBasisData", "<UserName>ops</UserName><UserId>ops</UserId><entityid>5</entityid>"
+                + "<strCcyBasisenablebackwardcompatibility xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityCCYBasis\"><d:strCcyBasisenablebackwardcompatibility>N</d:strCcyBasisenablebackwardcompatibility></strCcyBasisenablebackwardcompatibility>");
+            var (_, ccys) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "GetComboCollectionForCCY", "");
+
+            Assert.True(status == 200, bases);
+            Assert.Contains("Basis>360<", bases);
+            Assert.DoesNotContain("USD", bases);
+            Assert.Contains("AND EM.entity_id=@entityid", _b.SqlOutput);
+            Assert.Contains("Code>EUR<", ccys);
+            Assert.DoesNotContain("IBM", ccys);
         }
 
         // The FX cash pricer (DCD database): an entity's fields of a mode, and the duplicate check that answers true
@@ -1583,6 +1634,128 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.True(status == 200, types);
             Assert.Contains(">Retail clients<", types);
             Assert.Contains("em.member_type='CT' and ct.entity_id in (@I_Entity_Id)", _b.SqlOutput);
+        }
+
+        // Super entity reads: DB_Get_SuperEntityLoginMap_Data (the SELA links of the entity and login searched),
+        // DB_Get_SuperLogin_Data (the super logins), DB_Get_SuperEntity_All (the active verified entities).
+        [Fact]
+        public void SuperEntity_Reads()
+        {
+            _b.Rows("entity_master", "L_ID,entity_id:bigint,entity_name,member_type,activeyn,verifyyn", "sup1,7,Bank7,SELA,Y,Y", "ops,8,Bank8,L,N,Y");
+            _b.Rows("Login", "L_ID", "sup1");
+
+            var (status, links) = Call("Pelrorio_SuperEntityLoginMapping", "IPelrorio_SuperEntityLoginMapping", "DB_Get_SuperEntityLoginMap_Data", "<I_Entity_Id>7</I_Entity_Id><I_strSearch>sup</I_strSearch>");
+            var (_, logins) = Call("Pelrorio_SuperEntityLoginMapping", "IPelrorio_SuperEntityLoginMapping", "DB_Get_SuperLogin_Data", "");
+            var (_, entities) = Call("Pelrorio_SuperEntityLoginMapping", "IPelrorio_SuperEntityLoginMapping", "DB_Get_SuperEntity_All", "");
+
+            Assert.True(status == 200, links);
+            Assert.Contains("L_ID>sup1<", links);
+            Assert.DoesNotContain("ops", links);
+            Assert.Contains("And a.entity_Id in (@I_Entity_Id)", _b.SqlOutput);
+            Assert.Contains("@I_Entity_Id=7 @I_strSearch=sup", _b.SqlOutput);
+            Assert.Contains("L_ID>sup1<", logins);
+            Assert.Contains("entity_name>Bank7<", entities);
+            Assert.DoesNotContain("Bank8", entities);
+        }
+
+        // Language map reads: DB_Get_EntityLanguageMap_Data (another user: the languages of the entity given among the
+        // user's entities) and DB_Get_Language_Data (every language).
+        [Fact]
+        public void LanguageMap_Reads()
+        {
+            _b.Rows("entity_master", "entity_name,language_name,entity_id,language_id,created_by", "Bank7,English,7,1,ops", "Bank8,French,8,2,ops");
+            _b.Rows("Language_Master", "Language_Name,Language_Id", "German,3");
+
+            var (status, map) = Call("PelroRio_EntityLanguageMapping", "IPelroRio_EntityLanguageMapping", "DB_Get_EntityLanguageMap_Data",
+                "<EntityName>Bank7</EntityName><I_Language></I_Language><UserID>ops</UserID><flagActive>true</flagActive><I_Entity_Id>7</I_Entity_Id><I_Language_Id>0</I_Language_Id>");
+            var (_, languages) = Call("PelroRio_EntityLanguageMapping", "IPelroRio_EntityLanguageMapping", "DB_Get_Language_Data", "");
+
+            Assert.True(status == 200, map);
+            Assert.Contains("language_name>English<", map);
+            Assert.DoesNotContain("French", map);
+            Assert.Contains("entity_member_map where member_id=@UserID", _b.SqlOutput);
+            Assert.Contains("Language_Name>German<", languages);
+        }
+
+        // Login map reads: Get_EntityLoginMap_Data (the logins of the mapped entities, backward compatible),
+        // Get_Login_Data (non-admin logins, of the mapped entities where the master is not admin-based), Get_Entity_All.
+        [Fact]
+        public void LoginMap_Reads()
+        {
+            const string Adm = "<AdmBasedEntityMaster xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.LoginMappingContract\"><d:strNonAdmBasedEntityMaster>YES</d:strNonAdmBasedEntityMaster></AdmBasedEntityMaster>";
+            _b.Rows("entity_master", "l_id,entity_name,ENTITY_ID:bigint,member_type", "trader1,Bank5,5,L", "Bank5VD,Bank5,5,VD");
+            _b.Rows("login", "l_id", "trader1");
+
+            var (status, map) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "Get_EntityLoginMap_Data",
+                Adm + "<I_Entity_Id>0</I_Entity_Id><I_strSearch></I_strSearch><EntityName>ops</EntityName><CSV_MappedEntities>5,6</CSV_MappedEntities><strENTMAP_EnableBackwardCompatibility>Y</strENTMAP_EnableBackwardCompatibility>");
+            string mapSql = _b.SqlOutput;
+            var (_, logins) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "Get_Login_Data",
+                Adm + "<EntityName>ops</EntityName><strENTMAP_EnableBackwardCompatibility>N</strENTMAP_EnableBackwardCompatibility><CSV_MappedEntities>5,6</CSV_MappedEntities>");
+            var (_, all) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "Get_Entity_All",
+                "<EntityName>SysAdm</EntityName><strENTMAP_EnableBackwardCompatibility>Y</strENTMAP_EnableBackwardCompatibility><CSV_MappedEntities></CSV_MappedEntities>");
+
+            Assert.True(status == 200, map);
+            Assert.Contains("l_id>trader1<", map);
+            Assert.DoesNotContain("Bank5VD", map);
+            Assert.Contains("b.entity_id in (   SELECT Value FROM [dbo].[ParmsToList](@CSV_MappedEntities", mapSql);
+            Assert.Contains("l_id>trader1<", logins);
+            Assert.Contains("and login_entity_id in (   SELECT Value FROM [dbo].[ParmsToList](@CSV_MappedEntities", _b.SqlOutput);
+            Assert.Contains("ENTITY_NAME>Bank5<", all);
+            Assert.Contains("Union All Select 0,'All' Order by 2", _b.SqlOutput);
+        }
+
+        // Application access reads: Entity_Data (another user: the mapped entities), DB_Get_Entity_Application_Access_Data
+        // (an entity's access rows), Registeration_Data (the application of an id).
+        [Fact]
+        public void ApplicationAccess_Reads()
+        {
+            _b.Rows("Entity_Master", "entity_id:bigint,entity_name", "5,Bank5");
+            _b.Rows("Entity_Application_Access", "eaa_entity_id,entity_name,eaa_id,eaa_app_id,app_name", "5,Bank5,1,APP1,Pricer", "6,Bank6,2,APP2,Blotter");
+            _b.Rows("Registeration", "app_id,app_name", "APP1,Pricer", "APP2,Blotter");
+
+            var (status, entities) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "Entity_Data", "<entityName>ops</entityName><mappedEntities>5</mappedEntities>");
+            var (_, access) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "DB_Get_Entity_Application_Access_Data", "<I_Entity_Id>5</I_Entity_Id><I_strSearch></I_strSearch>");
+            var (_, apps) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "Registeration_Data", "<appId>APP2</appId>");
+
+            Assert.True(status == 200, entities);
+            Assert.Contains("entity_name>Bank5<", entities);
+            Assert.Contains("[dbo].[ParmsToList]( @mappedEntities,','))", _b.SqlOutput);
+            Assert.Contains("app_name>Pricer<", access);
+            Assert.DoesNotContain("Blotter", access);
+            Assert.Contains("app_name>Blotter<", apps);
+            Assert.DoesNotContain("Pricer", apps);
+        }
+
+        // Account definitions: an entity's account types (with their category columns where categories are enabled) and
+        // the entity's active account categories.
+        [Fact]
+        public void AccountDefinition_Reads()
+        {
+            _b.Rows("ACTypeDefinition", "entity_id:bigint,AC_Type_ID:bigint,AC_Type_Code", "5,1,NOSTRO", "6,2,VOSTRO");
+            _b.Rows("Product_Category_Master", "PCM_ID:bigint,PCM_Name,PCM_Active_YN,PCM_Entity_Id", "1,Retail,Y,5", "2,Closed,N,5");
+
+            var (status, types) = Call("FXEntityACDef", "IEntityACDef", "Get_Entity_Account_Data", "<lngEntityID>5</lngEntityID><strConfig_EnableACCategoryInACCDEF>Y</strConfig_EnableACCategoryInACCDEF><strConfig_SaveAccountCategoryCodeFromACCDEF>Y</strConfig_SaveAccountCategoryCodeFromACCDEF>");
+            var (_, categories) = Call("FXEntityACDef", "IEntityACDef", "Get_AC_Category", "<lngEntityID>5</lngEntityID>");
+
+            Assert.True(status == 200, types);
+            Assert.Contains("AC_Type_Code>NOSTRO<", types);
+            Assert.DoesNotContain("VOSTRO", types);
+            Assert.Contains("ACD.AC_Category = PCM.PCM_Id", _b.SqlOutput);
+            Assert.Contains("PCM_Name>Retail<", categories);
+            Assert.DoesNotContain("Closed", categories);
+        }
+
+        // The products mapped to an entity.
+        [Fact]
+        public void ProductMaster_EntityProducts_OfTheEntity()
+        {
+            _b.Rows("Entity_Product_Mapping", "Entity_Name,Product_Name,Active_YN,EPM_ProductId:int,EPM_ID:int,EPM_EntityId", "Bank5,FX Spot,Y,4,1,5", "Bank6,FX Swap,Y,5,2,6");
+
+            var (status, products) = Product("DB_Select_Entity_Product", "<I_SelectedEntity>5</I_SelectedEntity>");
+
+            Assert.True(status == 200, products);
+            Assert.Contains("Product_Name>FX Spot<", products);
+            Assert.DoesNotContain("FX Swap", products);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace PelroRio.Services.SuperEntity
             DataTable dt = null;
             try
             {
-                dt = ODB.DB_Get_SuperEntityLoginMap_Data(I_Entity_Id = 0, I_strSearch = "");
+                dt = ODB.DB_Get_SuperEntityLoginMap_Data(I_Entity_Id, I_strSearch);
                 if (dt != null)
                 {
                     if (dt.Rows.Count > 0)

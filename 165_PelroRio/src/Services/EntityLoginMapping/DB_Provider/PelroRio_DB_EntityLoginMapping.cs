@@ -130,7 +130,7 @@ namespace PelroRio.Services.EntityLoginMapping.DB_Provider
                     .Append(PELRORIO_DBN.Instance().CommonDBName)
                     .Append("..login  with (nolock) where l_id not like '%Adm%' and l_id not like '%Aut%' and l_id not like '%Reg%' ");
                 if (EntityName.ToUpper() != "SysAdm".ToUpper() &&
-                    AdmBasedEntityMaster.ToString().ToUpper() == "YES" &&
+                    (AdmBasedEntityMaster.strNonAdmBasedEntityMaster + "").ToUpper() == "YES" &&
                     EntityName.ToUpper() != "SysAdm".ToUpper() &&
                     strENTMAP_EnableBackwardCompatibility != "Y")
                 {
