@@ -219,16 +219,19 @@ namespace BackEnd.Tests
             Assert.Contains("Value_Date", Master("getDateFilterOnColumnName", "{\"BlotterCode\":\"12\"}").Item2);
         }
 
+        // ReadINTMAPExportChannel and ReadINTMAPTemplateContent: the column of the first row of their procedures.
         [Fact]
-        public void ReadINTMAPExportChannel_AnswersTheChannelOfTheProcedure()
+        public void ReadINTMAP_AnswerTheColumnOfTheirProcedures()
         {
             _b.Rows("USP_Read_INTMAP_Export_Channel", "FTDP_Export_Channel_ID", "SFTP_7");
+            _b.Rows("USP_Read_INTMAP_TemplateContent", "FTDP_Template_Content", "Dear client");
 
             var (status, body) = Master("ReadINTMAPExportChannel", "{\"template_code\":\"MPG_RPT\",\"entity_id\":4,\"product_code\":\"FXO\",\"event_code\":\"EOD\"}");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("SFTP_7", body);
             Assert.Contains("@Product_Code=FXO @TELVODEX_Event_Code=EOD @TELVODEX_Template_Code=MPG_RPT", _b.SqlOutput);
+            Assert.Contains("Dear client", Master("ReadINTMAPTemplateContent", "{\"template_code\":\"MPG_RPT\",\"entity_id\":4,\"product_code\":\"FXO\",\"event_code\":\"EOD\"}").Item2);
         }
 
         private static string Button(long id, string code)
@@ -612,6 +615,82 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("@Active_YN0=N @BlotterCode0=1", sql);
             Assert.Contains("@Repeatable_YN0=Y @BlotterCode0=2", sql);
+        }
+
+        // The pop-up address of a blotter: its primary page with the session and the answer of the view's function, called
+        // with the literal arguments given bound as parameters.
+        [Fact]
+        public void Get_MPGPAG_QueryString_JoinsThePageAndTheFunctionsAnswer()
+        {
+            _b.Rows("Blotter_Workflow_Code_Master", "BCM_ID,BPLM_primary_exec_code,BPLM_ViewName", "11,DealView.aspx,fn_PAG", "12,Other.aspx,fn_X");
+            _b.Rows("fn_PAG", "Q", "&Deal=7");
+
+            var (status, body) = Master("Get_MPGPAG_QueryString", "{\"FunctionParam\":\"'D7', 4\",\"BCMID\":\"11\",\"SessionVarID\":\"S1\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DealView.aspx?SessionVarID=S1&amp;Deal=7&amp;Master_Popup=POPUP", body);
+            Assert.Contains("@FnArg0=D7 @FnArg1=4", _b.SqlOutput);
+        }
+
+        // The filter columns of a blotter.
+        [Fact]
+        public void Get_FilterMetadata_OfTheBlotter()
+        {
+            _b.Rows("MPG_Filter_Metadata", "MFM_ColumnName,MFM_Id:bigint,MFM_DataSource,MFM_DefaultComparator,MFM_BlotterCode", "Ccy,1,fn_Ccy,=,11", "Amount,2,,>,12");
+
+            var (status, filters) = Master("Get_FilterMetadata", "{\"BlotterCode\":\"11\",\"BlotterColumn\":\"C\"}");
+
+            Assert.True(200 == (int)status, filters);
+            Assert.Contains("MFM_DataSource>fn_Ccy<", filters);
+            Assert.DoesNotContain("Amount", filters);
+        }
+
+        // The partner blotters of a blotter, each with the row count that its procedure answers.
+        [Fact]
+        public void Get_PartnerMPG_Data_CountsEachPartnersRows()
+        {
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Primary_Exec_Code,BCM_long_name,BCM_Code", "usp_FXDeals,FX Deals,FXB");
+            _b.Rows("usp_FXDeals", "Deal_Ref", "D1");
+            _b.Rows("usp_FXDeals.2", "Record_Count:int", "4");
+
+            var (status, body) = Master("Get_PartnerMPG_Data", "{\"entityId\":\"4\",\"UserId\":\"trader1\",\"BlotterCode\":\"11\",\"from\":\"\",\"to\":\"\",\"DealFacing\":\"ALL\",\"WhereClause\":\"\",\"RowsPerPage\":\"50\",\"PageNo\":\"1\",\"ExcelFlag\":\"0\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("MPG_Name>FX Deals<", body);
+            Assert.Contains("Row_Count>4<", body);
+            Assert.Contains("@I_BlotterID=11", _b.SqlOutput);
+            Assert.Contains("@I_BlotterCode=FXB", _b.SqlOutput);
+        }
+
+        // A report's e-mail alert: the notification procedure with its fields.
+        [Fact]
+        public void SetMPGEmailNotification_CallsTheNotificationProcedure()
+        {
+            var (status, body) = Master("SetMPGEmailNotification", "{\"ENS_Action_Name\":\"MPG_RPT\",\"ENS_Deal_Ref\":77,\"ENS_DealType\":\"FX\",\"ENS_Action_Done_by\":\"trader1\",\"ENS_Action_Done_At\":\"11-Dec-2026\","
+                + "\"ENS_Email_Status\":\"P\",\"ENS_Active_YN\":\"Y\",\"tokenid\":5,\"ens_subject\":\"Deals\",\"ens_email_body\":\"See\",\"attachmentfullpath\":\"/tmp/r.xlsx\",\"htmlRptAsEmailbodyPath\":\"\",\"ENS_Body_Flag\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("true", body);
+            Assert.Contains("usp_Insert_Email_Notifications_ReportEmailAlert", _b.SqlOutput);
+            Assert.Contains("@ENS_Deal_Ref=77", _b.SqlOutput);
+            Assert.Contains("@tokenid=5 @ENS_Subject=Deals", _b.SqlOutput);
+        }
+
+        // The blotters of a name with their user permissions and partner blotters, each list without its closing comma.
+        [Fact]
+        public void Get_MPG_WCMDetails_WithUsers_AddsUsersAndPartners()
+        {
+            _b.Rows("workflow_type_master", "BCM_ID:bigint,BCM_Code,BCM_long_name", "11,FXB,FX Blotter");
+            _b.Rows("Users", "Names", "\"ann,bob,\"");
+            _b.Rows("Blotter_Workflow_Code_Master", "Names", "\"EQ Blotter,\"");
+
+            var (status, body) = Workflow("Get_MPG_WCMDetails_WithUsers", "{\"configShowGraph\":\"N\",\"Longname\":\"FX\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("BCM_Code>FXB<", body);
+            Assert.Contains("UserPermission>ann,bob<", body);
+            Assert.Contains("PartnerMPG>EQ Blotter<", body);
+            Assert.Contains("@Blotter_code_id=11", _b.SqlOutput);
         }
     }
 }
