@@ -64,10 +64,15 @@ namespace BackEnd.Tests
         }
 
         private const string Customer = "<sCustomerId>11</sCustomerId><sUserId>u1</sUserId>";
+        private const string Cash = "<CustId>11</CustId><Portfolio>SMF</Portfolio><AccountNo>A1</AccountNo><Currency>SGD</Currency>";
+        private const string CashSql = "@CustomerID=11 @Facility_Type=SMF @Account_Number=A1 @settlCcy=SGD";
 
         // The figures that pass their arguments to one database function and answer its value: GetUpcomingPaymentsCount,
         // GetLatestOrderCount, GetInvestedHoldings, GetFreeCash, GetLTVSummary, GetRiskRating, GetSalesCharge, GetClientInsertMode,
-        // GetSettlementDays, GetRepoIntAfterTax, GetLastCouponDate, GetInvestmentObjective, GetBenchmarkId, Getproposalportfoliodetails.
+        // GetSettlementDays, GetRepoIntAfterTax, GetLastCouponDate, GetInvestmentObjective, GetBenchmarkId, Getproposalportfoliodetails,
+        // GetAvailableCash, GetCashReceivable, GetCashPayable, GetPortfolioName, GetAccountNumber, GetCashBalanceQty, GetExchangeRate,
+        // GetLoadCharge, GetProductNoteMasterId (a procedure's first cell), and the repo figures GetAccruedInterest (the nominal without
+        // thousands separators), GetLendingAmountDummy, GetBankPnL, GetRepoIntBeforeTax, GetResaleSettlementAmount, GetMarketValuePledged.
         [Theory]
         [InlineData("GetUpcomingPaymentsCount", Customer, "Get_Client_Upcoming_Payments_Count", "@CustomerId=11")]
         [InlineData("GetLatestOrderCount", Customer, "Get_Client_Latest_Order_Count", "@CustomerId=11")]
@@ -83,12 +88,40 @@ namespace BackEnd.Tests
         [InlineData("GetInvestmentObjective", "<sCustomerId>11</sCustomerId><sFacilityCode>F1</sFacilityCode>", "Get_InvestmentObjective", "@CustomerId=11 @FacilityCode=F1")]
         [InlineData("GetBenchmarkId", "<Benchmark_Misc1>M</Benchmark_Misc1><Benchmark_Name>B1</Benchmark_Name>", "GET_BENCHMARKID", "@Benchmark_Misc1=M @Benchmark_Name=B1")]
         [InlineData("Getproposalportfoliodetails", "<CustomerID>11</CustomerID>", "GetCustPortfolioObjective", "@CustomerID=11")]
+        [InlineData("GetAvailableCash", Cash, "Get_External_Available_Balance", CashSql)]
+        [InlineData("GetCashReceivable", Cash, "Get_Cash_Receivable_Balance", CashSql)]
+        [InlineData("GetCashPayable", Cash, "Get_Cash_Payable_Balance", CashSql)]
+        [InlineData("GetPortfolioName", "<CustId>11</CustId><Currency>SGD</Currency>", "Get_Portfolio_Name_Interface", "@CustomerId=11 @currency=SGD")]
+        [InlineData("GetAccountNumber", "<CustId>11</CustId><Currency>SGD</Currency><portfolio>P1</portfolio>", "Get_Account_Number_Interface", "@CustomerId=11 @currency=SGD @portfolio=P1")]
+        [InlineData("GetCashBalanceQty", "<strFacilityCode>F1</strFacilityCode><strSecCode>S1</strSecCode>", "Get_Cash_Balance_Qty", "@FacilityCode=F1 @FundCode=S1")]
+        [InlineData("GetExchangeRate", "<sCurrency>USD</sCurrency><intEntityId>5</intEntityId>", "CalculateExchangeRate", "@Currency=USD @EntityId=5")]
+        [InlineData("GetLoadCharge", "<sFundCode>F1</sFundCode><sTransactionCode>SW</sTransactionCode><sToFundCode>F2</sToFundCode><sTemplateCode>T1</sTemplateCode>", "GetLoadCharge", "@FundCode=F1 @TransactionCode=SW @ToFundCode=F2 @TemplateCode=T1")]
+        [InlineData("GetProductNoteMasterId", "<Ticker>DBS</Ticker>", "USPGetProductNoteMasterId", "@Ticker=DBS")]
+        [InlineData("GetAccruedInterest", "<sBondDayCountConvention>ACT/365</sBondDayCountConvention><sCoupon>4</sCoupon><sLastCouponDate>01-Mar-2026</sLastCouponDate><sPurchaseSettlementDate>05-Mar-2026</sPurchaseSettlementDate><sNominal>1,250,000</sNominal>", "Get_AccruedInt_Repo", "@PayDayConvention=ACT/365 @CouponRate=4 @LastCouponDate=01-Mar-2026 @SettlementDate=05-Mar-2026 @Nominal=1250000")]
+        [InlineData("GetLendingAmountDummy", "<sHaircut>10</sHaircut><sMarketValuePledged>1000</sMarketValuePledged>", "GetLendingAmountDummyRevRepo", "@InitialMargin_Haircut=10 @MktValue_Pledged=1000")]
+        [InlineData("GetBankPnL", "<sLendingAmountDummy>900</sLendingAmountDummy><sSpread>0.25</sSpread><sDepositTenor>30</sDepositTenor>", "GetBankPLRevRepo", "@LendingAmountDummy=900 @Spread=0.25 @Tenor=30")]
+        [InlineData("GetRepoIntBeforeTax", "<sDayCountConvention>ACT/365</sDayCountConvention><sRevRepoRate>3.5</sRevRepoRate><sDepositTenor>30</sDepositTenor><sHaircut>10</sHaircut><sLendingAmountDummy>900</sLendingAmountDummy>", "Get_RepoInterest_Repo", "@PayDayConvention=ACT/365 @RepoRate=3.5 @tenor=30 @Haircut=10 @PurchasePrice=900")]
+        [InlineData("GetResaleSettlementAmount", "<sLendingAmount>900</sLendingAmount><sRepoInterestAfterTax>2</sRepoInterestAfterTax><sBankPL>1</sBankPL>", "GetResaleSettlAmount", "@LendingAmount=900 @RepoInterestAfterTax=2 @BankPL=1")]
+        [InlineData("GetMarketValuePledged", "<sAccruedInterest>5</sAccruedInterest><sNominal>1000</sNominal><sCleanMarketPrice>99.5</sCleanMarketPrice>", "ucp_mktvalue_repo", "@accruedint=5 @availableamt=1000 @mktprice=99.5")]
         public void Figures_AnswerTheirFunctionsValue(string operation, string body, string function, string sql)
         {
             _b.Rows(function, "Value", "42.5");
 
             Assert.Contains("<" + operation + "Result>42.5</" + operation + "Result>", Call(operation, body));
             Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        // GetTemplateCode answers the code of the template's row, else nothing; GetDealerId the first dealer's id of that name.
+        [Fact]
+        public void TableLookUps_AnswerTheRowsFirstCell()
+        {
+            _b.Rows("Template_Master", "TEMPLATE_CODE,template_id", "T-A,1", "T-B,2");
+            _b.Rows("DealerDetails", "DealerId,DealerName", "D7,Ann");
+
+            Assert.Contains(">T-B</GetTemplateCodeResult>", Call("GetTemplateCode", "<sTemplateId>2</sTemplateId>"));
+            Assert.DoesNotContain("T-", Call("GetTemplateCode", "<sTemplateId>3</sTemplateId>"));
+            Assert.Contains(">D7</GetDealerIdResult>", Call("GetDealerId", "<strDealerName> Ann </strDealerName>"));
+            Assert.Contains("@strDealerName=Ann", _b.SqlOutput);
         }
 
         // A period other than ALL starts on the first of this month; ALL on 01-Jan-1900 (GetOverallPnL, GetTotalDrawingLimit,
