@@ -196,7 +196,8 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Look-ups that hand the header to one web service call and answer its rows: GetEntityList (RM_Log), GetRatesetList,
-        /// GetProductType, OptionCutDetails, LRCRMDetails, NLRCRMDetails, DealingRM, DefaultBookAndRMByCustomerID.
+        /// GetProductType, OptionCutDetails, LRCRMDetails, NLRCRMDetails, DealingRM, DefaultBookAndRMByCustomerID, GetBookDetails,
+        /// DealingRMDetails, CustomerProductSubscription, GetDepositCurrencyList.
         /// </summary>
         [Fact]
         public void LookUps_AnswerTheRowsOfTheirCall()
@@ -219,6 +220,19 @@ namespace BackEnd.Tests
             Assert.Equal(6, (int)Call("DealingRM", Request())["Body"][0]["DealerID"]);
             Assert.Equal(12, (int)Call("DefaultBookAndRMByCustomerID", Request(",\"CustomerID\":77"))["Body"][0]["BookID"]);
             Assert.Equal("77", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetDefault_Book_and_RM"), "CustomerID"));
+
+            Dcd.Answer("PELRORIO_WEBMTD_GetBookDetails", "Db_Successful", ("dtBook", DcdWebServices.Table("BookID,BookName", "14,FX Desk")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetDealingRMDetails", "Db_Successful", ("dtRM", DcdWebServices.Table("ID,Name,Phone No,Book,Staff ID", "8,Di,556,B3,S8")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetCustomerProductSubscription", "Db_Successful", ("dtSubscription", DcdWebServices.Table(
+                "Agreement Date,Product,Subcribed By (Bank Staff),Subscribed On,Subscribed Y/N", "01-Mar-2026,DCI,S8,02-Mar-2026,Y")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "Db_Successful", ("dtAssests", DcdWebServices.Table("Pair_Asset1,DecimalAmount", "USD,2")), ("ErrorCode", ""), ("ErrorReason", ""));
+
+            Assert.Equal("FX Desk", (string)Call("GetBookDetails", Request())["Body"][0]["BookName"]);
+            Assert.Equal("S8", (string)Call("DealingRMDetails", Request(",\"CFG_StoreID\":\"ST1\""))["Body"][0]["StaffID"]);
+            Assert.Equal("ST1", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetDealingRMDetails"), "StoreID"));
+            Assert.Equal("S8", (string)Call("CustomerProductSubscription", Request(",\"CustomerID\":77"))["Body"][0]["SubcribedByStaffID"]);
+            Assert.Equal(2.0, (double)Call("GetDepositCurrencyList", Request())["Body"][0]["Asset1_DecimalAmount"]);
+            Assert.Equal("Deposit_Asset", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetAssetDetails_Wrapper"), "AssetIdentifier"));
         }
 
         [Fact]
@@ -278,6 +292,42 @@ namespace BackEnd.Tests
             Assert.Equal("VIP", (string)found["Body"][0]["Group_Code"]);
             Assert.Equal(1, (int)found["Trailer"]["Count"]);
             Assert.Equal("No data found", (string)none["Trailer"]["FailedReason"]);
+        }
+
+        [Fact]
+        public void GetAlternateCurrencyDetails_AnswersThePairsOfTheDepositCurrencyOrTheCallsError()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "Db_Successful", ("dtAssests", DcdWebServices.Table(
+                "Asset_Pair,Asset1,Asset1_DecimalAmount,Asset2,Asset2_DecimalAmount,ETSD_Option_cut,Pair_Id,StandardConvention", "USDSGD,USD,2,SGD,2,TOK,31,Y")), ("ErrorCode", ""), ("ErrorReason", ""));
+            JObject pairs = Call("GetAlternateCurrencyDetails", Request(",\"Asset1\":\"USD\""));
+            XElement sent = Dcd.Sent("PELRORIO_WEBMTD_GetAssetDetails_Wrapper");
+            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "DB_Unsuccessful", ("dtAssests", DcdWebServices.Table("Asset_Pair")), ("ErrorCode", "A4"), ("ErrorReason", "No pairs"));
+            JObject failed = Call("GetAlternateCurrencyDetails", Request(",\"Asset1\":\"USD\""));
+
+            Assert.Equal("TOK", (string)pairs["Body"][0]["Option_cut"]);
+            Assert.Equal(31, (int)pairs["Body"][0]["Pair_Id"]);
+            Assert.Equal("Alternate_Asset", DcdWebServices.Value(sent, "AssetIdentifier"));
+            Assert.Equal("USD", DcdWebServices.Value(sent, "DepoCcy"));
+            Assert.Equal("A4", (string)failed["Trailer"]["ResponseCode"]);
+            Assert.Equal("No pairs", (string)failed["Trailer"]["FailedReason"]);
+        }
+
+        [Fact]
+        public void GetBusinessDateAndGetCurrencyAlias_AnswerTheOutValuesOfTheirCall()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetBusinessDate_Wrapper", "Db_Successful", ("BusinessDate", "05-Mar-2026"), ("LocalDateTime", "05-Mar-2026 10:15"));
+            Dcd.Answer("GetCurrencyAlias", "Db_Successful", ("CurrencyAlias", "CNH"));
+            JObject date = Call("GetBusinessDate", Request());
+            JObject alias = Call("GetCurrencyAlias", Request(",\"CurrencyCode\":\"CNY\""));
+            Dcd.Answer("GetCurrencyAlias", "Db_No_Data", ("CurrencyAlias", "CNH"));
+
+            Assert.Equal("05-Mar-2026", (string)date["BusinessDate"]);
+            Assert.Equal("05-Mar-2026 10:15", (string)date["LocalDateTime"]);
+            Assert.Equal(1, (int)date["Trailer"]["Count"]);
+            Assert.Equal("5", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetBusinessDate_Wrapper"), "EntityId"));
+            Assert.Equal("CNH", (string)alias["CurrencyAlias"]);
+            Assert.Equal("CNY", DcdWebServices.Value(Dcd.Sent("GetCurrencyAlias"), "CurrencyCode"));
+            Assert.Equal("", (string)Call("GetCurrencyAlias", Request(",\"CurrencyCode\":\"CNY\""))["CurrencyAlias"]);
         }
 
         [Fact]
