@@ -197,7 +197,7 @@ namespace BackEnd.Tests
         /// <summary>
         /// Look-ups that hand the header to one web service call and answer its rows: GetEntityList (RM_Log), GetRatesetList,
         /// GetProductType, OptionCutDetails, LRCRMDetails, NLRCRMDetails, DealingRM, DefaultBookAndRMByCustomerID, GetBookDetails,
-        /// DealingRMDetails, CustomerProductSubscription, GetDepositCurrencyList.
+        /// DealingRMDetails, CustomerProductSubscription, GetDepositCurrencyList, GetTradablePair.
         /// </summary>
         [Fact]
         public void LookUps_AnswerTheRowsOfTheirCall()
@@ -233,6 +233,10 @@ namespace BackEnd.Tests
             Assert.Equal("S8", (string)Call("CustomerProductSubscription", Request(",\"CustomerID\":77"))["Body"][0]["SubcribedByStaffID"]);
             Assert.Equal(2.0, (double)Call("GetDepositCurrencyList", Request())["Body"][0]["Asset1_DecimalAmount"]);
             Assert.Equal("Deposit_Asset", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetAssetDetails_Wrapper"), "AssetIdentifier"));
+            Dcd.Answer("PELRORIO_EntityTradablePairDetails", "Db_Successful", ("dtTradeCcy", DcdWebServices.Table(
+                "Asset_Pair,Asset1_DecimalAmount,Asset1_DecimalRate,Asset2_DecimalAmount,Asset2_DecimalRate,DecimalRate,OptionCut,Pair_Unit,PointShift", "USDSGD,2,4,2,4,4,TOK,1,10000")));
+            Assert.Equal(10000.0, (double)Call("GetTradablePair", Request())["Body"][0]["PointShift"]);
+            Assert.Equal("DCI", DcdWebServices.Value(Dcd.Sent("PELRORIO_EntityTradablePairDetails"), "ProductCode"));
         }
 
         [Fact]
