@@ -37,6 +37,8 @@ namespace BackEnd.Tests
         // GetSwiftSSITagMapping, GetReconTotalBatches, Get_OpeningBalCcy, GetMandatoryDocument,
         // GetUploadedDocuments, GetDocumentEvent, GetCDRedempProdDetails, GetCDDealDetails, GetTemplateList,
         // GetFundExpiryOrders, GetSecuritiesList, DB_GetRMDetails, FillOrderDetails, GetTBillDealDetails; and by their SELECTs GetFundAllocSubscriptionUnits, Get_FundAllocsub_CP_details and GetPortfolios.
+        // Those of no argument (GetSODBatchDetails, Get_RepoTempDetails, Get_RepoDefaultValues, GetFundHouse_AllocBlotter,
+        // DB_USP_GetCustodian) are posted "{}": an empty JSON body ends the host under Mono (README, 053).
         [Theory]
         [InlineData("GetGraphDataForPortfolioAll", "\"C1\"", "CustomerHolding_Portfolio_client", "CEHDF_Facility_Code", "@CustomerID=C1")]
         [InlineData("GetGraphDataForPortfolioSPV", "{\"CustID\":\"C1\",\"Portfolio\":\"P9\"}", "CustomerHolding_Portfolio_SPV", "CEHD_Stock_Code", "P9")]
@@ -63,6 +65,11 @@ namespace BackEnd.Tests
         [InlineData("GetFundAllocSubscriptionUnits", "{\"NotemasterID\":\"77\",\"EntityID\":\"3\",\"TranType\":\"SUB\"}", "GetFundAllocSubscriptionUnits", "TotalsubscriptionUnit", "SUB")]
         [InlineData("Get_FundAllocsub_CP_details", "{\"NotemasterID\":\"78\",\"EntityID\":\"3\",\"TranType\":\"SUB\"}", "Get_FundAllocsub_CP_details", "Reoffer_Price", "78")]
         [InlineData("GetPortfolios", "{\"CustId\":\"C1\",\"Ccy\":\"USD\"}", "Get_CustomerPortfolioDesc", "PortfolioName", "USD")]
+        [InlineData("GetSODBatchDetails", "{}", "Get_SODBatchDetails", "Data_value", "Get_SODBatchDetails")]
+        [InlineData("Get_RepoTempDetails", "{}", "Get_RepoTempDetails", "product", "Get_RepoTempDetails")]
+        [InlineData("Get_RepoDefaultValues", "{}", "Repo_defaultvalue", "Spread", "Repo_defaultvalue")]
+        [InlineData("GetFundHouse_AllocBlotter", "{}", "GetFundHouse_AllocBlotter", "fund_umbrella", "GetFundHouse_AllocBlotter")]
+        [InlineData("DB_USP_GetCustodian", "{}", "USP_GetCustodian", "CustodianName", "USP_GetCustodian")]
         public void ProcedureReads_AnswerTheProceduresRows(string operation, string json, string procedure, string member, string sent)
         {
             _b.Rows(procedure, member, "v1", "v2");
