@@ -80,6 +80,25 @@ namespace BackEnd.Tests
             string exec = _b.SqlOutput.Replace("\r", "").Split('\n').First(l => l.Contains(procedure));
             Assert.Contains(sent, exec);
         }
+        // The reads that answer one scalar function's value: GetIframeYesNo, GetSODProcessingPWD, GetSchemeName,
+        // GetNominalAmtvalidation, Get_minimum_nominal, Getincremental_nominal, GetCashREconClosingBalance, GetCashREconOpeningBalance.
+        [Theory]
+        [InlineData("GetIframeYesNo", "{}", "Get_IframeYesNo", "Get_IframeYesNo")]
+        [InlineData("GetSODProcessingPWD", "{}", "Get_SODProcessingPWD", "Get_SODProcessingPWD")]
+        [InlineData("GetSchemeName", "\"77\"", "GetSchemeName_Repo", "@NoteMasterID=77")]
+        [InlineData("GetNominalAmtvalidation", "{\"minimumnominal\":\"10\",\"incrementalnominal\":\"5\",\"availablenominal\":\"100\",\"actualnominal\":\"40\"}", "Hardblock_Nominal", "@actualnominal=40")]
+        [InlineData("Get_minimum_nominal", "\"77\"", "get_minimum_nominal_repo", "@nmid=77")]
+        [InlineData("Getincremental_nominal", "\"77\"", "get_incremental_nominal_repo", "@nmid=77")]
+        [InlineData("GetCashREconClosingBalance", "{\"ReconDate\":\"2026-01-05\",\"ReconBatch\":\"B2\"}", "GetCashREconClosingBalance", "@ReconBatch=B2")]
+        [InlineData("GetCashREconOpeningBalance", "{\"ReconDate\":\"2026-01-05\",\"ReconBatch\":\"B3\"}", "GetCashREconOpeningBalance", "@ReconBatch=B3")]
+        public void ScalarReads_AnswerTheFunctionsValue(string operation, string json, string function, string sent)
+        {
+            _b.Rows(function, "Value", "R7");
+
+            Assert.Equal("R7", Post(operation, json).Root.Value);
+            Assert.Contains(sent, _b.SqlOutput.Replace("\r", "").Split('\n').First(l => l.Contains(function)));
+        }
+
         // The writes that run one procedure with their arguments and answer true once it has run: UpdatefundManualAllocation,
         // DeleteSwiftSSITagmapping, CancelOrderCD, CancelOrderTBill, InsertCustomerHodling (the entity name sent empty),
         // ExpiredFundOrder, CancelTransferTrade, DeleteDoc_UploadDoc, Get_FIFO_Allocation_Funds.
