@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -31,6 +32,12 @@ namespace BackEnd.Tests
             string envelope = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>"
                 + (wrapped ? "<" + operation + " xmlns=\"" + ns + "\">" + body + "</" + operation + ">" : body) + "</s:Body></s:Envelope>";
             return _b.SoapEnvelope(_b.Address(Part, service), ns.TrimEnd('/') + "/" + contract + "/" + operation, envelope);
+        }
+
+        /// <summary>The SQL sent since the mark, less the polls of 121's execution-report worker (which any FIXEQC in the process starts, every 5 s).</summary>
+        private string OwnSql(int from)
+        {
+            return string.Concat(_b.SqlOutput.Substring(from).Split('\n').Where(l => !l.Contains("FIXEQCExecutionReportStage"))).Trim();
         }
 
         [Fact]
@@ -1058,7 +1065,7 @@ namespace BackEnd.Tests
             Has(body, "AllowAppAccessColumnExists>false<");
             int from = _b.SqlOutput.Length;
             Has(Admin("CheckColumnExistInRegistrationTable", "<RegTableColumnName></RegTableColumnName>").Item2, "CheckColumnExistInRegistrationTableResult>false<");
-            Assert.Equal("", _b.SqlOutput.Substring(from).Trim());
+            Assert.Equal("", OwnSql(from));
         }
 
         [Fact]
@@ -1411,7 +1418,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Has(body, "UnLockAllApplicationsForUserResult>true<");
-            Assert.Equal("", _b.SqlOutput.Substring(from));
+            Assert.Equal("", OwnSql(from));
         }
 
         private const string LicNs = "http://PelroRio/Services/LSS/01/OCT/2018/ILSSLicenseUsageReportingService/";
