@@ -625,7 +625,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         }
 
         //method to get facility description
-#if GETFACDESC // DB_GetFacDesc and DCFacDesc stand in no part
+#if MISSING_IN_CODE // DB_GetFacDesc and DCFacDesc stand in no part
         public DCFacDesc[] GetFacDesc(string sCustomerId)
         {
             try

@@ -222,7 +222,7 @@ namespace PelroRio.Service.CSharpEventCalendar
         [WebInvoke(Method = "POST", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json)]
         RMContracts[] ReadRM();
 
-#if GETFACDESC // DB_GetFacDesc and DCFacDesc stand in no part
+#if MISSING_IN_CODE // DB_GetFacDesc and DCFacDesc stand in no part
         /// <summary>
         /// The return type DCFacDesc must be a serializable contract type for the JSON response to
         /// be produced; changing its members changes this response.
