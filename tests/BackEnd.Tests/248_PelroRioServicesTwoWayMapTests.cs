@@ -156,5 +156,17 @@ namespace BackEnd.Tests
             Assert.Contains("entity_name>" + entity + "<", body);
             Assert.DoesNotContain(entity == "Bank B" ? "Issuer I" : "Bank B", body);
         }
+            [Fact]
+        public void Get_Product_And_Get_LoginEntity_ListTheProductClassesAndTheLoginsEntities()
+        {
+            _b.Rows("Product_Class", "Product_Id,Product_Code", "9,FCN");
+            _b.Rows("VW_Entity_Mapped_To_Login", "entity_id,entity_name,Member_Id", "4,Beta,ops", "5,Gamma,other");
+
+            Assert.Contains("Product_Code>FCN<", Call("Get_Product", "<strLoginId>ops</strLoginId>").Item2);
+            string entities = Call("Get_LoginEntity", "<LoginId>ops</LoginId><LoginName>Ops</LoginName>").Item2;
+            Assert.Contains("entity_name>Beta<", entities);
+            Assert.DoesNotContain("Gamma", entities);
+            Assert.Contains("WHERE Member_Id = @LoginId", _b.SqlOutput);
+        }
     }
 }
