@@ -444,4 +444,662 @@ namespace BackEnd.Tests
             Assert.Contains("AND PC.Purpose_Code = @Purpose_Code order by Purpose_Code", _b.SqlOutput);
         }
     }
+
+    /// <summary>084_PelroRio's FXDealEntry (IFXDealEntry): its jobs that the class above leaves untested.</summary>
+    [Collection("BackEnd")]
+    public class PelroRioFXDealEntryJobsTests
+    {
+        private const string Fx = "xmlns:d='http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.DealEntry.FX'";
+        private readonly BackEndFixture _b;
+
+        public PelroRioFXDealEntryJobsTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private string D(string operation, string body)
+        {
+            var (status, answer) = _b.Soap(_b.Address("084_PelroRio", "FXDealEntry"), "IFXDealEntry", operation, body);
+            Assert.True(status == System.Net.HttpStatusCode.OK, operation + ": " + answer);
+            return answer;
+        }
+
+        // Rates: the trader spread (bid on BUY, of rate set FXTP), a set's rate of a side (TT SELL: RBR_Ask_2; a set name holding
+        // COUNTER reads COUNTER), the mid rate, the cover mid rate (a scalar function), the spot factor.
+        [Fact]
+        public void RateReads_PickTheColumnOfTheSideAndSet()
+        {
+            _b.Rows("RatesBoardRates", "TraderBidSpread", "0.25");
+            Assert.Contains("Get_Trader_SpreadsResult>0.25<", D("Get_Trader_Spreads", "<Pair>USD - THB</Pair><Dir>Buy</Dir>"));
+            _b.Rows("RatesBoardRates", "RBR_Ask_2", "33.5");
+            Assert.Contains("GetCurrencyRatesResult>33.5<", D("GetCurrencyRates", "<RateSet>tt</RateSet><Dir>SELL</Dir><Pair>USD - THB</Pair><RateSet_Name>Big Counter</RateSet_Name>"));
+            _b.Rows("RatesBoardRates", "RBR_Mid_2", "34.1");
+            Assert.Contains("GetCurrencyMidRateResult>34.1<", D("GetCurrencyMidRate", "<Pair>USD - THB</Pair><RateSet_Name>Cover</RateSet_Name>"));
+            _b.Rows("GetMidCoverRate", "Rate", "34.2");
+            Assert.Contains("GetMidRateByPairAndRatesetCodeResult>34.2<", D("GetMidRateByPairAndRatesetCode", "<Pair>USD - THB</Pair>"));
+            _b.Rows("CrossDef", "FX_Spot_Factor,Code", "2,USD - THB");
+            Assert.Contains("GetCurrencySpotFactorResult>2<", D("GetCurrencySpotFactor", "<Pair>USD - THB</Pair>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("TraderBidSpread", sql);
+            Assert.Contains("@RateSet_Name=FXTP", sql);
+            Assert.Contains("RBR_Ask_2", sql);
+            Assert.Contains("@RateSet_Name=COUNTER", sql);
+            Assert.Contains("GetMidCoverRate(@Pair)", sql);
+        }
+
+        // A deal's states: the split/merge reason, its trade queue (two reads), the delay flag, the reversing deal (an inactive
+        // child; "0" when none), the RFQ's live flag, the partial unwind sequence and the take-up pending flag (ref values),
+        // the limits before and after (ref values), the unwind cost grid's rates.
+        [Fact]
+        public void DealStateReads_AnswerTheDealsValues()
+        {
+            _b.Rows("DealsFX", "Reason_Code,Deal_No", "Split,2600");
+            Assert.Contains("CheckMergeAndSplitTradeResult>Split<", D("CheckMergeAndSplitTrade", "<DealID>2600</DealID>"));
+            _b.Rows("TokenInstance", "QM_Name,TI_DealNo,TI_Workflow_type", "To Verify,2600,TRADE");
+            Assert.Contains("Get_Queue_StatusResult>To Verify<", D("Get_Queue_Status", "<Deal_No>2600</Deal_No>"));
+            Assert.Contains("GetTradeQueueStatusResult>To Verify<", D("GetTradeQueueStatus", "<DealNo>2600</DealNo>"));
+            _b.Rows("DealsFX_Misc", "DelayFX_YN,DFM_Deal_No", "Y,2600");
+            Assert.Contains("GetDelayFX_YNResult>Y<", D("GetDelayFX_YN", "<DealNo>2600</DealNo>"));
+            _b.Rows("dealsfx", "deal_no,Parent_Ref_DealsFX,ActiveYN_Flag", "2601,2600,N");
+            Assert.Contains("GetReverseDealNoResult>2601<", D("GetReverseDealNo", "<DealNo>2600</DealNo>"));
+            Assert.Contains("GetReverseDealNoResult>0<", D("GetReverseDealNo", "<DealNo>2601</DealNo>"));
+            _b.Rows("FX_RFQ_Dealer_Response", "FX_RFQ_Live_YN,FX_RFQ_ID", "Y,41");
+            Assert.Contains("CheckRFQStatusResult>Y<", D("CheckRFQStatus", "<RFQ_NO>41</RFQ_NO>"));
+            _b.Rows("DealsFX", "PartialUnwind_Sequence,Deal_No", "3,2600");
+            string sequence = D("GetPartialUnwind_Sequence", "<DealNo>2600</DealNo><PartialUnwind_Sequence/>");
+            Assert.Contains("GetPartialUnwind_SequenceResult>true<", sequence);
+            Assert.Contains("PartialUnwind_Sequence>3<", sequence);
+            _b.Rows("IsTakeUpPendingForVerification", "IsTakeUpPending", "Y");
+            string pending = D("IsTakeUpPendingforVerification", "<DealNo>2600</DealNo><IsTakeUpPending/>");
+            Assert.Contains("IsTakeUpPendingforVerificationResult>true<", pending);
+            Assert.Contains("IsTakeUpPending>Y<", pending);
+            _b.Rows("DealsFX_Misc", "Limit_BeforeDeal,Limit_AfterDeal", "900,750");
+            string limits = D("FetchUpdatedLimitAmountForDeal", "<LoadId>2600</LoadId><Limit_AfterDeal/><Limit_BeforeDeal/>");
+            Assert.Contains("Limit_AfterDeal>750<", limits);
+            Assert.Contains("Limit_BeforeDeal>900<", limits);
+            _b.Rows("DealsFX", "Cust_rate,CNTR_Rate", "34.5,34.4");
+            string grid = D("Get_Rates_For_Cost_Grid_View_UNWIND", "<Deal_No>2600</Deal_No>");
+            Assert.Contains("Cust_Rate>34.5<", grid);
+            Assert.Contains("CNTR_Rate>34.4<", grid);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@WorkFlow_Type=TRADE", sql);
+            Assert.Contains("@RFQ_NO=41", sql);
+            Assert.Contains("IsTakeUpPendingForVerification(@Deal_No)", sql);
+            Assert.Contains("where Parent_Ref_DealsFX = @Deal_No", sql);
+        }
+
+        // Reads of one scalar function's value: a template's scheme, a login's group, the trader group of a customer and login,
+        // a deal's split/merge status (1 is true); the next package id starts at its seed while there is none.
+        [Fact]
+        public void ScalarFunctionReads_AnswerTheFunctionsValue()
+        {
+            _b.Rows("Get_scheme_from_template", "Scheme", "Flexi");
+            _b.Rows("GetUserGroupByLogin", "UserGroup", "DEALERS");
+            _b.Rows("GetTraderGroup", "TraderGroup", "CORP");
+            _b.Rows("CheckDealSplitMergeStatus", "Status:int", "1");
+
+            Assert.Contains("Get_Scheme_NameResult>Flexi<", D("Get_Scheme_Name", "<Template_ID>31</Template_ID>"));
+            Assert.Contains("GetUserGroupByLoginResult>DEALERS<", D("GetUserGroupByLogin", "<LoginID>ann</LoginID>"));
+            Assert.Contains("GetCustGroupResult>CORP<", D("GetCustGroup", "<CustID>77</CustID><LoginID>ann</LoginID>"));
+            Assert.Contains("CheckDealSplitMergeStatusResult>true<", D("CheckDealSplitMergeStatus", "<Deal_No>2600</Deal_No>"));
+            Assert.Contains("GetNextPackageIDResult>20150000200000<", D("GetNextPackageID", ""));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Get_scheme_from_template (31)", sql);
+            Assert.Contains("@LoginID=ann", sql);
+            Assert.Contains("@CustID=77", sql);
+            Assert.Contains("@Deal_No=2600", sql);
+        }
+
+        // Templates: the export flag (only "Y"), a field of a template's row (its table named by the template code), the
+        // underlying templates of a type (LIKE on the remark), the BOT map of a product.
+        [Fact]
+        public void TemplateReads_ExportFlagFieldValueUnderlyingsAndBOTMap()
+        {
+            _b.Rows("Template_Master", "Alternate_Remark5,Template_id", "Y,31");
+            Assert.Contains("Check_ExportYNResult>true<", D("Check_ExportYN", "<Template_ID>31</Template_ID>"));
+            _b.Rows("Template_Master", "Template_Code,Template_ID", "TPL_FX,31");
+            _b.Rows("TPL_FX", "Notional,Sr_No", "500,4");
+            Assert.Contains("Check_Field_NameResult>500<", D("Check_Field_Name", "<Template_ID>31</Template_ID><Template_Sr_No>4</Template_Sr_No><Field_Display_Name>Notional</Field_Display_Name>"));
+            _b.Rows("Template_Master", "Template_Name,Template_Code,Template_Id:int", "FX Fwd,TPL_FX,31");
+            Assert.Contains("Template_Name>FX Fwd<", D("GetUnderlyingDetails", "<TemplateCodeType>fwd</TemplateCodeType>"));
+            _b.Rows("ucp_botmap", "BOTMAP_Scheme_Code", "S1");
+            Assert.Contains("CheckBOTMapResult>true<", D("CheckBOTMap", "<Product_ID>5</Product_ID><Product_Code>12</Product_Code><Product_Name>FX Forward</Product_Name>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Select [Notional] from", sql);
+            Assert.Contains(".PelroRioApp.TPL_FX", sql);
+            Assert.Contains("@Template_Sr_No=4", sql);
+            Assert.Contains("like UPPER('%' + @Type + '%')", sql);
+            Assert.Contains("@Praduct_Name=FX Forward", sql);
+        }
+
+        // Customer and product reads: the product id of a code, the suggested spreads (the sales margin view, the dashboard's),
+        // the customer type, the book of a customer, the sales margins (procedure) and a rate set's spreads.
+        [Fact]
+        public void CustomerReads_ProductSpreadsTypeBookAndMargins()
+        {
+            _b.Rows("Product_Class", "Product_Id:int,Product_Code", "12,FXF");
+            Assert.Contains("Get_ProductIDResult>12<", D("Get_ProductID", "<productcode>FXF</productcode>"));
+            _b.Rows("View_Suggested_Spread", "Suggested_Spread", "0.15");
+            Assert.Contains("SuggestedSpreadResult>0.15<", D("SuggestedSpread", "<CustID>77</CustID>"));
+            _b.Rows("CustDash_SuggestedSpread", "Spread,CcyPair,CustId", "0.3,USD - THB,77");
+            Assert.Contains("GetCustDashSuggestedSpreadResult>0.3<", D("GetCustDashSuggestedSpread", "<CcyPair>USD - THB</CcyPair><Direction>buy</Direction><CustId>77</CustId>"));
+            _b.Rows("CustomerDetails", "CustomerType,CustomerID", "CORP,77");
+            Assert.Contains("Get_CustomerTypeResult>CORP<", D("Get_CustomerType", "<CustomerId>77</CustomerId>"));
+            _b.Rows("Customerdetails", "BookID,BookName", "3,Main Book");
+            Assert.Contains("BookName>Main Book<", D("Get_Book_ID", "<Customer_ID>77</Customer_ID>"));
+            _b.Rows("usp_GetCustomerMargins", "Spot_Margin,SB_Margin,Type", "0.1,0.2,STD");
+            Assert.Contains("SB_Margin>0.2<", D("GetCustomerSalesMargin", "<CustomerID>77</CustomerID><CcyPair>USD - THB</CcyPair><Value>1000</Value><Direction>B</Direction>"));
+            _b.Rows("FX_Rateset_Spread", "FRS_Bid_Spread,FRS_Offer_Spread", "0.05,0.06");
+            Assert.Contains("FRS_Offer_Spread>0.06<", D("Get_RateSpreadSetMargin", "<RatesSetID>8</RatesSetID><CcyPair>USD - THB</CcyPair>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@productcode=FXF", sql);
+            Assert.Contains("CAH.CAH_Customer_Id = @CustID", sql);
+            Assert.Contains("@Customer_ID=77", sql);
+            Assert.Contains("usp_GetCustomerMargins @CustomerID=77 @Value=1000 @CurrencyPair=USD - THB @Direction=B", sql);
+            Assert.Contains("@RatesSetID=8", sql);
+        }
+
+        // Reference lists: the purposes (of forward contracts), the books of a login, the PFE factors of a pair and direction, a
+        // pair's rate history, the tradable pairs, the FX products, the cancel/amend reasons of a mode, the tenors of an entity,
+        // the dashboard's criteria, the quoted soft maturities, the customer filter types.
+        [Fact]
+        public void ReferenceLists_MapTheirRows()
+        {
+            _b.Rows("Purpose_Code", "Code,Purpose_Code:bigint,Buy_sell_Purpose", "12 - Import,12,B");
+            Assert.Contains("Code>12 - Import<", D("Get_PurposeDecription", ""));
+            _b.Rows("View_User_RM_Branch", "Book_ID:bigint,BookName,L_Id", "3,Main,ann");
+            Assert.Contains("BookName>Main<", D("GetBranch", "<LoginID>ann</LoginID>"));
+            _b.Rows("PFESTD", "Tenor_Days:bigint,CCF,CCYPAIR,Direction", "30,1.5,USD - THB,B");
+            Assert.Contains("CCF>1.5<", D("GetPFEDetails", "<Pair>USD - THB</Pair><Direction>B</Direction>"));
+            _b.Rows("RatesSpotRate_DailyHistory", "RSD_Bid_Rate,RSD_Ask_Rate,Uploaded_Date,RSD_Pair_Code", "34.1,34.2,01-Mar-2026,USD - THB");
+            Assert.Contains("RSD_Ask_Rate>34.2<", D("GetHistoricalRatesDetails", "<Pair>USD - THB</Pair><Direction>B</Direction>"));
+            _b.Rows("CrossDef", "Pair,Pair_Asset1,Pair_Asset2", "USD - THB,USD,THB");
+            Assert.Contains("Pair_Asset2>THB<", D("GetCcyPairDetails", "<EntityID>3</EntityID>"));
+            _b.Rows("product_class", "Product_Name,Product_Code,Product_ID:bigint", "FX Forward,FXF,5");
+            Assert.Contains("Product_Name>FX Forward<", D("GetFXType", ""));
+            _b.Rows("Cancellation_Reason", "ID:bigint,Cancel_Reason,Applicable,ActiveYN", "1,Wrong rate,AMEND,Y");
+            Assert.Contains("Cancel_Reason>Wrong rate<", D("Get_Cancel_Amend_Reason", "<Mode>AMEND</Mode>"));
+            _b.Rows("Entity_Master", "Member_ID,Entity_MemberMap_Id:bigint", "1M,9");
+            Assert.Contains("Member_ID>1M<", D("GetTenorCodes", "<EntityID>3</EntityID>"));
+            _b.Rows("CustDash_MatchCriterion", "ID:bigint,Currency,Field,Condition", "1,USD,Notional,>");
+            Assert.Contains("Field>Notional<", D("GetCustDashMatchCriterion", ""));
+            _b.Rows("Common_Data", "Member_Id,Entity_MemberMap_Id:bigint,Data_Value,Data_Type", "2W,4,2W,Quoted_Soft_Maturity", "RM,5,RM,Find_Cust_Filter_Type_AC");
+            Assert.Contains("Member_ID>2W<", D("Get_Quoted_Soft_Maturity", ""));
+            Assert.Contains("Data_Value>RM<", D("Get_Cust_Filter_type", ""));
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE Allow_FWC_YN = 'Y'", sql);
+            Assert.Contains("@LoginID=ann", sql);
+            Assert.Contains("CCF_Type = 'PFE' and Direction = @Direction", sql);
+            Assert.Contains("WHERE RSD_Pair_Code = @Pair", sql);
+            Assert.Contains("Internal_Product_Class = 'FX'", sql);
+            Assert.Contains("Applicable = @Mode and ActiveYN = 'Y'", sql);
+            Assert.Contains("@EntityId=3", sql);
+            Assert.Contains("Data_Type = 'Find_Cust_Filter_Type_AC'", sql);
+        }
+
+        // Holidays: of a pair's currencies with USD and THB; on a value date, USD joins a pair without it.
+        [Fact]
+        public void Holidays_OfThePairsCurrencies()
+        {
+            _b.Rows("HolidayCalendar", "HolidayCcy,HolidayDate:datetime,HolidayName,HolidayType", "EUR,2026-12-25,Christmas,B");
+
+            Assert.Contains("HolidayName>Christmas<", D("GetHoildaysForPair", "<LeftCurrency>EUR</LeftCurrency><RightCurrency>JPY</RightCurrency>"));
+            Assert.Contains("HolidayName>Christmas<", D("GetHoildaysForPairOnValueDate", "<LeftCurrency>EUR</LeftCurrency><RightCurrency>JPY</RightCurrency><Value_Date>2026-12-25T00:00:00</Value_Date>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("HolidayCcy IN ( @Ccy1,@Ccy2,'USD','THB')", sql);
+            Assert.Contains("HolidayCcy IN ( @Ccy1,@Ccy2,'USD') and HolidayDate = @Value_Date", sql);
+        }
+
+        // A customer's reads: products of a login or group (inactive ones on false), the amend request's available amounts, the
+        // customer's open deals of a pair, settlement instructions (of a customer; of a PAN and currency; of a deal).
+        [Fact]
+        public void CustomerDealReads_ProductsAmountsDealsAndSettlementInstructions()
+        {
+            _b.Rows("Channel_Product_rel", "Product_Acrynm,Code:int,Channel_Acrynm", "FXF,4,WEB");
+            Assert.Contains("Product_Acrynm>FXF<", D("GetProductChannelDetails", "<LoginID>ann</LoginID><UserGroup>DEALERS</UserGroup><ActiveYN>false</ActiveYN>"));
+            _b.Rows("DealsFX_Request", "AvailableAmtCCY1:bigint,AvailableAmtCCY2:bigint", "1000,34000");
+            Assert.Contains("AvailableAmtCCY2>34000<", D("Get_Available_Amount_For_View_Verify_Amend", "<Deal_No>2600</Deal_No>"));
+            _b.Rows("dealsfx", "Deal_No:bigint,Deal_Pair,Ccy1_Amt:decimal", "2600,USD - THB,1000");
+            Assert.Contains("Deal_No>2600<", D("GetCustDealsInfoDetails", "<CustId>77</CustId><Deal_Pair>USD - THB</Deal_Pair>"));
+            _b.Rows("SSIDefinition", "SICurrency,AccountNo,Customerid", "USD,001-2,77");
+            Assert.Contains("AccountNo>001-2<", D("GetSSI", "<CustID>77</CustID>"));
+            _b.Rows("Get_SSI_PAN_Net_Settle", "AccountNo", "002-3");
+            Assert.Contains("AccountNo>002-3<", D("GetSSI_PanSettCcyBased", "<PAN>77</PAN><Currency>USD</Currency>"));
+            _b.Rows("Get_SSI_PAN", "SSI", "003-4");
+            Assert.Contains("SSI>003-4<", D("GetSettlement_Info", "<DealNo>2600</DealNo>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@ActiveYN=N", sql);
+            Assert.Contains("GU_ID = 'AMEND'", sql);
+            Assert.Contains("@CustId=77 @Deal_Pair=USD - THB", sql);
+            Assert.Contains("Get_SSI_PAN_Net_Settle(@PAN,@Ccy)", sql);
+            Assert.Contains("Get_SSI_PAN (@dealno)", sql);
+        }
+
+        // The entity's pairs in COUNTER state come back by their code.
+        [Fact]
+        public void Check_Entity_System_State_AnswersThePairCodes()
+        {
+            _b.Rows("crossdef", "code", "USD - THB");
+
+            string body = D("Check_Entity_System_State", "<EntityID>3</EntityID>");
+
+            Assert.Contains("KeyValue>USD - THB<", body);
+            Assert.Contains("ESS.Current_Value = 'COUNTER'", _b.SqlOutput);
+        }
+
+        // RFQs: the dealer's list (of ids, by mode), the responses by RFQ ids or by deal, the audit rows of audit ids.
+        [Fact]
+        public void RFQReads_DealerListResponsesAndAudit()
+        {
+            _b.Rows("FX_RFQ_Dealer_Response", "FX_RFQ_ID:bigint,FX_RFQ_Request", "5,Buy 1M");
+            Assert.Contains("FX_RFQ_Request>Buy 1M<", D("GetDealerIntverntionRFQData", "<Mode>pending</Mode><Direction>B</Direction><RFQIDs>5,'6'</RFQIDs>"));
+            Assert.Contains("FX_RFQ_Request>Buy 1M<", D("Get_RFQDealerResponseData", "<RFQID>5,6</RFQID>"));
+            Assert.Contains("FX_RFQ_Request>Buy 1M<", D("Get_RFQDealerResponseDataForDealNo", "<Deal_No>2600</Deal_No>"));
+            _b.Rows("FX_RFQ", "Deal_Audit,FR_RFQ_ID:bigint,Deal_Pair", "A1,5,USD - THB");
+            Assert.Contains("Deal_Audit>A1<", D("Get_AuditTrailDetails", "<strDealAudit>A1,'A2'</strDealAudit>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("FX_RFQ_ID IN(@RFQID0,@RFQID1)", sql);
+            Assert.Contains("@RFQID0=5 @RFQID1=6", sql);
+            Assert.Contains("COALESCE(RFQ.FX_RFQ_Misc2,'') = ''", sql);
+            Assert.Contains("WHERE FX_RFQ_ID IN (SELECT Value from", sql);
+            Assert.Contains("WHERE Deal_No IN (SELECT Value from", sql);
+            Assert.Contains("@DealAudit0=A1 @DealAudit1=A2", sql);
+        }
+
+        // Updates of one statement keyed by the deal (or RFQ): each answers true and sends its values.
+        [Fact]
+        public void DealUpdates_SendTheirValuesAndAnswerTrue()
+        {
+            string[] calls =
+            {
+                "Set_QueueID", "<DealID>2600</DealID>",
+                "Deactivate_Deal_Request", "<DealID>2600</DealID>",
+                "ResetRequest", "<DealNo>2600</DealNo>",
+                "Update_Package_ID", "<DealNo>2600</DealNo><PackageNo>88</PackageNo>",
+                "UpdateMatchingCriteriaON_TN", "<GreaterDealNo>2601</GreaterDealNo><SmallerDealNo>2600</SmallerDealNo>",
+                "UpdateApplied_Reason", "<Applied_Reason>Hedge</Applied_Reason><Applied_Reason_Others>x</Applied_Reason_Others><Settlement_Account>001-2</Settlement_Account><Deal_No>2600</Deal_No>",
+                "UpdateDelayFX_YN", "<DelayFX_YN>Y</DelayFX_YN><Deal_No>2600</Deal_No>",
+                "UpdateBOTCancel", "<temp_id>31</temp_id><Tm_Sr_No>4</Tm_Sr_No><Deal_No>2600</Deal_No>",
+                "UpdateThresoldID", "<SequenceID>6</SequenceID><Deal_No>2600</Deal_No>",
+                "UpdateDealsFXDrawdown", "<New_Deal_No>2602</New_Deal_No><Reverse_Deal_No>2603</Reverse_Deal_No>",
+                "Update_ON_TN_SwapPoints", "<DealNo>2600</DealNo><ON_SwapPoints>1.5</ON_SwapPoints><TN_SwapPoints>2.5</TN_SwapPoints>",
+                "Update_ON_TN_SwapPointsForReverseDeal", "<ReverseDealNo>2603</ReverseDealNo><ON_SwapPoints>1.5</ON_SwapPoints><TN_SwapPoints>2.5</TN_SwapPoints>",
+                "Update_VerCodeStatus", "<DealNo>2600</DealNo><Pending_VerCode_YN>Y</Pending_VerCode_YN><Pending_VerCode_Reason>AMOUNT</Pending_VerCode_Reason>",
+                "UpdatePartialUnwindSequence", "<DealNo>2600</DealNo>",
+                "VerifyAndUpdatePerBotFields", "<DealNo>2600</DealNo><_UpdateperBOTFieldsONVerify " + Fx + "><d:PerBOt>P1</d:PerBOt><d:PurposeCode_Description>Import</d:PurposeCode_Description><d:Purpose_Code>12</d:Purpose_Code></_UpdateperBOTFieldsONVerify>",
+                "VerifyPartialUnwind", "<Deal_no>2600</Deal_no><UserID>ann</UserID>",
+            };
+            for (int i = 0; i < calls.Length; i += 2)
+            {
+                Assert.Contains(calls[i] + "Result>true<", D(calls[i], calls[i + 1]));
+            }
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where TI_DealNo = '2600'", sql);
+            Assert.Contains("Set ActiveYN_Flag = 'N' where Deal_No = @DealID", sql);
+            Assert.Contains("UPDATE DFR SET ActiveYN_Flag='N'", sql);
+            Assert.Contains("@PackageNo=88", sql);
+            Assert.Contains("@DealNo=2600 @GreaterDealNo=2601", sql);
+            Assert.Contains("@Applied_Reason=Hedge", sql);
+            Assert.Contains("@DelayFX_YN=Y", sql);
+            Assert.Contains("@temp_id=31 @Tm_Sr_No=4", sql);
+            Assert.Contains("@SequenceID=6", sql);
+            Assert.Contains("@Reverse_Deal_No=2603 @New_Deal_No=2602", sql);
+            Assert.Contains("@ON_SwapPoints=1.5 @TN_SwapPoints=2.5 @Deal_No=2600", sql);
+            Assert.Contains("RiskTrades_Swap_CCY", sql);
+            Assert.Contains("DealsFX_log", sql);
+            Assert.Contains("MAX(PartialUnwind_Sequence),0)+1", sql);
+            Assert.Contains("@PerBOT=P1 @Pupose_Code=12 @PurposeCode_Description=Import", sql);
+            Assert.Contains("FX_PenaltyTransactions", sql);
+        }
+
+        // Updates of an RFQ: its deal number, not live, time elapsed, subscribed (Y on true), the dealer's reply.
+        [Fact]
+        public void RFQUpdates_SendTheirValuesAndAnswerTrue()
+        {
+            Assert.Contains("Result>true<", D("UpdateDealNumberForRFQResponse", "<RFQId>41</RFQId><Deal_No>2600</Deal_No>"));
+            Assert.Contains("Result>true<", D("UpdateRFQStatus", "<RFQ_ID>41</RFQ_ID>"));
+            Assert.Contains("Result>true<", D("Update_FX_RFQ_Dealer_Response", "<RFQID>41</RFQID>"));
+            Assert.Contains("Result>true<", D("Update_RFQ_SubscibedYN", "<SubscribeRFQ>true</SubscribeRFQ><RFQID>41</RFQID><EntityID>3</EntityID>"));
+            Assert.Contains("Result>true<", D("UpdateFXRFQDealerRespone", "<oRFQReply " + Fx + "><d:DealerQuote>34.5</d:DealerQuote><d:L_ID>ann</d:L_ID><d:Mode>reply</d:Mode>"
+                + "<d:RFQID>41</d:RFQID><d:Remark>ok</d:Remark><d:UserGroup>DEALERS</d:UserGroup></oRFQReply>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET Deal_No = @DealNo WHERE FX_RFQ_ID = @RFQID", sql);
+            Assert.Contains("SET FX_RFQ_Live_YN = 'N'", sql);
+            Assert.Contains("Set FX_RFQ_Misc2 = 'TIME ELAPSED'", sql);
+            Assert.Contains("set Subscribed_YN =   'Y'", sql);
+            Assert.Contains("FX_RFQ_Replied_YN = 'Y'", sql);
+            Assert.Contains("@Remark=ok @DealerQuote=34.5 @LoginID=ann @UserGroup=DEALERS", sql);
+        }
+
+        // Notes and costs: a note by mode (CANCEL: CancelNotes, deal marked C) then the remark; the cost reset with the
+        // approver's notes (APPROVEUNWIND: UnwindNotes) then the remark; the non-financial amend; the carry cost with its history.
+        [Fact]
+        public void NoteAndCostUpdates_WriteByMode()
+        {
+            Assert.Contains("UpdateNoteResult>true<", D("UpdateNote", "<Mode>cancel</Mode><SubMode></SubMode><Note>n1</Note><Remark>r1</Remark><Deal_No>2600,2601</Deal_No>"));
+            Assert.Contains("Update_Cost_Reason_RejectResult>true<", D("Update_Cost_Reason_Reject", "<oDealsRemarks " + Fx
+                + "><d:DealNo>2600</d:DealNo><d:Mode>ApproveUnwind</d:Mode><d:Notes>n2</d:Notes><d:Remarks>r2</d:Remarks></oDealsRemarks>"));
+            Assert.Contains("Update_AmendResult>true<", D("Update_Amend", "<NFDData " + Fx
+                + "><d:DealNo>2600</d:DealNo><d:Product_Acronym>FXF</d:Product_Acronym><d:UnderlyingYN>true</d:UnderlyingYN></NFDData>"));
+            Assert.Contains("UpdatePastDueCarryResult>true<", D("UpdatePastDueCarry", "<pastduecost " + Fx
+                + "><d:CARRYCOST>0.7</d:CARRYCOST><d:CODE>USD - THB</d:CODE></pastduecost><PrevRate>0.5</PrevRate><LoginId>ann</LoginId><UpdatedAt>2026-03-01</UpdatedAt>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET CancelNotes = @Note", sql);
+            Assert.Contains("SET Misc_short2 = 'C'", sql);
+            Assert.Contains("SET Deal_Remark1 = @Remark", sql);
+            Assert.Contains("@Remark=r1 @Deal_No=2600,2601", sql);
+            Assert.Contains(",UnwindNotes = @Notes", sql);
+            Assert.Contains("@Remarks=r2", sql);
+            Assert.Contains("@Product_Acronym=FXF @DealID=2600", sql);
+            Assert.Contains("@UnderlyingYN=Y", sql);
+            Assert.Contains("@Rate=0.7 @CODE=USD - THB @LoginId=ann", sql);
+            Assert.Contains("Firm_YN", sql);
+        }
+
+        // Procedures whose outputs make the answer: the RFQ's next queue, the USD pairs of a cross, the outstanding flags
+        // (chars travel as numbers: Y is 89), the off-market check, the FX exceptions, the entity's system state, the USD and
+        // local equivalents (commas dropped from the notionals), the rate set of a notional (TOD when no type is given).
+        [Fact]
+        public void ProcedureOutputs_MakeTheAnswer()
+        {
+            _b.Rows("USP_TokenMovement_RFQ", "return_queue_name", "Dealer Queue");
+            Assert.Contains("QueueName>Dealer Queue<", D("PushTokenForRFQ", "<Token " + Fx + "><d:ButtonName>Send</d:ButtonName><d:LoginID>ann</d:LoginID><d:RFQID>41</d:RFQID><d:Remark>ok</d:Remark></Token>"));
+            _b.Rows("usp_Create_USD_Pair", "LeftPair,RightPair,SuccessfulYN", "EUR - USD,USD - THB,Y");
+            Assert.Contains("RightPair>USD - THB<", D("Get_USDPairsFromCcyPair", "<CcyPair>EUR - THB</CcyPair>"));
+            _b.Rows("USP_Check_Outstanding_Contract", "Overdue,Outstanding,Unsettled", "Y,N,Y");
+            Assert.Contains("OverDue>89<", D("CheckOutstandingContracts", "<OutContReq " + Fx + "><d:Bank_Direction>B</d:Bank_Direction><d:BizDate>2026-03-01</d:BizDate>"
+                + "<d:Customer_ID>77</d:Customer_ID><d:Entity_id>3</d:Entity_id><d:Pair>USD - THB</d:Pair></OutContReq>"));
+            _b.Rows("USP_Off_Market_Limit", "Block_Warning,Failed_YN,Failed_reason", "WARN,Y,Off market");
+            Assert.Contains("Failed_reason>Off market<", D("GetOffMarketLimit", "<oReq " + Fx + "><d:Ccy_Pair>USD - THB</d:Ccy_Pair><d:Direction>B</d:Direction><d:Login>ann</d:Login><d:SB_TT>TT</d:SB_TT></oReq>"));
+            _b.Rows("USP_GetExceptionsForFX", "ExceptionType,ReturnMessageReason,ReturnPassword", "LARGE,Over notional,");
+            Assert.Contains("ReturnMessageReason>Over notional<", D("GetExceptionsForFX", "<oReq " + Fx + "><d:AlternateCcy>THB</d:AlternateCcy><d:DepositCcy>USD</d:DepositCcy><d:EntityID>3</d:EntityID><d:Notional>1000</d:Notional></oReq>"));
+            _b.Rows("USP_Entity_System_State", "State,Success_Type,Error_Msg", "COUNTER,S,");
+            Assert.Contains("State>COUNTER<", D("Get_Entity_System_StateActionDetails", "<oEntity_System_StateReq " + Fx + "><d:Login_Id>ann</d:Login_Id><d:Pair>USD - THB</d:Pair><d:Product>FXF</d:Product></oEntity_System_StateReq>"));
+            _b.Rows("USD_LocalCCY_Equivalent", "USD_Eqv:decimal,Local_Eqv:decimal,Successful_YN", "1000,34000,Y");
+            Assert.Contains("Local_Eqv>34000<", D("Get_USDTHBEquivalent", "<CCY1>USD</CCY1><Notional_CCY1>1,000</Notional_CCY1><CCY2>THB</CCY2><Notional_CCY2>34,000</Notional_CCY2><Direction>B</Direction><Login>ann</Login>"));
+            _b.Rows("usp_GetRateSetCodeFromNotional", "RFQ_YN,RateSetCode,RateSetID,OverrideYN", "N,CTR,8,Y");
+            string rateSet = D("Get_Rate_Set_Code_From_Notional", "<RateSetCodeNotionalReq " + Fx + "><d:Amount>1000</d:Amount><d:Currency>USD</d:Currency><d:CustomerSegment>CORP</d:CustomerSegment></RateSetCodeNotionalReq>");
+            Assert.Contains("RateSetCode>CTR<", rateSet);
+            Assert.Contains("OverrideYN>true<", rateSet);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_TokenMovement_RFQ @rfqid=41 @loginid=ann @button_name=Send @remark=ok", sql);
+            Assert.Contains("usp_Create_USD_Pair @Pair=EUR - THB", sql);
+            Assert.Contains("@Customer_Id=77 @Pair=USD - THB", sql);
+            Assert.Contains("@Login=ann", sql);
+            Assert.Contains("@DepositCcy=USD @AlternateCcy=THB", sql);
+            Assert.Contains("@Source_System=", sql);
+            Assert.Contains("@Notional_CCY1=1000", sql);
+            Assert.Contains("@FXTransactionType=TOD", sql);
+        }
+
+        // Limits: the customer's mapped limits, the credit limit's use (amounts from the outputs), a new dynamic limit id.
+        [Fact]
+        public void Limits_MappedUsedAndGenerated()
+        {
+            _b.Rows("usp_Get_LimitId", "LimitID:bigint,Limit_Ccy", "9,THB");
+            Assert.Contains("Limit_Ccy>THB<", D("GetMappedLimitsForCustomer", "<LimitInputs " + Fx + "><d:BankDirection>B</d:BankDirection><d:CustomerID>77</d:CustomerID><d:FirstCurrency>USD</d:FirstCurrency></LimitInputs>"));
+            _b.Rows("usp_Check_Update_Credit_Limit", "THB_Limit:decimal,THB_Pre_Deal:decimal,THB_Post_Deal:decimal,SuccessfulYN,FailedReason", "1000,600,400,Y,");
+            string used = D("UtiliseLimit", "<UtiliseInputs " + Fx + "><d:BankDirection>B</d:BankDirection><d:CustomerID>77</d:CustomerID><d:LimitID>9</d:LimitID><d:UpdateDeal>true</d:UpdateDeal></UtiliseInputs><OrderYN>78</OrderYN>");
+            Assert.Contains("PostDealAmt>400<", used);
+            Assert.Contains("Success>true<", used);
+            _b.Rows("usp_OTP_LimitSetup", "LimitId", "L-9");
+            Assert.Contains("GenerateDynamicLimitIDResult>L-9<", D("GenerateDynamicLimitID", "<Inputs " + Fx + "><d:BankDirection>B</d:BankDirection><d:BuyCurrency>USD</d:BuyCurrency><d:CustomerID>77</d:CustomerID></Inputs>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_Get_LimitId @Bank_Direction=B @CCY1=USD", sql);
+            Assert.Contains("@Limit_Id=9 @Bank_Direction=B", sql);
+            Assert.Contains("@UpdateYN=Y", sql);
+            Assert.Contains("@Order_YN=N", sql);
+            Assert.Contains("usp_OTP_LimitSetup @Bank_Direction=B @CCY1=USD", sql);
+        }
+
+        // The deal lock: a refusal answers the procedure's message.
+        [Fact]
+        public void LockUnlockDeal_AnswersTheRefusalsMessage()
+        {
+            _b.Rows("usp_TransactionDealLockUnlock", "Status:bit,Message", "0,Locked by bob");
+
+            string body = D("LockUnlockDeal", "<IDealLockInputs " + Fx + "><d:Deal_Lock_By>ann</d:Deal_Lock_By><d:Deal_No>2600</d:Deal_No><d:LockAction>LOCK</d:LockAction><d:LockType>AMEND</d:LockType></IDealLockInputs>");
+
+            Assert.Contains("LockUnlockSuccessful>false<", body);
+            Assert.Contains("LockDescription>Locked by bob<", body);
+            Assert.Contains("usp_TransactionDealLockUnlock @DealNo=2600 @DealLockType=AMEND @DealLockAction=LOCK @DealLockBy=ann", _b.SqlOutput);
+        }
+
+        // The threshold check: FALSE answers the procedure's reason and sequence.
+        [Fact]
+        public void Check_Threshold_FalseAnswersTheReasonAndSequence()
+        {
+            _b.Rows("USP_CheckThresholdForAmendCancel", "Reason,SequenceID:int,_ALLOW_THIS_ACTION", "Over threshold,6,FALSE");
+
+            string body = D("Check_Threshold", "<ThresholdCheckReq " + Fx + "><d:ACTIONTYPE>AMEND</d:ACTIONTYPE><d:DEALNO>2600</d:DEALNO><d:LOGINID>ann</d:LOGINID></ThresholdCheckReq>");
+
+            Assert.Contains("ThreshHoldStatus>false<", body);
+            Assert.Contains("ThreshHoldReason>Over threshold<", body);
+            Assert.Contains("SequenceID>6<", body);
+            Assert.Contains("@ACTIONTYPE=AMEND", _b.SqlOutput);
+        }
+
+        // Procedures that answer true once they ran: verification (then its audit rows), audit rows, payment tokens, discarded
+        // transactions; the next transaction number (the output plus one).
+        [Fact]
+        public void ProcedureCalls_VerifyAuditTokensDiscardAndNumbers()
+        {
+            Assert.Contains("VerifyDealResult>true<", D("VerifyDeal", "<VerificationInput " + Fx + "><d:BO_Verified_By>ann</d:BO_Verified_By><d:BO_Verified_YN>Y</d:BO_Verified_YN><d:Deal_No>2600</d:Deal_No><d:Mode>AMEND</d:Mode></VerificationInput>"));
+            Assert.Contains("InsertFXAuditTransactionDealsResult>true<", D("InsertFXAuditTransactionDeals", "<DealNo>2600,2601</DealNo><Mode>CANCEL</Mode>"));
+            Assert.Contains("Generate_Payment_TokensResult>true<", D("Generate_Payment_Tokens", "<GeneratePaymentTokensReq " + Fx + "><d:ACTIONTYPE>PAY</d:ACTIONTYPE><d:DEALNO>2600</d:DEALNO><d:LOGINID>ann</d:LOGINID></GeneratePaymentTokensReq>"));
+            Assert.Contains("MoveDiscardedTransactionsResult>true<", D("MoveDiscardedTransactions", "<moveDiscardedTransactionsdetails " + Fx
+                + "><d:Action_Button_Name>Discard</d:Action_Button_Name><d:CS_TokenID>9</d:CS_TokenID><d:CS_dealNo>2600</d:CS_dealNo><d:login_Id>ann</d:login_Id></moveDiscardedTransactionsdetails>"));
+            _b.Rows("usp_GenerateTransactionNumbers", "TransactionNumber:bigint", "1000");
+            Assert.Contains("GenerateTransactionNumbersResult>1001<", D("GenerateTransactionNumbers", "<ProductType>FXPKG</ProductType><CountOfRecord>1</CountOfRecord>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_FX_Post_Deal_Verification @Deal_No=2600 @BO_Verified_YN=Y", sql);
+            Assert.Contains("usp_InsertFXAuditTransactionDeals @Mode=AMEND @DealNos=2600", sql);
+            Assert.Contains("usp_InsertFXAuditTransactionDeals @Mode=CANCEL @DealNos=2600,2601", sql);
+            Assert.Contains("USP_GeneratePaymentTokens @LOGINID=ann @ACTIONTYPE=PAY @DEALNO=2600", sql);
+            Assert.Contains("USP_MoveDiscardedTransactions @CS_dealNo=2600 @login_Id=ann", sql);
+            Assert.Contains("@Action_Button_Name=Discard @CS_TokenID=9", sql);
+            Assert.Contains("usp_GenerateTransactionNumbers @PRODUCTTYPE=FXPKG @CountOfRecords=1", sql);
+        }
+
+        // The release: a deal released already is refused with its reason; another is released, then audited as RELEASE.
+        [Fact]
+        public void Update_ReleaseDetails_RefusesAReleasedDeal()
+        {
+            string Release() => D("Update_ReleaseDetails", "<UpdateReldetails " + Fx + "><d:DealNo>2600</d:DealNo><d:Purpose_code>12</d:Purpose_code><d:Released_By>ann</d:Released_By>"
+                + "<d:Released_YN>Y</d:Released_YN><d:deal_product>FXF</d:deal_product></UpdateReldetails><Reason/>");
+            _b.Rows("DealsFX_Misc", "Released_YN", "Y");
+            string refused = Release();
+            _b.Rows("DealsFX_Misc", "Released_YN", "N");
+            string released = Release();
+
+            Assert.Contains("Update_ReleaseDetailsResult>false<", refused);
+            Assert.Contains("Reason>Deal is already released<", refused);
+            Assert.Contains("Update_ReleaseDetailsResult>true<", released);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET Released_YN = @Released_YN", sql);
+            Assert.Contains("usp_InsertFXAuditTransactionDeals @Mode=RELEASE @DealNos=2600", sql);
+        }
+
+        // RFQ writes: a dealer intervention request (answers the highest RFQ id), the RFQ rows by table-valued rows (answers the
+        // procedure's RFQ id), a promotion code looked up (its rows) and applied (its outputs).
+        [Fact]
+        public void RFQWrites_AndPromotionCodes()
+        {
+            _b.Rows("FX_RFQ_Dealer_Response", "RFQID:int", "42");
+            Assert.Contains("InsertFX_RFQResult>42<", D("InsertFX_RFQ", "<DealerInterventionInputs " + Fx + "><d:CurrencyPair>USD - THB</d:CurrencyPair><d:CustID>77</d:CustID>"
+                + "<d:DealDir>B</d:DealDir><d:RFQReq>Buy 1M</d:RFQReq><d:ReqTo>68</d:ReqTo><d:UserID>ann</d:UserID></DealerInterventionInputs>"));
+            _b.Rows("usp_FXRFQ_Insert_Update", "RFQID", "R-77");
+            Assert.Contains("RFQID>R-77<", D("InsertUpdateFXRFQ", "<RFQData " + Fx + "><d:RFQDetails><d:FR_Deal_Pair>EUR - THB</d:FR_Deal_Pair><d:FR_Quoted_At>2026-03-01T10:00:00</d:FR_Quoted_At>"
+                + "<d:FR_Saved_At>2026-03-01T10:00:00</d:FR_Saved_At><d:FR_Valid_Till>2026-03-01T10:01:00</d:FR_Valid_Till></d:RFQDetails></RFQData>"));
+            _b.Rows("USP_PromotionCode", "Code,ID:bigint,Spread,SuccessfulYN,FailedReason", "SUMMER,3,0.1,Y,");
+            string Promo(string mode) => D("Get_Apply_Promotion_Code", "<PromoCodeReq " + Fx + "><d:Bank_Dir>66</d:Bank_Dir><d:CCY_Pair>USD - THB</d:CCY_Pair><d:CustomerId>77</d:CustomerId>"
+                + "<d:Product>FXF</d:Product></PromoCodeReq><promomode>" + mode + "</promomode>");
+            Assert.Contains("Code>SUMMER<", Promo("GET"));
+            Assert.Contains("Spread>0.1<", Promo("APPLY"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RFQReq=Buy 1M", sql);
+            Assert.Contains("SELECT MAX(FX_RFQ_ID) as RFQID", sql);
+            Assert.Contains("EUR - THB", sql);
+            Assert.Contains("@Mode=GET", sql);
+            Assert.Contains("@Mode=APPLY", sql);
+        }
+
+        // Audit and positions: a login's RFQ audit of a date range, a deal's audit trail (procedure), the spot positions (two
+        // reads of the simulation procedure).
+        [Fact]
+        public void AuditAndPositions()
+        {
+            _b.Rows("FX_RFQ", "Deal_No,Login_ID,Deal_Pair", "2600,ann,USD - THB");
+            Assert.Contains("Deal_Pair>USD - THB<", D("GetAuditData", "<LoginID>ann</LoginID><StartDate>2026-03-01T00:00:00</StartDate><EndDate>2026-03-31T00:00:00</EndDate>"));
+            _b.Rows("USP_GetFXDealAuditTrailData", "ID:bigint,FXType,Deal_Dir", "1,FXF,B");
+            Assert.Contains("FXType>FXF<", D("GetAuditTrailData", "<DealNo>2600</DealNo><status>LIVE</status>"));
+            _b.Rows("usp_GetPositionTransferSimulation", "pair,Direction,Amount,Rate", "USD - THB,B,1000,34.5");
+            string positions = D("GetPostions", "<TradeID>2600</TradeID><PositionType>Spot</PositionType>");
+            Assert.Contains("SpotUSD>", positions);
+            Assert.Contains("Rate>34.5<", positions);
+            string sql = _b.SqlOutput;
+            Assert.Contains("between Convert(Date,'01-Mar-2026') AND Convert(Date,'31-Mar-2026')", sql);
+            Assert.Contains("USP_GetFXDealAuditTrailData @DealNo=2600 @Mode=LIVE", sql);
+            Assert.Contains("@PositionType=SpotCcy", sql);
+            Assert.Contains("@PositionType=SpotUSD", sql);
+        }
+
+        // Rate sets and officers: a rate set by id and by name, the credit officers of an industry code and of an entity, the
+        // users of a group, the counterparties, a customer's settlement limits.
+        [Fact]
+        public void RateSetsOfficersUsersAndCounterparties()
+        {
+            _b.Rows("FX_RateSet_Master", "FXRateSet_Id:bigint,FXRateSet_DisplayName,FXRateSet_Name,RateType", "8,Counter Rates,COUNTER,TT");
+            Assert.Contains("FXRateSet_Name>COUNTER<", D("Get_Rate_Set_Data", "<Rate_SetID>8</Rate_SetID>"));
+            Assert.Contains("FXRateSet_DisplayName>Counter Rates<", D("GetRateSetDataFromRateSetName", "<RateSetName>COUNTER</RateSetName>"));
+            _b.Rows("credit_officer", "Officer_Code,Eng_Name,OfficerDisplayName", "AB123,Somchai,Somchai | Retail");
+            Assert.Contains("Eng_Name>Somchai<", D("GetRMOffoiderDetails", "<IndustryCode>AB</IndustryCode><EntityID>3</EntityID>"));
+            Assert.Contains("OfficerDisplayName>Somchai | Retail<", D("GetRMOfficerWithIndustryCode", "<EntityId>3</EntityId>"));
+            _b.Rows("login", "UserID,UserGroup,Login_Entity_Id,U_Id", "ann,DEALERS,3,DEALERS");
+            Assert.Contains("UserID>ann<", D("GetUsersFromGroup", "<UserGroupName>DEALERS</UserGroupName><EntityID>3</EntityID>"));
+            _b.Rows("Price_Provider", "PP_ID:bigint,PP_Name,PP_Code", "4,Bank A,BKA");
+            Assert.Contains("PP_Name>Bank A<", D("GetCounterpartyData", ""));
+            _b.Rows("Counterparty_Settlement", "CustomerID:bigint,CustomerName,Entity_ID", "77,Acme,3");
+            Assert.Contains("CustomerName>Acme<", D("GetCounterPartyLimit", "<CustomerId></CustomerId><FromDate>2026-03-01</FromDate><ToDate>2026-03-31</ToDate><Entityid>3</Entityid>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Rate_SetID=8", sql);
+            Assert.Contains("@RateSetName=COUNTER", sql);
+            Assert.Contains("Officer_Code like @IndustryCode + '%'", sql);
+            Assert.Contains("Industry_Description", sql);
+            Assert.Contains("U_Id = @Group", sql);
+            Assert.Contains("PP.PP_ActiveYN = 'Y'", sql);
+            Assert.DoesNotContain("AND CustomerID = @CustomerID", sql);
+        }
+
+        // Past due and business exceptions: the past due deals (ALL adds no filter), a rolled-over deal's parent, the business
+        // exceptions of deals, the take-up and past due checks (counts), the overdue count (ref value), the overdue cost
+        // (amount x charge x days), the carry costs and a pair's carry history.
+        [Fact]
+        public void PastDueReads()
+        {
+            _b.Rows("VW_PastDueDealDetail", "Deal_No:bigint,Deal_Pair,Entity_ID", "2600,USD - THB,3");
+            Assert.Contains("Deal_No>2600<", D("Get_PastDueDealDetail", "<EntityID>3</EntityID><CustomerID>ALL</CustomerID><Pair>USD - THB</Pair><Direction>ALL</Direction>"));
+            _b.Rows("DealsFx", "SequenceNo:int,ParentDeal_No:bigint,Fwd_Contract_No,RollOverType", "1,2500,FC1,Market");
+            Assert.Contains("RollOverType>Market<", D("Get_RollOverTypeDealsDetails", "<LoadId>2600</LoadId>"));
+            _b.Rows("VW_DealBusinessException", "Id:bigint,Deal_No:bigint,Direction,EntityID", "1,2600,B,3");
+            Assert.Contains("Direction>B<", D("GetBusinessExceptions", "<Req " + Fx + "><d:EntityID>3</d:EntityID><d:DealNo>2600,2601</d:DealNo></Req>"));
+            _b.Rows("dealsfx", "ActiveYN_Flag,Deal_No", "Y,2600");
+            Assert.Contains("ISTakenupResult>true<", D("ISTakenup", "<Deal_no>2600</Deal_no>"));
+            Assert.Contains("ISPastDueDealResult>true<", D("ISPastDueDeal", "<Deal_no>2600</Deal_no>"));
+            _b.Rows("DealsFX", "Deal_No", "2600", "2601");
+            Assert.Contains("OverduetradesCount>2<", D("GetOverDueTradeForTOD", "<Bank_Direction>Buy</Bank_Direction><DealPair>USD - THB</DealPair><CustId>77</CustId><OverduetradesCount>0</OverduetradesCount>"));
+            _b.Rows("Common_Data", "OverDueCost,Misc1", "0.5,USD - THB");
+            Assert.Contains("GetOverDueCostResult>1500<", D("GetOverDueCost", "<PairCode>USD - THB </PairCode><Amount>1000</Amount><NumberOfDays>3</NumberOfDays>"));
+            _b.Rows("PAIROVERNIGHTCARRY", "CODE,CARRYCOST:decimal,ACTIVE_YN", "USD - THB,0.5,Y");
+            Assert.Contains("CARRYCOST>0.5<", D("GetpastDueCost", "<LoginId>ann</LoginId>"));
+            _b.Rows("PAIROVERNIGHTHISTORY", "PAIR_History,CARRYCOST_History:decimal,Firm_YN", "USD - THB,0.5,Y");
+            Assert.Contains("Firm_YN>Y<", D("GetpastDueCostHistory", "<Pair_request>USD - THB</Pair_request>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND Deal_Pair=@Pair", sql);
+            Assert.DoesNotContain("CUST_PAN=@CustomerID", sql);
+            Assert.Contains("ON DF1.Parent_Ref_DealsFX = DF2.Deal_No", sql);
+            Assert.Contains("ParmsToList(@DealNo, ',')", sql);
+            Assert.Contains("@DealPair=USD - THB @CustId=77 @Bank_Direction=Buy", sql);
+            Assert.Contains("@PairCode=USD - THB", sql);
+            Assert.Contains("INSERT INTO", sql);
+            Assert.Contains("@Pair_request=USD - THB", sql);
+        }
+
+        // Swap points and tenors: ON plus TN points of the cover set (each by its point shift), a tenor's days, the days of the
+        // quoted soft maturities.
+        [Fact]
+        public void SwapPointsAndTenorDays()
+        {
+            _b.Rows("RatesSwapPoints", "RSP_Pointshift:bigint,RSP_Ask_Points:decimal,RSP_TenorCode", "1,10,O/N", "1,20,T/N");
+            Assert.Contains("Get_ON_TN_Swap_PointsResult>3<", D("Get_ON_TN_Swap_Points", "<Direction>Buy</Direction><Pair>USD - THB</Pair><EntityID>3</EntityID>"));
+            _b.Rows("RatesSwapPoints", "RSP_TenorDays:int", "30");
+            Assert.Contains("GetTenorDaysResult>30<", D("GetTenorDays", "<CurrencyPair>USD - THB</CurrencyPair><TenorCode>1M</TenorCode><BankBaseCcy>THB</BankBaseCcy><EntityID>3</EntityID>"));
+            _b.Rows("Common_Data", "RSP_TenorDays:int", "7", "30");
+            Assert.Matches(">7<.*>30<", D("Get_Quoted_Soft_Maturity_For_All_Tenors", "<Pair>USD - THB</Pair>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@SwapPointsCode=CoverPlain", sql);
+            Assert.Contains("RSP_TenorCode in ('O/N','T/N')", sql);
+            Assert.Contains("@I_TenorCode=1M", sql);
+        }
+
+        // Personal settings: the login's defaults, with the main RM of the saved customer.
+        [Fact]
+        public void GetAllDefaultPersonalSettingsInfo_AddsTheCustomersMainRM()
+        {
+            _b.Rows("PersonalSettings", "DepoCcy,AltCcy,Tenor,Notional,CustomerName,Pan:bigint,DealingRM,Book,DealerID:bigint,BookID:bigint,Product", "USD,THB,1M,1000,Acme,77,,Main,4,3,FXF");
+            _b.Rows("CustomerDetails", "MainRM,MainRMId:bigint", "Rita,5");
+
+            string body = D("GetAllDefaultPersonalSettingsInfo", "<LoginID>ann</LoginID><ObjectName>FXTRDE</ObjectName>");
+
+            Assert.Contains("CustomerName>Acme<", body);
+            Assert.Contains("MainRM>Rita<", body);
+            Assert.Contains("MainRMId>5<", body);
+            Assert.Contains("@LoginID=ann @sCustomerID=77", _b.SqlOutput);
+        }
+
+        // The regulatory limit check: the procedure's outputs make the answer.
+        [Fact]
+        public void Check_Update_RegulatoryLimit_AnswersTheOutputs()
+        {
+            _b.Rows("usp_Check_Update_Regulatory_Limit", "Template_Id:bigint,Field_Name,SuccessfulYN,FailedReason,UserGroup", "31,Notional,N,Over limit,APPROVERS");
+
+            string body = D("Check_Update_RegulatoryLimit", "<RegulatoryIns xmlns:d='http://schemas.datacontract.org/2004/07/PelroRio.Services.DealEntry.FX'><d:BankDirection>66</d:BankDirection>"
+                + "<d:BizDate>2026-03-01</d:BizDate><d:CcyPair>USD - THB</d:CcyPair><d:DealEvent>NEW</d:DealEvent><d:LoginID>ann</d:LoginID><d:MaturityDate>2026-04-01</d:MaturityDate>"
+                + "<d:Product>FXF</d:Product><d:PurposeCode>12</d:PurposeCode><d:SpotDate>2026-03-03</d:SpotDate><d:TradeDate>2026-03-01</d:TradeDate><d:UpdateYN>89</d:UpdateYN></RegulatoryIns>");
+
+            Assert.Contains("FailedReason>Over limit<", body);
+            Assert.Contains("TemplateID>31<", body);
+            Assert.Contains("UserGroup>APPROVERS<", body);
+            Assert.Contains("usp_Check_Update_Regulatory_Limit @Bank_Direction=B @ccy_pair=USD - THB", _b.SqlOutput);
+        }
+
+        // Costs only: the misc row's costs (with the settlement account when given), not the deal's rate.
+        [Fact]
+        public void Update_DealDetails_OnlyCostsLeavesTheRate()
+        {
+            string body = D("Update_DealDetails", "<OnlyCosts>true</OnlyCosts><DealData xmlns:d='http://PelroRio/DataContracts/09/MAR/2018/DealDetailsDTO'><d:Deal_No>2600</d:Deal_No>"
+                + "<d:Cost_Currency>THB</d:Cost_Currency><d:Applied_Reason>Hedge</d:Applied_Reason><d:Applied_Reason_Others>x</d:Applied_Reason_Others><d:Customer_SettlementCcy>THB</d:Customer_SettlementCcy>"
+                + "<d:Cover_SettlementCcy>THB</d:Cover_SettlementCcy><d:Standard_SettlementCcy>THB</d:Standard_SettlementCcy><d:Settlement_Account>001-2</d:Settlement_Account></DealData>");
+
+            Assert.Contains("Update_DealDetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",Settlement_Account= @Settlement_Account", sql);
+            Assert.Contains("@Settlement_Account=001-2", sql);
+            Assert.DoesNotContain("SET Deal_Rate=@Cust_Rate", sql);
+        }
+
+        // The parent of a settlement: a deal's parent of no amount left is answered when its children are settled (each read
+        // gets a row's first column: the parent's row answers its amount, 0; the counts are equal).
+        [Fact]
+        public void GetParentRefSettledCount_AnswersTheParent()
+        {
+            _b.Rows("DealsFX", "Parent_Ref_DealsFX,DEAL_NO", "2500,2600", "0,2500");
+
+            string body = D("GetParentRefSettledCount", "<_iParentRefSettledCountRequest " + Fx + "><d:Deal_No>2600</d:Deal_No></_iParentRefSettledCountRequest>");
+
+            Assert.Contains("Parent_Ref_DealsFX>2500<", body);
+            Assert.Contains("Success>true<", body);
+            Assert.Contains("AND DFM_SettledYN = 'Y'", _b.SqlOutput);
+        }
+    }
 }

@@ -143,6 +143,7 @@ namespace PelroRio.Services.DealEntry.FX
                 {
                     if (dt.Rows.Count > 0)
                     {
+                        dt.Columns["code"].ColumnName = "KeyValue"; // the query names the column code, the contract KeyValue
                         return dt.ToList<PelroRio.DataContracts.DealEntry.FX.EntitySysStateDetails>().ToArray();
                     }
                     else { return null; }
