@@ -1101,5 +1101,19 @@ namespace BackEnd.Tests
             Assert.Contains("Success>true<", body);
             Assert.Contains("AND DFM_SettledYN = 'Y'", _b.SqlOutput);
         }
+
+        // The cancel status: true while a split child (or the cover deal) is active.
+        [Fact]
+        public void Check_Cancel_Status_TrueWhileASplitChildIsActive()
+        {
+            _b.Rows("DealsFX", "ActiveYN_Flag,Parent_Ref_DealsFX,Reason_Code", "Y,2600,Split");
+            string active = D("Check_Cancel_Status", "<DealNo>2600</DealNo>");
+            _b.Rows("DealsFX", "ActiveYN_Flag,Parent_Ref_DealsFX,Reason_Code", "N,2600,Split");
+            string inactive = D("Check_Cancel_Status", "<DealNo>2600</DealNo>");
+
+            Assert.Contains("Check_Cancel_StatusResult>true<", active);
+            Assert.Contains("Check_Cancel_StatusResult>false<", inactive);
+            Assert.Contains("where Parent_Ref_DealsFX = @DealNo AND rEASON_cODE = 'Split'", _b.SqlOutput);
+        }
     }
 }
