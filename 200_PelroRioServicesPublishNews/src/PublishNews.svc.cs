@@ -1677,7 +1677,7 @@ namespace PelroRio.Services.PublishNews
                 if ((dt != null) || (dt2 != null))
                 {
                     oRes.GetNewsLikeResponseDetails.Like_Value = (dt != null && dt.Rows.Count > 0) ? dt.Rows[0][0].ToString() : null;
-                    oRes.GetNewsLikeResponseDetails.no_of_likes = (dt != null && dt.Rows.Count > 0) ? dt2.Rows[0][0].ToString() : null;
+                    oRes.GetNewsLikeResponseDetails.no_of_likes = (dt2 != null && dt2.Rows.Count > 0) ? dt2.Rows[0][0].ToString() : null;
                     if (dt3 != null && dt3.Rows.Count > 0)
                     {
                         oRes.GetContentProductResponseDetails = dt3.ToList<GetContentProductResponse>().ToArray();

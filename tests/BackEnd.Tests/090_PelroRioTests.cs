@@ -220,5 +220,101 @@ namespace BackEnd.Tests
 
             Assert.Contains("BMM_GenScriptsResult>false<", Call("BMM_GenScripts", "<str_Id>8</str_Id><path>x</path>").Body);
         }
+
+        [Fact]
+        public void BMMGetDB_ListsTheConfiguredDatabases()
+        {
+            _b.Rows("databases", "DB", "RatesDB");
+
+            var r = Call("BMMGetDB", "");
+
+            Assert.True(200 == (int)r.Status, r.Body);
+            Assert.Contains("DB>RatesDB<", r.Body);
+            Assert.Contains("FROM master.sys.databases", _b.SqlOutput);
+        }
+
+        // The live format reads of a bookmark (its master row with its format row), a job a case: the type's column comes back.
+        [Theory]
+        [InlineData("BMMGetFormatDetails", "GRAPH", "gGraphType", "Pie")]
+        [InlineData("BMMGetFormatDetailsGraph", "GRAPH", "gGraphType", "Pie")]
+        [InlineData("BMMGetFormatDetailsImage", "IMAGE", "iPath", "/img/logo.png")]
+        [InlineData("BMMGetFormatDetailsTable", "TABLE", "tTableBorderColor", "Red")]
+        public void BMMGetFormatDetails_MapTheBookmarksFormatRow(string operation, string type, string column, string value)
+        {
+            _b.Rows("DocGenBookmarkMaster", "Bookmark_ID:int,Bookmark_Name,Bookmark_Type," + column, "7,Intro," + type + "," + value);
+
+            var r = Call(operation, "<BookMarkID>7</BookMarkID><BookMarkType>" + type + "</BookMarkType><Mode>live</Mode><AuditID></AuditID>");
+
+            Assert.True(200 == (int)r.Status, r.Body);
+            Assert.Contains(column + ">" + value + "<", r.Body);
+            Assert.Contains("@BMType=" + type + " @BMId=7", _b.SqlOutput);
+        }
+
+        // The default formats of a bookmark type, a job a case.
+        [Theory]
+        [InlineData("BMMGetDefaultFormatDetails", "GRAPH", "gGraphType", "Pie")]
+        [InlineData("BMMGetDefaultFormatDetailsGraph", "GRAPH", "gGraphType", "Pie")]
+        [InlineData("BMMGetDefaultFormatDetailsImage", "IMAGE", "iPath", "/img/logo.png")]
+        [InlineData("BMMGetDefaultFormatDetailsTable", "TABLE", "tTableBorderColor", "Red")]
+        [InlineData("BMMGetDefaultFormatDetailsText", "TEXT", "txtFontName", "Arial")]
+        [InlineData("BMMGetDefaultFormatDetailsName", "GRAPH", "gGraphType", "Pie")]
+        [InlineData("BMMGetDefaultFormatDetailsNameGraph", "GRAPH", "gGraphType", "Pie")]
+        [InlineData("BMMGetDefaultFormatDetailsNameImage", "IMAGE", "iPath", "/img/logo.png")]
+        [InlineData("BMMGetDefaultFormatDetailsNameTable", "TABLE", "tTableBorderColor", "Red")]
+        public void BMMGetDefaultFormatDetails_MapTheDefaultsOfTheType(string operation, string type, string column, string value)
+        {
+            _b.Rows("DocGenBookmarkDefaultFormatDetails", "BFD_Bookmark_Type," + column, type + "," + value, "OTHER,x");
+
+            var r = Call(operation, "<BookMarkType>" + type + "</BookMarkType>");
+
+            Assert.True(200 == (int)r.Status, r.Body);
+            Assert.Contains(column + ">" + value + "<", r.Body);
+            Assert.DoesNotContain(">x<", r.Body);
+        }
+
+        // A new bookmark: its master row, its format row (TEXT: the default-formatting flag alone), then the audit of the id read back.
+        [Fact]
+        public void BMMSave_AddsTheBookmarkItsFormatRowAndTheAudit()
+        {
+            _b.Rows("DocGenBookmarkMaster", "Bookmark_ID:int,Bookmark_Code", "9,NOTL");
+            string row = "<BMMdt xmlns:a=\"PelroRio.Services.BookMarkMaster\"><a:BMMData><a:Bookmark_ID>0</a:Bookmark_ID><a:Bookmark_Name>Notional</a:Bookmark_Name>"
+                + "<a:Bookmark_Code>NOTL</a:Bookmark_Code><a:Bookmark_Type>TEXT</a:Bookmark_Type><a:Bookmark_Sp_Parameter></a:Bookmark_Sp_Parameter>"
+                + "<a:Bookmark_Created_By>ops</a:Bookmark_Created_By><a:Bookmark_Created_At>2026-01-02T03:04:05</a:Bookmark_Created_At><a:Bookmark_IsType>S</a:Bookmark_IsType>"
+                + "<a:Bookmark_Funcname></a:Bookmark_Funcname><a:Verified_YN></a:Verified_YN><a:Verified_At i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/>"
+                + "<a:Verified_BY></a:Verified_BY><a:Rejected_YN></a:Rejected_YN><a:Rejected_At i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/>"
+                + "<a:Rejected_BY></a:Rejected_BY><a:Misc1></a:Misc1><a:Insert_Update_Table></a:Insert_Update_Table><a:Audit_Id>0</a:Audit_Id><a:Comment></a:Comment>"
+                + "<a:AuditAt>2026-01-02T03:04:05</a:AuditAt></a:BMMData></BMMdt>";
+
+            var r = Call("BMMSave", row + "<Mode>add</Mode><EntityID>3</EntityID><BookMarkId></BookMarkId>");
+
+            Assert.Contains("BMMSaveResult>true<", r.Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO DocGenBookmarkMaster", sql);
+            Assert.Contains("@BMName=Notional @BMCode=NOTL @BMType=TEXT", sql);
+            Assert.Contains("@BMCreatedAt=02-Jan-2026 03:04:05", sql);
+            Assert.Contains("Insert into DocGenBookmarkFormatDetails (DBM_Bookmark_ID", sql);
+            Assert.Contains("Audit_InsertUpdateDeleteBookMarkData @BookmarkId=9 @FlagType=I @CheckerType=MAINTABLE @Actiondone=INSERT", sql);
+        }
+
+        // The format saves of the graph, image and table bookmarks, maker (a new format row) and checker, a job a case.
+        [Theory]
+        [InlineData("BMMSaveGraph", "BMMGetDBGFDGraph", "gGraphType", "Pie", "INSERT INTO DocGenBookmarkFormatDetails (DBM_Bookmark_ID")]
+        [InlineData("BMMSaveImage", "BMMGetDBGFDImage", "iPath", "/img/logo.png", "INSERT INTO DocGenBookmarkFormatDetails (DBM_Bookmark_ID")]
+        [InlineData("BMMSaveTable", "BMMGetDBGFDTable", "tTableBorderColor", "Red", "INSERT INTO DocGenBookmarkFormatDetails (DBM_Bookmark_ID")]
+        [InlineData("BMMSaveGraph_Checker", "BMMGetDBGFDGraph", "gGraphType", "Pie", "[DocGenBookmarkFormatDetails_Checker] (")]
+        [InlineData("BMMSaveImage_Checker", "BMMGetDBGFDImage", "iPath", "/img/logo.png", "[DocGenBookmarkFormatDetails_Checker] (")]
+        [InlineData("BMMSaveTable_Checker", "BMMGetDBGFDTable", "tTableBorderColor", "Red", "[DocGenBookmarkFormatDetails_Checker] (")]
+        public void BMMSaveFormats_WriteTheRowsFormatColumns(string operation, string contract, string column, string value, string expected)
+        {
+            string row = "<BMMdt xmlns:a=\"http://PelroRio/Services/BookMarkMaster/" + contract + "\"><a:" + contract + "><a:Bookmark_ID>7</a:Bookmark_ID>"
+                + "<a:" + column + ">" + value + "</a:" + column + "></a:" + contract + "></BMMdt><Default>N</Default><EntityID>3</EntityID><BookMarkId>7</BookMarkId>";
+
+            var r = Call(operation, row);
+
+            Assert.Contains(operation + "Result>true<", r.Body);
+            Assert.Contains(expected, _b.SqlOutput);
+            Assert.Contains("@" + column + "=" + value, _b.SqlOutput);
+            Assert.Contains("@BMID=7", _b.SqlOutput);
+        }
     }
 }
