@@ -641,7 +641,7 @@ namespace PelroRio.Services.PublishNews
                         dtContentProduct = ODB.Db_GetContentProducts(item.List_Name);
 
                         item.GetNewsLikeResponseDetails.Like_Value = (dtGetLike != null && dtGetLike.Rows.Count > 0) ? dtGetLike.Rows[0][0].ToString() : null;
-                        item.GetNewsLikeResponseDetails.no_of_likes = (dtGetLike != null && dtGetLike.Rows.Count > 0) ? dtNoOfLikes.Rows[0][0].ToString() : null;
+                        item.GetNewsLikeResponseDetails.no_of_likes = (dtNoOfLikes != null && dtNoOfLikes.Rows.Count > 0) ? dtNoOfLikes.Rows[0][0].ToString() : null;
                         item.GetContentProductResponseDetails = ((dtContentProduct != null) && (dtContentProduct.Rows.Count > 0)) ? dtContentProduct.ToList<GetContentProductResponse>().ToArray() : null;
                     }
                     return new FinIQAPIResponse(PelroRioProcessStatus.Succeed, PelroRioResponseCode.REQUEST_PROCESSED_SUCCESSFULLY, "News Details Info Request processed successfully.");

@@ -82,6 +82,21 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("News_Code\":\"N4", other);
         }
 
+        // Without tags each news item gets the user's like and the number of likes, the number also where the user has no like.
+        [Fact]
+        public void FetchNewsDetails_WithoutTagsAnswersEachNewsItemsNumberOfLikes()
+        {
+            Login();
+            _b.Rows("usp_Fetch_News_Details", "News_ID,News_Code,List_Name", "4,N4,L1");
+            _b.Rows("usp_Fetch_No_Of_News_Likes", "Likes", "12");
+
+            string body = Call("FetchNewsDetails", "{" + Header + ",\"FetchNewsDetailsRequest\":{\"ValidFrom\":\"a\",\"ValidTill\":\"b\",\"News_Publish_At\":\"\",\"NoOfRecords\":\"5\","
+                + "\"News_ID\":\"\",\"Tags\":\"\",\"LoginID\":\"bob\",\"SearchNews\":\"\",\"LikeValue\":\"\",\"Recommended\":\"\",\"Popular\":\"\"}}");
+
+            Assert.Contains("\"Number Of Likes\":\"12\"", body);
+            Assert.Contains("usp_Fetch_News_Like @News_ID=4 @Login_ID=bob", _b.SqlOutput);
+        }
+
         // The picture of a news item is the file that its row names.
         [Fact]
         public void GetNewsImage_StreamsTheFileOfTheRow()
