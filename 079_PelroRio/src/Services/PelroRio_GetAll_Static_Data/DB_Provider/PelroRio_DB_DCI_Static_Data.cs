@@ -69,7 +69,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             {
                 SQL = new System.Text.StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                SQL.AppendLine(" SELECT LTRIM(RTRIM(UPPER(Language_Name))) Language_Name, Language_Id  ");
+                SQL.AppendLine(" SELECT LTRIM(RTRIM(UPPER(Language_Name))) LanguageName, Language_Id LanguageId  ");
                 SQL.AppendLine(" FROM Language_Master (NOLOCK) ");
                 return oConn.GetDataTable(SQL.ToString());
             }
@@ -1194,7 +1194,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 SQL.AppendLine("     SELECT CS.Setting_ID as Setting_ID, CS.Setting_Name as Setting_Name, EC.Config_Value AS [Config_Value], EC.Entity_ID as Entity_Id ");
                 SQL.AppendLine("     FROM Config_Settings CS (NOLOCK) INNER JOIN Entity_Config EC (NOLOCK) ");
                 SQL.AppendLine("     ON CS.Setting_ID = EC.Setting_ID ");
-                SQL.AppendLine("     WHERE CS.Setting_Level = 'ENTITY' AND UPPER(Setting_Name) = @I_SettingName");
+                SQL.AppendLine("     WHERE CS.Setting_Level = 'ENTITY' AND UPPER(Setting_Name) = @I_strSettingName");
                 // I_EntityID may be a comma-separated list, for example "1,2". ParmsToList splits
                 // it on ','.
                 SQL.AppendLine("     AND EC.Entity_ID IN (select * from " + PELRORIO_DBN.Instance().DefinitionDBName + "..[ParmsToList](@I_EntityId,',')) ");
