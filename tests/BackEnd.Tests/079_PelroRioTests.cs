@@ -26,24 +26,18 @@ namespace BackEnd.Tests
 
         private string Market(string operation, string body) => Call("PelroRio_GetAll_Market_Data", operation, body);
 
+        private const string P = "<I_ProductCode>DCD</I_ProductCode><I_Mode>Q</I_Mode>";
+
+        private string Static(string operation, string body) => Call("PelroRio_GetAll_Static_Data", operation, body);
+
+        private string Save(string operation, string request, params string[] members) =>
+            Call("PelroRio_SaveAll_DCI_Data", operation, Req(request, "PelroRio_SaveAll_DCI_Data", members));
+
         /// <summary>A request object: its members in the (ordinal) order the serializer reads them.</summary>
         private static string Req(string name, string contracts, params string[] members)
         {
             return "<" + name + " " + Ns + contracts + "\">" + string.Concat(members.Select(m => m.Split(new[] { '=' }, 2))
                 .OrderBy(m => m[0], StringComparer.Ordinal).Select(m => "<a:" + m[0] + ">" + m[1] + "</a:" + m[0] + ">")) + "</" + name + ">";
-        }
-
-        [Fact]
-        public void GetBankBaseCurrencyDecimalRate_ReadsThePrecisionOfTheEntitysBaseCurrency()
-        {
-            _b.Settings("BankBaseCurrency,SGD,4,SGD");
-            _b.Rows("assetdef", "Code,BankBaseCurrencyDecimalRate:int", "SGD,4", "USD,2");
-
-            string body = Market("GetBankBaseCurrencyDecimalRate", "<I_EntityID>4</I_EntityID><I_ProductCode>DCD</I_ProductCode><I_Mode>Q</I_Mode>");
-
-            Assert.Contains("BankBaseCurrencyDecimalRate>4<", body);
-            Assert.DoesNotContain("BankBaseCurrencyDecimalRate>2<", body);
-            Assert.Contains("@I_BankBaseCurrency=SGD", _b.SqlOutput);
         }
 
         // The band reads, each the rows of its band table mapped onto its contract: DB_Get_YieldBand, DB_Get_MaturityBand, DB_Get_DeltaBand.
@@ -268,12 +262,10 @@ namespace BackEnd.Tests
             Assert.Contains(",Note_Master_Id =@NoteMasterId", sql);
             Assert.Contains("@NewRFQStatus=DONE @DCDRFQId=R5 @DealNum=D55 @NoteMasterId=N1", sql);
         }
-    
 
-        private const string P = "<I_ProductCode>DCD</I_ProductCode><I_Mode>Q</I_Mode>";
-
-        // The other seven precision reads, each of the entity's configured currency (assetdef) or its USD pair in Standard order (crossdef).
+        // The precision reads, each of the entity's configured currency (assetdef) or its USD pair in Standard order (crossdef).
         [Theory]
+        [InlineData("GetBankBaseCurrencyDecimalRate", "assetdef", "SGD", "@I_BankBaseCurrency=SGD")]
         [InlineData("GetBankBaseCurrencyDecimalAmount", "assetdef", "SGD", "@I_BankBaseCurrency=SGD")]
         [InlineData("GetBankLocalCurrencyDecimalRate", "assetdef", "MYR", "@I_BankLocalCurrency=MYR")]
         [InlineData("GetBankLocalCurrencyDecimalAmount", "assetdef", "MYR", "@I_BankLocalCurrency=MYR")]
@@ -489,7 +481,6 @@ namespace BackEnd.Tests
             Assert.Contains("IsDateLookUpUsed>N<", body);
             Assert.Contains("@Deposit_Currency=USD", _b.SqlOutput);
         }
-    
 
         [Theory]
         [InlineData("4", true)]
@@ -528,7 +519,6 @@ namespace BackEnd.Tests
             Assert.Contains("DB_Get_Quote_Validity_PeriodResult>45<", body);
             Assert.Contains("@Pair=USD - SGD", _b.SqlOutput);
         }
-    
 
         // A rate quoted the other way round is inverted; the crosses multiply their legs' rates.
         [Theory]
@@ -589,9 +579,6 @@ namespace BackEnd.Tests
             Assert.Contains("GETDATE()) > 30", _b.SqlOutput);
             Assert.Contains("@RateSetName=STD @DepoCcy=USD", _b.SqlOutput);
         }
-    
-
-        private string Static(string operation, string body) => Call("PelroRio_GetAll_Static_Data", operation, body);
 
         [Theory]
         [InlineData(false, "Issuer One")]
@@ -658,10 +645,6 @@ namespace BackEnd.Tests
             Assert.Contains("isFirstDeal_ForCustomerResult>" + expected.ToString().ToLowerInvariant() + "<", Static("isFirstDeal_ForCustomer", "<CustomerID>501</CustomerID>"));
             Assert.Contains("@runTimeYN=N @CustomerId=501", _b.SqlOutput);
         }
-    
-
-        private string Save(string operation, string request, params string[] members) =>
-            Call("PelroRio_SaveAll_DCI_Data", operation, Req(request, "PelroRio_SaveAll_DCI_Data", members));
 
         [Fact]
         public void DB_SaveAll_DCI_Data_AnswersTheDealNumberThatTheProcedureGave()
