@@ -40,11 +40,12 @@ namespace BackEnd.Tests
                 .OrderBy(m => m[0], StringComparer.Ordinal).Select(m => "<a:" + m[0] + ">" + m[1] + "</a:" + m[0] + ">")) + "</" + name + ">";
         }
 
-        // The band reads, each the rows of its band table mapped onto its contract: DB_Get_YieldBand, DB_Get_MaturityBand, DB_Get_DeltaBand.
+        // The band reads, each the rows of its band table mapped onto its contract: DB_Get_YieldBand, DB_Get_MaturityBand, DB_Get_DeltaBand, DB_Get_NotionalBand.
         [Theory]
         [InlineData("DB_Get_YieldBand", "<I_DepoCcy>USD</I_DepoCcy><I_EntityID>4</I_EntityID>", "bandyield", "FROM bandyield")]
         [InlineData("DB_Get_MaturityBand", "<I_DepoCcy>USD</I_DepoCcy><I_EntityID>4</I_EntityID><I_ProductCode>DCD</I_ProductCode>", "BandMaturity", "@I_ProductCode=DCD")]
         [InlineData("DB_Get_DeltaBand", "<I_CcyPair>USD/SGD</I_CcyPair><I_EntityID>4</I_EntityID><ProductCode>DCD</ProductCode><ProductID>7</ProductID>", "banddelta", "@I_CcyPair=USD/SGD")]
+        [InlineData("DB_Get_NotionalBand", "<I_Ccy>USD</I_Ccy><I_EntityID>4</I_EntityID><I_ProductCode>DCD</I_ProductCode>", "BandNotional", "FROM BandNotional")]
         public void BandReads_MapTheBandRows(string operation, string body, string table, string sql)
         {
             _b.Settings();
@@ -229,6 +230,18 @@ namespace BackEnd.Tests
         [InlineData("DB_Get_SettlementInstructions", "<oReq " + Ns + "PelroRio_GetAll_Static_Data\"><a:Currency>USD</a:Currency><a:CustomerID>501</a:CustomerID><a:DefaultCcyForSSIExcludes>SGD</a:DefaultCcyForSSIExcludes>"
             + "<a:EntityID>4</a:EntityID><a:ProductCode>DCD</a:ProductCode><a:SIDirection>CREDIT</a:SIDirection></oReq>", "SSIDefinition", "CustomerId,AccountNo,SettlementInstrunction", "501,123,DDA - 123",
             "SettlementInstrunction>DDA - 123<", "IN ('PAY', 'DEFAULT')")]
+        [InlineData("GetEntityDetails", "<LoginID>u1</LoginID>", "Entity_Master", "Entity_Name,Entity_Code", "Bank A,BA", "Entity_Code>BA<", "@LoginID=u1")]
+        [InlineData("DB_Get_CustomerType", "<I_CustomerName>Tan</I_CustomerName>", "CustomerDetails", "CustomerName,CustomerType", "Tan,Retail", "DB_Get_CustomerTypeResult>Retail<", "@I_CustomerName=Tan")]
+        [InlineData("DB_Get_CustomerGroup", "<I_CustomerCode>501</I_CustomerCode>", "CustomerGroup", "CustomerId,CustomerGroup", "501,Gold", "DB_Get_CustomerGroupResult>Gold<", "@I_CustomerCode=501")]
+        [InlineData("DB_Get_DealerGroup", "<I_DealerName> Lee </I_DealerName><I_EntityID>4</I_EntityID>", "RM_Group_Master", "RM_Group_Name,rm_entity_id", "Desk A,4", "DB_Get_DealerGroupResult>Desk A<",
+            "@I_DealerName=Lee @I_EntityID=4")]
+        [InlineData("DB_Get_DealerId", "<I_DealerName>Lee</I_DealerName><EntityId>4</EntityId>", "DealerDetails", "DealerName,Dealer_Entity_Id,DealerID", "Lee,4,9", "DB_Get_DealerIdResult>9<", "@I_DealerName=Lee @EntityId=4")]
+        [InlineData("DB_Get_BookId", "<I_BookName>Treasury</I_BookName><EntityId>4</EntityId>", "BookDetails", "BookName,Book_Entity_Id,BookId", "Treasury,4,11", "DB_Get_BookIdResult>11<", "@I_BookName=Treasury @EntityId=4")]
+        [InlineData("DB_Get_CustomerTaxStatus", "<I_CustomerId>501</I_CustomerId>", "CustomerDetails", "CustomerID,CustomerStatus", "501,R", "DB_Get_CustomerTaxStatusResult>R<", "@I_CustomerId=501")]
+        [InlineData("DB_Get_DefaultPersonalSettingsInfo", "<sObjectName>DCDQEN</sObjectName><I_UserID>u1</I_UserID><I_EntityID>4</I_EntityID>", "PersonalSettings", "LoginName,ObjectName,DepoCcy,Book",
+            "u1,DCDQEN,USD,Treasury", "Book>Treasury<", "@sObjectName=DCDQEN @I_UserID=u1 @I_EntityID=4")]
+        [InlineData("GetPersonalSettings", "<ObjectName>DCDQEN</ObjectName><LoginName>u1</LoginName><FieldCodeNo>7</FieldCodeNo><I_EntityID>4</I_EntityID>", "PersonalSettings", "TextSetting7", "Treasury",
+            "GetPersonalSettingsResult>Treasury,<", "SELECT TextSetting7 FROM PersonalSettings")]
         public void StaticReads_MapTheRows(string operation, string body, string table, string header, string row, string expected, string sql)
         {
             _b.Settings();
@@ -452,8 +465,21 @@ namespace BackEnd.Tests
         [InlineData("DB_GetPriceProviderList", "<reqPP " + Ns + "PelroRio_GetAll_Market_Data\"><a:DisplayPriceProvidersMappedToSubProducts>false</a:DisplayPriceProvidersMappedToSubProducts>"
             + "<a:EnableEntityProductPriceProviderMap>true</a:EnableEntityProductPriceProviderMap><a:EntityId>4</a:EntityId><a:ExoticLongName></a:ExoticLongName><a:InternalProductClass>DCD</a:InternalProductClass></reqPP>",
             "Price_Provider", "PP_code,PP_Name", "LP1,Liquidity One", "PP_code>LP1<", "PPPM.PP_Entity_Id=@EntityId")]
+        [InlineData("CheckHoliday", "<I_Date>2026-03-09</I_Date><I_Currencies>USD,SGD</I_Currencies>", "HolidayCalendar", "HolidayCcy,HolidayDate,HolidayName,HolidayYN", "SGD,09-Mar-2026,Test Day,Y",
+            "HolidayName>Test Day<", "@I_Currencies=USD,SGD @I_Date=2026-03-09")]
+        [InlineData("DB_Get_SpecialSpread", "<I_EntityID>4</I_EntityID><I_NotionalBand>N1</I_NotionalBand><I_MaturityBand>M1</I_MaturityBand><I_YieldBand>Y1</I_YieldBand><I_DeltaBand>D1</I_DeltaBand>"
+            + "<I_CustomerGroup>CG</I_CustomerGroup><I_CustomerType>CT</I_CustomerType><I_CustomerName>C</I_CustomerName><I_DealerName>D</I_DealerName><I_BookName>B</I_BookName>"
+            + "<bCaptureSpreadsByProduct>true</bCaptureSpreadsByProduct><bCaptureSpreadsByValidDateRange>false</bCaptureSpreadsByValidDateRange><TradeDate>06-Mar-2026</TradeDate><I_ProductCode>DCD</I_ProductCode>"
+            + "<I_DepoCcy>USD</I_DepoCcy><I_AltCcy>SGD</I_AltCcy><I_DealerGroup>DG</I_DealerGroup><I_CustomerIdType>I</I_CustomerIdType><I_CustomerRelPckCode>R</I_CustomerRelPckCode>"
+            + "<I_CustomerStaffIndicator>N</I_CustomerStaffIndicator><I_Location>SG</I_Location>", "SpecialSpread", "SalesSpread:decimal,ManualPriority:bigint,Remarks", "0.25,2,Promotion",
+            "Remarks>Promotion<", "Product IN ('Default', 'Ignore', @I_ProductCode  )")]
+        [InlineData("ValidatePairOnlineOffline", "<sDepoCcy>USD</sDepoCcy><sAltCcy>SGD</sAltCcy><sProductCode>DCD</sProductCode><sEntity_Id>4</sEntity_Id><sProduct_Id>7</sProduct_Id>", "Pair_Online_Status",
+            "Entity_Id,Product_Id,Online_YN_Flag", "4,7,N", "ValidatePairOnlineOfflineResult>N<", "AND Entity_Id=@sEntity_Id")]
+        [InlineData("ValidateSystemState", "<sCurrencyPair>USD - SGD</sCurrencyPair><sAppMode>DCDQEN</sAppMode><Entity_Id>4</Entity_Id><sPricerMode>P</sPricerMode><sDepoCCY>USD</sDepoCCY><sALtCCY>SGD</sALtCCY><Product_ID>7</Product_ID>",
+            "Entity_System_State", "Entity_Id,Product_ID,Current_Value,Action_Type", "4,7,OFF,BLOCK", "Action_Type>BLOCK<", "@Entity_Id=4 @sCurrencyPair=USD - SGD")]
         public void MarketReads_MapTheRows(string operation, string body, string table, string header, string row, string expected, string sql)
         {
+            _b.Settings();
             _b.Rows(table, header, row);
 
             Assert.Contains(expected, Market(operation, body));
@@ -738,6 +764,41 @@ namespace BackEnd.Tests
             Assert.Contains(expected, body);
             Assert.Contains(text, body);
             Assert.Contains("@LoginID=u1 @EntityID=4 @ProductID=7 @RFQID=R1", _b.SqlOutput);
+        }
+    
+
+        // The spot rates of a pair from the rates procedures; a currency against itself is 1, without asking.
+        [Theory]
+        [InlineData("DB_Get_Spot_Bid_Rate", "USD - SGD", "1.3501")]
+        [InlineData("DB_Get_Spot_Ask_Rate", "USD - SGD", "1.3505")]
+        [InlineData("DB_Get_Spot_Mid_Rate", "USD - SGD", "1.3503")]
+        [InlineData("DB_Get_Spot_Mid_Rate", "USD - USD", "1")]
+        public void SpotRateReads_AnswerTheProceduresRate(string operation, string pair, string expected)
+        {
+            _b.Rows("Get_Bid_Ask_Rate", "Bid_Rate,Ask_Rate", "1.3501,1.3505");
+            _b.Rows("Get_Mid_Rate", "Mid_Rate", "1.3503");
+
+            Assert.Contains(operation + "Result>" + expected + "<", Market(operation, "<I_StandardPair>" + pair + "</I_StandardPair>" + P));
+            Assert.Equal(pair != "USD - USD", _b.SqlOutput.Contains("@Ccy_Pair=USD - SGD"));
+        }
+
+        [Fact]
+        public void Save_RouteToDealerRFQ_IsTrueWhenTheProcedureSaysOne()
+        {
+            _b.Rows("usp_DealLifeCycle_XML", "TransactionStatus", "1");
+
+            Assert.Contains("Save_RouteToDealerRFQResult>true<", Save("Save_RouteToDealerRFQ", "oReq_RouteToDealerData", "DealLifeCycleXSD=x", "DCDRFQID=R1"));
+            Assert.Contains("@xmlData=x @DCDRFQID=R1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RollOver_Update_ParentDeal_StampsTheParentsRollover()
+        {
+            string body = Call("PelroRio_SaveAll_DCI_Data", "RollOver_Update_ParentDeal", Req("oReq", "DCI_Rollover_DataContract", "ParentDealNumber=P1", "RollOver_By_LoginID=u1"));
+
+            Assert.Contains("ResponseStatus>true<", body);
+            Assert.Contains("SET RollOver_At = GETDATE()", _b.SqlOutput);
+            Assert.Contains("@ParentDealNumber=P1 @RollOver_By_LoginID=u1", _b.SqlOutput);
         }
     }
 }
