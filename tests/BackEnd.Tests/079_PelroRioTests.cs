@@ -800,5 +800,25 @@ namespace BackEnd.Tests
             Assert.Contains("SET RollOver_At = GETDATE()", _b.SqlOutput);
             Assert.Contains("@ParentDealNumber=P1 @RollOver_By_LoginID=u1", _b.SqlOutput);
         }
+    
+
+        // The pricing reads the entity, the product and the entity's tradable pairs first; without the pair it stops there.
+        [Fact]
+        public void DCI_Pricing_StopsWhenTheEntityDoesNotTradeThePair()
+        {
+            _b.Settings();
+            _b.Rows("Entity_Master", "Entity_Id,Entity_Code,Entity_Name,RateSet_Name", "4,BA,Bank A,Standard");
+            _b.Rows("Product_Class", "Internal_Product_Class,Product_Id,Product_Code,Product_Name", "DCD,7,DCD01,Dual Currency");
+            _b.Rows("CrossDef", "Asset_Pair,Pair_Asset1,Pair_Asset2,Asset1_Year_Basis,Asset2_Year_Basis", "USD - JPY,USD,JPY,360,365");
+
+            string body = Call("DCIPricing", "DCI_Pricing", "<DCIPricing_Req xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DCILibrary.DataContract\">"
+                + "<a:AltCcy>SGD</a:AltCcy><a:DepoCcy>USD</a:DepoCcy><a:EntityID>4</a:EntityID><a:LoginID>u1</a:LoginID><a:NotionalAmount>100000</a:NotionalAmount>"
+                + "<a:PremiumBasedOn>P</a:PremiumBasedOn><a:ProductCode>DCD</a:ProductCode><a:TenorSoft>3M</a:TenorSoft><a:TradeDate>06-Mar-2026</a:TradeDate></DCIPricing_Req>");
+
+            Assert.Contains("ProductName>Dual Currency<", body);
+            Assert.Contains("returnMessage>Currency data setup not found for USD - SGD<", body);
+            Assert.Contains("isSolvedSuccessfully>false<", body);
+            Assert.Contains("@LoginID=u1 @EntityId=4", _b.SqlOutput);
+        }
     }
 }
