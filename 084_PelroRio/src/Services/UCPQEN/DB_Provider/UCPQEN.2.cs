@@ -12,17 +12,13 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
         internal int DB_GetNextValue(string I_strTable, string I_strField)
         {
             DataTable objDt_NextValue = new DataTable("dtNextValue");
-            SQL = new StringBuilder();
-
-            if (oConn == null)
-            {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
-            }
+            StringBuilder sbNextSQL = new StringBuilder();
+            IFINIQDBAccess oNextConn = oConn ?? PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
             try
             {
-                SQL.AppendLine("SELECT MAX(@strField) AS MAXVAL FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".finiqapp." + I_strTable + " ").Append(DB_Com_Methods.WNLC());
-                objDt_NextValue = oConn.GetDataTable(SQL.ToString());
+                sbNextSQL.AppendLine("SELECT MAX([" + I_strField.Replace("]", "]]") + "]) AS MAXVAL FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".finiqapp." + I_strTable + " ").Append(DB_Com_Methods.WNLC());
+                objDt_NextValue = oNextConn.GetDataTable(sbNextSQL.ToString());
                 if (objDt_NextValue.Rows.Count > 0)
                 {
                     if (objDt_NextValue.Rows[0]["MAXVAL"].ToString() != "")
@@ -45,8 +41,6 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             }
             finally
             {
-                SQL = null;
-                oConn = null;
                 objDt_NextValue = null;
             }
         }

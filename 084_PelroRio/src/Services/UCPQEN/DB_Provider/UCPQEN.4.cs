@@ -254,6 +254,8 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 // Not_Updated return below without building an order.
                 if (DB_Get_NMDetails(sNoteMasterId, ref dtNm) == Database_Transaction_Response.Success)
                 {
+                    SQL = new StringBuilder();
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     SQL.Append("select Note_Master_Id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Order_Product ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Note_Master_Id=@sNoteMasterId");
                     objParams[0] = oConn.GetINParameter("@sNoteMasterId", sNoteMasterId.Trim(), DbType.String);
                     // The first order for a note is NEW_SP. Once any Note_Order_Product row exists

@@ -201,7 +201,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL.Append(" Where TM.Template_ID = ST.ST_Template_ID And ST_Scheme_Code = @I_lngScheme_ID  And ST.ActiveYN_Flag = 'Y' ");
                 SQL.Append(" Order by template_Code ");
 
-                p[0] = oConn.GetINParameter("@tempalte_id_View", tempalte_id_View.ToString(), System.Data.DbType.String);
+                p[0] = oConn.GetINParameter("@I_lngScheme_ID", tempalte_id_View.ToString(), System.Data.DbType.String);
                 dtTemplate = oConn.GetDataTable(SQL.ToString(), p);
                 if (dtTemplate.Rows.Count > 0)
                 {
