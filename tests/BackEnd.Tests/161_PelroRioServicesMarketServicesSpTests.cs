@@ -257,7 +257,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Family: the look-ups and checks that pass their arguments to one query and map its rows (or answer whether it found one):
-        /// DB_Read_CrossDef_CcyPair_Data, GetSwapCcyPairSpreadsDetails_SwapPoint, ReadAllCurrencyHoliday_CalenderFunctions, ReadAllPairCurrency_CalenderFunctions, FillHolidayCalendarAuditTrailGrid_CalenderFunctions, FillDaysHoliday_CalenderFunctions, GetReadCurrencyDefinition_CalenderFunctions, DB_ReadCurrencyDefinition, Get_ReadDefinitionData, Read_HolidayDataPaging, DB_SelectID_HolidayCalender, DB_GetCcyTableOnDate, DB_Get_Entity_Logins, DB_Get_FX_Rateset_Master_Data, GetRateSetData, GetRateSetID, IXVITO_Regulatory_Customer_Limit_Get_Limit_Details, GetVolsWithSmile, DB_FillCurrencyCombo, DB_Read_NUSD_AllOptionCutLoc, Read_FixingRate_Data1_NUSD, GetHolidayCcyPairs, DB_CrossDefCcy, DB_SalesSpreadCrossDefCcy, DB_GETCcyPairSpreads, DB_GETCcyPair_Spreads_DuringImport, DB_Get_Entity_Rate_Details, GetEntityRateDetails, DB_GetQuoted_Days, GetQuotedDays_MoneySpread, GetAssetDefCcy, GetQuotedDaysN, DB_Get_MissingCurrencyFrom_AssetDef, Get_Vol_Underlying_Filter, GetVolatility, GetLeftRightPair, GetSpotRatesCrossDetails_SpotRate_Fund, DB_Get_AssetDef_CcyPair_Id, DB_getBloombergandISINCode, GetRatesetRatesMoneyCcyDetails_YieldCurve, GetQuotedDaysDetails_YieldCurve, FillCurrency_CalenderFunctions, Get_PricingComponent_Code_Data, Get_Vol_Exchange, GetAssetCrossPrioOrderDetails_PairCrosses_Checker, getCurrencyPairId, DB_GetFXRate, DB_Get_FXRate_USD, IsValueExistDefinitionDBName, IsValueExistRatesDBName, IsValueExistForAliasRatesDBName, IsValueExistForAliasDCDDBName, IsValueExistForAliasDefinitionDBName, GetIsColumnExists_AssetDef, CheckIsPairExistInChecker, CheckIsPairExistInMaker, Get_FX_Rateset_Master_Min_Max, Chk_Dubli_Min_Max, GetAllAssetDeatils_AssetDef, GetAssetDeatilsWithFilter_AssetDef, GetAllAssetDeatils_AssetDef_EQC, GetAssetDeatilsWithFilter_AssetDef_EQC, Get_CrossDef_Details, Get_AssetDef_Details, GetAssetIDMnemonic_PairCrosses, DB_GetCCyCount, DB_GetSimpleCrossRate (the product of the two legs' rates).
+        /// DB_Read_CrossDef_CcyPair_Data, GetSwapCcyPairSpreadsDetails_SwapPoint, ReadAllCurrencyHoliday_CalenderFunctions, ReadAllPairCurrency_CalenderFunctions, FillHolidayCalendarAuditTrailGrid_CalenderFunctions, FillDaysHoliday_CalenderFunctions, GetReadCurrencyDefinition_CalenderFunctions, DB_ReadCurrencyDefinition, Get_ReadDefinitionData, Read_HolidayDataPaging, DB_SelectID_HolidayCalender, DB_GetCcyTableOnDate, DB_Get_Entity_Logins, DB_Get_FX_Rateset_Master_Data, GetRateSetData, GetRateSetID, IXVITO_Regulatory_Customer_Limit_Get_Limit_Details, GetVolsWithSmile, DB_FillCurrencyCombo, DB_Read_NUSD_AllOptionCutLoc, Read_FixingRate_Data1_NUSD, GetHolidayCcyPairs, DB_CrossDefCcy, DB_SalesSpreadCrossDefCcy, DB_GETCcyPairSpreads, DB_GETCcyPair_Spreads_DuringImport, DB_Get_Entity_Rate_Details, GetEntityRateDetails, DB_GetQuoted_Days, GetQuotedDays_MoneySpread, GetAssetDefCcy, GetQuotedDaysN, DB_Get_MissingCurrencyFrom_AssetDef, Get_Vol_Underlying_Filter, GetVolatility, GetLeftRightPair, GetSpotRatesCrossDetails_SpotRate_Fund, DB_Get_AssetDef_CcyPair_Id, DB_getBloombergandISINCode, GetRatesetRatesMoneyCcyDetails_YieldCurve, GetQuotedDaysDetails_YieldCurve, FillCurrency_CalenderFunctions, Get_PricingComponent_Code_Data, Get_Vol_Exchange, GetAssetCrossPrioOrderDetails_PairCrosses_Checker, getCurrencyPairId, DB_GetFXRate, DB_Get_FXRate_USD, IsValueExistDefinitionDBName, IsValueExistRatesDBName, IsValueExistForAliasRatesDBName, IsValueExistForAliasDCDDBName, IsValueExistForAliasDefinitionDBName, GetIsColumnExists_AssetDef, CheckIsPairExistInChecker, CheckIsPairExistInMaker, Get_FX_Rateset_Master_Min_Max, Chk_Dubli_Min_Max, GetAllAssetDeatils_AssetDef, GetAssetDeatilsWithFilter_AssetDef, GetAllAssetDeatils_AssetDef_EQC, GetAssetDeatilsWithFilter_AssetDef_EQC, Get_CrossDef_Details, Get_AssetDef_Details, GetAssetIDMnemonic_PairCrosses, DB_GetCCyCount, DB_GetSimpleCrossRate, CheckForDuplicateRecord_EQC, DB_AssetCcy, DB_Check_Column_Exists, CrossDef_Check_Column_Exists, GetIsColumnExists_FixSptRateUSD, DB_GetDacimalRatePlacesSwap, DB_GetDacimalRatePlacesYield, GetAssetCrossPrioOrderDetails_PairCrosses, GetAssetCrossPrioOrderDetails_PairCrosses_Maker, GetDateLookUpAuditTrail_CalenderFunctions, GetCcyPairSpreadsDetails_YieldCurve, DB_GetYieldCurveCcyPairSpreadsDetails, GetCcyPairSpreadsDetailsViewData_YieldCurve, GetRatesViewerDetails_SpotRate, GetAllAssetCrossPrioOrderDetails_PairCrosses, GetAllAssetCrossPrioOrderDetails_PairCrosses_EQC, DB_GetAllAssetCrossPrioOrderDetails_EQCChecker, GetUpdateDayCountCcyPairSpreadsDetails_SwapPoint, IsValueExistPairHolidayDBName (the product of the two legs' rates).
         /// Each is given a row of the table its SQL names, and must send its arguments and answer the row's value (or true).
         /// </summary>
         [Theory]
@@ -328,6 +328,25 @@ namespace BackEnd.Tests
         [InlineData("GetAssetIDMnemonic_PairCrosses", "<I_strTableName>AssetDef</I_strTableName>", "AssetDef", "ID:int,Code", "1,EUR", "Id As value, Code As Code FROM  PelroRioDefinition..AssetDef", "Code>EUR<")]
         [InlineData("DB_GetCCyCount", "", "AssetDef", "Code:int", "3", "count(Code) as Code from PelroRioDefinition..AssetDef", "DB_GetCCyCountResult>3<")]
         [InlineData("DB_GetSimpleCrossRate", "<strCcy1>EUR</strCcy1><strCcy2>JPY</strCcy2>", "RatesSpotRates", "ASpotRate:float,BSpotRate:float,CurrencySpotRate:float", "1.1,150,1.1", "A.AlternateCurrency = B.DepositCurrency @strCcy1=EUR @strCcy2=JPY", "DB_GetSimpleCrossRateResult>165<")]
+        [InlineData("CheckForDuplicateRecord_EQC", "<Code>EURUSD</Code>", "CrossDef", "Code", "EURUSD", "WHERE CODE = @Code @Code=EURUSD", ">true<")]
+        [InlineData("DB_AssetCcy", "<I_RMY_Entity_ID>1</I_RMY_Entity_ID>", "AssetDef", "Code,ActivationFlag:int", "EUR,1", "AssetDef with(Nolock) Where ActivationFlag=1", "Code>EUR<")]
+        [InlineData("DB_Check_Column_Exists", "<I_ColumnName>RateInterpolationBasis</I_ColumnName>", "SysColumns", "COLUMN_NAME", "RateInterpolationBasis", "@TableName=AssetDef_Log @ColumnName=RateInterpolationBasis", ">true<")]
+        [InlineData("CrossDef_Check_Column_Exists", "<I_ColumnName>Delta_Reference_Ccy</I_ColumnName>", "SysColumns", "COLUMN_NAME", "Delta_Reference_Ccy", "@TableName=CrossDef_Log @ColumnName=Delta_Reference_Ccy", ">true<")]
+        [InlineData("GetIsColumnExists_FixSptRateUSD", "<strTblName>RatesFixingSpotRates</strTblName><strFieldName>PP_ID</strFieldName>", "SysColumns", "COLUMN_NAME", "PP_ID", "@strTblName=RatesFixingSpotRates @strFieldName=PP_ID", ">true<")]
+        [InlineData("DB_GetDacimalRatePlacesSwap", "<StrCurrency>EURUSD</StrCurrency>", "CrossDef", "Code", "EURUSD", "DecimalRate as Code FROM PelroRioDefinition..CrossDef with(NOLOCK) where Code=@StrCurrency @StrCurrency=EURUSD", "Code>EURUSD<")]
+        [InlineData("DB_GetDacimalRatePlacesYield", "<StrCurrency>EUR</StrCurrency>", "AssetDef", "Code", "EUR", "DecimalRate as Code FROM PelroRioDefinition..AssetDef with(NOLOCK) where Code=@StrCurrency @StrCurrency=EUR", "Code>EUR<")]
+        [InlineData("GetAssetCrossPrioOrderDetails_PairCrosses", "", "CrossDef", "ID:int,Code,DisplayPriority:int", "4,EURUSD,1", "CrossDef WITH (NOLOCK)   ORDER BY DisplayPriority ASC", "Code>EURUSD<")]
+        [InlineData("GetAssetCrossPrioOrderDetails_PairCrosses_Maker", "<strMarketType>FX</strMarketType><strAssettype>FX</strAssettype>", "CrossDef", "ID:int,Code,DisplayPriority:int", "4,EURUSD,1", "Where 1=1  AND TypeMarket =@MarketType AND TypeAsset=@AssetType  ORDER BY DisplayPriority ASC @MarketType=FX @AssetType=FX", "Code>EURUSD<")]
+        [InlineData("GetDateLookUpAuditTrail_CalenderFunctions", "<strEntityID>3</strEntityID>", "Date_LookUp_Log", "Entity_Name,Audit_ID,Pair_Code", "Main,9,EURUSD", "DLL_Entity_ID = @strEntityID AND   DLL_Entity_ID= EM.Entity_ID", "Pair_Code>EURUSD<")]
+        [InlineData("GetCcyPairSpreadsDetails_YieldCurve", "<strYcType>Yield Curve</strYcType><strViewData>Verified</strViewData><isMakerModeON>false</isMakerModeON>", "RatesYieldCurve", "YCCurrency,RateBid:float,RateAsk:float,Mid:float,YCTenorCode,YCTenorDays:int", "EUR,1.1,1.3,1.2,1M,30", "YCRateBid as [RateBid],YCRateAsk as [RateAsk],YCRateMid as [Mid]", "Mid>1.2<")]
+        [InlineData("DB_GetYieldCurveCcyPairSpreadsDetails", "<strYcType>DF</strYcType><strViewData>Unverified</strViewData><isMakerModeON>false</isMakerModeON>", "RatesYieldCurve", "YCCurrency,RateBid:float,RateAsk:float,Mid:float,YCTenorCode,YCTenorDays:int", "EUR,1.1,1.3,1.2,1M,30", "YCDFBid_Maker as [RateBid],YCDFAsk_Maker as [RateAsk],YCDFMid_Maker as [Mid]", "RateAsk>1.3<")]
+        [InlineData("GetCcyPairSpreadsDetailsViewData_YieldCurve", "<strviewdata>Verified</strviewdata><blnMultiEntityFlag>false</blnMultiEntityFlag><isMakerModeON>false</isMakerModeON><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>", "AssetDef", "ID:bigint,Currency,YCTenorCode,TenorDays_Verified,Interbank_MMRate", "1,EUR,1M,30,2.5", "RYC.YCTenorDays AS TenorDays_Verified,  RYC.YCRateMid AS Interbank_MMRate", "Interbank_MMRate>2.5<")]
+        [InlineData("GetRatesViewerDetails_SpotRate", "<I_SearchString>EUR</I_SearchString><P_strAssetFilterType>FX</P_strAssetFilterType><P_strPairFilterType>USD Pairs</P_strPairFilterType><UseSpotTwoWayQuote>N</UseSpotTwoWayQuote><strEntityID>1</strEntityID>", "VW_FXSpotBidAskRate", "Code,ID:bigint,QuoteType", "EURUSD,4,Direct", "AND VWSBAR.Code LIKE @I_SearchString", "QuoteType>Direct<")]
+        [InlineData("GetAllAssetCrossPrioOrderDetails_PairCrosses", "<strCaptureExternalCodeForYearBasis>N</strCaptureExternalCodeForYearBasis><strUseNDFField>N</strUseNDFField><StrSearch>EUR</StrSearch><MarketType>FX</MarketType><AssetType>ALL</AssetType>", "CrossDef", "ID:bigint,Code,LongName", "4,EURUSD,Euro Dollar", "Code LIKE '%' + @StrSearch + '%' AND TypeMarket = @MarketType ORDER BY DisplayPriority ASC", "LongName>Euro Dollar<")]
+        [InlineData("GetAllAssetCrossPrioOrderDetails_PairCrosses_EQC", "<strCaptureExternalCodeForYearBasis>N</strCaptureExternalCodeForYearBasis><strUseNDFField>N</strUseNDFField><StrSearch>EUR</StrSearch><MarketType>ALL</MarketType><AssetType>ALL</AssetType><viewType>VERIFIED</viewType>", "CrossDef", "ID:bigint,Code,LongName", "4,EURUSD,Euro Dollar", "Code LIKE '%' + @StrSearch + '%' AND IsVerify = 'Y'", "LongName>Euro Dollar<")]
+        [InlineData("DB_GetAllAssetCrossPrioOrderDetails_EQCChecker", "<strCaptureExternalCodeForYearBasis>N</strCaptureExternalCodeForYearBasis><strUseNDFField>N</strUseNDFField><StrSearch>EUR</StrSearch><MarketType>ALL</MarketType><AssetType>ALL</AssetType><viewType>ALL</viewType><strMode>CHECKER</strMode>", "CrossDef_checker", "ID:bigint,Code,LongName", "4,EURUSD,Euro Dollar", "CrossDef_checker WITH (NOLOCK)", "LongName>Euro Dollar<")]
+        [InlineData("GetUpdateDayCountCcyPairSpreadsDetails_SwapPoint", "<blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>", "RATESSWAPPOINTS", "CURRENCY,TENORDAYS:int,RSP_ID:int", "EURUSD,30,9", "RATESSWAPPOINTS RYC GROUP BY RYC.RSP_Ccy_Pair,RYC.RSP_TENORCODE", "TenorDays>30<")]
+        [InlineData("IsValueExistPairHolidayDBName", "<dt xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCHolidaySetup><a:HolidayDate>03-Apr-2026</a:HolidayDate><a:HolidayPair>EURUSD</a:HolidayPair><a:HolidayType>VOL</a:HolidayType></a:DCHolidaySetup></dt>", "PairHolidayVolatility", "ID:int,Holiday_Pair", "3,EURUSD", "And Holiday_Pair = @strHolidayHilidayPair", ">true<")]
         public void LookupsWithArguments_SendThemAndMapTheRows(string operation, string body, string table, string columns, string row, string sent, string answer)
         {
             _b.Rows(table, columns, row);
@@ -341,7 +360,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Family: the look-ups that pass their arguments to one query (their rows are mapped as the family above shows):
-        /// DB_AssetDef_Rpt, DB_CrossDef_Rpt, GetRatesetSpreadSetup, DB_Get_RegulatoryLimit, LoadPairHolidayVolatility_CalenderFunctions, LoadPairHolidayVolatility_CalenderFunctionsPaging, GetAllDateLookupDetails_CalenderFunctions, DB_GetQuotedDays, DB_GetQuotedDays_UpdateDayCount, DB_GetQuotedDays_YieldCurve, DB_Check_For_Common_Data, BRT_DB_Get_Missing_QuotedDays, BRT_DB_GetQuotedDays_ALL, DB_Display_History, Get_RatesetNameValue, GetCcyPair_Spreads_Commodity, GetCcyPairSpreads_DuringImport, DB_GetCcyPair_Spreads_optionSpread, DB_GetCcyPair_Spreads_SalesSpread, Read_FixingRateData_NUSD, GetCurrencyCrossRate_NUSD, GetPriceHistory.
+        /// DB_AssetDef_Rpt, DB_CrossDef_Rpt, GetRatesetSpreadSetup, DB_Get_RegulatoryLimit, LoadPairHolidayVolatility_CalenderFunctions, LoadPairHolidayVolatility_CalenderFunctionsPaging, GetAllDateLookupDetails_CalenderFunctions, DB_GetQuotedDays, DB_GetQuotedDays_UpdateDayCount, DB_GetQuotedDays_YieldCurve, DB_Check_For_Common_Data, BRT_DB_Get_Missing_QuotedDays, BRT_DB_GetQuotedDays_ALL, DB_Display_History, Get_RatesetNameValue, GetCcyPair_Spreads_Commodity, GetCcyPairSpreads_DuringImport, DB_GetCcyPair_Spreads_optionSpread, DB_GetCcyPair_Spreads_SalesSpread, Read_FixingRateData_NUSD, GetCurrencyCrossRate_NUSD, GetPriceHistory, UpdateRateset_RatesMoneySpreadDetails.
         /// </summary>
         [Theory]
         [InlineData("DB_AssetDef_Rpt", "<I_Type>ALL</I_Type><I_lngEntity>1</I_lngEntity><I_strLogin>u</I_strLogin><I_From_Date>01-Apr-2026</I_From_Date><I_To_Date>30-Apr-2026</I_To_Date><I_blnDateFlag>false</I_blnDateFlag><I_blnInsertFlag>false</I_blnInsertFlag><I_blnDeleteFlag>false</I_blnDeleteFlag><I_blnUpdateOldFlag>false</I_blnUpdateOldFlag><I_blnUpdateNewFlag>false</I_blnUpdateNewFlag>", "SELECT main.ID , main.Code , main.LongName , main.QuotedAgainst")]
@@ -366,6 +385,7 @@ namespace BackEnd.Tests
         [InlineData("Read_FixingRateData_NUSD", "<I_strAsset_Type>FX</I_strAsset_Type><I_blnUSDBased>false</I_blnUSDBased><I_strPair_Like>EUR</I_strPair_Like><l_PriceProvider>0</l_PriceProvider><strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen><strAllowMultipleOptionCut>N</strAllowMultipleOptionCut>", "@I_strAsset_Type=FX @I_strPair_Like=%EUR%")]
         [InlineData("GetCurrencyCrossRate_NUSD", "<I_strCrossRatePair>EUR - JPY</I_strCrossRatePair><strAllowMultipleOptionCut>N</strAllowMultipleOptionCut>", "@I_strCcy=%EUR% @I_strCcyCode=EUR")]
         [InlineData("GetPriceHistory", "<I_PairCode>ABC - HKD</I_PairCode>", "WHERE [PairCode] = @I_PairCode ORDER BY [PairCode] ASC ,[UpdatedAt] DESC @I_PairCode=ABC - HKD")]
+        [InlineData("UpdateRateset_RatesMoneySpreadDetails", "<ratesDTO xmlns:a=\"http://PelroRio/DataContracts/10/Feb/2016/getrateSetRateMoneyDTO/\"><a:getrateSetRateMoneyDTO><a:CurrencyMnemonic>EUR</a:CurrencyMnemonic><a:MoneySpread>0.25</a:MoneySpread><a:Soft_Maturity>1M</a:Soft_Maturity><a:Spread>SPREAD</a:Spread></a:getrateSetRateMoneyDTO></ratesDTO><strEntity>Main</strEntity><intEntityID>1</intEntityID><UserID>ops</UserID><sMsg></sMsg>", "MoneySpread, MoneyDate, MoneyTime, CurrencyMnemonic) Values( @EntityID ,@MoneyID ,@EntityName ,@strCcyID ,@strSoft_Maturity ,@MoneySpread")]
         public void QueriesWithArguments_SendThem(string operation, string body, string sent)
         {
             var (status, result) = Call(operation, body);
@@ -376,7 +396,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Family: the writes that pass their arguments to one statement (or procedure) and answer true:
-        /// DB_ActivateDeactivateAssetDef, DB_ActivateDeactivateAssetDef_EQC, DB_InsertUpdate_DCDAssets, DB_Delete_Rate_Record, DB_Delete_FX_Rateset_Master, Delete_Volatility, Update_RejectFlagAssetDef_MIDENO, InsertCrossDef_Verified_Data, InsertCrossDef_Activation_Deactivation, Delete_ExceptionRuleForOffMarketControlData, DB_Delete_RegulatoryData, UpdateHolidayCalender, Delete_HolidayCalender_ImportDataFromExcel, DB_UpdateDayCountNewDetails, Delete_Voleditor, Update_VerifiyFlagAssetDef, DB_Delete_Previous_RatesYieldCurve_Details;
+        /// DB_ActivateDeactivateAssetDef, DB_ActivateDeactivateAssetDef_EQC, DB_InsertUpdate_DCDAssets, DB_Delete_Rate_Record, DB_Delete_FX_Rateset_Master, Delete_Volatility, Update_RejectFlagAssetDef_MIDENO, InsertCrossDef_Verified_Data, InsertCrossDef_Activation_Deactivation, Delete_ExceptionRuleForOffMarketControlData, DB_Delete_RegulatoryData, UpdateHolidayCalender, Delete_HolidayCalender_ImportDataFromExcel, DB_UpdateDayCountNewDetails, Delete_Voleditor, Update_VerifiyFlagAssetDef, DB_Delete_Previous_RatesYieldCurve_Details, ActivateDeactivate_PairCrosses, VerifyRecordsByChecker, RejectRecordsByChecker_EQC_MIDENO, Delete_pair_from_Crossdef_Maker_Record, DB_InsertTenureINRatesSwapPointDetails, DB_Update_RatesSet_OptionSpread_Details, DB_Update_OptionSpread_Details, DB_Update_RatesSet_SalesSpread_Details, DB_Update_SalesSpread_Details, DB_InsertMissingCcyPair_In_Rateset_Optionspread, DB_InsertMissingCcyPair_In_Rateset_Salesspread, DB_InsertTenureIN_RatesYieldCurve, Save_ExceptionRuleOffMktControl, Update_CrossDef_Details, DB_Update_AssetDef_Details;
         /// and, given nothing, those that look for the row's last log entry and then write one: InsertRatesNDFRate_SwapPoint, Holiday_Import_AuditTrail, RatesVolatilitySmile_log_AuditSQL.
         /// </summary>
         [Theory]
@@ -400,6 +420,21 @@ namespace BackEnd.Tests
         [InlineData("RatesVolatilitySmile_log_AuditSQL", "", "SELECT max(RVS_Sequence_Id)", "INSERT INTO PelroRioRates..RatesVolatilitySmile_log")]
         [InlineData("Update_VerifiyFlagAssetDef", "<intID>5</intID><strverifyFlag>Y</strverifyFlag><strUserID>chk</strUserID>", "SET isVerify = @strverifyFlag", "@strverifyFlag=Y @strPending=V @intID=5 @Verified_By=chk")]
         [InlineData("DB_Delete_Previous_RatesYieldCurve_Details", "<strYield_Curve_Diff_Common_Data_Value>Y</strYield_Curve_Diff_Common_Data_Value><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE><strYieldcurvetenorcodereference>R</strYieldcurvetenorcodereference>", "WHERE YCCurrency NOT IN", "WHERE Data_Type = 'Quoted_Days' ) @strYieldcurvetenorcodereference=R")]
+        [InlineData("ActivateDeactivate_PairCrosses", "<intID>5</intID><strADFlag>N</strADFlag><strTableNAme>CrossDef</strTableNAme>", " Update CrossDef WITH (ROWLOCK)", "@intID=5 @strADFlag=N")]
+        [InlineData("VerifyRecordsByChecker", "<VerifyRecord xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:ID>5,6</a:ID><a:IsPending>N</a:IsPending><a:IsVerify>Y</a:IsVerify><a:Verified_By>chk</a:Verified_By></VerifyRecord>", "WHERE ID in (5,6)", "@IsVerify=Y @VerifyBy=chk")]
+        [InlineData("RejectRecordsByChecker_EQC_MIDENO", "<RejectRecord xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:ID>5</a:ID><a:Rejected_By>chk</a:Rejected_By><a:Rejected_YN>Y</a:Rejected_YN></RejectRecord>", "SET Rejected_YN= @Rejected_YN", "@Rejected_YN=Y @Rejected_By=chk")]
+        [InlineData("Delete_pair_from_Crossdef_Maker_Record", "<IUdt_CrossDef xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCPairCrossesReq><a:Code>EURUSD</a:Code><a:ID>5</a:ID></a:DCPairCrossesReq></IUdt_CrossDef>", "crossdef_checker  WITH(ROWLOCK)  WHERE ID  = @ID AND Code = @Code", "@ID=5 @Code=EURUSD")]
+        [InlineData("DB_InsertTenureINRatesSwapPointDetails", "<I_RatesSwapPoint xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:RatesSwapPoint><a:CCy>eurusd</a:CCy><a:Maturity>1M</a:Maturity><a:TenureDays>30</a:TenureDays></a:RatesSwapPoint></I_RatesSwapPoint>", "Insert into PelroRioRates..RatesSwapPoints", "@TenureDays=30 @Maturity=1M @CCy=EURUSD")]
+        [InlineData("DB_Update_RatesSet_OptionSpread_Details", "<arrayobj xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:Update_RatesSet_OptionSpread_DetailsDTO><a:CurrencyPairMnemonic>EUR - USD</a:CurrencyPairMnemonic><a:OptionMaturity>30</a:OptionMaturity><a:OptionSpread>0.5</a:OptionSpread><a:EntityName>Main</a:EntityName></a:Update_RatesSet_OptionSpread_DetailsDTO></arrayobj><currentDateTime>2026-04-01T10:00:00</currentDateTime>", "INSERT INTO PelroRioRates..RateSet_OptionSpread (", "@OptionMaturity=30 @OptionSpread=0.5")]
+        [InlineData("DB_Update_OptionSpread_Details", "<arrayobj xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:Update_RatesSet_OptionSpread_DetailsDTO><a:CurrencyPairMnemonic>EUR - USD</a:CurrencyPairMnemonic><a:OptionMaturity>30</a:OptionMaturity><a:OptionSpread>0.5</a:OptionSpread><a:EntityName>Main</a:EntityName></a:Update_RatesSet_OptionSpread_DetailsDTO></arrayobj><currentDateTime>2026-04-01T10:00:00</currentDateTime>", "INSERT INTO PelroRioRates..RatesOptionSpread (", "@OptionMaturity=30 @OptionSpread=0.5")]
+        [InlineData("DB_Update_RatesSet_SalesSpread_Details", "<arrayobj xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:Update_RatesSet_OptionSpread_DetailsDTO><a:CurrencyPairMnemonic>EUR - USD</a:CurrencyPairMnemonic><a:OptionMaturity>30</a:OptionMaturity><a:OptionSpread>0.5</a:OptionSpread><a:EntityName>Main</a:EntityName></a:Update_RatesSet_OptionSpread_DetailsDTO></arrayobj><currentDateTime>2026-04-01T10:00:00</currentDateTime>", "INSERT INTO PelroRioRates..Rateset_Salesspread (", "@EntityName=Main")]
+        [InlineData("DB_Update_SalesSpread_Details", "<arrayobj xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:Update_RatesSet_OptionSpread_DetailsDTO><a:CurrencyPairMnemonic>EUR - USD</a:CurrencyPairMnemonic><a:OptionMaturity>30</a:OptionMaturity><a:OptionSpread>0.5</a:OptionSpread><a:EntityName>Main</a:EntityName></a:Update_RatesSet_OptionSpread_DetailsDTO></arrayobj><currentDateTime>2026-04-01T10:00:00</currentDateTime>", "INSERT INTO PelroRioRates..RatesSalesSpread (", "@OptionSpread=0.5")]
+        [InlineData("DB_InsertMissingCcyPair_In_Rateset_Optionspread", "<ID>4</ID><CODE>EUR - USD</CODE><CvpEntityText>Main</CvpEntityText><I_ROS_Entity_ID>1</I_ROS_Entity_ID><Data_Value>30</Data_Value><currentDateTime>2026-04-01T10:00:00</currentDateTime>", "INSERT INTO PelroRioRates..RateSet_OptionSpread (", "@I_strEntityName=Main @I_intCcyPairID=4 @I_Data_Value=30")]
+        [InlineData("DB_InsertMissingCcyPair_In_Rateset_Salesspread", "<I_intCcyPairID>4</I_intCcyPairID><I_strCcyPair>EUR - USD</I_strCcyPair><I_strEntityName>Main</I_strEntityName><I_intROS_Entity_ID>1</I_intROS_Entity_ID><I_Data_Value>30</I_Data_Value><currentDateTime>2026-04-01T10:00:00</currentDateTime>", "INSERT INTO PelroRioRates..Rateset_Salesspread (", "@I_strEntityName=Main @I_intCcyPairID=4 @I_Data_Value=30")]
+        [InlineData("DB_InsertTenureIN_RatesYieldCurve", "<arrayobj xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:dtSaveDTO><a:CCY>EUR</a:CCY><a:Tenor>1M</a:Tenor><a:Days>30</a:Days></a:dtSaveDTO></arrayobj>", "Insert into PelroRioRates..RatesYieldCurve  WITH (ROWLOCK)   (YCTenorDays,  YCTenorCode,  YCCurrency) Values (  @Days, @Tenor, @CCy)", "@CCy=EUR @Tenor=1M @Days=30")]
+        [InlineData("Save_ExceptionRuleOffMktControl", "<I_UdtFX_ExceptionruleOffMarketCont xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCExceptionRuleOffMktControl><a:Str_Currency_Pair>EURUSD</a:Str_Currency_Pair><a:Str_Pricing_component>SPOT</a:Str_Pricing_component></a:DCExceptionRuleOffMktControl></I_UdtFX_ExceptionruleOffMarketCont><UserID>ops</UserID><CurrentHostIPAddress>ip</CurrentHostIPAddress>", "INSERT INTO PelroRioDCD..Off_market_exception_rule WITH(ROWLOCK)(", "@Str_Pricing_component=SPOT @Str_Customer_Cover=NULL @Str_Currency_Pair=EURUSD")]
+        [InlineData("Update_CrossDef_Details", "<strSaveAdditionalFieldInDCDDeals>N</strSaveAdditionalFieldInDCDDeals><I_udtCrossDef xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCPairCrossDef><a:Code>EURUSD</a:Code><a:DecimalRate>4</a:DecimalRate><a:ID>4</a:ID></a:DCPairCrossDef></I_udtCrossDef><strSaveAdditionalFieldsInDCDDeals>N</strSaveAdditionalFieldsInDCDDeals><intIndex>0</intIndex>", "UPDATE PelroRioDefinition..CrossDef WITH(ROWLOCK) SET DecimalAmount =@DecimalAmount", "@DecimalRate=4 @PointShift=")]
+        [InlineData("DB_Update_AssetDef_Details", "<I_udtAssetDef xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCAssetDef_Details><a:Code>EUR</a:Code><a:LongName>Euro</a:LongName></a:DCAssetDef_Details></I_udtAssetDef><I_strIUDTYPE>U</I_strIUDTYPE><Rate_Interpolation_Basis>false</Rate_Interpolation_Basis>", "UPDATE PelroRioDefinition..AssetDef WITH(ROWLOCK) SET DecimalAmount =@DecimalAmount", "@LongName=Euro")]
         public void Writes_SendTheirArguments(string operation, string body, string sql, string parameters)
         {
             var (_, answer) = Call(operation, body);
@@ -412,7 +447,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// Family: the writes that number their row from the last one the table holds (the pair's log sequence, the history id, the yield curve id):
-        /// UpdateCrossDefLog_PairCrosses, UpdateCrossDefLog_PairCrosses_EQC, UpdateCrossDefLog_PairCrosses_EQC_Verify_Reject, DB_InsertIN_MMHistoy, BRT_DB_InsertMissingCcy_In_Rateset_RatesMoney.
+        /// UpdateCrossDefLog_PairCrosses, UpdateCrossDefLog_PairCrosses_EQC, UpdateCrossDefLog_PairCrosses_EQC_Verify_Reject, DB_InsertIN_MMHistoy, BRT_DB_InsertMissingCcy_In_Rateset_RatesMoney, DB_InsertINTO_RatesYieldCurve, Insert_HolidayCalender.
         /// </summary>
         [Theory]
         [InlineData("UpdateCrossDefLog_PairCrosses", "<ID>5</ID><strIUDType>U</strIUDType><strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><StrNowDate>01-Apr-2026</StrNowDate>", "CrossDef_Log", "Cnt:int", "2", "@strSequenceId=3")]
@@ -420,6 +455,8 @@ namespace BackEnd.Tests
         [InlineData("UpdateCrossDefLog_PairCrosses_EQC_Verify_Reject", "<ID>5</ID><strIUDType>U</strIUDType><strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><StrNowDate>2026-04-01T00:00:00</StrNowDate><strreject>N</strreject><strverify>Y</strverify>", "CrossDef_Log", "Cnt:int", "2", "@strSequenceId=3")]
         [InlineData("DB_InsertIN_MMHistoy", "<strCCy>EUR</strCCy><strMaturity>1M</strMaturity><strRate>2.5</strRate><currentDateTime>2026-04-01T00:00:00</currentDateTime>", "MM_Rates_History", "MMRH_ID:int", "8", "@strCCy=EUR @strMaturity=1M @strRate=2.5 @MoneyDate=01-Apr-2026 00:00:00 @MMRH_ID=8")]
         [InlineData("BRT_DB_InsertMissingCcy_In_Rateset_RatesMoney", "<CODE>EUR</CODE><Data_Value>30</Data_Value><currentDateTime>2026-04-01T00:00:00</currentDateTime>", "RatesYieldCurve", "SalesId:int", "9", "upper(YCCurrency) = @I_strCcy  AND ID = 9 @I_strCcy=EUR")]
+        [InlineData("DB_InsertINTO_RatesYieldCurve", "<strCCy>EUR</strCCy><strMaturity>30</strMaturity><strRate>1,002.5</strRate><strYieldcurvetenorcodereference>R</strYieldcurvetenorcodereference><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE><UserID>ops</UserID><CurrentHostIPAddress>ip</CurrentHostIPAddress>", "RatesYieldCurve", "ID:int", "9", "@strRate=1002.5 @UserID=ops @strMaturityparsed=30 @ID=9")]
+        [InlineData("Insert_HolidayCalender", "<holidayCcy>EUR</holidayCcy><holidaydate>03-Apr-2026</holidaydate><holidayName>Easter</holidayName><Misc>m</Misc><holidayType>CCY</holidayType><IsIdentitySet>false</IsIdentitySet>", "COLUMNPROPERTY", "IsIdentity:int", "0", "(ID,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType) Values (0,@holidayCcy, @holidaydate,@holidayName,@Misc,@holidayType) @holidayCcy=EUR @holidaydate=03-Apr-2026 @holidayName=Easter @Misc=m @holidayType=CCY")]
         public void NumberedWrites_TakeTheNextNumber(string operation, string body, string table, string columns, string row, string parameters)
         {
             _b.Rows(table, columns, row);
@@ -430,10 +467,12 @@ namespace BackEnd.Tests
             Assert.Contains(parameters, _b.SqlOutput);
         }
 
-        /// <summary>Read_FixingRate_Data and Read_All_OptionCutLoc read their table only where sysobjects holds it (without it they answer nothing).</summary>
+        /// <summary>Read_FixingRate_Data, Read_All_OptionCutLoc, IsReciprocalCcyExist and Is_ReciprocalCcyExist read their table only where sysobjects holds it (without it they answer nothing).</summary>
         [Theory]
         [InlineData("Read_FixingRate_Data", "<strAllowMultipleOptionCut>N</strAllowMultipleOptionCut><IO_udtFixingSpotRate></IO_udtFixingSpotRate><I_strAsset_Type>FX</I_strAsset_Type><I_blnUSDBased>true</I_blnUSDBased><I_strPair_Like>EUR</I_strPair_Like><strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>", "CrossDef", "AND UPPER(CD.Code) Like '%' + @I_strPair_Like + '%' @I_strAsset_Type=FX @I_strPair_Like=EUR")]
         [InlineData("Read_All_OptionCutLoc", "<I_EventType>FIX</I_EventType>", "Option_Cut", "Active_YN_Flag='Y' ORDER BY Code ASC @I_EventType=FIX")]
+        [InlineData("IsReciprocalCcyExist", "<I_strCcyPair>USDEUR</I_strCcyPair>", "CrossDef", "WHERE UPPER(Code) = UPPER(@I_strCcyPair) @I_strCcyPair=USDEUR")]
+        [InlineData("Is_ReciprocalCcyExist", "<I_strCcyPair>USDEUR</I_strCcyPair>", "CrossDef", "WHERE UPPER(Code) = UPPER(@I_strCcyPair) @I_strCcyPair=USDEUR")]
         public void TableGatedLookups_QueryTheirTableOnceItStands(string operation, string body, string table, string sent)
         {
             Call(operation, body);
@@ -444,6 +483,66 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, result);
             Assert.Contains(sent, _b.SqlOutput);
+        }
+
+        /// <summary>The holiday calendar reads (plain and paged) filter between the dates given, sent as dd-MMM-yyyy parameters.</summary>
+        [Fact]
+        public void ReadHolidayCalendar_FiltersBetweenTheGivenDates()
+        {
+            _b.Rows("HolidayCalendar", "HolidayCcy,Currency,HolidayType,HolidayDate:datetime,HolidayName,Misc,ID", "EUR,EUR,CCY,2026-04-03 00:00:00,Easter,m,7");
+            string range = "<strFromdate>2026-04-01</strFromdate><strTodate>2026-04-30</strTodate><strweekend>Exclude</strweekend><blnchkstate>true</blnchkstate><strcurrency>EUR</strcurrency>";
+
+            var (_, plain) = Call("ReadHolidayCalendar_CalenderFunctions", range);
+            var (_, paged) = Call("ReadHolidayCalendar_CalenderFunctionsPeging", range + "<RowsPerPage>10</RowsPerPage><PageNumber>2</PageNumber>");
+
+            Assert.Contains("HolidayName>Easter<", plain);
+            Assert.Contains("HolidayName>Easter<", paged);
+            string sent = _b.SqlOutput;
+            Assert.Contains("CONVERT(nvarchar(11),@strFromdate,106)) AND CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))", sent);
+            Assert.Contains("OFFSET((2- 1) * 10) ROWS", sent);
+            Assert.Contains("@strcurrency=EUR @strFromdate=01-Apr-2026 @strTodate=30-Apr-2026", sent);
+        }
+
+        /// <summary>
+        /// DB_Update_YieldCurve's data layer only builds its parameter and answers false; InsertAuditDetails_PairCrosses writes through
+        /// the accessor that its caller hands over, which no HTTP caller can, so it answers false too. Neither writes anything.
+        /// </summary>
+        [Fact]
+        public void WritesWithoutAStatement_AnswerFalse()
+        {
+            var (_, yield) = Call("DB_Update_YieldCurve", "<AppUser>ops</AppUser>");
+            var (_, audit) = Call("InsertAuditDetails_PairCrosses", "<I_strAuditDBName>PelroRioCommon</I_strAuditDBName><Object1>CrossDef</Object1><Key>EURUSD</Key><strDate>01-Apr-2026</strDate><strTime>10:00</strTime>");
+
+            Assert.Contains(">false<", yield);
+            Assert.Contains(">false<", audit);
+            Assert.DoesNotContain("INSERT INTO", _b.SqlOutput);
+        }
+
+        /// <summary>Save_Volatility hands its rows to one batch as the bulk upload table type, the expiry days and bid in their own columns.</summary>
+        [Fact]
+        public void Save_Volatility_SendsTheRowsAsTheTableType()
+        {
+            var (status, body) = Call("Save_Volatility", "<I_Udt_Volatility xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCGetVolatility>"
+                + "<a:EVS_AD_ID>5</a:EVS_AD_ID><a:EVS_Expiry_Days>30</a:EVS_Expiry_Days><a:EVS_Soft_Maturity>1M</a:EVS_Soft_Maturity><a:EVS_Strike>100</a:EVS_Strike><a:EVS_Ticker>0005.HK</a:EVS_Ticker>"
+                + "<a:EVS_Volatility_Ask>25</a:EVS_Volatility_Ask><a:EVS_Volatility_Bid>20</a:EVS_Volatility_Bid></a:DCGetVolatility></I_Udt_Volatility>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("INSERT INTO PelroRioCommon..Equity_Volatility_Surface(", _b.SqlOutput);
+            Assert.Contains("UDT_BulkUploadEquityVolatilitySurface: (NULL, 5, ", _b.SqlOutput);
+            Assert.Contains(", 30, 100, 25, 20, ", _b.SqlOutput);
+        }
+
+        /// <summary>GetStaticFieldDataDetails_PairCrosses reads the portfolio list of Common_Data once the table stands.</summary>
+        [Fact]
+        public void GetStaticFieldDataDetails_ReadsThePortfolioList()
+        {
+            _b.Rows("sysobjects", "name", "Common_Data");
+            _b.Rows("Common_Data", "Value", "BOOK1");
+
+            var (_, body) = Call("GetStaticFieldDataDetails_PairCrosses", "");
+
+            Assert.Contains("Value>BOOK1<", body);
+            Assert.Contains("where data_Type='OPTPOS_Portfolio_By_Pair_List' ORDER BY 1", _b.SqlOutput);
         }
 
         /// <summary>The pair helpers split "CCY1 - CCY2" and swap it; ZeroCheck keeps a number and turns zero into 1E-07.</summary>

@@ -1164,7 +1164,7 @@ namespace PelroRio.Services.MarketServices.DB
                 SQLSELECT.AppendLine(" EVS_Expiry_Days,");
                 SQLSELECT.AppendLine(" EVS_Strike,");
                 SQLSELECT.AppendLine(" EVS_Volatility_Ask,");
-                SQLSELECT.AppendLine(" EVS_Volatility_Ask,");
+                SQLSELECT.AppendLine(" EVS_Volatility_Bid,");
                 SQLSELECT.AppendLine(" EVS_Entity_ID,");
                 SQLSELECT.AppendLine(" CreatedBy,");
                 SQLSELECT.AppendLine("    getdate()");
@@ -1209,10 +1209,10 @@ namespace PelroRio.Services.MarketServices.DB
                     controls.EVS_AD_ID,
                     controls.EVS_Ticker,
                     controls.EVS_Soft_Maturity,
-                    controls.EVS_Soft_Maturity,
+                    controls.EVS_Expiry_Days,
                     controls.EVS_Strike,
                     controls.EVS_Volatility_Ask,
-                    controls.EVS_Volatility_Ask,
+                    controls.EVS_Volatility_Bid,
                     controls.EVS_Entity_ID,
                     controls.CreatedBy
                     );
