@@ -545,6 +545,31 @@ namespace BackEnd.Tests
             Assert.Contains("where data_Type='OPTPOS_Portfolio_By_Pair_List' ORDER BY 1", _b.SqlOutput);
         }
 
+        /// <summary>
+        /// The spot rate and board rate writes insert a pair that their table lacks, split into its two currencies, with its last
+        /// rate (ids by identity); the spot rate write adds the pair's bid/ask row too.
+        /// </summary>
+        [Fact]
+        public void SpotRateWrites_InsertAMissingPairWithItsCurrencies()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            string rate = "<OA_udfSpotRate xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCSpotRatesReq><a:CurrencyPairID>4</a:CurrencyPairID>"
+                + "<a:CurrencyPairMnemonic>EUR - USD</a:CurrencyPairMnemonic><a:LastRate>1.05</a:LastRate><a:NewRate>1.1</a:NewRate></a:DCSpotRatesReq></OA_udfSpotRate>"
+                + "<intCount>0</intCount><strRatesetName>Gold</strRatesetName><strEntityID>1</strEntityID><strUserID>ops</strUserID>";
+
+            var (_, spot) = Call("InsertUpdateSpotRatesDetails", rate + "<strUseAdditionalColumnsInRealTimeSpotRate>N</strUseAdditionalColumnsInRealTimeSpotRate><StrCurrentHostIPAddress>ip</StrCurrentHostIPAddress>");
+            var (_, board) = Call("InsertUpdateSpotRatesTHBDetails_SpotRate", rate);
+
+            Assert.Contains(">true<", spot);
+            Assert.Contains(">true<", board);
+            string sent = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioRates..RatesSpotRates  WITH (ROWLOCK) (CurrencyPairId,CurrencySpotRate", sent);
+            Assert.Contains("INSERT INTO PelroRioRates..RatesSpotBidAsk", sent);
+            Assert.Contains("INSERT INTO PelroRioRates..RatesBoardRates  WITH (ROWLOCK) (CurrencyPairId,CurrencySpotRate", sent);
+            Assert.Contains("Values(4 , 1.1", sent);
+            Assert.Contains("'EUR', 'USD','EUR - USD','1.05'", sent);
+        }
+
         /// <summary>The pair helpers split "CCY1 - CCY2" and swap it; ZeroCheck keeps a number and turns zero into 1E-07.</summary>
         [Fact]
         public void PairHelpers_SplitAndSwapThePair_AndZeroCheckAvoidsZero()
