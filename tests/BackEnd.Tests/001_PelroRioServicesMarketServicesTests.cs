@@ -50,6 +50,8 @@ namespace BackEnd.Tests
         [InlineData("DB_Get_FX_Rateset_Master", "FX_RateSet_Master  WITH (NOLOCK)  WHERE FXActiveYN = 'Y'")]
         [InlineData("DB_Get_Customer_Segment", "@Data_Type=Customer_Segment")]
         [InlineData("DB_Get_TRDS_Code", "@Data_Type=TRDS_Code")]
+        [InlineData("GetSector", "Data_Type = 'Asset_Sector_code'")]
+        [InlineData("GetBNMPurposeCode", "Data_Type = 'BNM_Purpose_Code'")]
         public void Lookups_SendTheirQuery(string operation, string sql)
         {
             var (status, body) = Call(operation, "");
@@ -66,9 +68,286 @@ namespace BackEnd.Tests
 
             var (_, exchanges) = Call("GetNoteExchange_AssetDef", "");
             var (_, currencies) = Call("FillCurrency_CalenderFunctions", "");
+            var (_, active) = Call("DB_AssetCcy", "<I_RMY_Entity_ID>1</I_RMY_Entity_ID>");
+            _b.Rows("sysobjects", "name,xtype", "Common_Data,U");
+            _b.Rows("Common_Data", "Value", "BOOK1");
+            var (_, portfolios) = Call("GetStaticFieldDataDetails_PairCrosses", "");
 
             Assert.Contains("Code>LSE<", exchanges);
             Assert.Contains("Code>EUR<", currencies);
+            Assert.Contains("Code>EUR<", active);
+            Assert.Contains("Value>BOOK1<", portfolios);
+            Assert.Contains("Where ActivationFlag=1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ColumnChecks_TrueWhenTheColumnIsFound()
+        {
+            var (_, missing) = Call("DB_Check_Column_Exists", "<I_ColumnName>Delta_Reference_Ccy</I_ColumnName>");
+            _b.Rows("SysColumns", "COLUMN_NAME", "Delta_Reference_Ccy");
+
+            var (status, pair) = Call("DB_Check_Column_Exists", "<I_ColumnName>Delta_Reference_Ccy</I_ColumnName>");
+            var (_, cross) = Call("CrossDef_Check_Column_Exists", "<I_ColumnName>RateInterpolationBasis</I_ColumnName>");
+            var (_, usd) = Call("GetIsColumnExists_FixSptRateUSD", "<strTblName>CrossDef</strTblName><strFieldName>delta_reference_ccy</strFieldName>");
+            var (_, other) = Call("GetIsColumnExists_FixSptRateUSD", "<strTblName>CrossDef</strTblName><strFieldName>Other</strFieldName>");
+
+            Assert.True(200 == (int)status, pair);
+            Assert.Contains("DB_Check_Column_ExistsResult>false<", missing);
+            Assert.Contains("DB_Check_Column_ExistsResult>true<", pair);
+            Assert.Contains("CrossDef_Check_Column_ExistsResult>true<", cross);
+            Assert.Contains("GetIsColumnExists_FixSptRateUSDResult>true<", usd);
+            Assert.Contains("GetIsColumnExists_FixSptRateUSDResult>false<", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@TableName=CrossDef_Log @ColumnName=Delta_Reference_Ccy", sql);
+            Assert.Contains("@TableName=AssetDef_Log @ColumnName=RateInterpolationBasis", sql);
+            Assert.Contains("@strTblName=CrossDef @strFieldName=Other", sql);
+        }
+
+        [Fact]
+        public void DecimalPlaces_ReadTheRateDecimalsOfThePairOrCurrency()
+        {
+            _b.Rows("CrossDef", "Code", "4");
+            _b.Rows("AssetDef", "Code", "2");
+
+            var (status, swap) = Call("DB_GetDacimalRatePlacesSwap", "<StrCurrency>4</StrCurrency>");
+            var (_, yield) = Call("GetDecimalRatePlacesYield", "<StrCurrency>2</StrCurrency>");
+
+            Assert.True(200 == (int)status, swap);
+            Assert.Contains("Code>4<", swap);
+            Assert.Contains("Code>2<", yield);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SELECT  DecimalRate as Code FROM PelroRioDefinition..CrossDef", sql);
+            Assert.Contains("SELECT  DecimalRate as Code FROM PelroRioDefinition..AssetDef", sql);
+        }
+
+        [Fact]
+        public void PairChecks_TrueWhenTheCrossExists()
+        {
+            _b.Rows("sysobjects", "name,xtype", "CrossDef,U");
+            var (_, none) = Call("IsReciprocalCcyExist", "<I_strCcyPair>USDEUR</I_strCcyPair>");
+            _b.Rows("CrossDef", "Code", "USDEUR");
+
+            var (status, usd) = Call("IsReciprocalCcyExist", "<I_strCcyPair>USDEUR</I_strCcyPair>");
+            var (_, nonUsd) = Call("Is_ReciprocalCcyExist", "<I_strCcyPair>usdeur</I_strCcyPair>");
+            var (_, duplicate) = Call("CheckForDuplicateRecord_EQC", "<Code>USDEUR</Code>");
+            var (_, fresh) = Call("CheckForDuplicateRecord_EQC", "<Code>GBPUSD</Code>");
+
+            Assert.True(200 == (int)status, usd);
+            Assert.Contains("IsReciprocalCcyExistResult>false<", none);
+            Assert.Contains("IsReciprocalCcyExistResult>true<", usd);
+            Assert.Contains("Is_ReciprocalCcyExistResult>true<", nonUsd);
+            Assert.Contains("CheckForDuplicateRecord_EQCResult>true<", duplicate);
+            Assert.Contains("CheckForDuplicateRecord_EQCResult>false<", fresh);
+            Assert.Contains("UPPER(Code) = UPPER(@I_strCcyPair) @I_strCcyPair=usdeur", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ActivateDeactivate_SetsTheFlagOfTheAssetAndItsPairsOrOfTheCross()
+        {
+            var (status, asset) = Call("ActivateDeactivateAssetDef", "<intID>5</intID><strADFlag>D</strADFlag><strStanderdPair>EURUSD</strStanderdPair><strReversePair>USDEUR</strReversePair>");
+            var (_, maker) = Call("ActivateDeactivate_PairCrosses", "<intID>6</intID><strADFlag>N</strADFlag><strTableNAme>PelroRioDefinition..CrossDef</strTableNAme>");
+            var (_, cross) = Call("ActivateDeactivate_PairCrosses_NEW", "<intID>7</intID><strADFlag>A</strADFlag><strTableNAme>CrossDef</strTableNAme>");
+
+            Assert.True(200 == (int)status, asset);
+            Assert.Contains("ActivateDeactivateAssetDefResult>true<", asset);
+            Assert.Contains("ActivateDeactivate_PairCrossesResult>true<", maker);
+            Assert.Contains("ActivateDeactivate_PairCrosses_NEWResult>true<", cross);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@ID=5 @ADFlag=0", sql);
+            Assert.Contains("WHERE Code =@StanderdPair @ADFlag=0 @StanderdPair=EURUSD", sql);
+            Assert.Contains("WHERE Code =@ReversePair @ADFlag=0 @ReversePair=USDEUR", sql);
+            Assert.Contains("SET MakerActiveYN = @strADFlag , IsVerify = 'N' WHERE ID = @intID @intID=6 @strADFlag=N", sql);
+            Assert.Contains("SET ActivationFlag = @strADFlag  WHERE ID = @intID @intID=7 @strADFlag=1", sql);
+        }
+
+        [Fact]
+        public void HolidayDeletes_LogAndDeleteTheCalendarRowsOrDeleteThePairHoliday()
+        {
+            _b.Rows("HolidayCalendar_Log", "cnt:int,MAXVAL:int", "2,7");
+
+            var (status, calendar) = Call("DB_DeleteHolidayCalendar", "<Global_Server_Date>2026-04-01 10:00:00</Global_Server_Date><userID>ops</userID>"
+                + "<CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><calendarIDs>31</calendarIDs><EntityID>1</EntityID>");
+            var (_, pair) = Call("DB_DeletePairHolidaySetup", "<strCurrentHostIPAddress>x</strCurrentHostIPAddress><strUserID>ops</strUserID><EntityID>1</EntityID><PairHolId>8</PairHolId>");
+
+            Assert.True(200 == (int)status, calendar);
+            Assert.Contains("DB_DeleteHolidayCalendarResult>true<", calendar);
+            Assert.Contains("DB_DeletePairHolidaySetupResult>true<", pair);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@userID, '2026-04-01 10:00:00.000' ,'','','','','',  @CurrentHostIPAddress,'O','3'", sql);
+            Assert.Contains("@calendarIDs=31 @userID=ops @CurrentHostIPAddress=127.0.0.1", sql);
+            Assert.Contains("Delete from PelroRioDefinition..HolidayCalendar  WITH (ROWLOCK) where id IN (@calendarIDs) @calendarIDs=31", sql);
+            Assert.Contains("Special_Dates_Trader WITH (ROWLOCK)  Where Id = @PairHolId @PairHolId=8", sql);
+        }
+
+        [Fact]
+        public void UpdateYieldCurve_AnswersFalseAndSendsNothing()
+        {
+            var (status, body) = Call("DB_Update_YieldCurve", "<AppUser>ops</AppUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Update_YieldCurveResult>false<", body);
+            Assert.Equal("", _b.SqlOutput.Trim());
+        }
+
+        [Fact]
+        public void DateLookUpAuditTrail_ReadsTheLogOfTheEntity()
+        {
+            _b.Rows("Date_LookUp_Log", "DLL_Entity_ID:int,Entity_Name,Pair_Code", "3,MAIN,EURUSD", "4,OTHER,GBPUSD");
+
+            var (status, body) = Call("GetDateLookUpAuditTrail_CalenderFunctions", "<strEntityID>3</strEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Pair_Code>EURUSD<", body);
+            Assert.DoesNotContain("GBPUSD", body);
+        }
+
+        [Fact]
+        public void UpdateIndexTableTHB_SetsTheFixingAndUpdatesTodaysHistory()
+        {
+            _b.Rows("Index_Master", "IM_ID:int", "12");
+            _b.Rows("Index_History", "IH_ID:int,IH_IM_ID:int", "40,12");
+
+            var (status, body) = Call("DB_UpdateIndexTableTHBDetails", "<strShareName> THB </strShareName><strCloseRate>35.5</strCloseRate><strUserName>ops</strUserName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateIndexTableTHBDetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("IM_Index_Code = 'FIX_' + @strShareName @strCloseRate=35.5 @strShareName=THB", sql);
+            Assert.Contains("where IM_Index_Code = 'FIX_' + @strShareName @strShareName=THB", sql);
+            Assert.Contains("@IM_ID=12", sql);
+            Assert.Contains("where IH_ID = @IH_ID @strCloseRate=35.5 @strUserName=ops @IH_ID=40", sql);
+        }
+
+        [Fact]
+        public void YieldCurveSpreads_ReadTheColumnsOfTheCurveTypeAndMode()
+        {
+            _b.Rows("RatesYieldCurve", "YCCurrency,YCTenorCode,RateBid:decimal", "EUR,1M,1.5");
+            _b.Rows("AssetDef", "Currency,TenorDays:int,ActivationFlag:int", "EUR,30,1", "GBP,60,0");
+
+            var (status, maker) = Call("GetCcyPairSpreadsDetails_YieldCurve", "<strYcType>Yield Curve</strYcType><strViewData></strViewData><isMakerModeON>true</isMakerModeON>");
+            var (_, unverified) = Call("DB_GetYieldCurveCcyPairSpreadsDetails", "<strYcType>Discount</strYcType><strViewData>Unverified</strViewData><isMakerModeON>false</isMakerModeON>");
+            var (_, view) = Call("GetCcyPairSpreadsDetailsViewData_YieldCurve", "<strviewdata>Unverified</strviewdata><blnMultiEntityFlag>false</blnMultiEntityFlag>"
+                + "<isMakerModeON>false</isMakerModeON><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>");
+
+            Assert.True(200 == (int)status, maker);
+            Assert.Contains("YCCurrency>EUR<", maker);
+            Assert.Contains("RateBid>1.5<", unverified);
+            Assert.Contains("Currency>EUR<", view);
+            Assert.DoesNotContain("GBP", view);
+            string sql = _b.SqlOutput;
+            Assert.Contains("YCRateBid_Maker as [RateBid],YCRateAsk_Maker as [RateAsk],YCRateMid_Maker as [Mid],YCRateBid as [RateBidChk]", sql);
+            Assert.Contains("YCDFBid_Maker as [RateBid],YCDFAsk_Maker as [RateAsk],YCDFMid_Maker as [Mid]", sql);
+            Assert.Contains("RYC.YCTenorDays_Maker AS TenorDays, RYC.YCRateMid AS Interbank_MMRate", sql);
+            Assert.Contains("ORDER BY AD.Code,convert(int,RYC.YCTenorDays)", sql);
+        }
+
+        [Fact]
+        public void UpdateDayCountSwapPoints_ReadsTheLatestTenorOfEachPair()
+        {
+            _b.Rows("RATESSWAPPOINTS", "Currency,RSP_TenorCode,TenorDays:int,RSP_ID:bigint", "EURUSD,1M,30,4");
+
+            var (status, body) = Call("GetUpdateDayCountCcyPairSpreadsDetails_SwapPoint", "<blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RSP_TenorCode>1M<", body);
+            Assert.Contains("TenorDays>30<", body);
+            Assert.Contains("WHERE X.RSP_ID = Y.Y_ID", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertTenure_InsertsANewTenorOrSetsTheMakerDaysOfTheRow()
+        {
+            var (status, inserted) = Call("InsertTenureINRates_YieldCurve", "<strCCy>eur</strCCy><strMaturity>1M</strMaturity><strTenureDays>30</strTenureDays><isMakerModeON>false</isMakerModeON>");
+            _b.Rows("RatesYieldCurve", "ID:int,YCTenorCode", "9,1M");
+            var (_, updated) = Call("InsertTenureINRates_YieldCurve", "<strCCy>eur</strCCy><strMaturity>1M</strMaturity><strTenureDays>31</strTenureDays><isMakerModeON>true</isMakerModeON>");
+
+            Assert.True(200 == (int)status, inserted);
+            Assert.Contains("InsertTenureINRates_YieldCurveResult>true<", inserted);
+            Assert.Contains("InsertTenureINRates_YieldCurveResult>true<", updated);
+            string sql = _b.SqlOutput;
+            Assert.Contains("YCCurrency) Values (@strTenureDays,@strMaturity,@strCCy) @strCCy=EUR @strMaturity=1M @strTenureDays=30", sql);
+            Assert.Contains("SET YCTenorDays_Maker = @strTenureDays", sql);
+            Assert.Contains("AND ID = 9 @strCCy=EUR @strMaturity=1M @strTenureDays=31", sql);
+        }
+
+        [Fact]
+        public void InsertHolidayCalender_InsertsTheHolidayUnderTheNextId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("HolidayCalendar", "MAXVAL:int", "4");
+
+            var (status, body) = Call("Insert_HolidayCalender", "<holidayCcy>EUR</holidayCcy><holidaydate>2026-12-25</holidaydate><holidayName>Xmas</holidayName>"
+                + "<Misc>m</Misc><holidayType>OTHER</holidayType><IsIdentitySet>false</IsIdentitySet>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_HolidayCalenderResult>true<", body);
+            Assert.Contains("(ID,HolidayCcy,HolidayDate,HolidayName,Misc,HolidayType) Values (5,@holidayCcy, @holidaydate,'Xmas',@Misc,'OTHER') @holidayCcy=EUR @holidaydate=2026-12-25 @Misc=m", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void IsValueExistPairHoliday_TrueWhenTheSetupIsDefined()
+        {
+            _b.Rows("Special_Dates_Trader", "Holiday_Pair,Active_YN", "EURUSD,Y");
+            string Setup(string pair) => "<dt " + Dc + "><a:DCHolidaySetup><a:HolidayPair>" + pair + "</a:HolidayPair></a:DCHolidaySetup></dt>";
+
+            var (status, defined) = Call("IsValueExistPairHolidayDBName", Setup("EURUSD"));
+            var (_, other) = Call("IsValueExistPairHolidayDBName", Setup("GBPUSD"));
+
+            Assert.True(200 == (int)status, defined);
+            Assert.Contains("IsValueExistPairHolidayDBNameResult>true<", defined);
+            Assert.Contains("IsValueExistPairHolidayDBNameResult>false<", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strHolidayHilidayPair=EURUSD", sql);
+            Assert.Contains("@strValueHolidayYN=Y @strFixingHolidayYN=Y", sql);
+        }
+
+        [Fact]
+        public void ReadHolidayCalendar_ReadsTheWeekendsOfTheCurrencyInTheDateRange()
+        {
+            _b.Rows("HolidayCalendar", "Currency,HolidayCcy,HolidayType,HolidayName", "EUR,EUR,Weekend,Saturday", "GBP,GBP,Weekend,Saturday");
+            string range = "<strFromdate>2026-04-01</strFromdate><strTodate>2026-04-30</strTodate><strweekend>Only</strweekend><blnchkstate>true</blnchkstate><strcurrency>EUR</strcurrency>";
+
+            var (status, all) = Call("ReadHolidayCalendar_CalenderFunctions", range);
+            var (_, page) = Call("ReadHolidayCalendar_CalenderFunctionsPeging", range + "<RowsPerPage>10</RowsPerPage><PageNumber>2</PageNumber>");
+
+            Assert.True(200 == (int)status, all);
+            Assert.Contains("Currency>EUR<", all);
+            Assert.DoesNotContain("GBP", all);
+            Assert.Contains("Currency>EUR<", page);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Between CONVERT(Datetime,CONVERT(nvarchar(11),'01-Apr-2026',106)) AND CONVERT(Datetime,CONVERT(nvarchar(11),'30-Apr-2026',106))", sql);
+            Assert.Contains("OFFSET((2- 1) * 10) ROWS  FETCH NEXT 10 ROWS ONLY;", sql);
+        }
+
+        [Fact]
+        public void AssetCrossPrioOrder_ReadsTheCrossOfTheMarketAssetAndId()
+        {
+            _b.Rows("CrossDef", "ID:int,Code,TypeMarket,TypeAsset", "3,EURUSD,FX,FX", "4,XAUUSD,CO,CO");
+
+            var (status, body) = Call("GetAssetCrossPrioOrderDetails_PairCrosses", "<MarketType>FX</MarketType><AssetType>FX</AssetType><CPID>3</CPID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Code>EURUSD<", body);
+            Assert.DoesNotContain("XAUUSD", body);
+            Assert.Contains("TypeMarket = @MarketType AND TypeAsset = @AssetType AND ID = @CPID ORDER BY DisplayPriority ASC @MarketType=FX @AssetType=FX @CPID=3", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CreateLeftRightPair_DerivesTheLegsAndTheirCalculationMethods()
+        {
+            _b.Rows("CrossDef", "Code,AssetOrder", "EUR - USD,Standard", "GBP - USD,Standard", "EUR - THB,Standard", "GBP - THB,Reverse");
+
+            var (status, usd) = Call("CreateLeft_RightPair", "<strCcy1>EUR</strCcy1><strCcy2>GBP</strCcy2><strSelOption>I</strSelOption><I_IDCode></I_IDCode><I_AssetOrder>Standard</I_AssetOrder>");
+            var (_, thb) = Call("CreateLeft_RightPair_IXVITO", "<strCcy1></strCcy1><strCcy2></strCcy2><strSelOption>U</strSelOption><I_IDCode>EURGBP</I_IDCode><I_AssetOrder>Standard</I_AssetOrder>");
+
+            Assert.True(200 == (int)status, usd);
+            Assert.Contains("O_LeftUSDPair>EUR - USD<", usd);
+            Assert.Contains("O_RightUSDPair>GBP - USD<", usd);
+            Assert.Contains("O_BidCalMethod>LBDRA<", usd);
+            Assert.Contains("O_AskCalcMethod>LADRB<", usd);
+            Assert.Contains("EUR - THB", thb);
+            Assert.Contains("THB - GBP", thb);
+            Assert.Contains("WHERE Code = @strCcy2 @strCcy2=GBP - THB", _b.SqlOutput);
         }
 
         [Fact]

@@ -84,9 +84,9 @@ namespace PelroRio.Services.MarketServices.DB
                         // range compares whole days, and Between includes both ends.
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate");
 
 
@@ -99,9 +99,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate");
                     }
 
@@ -118,9 +118,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -131,9 +131,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -151,9 +151,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -163,9 +163,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append("Select Holidayccy As Currency,HolidayType,HolidayDate ,HolidayName,Misc,ID from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC()).Append(" where ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -229,9 +229,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         //get only those pages in which the row index is between the starting index and ending index we have calculated.
                         //fetches only those data which is reuired to display
@@ -246,9 +246,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         //get only those pages in which the row index is between the starting index and ending index we have calculated.
                         //fetches only those data which is reuired to display
@@ -270,9 +270,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         //get only those pages in which the row index is between the starting index and ending index we have calculated.
                         //fetches only those data which is reuired to display
@@ -288,9 +288,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate ASC ");
                         //get only those pages in which the row index is between the starting index and ending index we have calculated.
                         //fetches only those data which is reuired to display
@@ -313,9 +313,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         //get only those pages in which the row index is between the starting index and ending index we have calculated.
                         //fetches only those data which is reuired to display
@@ -330,9 +330,9 @@ namespace PelroRio.Services.MarketServices.DB
                         sql.Append("Select Holidayccy As Currency,HolidayType,HolidayDate ,HolidayName,Misc,ID,COUNT(1) OVER() [RowCount]  from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC()).Append(" where ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strFromdate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strFromdate)).Append("',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate("@strTodate")).Append("',106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'").Append(Core_Date.PelroRioDate(strTodate)).Append("',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         //get only those pages in which the row index is between the starting index and ending index we have calculated.
                         //fetches only those data which is reuired to display
@@ -442,6 +442,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 sql.Append(" FROM  ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append(" ..holidaycalendar ").Append(DB_Com_Methods.WRLC()).Append("  WHERE Id in (").Append("@calendarIDs").Append(")");
 
+                parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@calendarIDs", calendarIDs, System.Data.DbType.String));
                 // A null user or IP is sent as an empty string, so the audit columns get ''
                 // instead of NULL.

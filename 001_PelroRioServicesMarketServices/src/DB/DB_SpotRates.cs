@@ -385,6 +385,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQLToExecute = "";
                     strSQLToExecute = strSQLToExecute + " select IM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master " + DB_Com_Methods.WNLC();
                     strSQLToExecute = strSQLToExecute + " where IM_Index_Code = 'FIX_' + @strShareName";
+                    parameters = new List<System.Data.IDbDataParameter> { oConn.GetINParameter("@strShareName", Strings.Trim(strShareName), DbType.String) };
                     DbtblIndex_Master = oConn.GetDataTable(strSQLToExecute, parameters.ToArray());
                     if (DbtblIndex_Master.Rows.Count > 0)
                     {

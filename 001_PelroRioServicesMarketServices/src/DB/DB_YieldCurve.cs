@@ -659,6 +659,7 @@ namespace PelroRio.Services.MarketServices.DB
 
 
                 dtChkPair = this.oConn.GetDataTable(strSQL, dbParam);
+                dbParam = new IDbDataParameter[] { oConn.GetINParameter("@strCCy", Strings.UCase(strCCy), DbType.String), oConn.GetINParameter("@strMaturity", strMaturity, DbType.String), oConn.GetINParameter("@strTenureDays", strTenureDays, DbType.String) };
                 if (dtChkPair.Rows.Count > 0)
                 {
 
