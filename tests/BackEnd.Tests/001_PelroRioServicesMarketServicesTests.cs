@@ -351,6 +351,40 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void InsertTenureSwapPoints_UpdatesAKnownTenorAndInsertsANewOne()
+        {
+            _b.Rows("RatesSwapPoints", "RSP_Ccy_Pair,RSP_TenorCode", "EURUSD,1M");
+            string Point(string tenor, string days) => "<a:RatesSwapPoint><a:CCy>eurusd</a:CCy><a:Maturity>" + tenor + "</a:Maturity><a:TenureDays>" + days + "</a:TenureDays></a:RatesSwapPoint>";
+
+            var (status, body) = Call("DB_InsertTenureINRatesSwapPointDetails", "<I_RatesSwapPoint " + Dc + ">" + Point("1M", "30") + Point("2M", "61") + "</I_RatesSwapPoint>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertTenureINRatesSwapPointDetailsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET RSP_TenorDays = @TenorDays  WHERE UPPER(RSP_Ccy_Pair) = UPPER(@CCy)  AND  RSP_TenorCode =@Maturity @TenorDays=30 @CCy=eurusd @Maturity=1M", sql);
+            Assert.Contains("RSP_Ccy_Pair) Values (@TenorDays,@Maturity,@CCy) @TenorDays=61 @Maturity=2M @CCy=EURUSD", sql);
+            Assert.Contains("COMMIT", sql);
+        }
+
+        [Fact]
+        public void RatesViewer_ReadsTheSpotRatesOfTheFilteredPairs()
+        {
+            _b.Rows("VW_SpotBidAskRate", "Code,ID:bigint,PairBidRate", "EURUSD,1,1.1");
+
+            var (status, body) = Call("GetRatesViewerDetails_SpotRate", "<I_SearchString>EUR</I_SearchString><P_strAssetFilterType>EQ</P_strAssetFilterType>"
+                + "<P_strPairFilterType>USD Pairs</P_strPairFilterType><UseSpotTwoWayQuote>N</UseSpotTwoWayQuote>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Code>EURUSD<", body);
+            Assert.Contains("PairBidRate>1.1<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("and VWSBAR.Code LIKE '%USD%'", sql);
+            Assert.Contains("AND CD.TypeMarket='EQ' )", sql);
+            Assert.Contains("AND VWSBAR.Code LIKE @I_SearchString", sql);
+            Assert.Contains("@I_SearchString=%EUR%", sql);
+        }
+
+        [Fact]
         public void FillPairDaysHoliday_ReadsThePairHolidaysOfTheDateRange()
         {
             _b.Rows("PairHolidayVolatility", "Holiday_Pair,Holiday_Type,Holiday_Date:datetime", "EURUSD,OTHER,2026-04-03 00:00:00");
