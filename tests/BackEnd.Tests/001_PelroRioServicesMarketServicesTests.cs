@@ -385,6 +385,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void VerifyRecordsByChecker_VerifiesTheCrossesOfTheIdsOnly()
+        {
+            string Record(string ids) => "<VerifyRecord " + Dc + "><a:ActivationFlag>1</a:ActivationFlag><a:ID>" + ids + "</a:ID><a:IsPending>N</a:IsPending>"
+                + "<a:IsVerify>Y</a:IsVerify><a:Verified_By>chk</a:Verified_By></VerifyRecord>";
+
+            var (status, verified) = Call("VerifyRecordsByChecker", Record("4,5"));
+            var (_, refused) = Call("VerifyRecordsByChecker", Record("4) OR (1=1"));
+
+            Assert.True(200 == (int)status, verified);
+            Assert.Contains("VerifyRecordsByCheckerResult>true<", verified);
+            Assert.Contains("VerifyRecordsByCheckerResult>false<", refused);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE ID in (4,5) @ActivationFlag=1 @IsVerify=Y @VerifyBy=chk", sql);
+            Assert.DoesNotContain("1=1", sql);
+        }
+
+        [Fact]
         public void FillPairDaysHoliday_ReadsThePairHolidaysOfTheDateRange()
         {
             _b.Rows("PairHolidayVolatility", "Holiday_Pair,Holiday_Type,Holiday_Date:datetime", "EURUSD,OTHER,2026-04-03 00:00:00");
