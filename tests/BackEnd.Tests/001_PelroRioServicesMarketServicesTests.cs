@@ -402,6 +402,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void InsertIntoRatesYieldCurve_UpdatesTheMidRateOfAKnownTenor()
+        {
+            _b.Rows("RatesYieldCurve", "ID:int,YCTenorCode", "9,1M");
+
+            var (status, body) = Call("DB_InsertINTO_RatesYieldCurve", "<strCCy>EUR </strCCy><strMaturity>1M</strMaturity><strRate>1,234.5</strRate>"
+                + "<strYieldcurvetenorcodereference></strYieldcurvetenorcodereference><blnSoft_Maturity_MODE>false</blnSoft_Maturity_MODE>"
+                + "<UserID>ops</UserID><CurrentHostIPAddress>x</CurrentHostIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertINTO_RatesYieldCurveResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET YCRateMid = @strRate", sql);
+            Assert.Contains("@strCCy=EUR @strMaturity=1M @strRate=1234.5 @UserID=ops @strMaturityparsed=1M @ID=9", sql);
+        }
+
+        [Fact]
         public void FillPairDaysHoliday_ReadsThePairHolidaysOfTheDateRange()
         {
             _b.Rows("PairHolidayVolatility", "Holiday_Pair,Holiday_Type,Holiday_Date:datetime", "EURUSD,OTHER,2026-04-03 00:00:00");
