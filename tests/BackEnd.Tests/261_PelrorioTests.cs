@@ -1522,4 +1522,628 @@ namespace BackEnd.Tests
             }
         }
     }
+    /// <summary>261_Pelrorio: the UCP set-up services other than the layout design and the UDF metadata (SOAP).</summary>
+    [Collection("BackEnd")]
+    [ClearRowsAfterTest]
+    public class UcpSetUpServicesTests
+    {
+        private const string Part = "261_Pelrorio";
+        private readonly BackEndFixture _b;
+
+        public UcpSetUpServicesTests(BackEndFixture b)
+        {
+            _b = b;
+        }
+
+        private string Call(string service, string contract, string operation, string body)
+        {
+            var (status, answer) = _b.Soap(_b.Address(Part, service), contract, operation, body);
+            Assert.True(200 == (int)status, answer);
+            return answer;
+        }
+
+        [Fact]
+        public void AuditTrail_RetrieveFd_LayoutAndNML_ReadTheirAuditTablesBetweenTheDates()
+        {
+            _b.Rows("UCP_FunctionDefinition_AuditTrail", "FDAT_ID:int,FDAT_Function_Name,ModifiedAt:datetime,IP", "5,CalcStrike,2026-03-02,10.0.0.1");
+            _b.Rows("UCP_LayoutMapping_AuditTrail", "LMAT_Field_Name,LMAT_Old_Value:int,LMAT_New_Value:int,ModifiedAt:datetime", "Strike,1,2,2026-03-03");
+            _b.Rows("Note_Master_log", "ID:int,Product_Name,ModifiedAt:datetime", "9,Equity Note,2026-03-04");
+            const string range = "<fromDate>2026-03-01</fromDate><toDate>2026-03-31</toDate>";
+
+            string fd = Call("UCP_GeneralAuditTrail", "IUCP_GeneralAuditTrail", "RetrieveFd", range);
+            Assert.Contains("FDAT_Function_Name>CalcStrike<", fd);
+            Assert.Contains("IP>10.0.0.1<", fd);
+            string layout = Call("UCP_GeneralAuditTrail", "IUCP_GeneralAuditTrail", "RetrieveLayout", range);
+            Assert.Contains("LMAT_Field_Name>Strike<", layout);
+            Assert.Contains("LMAT_New_Value>2<", layout);
+            Assert.Contains("Product_Name>Equity Note<", Call("UCP_GeneralAuditTrail", "IUCP_GeneralAuditTrail", "RetrieveNML", range));
+            Assert.Contains("CONVERT(date, FDAT_ActionDoneAt) between '2026-03-01' AND  '2026-03-31'", _b.SqlOutput);
+            Assert.Contains("LMAT_Old_Value <> LMAT_New_Value", _b.SqlOutput);
+            Assert.Contains("CONVERT(date, NML_ActionDoneAt) between '2026-03-01' AND  '2026-03-31'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Troubleshoot_Get_Troubleshoot_Records_ReadsEveryIssue()
+        {
+            _b.Rows("Troubleshoot_Helpdesk", "Issue_ID:int,Issue,Label,Solution1", "8,Price missing,Pricing,Reload curve");
+
+            string body = Call("UCP_Troubleshoot_Helpdesk", "IUCPTroubleshoot_Helpdesk", "Get_Troubleshoot_Records", "");
+
+            Assert.Contains("Issue_ID>8<", body);
+            Assert.Contains("Solution1>Reload curve<", body);
+        }
+
+        [Fact]
+        public void Intersection_Get_Intersection_Records_ReadsTheFieldMaster()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "UCIF_Id:int,UCIF_Field_Name,UCIF_Misc3:int", "6,Notional,4");
+
+            string body = Call("UCP_Intersection_Field_Master", "IUCP_Intersection_Field_Master", "Get_Intersection_Records", "");
+
+            Assert.Contains("UCIF_Field_Name>Notional<", body);
+            Assert.Contains("UCIF_Misc3>4<", body);
+        }
+
+        [Fact]
+        public void Intersection_InsertUpdate_Intersection_Records_SendsTheFieldToItsProcedure()
+        {
+            string body = Call("UCP_Intersection_Field_Master", "IUCP_Intersection_Field_Master", "InsertUpdate_Intersection_Records",
+                "<objIntersectionDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.Intersection.DataContract\">"
+                + "<a:UCIF_Active_YN>Y</a:UCIF_Active_YN><a:UCIF_Display_Name>Notional Amount</a:UCIF_Display_Name><a:UCIF_Field_Name>Notional</a:UCIF_Field_Name><a:UCIF_Id>6</a:UCIF_Id></objIntersectionDetails>");
+
+            Assert.Contains("InsertUpdate_Intersection_RecordsResult>true<", body);
+            Assert.Contains("EXEC UCP_InsertUpdateIntersectionRecords @UCIF_Field_Name=Notional @UCIF_Display_Name=Notional Amount @UCIF_Active_YN=Y", _b.SqlOutput);
+            Assert.Contains("@UCIF_Id=6", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticAccessMatrix_GetStaticData_ReadsTheGroupsMatrixOfTheType()
+        {
+            _b.Rows("UCP_Static_Access_Matrix", "USAM_Target_Value,USAM_Type,User_Group,USAM_SaveButtonColor", "Dealers,UG,Dealers,Green", "Sales,UG,Sales,Red");
+
+            string body = Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "GetStaticData", "<UserGroup>Dealers</UserGroup><sType>UG</sType>");
+
+            Assert.Contains("USAM_SaveButtonColor>Green<", body);
+            Assert.DoesNotContain("Red", body);
+            Assert.Contains("@UserGroup=Dealers @sType=UG", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticAccessMatrix_InsertUpdateStaticAccessMatrix_SendsTheSettingsToItsProcedure()
+        {
+            string body = Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "InsertUpdateStaticAccessMatrix",
+                "<UserGroup>Dealers</UserGroup><ApplicationGroup>FX</ApplicationGroup><ButtonVisiblity>Y</ButtonVisiblity><sType>UG</sType><sTarget_Value>Dealers</sTarget_Value><sShowPelroRioLogo>N</sShowPelroRioLogo>");
+
+            Assert.Contains("InsertUpdateStaticAccessMatrixResult>true<", body);
+            Assert.Contains("EXEC [UCP_InsertUpdateStaticAccessMatrix] @UserGroup=Dealers @ApplicationGroup=FX @ButtonVisiblity=Y", _b.SqlOutput);
+            Assert.Contains("@sType=UG @sTarget_Value=Dealers @USAM_ShowPelroRioLogo=N", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticAccessMatrix_getProductDetails_ReadsTheUcpProducts()
+        {
+            _b.Rows("Product_Class", "Product_Id:bigint,Product_Name", "3,Equity Note");
+
+            Assert.Contains("Product_Name>Equity Note<", Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "getProductDetails", ""));
+            Assert.Contains("Product_Document_Type in ('UCPQEN','OPSTRP')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void StaticAccessMatrix_SchemeDetailsAndCount_FilterByTheModulesUnlessAll()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Product_Id:bigint,Active_YN", "7,Equity Notes,3,Y", "8,Rates,4,Y");
+
+            string body = Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "getSchemeDetails", "<ModuleID>3,'4'</ModuleID>");
+            Assert.Contains("Scheme_Name>Equity Notes<", body);
+            Assert.Contains("SC.Misc2 in (@ModuleID0,@ModuleID1)", _b.SqlOutput);
+            Assert.Contains("@ModuleID0=3 @ModuleID1=4", _b.SqlOutput);
+            Assert.Contains("Get_SchemeCountResult>2<", Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "Get_SchemeCount", "<ModuleID>ALL</ModuleID>"));
+        }
+
+        [Fact]
+        public void StaticAccessMatrix_TemplateDetailsAndCount_FilterByTheSchemes()
+        {
+            _b.Rows("Template_Master", "Template_Id:bigint,Template_Name,ST_Scheme_Code:bigint", "12,Equity Note,7");
+
+            Assert.Contains("Template_Name>Equity Note<", Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "getTemplateDetails", "<schemeCode>7</schemeCode>"));
+            Assert.Contains("Get_TemplateCountResult>1<", Call("UCP_StaticAccessMatrix", "IUCP_StaticAcessMatrix", "Get_TemplateCount", "<SchemeID>7</SchemeID>"));
+            Assert.Contains("ST_Scheme_Code in (@SchemeID0)", _b.SqlOutput);
+            Assert.Contains("TM.Beneficiary IN ('SNDOCG','PPDOCG')", _b.SqlOutput);
+        }
+
+        private string FunctionDef(string operation, string body) => Call("UCP_FunctionDefination", "IUCP_FunctionDefination", operation, body);
+
+        [Fact]
+        public void FunctionDefination_Get_UDFFields_ListsTheTemplatesDealEntryFields()
+        {
+            _b.Rows("UDF_META_DATA", "Sr_No:bigint,Display_Name,Field_Name,Field_PelroRio_Type", "4,Strike Price,Strike,DECIMAL");
+
+            string body = FunctionDef("Get_UDFFields", "<templateID>12</templateID>");
+
+            Assert.Contains("Display_Name>Strike Price<", body);
+            Assert.Contains("Sr_No>4<", body);
+            Assert.Contains("WHERE Template_ID =12", _b.SqlOutput);
+            Assert.Contains("Index_Coordinates='Deal Entry'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FunctionDefination_Get_Function_Name_ListsFunctionsOrProcedures()
+        {
+            _b.Rows("objects", "name,type", "fn_Strike,FN");
+
+            Assert.Contains("name>fn_Strike<", FunctionDef("Get_Function_Name", "<Function_Type>function</Function_Type><DB_name>RATES</DB_name>"));
+            Assert.Contains("WHERE type in( 'TF' , 'FN','FT','IF')", _b.SqlOutput);
+            FunctionDef("Get_Function_Name", "<Function_Type>sp</Function_Type><DB_name>DCD</DB_name>");
+            Assert.Contains("WHERE type = 'P'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FunctionDefination_CustomTab_Fields_FiltersByTheTabTypeWhenGiven()
+        {
+            _b.Rows("UCP_CustomTab", "CT_Template_Id,Tab_Type,Display_Name,Field_Name", "12,Grid,Fees,7", "12,Array,Legs,8");
+
+            string body = FunctionDef("CustomTab_Fields", "<sTemplateID>12</sTemplateID><sTabType>Grid</sTabType>");
+
+            Assert.Contains("Display_Name>Fees<", body);
+            Assert.DoesNotContain("Legs", body);
+            Assert.Contains("Display_Name>Legs<", FunctionDef("CustomTab_Fields", "<sTemplateID>12</sTemplateID><sTabType></sTabType>"));
+        }
+
+        [Fact]
+        public void FunctionDefination_Get_FunctionName_ProtoType_ReadsTheParametersOfTheFunction()
+        {
+            _b.Rows("objects", "is_output,datatype", "0,decimal");
+
+            string body = FunctionDef("Get_FunctionName_ProtoType", "<Fnc_Name>fn_Strike</Fnc_Name><DBname>rates</DBname>");
+
+            Assert.Contains("datatype>decimal<", body);
+            Assert.Contains("@Fnc_Name=fn_Strike", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FunctionDefination_Insert_Update_UCP_Function_Definition_UpdatesKnownIdsAndInsertsNewOnes()
+        {
+            _b.Rows("UCP_Function_Definition", "UFD_Template_ID,UFD_ID", "12,5");
+            const string a = "<a:ucp_FunctionDetails_data>";
+
+            string body = FunctionDef("Insert_Update_UCP_Function_Definition",
+                "<objFunctionDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/Pelrorio.DataContract.UCP_FunctionDefination\">"
+                + a + "<a:Function_FunctionName>CalcStrike</a:Function_FunctionName><a:Function_ID>5</a:Function_ID><a:Function_TemplateID>12</a:Function_TemplateID></a:ucp_FunctionDetails_data>"
+                + a + "<a:Function_FunctionName>O'Calc</a:Function_FunctionName><a:Function_TemplateID>12</a:Function_TemplateID></a:ucp_FunctionDetails_data>"
+                + "</objFunctionDetails><sUserID>ops</sUserID>");
+
+            Assert.Contains("Insert_Update_UCP_Function_DefinitionResult>true<", body);
+            Assert.Contains("UFD_Function_Name = 'CalcStrike'", _b.SqlOutput);
+            Assert.Contains("WHERE UFD_ID   = '5'", _b.SqlOutput);
+            Assert.Contains(",'O''Calc'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FunctionDefination_Get_ColumnNameFields_ListsTheTablesColumns()
+        {
+            _b.Rows("COLUMNS", "TABLE_NAME,Field_Name,Display_Name", "Deals,Strike,Strike", "Limits,Cap,Cap");
+
+            string body = FunctionDef("Get_ColumnNameFields", "<sTableName>Deals</sTableName>");
+
+            Assert.Contains("Field_Name>Strike<", body);
+            Assert.DoesNotContain("Cap", body);
+        }
+
+        [Fact]
+        public void FunctionDefination_GetFillWFLButton_ReadsTheTemplatesWorkflowButtons()
+        {
+            _b.Rows("Workflow_Buttons", "WB_ID,WB_Caption,WT_Workflow_Name", "3,Approve,RFQ");
+
+            Assert.Contains("WB_Caption>Approve<", FunctionDef("GetFillWFLButton", "<TemplateID>12</TemplateID>"));
+            Assert.Contains("Where convert(nvarchar,TM.WT_Template_ID)= @TemplateID", _b.SqlOutput);
+            Assert.Contains("@TemplateID=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FunctionDefination_Get_ButtonTargetField_ListsTheTabsButtonFields()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Field_Name,Display_Name,UCIF_Misc1,UCIF_Misc2", "Book,Book Deal,button,Booking");
+
+            string body = FunctionDef("Get_ButtonTargetField", "<strTabName>Booking</strTabName>");
+
+            Assert.Contains("UCIF_Display_Name>Book Deal<", body);
+            Assert.Contains("@strTabName=Booking", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void FunctionDefination_IntersectionFields_details_ListsTheGridAndCustomerGridFields()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Field_Name,Display_Name", "Notional,Notional Amount");
+
+            Assert.Contains("Display_Name>Notional Amount<", FunctionDef("IntersectionFields_details", "<strTemplateId>12</strTemplateId>"));
+            Assert.Contains("@strTemplateId=12", _b.SqlOutput);
+        }
+
+        private string Scheme(string operation, string body) => Call("UCP_SchemeMaster", "IUCP_SchemeMaster", operation, body);
+
+        private const string SchemeNs = " xmlns:a=\"http://schemas.datacontract.org/2004/07/Pelrorio.DataContracts.UCPSCMMST\"";
+
+        [Fact]
+        public void SchemeMaster_DB_Insert_SchemeCode_Data_InsertsTheSchemeUnderTheNextCode()
+        {
+            _b.Rows("Scheme_Codes", "MAXVAL:int", "7");
+
+            string body = Scheme("DB_Insert_SchemeCode_Data", "<I_SchemeCode" + SchemeNs + "><a:Active_YN>Y</a:Active_YN><a:Misc2>3</a:Misc2>"
+                + "<a:Scheme_Alias>EQN</a:Scheme_Alias><a:Scheme_Name>Equity O'Notes</a:Scheme_Name></I_SchemeCode><StrategyCode>S</StrategyCode><flowYN>N</flowYN><offering>false</offering>");
+
+            Assert.Contains("DB_Insert_SchemeCode_DataResult>true<", body);
+            Assert.Contains("VALUES (", _b.SqlOutput);
+            Assert.Contains("'8'", _b.SqlOutput);
+            Assert.Contains(",'Equity O''Notes','EQN'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SchemeMaster_Check_Column_Exists_LooksUpFlowAndOfferingOnly()
+        {
+            Assert.Contains("Check_Column_ExistsResult>false<", Scheme("Check_Column_Exists", "<I_ColumnName>flow_yn</I_ColumnName>"));
+            Assert.Contains("@ColumnName=Flow_YN", _b.SqlOutput);
+            _b.Rows("SysColumns", "COLUMN_NAME", "Offering");
+            Assert.Contains("Check_Column_ExistsResult>true<", Scheme("Check_Column_Exists", "<I_ColumnName>Offering</I_ColumnName>"));
+            Assert.Contains("Check_Column_ExistsResult>true<", Scheme("Check_Column_Exists", "<I_ColumnName>Other</I_ColumnName>"));
+        }
+
+        [Fact]
+        public void SchemeMaster_Check_Duplicate_FindsARowOfTheCondition()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Alias", "EQN");
+
+            Assert.Contains("Check_DuplicateResult>true<", Scheme("Check_Duplicate",
+                "<I_TableName>Scheme_Codes</I_TableName><I_FieldName>Scheme_Alias</I_FieldName><I_FieldValue>EQN</I_FieldValue><I_WhereCondition>Scheme_Alias = 'EQN'</I_WhereCondition>"));
+            Assert.Contains("Check_DuplicateResult>false<", Scheme("Check_Duplicate",
+                "<I_TableName>Scheme_Codes</I_TableName><I_FieldName>Scheme_Alias</I_FieldName><I_FieldValue>FX</I_FieldValue><I_WhereCondition>Scheme_Alias = 'FX'</I_WhereCondition>"));
+        }
+
+        [Fact]
+        public void SchemeMaster_DB_Delete_SchemeCode_Data_TogglesTheActiveFlagOrUpdatesTheScheme()
+        {
+            string Delete(string tag, string existing, string scheme) => Scheme("DB_Delete_SchemeCode_Data", "<flowYN>N</flowYN><offering>false</offering><I_SchemeCode" + SchemeNs + ">" + scheme
+                + "</I_SchemeCode><I_SelectedRows>7,'8'</I_SelectedRows><I_Tag>" + tag + "</I_Tag><UserID>ops</UserID><I_strExistingActiveYN>" + existing + "</I_strExistingActiveYN>");
+
+            Assert.Contains("DB_Delete_SchemeCode_DataResult>true<", Delete("delete", "Y", "<a:Updated_By>ops</a:Updated_By>"));
+            Assert.Contains("SET Active_YN ='N',Updated_By = 'ops',Updated_At = Getdate() WHERE Scheme_Code IN ('7','8')", _b.SqlOutput);
+            Delete("Delete", "N", "<a:Updated_By>ops</a:Updated_By>");
+            Assert.Contains("SET Active_YN ='Y',Updated_By = 'ops'", _b.SqlOutput);
+            Delete("UPDATE", "", "<a:Active_YN>Y</a:Active_YN><a:Scheme_Code>7</a:Scheme_Code><a:Scheme_Name>Equity Notes</a:Scheme_Name><a:strAllowSavingOfAdditionalColumns>N</a:strAllowSavingOfAdditionalColumns>");
+            Assert.Contains("set Scheme_Name= 'Equity Notes'", _b.SqlOutput);
+            Assert.Contains("WHERE Scheme_Code='7'", _b.SqlOutput);
+            Assert.DoesNotContain("Visibility_Map =", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void SchemeMaster_CheckDuplicateRecord_FindsTheAlias()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Alias", "EQN");
+
+            Assert.Contains("CheckDuplicateRecordResult>true<", Scheme("CheckDuplicateRecord", "<SchemeAlise>EQN</SchemeAlise>"));
+            Assert.Contains("CheckDuplicateRecordResult>false<", Scheme("CheckDuplicateRecord", "<SchemeAlise>O'FX</SchemeAlise>"));
+            Assert.Contains("WHERE Scheme_Alias = 'O''FX'", _b.SqlOutput);
+        }
+
+        private string Navigator(string operation, string body) => Call("PRDNAVService", "IPRDNAV", operation, body);
+
+        [Fact]
+        public void ProductNavigator_GetTemplateWiseNM_ReadsTheNoteMastersOfTheRange()
+        {
+            _b.Rows("SP_Get_TemplateWiseNoteMaster", "Template_Name,Note_Master_ID,Created_At:datetime", "Equity Note,NM7,2026-03-05 10:00:00");
+
+            string body = Navigator("GetTemplateWiseNM", "<UserGroup>Sales</UserGroup><TradableYN>Y</TradableYN><fromDate>2026-03-01</fromDate><toDate>2026-03-31</toDate>");
+
+            Assert.Contains("Note_Master_ID>NM7<", body);
+            Assert.Contains("EXEC SP_Get_TemplateWiseNoteMaster @UserGroup=Sales @TradableYN=Y @fromDate=2026-03-01 @toDate=2026-03-31", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductNavigator_UserActionLogs_ReadAllOrTheTemplates_NilWhenNone()
+        {
+            _b.Rows("UCP_Get_UserActionLogs", "User_ID,LastActionTime", "ops,10:00");
+            _b.Rows("UCP_Get_UserActionLogs_Information", "User_ID,Modified_YN", "desk,Y");
+
+            Assert.Contains("User_ID>ops<", Navigator("Get_UserAcessLogs", ""));
+            Assert.Contains("Modified_YN>Y<", Navigator("Get_TemplateInformation", "<Template>Equity Note</Template>"));
+            Assert.Contains("EXEC UCP_Get_UserActionLogs_Information @Template=Equity Note", _b.SqlOutput);
+            _b.Rows("UCP_Get_UserActionLogs", "User_ID");
+            Assert.Matches("Get_UserAcessLogsResult[^>]*i:nil=\"true\"", Navigator("Get_UserAcessLogs", ""));
+        }
+
+        [Fact]
+        public void ProductNavigator_Insert_User_Logs_SendsTheActionToItsProcedure()
+        {
+            string body = Navigator("Insert_User_Logs", "<Redirected_From>Setup</Redirected_From><Product_Name>Notes</Product_Name><Template_Name>Equity Note</Template_Name>"
+                + "<SetupPage_TemplateStatus>Open</SetupPage_TemplateStatus><UserID>ops</UserID><SetupChangedFlag>N</SetupChangedFlag><Template_LockUnlockStatus>L</Template_LockUnlockStatus><TemplateLockUnlock_UpdatedBy>ops</TemplateLockUnlock_UpdatedBy>");
+
+            Assert.Contains("Insert_User_LogsResult>true<", body);
+            Assert.Contains("EXEC UCP_Insert_User_Action_Logs @Redirected_From=Setup @Product_Name=Notes @Template_Name=Equity Note @SetupPage_TemplateStatus=Open @UserID=ops", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductNavigator_Execute_Scripts_RunsTheVersionsScriptsThenItsFunctions()
+        {
+            _b.Rows("Template_Master", "Template_ID", "12");
+            _b.Rows("UCP_ProductScripts_History", "Functions_Script,StaticData_Script,AppTable_Script,TemplateDetails_Script", "create function f1,insert s,create t,insert d");
+
+            string body = Navigator("Execute_Scripts", "<Version_No>V7</Version_No><User_ID>ops</User_ID><TemplateName>Equity Note</TemplateName>");
+
+            Assert.Contains("StaticData Script,AppTable Script,TemplateDetails script executed successfully", body);
+            Assert.Contains("EXEC UCP_ExecuteScripts @Version_No=V7 @User_ID=ops @TemplateID=12 @StaticData_Script=insert s", _b.SqlOutput);
+            Assert.Contains("SQL create function f1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductNavigator_Get_ScriptAccess_ListsTheTemplatesScriptVersions()
+        {
+            _b.Rows("Template_Master", "Template_ID", "12");
+            _b.Rows("UCP_ProductScripts_History", "Version_No,Modified_AT,ModifiedBY", "V7,05-Mar-2026,ops");
+
+            string body = Navigator("Get_ScriptAccess", "<TemplateName>Equity Note</TemplateName>");
+
+            Assert.Contains("Version_No>V7<", body);
+            Assert.Contains("@Template_Name=Equity Note", _b.SqlOutput);
+            Assert.Contains("@Template_ID=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductNavigator_Get_VersionNo_FindsTheTemplateByNameWhenNoIdIsGiven()
+        {
+            _b.Rows("Template_Master", "Template_ID", "12");
+            _b.Rows("UCP_ProductScripts_History", "Version_No,Script_OTP", "V7,4711");
+
+            Assert.Contains("Script_OTP>4711<", Navigator("Get_VersionNo", "<TemplateName>Equity Note</TemplateName><TemplateID></TemplateID>"));
+            Assert.Contains("@Template_Name=Equity Note", _b.SqlOutput);
+            Assert.Contains("Version_No>V7<", Navigator("Get_VersionNo", "<TemplateName>Equity Note</TemplateName><TemplateID>13</TemplateID>"));
+            Assert.Contains("@Template_ID=13", _b.SqlOutput);
+        }
+
+        private string Dsn(string operation, string body) => Call("UCP_DSN_Report", "IUCP_DSN_Report", operation, body);
+
+        [Fact]
+        public void DsnReport_Function_Definition_details_FiltersByModeAndTargetWhenGiven()
+        {
+            _b.Rows("UCP_Function_Definition", "UFD_Template_ID,Function_Name,Mode,UFD_ID:bigint", "12,CalcStrike,RFQ,5");
+
+            string body = Dsn("Function_Definition_details", "<strTemplateId>12</strTemplateId><verifyFlag>false</verifyFlag><sMode>RFQ</sMode><sTargetField>Strike</sTargetField>");
+
+            Assert.Contains("Function_Name>CalcStrike<", body);
+            Assert.Contains("UFD_ID>5<", body);
+            Assert.Contains("AND UFD_Active_YN='Y'", _b.SqlOutput);
+            Assert.Contains("@TemplateID=12 @Mode=RFQ @TargetField=Strike", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DsnReport_Get_FunctionName_ProtoType_ReadsTheParameters_NilWhenNone()
+        {
+            _b.Rows("objects", "is_output,datatype", "1,decimal");
+
+            Assert.Contains("datatype>decimal<", Dsn("Get_FunctionName_ProtoType", "<Fnc_Name>fn_Strike</Fnc_Name><DBname>DCD</DBname>"));
+            Assert.Contains("@Fnc_Name=fn_Strike", _b.SqlOutput);
+            _b.Rows("objects", "is_output");
+            Assert.Matches("Get_FunctionName_ProtoTypeResult[^>]*i:nil=\"true\"", Dsn("Get_FunctionName_ProtoType", "<Fnc_Name>fn_Cap</Fnc_Name><DBname>DCD</DBname>"));
+        }
+
+        [Fact]
+        public void DsnReport_GetcustomerGridMapping_ReadsTheTemplatesActiveDealMapping()
+        {
+            _b.Rows("UCP_DealMapping", "UDM_Template_ID,UDM_Active_YN,Field_Name,Display_Name", "12,Y,Notional,Notional Amount", "12,N,Old,Old Field");
+
+            string body = Dsn("GetcustomerGridMapping", "<strTemplateId>12</strTemplateId>");
+
+            Assert.Contains("Display_Name>Notional Amount<", body);
+            Assert.DoesNotContain("Old Field", body);
+        }
+
+        [Fact]
+        public void DsnReport_LayoutOverrideMapping_ReadsTheTemplatesActiveOverrides()
+        {
+            _b.Rows("UCP_layout_Override_Mapping", "ULOM_Template_Id,ULOM_Active_YN,Target_Value,Layout_Code", "12,Y,Dealers,L1", "13,Y,Sales,L2");
+
+            string body = Dsn("LayoutOverrideMapping", "<strTemplateId>12</strTemplateId>");
+
+            Assert.Contains("Layout_Code>L1<", body);
+            Assert.DoesNotContain("L2", body);
+        }
+
+        [Fact]
+        public void DsnReport_GetCustomTabFields_ReadsTheTemplatesActiveCustomTabs()
+        {
+            _b.Rows("UCP_CustomTab", "CT_Template_Id,CT_ActiveYN,Tab_Name,Web_Service_Path", "12,Y,Fees,/fees.svc", "12,N,Legs,/legs.svc");
+
+            string body = Dsn("GetCustomTabFields", "<strtemplateid>12</strtemplateid>");
+
+            Assert.Contains("Web_Service_Path>/fees.svc<", body);
+            Assert.DoesNotContain("Legs", body);
+        }
+
+        [Fact]
+        public void DsnReport_Get_Dynamic_customerGridMapping_ReadsTheTemplatesActiveGridColumns()
+        {
+            _b.Rows("UCP_Customer_Grid_Mapping", "UCGM_Template_Id,UCGM_Active_YN,Field_Name,Column_Width", "12,Y,Notional,120", "12,N,Old,90");
+
+            string body = Dsn("Get_Dynamic_customerGridMapping", "<TemplateID>12</TemplateID>");
+
+            Assert.Contains("Column_Width>120<", body);
+            Assert.DoesNotContain("Old", body);
+        }
+
+        [Fact]
+        public void DsnReport_GetUDFMetaData_ReadsTheTemplatesDealEntryFields()
+        {
+            _b.Rows("UDF_META_DATA", "Field_Name,Field_Display_Name,Mandatory", "Strike,Strike Price,True");
+
+            string body = Dsn("GetUDFMetaData", "<strtemplateid>12</strtemplateid>");
+
+            Assert.Contains("Field_Display_Name>Strike Price<", body);
+            Assert.Contains("Mandatory>True<", body);
+            Assert.Contains("@TemplateID=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DsnReport_Get_CustomArray_Fields_ReadsTheTemplatesActiveArrays()
+        {
+            _b.Rows("UCP_CustomArray", "CA_Template_ID,CA_ActiveYN,Tab_Name,Stored_Proc", "12,Y,Legs,UCP_GetLegs", "12,N,Old,UCP_Old");
+
+            string body = Dsn("Get_CustomArray_Fields", "<strTemplateId>12</strTemplateId>");
+
+            Assert.Contains("Stored_Proc>UCP_GetLegs<", body);
+            Assert.DoesNotContain("UCP_Old", body);
+        }
+
+        [Fact]
+        public void DsnReport_Get_Edit_Rights_Details_ReadsTheTemplatesUdfRights()
+        {
+            _b.Rows("UCP_Edit_Rights", "ER_Template_Id,ER_GroupUDF,ER_Active_YN,Group_Name,Visible", "12,UDF,Y,Pricing,Y", "13,UDF,Y,Booking,N");
+
+            string body = Dsn("Get_Edit_Rights_Details", "<iTemplateID>12</iTemplateID>");
+
+            Assert.Contains("Group_Name>Pricing<", body);
+            Assert.DoesNotContain("Booking", body);
+        }
+
+        [Fact]
+        public void DsnReport_GetProductRecipeData_ReadsTheTemplatesBuildingBlocks()
+        {
+            _b.Rows("UCP_Building_Blocks", "UBB_Parent_Template_Id,UBB_Active_YN,Template,Child_Field", "12,Y,14,Strike");
+
+            string body = Dsn("GetProductRecipeData", "<templateid>12</templateid>");
+
+            Assert.Contains("Child_Field>Strike<", body);
+            Assert.Contains("@TemplateId=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DsnReport_GetTemplateData_ReadsTheTemplate_ByCodeAndNameWhenBothGiven()
+        {
+            _b.Rows("TEMPLATE_MASTER", "Template_Id:bigint,Code,Name,Scheme", "12,EQN,Equity Note,Notes");
+
+            string body = Dsn("GetTemplateData", "<TemplateName>12</TemplateName><Code>EQN</Code><Name>Equity Note</Name>");
+
+            Assert.Contains("Scheme>Notes<", body);
+            Assert.Contains("And Template_Code = @Code And Template_Name = @Name", _b.SqlOutput);
+            Assert.Contains("@TemplateId=12 @Code=EQN @Name=Equity Note", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DsnReport_RuleSourcesAndWorkflowMap_ReadTheTemplatesRows()
+        {
+            _b.Rows("Rule_Master_source", "RM_Template_ID,RM_ID,RM_Description", "12,3,Cap check");
+            _b.Rows("Rule_Details_Source", "RD_ID,RD_RM_ID,RD_Formula", "9,3,Strike>0");
+            _b.Rows("Template_Workflow_Map", "WT_Template_ID,WT_ID,WT_Workflow_Name", "12,4,RFQ");
+
+            Assert.Contains("RM_Description>Cap check<", Dsn("GetRule_Master_Source", "<TemplateID>12</TemplateID>"));
+            Assert.Contains("RD_Formula>Strike&gt;0<", Dsn("GetRule_Details_Source", "<TemplateID>12</TemplateID>"));
+            Assert.Contains("WT_Workflow_Name>RFQ<", Dsn("GetTemplate_Workflow_Map", "<TemplateID>12</TemplateID>"));
+            Assert.Contains("INNER JOIN", _b.SqlOutput);
+        }
+
+        private string Product(string operation, string body) => Call("PelroRio_ProductMaster", "IProductMaster", operation, body);
+
+        private const string ProductNs = " xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCPProductMaster\"";
+
+        [Fact]
+        public void ProductMaster_DB_Get_Entity_Details_ListsTheLoginsEntities()
+        {
+            _b.Rows("Entity_Member_Map", "Member_Type,Member_ID,Entity_ID:int,Entity_Name", "L,ops,21,Bank One", "L,desk,22,Bank Two");
+
+            string body = Product("DB_Get_Entity_Details", "<I_strLoginId>ops</I_strLoginId>");
+
+            Assert.Contains("Entity_Name>Bank One<", body);
+            Assert.DoesNotContain("Bank Two", body);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_Select_Entity_Product_ListsTheEntitysProducts()
+        {
+            _b.Rows("Entity_Product_Mapping", "EPM_EntityId,Product_Name,EPM_ProductId:int,EPM_ID:int", "21,Equity Note,3,9", "22,FX Option,4,10");
+
+            string body = Product("DB_Select_Entity_Product", "<I_SelectedEntity>21</I_SelectedEntity>");
+
+            Assert.Contains("Product_Name>Equity Note<", body);
+            Assert.Contains("EPM_ID>9<", body);
+            Assert.DoesNotContain("FX Option", body);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_Insert_Entity_Product_InsertsNewMappingsFromTheSecondItemOn()
+        {
+            string body = Product("DB_Insert_Entity_Product", "<I_udtEntityProduct" + ProductNs + ">"
+                + "<a:Entity_Product_Map><a:EPM_EntityId>21</a:EPM_EntityId><a:EPM_ProductId>2</a:EPM_ProductId></a:Entity_Product_Map>"
+                + "<a:Entity_Product_Map><a:EPM_ActiveYN>Y</a:EPM_ActiveYN><a:EPM_AutoSubscribeYN>N</a:EPM_AutoSubscribeYN><a:EPM_EntityId>21</a:EPM_EntityId><a:EPM_ProductId>3</a:EPM_ProductId></a:Entity_Product_Map>"
+                + "</I_udtEntityProduct><ip_address>10.0.0.1</ip_address><strUserID>ops</strUserID><I_SelectedEId>21</I_SelectedEId><I_UpdateId></I_UpdateId><I_ProductTag></I_ProductTag>");
+
+            Assert.Contains("DB_Insert_Entity_ProductResult>true<", body);
+            Assert.Contains("WHERE EPM_ProductId =3 AND EPM_EntityId=21", _b.SqlOutput);
+            Assert.Contains(" 21 , 3 ,'N','Y')", _b.SqlOutput);
+            Assert.DoesNotContain("EPM_ProductId =2", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_IU_EPM_Log_WritesTheAuditRowWhenTheLogTableExists()
+        {
+            _b.Rows("sysobjects", "name", "Entity_Product_Mapping_Log");
+            _b.Rows("Entity_Product_Mapping_Log", "MAXVAL:int", "4");
+
+            string body = Product("DB_IU_EPM_Log", "<I_EPM_Data" + ProductNs + "><a:Entity_Product_Map><a:EPM_ActiveYN>Y</a:EPM_ActiveYN><a:EPM_EntityId>21</a:EPM_EntityId><a:EPM_ProductId>3</a:EPM_ProductId></a:Entity_Product_Map></I_EPM_Data>"
+                + "<ip_address>10.0.0.1</ip_address><strUserID>ops</strUserID><strIUDType>I</strIUDType><i>0</i><I_BandMode></I_BandMode>");
+
+            Assert.Contains("DB_IU_EPM_LogResult>true<", body);
+            Assert.Contains("INSERT INTO Entity_Product_Mapping_Log", _b.SqlOutput);
+            Assert.Contains("'I','ops'", _b.SqlOutput);
+            Assert.Contains(" 'N','1','10.0.0.1'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_GetProduct_Informations_AddsTheDocumentTypeOnlyWhenAsked()
+        {
+            _b.Rows("Product_Class", "ProductId:bigint,ProductCode,ProductName", "3,EQN,Equity Note");
+
+            Assert.Contains("ProductName>Equity Note<", Product("DB_GetProduct_Informations", "<flag>true</flag>"));
+            Assert.Contains(",Product_Document_Type as [ProductDocumentType]", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMaster_ProductDocumentType_Column_Exist_LooksUpTheColumn()
+        {
+            Assert.Contains("ProductDocumentType_Column_ExistResult>false<", Product("ProductDocumentType_Column_Exist", ""));
+            _b.Rows("SysColumns", "COLUMN_NAME", "Product_Document_Type");
+            Assert.Contains("ProductDocumentType_Column_ExistResult>true<", Product("ProductDocumentType_Column_Exist", ""));
+            Assert.Contains("@TableName=Product_Class @ColumnName=Product_Document_Type", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_GetInternalProductClass_AndGetApplicationUserGroups_ReadTheirValues()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value", "Internal_Product_Class,Structured", "Tenor,1M");
+            _b.Rows("users", "Role,Data_Value", "Application,PelroRioApp", "Dealer,ops");
+
+            string classes = Product("DB_GetInternalProductClass", "");
+            Assert.Contains("Data_Value>Structured<", classes);
+            Assert.DoesNotContain("1M", classes);
+            string groups = Product("GetApplicationUserGroups", "");
+            Assert.Contains("Data_Value>PelroRioApp<", groups);
+            Assert.DoesNotContain("ops", groups);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_DeleteProduct_Informations_DeletesTheQuotedIds()
+        {
+            Assert.Contains("DB_DeleteProduct_InformationsResult>true<", Product("DB_DeleteProduct_Informations", "<sProductIds>3, 'O'4'</sProductIds>"));
+            Assert.Contains("WHERE Product_Id IN ('3','O''4')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMaster_DB_InsertUpdate_Product_Class_UpdatesAKnownProduct()
+        {
+            _b.Rows("Product_Class", "Product_Id", "3");
+
+            string body = Product("DB_InsertUpdate_Product_Class", "<I_UdtProduct_Class" + ProductNs + "><a:ProductMasters><a:ProductCode>EQN</a:ProductCode><a:ProductId>3</a:ProductId>"
+                + "<a:ProductName>Equity O'Note</a:ProductName></a:ProductMasters></I_UdtProduct_Class><strUserID>ops</strUserID>");
+
+            Assert.Contains("DB_InsertUpdate_Product_ClassResult>true<", body);
+            Assert.Contains("SET Product_Name='Equity O''Note'", _b.SqlOutput);
+            Assert.Contains("Created_By='ops', Created_At= getdate() WHERE Product_Id='3'", _b.SqlOutput);
+        }
+    }
 }
