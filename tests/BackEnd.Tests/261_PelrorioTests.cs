@@ -1522,6 +1522,7 @@ namespace BackEnd.Tests
             }
         }
     }
+
     /// <summary>261_Pelrorio: the UCP set-up services other than the layout design and the UDF metadata (SOAP).</summary>
     [Collection("BackEnd")]
     [ClearRowsAfterTest]
