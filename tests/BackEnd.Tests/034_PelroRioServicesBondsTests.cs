@@ -306,5 +306,220 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "12" }, V(Post("Get_Template_ID", "\"BND\""), "string"));
             Assert.Contains("where Template_Code=@Instrutype @Instrutype=BND", _b.SqlOutput);
         }
+
+        // Get_ISIN_Validation, Get_SchemeCode, Get_TemplateNames, Get_Guarantor_Rating, Get_IssuerCountry, Get_CountryMaster,
+        // Get_GuarantorRating (1, 2), Get_CreditRating_Addon, Get_Curve_Code, Get_Custodian, Get_ProductGroup_Name, Get_Product_Rating,
+        // DB_Get_Frequency, Get_Underlying_Asset, fill_YieldCurve, fillFloatingRateIndex and Get_Field_Visibility each read one table
+        // (or a join led by it) and answer its rows.
+        [Fact]
+        public void MoreLookUps_ReturnTheRowsOfTheirTables()
+        {
+            _b.Rows("Note_Master", "ISIN", "XS001");
+            _b.Rows("Scheme_Codes", "Scheme_Alias,Scheme_Code,Template_Id:bigint,Template_Name", "BND,S1,12,Callable Bond");
+            _b.Rows("Guarantor_Master", "Guarantor_Id:bigint,Guarantor_Name,Credit_Rating,Credit_Rating1,Credit_Rating2", "5,STATE,AA,A+,BBB");
+            _b.Rows("Country_Master", "Country_Code,Country_Name", "SG,Singapore");
+            _b.Rows("Issuer_Master", "Issuer_Id,Credit_Rating,credit_Rating1,credit_Rating2", "4,AAA,AA,A");
+            _b.Rows("Additional_Yield_Curve", "AYCCurrency", "USD");
+            _b.Rows("Custodian_Master", "CM_ID:bigint,CM_custodian_Name", "2,Clearstream");
+            _b.Rows("Product_Group_Master", "PGM_Product_Group_Code,PGM_Product_Group_Name,PGM_Product_Group_Rating", "G1,Core,3");
+            _b.Rows("Frequency_Master", "FM_Id,FM_Code", "1,ANNUAL");
+            _b.Rows("AssetDef", "LongName,Code", "US Dollar,USD");
+            _b.Rows("Curve_Index_Mapping", "Curve_Name,Index_Name", "SOFR,SOFR3M");
+            _b.Rows("UDF_META_DATA", "Field_Display_Name,Field_Visible_YN,Field_Name,template_Id", "Coupon,Y,CPN,12");
+
+            Assert.Equal(new[] { "XS001" }, V(Post("Get_ISIN_Validation", "\"XS001\""), "ISIN"));
+            Assert.Equal(new[] { "BND" }, V(Post("Get_SchemeCode"), "Scheme_Alias"));
+            Assert.Equal(new[] { "12" }, V(Post("Get_TemplateNames", "\"BND\""), "Template_Id"));
+            Assert.Equal(new[] { "A+" }, V(Post("Get_Guarantor_Rating", "\" STATE \""), "Credit_Rating1"));
+            Assert.Equal(new[] { "Singapore" }, V(Post("Get_IssuerCountry"), "Country_Name"));
+            Assert.Equal(new[] { "Singapore" }, V(Post("Get_CountryMaster", "\"SG \""), "Country_Name"));
+            Assert.Equal(new[] { "AA" }, V(Post("Get_GuarantorRating"), "Credit_Rating"));
+            Assert.Equal(new[] { "A+" }, V(Post("Get_GuarantorRating1"), "Credit_Rating1"));
+            Assert.Equal(new[] { "BBB" }, V(Post("Get_GuarantorRating2"), "Credit_Rating2"));
+            Assert.Equal(new[] { "AA" }, V(Post("Get_CreditRating_Addon", "\"4\""), "credit_Rating1"));
+            Assert.Equal(new[] { "USD" }, V(Post("Get_Curve_Code"), "AYCCurrency"));
+            Assert.Equal(new[] { "Clearstream" }, V(Post("Get_Custodian"), "CM_custodian_Name"));
+            Assert.Equal(new[] { "G1" }, V(Post("Get_ProductGroup_Name", "\"3\""), "PGM_Product_Group_Code"));
+            Assert.Equal(new[] { "3" }, V(Post("Get_Product_Rating", "\"Core\""), "PGM_Product_Group_Rating"));
+            Assert.Equal(new[] { "ANNUAL" }, V(Post("DB_Get_Frequency"), "FM_Code"));
+            Assert.Equal(new[] { "US Dollar" }, V(Post("Get_Underlying_Asset"), "LongName"));
+            Assert.Equal(new[] { "SOFR" }, V(Post("fill_YieldCurve"), "Curve_Name"));
+            Assert.Equal(new[] { "SOFR3M" }, V(Post("fillFloatingRateIndex", "\"SOFR\""), "Index_Name"));
+            Assert.Equal(new[] { "CPN" }, V(Post("Get_Field_Visibility", "\"12\""), "Field_Name"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("where ISIN = @ISIN @ISIN=XS001", sql);
+            Assert.Contains("where SC.Misc2=PC.Product_Id and PC.Product_Name like '%BOND%' AND SC.Active_YN = 'Y'", sql);
+            Assert.Contains("And SC.Scheme_Alias=@SchemeCode", sql);
+            Assert.Contains("@guarantor_Name=STATE", sql);
+            Assert.Contains("@Country_Code=SG", sql);
+            Assert.Contains("where Issuer_Id = @issuer", sql);
+            Assert.Contains("And Active_YN ='Y' @issuer=4", sql);
+            Assert.Contains("and PGM_Product_Group_Name = @GroupName @GroupName=Core", sql);
+            Assert.Contains("WHERE ActivationFlag = 1 and TypeAsset='FX' order by Code asc", sql);
+            Assert.Contains("where Curve_Name=@strYieldCurve @strYieldCurve=SOFR", sql);
+            Assert.Contains("where template_Id=@template_ID @template_ID=12", sql);
+        }
+
+        // Get_Rating, Get_AgencyCode, Get_Rating_Rank, Get_CommonData_Type, Get_CommonData_TypeActiveYN, Get_Issuer_Id and Get_Event.
+        [Fact]
+        public void RatingAndCommonDataLookUps_ReturnTheirRows()
+        {
+            _b.Rows("Bond_Rating_Master", "Rating_Code,Rating_Id:int,Rating_Rank:int,Agency_Code", "AA,7,2,SP");
+            _b.Rows("common_data", "Data_Value,Data_Value_UpperCase,Data_Type", "Retail,RETAIL,CUST");
+            _b.Rows("Issuer_Master", "Issuer_Id,Issuer_Name", "4,Acme");
+            _b.Rows("Get_Event_Master", "Event_Code,Event_Name", "CPN,Coupon");
+
+            Assert.Equal(new[] { "7" }, V(Post("Get_Rating", "\"SP\""), "Rating_Id"));
+            Assert.Equal(new[] { "SP" }, V(Post("Get_AgencyCode"), "Agency_Code"));
+            Assert.Equal(new[] { "2" }, V(Post("Get_Rating_Rank", "{\"Rating_Code\":\"AA\",\"Agency_Code\":\"SP\"}"), "Rating_Rank"));
+            Assert.Equal(new[] { "RETAIL" }, V(Post("Get_CommonData_Type", "\"CUST\""), "Data_Value_UpperCase"));
+            Assert.Equal(new[] { "Retail" }, V(Post("Get_CommonData_TypeActiveYN", "\"CUST\""), "Data_Value"));
+            Assert.Equal(new[] { "4" }, V(Post("Get_Issuer_Id", "\"Acme\""), "Issuer_Id"));
+            Assert.Equal(new[] { "Coupon" }, V(Post("Get_Event"), "Event_Name"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("where Agency_Code = @Agency_Code order by Rating_Rank @Agency_Code=SP", sql);
+            Assert.Contains("Rating_Code = @Rating_Code and Agency_Code = @Agency_Code @Rating_Code=AA @Agency_Code=SP", sql);
+            Assert.Contains("where ActiveYN = 'Y' AND Data_Type  = @Data_Type", sql);
+            Assert.Contains("where  Issuer_Name = @Issuer_Name @Issuer_Name=Acme", sql);
+            Assert.Contains("select * from dbo.Get_Event_Master()", sql);
+        }
+
+        // Get_Rule_Master_Details, Get_Rule_Master, DB_Get_Rule_Schedule_Details and Get_Schedule_Details read a note's open rules and
+        // their schedule rows.
+        [Fact]
+        public void RuleReads_ReturnTheNotesOpenRulesAndTheirScheduleRows()
+        {
+            _b.Rows("Rule_Master", "rm_id:bigint,EventName,Description,RM_Active_YN,RM_Note_Master_ID", "3,COUPON,Pay,Y,N7");
+            _b.Rows("Rule_Schedule", "RS_Id:bigint,Event,RowNum,coupon_Type,RS_Remarks", "8,COUPON,1,FIXED,r");
+
+            string details = Post("Get_Rule_Master_Details", "\"N7\"");
+            Assert.Equal(new[] { "COUPON" }, V(details, "EventName"));
+            Assert.Equal(new[] { "Pay" }, V(details, "Description"));
+            Assert.Equal(new[] { "3" }, V(Post("Get_Rule_Master", "\"N7\""), "rm_id"));
+            string schedule = Post("DB_Get_Rule_Schedule_Details", "\"N7\"");
+            Assert.Equal(new[] { "8" }, V(schedule, "RS_id"));
+            Assert.Equal(new[] { "COUPON" }, V(schedule, "Event"));
+            Assert.Equal(new[] { "FIXED" }, V(Post("Get_Schedule_Details", "{\"Note_Master_Id\":\"N7\",\"objRuleMaster\":{\"rm_id\":\"3\"}}"), "coupon_Type"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("And RM_Note_Master_ID =@note_master_id  order by RM_Id @note_master_id=N7", sql);
+            Assert.Contains("And RM_Note_Master_ID =@note_master_id  order by RM_Id @Note_Master_Id=N7", sql);
+            Assert.Contains("order by RM.RM_Id,RM.RM_Action_Class,RS.RS_Accrual_StartDate @note_master_id=N7", sql);
+            Assert.Contains("order by RM.RM_Id,RM.RM_Action_Class @Note_Master_Id=N7", sql);
+        }
+
+        /// <summary>Schedule rows go to the rule last written, whatever RM_ID says; DB_Delete_Data removes a rule with its schedule.</summary>
+        [Fact]
+        public void RuleScheduleWrites_AddRowsToTheLatestRuleAndDeleteARuleWithItsRows()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("Rule_Master", "MAXVAL:int", "41");
+
+            Assert.Contains(">true<", Post("Insert_Rule_Schedule_Data", "{\"RM_ID\":\"3\",\"RM_Active_YN\":\"Y\",\"objRule_Schedule_Data\":[{\"RS_Misc2\":\"5\",\"RS_Misc3\":\"2\","
+                + "\"Period_Start_Date\":\"\\/Date(1705276800000)\\/\",\"Period_End_Date\":\"\\/Date(1721001600000)\\/\",\"coupon_type\":\"FIXED\"}]}"));
+            Assert.Contains(">true<", Post("DB_Delete_Data", "\"3\""));
+
+            Assert.Contains("@NextRM_ID=41 @Period_End_Date=15-Jul-2024 @Period_Start_Date=15-Jan-2024", Last("SQL Insert into   PelroRioCommon..Rule_Schedule"));
+            Assert.Contains("DELETE FROM PelroRioCommon..Rule_Master  WITH(ROWLOCK)  WHERE RM_ID = @RM_id DELETE FROM PelroRioCommon..Rule_Schedule  WITH(ROWLOCK)  WHERE RS_RM_Id = @RM_id @RM_id=3", _b.SqlOutput);
+        }
+
+        /// <summary>News are read for the note; a save inserts a new item (and notifies) or changes the item of an id that exists, active as 1/0.</summary>
+        [Fact]
+        public void News_AreReadForTheNoteAndSavedAsNewOrChanged()
+        {
+            _b.Rows("News_Ticker_Bonds", "News_ID:int,News_Code,News_ActiveYN,News_Note_Master_id", "5,N-1,Y,N7");
+
+            Assert.Equal(new[] { "N-1" }, V(Post("DB_GET_News_Details", "{\"I_Note_Master_id\":\"N7\",\"entity_id\":\"3\"}"), "News_Code"));
+            Assert.Contains(">true<", Post("DB_Insert_News_Details", "{\"I_code\":\"N-2\",\"I_active_yn\":\"Y\",\"I_News_id\":\"\",\"I_user_id\":\"ops\",\"I_note_master_id\":\"N7\"}"));
+            Assert.Contains(">true<", Post("DB_Insert_News_Details", "{\"I_code\":\"N-1\",\"I_active_yn\":\"N\",\"I_News_id\":\"5\",\"I_user_id\":\"ops\",\"I_note_master_id\":\"N7\"}"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("where News_Note_Master_id=@News_Note_Master_id ORDER  BY News_Code @entity_id=3 @News_Note_Master_id=N7", sql);
+            Assert.Contains("@News_Publish_By,@News_Note_Master_id) @News_Code=N-2", Last("SQL Insert into PelroRioCommon..News_Ticker_Bonds"));
+            Assert.Contains("@News_ActiveYN=1", Last("SQL Insert into PelroRioCommon..News_Ticker_Bonds"));
+            string update = Last("SQL Update PelroRioCommon..News_Ticker_Bonds");
+            Assert.Contains("where News_ID=@News_ID", update);
+            Assert.Contains("@News_ActiveYN=0", update);
+            Assert.Contains("EXEC usp_Insert_Email_Notifications_News @ENS_Deal_Ref=N7 @ENS_Action_Done_by=ops", sql);
+        }
+
+        /// <summary>An upload keeps the file as a tracking row and an image row of the tracking id just written; Get_File reads it back;
+        /// Delete_Uploaded_PDS_Info removes both.</summary>
+        [Fact]
+        public void UploadedDocuments_AreStoredReadBackAndDeleted()
+        {
+            _b.Rows("DocGen_Tracking", "DGT_ID:int,Note_Ref_ID,Document_Output_Path", "15,N7,/docs/a.pdf");
+            _b.Rows("DocGen_Tracking_Image", "DGT_ID:int,Note_Ref_ID,Document_Output_Path,DGI_Image:varbinary,DOC_Type", "15,N7,/docs/a.pdf,255044,pdf");
+
+            Assert.Contains(">true<", Post("Bond_Upload_PDS", "{\"FileName\":\"/docs/a.pdf\",\"Note_Master_Id\":\"N7\",\"TemplateCode\":\"BND\",\"type\":\"F\",\"ext\":\".pdf\",\"file\":[37,80],\"chk_flag\":\"Y\"}"));
+            string file = Post("Get_File", "{\"Note_Ref_Id\":\"N7:Y\",\"Dgt_id\":\"15\"}");
+            Assert.Contains(">true<", Post("Delete_Uploaded_PDS_Info", "{\"Note_Ref_id\":\"N7\",\"Dgt_id\":\"15\"}"));
+
+            Assert.Equal(new[] { "JVBE" }, V(file, "DGI_Image"));
+            Assert.Equal(new[] { "pdf" }, V(file, "DOC_Type"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@chk_flag,'WorkFlowBlotter') @fileName=/docs/a.pdf @Note_Master_Id=N7 @TemplateCode=BND @ext=.pdf @chk_flag=Y", sql);
+            Assert.Contains("Values(@strDGTID,@Data,@ext) @strDGTID=15 @ext=pdf @Data=", sql);
+            Assert.Contains("Where DTI.DGT_ID  IN (@P15,@P)  AND DTI.DGT_ID = DT.DGT_ID", sql);
+            Assert.Contains("where Note_Ref_ID=@Note_Ref_Id and DGT_ID =@Dgt_id @Note_Ref_Id=N7 @Dgt_id=15", sql);
+        }
+
+        // Get_Bonds_Checkerdata and GetCheckerdataMapping answer their procedures' rows; Get_Bonds_Checkerdata_Count counts the pending approvals.
+        [Fact]
+        public void CheckerReads_AnswerThePendingBondsTheirChangesAndTheirCount()
+        {
+            _b.Rows("USP_GetBondMaintanenceDataForApprove", "Note_Master_Id,ISIN", "N7,XS001");
+            _b.Rows("USP_BondMaintenanceMakerChecker_Mapping", "Note_master_id,Field,OldVal,NewVal", "N7,Coupon,5,5.5");
+            _b.Rows("BondMaintenanceMakerChecker", "note_master_id,ApprovedYN", "N7,N", "N8,Y");
+
+            Assert.Equal(new[] { "XS001" }, V(Post("Get_Bonds_Checkerdata", "{\"strCommandId\":\"N7\",\"EntityID\":3,\"login\":\"checker\"}"), "ISIN"));
+            Assert.Equal(new[] { "5.5" }, V(Post("GetCheckerdataMapping", "\"N7\""), "NewVal"));
+            Assert.Equal(new[] { "1" }, V(Post("Get_Bonds_Checkerdata_Count"), "TotalCount"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_GetBondMaintanenceDataForApprove @NoteMasterID=N7", sql);
+            Assert.Contains("EXEC USP_BondMaintenanceMakerChecker_Mapping @NoteMasterID=N7", sql);
+        }
+
+        /// <summary>The unfiltered count, one bond's details, and the filtered rows whose number sizes the pager (an issuer search runs at once).</summary>
+        [Fact]
+        public void BrowserCounts_AndDetails_ReadTheBrowserView()
+        {
+            _b.Rows("VW_Bond_Browser", "Note_master_ID,ISIN,Last_Updated_At:datetime", "N2,XS002,2024-03-01", "N3,XS003,2024-03-02");
+
+            Assert.Equal(new[] { "2" }, V(Post("Get_Bond_Browser_Data_Count"), "TotalCount"));
+            Assert.Equal(new[] { "XS002" }, V(Post("Get_VW_Bond_Browser_Data_Details", "\"N2\""), "ISIN"));
+            string body = Post("Get_Bond_Browser_Data_Filter_Total_Count", Browse("Acme", "Issuer", "", "99", "100", "Y").Replace("\"PageNo\":2,\"RowsPerPage\":20,\"sortingStr\":\"\",", ""));
+
+            Assert.Equal(2, V(body, "Last_Updated_At").Length);
+            string sql = Last("SQL select PelroRioCommon.dbo.ConvertDateToEntitySpecificDate");
+            Assert.Contains("And ( Bid_Price >=CONVERT(float,@BidPrice_From)  and Bid_Price <=CONVERT(float,@BidPrice_to))  And ( C_YN_Order_Input =@PublishtoSales)  And Issuer_Name Like '%' + @Ccy + '%'", sql);
+            Assert.Contains("ORDER BY Note_Master_Id  desc @EntityID=3 @BidPrice_From=99 @BidPrice_to=100 @PublishtoSales=Y @Ccy=Acme", sql);
+            Assert.Contains("where Note_Master_Id = @Note_Master_Id @Note_Master_Id=N2", _b.SqlOutput);
+        }
+
+        // Get_Template_Sr_No, Get_Template_Data, Get_TemplateCode, DB_Get_Issuer_ID, Get_Note_Template_Default_Data and
+        // DB_Get_IPO_Order_Of_Note_ID.
+        [Fact]
+        public void TemplateAndNoteReads_AnswerTheirValues()
+        {
+            _b.Rows("BND", "id:int,Sr_No:int,TICKERCODE", "41,3,ACME 5 30");
+            _b.Rows("Template_Master", "Template_Code,Template_Id", "BND,12");
+            _b.Rows("Issuer_Master", "id:int,Issuer_Code", "9,ACM");
+            _b.Rows("Note_Template_Default", "NTD_Minimum_Investment_Amount:decimal", "1000");
+            _b.Rows("Note_Order_RM", "RO_ID,Note_mastre_ID", "R1,N7");
+
+            Assert.Equal(new[] { "42" }, V(Post("Get_Template_Sr_No", "\"BND\""), "string"));
+            Assert.Equal(new[] { "ACME 5 30" }, V(Post("Get_Template_Data", "{\"template_Id\":\"12\",\"TemplateName\":\"BND\",\"Note_master_ID\":\"3\"}"), "TICKERCODE"));
+            Assert.Equal(new[] { "BND" }, V(Post("Get_TemplateCode", "\"12\""), "string"));
+            Assert.Equal(new[] { "9" }, V(Post("DB_Get_Issuer_ID", "\"ACM\""), "string"));
+            Assert.Equal(new[] { "1000" }, V(Post("Get_Note_Template_Default_Data"), "NTD_Minimum_Investment_Amount"));
+            Assert.Equal(new[] { "R1" }, V(Post("DB_Get_IPO_Order_Of_Note_ID", "\"N7\""), "RO_Id"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("select ISNULL(MAX(Sr_No),0) as id from  PelroRioCommon.PelrorioApp. [BND]", sql);
+            Assert.Contains("where Sr_No = @Template_SrNo @Template_SrNo=3", sql);
+            Assert.Contains("where Template_Id = @strTemplateID @strTemplateID=12", sql);
+            Assert.Contains("where Issuer_Code=@IssuerName @IssuerName=ACM", sql);
+            Assert.Contains("and TM.Template_Code='Bond_Fix'", sql);
+            Assert.Contains("and Active_YNFlag='Y' and Order_Type='Primary' @Note_mastre_ID=N7", sql);
+        }
     }
 }
