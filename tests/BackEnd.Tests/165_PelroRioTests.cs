@@ -1757,5 +1757,208 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("Product_Name>FX Spot<", products);
             Assert.DoesNotContain("FX Swap", products);
         }
+
+        // Entity tenors: DB_Get_Tenor_Definition_Data reads an entity's T members of a product; DB_Insert_Tenor_Definiton maps a
+        // tenor to the entity under the next map id and audits the new row; DB_Delete_Tenor_Definiton audits the row, then deletes it.
+        [Fact]
+        public void EntityTenor_ReadInsertAndDelete()
+        {
+            _b.Rows("Entity_Master", "Entity_Id:bigint,Entity_Name,Member_Id,Entity_MemberMap_Id:bigint", "5,Bank1,1M,31");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_member_map", "MAXVAL:int", "31");
+
+            var (status, tenors) = Call("FXEntityTenor", "IPelroRio_Entity_Tenor", "DB_Get_Tenor_Definition_Data", "<I_Entity_Id>5</I_Entity_Id><I_Product_Id>FXSPOT</I_Product_Id>");
+            var (_, inserted) = Call("FXEntityTenor", "IPelroRio_Entity_Tenor", "DB_Insert_Tenor_Definiton",
+                "<intET_Id>0</intET_Id><VD_Id>5</VD_Id><ip_address>10.0.0.1</ip_address><_VD_Mem_Id>3M</_VD_Mem_Id><I_ProductId>FXSPOT</I_ProductId>");
+            var (_, deleted) = Call("FXEntityTenor", "IPelroRio_Entity_Tenor", "DB_Delete_Tenor_Definiton", "<strUserID>ops</strUserID><ip_address>10.0.0.1</ip_address><_VD_Mem_Id>31</_VD_Mem_Id>");
+
+            Assert.True(status == 200, tenors);
+            Assert.Contains("Member_Id>1M<", tenors);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("And EMM.misc5=@Product_Id", sql);
+            Assert.Contains("@I_Entity_Id=5 @Product_Id=FXSPOT", sql);
+            Assert.Contains("@intET_Id=32 @VD_Id=5 @mem_Id=3M @I_product_Id=FXSPOT", sql);
+            Assert.Contains("WHERE Entity_MemberMap_Id = @_ET_Mem_Id @_ET_Mem_Id=31", sql);
+        }
+
+        // Entity value days: DB_Insert_ValDay maps a value day to the entity under the next map id; DB_Delete_ValDay deletes the map row;
+        // each audits the row.
+        [Fact]
+        public void EntityValueDay_InsertAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_member_map", "MAXVAL:int", "31");
+
+            var (status, inserted) = Call("FXEntityValueDay", "IPelroRio_Entity_ValDay", "DB_Insert_ValDay", "<intET_Id>0</intET_Id><VD_Id>5</VD_Id><mem_Id>T+2</mem_Id><ip_address>10.0.0.1</ip_address>");
+            var (_, deleted) = Call("FXEntityValueDay", "IPelroRio_Entity_ValDay", "DB_Delete_ValDay", "<strUserID>ops</strUserID><_VD_Mem_Id>31</_VD_Mem_Id><ip_address>10.0.0.1</ip_address>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@intET_Id=32 @VD_Id=5 @mem_Id=T+2", sql);
+            Assert.Contains("WHERE Entity_MemberMap_Id = @I_EntityMemberMap_Id @I_EntityMemberMap_Id=31", sql);
+            Assert.Contains("INSERT INTO PelroRioCommon..Entity_Member_Map_Log", sql);
+        }
+
+        // Delete_Row_Entity_Account: an account type that an entity's deals use is kept and its id answered; another is deleted (0).
+        [Fact]
+        public void EntityAccount_Delete_KeepsTheTypesThatDealsUse()
+        {
+            _b.Rows("DealsAccounts", "Deal_No,AC_Type_ID:bigint", "D1,7");
+            string Row(int id) => "<d:EntityAccount_Delete_Row_Entity_Account><d:AC_Type_ID>" + id + "</d:AC_Type_ID><d:Entity_Id>5</d:Entity_Id></d:EntityAccount_Delete_Row_Entity_Account>";
+
+            var (status, kept) = Call("FXEntityACDef", "IEntityACDef", "Delete_Row_Entity_Account",
+                "<objArray_Entity_Account xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">" + Row(7) + Row(8) + "</objArray_Entity_Account>");
+
+            Assert.True(status == 200, kept);
+            Assert.Matches(">7</[^>]*><[^>]*>0<", kept);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND ACD.AC_Type_ID = @AC_Type_ID @entity_id=5 @AC_Type_ID=7", sql);
+            Assert.Contains("Delete FROM PelroRioDefinition..ACTypeDefinition", sql);
+        }
+
+        // InsertUpdate_Entity_Login_Map (update): each link's old row is audited (U/O), changed, and its new row audited (U/N);
+        // Delete_Entity_Login_Map audits (D/O) and deletes each id of a comma list.
+        [Fact]
+        public void EntityLoginMap_UpdateAndDelete_AuditEachRow()
+        {
+            const string Map = "<I_udtEntity_Login_Map xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.LoginMappingContract\"><d:Entity_Login_Map>"
+                + "<d:EntityMemberMap_Id>4</d:EntityMemberMap_Id><d:Entity_Id>5</d:Entity_Id><d:Login_Name>ops</d:Login_Name></d:Entity_Login_Map></I_udtEntity_Login_Map>";
+
+            var (status, updated) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "InsertUpdate_Entity_Login_Map",
+                "<I_AppMode>Update</I_AppMode><CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress><UserID>ops</UserID>" + Map);
+            var (_, deleted) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "Delete_Entity_Login_Map",
+                "<CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress><UserID>ops</UserID><I_EntityMemberMap_Id>4,9</I_EntityMemberMap_Id>");
+
+            Assert.True(status == 200, updated);
+            Assert.Contains(">true<", updated);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Set Entity_Id = @Entity_Id, Member_Id = @Login_Name  Where Entity_MemberMap_Id=@EntityMemberMap_Id @Entity_Id=5 @Login_Name=ops @EntityMemberMap_Id=4", sql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=O @I_EntityMemberMap_Id=4", sql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=N @I_EntityMemberMap_Id=4", sql);
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @I_EntityMemberMap_Id=9", sql);
+            Assert.Contains("Where Entity_MemberMap_Id = @myarray @myarray=9", sql);
+        }
+
+        // Currency pair schemes: Save_CounterParty_CurrencyPair_Record (a pair new to the entity's books gets the next id, a stored one
+        // is refused), Update_CounterParty_CurrencyPair_Record (by FCS_ID), Insert_Update_CurrencyPair_Record (a list: rows with an id
+        // are updated, the others saved).
+        [Fact]
+        public void DownStream_CurrencyPairRecords_SavedOrUpdated()
+        {
+            _b.Rows("FX_Counterparty_Pair_Scheme", "FCS_ID:bigint,MAXVAL:bigint,FCS_Ccypair_Code", "7,7,USDJPY");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.FXDownStreamSetUp\"";
+            string P(long id, string pair) => "<d:ActiveYN>Y</d:ActiveYN><d:DownStream_Book>DB1</d:DownStream_Book><d:EntityID>5</d:EntityID><d:FCS_ID>" + id
+                + "</d:FCS_ID><d:LoginID>ops</d:LoginID><d:Pips_Per>2</d:Pips_Per><d:currencyPair>" + pair + "</d:currencyPair><d:RiskBook>RB1</d:RiskBook>";
+            string One(long id, string pair) => "<oCounterParty_Parameter " + Ns + ">" + P(id, pair) + "</oCounterParty_Parameter>";
+
+            var (status, saved) = DownStream("Save_CounterParty_CurrencyPair_Record", One(0, "EURUSD"));
+            var (_, taken) = DownStream("Save_CounterParty_CurrencyPair_Record", One(0, "USDJPY"));
+            var (_, updated) = DownStream("Update_CounterParty_CurrencyPair_Record", One(7, "USDJPY"));
+            var (_, list) = DownStream("Insert_Update_CurrencyPair_Record", "<oCounterParty_Parameter " + Ns + "><d:CounterParty_Parameter>" + P(7, "USDJPY")
+                + "</d:CounterParty_Parameter><d:CounterParty_Parameter>" + P(0, "GBPUSD") + "</d:CounterParty_Parameter></oCounterParty_Parameter>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains(">Record Saved Successfully<", saved);
+            Assert.Contains(">Record Already Exist<", taken);
+            Assert.Contains(">Record Saved Successfully<", updated);
+            Assert.Contains(">Record Saved Successfully<", list);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES (8,@NetMaximumAmount", sql);
+            Assert.Contains("@currencyPair=EURUSD", sql);
+            Assert.Contains("@currencyPair=GBPUSD", sql);
+            Assert.Contains("Pips_Per=@Pips_Per Where FCS_ID=@FCS_ID @RiskBook=RB1 @currencyPair=USDJPY", sql);
+        }
+
+        [Fact]
+        public void CustomerBookDeal_Details_AreTheSetupRows()
+        {
+            _b.Rows("FX_CustomerBookDeal_Setup", "CBD_ID:bigint,CBD_FX_Type,CBD_Pair", "4,SPOT,EURUSD");
+
+            var (status, rows) = Call("FX_CustomerBookDeal", "IFX_CustomerBookDeal", "Get_FX_CustomerBookDeal_Details", "");
+
+            Assert.True(status == 200, rows);
+            Assert.Contains("CBD_Pair>EURUSD<", rows);
+            Assert.Contains("CBD_ID>4<", rows);
+        }
+
+        // DB_update_lock_status: the user takes over a held system lock; with none, one is inserted, the next id going to the ID column
+        // where the table has no identity (the column was named only where it had one, so the values never matched the columns).
+        [Fact]
+        public void SystemState_UpdateLockStatus_TakesOrInsertsTheSystemLock()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("LockStatus", "ID:int,ObjectType,ObjectCode", "4,SRV,SYSTMZ");
+            var (status, taken) = Ess("DB_update_lock_status", "<sAppUser>ops</sAppUser>");
+            _b.Rows("LockStatus", "ID:int,ObjectType,ObjectCode", "4,SRV,OTHER");
+            var (_, inserted) = Ess("DB_update_lock_status", "<sAppUser>bob</sAppUser>");
+
+            Assert.True(status == 200, taken);
+            Assert.Contains(">true<", taken);
+            Assert.True(inserted.Contains(">true<"), inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET LockedAt=GetDate(),LockedBy='ops'  WHERE ObjectType = 'SRV' AND ObjectCode = 'SYSTMZ'", sql);
+            Assert.Matches(@"\(\s+ID,\s+ObjectType,ObjectCode,ObjectID,LockedAt,LockedBy,LockedIP,LockType\)\s+VALUES \(\s+'5',\s+'SRV','SYSTMZ',NULL,GetDate\(\),'bob'", sql);
+        }
+
+        // ProductDocumentType_Column_Exist and DB_Check_Issuer_Type_Exists ask the catalogue whether their column exists.
+        [Fact]
+        public void ColumnChecks_AnswerWhetherTheCatalogueHoldsTheColumn()
+        {
+            var (status, none) = Product("ProductDocumentType_Column_Exist");
+            _b.Rows("SysColumns", "COLUMN_NAME", "Product_Document_Type");
+            var (_, held) = Product("ProductDocumentType_Column_Exist");
+            var (_, issuer) = LangEvent("DB_Check_Issuer_Type_Exists");
+
+            Assert.True(status == 200, none);
+            Assert.Contains(">false<", none);
+            Assert.Contains(">true<", held);
+            Assert.Contains(">YES<", issuer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@TableName=Product_Class @ColumnName=Product_Document_Type", sql);
+            Assert.Contains("@ColumnName=Issuer_Type", sql);
+        }
+
+        // DB_IsValidForDelete of a customer type: not while the entity's customers hold it.
+        [Fact]
+        public void CustomerType_IsValidForDelete_OnlyWhenNoCustomerHoldsIt()
+        {
+            _b.Rows("CustomerDetails", "CustomerID,CustomerType,Customer_Entity_Id", "C1,RETAIL,5");
+            string Body(string type) => "<I_udtCustomer_Type xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\"><d:mCustomer_Type>"
+                + type + "</d:mCustomer_Type><d:mEntity_Id>5</d:mEntity_Id></I_udtCustomer_Type>";
+
+            var (status, held) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_IsValidForDelete", Body("RETAIL"));
+            var (_, free) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_IsValidForDelete", Body("CORP"));
+
+            Assert.True(status == 200, held);
+            Assert.Contains(">false<", held);
+            Assert.Contains(">true<", free);
+        }
+
+        // DB_IsValidForDelete of a customer id format: not while a customer's id fields (signatories' where the entity says so) use it.
+        [Fact]
+        public void CustomerIdFormat_IsValidForDelete_LooksInTheCustomersIdFields()
+        {
+            const string Body = "<I_udtCustomer_Id_Format xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">"
+                + "<d:Document_Type>PASS</d:Document_Type><d:Entity_Id>5</d:Entity_Id></I_udtCustomer_Id_Format>";
+
+            var (status, free) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_IsValidForDelete", Body);
+            _b.Rows("CustomerDetails", "ExternalKey,customer_entity_id", "PASS123,5");
+            var (_, used) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_IsValidForDelete", Body);
+            _b.Settings("EnableCustomerSignatories,Y,5,N");
+            Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_IsValidForDelete", Body);
+            _b.Settings();
+
+            Assert.True(status == 200, free);
+            Assert.Contains(">true<", free);
+            Assert.Contains(">false<", used);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE (ExternalKey LIKE @Id_Doc_Type OR SMS1 LIKE @Id_Doc_Type", sql);
+            Assert.Contains("or upper(substring(Signatory_CIN5,1,len(@Id_Doc_Type))) = upper(@Id_Doc_Type))   and customer_entity_id=@entity_id @entity_id=5 @Id_Doc_Type=PASS", sql);
+        }
     }
 }

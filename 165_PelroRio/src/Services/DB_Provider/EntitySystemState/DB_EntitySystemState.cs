@@ -541,7 +541,7 @@ namespace PelroRio.Services.DB_Provider.EntitySystemState
                     SQL.AppendLine("INSERT INTO ");
                     SQL.AppendLine(PELRORIO_DBN.Instance().DCDDBName).Append("..LockStatus ").Append(DB_Com_Methods.WRLC());
                     SQL.AppendLine(" ( ");
-                    if (bIdentityTable)
+                    if (!bIdentityTable)
                     {
                         SQL.AppendLine(" ID, ");
                     }
