@@ -1960,5 +1960,68 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("WHERE (ExternalKey LIKE @Id_Doc_Type OR SMS1 LIKE @Id_Doc_Type", sql);
             Assert.Contains("or upper(substring(Signatory_CIN5,1,len(@Id_Doc_Type))) = upper(@Id_Doc_Type))   and customer_entity_id=@entity_id @entity_id=5 @Id_Doc_Type=PASS", sql);
         }
+
+        // DB_Delete_Template_Master_Data (template metadata kept) deletes each template of a comma list; Get_Audit_Trail_Template_Master
+        // logs a template's row with its operation's flags.
+        [Fact]
+        public void TemplateMaster_DeleteAndAudit()
+        {
+            const string Strings = "<TempString xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\"><d:EnableDeleteTemplateMetadata>NO</d:EnableDeleteTemplateMetadata></TempString>";
+
+            var (status, deleted) = Template("DB_Delete_Template_Master_Data", "<I_Template_Id>7,8</I_Template_Id>" + Strings);
+            var (_, audited) = Template("Get_Audit_Trail_Template_Master", "<I_strOperation>D</I_strOperation><I_Template_Id>7</I_Template_Id><ip_address>10.0.0.1</ip_address><UserID>ops</UserID>");
+
+            Assert.True(status == 200, deleted);
+            Assert.Contains(">true<", deleted);
+            Assert.Contains(">true<", audited);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Template_Id = @Template_Id @Template_Id=7", sql);
+            Assert.Contains("Where Template_Id = @Template_Id @Template_Id=8", sql);
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @I_Template_Id=7", sql);
+        }
+
+        // Super entity login links: an insert adds a SELA link under the next map id (the entity's id travels in Entity_Name); the
+        // duplicate check is true where the login's link to the entity stands; a delete removes each id of a comma list.
+        [Fact]
+        public void SuperEntity_LoginLinks_InsertDuplicateAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Entity_Member_Map", "MAXVAL:int,member_id,entity_id", "12,sup,7");
+            string Link(string login) => "<I_AppMode>Insert</I_AppMode><I_udtSuperEntity_Login_Map xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\">"
+                + "<d:SuperEntity_Login_Map><d:Entity_Name>7</d:Entity_Name><d:Login_Id>" + login + "</d:Login_Id></d:SuperEntity_Login_Map></I_udtSuperEntity_Login_Map><ip_address>10.0.0.1</ip_address><UserID>ops</UserID>";
+            (int, string) Super(string operation, string body) => Call("Pelrorio_SuperEntityLoginMapping", "IPelrorio_SuperEntityLoginMapping", operation, body);
+
+            var (status, inserted) = Super("DB_InsertUpdate_SuperEntity_Login_Map", Link("new"));
+            var (_, dup) = Super("DB_Get_DuplicateEntityLogin_Data", Link("sup"));
+            var (_, fresh) = Super("DB_Get_DuplicateEntityLogin_Data", Link("other"));
+            var (_, deleted) = Super("DB_Delete_SuperEntity_Login_Map", "<I_EntityMemberMap_Id>12,13</I_EntityMemberMap_Id><ip_address>10.0.0.1</ip_address><UserID>ops</UserID>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", dup);
+            Assert.Contains(">false<", fresh);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"Values \(\s+13 ,\s+@Entity_Id,@Login_Name,'SELA'\) @Entity_Id=7 @Login_Name=new", sql);
+            Assert.Contains("Where Entity_MemberMap_Id = @Entity_MemberMap_Id @Entity_MemberMap_Id=13", sql);
+        }
+
+        // DB_Delete_EntityLanguageMap_Data audits (D) and deletes each entity/language pair of two comma lists;
+        // DB_Delete_Entity_Application_Access_Data deletes each access id of a comma list.
+        [Fact]
+        public void LanguageMapAndApplicationAccess_Deletes()
+        {
+            var (status, languages) = Call("PelroRio_EntityLanguageMapping", "IPelroRio_EntityLanguageMapping", "DB_Delete_EntityLanguageMap_Data",
+                "<I_Entity_Id>5,6</I_Entity_Id><I_Language_Id>2,3</I_Language_Id><UserID>ops</UserID><IP>10.0.0.1</IP>");
+            var (_, access) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "DB_Delete_Entity_Application_Access_Data", "<I_EAA_Id>4,9</I_EAA_Id>");
+
+            Assert.True(status == 200, languages);
+            Assert.Contains(">true<", languages);
+            Assert.Contains(">true<", access);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Entity_Id = @myarray And Language_Id=@myarray1 @myarray=6 @myarray1=3", sql);
+            Assert.Contains("entity_language_map_log", sql);
+            Assert.Contains("where EAA_Id = @delArray @delArray=9", sql);
+        }
     }
 }
