@@ -2023,5 +2023,72 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("entity_language_map_log", sql);
             Assert.Contains("where EAA_Id = @delArray @delArray=9", sql);
         }
+
+        // Source_System_Master_Rpt: the entity's audit rows of the kinds asked for, by one login (or All), in a date range when asked.
+        [Fact]
+        public void SourceSystem_Report_ReadsTheEntitysAuditRows()
+        {
+            _b.Rows("Source_System_Master_log", "AuditID,SSM_Code,SSM_Entity_ID:bigint,AuditActionBy", "1,MX,5,ops", "2,CAL,6,ops");
+            string Rpt(string login, string dated) => "<I_lngEntity>5</I_lngEntity><I_strLogin>" + login + "</I_strLogin><I_From_Date>01 Jan 2026</I_From_Date><I_To_Date>31 Dec 2026</I_To_Date>"
+                + "<I_blnDateFlag>" + dated + "</I_blnDateFlag><I_blnInsertFlag>true</I_blnInsertFlag><I_blnDeleteFlag>false</I_blnDeleteFlag><I_blnUpdateOldFlag>false</I_blnUpdateOldFlag><I_blnUpdateNewFlag>true</I_blnUpdateNewFlag>";
+
+            var (status, rows) = Call("SourceSystemService", "ISourceSystemService", "Source_System_Master_Rpt", Rpt("All", "true"));
+            var (_, other) = Call("SourceSystemService", "ISourceSystemService", "Source_System_Master_Rpt", Rpt("bob", "false"));
+
+            Assert.True(status == 200, rows);
+            Assert.Contains("SSM_Code>MX<", rows);
+            Assert.DoesNotContain("CAL", rows);
+            Assert.DoesNotContain("MX", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND IUDType + Old_New_Flag in  (' ', 'IN','UN', ' ')", sql);
+            Assert.Contains("BETWEEN CONVERT(smalldatetime,@I_From_Date ,106)", sql);
+            Assert.Contains("AND  AuditActionBy = @I_strLogin", sql);
+        }
+
+        // Currency basis rows: Get_Entity_CCY_IDs fills each row's entity and currency ids from their names; Delete_Row_ECB audits (D)
+        // and deletes each row by its id.
+        [Fact]
+        public void CurrencyBasis_IdsAndDelete()
+        {
+            _b.Rows("Entity_Master", "entity_id:int,entity_name", "5,Bank1");
+            _b.Rows("AssetDef", "ID:int,Code", "31,EUR");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityCCYBasis\"";
+
+            var (status, ids) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Get_Entity_CCY_IDs",
+                "<ecb_struct_array " + Ns + "><d:ECB><d:CCY>EUR</d:CCY><d:ENTITY>Bank1</d:ENTITY></d:ECB></ecb_struct_array>");
+            var (_, deleted) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Delete_Row_ECB",
+                "<UserID>ops</UserID><IP>10.0.0.1</IP><objAarray_ECB " + Ns + "><d:ECB><d:EntCcy_Id>14</d:EntCcy_Id></d:ECB></objAarray_ECB>");
+
+            Assert.True(status == 200, ids);
+            Assert.Contains("CCY_ID>31<", ids);
+            Assert.Contains("ENTITY_ID>5<", ids);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE entity_name = @entity_name @entity_name=Bank1", sql);
+            Assert.Contains("WHERE EntCCY_Id = @Entity_CCY_Id @Entity_CCY_Id=14", sql);
+            Assert.Contains("@I_EntCCY_Id=14", sql);
+        }
+
+        // DB_InsertUpdateDelete_Event_Master: an insert takes the next event id and audits it (I); a delete audits (D) and deletes each
+        // event given. (It answers false whatever happens, so the answer is not asserted.)
+        [Fact]
+        public void EventMaster_InsertAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Event_Master", "NEXTID:int", "4");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.EventMasterContract\"";
+
+            var (status, inserted) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Insert</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
+                + "<I_udtEvent_Master " + Ns + "><d:PelroRio_EventMasterContract><d:EventCode>BK</d:EventCode><d:EventName>Buyer's kit</d:EventName></d:PelroRio_EventMasterContract></I_udtEvent_Master>");
+            Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Delete</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
+                + "<I_udtEvent_Master " + Ns + "><d:PelroRio_EventMasterContract><d:EventId>7</d:EventId></d:PelroRio_EventMasterContract></I_udtEvent_Master>");
+
+            Assert.True(status == 200, inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("(Event_Id,Event_Code,Event_Name,Created_At,Created_By) Values ( 4,'BK','Buyer''s kit', getDate(),'ops')", sql);
+            Assert.Contains("@strIUDFlag=I @strOldNewFlag=N @UserID=ops @IP=10.0.0.1 @I_Event_Id=4", sql);
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @UserID=ops @IP=10.0.0.1 @I_Event_Id=7", sql);
+            Assert.Contains("Where Event_Id=7", sql);
+        }
     }
 }
