@@ -2090,5 +2090,37 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @UserID=ops @IP=10.0.0.1 @I_Event_Id=7", sql);
             Assert.Contains("Where Event_Id=7", sql);
         }
+
+        // DB_InsertUpdate_Entity_Application_Access (insert): the entity's access to an application under the next access id.
+        [Fact]
+        public void ApplicationAccess_Insert_TakesTheNextId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_application_access", "MAXVAL:int", "8");
+
+            var (status, inserted) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "DB_InsertUpdate_Entity_Application_Access",
+                "<I_AppMode>Insert</I_AppMode><I_udtEntity_Application_Access xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityApplicationAccess\"><d:Application_Access>"
+                + "<d:eaa_active_yn>Y</d:eaa_active_yn><d:eaa_app_id>3</d:eaa_app_id><d:eaa_created_by>ops</d:eaa_created_by><d:eaa_entity_id>5</d:eaa_entity_id></d:Application_Access></I_udtEntity_Application_Access>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains("Values ( 9,@eaa_entity_id,@eaa_app_id,@eaa_active_yn,getDate(),@eaa_created_by) @eaa_entity_id=5 @eaa_app_id=3 @eaa_active_yn=Y @eaa_created_by=ops", _b.SqlOutput);
+        }
+
+        // DB_Delete_EntityLanguageEvent audits (D) and deletes each document map id of a comma list.
+        [Fact]
+        public void LanguageEvent_Delete_AuditsAndDeletesEachId()
+        {
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageEvent\"";
+
+            var (status, deleted) = LangEvent("DB_Delete_EntityLanguageEvent", "<UserID>ops</UserID><CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress>"
+                + "<I_TDP_Id " + Ns + "><d:strTDP_Id>3,4</d:strTDP_Id></I_TDP_Id><I_EntityLangEvent " + Ns + "/>");
+
+            Assert.True(status == 200, deleted);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @UserID=ops @CurrentHostIPAddress=10.0.0.1 @I_TDP_Id=3", sql);
+            Assert.Contains("Where TDP_Id = @TDP_Id @TDP_Id=4", sql);
+        }
     }
 }
