@@ -2122,5 +2122,25 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @UserID=ops @CurrentHostIPAddress=10.0.0.1 @I_TDP_Id=3", sql);
             Assert.Contains("Where TDP_Id = @TDP_Id @TDP_Id=4", sql);
         }
+
+        // DB_Get_EntityLanguageEvent_Data: the document maps of the entity, language, template, event and product, of the issuer type
+        // given where the entity says so.
+        [Fact]
+        public void LanguageEvent_Data_OfTheKeysAndIssuerType()
+        {
+            _b.Rows("template_document_map", "TDP_Id,tdp_entity_id:int,tdp_language_Id:int,tdp_template_id:int,tdp_event_id:int,tdp_product_id:int,Issuer_Type",
+                "3,5,1,7,2,4,BANK", "4,5,1,7,2,4,CORP", "5,6,1,7,2,4,BANK");
+
+            var (status, maps) = LangEvent("DB_Get_EntityLanguageEvent_Data", "<I_Entity_Id>5</I_Entity_Id><I_Language_Id>1</I_Language_Id><I_Template_Id>7</I_Template_Id><I_Event_Id>2</I_Event_Id>"
+                + "<I_Product_Id>4</I_Product_Id><I_Order_Entry_Type></I_Order_Entry_Type><I_Fixing_Source_Id>0</I_Fixing_Source_Id><I_Issuer_Type>BANK</I_Issuer_Type><I_FX_RateSet_Id></I_FX_RateSet_Id>"
+                + "<I_Underlying></I_Underlying><I_Party></I_Party><I_EntityLangEvent xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageEvent\">"
+                + "<d:strUse_Issuer_Type_In_Docgen>YES</d:strUse_Issuer_Type_In_Docgen></I_EntityLangEvent>");
+
+            Assert.True(status == 200, maps);
+            Assert.Contains("TDP_Id>3<", maps);
+            Assert.DoesNotContain("TDP_Id>4<", maps);
+            Assert.DoesNotContain("TDP_Id>5<", maps);
+            Assert.Contains("And tdp_event_id = @I_Event_Id And tdp_product_id = @I_Product_Id And Issuer_Type = @I_Issuer_Type @I_Entity_Id=5", _b.SqlOutput);
+        }
     }
 }
