@@ -2142,5 +2142,20 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.DoesNotContain("TDP_Id>5<", maps);
             Assert.Contains("And tdp_event_id = @I_Event_Id And tdp_product_id = @I_Product_Id And Issuer_Type = @I_Issuer_Type @I_Entity_Id=5", _b.SqlOutput);
         }
+
+        // DB_InsertUpdate_Entity_Language_Map (insert): the entity's new language link, audited (I).
+        [Fact]
+        public void LanguageMap_Insert_AddsTheLinkAndAuditsIt()
+        {
+            var (status, inserted) = Call("PelroRio_EntityLanguageMapping", "IPelroRio_EntityLanguageMapping", "DB_InsertUpdate_Entity_Language_Map",
+                "<I_AppMode>Insert</I_AppMode><UserID>ops</UserID><IP>10.0.0.1</IP><I_udtEntity_Language_Map xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageMapping\">"
+                + "<d:Entity_Language_Map><d:New_Entity_Id>5</d:New_Entity_Id><d:New_Language_Id>2</d:New_Language_Id></d:Entity_Language_Map></I_udtEntity_Language_Map>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Values ( @New_Entity_Id,@New_Language_Id, getDate(),@UserID) @New_Entity_Id=5 @New_Language_Id=2 @UserID=ops", sql);
+            Assert.Contains("entity_language_map_log", sql);
+        }
     }
 }
