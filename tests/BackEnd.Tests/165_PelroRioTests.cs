@@ -1757,5 +1757,405 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("Product_Name>FX Spot<", products);
             Assert.DoesNotContain("FX Swap", products);
         }
+
+        // Entity tenors: DB_Get_Tenor_Definition_Data reads an entity's T members of a product; DB_Insert_Tenor_Definiton maps a
+        // tenor to the entity under the next map id and audits the new row; DB_Delete_Tenor_Definiton audits the row, then deletes it.
+        [Fact]
+        public void EntityTenor_ReadInsertAndDelete()
+        {
+            _b.Rows("Entity_Master", "Entity_Id:bigint,Entity_Name,Member_Id,Entity_MemberMap_Id:bigint", "5,Bank1,1M,31");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_member_map", "MAXVAL:int", "31");
+
+            var (status, tenors) = Call("FXEntityTenor", "IPelroRio_Entity_Tenor", "DB_Get_Tenor_Definition_Data", "<I_Entity_Id>5</I_Entity_Id><I_Product_Id>FXSPOT</I_Product_Id>");
+            var (_, inserted) = Call("FXEntityTenor", "IPelroRio_Entity_Tenor", "DB_Insert_Tenor_Definiton",
+                "<intET_Id>0</intET_Id><VD_Id>5</VD_Id><ip_address>10.0.0.1</ip_address><_VD_Mem_Id>3M</_VD_Mem_Id><I_ProductId>FXSPOT</I_ProductId>");
+            var (_, deleted) = Call("FXEntityTenor", "IPelroRio_Entity_Tenor", "DB_Delete_Tenor_Definiton", "<strUserID>ops</strUserID><ip_address>10.0.0.1</ip_address><_VD_Mem_Id>31</_VD_Mem_Id>");
+
+            Assert.True(status == 200, tenors);
+            Assert.Contains("Member_Id>1M<", tenors);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("And EMM.misc5=@Product_Id", sql);
+            Assert.Contains("@I_Entity_Id=5 @Product_Id=FXSPOT", sql);
+            Assert.Contains("@intET_Id=32 @VD_Id=5 @mem_Id=3M @I_product_Id=FXSPOT", sql);
+            Assert.Contains("WHERE Entity_MemberMap_Id = @_ET_Mem_Id @_ET_Mem_Id=31", sql);
+        }
+
+        // Entity value days: DB_Insert_ValDay maps a value day to the entity under the next map id; DB_Delete_ValDay deletes the map row;
+        // each audits the row.
+        [Fact]
+        public void EntityValueDay_InsertAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_member_map", "MAXVAL:int", "31");
+
+            var (status, inserted) = Call("FXEntityValueDay", "IPelroRio_Entity_ValDay", "DB_Insert_ValDay", "<intET_Id>0</intET_Id><VD_Id>5</VD_Id><mem_Id>T+2</mem_Id><ip_address>10.0.0.1</ip_address>");
+            var (_, deleted) = Call("FXEntityValueDay", "IPelroRio_Entity_ValDay", "DB_Delete_ValDay", "<strUserID>ops</strUserID><_VD_Mem_Id>31</_VD_Mem_Id><ip_address>10.0.0.1</ip_address>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@intET_Id=32 @VD_Id=5 @mem_Id=T+2", sql);
+            Assert.Contains("WHERE Entity_MemberMap_Id = @I_EntityMemberMap_Id @I_EntityMemberMap_Id=31", sql);
+            Assert.Contains("INSERT INTO PelroRioCommon..Entity_Member_Map_Log", sql);
+        }
+
+        // Delete_Row_Entity_Account: an account type that an entity's deals use is kept and its id answered; another is deleted (0).
+        [Fact]
+        public void EntityAccount_Delete_KeepsTheTypesThatDealsUse()
+        {
+            _b.Rows("DealsAccounts", "Deal_No,AC_Type_ID:bigint", "D1,7");
+            string Row(int id) => "<d:EntityAccount_Delete_Row_Entity_Account><d:AC_Type_ID>" + id + "</d:AC_Type_ID><d:Entity_Id>5</d:Entity_Id></d:EntityAccount_Delete_Row_Entity_Account>";
+
+            var (status, kept) = Call("FXEntityACDef", "IEntityACDef", "Delete_Row_Entity_Account",
+                "<objArray_Entity_Account xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">" + Row(7) + Row(8) + "</objArray_Entity_Account>");
+
+            Assert.True(status == 200, kept);
+            Assert.Matches(">7</[^>]*><[^>]*>0<", kept);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND ACD.AC_Type_ID = @AC_Type_ID @entity_id=5 @AC_Type_ID=7", sql);
+            Assert.Contains("Delete FROM PelroRioDefinition..ACTypeDefinition", sql);
+        }
+
+        // InsertUpdate_Entity_Login_Map (update): each link's old row is audited (U/O), changed, and its new row audited (U/N);
+        // Delete_Entity_Login_Map audits (D/O) and deletes each id of a comma list.
+        [Fact]
+        public void EntityLoginMap_UpdateAndDelete_AuditEachRow()
+        {
+            const string Map = "<I_udtEntity_Login_Map xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.LoginMappingContract\"><d:Entity_Login_Map>"
+                + "<d:EntityMemberMap_Id>4</d:EntityMemberMap_Id><d:Entity_Id>5</d:Entity_Id><d:Login_Name>ops</d:Login_Name></d:Entity_Login_Map></I_udtEntity_Login_Map>";
+
+            var (status, updated) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "InsertUpdate_Entity_Login_Map",
+                "<I_AppMode>Update</I_AppMode><CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress><UserID>ops</UserID>" + Map);
+            var (_, deleted) = Call("PelroRio_EntityLoginMapping", "IPelroRio_EntityLoginMapping", "Delete_Entity_Login_Map",
+                "<CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress><UserID>ops</UserID><I_EntityMemberMap_Id>4,9</I_EntityMemberMap_Id>");
+
+            Assert.True(status == 200, updated);
+            Assert.Contains(">true<", updated);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Set Entity_Id = @Entity_Id, Member_Id = @Login_Name  Where Entity_MemberMap_Id=@EntityMemberMap_Id @Entity_Id=5 @Login_Name=ops @EntityMemberMap_Id=4", sql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=O @I_EntityMemberMap_Id=4", sql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=N @I_EntityMemberMap_Id=4", sql);
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @I_EntityMemberMap_Id=9", sql);
+            Assert.Contains("Where Entity_MemberMap_Id = @myarray @myarray=9", sql);
+        }
+
+        // Currency pair schemes: Save_CounterParty_CurrencyPair_Record (a pair new to the entity's books gets the next id, a stored one
+        // is refused), Update_CounterParty_CurrencyPair_Record (by FCS_ID), Insert_Update_CurrencyPair_Record (a list: rows with an id
+        // are updated, the others saved).
+        [Fact]
+        public void DownStream_CurrencyPairRecords_SavedOrUpdated()
+        {
+            _b.Rows("FX_Counterparty_Pair_Scheme", "FCS_ID:bigint,MAXVAL:bigint,FCS_Ccypair_Code", "7,7,USDJPY");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.FXDownStreamSetUp\"";
+            string P(long id, string pair) => "<d:ActiveYN>Y</d:ActiveYN><d:DownStream_Book>DB1</d:DownStream_Book><d:EntityID>5</d:EntityID><d:FCS_ID>" + id
+                + "</d:FCS_ID><d:LoginID>ops</d:LoginID><d:Pips_Per>2</d:Pips_Per><d:currencyPair>" + pair + "</d:currencyPair><d:RiskBook>RB1</d:RiskBook>";
+            string One(long id, string pair) => "<oCounterParty_Parameter " + Ns + ">" + P(id, pair) + "</oCounterParty_Parameter>";
+
+            var (status, saved) = DownStream("Save_CounterParty_CurrencyPair_Record", One(0, "EURUSD"));
+            var (_, taken) = DownStream("Save_CounterParty_CurrencyPair_Record", One(0, "USDJPY"));
+            var (_, updated) = DownStream("Update_CounterParty_CurrencyPair_Record", One(7, "USDJPY"));
+            var (_, list) = DownStream("Insert_Update_CurrencyPair_Record", "<oCounterParty_Parameter " + Ns + "><d:CounterParty_Parameter>" + P(7, "USDJPY")
+                + "</d:CounterParty_Parameter><d:CounterParty_Parameter>" + P(0, "GBPUSD") + "</d:CounterParty_Parameter></oCounterParty_Parameter>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains(">Record Saved Successfully<", saved);
+            Assert.Contains(">Record Already Exist<", taken);
+            Assert.Contains(">Record Saved Successfully<", updated);
+            Assert.Contains(">Record Saved Successfully<", list);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES (8,@NetMaximumAmount", sql);
+            Assert.Contains("@currencyPair=EURUSD", sql);
+            Assert.Contains("@currencyPair=GBPUSD", sql);
+            Assert.Contains("Pips_Per=@Pips_Per Where FCS_ID=@FCS_ID @RiskBook=RB1 @currencyPair=USDJPY", sql);
+        }
+
+        [Fact]
+        public void CustomerBookDeal_Details_AreTheSetupRows()
+        {
+            _b.Rows("FX_CustomerBookDeal_Setup", "CBD_ID:bigint,CBD_FX_Type,CBD_Pair", "4,SPOT,EURUSD");
+
+            var (status, rows) = Call("FX_CustomerBookDeal", "IFX_CustomerBookDeal", "Get_FX_CustomerBookDeal_Details", "");
+
+            Assert.True(status == 200, rows);
+            Assert.Contains("CBD_Pair>EURUSD<", rows);
+            Assert.Contains("CBD_ID>4<", rows);
+        }
+
+        // DB_update_lock_status: the user takes over a held system lock; with none, one is inserted, the next id going to the ID column
+        // where the table has no identity (the column was named only where it had one, so the values never matched the columns).
+        [Fact]
+        public void SystemState_UpdateLockStatus_TakesOrInsertsTheSystemLock()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("LockStatus", "ID:int,ObjectType,ObjectCode", "4,SRV,SYSTMZ");
+            var (status, taken) = Ess("DB_update_lock_status", "<sAppUser>ops</sAppUser>");
+            _b.Rows("LockStatus", "ID:int,ObjectType,ObjectCode", "4,SRV,OTHER");
+            var (_, inserted) = Ess("DB_update_lock_status", "<sAppUser>bob</sAppUser>");
+
+            Assert.True(status == 200, taken);
+            Assert.Contains(">true<", taken);
+            Assert.True(inserted.Contains(">true<"), inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET LockedAt=GetDate(),LockedBy='ops'  WHERE ObjectType = 'SRV' AND ObjectCode = 'SYSTMZ'", sql);
+            Assert.Matches(@"\(\s+ID,\s+ObjectType,ObjectCode,ObjectID,LockedAt,LockedBy,LockedIP,LockType\)\s+VALUES \(\s+'5',\s+'SRV','SYSTMZ',NULL,GetDate\(\),'bob'", sql);
+        }
+
+        // ProductDocumentType_Column_Exist and DB_Check_Issuer_Type_Exists ask the catalogue whether their column exists.
+        [Fact]
+        public void ColumnChecks_AnswerWhetherTheCatalogueHoldsTheColumn()
+        {
+            var (status, none) = Product("ProductDocumentType_Column_Exist");
+            _b.Rows("SysColumns", "COLUMN_NAME", "Product_Document_Type");
+            var (_, held) = Product("ProductDocumentType_Column_Exist");
+            var (_, issuer) = LangEvent("DB_Check_Issuer_Type_Exists");
+
+            Assert.True(status == 200, none);
+            Assert.Contains(">false<", none);
+            Assert.Contains(">true<", held);
+            Assert.Contains(">YES<", issuer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@TableName=Product_Class @ColumnName=Product_Document_Type", sql);
+            Assert.Contains("@ColumnName=Issuer_Type", sql);
+        }
+
+        // DB_IsValidForDelete of a customer type: not while the entity's customers hold it.
+        [Fact]
+        public void CustomerType_IsValidForDelete_OnlyWhenNoCustomerHoldsIt()
+        {
+            _b.Rows("CustomerDetails", "CustomerID,CustomerType,Customer_Entity_Id", "C1,RETAIL,5");
+            string Body(string type) => "<I_udtCustomer_Type xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\"><d:mCustomer_Type>"
+                + type + "</d:mCustomer_Type><d:mEntity_Id>5</d:mEntity_Id></I_udtCustomer_Type>";
+
+            var (status, held) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_IsValidForDelete", Body("RETAIL"));
+            var (_, free) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_IsValidForDelete", Body("CORP"));
+
+            Assert.True(status == 200, held);
+            Assert.Contains(">false<", held);
+            Assert.Contains(">true<", free);
+        }
+
+        // DB_IsValidForDelete of a customer id format: not while a customer's id fields (signatories' where the entity says so) use it.
+        [Fact]
+        public void CustomerIdFormat_IsValidForDelete_LooksInTheCustomersIdFields()
+        {
+            const string Body = "<I_udtCustomer_Id_Format xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">"
+                + "<d:Document_Type>PASS</d:Document_Type><d:Entity_Id>5</d:Entity_Id></I_udtCustomer_Id_Format>";
+
+            var (status, free) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_IsValidForDelete", Body);
+            _b.Rows("CustomerDetails", "ExternalKey,customer_entity_id", "PASS123,5");
+            var (_, used) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_IsValidForDelete", Body);
+            _b.Settings("EnableCustomerSignatories,Y,5,N");
+            Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_IsValidForDelete", Body);
+            _b.Settings();
+
+            Assert.True(status == 200, free);
+            Assert.Contains(">true<", free);
+            Assert.Contains(">false<", used);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE (ExternalKey LIKE @Id_Doc_Type OR SMS1 LIKE @Id_Doc_Type", sql);
+            Assert.Contains("or upper(substring(Signatory_CIN5,1,len(@Id_Doc_Type))) = upper(@Id_Doc_Type))   and customer_entity_id=@entity_id @entity_id=5 @Id_Doc_Type=PASS", sql);
+        }
+
+        // DB_Delete_Template_Master_Data (template metadata kept) deletes each template of a comma list; Get_Audit_Trail_Template_Master
+        // logs a template's row with its operation's flags.
+        [Fact]
+        public void TemplateMaster_DeleteAndAudit()
+        {
+            const string Strings = "<TempString xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\"><d:EnableDeleteTemplateMetadata>NO</d:EnableDeleteTemplateMetadata></TempString>";
+
+            var (status, deleted) = Template("DB_Delete_Template_Master_Data", "<I_Template_Id>7,8</I_Template_Id>" + Strings);
+            var (_, audited) = Template("Get_Audit_Trail_Template_Master", "<I_strOperation>D</I_strOperation><I_Template_Id>7</I_Template_Id><ip_address>10.0.0.1</ip_address><UserID>ops</UserID>");
+
+            Assert.True(status == 200, deleted);
+            Assert.Contains(">true<", deleted);
+            Assert.Contains(">true<", audited);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Template_Id = @Template_Id @Template_Id=7", sql);
+            Assert.Contains("Where Template_Id = @Template_Id @Template_Id=8", sql);
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @I_Template_Id=7", sql);
+        }
+
+        // Super entity login links: an insert adds a SELA link under the next map id (the entity's id travels in Entity_Name); the
+        // duplicate check is true where the login's link to the entity stands; a delete removes each id of a comma list.
+        [Fact]
+        public void SuperEntity_LoginLinks_InsertDuplicateAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Entity_Member_Map", "MAXVAL:int,member_id,entity_id", "12,sup,7");
+            string Link(string login) => "<I_AppMode>Insert</I_AppMode><I_udtSuperEntity_Login_Map xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\">"
+                + "<d:SuperEntity_Login_Map><d:Entity_Name>7</d:Entity_Name><d:Login_Id>" + login + "</d:Login_Id></d:SuperEntity_Login_Map></I_udtSuperEntity_Login_Map><ip_address>10.0.0.1</ip_address><UserID>ops</UserID>";
+            (int, string) Super(string operation, string body) => Call("Pelrorio_SuperEntityLoginMapping", "IPelrorio_SuperEntityLoginMapping", operation, body);
+
+            var (status, inserted) = Super("DB_InsertUpdate_SuperEntity_Login_Map", Link("new"));
+            var (_, dup) = Super("DB_Get_DuplicateEntityLogin_Data", Link("sup"));
+            var (_, fresh) = Super("DB_Get_DuplicateEntityLogin_Data", Link("other"));
+            var (_, deleted) = Super("DB_Delete_SuperEntity_Login_Map", "<I_EntityMemberMap_Id>12,13</I_EntityMemberMap_Id><ip_address>10.0.0.1</ip_address><UserID>ops</UserID>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", dup);
+            Assert.Contains(">false<", fresh);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"Values \(\s+13 ,\s+@Entity_Id,@Login_Name,'SELA'\) @Entity_Id=7 @Login_Name=new", sql);
+            Assert.Contains("Where Entity_MemberMap_Id = @Entity_MemberMap_Id @Entity_MemberMap_Id=13", sql);
+        }
+
+        // DB_Delete_EntityLanguageMap_Data audits (D) and deletes each entity/language pair of two comma lists;
+        // DB_Delete_Entity_Application_Access_Data deletes each access id of a comma list.
+        [Fact]
+        public void LanguageMapAndApplicationAccess_Deletes()
+        {
+            var (status, languages) = Call("PelroRio_EntityLanguageMapping", "IPelroRio_EntityLanguageMapping", "DB_Delete_EntityLanguageMap_Data",
+                "<I_Entity_Id>5,6</I_Entity_Id><I_Language_Id>2,3</I_Language_Id><UserID>ops</UserID><IP>10.0.0.1</IP>");
+            var (_, access) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "DB_Delete_Entity_Application_Access_Data", "<I_EAA_Id>4,9</I_EAA_Id>");
+
+            Assert.True(status == 200, languages);
+            Assert.Contains(">true<", languages);
+            Assert.Contains(">true<", access);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Where Entity_Id = @myarray And Language_Id=@myarray1 @myarray=6 @myarray1=3", sql);
+            Assert.Contains("entity_language_map_log", sql);
+            Assert.Contains("where EAA_Id = @delArray @delArray=9", sql);
+        }
+
+        // Source_System_Master_Rpt: the entity's audit rows of the kinds asked for, by one login (or All), in a date range when asked.
+        [Fact]
+        public void SourceSystem_Report_ReadsTheEntitysAuditRows()
+        {
+            _b.Rows("Source_System_Master_log", "AuditID,SSM_Code,SSM_Entity_ID:bigint,AuditActionBy", "1,MX,5,ops", "2,CAL,6,ops");
+            string Rpt(string login, string dated) => "<I_lngEntity>5</I_lngEntity><I_strLogin>" + login + "</I_strLogin><I_From_Date>01 Jan 2026</I_From_Date><I_To_Date>31 Dec 2026</I_To_Date>"
+                + "<I_blnDateFlag>" + dated + "</I_blnDateFlag><I_blnInsertFlag>true</I_blnInsertFlag><I_blnDeleteFlag>false</I_blnDeleteFlag><I_blnUpdateOldFlag>false</I_blnUpdateOldFlag><I_blnUpdateNewFlag>true</I_blnUpdateNewFlag>";
+
+            var (status, rows) = Call("SourceSystemService", "ISourceSystemService", "Source_System_Master_Rpt", Rpt("All", "true"));
+            var (_, other) = Call("SourceSystemService", "ISourceSystemService", "Source_System_Master_Rpt", Rpt("bob", "false"));
+
+            Assert.True(status == 200, rows);
+            Assert.Contains("SSM_Code>MX<", rows);
+            Assert.DoesNotContain("CAL", rows);
+            Assert.DoesNotContain("MX", other);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND IUDType + Old_New_Flag in  (' ', 'IN','UN', ' ')", sql);
+            Assert.Contains("BETWEEN CONVERT(smalldatetime,@I_From_Date ,106)", sql);
+            Assert.Contains("AND  AuditActionBy = @I_strLogin", sql);
+        }
+
+        // Currency basis rows: Get_Entity_CCY_IDs fills each row's entity and currency ids from their names; Delete_Row_ECB audits (D)
+        // and deletes each row by its id.
+        [Fact]
+        public void CurrencyBasis_IdsAndDelete()
+        {
+            _b.Rows("Entity_Master", "entity_id:int,entity_name", "5,Bank1");
+            _b.Rows("AssetDef", "ID:int,Code", "31,EUR");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityCCYBasis\"";
+
+            var (status, ids) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Get_Entity_CCY_IDs",
+                "<ecb_struct_array " + Ns + "><d:ECB><d:CCY>EUR</d:CCY><d:ENTITY>Bank1</d:ENTITY></d:ECB></ecb_struct_array>");
+            var (_, deleted) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Delete_Row_ECB",
+                "<UserID>ops</UserID><IP>10.0.0.1</IP><objAarray_ECB " + Ns + "><d:ECB><d:EntCcy_Id>14</d:EntCcy_Id></d:ECB></objAarray_ECB>");
+
+            Assert.True(status == 200, ids);
+            Assert.Contains("CCY_ID>31<", ids);
+            Assert.Contains("ENTITY_ID>5<", ids);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE entity_name = @entity_name @entity_name=Bank1", sql);
+            Assert.Contains("WHERE EntCCY_Id = @Entity_CCY_Id @Entity_CCY_Id=14", sql);
+            Assert.Contains("@I_EntCCY_Id=14", sql);
+        }
+
+        // DB_InsertUpdateDelete_Event_Master: an insert takes the next event id and audits it (I); a delete audits (D) and deletes each
+        // event given. (It answers false whatever happens, so the answer is not asserted.)
+        [Fact]
+        public void EventMaster_InsertAndDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Event_Master", "NEXTID:int", "4");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.EventMasterContract\"";
+
+            var (status, inserted) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Insert</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
+                + "<I_udtEvent_Master " + Ns + "><d:PelroRio_EventMasterContract><d:EventCode>BK</d:EventCode><d:EventName>Buyer's kit</d:EventName></d:PelroRio_EventMasterContract></I_udtEvent_Master>");
+            Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Delete</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
+                + "<I_udtEvent_Master " + Ns + "><d:PelroRio_EventMasterContract><d:EventId>7</d:EventId></d:PelroRio_EventMasterContract></I_udtEvent_Master>");
+
+            Assert.True(status == 200, inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("(Event_Id,Event_Code,Event_Name,Created_At,Created_By) Values ( 4,'BK','Buyer''s kit', getDate(),'ops')", sql);
+            Assert.Contains("@strIUDFlag=I @strOldNewFlag=N @UserID=ops @IP=10.0.0.1 @I_Event_Id=4", sql);
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @UserID=ops @IP=10.0.0.1 @I_Event_Id=7", sql);
+            Assert.Contains("Where Event_Id=7", sql);
+        }
+
+        // DB_InsertUpdate_Entity_Application_Access (insert): the entity's access to an application under the next access id.
+        [Fact]
+        public void ApplicationAccess_Insert_TakesTheNextId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_application_access", "MAXVAL:int", "8");
+
+            var (status, inserted) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "DB_InsertUpdate_Entity_Application_Access",
+                "<I_AppMode>Insert</I_AppMode><I_udtEntity_Application_Access xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityApplicationAccess\"><d:Application_Access>"
+                + "<d:eaa_active_yn>Y</d:eaa_active_yn><d:eaa_app_id>3</d:eaa_app_id><d:eaa_created_by>ops</d:eaa_created_by><d:eaa_entity_id>5</d:eaa_entity_id></d:Application_Access></I_udtEntity_Application_Access>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains("Values ( 9,@eaa_entity_id,@eaa_app_id,@eaa_active_yn,getDate(),@eaa_created_by) @eaa_entity_id=5 @eaa_app_id=3 @eaa_active_yn=Y @eaa_created_by=ops", _b.SqlOutput);
+        }
+
+        // DB_Delete_EntityLanguageEvent audits (D) and deletes each document map id of a comma list.
+        [Fact]
+        public void LanguageEvent_Delete_AuditsAndDeletesEachId()
+        {
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageEvent\"";
+
+            var (status, deleted) = LangEvent("DB_Delete_EntityLanguageEvent", "<UserID>ops</UserID><CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress>"
+                + "<I_TDP_Id " + Ns + "><d:strTDP_Id>3,4</d:strTDP_Id></I_TDP_Id><I_EntityLangEvent " + Ns + "/>");
+
+            Assert.True(status == 200, deleted);
+            Assert.Contains(">true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strIUDFlag=D @strOldNewFlag=O @UserID=ops @CurrentHostIPAddress=10.0.0.1 @I_TDP_Id=3", sql);
+            Assert.Contains("Where TDP_Id = @TDP_Id @TDP_Id=4", sql);
+        }
+
+        // DB_Get_EntityLanguageEvent_Data: the document maps of the entity, language, template, event and product, of the issuer type
+        // given where the entity says so.
+        [Fact]
+        public void LanguageEvent_Data_OfTheKeysAndIssuerType()
+        {
+            _b.Rows("template_document_map", "TDP_Id,tdp_entity_id:int,tdp_language_Id:int,tdp_template_id:int,tdp_event_id:int,tdp_product_id:int,Issuer_Type",
+                "3,5,1,7,2,4,BANK", "4,5,1,7,2,4,CORP", "5,6,1,7,2,4,BANK");
+
+            var (status, maps) = LangEvent("DB_Get_EntityLanguageEvent_Data", "<I_Entity_Id>5</I_Entity_Id><I_Language_Id>1</I_Language_Id><I_Template_Id>7</I_Template_Id><I_Event_Id>2</I_Event_Id>"
+                + "<I_Product_Id>4</I_Product_Id><I_Order_Entry_Type></I_Order_Entry_Type><I_Fixing_Source_Id>0</I_Fixing_Source_Id><I_Issuer_Type>BANK</I_Issuer_Type><I_FX_RateSet_Id></I_FX_RateSet_Id>"
+                + "<I_Underlying></I_Underlying><I_Party></I_Party><I_EntityLangEvent xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageEvent\">"
+                + "<d:strUse_Issuer_Type_In_Docgen>YES</d:strUse_Issuer_Type_In_Docgen></I_EntityLangEvent>");
+
+            Assert.True(status == 200, maps);
+            Assert.Contains("TDP_Id>3<", maps);
+            Assert.DoesNotContain("TDP_Id>4<", maps);
+            Assert.DoesNotContain("TDP_Id>5<", maps);
+            Assert.Contains("And tdp_event_id = @I_Event_Id And tdp_product_id = @I_Product_Id And Issuer_Type = @I_Issuer_Type @I_Entity_Id=5", _b.SqlOutput);
+        }
+
+        // DB_InsertUpdate_Entity_Language_Map (insert): the entity's new language link, audited (I).
+        [Fact]
+        public void LanguageMap_Insert_AddsTheLinkAndAuditsIt()
+        {
+            var (status, inserted) = Call("PelroRio_EntityLanguageMapping", "IPelroRio_EntityLanguageMapping", "DB_InsertUpdate_Entity_Language_Map",
+                "<I_AppMode>Insert</I_AppMode><UserID>ops</UserID><IP>10.0.0.1</IP><I_udtEntity_Language_Map xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageMapping\">"
+                + "<d:Entity_Language_Map><d:New_Entity_Id>5</d:New_Entity_Id><d:New_Language_Id>2</d:New_Language_Id></d:Entity_Language_Map></I_udtEntity_Language_Map>");
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Values ( @New_Entity_Id,@New_Language_Id, getDate(),@UserID) @New_Entity_Id=5 @New_Language_Id=2 @UserID=ops", sql);
+            Assert.Contains("entity_language_map_log", sql);
+        }
     }
 }
