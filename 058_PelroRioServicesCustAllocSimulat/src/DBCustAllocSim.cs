@@ -529,6 +529,7 @@ namespace PelroRio.Services.CustAllocSimulation
                     // If record is not updated then return False
                     return false;
                 }
+                objDBAcc.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
 
             }

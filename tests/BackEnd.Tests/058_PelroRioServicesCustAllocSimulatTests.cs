@@ -64,6 +64,8 @@ namespace BackEnd.Tests
         }
 
         private const string Customer = "<sCustomerId>11</sCustomerId><sUserId>u1</sUserId>";
+        private const string Calc = "<sTransactionCode>SUB</sTransactionCode><sValue>1000</sValue><sSalesCharge>2</sSalesCharge><sNAV>10</sNAV><sCalculateUnits>Y</sCalculateUnits><sLoadCharge>1</sLoadCharge><sExitLoadFee>0</sExitLoadFee><sSameFundHouseFlag>N</sSameFundHouseFlag>";
+        private const string CalcSql = "@Value=1000 @TransactionCode=SUB @SalesCharge=2 @NAV=10 @CalculateUnits=Y @LoadCharge=1 @ExitLoadFee=0 @SameFundHouseFlag=N";
         private const string Cash = "<CustId>11</CustId><Portfolio>SMF</Portfolio><AccountNo>A1</AccountNo><Currency>SGD</Currency>";
         private const string CashSql = "@CustomerID=11 @Facility_Type=SMF @Account_Number=A1 @settlCcy=SGD";
 
@@ -71,7 +73,8 @@ namespace BackEnd.Tests
         // GetLatestOrderCount, GetInvestedHoldings, GetFreeCash, GetLTVSummary, GetRiskRating, GetSalesCharge, GetClientInsertMode,
         // GetSettlementDays, GetRepoIntAfterTax, GetLastCouponDate, GetInvestmentObjective, GetBenchmarkId, Getproposalportfoliodetails,
         // GetAvailableCash, GetCashReceivable, GetCashPayable, GetPortfolioName, GetAccountNumber, GetCashBalanceQty, GetExchangeRate,
-        // GetLoadCharge, GetProductNoteMasterId (a procedure's first cell), and the repo figures GetAccruedInterest (the nominal without
+        // GetLoadCharge, GetCalculatedValue(New), GetDescriptionFunds, ValidateLendingAmount, GetSNLTV (a table function's first cell),
+        // GetProductNoteMasterId (a procedure's first cell), and the repo figures GetAccruedInterest (the nominal without
         // thousands separators), GetLendingAmountDummy, GetBankPnL, GetRepoIntBeforeTax, GetResaleSettlementAmount, GetMarketValuePledged.
         [Theory]
         [InlineData("GetUpcomingPaymentsCount", Customer, "Get_Client_Upcoming_Payments_Count", "@CustomerId=11")]
@@ -103,6 +106,11 @@ namespace BackEnd.Tests
         [InlineData("GetRepoIntBeforeTax", "<sDayCountConvention>ACT/365</sDayCountConvention><sRevRepoRate>3.5</sRevRepoRate><sDepositTenor>30</sDepositTenor><sHaircut>10</sHaircut><sLendingAmountDummy>900</sLendingAmountDummy>", "Get_RepoInterest_Repo", "@PayDayConvention=ACT/365 @RepoRate=3.5 @tenor=30 @Haircut=10 @PurchasePrice=900")]
         [InlineData("GetResaleSettlementAmount", "<sLendingAmount>900</sLendingAmount><sRepoInterestAfterTax>2</sRepoInterestAfterTax><sBankPL>1</sBankPL>", "GetResaleSettlAmount", "@LendingAmount=900 @RepoInterestAfterTax=2 @BankPL=1")]
         [InlineData("GetMarketValuePledged", "<sAccruedInterest>5</sAccruedInterest><sNominal>1000</sNominal><sCleanMarketPrice>99.5</sCleanMarketPrice>", "ucp_mktvalue_repo", "@accruedint=5 @availableamt=1000 @mktprice=99.5")]
+        [InlineData("GetCalculatedValue", Calc, "GetCalculatedValueFunds", CalcSql)]
+        [InlineData("GetCalculatedValueNew", Calc + "<VAT>7</VAT><ChargesApplicability>A</ChargesApplicability>", "GetCalculatedValueFundsNew", CalcSql + " @Applicability=A @VAT=7")]
+        [InlineData("GetDescriptionFunds", "<LoadFee>1</LoadFee><ExitFeeF1>2</ExitFeeF1><EntryFeeF2>3</EntryFeeF2><Applicationtype>SW</Applicationtype><SameFundHouse>Y</SameFundHouse>", "UCP_MF_Description", "@LoadFee=1 @ExitFeeF1=2 @EntryFeeF2=3 @Applicationtype=SW @SameFundHouse=Y")]
+        [InlineData("ValidateLendingAmount", "<dblLendingAmount>900</dblLendingAmount><dblAvailableCash>1000</dblAvailableCash>", "ValidateLendingAmount", "@LendingAmount=900 @CashAvailable=1000")]
+        [InlineData("GetSNLTV", "<CustomerId>11</CustomerId><Ticker>DBS</Ticker><ColType>EQ</ColType><Currency>SGD</Currency>", "Collateral_LendingRatio_Priority", "@Customer_ID=11 @SecurityCode=DBS @ColType=EQ @Customer_Grp=11 @Security_Grp= @Currency=SGD")]
         public void Figures_AnswerTheirFunctionsValue(string operation, string body, string function, string sql)
         {
             _b.Rows(function, "Value", "42.5");
@@ -365,11 +373,11 @@ namespace BackEnd.Tests
             Assert.Contains("Code>1001<", Call("GetClientwisePortfolioHoldings", Holdings("")));
         }
 
-        private static string Holdings(string entityCode)
+        private static string Holdings(string entityCode, string extra = "")
         {
             return "<objRequest xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.CustAllocSimulation\"><a:PelroRioRequestHeader xmlns:b=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.Authentication\">"
                 + "<b:EntityCode>" + entityCode + "</b:EntityCode><b:EntityId>5</b:EntityId><b:ExternalRequestId>R1</b:ExternalRequestId><b:LoginId>u1</b:LoginId><b:SourceSystem>S</b:SourceSystem>"
-                + "</a:PelroRioRequestHeader><a:RequestBody><a:CIFNumber>CIF1</a:CIFNumber><a:Category>EQ</a:Category></a:RequestBody></objRequest>";
+                + "</a:PelroRioRequestHeader><a:RequestBody><a:CIFNumber>CIF1</a:CIFNumber><a:Category>EQ</a:Category>" + extra + "</a:RequestBody></objRequest>";
         }
 
         // The CIF's portfolios with their assets (by the login's home entity): AUM and P&L summed, a blank as 0; none: no holdings.
@@ -390,9 +398,13 @@ namespace BackEnd.Tests
             Assert.Contains("EXEC USP_Fill_CustomerHolding_Portfolio_By_Portfolio_Mode @CustomerID=11 @Portfolio_Name=F2 @Category=EQ @EntityId=8", _b.SqlOutput);
         }
 
-        // The lists that pass their arguments to one procedure or table function and map its rows onto a contract: GetFacilityType,
-        // GetRMList, GetSchemeProductFromTemplate, GetFundDetails, GetSchemeProduct, GetBondNames, GetTACategoryData,
-        // GetTargetAllocationAllCustomers.
+        private const string Asset = "<sCustomerId>11</sCustomerId><sFacilityCode>F1</sFacilityCode><sAssetCode>EQ</sAssetCode>";
+        private const string AssetSql = "@CustomerId=11 @FacilityCode=F1 @AssetCode=EQ";
+        private const string Product = "<TemplateCode>UT</TemplateCode><SubTemplate>S</SubTemplate><Category>EQ</Category>";
+        private const string ProductSql = "@TemplateCode=UT @SubTemplate=S @Category=EQ";
+
+        // The lists that pass their arguments to one procedure, table function or table and map its rows onto a contract (or
+        // answer them as a DataTable).
         [Theory]
         [InlineData("GetTACategoryData", "<CustomerId>11</CustomerId><Portfolio>P1</Portfolio><BenchmarkId>3</BenchmarkId>", "TargetAllocationByCustomer", "SCHEME_NAME,TEMPLATE_NAME", "Equity,Shares", "SCHEME_NAME>Equity<", "@CustomerId=11 @Portfolio=P1 @BenchmarkId=3")]
         [InlineData("GetTargetAllocationAllCustomers", "<Benchmark>B1</Benchmark><InvestmentObjective>Growth</InvestmentObjective><EntityId>5</EntityId>", "TargetAllocationByPortfolio", "Scheme_Name,BA_Allocation", "Equity,60", "BA_Allocation>60<", "@EntityId=5 @Benchmark=B1 @InvestmentObjective=Growth")]
@@ -402,6 +414,44 @@ namespace BackEnd.Tests
         [InlineData("GetFundDetails", "<NoteMasterId>7</NoteMasterId>", "USPGetFundDetails", "Param1,Param2", "F1,USD", "Param2>USD<", "@NoteMasterId=7")]
         [InlineData("GetSchemeProduct", "<sProductCode>P1</sProductCode>", "GetSchemeProduct", "SchemeAlias,ProductId", "Alias,9", "ProductId>9<", "@ProductCode=P1")]
         [InlineData("GetBondNames", "", "GetBondNames", "Product_Name,Currency,Note_Master_ID", "Bond A,SGD,7", "Product_Name>Bond A<", "GetBondNames")]
+        [InlineData("Get_Product_Recommendation", "<MajorAssetClass>EQ</MajorAssetClass><MaxAsset>60</MaxAsset><SecondMaxAsset>30</SecondMaxAsset><MajorAssetClassSecondMax>FI</MajorAssetClassSecondMax>", "SP_Get_Top_Asset_List", "Asset_Code,Risk_Score", "DBS,3", "Asset_Code>DBS<", "@MajorAssetClass=EQ @MaxAsset=60 @SecondMaxAsset=30 @MajorAssetClassSecondMax=FI")]
+        [InlineData("GetLimitData", "<I_Portfolio>SMF</I_Portfolio><Customer_ID>11</Customer_ID>", "limit_deals", "customer_id,facdesc,Benchmark", "11,SMF,B1", "Benchmark>B1<", "@Customer_ID=11 @I_Portfolio=SMF")]
+        [InlineData("GetFacDesc", "<Customer_ID>11</Customer_ID>", "limit_deals", "Customer_ID,FacDesc,LD_ID", "11,Margin,7", "LD_ID>7<", "@Customer_ID=11")]
+        [InlineData("DB_Get_Investment_Objective_ByPortfolio", "", "CustomerDetails_Misc", "CDM_Misc2", "Growth", "CDM_Misc2>Growth<", "..CustomerDetails_Misc")]
+        [InlineData("DB_GetTargetAllocationChartData", "<I_Benchmark_Id>3</I_Benchmark_Id>", "Benchmark_Allocation", "Benchmark_Id,TargetAllocation,Scheme", "3,60,Equity", "Scheme>Equity<", "@I_Benchmark_Id=3")]
+        [InlineData("AllExchanges_EMSX", Asset, "USP_AssetByPortfolioClientMode", "Sector,LongName", "Banks,DBS Group", "LongName>DBS Group<", AssetSql)]
+        [InlineData("GetTradeDetails", Asset, "USP_AssetByPortfolioClientModeTradeDetails", "Ref,Direction", "T1,Buy", "Direction>Buy<", AssetSql)]
+        [InlineData("GetPriceHistoryData", "<sStockCode>DBS</sStockCode><sFromDate>01-Mar-2026</sFromDate><sToDate>05-Mar-2026</sToDate><sTimePeriod>1M</sTimePeriod>", "Get_PriceHistoryData", "IH_Fixing_Date,IH_Fixing_Value", "02-Mar-2026,35.2", "IH_Fixing_Value>35.2<", "@StockCode=DBS @FromDate=01-Mar-2026 @ToDate=05-Mar-2026 @TimePeriod=1M")]
+        [InlineData("GetPrivateProposals", "<sEntityId>5</sEntityId>", "Get_Private_Proposal_Details", "PF_Folder_Name,PFD_Customer_Id", "Growth,11", "PF_Folder_Name>Growth<", "@EntityID=5")]
+        [InlineData("GetPrivateProposalProductsDetails", "<sPortfolio>P1</sPortfolio><sCustomerId>11</sCustomerId><sEntityId>5</sEntityId>", "Get_Private_Proposal_Product_Details", "ProposalName,Scheme", "Plan A,Equity", "ProposalName>Plan A<", "@Portfolio=P1 @CustomerId=11 @EntityID=5")]
+        [InlineData("GetFundManager", "<TemplateCode>UT</TemplateCode>", "GetFundManager", "Param1", "Acme", "Param1>Acme<", "@TemplateCode=UT")]
+        [InlineData("GetIPOMarketOrderData", "<NoteMasterId>7</NoteMasterId><EntityId>5</EntityId>", "GetIPOMarketOrderData", "Param1", "IPO", "Param1>IPO<", "@NoteMasterId=7 @EntityId=5")]
+        [InlineData("GetUTOrderEntryPara", "<NoteMasterId>7</NoteMasterId>", "Note_Master", "Note_Master_Id,scheme_code,template_code", "7,S1,UT", "template_code>UT<", "@NoteMasterId=7")]
+        [InlineData("GetTemplateWiseDetails", "<sTemplateCode>UT</sTemplateCode>", "GetTemplateWiseFundDetails", "Param1", "Fund A", "Param1>Fund A<", "@TemplateCode=UT")]
+        [InlineData("GetFundTradeDetails", "<TradeId>42</TradeId>", "USPGetFundTradeDetails", "FundCode,FundName", "F1,Fund A", "FundName>Fund A<", "@TradeId=42")]
+        [InlineData("GetCampaignCashback", "<Nominal>1000</Nominal><FundCode>F1</FundCode><CommissionType>P</CommissionType><Commission>1.5</Commission><VAT>7</VAT>", "MutualFundsCampaignCashbackFetch", "ActiveCampaign,CashbackAmount", "Y,15", "CashbackAmount>15<", "@amount=1000 @FundCode=F1 @CommissionType=P @Commission=1.5 @VAT=7")]
+        [InlineData("GetSecurities", "", "GetSecurities", "Param1", "DBS", "Param1>DBS<", "dbo.GetSecurities()")]
+        [InlineData("getCustomerHoldingDetails", "<custID>11</custID><portfolio>P1</portfolio><EntityId>5</EntityId>", "USP_Get_CashHolding_Details_By_Portfolio", "CustomerName,CEHDC_Customer_ID", "Jane,11", "CustomerName>Jane<", "@custId=11 @I_Portfolio=P1 @EntityId=5")]
+        [InlineData("getPortfolioDetails", "<custID>11</custID><portfolio>P1</portfolio>", "Customer_Portfolio_Details", "customer_id,portfolio_code,portfolio_beta", "11,P1,1.2", "portfolio_beta>1.2<", "@CustID=11 @portfolio=P1")]
+        [InlineData("GetCurrentTargetAllocation", "<CustomerId>11</CustomerId><Portfolio>P1</Portfolio><Benchmark>B1</Benchmark><InvestmentObjective>Growth</InvestmentObjective>", "USPGetCurrentTargetAllocation", "Scheme,TargetAllocation", "Equity,60", "Scheme>Equity<", "@CustomerId=11 @Portfolio=P1 @BenchmarkName=B1 @InvestmentObjective=Growth")]
+        [InlineData("GetSecurityDetails", Product, "USPGetProposalProductList", "Param1", "DBS", "Param1>DBS<", ProductSql)]
+        [InlineData("GetRecommendedProductList", Product, "USPGetRecommendedProductList", "Param1", "DBS", "Param1>DBS<", ProductSql)]
+        [InlineData("DB_Get_GridData", "<CustomerID>7</CustomerID>", "USP_Get_Preview_GridData", "code,LongName", "DBS,DBS Group", "LongName>DBS Group<", "@NoteMasterID=7")]
+        [InlineData("DB_Get_PosterGraph", "<CustomerID>11</CustomerID><Ccy>P1</Ccy>", "USP_Get_Preview_PosterGraph", "Sub_Template,Allocation", "Equity,60", "Sub_Template>Equity<", "@CustomerID=11 @Portfolio=P1")]
+        [InlineData("DB_Get_Preview_PorfolioGraph", "<CustomerID>11</CustomerID><Ccy>P1</Ccy>", "USP_Get_Preview_PorfolioGraph", "Asset,Nominal", "Equity,100", "Asset>Equity<", "@CustomerID=11 @Portfolio=P1")]
+        [InlineData("Get_Private_Proposal_Customer_Details", "<CustomerId>11</CustomerId>", "USP_GetCustomers_Private_Proposal", "Code,City", "C1,Singapore", "City>Singapore<", "@CustomerID=11")]
+        [InlineData("GetProposalDetails", "<ProposalName>Plan A</ProposalName>", "ProposalDetails", "ProposalName,Scheme", "Plan A,Equity", "Scheme>Equity<", "@ProposalName=Plan A")]
+        [InlineData("GetProposalNames", "", "ProposalDetails", "ProposalName", "Plan A", "ProposalName>Plan A<", "SELECT DISTINCT ProposalName FROM ProposalDetails")]
+        [InlineData("FillProductDetails", "<NoteMasterId>7</NoteMasterId><TemplateCode>SN</TemplateCode>", "USPGetProductDetails", "Product_Name,ISIN", "Note A,XS1", "ISIN>XS1<", "@NoteMasterId=7 @TemplateCode=SN")]
+        [InlineData("GetAmendTradeDetails", "<TradeId>42</TradeId>", "USPGetTradeDetails", "Product_Name,ISIN", "Note A,XS1", "ISIN>XS1<", "@TradeId=42")]
+        [InlineData("GetAccountSummaryDetails", "<CIFId>CIF1</CIFId>", "USPGetAccountSummaryDetails", "CustomerName", "Jane", "CustomerName>Jane<", "@CIFId=CIF1")]
+        [InlineData("GetBankSpread", "<EntityId>5</EntityId><Segment>PB</Segment><CustomerId>11</CustomerId><CurrencyPair>EURUSD</CurrencyPair><SpreadType>S</SpreadType><Notional>1000</Notional><Currency>EUR</Currency>", "USPGetBankSpread", "Currency_Pair,Spread", "EURUSD,0.5", "Spread>0.5<", "@EntityId=5 @Segment=PB @CustomerId=11 @CurrencyPair=EURUSD @SpreadType=S @Notional=1000 @Currency=EUR")]
+        [InlineData("DB_Get_Recommendation_Plan_Data", "", "plan_master", "pm_object_type,pm_active_yn,PM_Plan_Name", "plan,Y,Core", "PM_Plan_Name>Core<", "pm_object_type='plan'")]
+        [InlineData("DB_Get_Investment_Objective", "<I_Customer_Id>11</I_Customer_Id>", "CustomerDetails_Misc", "CDM_Customer_ID,CDM_Misc2", "11,Growth", "CDM_Misc2>Growth<", "@I_Customer_Id=11")]
+        [InlineData("DB_Get_Benchmark_Allocation_Data", "<I_Benchmark_Id>3</I_Benchmark_Id>", "Benchmark_Allocation", "Benchmark_Id,BA_Allocation,Scheme_Name", "3,60,Equity", "Scheme_Name>Equity<", "@I_Benchmark_Id=3")]
+        [InlineData("DB_Get_Benchmark_Portfolio", "<I_Investment_Objective>Growth</I_Investment_Objective>", "Benchmark_Master", "Benchmark_Misc1,Benchmark_Name", "Growth,B1", "Benchmark_Name>B1<", "@I_Investment_Objective=Growth")]
+        [InlineData("DB_Get_CDM_Benchmark_Id", "<I_Customer_Id>11</I_Customer_Id>", "CustomerDetails_Misc", "CDM_Customer_ID,CDM_BenchmarkID", "11,3", "CDM_BenchmarkID>3<", "@I_Customer_Id=11")]
+        [InlineData("GetClientActual", "", "Common_Data", "Data_Type,Data_Value,Misc2", "SPV_ProductTemplateMapping,EQ,Equities", "Misc2>Equities<", "Data_Type = 'SPV_ProductTemplateMapping'")]
         public void Lists_MapTheRowsOntoTheirContract(string operation, string body, string source, string header, string row, string expected, string sql)
         {
             _b.Rows(source, header, row);
@@ -435,11 +485,13 @@ namespace BackEnd.Tests
             Assert.Contains("EXEC USP_Any @Id=7", _b.SqlOutput);
         }
 
-        // The reads that answer one procedure's rows as XML with its schema: GetEquitiesOrderDetails, GetValueFromTable.
+        // The reads that answer one procedure's rows as XML with its schema (GetBWSecurityHoldings then "~" and the record count).
         [Theory]
         [InlineData("GetEquitiesOrderDetails", "<LadderId>L1</LadderId>", "USPGetEquitiesOrderDetails", "@LadderId=L1")]
         [InlineData("GetValueFromTable", "<ColumnList>Code</ColumnList><Schema>dbo</Schema><Database>Common</Database><Table>T</Table><WhereClause>1=1</WhereClause>",
             "USPGetValueFromTableGeneric", "@ColumnList=Code @Schema=dbo @Database=Common @Table=T @WhereClause=1=1")]
+        [InlineData("GetBWSecurityHoldingsByCustodian", "<ReconDate>02-Mar-2026</ReconDate><ReconBatch>1</ReconBatch><Custodian>C1</Custodian>", "USPBWSecurityHoldingsByCustodian", "@ReconDate=02-Mar-2026 @ReconBatch=1 @Custodian=C1")]
+        [InlineData("GetBWSecurityHoldings", "<sRowsPerPage>10</sRowsPerPage><sPageNo>1</sPageNo><sExportToExcel>N</sExportToExcel>", "USP_Get_Bankwide_Security_Holding_Details", "@I_WhereClause= @RowsPerPage=10 @PageNo=1 @ExportToExcel=N")]
         public void XmlReads_AnswerTheRowsWithTheirSchema(string operation, string body, string procedure, string sql)
         {
             _b.Rows(procedure, "Code,Qty", "DBS,100");
@@ -530,6 +582,184 @@ namespace BackEnd.Tests
 
             Assert.Matches("<[^>]*ArrayOfDC_RMWiseCurrentAllocation>.*DBS.*</[^>]*ArrayOfDC_RMWiseCurrentAllocation><[^>]*ArrayOfDC_RMWiseCurrentAllocation>.*UOB", answer);
             Assert.Contains("EXEC USP_RMWiseCurrentAllocation @RM=RM1", _b.SqlOutput);
+        }
+
+        // The first cell of the first row, else a default: the customer's net worth (0.00), the objective's risk score (0).
+        [Fact]
+        public void TableFigures_AnswerTheFirstCellOrADefault()
+        {
+            Assert.Contains(">0.00<", Call("DB_Get_NetWorth", "<I_Customer_Id>11</I_Customer_Id><EntityId>5</EntityId>"));
+            Assert.Contains("@I_Customer_Id=11 @EntityId=5", _b.SqlOutput);
+            _b.Rows("view_Customer_Holding_Bonds", "USD_Equivalent,CustomerID,Entity_Id", "1500.5,11,5");
+            Assert.Contains(">1500.5<", Call("DB_Get_NetWorth", "<I_Customer_Id>11</I_Customer_Id><EntityId>5</EntityId>"));
+
+            _b.Rows("Common_Data", "misc2,Data_Type,data_value", "4,Investment_Objective,Growth");
+            Assert.Contains(">4<", Call("DB_Get_RiskScore", "<InvestmentObjective>Growth</InvestmentObjective>"));
+            Assert.Contains(">0<", Call("DB_Get_RiskScore", "<InvestmentObjective>Income</InvestmentObjective>"));
+        }
+
+        // The writes that call one procedure and answer true once it ran.
+        [Theory]
+        [InlineData("CancelFundsTrade", "<TradeId>42</TradeId><Remark>dup</Remark>", "USPCancelFundsTrade @TradeId=42 @Remark=dup")]
+        [InlineData("CancelSNTrade", "<TradeId>42</TradeId><Remark>dup</Remark>", "USPCancelSNTrade @TradeId=42 @Remark=dup")]
+        [InlineData("InsertCustomerLTV", "<CustomerId>11</CustomerId><SecCode>DBS</SecCode><LTV>50</LTV><UserId>u1</UserId>", "USP_Insert_CustomerLTV @Customer_ID=11 @LTV=50 @SecCode=DBS @User=u1")]
+        [InlineData("SaveAmountBlockDetails", "<AccountNo>A1</AccountNo><FreezeAmount>500</FreezeAmount><NMId>7</NMId><Mode>B</Mode><UserId>u1</UserId>", "USPSaveAmountBlockDetails @AccountNo=A1 @Amount=500 @ParentRef=7 @Mode=B @UserId=u1")]
+        [InlineData("UpdateBatchAmountBlockDetails", "<AccountNo>A1</AccountNo><RO_ID>RO1</RO_ID><ActionType>R</ActionType><ActionBy>u1</ActionBy>", "USPUpdateAmountBlockDetails @AccountNo=A1 @RO_ID=RO1 @ActionType=R @ActionBy=u1")]
+        [InlineData("SuitabilityTokenInsertion", "<NoteMasterId>7</NoteMasterId><OrderRefId>O1</OrderRefId><CustomerId>11</CustomerId><Workflow>W</Workflow><TransactionAmount>1000</TransactionAmount><Portfolio>P1</Portfolio><Currency>SGD</Currency><QueueName>Q</QueueName><UserGroup>G</UserGroup><Rule>R</Rule><UserId>u1</UserId><EntityId>5</EntityId><OrderMode>M</OrderMode><FailedReason>F</FailedReason>",
+            "USPSuitabilityTokenInsertion @NoteMasterId=7 @OrderRefId=O1 @CustomerId=11 @Workflow=W @TransactionAmount=1000 @Portfolio=P1 @Currency=SGD @QueueName=Q @UserId=u1 @UserGroup=G @Rule=R @EntityId=5 @OrderMode=M @FailedReason=F")]
+        [InlineData("SaveProposalDetails", "<objProposalDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.CustAllocSimulation\"><a:DCProposalDetails><a:ProposalName>Plan A</a:ProposalName></a:DCProposalDetails></objProposalDetails><UserId>u1</UserId><EntityId>5</EntityId>",
+            "USPSaveProposalDetails @UDTProposalDetails=[TVP")]
+        public void Writes_CallTheirProcedure(string operation, string body, string sql)
+        {
+            Assert.Contains(">true<", Call(operation, body));
+            Assert.Contains("EXEC " + sql, _b.SqlOutput);
+        }
+
+        // The benchmark is set in the customer's row inside a transaction that is committed.
+        [Fact]
+        public void DB_Update_CustomerDetails_Misc_SetsTheBenchmarkAndCommits()
+        {
+            Assert.Contains(">true<", Call("DB_Update_CustomerDetails_Misc", "<I_Customer_Id>11</I_Customer_Id><I_Benchmark_Id>3</I_Benchmark_Id>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("Set CDM_BenchmarkID = @I_Benchmark_Id", sql);
+            Assert.Contains("@I_Customer_Id=11 @I_Benchmark_Id=3", sql);
+            Assert.Contains("COMMIT TRANSACTION", sql);
+        }
+
+        // The answer is the procedure's @message output (not its @ED_ID).
+        [Fact]
+        public void InsertExposureDetails_AnswersTheCreditChecksMessage()
+        {
+            _b.Rows("USP_Insert_ExposureDeals_CreditCheck", "ED_ID,message", "E9,Within limit");
+
+            Assert.Contains(">Within limit<", Call("InsertExposureDetails", "<NoteMasterId>7</NoteMasterId><TemplateId>3</TemplateId><UserId>u1</UserId><CustomerId>11</CustomerId><Nominal>1000</Nominal><ExchangeRate>1.35</ExchangeRate>"
+                + "<UpdatedEDId></UpdatedEDId><LTV>50</LTV><FundType>MF</FundType><BSDirection>B</BSDirection><Currency>USD</Currency><TradeDate>02-Mar-2026</TradeDate><MaturityDate>02-Mar-2027</MaturityDate>"));
+            Assert.Contains("@NoteMasterID=7 @TemplateId=3 @User=u1 @Customer_ID=11 @NominalAmt=1000 @ExchRate=1.35 @Update_ED_ID= @Order_LTV=50 @Fund_Type=MF @BSDirection=B @Currency=USD @TradeDate=02-Mar-2026 @MaturityDate=02-Mar-2027", _b.SqlOutput);
+        }
+
+        // The customer's P&L by asset: the third result set of the RM holdings procedure (all RMs).
+        [Theory]
+        [InlineData("GetClientWisePnL", "", "USP_RMWiseClientHoldingDetails", "")]
+        [InlineData("GetClientWisePnL_LCYE", "<Currency>SGD</Currency><Portfolio>P1</Portfolio>", "USP_RMWiseClientHoldingDetails_LCYE", " @Currency=SGD @Portfolio=P1")]
+        public void GetClientWisePnL_MapsTheThirdResultSet(string operation, string extra, string procedure, string sql)
+        {
+            _b.Rows(procedure, "CustomerId", "11");
+            _b.Rows(procedure + ".2", "CustomerId", "11");
+            _b.Rows(procedure + ".3", "CustomerId,Code,UnRealizedPnL", "11,DBS,10.5");
+
+            Assert.Contains("UnRealizedPnL>10.5<", Call(operation, "<sCustomerId>11</sCustomerId><sEntityId>5</sEntityId>" + extra));
+            Assert.Contains("EXEC " + procedure + " @RM=ALL @EntityId=5 @CustomerId=11" + sql, _b.SqlOutput);
+        }
+
+        // As GetClientwisePortfolioHoldings, in the currency asked for and of the portfolio asked for.
+        [Fact]
+        public void GetClientwisePortfolioHoldings_LCYE_SumsTheCustomersPortfoliosInTheCurrency()
+        {
+            _b.Rows("UCP_Get_Customer_Id_from_cif", "Value", "11");
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "8,Singapore,SG,u1,H,Dealer,g1");
+            _b.Rows("CustomerHolding_Portfolio_client_LCYE", "CEHDF_Facility_Code,Risk_Profile,PortfolioNameWithoutIO,Holdings,RiskRating", "F1,Growth,Core,1000.5,R3");
+            _b.Rows("USP_Fill_CustomerHolding_Portfolio_By_Portfolio_Mode_LCYE", "Code,UnRealizedPnL", "DBS,10.25");
+
+            string answer = Call("GetClientwisePortfolioHoldings_LCYE", Holdings("SG", "<a:Currency>SGD</a:Currency><a:Portfolio>P1</a:Portfolio>"));
+
+            Assert.Contains("Status>Succeed<", answer);
+            Assert.Matches("BaseCurrency>SGD<.*TotalAUM>1000.5<.*TotalPnL>10.25<", answer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC CustomerHolding_Portfolio_client_LCYE @CustomerID=11 @Currency=SGD @Portfolio=P1", sql);
+            Assert.Contains("EXEC USP_Fill_CustomerHolding_Portfolio_By_Portfolio_Mode_LCYE @CustomerID=11 @Portfolio_Name=F1 @Category=EQ @EntityId=8 @Currency=SGD", sql);
+        }
+
+        // The first entry names the database; the others are the function's parameters.
+        [Fact]
+        public void ExecGenericTableValuedFunction_SelectsFromTheFunctionWithTheParameters()
+        {
+            _b.Rows("fn_Holdings", "Param1,Param2", "DBS,100");
+
+            string answer = Call("ExecGenericTableValuedFunction", "<functionName>fn_Holdings</functionName><ParamList xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.CustAllocSimulation\">"
+                + "<a:DC_GenericDataContract><a:Param1>PELRORIO_COMMON</a:Param1></a:DC_GenericDataContract><a:DC_GenericDataContract><a:Param1>@Id</a:Param1><a:Param2>7</a:Param2></a:DC_GenericDataContract></ParamList>");
+
+            Assert.Contains("Param2>100<", answer);
+            Assert.Contains("SELECT * FROM fn_Holdings (@Id)", _b.SqlOutput);
+            Assert.Contains("@Id=7", _b.SqlOutput);
+        }
+
+        // The funds of the template's table whose name holds the text; a template without its table gives none.
+        [Fact]
+        public void GetFundList_ReadsTheTemplatesFundsWhereItsTableExists()
+        {
+            _b.Rows("Fund_Setup", "fundName,fundCode,fundCcy,NoteMasterId", "Asia Fund,AF1,USD,7");
+            const string Body = "<inputFundName>Asia</inputFundName><templatecode>Fund_Setup</templatecode>";
+
+            Assert.DoesNotContain("fundCode", Call("GetFundList", Body));
+
+            _b.Rows("sysobjects", "name,xtype", "Fund_Setup,U");
+            string answer = Call("GetFundList", Body);
+            Assert.Contains("fundCode>AF1<", answer);
+            Assert.Contains("NoteMasterId>7<", answer);
+            Assert.Contains("@inputFundName=Asia", _b.SqlOutput);
+        }
+
+        // The note's template names the table that holds the fund's details.
+        [Fact]
+        public void GetFundExtraDetails_ReadsTheFundFromItsTemplatesTable()
+        {
+            _b.Rows("note_master", "template_code,note_master_id", "Fund_Setup,7");
+            _b.Rows("Fund_Setup", "Param1,Param2", "Asia Fund,LU1");
+
+            string answer = Call("GetFundExtraDetails", "<sNoteMasterId>7</sNoteMasterId>");
+
+            Assert.Contains("Param1>Asia Fund<", answer);
+            Assert.Contains("Param2>LU1<", answer);
+            Assert.Contains("Fund_Setup APP", _b.SqlOutput);
+        }
+
+        // Amends the deal with the counterparty's fill (as CreateManualCounterpartyDeal books it); true where the procedure reports no error.
+        [Fact]
+        public void AmendIPOMarketDeal_AmendsTheDealWithTheFill()
+        {
+            _b.Rows("USPAmendIPOMarketDealFunds", "ErrorMessage,DealID", ",D9");
+
+            Assert.Contains(">true<", Call("AmendIPOMarketDeal", Deal("1.35", "1350").Replace("<I_strLogin>", "<DealId>D9</DealId><I_strLogin>")));
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USPAmendIPOMarketDealFunds @DealID=D9 @UserID=u1", sql);
+            Assert.Contains("<FXType>M</FXType>", sql);
+        }
+
+        // The order's details go to the procedure as XML (amounts without separators); its internal order id is the answer.
+        [Fact]
+        public void InsertIPOMarketOrder_AnswersTheInternalOrderId()
+        {
+            _b.Rows("USPInsertIPOMarketOrderFunds", "ErrorMessage,InternalOrderID", ",IO9");
+
+            Assert.Contains(">IO9<", Call("InsertIPOMarketOrder", "<objOrderDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.CustAllocSimulation\">"
+                + "<a:Customer_Price_NR>100</a:Customer_Price_NR><a:Dealer_Price>100</a:Dealer_Price><a:Exotic_Type>Market</a:Exotic_Type><a:Ind_Fx_Rate>1</a:Ind_Fx_Rate>"
+                + "<a:Maximum_Tolerence_Amount>0</a:Maximum_Tolerence_Amount><a:Minimum_Tolerence_Amount>0</a:Minimum_Tolerence_Amount><a:Misc17>0</a:Misc17><a:No_Of_Shares>10</a:No_Of_Shares>"
+                + "<a:Nominal_Amount>1,000</a:Nominal_Amount><a:Reoffer_Price>100</a:Reoffer_Price><a:Settlement_Amt>1000</a:Settlement_Amt><a:Total_Proceeds>1000</a:Total_Proceeds>"
+                + "<a:Trigger_Amount_Warning>0</a:Trigger_Amount_Warning></objOrderDetails><UserID>u1</UserID><EntityID>5</EntityID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Nominal_Amount =\"1000\"", sql);
+            Assert.Contains("@UserID=u1 @EntityID=5", sql);
+        }
+
+        // An update of an RM's order keeps the deal's reference, writes the order's leg and the deal's fields, and answers the
+        // note's last deal id.
+        [Fact]
+        public void UDTForRMOrderSave_UpdatesTheOrderAndItsDeal()
+        {
+            _b.Rows("Note_Master", "note_master_Id,Current_Spot,Strike_Price", "7,10.5,11");
+            _b.Rows("Note_Deals", "Deal_Reference_Number,Note_Deal_Id", "3,D9");
+            _b.Rows("GetBookingCenterFromUserGroup", "Value", "SG");
+            _b.Rows("GetLastNoteDealId", "Value", "D9");
+
+            Assert.Contains(">D9<", Call("UDTForRMOrderSave", "<orderBookNM xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.CustAllocSimulation\">"
+                + "<a:Client_Price>100</a:Client_Price><a:Client_Yield>4</a:Client_Yield><a:Customer>11</a:Customer><a:InsertUpdate>UPDATE</a:InsertUpdate><a:LoginId>u1</a:LoginId>"
+                + "<a:Nominal_Amount>1,000.50</a:Nominal_Amount><a:NoteDealId>D9</a:NoteDealId><a:NoteMasterId>7</a:NoteMasterId><a:Order_Type>B</a:Order_Type><a:QueueCode>ADDON</a:QueueCode><a:SuitabilityTokenCount>0</a:SuitabilityTokenCount></orderBookNM>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@NoteDealId=D9", sql);
+            Assert.Contains("EXEC UCP_InsertNoteOrders @NoteOrders=[TVP", sql);
+            Assert.Contains("@NoteMasterID=7 @InsertUpdate=UPDATE @CreatedBy=u1 @ROID=0", sql);
+            Assert.Contains("EXEC UCP_InsertNoteDeals @UDT_OrderData=[TVP", sql);
         }
     }
 }
