@@ -346,6 +346,34 @@ namespace BackEnd.Tests
             Assert.False((bool)offline["PairStatus"]);
             Assert.Equal("JPY", DcdWebServices.Value(Dcd.Sent("DB_GET_ValidatePairOnlineOffline"), "sAltCcy"));
         }
+
+        /// <summary>
+        /// The calculations and checks that hand the request's values to one APIFunction call and answer its out value.
+        /// </summary>
+        [Theory]
+        [InlineData("CalculateSwapPoints", ",\"Body\":{\"FwdDays\":30,\"DepoYearBasis\":360,\"AltYearBasis\":365,\"CallPut\":\"CALL\",\"IRDepo_NR\":0.05,\"IRAlt_NR\":0.03,\"PointShift\":10000,\"Spot\":1.35}",
+            "SwapPointsCalculations", "SwapPoints", "12.5", "FwdDays", "30")]
+        [InlineData("GetCalculatedStrikePoints", ",\"Body\":{\"Spot\":1.35,\"Strike\":1.36,\"CallPut\":\"CALL\",\"PairDecimalRates\":4,\"PointShift\":10000}", "CalculateStrikePoints", "StrikePoints", "100", "Strike", "1.36")]
+        [InlineData("Calculate_ProtectionStrike", ",\"Body\":{\"PPPercentage\":95,\"Strike\":1.36,\"CallPut\":\"PUT\",\"PairDecimalRates\":4,\"PointShift\":10000}", "Calculate_ProtectionStrike", "PPFarStrike", "1.29", "PPPercentage", "95")]
+        [InlineData("GetCalculatedStrike", ",\"Body\":{\"Spot\":1.35,\"StrikePoints\":100,\"CallPut\":\"CALL\",\"PairDecimalRates\":4,\"PointShift\":10000}", "CalculateStrike", "Strike", "1.36", "StrikePoints", "100")]
+        [InlineData("CalculateMarginPctFromMarginDepo", ",\"Body\":{\"Notional\":100000,\"DepositDays\":30,\"DepoYearBasis\":360,\"DepoMarginAmount\":500}", "CalculateMarginPctFromMarginDepo", "MarginPct", "6", "DepoMarginAmount", "500")]
+        [InlineData("ValidateInTheMoneyStrike", ",\"Body\":{\"bGoodOrderYN\":true,\"dStrikePoints\":-20,\"AllowInTheMoneyStrikeRate\":\"N\"}", "Validate_In_The_Money_Strike_Rate", "sErrorMessage", "In the money", "EntityID", "5")]
+        [InlineData("CalcPremiumPct", ",\"Body\":{\"MktPrem\":1000,\"S\":100000,\"OptionSprd\":0.1}", "CalcPremiumPct1", "PremiumPct", "1.1", "OptionSprd", "0.1")]
+        [InlineData("ValidateCutOffTime", ",\"TradeDate\":\"05-Mar-2026\",\"ValueDate\":\"05-Mar-2026\",\"CutOffDateTime\":\"05-Mar-2026 15:00\"", "Validate_SameDay_DealTime_WithCutOffTime", "sErrorMessage", "Past the cut-off", "sCutOffDateTime", "05-Mar-2026 15:00")]
+        [InlineData("ValidateSpotVsBarrier", Barriers, "Check_Spot_vs_Barrier", "O_Error_Message", "Spot outside the barriers", "Exotic_Type", "KO")]
+        [InlineData("ValidateStrikeVsBarrier", Barriers, "Check_Strike_vs_Barrier", "O_Error_Message", "Strike outside the barriers", "dbl_StrikeRate", "1.35")]
+        public void Calculations_AnswerTheOutValueOfTheirCall(string route, string body, string operation, string field, string value, string sentName, string sentValue)
+        {
+            Dcd.Answer(operation, "true", (field, value));
+
+            JObject r = Call(route, Request(body));
+
+            Assert.Equal(value, (string)r[field]);
+            Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
+            Assert.Equal(sentValue, DcdWebServices.Value(Dcd.Sent(operation), sentName));
+        }
+
+        private const string Barriers = ",\"dbl_spotRate\":1.35,\"dbl_LowerBarrier\":1.3,\"dbl_UpperBarrier\":1.4,\"Exotic_Type\":\"KO\"";
     }
 
     /// <summary>
