@@ -374,6 +374,71 @@ namespace BackEnd.Tests
         }
 
         private const string Barriers = ",\"dbl_spotRate\":1.35,\"dbl_LowerBarrier\":1.3,\"dbl_UpperBarrier\":1.4,\"Exotic_Type\":\"KO\"";
+
+        /// <summary>
+        /// Look-ups that map the rows of one call: RM book info, personal settings (default, all, books), holiday checks and
+        /// DR value days.
+        /// </summary>
+        [Fact]
+        public void RowLookUps_MapTheRowsOfTheirCall()
+        {
+            Dcd.Answer("Get_Book_Details_Of_RM_Wrapper", "Db_Successful", ("dtBookDetails", DcdWebServices.Table("BookId,BookName,Option_Cut", "14,FX Desk,TOK")), ("ErrorCode", ""), ("ErrorMessage", ""));
+            Dcd.Answer("DB_Get_DefaultPersonalSettingsInfo", "Db_Successful", ("dtPersonalSetting", DcdWebServices.Table(
+                "AltCcy,BANK_STAFF_YN,Book,BookID,CustomerName,DealerId,Dealing RM,DepoCcy,DocId,Notional,PAN,ProductSubDate,RMBookName,StaffID,Tenor,Type", "SGD,N,B1,14,Acme,6,Cy,USD,D1,100000,3,01-Mar-2026,RB,S8,1M,C")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetPersonalSettings", "Db_Successful", ("dtSettings", DcdWebServices.Table("Login,Book,BookID", "u1,B2,15")));
+            Dcd.Answer("PELRORIO_WEBMTD_Get_Holiday_Check_Details", "Db_Successful", ("dtHolidayDetails", DcdWebServices.Table(
+                "ACY_HOL,DateMode,DCY_HOL,Direction,LCY_HOL,LCY_WeekEnd_HOL,WeekEnd_Direction", "Y,SPOT,N,F,N,Y,B")));
+            Dcd.Answer("GetDRTradableValueDaysList_Wrapper", "Db_Successful", ("dtDRDays", DcdWebServices.Table("Member_ID", "T+1", "T+2")), ("DRDefaultDay", "T+2"));
+
+            Assert.Equal(14, (int)Call("GetRMBookInfo", Request(",\"CustomerKey\":\"CK1\""))["Body"][0]["BookID"]);
+            Assert.Equal("CK1", DcdWebServices.Value(Dcd.Sent("Get_Book_Details_Of_RM_Wrapper"), "CustomerKey"));
+            Assert.Equal("Cy", (string)Call("DefaultPersonalSettings", Request(",\"ObjectName\":\"DCI\""))["Body"][0]["Dealing_RM"]);
+            Assert.Equal("DCI", DcdWebServices.Value(Dcd.Sent("DB_Get_DefaultPersonalSettingsInfo"), "ObjectName"));
+            Assert.Equal("Cy", (string)Call("AllDefaultPersonalSettingsInfo", Request(",\"ObjectName\":\"DCI\""))["Body"]["DealingRM"]);
+            Assert.Equal("B2", (string)Call("GetPersonalSettingBookInfo", Request(",\"ObjectName\":\"DCI\""))["Body"][0]["Book"]);
+            Assert.Equal("u1", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetPersonalSettings"), "LoginID"));
+            Assert.Equal("F", (string)Call("HolidayCheckDetails", Request(",\"DateMode\":\"SPOT\""))["Body"][0]["Direction"]);
+            Assert.Equal("SPOT", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_Get_Holiday_Check_Details"), "sDataMode"));
+            JObject days = Call("GetDRValueDays", Request(",\"CurrencyPair\":\"USDSGD\""));
+            Assert.Equal("T+2", (string)days["Body"][1]["ValueDays"]);
+            Assert.Equal("T+2", (string)days["DefaultValueDay"]);
+            Assert.Equal("7", DcdWebServices.Value(Dcd.Sent("GetDRTradableValueDaysList_Wrapper"), "ProductID"));
+        }
+
+        /// <summary>
+        /// The spot rate (the pair's ask), the system state, the exception details and the exception validation answer the
+        /// out values of their call.
+        /// </summary>
+        [Fact]
+        public void OutValueLookUps_AnswerTheOutValuesOfTheirCall()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetPairBidAskRate_Wrapper", "Db_Successful", ("O_dblInverseDealRate", "1.34"), ("O_dblSpotRate", "1.35"), ("O_formatDecimatRate", "4"),
+                ("PointShift", "10000"), ("Pair_Unit", "1"), ("ErrorCode", ""), ("ErrorReason", ""));
+            Dcd.Answer("DB_GET_ValidateSystemState", "Db_Successful", ("sAction_Type", "BLOCK"), ("sAction_Prompt", "Pair closed"), ("sCurrentValue", "OFF"));
+            Dcd.Answer("DB_GET_Exceptions", "Db_Successful", ("Return_MessageReason", "Yield above limit"), ("Return_Password", "P1"), ("Return_msg", "ok"));
+            Dcd.Answer("ValidateExceptions", "false", ("strMessageReason", "Delta too high"), ("strErrorType", "Soft"));
+
+            JObject spot = Call("GetSpotRate", Request(",\"DepoCurrency\":\"USD\",\"AlternateCurrency\":\"SGD\""));
+            Assert.Equal(1.35, (double)spot["SpotRate"]);
+            Assert.Equal(10000, (int)spot["PointShift"]);
+            Assert.Equal("SPOT", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetPairBidAskRate_Wrapper"), "I_strMode"));
+
+            JObject state = Call("ValidateSystemState", Request(",\"CurrencyPair\":\"USDSGD\",\"PriceMode\":\"AUTO\",\"AppMode\":\"RM\",\"CurrentValue\":\"ON\""));
+            Assert.Equal("BLOCK", (string)state["Body"]["ActionType"]);
+            Assert.Equal("OFF", (string)state["Body"]["CurrentValue"]);
+            Assert.Equal("ON", DcdWebServices.Value(Dcd.Sent("DB_GET_ValidateSystemState"), "sCurrentValue"));
+
+            JObject exceptions = Call("ExceptionDetails", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"Notional\":\"100000\",\"Tenor\":\"1M\",\"DCDDEN_CaptureExceptionsByProduct\":true}"));
+            Assert.Equal("Yield above limit", (string)exceptions["Return_MessageReason"]);
+            XElement sent = Dcd.Sent("DB_GET_Exceptions");
+            Assert.Equal("false", DcdWebServices.Value(sent, "IsMultiEntityEnabled"));
+            Assert.Equal("DCI", DcdWebServices.Value(sent, "ProductCode"));
+
+            JObject validated = Call("ValidateException", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"DepoAmount\":100000,\"Tenor\":30,\"CustomerYield\":4.5,\"Delta\":0.4,\"CustomerID\":\"77\",\"CustomerKey\":\"CK1\"}"));
+            Assert.Equal("Delta too high", (string)validated["MessageReason"]);
+            Assert.Equal("Soft", (string)validated["ErrorType"]);
+            Assert.Equal("0.4", DcdWebServices.Value(Dcd.Sent("ValidateExceptions"), "dbl_DELTA"));
+        }
     }
 
     /// <summary>
