@@ -439,6 +439,48 @@ namespace BackEnd.Tests
             Assert.Equal("Soft", (string)validated["ErrorType"]);
             Assert.Equal("0.4", DcdWebServices.Value(Dcd.Sent("ValidateExceptions"), "dbl_DELTA"));
         }
+
+        /// <summary>
+        /// The forward rate from the yield curves: both currencies' interpolated rates and the pair's year basis, point shift and
+        /// side (a pair that is not a good order is a PUT) give the swap points, whose unrounded value gives the forward rate.
+        /// </summary>
+        [Fact]
+        public void CalculateForwardRate_ChainsTheCurvesTheSwapPointsAndTheForwardRate()
+        {
+            Dcd.Answer("GetYCInterpolationValues", "Db_Successful", ("MidRate", "0.03"));
+            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "Db_Successful", ("dtAssests", DcdWebServices.Table("Asset_Pair,Asset1_Year_Basis,PointShift,Pair_GoodorderYN", "USD - SGD,360,10000,N")),
+                ("ErrorCode", ""), ("ErrorReason", ""));
+            Dcd.Answer("SwapPointsCalculations", "true", ("SwapPoints", "12"), ("SwapPoints_NR", "12.4"));
+            Dcd.Answer("ForwardRateCalculations", "true", ("ForwardRate", "1.3512"), ("ForwardRate_NR", "1.35124"));
+
+            JObject r = Call("CalculateForwardRate", Request(",\"Body\":{\"TenorDays\":30,\"DepositCurrency\":\"USD\",\"AlternateCurrency\":\"SGD\",\"Spot\":1.35}"));
+
+            Assert.Equal(1.3512, (double)r["ForwardRate"]);
+            Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
+            XElement swap = Dcd.Sent("SwapPointsCalculations");
+            Assert.Equal("PUT", DcdWebServices.Value(swap, "CallPut"));
+            Assert.Equal("360", DcdWebServices.Value(swap, "DepoYearBasis"));
+            Assert.Equal("0.03", DcdWebServices.Value(swap, "IRAlt_NR"));
+            Assert.Equal("10000", DcdWebServices.Value(swap, "PointShift"));
+            Assert.Equal("12.4", DcdWebServices.Value(Dcd.Sent("ForwardRateCalculations"), "SwapPoints"));
+        }
+
+        /// <summary>The dates of the tenor from the pair's date calculation, never as a rollover.</summary>
+        [Fact]
+        public void GetAllDates_AnswersTheCalculatedDates()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetCalculatedDates_MetaData_Based_Wrapper", "Db_Successful", ("DateLookUpUsedYN", "N"), ("SpotDate", "09-Mar-2026"), ("ValueDate", "09-Mar-2026"),
+                ("FixingDate", "07-Apr-2026"), ("MaturityDate", "09-Apr-2026"), ("ExpiryDays", "29"), ("FwdDays", "31"), ("HardMaturity", "0"), ("DepositDays", "31"), ("ErrorCode", ""), ("ErrorReason", ""));
+
+            JObject r = Call("GetAllDates", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"TradeDate\":\"05-Mar-2026\",\"DR_Settlement_Days\":\"2\",\"Tenor_Code\":\"1M\",\"Prem_Settlement_Days\":\"2\"}"));
+
+            Assert.Equal("09-Apr-2026", (string)r["Body"]["MaturityDate"]);
+            Assert.Equal("31", (string)r["Body"]["DepositDays"]);
+            XElement sent = Dcd.Sent("PELRORIO_WEBMTD_GetCalculatedDates_MetaData_Based_Wrapper");
+            Assert.Equal("0", DcdWebServices.Value(sent, "IsRollOverMode"));
+            Assert.Equal("2", DcdWebServices.Value(sent, "DR_Settlement_Date"));
+            Assert.Equal("1M", DcdWebServices.Value(sent, "Tenor_Code"));
+        }
     }
 
     /// <summary>
