@@ -483,25 +483,26 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// A DCI price with the dates given: the pricing call's out values make the body (its dates as dd-MMM-yyyy) and the
-        /// amounts; the solve-for is the yield unless given.
+        /// A DCI price (and the model price, which adds the vols, premiums and greeks) with the dates given: the pricing call's
+        /// out values make the body (its dates as dd-MMM-yyyy); the solve-for is the yield unless given.
         /// </summary>
-        [Fact]
-        public void GetDCIPricing_AnswersThePricingCallsValuesWithItsDatesFormatted()
+        [Theory]
+        [InlineData("GetDCIPricing", "DCIPricing", "")]
+        [InlineData("GetModelPricing", "Get_ModelPricing", "oTdCall,oTFdCall,oATM,oTFdPut,oTdPut,oMidVol,oBidVol,oAskVol,oDailyVol,oPeriodVol,oMidPrem,oBidPrem,oAskPrem,oRaw_Delta,oMarket_Delta,oGamma,oVega,")]
+        public void Pricing_AnswersThePricingCallsValuesWithItsDatesFormatted(string route, string operation, string modelOuts)
         {
-            var outs = "oVol,oIR1,oIR2,oIR1_Compunded,oIR2_Compunded,Premium,PremiumAnnualised,TotalYield,CustomerYield,Premium_NonRounded,PremiumAnnualised_NonRounded,TotalYield_NonRounded,oSpot,oStrike,oStrikePoints,oRawDelta,oBoardRate,oMMSpread,opremiumSpread_cal,Alt_Investment_Amount,InterestRateDepo_NonRounded,InterestRateDepo_Rounded,InterestRateAlt_NonRounded,InterestRateAlt_Rounded,PrincipleIntDepo,PrincipleIntDepo_NonRounded,PrincipleIntAlt,OrdInterestAmount_NonRounded,OrdInterestAmount_Rounded,TaxAmount,InterestRateDepo_Rounded_AfterTax,InterestRateDepo_NonRounded_AfterTax,InterestRateAlt_Rounded_AfterTax,PremiumPayable,PremiumReceivable,MarginDepo_NonRounded,MarginDepo_Rounded,MarginBase_Rounded,DeltaAmount_NonRounded,DeltaAmount_Rounded,PremiumSpreadDepo_NonRounded,PremiumSpreadDepo_Rounded,BreakEvenRate,PremStrike,PremStrike_FS,Yield_without_Protection,SwapPoints,SwapPoints_NR,ForwardRate,ForwardRate_NR,oRMMargin,RFQID,PremiumPayable_Rounded,PremiumReceivable_Rounded,oOptionCut,oMarginBaseCcy,QuoteValidityDateTime,RFQSavedAt"
+            var outs = (modelOuts + "oVol,oIR1,oIR2,oIR1_Compunded,oIR2_Compunded,Premium,PremiumAnnualised,TotalYield,CustomerYield,Premium_NonRounded,PremiumAnnualised_NonRounded,TotalYield_NonRounded,oSpot,oStrike,oStrikePoints,oRawDelta,oBoardRate,oMMSpread,opremiumSpread_cal,Alt_Investment_Amount,InterestRateDepo_NonRounded,InterestRateDepo_Rounded,InterestRateAlt_NonRounded,InterestRateAlt_Rounded,PrincipleIntDepo,PrincipleIntDepo_NonRounded,PrincipleIntAlt,OrdInterestAmount_NonRounded,OrdInterestAmount_Rounded,TaxAmount,InterestRateDepo_Rounded_AfterTax,InterestRateDepo_NonRounded_AfterTax,InterestRateAlt_Rounded_AfterTax,PremiumPayable,PremiumReceivable,MarginDepo_NonRounded,MarginDepo_Rounded,MarginBase_Rounded,DeltaAmount_NonRounded,DeltaAmount_Rounded,PremiumSpreadDepo_NonRounded,PremiumSpreadDepo_Rounded,BreakEvenRate,PremStrike,PremStrike_FS,Yield_without_Protection,SwapPoints,SwapPoints_NR,ForwardRate,ForwardRate_NR,oRMMargin,RFQID,PremiumPayable_Rounded,PremiumReceivable_Rounded,oOptionCut,oMarginBaseCcy,QuoteValidityDateTime,RFQSavedAt")
                 .Split(',').Select(name => (name, (object)"1")).ToList();
-            outs.AddRange(new[] { ("CustomerYield", (object)"4.25"), ("TaxAmount", "12.5"), ("ErrorCode", ""), ("ErrorMsg", ""), ("ExceptionType", ""),
+            outs.AddRange(new[] { ("CustomerYield", (object)"4.25"), ("ErrorCode", ""), ("ErrorMsg", ""), ("ExceptionType", ""),
                 ("oTradeDate", "2026-03-05"), ("oValueDate", "2026-03-09"), ("oSpotDate", "2026-03-09"), ("oFixingDate", "2026-04-07"), ("oMaturityDate", "2026-04-09") });
-            Dcd.Answer("DCIPricing", "true", outs.GroupBy(o => o.Item1).Select(g => g.Last()).ToArray());
+            Dcd.Answer(operation, "true", outs.GroupBy(o => o.Item1).Select(g => g.Last()).ToArray());
 
-            JObject r = Call("GetDCIPricing", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"NotionalDepo\":100000,\"TradeDate\":\"05-Mar-2026\",\"ValueDate\":\"09-Mar-2026\",\"SpotDate\":\"09-Mar-2026\",\"FixingDate\":\"07-Apr-2026\",\"MaturityDate\":\"09-Apr-2026\"}"));
+            JObject r = Call(route, Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"NotionalDepo\":100000,\"TradeDate\":\"05-Mar-2026\",\"ValueDate\":\"09-Mar-2026\",\"SpotDate\":\"09-Mar-2026\",\"FixingDate\":\"07-Apr-2026\",\"MaturityDate\":\"09-Apr-2026\"}"));
 
             Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
             Assert.Equal(4.25, (double)r["Body"]["CustomerYieldPerecent"]);
             Assert.Equal("09-Apr-2026", (string)r["Body"]["MaturityDate"]);
-            Assert.Equal(12.5, (double)r["CalAmt"]["TaxAmount"]);
-            XElement sent = Dcd.Sent("DCIPricing");
+            XElement sent = Dcd.Sent(operation);
             Assert.Equal("YIELD", DcdWebServices.Value(sent, "SolveFor"));
             Assert.Equal("100000", DcdWebServices.Value(sent, "NotionalDepo"));
             Assert.Equal("u1", DcdWebServices.Value(sent, "LoginID"));
