@@ -483,13 +483,15 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// A DCI price (and the model price, which adds the vols, premiums and greeks) with the dates given: the pricing call's
-        /// out values make the body (its dates as dd-MMM-yyyy); the solve-for is the yield unless given.
+        /// A DCI price (the model price adds the vols, premiums and greeks; the DCX price is the barrier yield calculation) with the
+        /// dates given: the pricing call's out values make the body (its dates as dd-MMM-yyyy); a DCI or model price solves for
+        /// the yield unless told otherwise, a DCX price sends the solve-for as given.
         /// </summary>
         [Theory]
-        [InlineData("GetDCIPricing", "DCIPricing", "")]
-        [InlineData("GetModelPricing", "Get_ModelPricing", "oTdCall,oTFdCall,oATM,oTFdPut,oTdPut,oMidVol,oBidVol,oAskVol,oDailyVol,oPeriodVol,oMidPrem,oBidPrem,oAskPrem,oRaw_Delta,oMarket_Delta,oGamma,oVega,")]
-        public void Pricing_AnswersThePricingCallsValuesWithItsDatesFormatted(string route, string operation, string modelOuts)
+        [InlineData("GetDCIPricing", "DCIPricing", "", "YIELD")]
+        [InlineData("GetModelPricing", "Get_ModelPricing", "oTdCall,oTFdCall,oATM,oTFdPut,oTdPut,oMidVol,oBidVol,oAskVol,oDailyVol,oPeriodVol,oMidPrem,oBidPrem,oAskPrem,oRaw_Delta,oMarket_Delta,oGamma,oVega,", "YIELD")]
+        [InlineData("GetDCXPricing", "BarrierYieldCalculations", "", null)]
+        public void Pricing_AnswersThePricingCallsValuesWithItsDatesFormatted(string route, string operation, string modelOuts, string solveFor)
         {
             var outs = (modelOuts + "oVol,oIR1,oIR2,oIR1_Compunded,oIR2_Compunded,Premium,PremiumAnnualised,TotalYield,CustomerYield,Premium_NonRounded,PremiumAnnualised_NonRounded,TotalYield_NonRounded,oSpot,oStrike,oStrikePoints,oRawDelta,oBoardRate,oMMSpread,opremiumSpread_cal,Alt_Investment_Amount,InterestRateDepo_NonRounded,InterestRateDepo_Rounded,InterestRateAlt_NonRounded,InterestRateAlt_Rounded,PrincipleIntDepo,PrincipleIntDepo_NonRounded,PrincipleIntAlt,OrdInterestAmount_NonRounded,OrdInterestAmount_Rounded,TaxAmount,InterestRateDepo_Rounded_AfterTax,InterestRateDepo_NonRounded_AfterTax,InterestRateAlt_Rounded_AfterTax,PremiumPayable,PremiumReceivable,MarginDepo_NonRounded,MarginDepo_Rounded,MarginBase_Rounded,DeltaAmount_NonRounded,DeltaAmount_Rounded,PremiumSpreadDepo_NonRounded,PremiumSpreadDepo_Rounded,BreakEvenRate,PremStrike,PremStrike_FS,Yield_without_Protection,SwapPoints,SwapPoints_NR,ForwardRate,ForwardRate_NR,oRMMargin,RFQID,PremiumPayable_Rounded,PremiumReceivable_Rounded,oOptionCut,oMarginBaseCcy,QuoteValidityDateTime,RFQSavedAt")
                 .Split(',').Select(name => (name, (object)"1")).ToList();
@@ -503,7 +505,7 @@ namespace BackEnd.Tests
             Assert.Equal(4.25, (double)r["Body"]["CustomerYieldPerecent"]);
             Assert.Equal("09-Apr-2026", (string)r["Body"]["MaturityDate"]);
             XElement sent = Dcd.Sent(operation);
-            Assert.Equal("YIELD", DcdWebServices.Value(sent, "SolveFor"));
+            Assert.Equal(solveFor, DcdWebServices.Value(sent, "SolveFor"));
             Assert.Equal("100000", DcdWebServices.Value(sent, "NotionalDepo"));
             Assert.Equal("u1", DcdWebServices.Value(sent, "LoginID"));
         }
