@@ -483,7 +483,7 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// A DCI price (the model price adds the vols, premiums and greeks; the DCX price is the barrier yield calculation) with the
+        /// A DCI price (the model price adds the vols, premiums and greeks; the DCX price is the barrier yield calculation, also by the external provider) with the
         /// dates given: the pricing call's out values make the body (its dates as dd-MMM-yyyy); a DCI or model price solves for
         /// the yield unless told otherwise, a DCX price sends the solve-for as given.
         /// </summary>
@@ -491,6 +491,7 @@ namespace BackEnd.Tests
         [InlineData("GetDCIPricing", "DCIPricing", "", "YIELD")]
         [InlineData("GetModelPricing", "Get_ModelPricing", "oTdCall,oTFdCall,oATM,oTFdPut,oTdPut,oMidVol,oBidVol,oAskVol,oDailyVol,oPeriodVol,oMidPrem,oBidPrem,oAskPrem,oRaw_Delta,oMarket_Delta,oGamma,oVega,", "YIELD")]
         [InlineData("GetDCXPricing", "BarrierYieldCalculations", "", null)]
+        [InlineData("GetDCXPricing_ExternalProvider", "BarrierYieldCalculations_ExternalProvider", "", null)]
         public void Pricing_AnswersThePricingCallsValuesWithItsDatesFormatted(string route, string operation, string modelOuts, string solveFor)
         {
             var outs = (modelOuts + "oVol,oIR1,oIR2,oIR1_Compunded,oIR2_Compunded,Premium,PremiumAnnualised,TotalYield,CustomerYield,Premium_NonRounded,PremiumAnnualised_NonRounded,TotalYield_NonRounded,oSpot,oStrike,oStrikePoints,oRawDelta,oBoardRate,oMMSpread,opremiumSpread_cal,Alt_Investment_Amount,InterestRateDepo_NonRounded,InterestRateDepo_Rounded,InterestRateAlt_NonRounded,InterestRateAlt_Rounded,PrincipleIntDepo,PrincipleIntDepo_NonRounded,PrincipleIntAlt,OrdInterestAmount_NonRounded,OrdInterestAmount_Rounded,TaxAmount,InterestRateDepo_Rounded_AfterTax,InterestRateDepo_NonRounded_AfterTax,InterestRateAlt_Rounded_AfterTax,PremiumPayable,PremiumReceivable,MarginDepo_NonRounded,MarginDepo_Rounded,MarginBase_Rounded,DeltaAmount_NonRounded,DeltaAmount_Rounded,PremiumSpreadDepo_NonRounded,PremiumSpreadDepo_Rounded,BreakEvenRate,PremStrike,PremStrike_FS,Yield_without_Protection,SwapPoints,SwapPoints_NR,ForwardRate,ForwardRate_NR,oRMMargin,RFQID,PremiumPayable_Rounded,PremiumReceivable_Rounded,oOptionCut,oMarginBaseCcy,QuoteValidityDateTime,RFQSavedAt")
