@@ -346,6 +346,170 @@ namespace BackEnd.Tests
             Assert.False((bool)offline["PairStatus"]);
             Assert.Equal("JPY", DcdWebServices.Value(Dcd.Sent("DB_GET_ValidatePairOnlineOffline"), "sAltCcy"));
         }
+
+        /// <summary>
+        /// The calculations and checks that hand the request's values to one APIFunction call and answer its out value.
+        /// </summary>
+        [Theory]
+        [InlineData("CalculateSwapPoints", ",\"Body\":{\"FwdDays\":30,\"DepoYearBasis\":360,\"AltYearBasis\":365,\"CallPut\":\"CALL\",\"IRDepo_NR\":0.05,\"IRAlt_NR\":0.03,\"PointShift\":10000,\"Spot\":1.35}",
+            "SwapPointsCalculations", "SwapPoints", "12.5", "FwdDays", "30")]
+        [InlineData("GetCalculatedStrikePoints", ",\"Body\":{\"Spot\":1.35,\"Strike\":1.36,\"CallPut\":\"CALL\",\"PairDecimalRates\":4,\"PointShift\":10000}", "CalculateStrikePoints", "StrikePoints", "100", "Strike", "1.36")]
+        [InlineData("Calculate_ProtectionStrike", ",\"Body\":{\"PPPercentage\":95,\"Strike\":1.36,\"CallPut\":\"PUT\",\"PairDecimalRates\":4,\"PointShift\":10000}", "Calculate_ProtectionStrike", "PPFarStrike", "1.29", "PPPercentage", "95")]
+        [InlineData("GetCalculatedStrike", ",\"Body\":{\"Spot\":1.35,\"StrikePoints\":100,\"CallPut\":\"CALL\",\"PairDecimalRates\":4,\"PointShift\":10000}", "CalculateStrike", "Strike", "1.36", "StrikePoints", "100")]
+        [InlineData("CalculateMarginPctFromMarginDepo", ",\"Body\":{\"Notional\":100000,\"DepositDays\":30,\"DepoYearBasis\":360,\"DepoMarginAmount\":500}", "CalculateMarginPctFromMarginDepo", "MarginPct", "6", "DepoMarginAmount", "500")]
+        [InlineData("ValidateInTheMoneyStrike", ",\"Body\":{\"bGoodOrderYN\":true,\"dStrikePoints\":-20,\"AllowInTheMoneyStrikeRate\":\"N\"}", "Validate_In_The_Money_Strike_Rate", "sErrorMessage", "In the money", "EntityID", "5")]
+        [InlineData("CalcPremiumPct", ",\"Body\":{\"MktPrem\":1000,\"S\":100000,\"OptionSprd\":0.1}", "CalcPremiumPct1", "PremiumPct", "1.1", "OptionSprd", "0.1")]
+        [InlineData("ValidateCutOffTime", ",\"TradeDate\":\"05-Mar-2026\",\"ValueDate\":\"05-Mar-2026\",\"CutOffDateTime\":\"05-Mar-2026 15:00\"", "Validate_SameDay_DealTime_WithCutOffTime", "sErrorMessage", "Past the cut-off", "sCutOffDateTime", "05-Mar-2026 15:00")]
+        [InlineData("ValidateSpotVsBarrier", Barriers, "Check_Spot_vs_Barrier", "O_Error_Message", "Spot outside the barriers", "Exotic_Type", "KO")]
+        [InlineData("ValidateStrikeVsBarrier", Barriers, "Check_Strike_vs_Barrier", "O_Error_Message", "Strike outside the barriers", "dbl_StrikeRate", "1.35")]
+        public void Calculations_AnswerTheOutValueOfTheirCall(string route, string body, string operation, string field, string value, string sentName, string sentValue)
+        {
+            Dcd.Answer(operation, "true", (field, value));
+
+            JObject r = Call(route, Request(body));
+
+            Assert.Equal(value, (string)r[field]);
+            Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
+            Assert.Equal(sentValue, DcdWebServices.Value(Dcd.Sent(operation), sentName));
+        }
+
+        private const string Barriers = ",\"dbl_spotRate\":1.35,\"dbl_LowerBarrier\":1.3,\"dbl_UpperBarrier\":1.4,\"Exotic_Type\":\"KO\"";
+
+        /// <summary>
+        /// Look-ups that map the rows of one call: RM book info, personal settings (default, all, books), holiday checks and
+        /// DR value days.
+        /// </summary>
+        [Fact]
+        public void RowLookUps_MapTheRowsOfTheirCall()
+        {
+            Dcd.Answer("Get_Book_Details_Of_RM_Wrapper", "Db_Successful", ("dtBookDetails", DcdWebServices.Table("BookId,BookName,Option_Cut", "14,FX Desk,TOK")), ("ErrorCode", ""), ("ErrorMessage", ""));
+            Dcd.Answer("DB_Get_DefaultPersonalSettingsInfo", "Db_Successful", ("dtPersonalSetting", DcdWebServices.Table(
+                "AltCcy,BANK_STAFF_YN,Book,BookID,CustomerName,DealerId,Dealing RM,DepoCcy,DocId,Notional,PAN,ProductSubDate,RMBookName,StaffID,Tenor,Type", "SGD,N,B1,14,Acme,6,Cy,USD,D1,100000,3,01-Mar-2026,RB,S8,1M,C")));
+            Dcd.Answer("PELRORIO_WEBMTD_GetPersonalSettings", "Db_Successful", ("dtSettings", DcdWebServices.Table("Login,Book,BookID", "u1,B2,15")));
+            Dcd.Answer("PELRORIO_WEBMTD_Get_Holiday_Check_Details", "Db_Successful", ("dtHolidayDetails", DcdWebServices.Table(
+                "ACY_HOL,DateMode,DCY_HOL,Direction,LCY_HOL,LCY_WeekEnd_HOL,WeekEnd_Direction", "Y,SPOT,N,F,N,Y,B")));
+            Dcd.Answer("GetDRTradableValueDaysList_Wrapper", "Db_Successful", ("dtDRDays", DcdWebServices.Table("Member_ID", "T+1", "T+2")), ("DRDefaultDay", "T+2"));
+
+            Assert.Equal(14, (int)Call("GetRMBookInfo", Request(",\"CustomerKey\":\"CK1\""))["Body"][0]["BookID"]);
+            Assert.Equal("CK1", DcdWebServices.Value(Dcd.Sent("Get_Book_Details_Of_RM_Wrapper"), "CustomerKey"));
+            Assert.Equal("Cy", (string)Call("DefaultPersonalSettings", Request(",\"ObjectName\":\"DCI\""))["Body"][0]["Dealing_RM"]);
+            Assert.Equal("DCI", DcdWebServices.Value(Dcd.Sent("DB_Get_DefaultPersonalSettingsInfo"), "ObjectName"));
+            Assert.Equal("Cy", (string)Call("AllDefaultPersonalSettingsInfo", Request(",\"ObjectName\":\"DCI\""))["Body"]["DealingRM"]);
+            Assert.Equal("B2", (string)Call("GetPersonalSettingBookInfo", Request(",\"ObjectName\":\"DCI\""))["Body"][0]["Book"]);
+            Assert.Equal("u1", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetPersonalSettings"), "LoginID"));
+            Assert.Equal("F", (string)Call("HolidayCheckDetails", Request(",\"DateMode\":\"SPOT\""))["Body"][0]["Direction"]);
+            Assert.Equal("SPOT", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_Get_Holiday_Check_Details"), "sDataMode"));
+            JObject days = Call("GetDRValueDays", Request(",\"CurrencyPair\":\"USDSGD\""));
+            Assert.Equal("T+2", (string)days["Body"][1]["ValueDays"]);
+            Assert.Equal("T+2", (string)days["DefaultValueDay"]);
+            Assert.Equal("7", DcdWebServices.Value(Dcd.Sent("GetDRTradableValueDaysList_Wrapper"), "ProductID"));
+        }
+
+        /// <summary>
+        /// The spot rate (the pair's ask), the system state, the exception details and the exception validation answer the
+        /// out values of their call.
+        /// </summary>
+        [Fact]
+        public void OutValueLookUps_AnswerTheOutValuesOfTheirCall()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetPairBidAskRate_Wrapper", "Db_Successful", ("O_dblInverseDealRate", "1.34"), ("O_dblSpotRate", "1.35"), ("O_formatDecimatRate", "4"),
+                ("PointShift", "10000"), ("Pair_Unit", "1"), ("ErrorCode", ""), ("ErrorReason", ""));
+            Dcd.Answer("DB_GET_ValidateSystemState", "Db_Successful", ("sAction_Type", "BLOCK"), ("sAction_Prompt", "Pair closed"), ("sCurrentValue", "OFF"));
+            Dcd.Answer("DB_GET_Exceptions", "Db_Successful", ("Return_MessageReason", "Yield above limit"), ("Return_Password", "P1"), ("Return_msg", "ok"));
+            Dcd.Answer("ValidateExceptions", "false", ("strMessageReason", "Delta too high"), ("strErrorType", "Soft"));
+
+            JObject spot = Call("GetSpotRate", Request(",\"DepoCurrency\":\"USD\",\"AlternateCurrency\":\"SGD\""));
+            Assert.Equal(1.35, (double)spot["SpotRate"]);
+            Assert.Equal(10000, (int)spot["PointShift"]);
+            Assert.Equal("SPOT", DcdWebServices.Value(Dcd.Sent("PELRORIO_WEBMTD_GetPairBidAskRate_Wrapper"), "I_strMode"));
+
+            JObject state = Call("ValidateSystemState", Request(",\"CurrencyPair\":\"USDSGD\",\"PriceMode\":\"AUTO\",\"AppMode\":\"RM\",\"CurrentValue\":\"ON\""));
+            Assert.Equal("BLOCK", (string)state["Body"]["ActionType"]);
+            Assert.Equal("OFF", (string)state["Body"]["CurrentValue"]);
+            Assert.Equal("ON", DcdWebServices.Value(Dcd.Sent("DB_GET_ValidateSystemState"), "sCurrentValue"));
+
+            JObject exceptions = Call("ExceptionDetails", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"Notional\":\"100000\",\"Tenor\":\"1M\",\"DCDDEN_CaptureExceptionsByProduct\":true}"));
+            Assert.Equal("Yield above limit", (string)exceptions["Return_MessageReason"]);
+            XElement sent = Dcd.Sent("DB_GET_Exceptions");
+            Assert.Equal("false", DcdWebServices.Value(sent, "IsMultiEntityEnabled"));
+            Assert.Equal("DCI", DcdWebServices.Value(sent, "ProductCode"));
+
+            JObject validated = Call("ValidateException", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"DepoAmount\":100000,\"Tenor\":30,\"CustomerYield\":4.5,\"Delta\":0.4,\"CustomerID\":\"77\",\"CustomerKey\":\"CK1\"}"));
+            Assert.Equal("Delta too high", (string)validated["MessageReason"]);
+            Assert.Equal("Soft", (string)validated["ErrorType"]);
+            Assert.Equal("0.4", DcdWebServices.Value(Dcd.Sent("ValidateExceptions"), "dbl_DELTA"));
+        }
+
+        /// <summary>
+        /// The forward rate from the yield curves: both currencies' interpolated rates and the pair's year basis, point shift and
+        /// side (a pair that is not a good order is a PUT) give the swap points, whose unrounded value gives the forward rate.
+        /// </summary>
+        [Fact]
+        public void CalculateForwardRate_ChainsTheCurvesTheSwapPointsAndTheForwardRate()
+        {
+            Dcd.Answer("GetYCInterpolationValues", "Db_Successful", ("MidRate", "0.03"));
+            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "Db_Successful", ("dtAssests", DcdWebServices.Table("Asset_Pair,Asset1_Year_Basis,PointShift,Pair_GoodorderYN", "USD - SGD,360,10000,N")),
+                ("ErrorCode", ""), ("ErrorReason", ""));
+            Dcd.Answer("SwapPointsCalculations", "true", ("SwapPoints", "12"), ("SwapPoints_NR", "12.4"));
+            Dcd.Answer("ForwardRateCalculations", "true", ("ForwardRate", "1.3512"), ("ForwardRate_NR", "1.35124"));
+
+            JObject r = Call("CalculateForwardRate", Request(",\"Body\":{\"TenorDays\":30,\"DepositCurrency\":\"USD\",\"AlternateCurrency\":\"SGD\",\"Spot\":1.35}"));
+
+            Assert.Equal(1.3512, (double)r["ForwardRate"]);
+            Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
+            XElement swap = Dcd.Sent("SwapPointsCalculations");
+            Assert.Equal("PUT", DcdWebServices.Value(swap, "CallPut"));
+            Assert.Equal("360", DcdWebServices.Value(swap, "DepoYearBasis"));
+            Assert.Equal("0.03", DcdWebServices.Value(swap, "IRAlt_NR"));
+            Assert.Equal("10000", DcdWebServices.Value(swap, "PointShift"));
+            Assert.Equal("12.4", DcdWebServices.Value(Dcd.Sent("ForwardRateCalculations"), "SwapPoints"));
+        }
+
+        /// <summary>The dates of the tenor from the pair's date calculation, never as a rollover.</summary>
+        [Fact]
+        public void GetAllDates_AnswersTheCalculatedDates()
+        {
+            Dcd.Answer("PELRORIO_WEBMTD_GetCalculatedDates_MetaData_Based_Wrapper", "Db_Successful", ("DateLookUpUsedYN", "N"), ("SpotDate", "09-Mar-2026"), ("ValueDate", "09-Mar-2026"),
+                ("FixingDate", "07-Apr-2026"), ("MaturityDate", "09-Apr-2026"), ("ExpiryDays", "29"), ("FwdDays", "31"), ("HardMaturity", "0"), ("DepositDays", "31"), ("ErrorCode", ""), ("ErrorReason", ""));
+
+            JObject r = Call("GetAllDates", Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"TradeDate\":\"05-Mar-2026\",\"DR_Settlement_Days\":\"2\",\"Tenor_Code\":\"1M\",\"Prem_Settlement_Days\":\"2\"}"));
+
+            Assert.Equal("09-Apr-2026", (string)r["Body"]["MaturityDate"]);
+            Assert.Equal("31", (string)r["Body"]["DepositDays"]);
+            XElement sent = Dcd.Sent("PELRORIO_WEBMTD_GetCalculatedDates_MetaData_Based_Wrapper");
+            Assert.Equal("0", DcdWebServices.Value(sent, "IsRollOverMode"));
+            Assert.Equal("2", DcdWebServices.Value(sent, "DR_Settlement_Date"));
+            Assert.Equal("1M", DcdWebServices.Value(sent, "Tenor_Code"));
+        }
+
+        /// <summary>
+        /// A DCI price (the model price adds the vols, premiums and greeks; the DCX price is the barrier yield calculation, also by the external provider) with the
+        /// dates given: the pricing call's out values make the body (its dates as dd-MMM-yyyy); a DCI or model price solves for
+        /// the yield unless told otherwise, a DCX price sends the solve-for as given.
+        /// </summary>
+        [Theory]
+        [InlineData("GetDCIPricing", "DCIPricing", "", "YIELD")]
+        [InlineData("GetModelPricing", "Get_ModelPricing", "oTdCall,oTFdCall,oATM,oTFdPut,oTdPut,oMidVol,oBidVol,oAskVol,oDailyVol,oPeriodVol,oMidPrem,oBidPrem,oAskPrem,oRaw_Delta,oMarket_Delta,oGamma,oVega,", "YIELD")]
+        [InlineData("GetDCXPricing", "BarrierYieldCalculations", "", null)]
+        [InlineData("GetDCXPricing_ExternalProvider", "BarrierYieldCalculations_ExternalProvider", "", null)]
+        public void Pricing_AnswersThePricingCallsValuesWithItsDatesFormatted(string route, string operation, string modelOuts, string solveFor)
+        {
+            var outs = (modelOuts + "oVol,oIR1,oIR2,oIR1_Compunded,oIR2_Compunded,Premium,PremiumAnnualised,TotalYield,CustomerYield,Premium_NonRounded,PremiumAnnualised_NonRounded,TotalYield_NonRounded,oSpot,oStrike,oStrikePoints,oRawDelta,oBoardRate,oMMSpread,opremiumSpread_cal,Alt_Investment_Amount,InterestRateDepo_NonRounded,InterestRateDepo_Rounded,InterestRateAlt_NonRounded,InterestRateAlt_Rounded,PrincipleIntDepo,PrincipleIntDepo_NonRounded,PrincipleIntAlt,OrdInterestAmount_NonRounded,OrdInterestAmount_Rounded,TaxAmount,InterestRateDepo_Rounded_AfterTax,InterestRateDepo_NonRounded_AfterTax,InterestRateAlt_Rounded_AfterTax,PremiumPayable,PremiumReceivable,MarginDepo_NonRounded,MarginDepo_Rounded,MarginBase_Rounded,DeltaAmount_NonRounded,DeltaAmount_Rounded,PremiumSpreadDepo_NonRounded,PremiumSpreadDepo_Rounded,BreakEvenRate,PremStrike,PremStrike_FS,Yield_without_Protection,SwapPoints,SwapPoints_NR,ForwardRate,ForwardRate_NR,oRMMargin,RFQID,PremiumPayable_Rounded,PremiumReceivable_Rounded,oOptionCut,oMarginBaseCcy,QuoteValidityDateTime,RFQSavedAt")
+                .Split(',').Select(name => (name, (object)"1")).ToList();
+            outs.AddRange(new[] { ("CustomerYield", (object)"4.25"), ("ErrorCode", ""), ("ErrorMsg", ""), ("ExceptionType", ""),
+                ("oTradeDate", "2026-03-05"), ("oValueDate", "2026-03-09"), ("oSpotDate", "2026-03-09"), ("oFixingDate", "2026-04-07"), ("oMaturityDate", "2026-04-09") });
+            Dcd.Answer(operation, "true", outs.GroupBy(o => o.Item1).Select(g => g.Last()).ToArray());
+
+            JObject r = Call(route, Request(",\"Body\":{\"DepoCcy\":\"USD\",\"AltCcy\":\"SGD\",\"NotionalDepo\":100000,\"TradeDate\":\"05-Mar-2026\",\"ValueDate\":\"09-Mar-2026\",\"SpotDate\":\"09-Mar-2026\",\"FixingDate\":\"07-Apr-2026\",\"MaturityDate\":\"09-Apr-2026\"}"));
+
+            Assert.Equal("S000", (string)r["Trailer"]["ResponseCode"]);
+            Assert.Equal(4.25, (double)r["Body"]["CustomerYieldPerecent"]);
+            Assert.Equal("09-Apr-2026", (string)r["Body"]["MaturityDate"]);
+            XElement sent = Dcd.Sent(operation);
+            Assert.Equal(solveFor, DcdWebServices.Value(sent, "SolveFor"));
+            Assert.Equal("100000", DcdWebServices.Value(sent, "NotionalDepo"));
+            Assert.Equal("u1", DcdWebServices.Value(sent, "LoginID"));
+        }
     }
 
     /// <summary>
