@@ -177,9 +177,8 @@ namespace PelroRio.Services.PelriVo
             try
             {
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                // This name uses a single dot, whereas the queries use "..". It is the form passed
-                // to ColumnExists.
-                string TableName = PELRORIO_DBN.Instance().CommonDBName + ".Template_Document_Map";
+                // ColumnExists looks the table up by its own name in the accessor's database.
+                string TableName = "Template_Document_Map";
 
                 if(oConn.ColumnExists(TableName, "Verified_YN"))
                 {

@@ -140,5 +140,67 @@ namespace BackEnd.Tests
             Assert.Equal("true", Post("ValidationPendingRO_ID_row", json).Root.Value);
             Assert.Contains("EXEC USPValidationPendingRO_ID @NoteDealID=N5", _b.SqlOutput);
         }
+    
+
+        // The allocation writes that send the deals as a table-valued parameter with their arguments and answer true once
+        // the procedure has run: updatefilled_status, ApproveAllocation, RejectAllocation, ResetAllocation (through the
+        // reject procedure), DB_CustomerDealAndUpdateOrder, SaveSwiftSSITagmapping, HoldingReconInsertUpdate; and
+        // SaveCustProposalDocument (the document's bytes).
+        private const string Deals = "\"objdealdetails\":[{\"Allocated\":\"Y\",\"NotedealID\":\"N1\"}]";
+
+        [Theory]
+        [InlineData("updatefilled_status", "{" + Deals + ",\"LoginID\":\"u1\"}", "EXEC USP_FundsAlloc_FillConfirmation @UDT_FundAllocDeals=[TVP: (Y, N1)] @LoginID=u1")]
+        [InlineData("ApproveAllocation", "{" + Deals + ",\"entityID\":\"3\",\"LoginID\":\"u1\",\"notemasterID\":\"77\",\"counterpartynoteDealID\":\"N2\"}", "EXEC USP_FundsApproveAlloc @UDT_FundAllocDeals=[TVP: (Y, N1)] @LoginID=u1 @EntityID=3 @NoteMasterID=77 @CounterPartynotedeal=N2")]
+        [InlineData("RejectAllocation", "{" + Deals + ",\"entityID\":\"3\",\"LoginID\":\"u1\",\"notemasterID\":\"77\",\"counterpartynoteDealID\":\"N2\"}", "EXEC USP_FundsRejectAlloc @UDT_FundAllocDeals=[TVP: (Y, N1)] @LoginID=u1 @EntityID=3 @NoteMasterID=77 @CounterPartynotedeal=N2")]
+        [InlineData("ResetAllocation", "{" + Deals + ",\"entityID\":\"4\",\"LoginID\":\"u1\",\"notemasterID\":\"77\",\"counterpartynoteDealID\":\"N2\"}", "EXEC USP_FundsRejectAlloc @UDT_FundAllocDeals=[TVP: (Y, N1)] @LoginID=u1 @EntityID=4")]
+        [InlineData("DB_CustomerDealAndUpdateOrder", "{\"objdealdetails\":[{\"RO_ID\":\"R1\",\"Nominal_Amt\":100,\"FX_Rate\":\"1.5\"}],\"LoginID\":\"u1\",\"counterpartynoteDealID\":\"N2\",\"Mode\":\"M\",\"notemasterID\":\"77\"}", "EXEC USP_Funds_CustomerDealAndUpdateOrder @UDT_FundAllocDeals=[TVP: (R1, 100, ")]
+        [InlineData("SaveSwiftSSITagmapping", "{\"SaveSwiftSSITagMapping\":[{\"Tag\":\"57A\",\"tagValue\":\"V\",\"tagName\":\"Acct\",\"ActiveYN\":\"Y\",\"BrokerId\":\"B7\",\"Description\":\"d\"}],\"Mode\":\"I\"}", "EXEC USP_SaveSwiftSSITagmapping @udt_SwiftSSITagmapping=[TVP: (57A, V, Acct, Y, B7, d)] @Mode=I")]
+        [InlineData("HoldingReconInsertUpdate", "{\"LoginID\":\"u1\",\"Custodian\":\"CU\",\"HoldingReconDataArray\":[{\"ISIN\":\"XS1\",\"Available_Qty\":\"10\",\"IUDType\":\"I\"}]}", "EXEC USP_InsertUpdate_HoldingRecon_MT535 @LoginID=u1 @Custodian=CU @UDFT_HoldingRecon_MT535=[TVP: (XS1, 10, I)]")]
+        [InlineData("SaveCustProposalDocument", "{\"byteData\":[65,66,67],\"Doctype\":\"pdf\",\"Login\":\"u1\",\"ProposalID\":\"P1\",\"customerId\":\"C1\"}", "@DOCType=pdf @Login=u1 @ProposalID=P1 @customerID=C1")]
+        public void TableWrites_SendTheRowsAndAnswerTrue(string operation, string json, string exec)
+        {
+            Assert.Equal("true", Post(operation, json).Root.Value);
+            Assert.Contains(exec, _b.SqlOutput);
+        }
+
+        // Allow_ApproveReject_Allocation answers the first row's note_deal_id, empty when the check answers none.
+        [Fact]
+        public void Allow_ApproveReject_Allocation_AnswersTheFirstRowsDeal()
+        {
+            const string json = "{" + Deals + ",\"loginID\":\"u1\",\"counterpartynoteDealID\":\"N2\"}";
+            Assert.Equal("", Post("Allow_ApproveReject_Allocation", json).Root.Value);
+            _b.Rows("USP_FundsAllow_ApproveReject_Alloc", "note_deal_id", "N9", "N8");
+            Assert.Equal("N9", Post("Allow_ApproveReject_Allocation", json).Root.Value);
+            Assert.Contains("EXEC USP_FundsAllow_ApproveReject_Alloc @UDT_FundAllocDeals=[TVP: (Y, N1)] @LoginID=u1 @counterpartynoteDealID=N2", _b.SqlOutput);
+        }
+
+        // The reads that send a table or several values and answer the procedure's rows: ValidationPendingRO_ID,
+        // SaveRMUpload, GetRepoDetails (of the first request only; its one argument posted bare).
+        [Theory]
+        [InlineData("ValidationPendingRO_ID", "{" + Deals + ",\"LoginID\":\"u1\",\"counterpartynoteDealID\":\"N2\"}", "USPValidationPendingRO_ID", "NoteDealID", "@UDT_FundAllocDeals=[TVP: (Y, N1)] @LoginID=u1 @counterpartynoteDealID=N2")]
+        [InlineData("SaveRMUpload", "{\"DC_RMUpload\":[{\"ID\":\"1\",\"Name\":\"Ann\",\"Email\":\"a@x\",\"Contact\":\"9\",\"Segment\":\"S\",\"Type\":\"RM\"}],\"loginID\":\"u1\"}", "USP_SaveRMDetails", "Remark", "@UDT_RMDetails=[TVP: (1, Ann, a@x, 9, S, RM)]")]
+        [InlineData("GetRepoDetails", "[{\"LongName\":\"L\",\"Portfolio\":\"P\",\"CustID\":\"C1\",\"NominalAmt\":\"100\",\"RepoRate\":\"2\",\"Spread\":\"0.1\",\"Haircut\":\"5\",\"Tenor\":\"1M\",\"SettlementType\":\"T\",\"PurchaseDate\":\"2026-01-05\",\"PayDayConvention\":\"F\"},{\"LongName\":\"X\"}]", "RepurchaseAgreement_Calc", "RepoInterest", "@LongName=L @Portfolio=P @CustID=C1 @NominalAmt=100 @RepoRate=2 @Spread=0.1 @Haircut=5 @Tenor=1M @SettlementType=T @PurchaseDate=2026-01-05 @PayDayConvention=F")]
+        public void TableReads_AnswerTheProceduresRows(string operation, string json, string procedure, string member, string sent)
+        {
+            _b.Rows(procedure, member, "v1", "v2");
+
+            XDocument doc = Post(operation, json);
+
+            Assert.Equal(new[] { "v1", "v2" }, doc.Descendants().Where(e => e.Name.LocalName == member).Select(e => e.Value));
+            Assert.Contains(sent, _b.SqlOutput.Replace("\r", "").Split('\n').Single(l => l.Contains(procedure)));
+        }
+
+        // GetCashReconDetails answers the procedure's table as XML with its schema.
+        [Fact]
+        public void GetCashReconDetails_AnswersTheTableAsXml()
+        {
+            _b.Rows("GET_DetailsForCashRecon", "Ccy,Amount:decimal", "USD,12.5");
+
+            string xml = Post("GetCashReconDetails", "{\"ReconDate\":\"2026-01-05\",\"ReconBatch\":\"B2\"}").Root.Value;
+
+            XDocument table = XDocument.Parse(xml);
+            Assert.Equal("12.5", table.Descendants().First(e => e.Name.LocalName == "Amount").Value);
+            Assert.Contains("GET_DetailsForCashRecon @ReconDate=2026-01-05 @ReconBatch=B2", _b.SqlOutput);
+        }
     }
 }

@@ -669,5 +669,60 @@ namespace BackEnd.Tests
             Assert.Contains("<ExecutePelriVoResult/>", Call("ScriptExecutor", "ExecutePelriVo", "<InitialExpression></InitialExpression><PathExpression></PathExpression><OutputExpression></OutputExpression>").Replace("<ExecutePelriVoResult></ExecutePelriVoResult>", "<ExecutePelriVoResult/>"));
             Assert.DoesNotContain("ExecutePelriVoResult", Fault("ScriptExecutor", "ExecutePelriVo", "<InitialExpression>int a = ;</InitialExpression><PathExpression></PathExpression><OutputExpression>return a;</OutputExpression>"));
         }
+
+        // GetEventIdFromCode answers the event's id; CheckIfColumnsExists sets a flag for each verification column that the
+        // map's table has.
+        [Fact]
+        public void Docgen_DocMap_EventIdAndColumnChecks()
+        {
+            _b.Rows("Event_Master", "Event_Id,Event_Code", "3,MAT", "4,FIX");
+            Assert.Contains(">4<", Call("Docgen_DocMap", "GetEventIdFromCode", "<EventCode>FIX</EventCode>"));
+
+            string none = Call("Docgen_DocMap", "CheckIfColumnsExists", "<CheckColumnContract " + A + "><a:Verified_YNCol>true</a:Verified_YNCol></CheckColumnContract>");
+            Assert.Contains("Verified_YNCol>false<", none);
+            _b.Rows("SysColumns", "COLUMN_NAME", "Verified_YN");
+            string all = Call("Docgen_DocMap", "CheckIfColumnsExists", "<CheckColumnContract " + A + "/>");
+            Assert.Contains("Verified_YNCol>true<", all);
+            Assert.Contains("UnVerifiedCommentCol>true<", all);
+            Assert.Contains("@TableName=Template_Document_Map @ColumnName=UnVerifiedBy", _b.SqlOutput);
+        }
+
+        // delete_Rule deletes the rules of the ids given with their details and attributes, deactivates each detail row that
+        // stands, and deletes the index attributes of the names given, in one batch.
+        [Fact]
+        public void Rules_delete_Rule_DeletesTheRulesInOneBatch()
+        {
+            _b.Rows("Rule_Details_Source", "RD_RM_ID,RD_ID", "12,30");
+            const string arr = "xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\" xmlns:x=\"http://www.w3.org/2001/XMLSchema\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"";
+
+            string answer = Call("Rules", "delete_Rule", "<templateId>7</templateId><rm_idArray " + arr + "><b:anyType i:type=\"x:string\">12</b:anyType></rm_idArray>"
+                + "<rd_idArray " + arr + "><b:anyType i:type=\"x:string\">30</b:anyType></rd_idArray><indexNameArray " + arr + "><b:anyType i:type=\"x:string\">SX5E</b:anyType></indexNameArray>", "IRules");
+
+            Assert.Contains("Result>true<", answer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where RM_ID='12';", sql);
+            Assert.Contains("where UA_Link_Id='12' and UA_Template_ID = '7';", sql);
+            Assert.Contains("SET RD_Active_YN='N'WHERE RD_RM_ID='12' AND RD_ID='30';", sql);
+            Assert.Contains("where UA_Field_Name='SX5E' and UA_Template_ID = '7';", sql);
+        }
+
+        // Update_Insert_RuleData of index actions: each "field~place holder" of the expression is inserted as an INDEX
+        // attribute of the template's scheme, linked to the place holder's id, and leaves the names still to delete.
+        [Fact]
+        public void Rules_Update_Insert_RuleData_InsertsTheIndexAttributes()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Alias", "EQ_NOTES");
+            _b.Rows("UDF_Attributes_Source_Map", "UASM_PlaceHolder_Name,UASM_PlaceHolder_ID", "INDEX1,3");
+            const string arr = "xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\" xmlns:x=\"http://www.w3.org/2001/XMLSchema\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"";
+
+            string answer = Call("Rules", "Update_Insert_RuleData", "<obj " + A + "><a:Rules_EachRuleData><a:RM_Id>12</a:RM_Id><a:RuleExpression>SX5E~INDEX1</a:RuleExpression></a:Rules_EachRuleData></obj>"
+                + "<templateId>7</templateId><freqName>IndexActions</freqName><loginID>ann</loginID><rd_idList " + arr + "/><indexNameList " + arr + ">"
+                + "<b:anyType i:type=\"x:string\">SX5E</b:anyType><b:anyType i:type=\"x:string\">SPX</b:anyType></indexNameList><mode>UPDATE</mode>", "IRules");
+
+            Assert.Contains("returnflag>true<", answer);
+            Assert.Contains(">SPX<", answer);
+            Assert.DoesNotContain(">SX5E<", answer);
+            Assert.Contains("VALUES('3','SX5E','7','ann','EQ_NOTES','INDEX',GETDATE());", _b.SqlOutput);
+        }
     }
 }

@@ -692,5 +692,105 @@ namespace BackEnd.Tests
             Assert.Contains("PartnerMPG>EQ Blotter<", body);
             Assert.Contains("@Blotter_code_id=11", _b.SqlOutput);
         }
+
+        // A blotter's grid: its level's procedure (the Excel catalogue's when asked) with the where clause and the blotter's
+        // sort keys appended as ORDER BY unless the clause has one; fillGrid_AllTemplate_UsingSP_Gen answers the table's XML
+        // and the row count after "~", FillGridAllTemplateUsingSPGen (v2) the same as JSON.
+        [Fact]
+        public void FillGrid_RunsTheLevelsProcedureWithTheSortKeys()
+        {
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Primary_Exec_Code,Natural_Sort_Key1,Sort_Key_AscDsc1,Natural_Sort_Key2,Sort_Key_AscDsc2,Natural_Sort_Key3,Sort_Key_AscDsc3", "usp_FXDeals,Trade_Date,DESC,,,Deal_Ref,ASC");
+            _b.Rows("usp_FXDeals", "Deal_Ref", "D1", "D2");
+            _b.Rows("usp_FXDeals.2", "Record_Count:int", "2");
+            _b.Rows("MPG_Product_Catalogue_Excel", "Deal_Ref", "X1");
+            _b.Rows("MPG_Product_Catalogue_Excel.2", "Record_Count:int", "1");
+            _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,DataType,Sequence,Justification,Width,Colour,FontWeight,Header,Filter_YN,Active_YN,Repeatable_YN,IS_LINK_YN,LINK_ACTION,BlotterCode", "1,Deal_Ref,VARCHAR,1,L,10,,,Deal,N,Y,N,N,,11");
+            const string args = "\"entityId\":\"4\",\"UserId\":\"trader1\",\"BlotterCode\":\"11\",\"from\":\"\",\"to\":\"\",\"DealFacing\":\"ALL\",\"RowsPerPage\":\"50\",\"PageNo\":\"1\",";
+
+            var (status, json) = Master("FillGridAllTemplateUsingSPGen", "{" + args + "\"WhereClause\":\"\",\"ExcelFlag\":\"0\"}");
+            var (_, xml) = Master("fillGrid_AllTemplate_UsingSP_Gen", "{" + args + "\"WhereClause\":\"WHERE Ccy='USD' ORDER BY Deal_Ref\",\"ExcelFlag\":\"1\"}");
+
+            Assert.True(200 == (int)status, json);
+            Assert.Contains("\\\"Deal_Ref\\\":\\\"D2\\\"", json);
+            Assert.Contains("TotalRowCnt\\\": \\\" 2", json);
+            Assert.Contains("&lt;Deal_Ref&gt;X1&lt;/Deal_Ref&gt;", xml);
+            Assert.Contains("~1<", xml);
+            string sql = _b.SqlOutput;
+            Assert.Contains("usp_FXDeals @I_Entity_ID=4 @I_User_Id=trader1 @I_BlotterCode=11 @I_FromDate= @I_ToDate= @I_DealFacing=ALL @I_WhereClause=ORDER BY [Trade_Date] DESC, [Deal_Ref] ASC @RowsPerPage=50 @PageNo=1", sql);
+            Assert.Contains("MPG_Product_Catalogue_Excel @I_Entity_ID=4 @I_User_Id=trader1 @I_BlotterCode=11 @I_FromDate= @I_ToDate= @I_DealFacing=ALL @I_WhereClause=WHERE Ccy='USD' ORDER BY Deal_Ref @RowsPerPage", sql);
+        }
+
+        // MPG metadata saves: Update_ProductSearchEngine_Meta_Data (a column's settings by its blotter and column),
+        // Update_FilterMetadata (the first filter's source and comparator by its id and blotter), and
+        // DB_Insert_Update_MPG_Combine_ColumnDetails (a column's combined columns deleted where they stand, each inserted).
+        [Fact]
+        public void Metadata_Saves()
+        {
+            _b.Rows("MPG_Combine_Column_Search_Mapping", "CC_ID:bigint,ColumnId:bigint,Column_Name", "1,1,Trade_Date");
+
+            var (status, meta) = Master("Update_ProductSearchEngine_Meta_Data", "[{\"Column_id\":1,\"Blotter_Column\":\"Trade_Date\",\"DataType\":\"date\",\"Sequence\":\"2\",\"Header\":\"Trade Date\",\"BlotterCode\":\"11\"}]");
+            var (_, filter) = Master("Update_FilterMetadata", "[{\"MFM_Id\":5,\"MFM_DataSource\":\"fn_Ccy\",\"MFM_DefaultComparator\":\"=\",\"MFM_BlotterCode\":\"11\"}]");
+            var (_, combined) = Master("DB_Insert_Update_MPG_Combine_ColumnDetails", "{\"ColumnID\":\"1\",\"CombineColumn\":[{\"ColumnId\":1,\"Column_Name\":\"Trade_Date\",\"Combine_Col_ID\":2,\"Combine_Column_Name\":\"Deal_No\",\"Created_by\":\"ann\"}]}");
+
+            Assert.True(200 == (int)status, meta);
+            Assert.Contains(">true<", meta);
+            Assert.Contains(">true<", filter);
+            Assert.Contains(">true<", combined);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@DataType0=date @Sequence0=2", sql);
+            Assert.Contains("@Header0=Trade Date", sql);
+            Assert.Contains("@Blotter_Column0=Trade_Date @BlotterCode0=11", sql);
+            Assert.Contains("@MFM_DataSource=fn_Ccy @MFM_DefaultComparator== @BlotterCode=11 @MFM_Id=5", sql);
+            Assert.Contains("DELETE FROM", sql);
+            Assert.Contains("@ColumnId=1 @Column_Name=Trade_Date @Combine_Col_ID=2 @Combine_Column_Name=Deal_No @Created_by=ann", sql);
+        }
+
+        // LinkClickAction: with no function or link, the blotter's view function, called where it exists with the link's
+        // arguments; ExecuteFunction_Get_DropDownData: the function's single column, each value followed by "|".
+        [Fact]
+        public void FunctionReads()
+        {
+            _b.Rows("Blotter_Workflow_Code_Master", "BPLM_primary_exec_code,BPLM_ViewName", "DealView.aspx,fn_Link");
+            _b.Rows("USP_Is_Function_Exists", "Result", "y");
+            _b.Rows("fn_Link", "EXE_Name,first", "Deal.exe,D7");
+            _b.Rows("fn_Drop", "Ccy", "USD", "EUR");
+
+            var (status, link) = Master("LinkClickAction", "{\"functionName\":\"\",\"linkText\":\"\",\"blotterCode\":\"11\",\"entityid\":\"4\",\"UserID\":\"ann\"}");
+            var (_, drop) = Master("ExecuteFunction_Get_DropDownData", "\"fn_Drop\"");
+
+            Assert.True(200 == (int)status, link);
+            Assert.Contains("EXE_Name>Deal.exe<", link);
+            Assert.Contains(">USD|EUR|<", drop);
+            Assert.Contains("@FunctionName=fn_Link", _b.SqlOutput);
+            Assert.Contains("@LinkText= @BlotterCode=11 @UserID=ann @EntityId=4", _b.SqlOutput);
+        }
+
+        // The MPG API: the blotter of the code, the user mapped to it and the grid of the dates given, answered as JSON; a
+        // caller other than MPGAPI is refused.
+        [Fact]
+        public void getReportsData_AnswersTheGridOfTheMappedUsersBlotter()
+        {
+            _b.Settings("SOLAR_MPGAPI_ThrottlingTimeInMinutes,5,0,", "SOLAR_MPGAPI_ThrottlingCounter,100,0,");
+            _b.Rows("Blotter_Workflow_Code_Master", "Id,BCM_Code", "11,FXB");
+            _b.Rows("MPG_Code_User_Group_Mapping", "L_Id", "ann");
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Primary_Exec_Code,Natural_Sort_Key1,Sort_Key_AscDsc1,Natural_Sort_Key2,Sort_Key_AscDsc2,Natural_Sort_Key3,Sort_Key_AscDsc3", "usp_FXDeals,,,,,,");
+            _b.Rows("usp_FXDeals", "Deal_Ref", "D1");
+            _b.Rows("usp_FXDeals.2", "Record_Count:int", "1");
+            _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,DataType,Sequence,Justification,Width,Colour,FontWeight,Header,Filter_YN,Active_YN,Repeatable_YN,IS_LINK_YN,LINK_ACTION,BlotterCode", "1,Deal_Ref,VARCHAR,1,L,10,,,Deal,N,Y,N,N,,11");
+            string request = "{\\\"entityId\\\":\\\"4\\\",\\\"blotterCode\\\":\\\"FXB\\\",\\\"from\\\":\\\"01-Jan-2026\\\",\\\"to\\\":\\\"31-Jan-2026\\\",\\\"userId\\\":\\\"ext1\\\"}";
+            string Args(string app) => "{\"responseJSON\":\"" + request + "\",\"DealRef\":\"\",\"Product_Code\":\"\",\"Template_Code\":\"\",\"Event_Code\":\"\",\"UCP_Template_Id\":\"\",\"App_UID\":\"" + app
+                + "\",\"Entity_Id\":\"4\",\"UCPTokenId\":\"\",\"UCPButtonId\":\"\",\"responseTemplateContent\":\"\"}";
+
+            var (status, body) = Master("getReportsData", Args("MPGAPI"));
+            var (refused, _) = Master("getReportsData", Args("OTHER"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"MPGData\":[{\"Deal_Ref\":\"D1\"}]", body);
+            Assert.Contains("\"TotalRowCnt\":\"1\"", body);
+            Assert.Equal(500, (int)refused);
+            Assert.Contains("@uniqueCode=FXB", _b.SqlOutput);
+            Assert.Contains("@userId=ext1 @blotterCode=11", _b.SqlOutput);
+            Assert.Contains("usp_FXDeals @I_Entity_ID=4 @I_User_Id=ext1 @I_BlotterCode=11 @I_FromDate=01-Jan-2026 @I_ToDate=31-Jan-2026", _b.SqlOutput);
+        }
     }
 }
