@@ -745,7 +745,7 @@ namespace PelroRio.Services.RMWMService
                 for (int i = 0; i < columnMetadata.Count(); i++) returnColMetaData.Rows.Add(columnMetadata[i]);
                 // Sort the Datatable
                 returnColMetaData.DefaultView.Sort = "ColumnMetadata ASC";
-                returnColMetaData.AcceptChanges();
+                returnColMetaData = returnColMetaData.DefaultView.ToTable();
                 // Return the Column Metadata.
                 return returnColMetaData;
             }

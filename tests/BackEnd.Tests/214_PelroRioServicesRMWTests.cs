@@ -38,6 +38,8 @@ namespace BackEnd.Tests
         [InlineData("GetRMWSortingMetadataFields", "<TemplateId> 7 </TemplateId>", "USP_GetRMWSortingMetadataFields @TemplateId=7", "RSM_Target_Field")]
         [InlineData("GetRMWAdditionalDataTypeInfo", "<TemplateId> 7 </TemplateId>", "USP_GetRMWAdditionalDataTypeInfo @TemplateId=7", "RADT_DataType")]
         [InlineData("GetDocumentDetails", "<NoteMasterID>N1</NoteMasterID><DocType>TS</DocType>", "USP_GetWorkbenchDocuments @NoteMasterID=N1 @DocType=TS", "DGT_ID")]
+        [InlineData("GetPRRAllocationData", "<custId>7</custId><BankBaseCcy>USD</BankBaseCcy>", "WB_Get_AUM_PRR @CustomerID=7 @BankBaseCurrency=USD", "XAxisMember")]
+        [InlineData("GetRMWActionLinksMetadataFields", "<TemplateId> 7 </TemplateId>", "USP_GetRMWActionLinksMetadataFields @TemplateId=7 @ExcludeLikeButtonAndInfoFields=N", "RAM_FieldName")]
         public void ProcedureReads_HandTheRowsOn(string operation, string args, string sql, string member)
         {
             _b.Rows(sql.Split(' ')[0], member, "42");
@@ -151,6 +153,7 @@ namespace BackEnd.Tests
         [InlineData("GetRatingCodes", "<I_strRatingCombination>ALL</I_strRatingCombination><I_strAgencyCode>SP</I_strAgencyCode>", "Bond_Rating_Master", "Agency_Code,Rating_Code,Rating_Rank", "SP,AAA,1", "MD,Aaa,1", "Rating_Code>AAA<", "Aaa")]
         [InlineData("Check_Notes_Present_For_Customer", "<CustID>7</CustID><strNoteMasterID>N1</strNoteMasterID>", "Call_History", "CH_Misc1,CH_Misc2", "7,N1", "7,N2", "CH_Misc2>N1<", "N2")]
         [InlineData("GetPublicList", "<I_strListName>L1</I_strListName><I_strLoginId></I_strLoginId>", "Note_Master", "PF_Folder_Name,Product_Name,Note_Master_Id", "L1,ELN,N1", "L2,FCN,N2", "Product_Name>ELN<", "FCN")]
+        [InlineData("FillBranch", "<strLoginID>U1</strLoginID><check>N</check>", "User_Group_Booking_Center_Mapping", "User_group,BookingBranch,CentreCode,Entity_id:int", "U1,Hong Kong,HK,3", "U2,Singapore,SG,4", "BookingBranch>Hong Kong<", "Singapore")]
         [InlineData("GetChartFields", "<TemplateId> 7 </TemplateId><ChartType>PIE</ChartType>", "RMW_Fields_Metadata", "RFMD_TemplateId,RFMD_Field_DataType,ChartType,TargetFunction", "7,PIE,PIE,fnA", "7,BAR,BAR,fnB", "TargetFunction>fnA<", "fnB")]
         public void ArgumentReads_KeepTheRowsOfTheArguments(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
         {
@@ -178,6 +181,13 @@ namespace BackEnd.Tests
         [InlineData("DB_GetCellNoFromCallHistoy", "<CustID>7</CustID>", "Call_History", "CH_Phone_Number,CH_Misc1", "555,8", "999,7", ">999<")]
         [InlineData("GetSchemeName", "<TemplateCode> T2 </TemplateCode>", "Template_Master", "Template_Code,Scheme_Name,Template_Name", "T1,ELN,Std", "T2,FCN,Alt", ">FCN:Alt<")]
         [InlineData("GetCutOffTimeFromCommonData", "", "Common_Data", "Data_Value,Data_Type", "1,other", "17:00,timeout", ">17:00<")]
+        [InlineData("GetPath", "<strentity>3</strentity><currency>USD</currency><type>PDF</type><code>TS</code>", "Template_Document_Map", "Template_Document_Path,TDP_Entity_Id,TDP_Misc2", "/t/b.docx,4,PDF", "/t/a.docx,3,PDF", ">/t/a.docx<")]
+        [InlineData("Get_ActionLink_MappedUserGroups", "<LinkId>9</LinkId>", "RMW_Actions_Metadata", "RAM_Id,UserGroup", "8,G8", "9,G1;G2", ">G1;G2<")]
+        [InlineData("Get_ActionLink_MappedQueueStatus", "<LinkId>9</LinkId>", "RMW_Actions_Metadata", "RAM_Id,QueueStatus", "8,Done", "9,Pending", ">Pending<")]
+        [InlineData("GenericSQLToFillDropdown", "<FunctionName>Fn_Tiers</FunctionName>", "Fn_Tiers", "ValueField,DisplayField", "1,Silver", "2,Gold", "DisplayField>Gold<")]
+        [InlineData("GetFundsDetails", "<inputFundName>Gro</inputFundName>", "Fund_Setup", "fundName,fundCode,fundCcy", "Income,I1,HKD", "Growth,G1,USD", "fundName>Growth<")]
+        [InlineData("GetFundsDetailsGeneric", "<inputFundName>Gro</inputFundName><templatecode>Bond_Setup</templatecode>", "Bond_Setup", "fundName,fundCode,fundCcy", "Income,I1,HKD", "Growth,G1,USD", "fundName>Growth<")]
+        [InlineData("Get_DocGen_PDFFiles", "<I_strNoteMasterID>N1</I_strNoteMasterID>", "DocGen_Tracking", "DOC_TYPE,Document_Output_Path", "DOCX,a.docx", "PDF,b.pdf", "b.pdf")]
         public void ValueReads_AnswerTheValueOfTheArguments(string operation, string args, string table, string header, string other, string row, string expected)
         {
             _b.Rows(table, new[] { header }.Concat(other.Split('\n')).Concat(new[] { row }).ToArray());
@@ -278,6 +288,196 @@ namespace BackEnd.Tests
             Assert.Contains(">true<", Call("Insert_update_FilterTemplateMap", "<template_name>Std</template_name><template_code>ELN</template_code><template_keywords>eln~note</template_keywords><insert_update> u </insert_update><WTM_ID>3</WTM_ID>").Body);
 
             Assert.Contains("where WTM_ID = @WTM_ID @template_name=Std @template_code=ELN @template_keywords=eln~note @WTM_ID=3", _b.SqlOutput);
+        }
+
+        private (System.Net.HttpStatusCode Status, string Body) Json(string operation, string json)
+        {
+            return _b.PostJson(_b.Address("214_PelroRioServicesRMW", "RMW_JSON") + "/" + operation, json);
+        }
+
+        /// <summary>The server's date (FORMAT of GETDATE), and a fund's cash balance and holding from their two functions (the holding
+        /// stored under Current_Holdings).</summary>
+        [Fact]
+        public void GetCurrentServerDate_AndGetFundBalanceAndHolding_ReadTheirFunctions()
+        {
+            _b.Rows("FORMAT", "D", "12/15/2026 06:30:00");
+            _b.Rows("get_cash_balance", "Cash_Bal", "1500");
+            _b.Rows("Get_Cash_Balance_Qty", "Cash_Bal", "20");
+
+            var (status, date) = Call("GetCurrentServerDate", "");
+            var (_, fund) = Call("GetFundBalanceAndHolding", "<strCurrency> USD </strCurrency><I_strAccountNo>A1</I_strAccountNo><I_strFacilityCode>FC</I_strFacilityCode><strFundCode>F1</strFundCode>");
+
+            Assert.True(status == 200, date);
+            Assert.Contains(">12/15/2026 06:30:00<", date);
+            Assert.Matches("Cash_Bal>1500<.*Current_Holdings>20<", fund);
+            Assert.Contains("@AccountNumber=A1 @currency=USD", _b.SqlOutput);
+            Assert.Contains("@FacilityCode=FC @FundCode=F1", _b.SqlOutput);
+        }
+
+        // A filter text naming a template's keyword narrows the workbench to that template.
+        [Fact]
+        public void GetWorkbenchfilter_details_NarrowsToTheTemplateOfTheKeyword()
+        {
+            _b.Rows("Workbench_Template_Map_for_filter", "WTM_Template_Code,WTM_Template_Keywords", "ELN,eln~note", "FCN,fcn");
+
+            var (status, body) = Call("GetWorkbenchfilter_details", "<filter_text>ELN</filter_text>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("where_condition> where Template_Code in ( 'ELN' )<", body);
+            Assert.Contains("RFM.RFMD_Layout_Code = 'Default'", body);
+        }
+
+        /// <summary>A fund's name from the table that the template of its note names.</summary>
+        [Fact]
+        public void GetFundName_ReadsTheTableOfTheNotesTemplate()
+        {
+            _b.Rows("note_master", "template_code,asset,strategy_code", "Fund_Setup,F1,F1");
+            _b.Rows("Fund_Setup", "FundCode,FundName,ISIN", "F1,Growth,XS1", "F2,Income,XS2");
+
+            var (status, body) = Call("GetFundName", "<sFundCode>F1</sFundCode>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("FundName>Growth<", body);
+            Assert.DoesNotContain("Income", body);
+        }
+
+        /// <summary>The product lists of their procedures: ELN/RELN best prices (template "0" and tier "all" sent as ALL) and CALDANO's (likes "Y").</summary>
+        [Fact]
+        public void ProductLists_ReadTheirProcedures()
+        {
+            _b.Rows("usp_Get_ELN_RELN_Best_Prices_For_RM_Version", "ISIN,Product_Name", "XS1,ELN 1");
+            _b.Rows("usp_Get_Product_Details_MultiOrderEntry_NEW_V45_Tranche_CALDANO", "ISIN,Product_Name", "XS2,FCN 2");
+
+            var (status, eln) = Call("Get_New_Product_Details_ELNRELN", "<strDate>15-Dec-2026</strDate><strSchemeName>ELN</strSchemeName><strEntityId>3</strEntityId><I_strYieldfrom>1</I_strYieldfrom><I_strYieldTo>9</I_strYieldTo><I_strPriceFrom>90</I_strPriceFrom><I_strPriceTo>100</I_strPriceTo><I_strTenorDays>30</I_strTenorDays><strIncludeUpsizedProducts_YN>N</strIncludeUpsizedProducts_YN><I_strTemplateID>0</I_strTemplateID><I_str_Customer_Tier>all</I_str_Customer_Tier><strPagingValue>10</strPagingValue><strCurrentPage>1</strCurrentPage><strFilterCriteria>X</strFilterCriteria>");
+            var (_, caldano) = Call("Get_Product_Details_CALDANO", "<strEntityID>3</strEntityID><strLogin>U1</strLogin><strShowMyLikes>Y</strShowMyLikes><strCustomerID>7</strCustomerID><strProductFolder>F</strProductFolder><strFilterCriteria>X</strFilterCriteria><strPagingValue>10</strPagingValue><strCurrentPage>1</strCurrentPage><str_ShowMaturedProducts_YN>N</str_ShowMaturedProducts_YN>");
+
+            Assert.True(status == 200, eln);
+            Assert.Contains("Product_Name>ELN 1<", eln);
+            Assert.Contains("Product_Name>FCN 2<", caldano);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@TemplateID=ALL @Tenor=30 @PagingValue=10 @CurrentPage=1 @FilterCriteria=X @CustomerTier=ALL", sql);
+            Assert.Contains("@Misc4=U1 @Misc5=Y", sql);
+        }
+
+        /// <summary>A call's notes are inserted with the note in CH_Misc2's parameter and the customer in CH_Misc1's, trimmed.</summary>
+        [Fact]
+        public void DB_Update_Notes_Remarks_InsertsTheCall()
+        {
+            Assert.Contains(">true<", Call("DB_Update_Notes_Remarks", "<I_strNoteMasterID> N1 </I_strNoteMasterID><I_Notes_Remarks>Hi</I_Notes_Remarks><I_Customer_Name>Ann</I_Customer_Name><I_LoginID>U1</I_LoginID><I_strCallDuration>5</I_strCallDuration><FollowUp>F</FollowUp><CallPriority>H</CallPriority><CallDirection>In</CallDirection><I_strPhoneNumber>555</I_strPhoneNumber><I_CustID>7</I_CustID><I_CallDirection>Out</I_CallDirection>").Body);
+
+            Assert.Contains("@NOTE_MASTER_ID_FOR_Update_Remarks=N1 @Notes_Remarks=Hi @Customer_Name=Ann @strLoginID=U1 @FollowUp=F @CallPriority=H @CallDirection=In", _b.SqlOutput);
+        }
+
+        /// <summary>The filter maps: a new filter field is inserted (with a valid table hint), a template's fields map updated by its id.</summary>
+        [Fact]
+        public void FilterMaps_InsertTheFieldAndUpdateTheTemplatesFields()
+        {
+            Assert.Contains(">true<", Call("Insert_update_FilterFieldsMap", "<filter_name>Coupon</filter_name><filter_keywords>cpn~coupon</filter_keywords><filter_type>N</filter_type><insert_update>I</insert_update><ID></ID>").Body);
+            Assert.Contains(">true<", Call("Insert_update_FilterTemplateFieldsMap", "<input xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.RMW.DataContract\"><a:ID>3</a:ID><a:Template_code>ELN</a:Template_code><a:Template_name>Std</a:Template_name></input><insert_update> u </insert_update>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Workbench_Filter_Fields_Map_for_filter with(rowlock)", sql);
+            Assert.Contains("@filter_name=Coupon @filter_keywords=cpn~coupon @filter_type=N", sql);
+            Assert.Matches("update .*Workbench_Template_And_Filter_Fields_Map_for_filter.*@Template_name=Std @Template_code=ELN", sql);
+            Assert.Contains("@ID=3", sql);
+        }
+
+        /// <summary>A new watch of a note for a customer is inserted; a LOSS alert's percentage is sent negative.</summary>
+        [Fact]
+        public void Insert_Update_Product_Watch_Record_InsertsANewWatch()
+        {
+            Assert.Contains(">true<", Call("Insert_Update_Product_Watch_Record", "<I_strNoteMasterID>N1</I_strNoteMasterID><I_strCustomerID>7</I_strCustomerID><I_AlertDirection>Loss</I_AlertDirection><I_AlertPC>5</I_AlertPC><I_strPNL_Current_PC>1,000</I_strPNL_Current_PC><I_strUser>U1</I_strUser><I_strMktPrice>101</I_strMktPrice><I_strAvgPrice>100</I_strAvgPrice><I_strRemark>R</I_strRemark><I_strAlertMessage>M</I_strAlertMessage><I_strActiveYN>Y</I_strActiveYN><I_strProduct>ELN</I_strProduct><I_strCustomer>Ann</I_strCustomer>").Body);
+
+            Assert.Matches("Insert into .*Alert_PnL.*@I_strAlertDirection=Loss @I_strAlertPC=-5 @I_strPNL_Current_PC=1000", _b.SqlOutput);
+        }
+
+        /// <summary>A link's groups are unmapped and, with the flag, mapped again by the creator.</summary>
+        [Fact]
+        public void Insert_ActionLink_UsersMap_RemapsTheGroups()
+        {
+            Assert.Contains(">true<", Call("Insert_ActionLink_UsersMap", "<CreatedBy>U1</CreatedBy><UserGrpId xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.RMW.DataContract\"><a:UserGrpID><a:Group_ID>G1</a:Group_ID></a:UserGrpID></UserGrpId><LinkId>4</LinkId><MappingFlag>true</MappingFlag>").Body);
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("@LinkID=4 @GroupID=G1", sql);
+            Assert.Contains("@LinkId=4 @GroupId=G1 @CreatedBy=U1", sql);
+        }
+
+        // RMW_JSON: the reads of a procedure or a function: GetRMWActionsData (the request's function), GetRMWActionLinksMetadataFields,
+        // GetDates (the rows as XML), GenericSQLToFillDropdown, FetchFolderList and Get_FoldersAPI (the login's folders of the entity).
+        [Theory]
+        [InlineData("GetRMWActionsData", "{\"functionName\":\"Fn_Actions\",\"noteMasterId\":\" N1 \",\"entityID\":\"3\",\"userID\":\"U1\",\"customerId\":\"7\"}", "Fn_Actions", "ExeName", "[Fn_Actions](@NoteMasterId,@UserID,@EntityID,@CustomerId) @NoteMasterId=N1 @UserID=U1 @EntityID=3 @CustomerId=7")]
+        [InlineData("GetRMWActionLinksMetadataFields", "{\"TemplateId\":\"7\",\"ExcludeLikeButtonAndInfoFields\":\"Y\",\"LayoutCode\":\"GRID\",\"QueueAccess\":\"Q\",\"UserAccess\":\"U\"}", "USP_GetRMWActionLinksMetadataFields", "RAM_FieldName", "@TemplateId=7 @ExcludeLikeButtonAndInfoFields=Y @LayoutCode=GRID @UserAccess=U @QueueAccess=Q")]
+        [InlineData("GetDates", "{\"TemplateId\":\" 7 \",\"NoteMasterId\":\"N1\"}", "USP_RMW_GetDates", "Trade_Date", "USP_RMW_GetDates @TemplateId=7 @NoteMasterId=N1")]
+        [InlineData("GenericSQLToFillDropdown", "{\"FunctionName\":\"Fn_Tiers\"}", "Fn_Tiers", "DisplayField", "[Fn_Tiers]()")]
+        [InlineData("FetchFolderList", "{\"user_id\":\"U1\"}", "usp_fetch_folder_data", "PF_Folder_Name", "usp_fetch_folder_data @User_Id=U1")]
+        [InlineData("Get_FoldersAPI", "{\"EntityID\":\"3\",\"LoginID\":\"U1\"}", "Product_Folders", "PF_Folder_Name", "@LoginId=U1")]
+        public void Json_Reads_HandTheRowsOn(string operation, string json, string source, string member, string sql)
+        {
+            _b.Rows(source, member, "Mine42");
+
+            var (status, body) = Json(operation, json);
+
+            Assert.True(status == System.Net.HttpStatusCode.OK, body);
+            Assert.Contains("Mine42", body);
+            Assert.Contains(sql, _b.SqlOutput);
+        }
+
+        /// <summary>RMW_JSON's likes: a like or unlike of a note the login has a detail row for marks that row (L, DL).</summary>
+        [Fact]
+        public void Json_LikeAndUnLike_MarkTheLoginsDetailRow()
+        {
+            _b.Rows("Product_Likes", "PL_Id:int,Note_Master_ID,Login_Id", "9,N1,U1");
+            _b.Rows("Product_Like_Details", "PL_Id:int,Login_ID", "9,U1");
+
+            Assert.Equal("true", Json("Like_Product", "{\"NoteMasterId\":\"N1\",\"LoginId\":\"U1\",\"isin\":\"XS1\"}").Body);
+            Assert.Equal("true", Json("UnLike_Product", "{\"NoteMasterId\":\"N1\",\"LoginId\":\"U1\",\"isin\":\"XS1\"}").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("set Type_VL='L'", sql);
+            Assert.Contains("set Type_VL='DL'", sql);
+        }
+
+        /// <summary>RMW_JSON's folders: a product already in the folder is refused, another saved; a folder the login lacks is created by
+        /// its procedure.</summary>
+        [Fact]
+        public void Json_Folders_SaveTheProductAndCreateTheFolder()
+        {
+            _b.Rows("Product_Folders", "PFD_Note_Master_ID,PF_Folder_Name,PFD_Created_By", "N1,Mine,U2");
+
+            var (status, dup) = Json("Save_ProductToFoldersAPI", "{\"FolderName\":\"Mine\",\"NoteMasterID\":\"N1\",\"CustomerID\":\"7\",\"EntityID\":\"3\",\"User\":\"U1\",\"ListType\":\"Private\"}");
+            var (_, saved) = Json("Save_ProductToFoldersAPI", "{\"FolderName\":\"Mine\",\"NoteMasterID\":\"N2\",\"CustomerID\":\"7\",\"EntityID\":\"3\",\"User\":\"U1\",\"ListType\":\"Private\"}");
+            var (_, created) = Json("Create_Folder", "{\"user_id\":\"U1\",\"folder_name\":\"Mine\",\"nm_id\":\"N2\",\"mode\":\"create\"}");
+
+            Assert.True(status == System.Net.HttpStatusCode.OK, dup);
+            Assert.Contains("Product already exists under folder Mine", dup);
+            Assert.Contains("\"Remark\":\"Success\"", saved);
+            Assert.Contains("Folder created successfully", created);
+            Assert.Contains("usp_insert_folder_data @User_Id=U1 @Folder_name=Mine @NM_ID=N2", _b.SqlOutput);
+        }
+
+        /// <summary>RMW_JSON's uploads: a note's uploaded documents (DocGen_Tracking rows of the note).</summary>
+        [Fact]
+        public void Json_Get_Uploaded_Bond_Data_API_ReadsTheNotesDocuments()
+        {
+            _b.Rows("DocGen_Tracking", "DGT_ID:bigint,Note_Ref_ID,Event_Code", "5,N1,UPLOAD", "6,N2,OTHER");
+
+            var (status, body) = Json("Get_Uploaded_Bond_Data_API", "{\"NoteMasterID\":\"N1\",\"isin\":\"\"}");
+
+            Assert.True(status == System.Net.HttpStatusCode.OK, body);
+            Assert.Contains("\"Event_Code\":\"UPLOAD\"", body);
+            Assert.DoesNotContain("OTHER", body);
+        }
+
+        // RMW_JSON's generic product lists answer a request whose header lacks the entity with that failure.
+        [Theory]
+        [InlineData("GetRMWProductDetails_Generic")]
+        [InlineData("GetRMWProductDetails_Generic_v2")]
+        [InlineData("GetRMWProductDetails_Generic_Filter")]
+        [InlineData("GetRMWProductDetails_Generic_Filter_v2")]
+        public void Json_GenericProductLists_RefuseAHeaderWithoutEntity(string operation)
+        {
+            var (status, body) = Json(operation, "{\"PelroRioRequestHeader\":{\"LoginID\":\"U1\"}}");
+
+            Assert.True(status == System.Net.HttpStatusCode.OK, body);
+            Assert.Contains("Failed : INVALID_REQUEST_HEADER, Entity Code is missing", body);
         }
     }
 }

@@ -75,7 +75,8 @@ namespace BackEnd.Tests
 
         // The reads whose WHERE keeps the rows of their arguments: FillCcy (the FX assets), FillCustomerTiers, FillIssuerDetails
         // (the willing issuers), FillSchemes (N: the active tranche schemes), FillTemplates (the
-        // scheme alias's), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products, Get_Saved_Filters, Get_Folders (the entity's), GetProductRemark.
+        // scheme alias's), GetSelfLikes, Get_Visit_Likes_Count, ChkLike_Dislike_Products, Get_Saved_Filters, Get_Folders (the entity's), GetProductRemark,
+        // FillBranch ("N": the login group's booking centres), GetProductsShowInList (the group's queues), GetPath (the entity's template path of the type).
         [Theory]
         [InlineData("FillSchemes", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite>", "Scheme_Codes", "Scheme_Code:bigint,Scheme_Name,Scheme_Alias,Active_YN,Strategy_Prefix", "1,ELN,ELN,Y,Tranche", "2,FCN,FCN,Y,Other", "Scheme_Name>ELN<", "FCN")]
         [InlineData("FillTemplates", "<strLoginID>U1</strLoginID><strLoginFavourite>N</strLoginFavourite><strSchemeID>ELN</strSchemeID><strRMWMode>X</strRMWMode>", "Template_Master", "Scheme_Alias,Template_ID:bigint,Template_Code,Template_Name", "ELN,1,T1,Std", "FCN,2,T2,Alt", "Template_Code>T1<", "T2")]
@@ -88,6 +89,9 @@ namespace BackEnd.Tests
         [InlineData("Get_Saved_Filters", "<I_strLoginID> U1 </I_strLoginID><I_strFileName>F1</I_strFileName>", "Get_Filters", "GF_Login_ID,GF_Filter_Name,GF_Filter_Cotent", "U1,F1,C1", "U1,F2,C2", "GF_Filter_Name>F1<", "F2")]
         [InlineData("Get_Folders", "<I_strEntityID> 3 </I_strEntityID>", "Product_Folders", "PF_Entity_ID,PF_Folder_Name", "3,Mine", "4,Theirs", "PF_Folder_Name>Mine<", "Theirs")]
         [InlineData("GetProductRemark", "<strNoteMasterId>N1</strNoteMasterId>", "Note_Master", "Note_Master_Id,Remarks", "N1,Good", "N2,Bad", "Remarks>Good<", "Bad")]
+        [InlineData("FillBranch", "<strLoginID> U1 </strLoginID><check>N</check>", "User_Group_Booking_Center_Mapping", "User_group,BookingBranch,CentreCode,Entity_id:int", "U1,Hong Kong,HK,3", "U2,Singapore,SG,4", "BookingBranch>Hong Kong<", "Singapore")]
+        [InlineData("GetProductsShowInList", "<strGroup> G1 </strGroup><I_strWorkflowType>TRNWFL</I_strWorkflowType>", "QueueMaster", "QUG_Group_ID,QM_Name,QM_Id", "G1,Pending,1", "G2,Done,2", "QM_Name>Pending<", "Done")]
+        [InlineData("GetPath", "<strentity>3</strentity><currency>USD</currency><type>PDF</type><code>TS</code>", "Template_Document_Map", "Template_Document_Path,TDP_Entity_Id,TDP_Misc2", "/t/a.docx,3,PDF", "/t/b.docx,4,PDF", "GetPathResult>/t/a.docx<", "b.docx")]
         public void ArgumentReads_KeepTheRowsOfTheArguments(string operation, string args, string table, string header, string kept, string dropped, string expected, string notExpected)
         {
             _b.Rows(table, header, kept, dropped);
@@ -145,6 +149,63 @@ namespace BackEnd.Tests
             Assert.Contains("set Type_VL='L'", sql);
             Assert.Contains("set Type_VL='DL'", sql);
             Assert.Contains("@LoginId=U1 @XMLFilters=x @FileName=Mine", sql);
+        }
+
+        // The ELN/RELN best prices from their procedure, a template "0" and tier "all" sent as ALL.
+        [Fact]
+        public void Get_New_Product_Details_ELNRELN_ReadsItsProcedure()
+        {
+            _b.Rows("usp_Get_ELN_RELN_Best_Prices_For_RM_Version", "ISIN,Product_Name", "XS1,ELN 1");
+
+            var (status, body) = Call("Get_New_Product_Details_ELNRELN", "<strDate>15-Dec-2026</strDate><strSchemeName>ELN</strSchemeName><strEntityId>3</strEntityId><I_strYieldfrom>1</I_strYieldfrom><I_strYieldTo>9</I_strYieldTo><I_strPriceFrom>90</I_strPriceFrom><I_strPriceTo>100</I_strPriceTo><I_strTenorDays>30</I_strTenorDays><strIncludeUpsizedProducts_YN>N</strIncludeUpsizedProducts_YN><I_strTemplateID>0</I_strTemplateID><I_str_Customer_Tier>all</I_str_Customer_Tier><strPagingValue>10</strPagingValue><strCurrentPage>1</strCurrentPage><strFilterCriteria>X</strFilterCriteria>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Product_Name>ELN 1<", body);
+            Assert.Contains("@TemplateID=ALL @Tenor=30 @PagingValue=10 @CurrentPage=1 @FilterCriteria=X @CustomerTier=ALL", _b.SqlOutput);
+        }
+
+        // A note's documents: a caption other than "View Final" asks for the indicative events of the note.
+        [Fact]
+        public void Get_DocGen_PDFFiles_AsksForTheIndicativeDocumentsOfTheNote()
+        {
+            _b.Rows("Event_Master", "DOC_TYPE,File_Name", "PDF,n1.pdf");
+
+            var (status, body) = Call("Get_DocGen_PDFFiles", "<I_strNoteMasterID> N1 </I_strNoteMasterID><strBtnCaption>View</strBtnCaption>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("n1.pdf", body);
+            Assert.Contains("'CUECARD','APPLICATIONFORM'", _b.SqlOutput);
+            Assert.Contains("@NoteMasterID=N1", _b.SqlOutput);
+        }
+
+        /// <summary>The app tables as XML: a template's own table (GetAppTableRecords) and the ELI tables, the DD one under its name
+        /// (GetELIAppTableRecords).</summary>
+        [Fact]
+        public void AppTableRecords_AnswerTheTablesAsXml()
+        {
+            _b.Rows("ELN", "Sr_No,Strike", "1,95");
+            _b.Rows("ELIDD", "Product,Sr_No", "DD1,2");
+
+            var (status, eln) = Call("GetAppTableRecords", "<strTemplateCode>ELN</strTemplateCode>");
+            var (_, eli) = Call("GetELIAppTableRecords", "");
+
+            Assert.True(status == 200, eln);
+            Assert.Contains("&lt;Strike&gt;95&lt;/Strike&gt;", eln);
+            Assert.Contains("&lt;DD&gt;", eli);
+            Assert.Contains("&lt;Product&gt;DD1&lt;/Product&gt;", eli);
+        }
+
+        // An order's booking branch: mode 'N' joins the note of that id.
+        [Fact]
+        public void GetBranch_NM_JoinsTheNoteOfTheId()
+        {
+            _b.Rows("Common_Data", "BookingBranch,CentreCode,Entity_id:int", "Hong Kong,HK,3");
+
+            var (status, body) = Call("GetBranch_NM", "<Order_Id> N1 </Order_Id><mode>78</mode>");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("BookingBranch>Hong Kong<.*CentreCode>HK<", body);
+            Assert.Contains("NM.Note_Master_Id= @Order_Id @Order_Id=N1", _b.SqlOutput);
         }
     }
 }

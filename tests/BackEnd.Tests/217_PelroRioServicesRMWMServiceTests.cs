@@ -198,5 +198,146 @@ namespace BackEnd.Tests
 
             Assert.Contains("WHERE RADT_Id = @RADT_Id @RADT_Id=5 @RADT_TemplateId=7 @RADT_DataType=Chart @RADT_SubDataType=Pie", _b.SqlOutput);
         }
+
+        private const string Dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.RMWMService\"";
+
+        // The metadata rows of a layout from USP_GetRMWMetaData; an empty filter is sent as myDEFAULT.
+        [Fact]
+        public void getRMWMdata_ReadsItsProcedure()
+        {
+            _b.Rows("USP_GetRMWMetaData", "RFMD_Field_Id,RFMD_Field_Display_Name", "12,Coupon");
+
+            var (status, body) = Call("getRMWMdata", "<Template_Id>7</Template_Id><layoutMode>L</layoutMode><strFilter></strFilter><rowsPerPage>10</rowsPerPage><pageNumber>1</pageNumber><layoutCode>GRID</layoutCode>");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("RFMD_Field_Display_Name>Coupon<.*RFMD_Field_Id>12<", body);
+            Assert.Contains("@filterName=myDEFAULT @layoutCode=GRID", _b.SqlOutput);
+        }
+
+        /// <summary>A new field (mode I) is inserted with the caller as its author, unless the template has its name in that layout.</summary>
+        [Fact]
+        public void DB_Save_RMWMetadata_InsertsANewFieldButNotADuplicate()
+        {
+            _b.Rows("RMW_Fields_MetaData", "RFMD_Field_Id,RFMD_TemplateId,RFMD_Field_Display_Name,Rfmd_layout_code", "1,7,Coupon,GRID");
+            string Row(string name) => "<I_AppMode>I</I_AppMode><I_udt " + Dc + "><a:DC_DB_Save_RMWMetadata><a:RFMD_Field_Display_Name>" + name
+                + "</a:RFMD_Field_Display_Name><a:RFMD_TemplateId>7</a:RFMD_TemplateId><a:RFMD_layout_code>GRID</a:RFMD_layout_code></a:DC_DB_Save_RMWMetadata></I_udt><userID>u1</userID>";
+
+            Assert.Contains(">false<", Call("DB_Save_RMWMetadata", Row("Coupon")).Body);
+            Assert.Contains(">true<", Call("DB_Save_RMWMetadata", Row("Tenor")).Body);
+            Assert.Matches("Insert Into .*@RFMD_Field_Display_Name=Tenor .*@RFMD_UpdatedBy=u1", _b.SqlOutput);
+        }
+
+        // The column names of a procedure, run with the arguments that the common data's Misc1 lists, sorted.
+        [Fact]
+        public void RetrieveStoredProcSchema_ListsTheProceduresColumnsSorted()
+        {
+            _b.Rows("Common_Data", "Misc1,Data_Type", string.Join(";", System.Linq.Enumerable.Range(0, 40)) + ",SCHEMA");
+            _b.Rows("USP_Products", "Zeta,Alpha", "1,2");
+
+            var (status, body) = Call("RetrieveStoredProcSchema", "<storedProcName>USP_Products</storedProcName><CommonDataName>SCHEMA</CommonDataName>");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("ColumnMetadata>Alpha<.*ColumnMetadata>Zeta<", body);
+            Assert.Contains("USP_Products @DefinitionDBName=0 @CommonDBName=1", _b.SqlOutput);
+        }
+
+        // The saves of filters, common filters, actions and layout styles: a new one (-99) is inserted, an id updated.
+        [Theory]
+        [InlineData("SaveRFM", "<templateId>7</templateId><filterName>Coupon</filterName><visibleYN>Y</visibleYN><targetField>F</targetField><Id>-99</Id><displayName>D</displayName><targetFunction>T</targetFunction><searchBy>S</searchBy><searchByValueField>V</searchByValueField><FilterType>Range</FilterType><DefaultMinVal>1</DefaultMinVal><DefaultMaxVal>9</DefaultMaxVal>",
+            "Insert into .*RMW_Filters_Metadata.*@RFM_Template_ID=7 @RFM_Filter_Name=Coupon .*@RFM_Comparator=Range @RFM_Default_Min_Val=1 @RFM_Default_Max_Val=9")]
+        [InlineData("SaveRCFM", "<templateId>7</templateId><filterName>Coupon</filterName><visibleYN>N</visibleYN><targetField>F</targetField><Id>5</Id><displayName>D</displayName><targetFunction>T</targetFunction><searchBy>S</searchBy><searchByValueField>V</searchByValueField>",
+            "UPDATE .*RMW_Common_Filters_Metadata .*WHERE RCFM_ID = @Id .*@RCFM_Visible_YN=N @RCFM_Target_Field=F @Id=5")]
+        [InlineData("SaveRAM", "<Id>-99</Id><templateId>7</templateId><fieldName>Buy</fieldName><displayName>D</displayName><targetField>F</targetField><visibleYN>Y</visibleYN><CSS_Style>c</CSS_Style><applyCSS_StyleTo>a</applyCSS_StyleTo><screenOpenMode>P</screenOpenMode><CssStyleTotargetField>t</CssStyleTotargetField><RAM_Layout_Code>GRID</RAM_Layout_Code><RAM_DataType>N</RAM_DataType><RAM_NumberFormat>0.00</RAM_NumberFormat><UserAccess>U</UserAccess><QueueAccess>Q</QueueAccess>",
+            "INSERT INTO .*RMW_Actions_Metadata.*@RAM_FieldName=Buy .*@RAM_Layout_Code=GRID .*@RAM_UserAccess=U @RAM_QueueAccess=Q")]
+        [InlineData("SaveRLSM", "<objLayoutStyle " + Dc + "><a:RLSM_CSS_Style>c</a:RLSM_CSS_Style><a:RLSM_Id>-99</a:RLSM_Id><a:RLSM_Layout_Code>GRID</a:RLSM_Layout_Code><a:RLSM_Template_ID>7</a:RLSM_Template_ID></objLayoutStyle>",
+            "INSERT INTO RMW_LayoutStyle_Metadata .*@RLSM_Id=-99 @RLSM_Template_ID=7 @RLSM_Layout_Code=GRID .*@RLSM_CSS_Style=c")]
+        public void Saves_InsertNewOrUpdateTheId(string operation, string args, string sql)
+        {
+            var (status, body) = Call(operation, args);
+
+            Assert.True(status == 200, body);
+            Assert.Contains(">true<", body);
+            Assert.Matches(sql, _b.SqlOutput.Replace("\n", " "));
+        }
+
+        // The preview of each '~'-separated layout from USP_GetPreviewData, one table each (getPreview and GET_WorkbenchLayoutPreview).
+        [Theory]
+        [InlineData("getPreview")]
+        [InlineData("GET_WorkbenchLayoutPreview")]
+        public void getPreview_OneTableALayout(string operation)
+        {
+            _b.Rows("USP_GetPreviewData", "Label", "Coupon");
+
+            var (status, body) = Call(operation, "<templateId>7</templateId><SelectedLayoutCodes>A~B</SelectedLayoutCodes>");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("&lt;DUMMY0&gt;\\s*&lt;Label&gt;Coupon&lt;/Label&gt;\\s*&lt;/DUMMY0&gt;\\s*&lt;DUMMY1&gt;\\s*&lt;Label&gt;Coupon", body);
+            Assert.Matches("USP_GetPreviewData .*=A[\\s\\S]*USP_GetPreviewData .*=B", _b.SqlOutput);
+        }
+
+        // The script that drops and recreates each named function from its stored definition.
+        [Fact]
+        public void GetFunctionScript_RecreatesTheFunctions()
+        {
+            _b.Rows("OBJECT_DEFINITION", "FunctionDetail", "CREATE FUNCTION dbo.F() RETURNS INT AS BEGIN RETURN 1 END");
+
+            var (status, body) = Call("GetFunctionScript", "<arrFunctionNames xmlns:s=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><s:string>dbo.F(@x)</s:string></arrFunctionNames>");
+
+            Assert.True(status == 200, body);
+            Assert.Matches("DROP FUNCTION dbo.F\\s+GO[\\s\\S]*CREATE FUNCTION dbo.F\\(\\)", body);
+            Assert.Contains("@FunctionName=dbo.F", _b.SqlOutput);
+        }
+
+        /// <summary>A layout's size read (GET_RMWMSequenceData) or saved and read back (SaveRMWMSequenceFieldData) comes with its visible
+        /// fields up to that size (rows and columns padded to two digits); the save brings the action links too.</summary>
+        [Fact]
+        public void SequenceData_ComesWithTheLayoutsFields()
+        {
+            _b.Rows("RMW_Metadata_Sequence", "RMWMS_TemplateId:int,RMWMS_LayoutCode,Rows,Columns", "7,GRID,4,6");
+            _b.Rows("RMW_Fields_Metadata", "RFMD_TemplateId,RFMD_Layout_Code,RFMD_Field_Visible_YN,FieldDisplayName", "7,GRID,Y,Coupon", "7,GRID,N,Hidden");
+            _b.Rows("USP_GetPositionedRMWActionData", "RAM_Id:bigint,RAM_FieldName", "3,Buy");
+
+            var (status, read) = Call("GET_RMWMSequenceData", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode>");
+            var (_, saved) = Call("SaveRMWMSequenceFieldData", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode><Rows>4</Rows><Columns>6</Columns>");
+
+            Assert.True(status == 200, read);
+            Assert.Matches("Columns>6<.*Rows>4<.*FieldDisplayName>Coupon<", read);
+            Assert.DoesNotContain("Hidden", read);
+            Assert.Matches("RAM_FieldName>Buy<.*FieldDisplayName>Coupon<", saved);
+            Assert.Contains("@noOfRows=04 @noOfColumns=06", _b.SqlOutput);
+            Assert.Contains("USP_Insert_Update_RMW_Metadata_Sequence @RMWMS_TemplateId=7 @RMWMS_LayoutCode=GRID", _b.SqlOutput);
+        }
+
+        // The fields' positions are updated and a stored action link (an id) is updated and read back by its id.
+        [Fact]
+        public void UpdateFieldGridData_UpdatesFieldsAndActions()
+        {
+            _b.Rows("RMW_Actions_Metadata", "RAM_Id:bigint,RAM_FieldName,RAM_DisplayName", "5,Buy,Buy now");
+
+            var (status, body) = Call("UpdateFieldGridData", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode><fieldGridData " + Dc + "><a:DC_RMWSFieldData><a:DesignLabelID>Label0102</a:DesignLabelID><a:FieldDisplayId>12</a:FieldDisplayId><a:FieldStyle>s</a:FieldStyle></a:DC_RMWSFieldData></fieldGridData>"
+                + "<actionData " + Dc + "><a:DC_RMWActionsLinkData><a:DisplayName>Buy now</a:DisplayName><a:RAM_FieldPosition>P1</a:RAM_FieldPosition><a:RAM_Id>5</a:RAM_Id></a:DC_RMWActionsLinkData></actionData>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Field data stored successfully", body);
+            Assert.Matches("RAM_DisplayName>Buy now<.*RAM_Id>5<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Id=7 @LayoutCode=GRID @FieldId=12 @DesignLabelID=Label0102 @CssStyle=s", sql);
+            Assert.Contains("@RAM_Id=5 @RAM_DisplayName=Buy now", sql);
+            Assert.Contains("where RAM_Id in (5)", sql);
+        }
+
+        // A link whose field the layout has is saved in mode U, and the id that the procedure gives back is returned.
+        [Fact]
+        public void SaveActionsLinkData_UpdatesAnExistingLinkAndReturnsItsId()
+        {
+            _b.Rows("RMW_Actions_Metadata", "RAM_TemplateID,RAM_Layout_Code,RAM_FieldName", "7,GRID,Buy");
+            _b.Rows("USP_Insert_Update_RMW_ActionsLink_Metadata", "RAM_Id:bigint", "12");
+
+            var (status, body) = Call("SaveActionsLinkData", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode><actionsLinkData " + Dc + "><a:DC_RMWActionsLinkData><a:LayoutCode>GRID</a:LayoutCode><a:RAM_FieldName>Buy</a:RAM_FieldName><a:RAM_TemplateID>7</a:RAM_TemplateID></a:DC_RMWActionsLinkData></actionsLinkData>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("SaveActionsLinkDataResult>12<", body);
+            Assert.Matches("USP_Insert_Update_RMW_ActionsLink_Metadata @RAM_TemplateID=7 @RAM_FieldName=Buy .*@Mode=U", _b.SqlOutput);
+        }
     }
 }

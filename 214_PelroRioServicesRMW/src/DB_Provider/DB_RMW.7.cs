@@ -786,9 +786,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 else
                 {
                     strSQL.AppendLine(" insert into ");
-                    // The table hint is spelled differently from the update branch and must stay
-                    // valid for the insert statement to run.
-                    strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workbench_Filter_Fields_Map_for_filter with(rolock) ");
+                    strSQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..Workbench_Filter_Fields_Map_for_filter with(rowlock) ");
                     strSQL.AppendLine(" (filter_name,filter_keywords,filter_type) ");
                     strSQL.AppendLine("  values (@filter_name,@filter_keywords,@filter_type) ");
 
