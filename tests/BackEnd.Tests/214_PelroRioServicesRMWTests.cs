@@ -359,6 +359,23 @@ namespace BackEnd.Tests
             Assert.Contains("@Misc4=U1 @Misc5=Y", sql);
         }
 
+        /// <summary>The generic product list as XML: its procedure gets the template's data fields and the info links' targets as its
+        /// columns, and the total that it gives back is added to the first row.</summary>
+        [Fact]
+        public void Get_Product_Details_Generic_AsksForTheTemplatesColumns()
+        {
+            _b.Rows("USP_GetRMWMetadataFields", "FieldType,ImageDataField,TargetField", "DATA,,Coupon", "LABEL,,Tenor");
+            _b.Rows("USP_GetRMWActionLinksMetadataFields", "RAM_TargetField,RAM_FieldName", "Isin,Info", "Buy,Buy");
+            _b.Rows("usp_Get_Product_Details_MultiOrderEntry_NEW_V45_Tranche_Generic", "Product_Name", "ELN 1");
+
+            var (status, body) = Call("Get_Product_Details_Generic", "<strEntityID>3</strEntityID><strLogin>U1</strLogin><strShowMyLikes>N</strShowMyLikes><strCustomerID>7</strCustomerID><strProductFolder>F</strProductFolder><strFilterCriteria>X</strFilterCriteria><strPagingValue>10</strPagingValue><strCurrentPage>1</strCurrentPage><str_ShowMaturedProducts_YN>N</str_ShowMaturedProducts_YN><I_strWorkflowType>W</I_strWorkflowType><strView>N</strView><TemplateID>7</TemplateID><WhereClause>1=1</WhereClause><strrollover></strrollover><strDealNo></strDealNo>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("&lt;Product_Name&gt;ELN 1&lt;/Product_Name&gt;", body);
+            Assert.Contains("@Misc1=7 ", _b.SqlOutput);
+            Assert.Contains("@I_WhereClause=1=1 @TargetColumns=Coupon,Isin @PortfolioViewYN=N", _b.SqlOutput);
+        }
+
         /// <summary>A call's notes are inserted with the note in CH_Misc2's parameter and the customer in CH_Misc1's, trimmed.</summary>
         [Fact]
         public void DB_Update_Notes_Remarks_InsertsTheCall()
@@ -464,6 +481,21 @@ namespace BackEnd.Tests
             Assert.True(status == System.Net.HttpStatusCode.OK, body);
             Assert.Contains("\"Event_Code\":\"UPLOAD\"", body);
             Assert.DoesNotContain("OTHER", body);
+        }
+
+        // RMW_JSON's document download (GET): the image of the note's document, named and typed by its rows.
+        [Fact]
+        public void Json_Get_Uploaded_Documents_API_SendsTheDocumentsImage()
+        {
+            _b.Rows("DocGen_Tracking", "Note_Ref_ID,Document_Output_Path,DGT_ID,DGT_File_Extension", "N1,ts.pdf,5,pdf");
+            _b.Rows("DocGen_Tracking_Image", "Note_Ref_ID,Document_Output_Path,DGT_ID,DGI_Image:varbinary,DOC_Type", "N1,ts.pdf,5,0x255044463F,pdf");
+
+            var client = new System.Net.WebClient();
+            byte[] file = client.DownloadData(_b.Address("214_PelroRioServicesRMW", "RMW_JSON") + "/Get_Uploaded_Documents_API/N1/5");
+
+            Assert.Equal("%PDF?", System.Text.Encoding.ASCII.GetString(file));
+            Assert.Contains("filename = ts.pdf", client.ResponseHeaders["Content-Disposition"]);
+            Assert.Contains("@Note_Ref_Id=N1 @Dgt_id=5", _b.SqlOutput);
         }
 
         // RMW_JSON's generic product lists answer a request whose header lacks the entity with that failure.
