@@ -1920,7 +1920,7 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains(">YES<", issuer);
             string sql = _b.SqlOutput;
             Assert.Contains("@TableName=Product_Class @ColumnName=Product_Document_Type", sql);
-            Assert.Contains("@ColumnName=Issuer_Type", sql);
+            Assert.Contains("@TableName=Template_Document_Map @ColumnName=Issuer_Type", sql);
         }
 
         // DB_IsValidForDelete of a customer type: not while the entity's customers hold it.

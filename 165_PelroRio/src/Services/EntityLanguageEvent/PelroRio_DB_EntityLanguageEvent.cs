@@ -28,7 +28,7 @@ namespace PelroRio.Services.EntityLanguageEvent
                     objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                ISSUER_TYPE_EXISTS = objDBAccessor.ColumnExists(DBN.CommonDBName.ToString() + "..Template_Document_Map", "Issuer_Type");
+                ISSUER_TYPE_EXISTS = objDBAccessor.ColumnExists("Template_Document_Map", "Issuer_Type");
 
                 if (ISSUER_TYPE_EXISTS)
                 {
