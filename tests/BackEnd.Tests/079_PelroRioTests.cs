@@ -635,16 +635,16 @@ namespace BackEnd.Tests
             Assert.Contains("@I_strSettingName=USEX @I_EntityId=4", sql);
         }
 
-        // The contract's members are LanguageName and LanguageId: the query names its columns so.
+        // The query's columns are Language_Name and Language_Id, the contract's members LanguageName and LanguageId.
         [Fact]
         public void DB_Get_Language_AnswersTheLanguagesUnderTheContractsNames()
         {
-            _b.Rows("Language_Master", "LanguageName,LanguageId", "ENGLISH,1");
+            _b.Rows("Language_Master", "Language_Name,Language_Id", "ENGLISH,1");
 
             string body = Static("DB_Get_Language", "");
 
             Assert.Contains("LanguageName>ENGLISH<", body);
-            Assert.Contains("Language_Name))) LanguageName, Language_Id LanguageId", _b.SqlOutput);
+            Assert.Contains("LanguageId>1<", body);
         }
 
         [Theory]

@@ -1521,27 +1521,6 @@ namespace BackEnd.Tests
                 _b.Settings();
             }
         }
-    }
-
-    /// <summary>261_Pelrorio: the UCP set-up services other than the layout design and the UDF metadata (SOAP).</summary>
-    [Collection("BackEnd")]
-    [ClearRowsAfterTest]
-    public class UcpSetUpServicesTests
-    {
-        private const string Part = "261_Pelrorio";
-        private readonly BackEndFixture _b;
-
-        public UcpSetUpServicesTests(BackEndFixture b)
-        {
-            _b = b;
-        }
-
-        private string Call(string service, string contract, string operation, string body)
-        {
-            var (status, answer) = _b.Soap(_b.Address(Part, service), contract, operation, body);
-            Assert.True(200 == (int)status, answer);
-            return answer;
-        }
 
         [Fact]
         public void AuditTrail_RetrieveFd_LayoutAndNML_ReadTheirAuditTablesBetweenTheDates()

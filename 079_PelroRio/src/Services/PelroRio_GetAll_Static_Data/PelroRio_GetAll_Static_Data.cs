@@ -606,7 +606,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
         {
             try
             {
-                return ODB.DB_Get_Language().ToList<LanguageDetails>().ToArray();
+                System.Data.DataTable dt = ODB.DB_Get_Language();
+                dt.Columns["Language_Name"].ColumnName = "LanguageName"; // the query names the columns so, the contract LanguageName and LanguageId
+                dt.Columns["Language_Id"].ColumnName = "LanguageId";
+                return dt.ToList<LanguageDetails>().ToArray();
             }
             catch (Exception ex)
             {

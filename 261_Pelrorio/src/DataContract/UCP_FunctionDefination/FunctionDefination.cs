@@ -91,17 +91,17 @@ namespace Pelrorio.DataContract.UCP_FunctionDefination
       public string Display_Name { get; set; }
   }
   /// <summary>
-  /// Same shape as ucp_IntersectionFields_data, but the wire names differ, so the two do not
+  /// Same shape as ucp_IntersectionFields_data, but the member names differ, so the two do not
   /// deserialize into each other.
   /// </summary>
   [DataContract]
   public class ucp_Edit_Rights
     {
 
-      [DataMember(Name = "UCIF_Field_Name")]
-      public string Field_Name { get; set; }
-      [DataMember(Name = "UCIF_Display_Name")]
-      public string Display_Name { get; set; }
+      [DataMember]
+      public string UCIF_Field_Name { get; set; }
+      [DataMember]
+      public string UCIF_Display_Name { get; set; }
    }
    /// <summary>
    /// ReadOnly, Mandatory and DealEntry are plain strings. Nothing here restricts them to fixed

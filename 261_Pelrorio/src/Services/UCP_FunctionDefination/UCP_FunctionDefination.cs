@@ -99,6 +99,8 @@ namespace Pelrorio.Services.UCP_FunctionDefination
                 // The blank row from the union keeps Rows.Count above zero, so null comes back
                 // only if the query itself returns nothing.
                 data = oDB.Get_ButtonTargetField(strTabName);
+                data.Columns["Field_Name"].ColumnName = "UCIF_Field_Name"; // the query names the columns so, the contract UCIF_Field_Name and UCIF_Display_Name
+                data.Columns["Display_Name"].ColumnName = "UCIF_Display_Name";
                 if (data.Rows.Count > 0)
                     return data.ToList<DataContract.UCP_FunctionDefination.ucp_Edit_Rights>().ToArray();
                 else

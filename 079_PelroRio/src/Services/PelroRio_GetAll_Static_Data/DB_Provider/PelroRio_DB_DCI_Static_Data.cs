@@ -69,7 +69,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
             {
                 SQL = new System.Text.StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                SQL.AppendLine(" SELECT LTRIM(RTRIM(UPPER(Language_Name))) LanguageName, Language_Id LanguageId  ");
+                SQL.AppendLine(" SELECT LTRIM(RTRIM(UPPER(Language_Name))) Language_Name, Language_Id  ");
                 SQL.AppendLine(" FROM Language_Master (NOLOCK) ");
                 return oConn.GetDataTable(SQL.ToString());
             }
