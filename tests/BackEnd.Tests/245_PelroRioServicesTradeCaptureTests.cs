@@ -74,6 +74,44 @@ namespace BackEnd.Tests
             Assert.Contains("<Get_Customer_NameResult/>", Call("Get_Customer_Name", "<I_strCustomerID>C8</I_strCustomerID>").Replace("<Get_Customer_NameResult></Get_Customer_NameResult>", "<Get_Customer_NameResult/>"));
         }
 
+        // A dealer's books; dealer "0" asks for the books of every dealer.
+        [Fact]
+        public void GetBranchName_ListsTheDealersBooksOrAllForDealerZero()
+        {
+            _b.Rows("DealerDetails", "BookId:bigint,BookName,DealerId", "4,Main,D1", "5,Side,D2");
+
+            string body = Call("Get_Branch_Name", "<I_strDealerID>D1</I_strDealerID>");
+            Assert.Contains("BookName>Main<", body);
+            Assert.DoesNotContain("Side", body);
+            Assert.Contains("BookId>5<", Call("Get_Branch_Name", "<I_strDealerID>0</I_strDealerID>"));
+        }
+
+        // The note's product info (the template id is matched against the note master id).
+        [Fact]
+        public void GetProductInfo_MapsTheNotesRow()
+        {
+            _b.Rows("Note_Master", "Scheme_Alias,Template_Id:bigint,Product_Name,Maximum_Launch_Amt:decimal,Note_Master_Id", "ELN,3,Note A,5000.5,17", "FCN,4,Note B,1,18");
+
+            string body = Call("Get_ProductInfo", "<I_intTemplateID>17</I_intTemplateID>");
+            Assert.Contains("Product_Name>Note A<", body);
+            Assert.Contains("Maximum_Launch_Amt>5000.5<", body);
+            Assert.DoesNotContain("Note B", body);
+            Assert.Contains("@I_intTemplateID=17", _b.SqlOutput);
+        }
+
+        // The customer's type with the product code's id; an unknown customer answers no row.
+        [Fact]
+        public void GetCustomerTypeProductId_AnswersTheTypeAndTheProductsId()
+        {
+            _b.Rows("CustomerDetails", "CustomerType,CustomerID", "Retail,C7");
+            _b.Rows("product_class", "Product_Id:bigint,Product_Code", "12,ELN");
+
+            string body = Call("GET_CUSTOMERTYPE_PRODUCT_ID", "<I_strCustomerID>C7</I_strCustomerID><I_strProductCode>ELN</I_strProductCode>");
+            Assert.Contains("CustomerType>Retail<", body);
+            Assert.Contains("Product_Id>12<", body);
+            Assert.DoesNotContain("CustomerType>", Call("GET_CUSTOMERTYPE_PRODUCT_ID", "<I_strCustomerID>C8</I_strCustomerID><I_strProductCode>ELN</I_strProductCode>"));
+        }
+
         // The note master's issuer overrides the caller's; a note with orders is saved as an add-on; the new id comes back.
         [Fact]
         public void SetOrderXml_SavesTheOrderAndAnswersItsId()
