@@ -115,6 +115,30 @@ namespace BackEnd.Tests
             Assert.Contains("USP_SOLAR_CheckifTermsheetExists", _b.SqlOutput);
         }
 
+        // The KID request answers the template only once the quote's KID is there.
+        [Fact]
+        public void DocRequestKID_AnswersOnlyWhenTheKidExists()
+        {
+            Quote("APP1", "OPEN");
+            Assert.Contains("Error occurred while processing", Call("DocRequestKID", "{\"QuoteId\":\"Q9\"}"));
+
+            _b.Rows("USP_SOLAR_CheckifKIDExists", "ReturnVal", "TRUE");
+            Assert.Contains("\"Notional\":\"1,234,567.50\"", Call("DocRequestKID", "{\"QuoteId\":\"Q9\"}"));
+            Assert.Contains("USP_SOLAR_CheckifKIDExists @QuoteID=Q9", _b.SqlOutput);
+        }
+
+        // The final and the individual file requests answer the owned quote's template without asking for any document.
+        [Theory]
+        [InlineData("DocRequestFinal")]
+        [InlineData("DocRequestIndFile")]
+        public void DocRequestFinalAndIndFile_AnswerTheTemplateWithoutADocumentRequest(string operation)
+        {
+            Quote("APP1", "OPEN");
+
+            Assert.Contains("{\"Quote\":\"Q9\",\"Notional\":\"1,234,567.50\"}", Call(operation, "{\"QuoteId\":\"Q9\"}"));
+            Assert.DoesNotContain("USP_SOLAR_Checkif", _b.SqlOutput);
+        }
+
         // An order needs the quote's product fields, a quote forwarded to the client and no earlier ticket.
         [Fact]
         public void PlaceOrder_RefusesAnOrderTheQuoteDoesNotAllow()
