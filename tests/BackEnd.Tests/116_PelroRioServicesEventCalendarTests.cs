@@ -143,6 +143,32 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("@cboViewby", _b.SqlOutput);
         }
 
+        // The event report: with all events, one SELECT a listed event (the list's first entry unused) joined by UNION; a selected
+        // event reads only its own, whatever the list holds.
+        [Fact]
+        public void GetEventTrancheDataForReport_ReadsTheListedOrTheSelectedEvent()
+        {
+            const string list = "<oEventList xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"><a:string>Maturity</a:string><a:string>Maturity</a:string><a:string>OfferClose</a:string></oEventList>";
+            string Report(string eventName, string selected) => Call("GetEventTrancheDataForReport", "<oParameterForReportDataContracts" + Dc + "><d:EntityID>5</d:EntityID><d:EventName>" + eventName
+                + "</d:EventName><d:FromDate>2026-03-01T00:00:00</d:FromDate><d:ProductName>ALL</d:ProductName><d:SchemeCode>ALL</d:SchemeCode><d:ToDate>2026-03-31T00:00:00</d:ToDate>"
+                + "<d:strSelectedEventName>" + selected + "</d:strSelectedEventName></oParameterForReportDataContracts>" + list);
+            _b.Rows("Note_Master", "Issuer_Name,Product_Name,ISIN,EventDate:datetime,EventName,Entity_ID", "Bank,Note A,XS1,2026-03-10,Maturity,5", "Bank,Note B,XS2,2026-03-11,Maturity,6");
+
+            string body = Report("ALL", "");
+            Assert.Contains("ISIN>XS1<", body);
+            Assert.DoesNotContain("XS2", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'Maturity' as [EventName]", sql);
+            Assert.Contains("UNION", sql);
+            Assert.Contains("'Offer Close' as [EventName]", sql);
+            Assert.Contains("@FromDate=01-Mar-2026 @ToDate=31-Mar-2026", sql);
+
+            _b.ClearRows();
+            Report("Selected", "OfferClose");
+            Assert.Contains("'Offer Close' as [EventName]", _b.SqlOutput);
+            Assert.DoesNotContain("UNION", _b.SqlOutput);
+        }
+
         // The deal customers of a product, and with UCP_UseCustomerFromROHinEventTab Y also those of its rule outputs.
         [Fact]
         public void DB_Get_CustomerCptyName_AddsTheRuleOutputsCustomersWhenAsked()
