@@ -20,7 +20,8 @@ namespace BackEnd.Tests
         // GetProductDetailsInfo, GetProductColumnName, FillEventComboForReport, DB_Fill_Grid_DocumentViewer, DB_Fill_DocumentHistory,
         // DB_Get_DocumentDetails, DB_GetProductName, Get_AdvancedModeProductEvents, ReadIssuer, ReadTemplate, ReadRM, ClearDealDetailsGrid(ELN),
         // FillDealDetailsGridFilter, FillScheduleDetails, FillProductSearch, GetDGPName, GetEventNameForToolStrip, DB_Get_CustomerCptyName,
-        // GetProductColumnValue/Data (the rows as XML), ReadAllProductAllEvent(display), ReadAllProductSelectedEvent(display).
+        // GetProductColumnValue/Data (the rows as XML), ReadAllProductAllEvent(display), ReadAllProductSelectedEvent(display),
+        // GetEventTrancheDataForReport (the event report: a SELECT a listed event, the list's first entry unused).
         [Theory]
         [InlineData("GetSchemeName", "\"5\"", "Event_Configuration_Master", "Scheme_Code:bigint,Scheme_Name", "3,Notes", "\"Scheme_Name\":\"Notes\"", "@strEntity=5")]
         [InlineData("GetProductName", "{\"strSchemeName\":\"Notes\",\"flag\":false}", "Note_Master", "Note_Master_ID:bigint,Product_Name", "9,Note A", "\"Product_Name\":\"Note A\"", "Launch_date is  null")]
@@ -57,6 +58,7 @@ namespace BackEnd.Tests
         [InlineData("ReadAllProductAllEventdisplay", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar", "Series_NO,ISIN", "S1,XS1", "\"ISIN\":\"XS1\"", "@strProductID=9")]
         [InlineData("ReadAllProductSelectedEvent", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar_ReadAllProductSelectedEventData", "Series_NO,RESULT", "S1,OK", "\"RESULT\":\"OK\"", "@EventName=COUPON")]
         [InlineData("ReadAllProductSelectedEventdisplay", "{\"oParameterForReadAllProductAllEventContracts\":{\"EntityID\":\"5\",\"EventName\":\"COUPON\",\"ProductID\":\"9\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[],\"oGroupEvent\":[]}", "USP_EventCalendar_SelectedEvent", "Series_NO,RESULT", "S1,OK", "\"RESULT\":\"OK\"", "@strProductID=9")]
+        [InlineData("GetEventTrancheDataForReport", "{\"oParameterForReportDataContracts\":{\"EntityID\":\"5\",\"EventName\":\"ALL\",\"FromDate\":\"\\/Date(1772323200000)\\/\",\"ToDate\":\"\\/Date(1774915200000)\\/\"},\"oEventList\":[\"\",\"Maturity\"]}", "Note_Master", "Issuer_Name,ISIN,EventDate:datetime,EventName", "Bank,XS1,2026-03-10,Maturity", "\"ISIN\":\"XS1\"", "'Maturity' as [EventName]")]
         public void Reads_MapTheirRowsOntoTheirContract(string operation, string body, string source, string header, string row, string expected, string sql)
         {
             _b.ClearRows();
