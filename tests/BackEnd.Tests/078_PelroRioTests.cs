@@ -510,6 +510,76 @@ namespace BackEnd.Tests
             Assert.Equal("100000", DcdWebServices.Value(sent, "NotionalDepo"));
             Assert.Equal("u1", DcdWebServices.Value(sent, "LoginID"));
         }
+
+        /// <summary>
+        /// The deal saved under its RFQ: the save's out values make the body (its dates as dd-MMM-yyyy, the RFQ number the
+        /// request's); a refused save answers its code and message.
+        /// </summary>
+        [Fact]
+        public void DCISaveDeal_AnswersTheSavedDealOrTheRefusal()
+        {
+            var outs = "NotionalAmount,BoardRate,BoardRateYieldAmountInvCCY,CustomerYieldPercent,DeltaAmount_Rounded,RawDelta,ForwardRate,ForwardRate_NR,IR2,IR1,TotalYieldPerecent,MarginInBaseCcy_Rounded,MarginInInvCcy_Rounded,RMMarginPerecent,Premium,PremiumPayable,PremiumAnnualised,PremiumPercent,RepaymentAmountAltCcy,RepaymentAmountInvCCY,RepaymentAmountInvCCYNR,Spot,Strike,Vol,AltCcyInterestAmt_Rounded,InvCcyInterestAmt_Rounded"
+                .Split(',').Select(name => (name, (object)"1")).ToList();
+            outs.AddRange(new[] { ("DealNumber", (object)"DCI-88"), ("NotionalAmount", "100000"), ("DealingPair", "USDSGD"), ("CustomerName", "Acme"), ("RFQNumber", "other"),
+                ("BarrierType", ""), ("LowerBarrier", ""), ("ObservationStartDate", ""), ("BreakEvenRate", ""), ("LocalMarginCurrency", "USD"), ("OptionCut", "TOK"), ("UpperBarrier", ""),
+                ("TradeDate", "2026-03-05"), ("ValueDate", "2026-03-09"), ("SpotDate", "2026-03-09"), ("FixingDate", "2026-04-07"), ("MaturityDate", "2026-04-09"), ("DealSavedAt", "now"), ("ErrorCode", ""), ("ErrorMsg", "") });
+            Dcd.Answer("Save_Deal", "true", outs.GroupBy(o => o.Item1).Select(g => g.Last()).ToArray());
+            const string body = ",\"Body\":{\"RFQID\":\"RFQ-7\",\"AvaloqID\":\"AV1\",\"SourceSystemID\":\"S2\"}";
+
+            JObject saved = Call("DCISaveDeal", Request(body));
+            XElement sent = Dcd.Sent("Save_Deal");
+            Dcd.Answer("Save_Deal", "false", outs.Where(o => o.Item1 != "ErrorCode" && o.Item1 != "ErrorMsg").GroupBy(o => o.Item1).Select(g => g.Last())
+                .Concat(new[] { ("ErrorCode", (object)"D12"), ("ErrorMsg", "Quote expired") }).ToArray());
+            JObject refused = Call("DCISaveDeal", Request(body));
+
+            Assert.Equal("S000", (string)saved["Trailer"]["ResponseCode"]);
+            Assert.Equal("DCI-88", (string)saved["Body"]["DealNumber"]);
+            Assert.Equal(100000.0, (double)saved["Body"]["NotionalAmount"]);
+            Assert.Equal("RFQ-7", (string)saved["Body"]["RFQNumber"]);
+            Assert.Equal("05-Mar-2026", (string)saved["Body"]["TradeDate"]);
+            Assert.Equal("09-Apr-2026", (string)saved["Body"]["MaturityDate"]);
+            Assert.Equal("", (string)saved["Body"]["ObservationStartDate"]);
+            Assert.Equal("RFQ-7", DcdWebServices.Value(sent, "RFQId"));
+            Assert.Equal("", DcdWebServices.Value(sent, "Remarks"));
+            Assert.Equal("7", DcdWebServices.Value(sent, "ProductId"));
+            Assert.Equal("5", DcdWebServices.Value(sent, "EntityID"));
+            Assert.Equal("AV1", DcdWebServices.Value(sent, "AvaloqID"));
+            Assert.False((bool)refused["Trailer"]["ResponseStatus"]);
+            Assert.Equal("D12", (string)refused["Trailer"]["ResponseCode"]);
+            Assert.Equal("Quote expired", (string)refused["Trailer"]["FailedReason"]);
+        }
+
+        /// <summary>
+        /// The external provider's barrier price: the request's fields go to the pricing service with the header's entity (no
+        /// header check), and the JSON it answers is the response; a refused price answers an empty one, a failed call its
+        /// error in fxoMessage.
+        /// </summary>
+        [Fact]
+        public void GetDCXPricing_FenicsAPI_AnswersTheProvidersJsonOrItsError()
+        {
+            Dcd.Answer("GetDCXPricing_FenicsAPI_ResponseJSON", "true", ("responseJSONstring",
+                "{\"pricingRequestId\":\"P42\",\"pricingExpiryTime\":30,\"customer\":{\"customerId\":\"C9\"},\"structure\":{\"strategies\":[{\"legs\":[{\"strike\":1.36,\"optionIndex\":2}]}]}}"), ("errmsg", ""));
+            const string body = ",\"Body\":{\"userId\":\"u1\",\"customerId\":\"C9\",\"currency\":\"USD\",\"counterCurrency\":\"SGD\",\"strike\":\"1.36\",\"hiTrigger\":\"1.40\",\"loTrigger\":\"1.30\",\"interfacedWithAvaloq\":true}";
+
+            JObject priced = Call("GetDCXPricing_FenicsAPI", Request(body, entity: "ANY"));
+            XElement sent = Dcd.Sent("GetDCXPricing_FenicsAPI_ResponseJSON");
+            Assert.Null(Dcd.Sent("IsValidRequestHeader"));
+            Dcd.Answer("GetDCXPricing_FenicsAPI_ResponseJSON", "false", ("responseJSONstring", "{\"pricingRequestId\":\"P43\"}"), ("errmsg", "No price"));
+            JObject refused = Call("GetDCXPricing_FenicsAPI", Request(body));
+            Dcd.Clear();
+            JObject failed = Call("GetDCXPricing_FenicsAPI", Request(body));
+
+            Assert.Equal("P42", (string)priced["pricingRequestId"]);
+            Assert.Equal(30, (int)priced["pricingExpiryTime"]);
+            Assert.Equal("C9", (string)priced["customer"]["customerId"]);
+            Assert.Equal(1.36, (double)priced["structure"]["strategies"][0]["legs"][0]["strike"]);
+            Assert.Equal("ANY", DcdWebServices.Value(sent, "userEntityCode"));
+            Assert.Equal("1.40", DcdWebServices.Value(sent, "triggerHi"));
+            Assert.Equal("1.30", DcdWebServices.Value(sent, "triggerLow"));
+            Assert.Equal("true", DcdWebServices.Value(sent, "interfacedWithAvaloq"));
+            Assert.Null((string)refused["pricingRequestId"]);
+            Assert.StartsWith("Error for API [GetDCXPricing_FenicsAPI] :", (string)failed["fxoMessage"]["errors"][0]);
+        }
     }
 
     /// <summary>
