@@ -108,6 +108,34 @@ namespace BackEnd.Tests
             Assert.Contains(">14<", body);
         }
 
+        /// <summary>
+        /// The spreadsheet imports of UCP_Holiday (GenerateFilesFromByteHolidays), UCP_Index and UCP_Package_Schedule
+        /// (GenerateFilesFromByte) write the upload inside the entity's temp folder (a name leading out of it is refused), then
+        /// need the OLE DB provider that MicrosoftComponents/OLEDBVersion names, which is not set here.
+        /// </summary>
+        [Fact]
+        public void SpreadsheetImports_WriteTheUploadThenStopWithoutAnOleDbProvider()
+        {
+            string folder = System.IO.Path.Combine(_b.DataFolder, "upload254");
+            System.IO.Directory.CreateDirectory(folder);
+            _b.Settings("DOCGEN_TEMP_PATH," + folder + ",31,");
+
+            var (holiday, _) = _b.Soap(_b.Address(Part, "UCP_Holiday"), "IUCP_Holiday", "GenerateFilesFromByteHolidays", "<ientity>31</ientity><FileData>AQID</FileData><name>hol</name>");
+            var (index, _) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "GenerateFilesFromByte", "<FileData>BAU=</FileData><ientity>31</ientity><name>idx</name>");
+            var (package, _) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "GenerateFilesFromByte", "<FileData>Bg==</FileData><ientity>31</ientity><name>pkg</name>");
+            _b.Soap(_b.Address(Part, "UCP_Holiday"), "IUCP_Holiday", "GenerateFilesFromByteHolidays", "<ientity>31</ientity><FileData>AQID</FileData><name>../escape</name>");
+            _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "GenerateFilesFromByte", "<FileData>Bg==</FileData><ientity>31</ientity><name>../escape2</name>");
+
+            Assert.Equal(500, (int)holiday);
+            Assert.Equal(500, (int)index);
+            Assert.Equal(500, (int)package);
+            Assert.Equal(new byte[] { 1, 2, 3 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(folder, "hol.xlsx")));
+            Assert.Equal(new byte[] { 4, 5 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(folder, "idx.xlsx")));
+            Assert.Equal(new byte[] { 6 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(folder, "pkg.xlsx")));
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(_b.DataFolder, "escape.xlsx")));
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(_b.DataFolder, "escape2.xlsx")));
+        }
+
         [Fact]
         public void UCP_Holdings_Get_Market_Holding_ReadsTheSettlementModes()
         {

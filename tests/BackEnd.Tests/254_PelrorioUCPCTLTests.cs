@@ -99,6 +99,34 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetProductClass_RestrictsTheUCPQENProductsToTheModulesOfTheLoginsGroup()
+        {
+            _b.Rows("UCP_Static_Access_Matrix", "usam_MappedModules,USAM_Type,USAM_Target_Value,USAM_ActiveYN", "31,Entity,1,Y", "\"12,15\",User Group,DESK,Y");
+            _b.Rows("Product_Class", "Product_Id,Product_Name,Product_Document_Type", "12,Autocall,UCPQEN");
+            const string args = "<sUserGroup>DESK</sUserGroup><sUCPMode>{0}</sUCPMode><LoginID>jdoe</LoginID><iEntityId>1</iEntityId>";
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetProductClass", string.Format(args, "UCPQEN"));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Autocall<", body);
+            Assert.Contains("AND Product_Id in ( 12,15)", _b.SqlOutput);
+
+            _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetProductClass", string.Format(args, "UCPVIEW"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(_b.SqlOutput, "Product_Id in \\("));
+        }
+
+        [Fact]
+        public void GetRFQDetails_AnswersTheRfqsRowAsADataSetsXml()
+        {
+            _b.Rows("VIEW_EQCProductDetails", "ER_QuoteRequestId:int,ER_Product", "5,FCN_T");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetRFQDetails", "<iRFQID>5</iRFQID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;ER_Product&gt;FCN_T&lt;/ER_Product&gt;", body);
+            Assert.Contains("WHERE ER_QuoteRequestId =5", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetCurrencyRounding_AmountDecimalPlaces_ReadsTheCurrencysDecimalsAndZeroForAnUnknownOne()
         {
             // Family: the GetCurrency*Rounding_* operations (AssetDef/CrossDef first value, "0" when none): GetCurrencyRounding_AmountDecimalPlaces GetCurrencyRounding_RateDecimalPlaces GetCurrencyPairRounding_RateDecimalPlaces

@@ -155,6 +155,28 @@ namespace BackEnd.Tests
             Assert.Contains("nil=\"true\"", body);
         }
 
+        /// <summary>
+        /// UCPCTL's GenerateFilesFromByte reads the workbook's first sheet under its header row, each cell formatted by the type
+        /// that the template's document tag of its column gives (a date, an amount) and as text otherwise, and answers the rows
+        /// as a data set's XML.
+        /// </summary>
+        [Fact]
+        public void GenerateFilesFromByte_ReadsTheSheetByTheTemplatesTagTypes()
+        {
+            string dir = System.IO.Path.Combine(_b.DataFolder, "u254ctl-docgen");
+            System.IO.Directory.CreateDirectory(dir);
+            _b.Settings("DOCGEN_TEMP_PATH," + dir + ",1,");
+            _b.Rows("DOCGEN_TAG_INFO", "ExcelColumnName,UDFFieldName,Datatype,SourcingLink,TABLE_NAME", "Fixing,Fix_Date,DATE,,FCN_T", "Settlement,Settle_Amt,AMOUNT,2,FCN_T");
+
+            var (status, body) = Call("GenerateFilesFromByte", "<FileData>" + Xlsx() + "</FileData><ientity>1</ientity><name>up</name><strTemplateCode>FCN_T</strTemplateCode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;Fixing&gt;" + System.DateTime.FromOADate(45000.5).ToString("dd-MMM-yyyy") + "&lt;/Fixing&gt;", body);
+            Assert.Contains("&lt;Settlement&gt;" + string.Format("{0:N2}", 45002.5m) + "&lt;/Settlement&gt;", body);
+            Assert.Contains("&lt;Note&gt;Step-up&lt;/Note&gt;", body);
+            Assert.Contains("WHERE TABLE_NAME ='FCN_T'", _b.SqlOutput);
+        }
+
         // An .xlsx workbook of one sheet "Coupons" with the shared strings Fixing, Settlement, Note; its row 2: two OA dates and shared string 2.
         private static string Xlsx()
         {

@@ -139,7 +139,7 @@ namespace PelroRio.Services.UCP_Holiday
         /// </summary>
         private static string GetUploadFilePath(string baseDir, string name)
         {
-            string lBase = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string lBase = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
             string lPath = System.IO.Path.GetFullPath(baseDir + "\\" + name + ".xlsx");
             if (!lPath.StartsWith(lBase, StringComparison.OrdinalIgnoreCase))
             {

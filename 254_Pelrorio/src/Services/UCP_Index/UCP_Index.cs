@@ -189,7 +189,7 @@ namespace PelroRio.Services.UCP_Index
         {
             // The trailing separator is added so that a sibling folder such as C:\temp2 does not
             // pass the prefix test for C:\temp.
-            string lBase = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string lBase = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
             string lPath = System.IO.Path.GetFullPath(baseDir + "\\" + name + ".xlsx");
             // The comparison ignores case because Windows paths are not case-sensitive.
             if (!lPath.StartsWith(lBase, StringComparison.OrdinalIgnoreCase))
