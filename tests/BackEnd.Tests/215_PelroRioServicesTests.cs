@@ -89,6 +89,51 @@ namespace BackEnd.Tests
             Assert.Contains("@Misc4=U1 @Misc5=Y", _b.SqlOutput);
         }
 
+        // The list: the list procedure's products; only exactly "Y" asks for the login's likes.
+        [Fact]
+        public void Get_Product_Details_ReadsTheListProcedure()
+        {
+            _b.Rows("usp_Get_Product_Details_MultiOrderEntry_NEW_V45_Tranche_Bonds", "Product_Name,ISIN", "Bond A,XS1");
+
+            var (status, body) = Call("Get_Product_Details", "<strEntityID>E1</strEntityID><strLogin>U1</strLogin><strShowMyLikes>y</strShowMyLikes><strCustomerID>C1</strCustomerID><strPagingValue>10</strPagingValue><strCurrentPage>2</strCurrentPage>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("ISIN>XS1<", body);
+            Assert.Contains("@Misc4=U1 @Misc5=N", _b.SqlOutput);
+            Assert.Contains("@CustomerID=C1", _b.SqlOutput);
+        }
+
+        // The export: the Excel procedure's rows, tenor and yield as numbers.
+        [Fact]
+        public void Get_Product_Details_ForExcel_ReadsTheExportProcedure()
+        {
+            _b.Rows("usp_Get_Product_Details_MultiOrderEntry_NEW_V45_Tranche_Excel_Bonds", "Product_Name,Tenor:int,Customer_Yield:decimal", "Bond A,365,4.5");
+
+            var (status, body) = Call("Get_Product_Details_ForExcel", "<strEntityID>E1</strEntityID><strLogin>U1</strLogin><strShowMyLikes>Y</strShowMyLikes><strPagingValue>10</strPagingValue><strCurrentPage>1</strCurrentPage>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("Tenor>365<", body);
+            Assert.Contains("Customer_Yield>4.5<", body);
+            Assert.Contains("@Misc4=U1 @Misc5=Y", _b.SqlOutput);
+        }
+
+        // All schemes: "all" (any case) sends no scheme filter, template "0" none either.
+        [Fact]
+        public void Get_Product_Details_ForAllScheme_SendsAllForNoSchemeOrTemplate()
+        {
+            _b.Rows("usp_Get_Product_Details_MultiOrderEntry_NEW_Version", "ISIN,Product_Name", "XS2,Bond B");
+
+            var (status, body) = Call("Get_Product_Details_ForAllScheme", "<strSchemeName>all</strSchemeName><strEntityId>E1</strEntityId><I_strLogin>U1</I_strLogin><I_strYieldfrom>1</I_strYieldfrom><I_strYieldTo>9</I_strYieldTo><I_strPriceFrom></I_strPriceFrom><I_strPriceTo></I_strPriceTo><I_strTenorDays></I_strTenorDays><strIncludeUpsizedProducts_YN>N</strIncludeUpsizedProducts_YN><I_strTemplateID>0</I_strTemplateID><I_str_Customer_Tier>all</I_str_Customer_Tier><str_ShowMaturedProducts_YN>N</str_ShowMaturedProducts_YN><strFilterCriteria></strFilterCriteria><strFrom>ALL</strFrom><strTo>ALL</strTo>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("ISIN>XS2<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Filter_NoteType=ALL", sql);
+            Assert.Contains("@Misc1=ALL", sql);
+            Assert.Contains("@Misc9=1 @Misc10=9", sql);
+            Assert.Contains("@Filter_Customer_Tier=ALL", sql);
+        }
+
         // A private list is a duplicate only for its own creator and entity; a public one for anyone.
         [Fact]
         public void Check_Duplicate_List_Folder_PrivateListsAreTheCreators()
