@@ -179,6 +179,38 @@ namespace BackEnd.Tests
             Assert.Contains("@RuleCopyToTemplateID=4", _b.SqlOutput);
         }
 
+        // An update sets the rule by its id (a payment rule "Payment", no dates NULL) and relinks its UDF target under the next UA_Id.
+        [Fact]
+        public void Save_RM_Master_data_UpdatesTheRuleAndRelinksItsTarget()
+        {
+            _b.Rows("UDF_Attributes", "MAXVAL:int", "7");
+            string save = "<I_Save_Data " + Dc + "><a:Global_Server_Date>2026-03-14T00:00:00</a:Global_Server_Date><a:I_Product_ID>4</a:I_Product_ID><a:UserID>ops</a:UserID><a:strNewRuleEngineFlow_YN>N</a:strNewRuleEngineFlow_YN><a:strUpdateInsertMode>U</a:strUpdateInsertMode></I_Save_Data>";
+            string rule = "<I_Udt_RM_Master_Details " + Dc + "><a:DC_Save_RM_Master_data><a:STRRM_DESCRIPTION>Coupon</a:STRRM_DESCRIPTION><a:STRRM_END_DATE></a:STRRM_END_DATE><a:STRRM_ID>55</a:STRRM_ID><a:STRRM_NOTE_MASTER_ID>77</a:STRRM_NOTE_MASTER_ID><a:STRRM_PAYMENT_YN>y</a:STRRM_PAYMENT_YN><a:STRRM_PRE_DAYS>0</a:STRRM_PRE_DAYS><a:STRRM_SEQ_NO>1</a:STRRM_SEQ_NO><a:STRRM_START_DATE></a:STRRM_START_DATE><a:STRRM_TARGET>FIELD_X</a:STRRM_TARGET><a:STRRM_TEMPLATE_ID>4</a:STRRM_TEMPLATE_ID></a:DC_Save_RM_Master_data></I_Udt_RM_Master_Details>";
+
+            Assert.Contains("Save_RM_Master_dataResult>true<", Call("Save_RM_Master_data", save + rule));
+            string sql = _b.SqlOutput;
+            Assert.Contains("RM_Start_Date = NULL", sql);
+            Assert.Contains("RM_Payment_YN = 'Payment'", sql);
+            Assert.Contains("WHERE RM_ID = 55", sql);
+            Assert.Contains("WHERE UA_Link_ID = '55'", sql);
+            Assert.Matches("8 *, 4 *, '77' *, 'Rule' *, 'FIELD_X' *, '55' *, 'OPS'", sql);
+        }
+
+        // The copy by SQL: the destination's rules and details go, and the source's active rules come in under the destination's ids.
+        [Fact]
+        public void CopyAll_RM_Master_Detail_data_CopiesTheSourceRulesToTheDestination()
+        {
+            _b.Rows("Rule_Master", "RM_ID:int", "5");
+            string copy = "<Copy_All_Details " + Dc + "><a:DestinationTemplate_ID>4</a:DestinationTemplate_ID><a:GlobalServerDate>2026-03-14T00:00:00</a:GlobalServerDate><a:I_DestinationProduct_ID>88</a:I_DestinationProduct_ID><a:I_SourceProduct_ID>77</a:I_SourceProduct_ID><a:SourceTemplate_ID>3</a:SourceTemplate_ID><a:g_DB_User>ops</a:g_DB_User><a:strNewRuleEngineFlow_YN>N</a:strNewRuleEngineFlow_YN></Copy_All_Details>";
+
+            Assert.Contains("CopyAll_RM_Master_Detail_dataResult>true<", Call("CopyAll_RM_Master_Detail_data", copy));
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RM_Note_Master_ID =88  AND RM_Template_ID=4", sql);
+            Assert.Contains("REPLACE(RM_Note_Master_ID,RM_Note_Master_ID,'88') as RM_Note_Master_ID", sql);
+            Assert.Contains("Where RM_Template_ID = 3  AND RM_Note_Master_ID=77  AND RM_Active_YN = 'Y'", sql);
+            Assert.Contains("RM2.RM_Note_master_ID =88", sql);
+        }
+
         [Fact]
         public void DB_Checkforsametemplate_IsTrueForOneTemplateAndFaultsForAProductWithoutRules()
         {
