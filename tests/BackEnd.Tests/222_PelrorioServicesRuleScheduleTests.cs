@@ -83,6 +83,36 @@ namespace BackEnd.Tests
             Assert.Contains("where rs_Rm_id = @i_strRuleID", _b.SqlOutput);
         }
 
+        private const string Rules = "<i_arr_Rule_Schedule " + Dc + "><a:RM_HOLIDAY_CHECK_YN>Y</a:RM_HOLIDAY_CHECK_YN><a:RM_SCHEDULE_DATE_ADJUSTMENT>MF</a:RM_SCHEDULE_DATE_ADJUSTMENT><a:RS_RM_ID>11,12</a:RS_RM_ID></i_arr_Rule_Schedule>";
+        private const string Schedules = "<objSchedule_Details " + Dc + "><a:DC_Schedule_Details><a:ACTIVE_YN>Y</a:ACTIVE_YN><a:RS_ACCRUAL_ENDDATE></a:RS_ACCRUAL_ENDDATE><a:RS_ACCRUAL_STARTDATE>01/03/2026</a:RS_ACCRUAL_STARTDATE><a:RS_RM_ID>901</a:RS_RM_ID><a:RS_STATUS>U</a:RS_STATUS><a:SCHEDULE_DATE>2026-03-15T00:00:00</a:SCHEDULE_DATE></a:DC_Schedule_Details></objSchedule_Details>";
+
+        // The save: each rule's adjustments, its unprocessed schedules dropped, and each schedule inserted for each rule
+        // (an empty accrual date as null).
+        [Fact]
+        public void Save_Rule_Schedule_ReplacesTheRulesUnprocessedSchedules()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            Assert.Contains("Save_Rule_ScheduleResult>true<", Call("Save_Rule_Schedule", Rules + Schedules));
+            string sql = _b.SqlOutput;
+            Assert.Contains("RM_Schedule_Date_Adjustment = 'MF'", sql);
+            Assert.Contains("WHERE RM_ID = '12'", sql);
+            Assert.Contains("WHERE RS_RM_ID IN ('11','12')   And RS_Status <> 'p'", sql);
+            Assert.Matches("VALUES \\(.*'11', .*'U', *'', *'Y',.*'01/03/2026', *null", sql);
+            Assert.Matches("VALUES \\(.*'12', .*'U'", sql);
+        }
+
+        // The import: the rules' adjustments, and each schedule updated by its own id, accrual dates as dd/mm/yyyy.
+        [Fact]
+        public void Import_Save_Rule_Schedule_UpdatesEachScheduleByItsId()
+        {
+            Assert.Contains("Import_Save_Rule_ScheduleResult>true<", Call("Import_Save_Rule_Schedule", Rules + Schedules));
+            string sql = _b.SqlOutput;
+            Assert.Contains("RM_Holiday_Check_YN = 'Y'", sql);
+            Assert.Contains("WHERE RM_ID = '11'", sql);
+            Assert.Contains("RS_Accrual_StartDate=CONVERT(datetime,'01/03/2026',103)", sql);
+            Assert.Contains("WHERE RS_Id = '901'", sql);
+        }
+
         [Fact]
         public void Get_CDB_Insert_Rule_Schedule_AuditTrailCy_Share_IsFalseWithoutTheLogTable()
         {
