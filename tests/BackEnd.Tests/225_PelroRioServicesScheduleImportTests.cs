@@ -181,5 +181,48 @@ namespace BackEnd.Tests
             Assert.Contains("UpdateAmtOutstanding_INRBondsResult>true<", Call("UpdateAmtOutstanding_INRBonds", "<RM_ID>31</RM_ID>"));
             Assert.Contains("USP_UpdateAmtOutstanding_INRBonds @RM_ID=31", _b.SqlOutput);
         }
+
+        private const string BulkRow = "<a:Rule_Details><a:Call_Price>101</a:Call_Price><a:Coupon_Rate>4.5</a:Coupon_Rate><a:Coupon_Type>FIXED</a:Coupon_Type><a:End_Date>2026-06-30T00:00:00</a:End_Date><a:Event>COUPON</a:Event><a:ExDiv_Date>2026-06-25T00:00:00</a:ExDiv_Date><a:Frequency>Q</a:Frequency><a:ISIN>XS1</a:ISIN><a:Payment_Date>2026-06-30T00:00:00</a:Payment_Date><a:RS_Coupon_Payment>Y</a:RS_Coupon_Payment><a:RS_Principle_Repayment>N</a:RS_Principle_Repayment><a:Start_Date>2026-03-31T00:00:00</a:Start_Date></a:Rule_Details>";
+
+        // The bulk save: the ISIN's rule of the event found, its schedules dropped and each row inserted under it.
+        [Fact]
+        public void SaveBulkSchedule_InsertsTheRowsUnderTheIsinsRule()
+        {
+            _b.Rows("Rule_Master", "RM_Id:int,RM_Action_Class", "31,COUPON");
+
+            Assert.Contains("SaveBulkScheduleResult>true<", Call("SaveBulkSchedule", "<StrUser>ops</StrUser><oRule_Details " + Dc + ">" + BulkRow + "</oRule_Details>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RS_RM_Id IN", sql);
+            Assert.Contains("@ISIN=XS1 @RM_Action_Class=COUPON", sql);
+            Assert.Contains("@str_RS_RM_ID=31", sql);
+            Assert.Contains("@RS_Misc1=101 @RS_Misc2=4.5 @RS_Misc3=Q @coupon_Type=FIXED", sql);
+        }
+
+        // The bulk save of an event: the same under the event given, answering the rules' ids.
+        [Fact]
+        public void SaveBulkScheduleData_AnswersTheRulesIds()
+        {
+            _b.Rows("Rule_Master", "RM_Id:int,RM_Action_Class", "31,COUPON");
+
+            Assert.Contains("SaveBulkScheduleDataResult>31<", Call("SaveBulkScheduleData", "<StrUser>ops</StrUser><str_Event>COUPON</str_Event><oRule_Details " + Dc + ">" + BulkRow + "</oRule_Details>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@str_RS_RM_ID=31", sql);
+            Assert.Contains("@coupon_Type=FIXED @RS_Principle_Repayment=N @RS_Coupon_Payment=Y", sql);
+        }
+
+        // A changed rule master's schedules: one insert a row, under the rule, with its active flag.
+        [Fact]
+        public void DB_Update_Rule_Schedule_DataforUpdatedRuleMaster_InsertsEachRowUnderTheRule()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            string rows = "<oRuleScheduleData_Req " + Dc + "><a:RuleScheduleData_Req><a:Coupon_Rate>4.5</a:Coupon_Rate><a:Coupon_Type>FIXED</a:Coupon_Type><a:End_Date>2026-06-30T00:00:00</a:End_Date><a:Frequency>Q</a:Frequency><a:Remark>R1</a:Remark><a:Start_Date>2026-03-31T00:00:00</a:Start_Date></a:RuleScheduleData_Req></oRuleScheduleData_Req>";
+
+            Assert.Contains("DB_Update_Rule_Schedule_DataforUpdatedRuleMasterResult>true<", Call("DB_Update_Rule_Schedule_DataforUpdatedRuleMaster", "<I_RM_ID>31</I_RM_ID><RM_Active_YN>N</RM_Active_YN>" + rows));
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Rule_Schedule(", sql);
+            Assert.Contains("@I_RM_ID=31", sql);
+            Assert.Contains("@RM_Active_YN=N", sql);
+            Assert.Contains("@Remark=R1 @Coupon_Rate=4.5 @Frequency=Q @Coupon_Type=FIXED", sql);
+        }
     }
 }
