@@ -400,5 +400,33 @@ namespace BackEnd.Tests
             Assert.Contains("@UserId=ops @EntityId=4", sql);
             Assert.Contains("@UserId=ops @EntityId=5", sql);
         }
+
+        /// <summary>InsertUpdateAssetDefDetails_Collateral_AssetDef: an update of the asset by ID and code, then its security master
+        /// (a bond, Misc1 B, as NB; no LTV as 0) and lending ratio (no LTV as 100) where the security stands, then its additional details.</summary>
+        [Fact]
+        public void InsertUpdateAssetDefDetails_Collateral_AssetDef_UpdatesTheAssetAndItsCollateral()
+        {
+            _b.Rows("Coll_Security_Master", "SCS_Code", "AAPL");
+
+            Assert.Contains("Result>true<", Call("InsertUpdateAssetDefDetails_Collateral_AssetDef", "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport><strUseNDFField>N</strUseNDFField><I_InsertUpdateType>U</I_InsertUpdateType><IUdt_AssetDef " + Dc
+                + "><a:AlternateLongName>Alt</a:AlternateLongName><a:BloombergCode>BB</a:BloombergCode><a:Code>AAPL</a:Code><a:Equity_Asset_Class>Large</a:Equity_Asset_Class><a:Equity_Risk_Score>3</a:Equity_Risk_Score><a:ID>9</a:ID><a:LongName>Apple</a:LongName><a:Misc1>B</a:Misc1><a:QuotedAgainst>USD</a:QuotedAgainst><a:Sector>Tech</a:Sector><a:TypeAsset>EQ</a:TypeAsset><a:TypeMarket>EQ</a:TypeMarket></IUdt_AssetDef>"
+                + "<Global_Server_Date>2026-03-02 10:15:00</Global_Server_Date><userID>ops</userID><strLendingRatioYN_HLBS>N</strLendingRatioYN_HLBS>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("ID= @ID AND Code=@Code", sql);
+            Assert.Contains("EditedAt='2026-03-02 10:15:00.000'", sql);
+            Assert.Contains("CM_CollateralType = 'NB'", sql);
+            Assert.Contains("@Code=AAPL @LTV=0", sql);
+            Assert.Contains("Initial = @LTV WHERE  Code=@Code", sql);
+            Assert.Contains("@userID=ops @Code=AAPL @LTV=100", sql);
+            Assert.Contains("USPAssetAdditionalDetails @UDTUnderlyingSetup=[TVP", sql);
+        }
+
+        /// <summary>tempDCAssetDef_EQC answers the asset it is given.</summary>
+        [Fact]
+        public void TempDCAssetDef_EQC_AnswersTheAssetGiven()
+        {
+            Assert.Contains("Code>AAPL<", Call("tempDCAssetDef_EQC", "<IUdt_AssetDef " + Dc + "><a:Code>AAPL</a:Code></IUdt_AssetDef>"));
+        }
     }
 }
