@@ -318,5 +318,15 @@ namespace BackEnd.Tests
             Assert.Contains("( 'SGX'", sql);
             Assert.Contains("Where PS_ID =@ID @ID=5", sql);
         }
+
+        // A customer's simulated pledged holding of a facility, by the entity's own rows; none held answers 0.
+        [Fact]
+        public void Get_PledgedHolding_AnswersZeroWithoutSimulatedPledges()
+        {
+            Assert.Contains("Get_PledgedHoldingResult>0<", Call("Get_PledgedHolding", "<I_CustID>C7</I_CustID><I_FacDesc>MARGIN</I_FacDesc><Entity_ID>E1</Entity_ID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CD.CollateralDesc LIKE 'PLEDGE%'", sql);
+            Assert.Contains("@User=E1 @CustID=C7 @FacDesc=MARGIN", sql);
+        }
     }
 }
