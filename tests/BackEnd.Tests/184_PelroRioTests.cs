@@ -167,5 +167,19 @@ namespace BackEnd.Tests
             Assert.Contains("Order_Type>Limit<", found);
             Assert.Contains("AND OM.OrderID = @OrderId", _b.SqlOutput);
         }
+
+        // The orders go as one table to BookFXOrders (a new order) or, as an RFQ, to USP_InsertOrderRFQ; the procedure's rows answer.
+        [Theory]
+        [InlineData("false", "BookFXOrders")]
+        [InlineData("true", "USP_InsertOrderRFQ")]
+        public void InsertUpdateFXOrder_SendsTheOrdersToTheirProcedure(string rfq, string procedure)
+        {
+            _b.Rows(procedure, "OrderID:bigint,OM_Status", "7,BOOKED");
+
+            string body = Call("InsertUpdateFXOrder", "<iReq xmlns:a=\"" + Dc + "\"><a:OrderUDT><a:OrderID>7</a:OrderID><a:CustomerID>11</a:CustomerID></a:OrderUDT></iReq><ISRFQ>" + rfq + "</ISRFQ><Mode>NEWORDER</Mode>");
+
+            Assert.Contains("OM_Status>BOOKED<", body);
+            Assert.Contains(procedure + " @UDT_FXOrderData=[TVP", _b.SqlOutput);
+        }
     }
 }
