@@ -129,5 +129,12 @@ namespace BackEnd.Tests
             Assert.Contains("OR Rel_Manager_Name like '%' + @Search0 + '%'", sql);
             Assert.Contains("ORDER BY RM_ID asc", sql);
         }
+
+        // InitializeLogger builds the call's logger from the LOG settings and answers nothing.
+        [Fact]
+        public void InitializeLogger_Answers()
+        {
+            Assert.Contains("InitializeLoggerResponse", Call("InitializeLogger", "<UserID>jdoe</UserID><EntityID>3</EntityID>"));
+        }
     }
 }
