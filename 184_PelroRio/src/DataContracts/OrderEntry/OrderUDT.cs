@@ -542,5 +542,9 @@ namespace PelroRio.DataContracts.OrderEntry
         public string SourceChannelRefNo { get; set; }
         [DataMember()]
         public string WatchOnly { get; set; }
+        [DataMember()]
+        public string Bank { get; set; }
+        [DataMember()]
+        public string Order_Pair { get; set; }
     }
 }

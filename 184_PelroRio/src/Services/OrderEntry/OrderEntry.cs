@@ -58,7 +58,9 @@ namespace PelroRio.Services.OrderEntry
                 // dropping any of these properties on OrderUDT makes every call fail.
                 temp.Columns.Remove("Expand");
                 temp.Columns.Remove("BCFX_Order_ID");
+                temp.Columns.Remove("Bank");
                 temp.Columns.Remove("CustomerName");
+                temp.Columns.Remove("Order_Pair");
                 temp.Columns.Remove("Target_Spot");
                 temp.Columns.Remove("Limit_Earmark_Amt");
                 temp.Columns.Remove("Limit_Before_Order");
