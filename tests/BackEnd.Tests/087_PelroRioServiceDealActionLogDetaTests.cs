@@ -80,5 +80,49 @@ namespace BackEnd.Tests
             Assert.Contains("DB_Tranche_Reject_DealsResult>true<", body);
             Assert.Contains("@TDR_IDs=10,14", _b.SqlOutput);
         }
+
+        [Fact]
+        public void DB_Get_Current_Customer_Holding_ReadsTheCustomersNetAmountOfTheNote()
+        {
+            _b.Rows("Customer_Holding_Details", "CHD_Customer_ID,CHD_Note_Master_ID,CHD_Net_Amount", "11,12,5000", "11,13,700", "14,12,900");
+
+            var (status, body) = Call("DB_Get_Current_Customer_Holding", "<I_Cust_ID>11</I_Cust_ID><I_strNote_Master_Id>12</I_strNote_Master_Id>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("CHD_Net_Amount>5000<", body);
+            Assert.DoesNotContain(">700<", body);
+            Assert.Contains("@strCustomerID=11 @I_strNote_Master_Id=12", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void DB_Update_Remark_SetsTheDealsRemark()
+        {
+            var (status, body) = Call("DB_Update_Remark", "<I_strRemark>call back</I_strRemark><I_strDealID>D-7</I_strDealID><I_strUserID>ops1</I_strUserID>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("DB_Update_RemarkResult>true<", body);
+            Assert.Contains("set Remark=@I_strRemark where Note_deal_id=@I_strDealID", _b.SqlOutput);
+            Assert.Contains("@I_strRemark=call back @I_strDealID=D-7", _b.SqlOutput);
+        }
+
+        // An unwind request ('U') takes the next request id, which is written to the deal's Misc3 for DB_Accept_Deal to find.
+        [Fact]
+        public void DB_Insert_Tranche_Deals_Request_RecordsTheRequestAndMarksTheDeal()
+        {
+            _b.Rows("Tranche_Deals_Request", "MAXVAL:int", "40");
+            const string d = " xmlns=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.DealActionLogDetails.DataContract\"";
+
+            var (status, body) = Call("DB_Insert_Tranche_Deals_Request", "<DealInsertFnParamDTO><DealNo" + d + ">D-7</DealNo><EntityId" + d + ">1</EntityId>"
+                + "<I_strRemark" + d + ">unwind</I_strRemark><LoginName" + d + ">rm1</LoginName><strReqType" + d + ">u</strReqType>"
+                + "<strXML" + d + ">&lt;Deal/&gt;</strXML></DealInsertFnParamDTO>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("DB_Insert_Tranche_Deals_RequestResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@ReqID=41 @DealNo=D-7 @strReqType=u @strXML=<Deal/> @LoginName=rm1", sql);
+            Assert.Contains("set Remark=@I_strRemark,AuditTimestamp=getdate() where Note_Deal_Id=@DealNo", sql);
+            Assert.Contains("set Misc11='GT'", sql);
+            Assert.Contains("set Misc3='41'", sql);
+        }
     }
 }
