@@ -103,6 +103,83 @@ namespace BackEnd.Tests
             Assert.Contains("@Holiday_ID=4", sql);
         }
 
+        private static int RowCount(string body) => body.Split(new[] { "Holiday_ID>" }, System.StringSplitOptions.None).Length / 2;
+
+        [Fact]
+        public void get_NOP_Holiday_Setup_allrecords_AndGetAllHolidayTypes_ListTheRows()
+        {
+            Holidays();
+
+            Assert.Equal(4, RowCount(Call("get_NOP_Holiday_Setup_allrecords", "")));
+            Assert.Equal(4, RowCount(Call("GetAllHolidayTypes", "")));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("..NOP_Holiday_Setup order by Holiday_Priority desc", sql);
+            Assert.Contains("where Holiday in ('Date','Day of Week','Weekend')  AND (Verify_YN = 'N' OR Verify_YN is null)", sql);
+        }
+
+        [Fact]
+        public void get_max_holiday_priority_AnswersZeroWhenNoneIsSet()
+        {
+            _b.Rows(Table, "MaxPriority,Holiday", ",Weekend");
+
+            Assert.Contains(">0</get_max_holiday_priorityResult>", Call("get_max_holiday_priority", ""));
+            Assert.Contains("select MAX(holiday_priority) from", _b.SqlOutput);
+        }
+
+        // Checker mode lists only the pending rows; any other mode every matching row.
+        [Fact]
+        public void get_NOP_Holiday_Setup_weekday_InCheckerMode_AsksForThePendingRowsOfTheDays()
+        {
+            Holidays();
+
+            Assert.Contains("Type>Monday<", Call("get_NOP_Holiday_Setup_weekday", "<startday>Monday</startday><endday>Friday</endday><strMode>checker</strMode>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("where Holiday = 'Day of Week' and Type = @startday and NOP_End_day = @endday AND (Verify_YN = 'N' OR Verify_YN is null)", sql);
+            Assert.Contains("@startday=Monday @endday=Friday", sql);
+        }
+
+        [Fact]
+        public void get_NOP_Holiday_Setup_weekend_InMakerMode_AsksForEveryRowOfTheDays()
+        {
+            Holidays();
+
+            Assert.Contains("Type>Saturday<", Call("get_NOP_Holiday_Setup_weekend", "<startdayweekend>Saturday</startdayweekend><enddayweekend>Sunday</enddayweekend><strMode>maker</strMode>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("where Holiday = 'Weekend' and Type = @startdayweekend and NOP_End_day = @enddayweekend  order by", sql);
+            Assert.Contains("@startdayweekend=Saturday @enddayweekend=Sunday", sql);
+        }
+
+        [Fact]
+        public void get_NOP_Holiday_Setup_AsksForTheDateHolidaysInTheWindow_NullWhenNone()
+        {
+            Assert.Contains("i:nil=\"true\"", Call("get_NOP_Holiday_Setup", "<fromdate>2026-12-01</fromdate><enddate>2026-12-31</enddate><strMode>checker</strMode>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("where Holiday = 'Date'  and NOP_Start_Date >= @fromdate  and  NOP_End_Date <= @enddate AND (Verify_YN = 'N'", sql);
+            Assert.Contains("@fromdate=2026-12-01 @enddate=2026-12-31", sql);
+        }
+
+        // The chosen actions become the IUDType + Old_New_Flag codes; the login "All" and an unset date flag filter nothing.
+        [Fact]
+        public void NOP_Holiday_Setup_Rpt_FiltersTheLogByTheChosenActions()
+        {
+            _b.Rows("NOP_Holiday_Setup_log", "AuditID:int,Holiday,Action,AuditActionBy", "7,Weekend,Insert,maker");
+
+            Assert.Contains("AuditActionBy>maker<", Call("NOP_Holiday_Setup_Rpt", Rpt("All", false, false)));
+            Call("NOP_Holiday_Setup_Rpt", Rpt("maker", true, true));
+
+            string[] sql = _b.SqlOutput.Split('\n').Where(l => l.Contains("NOP_Holiday_Setup_log")).ToArray();
+            Assert.Contains("in  (' ', 'IN','UN', ' ')", sql[0]);
+            Assert.DoesNotContain("BETWEEN", sql[0]);
+            Assert.DoesNotContain("AuditActionBy = @I_strLogin", sql[0]);
+            Assert.Contains("in  (' ', 'DO','UO', ' ')", sql[1]);
+            Assert.Contains("BETWEEN CONVERT(smalldatetime,@I_From_Date ,106)", sql[1]);
+            Assert.Contains("AND  AuditActionBy = @I_strLogin", sql[1]);
+        }
+
         private static string Rpt(string login, bool date, bool deleteAndOld)
         {
             return "<I_lngEntity>1</I_lngEntity><I_strLogin>" + login + "</I_strLogin><I_From_Date>01 Dec 2026</I_From_Date><I_To_Date>31 Dec 2026</I_To_Date>"
