@@ -2939,5 +2939,54 @@ namespace BackEnd.Tests
             Assert.Contains(",'UPDATE' ,'maker1'", requests[1]);
         }
 
+        [Fact]
+        public void updateMetadataRecords_MultiEdit_InsertsTheNewColumnsAndUpdatesTheStoredOnes()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_ID:int,WBM_WTM_ID:int,WBM_Workflow_SubType", "21,5,Deal", "31,4,Deal");
+
+            var (status, body) = MultiEdit("updateMetadataRecords_MultiEdit", Records(0, 21) + "<userId>maker1</userId><workflowId>4</workflowId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("values(4,'Deal','Deal_No'", Line("INSERT INTO PelroRioCommon..Workflow_Blotter_Metadata ("));
+            Assert.Contains("WHERE WBM_ID=21;", Line("UPDATE PelroRioCommon..Workflow_Blotter_Metadata "));
+            string[] audits = _b.SqlOutput.Split('\n').Where(l => l.Contains("USP_AuditWorkflowTables")).ToArray();
+            Assert.Contains("@tableUniColumnValueChanged=31 @IUD_Type=I", audits[0]);
+            Assert.Contains("@tableUniColumnValueChanged=21 @IUD_Type=U", audits[1]);
+        }
+
+        [Fact]
+        public void InsertQueue_MultiEdit_UpdatesEachQueueOfTheWorkflowTypeAndCountsThem()
+        {
+            _b.Rows("QueueMaster", "QM_Id:int,QM_workflow_Type_ID:int", "15,4", "16,5");
+            string q = "<a:AddQueueInput><a:strQId>{0}</a:strQId><a:strQName>Q{0}</a:strQName></a:AddQueueInput>";
+
+            var (status, body) = MultiEdit("InsertQueue_MultiEdit", "<I_FillStruAddQueue xmlns:a=\"" + Wf + "\">" + string.Format(q, 15) + string.Format(q, 16)
+                + "</I_FillStruAddQueue><strSchemeID>0</strSchemeID><intProdid>0</intProdid><intWFTypeID>4</intWFTypeID><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertQueue_MultiEditResult>1<", body);
+            Assert.Contains("WHERE QM_Id = '15'", Line("SET QM_Name = N'Q15'"));
+            Assert.DoesNotContain("QM_Name = N'Q16'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertQueue_Checker_MultiEdit_RecordsEachQueueWithItsOwnColours()
+        {
+            string q = "<a:AddQueueInput><a:strQCode>{0}</a:strQCode><a:strQId>{1}</a:strQId><a:strQName>{0}</a:strQName></a:AddQueueInput>";
+
+            var (status, body) = MultiEdit("InsertQueue_Checker_MultiEdit", "<I_FillStruAddQueue xmlns:a=\"" + Wf + "\">" + string.Format(q, "APR", 15) + string.Format(q, "STL", 16)
+                + "</I_FillStruAddQueue><strSchemeID>0</strSchemeID><intProdid>0</intProdid><intWFTypeID>4</intWFTypeID>"
+                + "<QueueColourCode xmlns:c=\"" + Arrays + "\"><c:long>255</c:long><c:long>128</c:long></QueueColourCode>"
+                + "<QueueForeColourCode xmlns:c=\"" + Arrays + "\"><c:long>9</c:long><c:long>7</c:long></QueueForeColourCode><Login>maker1</Login><mode>Update</mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertQueue_Checker_MultiEditResult>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n').Where(l => l.Contains("INSERT INTO PelroRioCommon..QueueMaster_Checker")).ToArray();
+            Assert.Equal(2, sql.Length);
+            Assert.Matches("'Update'\\s+,'maker1'\\s+,255\\s+,9", sql[0]);
+            Assert.Matches("'Update'\\s+,'maker1'\\s+,128\\s+,7", sql[1]);
+            Assert.Contains("@QP0=STL", sql[1]);
+        }
+
     }
 }
