@@ -143,6 +143,31 @@ namespace BackEnd.Tests
             Assert.Contains("Workflow_Entity_Mapping_Checker", _b.SqlOutput);
         }
 
+        [Fact]
+        public void InsertQueue_MultiEdit_CountsTheQueuesThatTheMultiEditServiceUpdated()
+        {
+            _b.Rows("QueueMaster", "QM_Id:int,QM_workflow_Type_ID:int", "15,4");
+
+            var (status, body) = Call("InsertQueue_MultiEdit", "<I_FillStruAddQueue xmlns:a=\"" + Wf + "\"><a:AddQueueInput><a:strQId>15</a:strQId><a:strQName>Approval2</a:strQName></a:AddQueueInput>"
+                + "</I_FillStruAddQueue><strSchemeID>0</strSchemeID><intProdid>0</intProdid><intWFTypeID>4</intWFTypeID><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertQueue_MultiEditResult>1<", body);
+            Assert.Contains("SET QM_Name = N'Approval2'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void updateMetadataRecords_MultiEdit_HandsTheColumnsToTheMultiEditService()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_ID:int,WBM_WTM_ID:int,WBM_Workflow_SubType", "21,4,Deal");
+
+            var (status, body) = Call("updateMetadataRecords_MultiEdit", "<records xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.WorkflowBlotterMetadata\">"
+                + "<a:WorkflowBlotterMetaData><a:WBM_ID>21</a:WBM_ID><a:WBM_Blotter_Header>Deal No</a:WBM_Blotter_Header></a:WorkflowBlotterMetaData></records><userId>maker1</userId><workflowId>4</workflowId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WHERE WBM_ID=21;", _b.SqlOutput.Split('\n').First(l => l.Contains("WBM_Blotter_Header = N'Deal No'")));
+        }
+
         /// <summary>
         /// Jobs that hand their arguments on and answer what 230 answers, each reaching its query in 230 (ChkRCALabelExist,
         /// NextStepQID, getWorkflows, get_Workflow_maxRecordCount, getSetup_QMDetails, GetUserId, FillExistingQueue_Checker,
