@@ -134,6 +134,16 @@ namespace BackEnd.Tests
             Assert.Contains("Where CustomerName=@strCustomer_Name @strCustomer_Name=Jane Tan", _b.SqlOutput);
         }
 
+        [Fact]
+        public void Get_Currency_Order_Level_AnswersTheOrdersCurrency()
+        {
+            // It was read as an integer, which no currency code is.
+            _b.Rows("Note_Order_RM", "Currency,RO_ID", "USD,R1", "EUR,R2");
+
+            Assert.Contains(">USD<", Post("Get_Currency_Order_Level", "\"R1\""));
+            Assert.Contains("Where  RO_ID = @RO_ID @RO_ID=R1", _b.SqlOutput);
+        }
+
         // The writers that pass their arguments to one procedure or statement and answer whether it ran: TokenInsertion_Inventory,
         // pushToken (the procedure it is given), Update_Queue_After_API_Response_Fail, UnlockUserAfterLogOut, update_IPOOrderSuit_Flag,
         // IPO_Suita_status_Deal_details_update, OnScreenNotification_ClearNotification, ReassignDealer, fun_Update_NORM_LoanID, Insert_Collateral_Data.

@@ -332,8 +332,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
         #endregion
         #region "Get Currency_Order_Level"
         /// <summary>
-        /// The Currency value is read through the integer scalar call and returned as that
-        /// integer's text.
+        /// The order's Currency, read as text.
         /// </summary>
         public string DB_Get_Currency_Order_Level(string RO_ID)
         {
@@ -347,8 +346,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 SQL.AppendLine(" " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..Note_Order_RM " + DB_Com_Methods.WNLC());
                 SQL.AppendLine(" Where  RO_ID = @RO_ID");
                 Params[0] = oConn.GetINParameter("@RO_ID", RO_ID, System.Data.DbType.String);
-                int ret = oConn.ExecuteIntegerScalar(SQL.ToString(), Params);
-                return ret.ToString();
+                return oConn.ExecuteScalar(SQL.ToString(), Params, "").ToString();
 
             }
             catch (Exception ex)
