@@ -145,5 +145,40 @@ namespace BackEnd.Tests
             Assert.Contains("UCP_Object_Name>Deal_Master<", body);
             Assert.Contains("WHERE UCP_Object_Type = 'Table'", _b.SqlOutput);
         }
+
+        // A field's row: inserted where its name is new, else updated, its quotes doubled (UCIF_Id an identity column: no id written).
+        [Fact]
+        public void GetIntersectionFieldMaster_ScriptsEachFieldByName()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("UCP_Intersection_Field_Master", "UCIF_Field_Name,UCIF_Display_Name,UCIF_Active_YN,UCIF_Misc1,UCIF_Misc2,UCIF_Misc3,UCIF_Misc4,UCIF_Misc5,UCIF_Docgen_YN,"
+                + "UCIF_Docgen_Deal_Event,UCIF_Docgen_Product_Event,UCIF_Docgen_Event,UCIF_Docgen_Level", "Strike,Buyer's Strike,Y,Button,TabA,,,,N,,,,");
+
+            var (status, body) = Call("GetIntersectionFieldMaster");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UCP_Intersection_Field_Master where UCIF_Field_Name='Strike')", body);
+            Assert.Contains("'Strike','Buyer''s Strike'", body);
+            Assert.Contains("Where UCIF_Field_Name='Strike'", body);
+            Assert.DoesNotContain("UCIF_Id,", body);
+        }
+
+        // The script lists that answer their procedure's rows.
+        [Theory]
+        [InlineData("GetIndexScript", "UCP_GenerateIndexScripts")]
+        [InlineData("GetCreateTableScript", "UCP_GenerateTableScripts")]
+        [InlineData("GetStoredProcedureScripts", "UCP_GenerateSPScripts")]
+        [InlineData("GetUDTScripts", "UCP_GenerateUDTScripts")]
+        public void ScriptLists_AnswerTheRowsOfTheirProcedure(string operation, string procedure)
+        {
+            _b.Rows(procedure, "Object_Name,Script", "Deal_Master,CREATE X");
+
+            var (status, body) = Call(operation);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Object_Name>Deal_Master<", body);
+            Assert.Contains("Script>CREATE X<", body);
+            Assert.Contains(procedure, _b.SqlOutput);
+        }
     }
 }
