@@ -2157,5 +2157,182 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("Values ( @New_Entity_Id,@New_Language_Id, getDate(),@UserID) @New_Entity_Id=5 @New_Language_Id=2 @UserID=ops", sql);
             Assert.Contains("entity_language_map_log", sql);
         }
+
+        // DB_InsertUpdate_Entity_Master: an insert takes the next Entity_Id and is audited (I); an update audits the old row (UO),
+        // updates by id and audits the new one (UN).
+        [Fact]
+        public void EntityMaster_InsertUpdate_AuditsEachWrite()
+        {
+            _b.Rows("Entity_Master", "Entity_Id:int", "9");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            string E(string id) => "<I_udtEntity_Master xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMasterMainContract\"><d:Entity_Master>"
+                + "<d:Active>Y</d:Active><d:Alias>B3</d:Alias><d:CCY>EUR</d:CCY><d:Code>E3</d:Code><d:Entity_ID>" + id + "</d:Entity_ID><d:MapType>M</d:MapType>"
+                + "<d:Misc11>a</d:Misc11><d:Misc12>b</d:Misc12><d:Misc13>c</d:Misc13><d:Name>Bank3</d:Name><d:ParentKey>5</d:ParentKey><d:Rateset>RS1</d:Rateset>"
+                + "<d:Verified>Y</d:Verified><d:Volset_Name>VS1</d:Volset_Name></d:Entity_Master></I_udtEntity_Master>";
+            const string Who = "<CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress><UserID>ops</UserID>";
+
+            var (status, inserted) = Master("DB_InsertUpdate_Entity_Master", "<I_AppMode>Insert</I_AppMode>" + Who + E(""));
+            string insertSql = _b.SqlOutput;
+            var (_, updated) = Master("DB_InsertUpdate_Entity_Master", "<I_AppMode>Update</I_AppMode>" + Who + E("7"));
+            string updateSql = _b.SqlOutput.Substring(insertSql.Length);
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", updated);
+            Assert.Contains("Values (10,@Code,@Name", insertSql);
+            Assert.Contains("@Code=E3 @Name=Bank3", insertSql);
+            Assert.Contains("@strIUDFlag=I @strOldNewFlag=N", insertSql);
+            Assert.Contains("@I_Entity_Id=10", insertSql);
+            Assert.Contains("where entity_id=@Entity_ID", updateSql);
+            Assert.Contains("@Entity_ID=7", updateSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=O", updateSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=N", updateSql);
+        }
+
+        // DB_InsertUpdate_Template_Master: an insert takes the next Template_Id and is audited (I); an update of the name
+        // (asset class columns off) is audited before and after (UO, UN).
+        [Fact]
+        public void TemplateMaster_InsertUpdate_AuditsEachWrite()
+        {
+            _b.Rows("Template_Master", "Template_Id:int", "4");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            string T(string id) => "<I_udtTemplate_Master xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\"><d:Template_Master_New>"
+                + "<d:Code>FXO</d:Code><d:Created_By>ops</d:Created_By><d:Name>FX Option</d:Name><d:Template_Id>" + id + "</d:Template_Id></d:Template_Master_New></I_udtTemplate_Master>";
+            const string Rest = "<ip_address>10.0.0.1</ip_address><UserID>ops</UserID><TempStrings xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMaster\">"
+                + "<d:ShowAssetClassInTemplateMaster>NO</d:ShowAssetClassInTemplateMaster></TempStrings>";
+
+            var (status, inserted) = Template("DB_InsertUpdate_Template_Master", "<I_AppMode>Insert</I_AppMode>" + T("") + Rest);
+            string insertSql = _b.SqlOutput;
+            var (_, updated) = Template("DB_InsertUpdate_Template_Master", "<I_AppMode>Update</I_AppMode>" + T("3") + Rest);
+            string updateSql = _b.SqlOutput.Substring(insertSql.Length);
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", updated);
+            Assert.Contains("@intTemplate_Id=5 @Code=FXO @Name=FX Option @Created_By=ops", insertSql);
+            Assert.Contains("@strIUDFlag=I @strOldNewFlag=N", insertSql);
+            Assert.Contains("Template_Name=@Name", updateSql);
+            Assert.DoesNotContain("Template_Code= @Code", updateSql);
+            Assert.Contains("@Template_Id=3", updateSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=O", updateSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=N", updateSql);
+        }
+
+        // DB_InsertUpdate_EntityLanguageEvent: an insert adds the document map and audits the last TDP_Id (I); an update audits
+        // the old row, updates by TDP_Id and audits the new one.
+        [Fact]
+        public void LanguageEvent_InsertUpdate_AuditsEachWrite()
+        {
+            _b.Rows("Template_Document_Map", "TDP_Id:int", "12");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityLanguageEvent\"";
+            string M(string tdp) => "<I_udtEntityLanguageEvent " + Ns + "><d:EntityLanguageEvents><d:AutoMailYN>N</d:AutoMailYN><d:Entity_Id>5</d:Entity_Id>"
+                + "<d:Event_Id>2</d:Event_Id><d:Language_Id>1</d:Language_Id><d:MailDelivery>E</d:MailDelivery><d:MailSentTo>ops</d:MailSentTo>"
+                + "<d:OutputFileExtension>pdf</d:OutputFileExtension><d:OutputFilePath>out</d:OutputFilePath><d:Product_Id>4</d:Product_Id><d:SingleBatch>N</d:SingleBatch>"
+                + "<d:SourceFileExtension>docx</d:SourceFileExtension><d:SourceFilePath>src</d:SourceFilePath>" + tdp + "<d:Template_Id>7</d:Template_Id>"
+                + "</d:EntityLanguageEvents></I_udtEntityLanguageEvent><I_EntityLangEvent " + Ns + "/>";
+            const string Who = "<CurrentHostIPAddress>10.0.0.1</CurrentHostIPAddress><UserID>ops</UserID>";
+
+            var (status, inserted) = LangEvent("DB_InsertUpdate_EntityLanguageEvent", Who + "<I_AppMode>Insert</I_AppMode>" + M(""));
+            string insertSql = _b.SqlOutput;
+            var (_, updated) = LangEvent("DB_InsertUpdate_EntityLanguageEvent", Who + "<I_AppMode>Update</I_AppMode>" + M("<d:TDP_Id>3</d:TDP_Id>"));
+            string updateSql = _b.SqlOutput.Substring(insertSql.Length);
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", updated);
+            Assert.Contains("Template_Document_Map with (rowlock) ( TDP_Entity_Id", insertSql);
+            Assert.Contains("@Entity_Id=5 @Language_Id=1 @Template_Id=7 @Event_Id=2 @Product_Id=4", insertSql);
+            Assert.Contains("@strIUDFlag=I @strOldNewFlag=N", insertSql);
+            Assert.Contains("@I_TDP_Id=12", insertSql);
+            Assert.Contains("Where TDP_Id=@TDP_Id", updateSql);
+            Assert.Contains("@TDP_Id=3", updateSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=O", updateSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=N", updateSql);
+        }
+
+        // Save_Row_ECB: an add takes the next EntCCY_Id, reads the new row's id back by entity, currency and basis and audits it (I);
+        // an edit audits the old row (UO), updates it by id and audits the new one (UN).
+        [Fact]
+        public void CurrencyBasis_Save_AddsOrEditsAndAudits()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Entity_CCY_Basis", "EntCCY_Id:int,Entity_Id:int,CCY_Id:int,Basis:int", "13,5,31,365");
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityCCYBasis\"";
+            string Body(string mode, int id) => "<I_mode>" + mode + "</I_mode><UserID>ops</UserID><IP>10.0.0.1</IP><objAarray_ECB " + Ns + "><d:ECB><d:BASIS>365</d:BASIS>"
+                + "<d:CCY_ID>31</d:CCY_ID><d:ENTITY_ID>5</d:ENTITY_ID><d:EntCcy_Id>" + id + "</d:EntCcy_Id><d:LEAPYEAR_BASIS>366</d:LEAPYEAR_BASIS></d:ECB></objAarray_ECB>"
+                + "<strConfig_CalculateSplitInterestWihtSpecialLeapyearBasis " + Ns + "><d:strConfig_CalculateSplitInterestWihtSpecialLeapyearBasis>NO"
+                + "</d:strConfig_CalculateSplitInterestWihtSpecialLeapyearBasis></strConfig_CalculateSplitInterestWihtSpecialLeapyearBasis>";
+
+            var (status, added) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Save_Row_ECB", Body("Add", 0));
+            string addSql = _b.SqlOutput;
+            var (_, edited) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Save_Row_ECB", Body("Edit", 13));
+            string editSql = _b.SqlOutput.Substring(addSql.Length);
+
+            Assert.True(status == 200, added);
+            Assert.Contains(">true<", added);
+            Assert.Contains(">true<", edited);
+            Assert.Contains("(EntCCY_Id,Entity_Id,CCY_Id,Basis) VALUES(14,@ENTITY_ID,@CCY_ID,@BASIS)", addSql);
+            Assert.Contains("@I_EntCCY_Id=13", addSql);
+            Assert.Contains("Basis = @BASIS WHERE EntCcy_Id = @EntCcy_Id", editSql);
+            Assert.DoesNotContain("Leapyear_Basis =", editSql);
+            Assert.Contains("@EntCcy_Id=13", editSql);
+            Assert.Contains("@strIUDFlag=U @strOldNewFlag=N", editSql);
+        }
+
+        // Save_Row_EntityACDef: an insert takes the next AC_Type_ID; an update changes a type whose code stays, and keeps one whose
+        // code would change while deals use it.
+        [Fact]
+        public void EntityAccount_Save_InsertsAndUpdatesTheTypesNoDealUses()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("ACTypeDefinition", "AC_Type_ID:bigint", "8");
+            _b.Rows("DealsAccounts", "Deal_No,AC_Type_ID:bigint", "D1,9");
+            string Row(int id, string code) => "<d:EntityAccount_Delete_Row_Entity_Account><d:AC_Type_Desc>Cash</d:AC_Type_Desc><d:AC_Type_ID>" + id + "</d:AC_Type_ID>"
+                + "<d:Ac_Type_Code>" + code + "</d:Ac_Type_Code><d:ActiveYN>Y</d:ActiveYN><d:Entity_Id>5</d:Entity_Id></d:EntityAccount_Delete_Row_Entity_Account>";
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\"";
+            const string Def = "<strUserID>ops</strUserID><objAccDef " + Ns + "><d:strConfig_EnableACCategoryInACCDEF>NO</d:strConfig_EnableACCategoryInACCDEF>"
+                + "<d:strConfig_Show_Thick_Thin_Client_Visibilty>NO</d:strConfig_Show_Thick_Thin_Client_Visibilty></objAccDef>";
+
+            var (status, inserted) = Call("FXEntityACDef", "IEntityACDef", "Save_Row_EntityACDef",
+                "<I_AppMode>Insert</I_AppMode><objArray_Entity_Account " + Ns + ">" + Row(0, "CASH") + "</objArray_Entity_Account>" + Def);
+            string insertSql = _b.SqlOutput;
+            _b.Rows("ACTypeDefinition", "AC_Type_Code,AC_Type_ID:bigint", "CASH,7", "OLD,9");
+            var (_, updated) = Call("FXEntityACDef", "IEntityACDef", "Save_Row_EntityACDef",
+                "<I_AppMode>Update</I_AppMode><objArray_Entity_Account " + Ns + ">" + Row(7, "CASH") + Row(9, "NEW") + "</objArray_Entity_Account>" + Def);
+            string updateSql = _b.SqlOutput.Substring(insertSql.Length);
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", updated);
+            Assert.Contains("VALUES ( 9, @entity_id,@AC_Type_Code", insertSql);
+            Assert.Contains("@AC_Type_Code=CASH", insertSql);
+            Assert.Contains("WHERE AC_Type_ID = @AC_Type_ID @AC_Type_Code=CASH", updateSql);
+            Assert.Contains("AND ACD.AC_Type_ID = @AC_Type_ID @entity_id=5 @AC_Type_ID=9", updateSql);
+            Assert.DoesNotContain("@AC_Type_Code=NEW", updateSql);
+        }
+
+        // InserUpdateTaxMapping: a TaxId of 0 inserts the mapping under the entity's code and, where TaxId is no identity, the id
+        // given; any other updates that mapping.
+        [Fact]
+        public void EntityMaster_TaxMapping_InsertsNewAndUpdatesStored()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_master", "Entity_id:int,Entity_Code,entity_name", "5,E1,Bank1");
+            _b.Rows("GETDATE", "Now:datetime", "2026-03-05 10:00:00");
+            string Tax(int id, string rate) => "<d:Entity_TaxMappingContract><d:CreatedBy>ops</d:CreatedBy><d:Entity_Code>E1</d:Entity_Code><d:Entity_Id>5</d:Entity_Id>"
+                + "<d:Entity_Name>Bank1</d:Entity_Name><d:TaxID>" + id + "</d:TaxID><d:Tax_Rate>" + rate + "</d:Tax_Rate><d:Tax_Type>WHT</d:Tax_Type>"
+                + "<d:Tax_UnderLined_Type>EQ</d:Tax_UnderLined_Type></d:Entity_TaxMappingContract>";
+
+            var (status, saved) = Master("InserUpdateTaxMapping", "<arrayobj xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">"
+                + Tax(0, "10") + Tax(4, "12") + "</arrayobj><DBFlag>I</DBFlag>");
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("InserUpdateTaxMappingResult>true<", saved);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SQL INSERT INTO Entity_Tax_Master(", sql);
+            Assert.Contains("Tax_Threshold)values(0,'5','E1','Bank1','WHT','','10',12,", sql);
+            Assert.Contains("Tax_Rate='12',", sql);
+            Assert.Contains("Where TaxID ='4' AND Entity_ID ='5' AND Tax_Underlined_Type ='EQ'", sql);
+        }
     }
 }

@@ -324,16 +324,6 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                             //Get the entity id and code for the entity name
                             sbSQL.Append("Select Entity_id,Entity_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master Where entity_name='" + EscapeSql(dr.GetRecordValue("Entity_Name").ToString()) + "'");
                             dtEntData = oDBAccess.GetDataTable(sbSQL.ToString());
-                            // TaxId is listed as an explicit column only when the table does not
-                            // generate it as an identity.
-                            if (!oDBAccess.IsIdentitySet("Entity_Tax_Master", "TaxId"))
-                            {
-                                if (!Convert.IsDBNull(dtValueData.Rows[0]["TaxId"]))
-                                    sbSQLInsert.Append(dr.GetRecordValue("TaxId").ToString() + ",");
-                                else
-                                    sbSQLInsert.Append("''" + ",");
-
-                            }
                             sbSQLInsert.AppendLine("INSERT INTO Entity_Tax_Master(");
                             sbSQLInsert.AppendLine("");
 
@@ -347,6 +337,12 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                                 sbSQLInsert.Append("Tax_FreeSlab_Amt ,Tax_FreeSlab_Ccy ,Tax_Underlined_Type ,Customer_Tax_Residency, Misc1 , Misc2, Misc3, CreatedAt ,CreatedBy ,UpdatedAt ,UpdatedBy,Tax_Threshold)");
 
                                 sbSQLInsert.Append("values(");
+                                // TaxId is listed as an explicit column only when the table does not
+                                // generate it as an identity.
+                                if (!Convert.IsDBNull(dtValueData.Rows[0]["TaxId"]))
+                                    sbSQLInsert.Append(dr.GetRecordValue("TaxId").ToString() + ",");
+                                else
+                                    sbSQLInsert.Append("''" + ",");
                             }
                             else
                             {

@@ -317,7 +317,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     // check to Identity Column in database
                     if (!(blnCount))
                     {
-                        strSQL.Append("EntityCCY_Id,");
+                        strSQL.Append("EntCCY_Id,");
                     }
 
                     strSQL.Append("Entity_Id,CCY_Id,Basis");
@@ -331,7 +331,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     strSQL.Append(") VALUES(");
                     if (!(blnCount))
                     {
-                        strSQL.Append(DB_Com_Methods.GetNextValue(objDBAccessor, "Entity_CCY_Basis", "EntityCCY_Id")).Append(",");
+                        strSQL.Append(DB_Com_Methods.GetNextValue(objDBAccessor, "Entity_CCY_Basis", "EntCCY_Id")).Append(",");
                     }
 
                     strSQL.Append("@ENTITY_ID,@CCY_ID,@BASIS");
