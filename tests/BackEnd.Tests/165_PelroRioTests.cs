@@ -2334,5 +2334,92 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("Tax_Rate='12',", sql);
             Assert.Contains("Where TaxID ='4' AND Entity_ID ='5' AND Tax_Underlined_Type ='EQ'", sql);
         }
+
+        // DB_InsertUpdateDelete_Customer_Id_Format_Data: an insert adds the document type under the next id and its DT member map row,
+        // each audited (I); a delete audits both (D) and deletes them by id.
+        [Fact]
+        public void CustomerIdFormat_InsertAndDelete_WriteTheTypeAndItsMapRow()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Identity_Document_Types", "Identity_Doc_Id:int", "42");
+            _b.Rows("entity_member_map", "entity_membermap_id:int", "8");
+            string Body(string mode, int id, int map) => "<I_AppMode>" + mode + "</I_AppMode><I_udtCustomer_Id_Format xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">"
+                + "<d:Description>Passport</d:Description><d:Doc_Format_No>A9</d:Doc_Format_No><d:Doc_Format_No_Type>AN</d:Doc_Format_No_Type><d:Document_Type>PASS</d:Document_Type>"
+                + "<d:Entity_Id>5</d:Entity_Id><d:Entity_MemberMap_Id>" + map + "</d:Entity_MemberMap_Id><d:IdType1>T1</d:IdType1><d:IdType2>T2</d:IdType2>"
+                + "<d:Identity_Doc_Id>" + id + "</d:Identity_Doc_Id><d:IndividualNonIndividual>I</d:IndividualNonIndividual></I_udtCustomer_Id_Format>"
+                + "<UserID>ops</UserID><ipAddress>10.0.0.1</ipAddress>";
+
+            var (status, inserted) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_InsertUpdateDelete_Customer_Id_Format_Data", Body("Insert", 0, 0));
+            string insertSql = _b.SqlOutput;
+            var (_, deleted) = Call("PelrorioEntityCustomerId", "IPelrorioEntityCustomerId", "DB_InsertUpdateDelete_Customer_Id_Format_Data", Body("Delete", 42, 8));
+            string deleteSql = _b.SqlOutput.Substring(insertSql.Length);
+
+            Assert.True(status == 200, inserted);
+            Assert.True(deleted.Contains("Response"), deleted);
+            Assert.Contains("@intDocId=42 @entity_id=5 @Id_Doc_Type=PASS", insertSql);
+            Assert.Contains("@Misc3=T1 @Misc4=T2", insertSql);
+            Assert.Contains("'DT') @intEntMemberMap_Id=8 @entity_id=5", insertSql);
+            Assert.Contains("@I_strOperation=I @I_Identity_Id=42", insertSql);
+            Assert.Contains("@I_strOperation=D @I_Identity_Id=42", deleteSql);
+            Assert.Contains("WHERE Identity_Doc_Id=@Identity_Doc_Id @Identity_Doc_Id=42", deleteSql);
+            Assert.Contains("WHERE entity_membermap_id=@Entity_MemberMap_Id @Entity_MemberMap_Id=8", deleteSql);
+        }
+
+        // DB_InsertUpdateDelete_Event_CustomerType: an insert adds the type under the next id and its CT member map row, each audited;
+        // a delete audits both and deletes them by id.
+        [Fact]
+        public void CustomerType_InsertAndDelete_WriteTheTypeAndItsMapRow()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Customer_Types", "Customer_Type_Id:int", "7");
+            _b.Rows("entity_member_map", "entity_membermap_id:int", "8");
+            string Body(string mode, int id, int map) => "<I_AppMode>" + mode + "</I_AppMode><I_udtCustomer_Type xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">"
+                + "<d:mCustomer_Type>RETAIL</d:mCustomer_Type><d:mCustomer_Type_Id>" + id + "</d:mCustomer_Type_Id><d:mDescription>Retail clients</d:mDescription><d:mEntity_Id>5</d:mEntity_Id>"
+                + "<d:mEntity_MemberMap_Id>" + map + "</d:mEntity_MemberMap_Id><d:mIndividualNonIndividualCombined>I</d:mIndividualNonIndividualCombined></I_udtCustomer_Type>"
+                + "<CustomerType_StrUseDynamicCustomer xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\"/><strUserID>ops</strUserID><ip_address>10.0.0.1</ip_address>";
+
+            var (status, inserted) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_InsertUpdateDelete_Event_CustomerType", Body("Insert", 0, 0));
+            string insertSql = _b.SqlOutput;
+            var (_, deleted) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_InsertUpdateDelete_Event_CustomerType", Body("Delete", 7, 8));
+            string deleteSql = _b.SqlOutput.Substring(insertSql.Length);
+
+            Assert.True(status == 200, inserted);
+            Assert.True(deleted.Contains("Response"), deleted);
+            Assert.Contains("@strUserID=ops @Entity_Id=5 @Customer_Type=RETAIL", insertSql);
+            Assert.Contains("@intCustomer_Type_Id=7", insertSql);
+            Assert.Contains("@Entity_Id ,@Member_Id ,'CT') @Entity_MemberMap_Id=8 @Entity_Id=5 @Member_Id=RETAIL", insertSql);
+            Assert.Contains("WHERE Customer_Type_Id=@intCustomer_Type_Id @intCustomer_Type_Id=7", deleteSql);
+            Assert.Contains("WHERE entity_membermap_id=@Entity_MemberMap_Id @Entity_MemberMap_Id=8", deleteSql);
+        }
+
+        // DB_Insert_Entity_Product (from the array's second element): a mapping of the entity's product that stands is logged (old and
+        // new rows) and updated; a new one is logged and inserted under the next EPM_ID. DB_IU_EPM_Log alone logs an insert.
+        [Fact]
+        public void ProductMaster_EntityProducts_UpdatedOrInsertedAfterTheirLog()
+        {
+            _b.Rows("Entity_Product_Mapping", "EPM_ID:int,EPM_ProductId:int,EPM_EntityId:int", "2,4,5");
+            _b.Rows("sysobjects", "name,xtype", "Entity_Product_Mapping_Log,U");
+            string Map(int product) => "<d:Entity_Product_Map><d:EPM_ActiveYN>Y</d:EPM_ActiveYN><d:EPM_AutoSubscribeYN>N</d:EPM_AutoSubscribeYN><d:EPM_EntityId>5</d:EPM_EntityId>"
+                + "<d:EPM_ProductId>" + product + "</d:EPM_ProductId></d:Entity_Product_Map>";
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.ProductMaster\"";
+
+            var (status, saved) = Product("DB_Insert_Entity_Product", "<I_udtEntityProduct " + Ns + ">" + Map(1) + Map(4) + Map(6) + "</I_udtEntityProduct>"
+                + "<ip_address>10.0.0.1</ip_address><strUserID>ops</strUserID><I_SelectedEId>5</I_SelectedEId><I_UpdateId></I_UpdateId><I_ProductTag></I_ProductTag>");
+            string saveSql = _b.SqlOutput;
+            var (_, logged) = Product("DB_IU_EPM_Log", "<I_EPM_Data " + Ns + ">" + Map(6) + "</I_EPM_Data><ip_address>10.0.0.1</ip_address><strUserID>ops</strUserID>"
+                + "<strIUDType>I</strIUDType><i>0</i><I_BandMode></I_BandMode>");
+            string logSql = _b.SqlOutput.Substring(saveSql.Length);
+
+            Assert.True(status == 200, saved);
+            Assert.Contains(">true<", saved);
+            Assert.Contains(">true<", logged);
+            Assert.DoesNotContain("EPM_ProductId =1", saveSql);
+            Assert.Contains("'O' As Old_New_Flag", saveSql);
+            Assert.Contains("EPM_ID='2')", saveSql);
+            Assert.Contains("UPDATE Entity_Product_Mapping SET  EPM_AutoSubscribeYN ='N' ,EPM_ActiveYN ='Y' WHERE EPM_ProductId =4 AND EPM_EntityId='5'", saveSql);
+            Assert.Contains("VALUES (3, 5 , 6 ,'N','Y')", saveSql);
+            Assert.Contains("INSERT INTO Entity_Product_Mapping_Log", logSql);
+            Assert.Contains("'5', '6', 'N', 'Y',", logSql);
+        }
     }
 }
