@@ -2421,5 +2421,23 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("INSERT INTO Entity_Product_Mapping_Log", logSql);
             Assert.Contains("'5', '6', 'N', 'Y',", logSql);
         }
+
+        // Cancellation_Reason_Setup_Rpt: the log rows of the entity, of the kinds asked (here inserts), of any login for "All".
+        [Fact]
+        public void ReasonSetup_Report_ReadsTheEntitysLogOfTheKindsAsked()
+        {
+            _b.Rows("Cancellation_Reason_Log", "ID:bigint,Unverified_Cancel_Reason,Entity,AuditActionBy", "1,Late,5,ops", "2,Dup,6,ops");
+
+            var (status, rows) = Reason("Cancellation_Reason_Setup_Rpt", "<I_lngEntity>5</I_lngEntity><I_strLogin>All</I_strLogin><I_From_Date></I_From_Date><I_To_Date></I_To_Date>"
+                + "<I_blnDateFlag>false</I_blnDateFlag><I_blnInsertFlag>true</I_blnInsertFlag><I_blnDeleteFlag>false</I_blnDeleteFlag><I_blnUpdateOldFlag>false</I_blnUpdateOldFlag>"
+                + "<I_blnUpdateNewFlag>false</I_blnUpdateNewFlag>");
+
+            Assert.True(status == 200, rows);
+            Assert.Contains(">Late<", rows);
+            Assert.DoesNotContain("Dup", rows);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Entity = '5'  AND IUDType + Old_New_Flag in  (' ', 'IN', ' ')", sql);
+            Assert.DoesNotContain("AuditActionBy = @I_strLogin", sql);
+        }
     }
 }
