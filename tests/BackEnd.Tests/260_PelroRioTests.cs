@@ -50,6 +50,20 @@ namespace BackEnd.Tests
             Assert.Contains("@SessionUserID=ops @TokenID=31", sql);
         }
 
+        // Each token's product name, in the order asked; a token without a row gets a placeholder.
+        [Fact]
+        public void GetReportNamesByToken_AnswersEachTokensProductName()
+        {
+            _b.Rows("NOTE_MASTER", "TOKENID,PRODUCT_NAME", "32,Range Accrual", "31,Fixed Coupon Note");
+
+            var (status, body) = Call("GetReportNamesByToken", "<TokenId xmlns:a=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\">"
+                + "<a:string>31</a:string><a:string>99</a:string><a:string> 32</a:string></TokenId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches(">Fixed Coupon Note</[^>]*><[^>]*>No report name found!!!</[^>]*><[^>]*>Range Accrual<", body);
+            Assert.Contains("WHERE TI_ID IN (@TokenID0,@TokenID1,@TokenID2) @TokenID0=31 @TokenID1=99", _b.SqlOutput);
+        }
+
         [Fact]
         public void GetProductLaunchKeyParams_AnswersTheNotesTradeToken()
         {
