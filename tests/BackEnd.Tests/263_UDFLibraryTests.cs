@@ -90,6 +90,28 @@ namespace BackEnd.Tests
             Assert.Contains("where RM_Scheme_Alias = 'FCN' And UPPER(RM_Rule_Level) =  'TEMPLATE'   And RM_Template_ID = 'T1'", _b.SqlOutput);
         }
 
+        // A row whose id is stored is updated; a new one (-1) is inserted with the next id, UA_ID being no identity here.
+        [Fact]
+        public void DB_save_UDF_Attributes_UpdatesAStoredIdAndInsertsANewRowWithTheNextId()
+        {
+            _b.Rows("UDF_Attributes_Source", "UA_Id:int", "5");
+            const string a = "<a:UA_Action_Type>RULE</a:UA_Action_Type><a:UA_Field_Name>Strike</a:UA_Field_Name>";
+            const string b = "<a:UA_Link_ID>8</a:UA_Link_ID><a:UA_Scheme_Alias>FCN</a:UA_Scheme_Alias>";
+
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+
+            string body = Call("DB_save_UDF_Attributes", "<EditedRows xmlns:a=\"http://schemas.datacontract.org/2004/07/UDFLibrary.DataContract\">"
+                + "<a:UDF_AttributesSource>" + a + "<a:UA_ID>5</a:UA_ID>" + b + "<a:UA_Template_ID>T1</a:UA_Template_ID></a:UDF_AttributesSource>"
+                + "<a:UDF_AttributesSource>" + a + "<a:UA_ID>-1</a:UA_ID>" + b + "<a:UA_Template_ID>T2</a:UA_Template_ID></a:UDF_AttributesSource></EditedRows><UserID>ops</UserID>");
+
+            Assert.Contains("DB_save_UDF_AttributesResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UA_Template_ID = 'T1'", sql);
+            Assert.Contains("UA_Updated_By = 'ops'", sql);
+            Assert.Contains("WHERE UA_ID = '5'", sql);
+            Assert.Contains("6,  'T2'", sql);
+        }
+
         [Fact]
         public void Check_UA_ID_Present_IsTrueOnlyForAStoredId()
         {
