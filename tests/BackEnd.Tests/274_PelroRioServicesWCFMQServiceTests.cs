@@ -102,6 +102,22 @@ namespace BackEnd.Tests
             Assert.Null(Take("LP.P1.IN", 1));
         }
 
+        // A pending suitability request goes to its downstream provider's queue as JSON.
+        [Fact]
+        public void SendSuitabilityRequestToLP_PutsTheRequestOnTheDownstreamProvidersQueue()
+        {
+            _b.Rows("USP_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Type,ER_UnderlyingCode", "P1,FCN,AAPL");
+
+            Assert.Contains("SendSuitabilityRequestToLPResult>true<", Call("SendSuitabilityRequestToLP", "<RFQID>R82</RFQID><userID>bob</userID>"));
+
+            IMapMessage message = Take("LP.P1.IN");
+            Assert.NotNull(message);
+            Assert.Equal("SUITABILITY_REQUEST", message.Body.GetString("MSGTYPE"));
+            Assert.Contains("\"DownStream_PP_ID\":\"P1\",\"ER_Type\":\"FCN\"", message.Body.GetString("DATA"));
+            Assert.Contains("\"ER_UnderlyingCode\":\"AAPL\"", message.Body.GetString("DATA"));
+            Assert.Contains("@RFQ_ID=R82", _b.SqlOutput);
+        }
+
         // No pending rows: nothing is sent and the answer is false (true with a message for an order).
         [Fact]
         public void NoPendingRows_SendNothing()
