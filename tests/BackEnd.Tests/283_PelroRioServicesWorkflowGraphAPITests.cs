@@ -102,6 +102,22 @@ namespace BackEnd.Tests
             Assert.Contains("QM_PosX = '30',", _b.SqlOutput);
         }
 
+        // 282's answer as it is: the formatted table and its types, joined by '~'.
+        [Fact]
+        public void Get_QueueMovementHistory_AnswersThe282sTableAndItsTypes()
+        {
+            _b.Rows("UCP_GetQueueMovementHistory", "Queue,Amount", "Approvals,3.14159");
+            _b.Rows("UCP_GetQueueMovementHistory.2", "Queue,Amount", "STRING,FLOAT");
+            _b.Rows("UCP_GetQueueMovementHistory.3", "STRING,FLOAT", "s,f");
+
+            string[] parts = Ok("Get_QueueMovementHistory", "{\"TokenId\":\"55\",\"LoginId\":\"ann\"}").Split('~');
+
+            Assert.Equal(2, parts.Length);
+            Assert.Contains("<Amount>3.14</Amount>", parts[0]);
+            Assert.Contains("<Amount>FLOAT</Amount>", parts[1]);
+            Assert.Contains("@tokenId=55 @loginId=ann", _b.SqlOutput);
+        }
+
         [Fact]
         public void Service_ClosesTheApiAndEndsOnTheStopSignal()
         {
