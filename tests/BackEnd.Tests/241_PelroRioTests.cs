@@ -26,7 +26,8 @@ namespace BackEnd.Tests
         private string Import()
         {
             return Call("ImportTemlBlacklistData", "<Request xmlns:a=\"" + Dc + "\"><a:AuditInfo><a:AuditActionBy>TBLUSR</a:AuditActionBy>"
-                + "<a:AuditUserHomeEntityID>241</a:AuditUserHomeEntityID></a:AuditInfo><a:TemplateCode>TBL_SFTP</a:TemplateCode></Request>");
+                + "<a:AuditUserHomeEntityID>241</a:AuditUserHomeEntityID></a:AuditInfo><a:EventCode>IMP</a:EventCode><a:ProductCode>TBL</a:ProductCode>"
+                + "<a:TemplateCode>TBL_SFTP</a:TemplateCode></Request>");
         }
 
         /// <summary>
@@ -54,6 +55,17 @@ namespace BackEnd.Tests
             Remote("TBL_none.txt", null);
             Assert.Contains("s:Fault", Import());
             Assert.DoesNotContain("USP_SaveTempBlacklistData", _b.SqlOutput);
+        }
+
+        // The file is fetched, archived beside it as Archived_<name>, and its codes (below the header, blank lines skipped) saved in one call.
+        [Fact]
+        public void ImportTemlBlacklistData_FetchesArchivesAndSavesTheCodes()
+        {
+            string local = Remote("TBL_ok.txt", "CODE\nM1\n\nM2\n");
+
+            Assert.Contains("ImportTemlBlacklistDataResult>true<", Import());
+            Assert.True(File.Exists(Path.Combine(local, "Archived_TBL_ok.txt")));
+            Assert.Contains("USP_SaveTempBlacklistData @murexCodes=M1,M2 ", _b.SqlOutput);
         }
 
         [Fact]
