@@ -66,6 +66,29 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PelroRio_CalculateDatesWithoutStubbing_BuildsTheDatesFromTheProcedure()
+        {
+            _b.Settings("UseVolSurfServiceForDateCalculation,N,11,N");
+            _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN",
+                "2026-12-15,2026-12-16,2027-01-13,2027-01-15,N");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "PelroRio_DateCalculations"), "IPelroRio_DateCalculations", "PelroRio_CalculateDatesWithoutStubbing",
+                "<DepoCcy>EUR</DepoCcy><AltCcy>USD</AltCcy><TradeDate>13-Dec-2026</TradeDate><Tenor>30</Tenor>"
+                + "<DR_Settlement_Days>2</DR_Settlement_Days><CR_Settlement_Days>2</CR_Settlement_Days><CheckHomeLocalCcyHoliday>N</CheckHomeLocalCcyHoliday>"
+                + "<IsRollOverMode>N</IsRollOverMode><RollOver_ValueDate></RollOver_ValueDate><iEntityID>11</iEntityID><Tenor_Code>1M</Tenor_Code>"
+                + "<Prem_Settlement_Days>2</Prem_Settlement_Days><iProductId>3</iProductId><I_ProductCode>FXO</I_ProductCode><I_Mode>FXODEN</I_Mode><optioncut></optioncut>"
+                + "<Fixing_Frequency></Fixing_Frequency><Settlement_Frequency></Settlement_Frequency><firstFixingChange>false</firstFixingChange>"
+                + "<firstFixingDate></firstFixingDate><FinalFixingDateOnLoad></FinalFixingDateOnLoad><FinalSettlementDateOnLoad></FinalSettlementDateOnLoad>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ValueDate>16-Dec-2026<", body);
+            Assert.Contains("FixingDate>13-Jan-2027<", body);
+            Assert.Contains("ExpiryDays>31<", body);
+            Assert.Contains("DepositDays>30<", body);
+            Assert.Contains("EXEC usp_PelroRio_Date_Calculation_Metadata_Based @Deposit_Currency=EUR @Alternate_Currency=USD", _b.SqlOutput);
+        }
+
+        [Fact]
         public void Get_PelroRio_CalculateDatesWrapper_AnswersTheDatesAsJson()
         {
             _b.Settings("UseVolSurfServiceForDateCalculation,N,8,N");
