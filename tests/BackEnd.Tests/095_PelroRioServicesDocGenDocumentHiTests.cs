@@ -194,6 +194,25 @@ namespace BackEnd.Tests
             Assert.Contains("SearchDocumentValidationResult>false<", none);
         }
 
+        // One tracked document: its image is written out under C:\Temp\ and read back.
+        [Fact]
+        public void GetGeneatedFileDetails_AnswersTheTrackedDocumentsImage()
+        {
+            _b.Rows("DocGen_Tracking", "DOC_TYPE,DGI_Image:varbinary,Note_Ref_ID,Event_Code,Product_Code,template_code,DGT_ID:int",
+                "pdf,48656C6C6F,N-8,NEW,ELN,TS1,12");
+
+            // The folder as on the service's Windows machine: here C:/Temp below the working folder.
+            bool made = !System.IO.Directory.Exists("C:");
+            System.IO.Directory.CreateDirectory("C:/Temp");
+            var (status, body) = Call("GetGeneatedFileDetails", "<DocumentTrakingId>12, x</DocumentTrakingId>");
+            if (made) System.IO.Directory.Delete("C:", true);
+
+            Assert.True(status == 200, body);
+            Assert.Contains("GeneratedFileBytes>SGVsbG8=<", body);
+            Assert.Contains("GeneratedFileExtension>.pdf<", body);
+            Assert.Contains("DT.DGT_ID IN ( 12 )", _b.SqlOutput);
+        }
+
         [Fact]
         public void UpdateEmail_Notification_Status_SendsTheRowsAsATable()
         {
