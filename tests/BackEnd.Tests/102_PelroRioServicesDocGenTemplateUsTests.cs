@@ -143,6 +143,25 @@ namespace BackEnd.Tests
             Assert.Contains("<d4p1:Tag>Rate</d4p1:Tag><d4p1:TagType>NEW</d4p1:TagType>", body);
         }
 
+        [Fact]
+        public void GetMappedTempalteDetailsForUpdatingUseTagTable_AnswersTheMappingAsAVerifyRequest()
+        {
+            Mapped(_b, "<DEAL_AMOUNT>");
+
+            var (status, body) = Call("GetMappedTempalteDetailsForUpdatingUseTagTable", "<TDP_ID>12</TDP_ID>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("CallingFrom>VERIFY<", body);
+            Assert.Contains("HomeEntityName>Home<", body);
+            Assert.Contains("LoginId>Dealer00<", body);
+            Assert.Contains("SourceTemplateExtension>docx<", body);
+            Assert.Contains("TemplateId>7<", body);
+            Assert.Contains("TransactionEventCode>ADV<", body);
+            Assert.Contains("TransactionProductId>4<", body);
+            Assert.Contains("SourceTemplateDetails>UEsDB", body);
+            Assert.Contains("WHERE  TDM.TDP_Id = 12", _b.SqlOutput);
+        }
+
         // The family of plain reads: GetUsedTagsDetails, GetTemplateDetails and GetEventDetails answer their tables' rows.
         [Fact]
         public void UsedTagTemplateAndEventLists_AnswerTheirTablesRows()
