@@ -60,6 +60,19 @@ namespace BackEnd.Tests
             Assert.Contains("EventId>4<", Call("GetEventDetails", "").Body);
         }
 
+        [Fact]
+        public void GetTermsheetDetails_AnswersTheNotesEventsDocument()
+        {
+            _b.Rows("DocGen_Tracking", "DGI_Image:varbinary,DOC_TYPE,Event_Code,Note_Ref_ID", "48656C6C6F,PDF,MAT,N-1");
+
+            var (status, body) = Call("GetTermsheetDetails", "<HomeEntityId>1</HomeEntityId><NoteRefId>N-1</NoteRefId><EventCode>MAT</EventCode>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("DGI_Image>SGVsbG8=<", body);
+            Assert.Contains("DOC_TYPE>PDF<", body);
+            Assert.Contains("@NoteRefId=N-1", _b.SqlOutput);
+        }
+
         // The tag's value is the term sheet text standing where the template holds the tag; numbers lose their commas.
         [Fact]
         public void ProcessRequestedTermseet_ReadsEachTagsValueFromTheTermsheet()
