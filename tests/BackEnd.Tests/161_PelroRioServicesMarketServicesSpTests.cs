@@ -583,5 +583,133 @@ namespace BackEnd.Tests
             Assert.Contains(">2.5<", Call("ZeroCheck", "<dblInput>2.5</dblInput>").Body);
             Assert.Contains(">1E-07<", Call("ZeroCheck", "<dblInput>0</dblInput>").Body);
         }
+
+        /// <summary>
+        /// Both left/right pair builders look the two legs up in CrossDef, each lookup with its own parameters: the USD one answers
+        /// the legs and, in a row of their own, the calculation methods; the THB one derives the legs from the pair's code.
+        /// </summary>
+        [Fact]
+        public void CreateLeft_RightPair_FindsBothLegs()
+        {
+            _b.Rows("CrossDef", "Code,AssetOrder", "EUR - USD,Standard", "GBP - USD,Standard", "EUR - THB,Standard", "GBP - THB,Reverse");
+
+            var (status, usd) = Call("CreateLeft_RightPair", "<strCcy1>EUR</strCcy1><strCcy2>GBP</strCcy2><strSelOption>I</strSelOption><I_IDCode></I_IDCode><I_AssetOrder>Standard</I_AssetOrder>");
+            var (_, thb) = Call("CreateLeft_RightPair_IXVITO", "<strCcy1></strCcy1><strCcy2></strCcy2><strSelOption>U</strSelOption><I_IDCode>EURGBP</I_IDCode><I_AssetOrder>Standard</I_AssetOrder>");
+
+            Assert.True(200 == (int)status, usd);
+            Assert.Contains("O_LeftUSDPair>EUR - USD<", usd);
+            Assert.Contains("O_RightUSDPair>GBP - USD<", usd);
+            Assert.Contains("O_BidCalMethod>LBDRA<", usd);
+            Assert.Contains("EUR - THB", thb);
+            Assert.Contains("THB - GBP", thb);
+        }
+
+        /// <summary>The holiday deletes log the rows first (the calendar's log insert, the pair holiday's audit copy), then delete them.</summary>
+        [Fact]
+        public void HolidayDeletes_LogThenDelete()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("HolidayCalendar_Log", "cnt:int,MAXVAL:int", "2,7");
+            _b.Rows("PairHolidayVolatility", "ID,Holiday_Type,Holiday_Day,Holiday_Date,Selection_Priority,Definition_Type,Negate_YN,Holiday_Pair,Reverse_YN,Reverse_Pair,"
+                + "Holiday_Volatility_YN,Value_Holiday_YN,Fixing_Holiday_YN,Daily_Volatility,Updated_By,Updated_At,Active_YN,Misc1,Misc2,Misc3", "8,OTHER,,,,,,EURUSD,,,,,,,,,,,,");
+
+            var (status, calendar) = Call("DB_DeleteHolidayCalendar", "<Global_Server_Date>2026-04-01 10:00:00</Global_Server_Date><userID>ops</userID>"
+                + "<CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><calendarIDs>31</calendarIDs><EntityID>1</EntityID>");
+            var (_, pair) = Call("DB_DeletePairHolidaySetup", "<strCurrentHostIPAddress>ip</strCurrentHostIPAddress><strUserID>ops</strUserID><EntityID>1</EntityID><PairHolId>8</PairHolId>");
+
+            Assert.True(200 == (int)status, calendar);
+            Assert.Contains(">true<", calendar);
+            Assert.Contains(">true<", pair);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@userID, '2026-04-01 10:00:00.000' ,'','','','','',  @CurrentHostIPAddress,'O','3'", sql);
+            Assert.Contains("where id IN (@calendarIDs) @calendarIDs=31", sql);
+            Assert.Contains("@Holiday_Pair=EURUSD", sql);
+            Assert.Contains("Where Id = @PairHolId @PairHolId=8", sql);
+        }
+
+        [Fact]
+        public void UpdateIndexTableTHB_SetsTheFixingAndTodaysHistory()
+        {
+            _b.Rows("Index_Master", "IM_ID:int", "12");
+            _b.Rows("Index_History", "IH_ID:int,IH_IM_ID:int", "40,12");
+
+            var (status, body) = Call("DB_UpdateIndexTableTHBDetails", "<strShareName> THB </strShareName><strCloseRate>35.5</strCloseRate><strUserName>ops</strUserName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("where IH_ID = @IH_ID @strCloseRate=35.5 @strUserName=ops @IH_ID=40", _b.SqlOutput);
+        }
+
+        /// <summary>
+        /// The rate set money writes insert a currency and maturity that Rateset_RatesMoney lacks: the missing currency as a
+        /// placeholder row, the maturity BR with the currency's AssetDef id.
+        /// </summary>
+        [Fact]
+        public void RatesetMoneyWrites_InsertTheMissingRow()
+        {
+            _b.Rows("AssetDef", "ID:int,Code", "11,EUR");
+
+            var (status, missing) = Call("InsertMissingCcyInRatesetRatesMoney", "<I_strCcy>EUR</I_strCcy><I_strEntityName>Main</I_strEntityName><I_intRMY_Entity_ID>1</I_intRMY_Entity_ID>"
+                + "<I_Data_Value>30</I_Data_Value><I_intCcyID>4</I_intCcyID><UserID>ops</UserID><strBoardRateAuditTrail>N</strBoardRateAuditTrail>");
+            var (_, maturity) = Call("SaveYieldSpred_MaturityBR", "<ratesDTO xmlns:a=\"http://PelroRio/DataContracts/10/Feb/2016/getrateSetRateMoneyDTO/\"><a:getrateSetRateMoneyDTO>"
+                + "<a:CurrencyMnemonic>EUR</a:CurrencyMnemonic><a:MoneyMaturity>30</a:MoneyMaturity><a:Soft_Maturity>1M</a:Soft_Maturity></a:getrateSetRateMoneyDTO></ratesDTO>"
+                + "<strEntity>Main</strEntity><intEntityID>1</intEntityID>");
+
+            Assert.True(200 == (int)status, missing);
+            Assert.Contains("Succeed", missing);
+            Assert.Contains("Succeed", maturity);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@I_strEntityName=Main @I_intCcyID=4 @I_Data_Value=30", sql);
+            Assert.Contains("@EntityName=Main @strCcyID=11 @strMoneyMaturity=30 @strSoft_Maturity=1M @strccy=EUR", sql);
+        }
+
+        /// <summary>The yield curve writes insert a currency and tenor that RatesYieldCurve lacks (the NDF rate write into the maker columns).</summary>
+        [Fact]
+        public void YieldCurveWrites_InsertTheMissingTenor()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+
+            var (status, tenure) = Call("InsertTenureINRates_YieldCurve", "<strCCy>eur</strCCy><strMaturity>1M</strMaturity><strTenureDays>30</strTenureDays><isMakerModeON>false</isMakerModeON>");
+            var (_, ndf) = Call("InsertRatesNDFRate_YieldCurve", "<strCCy>EUR</strCCy><strMaturity>1M</strMaturity><strRate>2.5</strRate><strMid>1,002.5</strMid><strBidSpot>1.5</strBidSpot>"
+                + "<strAskSpot>3.5</strAskSpot><strBidAskFwd></strBidAskFwd><I_Id></I_Id><I_Pair></I_Pair><StrTenorCode>1M</StrTenorCode><strYieldCurveCode>Yield Curve</strYieldCurveCode>"
+                + "<strTenorDays>30</strTenorDays><isMakerModeON>true</isMakerModeON><strYCchecker_YN>N</strYCchecker_YN><StrUserID>ops</StrUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress>");
+
+            Assert.True(200 == (int)status, tenure);
+            Assert.Contains(">true<", tenure);
+            Assert.Contains(">true<", ndf);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Values (@strTenureDays,@strMaturity,@strCCy) @strCCy=EUR @strMaturity=1M @strTenureDays=30", sql);
+            Assert.Contains("UPPER(YCCurrency) =@strCCy AND  YCTenorCode = @strMaturity @strCCy=EUR @strMaturity=1M", sql);
+            Assert.Contains("@strBidSpot_wr , @strAskSpot_wr ,@strMid_wr ,@strTenorDays_wr )", sql);
+            Assert.Contains("@strMid_wr=1,002.5", sql);
+        }
+
+        /// <summary>
+        /// The collateral spot rate write inserts a pair that RatesSpotRates lacks (its id taken when the column is no identity) and
+        /// updates one it holds, with its bid/ask row, then sets the collateral security's mid price.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "INSERT INTO PelroRioRates..RatesBoardRates")]
+        [InlineData(true, "' WHERE CurrencyPairMnemonic LIKE @CurrencyPairMnemonic @CurrencyPairMnemonic=EUR - USD")]
+        public void InsertUpdateSpotRatesDetails_Collateral_WritesThePairAndTheSecurity(bool known, string sent)
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            if (known)
+            {
+                _b.Rows("RatesSpotRates", "SpotRateId:int,CurrencyPairMnemonic", "3,EUR - USD");
+                _b.Rows("RatesSpotBidAsk", "Id:int,PairCode", "5,EUR - USD");
+            }
+
+            var (status, body) = Call("InsertUpdateSpotRatesDetails_Collateral", "<OA_udfSpotRate xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCSpotRatesReq>"
+                + "<a:CurrencyPairID>4</a:CurrencyPairID><a:CurrencyPairMnemonic>EUR - USD</a:CurrencyPairMnemonic><a:LastRate>1.05</a:LastRate><a:NewRate>1.1</a:NewRate></a:DCSpotRatesReq></OA_udfSpotRate>"
+                + "<intCount>0</intCount><strRatesetName>Gold</strRatesetName><strEntityID>1</strEntityID><strUserID>ops</strUserID>"
+                + "<strUseAdditionalColumnsInRealTimeSpotRate>N</strUseAdditionalColumnsInRealTimeSpotRate><StrCurrentHostIPAddress>ip</StrCurrentHostIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(sent, sql);
+            Assert.Contains("SET Mid_Price1= '1.1'  WHERE SCS_Code =@CcyPair @CcyPair=EUR", sql);
+        }
     }
 }

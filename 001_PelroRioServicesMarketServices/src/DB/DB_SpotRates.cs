@@ -2283,6 +2283,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQLToExecute = "UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + OA_udfSpotRate[intCount].NewRate.ToString() + ", CurrencyDate = '" + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "dd-MMM-yyyy") + "' ,CurrencyTime =' " + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "hh:mm:ss tt") + "',LastRate='" + OA_udfSpotRate[intCount].LastRate.ToString() + "',PerDiff='" + OA_udfSpotRate[intCount].PervDiff + "' WHERE CurrencyPairMnemonic LIKE @CurrencyPairMnemonic";
 
                 }
+                parameters = new List<System.Data.IDbDataParameter> { oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String) };
                 if (oConn.ExecuteSQL(strSQLToExecute, parameters.ToArray()))
                 {
                     oConn.CommitTransaction(OnErrorAction.RollBack, true);
@@ -2298,7 +2299,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strLeftRate = strLeftRate + " SET Mid_Price1= '" + OA_udfSpotRate[intCount].NewRate.ToString() + "' ";
                     strLeftRate = strLeftRate + " WHERE ";
                     strLeftRate = strLeftRate + "SCS_Code =@CcyPair ";
-                    parameters.Add(oConn.GetINParameter("@CcyPair", strCcyPair[0], DbType.String));
+                    parameters = new List<System.Data.IDbDataParameter> { oConn.GetINParameter("@CcyPair", strCcyPair[0], DbType.String) };
                     oConn1.GetDataTable(strLeftRate, parameters.ToArray());
                 }
                 else
@@ -2309,6 +2310,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
                 DataTable Dtblcheck1bidask = oConn.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotBidAsk WITH (NOLOCK) WHERE PairCode=@CurrencyPairMnemonic", parameters.ToArray());
+                parameters = new List<System.Data.IDbDataParameter>();
                 if (Dtblcheck1bidask.Rows.Count == 0)
                 {
                     if (blnIsIdentityBidAsk)

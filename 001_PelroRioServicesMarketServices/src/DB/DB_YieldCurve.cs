@@ -289,10 +289,7 @@ namespace PelroRio.Services.MarketServices.DB
                 // The column is upper-cased but the parameter is not, so a lower-case strCCy never
                 // matches and drops through to the insert branch.
                 strSQL = strSQL + " UPPER(YCCurrency) =@strCCy";
-                // There is no space before AND, but the parameter name ends the previous fragment,
-                // so the SQL still reads "@strCCyAND"… which is a single token. This fragment must
-                // be joined with care.
-                strSQL = strSQL + "AND  YCTenorCode = @strMaturity";
+                strSQL = strSQL + " AND  YCTenorCode = @strMaturity";
 
 
                 dbParam[0] = oConn.GetINParameter("@strCCy", strCCy, DbType.String);
@@ -318,7 +315,7 @@ namespace PelroRio.Services.MarketServices.DB
                 dbParam[18] = oConn.GetINParameter("@strMid_wr", strMid, DbType.String);
                 dbParam[19] = oConn.GetINParameter("@strTenorDays_wr", strTenorDays, DbType.String);
                
-                dtChkPair = this.oConn.GetDataTable(strSQL, dbParam);
+                dtChkPair = this.oConn.GetDataTable(strSQL, new IDbDataParameter[] { oConn.GetINParameter("@strCCy", strCCy, DbType.String), oConn.GetINParameter("@strMaturity", strMaturity, DbType.String) });
                 if (dtChkPair.Rows.Count > 0)
                 {
                     strSQL = "";

@@ -363,6 +363,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 sql.Append(" @userID, " + "'" + datetime + " " + time + "'" + " ,'','','','','', ");
                 sql.Append(" @CurrentHostIPAddress,'O','" + Next_Value + "'");
                 sql.Append(" FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + " ..holidaycalendar " + DB_Com_Methods.WRLC() + "  WHERE Id in (" + "@calendarIDs" + ")");
+                parameters = new List<IDbDataParameter>();
                 parameters.Add(dbAccess.GetINParameter("@calendarIDs", calendarIDs, DbType.String));
                 parameters.Add(dbAccess.GetINParameter("@userID", userID ?? string.Empty, DbType.String));
                 parameters.Add(dbAccess.GetINParameter("@CurrentHostIPAddress", CurrentHostIPAddress ?? string.Empty, DbType.String));
