@@ -711,5 +711,25 @@ namespace BackEnd.Tests
             Assert.Contains(sent, sql);
             Assert.Contains("SET Mid_Price1= '1.1'  WHERE SCS_Code =@CcyPair @CcyPair=EUR", sql);
         }
+
+        /// <summary>DB_Delete_DateLookUp logs the date look-up row, then deletes it matched on its values (not on the audit's parameters).</summary>
+        [Fact]
+        public void DeleteDateLookUp_LogsThenDeletesTheRow()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            string row = "<a:DC_InsetUpdateDateLookup><a:Active_YN>Y</a:Active_YN><a:DL_ID>6</a:DL_ID><a:Deposit_Date></a:Deposit_Date><a:Entity_ID>1</a:Entity_ID>"
+                + "<a:Fixing_Date></a:Fixing_Date><a:Maturity_Date></a:Maturity_Date><a:Misc2></a:Misc2><a:Negate_YN>N</a:Negate_YN><a:Pair_Code>EURUSD</a:Pair_Code>"
+                + "<a:Pair_Type>CCY</a:Pair_Type><a:Reverse_Pair></a:Reverse_Pair><a:Reverse_YN>N</a:Reverse_YN><a:Spot_Date></a:Spot_Date><a:Tenor_Code>1M</a:Tenor_Code>"
+                + "<a:Transaction_Date>01-Apr-2026</a:Transaction_Date><a:Transaction_Day></a:Transaction_Day><a:Updated_At>2026-04-01 10:00:00</a:Updated_At><a:Updated_By>ops</a:Updated_By>"
+                + "<a:Value_Days>2</a:Value_Days></a:DC_InsetUpdateDateLookup>";
+
+            var (status, body) = Call("DB_Delete_DateLookUp", "<CurrentHostIPAddress>ip</CurrentHostIPAddress><row xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\">" + row + "</row>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioCommon..Date_LookUp_Log", sql);
+            Assert.Contains("Maturity_Date = convert(date,@strMaturityDate) @strPairType=CCY @strPairCode=EURUSD @strTransactionDate=01-Apr-2026 @strTenorCode=1M @strMisc1=2 @strEntityID=1", sql);
+        }
     }
 }

@@ -519,7 +519,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 					parameters.Add(oConn.GetINParameter("@strMaturityDate", strMaturityDate, DbType.String));
 
 					// The audit row is written inside the same transaction before the delete. A
-					// commit needs both the audit write and the delete to succeed.
+					// commit needs both the audit write and the delete to succeed. The audit sets
+					// parameters to its own, so the delete's are kept aside.
+					IDbDataParameter[] deleteParameters = parameters.ToArray();
 					if (DB_Insert_Update_Date_Look_Up_AuditTrail(strDLID, strPairType, strPairCode, strTransactionDate, strTenorCode, strMisc1, strMisc2, strEntityID, strAtivationYn, strNegateYn, strReverseYn, strReversePair, strSpotDate, strDepositeDate, strFixingDate, strMaturityDate, "D", strUPDBy, strUPDAt, CurrentHostIPAddress))
 					{
 						blnNoRecExist = true;
@@ -530,7 +532,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 					}
 
 					//Executing query
-					if (oConn.ExecuteSQL(str_List, parameters.ToArray()))
+					if (oConn.ExecuteSQL(str_List, deleteParameters))
 					{
 						//if record exist do a commit
 						if (blnNoRecExist)
