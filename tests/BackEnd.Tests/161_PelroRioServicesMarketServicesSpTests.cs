@@ -731,5 +731,23 @@ namespace BackEnd.Tests
             Assert.Contains("INSERT INTO PelroRioCommon..Date_LookUp_Log", sql);
             Assert.Contains("Maturity_Date = convert(date,@strMaturityDate) @strPairType=CCY @strPairCode=EURUSD @strTransactionDate=01-Apr-2026 @strTenorCode=1M @strMisc1=2 @strEntityID=1", sql);
         }
+
+        /// <summary>The fund spot rate write updates a pair that RatesSpotRates holds and inserts its bid/ask row when RatesSpotBidAsk lacks it.</summary>
+        [Fact]
+        public void InsertUpdateSpotRatesDetails_Fund_UpdatesThePairAndAddsItsBidAsk()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("RatesSpotRates", "SpotRateId:int,CurrencyPairMnemonic", "3,ABC - HKD");
+
+            var (status, body) = Call("InsertUpdateSpotRatesDetails_Fund", "<OA_udfSpotRate xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"><a:DCSpotRatesReq>"
+                + "<a:CurrencyPairID>4</a:CurrencyPairID><a:CurrencyPairMnemonic>ABC - HKD</a:CurrencyPairMnemonic><a:LastRate>10</a:LastRate><a:NewRate>10.5</a:NewRate></a:DCSpotRatesReq></OA_udfSpotRate>"
+                + "<intCount>0</intCount><strRatesetName>Gold</strRatesetName><strEntityID>1</strEntityID><strUserID>ops</strUserID>"
+                + "<strUseAdditionalColumnsInRealTimeSpotRate>N</strUseAdditionalColumnsInRealTimeSpotRate><StrCurrentHostIPAddress>ip</StrCurrentHostIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            Assert.Contains("UPDATE PelroRioRates..RatesSpotRates", _b.SqlOutput);
+            Assert.Contains("INSERT INTO PelroRioRates..RatesSpotBidAsk", _b.SqlOutput);
+        }
     }
 }

@@ -2031,6 +2031,7 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
                 DataTable Dtblcheck1bidask = oConn.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotBidAsk WITH (NOLOCK) WHERE PairCode= @CurrencyPairMnemonic", parameters.ToArray());
+                parameters = new List<System.Data.IDbDataParameter>();
                 if (Dtblcheck1bidask.Rows.Count == 0)
                 {
                     if (blnIsIdentityBidAsk)
