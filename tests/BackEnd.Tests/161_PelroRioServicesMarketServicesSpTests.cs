@@ -485,7 +485,7 @@ namespace BackEnd.Tests
             Assert.Contains(sent, _b.SqlOutput);
         }
 
-        /// <summary>The holiday calendar reads (plain and paged) filter between the dates given, sent as dd-MMM-yyyy parameters.</summary>
+        /// <summary>The holiday calendar reads (plain and paged) filter between the dates given, written as dd-MMM-yyyy.</summary>
         [Fact]
         public void ReadHolidayCalendar_FiltersBetweenTheGivenDates()
         {
@@ -498,9 +498,8 @@ namespace BackEnd.Tests
             Assert.Contains("HolidayName>Easter<", plain);
             Assert.Contains("HolidayName>Easter<", paged);
             string sent = _b.SqlOutput;
-            Assert.Contains("CONVERT(nvarchar(11),@strFromdate,106)) AND CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))", sent);
+            Assert.Contains("Between CONVERT(Datetime,CONVERT(nvarchar(11),'01-Apr-2026',106)) AND CONVERT(Datetime,CONVERT(nvarchar(11),'30-Apr-2026',106))", sent);
             Assert.Contains("OFFSET((2- 1) * 10) ROWS", sent);
-            Assert.Contains("@strcurrency=EUR @strFromdate=01-Apr-2026 @strTodate=30-Apr-2026", sent);
         }
 
         /// <summary>

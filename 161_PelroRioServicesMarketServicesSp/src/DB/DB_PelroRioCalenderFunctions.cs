@@ -72,9 +72,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         // the range.
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate");
                     }
                     else
@@ -83,9 +83,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -98,9 +98,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -110,9 +110,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -125,9 +125,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate");
 
                     }
@@ -136,16 +136,16 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append("Select Holidayccy As Currency,HolidayType,HolidayDate ,HolidayName,Misc,ID from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC()).Append(" where ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate");
                     }
                 }
 
                 arr[0] = oConn.GetINParameter("@strcurrency", strcurrency, DbType.String);
-                arr[1] = oConn.GetINParameter("@strFromdate", Core_Date.PelroRioDate(strFromdate), DbType.String);
-                arr[2] = oConn.GetINParameter("@strTodate", Core_Date.PelroRioDate(strTodate), DbType.String);
+                arr[1] = oConn.GetINParameter("@strFromdate", strFromdate, DbType.String);
+                arr[2] = oConn.GetINParameter("@strTodate", strTodate, DbType.String);
 
                 dt = oConn.GetDataTable(sql.ToString(), arr);
                 int rowCount = dt.Rows.Count;
@@ -184,9 +184,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         // SQL Server accepts OFFSET/FETCH only after an ORDER BY, so this clause
                         // must stay ahead of the paging lines.
                         sql.Append(" Order by HolidayDate ASC");
@@ -203,9 +203,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         sql.Append(" OFFSET((" + PageNumber.ToString() + "- 1) * " + RowsPerPage.ToString() + ") ROWS ");
                         sql.Append(" FETCH NEXT " + RowsPerPage.ToString() + " ROWS ONLY; ");
@@ -219,9 +219,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         sql.Append(" OFFSET((" + PageNumber.ToString() + "- 1) * " + RowsPerPage.ToString() + ") ROWS ");
                         sql.Append(" FETCH NEXT " + RowsPerPage.ToString() + " ROWS ONLY; ");
@@ -233,9 +233,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate ASC ");
                         sql.Append(" OFFSET((" + PageNumber.ToString() + "- 1) * " + RowsPerPage.ToString() + ") ROWS ");
                         sql.Append(" FETCH NEXT " + RowsPerPage.ToString() + " ROWS ONLY; ");
@@ -250,9 +250,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append(" AND ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         sql.Append(" OFFSET((" + PageNumber.ToString() + "- 1) * " + RowsPerPage.ToString() + ") ROWS ");
                         sql.Append(" FETCH NEXT " + RowsPerPage.ToString() + " ROWS ONLY; ");
@@ -263,9 +263,9 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql.Append("Select Holidayccy As Currency,HolidayType,HolidayDate ,HolidayName,Misc,ID,COUNT(1) OVER() [RowCount]  from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WNLC()).Append(" where ");
                         sql.Append(" convert(smalldatetime,CONVERT(nvarchar(11),HolidayDate,106))");
                         sql.Append(" Between");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strFromdate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strFromdate) + "',106))");
                         sql.Append(" AND");
-                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),@strTodate,106))");
+                        sql.Append(" CONVERT(Datetime,CONVERT(nvarchar(11),'" + Core_Date.PelroRioDate(strTodate) + "',106))");
                         sql.Append(" Order by HolidayDate ASC");
                         sql.Append(" OFFSET((" + PageNumber.ToString() + "- 1) * " + RowsPerPage.ToString() + ") ROWS ");
                         sql.Append(" FETCH NEXT " + RowsPerPage.ToString() + " ROWS ONLY; ");
@@ -273,8 +273,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 }
 
                 arr[0] = oConn.GetINParameter("@strcurrency", strcurrency, DbType.String);
-                arr[1] = oConn.GetINParameter("@strFromdate", Core_Date.PelroRioDate(strFromdate), DbType.String);
-                arr[2] = oConn.GetINParameter("@strTodate", Core_Date.PelroRioDate(strTodate), DbType.String);
+                arr[1] = oConn.GetINParameter("@strFromdate", strFromdate, DbType.String);
+                arr[2] = oConn.GetINParameter("@strTodate", strTodate, DbType.String);
 
                 dt = oConn.GetDataTable(sql.ToString(), arr);
                 int rowCount = dt.Rows.Count;
