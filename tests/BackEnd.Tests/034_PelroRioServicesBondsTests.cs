@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -99,6 +100,25 @@ namespace BackEnd.Tests
             _b.Settings();
         }
 
+        /// <summary>A filter that queries early (an ISIN; ALL, here six times for no rows) gives each early query its own parameters: the final query
+        /// was refused the ones an earlier command held.</summary>
+        [Fact]
+        public void BrowserReads_WithFiltersThatQueryEarly_AnswerTheFinalQuery()
+        {
+            _b.Settings();
+            _b.Rows("VW_Bond_Browser", "Note_master_ID,ISIN", "N2,XS002");
+
+            string body = Post("Get_Bond_Browser_Data", Browse("", "", "", "", "", "").Replace("\"I_ISIN_Name\":\"\"", "\"I_ISIN_Name\":\"XS00\""));
+            new WebClient().DownloadString(Url("Get_Bond_Browser_Data_JSON")
+                + "?Searchby=&I_Coupon_to=&I_Coupon_From=&I_Date_From=&I_Date_to=&I_Ccy=ZZ&I_other=ALL&I_ISIN_Name=&I_Product_Name=&product_type=&strCommandId=");
+
+            Assert.Equal(new[] { "N2" }, V(body, "Note_master_ID"));
+            Assert.Contains("And ISIN Like   '%' + @ISIN_Name + '%'", Last("SQL select Bond_Contingent_Condition"));
+            Assert.Contains("ROWS ONLY @EntityID=3 @PageNo=2 @RowsPerPage=20 @ISIN_Name=XS00", Last("SQL select Bond_Contingent_Condition"));
+            Assert.Equal(7, _b.SqlOutput.Split('\n').Count(l => l.StartsWith("SQL select Top 10")));
+            Assert.Contains("OR Fixing_frequency Like '%' + @I_Ccy + '%'    ORDER BY Note_Master_Id  desc", Last("SQL select Top 10"));
+        }
+
         // Get_Issuer, Get_Guarantor, Get_TraderPortfolio, Get_SalesPortfolio, Get_Country and Get_CountryCode each read one
         // master table (active rows) and return its rows.
         [Fact]
@@ -190,14 +210,21 @@ namespace BackEnd.Tests
             Assert.Contains("@NoteMasterID=N8 @IUDType=U", sql);
         }
 
+        /// <summary>An unknown bond's failure is logged and answered as PelroRioServiceException (the loggers were never made: a NullReferenceException).</summary>
         [Fact]
         public void CheckMakerChecker_IsTrueOnlyForTheMakerAndFailsForAnUnknownBond()
         {
             _b.Rows("note_master", "Note_master_id,MakerForApproval", "N7,Maker1");
+            const string log = "/tmp/PelroRioLogs/PelroRioServiceException.log";
+            long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
 
             Assert.Contains(">true<", Post("CheckMakerChecker", "{\"LoginID\":\"MAKER1\",\"NoteMasterID\":\"N7\"}"));
             Assert.Contains(">false<", Post("CheckMakerChecker", "{\"LoginID\":\"checker\",\"NoteMasterID\":\"N7\"}"));
             Assert.Equal(HttpStatusCode.InternalServerError, _b.PostJson(Url("CheckMakerChecker"), "{\"LoginID\":\"checker\",\"NoteMasterID\":\"N9\"}").Status);
+
+            string written = File.ReadAllText(log).Substring((int)logged);
+            Assert.Contains("There is no row at position 0.", written);
+            Assert.Contains("DB_PelroRio_Bond_Maintenance.DB_CheckMakerChecker", written);
         }
 
         /// <summary>A rejected amendment puts the bond back to approved; a rejected new bond (pending insert) only loses its pending rows.</summary>

@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections.Concurrent;
 using System.Text;
 using PelroRio.SVCLib.Core.Com;
+using PelroRio.SVCLib.Core.Util;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.LSS;
 using PelroRio.NDLib.Core.Com;
@@ -19,7 +20,14 @@ namespace PelroRio.Services.Bonds.DBProvider
 
         StringBuilder SQL;
 
-        Logger oLogger;
+        Logger oLogger = new Logger("Auto", "Bonds", "", System.IO.Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), true,
+            PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
+
+        /// <summary>Copies of a filter's parameters for a query run before the final one: a parameter belongs to one command.</summary>
+        private static IDbDataParameter[] Own(IDbDataParameter[] aParams)
+        {
+            return aParams.Select(p => p == null ? null : (IDbDataParameter)((ICloneable)p).Clone()).ToArray();
+        }
 
         /// <summary>
         /// This Function is used to retrieve the top bond proposals matching the search filters
@@ -94,53 +102,53 @@ namespace PelroRio.Services.Bonds.DBProvider
                     // wildcard.
                     SQL.AppendLine(" And ISIN Like   '%' + @ISIN_Name + '%' ");
                     oParamArray[5] = oConn.GetINParameter("@ISIN_Name", I_ISIN_Name, DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 }
                 
                 if (I_Product_Name.Trim()  != "")
                 {
                     SQL.AppendLine(" And Product_Name Like '%' + @Product_Name + '%' ");
                     oParamArray[6] = oConn.GetINParameter("@Product_Name", I_Product_Name, DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 }
 
                 if (I_other.ToUpper().Trim() == "ALL")
                 {
                     oParamArray[7] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine("And Product_Name Like '%' + @I_Ccy + '%' ");
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                     if (oResponse.Rows.Count == 0)
                     {
                         oResponse.Rows.Clear();
                         oResponse.AcceptChanges();
                         SQL.AppendLine(" OR ISIN Like '%' + @I_Ccy + '%' ");
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
                         }
                         oResponse.AcceptChanges();
                         SQL.AppendLine(" OR denomination_Ccy Like '%' + @I_Ccy + '%' ");
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
                             oResponse.AcceptChanges();
                             SQL.AppendLine(" OR Remarks Like '%' + @I_Ccy + '%' ");
-                            oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                            oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                             if (oResponse.Rows.Count == 0)
                             {
                                 oResponse.Rows.Clear();
                                 oResponse.AcceptChanges();
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @I_Ccy + '%' ");
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                             }
                             if (oResponse.Rows.Count == 0)
                             {
                                 oResponse.Rows.Clear();
                                 oResponse.AcceptChanges();
                                 SQL.AppendLine(" OR Fixing_frequency Like '%' + @I_Ccy + '%' ");
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                             }
                         }
                     }
@@ -155,7 +163,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     //for issuer
                     oParamArray[7] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine(" And Issuer_Name Like '%' + @I_Ccy + '%' ");
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 }
                 else if (I_other.ToUpper().Trim() == "FREQUENCY")
                 {
@@ -293,7 +301,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     SQL.AppendLine(" And ISIN Like   '%' + @ISIN_Name + '%' ");
                     oParamArray[8] = oConn.GetINParameter("@ISIN_Name", I_ISIN_Name, DbType.String);
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 }
 
                 // Coupon frequency is an exact match, not a LIKE. Null and blank values both skip
@@ -303,7 +311,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     SQL.AppendLine(" And Fixing_Frequency = @CouponFrequency ");
                     oParamArray[9] = oConn.GetINParameter("@CouponFrequency", I_CouponFrequency, DbType.String);
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 } 
 
                 if (I_Product_Name.Trim() != "")
@@ -311,7 +319,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     SQL.AppendLine(" And Product_Name Like '%' + @Product_Name + '%' ");
                     oParamArray[10] = oConn.GetINParameter("@Product_Name", I_Product_Name, DbType.String);
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 }
 
                 // Each price, yield and LTV range works like the coupon range. Both bounds must be
@@ -400,7 +408,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     oParamArray[28] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine("And  Product_Name Like '%' + @I_Ccy + '%' ");
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                     if (oResponse.Rows.Count == 0)
                     {
                         oResponse.Rows.Clear();
@@ -408,7 +416,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                         SQL.AppendLine(" And ISIN Like '%' + @I_Ccy + '%' ");
                         oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
@@ -417,7 +425,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                         SQL.AppendLine(" OR denomination_Ccy Like '%' + @I_Ccy + '%' ");
                         oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
@@ -425,7 +433,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                             SQL.AppendLine(" OR Remarks Like '%' + @I_Ccy + '%' ");
                             oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                            oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                            oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
 
                             if (oResponse.Rows.Count == 0)
                             {
@@ -434,7 +442,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @I_Ccy + '%' ");
                                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                             }
                             if (oResponse.Rows.Count == 0)
                             {
@@ -443,7 +451,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Fixing_frequency Like '%' + @I_Ccy + '%' ");
                                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                             }
                         }
                     }
@@ -459,7 +467,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     oParamArray[28] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine(" And Issuer_Name Like '%' + @I_Ccy + '%' ");
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
                 }
                 else if (I_other.ToUpper().Trim() == "FREQUENCY")
                 {

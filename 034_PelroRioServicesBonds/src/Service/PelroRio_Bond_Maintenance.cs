@@ -25,7 +25,7 @@ namespace PelroRio.Services.Bonds.Service
         /// </summary>
         DB_PelroRio_Bond_Maintenance oDB;
 
-        Logger oLogger;
+        Logger oLogger = new DB_PelroRio_Bond_Maintenance().InitializeLogger("Bonds");
 
         public PelroRio_Bond_Maintenance()
         {
