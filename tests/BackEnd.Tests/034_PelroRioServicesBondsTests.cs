@@ -227,6 +227,29 @@ namespace BackEnd.Tests
             Assert.Contains("DB_PelroRio_Bond_Maintenance.DB_CheckMakerChecker", written);
         }
 
+        /// <summary>An update audits the bond's old values before its template row is changed, saves it by procedure, then audits the new ones.</summary>
+        [Fact]
+        public void Insert_Bond_Data_Use_StorPrc_UpdatesTheTemplateRowAndSavesTheBond()
+        {
+            var given = new System.Collections.Generic.Dictionary<string, string> { ["PRODUCTSUBTYPE"] = "BND", ["ISINCode"] = "XS001", ["Primary_Market_YN"] = "N",
+                ["EntityID"] = "3", ["CPN_FREQ"] = "2", ["PAR_AMT"] = "100" };
+            // Every text member is sent (the template update reads each one), every date a real one.
+            string data = string.Join(",", typeof(PelroRio.Services.Bonds.DataContract.PelroRio_Bonds_Insert_Update_Template_Data).GetProperties()
+                .Where(p => p.PropertyType == typeof(string) || p.PropertyType == typeof(System.DateTime))
+                .Select(p => "\"" + p.Name + "\":\"" + (p.PropertyType == typeof(string) ? (given.TryGetValue(p.Name, out string v) ? v : "") : "\\/Date(1705276800000)\\/") + "\""));
+            _b.Settings();
+
+            string body = Post("Insert_Bond_Data_Use_StorPrc", "{\"ProductSaveMode\":\"UPDATE\",\"Note_master_Id\":\"42\",\"StrXML\":\"<x/>\",\"objTemplateData\":{" + data + "},\"LoginID\":\"ops\"}");
+
+            Assert.Equal(new[] { "42" }, V(body, "string"));
+            string sql = _b.SqlOutput;
+            int old = sql.IndexOf("EXEC USP_BondMaintenance_AuditTrail @NoteMasterID=42 @LoginID=ops @OldNewValue=O");
+            Assert.InRange(old, 0, sql.IndexOf("Update PelroRioCommon.finiqapp.[BND]"));
+            Assert.Contains("@ISINCode=XS001", sql);
+            Assert.Contains("EXEC USP_Bond_MultiProduct_Save @Product_Save_Mode=UPDATE @xmlNote_Order_Details=<x/> @DCDdbName=PelroRioDCD @RatesDBName=PelroRioRates @Template_Sr_No=0 @Note_Master_ID=NULL @O_errOut=NULL", sql);
+            Assert.Contains("EXEC USP_BondMaintenance_AuditTrail @NoteMasterID=42 @LoginID=ops @OldNewValue=N", sql);
+        }
+
         /// <summary>A rejected amendment puts the bond back to approved; a rejected new bond (pending insert) only loses its pending rows.</summary>
         [Fact]
         public void Reject_dataformakerchecker_ReapprovesOnlyAnAmendedBond()
