@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -18,6 +19,19 @@ namespace BackEnd.Tests
         private (System.Net.HttpStatusCode Status, string Body) Call(string operation, string body)
         {
             return _b.Soap(_b.Address(Part, "Market"), "IMarket", operation, body);
+        }
+
+
+        /// <summary>A data contract element of the "a:" namespace (none: its members only) with its members ("Name=value"), given in the serializer's order.</summary>
+        private static string Dcm(string type, params string[] members)
+        {
+            var sb = new System.Text.StringBuilder(type == null ? "" : "<a:" + type + ">");
+            foreach (string m in members)
+            {
+                string name = m.Substring(0, m.IndexOf('='));
+                sb.Append("<a:").Append(name).Append('>').Append(m.Substring(name.Length + 1)).Append("</a:").Append(name).Append('>');
+            }
+            return type == null ? sb.ToString() : sb.Append("</a:").Append(type).Append('>').ToString();
         }
 
         /// <summary>
@@ -500,6 +514,390 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("USP_Insert_Delete_HolidayCalendar", _b.SqlOutput);
             Assert.Contains("31", _b.SqlOutput.Substring(_b.SqlOutput.IndexOf("USP_Insert_Delete_HolidayCalendar")));
+        }
+            [Fact]
+        public void DateLookUp_InsertsANewRowUnderTheNextIdAndDeletesByEveryField()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Date_LookUp", "MAXVAL:int", "6");
+            string Row(string id) => Dcm("DC_InsetUpdateDateLookup", "Action=", "Active_YN=Y", "DL_ID=" + id, "Deposit_Date=2026-04-03", "Entity_ID=1",
+                "Entity_Name=MAIN", "Fixing_Date=2026-04-01", "Maturity_Date=2026-05-04", "Misc1=", "Misc2=", "Misc3=", "Misc4=", "Misc5=", "Negate_YN=N",
+                "Pair_Code=EUR - USD", "Pair_Type=CCY", "Remark=", "Reverse_Pair=", "Reverse_YN=Y", "Selection_Priority=1", "Spot_Date=2026-04-03", "Tenor_Code=1M",
+                "Transaction_Date=2026-04-01", "Transaction_Day=Wed", "Updated_At=2026-04-01", "Updated_By=ops", "Value_Days=2");
+
+            var (status, saved) = Call("DB_InsetUpdateDateLookup", "<dgvDataLookUp " + Dc + ">" + Row("0") + "</dgvDataLookUp><CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress>");
+            var (_, deleted) = Call("DB_Delete_DateLookUp", "<CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><row " + Dc + ">" + Row("7") + "</row>");
+
+            Assert.True(200 == (int)status, saved);
+            Assert.Contains("DB_InsetUpdateDateLookupResult>true<", saved);
+            Assert.Contains("DB_Delete_DateLookUpResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strEntityID=1 @DLId=7 @strPairType=CCY @strPairCode=EUR - USD @strTransactionDate=04/01/2026", sql);
+            Assert.Contains("@strReverseYN=Y @strReversePair=USD - EUR @strSpotDate=04/03/2026", sql);
+            Assert.Contains("Delete from PelroRioCommon..Date_LookUp", sql);
+            Assert.Contains("@strMisc1=2 @strEntityID=1", sql);
+        }
+
+        [Fact]
+        public void UpdateInsertHolSetup_UpdatesTheSelectedRowsOrInsertsUnderTheNextId()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            string Setup(string id) => "<dt " + Dc + ">" + Dcm("DCHolidaySetup", "ID=" + id, "HolidayType=Other", "HolidayDate=2026-04-03", "HolidayDay=Fri",
+                "SelectionPriority=100", "DefinitionType=D", "NegateYN=N", "HolidayPair=EUR - USD", "ReverseYN=N", "DailyVolatility=2", "ReversePair=USD - EUR",
+                "ValueHolidayYN=Y", "FixingHolidayYN=N", "HolidayVolatilityYN=N", "ActiveYN=Y", "Misc1=", "Misc2=", "Misc3=", "Selection=True") + "</dt>";
+            string Head(bool insert) => "<GlobalServerDate>2026-04-01</GlobalServerDate><EntityID>1</EntityID><strUserID>ops</strUserID>"
+                + "<strCurrentHostIPAddress>x</strCurrentHostIPAddress><blnCheck_IU>" + (insert ? "true" : "false") + "</blnCheck_IU>";
+
+            var (status, updated) = Call("DB_UpdateInsertHolSetup", Head(false) + Setup("8"));
+            var (_, inserted) = Call("DB_UpdateInsertHolSetup", Head(true) + Setup(""));
+
+            Assert.True(200 == (int)status, updated);
+            Assert.Contains("DB_UpdateInsertHolSetupResult>true<", updated);
+            Assert.Contains("DB_UpdateInsertHolSetupResult>true<", inserted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Daily_Volatility = 2", sql);
+            string update = sql.Split('\n').Single(l => l.Contains("UPDATE PelroRioDefinition..Special_Dates_Trader"));
+            Assert.Contains("@HolidayVolatilityYN=N @ValueHolidayYN=Y @FixingHolidayYN=N", update);
+            Assert.Contains("@strId=8", update);
+            Assert.Contains("INSERT INTO PelroRioDefinition..Special_Dates_Trader", sql);
+        }
+
+        [Fact]
+        public void LoadPairHolidayVolatilityPaging_ReadsThePairHolidaysOfTheDate()
+        {
+            _b.Rows("PairHolidayVolatility", "ID:int,HolidayPair", "3,EUR - USD");
+
+            var (status, body) = Call("LoadPairHolidayVolatility_CalenderFunctionsPaging", "<strHolidayType>OTHER</strHolidayType><strHoliday>2026-04-03</strHoliday>"
+                + "<blnHolidayDate>true</blnHolidayDate><chkLoadActive>true</chkLoadActive><RowsPerPage>10</RowsPerPage><PageNumber>1</PageNumber>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("HolidayPair>EUR - USD<", body);
+            Assert.Contains("convert(datetime,Holiday_Date) = '03-Apr-2026' AND Active_YN = 'Y'AND Holiday_Type = 'Other'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UpdateAssetDefLog_LogsTheOldImageUnderTheNextSequence()
+        {
+            _b.Rows("AssetDef", "ID:int,Code,LongName,FixedHolidayMonday,FixedHolidayTuesday,FixedHolidayWednesday,FixedHolidayThursday", "5,EUR,Euro,N,N,N,N");
+            _b.Rows("AssetDef_Log", "Cnt:int,MAXVAL:int", "4,11");
+
+            var (status, body) = Call("DB_Update_AssetDef_Log", "<ID>5</ID><strIUDType>UO</strIUDType><strCurrentHostIPAddress>127.0.0.1</strCurrentHostIPAddress>"
+                + "<StrUserID>ops</StrUserID><StrNowDate>2026-04-01 10:00:00</StrNowDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Update_AssetDef_LogResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioDefinition..AssetDef_Log", sql);
+            Assert.Contains("@Code=EUR @LongName=Euro", sql);
+            Assert.Contains("@strIUDType=U @StrUserID=ops", sql);
+        }
+            [Fact]
+        public void InsertOrUpdateRecordCcyPair_InsertsTheWeekdaysOfTheRangeForTradersAndSales()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("Special_Dates_Trader", "MAXVAL:int,Holiday_Pair", "8,GBP - USD");
+            _b.Rows("Special_Dates_Sales", "MAXVAL:int,Holiday_Pair", "3,GBP - USD");
+            string args = "<array " + Dc + ">" + Dcm("DC_InsertOrUpdateRecordCcyPair", "HolidayType=5", "Weekday=Friday") + "</array>"
+                + "<strStartDate>2026-04-02</strStartDate><strEndDate>2026-04-03</strEndDate><UserID>ops</UserID><CurrentHostIPAddress>x</CurrentHostIPAddress>"
+                + "<EntityID>1</EntityID><strHolidayType>Weekend</strHolidayType><StrCurrencyPair>EUR - USD</StrCurrencyPair><StrNowDate>2026-04-01 10:00:00</StrNowDate>";
+
+            var (status, trader) = Call("GetInsertOrUpdateRecordCcyPair", args);
+            var (_, sales) = Call("GetInsertOrUpdateRecordCcyPair_sales", args);
+
+            Assert.True(200 == (int)status, trader);
+            Assert.Contains("GetInsertOrUpdateRecordCcyPairResult>true<", trader);
+            Assert.Contains("GetInsertOrUpdateRecordCcyPair_salesResult>true<", sales);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioDefinition..Special_Dates_Trader", sql);
+            Assert.Contains("@strID=9 @strDay=Friday @strStartDate=03-Apr-2026 @strCcyPair=EUR - USD @strHolidayType=Weekend @strDailyVolatility=5", sql);
+            Assert.Contains("INSERT INTO PelroRioDefinition..Special_Dates_Sales", sql);
+            Assert.Contains("@strID=4 @strDay=Friday", sql);
+        }
+
+        [Fact]
+        public void InsertUpdateHolidayCalander_InsertsTheWeekdaysOfTheRangeAndLogsThem()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("HolidayCalendar", "MAXVAL:int,HolidayCcy", "4,GBP");
+            _b.Rows("HolidayCalendar_Log", "MAXVAL:int,cnt:int", "20,2");
+
+            var (status, body) = Call("GetInsertUpdateHolidayCalander_CalenderFunctions", "<array " + Dc + ">" + Dcm("DCHolidayCalendar", "Weekday=Saturday", "HolidayType=W") + "</array>"
+                + "<strStartDate>2026-04-03T00:00:00</strStartDate><strEndDate>2026-04-04T00:00:00</strEndDate><strCCy>EUR</strCCy><strHolidayType>Weekend</strHolidayType>"
+                + "<strUserID>ops</strUserID><strCurrentHostIPAddress>x</strCurrentHostIPAddress><lngEntityID>1</lngEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetInsertUpdateHolidayCalander_CalenderFunctionsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioDefinition..HolidayCalendar", sql);
+            Assert.Contains("@strCCy=EUR @strWeekday=Saturday @strHolidayType=Weekend @strMisc=W", sql);
+            Assert.Contains("@strAuditId=21 @strID=5", sql);
+            Assert.Contains("@strSequenceId=3", sql);
+        }
+
+        [Fact]
+        public void UpdateInsertHolidayDef_LogsTheOldAndNewImageOfTheUpdatedHoliday()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("HolidayCalendar_Log", "cnt:int,MAXVAL:int", "2,20");
+
+            var (status, body) = Call("UpdateInsertHolidayDef_CalenderFunctions", "<EntityID>1</EntityID><UserID>ops</UserID><CurrentHostIPAddress>x</CurrentHostIPAddress>"
+                + "<globalServerDate>2026-04-01 10:00:00</globalServerDate><grdHolidayDef " + Dc + ">" + Dcm("DCHoliday", "Currency=EUR", "HolidayDate=2026-12-25",
+                "HolidayName=Xmas", "ID=31", "Misc=m", "HolidayType=OTHER") + "</grdHolidayDef><dtCheckBox " + Dc + ">" + Dcm("DCCheckBox", "SelectedCheckbox=true") + "</dtCheckBox>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("success>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'O','3' from PelroRioDefinition..HolidayCalendar  WITH (ROWLOCK)   where ID=@strId) @strId=31", sql);
+            Assert.Contains("@strId=31 @HolidayCcy=EUR @strHolidayName=Xmas @strHolidayType=OTHER @HolidayDate=25-Dec-2026 @strMemo=m @UserID=ops", sql);
+            Assert.Contains("'N','3')", sql);
+        }
+            [Fact]
+        public void CheckForCommonDataDetails_ReadsTheQuotedSoftMaturities()
+        {
+            var (_, body) = Call("GetCheckForCommomDataDetails_YieldCurve", "<I_blnCloseDbCon>false</I_blnCloseDbCon><blnSoft_Maturity_MODE>true</blnSoft_Maturity_MODE>");
+
+            Assert.Contains("(SELECT Data_Value as Value FROM PelroRioCommon..Common_Data with(NOLOCK) WHERE Data_Type = 'Quoted_Soft_Maturity' )", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertRatesNDFRate_InsertsANewTenorWithTheMakerRates()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+
+            var (status, body) = Call("InsertRatesNDFRate_YieldCurve", "<strCCy>EUR</strCCy><strMaturity>1M</strMaturity><strRate>1.2</strRate><strMid>1,001.5</strMid>"
+                + "<strBidSpot>1.1</strBidSpot><strAskSpot>1.3</strAskSpot><strBidAskFwd></strBidAskFwd><I_Id></I_Id><I_Pair></I_Pair><StrTenorCode>1M</StrTenorCode>"
+                + "<strYieldCurveCode>Yield Curve</strYieldCurveCode><strTenorDays>30</strTenorDays><isMakerModeON>true</isMakerModeON><strYCchecker_YN>N</strYCchecker_YN>"
+                + "<StrUserID>ops</StrUserID><strCurrentHostIPAddress>x</strCurrentHostIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertRatesNDFRate_YieldCurveResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("YCRateMid_Maker,YCTenorDays) values(@strCCy + '-' + @strMaturity ,'Y',@strCCy ,@strMaturity , @strBidSpot_wr , @strAskSpot_wr ,@strMid_wr ,@strTenorDays_wr )", sql);
+            Assert.Contains("@strBidSpot_wr=1.1 @strAskSpot_wr=1.3 @strMid_wr=1,001.5 @strTenorDays_wr=30", sql);
+        }
+
+        [Fact]
+        public void InsertRateSetData_InsertsANewSpreadUnderTheNextIdAndLogsIt()
+        {
+            _b.Rows("FX_Rateset_Spread", "M:int,FRS_Pair_Code", "4,GBPUSD");
+
+            var (status, body) = Call("InsertRateSetData", "<INRateSetSpreadData " + Dc + ">" + Dcm("DCInsertRateSetData", "FRS_Bid_Spread=0.5", "FRS_Created_By=ops",
+                "FRS_Offer_Spread=0.7", "FRS_Pair_Code=EURUSD", "FRS_Pair_ID=3", "FRS_Rateset_ID=2", "FRS_TransactionType=TT") + "</INRateSetSpreadData>"
+                + "<EntityID>1</EntityID><UserID>ops</UserID><UserIP>x</UserIP><isVerified>false</isVerified>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertRateSetDataResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@FRS_Pair_Code=EURUSD @FRS_Rateset_ID=2 @FRS_TransactionType=TT", sql);
+            Assert.Contains("INSERT INTO PelroRioRates..FX_Rateset_Spread", sql);
+            Assert.Contains("@FRS_ID=5 @FRS_Entity_ID=1 @FRS_Rateset_ID=2 @FRS_Pair_ID=3 @FRS_Pair_Code=EURUSD @FRS_TransactionType=TT @FRS_Bid_Spread=0.5 @FRS_Offer_Spread=0.7", sql);
+            Assert.Contains("INSERT INTO PelroRioRates..FX_Rateset_Spread_Log", sql);
+        }
+
+        [Fact]
+        public void InsertMissingCcyInRatesetRatesMoney_InsertsTheCurrencyUnderTheNextMoneyId()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("Rateset_RatesMoney", "MoneyID:int", "6");
+
+            var (status, body) = Call("InsertMissingCcyInRatesetRatesMoney", "<I_strCcy>EUR</I_strCcy><I_strEntityName>MAIN</I_strEntityName><I_intRMY_Entity_ID>1</I_intRMY_Entity_ID>"
+                + "<I_Data_Value>30</I_Data_Value><I_intCcyID>3</I_intCcyID><UserID>ops</UserID><strBoardRateAuditTrail>N</strBoardRateAuditTrail>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Succeed", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioRates..Rateset_RatesMoney", sql);
+            Assert.Contains("@I_strCcy=EUR @I_intRMY_Entity_ID=1 @MoneyID=7 @I_strEntityName=MAIN @I_intCcyID=3 @I_Data_Value=30", sql);
+        }
+
+        [Fact]
+        public void InsertMissingCurrencyInRateSetRateMoney_InsertsEachCurrencyAtEachQuotedDay()
+        {
+            var (status, body) = Call("DB_Insert_MissingCurrency_In_RateSet_RateMoney",
+                "<arrgetrateSetRateMoney xmlns:g=\"http://PelroRio/DataContracts/10/Feb/2016/getrateSetRateMoneyDTO/\"><g:RMY_Entity_ID>1</g:RMY_Entity_ID><g:RMY_Entity_Name>MAIN</g:RMY_Entity_Name></arrgetrateSetRateMoney>"
+                + "<arrAssetDefCcyDTO xmlns:d=\"http://PelroRio/DataContracts/10/Feb/2016/AssetDefCcyDTO/\"><d:AssetDefCcyDTO><d:Code>EUR</d:Code><d:ID>3</d:ID></d:AssetDefCcyDTO></arrAssetDefCcyDTO>"
+                + "<arrGetQuotedDaysNDTO xmlns:q=\"http://PelroRio/DataContracts/10/Feb/2016/GetQuotedDaysNDTO/\"><q:GetQuotedDaysNDTO><q:Data_Type>Quoted_Days</q:Data_Type><q:Data_Value>30</q:Data_Value></q:GetQuotedDaysNDTO>"
+                + "<q:GetQuotedDaysNDTO><q:Data_Type>Quoted_Days</q:Data_Type><q:Data_Value>60</q:Data_Value></q:GetQuotedDaysNDTO></arrGetQuotedDaysNDTO>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_MissingCurrency_In_RateSet_RateMoneyResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@RMY_Entity_ID=1 @RMY_Entity_Name=MAIN @CurrencyID=3 @MoneyMaturity=30 @CurrencyMnemonic=EUR", sql);
+            Assert.Contains("@RMY_Entity_ID=1 @RMY_Entity_Name=MAIN @CurrencyID=3 @MoneyMaturity=60 @CurrencyMnemonic=EUR", sql);
+        }
+
+        [Fact]
+        public void SaveYieldSpreadMaturityBR_SetsTheLoanRateOfTheKnownMaturity()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("Rateset_RatesMoney", "MoneyID:int,CurrencyMnemonic", "6,EUR");
+
+            var (status, body) = Call("SaveYieldSpred_MaturityBR", "<ratesDTO xmlns:g=\"http://PelroRio/DataContracts/10/Feb/2016/getrateSetRateMoneyDTO/\"><g:getrateSetRateMoneyDTO>"
+                + "<g:CurrencyMnemonic>EUR</g:CurrencyMnemonic><g:MoneyMaturity>2.5</g:MoneyMaturity><g:Soft_Maturity>30</g:Soft_Maturity></g:getrateSetRateMoneyDTO></ratesDTO>"
+                + "<strEntity>MAIN</strEntity><intEntityID>1</intEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Succeed", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Set LoanRate = @strMoneyMaturity", sql);
+            Assert.Contains("@strCcy=EUR @strSoft_Maturity=30 @strMoneyMaturity=2.5 @moneyID=6", sql);
+        }
+            [Fact]
+        public void UpdateAssetDefDetails_UpdatesTheAssetOfTheIdAndCode()
+        {
+            var (status, body) = Call("UpdateAssetDefDeatis_AssetDef", "<IUdt_AssetDef " + Dc + ">" + Dcm("DCAssetDef_Temp_EQC", "BuddyCurrency=USD", "Code=EUR",
+                "DecimalAmount=2", "DecimalRate=4", "GCC=N", "ID=5", "LongName=Euro", "Misc1=LB", "TypeMarket=FX") + "</IUdt_AssetDef>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateAssetDefDeatis_AssetDefResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE PelroRioDefinition..AssetDef", sql);
+            Assert.Contains("WHERE  ID=@ID AND Code=@Code @LongName=Euro @QuotedAgainst= @DecimalAmount=2 @DecimalRate=4", sql);
+            Assert.Contains("@ID=5 @Code=EUR", sql);
+        }
+
+        [Fact]
+        public void InsertUpdateSpotRates_FundAndCollateral_UpdateTheSpotRateAndBidAskOfThePair()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            _b.Rows("RatesSpotRates", "SpotRateId:int,CurrencyPairMnemonic", "4,EUR - USD");
+            _b.Rows("RatesSpotBidAsk", "ID:int,PairCode", "9,EUR - USD");
+            string Args() => "<OA_udfSpotRate " + Dc + ">" + Dcm("DCSpotRatesReq", "CurrencyPairMnemonic=EUR - USD", "LastRate=1.1", "NewRate=1.2", "OpenRate=1.3",
+                "PervDiff=0.1", "SpotAskQuote=1.25", "SpotBidQuote=1.15") + "</OA_udfSpotRate><intCount>0</intCount><strRatesetName>R</strRatesetName><strEntityID>1</strEntityID>"
+                + "<strUserID>ops</strUserID><strUseAdditionalColumnsInRealTimeSpotRate>N</strUseAdditionalColumnsInRealTimeSpotRate><StrCurrentHostIPAddress>x</StrCurrentHostIPAddress>";
+
+            var (status, fund) = Call("InsertUpdateSpotRatesDetails_Fund", Args());
+            var (_, collateral) = Call("InsertUpdateSpotRatesDetails_Collateral", Args());
+
+            Assert.True(200 == (int)status, fund);
+            Assert.Contains("InsertUpdateSpotRatesDetails_FundResult>true<", fund);
+            Assert.Contains("InsertUpdateSpotRatesDetails_CollateralResult>true<", collateral);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET CurrencySpotRate = 1.3, CurrencyDate = '01-Apr-2026'", sql);
+            Assert.Contains("SET CurrencySpotRate = 1.2, CurrencyDate = '01-Apr-2026'", sql);
+            Assert.Contains("Set SpotBidQuote = 1.15", sql);
+            Assert.Contains("WHERE PairCode =@CurrencyPairMnemonic", sql);
+        }
+            [Fact]
+        public void UpdateCrossDefDetails_UpdatesTheCrossOfTheIdAndCode()
+        {
+            var (status, body) = Call("UpdateCrossDefDeatis_CrossDef", "<IUdt_CrossDef " + Dc + ">" + Dcm("DCPairCrossesReq", "AssetOrder=Standard", "Code=EURUSD",
+                "DecimalRate=5", "ID=7", "LongName=Euro Dollar") + "</IUdt_CrossDef>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateCrossDefDeatis_CrossDefResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE PelroRioDefinition..CrossDef", sql);
+            Assert.Contains("WHERE  ID=@ID AND Code=@Code @LongName=Euro Dollar @DecimalAmount=0 @DecimalRate=5", sql);
+            Assert.Contains("@ID=7 @Code=EURUSD @AssetOrder=Standard", sql);
+        }
+            [Fact]
+        public void ReadUsdNonUsdFixingRates_ReadsTheFixingsOfTheActiveStandardPairsOfTheAssetType()
+        {
+            _b.Rows("sysobjects", "name,xtype", "CrossDef,U");
+            _b.Rows("RatesFixingSpotRates", "Code,DecimalRate,CurrencySpotRate", "EURUSD,4,1.1");
+
+            var (status, body) = Call("Read_USD_NUSDFixingRate_Data", "<strAllowMultipleOptionCut>N</strAllowMultipleOptionCut><IO_udtFixingSpotRate></IO_udtFixingSpotRate>"
+                + "<I_strAsset_Type>FX</I_strAsset_Type><I_blnUSDBased>true</I_blnUSDBased><I_strPair_Like>usd</I_strPair_Like>"
+                + "<strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen><l_PriceProvider>0</l_PriceProvider>"
+                + "<I_strOCL></I_strOCL><strShowPriceProvider>N</strShowPriceProvider><p_blnIs_PriceProvider_ID_Exists>false</p_blnIs_PriceProvider_ID_Exists>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Code>EURUSD<", body);
+            Assert.Contains("CurrencySpotRate>1.1<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Right Outer Join PelroRioDefinition..CrossDef CD", sql);
+            Assert.Contains("AND UPPER(CD.TypeAsset) = @I_strAsset_Type  AND UPPER(CD.Code) Like @I_strPair_Like", sql);
+            Assert.Contains("@I_strAsset_Type=FX @I_strPair_Like=%usd%", sql);
+        }
+            [Fact]
+        public void SaveFixingSpotRates_UsdAndNonUsd_UpdateTheFixingOfAKnownPair()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Fixing_Rates_History,U");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("CrossDef", "Value:int,Code", "3,EURUSD");
+            _b.Rows("RatesFixingSpotRates", "CurrencyPairMnemonic,SpotRateId:int", "EURUSD,8");
+            string rate = "<IA_udtFixingSpotRate " + Dc + ">" + Dcm("DCFixingSpotRate", "CurrencyDateTime=2026-04-01 10:00:00", "CurrencyPairMnemonic=EURUSD",
+                "CurrencySpotRate=1.1234", "DecimalRate=4") + "</IA_udtFixingSpotRate><I_strOCL>TKY</I_strOCL>";
+
+            var (status, usd) = Call("DB_Save_FSR_Data", rate + "<l_PP_ID>0</l_PP_ID><I_strAllowUserToSaveFixingDate>N</I_strAllowUserToSaveFixingDate>"
+                + "<strAllowMultipleOptionCut>N</strAllowMultipleOptionCut><strEnableAuditTrailFunctionalityForRatesImport>N</strEnableAuditTrailFunctionalityForRatesImport>"
+                + "<StrUserID>ops</StrUserID><Global_Server_Date>2026-04-01</Global_Server_Date><strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>"
+                + "<StrCurrentHostIPAddress>x</StrCurrentHostIPAddress><AllowFixingRateUpdateInIndexTables>N</AllowFixingRateUpdateInIndexTables>"
+                + "<strShowPriceProvider>N</strShowPriceProvider><p_blnIs_PriceProvider_ID_Exists>false</p_blnIs_PriceProvider_ID_Exists>");
+            var (_, nonUsd) = Call("Save_FSRData", rate + "<l_PP_Id>0</l_PP_Id><I_AllowUserToSaveFixingDate>N</I_AllowUserToSaveFixingDate>"
+                + "<strAllowMultipleOptionCut>N</strAllowMultipleOptionCut><strEnableAuditTrailFunctionalityForRatesImport>N</strEnableAuditTrailFunctionalityForRatesImport>"
+                + "<StrUserID>ops</StrUserID><StrCurrentHostIPAddress>x</StrCurrentHostIPAddress><AllowFixingRateUpdateInIndexTables>N</AllowFixingRateUpdateInIndexTables>"
+                + "<strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen><strBusinessDate>2026-04-01</strBusinessDate>"
+                + "<Global_Server_Date>2026-04-01</Global_Server_Date><strShowPriceProvider>N</strShowPriceProvider><p_blnIs_PriceProvider_ID_Exists>false</p_blnIs_PriceProvider_ID_Exists>");
+
+            Assert.True(200 == (int)status, usd);
+            Assert.Contains("DB_Save_FSR_DataResult>true<", usd);
+            Assert.Contains("Save_FSRDataResult>true<", nonUsd);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE PelroRioRates..RatesFixingSpotRates", sql);
+            Assert.Contains("@CurrencySpotRate=1.1234", sql);
+        }
+            [Fact]
+        public void InsertUpdateAssetDefDetails_InsertsTheNewAssetWithAndWithoutCollateral()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            string asset = "<IUdt_AssetDef " + Dc + ">" + Dcm(null, "BuddyCurrency=USD", "Code=EUR", "DecimalAmount=2", "DecimalRate=4", "Delisted=N", "GCC=N", "LongName=Euro",
+                "NDF=N", "RateInterpolationBasis=L", "TypeAsset=FX", "TypeMarket=FX") + "</IUdt_AssetDef>";
+
+            var (status, plain) = Call("InsertUpdateAssetDefDeatis_AssetDef", "<AssetDef_ShowAdditionalFieldsforSI>N</AssetDef_ShowAdditionalFieldsforSI>"
+                + "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport><strUseNDFField>N</strUseNDFField><I_InsertUpdateType>I</I_InsertUpdateType>" + asset + "<userID>ops</userID>");
+            var (_, collateral) = Call("InsertUpdateAssetDefDetails_Collateral_AssetDef", "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport>"
+                + "<strUseNDFField>N</strUseNDFField><I_InsertUpdateType>I</I_InsertUpdateType>" + asset + "<Global_Server_Date>2026-04-01</Global_Server_Date>"
+                + "<userID>ops</userID><strLendingRatioYN_VALBETRO>N</strLendingRatioYN_VALBETRO>");
+
+            Assert.True(200 == (int)status, plain);
+            Assert.Contains("InsertUpdateAssetDefDeatis_AssetDefResult>true<", plain);
+            Assert.Contains("InsertUpdateAssetDefDetails_Collateral_AssetDefResult>true<", collateral);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO PelroRioDefinition..AssetDef", sql);
+            Assert.Contains("@Code=EUR", sql);
+            Assert.Contains("INSERT INTO PelroRioCollateral..Coll_Security_Master", sql);
+        }
+
+        [Fact]
+        public void InsertUpdatePairCrossesEQC_UpdatesTheCrossOfTheIdAndCode()
+        {
+            var (status, body) = Call("InsertUpdate_PairCrosses_EQC", "<strFXBOS_ShowAdditional_Fields_For_EQ_AssetType>N</strFXBOS_ShowAdditional_Fields_For_EQ_AssetType>"
+                + "<strCaptureExternalOptionPositionSystemStaticField1>N</strCaptureExternalOptionPositionSystemStaticField1><strShowCutOffTimeOnCrodssDef>N</strShowCutOffTimeOnCrodssDef>"
+                + "<strUsePairLevelDeltaHedgeSpotSpread>N</strUsePairLevelDeltaHedgeSpotSpread><strCaptureExternalCodeForYearBasis>N</strCaptureExternalCodeForYearBasis>"
+                + "<I_InsertUpdateType>U</I_InsertUpdateType><IUdt_CrossDef " + Dc + ">" + Dcm(null, "Code=EURUSD", "ID=7", "LongName=Euro Dollar", "TypeAsset=FX", "TypeMarket=FX")
+                + "</IUdt_CrossDef><lngCDId>7</lngCDId><UseSpotTwoWayQuote>N</UseSpotTwoWayQuote><strUseNDFField>N</strUseNDFField>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertUpdate_PairCrosses_EQCResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("UPDATE PelroRioDefinition..CrossDef", sql);
+            Assert.Contains(" WHERE ID = @ID", sql);
+            Assert.Contains("@ID=7 @Code=EURUSD @LongName=Euro Dollar", sql);
+        }
+            /// <summary>
+        /// The workbook imports write the upload into the entity's DOCGEN_TEMP_PATH folder, then stop: no OLE DB provider is named
+        /// here (nor can Mono read a workbook through one). A name that leaves the folder is refused before anything is written.
+        /// </summary>
+        [Theory]
+        [InlineData("GenerateFilesFromByteUSD")]
+        [InlineData("GenerateFilesFromByteNonUSD")]
+        [InlineData("GenerateFilesFromByteHolidayImp")]
+        public void GenerateFilesFromByte_WritesTheUploadThenStopsWithoutAnOleDbProvider(string operation)
+        {
+            string folder = System.IO.Path.Combine(_b.DataFolder, "upload001" + operation);
+            System.IO.Directory.CreateDirectory(folder);
+            _b.Settings("DOCGEN_TEMP_PATH," + folder + ",31,");
+
+            var (status, _) = Call(operation, "<ientity>31</ientity><FileData>AQID</FileData><name>fix</name>");
+            var (escaped, _) = Call(operation, "<ientity>31</ientity><FileData>AQID</FileData><name>../escape001</name>");
+
+            Assert.Equal(500, (int)status);
+            Assert.Equal(new byte[] { 1, 2, 3 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(folder, "fix.xlsx")));
+            Assert.Equal(500, (int)escaped);
+            Assert.False(System.IO.File.Exists(System.IO.Path.Combine(_b.DataFolder, "escape001.xlsx")));
         }
     }
 }

@@ -920,7 +920,8 @@ namespace PelroRio.Services.MarketServices.DB
 				parameteres[0] = oConn.GetINParameter("@I_strCcy", I_strCcy.ToString(), DbType.String);
 				parameteres[1] = oConn.GetINParameter("@I_intRMY_Entity_ID", I_intRMY_Entity_ID.ToString(), DbType.String);
 				parameteres[2] = oConn.GetINParameter("@MoneyID", MoneyID.ToString(), DbType.String);
-				dtmoneyID = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), parameteres);
+				// The INSERT below reuses parameteres, so the SELECT is given parameters of its own.
+				dtmoneyID = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), new IDbDataParameter[] { oConn.GetINParameter("@I_strCcy", I_strCcy.ToString(), DbType.String), oConn.GetINParameter("@I_intRMY_Entity_ID", I_intRMY_Entity_ID.ToString(), DbType.String), oConn.GetINParameter("@MoneyID", MoneyID.ToString(), DbType.String) });
 				// The probe looks for the id that GetNextValue is about to hand out; an empty
 				// result means the id is free for this currency and entity.
 				if (dtmoneyID.Rows.Count <= 0)

@@ -380,7 +380,7 @@ namespace PelroRio.Services.MarketServices.DB
                             sql.Append(" @UserID, '").Append(date).Append(" ").Append(time).Append("', @UserID, '").Append(date).Append(" ").Append(time).Append("' ,'','','','','', ");
                             sql.Append(" @CurrentHostIPAddress,'O','").Append(seque).Append("' from ");
                             sql.Append("").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").Append(DB_Com_Methods.WRLC());
-                            sql.Append("  where ID='").Append("@strId").Append("')");
+                            sql.Append("  where ID=").Append("@strId").Append(")");
                             parameters.Add(oConn.GetINParameter("@strId", strId, DbType.String));
                             parameters.Add(oConn.GetINParameter("@UserID", UserID, DbType.String));
                             parameters.Add(oConn.GetINParameter("@CurrentHostIPAddress", CurrentHostIPAddress, DbType.String));

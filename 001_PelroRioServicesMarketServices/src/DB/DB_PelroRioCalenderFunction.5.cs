@@ -374,9 +374,7 @@ namespace PelroRio.Services.MarketServices.DB
                             sql.Append(", Holiday_Volatility_YN = @HolidayVolatilityYN");
                             updateParameters.Add(oConn.GetINParameter("@HolidayVolatilityYN", strHolidayVolatilityYN, DbType.String));
                             sql.Append(", Value_Holiday_YN = @ValueHolidayYN");
-                            // Value_Holiday_YN is bound to strHolidayVolatilityYN, not
-                            // strValueHolidayYN.
-                            updateParameters.Add(oConn.GetINParameter("@ValueHolidayYN", strHolidayVolatilityYN, DbType.String));
+                            updateParameters.Add(oConn.GetINParameter("@ValueHolidayYN", strValueHolidayYN, DbType.String));
                             sql.Append(", Fixing_Holiday_YN = @FixingHolidayYN");
                             updateParameters.Add(oConn.GetINParameter("@FixingHolidayYN", strFixingHolidayYN, DbType.String));
                             // Daily_Volatility is written inline as a number. Empty becomes 0, and

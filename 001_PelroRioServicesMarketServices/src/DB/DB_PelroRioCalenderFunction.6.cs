@@ -370,6 +370,8 @@ namespace PelroRio.Services.MarketServices.DB
                     // used in the delete filter, so the log records exactly what the delete
                     // targets.
                     parameters.Add(oConn.GetINParameter("@strMaturityDate", strMaturityDate, DbType.String));
+                    // The audit call below rebuilds the shared parameters field, so the delete keeps its own.
+                    IDbDataParameter[] deleteParameters = parameters.ToArray();
 
                     //For insert into Audit Trail Table
                     if (DB_Insert_Update_Date_Look_Up_AuditTrail(nDLID ,
@@ -402,7 +404,7 @@ namespace PelroRio.Services.MarketServices.DB
                         strInsertAuditTrail = false;
                     }
                     // For Delete From Main Table
-                    if (oConn.ExecuteSQL(strSQLNormal, parameters.ToArray()))
+                    if (oConn.ExecuteSQL(strSQLNormal, deleteParameters))
                     {
                         // The entry is committed only when both the audit insert and the delete
                         // succeed. That keeps deletions from being committed without their audit

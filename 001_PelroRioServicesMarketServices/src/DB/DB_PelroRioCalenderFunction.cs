@@ -645,7 +645,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (blnHolidayDate == true)
                 {
                     // This clause is appended without a leading space after WHERE 1=1.
-                    sql.Append("AND convert(datetime,Holiday_Date) = '" + Core_Date.PelroRioDate("@strHoliday") + "'");
+                    sql.Append("AND convert(datetime,Holiday_Date) = '" + Core_Date.PelroRioDate(strHoliday) + "'");
                     parameters.Add(oConn.GetINParameter("@strHoliday", strHoliday, System.Data.DbType.String));
                 }
                 else

@@ -2133,6 +2133,7 @@ namespace PelroRio.Services.MarketServices.DB
                         strSQLToExecute = strSQLToExecute + ", PreviousClose = '" + OA_udfSpotRate[intCount].PreviousClose + "' \r, CloseRate = '" + OA_udfSpotRate[intCount].CloseRate.ToString() + "' \r, DayHigh = '" + OA_udfSpotRate[intCount].DayHigh + "'\r, DayLow = '" + OA_udfSpotRate[intCount].DayLow + "'\r, OpenRate = '" + OA_udfSpotRate[intCount].OpenRate.ToString() + "'\r";
                     }
                     strSQLToExecute = strSQLToExecute + " WHERE PairCode =@CurrencyPairMnemonic\r";
+                    parameters = new List<System.Data.IDbDataParameter>(); // the audit above rebuilt the shared list
                     parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
                     parameters.Add(oConn.GetINParameter("@UserID", strUserID, DbType.String));
 
@@ -2279,6 +2280,7 @@ namespace PelroRio.Services.MarketServices.DB
                     {
                         intValue = Convert.ToInt32(DtblRateSpotCount.Rows[0][0]);
                     }
+                    parameters = new List<System.Data.IDbDataParameter> { oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String) }; // the SELECT above owns the earlier one
                     strSQLToExecute = "";
                     strSQLToExecute = "UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + OA_udfSpotRate[intCount].NewRate.ToString() + ", CurrencyDate = '" + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "dd-MMM-yyyy") + "' ,CurrencyTime =' " + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "hh:mm:ss tt") + "',LastRate='" + OA_udfSpotRate[intCount].LastRate.ToString() + "',PerDiff='" + OA_udfSpotRate[intCount].PervDiff + "' WHERE CurrencyPairMnemonic LIKE @CurrencyPairMnemonic";
 
@@ -2298,8 +2300,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strLeftRate = strLeftRate + " SET Mid_Price1= '" + OA_udfSpotRate[intCount].NewRate.ToString() + "' ";
                     strLeftRate = strLeftRate + " WHERE ";
                     strLeftRate = strLeftRate + "SCS_Code =@CcyPair ";
-                    parameters.Add(oConn.GetINParameter("@CcyPair", strCcyPair[0], DbType.String));
-                    oConn1.GetDataTable(strLeftRate, parameters.ToArray());
+                    oConn1.GetDataTable(strLeftRate, new IDbDataParameter[] { oConn.GetINParameter("@CcyPair", strCcyPair[0], DbType.String) });
                 }
                 else
                 {

@@ -318,7 +318,7 @@ namespace PelroRio.Services.MarketServices.DB
                 dbParam[18] = oConn.GetINParameter("@strMid_wr", strMid, DbType.String);
                 dbParam[19] = oConn.GetINParameter("@strTenorDays_wr", strTenorDays, DbType.String);
                
-                dtChkPair = this.oConn.GetDataTable(strSQL, dbParam);
+                dtChkPair = this.oConn.GetDataTable(strSQL, new IDbDataParameter[] { oConn.GetINParameter("@strCCy", strCCy, DbType.String), oConn.GetINParameter("@strMaturity", strMaturity, DbType.String) });
                 if (dtChkPair.Rows.Count > 0)
                 {
                     strSQL = "";
