@@ -2134,6 +2134,7 @@ namespace PelroRio.Services.MarketServices.DB
                         strSQLToExecute = strSQLToExecute + ", PreviousClose = '" + OA_udfSpotRate[intCount].PreviousClose + "' \r, CloseRate = '" + OA_udfSpotRate[intCount].CloseRate.ToString() + "' \r, DayHigh = '" + OA_udfSpotRate[intCount].DayHigh + "'\r, DayLow = '" + OA_udfSpotRate[intCount].DayLow + "'\r, OpenRate = '" + OA_udfSpotRate[intCount].OpenRate.ToString() + "'\r";
                     }
                     strSQLToExecute = strSQLToExecute + " WHERE PairCode =@CurrencyPairMnemonic\r";
+                    parameters = new List<System.Data.IDbDataParameter>(); // the audit above rebuilt the shared list
                     parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
                     parameters.Add(oConn.GetINParameter("@UserID", strUserID, DbType.String));
 
