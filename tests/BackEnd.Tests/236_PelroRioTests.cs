@@ -172,6 +172,26 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LoginCustomerMap_DB_InsertLoginCustomerMap_And_Delete_LeaveAnEmptyCustomerIdToTheTable()
+        {
+            const string dc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PelroRio_LoginCustomerMap\"";
+
+            var (status, body) = Soap("LoginCustomerMap", "ILoginCustomerMap", "DB_InsertLoginCustomerMap",
+                "<I_LoginCustomerMap " + dc + "><a:DC_loginCustomerMap><a:LoginName>U7</a:LoginName><a:CustomerId></a:CustomerId><a:CustomerGroup>Gold</a:CustomerGroup>"
+                + "<a:CustGSType>G</a:CustGSType><a:LoginGSType>S</a:LoginGSType><a:Customer_Entity_Id>4</a:Customer_Entity_Id></a:DC_loginCustomerMap></I_LoginCustomerMap>");
+            var (_, deleted) = Soap("LoginCustomerMap", "ILoginCustomerMap", "DB_DeleteLoginCustomerMap", "<LoginCustMapID>9</LoginCustMapID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertLoginCustomerMapResult>true<", body);
+            Assert.Contains("DB_DeleteLoginCustomerMapResult>true<", deleted);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Login_Customer_Map (LoginName ,CustomerGroup,CustGSType,LoginGSType,Customer_Entity_Id) values(@LoginName ,@CustomerGroup,", sql);
+            Assert.Contains("@CustomerGroup=Gold", sql);
+            Assert.Contains("..Login_Customer_Map where LCM_Id =@LoginCustMapID", sql);
+            Assert.Contains("@LoginCustMapID=9", sql);
+        }
+
+        [Fact]
         public void LoginSegmentGroupMap_Get_AllSegments_AnswersEverySegment()
         {
             _b.Rows("Customer_Segment", "Customer_Segment_Group,Group_Name,Group_ID", "Retail,Gold,21");
@@ -359,6 +379,78 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Group_Name>Platinum<", body);
             Assert.Contains("@I_EntityId=6", _b.SqlOutput);
+        }
+
+        private const string Csf = "<I_Customer_Segment_Fields xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PelroRio_Customer_Group\"><a:Created_At>true</a:Created_At></I_Customer_Segment_Fields>";
+
+        [Fact]
+        public void CustomerGroupSetUp_Get_CustomerGroup_Data_SearchesTheEntitysGroupsByName()
+        {
+            _b.Rows("Customer_Segment", "Group_Id:bigint,Group_Name,Group_Code", "31,Golden Eagle,GE");
+
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Get_CustomerGroup_Data", Csf + "<sGroup>Gold</sGroup><I_EntityId>6</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Name>Golden Eagle<", body);
+            Assert.Contains("Group_Id>31<", body);
+            Assert.Contains(", Created_At [Created_At]", _b.SqlOutput);
+            Assert.Contains("WHERE CS_Entity_Id= @I_EntityId  AND Group_Name LIKE @sGroup", _b.SqlOutput);
+            Assert.Contains("@sGroup=%Gold%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_Get_All_CustomerGroup_Data_ForTheCheckerListsTheUnverifiedGroups()
+        {
+            _b.Rows("Customer_Segment", "Group_Id:bigint,Group_Name,Group_Code", "31,Golden Eagle,GE");
+
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Get_All_CustomerGroup_Data", Csf + "<strMode> checker</strMode><I_EntityId>6</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Group_Code>GE<", body);
+            Assert.Contains("AND Verified_at IS NULL", _b.SqlOutput);
+            Assert.Contains("@I_EntityId=6", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_Is_Duplicate_GroupName_And_GroupCode_Exist_LookInTheMakersTableUnderMakerChecker()
+        {
+            _b.Rows("Customer_Segment_Maker", "Group_Name,Group_Code", "Gold,GE");
+
+            var (status, name) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Is_Duplicate_GroupName_Exist", "<GroupName>Gold</GroupName><EnableCustomerGroupMakerChecker>Y</EnableCustomerGroupMakerChecker><EntityID>6</EntityID>");
+            var (_, code) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Is_Duplicate_GroupCode_Exist", "<GroupCode>GE</GroupCode><EnableCustomerGroupMakerChecker>N</EnableCustomerGroupMakerChecker>");
+
+            Assert.True(200 == (int)status, name);
+            Assert.Contains("Is_Duplicate_GroupName_ExistResult>true<", name);
+            Assert.Contains("Is_Duplicate_GroupCode_ExistResult>false<", code);
+            Assert.Contains("..Customer_Segment_Maker WHERE Group_Name = @GroupName  AND CS_Entity_Id = @EntityID", _b.SqlOutput);
+            Assert.Contains("..Customer_Segment WITH(NOLOCK) WHERE Group_Code = @GroupCode", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_Is_CustomerGroup_Mapping_Exists_And_GetCustomerGroupMappingCount_CountTheGroupsCustomers()
+        {
+            _b.Rows("CustomerGroup", "CustomerId", "501", "502");
+
+            var (status, exists) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Is_CustomerGroup_Mapping_Exists", "<CustomerGroupName>Gold</CustomerGroupName><I_blnAccessType>true</I_blnAccessType>");
+            var (_, count) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "GetCustomerGroupMappingCount", "<CustomerGroupName>Gold</CustomerGroupName><I_blnAccessType>false</I_blnAccessType>");
+
+            Assert.True(200 == (int)status, exists);
+            Assert.Contains("Is_CustomerGroup_Mapping_ExistsResult>true<", exists);
+            Assert.Contains("GetCustomerGroupMappingCountResult>2<", count);
+            Assert.Contains("WHERE Customer_Group_Name=@GroupName  AND Access_Type='Y'", _b.SqlOutput);
+            Assert.Contains("@GroupName=Gold", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_VerifyRequest_StampsTheVerifier()
+        {
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "VerifyRequest", "<Group_Id>31</Group_Id><strUser>CHK</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("VerifyRequestResult>true<", body);
+            Assert.Contains("Verified_By=@Verified_By", _b.SqlOutput);
+            Assert.Contains("@Verified_By=CHK", _b.SqlOutput);
+            Assert.Contains("@Group_Id=31", _b.SqlOutput);
         }
 
         [Fact]
@@ -2991,6 +3083,169 @@ namespace BackEnd.Tests
             Assert.Contains("DELETE FROM PersonalSettings WHERE PSID = @PSId AND LoginName = @LoginName", sql);
             Assert.Contains("..PersonalSettings", sql);
             Assert.Contains(" WHERE LoginName = @LoginName  AND ObjectName = @ObjectName ", sql);
+        }
+
+        [Fact]
+        public void Dealer_Get_Dealer_Data_SearchesTheDealersByName()
+        {
+            _b.Rows("DealerDetails", "Id:bigint,DealerName,Active", "15,Bo Tan,Y");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Get_Dealer_Data", "<SelectDealerSetUpMode>selDealer</SelectDealerSetUpMode><sRMGroup>Bo</sRMGroup><sRMGroupKey></sRMGroupKey><EntityID>4</EntityID><I_StrLicense></I_StrLicense>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DealerName>Bo Tan<", body);
+            Assert.Contains("WHERE Dealer_Entity_id = @I_EntityId", _b.SqlOutput);
+            Assert.Contains("DD.DealerName Like @sRMGroup", _b.SqlOutput);
+            Assert.Contains("@sRMGroup=%Bo%", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_Read_All_DealerNames_AnswersTheBooksActiveDealers()
+        {
+            _b.Rows("DealerDetails", "DealerId:bigint,DealerName,Misc3,DealerUserName", "15,Bo Tan,X,Robert (Bo Tan)");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Read_All_DealerNames", "<BookName>FXB</BookName><EntityId>4</EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DealerUserName>Robert (Bo Tan)<", body);
+            Assert.Contains("AND BookName= @BookName", _b.SqlOutput);
+            Assert.Contains("AND Dealer_Entity_Id = @EntityId", _b.SqlOutput);
+            Assert.Contains("@BookName=FXB", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_Get_All_DSR_Ids_AnswersTheEntitysActiveDSRs()
+        {
+            _b.Rows("DSR_Master", "DSR_Id,DSR_Name,Sales_Channel_Code,DSR_Status", "D1,Direct,SC1,A");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Get_All_DSR_Ids", "<EntityId>4</EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DSR_Name>Direct<", body);
+            Assert.Contains("@EntityId=4", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_GEt_RMGroups_AnswersTheEntitysGroups()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_Key,RM_Entity_Id:bigint", "G1,Team A,,4");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "GEt_RMGroups", "<EnittyID>4</EnittyID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            Assert.Contains("RM_Entity_Id>4<", body);
+            Assert.Contains("WHERE RM_Entity_Id= @I_EntityId", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_GetFieldLength_For_StaticDealer_AnswersTheColumnsLength()
+        {
+            _b.Rows("syscolumns", "Column Name,Max Length:int", "DealerName,50");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "GetFieldLength_For_StaticDealer", "<tableName>DealerDetails</tableName><ColumnName>DealerName</ColumnName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetFieldLength_For_StaticDealerResult>50<", body);
+            Assert.Contains("@I_strTableName=DealerDetails", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_IS_Column_Exist_In_DCD_Database_IsTrueForAListedColumn()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "Misc9");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "IS_Column_Exist_In_DCD_Database", "<TableName>DealerMisc</TableName><ColumnName>Misc9</ColumnName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IS_Column_Exist_In_DCD_DatabaseResult>true<", body);
+            Assert.Contains("@TableName=DealerMisc @ColumnName=Misc9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_Get_RM_Mapped_For_Mapping_Maintenance_ReadsTheMainGroupFlagWhenItsHistoryIsOn()
+        {
+            _b.Rows("RM_Group_Master", "RM_Key,RM_Group_Key,Rel_Manager_Name,RM_Group_Name,RM_Entity_Id:bigint,RMMainGroup_YN", "K1,G1,Bo Tan,Team A,4,Y");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Get_RM_Mapped_For_Mapping_Maintenance", "<DealerName>Bo Tan</DealerName><EnableMainRMGroupHistory>Y</EnableMainRMGroupHistory><EntityID>4</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RMMainGroup_YN>Y<", body);
+            Assert.Contains(",RMMainGroup_YN", _b.SqlOutput);
+            Assert.Contains("@DealerName=Bo Tan", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_Get_RM_Mapped_AnswersTheGroupsActiveDealers()
+        {
+            _b.Rows("RM_Group_Details", "RM_Key,Rel_Manager_Name,DealerId:int,SalesUserName", "K1,Bo Tan,15,H1 (Bo Tan)");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Get_RM_Mapped", "<strEntutyID>4</strEntutyID><strName></strName><strID>G1</strID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SalesUserName>H1 (Bo Tan)<", body);
+            Assert.Contains("DealerId>15<", body);
+            Assert.Contains("@strID=G1 @strEntityID=4", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_Is_Dealer_Reference_Exist_RefusesADealerMappedToALogin()
+        {
+            _b.Rows("Login_RM_Map", "RM", "Bo Tan");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Is_Dealer_Reference_Exist", "<I_strDealerName>Bo Tan</I_strDealerName><I_strDealerID>15</I_strDealerID><I_strCheckRMDealOrderReference>N</I_strCheckRMDealOrderReference>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Login RM Mapping exists, can not delete/disable Dealer/RM", body);
+        }
+
+        [Fact]
+        public void Dealer_CheckExistingMappingForCloneDealer_IsTrueForADealerMappedToALogin()
+        {
+            _b.Rows("Login_RM_Map", "RM_ID", "15");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "CheckExistingMappingForCloneDealer", "<strDealerID>15</strDealerID><EntityID>4</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CheckExistingMappingForCloneDealerResult>true<", body);
+        }
+
+        [Fact]
+        public void Dealer_CloneDealerDetails_CallsTheCloneProcedure()
+        {
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "CloneDealerDetails", "<strDealerID>15</strDealerID><CloneDealerID>16</CloneDealerID><CloneDealerName>Al Lim</CloneDealerName><LoginID>OPS</LoginID><EntityID>4</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CloneDealerDetailsResult>true<", body);
+            Assert.Contains("usp_CloneDealerDetails", _b.SqlOutput);
+            Assert.Contains("@DealerID=15", _b.SqlOutput);
+            Assert.Contains("@CloneDealerName=Al Lim", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_CheckValidityDealerOfficerCode_EntityWise_OnEditSkipsTheDealerItself()
+        {
+            _b.Rows("DealerDetails", "Misc5", "S9");
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "CheckValidityDealerOfficerCode_EntityWise", "<strStaffId>S9</strStaffId><strEntityID>4</strEntityID><strDealerName>Bo Tan</strDealerName><Mode>Edit</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CheckValidityDealerOfficerCode_EntityWiseResult>true<", body);
+            Assert.Contains("AND DD.DealerName <> @strDealerName", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Dealer_Delete_DealerDetail_Record_DeletesTheDealerAndItsMisc()
+        {
+            const string arr = "xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\" xmlns:x=\"http://www.w3.org/2001/XMLSchema\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"";
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Delete_DealerDetail_Record", "<IA_Array " + arr + "><b:anyType i:type=\"x:string\">15</b:anyType></IA_Array><I_EntityId>4</I_EntityId><ip_address></ip_address><LoginID>OPS</LoginID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_DealerDetail_RecordResult>true<", body);
+            Assert.Contains("..DealerDetails WHERE DealerId = @DealerId", _b.SqlOutput);
+            Assert.Contains("..DealerMisc WHERE DealerId = @DealerId", _b.SqlOutput);
+            Assert.Contains("@DealerId=15", _b.SqlOutput);
         }
     }
 }
