@@ -489,6 +489,129 @@ namespace BackEnd.Tests
             Assert.Contains("WHERE RM_Entity_Id=3 Order By RMM.RM_Group_Name,RMD.Rel_Manager_Name", _b.SqlOutput);
         }
 
+        private (System.Net.HttpStatusCode, string) Mapping(string operation, string body)
+        {
+            return Soap("PelroRio_Mapping", "IPelroRio_Mapping", operation, body);
+        }
+
+        [Fact]
+        public void PelroRioMapping_DB_SetRMGroupTarget_SetsTheGroupsTarget()
+        {
+            var (status, body) = Mapping("DB_SetRMGroupTarget", "<RMGroupKey>G1</RMGroupKey><TargetFrequency>M</TargetFrequency><TargetValue>5000</TargetValue>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_SetRMGroupTargetResult>1<", body);
+            Assert.Contains("SET RGM_Target_Profit_Frequency =  @TargetFrequency", _b.SqlOutput);
+            Assert.Contains("@RMGroupKey=G1 @TargetFrequency=M @TargetValue=5000", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_IsColumnExists_IsTrueWhenBothTargetColumnsExist()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "DD_Target_Profit_Frequency");
+
+            var (status, body) = Mapping("IsColumnExists", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("IsColumnExistsResult>true<", body);
+            Assert.Contains("@ColumnName=DD_Target_Profit_Value", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Get_RM_Mapped_Groups_AnswersTheEntitysGroupsWithTheDealersMapping()
+        {
+            _b.Rows("RM_Group_Master", "RM_Key,RM_Group_Key,Rel_Manager_Name,RM_Group_Name,RM_Entity_Id", "K1,G1,Bo Tan,Team A,4");
+
+            var (status, body) = Mapping("Get_RM_Mapped_Groups", "<I_DealerName>Bo Tan</I_DealerName><EnableMainRMGroupHistory>N</EnableMainRMGroupHistory><I_Entity>4</I_Entity>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team A<", body);
+            Assert.Contains("RM_Key>K1<", body);
+            Assert.Contains("WHERE RM_Entity_Id=@I_Entity", _b.SqlOutput);
+            Assert.Contains("@I_DealerName=Bo Tan", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Get_Children_Keys_AnswersTheChildGroups()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key", "G2");
+
+            var (status, body) = Mapping("Get_Children_Keys", "<I_strParentKey>G1</I_strParentKey>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Key>G2<", body);
+            Assert.Contains("@I_strParentKey=G1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_DB_IsRM_Group_Mapped_IsTrueWhenALoginIsMappedToTheGroup()
+        {
+            _b.Rows("Login_RM_Map", "LoginId", "U1");
+
+            var (status, body) = Mapping("DB_IsRM_Group_Mapped", "<I_strRMGroupName>Team A</I_strRMGroupName><I_strGroupKey>G1</I_strGroupKey><I_strRMName>Bo Tan</I_strRMName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_IsRM_Group_MappedResult>true<", body);
+            Assert.Contains("(RM_Group_Key= @I_strGroupKey OR RM_Parent_Group_Key=@I_strRMGroupName) AND LTRIM(RTRIM(Rel_Manager_Name)) =@I_strRMName", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Set_Main_RM_Group_ResetsTheOtherGroupsFirst()
+        {
+            var (status, body) = Mapping("Set_Main_RM_Group", "<I_strRMGroupKey>G1</I_strRMGroupKey><I_strRMName>Bo Tan</I_strRMName><blnResetOtherGroups>true</blnResetOtherGroups>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Set_Main_RM_GroupResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET RMMainGroup_YN = 'N' WHERE LTRIM(RTRIM(Rel_Manager_Name))=@RM_Name", sql);
+            Assert.Contains("SET RMMainGroup_YN = 'Y' WHERE RM_Group_Key=@RM_Group_Key", sql);
+            Assert.True(sql.IndexOf("RMMainGroup_YN = 'N'") < sql.IndexOf("RMMainGroup_YN = 'Y'"), sql);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Get_Primary_RMGroups_AnswersTheEntitysPrimaryGroups()
+        {
+            _b.Rows("RM_Group_Details", "RM_Group_Key:bigint,Rel_Manager_Name,Primary_Group_YN,RM_Group_Name", "12,Bo Tan,Y,Team A");
+
+            var (status, body) = Mapping("Get_Primary_RMGroups", "<I_EntityId>4</I_EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Rel_Manager_Name>Bo Tan<", body);
+            Assert.Contains("RM_Group_Key>12<", body);
+            Assert.Contains("RM_Entity_Id ='4'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_isRMExistChecked_And_GetRM_Key_FindTheRMInTheGroup()
+        {
+            _b.Rows("RM_Group_Details", "RM_Key", "K1");
+
+            var (status, exists) = Mapping("isRMExistChecked", "<I_strGroupKey>G1</I_strGroupKey><I_strRMName>Bo Tan</I_strRMName>");
+            var (_, key) = Mapping("GetRM_Key", "<I_strGroupKey>G1</I_strGroupKey><I_strRMName>Bo Tan</I_strRMName>");
+
+            Assert.True(200 == (int)status, exists);
+            Assert.Contains("isRMExistCheckedResult>true<", exists);
+            Assert.Contains("RM_Key>K1<", key);
+            Assert.Contains("WHERE RM_Group_Key='G1'", _b.SqlOutput);
+            Assert.Contains("AND LTRIM(RTRIM(Rel_Manager_Name))='Bo Tan'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Get_FindRMGroup_And_DB_Find_RM_List_SearchByName()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name", "G1,Team A");
+            _b.Rows("DealerDetails", "DealerId:int,DealerName", "15,Bo Tan");
+
+            var (status, groups) = Mapping("Get_FindRMGroup", "<strEntityID>4</strEntityID><str>Team</str>");
+            var (_, rms) = Mapping("DB_Find_RM_List", "<strEntityID>4</strEntityID><str>Bo</str>");
+
+            Assert.True(200 == (int)status, groups);
+            Assert.Contains("RM_Group_Name>Team A<", groups);
+            Assert.Contains("DealerName>Bo Tan<", rms);
+            Assert.Contains("@strEntityID=4 @str=%Team%", _b.SqlOutput);
+            Assert.Contains("@strEntityID=4 @str=%Bo%", _b.SqlOutput);
+        }
+
         [Fact]
         public void ProductMapping_Get_CustomerNameAndEntity_AnswersTheCustomersEntity()
         {
