@@ -22,9 +22,6 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
             try
             {
                 IDbDataParameter[] parameters = new IDbDataParameter[1];
-                // The parameter is built before oConn is switched to the Business or Dealer
-                // accessor below, so it comes from whichever connection this instance held last.
-                parameters[0] = this.oConn.GetINParameter("@I_strCompare", I_strCompare, DbType.String);
 
                 // The key is matched case-insensitively, so "customer", "Customer" and "CUSTOMER"
                 // all take this branch.
@@ -38,7 +35,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
                     SQL.AppendLine("Select BookName From " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails " + DB_Com_Methods.WNLC() + " Where DealerName= @I_strCompare ");
                 }
-                          
+                parameters[0] = this.oConn.GetINParameter("@I_strCompare", I_strCompare, DbType.String);
                 dtBookName = oConn.GetDataTable(SQL.ToString(), parameters);
 
                 // A row whose BookName is DBNull counts the same as no row, so the caller gets

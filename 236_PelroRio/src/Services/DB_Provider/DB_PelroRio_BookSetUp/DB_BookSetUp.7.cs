@@ -233,6 +233,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 
                 // Subgroups are handled before the parent, and each one is logged before its
                 // master row is deleted.
+                string deleteMaster = SQL.ToString();
                 if (Dtb_SubGroup != null && Dtb_SubGroup.Rows.Count != 0)
                 {
                     foreach (DataRow dtr_Subgroup in Dtb_SubGroup.Rows)
@@ -245,7 +246,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
                         // blnCommit is overwritten on every pass and again for the parent. The
                         // value returned reflects only the parent group's delete.
-                        if (oConn.ExecuteSQL(SQL.ToString(), arrdbpara))
+                        if (oConn.ExecuteSQL(deleteMaster, arrdbpara))
                         {
                             if (DB_Delete_Book_Group_Details(dtr_Subgroup["Book_Group_Key"].ToString(), ip_address, sUser))
                             {
@@ -618,6 +619,11 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     SQL.AppendLine(" VALUES ('" + DB_Com_Methods.GetNextValue(oConn, "Counterparty_Master", "CM_ID").ToString() + "',@CM_Code,@CM_Name");
                     SQL.AppendLine(" , @CM_Behaviour , @Active_YN_Flag , @CM_Entity_ID ");
                     SQL.AppendLine(" , GetDate() , @Created_By , @Misc1, @Misc5 ");
+                    // The portfolio values follow Misc5, as their columns do.
+                    if (globalValue == "Y")
+                    {
+                        SQL.AppendLine(" , @CM_Portfolio_Sales, @CM_Portfolio_Trader ");
+                    }
                     if (oConn.ColumnExists("CounterParty_Master", "Bloomberg_Code"))
                     {
                         SQL.AppendLine(",@Bloomberg_Code ");
@@ -659,12 +665,6 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     if (I_udtCPTY.CM_Location == null)
                     {
                         I_udtCPTY.CM_Location = "";
-                    }
-                    // The portfolio values must be appended last, to match the position of their
-                    // columns, which come right after Misc5 when the column list is built.
-                    if (globalValue == "Y")
-                    {
-                        SQL.AppendLine(" , @CM_Portfolio_Sales, @CM_Portfolio_Trader ");
                     }
                     SQL.AppendLine(" )");
 
