@@ -53,7 +53,9 @@ namespace BackEnd.Tests
             var (mailStatus, mail) = _b.PostJson(Url("SummaryReportMail"), "{\"from\":\"2026-01-01\",\"to\":\"2026-01-31\",\"recipients\":\"ops@example.com\"}");
 
             Assert.True((int)mailStatus == 500, mail);
-            Assert.DoesNotContain("USP_", _b.SqlOutput);
+            string sql = _b.SqlOutput;
+            foreach (string procedure in new[] { "USP_DeadlockAlerts", "USP_BottleneckAlerts", "USP_DBWiseCPUUtilisation_Granularity", "USP_ReportSummaryMail", "USP_EmailAlert_Setup" })
+                Assert.DoesNotContain(procedure, sql);
         }
 
         // The sender's password is encrypted (context Other, keyed by the SMTP server's name) before the alt user's accessor

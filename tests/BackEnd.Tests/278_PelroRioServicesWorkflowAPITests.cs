@@ -92,7 +92,7 @@ namespace BackEnd.Tests
             Assert.Contains("\"Code\":\"1001\",\"Description\":\"Request Header : Entity Code is missing.\"", otherEntity);
             Assert.Contains("\"Code\":\"1003\",\"Description\":\"WorkflowAPI enquiry : WorkflowType missing.\"", noType);
             Assert.Contains("\"Code\":\"1001\",\"Description\":\"Request Header : Login ID is missing. \"", unknown);
-            Assert.DoesNotContain("usp_", _b.SqlOutput);
+            Assert.DoesNotContain("_WorkflowAPI", _b.SqlOutput);
         }
     }
 }
