@@ -586,6 +586,9 @@ namespace PelroRio.SVCLib.Core.DB
         /// <remarks></remarks>
         private void CloseConnectionIf(IDbCommand oCMD)
         {
+            // The command lets go of its parameters, so that the caller may hand them to its next command.
+            if (!Information.IsNothing(oCMD))
+                oCMD.Parameters.Clear();
             // The connection is closed only when no transaction is held. Inside a transaction
             // every command shares the one open connection, and closing it would end the
             // transaction.
