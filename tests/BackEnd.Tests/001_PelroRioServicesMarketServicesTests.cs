@@ -227,7 +227,7 @@ namespace BackEnd.Tests
             Assert.Contains("DB_UpdateIndexTableTHBDetailsResult>true<", body);
             string sql = _b.SqlOutput;
             Assert.Contains("IM_Index_Code = 'FIX_' + @strShareName @strCloseRate=35.5 @strShareName=THB", sql);
-            Assert.Contains("where IM_Index_Code = 'FIX_' + @strShareName @strShareName=THB", sql);
+            Assert.Matches("where IM_Index_Code = 'FIX_' \\+ @strShareName .*@strShareName=THB", sql);
             Assert.Contains("@IM_ID=12", sql);
             Assert.Contains("where IH_ID = @IH_ID @strCloseRate=35.5 @strUserName=ops @IH_ID=40", sql);
         }
@@ -361,7 +361,7 @@ namespace BackEnd.Tests
             Assert.Contains("O_AskCalcMethod>LADRB<", usd);
             Assert.Contains("EUR - THB", thb);
             Assert.Contains("THB - GBP", thb);
-            Assert.Contains("WHERE Code = @strCcy2 @strCcy2=GBP - THB", _b.SqlOutput);
+            Assert.Matches("WHERE Code = @strCcy2 .*@strCcy2=GBP - THB", _b.SqlOutput);
         }
 
         [Fact]

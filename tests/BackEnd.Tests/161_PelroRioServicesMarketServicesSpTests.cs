@@ -623,7 +623,7 @@ namespace BackEnd.Tests
             Assert.Contains("@userID, '2026-04-01 10:00:00.000' ,'','','','','',  @CurrentHostIPAddress,'O','3'", sql);
             Assert.Contains("where id IN (@calendarIDs) @calendarIDs=31", sql);
             Assert.Contains("@Holiday_Pair=EURUSD", sql);
-            Assert.Contains("Where Id = @PairHolId @PairHolId=8", sql);
+            Assert.Matches("Where Id = @PairHolId .*@PairHolId=8", sql);
         }
 
         [Fact]

@@ -949,9 +949,6 @@ namespace PelroRio.Services.MarketServices.DB
 				 // Both yield and spread are stored as empty strings; the row is a placeholder
 				 // that a later import or edit fills in.
 				 SQL.AppendLine("@I_intRMY_Entity_ID,@MoneyID,@I_strEntityName,@I_intCcyID,@I_Data_Value,@MoneyYield,@MoneySpread,@MoneyDate,@MoneyTime,@I_strCcy)");
-				 parameteres[0] = oConn.GetINParameter("@I_strCcy", I_strCcy.ToString(), DbType.String);
-				 parameteres[1] = oConn.GetINParameter("@I_intRMY_Entity_ID", I_intRMY_Entity_ID.ToString(), DbType.String);
-				 parameteres[2] = oConn.GetINParameter("@MoneyID", MoneyID.ToString(), DbType.String);
 				 parameteres[3] = oConn.GetINParameter("@I_strEntityName", I_strEntityName.ToString(), DbType.String);
 				 parameteres[4] = oConn.GetINParameter("@I_intCcyID", I_intCcyID.ToString(), DbType.String);
 				 parameteres[5] = oConn.GetINParameter("@I_Data_Value", I_Data_Value.ToString(), DbType.String);
@@ -1224,9 +1221,11 @@ namespace PelroRio.Services.MarketServices.DB
 					if (ratesDTO[i].CurrencyMnemonic.ToString() != "")
 					{
 						SQL.AppendLine(" SELECT ID FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef WHERE code = @strccy");
-						// The lookup gets its own parameter: those of the existence query belong to its command.
+						// On this path parameteres still has 3 slots from the earlier resize. Only
+						// slot 0 is replaced, so slots 1 and 2 from the existence query are sent
+						// along with this lookup.
 						parameteres[0] = oConn.GetINParameter("@strccy", ratesDTO[i].CurrencyMnemonic.ToString(), DbType.String);
-						dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), new IDbDataParameter[] { parameteres[0] });
+						dt = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName).GetDataTable(SQL.ToString(), parameteres);
 						if (dt.Rows.Count > 0)
 						{
 							strCCYId = dt.Rows[0]["ID"].ToString();

@@ -3888,7 +3888,6 @@ namespace PelroRio.Services.MarketServices.DB
                 sqlstr = "";
                 sqlstr = sqlstr + "SELECT Assetorder,Asset1,Asset2 from " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef With(NoLock)";
                 sqlstr += " WHERE Code = @strCcy2 ";
-                prms = new IDbDataParameter[] { oConn.GetINParameter("@strCcy2", strCcy2, DbType.String) };
                 dtCcy2 = oConn.GetDataTable(sqlstr, prms);
 
                 if (dtCcy2.Rows.Count > 0)
@@ -4159,7 +4158,6 @@ namespace PelroRio.Services.MarketServices.DB
                 sqlstr += " WHERE Code = @strCcy2";
 
                 DataRow dRow2 = dtResult.NewRow();
-                prms = new IDbDataParameter[] { oConn.GetINParameter("@strCcy2", strCcy2, DbType.String) };
                 dtCcy2 = oConn.GetDataTable(sqlstr, prms);
 
                 if (dtCcy2.Rows.Count > 0)

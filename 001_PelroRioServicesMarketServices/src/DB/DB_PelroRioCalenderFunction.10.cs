@@ -265,7 +265,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                                 strSeqSQLString = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar_Log " + DB_Com_Methods.WNLC() + " where HolidayCal_ID=@strID";
                                 parameters.Add(oConn.GetINParameter("@strID", strHolidayCalID, DbType.String));
-                                oResultRS = oConn.GetDataTable(strSeqSQLString, new IDbDataParameter[] { oConn.GetINParameter("@strID", strHolidayCalID, DbType.String) });
+                                oResultRS = oConn.GetDataTable(strSeqSQLString, parameters.ToArray());
 
                                 // SequenceId is one more than the highest SequenceId already
                                 // logged for this HolidayCal_ID, or 1 when none is logged or the

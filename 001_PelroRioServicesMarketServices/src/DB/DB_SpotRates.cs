@@ -385,7 +385,6 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQLToExecute = "";
                     strSQLToExecute = strSQLToExecute + " select IM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master " + DB_Com_Methods.WNLC();
                     strSQLToExecute = strSQLToExecute + " where IM_Index_Code = 'FIX_' + @strShareName";
-                    parameters = new List<System.Data.IDbDataParameter> { oConn.GetINParameter("@strShareName", Strings.Trim(strShareName), DbType.String) };
                     DbtblIndex_Master = oConn.GetDataTable(strSQLToExecute, parameters.ToArray());
                     if (DbtblIndex_Master.Rows.Count > 0)
                     {
@@ -2031,7 +2030,6 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
                 DataTable Dtblcheck1bidask = oConn.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotBidAsk WITH (NOLOCK) WHERE PairCode= @CurrencyPairMnemonic", parameters.ToArray());
-                parameters = new List<System.Data.IDbDataParameter>();
                 if (Dtblcheck1bidask.Rows.Count == 0)
                 {
                     if (blnIsIdentityBidAsk)
@@ -2285,7 +2283,6 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQLToExecute = "UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + OA_udfSpotRate[intCount].NewRate.ToString() + ", CurrencyDate = '" + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "dd-MMM-yyyy") + "' ,CurrencyTime =' " + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "hh:mm:ss tt") + "',LastRate='" + OA_udfSpotRate[intCount].LastRate.ToString() + "',PerDiff='" + OA_udfSpotRate[intCount].PervDiff + "' WHERE CurrencyPairMnemonic LIKE @CurrencyPairMnemonic";
 
                 }
-                parameters = new List<System.Data.IDbDataParameter> { oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String) };
                 if (oConn.ExecuteSQL(strSQLToExecute, parameters.ToArray()))
                 {
                     oConn.CommitTransaction(OnErrorAction.RollBack, true);
@@ -2312,7 +2309,6 @@ namespace PelroRio.Services.MarketServices.DB
                 parameters = new List<System.Data.IDbDataParameter>();
                 parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
                 DataTable Dtblcheck1bidask = oConn.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotBidAsk WITH (NOLOCK) WHERE PairCode=@CurrencyPairMnemonic", parameters.ToArray());
-                parameters = new List<System.Data.IDbDataParameter>();
                 if (Dtblcheck1bidask.Rows.Count == 0)
                 {
                     if (blnIsIdentityBidAsk)

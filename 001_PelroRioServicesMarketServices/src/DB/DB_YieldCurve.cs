@@ -315,7 +315,7 @@ namespace PelroRio.Services.MarketServices.DB
                 dbParam[18] = oConn.GetINParameter("@strMid_wr", strMid, DbType.String);
                 dbParam[19] = oConn.GetINParameter("@strTenorDays_wr", strTenorDays, DbType.String);
                
-                dtChkPair = this.oConn.GetDataTable(strSQL, new IDbDataParameter[] { oConn.GetINParameter("@strCCy", strCCy, DbType.String), oConn.GetINParameter("@strMaturity", strMaturity, DbType.String) });
+                dtChkPair = this.oConn.GetDataTable(strSQL, dbParam);
                 if (dtChkPair.Rows.Count > 0)
                 {
                     strSQL = "";
@@ -656,7 +656,6 @@ namespace PelroRio.Services.MarketServices.DB
 
 
                 dtChkPair = this.oConn.GetDataTable(strSQL, dbParam);
-                dbParam = new IDbDataParameter[] { oConn.GetINParameter("@strCCy", Strings.UCase(strCCy), DbType.String), oConn.GetINParameter("@strMaturity", strMaturity, DbType.String), oConn.GetINParameter("@strTenureDays", strTenureDays, DbType.String) };
                 if (dtChkPair.Rows.Count > 0)
                 {
 

@@ -23,12 +23,6 @@ namespace PelroRio.Services.Bonds.DBProvider
         Logger oLogger = new Logger("Auto", "Bonds", "", System.IO.Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), true,
             PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", ""), PELRORIO_INI_READER.Instance().Read("LOG", "WriteLogFileFormat", ""));
 
-        /// <summary>Copies of a filter's parameters for a query run before the final one: a parameter belongs to one command.</summary>
-        private static IDbDataParameter[] Own(IDbDataParameter[] aParams)
-        {
-            return aParams.Select(p => p == null ? null : (IDbDataParameter)((ICloneable)p).Clone()).ToArray();
-        }
-
         /// <summary>
         /// This Function is used to retrieve the top bond proposals matching the search filters
         /// </summary>
@@ -102,53 +96,53 @@ namespace PelroRio.Services.Bonds.DBProvider
                     // wildcard.
                     SQL.AppendLine(" And ISIN Like   '%' + @ISIN_Name + '%' ");
                     oParamArray[5] = oConn.GetINParameter("@ISIN_Name", I_ISIN_Name, DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 }
                 
                 if (I_Product_Name.Trim()  != "")
                 {
                     SQL.AppendLine(" And Product_Name Like '%' + @Product_Name + '%' ");
                     oParamArray[6] = oConn.GetINParameter("@Product_Name", I_Product_Name, DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 }
 
                 if (I_other.ToUpper().Trim() == "ALL")
                 {
                     oParamArray[7] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine("And Product_Name Like '%' + @I_Ccy + '%' ");
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                     if (oResponse.Rows.Count == 0)
                     {
                         oResponse.Rows.Clear();
                         oResponse.AcceptChanges();
                         SQL.AppendLine(" OR ISIN Like '%' + @I_Ccy + '%' ");
-                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
                         }
                         oResponse.AcceptChanges();
                         SQL.AppendLine(" OR denomination_Ccy Like '%' + @I_Ccy + '%' ");
-                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
                             oResponse.AcceptChanges();
                             SQL.AppendLine(" OR Remarks Like '%' + @I_Ccy + '%' ");
-                            oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                            oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                             if (oResponse.Rows.Count == 0)
                             {
                                 oResponse.Rows.Clear();
                                 oResponse.AcceptChanges();
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @I_Ccy + '%' ");
-                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                             }
                             if (oResponse.Rows.Count == 0)
                             {
                                 oResponse.Rows.Clear();
                                 oResponse.AcceptChanges();
                                 SQL.AppendLine(" OR Fixing_frequency Like '%' + @I_Ccy + '%' ");
-                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                             }
                         }
                     }
@@ -163,7 +157,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     //for issuer
                     oParamArray[7] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine(" And Issuer_Name Like '%' + @I_Ccy + '%' ");
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 }
                 else if (I_other.ToUpper().Trim() == "FREQUENCY")
                 {
@@ -301,7 +295,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     SQL.AppendLine(" And ISIN Like   '%' + @ISIN_Name + '%' ");
                     oParamArray[8] = oConn.GetINParameter("@ISIN_Name", I_ISIN_Name, DbType.String);
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 }
 
                 // Coupon frequency is an exact match, not a LIKE. Null and blank values both skip
@@ -311,7 +305,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     SQL.AppendLine(" And Fixing_Frequency = @CouponFrequency ");
                     oParamArray[9] = oConn.GetINParameter("@CouponFrequency", I_CouponFrequency, DbType.String);
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 } 
 
                 if (I_Product_Name.Trim() != "")
@@ -319,7 +313,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     SQL.AppendLine(" And Product_Name Like '%' + @Product_Name + '%' ");
                     oParamArray[10] = oConn.GetINParameter("@Product_Name", I_Product_Name, DbType.String);
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 }
 
                 // Each price, yield and LTV range works like the coupon range. Both bounds must be
@@ -408,7 +402,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     oParamArray[28] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine("And  Product_Name Like '%' + @I_Ccy + '%' ");
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                     if (oResponse.Rows.Count == 0)
                     {
                         oResponse.Rows.Clear();
@@ -416,7 +410,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                         SQL.AppendLine(" And ISIN Like '%' + @I_Ccy + '%' ");
                         oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
@@ -425,7 +419,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                         SQL.AppendLine(" OR denomination_Ccy Like '%' + @I_Ccy + '%' ");
                         oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                        oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
@@ -433,7 +427,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                             SQL.AppendLine(" OR Remarks Like '%' + @I_Ccy + '%' ");
                             oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                            oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                            oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
 
                             if (oResponse.Rows.Count == 0)
                             {
@@ -442,7 +436,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @I_Ccy + '%' ");
                                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                             }
                             if (oResponse.Rows.Count == 0)
                             {
@@ -451,7 +445,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Fixing_frequency Like '%' + @I_Ccy + '%' ");
                                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                                oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                             }
                         }
                     }
@@ -467,7 +461,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                     oParamArray[28] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
                     SQL.AppendLine(" And Issuer_Name Like '%' + @I_Ccy + '%' ");
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), Own(oParamArray));
+                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
                 }
                 else if (I_other.ToUpper().Trim() == "FREQUENCY")
                 {

@@ -172,11 +172,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
           }
 
           
-          // The second lookup gets its own parameter; only @strCcy2 is referenced by this query.
+          // The second lookup reuses the same parameter array; only @strCcy2 is referenced by this
+          // query.
           query = "";
           query = query + "SELECT Assetorder,Asset1,Asset2 from " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef With(NoLock)";
           query = query + " WHERE Code = @strCcy2 ";
-          InSqlParams = new IDbDataParameter[] { oConn.GetINParameter("@strCcy2", strCcy2, DbType.String) };
           DT_Pair1 = oConn.GetDataTable(query, InSqlParams);
           if (DT_Pair1.Rows.Count > 0)
           {
@@ -414,7 +414,6 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         query = query + " WHERE Code = @strCcy2";
         // The second leg always gets its own row 1.
         dr = resDT.NewRow();
-        InSqlParams = new IDbDataParameter[] { oConn.GetINParameter("@strCcy2", strCcy2, DbType.String) };
         DT_Pair1 = oConn.GetDataTable(query, InSqlParams);
         if (DT_Pair1.Rows.Count > 0)
         {

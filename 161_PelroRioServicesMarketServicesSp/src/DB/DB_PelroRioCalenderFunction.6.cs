@@ -892,7 +892,6 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     if (DB_Insert_Update_PairHolidayVolatility_AuditTrail(strCurrentHostIPAddress, strUserID, EntityID, PairHolId, "D"))
                     {
                         oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                        parameters = new List<IDbDataParameter>();
                         parameters.Add(oConn.GetINParameter("@PairHolId", PairHolId, DbType.String));
                         // Commit happens only when both the audit row and the delete succeed. A
                         // failed delete is rolled back.

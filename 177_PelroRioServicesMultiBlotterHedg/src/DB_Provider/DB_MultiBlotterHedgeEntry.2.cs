@@ -472,14 +472,14 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
 
 
-                // Both statements use @Note_Master_Id; a parameter belongs to one command, so the
-                // second statement gets its own.
+                // Both statements use the single @Note_Master_Id parameter, so the same array is
+                // passed to each execution.
                 ODataParam[0] = ObjCon.GetINParameter("@Note_Master_Id", Note_Master_Id, DbType.String);
                 // Note_Order_Product is updated only after the order update reports success. Its
                 // own result is not checked, and the method returns true either way.
                 if (ObjCon.ExecuteSQL(strSQL.ToString(), ODataParam))
                 {
-                    ObjCon.ExecuteSQL(strSQL1.ToString(), new IDbDataParameter[] { ObjCon.GetINParameter("@Note_Master_Id", Note_Master_Id, DbType.String) });
+                    ObjCon.ExecuteSQL(strSQL1.ToString(), ODataParam);
                     return true;
                 }
                 else

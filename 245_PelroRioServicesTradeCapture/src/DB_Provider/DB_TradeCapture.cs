@@ -319,8 +319,8 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
                     strSQL.AppendLine(@" SELECT Product_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + @"..product_class " + DB_Com_Methods.WNLC());
                     strSQL.AppendLine(@" WHERE Product_Code=@I_strProductCode");
 
-                    // The list is cleared: a parameter still held by the first command can't be bound again.
-                    lstParameters.Clear();
+                    // @I_strCustomerID stays in the list and is still bound to this second query,
+                    // which does not use it.
                     lstParameters.Add(I_dbConn.GetINParameter("@I_strProductCode", I_strProductCode, DbType.String));
 
                     dtDummy1 = I_dbConn.GetDataTable(strSQL.ToString(), lstParameters.ToArray());

@@ -637,7 +637,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                 if (oConn.ExecuteSQL(SQL.ToString(), p_Param))
                 {
-                    dt123 = oConn.GetDataTable(SQL.ToString(), new[] { oConn.GetINParameter("@eliaccno", eliaccno.ToString(), DbType.String) });
+                    dt123 = oConn.GetDataTable(SQL.ToString(), p_Param);
 
                     if (dt123 != null)
                     {
