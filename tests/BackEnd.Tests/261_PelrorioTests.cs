@@ -95,6 +95,12 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LayoutDesign_dummy_function_AnswersTrue()
+        {
+            Assert.Contains("dummy_functionResult>true<", Call("UCP_UDFLayoutDesign", "IUCP_UDFLayoutDesign", "dummy_function", ""));
+        }
+
+        [Fact]
         public void ProductNavigator_GetSchemeTemplateDetails_NamesEachScriptOfTheVersion()
         {
             _b.Rows("UCP_ProductScripts_History", "StaticData_Script,AppTable_Script,TemplateDetails_Script,Functions_Script,Version_No", "insert s,create t,insert d,create f,V7");
