@@ -1813,7 +1813,8 @@ namespace BackEnd.Tests
 
         // Past due and business exceptions: the past due deals (ALL adds no filter), a rolled-over deal's parent, the business
         // exceptions of deals, the take-up and past due checks (counts), the overdue count (ref value), the overdue cost
-        // (amount x charge x days), the carry costs and a pair's carry history.
+        // (amount x charge x days), the carry costs and a pair's carry history; the past due trades read (UDT_FXDeal: the
+        // stand-in gives no rows) sends its deal number.
         [Fact]
         public void PastDueReads()
         {
@@ -1843,6 +1844,8 @@ namespace BackEnd.Tests
             Assert.Contains("@PairCode=USD - THB", sql);
             Assert.Contains("INSERT INTO", sql);
             Assert.Contains("@Pair_request=USD - THB", sql);
+            D("GetPastDueTrades", "<LoadId>2700</LoadId>");
+            Assert.Contains("@DealNo=2700", _b.SqlOutput);
         }
 
         // Swap points and tenors: ON plus TN points of the cover set (each by its point shift), a tenor's days, the days of the

@@ -350,7 +350,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 // come back.
                 SQL.AppendLine(" SELECT * FROM @UDT_FXDeal ORDER BY Deal_No DESC");
 
-                return oConn.GetDataTable(SQL.ToString());
+                return oConn.GetDataTable(SQL.ToString(), vParams.ToArray());
             }
             catch (Exception)
             {
