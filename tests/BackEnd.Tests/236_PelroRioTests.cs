@@ -453,6 +453,57 @@ namespace BackEnd.Tests
             Assert.Contains("@Group_Id=31", _b.SqlOutput);
         }
 
+        private const string Cs = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PelroRio_Customer_Group\"";
+
+        [Fact]
+        public void CustomerGroupSetUp_Insert_Update_Delete_Customer_Segment_InsertsTheGroupUnderTheNextIdAfterItsAudit()
+        {
+            _b.Rows("Customer_Segment", "MaxId:int", "30");
+
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Insert_Update_Delete_Customer_Segment", Csf + "<I_Option>optInsert</I_Option><I_UdtCustSeg " + Cs + ">"
+                + "<a:Group_Name>Gold</a:Group_Name><a:Group_Code>GE</a:Group_Code><a:Valid_From>2026-01-01T00:00:00</a:Valid_From><a:Valid_Till>2027-01-01T00:00:00</a:Valid_Till><a:Location>SG</a:Location>"
+                + "<a:Created_At>2026-01-02T00:00:00</a:Created_At><a:Created_By>MKR</a:Created_By></I_UdtCustSeg><strMode>MAKER</strMode><I_EntityId>6</I_EntityId><bRemMap>false</bRemMap>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_Update_Delete_Customer_SegmentResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO Customer_Segment_Log(Group_Name,Group_Code,Group_Id", sql);
+            Assert.Contains("..Customer_Segment(Group_Name,Group_Code,Group_Id,Valid_From", sql);
+            Assert.Contains("VALUES(@Group_Name,@Group_Code,'31',@Valid_From", sql);
+            Assert.Contains("@Group_Name=Gold @Group_Code=GE", sql);
+            Assert.Contains("@Location=SG", sql);
+            Assert.True(sql.IndexOf("INSERT INTO Customer_Segment_Log") < sql.IndexOf("..Customer_Segment(Group_Name"), sql);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_Insert_Update_Delete_Customer_Segment_SYVORIX_UpdatesTheGroupByItsCode()
+        {
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Insert_Update_Delete_Customer_Segment_SYVORIX", Csf + "<I_Option>optUpdate</I_Option><I_UdtCustSeg " + Cs + ">"
+                + "<a:Group_Id>31</a:Group_Id><a:Group_Name>Golden</a:Group_Name><a:Group_Code>GE</a:Group_Code><a:Valid_From>2026-01-01T00:00:00</a:Valid_From><a:Valid_Till>2027-01-01T00:00:00</a:Valid_Till>"
+                + "<a:Edited_By>MKR</a:Edited_By></I_UdtCustSeg><strMode>MAKER</strMode><I_EntityId>6</I_EntityId><bRemMap>false</bRemMap>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_Update_Delete_Customer_Segment_SYVORIXResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Customer_Segment SET Group_Name=@Group_Name,Valid_From=@Valid_From", sql);
+            Assert.Contains(" WHERE Group_Code=@Group_Code", sql);
+            Assert.Contains("@Group_Name=Golden @Group_Code=GE", sql);
+        }
+
+        [Fact]
+        public void CustomerGroupSetUp_Get_CustomerGroup_BookList_AnswersTheTablesColumns()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Customer_Segment,U");
+            _b.Rows("SysColumns", "COLUMN_NAME", "Group_Name", "Group_Code");
+
+            var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Get_CustomerGroup_BookList", "<TableName>Customer_Segment</TableName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Group_Name<", body);
+            Assert.Contains(">Group_Code<", body);
+            Assert.Contains("@TableName=Customer_Segment", _b.SqlOutput);
+        }
+
         [Fact]
         public void LoginRMMap_DB_Get_RM_AnswersTheUnassignedDealers()
         {
@@ -3369,6 +3420,144 @@ namespace BackEnd.Tests
             Assert.Contains("..DealerDetails WHERE DealerId = @DealerId", _b.SqlOutput);
             Assert.Contains("..DealerMisc WHERE DealerId = @DealerId", _b.SqlOutput);
             Assert.Contains("@DealerId=15", _b.SqlOutput);
+        }
+
+        private const string Arr = "xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\" xmlns:x=\"http://www.w3.org/2001/XMLSchema\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"";
+
+        [Fact]
+        public void Dealer_Insert_Update_Dealer_Detail_InsertsTheDealerUnderTheNextIdWithItsMisc()
+        {
+            _b.Rows("DealerDetails", "MaxId:int", "41");
+            var values = new[] { "", "Bo Tan", "555", "1", "RM", "M1", "M2", "M3", "M4", "S9", "FXB", "M6", "M", "5000", "M7", "M8", "P1" };
+            string items = string.Concat(System.Array.ConvertAll(values, v => "<b:anyType i:type=\"x:string\">" + v + "</b:anyType>"));
+
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Insert_Update_Dealer_Detail", "<I_Option>optInsert</I_Option><IA_Array " + Arr + ">" + items + "</IA_Array><I_EntityId>4</I_EntityId><IP_Addres>127.0.0.1</IP_Addres><LoginID>OPS</LoginID><I_strLicensee></I_strLicensee>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_Update_Dealer_DetailResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO DealerDetails (DealerId,DealerName,PhoneNumber,DealerActivationFlag", sql);
+            Assert.Contains("@DealerId= 42 @DealerName=Bo Tan @PhoneNumber=555 @DealerActivationFlag=1 @Dealer_Entity_Id=4 @BookName=FXB", sql);
+            Assert.Contains("INSERT INTO DealerMisc (DealerId,DealerName,DealerType,", sql);
+            Assert.Contains("@Misc5=S9 @Misc6=M6", sql);
+        }
+
+        [Fact]
+        public void Dealer_DeleteRMGroup_DeletesTheRMFromItsGroupAndItsMappings()
+        {
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "DeleteRMGroup", "<I_blnDeleteGroup>false</I_blnDeleteGroup><I_udtRMGroup_Delete " + Rg + "><a:RM_Group>"
+                + "<a:RM_Group_Key></a:RM_Group_Key><a:RM_Group_Name>Team A</a:RM_Group_Name><a:RM_Key>K1</a:RM_Key><a:Rel_Manager_Name>Bo Tan</a:Rel_Manager_Name></a:RM_Group></I_udtRMGroup_Delete>"
+                + "<I_strParentKey>G1</I_strParentKey><I_EntityId>4</I_EntityId><O_strMainRMGroupYN></O_strMainRMGroupYN><EnableMainRMGroupHistory>N</EnableMainRMGroupHistory>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteRMGroupResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..RM_Customer_Group_Map  WHERE RM_Group_Name=@RM_Group_Name AND LTRIM(RTRIM(Rel_manager_Name)) =@RM_Name", sql);
+            Assert.Contains("@RM_Group_Name=Team A @RM_Name=Bo Tan", sql);
+            Assert.Contains("..Login_RM_Map    WHERE RM_Group_Key=@RM_Group_Key AND LTRIM(RTRIM(Rel_Manager_Name))=@RM_Name", sql);
+            Assert.Contains("@RM_Group_Key=G1 @RM_Name=Bo Tan", sql);
+            Assert.Contains("..RM_Group_Details WHERE RM_Key = @RM_Key @RM_Key=K1", sql);
+        }
+
+        private const string Rg = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static\"";
+
+        [Fact]
+        public void PelroRioMapping_Insert_RM_Into_RMGroup_AddsTheRMUnderTheNextKey()
+        {
+            _b.Rows("RM_Group_Details", "nextVal:int,RM_Group_Key", "7,G2");
+            string args = "<IA_RMGroup_Key_Name " + Rg + " /><I_udtRMGroup " + Rg + "><a:RM_Group><a:AutoMap_YN>N</a:AutoMap_YN><a:RM_Group_Key>G1</a:RM_Group_Key><a:RM_Group_Name>Team A</a:RM_Group_Name>"
+                + "<a:Rel_Manager_Name>Bo Tan</a:Rel_Manager_Name></a:RM_Group></I_udtRMGroup><I_udtLoginRMMap /><I_strRefreshLRCMapping>NO</I_strRefreshLRCMapping><intEntityId>4</intEntityId>"
+                + "<strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress><DelayAutoMappingInRMGrouping>Y</DelayAutoMappingInRMGrouping><DelayAutoRCMappingInRMGrouping>N</DelayAutoRCMappingInRMGrouping>";
+
+            var (status, body) = Mapping("Insert_RM_Into_RMGroup", args);
+            var (dealerStatus, dealerBody) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "Insert_RM_Into_RMGroup", args);
+
+            Assert.True(200 == (int)status, body);
+            Assert.True(200 == (int)dealerStatus, dealerBody);
+            Assert.Contains("<Insert_RM_Into_RMGroupResult", body);
+            Assert.DoesNotContain("Fault", dealerBody);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RM_Group_Key='G1'", sql);
+            Assert.Contains("..RM_Group_Details_Log WITH(ROWLOCK) (RM_Group_Key,RM_Group_Name,RM_Key,Rel_Manager_Name", sql);
+            Assert.Contains("VALUES ('R8','G1','Bo Tan'", sql);
+        }
+
+        [Fact]
+        public void PelroRioMapping_DB_Insert_Update_RM_Group_InsertsTheGroupForTheEntityAfterItsAudit()
+        {
+            var (status, body) = Mapping("DB_Insert_Update_RM_Group", "<I_Option>optInsert</I_Option><I_udtRMData " + Rg + "><a:RM_Group_Key>G9</a:RM_Group_Key><a:RM_Group_Name>Team B</a:RM_Group_Name></I_udtRMData>"
+                + "<I_UpdateOption>optGroupName</I_UpdateOption><EntityId>4</EntityId><strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress><EnableMainRMGroupHistory>N</EnableMainRMGroupHistory>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Insert_Update_RM_GroupResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES ( 'G9','Team B'", sql);
+            Assert.Contains("..RM_Group_Master(RM_Group_Key,RM_Group_Name,RM_Parent_Group_Key,RM_Entity_Id)  VALUES (@RM_Group_Key ,@RM_Group_Name,@RM_Parent_Group_key ,4)", sql);
+            Assert.Contains("@RM_Group_Key=G9 @RM_Group_Name=Team B @RM_Parent_Group_key=", sql);
+            Assert.True(sql.IndexOf("RM_Group_Details_Log") < sql.IndexOf("..RM_Group_Master(RM_Group_Key"), sql);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Set_Primary_RM_Group_MovesThePrimaryFlagFromTheOldGroup()
+        {
+            _b.Rows("RM_Group_Details", "RM_Group_Key,Rel_Manager_Name", "G1,Bo Tan");
+
+            var (status, body) = Mapping("Set_Primary_RM_Group", "<I_strPrimaryGroupKey>G2</I_strPrimaryGroupKey><I_strRMName>Bo Tan</I_strRMName><strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Set_Primary_RM_GroupResult>true<", body);
+            string sql = _b.SqlOutput;
+            int reset = sql.IndexOf("SET Primary_Group_YN = 'N'  WHERE Rel_Manager_Name = @RM_Name");
+            int set = sql.IndexOf("SET Primary_Group_YN = 'Y'  WHERE Rel_Manager_Name = @RM_Name  AND RM_Group_Key = @RM_Group_Key");
+            Assert.True(reset > 0 && set > reset, sql);
+            Assert.Contains("@RM_Name=Bo Tan @RM_Group_Key=G2", sql);
+            Assert.Contains("RGM.RM_Group_Key = 'G1'", sql);
+        }
+
+        [Fact]
+        public void PelroRioMapping_getAudit_LogsTheOldAndNewImagesAroundThePrimaryFlag()
+        {
+            var (status, body) = Mapping("getAudit", "<u>U</u><O>O</O><I_strPrimaryGroupKey>G2</I_strPrimaryGroupKey><I_strRMName>Bo Tan</I_strRMName><strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress><StoreIDFieldsInLRCMappingTables>N</StoreIDFieldsInLRCMappingTables>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("getAuditResult>true<", body);
+            string sql = _b.SqlOutput;
+            int old = sql.IndexOf("'U' as IUDType,'O' as Old_New_Flag");
+            int set = sql.IndexOf("SET Primary_Group_YN = 'Y'");
+            int now = sql.IndexOf("'U' as IUDType,'N' as Old_New_Flag");
+            Assert.True(old > 0 && set > old && now > set, sql);
+            Assert.Contains("RGM.RM_Group_Key = 'G2'", sql);
+        }
+
+        [Fact]
+        public void PelroRioMapping_Delete_RM_Group_DeletesTheGroupsByTheirKeys()
+        {
+            _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name", "G1,Team A");
+
+            var (status, body) = Mapping("Delete_RM_Group", "<I_blnDeleteGroup>true</I_blnDeleteGroup><I_strRMGroupKeys>G1','G2</I_strRMGroupKeys><I_strRMKey></I_strRMKey><I_strGroupName>Team A</I_strGroupName>"
+                + "<I_strRMName></I_strRMName><I_strParentKey></I_strParentKey><I_EntityId>4</I_EntityId><O_strMainRMGroupYN></O_strMainRMGroupYN><EnableMainRMGroupHistory>N</EnableMainRMGroupHistory><strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_RM_GroupResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RM_Group_Key IN('G1','G2')", sql);
+            Assert.Contains("..RM_Group_Master  WHERE RM_Group_Key IN(@RM_Group_Key0,@RM_Group_Key1) @RM_Group_Key0=G1 @RM_Group_Key1=G2", sql);
+            Assert.Contains("..RM_Group_Details   WHERE RM_Group_Key IN(@RM_Group_Key0,@RM_Group_Key1)", sql);
+            Assert.Contains("..RM_Customer_Group_Map    WHERE RM_Group_Name=@RM_Group_Name @RM_Group_Name=Team A", sql);
+            Assert.Contains("..Login_RM_Map    WHERE RM_Group_Key IN(@RM_Group_Key0,@RM_Group_Key1)", sql);
+        }
+
+        [Fact]
+        public void PelroRioMapping_isRMGroupExist_LooksForTheNameWithinTheEntity()
+        {
+            var (status, body) = Mapping("isRMGroupExist", "<I_strGroupName>Team A</I_strGroupName><I_strParentGroupKey></I_strParentGroupKey><EntityId>4</EntityId>");
+
+            // The stand-in serves no rows for its `FROM ..RM_Group_Master` (no database named), so only what is sent is checked.
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("isRMGroupExistResult>false<", body);
+            Assert.Contains("WHERE RM_Group_Name= @I_strGroupName", _b.SqlOutput);
+            Assert.Contains("AND RM_Entity_Id = @EntityID", _b.SqlOutput);
+            Assert.Contains("@I_strGroupName=Team A @EntityID=4", _b.SqlOutput);
         }
     }
 }
