@@ -1281,5 +1281,273 @@ namespace BackEnd.Tests
             Assert.Contains("DateDiffResult>3<", body);
             Assert.Contains("@HolidayCurrencyCsv=EUR", _b.SqlOutput);
         }
+
+        [Fact]
+        public void UCP_Entitlements_GetEntitlementDetails_ReadsTheNotesEntitlements()
+        {
+            _b.Rows("USPGetEntitlementDetails", "CustomerName,CustomerId:bigint,QualifyingQuantity:decimal", "John Roe,101,250");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Entitlements"), "IUCP_Entitlements", "GetEntitlementDetails", "<NoteMasterId>40</NoteMasterId><TemplateCode>CDIV</TemplateCode><Mode>VIEW</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">John Roe<", body);
+            Assert.Contains("QualifyingQuantity>250<", body);
+            Assert.Contains("@TemplateCode=CDIV @Mode=VIEW", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Entitlements_SaveEntitlementDetails_AnswersTheProceduresMessage()
+        {
+            _b.Rows("USPInsertUpdateEntitlements", "Message", "Saved");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Entitlements"), "IUCP_Entitlements", "SaveEntitlementDetails",
+                "<UpdateContract xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.UCP_Entitlements\"><a:CustomerId>101</a:CustomerId><a:QualifyingQuantity>250</a:QualifyingQuantity>"
+                + "<a:NoteMasterId>40</a:NoteMasterId><a:TemplateCode>CDIV</a:TemplateCode><a:CRBPId>9</a:CRBPId></UpdateContract><LoginId>jdoe</LoginId><Mode>EDIT</Mode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SaveEntitlementDetailsResult>Saved<", body);
+            Assert.Contains("@LoginId=jdoe @Mode=EDIT @CRBPId=9", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Entitlements_GetCustodianEntitledQty_ReadsTheQuantity()
+        {
+            _b.Rows("USPGetCustodianEntitledQty", "Qty:decimal", "1500.5");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Entitlements"), "IUCP_Entitlements", "GetCustodianEntitledQty", "<NoteMasterId>40</NoteMasterId><TemplateCode>CDIV</TemplateCode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetCustodianEntitledQtyResult>1500.5<", body);
+        }
+
+        [Fact]
+        public void UCP_Equity_VolatilitySurface_GetEqiVolGridData_FiltersByTheShareOrTheExchange()
+        {
+            _b.Rows("Equity_Volatility_Surface", "EVS_ID,Ticker,Strike,Volatility_Bid", "3,VOD LN,100,0.21");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_VolatilitySurface"), "IUCP_Equity_VolatilitySurface", "GetEqiVolGridData", "<exchange>All</exchange><share>VOD LN</share>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">0.21<", body);
+            Assert.Contains("where EVS_Ticker = 'VOD LN'", _b.SqlOutput);
+
+            _b.Soap(_b.Address(Part, "UCP_Equity_VolatilitySurface"), "IUCP_Equity_VolatilitySurface", "GetEqiVolGridData", "<exchange>XETRA</exchange><share>All</share>");
+            Assert.Contains("where SettlementMode = 'XETRA'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Equity_VolatilitySurface_Insert_Volatility_Surface_UpdatesKnownRowsAndInsertsNewOnes()
+        {
+            _b.Rows("Equity_Volatility_Surface", "EVS_ID", "3");
+            const string row = "<a:EqVolGridData><a:EVS_ID>{0}</a:EVS_ID><a:Ticker>VOD LN</a:Ticker><a:Soft_Maturity>3M</a:Soft_Maturity><a:Expiry_Days>90</a:Expiry_Days><a:Strike>{1}</a:Strike><a:Volatility_Bid>0.21</a:Volatility_Bid></a:EqVolGridData>";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_VolatilitySurface"), "IUCP_Equity_VolatilitySurface", "Insert_Volatility_Surface",
+                "<data xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.Equity_VolatilitySurface\">" + string.Format(row, "3", "100") + string.Format(row, "", "110") + "</data>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_Volatility_SurfaceResult>true<", body);
+            Assert.Contains(",EVS_Strike='100'", _b.SqlOutput);
+            Assert.Contains("Where EVS_ID='3'", _b.SqlOutput);
+            Assert.Contains(",'110', '0.21')", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Equity_VolatilitySurface_Delete_Volatility_Surface_DeletesEachId()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_VolatilitySurface"), "IUCP_Equity_VolatilitySurface", "Delete_Volatility_Surface",
+                "<idArr " + Arr + "><c:string>3</c:string><c:string>4</c:string></idArr>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Where EVS_ID='3'", _b.SqlOutput);
+            Assert.Contains("Where EVS_ID='4'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Equity_Volatility_ThreePoint_GetEquityVolData_ReadsTheVols()
+        {
+            _b.Rows("EquityVolatility_ThreePoint", "ID,AssetSymbol,MaturityDays:decimal,SoftMaturity,Strike90pc:decimal,StrikeATM:decimal,Strike110pc:decimal", "1,VOD LN,90,3M,0.25,0.2,0.18");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_Volatility_ThreePoint"), "IUCP_Equity_Volatility_ThreePoint", "GetEquityVolData", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">VOD LN<", body);
+            Assert.Contains("StrikeATM>0.2<", body);
+        }
+
+        [Fact]
+        public void UCP_Equity_Volatility_ThreePoint_InsertEquityVolData_InsertsTheRow()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_Volatility_ThreePoint"), "IUCP_Equity_Volatility_ThreePoint", "InsertEquityVolData",
+                "<EquityVolData xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContract.Equity_Volatility_ThreePoint\"><a:AssetSymbol>VOD LN</a:AssetSymbol><a:MaturityDays>90</a:MaturityDays>"
+                + "<a:SoftMaturity>3M</a:SoftMaturity><a:Strike90pc>0.25</a:Strike90pc><a:StrikeATM>0.2</a:StrikeATM><a:Strike110pc>0.18</a:Strike110pc></EquityVolData>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertEquityVolDataResult>true<", body);
+            Assert.Contains("'VOD LN',90,'3M',0.25,0.2,0.18)", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Equity_Volatility_ThreePoint_GetShareData_ReadsTheSharesWithVols()
+        {
+            _b.Rows("EquityVolatility_ThreePoint", "assetsymbol", "VOD LN");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_Volatility_ThreePoint"), "IUCP_Equity_Volatility_ThreePoint", "GetShareData", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AssetSymbol>VOD LN<", body);
+        }
+
+        [Fact]
+        public void UCP_Equity_Volatility_ThreePoint_DeleteEquityVolData_DeletesEachCheckedRow()
+        {
+            string table = "<CheckedData><xs:schema id=\"S\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\" xmlns:msdata=\"urn:schemas-microsoft-com:xml-msdata\"><xs:element name=\"S\" msdata:IsDataSet=\"true\" msdata:MainDataTable=\"E\">"
+                + "<xs:complexType><xs:choice maxOccurs=\"unbounded\"><xs:element name=\"E\"><xs:complexType><xs:sequence><xs:element name=\"ID\" type=\"xs:string\" minOccurs=\"0\"/>"
+                + "</xs:sequence></xs:complexType></xs:element></xs:choice></xs:complexType></xs:element></xs:schema><diffgr:diffgram xmlns:diffgr=\"urn:schemas-microsoft-com:xml-diffgram-v1\"><S xmlns=\"\"><E><ID>5</ID></E><E><ID>6</ID></E></S></diffgr:diffgram></CheckedData>";
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Equity_Volatility_ThreePoint"), "IUCP_Equity_Volatility_ThreePoint", "DeleteEquityVolData", table);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteEquityVolDataResult>true<", body);
+            Assert.Contains("where ID='5'", _b.SqlOutput);
+            Assert.Contains("where ID='6'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_MutationSchedule_GetTemplate_Schedule_SubCodes_ReadsTheTemplatesMutationSubCodes()
+        {
+            _b.Rows("Template_Schedule_SubCodes", "TSS_Id,TSS_SubCode,MutationStep", "1,STEPDOWN,0.05");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_MutationSchedule"), "IUCP_MutationSchedule", "GetTemplate_Schedule_SubCodes", "<iTemplateId>7</iTemplateId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">STEPDOWN<", body);
+            Assert.Contains("MutationStep>0.05<", body);
+            Assert.Contains("Where TSS_Template_ID ='7'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_MutationSchedule_Get_Mutation_Template_ScheduleCodes_ReadsTheTemplatesSchedules()
+        {
+            _b.Rows("Template_Schedule_Master", "TSM_Id,TSM_ScheduleCode,DateVisibilityYN", "1,COUPON,YNY");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_MutationSchedule"), "IUCP_MutationSchedule", "Get_Mutation_Template_ScheduleCodes",
+                "<iTemplateId>7</iTemplateId><TSM_ScheduleCode " + Arr + "><c:string>COUPON</c:string></TSM_ScheduleCode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">COUPON<", body);
+            Assert.Contains("Where TSM_Template_ID ='7'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_PELRIVO_GetMetaDataFields_ListsTheDealEntryInputs()
+        {
+            _b.Rows("UDF_META_DATA", "FIELD_NAME,FIELD_PelroRio_TYPE,FIELD_DEFAULT_VALUE,Index_Coordinates", "Coupon,NUMBER,,Deal Entry");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PELRIVO"), "IUCP_PELRIVO", "GetMetaDataFields", "<NoteMasterID>14</NoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("- Inputs:", body);
+            Assert.Contains(" - Coupon:", body);
+            Assert.Contains("- Datatype: NUMBER", body);
+            Assert.Contains("- Value: ''", body);
+            Assert.Contains("- Actions:", body);
+        }
+
+        [Fact]
+        public void UCP_PELRIVO_GetPELRIVORule_WritesEachRuleAsAnIfChainEndingInItsFormula()
+        {
+            // The stand-in gives every column of the file to both reads of Rule_Master_Source, so its first column is
+            // the frequency of the first read and the rule id of the second.
+            _b.Rows("Rule_Master_Source", "RM_Frequency,RM_ACTION_CLASS,RM_Formula,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12", "Annual,Coupon,0.05,,,,,,,,,,");
+            _b.Rows("Rule_Details_Source", "RD_ID,PRIORITY:int,CONDITION,FORMULA", "1,1,KO,0.08");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_PELRIVO"), "IUCP_PELRIVO", "GetPELRIVORule", "<NoteMasterID>14</NoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("- ANNUAL Actions:", body);
+            Assert.Contains("- IF KO:", body);
+            Assert.Contains("- Coupon: 0.08", body);
+            Assert.Contains("- ELSE:", body);
+            Assert.Contains("- Coupon: 0.05", body);
+        }
+
+        [Fact]
+        public void UCP_WhatIf_Script_GetWhatIfScripts_ReadsTheTemplatesScriptTableAndRefusesAnOddColumnList()
+        {
+            _b.Rows("TEMPLATE_MASTER", "TEMPLATE_CODE", "AC_EUR");
+            _b.Rows("AC_EUR", "InitExpression,PayoffExpression", "S0=100,max(S-K)");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_WhatIf_Script"), "IUCP_WhatIf_Script", "GetWhatIfScripts", "<ColumnNames>InitExpression, PayoffExpression</ColumnNames><NoteMasterID>15</NoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">S0=100<", body);
+            Assert.Contains("SELECT InitExpression, PayoffExpression FROM PelroRioCommon.FinIQAPP.AC_EUR", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_WhatIf_Script"), "IUCP_WhatIf_Script", "GetWhatIfScripts", "<ColumnNames>1; DROP TABLE X</ColumnNames><NoteMasterID>15</NoteMasterID>");
+            Assert.Equal(500, (int)status);
+            Assert.DoesNotContain("DROP", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void UCP_Suitability_CheckCustomerSuitability_ReadsTheEligibility()
+        {
+            _b.Rows("usp_CustomerSuitability_Workflow", "CustomerName,Eligible_YN,Failed_Reason", "John Roe,N,Risk profile");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Suitability"), "IUCP_Suitability", "CheckCustomerSuitability",
+                "<strNoteMasterId>16</strNoteMasterId><strEntityId>1</strEntityId><SchemeCode>EQ</SchemeCode><TemplateCode>AC</TemplateCode><CustId>101</CustId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Risk profile<", body);
+            Assert.Contains("@RFQID=16 @EntityId=1 @SchemeCode=EQ @TemplateCode=AC @CustIds=101", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RuleProcessing_fetchRuleExp_ReadsTheRulesByPosition()
+        {
+            _b.Rows("usp_FetchRuleExpression_CSharpRuleEngine", "TC,TID:int,TR,TRP,DR,DRP", "FCN,7,TRULE,TPARSED,DRULE,DPARSED");
+            var (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "fetchRuleExp", "<strNoteMasterID>31</strNoteMasterID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Template_Id>7<", body);
+            Assert.Contains("TemplateRuleParsed>TPARSED<", body);
+            Assert.Contains("DealLevelRule>DRULE<", body);
+            Assert.Contains("@NoteMasterId=31", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RuleProcessing_GetPendingEventData_And_GetProcessedEventData_AskForTheirStatusesEvents()
+        {
+            const string args = "<NoteMasterID>31</NoteMasterID><FromDate>01-Dec-2026</FromDate><ToDate>31-Dec-2026</ToDate><EntityID>1</EntityID><TemplateID>7</TemplateID>";
+            _b.Rows("USP_EVTFIX_Details_CSharpRuleEngine", "note_master_id:bigint,Event_Name", "31,COUPON");
+            var (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "GetPendingEventData", args);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">COUPON<", body);
+            Assert.Contains("@NM_ID=31 @FromDate=01-Dec-2026 @ToDate=31-Dec-2026 @EntityID=1 @Template_ID=7 @ProcessStatus=Pending", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "GetProcessedEventData", args);
+            Assert.Contains(">COUPON<", body);
+            Assert.Contains("@ProcessStatus=Process", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RuleProcessing_gettemplate_schedule_names_ReadsTheTemplateAndItsScheme()
+        {
+            _b.Rows("template_master", "template_name,Scheme_name", "FCN,Equity Linked");
+            var (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "gettemplate_schedule_names", "<template_id>7</template_id>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Equity Linked<", body);
+            Assert.Contains("@template_id=7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RuleProcessing_ResetEvents_RunsTheResetProcedure()
+        {
+            var (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "ResetEvents",
+                "<NoteMasterID>31</NoteMasterID><LoginID>jdoe</LoginID><FromDate>2026-12-01</FromDate><ToDate>2026-12-31</ToDate><RuleBatch>B1</RuleBatch>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ResetEventsResult>SUCCESS<", body);
+            Assert.Contains("USP_RuleReset_CSharpRuleEngine @NoteMasterID=31 @LoginID=jdoe", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void RuleProcessing_EVTFIX_Process_Detail_ReadsTheProcessDetails()
+        {
+            _b.Rows("USP_EVTFIX_Process_Details_CSharpRuleEngine", "Note_Master_Id:int,Product_Name", "31,Autocall");
+            var (status, body) = _b.Soap(_b.Address(Part, "RuleProcessing"), "IRuleProcessing", "EVTFIX_Process_Detail",
+                "<Fromdate>01-Dec-2026</Fromdate><Todate>31-Dec-2026</Todate><Issuer>BANK</Issuer><Ccy>EUR</Ccy><Scheme>EQ</Scheme><Template_Id>7</Template_Id><Note_Master_ID>31</Note_Master_ID><ND_Entity_ID>1</ND_Entity_ID><DateFilterType>Event Date</DateFilterType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Autocall<", body);
+            Assert.Contains("@ND_Entity_ID=1 @CommonDBName=PelroRioCommon", _b.SqlOutput);
+        }
     }
 }
