@@ -97,6 +97,35 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void UCP_SectorAnalysis_GetGraphDetailsAssetClass_And_GetGraphDetailsHoldings_ReadTheDrillDowns()
+        {
+            _b.Rows("UCP_Sector_Analysis", "Asset_Class,Holdings,Value:decimal", "Telecom,VOD LN,12.5");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_SectorAnalysis"), "IUCP_SectorAnalysis", "GetGraphDetailsAssetClass", "<NMId>10</NMId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Asset_Class>Telecom<", body);
+            Assert.Contains("group by Asset_Class", _b.SqlOutput);
+
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_SectorAnalysis"), "IUCP_SectorAnalysis", "GetGraphDetailsHoldings", "<NMId>10</NMId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Holdings>VOD LN<", body);
+            Assert.Contains("Value>12.5<", body);
+        }
+
+        [Fact]
+        public void UCP_SectorAnalysis_GetGridDetails_ReadsTheCustomersAllocations()
+        {
+            _b.Rows("note_deals", "Fund,Sector,Share,Ccy,Allocation:decimal,Customer_Id", "UT1,Telecom,VOD LN,EUR,25000,C7");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_SectorAnalysis"), "IUCP_SectorAnalysis", "GetGridDetails", "<custId>C7</custId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Telecom<", body);
+            Assert.Contains(">25000<", body);
+            Assert.Contains("@CustId=C7", _b.SqlOutput);
+        }
+
+        [Fact]
         public void UCP_Holiday_GetCurrency_ReadsTheFxAssets()
         {
             _b.Rows("AssetDef", "Code,ID:bigint", "EUR,14");
