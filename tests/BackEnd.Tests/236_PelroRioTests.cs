@@ -238,6 +238,82 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CommonData_DB_Read_Sel_DataType_CommonData_ReadsTheRowsOfTheType()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5", "Currency,USD,6");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_Read_Sel_DataType_CommonData", "<I_strDataType>Country</I_strDataType>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>India<", body);
+            Assert.DoesNotContain("USD", body);
+            Assert.Contains("Left join Entity_master EM on CD.entity_id = EM.entity_id  WHERE Data_Type = @Data_Type", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CommonData_DB_Read_DataType_CommonData_WithFilters_FiltersByTheGivenValuesOnly()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1,entity_id", "Country,India,IN,3", "Country,Indonesia,ID,3", "Country,Iceland,IN,4");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_Read_DataType_CommonData_WithFilters", "<I_strDataType>Country</I_strDataType><Misc1>IN</Misc1><Misc2></Misc2><Misc3></Misc3><EntityID>3</EntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>India<", body);
+            Assert.DoesNotContain("Indonesia", body);
+            Assert.DoesNotContain("Iceland", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND CD.Misc1 = @Misc1", sql);
+            Assert.DoesNotContain("CD.Misc2 = @Misc2", sql);
+            Assert.Contains("AND CD.entity_id = @entity_id", sql);
+        }
+
+        [Fact]
+        public void CommonData_DB_Read_Sel_DataType_Modewise_CommonData_GivesTheCheckerTheUnverifiedRows()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,ActiveYN", "Country,India,Y", "Country,Chile,N");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_Read_Sel_DataType_Modewise_CommonData", "<I_strDataType>Country</I_strDataType><ActionMode> checker </ActionMode>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>Chile<", body);
+            Assert.DoesNotContain("India", body);
+            Assert.Contains("AND ActiveYN='N'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CommonData_DB_IsDuplicateData_AnswersYesForAStoredValueOfTheType()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value", "Country,India");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_IsDuplicateData", "<I_strDataType>Country</I_strDataType><I_strDataValue>India</I_strDataValue>");
+            var (_, other) = Soap("CommonDataService", "ICommonData", "DB_IsDuplicateData", "<I_strDataType>Currency</I_strDataType><I_strDataValue>India</I_strDataValue>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_IsDuplicateDataResult>YES<", body);
+            Assert.Contains("DB_IsDuplicateDataResult>NO<", other);
+        }
+
+        [Fact]
+        public void CommonData_DB_UpdateData_LogsTheOldAndNewValuesThenUpdatesTheRow()
+        {
+            _b.Rows("Common_Data_Log", "Cnt:int", "4");
+            _b.Rows("Common_Data", "Data_Type,Data_Value,Misc1,CommonData_ID:int", "Country,Indai,IN,5");
+            string item = "<a:CommonDataContract><a:CommonData_ID>5</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>India</a:Data_Value><a:Misc1>IN</a:Misc1></a:CommonDataContract>";
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_UpdateData", "<I_UdtCommonData " + Cd + ">" + item + "</I_UdtCommonData><I_str_IPAddress>127.0.0.1</I_str_IPAddress><I_StrUser>OPS</I_StrUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateDataResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@I_strData_Value=Indai", sql);
+            Assert.Contains("@strSequenceId=5", sql);
+            Assert.Contains("@Old_New_Flag=O", sql);
+            Assert.Contains("@Old_New_Flag=N", sql);
+            Assert.Contains("WHERE Data_Type = @I_strData_Type AND CommonData_ID = @I_strData_ID", sql);
+            Assert.Contains("@I_strData_Value=India @I_strMisc1=IN", sql);
+        }
+
+        [Fact]
         public void Compliance_Get_Compliance_Rule_Definition_AnswersTheActiveRules()
         {
             _b.Rows("Rule_Definition", "Rule_ID,Rule_Desc,Limit_Ccy,Limit_Amount,Control_Level,Active_YN", "4,Large FX,USD,1000000,Block Trade,Y");
@@ -259,6 +335,142 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Data_Value>WEB<", body);
             Assert.Contains("data_type= 'Channel Acronym'", _b.SqlOutput);
+        }
+
+        private const string Cpr = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.ChannelProductRelation\"";
+
+        // A ChannelProductColumns record, in its members' order.
+        private static string ChannelProduct(string active, int code)
+        {
+            return "<ChannelProduct " + Cpr + "><a:Channel_Acrynm>WEB</a:Channel_Acrynm><a:Product>FX</a:Product><a:Sub_Product>Spot</a:Sub_Product><a:Product_Acrynm>FXS</a:Product_Acrynm>"
+                + "<a:Side>B</a:Side><a:Rate_type>Firm</a:Rate_type><a:Active_y_n>" + active + "</a:Active_y_n><a:Code>" + code + "</a:Code><a:Description>FX spot</a:Description><a:Purpose_Code>P01</a:Purpose_Code></ChannelProduct>";
+        }
+
+        private (System.Net.HttpStatusCode, string) ChannelMap(string operation, string body)
+        {
+            return Soap("ChannelProductMap", "IChannelProductMap", operation, body);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_Getproduct_And_DB_Getsubproduct_ListTheProductsAndTheSubProductsOfOne()
+        {
+            _b.Rows("common_data", "Data_Type,Data_Value,Misc2", "Product,FX,", "Sub_Product,Spot,FX", "Sub_Product,Deposit,MM");
+
+            var (status, products) = ChannelMap("DB_Getproduct", "");
+            var (_, subs) = ChannelMap("DB_Getsubproduct", "<Product>FX</Product>");
+
+            Assert.True(200 == (int)status, products);
+            Assert.Contains("Data_Value>FX<", products);
+            Assert.DoesNotContain("Spot", products);
+            Assert.Contains("Data_Value>Spot<", subs);
+            Assert.DoesNotContain("Deposit", subs);
+            Assert.Contains("AND misc2 = @Product", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_Getproductacrynm_BindsTheProductAndSubProduct()
+        {
+            _b.Rows("common_data", "Data_Type,Data_Value", "Product_Acronym,FXS", "Product,FX");
+
+            var (status, body) = ChannelMap("DB_Getproductacrynm", "<Product>FX</Product><Subproduct>Spot</Subproduct>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>FXS<", body);
+            Assert.DoesNotContain("Data_Value>FX<", body);
+            Assert.Contains("@Product=FX @Subproduct=Spot", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_Getpurposecode_FiltersBySideOnlyWhenOneIsGiven()
+        {
+            _b.Rows("Purpose_Code", "Data_Value,Allow_FWC_YN", "P01 - Trade,Y", "P02 - Gift,N");
+
+            var (status, body) = ChannelMap("DB_Getpurposecode", "<Side>S</Side>");
+            var (anyStatus, any) = ChannelMap("DB_Getpurposecode", "<Side></Side>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>P01 - Trade<", body);
+            Assert.True(200 == (int)anyStatus, any);
+            Assert.Contains("Data_Value>P01 - Trade<", any);
+            Assert.DoesNotContain("P02", any);
+            Assert.Contains("AND (Buy_sell_Purpose = @Side OR Buy_sell_Purpose='BS')", _b.SqlOutput);
+            Assert.Contains("@Side=S", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_insertrecord_InsertsTheRecordsValues()
+        {
+            var (status, body) = ChannelMap("DB_insertrecord", ChannelProduct("Y", 0));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_insertrecordResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Values(@strchannelacronm ,@strproduct ,@subproduct ,@product_acrnm", sql);
+            Assert.Contains("@strchannelacronm=WEB @strproduct=FX @subproduct=Spot @product_acrnm=FXS @strside=B @strrate=Firm @stractive=Y @strdescription=FX spot @strpurposecode=P01", sql);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_updaterecord_UpdatesTheRecordAndItsLoginMapRowsByCode()
+        {
+            var (status, body) = ChannelMap("DB_updaterecord", ChannelProduct("Y", 9));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_updaterecordResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains(",Purpose_Code= @strpurposecode   where Code= @strcode", sql);
+            Assert.Contains("Login_ChannelProduct_Map", sql);
+            Assert.Contains("where CPRCode = @strcode", sql);
+            Assert.Contains("@strchannelacronm=WEB @strproduct=FX @product_acrnm=FXS @strcode=9", sql);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_fillgrid_And_DB_fillgrid_edit_ReadAllRecordsOrTheOneOfACode()
+        {
+            _b.Rows("Channel_Product_Rel", "Code:int,Channel_Acrynm,Product", "9,WEB,FX", "10,MOB,MM");
+
+            var (status, all) = ChannelMap("DB_fillgrid", "");
+            var (_, one) = ChannelMap("DB_fillgrid_edit", "<strcode>10</strcode>");
+
+            Assert.True(200 == (int)status, all);
+            Assert.Contains("Channel_Acrynm>WEB<", all);
+            Assert.Contains("Channel_Acrynm>MOB<", all);
+            Assert.Contains("Code>10<", one);
+            Assert.DoesNotContain("WEB", one);
+            Assert.Contains("order by Code desc", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_delete_DeletesTheLoginMapRowsOfTheCodeThenTheRecord()
+        {
+            _b.Rows("Login_ChannelProduct_Map", "CPRCode", "9");
+
+            var (status, body) = ChannelMap("DB_delete", "<Code>9</Code>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_deleteResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Login_ChannelProduct_Map", sql);
+            Assert.Matches(@"DELETE FROM \w*\.\.Login_ChannelProduct_Map .*WHERE CPRCode=@strcode", sql);
+            Assert.Matches(@"DELETE FROM \w*\.\.Channel_Product_Rel .*Where Code= @strcode", sql);
+        }
+
+        [Fact]
+        public void ChannelProductMap_DB_duplicheck_And_DB_updateactive_MatchTheFlagOnlyForCheckOne()
+        {
+            _b.Rows("Channel_Product_Rel", "Code:int,Channel_Acrynm,Product,Sub_Product,Product_Acrynm,Side,Rate_type,Active_y_n,Description,Purpose_Code",
+                "9,WEB,FX,Spot,FXS,B,Firm,Y,FX spot,P01", "10,WEB,FX,Spot,FXS,B,Firm,N,FX spot,P01");
+
+            var (status, dup) = ChannelMap("DB_duplicheck", ChannelProduct("N", 0) + "<Check>1</Check>");
+            var (_, updated) = ChannelMap("DB_updateactive", ChannelProduct("N", 0) + "<Check>0</Check>");
+
+            Assert.True(200 == (int)status, dup);
+            Assert.Contains("Code>10<", dup);
+            Assert.DoesNotContain("Code>9<", dup);
+            Assert.Contains("DB_updateactiveResult>true<", updated);
+            string sql = _b.SqlOutput;
+            Assert.Contains("and Active_y_n= @stractive", sql);
+            Assert.Contains("set Active_y_n='N' where Code= @strcode", sql);
+            Assert.Contains("@strcode=9", sql);
         }
 
         [Fact]
@@ -622,6 +834,89 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Entity_Name>Singapore<", body);
             Assert.Contains("CD.CustomerID = '77'", _b.SqlOutput);
+        }
+
+        private const string Pm = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.ProductMapping.DataContract\"";
+
+        [Fact]
+        public void ProductMapping_Get_EntityProducts_ListsTheEntitysAutoSubscribedProducts()
+        {
+            _b.Rows("Entity_Product_mapping", "Internal_Product_Class,Product_Name,Product_Id:bigint,EPM_AutoSubscribeYN", "FXO,FX Option,6,Y", "DCD,Dual Currency,7,N");
+
+            var (status, body) = Soap("ProductMapping", "IProductMapping", "Get_EntityProducts", "<I_DC_Get_EntityProductsIN " + Pm + "><a:CustomerId>77</a:CustomerId><a:EntityId>3</a:EntityId>"
+                + "<a:AllowDynamicCustomerProductMapping>Y</a:AllowDynamicCustomerProductMapping><a:IsMultiEntityEnabled>N</a:IsMultiEntityEnabled><a:bCP_Active_YN>false</a:bCP_Active_YN></I_DC_Get_EntityProductsIN>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Product_Name>FX Option<", body);
+            Assert.DoesNotContain("Dual Currency", body);
+            Assert.Contains("AND EPM_EntityId = '3'  AND EPM_ActiveYN = 'Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMapping_Get_CustomerProduct_JoinsTheEntitysOtherProductsToTheCustomersDatesAndFlags()
+        {
+            _b.Rows("Entity_Product_mapping", "Internal_Product_Class,Product_Name,Product_Id:bigint,CP_Agreement_Date,CP_Active_YN", "FXO,FX Option,6,02-Jan-2026,Y");
+
+            var (status, body) = Soap("ProductMapping", "IProductMapping", "Get_CustomerProduct", "<I_DC_Get_EntityProductsIN " + Pm + "><a:CustomerId>77</a:CustomerId><a:EntityId>3</a:EntityId>"
+                + "<a:AllowDynamicCustomerProductMapping>yes</a:AllowDynamicCustomerProductMapping><a:IsMultiEntityEnabled>y</a:IsMultiEntityEnabled><a:bCP_Active_YN>true</a:bCP_Active_YN></I_DC_Get_EntityProductsIN>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Product_Name>FX Option<", body);
+            Assert.Contains("CP_Agreement_Date>2026-01-02T00:00:00<", body);
+            Assert.Contains("CP_Active_YN>Y<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("as CP_Agreement_Date  ,CP_Active_YN  FROM", sql);
+            Assert.Contains("EPM_AutoSubscribeYN = 'N'  AND EPM.EPM_EntityId = '3')T1", sql);
+            Assert.Contains("CP_Customer_Id = '77'", sql);
+        }
+
+        [Fact]
+        public void ProductMapping_Is_Column_Exists_LooksForTheActiveFlagInTheTable()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "CP_Active_YN");
+
+            var (status, body) = Soap("ProductMapping", "IProductMapping", "Is_Column_Exists", "<I_sTableName>Customer_Product_Map</I_sTableName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Is_Column_ExistsResult>true<", body);
+            Assert.Contains("@TableName=Customer_Product_Map @ColumnName=CP_Active_YN", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ProductMapping_Update_Agreement_Date_SetsTheDateBetweenTheOldAndNewAuditRows()
+        {
+            _b.Rows("Customer_Product_Map_Log", "Cnt:int", "4");
+
+            var (status, body) = Soap("ProductMapping", "IProductMapping", "Update_Agreement_Date", "<I_strCustomerId>77</I_strCustomerId><I_strAgreementDate>02-Jan-2026</I_strAgreementDate>"
+                + "<I_strProductId>6</I_strProductId><UserID>OPS</UserID><bCP_Active_YN>true</bCP_Active_YN>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Update_Agreement_DateResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET CP_Misc2='02-Jan-2026' WHERE CP_Product_Id = '6' AND CP_Customer_Id ='77'", sql);
+            Assert.Contains("SELECT 5 AS AuditId,", sql);
+            Assert.Contains("'U','O','OPS',GetDate()", sql);
+            Assert.Contains("'U','N','OPS',GetDate()", sql);
+            Assert.Contains("SequenceId  ,CP_Active_YN  )", sql);
+        }
+
+        [Fact]
+        public void ProductMapping_Process_Mapping_DeactivatesTheRemovedProductsAndInsertsTheNewOnes()
+        {
+            _b.Rows("Customer_Product_Map_Log", "Cnt:int", "4");
+            const string item = "<a:DC_PelroRio_Product_Info><a:Product_Class>FX</a:Product_Class><a:Product_Id>{0}</a:Product_Id><a:CP_Agreement_Date></a:CP_Agreement_Date></a:DC_PelroRio_Product_Info>";
+
+            var (status, body) = Soap("ProductMapping", "IProductMapping", "Process_Mapping", "<udtMapProduct_Info " + Pm + ">" + string.Format(item, 6) + "</udtMapProduct_Info>"
+                + "<udtMapDeleteProduct_Info " + Pm + ">" + string.Format(item, 5) + "</udtMapDeleteProduct_Info>"
+                + "<I_Process_Mapping_Arg " + Pm + "><a:Process_Config>N</a:Process_Config><a:CustomerID>77</a:CustomerID><a:bCP_Active_YN>false</a:bCP_Active_YN><a:UserID>OPS</a:UserID><a:GlobalServerDate>02-Jan-2026</a:GlobalServerDate></I_Process_Mapping_Arg>"
+                + "<custmgrdata/>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Process_MappingResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET CP_Active_YN = 'N'  ,CP_Include_Exclude = 'E'  WHERE CP_Customer_Id = '77' AND CP_Product_Id = '5'", sql);
+            Assert.Contains("VALUES  ('77','6','I','OPS',GETDATE(),", sql);
+            Assert.Contains("'I','N','OPS',GetDate()", sql);
         }
 
         [Fact]

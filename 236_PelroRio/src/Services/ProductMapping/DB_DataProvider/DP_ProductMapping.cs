@@ -289,10 +289,9 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
             try
             {
                 myIP = Dns.GetHostName();
-                // Takes the second address that DNS returns for this host, so a host that resolves
-                // to only one address throws here and the call fails as a FaultException. The
-                // audit row stores the host name in myIP, not this address.
-                sMachineIP = Dns.GetHostAddresses(myIP)[1].ToString();
+                // Takes the second address that DNS returns for this host (none where it resolves
+                // to only one). The audit row stores the host name in myIP, not this address.
+                sMachineIP = Dns.GetHostAddresses(myIP).ElementAtOrDefault(1)?.ToString();
 
                 if (SequenceId == "")
                 {
@@ -388,7 +387,7 @@ namespace PelroRio.Services.ProductMapping.DB_DataProvider
                 Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 myIP = Dns.GetHostName();
-                sMachineIP = Dns.GetHostAddresses(myIP)[1].ToString();
+                sMachineIP = Dns.GetHostAddresses(myIP).ElementAtOrDefault(1)?.ToString();
                 if (udtMapProduct_Info != null || udtMapDeleteProduct_Info != null)
                 {
 
