@@ -314,6 +314,71 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CommonData_DB_Read_Searched_DataType_CommonData_And_Details_FindTheLoginsTypesHoldingTheText()
+        {
+            _b.Rows("Login_DataType_Map", "DataType", "Country");
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5");
+
+            var (status, types) = Soap("CommonDataService", "ICommonData", "DB_Read_Searched_DataType_CommonData", "<I_strDataType>Count</I_strDataType><I_strLoginId>U3</I_strLoginId>");
+            var (_, details) = Soap("CommonDataService", "ICommonData", "DB_Read_Searched_DataType_Details_CommonData", "<I_strDataType>Count</I_strDataType><I_strLoginId>U3</I_strLoginId>");
+
+            Assert.True(200 == (int)status, types);
+            Assert.Contains("DataType>Country<", types);
+            Assert.Contains("Data_Value>India<", details);
+            string sql = _b.SqlOutput;
+            Assert.Contains("A WHERE CHARINDEX(@I_strDataType, DataType)>0", sql);
+            Assert.Contains("where loginid=@I_strLoginId)", sql);
+            Assert.Contains("@I_strLoginId=U3 @I_strDataType=Count", sql);
+        }
+
+        [Fact]
+        public void CommonData_DB_GetAllData_ReadsTheUsersTypesLikeTheText()
+        {
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_GetAllData", "<I_strDataType>Count</I_strDataType><strUser>U3</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Data_Value>India<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("and Data_Type LIKE @I_strDataType", sql);
+            Assert.Contains("@strUser=U3 @I_strDataType=%Count%", sql);
+        }
+
+        [Fact]
+        public void CommonData_DB_DeleteData_LogsTheOldRowThenDeletesIt()
+        {
+            _b.Rows("Common_Data_Log", "Cnt:int", "4");
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5");
+            string item = "<a:CommonDataContract><a:CommonData_ID>5</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>India</a:Data_Value></a:CommonDataContract>";
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_DeleteData", "<I_UdtCommonData " + Cd + ">" + item + "</I_UdtCommonData><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_DeleteDataResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@strSequenceId=5 @str_Ip_address=127.0.0.1 @strUser=OPS @I_CommonData_ID=5 @IUDType=D @Old_New_Flag=O", sql);
+            Assert.Contains("..Common_Data WHERE Data_Type = @strData_Type AND CommonData_ID = @CommonData_ID", sql);
+        }
+
+        [Fact]
+        public void CommonData_DB_InsertData_MapsANewTypeToTheLoginThenInsertsAndLogsTheValue()
+        {
+            _b.Rows("Common_Data", "CommonData_ID:int,Data_Type,Data_Value", "5,Country,India");
+
+            var (status, body) = Soap("CommonDataService", "ICommonData", "DB_InsertData", "<I_strData_Type>Country</I_strData_Type><I_strData_Value>India</I_strData_Value>"
+                + "<I_LongName>IN</I_LongName><I_Misc2/><I_Misc3/><I_Misc4/><I_strloginid>OPS</I_strloginid><strIPAdress>127.0.0.1</strIPAdress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertDataResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..Login_DataType_Map (DataType, LoginId)", sql);
+            Assert.Contains("@I_strData_Type=Country @str_user=OPS", sql);
+            Assert.Contains("VALUES (@I_strDataType,@I_strData_Value,@I_LongName,@I_Misc2,@I_Misc3", sql);
+            Assert.Contains("@strSequenceId=1 @str_Ip_address=127.0.0.1 @strUser=OPS @I_CommonData_ID=5 @IUDType=I @Old_New_Flag=N", sql);
+        }
+
+        [Fact]
         public void Compliance_Get_Compliance_Rule_Definition_AnswersTheActiveRules()
         {
             _b.Rows("Rule_Definition", "Rule_ID,Rule_Desc,Limit_Ccy,Limit_Amount,Control_Level,Active_YN", "4,Large FX,USD,1000000,Block Trade,Y");
