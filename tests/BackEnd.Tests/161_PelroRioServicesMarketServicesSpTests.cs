@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -7,6 +8,7 @@ namespace BackEnd.Tests
     public class MarketServicesSpTests
     {
         private const string Se = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.SpreadEngine.DataContract\"";
+        private const string Mdc = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.MarketServices.DataContract\"";
         private readonly BackEndFixture _b;
 
         public MarketServicesSpTests(BackEndFixture b)
@@ -747,6 +749,135 @@ namespace BackEnd.Tests
             Assert.Contains(">true<", body);
             Assert.Contains("UPDATE PelroRioRates..RatesSpotRates", _b.SqlOutput);
             Assert.Contains("INSERT INTO PelroRioRates..RatesSpotBidAsk", _b.SqlOutput);
+        }
+
+        /// <summary>The cross saves' setting flags (all N) before the save type, and their arguments after the cross.</summary>
+        private const string CrossFlags = "<strShowCutOffTimeOnCrodssDef>N</strShowCutOffTimeOnCrodssDef><strFXBOS_ShowAdditional_Fields_For_EQ_AssetType>N</strFXBOS_ShowAdditional_Fields_For_EQ_AssetType>"
+            + "<strCaptureExternalOptionPositionSystemStaticField1>N</strCaptureExternalOptionPositionSystemStaticField1><strCaptureExternalCodeForYearBasis>N</strCaptureExternalCodeForYearBasis>"
+            + "<strUsePairLevelDeltaHedgeSpotSpread>N</strUsePairLevelDeltaHedgeSpotSpread>";
+        private const string CrossTail = "<lngCDId>0</lngCDId><UseSpotTwoWayQuote>N</UseSpotTwoWayQuote><strUseNDFField>N</strUseNDFField>";
+
+        /// <summary>
+        /// The checker-side cross saves: a new pair (ID 0) goes into CrossDef_Checker under the next checker id with CrossDef's
+        /// max(ID) + 1 (the stand-in answers that query with the CrossDef row); the EQC checker's update rewrites the pending row of
+        /// the ID and Code, clearing its verification stamps.
+        /// </summary>
+        [Fact]
+        public void PairCrossesCheckerSaves_InsertANewPairAndUpdateThePendingRow()
+        {
+            _b.Rows("CrossDef", "ID:int", "42");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("CrossDef_Checker", "MAXVAL:int", "7");
+
+            var (status, inserted) = Call("InsertUpdate_PairCrosses_Checker", CrossFlags + "<I_InsertUpdateType>I</I_InsertUpdateType><IUdt_CrossDef " + Mdc + ">"
+                + "<a:Code>EURUSD</a:Code><a:ID>0</a:ID><a:LongName>Euro Dollar</a:LongName><a:TypeAsset>FX</a:TypeAsset><a:TypeMarket>FX</a:TypeMarket></IUdt_CrossDef>" + CrossTail);
+            var (_, updated) = Call("InsertUpdate_PairCrosses_EQC_Checker", CrossFlags + "<I_InsertUpdateType>U</I_InsertUpdateType><IUdt_CrossDef " + Mdc + ">"
+                + "<a:Code>EURUSD</a:Code><a:ID>7</a:ID><a:IUDFlag>U</a:IUDFlag><a:TypeAsset>FX</a:TypeAsset><a:TypeMarket>FX</a:TypeMarket></IUdt_CrossDef>" + CrossTail);
+
+            Assert.True(200 == (int)status, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", updated);
+            string sql = _b.SqlOutput;
+            string insert = sql.Split('\n').Single(l => l.Contains("INSERT INTO PelroRioDefinition..CrossDef_Checker"));
+            Assert.Contains("VALUES ( @lngID ,42 , @Code", insert);
+            Assert.Contains("@lngID=8", insert);
+            Assert.Contains("@Code=EURUSD @LongName=Euro Dollar", insert);
+            string update = sql.Split('\n').Single(l => l.Contains("UPDATE PelroRioDefinition..CrossDef_Checker"));
+            Assert.Contains("Verified_At = ''", update);
+            Assert.Contains("@IUDFlag=U", update);
+            Assert.Contains("@ID=7 @Code=EURUSD", update);
+        }
+
+        /// <summary>Verifying a batch writes each maker row into CrossDef, verified, its pending activation (MakerActiveYN) as the flag.</summary>
+        [Fact]
+        public void PairCrossesVerify_WritesEachRowVerified()
+        {
+            var (status, body) = Call("InsertUpdate_PairCrosses_Verify", CrossFlags + "<I_InsertUpdateType>U</I_InsertUpdateType><IUdt_CrossDef " + Mdc + ">"
+                + "<a:DCPairCrossesReq><a:ActivationFlag>1</a:ActivationFlag><a:Code>EURUSD</a:Code><a:ID>5</a:ID><a:MakerActiveYN>N</a:MakerActiveYN></a:DCPairCrossesReq>"
+                + "<a:DCPairCrossesReq><a:ActivationFlag>1</a:ActivationFlag><a:Code>USDJPY</a:Code><a:ID>6</a:ID></a:DCPairCrossesReq></IUdt_CrossDef>" + CrossTail);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string[] updates = _b.SqlOutput.Split('\n').Where(l => l.Contains("UPDATE PelroRioDefinition..CrossDef")).ToArray();
+            Assert.Equal(2, updates.Length);
+            Assert.Contains("@ID=5 @Code=EURUSD", updates[0]);
+            Assert.Contains("@ActivationFlag=0 @IsVerify=Y", updates[0]);
+            Assert.Contains("@ID=6 @Code=USDJPY", updates[1]);
+            Assert.Contains("@ActivationFlag=1 @IsVerify=Y", updates[1]);
+        }
+
+        /// <summary>The volatility editor's table argument: one Pair column, its row added (a new grid) or none (edits only).</summary>
+        private static string VolTable(bool added)
+        {
+            return "<I_Dt><xs:schema id=\"S\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\" xmlns:msdata=\"urn:schemas-microsoft-com:xml-msdata\"><xs:element name=\"S\" msdata:IsDataSet=\"true\" msdata:MainDataTable=\"V\">"
+                + "<xs:complexType><xs:choice maxOccurs=\"unbounded\"><xs:element name=\"V\"><xs:complexType><xs:sequence><xs:element name=\"Pair\" type=\"xs:string\" minOccurs=\"0\"/>"
+                + "</xs:sequence></xs:complexType></xs:element></xs:choice></xs:complexType></xs:element></xs:schema><diffgr:diffgram xmlns:diffgr=\"urn:schemas-microsoft-com:xml-diffgram-v1\" xmlns:msdata=\"urn:schemas-microsoft-com:xml-msdata\"><S xmlns=\"\">"
+                + (added ? "<V diffgr:id=\"V1\" msdata:rowOrder=\"0\" diffgr:hasChanges=\"inserted\"><Pair>EURUSD</Pair></V>" : "") + "</S></diffgr:diffgram></I_Dt>";
+        }
+
+        /// <summary>The editor's grid: one smile row of ID 3 and the soft maturity given.</summary>
+        private static string VolGrid(string softMaturity)
+        {
+            return "<I_datagrid " + Mdc + "><a:DCGetVolsWithSmile><a:ATM>9.5</a:ATM><a:ID>3</a:ID><a:Maturity>30</a:Maturity><a:SoftMaturity>" + softMaturity + "</a:SoftMaturity></a:DCGetVolsWithSmile></I_datagrid>";
+        }
+
+        /// <summary>
+        /// A smile row of a known ID is updated between its old and new audit entries, stamped with the business date's time;
+        /// InsertVolsWithSmile takes that path when its table has no added row.
+        /// </summary>
+        [Fact]
+        public void VolEditorUpdates_UpdateTheSmileRowBetweenItsAuditEntries()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("RatesVolatilitySmile", "ID:int,SoftMaturity,Pair", "3,1M,EURUSD");
+            _b.Rows("RatesVolatilitySmile_log", "Cnt:int,MAXVAL:int", "4,20");
+
+            var (status, updated) = Call("DB_Update_Voleditor", "<strpair>EURUSD</strpair><StrTodate>01-Apr-2026</StrTodate><strAddEdit></strAddEdit>" + VolTable(false)
+                + "<StrVolUseBidAskPremiumSpread>N</StrVolUseBidAskPremiumSpread>" + VolGrid("1M") + "<TimeStampBy>BusinessDate</TimeStampBy><strUserID>ops</strUserID>"
+                + "<strCurrentHostIPAddress>ip</strCurrentHostIPAddress><Global_Server_Date>2026-04-01</Global_Server_Date><StrEntityID>1</StrEntityID><AppMode>VOLALL</AppMode>"
+                + "<strSaveDefaultValueInBidAskSpread>N</strSaveDefaultValueInBidAskSpread>");
+            var (_, batch) = Call("InsertVolsWithSmile", "<strpair>EURUSD</strpair><Todate>01-Apr-2026</Todate><strAddEdit></strAddEdit>" + VolTable(false)
+                + "<StrVolUseBidAskPremiumSpread>N</StrVolUseBidAskPremiumSpread>" + VolGrid("1M") + "<TimeStampBy>BusinessDate</TimeStampBy><StrGlobal_Server_Date>2026-04-01</StrGlobal_Server_Date>"
+                + "<AppMode>VOLALL</AppMode><strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><strEntityID>1</strEntityID><Global_Server_Date>2026-04-01</Global_Server_Date>"
+                + "<strSaveDefaultValueInBidAskSpread>N</strSaveDefaultValueInBidAskSpread>");
+
+            Assert.True(200 == (int)status, updated);
+            Assert.Contains("DB_Update_VoleditorResult>true<", updated);
+            Assert.Contains("InsertVolsWithSmileResult>true<", batch);
+            Assert.Contains("strAddEdit>Update<", batch);
+            string sql = _b.SqlOutput;
+            Assert.Contains("LastVolUpdated_At = '01-Apr-2026 10:00:00 AM ', Published_At = '01-Apr-2026 10:00:00 AM'", sql);
+            Assert.Contains("where Pair=@Pair and ID=3 @Pair=EURUSD @SoftMaturity=1M @Maturity=30 @s10dC= @s25dC= @ATM=9.5", sql);
+            Assert.True(sql.IndexOf("'U', 'O'") < sql.IndexOf("update PelroRioRates..RatesVolatilitySmile") && sql.Contains("'U', 'N'"), sql);
+            Assert.Contains("COMMIT TRANSACTION", sql);
+        }
+
+        /// <summary>
+        /// DB_Insert_Voleditor answers 2 for a soft maturity that the pair already has, and inserts a new one stamped with the business
+        /// date's time, then reads its id back for the audit; InsertVolsWithSmile takes that path when its table has an added row.
+        /// </summary>
+        [Fact]
+        public void VolEditorInserts_InsertANewSoftMaturityOnly()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("RatesVolatilitySmile", "ID:int,SoftMaturity,Pair", "3,1M,EURUSD");
+            string Args(string softMaturity) => "<strpair>EURUSD</strpair><Todate>01-Apr-2026</Todate><strAddEdit></strAddEdit>" + VolTable(true)
+                + "<StrVolUseBidAskPremiumSpread>N</StrVolUseBidAskPremiumSpread>" + VolGrid(softMaturity) + "<TimeStampBy>BusinessDate</TimeStampBy><AppMode>VOLALL</AppMode>"
+                + "<strUserID>ops</strUserID><strCurrentHostIPAddress>ip</strCurrentHostIPAddress><strEntityID>1</strEntityID><Global_Server_Date>2026-04-01</Global_Server_Date>"
+                + "<strSaveDefaultValueInBidAskSpread>N</strSaveDefaultValueInBidAskSpread>";
+
+            var (status, known) = Call("DB_Insert_Voleditor", Args("1M"));
+            Call("DB_Insert_Voleditor", Args("3M"));
+            var (_, batch) = Call("InsertVolsWithSmile", Args("3M").Replace("<AppMode>", "<StrGlobal_Server_Date>2026-04-01</StrGlobal_Server_Date><AppMode>"));
+
+            Assert.True(200 == (int)status, known);
+            Assert.Contains("DB_Insert_VoleditorResult>2<", known);
+            Assert.Contains("strAddEdit>ADD<", batch);
+            string sql = _b.SqlOutput;
+            Assert.Contains("'01-Apr-2026 10:00:00 AM','01-Apr-2026 10:00:00 AM',@Published_By,@Misc1", sql);
+            Assert.Contains("@Pair=EURUSD @SoftMaturity=3M @Maturity=30", sql);
+            Assert.DoesNotContain("@SoftMaturity=1M @Maturity", sql);
+            Assert.Contains("select Distinct ID,softmaturity,pair from PelroRioRates..RatesVolatilitySmile  WITH (NOLOCK)  where pair=@strpair  and softmaturity=@SoftMaturity @strpair=EURUSD @SoftMaturity=3M =>", sql);
         }
     }
 }

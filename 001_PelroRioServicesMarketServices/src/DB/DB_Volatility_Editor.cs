@@ -752,8 +752,8 @@ namespace PelroRio.Services.MarketServices.DB
                         SQLSELECT = "";
                         SQLSELECT = SQLSELECT + " select Distinct softmaturity,pair from " + PELRORIO_DBN.Instance().RatesDBName + "..RatesVolatilitySmile " + DB_Com_Methods.WNLC() + " where pair=@strpair  and softmaturity=@SoftMaturity ";
 
-                        // This shared parameter list is never reset inside the loop, so names
-                        // repeat across iterations and across the lookup after the insert.
+                        // Each lookup takes a list of its own (SQL Server refuses a name declared twice).
+                        parameters = new List<IDbDataParameter>();
                         parameters.Add(oConn.GetINParameter("@strpair", strpair, DbType.String));
                         parameters.Add(oConn.GetINParameter("@SoftMaturity", I_datagrid[I].SoftMaturity, DbType.String));
 
@@ -879,6 +879,7 @@ namespace PelroRio.Services.MarketServices.DB
                             {
                                 SQLSELECT = " select Distinct ID,softmaturity,pair from " + PELRORIO_DBN.Instance().RatesDBName + "..RatesVolatilitySmile " + DB_Com_Methods.WNLC() + " where pair=@strpair  and softmaturity=@SoftMaturity";
 
+                                parameters = new List<IDbDataParameter>();
                                 parameters.Add(oConn.GetINParameter("@strpair", strpair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@SoftMaturity", I_datagrid[I].SoftMaturity, DbType.String));
 

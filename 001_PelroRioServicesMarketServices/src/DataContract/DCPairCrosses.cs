@@ -191,6 +191,8 @@ namespace PelroRio.Services.MarketServices.DataContract
         public string Rejected_YN { get; set; }
         [DataMember]
         public string IUDFlag { get; set; }
+        [DataMember]
+        public string MakerActiveYN { get; set; }
 
         [DataMember]
         public string CD_OP_Global_Portfolio { get; set; }
