@@ -477,6 +477,31 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SaveOrderBulk_DirectDealOfANewRmCodeInsertsItsCounterpartyWithThePortfoliosUnderTheirColumns()
+        {
+            _b.Settings("capturesalesandtraderportfolioatcounterpartysetup,NY,3,N");
+            try
+            {
+                _b.Rows("USP_MultiProductOrderEntry_Save_Bulk", "O_strOrderIDBulk,O_errOut", "B42,");
+                // The order read back lacks ISIN, so the save stops right after the counterparty insert (no trade report).
+                _b.Rows("usp_Get_Bond_Order_Details_Bulk", "RO_ID", "B42");
+                _b.Rows("SysColumns", "COLUMN_NAME", "Bloomberg_Code");
+
+                _b.PostJson(Url("Save_Order_Bulk"), SaveOrder("Y").TrimEnd('}').Replace("\"Order_Type\"", "\"RM_Addon_Info\":\"RM7\",\"Entity_ID\":\"3\",\"Order_Type\"")
+                    + ",\"objStaicBulk\":[]}");
+
+                string sql = _b.SqlOutput;
+                Assert.Contains("@Cpty=RM7", sql);
+                Assert.Contains("Misc1,Misc5  ,CM_Portfolio_Sales, CM_Portfolio_Trader  ,Bloomberg_Code", sql);
+                Assert.Matches("@Misc1, @Misc5\\s+, @CM_Portfolio_Sales, @CM_Portfolio_Trader\\s+,@Bloomberg_Code", sql);
+            }
+            finally
+            {
+                _b.Settings();
+            }
+        }
+
+        [Fact]
         public void SaveOrderBulkEq_SavesAnOrderOfTheKnownTicker()
         {
             _b.Rows("Note_Master", "Note_Master_id,Template_id,Template_Sr_No,FeedCode", "12,5,1,D05");

@@ -362,6 +362,10 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                     SQL.AppendLine(" VALUES ('" + DB_Com_Methods.GetNextValue(oConn, "Counterparty_Master", "CM_ID").ToString() + "',@CM_Code,@CM_Name");
                     SQL.AppendLine(" , @CM_Behaviour , @Active_YN_Flag , @CM_Entity_ID ");
                     SQL.AppendLine(" , GetDate() , @Created_By , @Misc1, @Misc5 ");
+                    if (countersystememployee == "Y")
+                    {
+                        SQL.AppendLine(" , @CM_Portfolio_Sales, @CM_Portfolio_Trader ");
+                    }
                     if (oConn.ColumnExists("CounterParty_Master", "Bloomberg_Code"))
                     {
                         SQL.AppendLine(",@Bloomberg_Code ");
@@ -397,10 +401,6 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                     if (I_udtCPTY.CM_Location == null)
                     {
                         I_udtCPTY.CM_Location = "";
-                    }
-                    if (countersystememployee == "Y")
-                    {
-                        SQL.AppendLine(" , @CM_Portfolio_Sales, @CM_Portfolio_Trader ");
                     }
                     SQL.AppendLine(" )");
                     // Parameters are bound for every optional column, even when the column does
