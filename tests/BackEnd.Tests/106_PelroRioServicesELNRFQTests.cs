@@ -209,6 +209,93 @@ namespace BackEnd.Tests
             return _b.PostJson(_b.Address(Part, "ELNRFQ") + "/" + op, json);
         }
 
+        // Also: Fill_Exchange_Combo (the same data method)
+        [Fact]
+        public void Fill_Exchange_Combo_json_ReturnsTheActiveExchanges()
+        {
+            _b.Rows("Note_Exchange", "Exchange_Name,CCY,SettlementDays,Exchange,IsActiveYN", "Hong Kong,HKD,2,Hong Kong - HKEX,Y");
+
+            var (status, body) = Post("Fill_Exchange_Combo_json", "{}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Hong Kong - HKEX</Exchange>", body);
+            Assert.Contains("WHERE IsActiveYN = 'Y'", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Fill_EQO_Exchange_ReturnsTheProductsExchanges()
+        {
+            _b.Rows("usp_Get_EQO_Exchanges", "ExchangeCode,ExchangeLongName,Display_Priority", "HKEX,Hong Kong Exchange,1");
+
+            var (status, body) = Post("Fill_EQO_Exchange", "\"EQO\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Hong Kong Exchange</ExchangeLongName>", body);
+            Assert.Contains("usp_Get_EQO_Exchanges @Product=EQO", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void CheckForCouponResponseDetails_CouponOrRejected()
+        {
+            _b.Rows("ELN_Price_Response_Details", "EP_ER_QuoteRequestId,EP_CouponPercentage,EP_Quote_Ack_Status,EP_Quote_Rejection_Reason",
+                "Q71,5.75,,", "Q72,6.5,,No appetite");
+
+            var (status, priced) = Post("CheckForCouponResponseDetails", "\"Q71\"");
+            var (_, rejected) = Post("CheckForCouponResponseDetails", "\"Q72\"");
+
+            Assert.True(200 == (int)status, priced);
+            Assert.Contains(">5.75</string>", priced);
+            Assert.Contains(">Rejected</string>", rejected);
+        }
+
+        [Fact]
+        public void GetCustBookingBranch_ReturnsTheEntitysActiveBooks()
+        {
+            _b.Rows("BookDetails", "BookName,BookActivationFlag:int,Book_Entity_Id", "Main,0,7", "Old,1,7", "Other,0,8");
+
+            var (status, body) = Post("GetCustBookingBranch", "\"7\"");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">Main</BookName>", body);
+            Assert.DoesNotContain("Other", body);
+            Assert.Contains("@entityId=7", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void GetDynamicToken_EncryptsTheClientIdAndUtcStamp()
+        {
+            const string key = "0123456789abcdef0123456789abcdef";
+            var (status, body) = Post("GetDynamicToken",
+                "{\"strEQCGRAPH_Client\":\"ABC\",\"strEQCGRAPH_ID\":\"7\",\"strEQCGRAPH_Security\":\"" + key + "\",\"strHashAlgorithm\":\"SHA256\"}");
+            var (_, noId) = Post("GetDynamicToken",
+                "{\"strEQCGRAPH_Client\":\"ABC\",\"strEQCGRAPH_ID\":\"\",\"strEQCGRAPH_Security\":\"" + key + "\",\"strHashAlgorithm\":\"SHA256\"}");
+
+            Assert.True(200 == (int)status, body);
+            Func<string, string> plain = xml =>
+            {
+                byte[] cipher = Convert.FromBase64String(System.Text.RegularExpressions.Regex.Match(xml, ">([^<]+)</string>").Groups[1].Value);
+                using (var aes = new System.Security.Cryptography.RijndaelManaged { Key = System.Text.Encoding.UTF8.GetBytes(key), IV = System.Text.Encoding.UTF8.GetBytes("0000000000000000") })
+                    return System.Text.Encoding.UTF8.GetString(aes.CreateDecryptor().TransformFinalBlock(cipher, 0, cipher.Length));
+            };
+            Assert.Matches(@"^ABC\|7\|\d{14}$", plain(body));
+            Assert.Matches(@"^ABC\|\d{14}$", plain(noId));
+        }
+
+        [Fact]
+        public void Get_ProductBased_Accum_Decum_RFQ_SendsEachFilterUnderItsName()
+        {
+            _b.Rows("usp_Get_AccumDecum_RFQGrid_Details", "ER_QuoteRequestId,PP_CODE", "R81,BNP");
+
+            var (status, body) = Post("Get_ProductBased_Accum_Decum_RFQ",
+                "{\"branch_entity\":\"7\",\"strTemplateName\":\"ACC1\",\"sreUserName\":\"U1\",\"strTradeDate\":\"02-Jan-2026\",\"strRowCount\":\"50\","
+                + "\"strMode\":\"ALL\",\"strPrdCode\":\"ACC\",\"strExpandAll\":\"N\",\"strLoginHostName\":\"H1\",\"strRFQID\":\"R81\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">R81</ER_QuoteRequestId>", body);
+            Assert.Contains("usp_Get_AccumDecum_RFQGrid_Details @TradeDate=02-Jan-2026 @CreatedBy=U1 @TemplateCode=ACC1 @FilterMode=ALL @Count=50"
+                + " @PrdCode=ACC @LoadAllRFQS=N @LoginHostName=H1 @RFQID=R81 @branch_entity=7", _b.SqlOutput);
+        }
+
         [Fact]
         public void Get_SpecialSpreadAndExceptionType_MatchesTheDepositCurrencyWithTheStocksCurrency()
         {
