@@ -5,7 +5,7 @@
 //   - a procedure call (RPC, or `EXEC name ...` in a batch or in sp_executesql) gets the rows of <data>/<name>.csv
 //     (schema and brackets dropped, file name matched case-insensitively); <name>.2.csv, <name>.3.csv ... are
 //     further result sets;
-//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM, that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
+//   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM (..table: the current database's), that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
 //     of a function without FROM (SELECT fn(...), SELECT dbo.fn(...)) the rows of <data>/<function>.csv (see SqlSelect.cs);
 //   - DECLARE @t [AS] TableType followed by a SELECT FROM @t: the rows of <data>/<TableType>.csv (its header gives the type's columns);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
@@ -343,7 +343,7 @@ namespace SqlServerStandIn
                 bool procedure = m.Success;
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase))
                 {
-                    m = Regex.Match(statement, @"\bFROM\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                    m = Regex.Match(statement, @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
@@ -355,7 +355,7 @@ namespace SqlServerStandIn
                 }
                 if (m.Success)
                     answers.Add(Answer(CleanName(m.Groups["name"].Value), w, doneToken, procedure, procedure ? null : SqlSelect.Count(statement, SqlSelect.Where(statement.Substring(m.Index), ps))));
-                else if ((m = Regex.Match(statement, @"^\s*(UPDATE|DELETE(\s+FROM)?)\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase)).Success)
+                else if ((m = Regex.Match(statement, @"^\s*(UPDATE|DELETE(\s+FROM)?)\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase)).Success)
                 {
                     CsvTable t = FirstTable(CleanName(m.Groups["name"].Value));
                     Func<CsvTable, CsvTable> where = SqlSelect.Where(statement.Substring(m.Index), ps);

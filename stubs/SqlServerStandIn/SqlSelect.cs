@@ -6,7 +6,8 @@
 //     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
 //     rows. Text compares as SQL Server's usual collation does (case-insensitive, trailing spaces ignored);
 //     NULL matches nothing; a parameter takes the value that the request carried.
-//   - A SELECT of COUNT(*) or COUNT(1) alone (an alias allowed) gets one row: the number of rows that the WHERE keeps (0 with no file).
+//   - A SELECT of COUNT(*), COUNT(1) or COUNT(column) alone (an alias allowed) gets one row: the number of rows that the WHERE
+//     keeps (of COUNT(column), those where the column is not NULL; 0 with no file).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,19 +29,20 @@ namespace SqlServerStandIn
             return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)\s*\(", RegexOptions.IgnoreCase);
         }
 
-        // For a SELECT COUNT(*) (or COUNT(1)), optionally aliased, as its only item: what gives the one row holding the number of
-        // rows that where keeps; otherwise where itself.
+        // For a SELECT COUNT(*) (or COUNT(1), COUNT(column)), optionally aliased, as its only item: what gives the one row holding the
+        // number of rows that where keeps (of a column, those where it is not NULL); otherwise where itself.
         public static Func<CsvTable, CsvTable> Count(string statement, Func<CsvTable, CsvTable> where)
         {
-            Match m = Regex.Match(statement, @"^\s*SELECT\s+COUNT\s*\(\s*(\*|1)\s*\)(\s+(AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s+FROM\b", RegexOptions.IgnoreCase);
+            Match m = Regex.Match(statement, @"^\s*SELECT\s+COUNT\s*\(\s*(\*|1|((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*)))\s*\)(\s+(AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s+FROM\b", RegexOptions.IgnoreCase);
             if (!m.Success)
                 return where;
             return t =>
             {
                 t = where == null ? t : where(t);
+                int i = m.Groups["col"].Success ? t.Columns.FindIndex(col => col.Name.Equals(m.Groups["col"].Value, StringComparison.OrdinalIgnoreCase)) : -1;
                 var count = new CsvTable { File = "COUNT(*) of " + t.File };
                 count.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = "int" });
-                count.Rows.Add(new object[] { t.Rows.Count });
+                count.Rows.Add(new object[] { i < 0 ? t.Rows.Count : t.Rows.Count(row => row[i] != null) });
                 return count;
             };
         }

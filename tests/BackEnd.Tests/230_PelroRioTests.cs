@@ -2372,7 +2372,7 @@ namespace BackEnd.Tests
         /// getSetUpReport_RowsCountWTM, getSetUpReport_RowsCountQM, getSetUpReport_RowsCountWB, getSetUpReport_RowsCountWUM, getSetUpReport_RowsCountQUG,
         /// getSetUpReport_RowsCountQBA, getSetUpReport_RowsCountWBM, getSetUpReport_RowsCountQBM, getSetUpReport_RowsCountWEM, getSetUpReport_RowsCountCUG,
         /// getSetUpReport_RowsCountBUG, getSetUpReport_RowsCountFAC, getSetUpReport_RowsCountAT: each answers the count that its query gives
-        /// (the stand-in answers "SELECT COUNT(x) FROM ..Table" from COUNT.csv).
+        /// (the stand-in counts the rows of its table).
         /// </summary>
         [Fact]
         public void SetupReportCounts_AnswerTheCountOfTheirTables()
@@ -2383,13 +2383,12 @@ namespace BackEnd.Tests
             for (int i = 0; i < tables.Length; i++)
             {
                 string op = "getSetUpReport_RowsCount" + tables[i].Split(':')[0], table = tables[i].Split(':')[1];
-                _b.Rows(table, "Total:int", (100 + i).ToString());
-                _b.Rows("COUNT", "Total:int", (100 + i).ToString());
+                _b.Rows(table, "Id:int", Enumerable.Range(1, i + 1).Select(n => n.ToString()).ToArray());
 
                 var (status, body) = Call(op, "");
 
                 Assert.True(200 == (int)status, op + body);
-                Assert.Contains(op + "Result>" + (100 + i) + "<", body);
+                Assert.Contains(op + "Result>" + (i + 1) + "<", body);
                 Assert.Matches("(?i)SELECT COUNT\\(\\w+\\) FROM \\w*\\.\\." + table + " ", Sql().Split('\n').Last(l => l.ToUpper().Contains("COUNT(")));
             }
         }

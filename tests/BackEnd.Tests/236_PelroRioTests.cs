@@ -3910,11 +3910,15 @@ namespace BackEnd.Tests
         [Fact]
         public void PelroRioMapping_isRMGroupExist_LooksForTheNameWithinTheEntity()
         {
-            var (status, body) = Mapping("isRMGroupExist", "<I_strGroupName>Team A</I_strGroupName><I_strParentGroupKey></I_strParentGroupKey><EntityId>4</EntityId>");
+            const string request = "<I_strGroupName>Team A</I_strGroupName><I_strParentGroupKey></I_strParentGroupKey><EntityId>4</EntityId>";
+            _b.Rows("RM_Group_Master", "RM_Group_Name,RM_Entity_Id:int", "Team A,5");
+            var (_, otherEntity) = Mapping("isRMGroupExist", request);
+            _b.Rows("RM_Group_Master", "RM_Group_Name,RM_Entity_Id:int", "Team A,5", "Team A,4");
+            var (status, body) = Mapping("isRMGroupExist", request);
 
-            // The stand-in serves no rows for its `FROM ..RM_Group_Master` (no database named), so only what is sent is checked.
             Assert.True(200 == (int)status, body);
-            Assert.Contains("isRMGroupExistResult>false<", body);
+            Assert.Contains("isRMGroupExistResult>false<", otherEntity);
+            Assert.Contains("isRMGroupExistResult>true<", body);
             Assert.Contains("WHERE RM_Group_Name= @I_strGroupName", _b.SqlOutput);
             Assert.Contains("AND RM_Entity_Id = @EntityID", _b.SqlOutput);
             Assert.Contains("@I_strGroupName=Team A @EntityID=4", _b.SqlOutput);
