@@ -568,6 +568,98 @@ namespace BackEnd.Tests
             Assert.Contains("USP_Block_Credit_Limit @BizDate=02-Mar-2026 @LoginId=bob", sql);
         }
 
+        // The credit officers (all, or one by id) and the currencies: active FX assets, a limit's and a logged limit's.
+        [Fact]
+        public void OwnerAndCurrencyReads()
+        {
+            _b.Rows("Credit_Officer", "Officer_ID:int,AllocationID:bigint,AllocationCode,Name,EmployeeID", "1,1,CO1,Ann,E1", "2,2,CO2,Bob,E2");
+            _b.Rows("assetdef", "Assetcode,AssetID:bigint,OrderPriority:int,code,ActivationFlag:int,Typeasset,TypeMarket", "USD,1,1,USD,1,FX,FX");
+            _b.Rows("Settlement_Limit_Currencies", "LimitID:bigint,AssetID:bigint,AssetCode", "5,3,THB", "6,4,JPY");
+            _b.Rows("Settlement_Limit_Currencies_Log", "AuditLimitID:bigint,LimitID:bigint,AssetCode", "900,5,SGD");
+
+            string all = L("GetLimitOwnerDetails", "");
+            Assert.Contains("Name>Ann<", all);
+            Assert.Contains("Name>Bob<", all);
+            string one = L("GetLimitOwnerName", "<intlimitownerid>2</intlimitownerid>");
+            Assert.Contains("AllocationCode>CO2<", one);
+            Assert.DoesNotContain("Ann", one);
+            Assert.Contains("Assetcode>USD<", L("Get_Ccy", ""));
+            string ccys = L("Get_CurrenciesForLimitId", "<intlimitid>5</intlimitid>");
+            Assert.Contains("AssetCode>THB<", ccys);
+            Assert.DoesNotContain("JPY", ccys);
+            Assert.Contains("AssetCode>SGD<", L("Get_LogCurrenciesforLimitid", "<intAuditLimitID>900</intAuditLimitID>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("@intlimitownerid=2", sql);
+            Assert.Contains("code not in('USD' , 'TRY')", sql);
+            Assert.Contains("@intlimitid=5", sql);
+            Assert.Contains("@intAuditLimitID=900", sql);
+        }
+
+        // A customer's name by id and id by name; the limits it owns (for the absorption check too: the shared ones are not served) and a limit's creator.
+        [Fact]
+        public void CustomerAndLimitIdReads()
+        {
+            _b.Rows("CustomerDetails", "CustomerId:int,CustomerName,Code,Value", "77,Acme,Acme,77", "78,Bolt,Bolt,78");
+            _b.Rows("Settlement_Limits", "LimitID:bigint,Value,Limit_CustomerID:bigint,Created_By", "5,5,77,ann", "6,6,78,bob");
+
+            string name = L("Get_Customer", "<intCustid>78</intCustid>");
+            Assert.Contains("Code>Bolt<", name);
+            Assert.DoesNotContain("Acme", name);
+            Assert.Contains("Value>77<", L("Get_CustomerId", "<strCustName>Acme</strCustName>"));
+            foreach (string op in new[] { "Get_LimitId", "Get_LimitIdForCustomer" })
+            {
+                string ids = L(op, "<Custid>78</Custid>");
+                Assert.Contains("Value>6<", ids);
+                Assert.DoesNotContain("Value>5<", ids);
+            }
+            string creator = L("Get_Creator", "<dbllimitid>5</dbllimitid>");
+            Assert.Contains("Created_By>ann<", creator);
+            Assert.DoesNotContain("bob", creator);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@intCustid=78", sql);
+            Assert.Contains("@strCustName=Acme", sql);
+            Assert.Contains("WHERE ssl.CustomerID = @Custid", sql);
+            Assert.Contains("@dbllimitid=5", sql);
+        }
+
+        // The search page's reads of limits by facility, project code, special lending code or CA number.
+        [Fact]
+        public void LimitSearches_ByTheirField()
+        {
+            _b.Rows("Settlement_Limits", "LimitID:bigint,Facility_ID,Project_Code,Special_Lending_Code,CA_Number", "5,F5,P5,S5,C5", "6,F6,P6,S6,C6");
+
+            foreach (var (op, arg, field) in new[] { ("Get_detailsForFacilityID_Search", "FacilityID", "Facility_ID"), ("Get_DetailsForProjectCode_Search", "ProjectCode", "Project_Code"),
+                ("Get_detailsforSLCode_Search", "SLCode", "Special_Lending_Code"), ("Get_detailsforCA_Search", "CA", "CA_Number") })
+            {
+                string value = field[0] + "6";
+                string found = L(op, "<" + arg + ">" + value + "</" + arg + ">");
+                Assert.Contains("LimitID>6<", found);
+                Assert.DoesNotContain("LimitID>5<", found);
+                Assert.Contains(field + "=@" + arg + " ", _b.SqlOutput);
+            }
+        }
+
+        // The search filters: a column's distinct values (all, or those holding the text) and the active descriptive settings.
+        [Fact]
+        public void SearchFilterAndApplicable_AllOrByText()
+        {
+            _b.Rows("Settlement_Limits", "Code,EntityID:bigint", "F5,1");
+            _b.Rows("LimitDescriptiveFieldsSetting", "ID:bigint,Code,Description,Applicable,ActiveYN", "1,P1,Port,Project Code,Y", "2,P2,Old,Project Code,N");
+            string Filter(string column, string text) => "<objSearchfilter " + Ns + "><d:SearchEntityID>1</d:SearchEntityID><d:SearchFilter>" + column + "</d:SearchFilter><d:SearchText>" + text + "</d:SearchText></objSearchfilter>";
+
+            Assert.Contains("Code>F5<", L("Get_SearchFilter", Filter("Facility_ID", "")));
+            Assert.Contains("Code>F5<", L("Get_SearchFilter", Filter("Facility_ID", "F'5")));
+            string applicable = L("Get_Apllicable", Filter("Description", ""));
+            Assert.Contains("Description>Port<", applicable);
+            Assert.DoesNotContain("Old", applicable);
+            Assert.Contains("Description>Port<", L("Get_Apllicable", Filter("Description", "Po")));
+            string sql = _b.SqlOutput;
+            Assert.Contains("CONVERT(NVARCHAR(500),[Facility_ID]) AS Code", sql);
+            Assert.Contains("[Facility_ID] like  '%F''5%'", sql);
+            Assert.Contains("ISNULL(EntityID,0)=1", sql);
+            Assert.Contains("and [Description]  LIKE '%Po%'", sql);
+        }
+
         // The log settings of the service's INI file: file growth control and size (not set there), then the level.
         [Fact]
         public void GetINIXMLParameterValue_AnswersTheLogSettings()
