@@ -1685,6 +1685,59 @@ namespace BackEnd.Tests
             Assert.Contains("usp_TransactionDealLockUnlock @DealNo=2600 @DealLockType=AMEND @DealLockAction=LOCK @DealLockBy=ann", _b.SqlOutput);
         }
 
+        // The lock list: every row of ..DealsFx_Lock.
+        [Fact]
+        public void DealLockUnlock_ListsTheLocks()
+        {
+            _b.Rows("DealsFx_Lock", "Deal_LockID:bigint,Deal_No:bigint,Deal_Status,Deal_Lock_By", "7,2600,Open,ann");
+
+            string body = D("DealLockUnlock", "");
+
+            Assert.Contains("Deal_LockID>7<", body);
+            Assert.Contains("Deal_No>2600<", body);
+            Assert.Contains("Deal_Lock_By>ann<", body);
+        }
+
+        // The duplicate check: an open deal of the pair, customer, tenor and direction (the char, kept in Misc_Short1).
+        [Fact]
+        public void Check_Duplicate_Deals_MatchesTheDirectionInMiscShort1()
+        {
+            _b.Rows("DealsFX", "Deal_Pair,Cust_Pan,Misc_Short1,Deal_Status,FX_Opt_Soft_Tenor", "USD - THB,77,S,Open,1M");
+            string deal = "<d:Amount>1000</d:Amount><d:CcyPair>USD - THB</d:CcyPair><d:CustomerPan>77</d:CustomerPan><d:DealDirection>{0}</d:DealDirection><d:SoftTenor>1M</d:SoftTenor><d:TradeDate>2026-12-15T09:00:00</d:TradeDate>";
+
+            string sell = D("Check_Duplicate_Deals", "<DealDetails " + Fx + ">" + string.Format(deal, (int)'S') + "</DealDetails>");
+            string buy = D("Check_Duplicate_Deals", "<DealDetails " + Fx + ">" + string.Format(deal, (int)'B') + "</DealDetails>");
+
+            Assert.Contains("Check_Duplicate_DealsResult>true<", sell);
+            Assert.Contains("Check_Duplicate_DealsResult>false<", buy);
+            Assert.Contains("@Deal_Dir=S", _b.SqlOutput);
+        }
+
+        // The back office verification: true only for Y.
+        [Fact]
+        public void Check_Verify_TrueWhenTheDealIsVerified()
+        {
+            _b.Rows("DealsFX", "BO_Verified_YN,Deal_No", "Y,2600", "N,2601");
+
+            Assert.Contains("Check_VerifyResult>true<", D("Check_Verify", "<I_Deal_No>2600</I_Deal_No>"));
+            Assert.Contains("Check_VerifyResult>false<", D("Check_Verify", "<I_Deal_No>2601</I_Deal_No>"));
+        }
+
+        // The quote validity times of an entity, of the deal type and channel given.
+        [Fact]
+        public void GetQuoteValidityTimeByDealType_FiltersByTypeAndChannel()
+        {
+            _b.Rows("Quote_Validity_Time_By_DealType", "EntityID:int,DealType,SpotRate_ValidityTime:bigint,SwapPoints_ValidityTime:bigint,Channel,RFQ_Time:bigint",
+                "1,SPOT,30,45,WEB,60", "1,SPOT,90,90,APP,90", "1,FWD,90,90,WEB,90");
+
+            string body = D("GetQuoteValidityTimeByDealType", "<I_strEntityID>1</I_strEntityID><I_strDealType>SPOT</I_strDealType><I_Channel>WEB</I_Channel>");
+
+            Assert.Contains("SpotRate_ValidityTime>30<", body);
+            Assert.Contains("SwapPoints_ValidityTime>45<", body);
+            Assert.Contains("RFQ_Time>60<", body);
+            Assert.DoesNotContain(">90<", body);
+        }
+
         // The threshold check: FALSE answers the procedure's reason and sequence.
         [Fact]
         public void Check_Threshold_FalseAnswersTheReasonAndSequence()
