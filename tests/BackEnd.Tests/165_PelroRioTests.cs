@@ -1478,11 +1478,11 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("Like '%BK%'", sql);
         }
 
-        // The business date's log count (the count column of the entity's row) and the next local roll-over date's update.
+        // The business date's log count (COUNT(FTD_ID) of the entity's rows) and the next local roll-over date's update.
         [Fact]
         public void BusinessDate_LogCountAndNextRollover()
         {
-            _b.Rows("PELRORIO_TRADE_DATE", "Count:int,FTD_Entity_ID", "2,5", "7,6");
+            _b.Rows("PELRORIO_TRADE_DATE", "FTD_ID:int,FTD_Entity_ID", "1,5", "2,5", "3,6");
 
             var (status, count) = Call("BusinessDate", "IBusinessDate", "GetBusinessDateLogCount", "<Entity_ID>5</Entity_ID>");
             var (_, updated) = Call("BusinessDate", "IBusinessDate", "UpdateNextLocalRolloverDate", "<Entity_ID>5</Entity_ID><NextLocalRollOverDate>16-Dec-2026</NextLocalRollOverDate>");
@@ -2438,6 +2438,78 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             string sql = _b.SqlOutput;
             Assert.Contains("Entity = '5'  AND IUDType + Old_New_Flag in  (' ', 'IN', ' ')", sql);
             Assert.DoesNotContain("AuditActionBy = @I_strLogin", sql);
+        }
+
+        // Check_Duplicate_ECBRecord counts the entity's rows of the currency (Count(EntCCY_Id)); in Edit mode only those of the same basis.
+        [Fact]
+        public void CurrencyBasis_CheckDuplicate_OnEditOnlyTheSameBasis()
+        {
+            _b.Rows("Entity_CCY_Basis", "EntCCY_Id:int,Entity_Id,CCY_Id,Basis", "14,5,31,360");
+            string Ecb(string mode, int basis) => "<ecb_struct_array xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityCCYBasis\"><d:ECB><d:BASIS>" + basis
+                + "</d:BASIS><d:CCY_ID>31</d:CCY_ID><d:ENTITY_ID>5</d:ENTITY_ID></d:ECB></ecb_struct_array><mode>" + mode + "</mode>";
+
+            var (status, added) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Check_Duplicate_ECBRecord", Ecb("Add", 365));
+            var (_, edited) = Call("PelroRio_EntityCCyBasis", "IPelroRio_EntityCCyBasis", "Check_Duplicate_ECBRecord", Ecb("Edit", 365));
+
+            Assert.True(status == 200, added);
+            Assert.Contains("Check_Duplicate_ECBRecordResult>true<", added);
+            Assert.Contains("Check_Duplicate_ECBRecordResult>false<", edited);
+            Assert.Contains("AND Basis =@BASIS", _b.SqlOutput);
+        }
+
+        // Check_Duplicate_Entity_ACType: true where the entity already has an account type of the code (Count(AC_Type_Id)).
+        [Fact]
+        public void AccountDefinition_CheckDuplicateType_OfTheEntitysCode()
+        {
+            _b.Rows("ACTypeDefinition", "Entity_Id,AC_Type_Code,AC_Type_Id:int", "5,NOSTRO,1");
+            string Type(string code) => "<strAC_Type_Code>" + code + "</strAC_Type_Code><Entity_ID>5</Entity_ID><ACTypeID>2</ACTypeID>";
+
+            var (status, dup) = Call("FXEntityACDef", "IEntityACDef", "Check_Duplicate_Entity_ACType", Type("NOSTRO"));
+            var (_, fresh) = Call("FXEntityACDef", "IEntityACDef", "Check_Duplicate_Entity_ACType", Type("VOSTRO"));
+
+            Assert.True(status == 200, dup);
+            Assert.Contains("Check_Duplicate_Entity_ACTypeResult>true<", dup);
+            Assert.Contains("Check_Duplicate_Entity_ACTypeResult>false<", fresh);
+            Assert.Contains("AC_Type_Id <> @ACTypeID", _b.SqlOutput);
+        }
+
+        // Save_CustomerBookDealDetails: a row whose PairID the setup holds is updated, one without an id inserted, in one batch.
+        [Fact]
+        public void CustomerBookDeal_Save_UpdatesKnownIdsAndInsertsNew()
+        {
+            _b.Rows("FX_CustomerBookDeal_Setup", "CBD_ID:bigint,CBD_Pair", "4,EURUSD");
+            string[] cols = { "PairID", "FX_x0020_Type", "Resident_x0020_Y_x002F_N", "Type", "Pair", "Allowed_x0020_Y_x002F_N", "Active_x0020_Y_x002F_N" };
+            string Row(params string[] v) => "<R>" + string.Concat(System.Linq.Enumerable.Select(cols, (c, i) => "<" + c + ">" + v[i] + "</" + c + ">")) + "</R>";
+            string table = "<dtSavedetails><xs:schema id=\"S\" xmlns:xs=\"http://www.w3.org/2001/XMLSchema\" xmlns:msdata=\"urn:schemas-microsoft-com:xml-msdata\"><xs:element name=\"S\" msdata:IsDataSet=\"true\" msdata:MainDataTable=\"R\">"
+                + "<xs:complexType><xs:choice maxOccurs=\"unbounded\"><xs:element name=\"R\"><xs:complexType><xs:sequence>"
+                + string.Concat(System.Linq.Enumerable.Select(cols, c => "<xs:element name=\"" + c + "\" type=\"xs:string\" minOccurs=\"0\"/>"))
+                + "</xs:sequence></xs:complexType></xs:element></xs:choice></xs:complexType></xs:element></xs:schema><diffgr:diffgram xmlns:diffgr=\"urn:schemas-microsoft-com:xml-diffgram-v1\"><S xmlns=\"\">"
+                + Row("4", "SPOT", "Y", "RETAIL", "EURUSD", "Y", "N") + Row("", "FWD", "N", "CORP", "USDJPY", "N", "Y") + "</S></diffgr:diffgram></dtSavedetails>";
+
+            var (status, saved) = Call("FX_CustomerBookDeal", "IFX_CustomerBookDeal", "Save_CustomerBookDealDetails", table);
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("Save_CustomerBookDealDetailsResult>Db_Successful<", saved);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CBD_FX_Type = 'SPOT'", sql);
+            Assert.Contains("WHERE CBD_ID = '4'", sql);
+            Assert.Contains("VALUES ( 'FWD' ,'N' ,'CORP' ,'USDJPY' ,'N' ,'Y')", System.Text.RegularExpressions.Regex.Replace(sql, @"\s+", " "));
+        }
+
+        // The three audit writes, called as operations: each uses the accessor that its caller (an insert, update or delete, tested
+        // above) has opened, so alone it has none and answers false before any SQL.
+        [Fact]
+        public void AuditTrails_CalledAlone_AnswerFalseWithoutSql()
+        {
+            var (status, language) = Language("DB_Audit_Trail_Language_Master", "<I_strOperation>I</I_strOperation><I_Language_Id>3</I_Language_Id><AppUser>ops</AppUser><I_Language_Name>Lao</I_Language_Name><ip_address>127.0.0.1</ip_address>");
+            var (_, master) = Master("Get_Audit_Trail_Entity_Master", "<I_strOperation>I</I_strOperation><I_Entity_Id>5</I_Entity_Id><CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress><UserID>ops</UserID>");
+            var (_, langEvent) = LangEvent("Get_Audit_Trail_EntityLanguageEvent", "<UserID>ops</UserID><I_strOperation>I</I_strOperation><I_TDP_Id>3</I_TDP_Id><CurrentHostIPAddress>127.0.0.1</CurrentHostIPAddress>");
+
+            Assert.True(status == 200, language);
+            Assert.Contains("DB_Audit_Trail_Language_MasterResult>false<", language);
+            Assert.Contains("Get_Audit_Trail_Entity_MasterResult>false<", master);
+            Assert.Contains("Get_Audit_Trail_EntityLanguageEventResult>false<", langEvent);
+            Assert.DoesNotContain("_Log", _b.SqlOutput);
         }
     }
 }
