@@ -40,7 +40,7 @@ namespace BackEnd.Tests
             Assert.Equal("4.25", Result("Max", "[Strike]"));
             Assert.Equal("4.25", Result("Avg", "Strike"));
             Assert.Equal("4.25", Result("Difference_Min_Max", "Strike"));
-            Assert.Equal("4.25", Result("Count", "Strike"));
+            Assert.Equal("1", Result("Count", "Strike"));
             string sql = _b.SqlOutput;
             Assert.Contains("select min(isnull(nullif( Strike,''),0)) FROM PelroRioCommon..Basket_Array_Entry", sql);
             Assert.Contains("select max([Strike]) FROM", sql);

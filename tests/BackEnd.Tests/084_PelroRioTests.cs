@@ -767,7 +767,7 @@ namespace BackEnd.Tests
         {
             _b.Rows("VW_FX_TakeUp_Entry_Schedule", "Period:bigint,Days:bigint,DFD_Deal_No", "1,30,3500", "2,60,3599");
             _b.Rows("VW_FX_TakeUp_Entry_Details", "Deal_No:bigint,Cust_Name", "3500,Acme");
-            _b.Rows("DealsFX", "Takeup#:int,Take_up,QM_NAME,Parent_Ref_DealsFX", "2,TK1,Verified,3500");
+            _b.Rows("DealsFX", "Deal_no:int,Take_up,QM_NAME,Parent_Ref_DealsFX", "1,TK1,Verified,3500", "2,TK2,Verified,3500", "3,TK3,Verified,3599");
 
             string schedule = T("GetSingleTakeupSchedule", "<DealNo>3500</DealNo>");
             Assert.Contains("Days>30<", schedule);

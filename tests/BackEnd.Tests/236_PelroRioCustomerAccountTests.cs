@@ -476,13 +476,13 @@ namespace BackEnd.Tests
         [Fact]
         public void CheckSSIAndKYCForAccountVerification_CountsWhatTheFlagNames()
         {
-            _b.Rows("SSiDefinition", "Cnt:int", "2");
+            _b.Rows("SSiDefinition", "Id:int", "1", "2");
             var (status, body) = Post("CustomerAccount", "CheckSSIAndKYCForAccountVerification", "{\"Flag\":\" ssi \",\"CustomerID\":\"501\",\"EntityId\":\"3\"}");
             Assert.True(200 == (int)status, body);
             Assert.Contains("<Cnt>2<", body);
             Assert.Contains("ActivationFlag = 1", _b.SqlOutput);
 
-            _b.Rows("customer_Product_KYC", "Cnt:int", "0");
+            _b.Rows("customer_Product_KYC", "Id:int");
             (status, body) = Post("CustomerAccount", "CheckSSIAndKYCForAccountVerification", "{\"Flag\":\"KYC\",\"CustomerID\":\"501\",\"EntityId\":\"3\"}");
             Assert.True(200 == (int)status, body);
             Assert.Contains("<Cnt>0<", body);

@@ -625,12 +625,12 @@ namespace BackEnd.Tests
         [Fact]
         public void RMBranchMigration_GetNoOfTradesOfRM_CountsTheRMsTrades()
         {
-            _b.Rows("DealsMisc", "Count", "7");
+            _b.Rows("DealsMisc", "OptionId,Business_Unit", "1,RM9", "2,RM9", "3,RM8");
 
             var (status, body) = Soap("RMBranchMigration", "IRMBranchMigration", "GetNoOfTradesOfRM", "<RMName>RM9</RMName>");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("GetNoOfTradesOfRMResult>7<", body);
+            Assert.Contains("GetNoOfTradesOfRMResult>2<", body);
             Assert.Contains("@Business_Unit=RM9", _b.SqlOutput);
         }
 
