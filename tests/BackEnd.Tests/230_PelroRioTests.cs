@@ -2383,7 +2383,7 @@ namespace BackEnd.Tests
             for (int i = 0; i < tables.Length; i++)
             {
                 string op = "getSetUpReport_RowsCount" + tables[i].Split(':')[0], table = tables[i].Split(':')[1];
-                _b.Rows(table, "Id:int", Enumerable.Range(1, i + 1).Select(n => n.ToString()).ToArray());
+                _b.Rows(table, new[] { "Id:int" }.Concat(Enumerable.Range(1, i + 1).Select(n => n.ToString())).ToArray());
 
                 var (status, body) = Call(op, "");
 

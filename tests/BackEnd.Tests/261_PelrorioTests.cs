@@ -1560,6 +1560,30 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Troubleshoot_GetTroubleshootCountofIssues_CountsTheIssueIds()
+        {
+            // COUNT(Issue_ID) leaves out the row whose Issue_ID is NULL.
+            _b.Rows("UCP_Troubleshoot_Helpdesk", "Issue_ID:int,Solution1", "8,Reload curve", "9,", ",");
+
+            string body = Call("UCP_Troubleshoot_Helpdesk", "IUCPTroubleshoot_Helpdesk", "GetTroubleshootCountofIssues", "");
+
+            Assert.Contains("GetTroubleshootCountofIssuesResult>2<", body);
+            Assert.Contains("select count(Issue_ID) from PelroRioCommon..UCP_Troubleshoot_Helpdesk", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Troubleshoot_GetTroubleshootCountofUnsolvedIssues_CountsTheIssuesWithNoSolution()
+        {
+            // The stand-in does not read "Is NULL" and keeps every row, so only unsolved issues are written.
+            _b.Rows("UCP_Troubleshoot_Helpdesk", "Issue_ID:int,Solution1", "8,", "9,");
+
+            string body = Call("UCP_Troubleshoot_Helpdesk", "IUCPTroubleshoot_Helpdesk", "GetTroubleshootCountofUnsolvedIssues", "");
+
+            Assert.Contains("GetTroubleshootCountofUnsolvedIssuesResult>2<", body);
+            Assert.Contains("..UCP_Troubleshoot_Helpdesk where Solution1 Is NULL", _b.SqlOutput);
+        }
+
+        [Fact]
         public void Intersection_Get_Intersection_Records_ReadsTheFieldMaster()
         {
             _b.Rows("UCP_Intersection_Field_Master", "UCIF_Id:int,UCIF_Field_Name,UCIF_Misc3:int", "6,Notional,4");
