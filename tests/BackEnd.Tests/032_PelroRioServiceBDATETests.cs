@@ -35,7 +35,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetBDateLogCount_AnswersTheEntitysCountOfToday()
         {
-            _b.Rows("Pelrorio_Trade_Date_Log", "Cnt1:int,FTD_Entity_ID:bigint", "2,7", "5,8");
+            _b.Rows("Pelrorio_Trade_Date_Log", "FTD_ID:int,FTD_Entity_ID:bigint", "1,7", "2,7", "3,8");
 
             Assert.Contains("<a:Cnt1>2</a:Cnt1>", Call("DB_GET_BDate_LogCount", "<I_Entity_ID>7</I_Entity_ID>").Replace("d4p1:", "a:"));
             Assert.Contains("= Convert(DateTime, Convert(VarChar, getdate(), 101))  AND FTD_Entity_ID= @FTD_Entity_ID @FTD_Entity_ID=7", _b.SqlOutput);

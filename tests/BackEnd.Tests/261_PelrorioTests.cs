@@ -208,7 +208,9 @@ namespace BackEnd.Tests
         [Fact]
         public void ProductMaster_DB_CheckDuplicate_MatchesNameAndCodeLeavingOutTheProductItself()
         {
-            Call("PelroRio_ProductMaster", "IProductMaster", "DB_CheckDuplicate", "<sProductId>3</sProductId><sProductName>O'Neil Note</sProductName><sProductCode>ON</sProductCode>");
+            _b.Rows("Product_Class", "Product_Id:int,Product_Name,Product_Code", "5,O'Neil Note,ON", "6,O'Neil Note,OX");
+
+            Assert.Contains("Total>1<", Call("PelroRio_ProductMaster", "IProductMaster", "DB_CheckDuplicate", "<sProductId>3</sProductId><sProductName>O'Neil Note</sProductName><sProductCode>ON</sProductCode>"));
 
             Assert.Contains("WHERE Product_Name = 'O''Neil Note' AND Product_Code = 'ON'  AND Product_Id <> '3'", _b.SqlOutput);
         }
