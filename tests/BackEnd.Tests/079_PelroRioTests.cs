@@ -419,8 +419,8 @@ namespace BackEnd.Tests
         [InlineData("DB_Get_ShiftLevelForStrikePoints", "<currencyPair>USD - SGD</currencyPair><ProductId>7</ProductId>", "Object_Additional_Information", "ShiftLevel,StrikeMethod,ShiftLevelPct",
             "10,Pips,Pct", "StrikeMethod>Pips<", "@CurrencyPair=USD - SGD @ProductId=7")]
         [InlineData("IsPublishRecommenedTableExists", "", "sysobjects", "name,xtype", "PublishRecommendedYield,U", "IsPublishRecommenedTableExistsResult>true<", "@TableName=PublishRecommendedYield")]
-        [InlineData("DB_Get_PublishDetails_Count", "<sCcyPair>USD - SGD,'EUR - USD'</sCcyPair><ProductId>7</ProductId><EntityId>4</EntityId>", "Publish_Details", "Call_Put,TotalPublished", "4,3",
-            "DB_Get_PublishDetails_CountResult>3<", "@GO_Pair0=USD - SGD @GO_Pair1=EUR - USD")]
+        [InlineData("DB_Get_PublishDetails_Count", "<sCcyPair>USD - SGD,'EUR - USD'</sCcyPair><ProductId>7</ProductId><EntityId>4</EntityId>", "Publish_Details", "Call_Put,BS_Pair", "4,USD - SGD",
+            "DB_Get_PublishDetails_CountResult>1<", "@GO_Pair0=USD - SGD @GO_Pair1=EUR - USD")]
         [InlineData("DB_Get_Latest_PublishAt", "", "Publish_Details", "Published_At", "06-Mar-2026 10:00", "Published_At>06-Mar-2026 10:00<", "MAX(convert(datetime,Published_At))")]
         [InlineData("DB_Publish_Fav_Maturity", "", "Common_Data", "Data_Type,Soft_Tenor,Data_Value", "Publish_Maturity,1M,1M", "Soft_Tenor>1M<", "CD.Data_Type = 'Publish_Maturity'")]
         [InlineData("DB_Get_StrikePoints_From_CommonData", "", "Common_Data", "Data_Type,Strike", "Publish_Strike,25", "Strike>25<", "Data_Type='Publish_Strike'")]

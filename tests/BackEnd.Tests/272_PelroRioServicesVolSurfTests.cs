@@ -83,8 +83,8 @@ namespace BackEnd.Tests
         [Fact]
         public void GetMissingPairsCountOfPairFamily_AnswersTheCount()
         {
-            _b.Rows("CrossDef", "Missing:int", "4");
-            Assert.Equal("4", Get("CurrencyPair", "GetMissingPairsCountOfPairFamily"));
+            _b.Rows("CrossDef", "Code", "EURUSD", "USDJPY");
+            Assert.Equal("2", Get("CurrencyPair", "GetMissingPairsCountOfPairFamily"));
         }
 
         [Fact]
