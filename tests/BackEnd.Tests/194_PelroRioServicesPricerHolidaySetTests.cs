@@ -70,7 +70,7 @@ namespace BackEnd.Tests
         [Fact]
         public void Get_InsertHoliday_InsertsUnlessTheRuleStands()
         {
-            _b.Rows("NetQEN_HolidaySettings", "Cnt:int", "0");
+            _b.Rows("NetQEN_HolidaySettings", "datemode");
             var (status, inserted) = Call("Get_InsertHoliday", Rule("I_DC_InsertHoliday"));
 
             Assert.True(status == 200, inserted);
@@ -80,7 +80,7 @@ namespace BackEnd.Tests
             Assert.Contains("@DateMode=SPOTDATE @Product_Id=7 @DCY_HOL=Y", sql);
             Assert.Contains("@Updated_By=ops @Created_By=ops", sql);
 
-            _b.Rows("NetQEN_HolidaySettings", "Cnt:int", "1");
+            _b.Rows("NetQEN_HolidaySettings", "datemode", "SPOTDATE");
             Assert.Contains("Get_InsertHolidayResult>Record already exists.<", Call("Get_InsertHoliday", Rule("I_DC_InsertHoliday")).Body);
         }
 

@@ -513,7 +513,7 @@ namespace BackEnd.Tests
         [Fact]
         public void UCP_CorporateActions_Check_CountOfRule_JoinsThePaymentRuleCountAndTheNotesStatus()
         {
-            _b.Rows("Rule_Master", "Cnt:int,RM_Note_Master_ID,RM_Rule_Level", "5,61,FEES", "2,61,PAYMENT");
+            _b.Rows("Rule_Master", "RM_Id:int,RM_Note_Master_ID,RM_Rule_Level", "1,61,FEES", "2,61,PAYMENT", "3,61,PAYMENT");
             _b.Rows("note_Master", "Rule_Process_Status_Flag,Note_Master_Id", "X,60", "P,61");
 
             var (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActions"), "IUCP_CorporateActions", "Check_CountOfRule", "<strNoteMasterID>61</strNoteMasterID>");

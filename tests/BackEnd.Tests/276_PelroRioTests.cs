@@ -319,7 +319,7 @@ namespace BackEnd.Tests
         [InlineData("ann", "INSERT INTO", "@WCS_GP_ZoomScale=150")]
         public void SetWorkflowCustomSettings_UpdatesOrInsertsTheLoginsRow(string login, string statement, string sent)
         {
-            _b.Rows("COLUMNS", "N", "3");
+            _b.Rows("COLUMNS", "COLUMN_NAME", "WCS_GP_ZoomScale", "WCS_GP_ConnectorColor", "WCS_GP_TraveledColor");
             _b.Rows("Workflow_Custom_Settings", "WCS_Login_Id", "ops");
 
             Assert.Contains("Result>true<", Ok("SetWorkflowCustomSettings", "<arr xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Workflow.Blotter\"><a:WCS_Login_Id>" + login

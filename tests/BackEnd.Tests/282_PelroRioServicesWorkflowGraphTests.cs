@@ -130,7 +130,7 @@ namespace BackEnd.Tests
         [Fact]
         public void GetWorkflowCustomSettings_MapsTheUsersSettings()
         {
-            _b.Rows("columns", "n:int", "3");
+            _b.Rows("columns", "name", "WCS_GP_ZoomScale", "WCS_GP_ConnectorColor", "WCS_GP_TraveledColor");
             _b.Rows("USP_WF_GetCustomSettingDataForWFGraph", "WCS_Login_Id,WCS_GP_ZoomScale:int,WCS_GP_ConnectorColor", "ann,120,#ff0000");
 
             string body = Ok("getWorkflowCustomSettings", "\"ann\"");
