@@ -498,12 +498,12 @@ namespace BackEnd.Tests
         [Fact]
         public void CorporateActions_Checks_AnswerTrueOnlyForPendingSchedulesOrAnOnlineSystem()
         {
-            _b.Rows("rule_master", "Count:int", "0");
+            _b.Rows("rule_master", "RS_Status");
             var (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "Check_RS_Status_CorpAction", "<noteMasterId>61</noteMasterId>");
             Assert.True(200 == (int)status, body);
             Assert.Contains("<Check_RS_Status_CorpActionResult>false</Check_RS_Status_CorpActionResult>", body);
 
-            _b.Rows("rule_master", "Count:int", "2");
+            _b.Rows("rule_master", "RS_Status", "S", "S");
             (status, body) = Call("UCP_CorporateActions", "IUCP_CorporateActions", "Check_RS_Status_CorpAction", "<noteMasterId>61</noteMasterId>");
             Assert.Contains("<Check_RS_Status_CorpActionResult>true</Check_RS_Status_CorpActionResult>", body);
 
