@@ -208,7 +208,9 @@ namespace BackEnd.Tests
         [Fact]
         public void ProductMaster_DB_CheckDuplicate_MatchesNameAndCodeLeavingOutTheProductItself()
         {
-            Call("PelroRio_ProductMaster", "IProductMaster", "DB_CheckDuplicate", "<sProductId>3</sProductId><sProductName>O'Neil Note</sProductName><sProductCode>ON</sProductCode>");
+            _b.Rows("Product_Class", "Product_Id:int,Product_Name,Product_Code", "5,O'Neil Note,ON", "6,O'Neil Note,OX");
+
+            Assert.Contains("Total>1<", Call("PelroRio_ProductMaster", "IProductMaster", "DB_CheckDuplicate", "<sProductId>3</sProductId><sProductName>O'Neil Note</sProductName><sProductCode>ON</sProductCode>"));
 
             Assert.Contains("WHERE Product_Name = 'O''Neil Note' AND Product_Code = 'ON'  AND Product_Id <> '3'", _b.SqlOutput);
         }
@@ -1557,6 +1559,30 @@ namespace BackEnd.Tests
 
             Assert.Contains("Issue_ID>8<", body);
             Assert.Contains("Solution1>Reload curve<", body);
+        }
+
+        [Fact]
+        public void Troubleshoot_GetTroubleshootCountofIssues_CountsTheIssueIds()
+        {
+            // COUNT(Issue_ID) leaves out the row whose Issue_ID is NULL.
+            _b.Rows("UCP_Troubleshoot_Helpdesk", "Issue_ID:int,Solution1", "8,Reload curve", "9,", ",");
+
+            string body = Call("UCP_Troubleshoot_Helpdesk", "IUCPTroubleshoot_Helpdesk", "GetTroubleshootCountofIssues", "");
+
+            Assert.Contains("GetTroubleshootCountofIssuesResult>2<", body);
+            Assert.Contains("select count(Issue_ID) from PelroRioCommon..UCP_Troubleshoot_Helpdesk", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Troubleshoot_GetTroubleshootCountofUnsolvedIssues_CountsTheIssuesWithNoSolution()
+        {
+            // The stand-in does not read "Is NULL" and keeps every row, so only unsolved issues are written.
+            _b.Rows("UCP_Troubleshoot_Helpdesk", "Issue_ID:int,Solution1", "8,", "9,");
+
+            string body = Call("UCP_Troubleshoot_Helpdesk", "IUCPTroubleshoot_Helpdesk", "GetTroubleshootCountofUnsolvedIssues", "");
+
+            Assert.Contains("GetTroubleshootCountofUnsolvedIssuesResult>2<", body);
+            Assert.Contains("..UCP_Troubleshoot_Helpdesk where Solution1 Is NULL", _b.SqlOutput);
         }
 
         [Fact]
