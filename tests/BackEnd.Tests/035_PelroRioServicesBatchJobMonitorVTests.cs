@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -31,7 +32,10 @@ namespace BackEnd.Tests
             string exe = Path.Combine(_dir, name);
             File.Copy("/bin/sleep", exe);
             // Long enough to outlast a slow process listing (one took 80 s here); Dispose kills it.
-            return _proc = Process.Start(exe, "600");
+            _proc = Process.Start(exe, "600");
+            // The child takes its name when it execs, a moment after Start returns.
+            for (var watch = Stopwatch.StartNew(); Process.GetProcessesByName(name).Length == 0 && watch.ElapsedMilliseconds < 10000; ) Thread.Sleep(50);
+            return _proc;
         }
 
         public void Dispose()
