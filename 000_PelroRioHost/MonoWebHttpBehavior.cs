@@ -19,7 +19,10 @@ namespace PelroRio.Host
     /// of the JSON object is the parameter of its name. A WebGet operation whose UriTemplate is given but
     /// names no parameter gets them from the query string by name, as a template of .NET's default form
     /// would ("Operation?p1={p1}&amp;..."); Mono would leave them null (.NET would not open such an operation:
-    /// a GET has no body to carry them). Without a UriTemplate Mono's default one binds them so itself.
+    /// a GET has no body to carry them). Without a UriTemplate Mono's default one binds them so itself, but for
+    /// a request object or array (its fault ends the process), and for a WebInvoke GET: those are read here too.
+    /// A request object or array in the query string is JSON, as the JSON query string converter of an AJAX
+    /// (enableWebScript) endpoint reads it: ?Request={"Pair":"EURUSD"}; the plain converter can't read one.
     /// An operation with no web attribute and more than one parameter is a POST whose wrapped JSON body
     /// carries them, as a webHttp endpoint whose default body style is Wrapped takes it (with Bare, .NET
     /// would not open the service).
@@ -30,11 +33,15 @@ namespace PelroRio.Host
         {
             IDispatchMessageFormatter inner = base.GetRequestDispatchFormatter(operationDescription, endpoint);
             WebGetAttribute get = operationDescription.Behaviors.Find<WebGetAttribute>();
-            if (get != null && get.UriTemplate != null && !get.UriTemplate.Contains("{"))
-            {
-                return new QueryStringRequestFormatter(operationDescription, GetQueryStringConverter(operationDescription), inner);
-            }
             WebInvokeAttribute invoke = operationDescription.Behaviors.Find<WebInvokeAttribute>();
+            QueryStringConverter converter = GetQueryStringConverter(operationDescription);
+            bool isGet = get != null || (invoke != null && invoke.Method == "GET");
+            string template = get != null ? get.UriTemplate : invoke?.UriTemplate;
+            if (isGet && (template != null ? !template.Contains("{")
+                : invoke != null || operationDescription.Messages[0].Body.Parts.Any(p => !converter.CanConvert(p.Type))))
+            {
+                return new QueryStringRequestFormatter(operationDescription, converter, inner);
+            }
             if (get == null && invoke == null && operationDescription.Messages[0].Body.Parts.Count > 1)
             {
                 return new WrappedJsonRequestFormatter(operationDescription, inner);
@@ -122,6 +129,10 @@ namespace PelroRio.Host
                 if (value != null && _converter.CanConvert(part.Type))
                 {
                     parameters[part.Index] = _converter.ConvertStringToValue(value, part.Type);
+                }
+                else if (value != null)
+                {
+                    parameters[part.Index] = new JsonQueryStringConverter().ConvertStringToValue(value, part.Type);
                 }
             }
         }
