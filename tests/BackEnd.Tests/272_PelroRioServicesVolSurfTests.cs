@@ -221,5 +221,211 @@ namespace BackEnd.Tests
             Assert.Contains("values(8,@Child_Pair)", sql);
             Assert.Contains("@Child_Pair=GBPJPY", sql);
         }
+
+        // The operations taking a request object or array: each such parameter is JSON in the query string under its own name.
+        private string GetJson(string service, string operation, params string[] nameThenJson)
+        {
+            var query = new System.Text.StringBuilder();
+            for (int i = 0; i < nameThenJson.Length; i += 2)
+            {
+                query.Append(i == 0 ? "?" : "&").Append(nameThenJson[i]).Append('=').Append(System.Uri.EscapeDataString(nameThenJson[i + 1]));
+            }
+            return Get(service, operation + query);
+        }
+
+        [Fact]
+        public void Common_GetTenorDetails_ReadsTheCurrencysCurveForThePairsTenors()
+        {
+            _b.Rows("RatesYieldCurve", "YCCurrency,YCTenorCode,TenorDays_MM:int,YCTenorDays,YCRateMid:decimal,MM_USD:decimal,Mode", "EUR,1M,30,30,1.5,2.25,AUTO");
+            string body = GetJson("Common", "TenorDetails", "ObjTenorReq", "{\"strCurrency\":\"EUR\",\"strCurrencyPair\":\"EURUSD\",\"strEntity\":\"1\",\"strReferenceCurrency\":\"USD\"}");
+            Assert.Contains("\"MM_USD\":2.25,\"Mode\":\"AUTO\"", body);
+            Assert.Contains("\"TenorDays_MM\":30,\"YCRateMid\":1.5,\"YCSwapPointsMid\":0,\"YCTenorCode\":\"1M\",\"YCTenorDays\":\"30\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RYC_USD.YCCurrency = 'USD' WHERE RYC.YCCurrency = 'EUR'", sql);
+            Assert.Contains("where Pair = 'EURUSD'", sql);
+        }
+
+        // Interpolation_New on the money rates (30: 1, 60: 4, 90: 3) by its method: straight line (S), cubic spline (C), least squares (L); flat past the last maturity.
+        [Theory]
+        [InlineData(45, "S", "2.5")]
+        [InlineData(45, "C", "2.87")]
+        [InlineData(45, "L", "2.1666")]
+        [InlineData(120, "S", "3")]
+        public void Common_InterpolationNew_InterpolatesTheMoneyRatesByItsMethod(int days, string method, string expected)
+        {
+            _b.Rows("RatesMoney", "CurrencyMnemonic,Xaxis:int,Yaxis:decimal", "USD,30,1", "USD,60,4", "USD,90,3");
+            Assert.StartsWith(expected, GetJson("Common", "InterpolationNew", "objInterpoNew", "{\"BidMidAskBMA\":\"M\",\"IMethod\":\"" + method
+                + "\",\"IType\":\"MR\",\"SingleRateYN\":\"Y\",\"blnApplySwapInterpolation\":false,\"blnUSDOnLSet\":false,\"dblSpotRate\":0,\"intDepoCcyBasis\":0,"
+                + "\"intaltCcyBasis\":0,\"strCcy1\":\"USD\",\"strCcy2\":\"\",\"xvalue\":" + days + "}"));
+        }
+
+        // A manual rate of a tenor fed AUTO: the feed's mode is set and its MM refresh raised, and the curve's row takes the rate and points.
+        [Fact]
+        public void Common_UpdateFwdMMDetails_SetsTheFeedModeAndTheCurvesRate()
+        {
+            _b.Rows("RatesYieldCurve", "YCCurrency,YCTenorCode", "EUR,1M");
+            Assert.Equal("true", GetJson("Common", "FwdMM_Details", "I_UdtFwdorMMRates_Details", "[{\"UserID\":\"alice\",\"dblMMCcy1\":1.5,\"dblPoint\":12,\"intTenorDays\":30,"
+                + "\"strCurrency\":\"EUR\",\"strEntityName\":\"E1\",\"strFeed\":\"MANUAL\",\"strOriginalFwdFeedMode\":\"AUTO\",\"strSource\":\"YCRATEMID\",\"strTenorCode\":\"1M\"}]"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Set Mode = 'MANUAL' where UPPER(TargetDBFieldReferenceValue) = 'EUR'", sql);
+            Assert.Contains("DFDR_Last_Requested_By = 'alice' Where DFDR_Mode = 'YLDCRV'", sql);
+            Assert.Contains("Set YCRateMid = 1.5 , YCSwapPointsMid = 12 where UPPER(YCCurrency) = 'EUR' AND YCTenorCode = '1M'", sql);
+        }
+
+        // A pair's lock: the caller's own (no reason), another's or any without the same-user check (DIFFUSER), none (NODATA).
+        [Theory]
+        [InlineData("EURUSD", "bob", "true", "\"strLockedBy\":\"bob - WS12\",\"strNoDataReason\":null}")]
+        [InlineData("EURUSD", "alice", "true", "\"strLockedBy\":\"bob - WS12\",\"strNoDataReason\":\"DIFFUSER\"}")]
+        [InlineData("EURUSD", "bob", "false", "\"strLockedBy\":\"bob - WS12\",\"strNoDataReason\":\"DIFFUSER\"}")]
+        [InlineData("USDJPY", "bob", "true", "{\"blnData\":true,\"strLockedAt\":null,\"strLockedBy\":null,\"strNoDataReason\":\"NODATA\"}")]
+        public void CurrencyPair_CheckPairIsLockedForLogin_TellsWhoseLockItIs(string pair, string user, string sameUser, string expected)
+        {
+            _b.Rows("LockStatus", "ObjectCode,ObjectID,LockedBy,Host,LockedAt", "VOLSURF,EURUSD,bob,WS12,2026-12-15 10:30:00");
+            Assert.EndsWith(expected, GetJson("CurrencyPair", "CheckPairIsLockedForLogin", "Request",
+                "{\"Pair\":\"" + pair + "\",\"blnCheckBySameUser\":" + sameUser + ",\"strObjectType\":\"VOLSURF\",\"strUser\":\"" + user + "\"}"));
+        }
+
+        // 1 when the dealer's favourite holds the pairs (deleted), 2 when it holds none.
+        [Theory]
+        [InlineData("Mine", "1")]
+        [InlineData("Other", "2")]
+        public void CurrencyPair_DeleteFavouriteNameOfLoginMappedPairs_DeletesAFavouriteThatIsThere(string name, string expected)
+        {
+            _b.Rows("PairControlSummary_Favourites", "PCSF_ID:int,PCSF_Source,PCSF_DealerLoginName,PCSF_Name", "3,CTRPNL,bob,Mine");
+            Assert.Equal(expected, GetJson("CurrencyPair", "DeleteFavouriteNameOfLoginMappedPairs", "objDeleteCTRPNL",
+                "{\"Ccy\":\"EURUSD\",\"DealerName\":\"bob\",\"Favourite_Name\":\"" + name + "\",\"GlobalServerDate\":\"2026-12-15\",\"Removeall\":false,\"UserID\":\"bob\"}"));
+            Assert.Contains("AND PCSF_Pair in ( @I_Ccy )", _b.SqlOutput);
+        }
+
+        // The pairs of a dealer's favourite, or of all the dealer's favourites (ALL).
+        [Fact]
+        public void CurrencyPair_GetDealerFavoritePairs_ReadsTheFavouritesPairs()
+        {
+            _b.Rows("sysobjects", "xtype,name", "U,PairControlSummary_Favourites");
+            _b.Rows("PairControlSummary_Favourites", "PCSF_DealerLoginName,PCSF_Source,PCSF_Name,ChildPair,ParentPair", "bob,CTRPNL,Mine,EURJPY,EURUSD", "bob,CTRPNL,Other,GBPJPY,GBPUSD");
+            string request = "{\"strFavoriteName\":\"Mine\",\"strLogin\":\"bob\",\"strSource\":\"CTRPNL\"}";
+            Assert.Equal("[{\"ChildPair\":\"EURJPY\",\"ParentPair\":\"EURUSD\"}]", GetJson("CurrencyPair", "GetDealerFavoritePairs", "objDealerFavPairs", request));
+            Assert.Equal("[{\"ChildPair\":\"EURJPY\",\"ParentPair\":\"EURUSD\"},{\"ChildPair\":\"GBPJPY\",\"ParentPair\":\"GBPUSD\"}]",
+                GetJson("CurrencyPair", "GetDealerFavoritePairs", "objDealerFavPairs", request.Replace("Mine", "ALL")));
+        }
+
+        [Fact]
+        public void CurrencyPair_GetParentPair_ReadsTheParentsOfThePairsOtherThanTheOneGiven()
+        {
+            _b.Rows("Pair_Family_Spread", "AssetOrder,TypeAsset,ActivationFlag,ChildPair,ParentPair", "STANDARD,FX,1,EURJPY,EURUSD", "REVERSE,FX,1,JPYEUR,");
+            Assert.Equal("[{\"ChildPair\":\"EURJPY\",\"ParentPair\":\"EURUSD\"}]", GetJson("CurrencyPair", "GetParentPair", "Request",
+                "[{\"ActivationFlag\":1,\"AssetOrder\":\"STANDARD\",\"TypeAsset\":\"FX\",\"strccy\":\"USDJPY\"}]"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("CD.Code not in (@strccy)", sql);
+            Assert.Contains("@strccy=USDJPY", sql);
+        }
+
+        [Fact]
+        public void CurrencyPair_SaveConventionsInputTerm_UpdatesThePairsConventions()
+        {
+            Assert.Equal("true", GetJson("CurrencyPair", "SaveConventionsInputTerm", "Request", "{\"InterpolationMethod\":\"LINEAR\",\"Pair\":\"EURUSD\",\"SourceATMInputTerm\":\"DNS\","
+                + "\"SourceDeltaInputTerm\":\"SPOT\",\"SourceDeltaccyInputTerm\":\"EUR\",\"SourceSmileInputTerm\":\"BF\"}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Delta_Reference_Ccy = @SourceDeltaccyInputTerm", sql);
+            Assert.Contains("@SourceDeltaccyInputTerm=EUR", sql);
+            Assert.Contains("@Pair=EURUSD", sql);
+        }
+
+        // One pair goes as one row (its INSERT closes its VALUES list), a list one row a pair.
+        [Theory]
+        [InlineData("EURUSD", "@GlobalServerDate,'Y')")]
+        [InlineData("EURUSD,USDJPY", "@arrCCY=USDJPY")]
+        public void CurrencyPair_SaveFavouriteNameOfLoginMappedPairs_InsertsTheFavouritesPairs(string pairs, string expected)
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            Assert.Equal("true", GetJson("CurrencyPair", "SaveFavouriteNameOfLoginMappedPairs", "objSaveCTRPNL",
+                "{\"Ccy\":\"" + pairs + "\",\"DealerName\":\"bob\",\"Favourite_Name\":\"Mine\",\"GlobalServerDate\":\"2026-12-15\",\"UserID\":\"bob\"}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains(expected, sql);
+            Assert.Contains("@GlobalServerDate=15-Dec-2026", sql);
+        }
+
+        // Without an identity PFS_Id the row takes the next id with the grid's values.
+        [Fact]
+        public void CurrencyPair_SavePairFamilySpread_UpdatesTheChildPairsRow()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Pair_Family_Spread", "PFS_Id:int", "7");
+            Assert.Equal("true", GetJson("CurrencyPair", "SavePairFamilySpread", "gridcols", "{\"Child_Pair\":\"EURJPY\",\"Copy_Smile\":\"N\",\"Entered_At\":\"2026-12-15\","
+                + "\"Entered_By\":\"bob\",\"PCS_Type\":\"C\",\"PFS_Id\":0,\"Parent_Pair\":\"EURUSD\",\"Spread_1D\":0,\"Spread_1M\":0.5,\"Spread_1W\":0,\"Spread_1Y\":0,"
+                + "\"Spread_2M\":0,\"Spread_2W\":0,\"Spread_3M\":0,\"Spread_6M\":0,\"Spread_9M\":0}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("PFS_Id = '8'", sql);
+            Assert.Contains("Spread_1M = '0.5'", sql);
+            Assert.Contains("WHERE Child_Pair = 'EURJPY'", sql);
+        }
+
+        // The override of the entity, pair and tenor on the date, answered as TRADERS; -1 without one.
+        [Theory]
+        [InlineData("1M", "\"VDO_Fixing_Date\":\"2027-01-14\",\"VDO_ID\":5,", "\"VDO_Tenor_Days\":30,")]
+        [InlineData("3M", "\"VDO_Fixing_Date\":\"-1\",\"VDO_ID\":-1,", "\"VDO_Tenor_Days\":-1,")]
+        public void SpecialDays_CheckSpecialDayDefinedForCurrencyPair_ReadsTheDateOverride(string tenor, string expected, string days)
+        {
+            _b.Rows("Volsurf_Date_Override", "VDO_Entity_ID,VDO_Request_Type,VDO_Pair_Type,VDO_Pair_Code,VDO_Transaction_Date,VDO_Tenor_Code,VDO_ID:int,VDO_Tenor_Days:int,VDO_Fixing_Date,VDO_Updated_At",
+                "1,SALES,FX,EURUSD,2026-12-15,1M,5,30,2027-01-14,2026-12-15 10:30");
+            string body = GetJson("SpecialDays", "CheckSpecialDayDefinedForCurrencyPair", "Volsurf_Date_OverrideRequest", "{\"VDO_Entity_ID\":1,\"VDO_Pair_Code\":\"EURUSD\","
+                + "\"VDO_Pair_Type\":\"FX\",\"VDO_Request_Type\":\"SALES\",\"VDO_Tenor_Code\":\"" + tenor + "\",\"VDO_Transaction_Date\":\"2026-12-15\"}", "Volsurf_Date_OverrideResponse", "{}");
+            Assert.Contains(expected, body);
+            Assert.Contains(days, body);
+            Assert.Contains("\"VDO_Request_Type\":\"TRADERS\"", body);
+        }
+
+        [Fact]
+        public void SpecialDays_CheckSpecialDayOfTraderCurrency_TrueWhenTheProcedureFindsTheDay()
+        {
+            string request = "{\"ExpiryDate\":\"2026-12-24\",\"Pair\":\"EURUSD\"}";
+            _b.Rows("USP_Volsurf_Check_SpecailDayOnDayone", "Holiday_Date", "2026-12-24");
+            Assert.Equal("true", GetJson("SpecialDays", "CheckSpecialDayOfTraderCurrency", "Request", request));
+            Assert.Contains("@ExpiryDate=2026-12-24", _b.SqlOutput);
+            _b.Rows("USP_Volsurf_Check_SpecailDayOnDayone", "Holiday_Date");
+            Assert.Equal("false", GetJson("SpecialDays", "CheckSpecialDayOfTraderCurrency", "Request", request));
+        }
+
+        [Fact]
+        public void SpecialDays_DeleteSpecialDaysOfCurrencyPair_DeletesTheTradersDay()
+        {
+            Assert.Equal("true", GetJson("SpecialDays", "DeleteSpecialDaysOfCurrencyPair", "Request", "[{\"CcyPair\":\"EUR - USD\",\"Date\":\"2026-12-24\",\"DefinitionType\":\"Trader\"}]"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Special_Dates_Trader", sql);
+            Assert.Contains("AND Holiday_Pair =   @CcyPair", sql);
+            Assert.Contains("@CcyPair=EUR - USD", sql);
+        }
+
+        // The pair is given as "EUR - USD", the form of the days' pair patterns (EUR - %%%, %%% - USD, %%% - %%%): one without '-' can't be split into them.
+        [Fact]
+        public void SpecialDays_GetSpecialDaysOfCurrencyPair_ReadsTheDaysOfThePairsPatterns()
+        {
+            _b.Rows("Special_Dates_Trader", "CcyPair,Definition_Type,Active_YN,Expiary_Days,Expiary_Date,Daily_Volatility,Decay_Days,VolType", "EUR - USD,Trader,Y,9,2026-12-24,4.5,1,ABS");
+            string body = GetJson("SpecialDays", "GetSpecialDaysOfCurrencyPair", "Request", "{\"CcyPair\":\"EUR - USD\",\"MaxMaturity\":30,\"UserCalculatingVolsLocal\":\"TRADERS\"}");
+            Assert.StartsWith("[{\"CcyPair\":\"EUR - USD\",\"Definition_Type\":\"Trader\",\"Active_YN\":\"Y\",\"Expiary_Days\":\"9\",\"Expiary_Date\":\"2026-12-24\"", body);
+            Assert.Contains("\"Daily_Volatility\":\"4.5\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Ccy1=EUR - %%%", sql);
+            Assert.Contains("@Ccy2=%%% - USD", sql);
+            Assert.Contains("@MaxMaturity=30", sql);
+        }
+
+        // A day the traders' table holds already is updated by its ID; a new one is inserted under the next ID.
+        [Theory]
+        [InlineData("2026-12-24", "Where Holiday_Date = '24-Dec-2026' AND UPPER(Holiday_Type) = 'OTHER' AND ID = '4'")]
+        [InlineData("2026-12-31", "Values ('5',@HolidayType,")]
+        public void SpecialDays_SaveSpecialDaysOfCurrencyPair_UpdatesOrInsertsTheDay(string date, string expected)
+        {
+            _b.Rows("Special_Dates_Trader", "ID:int,Holiday_Pair,Holiday_Date", "4,EUR - USD,2026-12-24");
+            Assert.Equal("true", GetJson("SpecialDays", "SaveSpecialDaysOfCurrencyPair", "PairHolidayVolatilityRequest", "[{\"Active_YN\":\"Y\",\"Daily_Volatility\":\"4.5\","
+                + "\"DecayFactor\":\"2\",\"Definition_Type\":\"Trader\",\"Fixing_Holiday_YN\":\"N\",\"Holiday_Day\":\"Thursday\",\"Holiday_Pair\":\"EUR - USD\",\"Holiday_Type\":\"Other\","
+                + "\"Holiday_Volatility_YN\":\"Y\",\"ID\":\"\",\"Maturity\":\"\",\"Misc1\":\"\",\"Misc2\":\"\",\"Misc3\":\"\",\"Negate_YN\":\"N\",\"PeriodVol\":\"\",\"Permanent_YN_Flag\":\"N\","
+                + "\"Reverse_Pair\":\"NULL\",\"Reverse_YN\":\"N\",\"Selection_Priority\":\"1\",\"SpecialDayVolType\":\"ABS\",\"Updated_At\":\"2026-12-15\",\"Updated_By\":\"alice\","
+                + "\"Value_Holiday_YN\":\"N\",\"blnPerc\":false,\"holiday_date\":\"" + date + "\"}]",
+                "InserUpdatePairHolRequest", "{\"DailyVolMode\":\"FIXED\",\"UserCalculatingVolsLocal\":\"TRADERS\"}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains(expected, sql);
+            Assert.Contains("@DailyVolatility=4.5", sql);
+        }
     }
 }

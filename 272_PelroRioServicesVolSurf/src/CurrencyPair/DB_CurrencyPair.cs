@@ -490,7 +490,7 @@ namespace PelroRio.Services.VolSurf.CurrencyPair
                         sbQuery.AppendLine(" ,PCSF_Created_At ");
                         sbQuery.AppendLine(" ,PCSF_Active_YN ) ");
                         sbQuery.AppendLine(" VALUES ('CTRPNL',");
-                        sbQuery.AppendLine(" @I_Favourite_Name,@Ccys,@DealerName,@UserID,@GlobalServerDate,'Y'");
+                        sbQuery.AppendLine(" @I_Favourite_Name,@Ccys,@DealerName,@UserID,@GlobalServerDate,'Y')");
                         parameters[0] = accessor.GetINParameter("@I_Favourite_Name", objSaveCTRPNL.I_Favourite_Name, DbType.String);
                         parameters[1] = accessor.GetINParameter("@Ccys", Ccy.ToString().Trim(), DbType.String);
                         parameters[2] = accessor.GetINParameter("@DealerName", objSaveCTRPNL.DealerName.Trim(), DbType.String);
