@@ -221,5 +221,138 @@ namespace BackEnd.Tests
             Assert.Contains("values(8,@Child_Pair)", sql);
             Assert.Contains("@Child_Pair=GBPJPY", sql);
         }
+
+        // The operations taking a request object or array: each parameter by its name in the query string, an object or array as JSON.
+        private string GetWithJson(string service, string operation, params string[] nameValues)
+        {
+            return Get(service, operation + "?" + string.Join("&", System.Array.ConvertAll(nameValues,
+                p => p.Substring(0, p.IndexOf('=') + 1) + System.Uri.EscapeDataString(p.Substring(p.IndexOf('=') + 1)))));
+        }
+
+        // DailyVolRequest's members; a VolQueryRequest has the fixing and forward days, the customer side, the method type and the delta adjustment too.
+        private const string VolQueryRequest = "{\"APUser\":\"u1\",\"BankBuySellFlag\":\"BUY\",\"CustomerBuySellFlag\":\"BUY\",\"DeltaAdjType\":\"Non Prem Adj\",\"EntityID\":\"0\","
+            + "\"InputActivateFlag\":\"YYYYYYYYYYYYYYNN\",\"InputBidAskATMVolSpread\":\"DEFAULT\",\"InputCPFlag\":\"C\",\"InputCcy1Basis\":360,\"InputCcy2Basis\":360,\"InputCcyPair\":\"EUR - USD\","
+            + "\"InputCustBuySellFlag\":\"BUY\",\"InputFixingDays\":[45],\"InputForwardDays\":[47],\"InputIR1\":[0,0],\"InputIR2\":[0,0],\"InputInterpolationMethod\":\"LINEAR\",\"InputMisc1\":0,"
+            + "\"InputMisc2\":[0],\"InputSDFlag\":\"STRIKE\",\"InputSDValue\":[1.1],\"InputSpot\":1.1,\"InputTSDFlag\":\"TRADER\",\"InputVolType\":\"SMILE\",\"RateInterpolationBasis\":0,"
+            + "\"StrikeCount\":1,\"VolqueryMethodType\":\"1\"}";
+
+        // A flat 10 ATM EUR - USD surface at 30, 91 and 365 days with its rates and pair definition, as 271's VolQuery reads them.
+        private void FlatEurUsdSurface()
+        {
+            _b.Rows("ASSETDEF", "Code,DECIMALRATE:decimal,RATEINTERPOLATIONBASIS,USDBASIS:decimal,YearBasisShortTerm:int", "EUR,2,DEPO,360,360", "USD,2,DEPO,360,360");
+            _b.Rows("RatesYieldCurve", "YCCURRENCY,QUOTED_USD_IR_DAYS:int,BID_USD_IR:decimal,ASK_USD_IR:decimal,MID_USD_IR:decimal,YCTenorDays:int,YCRATEMID:decimal",
+                "USD,30,2,2,2,30,2", "USD,365,2,2,2,365,2");
+            _b.Rows("CrossDef", "Interpolation_Method,Code,Delta_Reference_Ccy,Source_Smile_Input_Term,Source_Delta_Type_Term,Source_ATM_Type_Term",
+                "LINEAR,EUR - USD,EUR,Non Prem Adj,Spot Delta,ATM Fwd");
+            _b.Rows("VolatilitySurface", "RCount:int,Pair,Maturity:decimal,SoftMaturity,s10dC:decimal,s25dC:decimal,ATM:decimal,s25dP:decimal,s10dP:decimal,Misc1,Premium_Spread_PC_Bid:decimal,Premium_Spread_PC_Ask:decimal,Premium_Spread_To_Use,cmpResult:int",
+                "3,EUR - USD,30,1M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,91,3M,0,0,10,0,0,,0,0,0,0", "3,EUR - USD,365,1Y,0,0,10,0,0,,0,0,0,0");
+        }
+
+        // One query of the engine: its vols and its flag (PS_SUCCESSFUL) as the sanity response.
+        [Fact]
+        public void VolQuery_PublishVolQueryDetails_AnswersTheEnginesVolsAndFlag()
+        {
+            FlatEurUsdSurface();
+            string body = GetWithJson("VolQuery", "PublishVolQueryDetails", "Request=" + VolQueryRequest);
+            Assert.Contains("\"OutputATMVolPC\":[10,", body);
+            Assert.Contains("\"OutputMidVolPC\":[10,", body);
+            Assert.Contains("\"RequestStatus\":true", body);
+            Assert.Contains("\"SanityResponse\":1,", body);
+        }
+
+        // The delta neutral strike: the forward by interest parity on the rates of the first query (both 2: the spot),
+        // times exp(+0.5 * ATM vol^2 * T) without premium adjustment, T = 45 fixing days / 360.
+        [Fact]
+        public void VolQuery_GetVolAndIRDetails_QuotesAgainAtTheDeltaNeutralStrike()
+        {
+            FlatEurUsdSurface();
+            string body = GetWithJson("VolQuery", "GetVolAndIRDetails", "Request=" + VolQueryRequest);
+            Assert.Contains("\"InputIR1\":[2,0],\"InputIR2\":[2,0]", body);
+            var m = System.Text.RegularExpressions.Regex.Match(body, "\"DNS_Strikerate\":([^,]*),");
+            Assert.Equal(1.1 * System.Math.Exp(0.5 * 0.1 * 0.1 * 45 / 360), double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), 12);
+            Assert.Contains("\"OutputATMVolPC\":[10,", body);
+        }
+
+        // The daily vols from the first quoted maturity (30 days) on, as many as the surface spans up to the 365-day horizon:
+        // the first carries the variance of its 30 days, sqrt(100 * 30), the rest the flat 10.
+        [Fact]
+        public void VolQuery_DailyVolDetails_AsksTheEngineUpToTheHorizon()
+        {
+            FlatEurUsdSurface();
+            string body = GetWithJson("VolQuery", "DailyVolDetails",
+                "Request=" + VolQueryRequest.Replace("\"DeltaAdjType\":\"Non Prem Adj\",", "").Replace("\"InputFixingDays\":[45],\"InputForwardDays\":[47],", ""));
+            string[] daily = System.Text.RegularExpressions.Regex.Match(body, "\"OutputDailyVol\":\\[([^\\]]*)\\]").Groups[1].Value.Split(',');
+            Assert.Equal(System.Math.Sqrt(100 * 30), double.Parse(daily[30], System.Globalization.CultureInfo.InvariantCulture), 9);
+            Assert.Equal(new[] { "0", "10", "10", "0" }, new[] { daily[29], daily[31], daily[365], daily[366] });
+            Assert.Contains("\"responseMsg\":true", body);
+        }
+
+        [Fact]
+        public void VolQuery_VolDetail_AnswersTheProceduresRowsForTheRequest()
+        {
+            _b.Rows("usp_PelroRio_VOLSRF", "SoftMaturity,Maturity,ATM,CurrencyPair", "1M,30,10.5,EURUSD");
+            string body = GetWithJson("VolQuery", "VolDetail", "Request=[{\"BankLocalCurrency\":\"USD\",\"CheckHomeLocalCcyHoliday\":true,\"CurrencyPair\":\"EURUSD\","
+                + "\"DCDDEN_CheckValueDateHolidayForTPlus0Deal\":false,\"DateCalculationLogic\":\"FIXINGFIRST\",\"EnableDynamicWeekendCheck\":false,\"EnableModifiedFollowingLogic\":true,"
+                + "\"EnableMonthEndConcept\":false,\"EnableMonthEndConceptForFixingFirst\":false,\"EnableMonthEndConceptForYear\":false,\"EntityId\":0,\"IsRollOverMode\":true,"
+                + "\"RollOverValueDate\":false,\"RollOverValueDays\":2,\"TradeDate\":\"\\/Date(1797336000000)\\/\",\"UseDateLookUp\":true,\"UseSoftTenorForCalc\":false}]");
+            Assert.StartsWith("[{\"ATM\":\"10.5\",\"CurrencyPair\":\"EURUSD\",", body);
+            Assert.Contains("\"SoftMaturity\":\"1M\"", body);
+            Assert.Contains("@I_Pair=EURUSD @EntityId=0 @BankLocalCurrency=USD @Date=15-Dec-2026 @DateCalculationLogic=FIXINGFIRST @UseDateLookUp=Y @RollOver_ValueDays=2", _b.SqlOutput);
+        }
+
+        // The dates come back from the date procedure; the days are counted from them: expiry from the trade date to fixing,
+        // forward from spot to maturity, deposit from value date to maturity. The tenor goes as days (1M from 15 Dec: 31); without a settlement row both sides settle in 2 days.
+        [Fact]
+        public void VolQuery_GetCalculatedDates_CountsTheDaysOfTheProceduresDates()
+        {
+            _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN", "17-Dec-2026,18-Dec-2026,13-Jan-2027,15-Jan-2027,N");
+            string body = GetWithJson("VolQuery", "GetCalculatedDates", "Request={\"Ccy1\":\"EUR\",\"Ccy2\":\"USD\",\"EntityID\":0,\"sProductId\":1,\"strTenorCode\":\"1M\",\"strTransactionDate\":\"15-Dec-2026\"}");
+            Assert.Equal("[{\"DepositDays\":\"28\",\"ExpiryDays\":\"29\",\"FixingDate\":\"13-Jan-2027\",\"FwdDays\":\"29\",\"IsDateLookUpUsed\":\"N\","
+                + "\"MaturityDate\":\"15-Jan-2027\",\"SpotDate\":\"17-Dec-2026\",\"ValueDate\":\"18-Dec-2026\"}]", body);
+            Assert.Contains("@Trade_Date=15-Dec-2026 @Tenor=31 @DR_Settlement_Days=2 @CR_Settlement_Days=2", _b.SqlOutput);
+        }
+
+        // With the conventions' new logic (VC_MISC1 Y) the delta and ATM conventions are the bucket's of the expiry:
+        // the first up to its days, the third past its days, else the second.
+        [Theory]
+        [InlineData(30, "D1")]
+        [InlineData(365, "D2")]
+        [InlineData(366, "D3")]
+        public void VolQuery_GetVolQuerySourceInputs_TakesTheConventionsOfTheExpirysBucket(int expiryDays, string delta)
+        {
+            _b.Rows("VolatilitySurface_Conventions", "VC_Pair,VC_Mode,VC_MISC1,VC_Bucket1_Tenor_Days:int,VC_Bucket3_Tenor_Days:int,VC_Bucket1_Delta_Convention,VC_Bucket1_ATM_Convention,"
+                + "VC_Bucket2_Delta_Convention,VC_Bucket2_ATM_Convention,VC_Bucket3_Delta_Convention,VC_Bucket3_ATM_Convention,VC_Delta_Adj_Type,VC_Delta_Ccy,VC_Interpolation_Method_Time",
+                "EURUSD,TRADERS,Y,30,365,D1,A1,D2,A2,D3,A3,Prem Adj,EUR,LINEAR");
+            string body = GetWithJson("VolQuery", "GetVolQuerySourceInputs", "Request={\"EntityId\":0,\"I_strCcyPair\":\"EURUSD\",\"I_strUserMode\":\"\",\"I_strvolset\":\"\",\"_Expirydays\":" + expiryDays + "}");
+            Assert.Equal("{\"I_strInterpolationMethod\":\"LINEAR\",\"I_strSourceDeltaCcy\":\"EUR\",\"I_strSoureATMInputTerm\":\"A" + delta.Substring(1) + "\",\"I_strSoureDeltaInputTerm\":\""
+                + delta + "\",\"I_strSoureSmileInputTerm\":\"Prem Adj\"}", body);
+            Assert.Contains("@UserMode=TRADERS", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void Volatility_GetAuditTrailOfVolatilitySurface_AnswersThePairsAuditRows()
+        {
+            _b.Rows("VolatilitySurface_Audit", "ScreenType,Pair,Tenor,AuditData1ATMOld,AuditData1ATMNew", "VOLSURF,EURUSD,1M,10,10.5");
+            string body = GetWithJson("Volatility", "GetAuditTrailOfVolatilitySurface", "VolAuditTrailRequest={\"FromDate\":\"01-Dec-2026\",\"Pair\":\"EURUSD\",\"ToDate\":\"15-Dec-2026\"}");
+            Assert.StartsWith("[{\"ScreenType\":\"VOLSURF\",\"Pair\":\"EURUSD\",\"Tenor\":\"1M\",\"AuditData1ATMOld\":\"10\",\"AuditData1ATMNew\":\"10.5\",", body);
+            Assert.Contains("@Pair=EURUSD @FromDate=01-Dec-2026 @ToDate=15-Dec-2026", _b.SqlOutput);
+        }
+
+        // The saves and deletes, a job a case: the rows as a JSON array (with the other parameters by name), the answer, and what one row's statement sent.
+        [Theory]
+        [InlineData("DeleteRatesVolTenor", "true", "RatesVolTenorCode WHERE TenorCode = @TenorCode @TenorCode=2W", "Request=[{\"TenorCode\":\"1W\"},{\"TenorCode\":\"2W\"}]")]
+        [InlineData("SaveRatesVolTenorCode", "true", "SET TenorCode = @TenorCode, SrNo = @SrNo WHERE id = @ID @TenorCode=2W @SrNo=1 @ID=7", "Request=[{\"ID\":7,\"SrNo\":1,\"TenorCode\":\"2W\"}]")]
+        [InlineData("SaveRatesVolTenorDetails", "true", "@TenorCode=3W @TenorDays=21", "Request=[{\"TenorCode\":\"3W\",\"TenorDays\":21}]")]
+        [InlineData("SavePremiumSpreadInVolatitlitySurface", "\"SUCCESS\"", "@Bid=0.25 @Ask=0.5 @SelectedOption=BID @Pair=EURUSD @SoftMaturity=1M",
+            "Request=[{\"Pair\":\"EURUSD\",\"Premium_Spread_PC_Ask\":0.5,\"Premium_Spread_PC_Bid\":0.25,\"SoftMaturity\":\"1M\"}]", "SelectedOption=BID")]
+        [InlineData("SaveVolatilitySurfaceData", "true", "@Maturity=30 @s10dP=1.5 @s25dP=0.5 @ATM=10 @s25dC=0.75 @s10dC=2 @Misc1=X @UserID=alice @Pair=EURUSD @SoftMaturity=1M",
+            "Request=[{\"ATM\":10,\"Maturity\":30,\"Misc1\":\"X\",\"SoftMaturity\":\"1M\",\"s10DCall\":2,\"s10DPut\":1.5,\"s25DCall\":0.75,\"s25DPut\":0.5}]", "Request1={\"Pair\":\"EURUSD\",\"UserID\":\"alice\"}")]
+        [InlineData("SaveVolatilityFavourites", "true", "@CallPut=Call @CcyPair=EURUSD @FixingCode=1M",
+            "I_strUserCalculatingVolsLocal=alice", "Volatilityfavouries=[{\"CallPut\":\"Call\",\"CcyPair\":\"EURUSD\",\"FixingCode\":\"1M\"}]", "Login=alice", "FavouriteName=Mine")]
+        public void Volatility_SavesAndDeletes_SendTheRowsOfTheJsonArray(string operation, string expected, string sql, params string[] parameters)
+        {
+            Assert.Equal(expected, GetWithJson("Volatility", operation, parameters));
+            Assert.Contains(sql, _b.SqlOutput);
+        }
     }
 }
