@@ -68,5 +68,19 @@ namespace BackEnd.Tests
             Assert.Contains(expected, answer);
             Assert.Contains(sql, _b.SqlOutput);
         }
+
+        // GetPELRIVORule: 116's rule as YAML, as 116's test shows; here through the JSON service (the stand-in answers both the
+        // master and the detail query with RULE_MASTER's rows, so a rule's conditions are its own rows).
+        [Fact]
+        public void GetPELRIVORule_AnswersTheRuleAsYaml()
+        {
+            _b.ClearRows();
+            _b.Rows("RULE_MASTER", "Day:int,Event_Name,RM_ID:int,RM_FORMULA,RM_NOTE_MASTER_ID:int", "10,Coupon,5,C1,77", "10,Coupon,5,C2,78");
+            var (status, answer) = _b.PostJson(_b.Address(Part, "CSharpEventCalendar") + "/GetPELRIVORule",
+                "{\"row_ind\":0,\"strYamlDt\":\"10-Mar-2026\",\"NoteMasterID\":77,\"EntityID\":\"5\"}");
+            Assert.True(200 == (int)status, answer);
+            Assert.Equal("\"- IF 5: \\n  - Coupon: C1\\n- ELSE: \\n  - Coupon: C1\\n\\n\"", answer);
+            Assert.Contains("RM.RM_NOTE_MASTER_ID = 77", _b.SqlOutput);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -178,6 +179,23 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("Rule_Output_History", _b.SqlOutput);
             Call("DB_Get_CustomerCptyName", "<noteMasterId>9</noteMasterId><UCP_UseCustomerFromROHinEventTab>Y</UCP_UseCustomerFromROHinEventTab>");
             Assert.Contains("Rule_Output_History", _b.SqlOutput);
+        }
+
+        // GetPELRIVORule: the rules of the note scheduled on the day as YAML: each rule's details as IF/ELSEIF with the rule's formula
+        // as ELSE. The stand-in answers the master and the detail query alike with RULE_MASTER's rows, so a rule's details are its rows
+        // (the condition in the RM_ID column's place); their WHERE keeps the active rules of note 77.
+        [Fact]
+        public void GetPELRIVORule_AnswersTheNotesRulesAsYaml()
+        {
+            _b.ClearRows();
+            _b.Rows("RULE_MASTER", "Day:int,Event_Name,RM_ID:int,RM_FORMULA,RM_Active_YN,RM_NOTE_MASTER_ID:int",
+                "10,Coupon,5,C1,Y,77", "10,Coupon,5,C2,Y,77", "10,Redemption,6,R1,Y,77", "10,Coupon,5,C3,N,77", "10,Coupon,5,C4,Y,78");
+            string body = Call("GetPELRIVORule", "<row_ind>3</row_ind><strYamlDt>10-Mar-2026</strYamlDt><NoteMasterID>77</NoteMasterID><EntityID>5</EntityID>");
+            string yaml = System.Xml.Linq.XDocument.Parse(body).Descendants().First(e => e.Name.LocalName == "GetPELRIVORuleResult").Value;
+            Assert.Equal("- IF 5: \n  - Coupon: C1\n- ELSEIF 5: \n  - Coupon: C2\n- ELSE: \n  - Coupon: C1\n\n"
+                + "- IF 5: \n  - Coupon: C1\n- ELSEIF 5: \n  - Coupon: C2\n- ELSE: \n  - Coupon: C2\n\n"
+                + "- IF 6: \n  - Redemption: R1\n- ELSE: \n  - Redemption: R1\n\n", yaml.Replace("\r", ""));
+            Assert.Contains("@YamlDt=10-Mar-2026", _b.SqlOutput);
         }
     }
 }
