@@ -49,7 +49,7 @@ namespace BackEnd.Tests
         }
 
         /// <summary>The bond's rows: its note (columns as GetBondData names them; pairs given replace them), template, currency, schedule.</summary>
-        private void Bond(params string[] changes)
+        internal void Bond(params string[] changes)
         {
             var note = new Dictionary<string, string>();
             string[] pairs = With(new[] { "Note_Master_ID", "B1", "ISIN", "XS0001", "Currency", "USD", "Face_Value", "100", "CouponType", "FIXED", "Maturity_Date", "15-Jul-2025",

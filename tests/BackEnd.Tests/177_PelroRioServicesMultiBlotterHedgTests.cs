@@ -334,6 +334,33 @@ namespace BackEnd.Tests
             Assert.Contains("EXEC USP_TSOX_Get_Customer_Deal_Details_New @Mo_ID=M1 @FXRate_M_D=M @TradeDAte=05-Mar-2026", _b.SqlOutput);
         }
 
+        /// <summary>
+        /// The order's customer deal is re-priced by 033's TSOX calculation on 033's stored bond (5% semiannual 30/360, settled
+        /// 15-Apr-2024: 90 days accrued, flows 2.5, 2.5 and 102.5 at 0.5, 1.5 and 2.5 periods): the execution price 98.803552 is
+        /// a 6% yield; the client pays 50 cents more, 99.3036, a 5.577281% yield; the margin is 0.50 of 1,000,000 = 5000.00, the
+        /// client's cost the bank's 1,000,535.52 (988,035.52 + 12,500 accrued) plus it.
+        /// </summary>
+        [Fact]
+        public void TSOXRepairCustomerDeal_RepricesTheOrdersDealsOnTheStoredBond()
+        {
+            new BondCalculationTests(_b).Bond();
+            _b.Rows("USP_TSOX_Get_Customer_Deal_Details_New", "RO_Id,Product_ID,Template_ID,Entity_ID,TotalNominalAmount,Currency,BS_Direction,OrderType,WeightedAvgPrice,"
+                + "TotalAccruedInt,Spread,WeightedAvgFXRate,FXRAte_M_D,TotalSettlAmt", "R1,B1,7,1,1000000,USD,BUY,MARKET ORDER,98.803552,12500,50,1,M,1000535.52");
+
+            Assert.Contains("Result>true<", Call("TSOXRepairCustomerDeal", "<OrderNo>M1</OrderNo><Amount>1000000</Amount><AccIntrst>12500</AccIntrst><I_strLogin>ops</I_strLogin>"
+                + "<Counterparty>BRK</Counterparty><settlDate>15-Apr-2024</settlDate><TradeDAte>11-Apr-2024</TradeDAte><ExecutionTime>10:00</ExecutionTime>"
+                + "<i_floatingVariable>false</i_floatingVariable><M_D>M</M_D>"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("EXEC USP_TSOX_Update_Customer_Order_And_Deal_DORVIMEX @MO_ID=M1 @WeightedAvgPrice=98.8036 @OrdStatus=Fully Filled @PartyID=BRK "
+                + "@DealDetails_XML=<ROOT><DealDetails><customerCleanPrice>99.3036</customerCleanPrice>", sql);
+            Assert.Contains("<marketYield>6.000000</marketYield>", sql);
+            Assert.Contains("<MarginAmount>5000.00</MarginAmount><customerYield>5.577281</customerYield><customerCost>1005535.52</customerCost>"
+                + "<accruedInterest>12500.00</accruedInterest>", sql);
+            Assert.Contains("<customerCostInAltCcy>1005535.52</customerCostInAltCcy><SettlDate>15-Apr-2024</SettlDate>", sql);
+            Assert.Contains("@WeightedAvgFXRate=1 @TradeDate=11-Apr-2024 @AllRO_IDinLadder= @ROID=R1", sql);
+            Assert.Contains("EXEC usp_TSOX_Update_Ladder_ID @RO_ID=M1", sql);
+        }
+
         [Fact]
         public void LockProductForHedging_LocksAFreeProductAndNamesTheHolderOfALockedOne()
         {
