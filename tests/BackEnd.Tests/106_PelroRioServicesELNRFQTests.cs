@@ -74,6 +74,40 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PublishEQPriceToSubscriber_RepriceOff_ReadsThePriceResponseOfTheRFQ()
+        {
+            // The first price response is handed to EQCWSCallback.InvokeWSCallback, which finds no subscriber here.
+            _b.Settings("IsRepriceEnabled,N,8,N");
+            _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", "8");
+            _b.Rows("usp_Check_Price_Response_Multiple_New", "EP_ER_QuoteRequestId,EP_Remark2,ClientYield", "R93,R90,4.25");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "ELNRFQResponse"), "IELNRFQResponse", "PublishEQPriceToSubscriber", "<strRFQID>R93</strRFQID>");
+
+            Assert.True((int)status < 300, body);
+            string sql = _b.WaitSql("usp_Check_Price_Response_Multiple_New");
+            Assert.Contains("usp_Get_EntityID_from_RFQID @RFQID=R93", sql);
+            Assert.Contains("usp_Check_Price_Response_Multiple_New @RFQ_Request_ID=R93 @timeout=300", sql);
+            Assert.DoesNotContain("usp_Check_Repriced_RFQ", sql);
+        }
+
+        [Fact]
+        public void PublishEQPriceToSubscriber_RepricedRFQ_GeneratesTheNoteMasterInsteadOfPublishing()
+        {
+            _b.Settings("IsRepriceEnabled,Y,7,N");
+            _b.Rows("usp_Get_EntityID_from_RFQID", "EntityID:bigint", "7");
+            _b.Rows("usp_Check_Repriced_RFQ", "RFQSource", "REPRICED");
+            _b.Rows("usp_Check_Price_Response_Multiple_New", "EP_ER_QuoteRequestId,EP_Remark2", "R94,");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "ELNRFQResponse"), "IELNRFQResponse", "PublishEQPriceToSubscriber", "<strRFQID>R94</strRFQID>");
+
+            Assert.True((int)status < 300, body);
+            string sql = _b.WaitSql("usp_Repriced_Old_Note_Master_Details @RFQID=R94");
+            Assert.Contains("usp_Check_Repriced_RFQ @RFQID=R94", sql);
+            Assert.Contains("usp_Repriced_Old_Note_Master_Details @RFQID=R94", sql);
+            Assert.DoesNotContain("usp_Check_Price_Response_Multiple_New", sql);
+        }
+
+        [Fact]
         public void CheckHolidays_ReadsTheHolidayFunctionsAnswer()
         {
             _b.Rows("Func_CheckForHoliday_EQC", "IsWorkingDay", "True");
