@@ -72,5 +72,17 @@ namespace BackEnd.Tests
             Assert.Contains("AND BookName like @BOOK", _b.SqlOutput);
             Assert.Contains("@I_strEntityId=1 @BOOK=%FX%", _b.SqlOutput);
         }
+
+        [Fact]
+        public void Get_RM_GroupList_From_SelectedRM_ListsTheGroupsOfTheEntity()
+        {
+            _b.Rows("RM_group_master", "RMGroupName,RMGroupKey,RM_Entity_Id", "Private Bank,PB,1", "Retail,RT,2");
+
+            string body = Get("Get_RM_GroupList_From_SelectedRM", "oDC_GetRMGroupListFromSelectedRMParam",
+                "{\"LoginID\":\"alice\",\"RMGroupName\":\"Priv\",\"RMGroupKey\":\"\",\"EntityId\":\"1\",\"I_strSearch_By\":\"\",\"Mode\":0}");
+
+            Assert.Equal("[{\"RMGroupKey\":\"PB\",\"RMGroupName\":\"Private Bank\"}]", body);
+            Assert.Contains("@LoginID=alice @EntityId=1 @RMGroupName=%Priv%", _b.SqlOutput);
+        }
     }
 }
