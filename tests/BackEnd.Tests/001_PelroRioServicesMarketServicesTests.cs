@@ -1,4 +1,7 @@
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using PelroRio.SVCLib.Core.Cryptography;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -898,6 +901,69 @@ namespace BackEnd.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(folder, "fix.xlsx")));
             Assert.Equal(500, (int)escaped);
             Assert.False(System.IO.File.Exists(System.IO.Path.Combine(_b.DataFolder, "escape001.xlsx")));
+        }
+
+        // The INTMAP FTP template's file is fetched from the server into the template's local folder, whose path the answer
+        // carries; a file that the server lacks fails the transfer and answers null.
+        [Fact]
+        public void Get_ImportFilePath_FetchesTheTemplatesFileByFtpAndAnswersItsLocalPath()
+        {
+            string local = Path.Combine(_b.DataFolder, "ftp001"), remote = FtpServer.Put("in001", "rates001.csv", "EURUSD,1.1");
+            Directory.CreateDirectory(local);
+            _b.Rows("TELVODEX_Template_master", FtpServer.Template("in001", "rates001.csv", local, "import001.csv"));
+
+            var (status, body) = Call("Get_ImportFilePath", FtpServer.ImportFilePathBody(Dc));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("strImportFilePath>" + local + "\\import001.csv<", body);
+            Assert.Equal("EURUSD,1.1", File.ReadAllText(Path.Combine(local, "import001.csv")));
+            Assert.Contains("@TELVODEX_Template_Code=RATES @FTDP_Export_Channel_ID=FTP", _b.SqlOutput);
+            File.Delete(remote);
+            Assert.Matches("Get_ImportFilePathResult[^>]* i:nil=\"true\"", Call("Get_ImportFilePath", FtpServer.ImportFilePathBody(Dc)).Body);
+        }
+    }
+
+    /// <summary>The tests' FTP server, started by .ci/ftp: 127.0.0.1:2121, user backendftp, home /tmp/backend-ftp/files.</summary>
+    internal static class FtpServer
+    {
+        public const string Host = "127.0.0.1", User = "backendftp", Password = "backendftp", Folder = "/tmp/backend-ftp/files";
+        public const int Port = 2121;
+
+        /// <summary>Writes the server's file folder/file (the folder below the user's home), answering its path; fails the test when no server answers.</summary>
+        public static string Put(string folder, string file, string text)
+        {
+            try
+            {
+                using (new TcpClient(Host, Port)) { }
+            }
+            catch (SocketException)
+            {
+                Assert.Fail("No FTP server on 127.0.0.1:2121: start it with `sudo .ci/ftp` (see README).");
+            }
+            string path = Path.Combine(Folder, folder, file);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        /// <summary>
+        /// The header and row of an INTMAP FTP template (the columns that FinIQFTPTemplateDetails reads) fetching the server's
+        /// folder/file into localFolder/localFile; the password encrypted with the user name as key, as the jobs decrypt it.
+        /// </summary>
+        public static string[] Template(string folder, string file, string localFolder, string localFile)
+        {
+            string cipher = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(User, Password, PelroRioCyptoContext.Other)).Get_Encrypted_Val(PelroRioCyptoContext.Other);
+            return new[] { "FTDP_Export_Channel_ID,FTDP_Field1,FTDP_Field2,FTDP_Field3,FTDP_Field4,FTDP_Field5,FTDP_Field6,FTDP_Field7,FTDP_Field8",
+                string.Join(",", "FTP", Host, User, cipher, Port, folder, file, localFolder, localFile) };
+        }
+
+        /// <summary>Get_ImportFilePath's request (as 001 and 225 take it, 225's log path aside): an empty Obj_Global of the data contract namespace dc and the RATES template's keys.</summary>
+        public static string ImportFilePathBody(string dc)
+        {
+            string[] members = { "blnGUIMode", "blnDebugFlag", "strOutPutFilePath", "strTempLogFilePath", "strOutPutFileExtension", "strSourceFilePath",
+                "strSourceFileExtension", "strArchiveFilePath", "strTradeDate", "strChkFileExtension", "strImportFilePath" };
+            string global = string.Concat(members.Select(m => "<a:" + m + ">" + (m.StartsWith("bln") ? "false" : "") + "</a:" + m + ">"));
+            return "<Obj_Global " + dc + ">" + global + "</Obj_Global><ProductName>FX</ProductName><TemplateName>RATES</TemplateName><strEntityID>1</strEntityID><EventName>IMPORT</EventName><LoginID>ops</LoginID>";
         }
     }
 }

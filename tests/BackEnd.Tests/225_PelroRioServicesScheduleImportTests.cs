@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -223,6 +224,23 @@ namespace BackEnd.Tests
             Assert.Contains("@I_RM_ID=31", sql);
             Assert.Contains("@RM_Active_YN=N", sql);
             Assert.Contains("@Remark=R1 @Coupon_Rate=4.5 @Frequency=Q @Coupon_Type=FIXED", sql);
+        }
+
+        // The INTMAP FTP template (read by 044's INTMAP service and by 288's template details) names the file fetched into its
+        // local folder, whose path the answer carries; a file that the server lacks fails the transfer and answers null.
+        [Fact]
+        public void Get_ImportFilePath_FetchesTheTemplatesFileByFtpAndAnswersItsLocalPath()
+        {
+            string local = Path.Combine(_b.DataFolder, "ftp225"), remote = FtpServer.Put("in225", "schedule225.csv", "XS0001,COUPON");
+            Directory.CreateDirectory(local);
+            _b.Rows("TELVODEX_Template_master", FtpServer.Template("in225", "schedule225.csv", local, "import225.csv"));
+            string request = FtpServer.ImportFilePathBody(Dc) + "<strLogPath>/tmp/PelroRioLogs</strLogPath>";
+
+            Assert.Contains("strImportFilePath>" + local + "\\import225.csv<", Call("Get_ImportFilePath", request));
+            Assert.Equal("XS0001,COUPON", File.ReadAllText(Path.Combine(local, "import225.csv")));
+            Assert.Contains("@Product_Code=FX @Template_Code=RATES @Event_Code=IMPORT", _b.SqlOutput);
+            File.Delete(remote);
+            Assert.Matches("Get_ImportFilePathResult[^>]* i:nil=\"true\"", Call("Get_ImportFilePath", request));
         }
     }
 }
