@@ -7,7 +7,10 @@
 //     further result sets;
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM (..table: the current database's), that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
 //     of a function without FROM (SELECT fn(...), SELECT dbo.fn(...)) the rows of <data>/<function>.csv (see SqlSelect.cs);
-//   - DECLARE @t [AS] TableType followed by a SELECT FROM @t: the rows of <data>/<TableType>.csv (its header gives the type's columns);
+//   - a batch's statements end at ';' and around a SET of a session option (SET ArithAbort ON ... SET ArithAbort OFF), and each is answered;
+//   - DECLARE @t [AS] TableType: in the batch's later statements @t stands for the type, so a SELECT FROM @t gets the rows of
+//     <data>/<TableType>.csv (its header gives the type's columns); INSERT INTO @t ... SELECT ... followed without ';' by a
+//     SELECT FROM @t is two statements: the INSERT (a row count of 0), then that SELECT;
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - an UPDATE or DELETE: the number of rows of <data>/<table>.csv that its WHERE keeps (as a SELECT's), as rows affected;
 //     nothing is changed;
@@ -334,11 +337,27 @@ namespace SqlServerStandIn
         string RunSql(string sql, TdsWriter w, int doneToken, IList<Param> ps = null)
         {
             var answers = new List<string>();
-            foreach (string text in Statements(sql))
+            var tableTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            List<string> statements = Statements(sql);
+            for (int s = 0; s < statements.Count; s++)
             {
-                // DECLARE @t [AS] TableType followed by a SELECT FROM @t: the variable stands for the type, so <TableType>.csv gives its columns.
-                Match declare = Regex.Match(text, @"^\s*DECLARE\s+(?<var>@\w+)\s+(AS\s+)?(?<type>[\w.\[\]]+)\s+(?<rest>SELECT\b.*\bFROM\s+\k<var>\b.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                string statement = declare.Success ? Regex.Replace(declare.Groups["rest"].Value, declare.Groups["var"].Value + @"\b", declare.Groups["type"].Value) : text;
+                string text = statements[s];
+                // DECLARE @t [AS] TableType (a SELECT FROM @t may follow without ';'): in the batch's later statements the variable
+                // stands for the type (FROM @t, JOIN @t, INTO @t, UPDATE @t), so <TableType>.csv gives its columns.
+                Match declare = Regex.Match(text, @"^\s*DECLARE\s+(?<var>@\w+)\s+(AS\s+)?(?<type>[\w.\[\]]+)(\s+(?<rest>SELECT\b.*\bFROM\s+\k<var>\b.*))?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                if (declare.Success)
+                {
+                    tableTypes[declare.Groups["var"].Value] = declare.Groups["type"].Value;
+                    text = declare.Groups["rest"].Value;
+                }
+                // INSERT INTO @t ... SELECT ... followed without ';' by a SELECT FROM @t: two statements, the INSERT and that last SELECT.
+                Match insert = Regex.Match(text, @"^\s*INSERT\s+(INTO\s+)?(?<var>@\w+)\b.*?(?<next>\bSELECT\b((?!\bSELECT\b).)*\bFROM\s+\k<var>\b((?!\bSELECT\b).)*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                if (insert.Success)
+                {
+                    statements.Insert(s + 1, insert.Groups["next"].Value);
+                    text = text.Substring(0, insert.Groups["next"].Index);
+                }
+                string statement = Regex.Replace(text, @"(?<=\b(FROM|JOIN|INTO|UPDATE)\s+)@\w+\b", v => tableTypes.TryGetValue(v.Value, out string type) ? type : v.Value, RegexOptions.IgnoreCase);
                 Match m = Regex.Match(statement, @"^\s*(EXEC|EXECUTE)\s+(@\w+\s*=\s*)?(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
                 bool procedure = m.Success;
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase))
@@ -411,7 +430,7 @@ namespace SqlServerStandIn
             return parts.Count == 0 ? name : parts[parts.Count - 1].Trim();
         }
 
-        // Splits a SQL text at semicolons outside quotes and brackets, leaving out comments.
+        // Splits a SQL text at semicolons outside quotes and brackets and around a SET of a session option, leaving out comments.
         static List<string> Statements(string sql)
         {
             var list = new List<string>();
@@ -442,7 +461,8 @@ namespace SqlServerStandIn
                 else sb.Append(c);
             }
             list.Add(sb.ToString());
-            return list.Where(s => s.Trim().Length > 0).ToList();
+            // A SET of a session option (SET NOCOUNT ON, SET ANSI_NULLS, QUOTED_IDENTIFIER OFF) is a statement of its own, as if ';' ended it and the one before.
+            return list.SelectMany(s => Regex.Split(s, @"(\bSET\s+\w+(?:\s*,\s*\w+)*\s+(?:ON|OFF)\b)", RegexOptions.IgnoreCase)).Where(s => s.Trim().Length > 0).ToList();
         }
     }
 }
