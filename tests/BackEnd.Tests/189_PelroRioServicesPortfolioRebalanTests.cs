@@ -9,6 +9,8 @@ namespace BackEnd.Tests
         private const string Part = "189_PelroRioServicesPortfolioRebalan";
         private const string Order = "<BuySell>S</BuySell><CustID>11</CustID><rebalanceamount>5000</rebalanceamount><portfolio>Core</portfolio>";
         private const string Share = "<sharecode>DBS</sharecode>" + Order;
+        private const string Buy = "<QtyToSell>300</QtyToSell><CustID>11</CustID><BSDirection>B</BSDirection><Portfolio>Core</Portfolio><Stock_Code>DBS</Stock_Code><UnitPrice>35.2</UnitPrice><Ccy>SGD</Ccy>";
+        private const string Sell = "<QtyToSell>300</QtyToSell><BSDirection>S</BSDirection><ClientID>11</ClientID><Portfolio>Core</Portfolio><Stock_Code>DBS</Stock_Code>";
         private const string History = "<CustomerID>11</CustomerID><DateFilter>M</DateFilter><FromDate>2026-01-01</FromDate><ToDate>2026-03-01</ToDate><Offset>8</Offset>";
         private readonly BackEndFixture _b;
 
@@ -74,6 +76,22 @@ namespace BackEnd.Tests
             Assert.Contains("Result>" + value + "<", Call(operation, "<CustomerID>11</CustomerID><portfolio>Core</portfolio><currency>SGD</currency>"));
             Assert.Contains("SELECT dbo." + function + "(@CustomerID,@portfolio,@currency)", _b.SqlOutput);
             Assert.Contains("@CustomerID=11 @portfolio=Core @currency=SGD", _b.SqlOutput);
+        }
+
+        // The order validations: the value of a database function of the order (buy: quantity, direction, price, customer, currency,
+        // portfolio; sell: quantity, direction, client, portfolio, stock), in one batch with ARITHABORT on.
+        [Theory]
+        [InlineData("DB_FunctionalValidation1", Buy, "ucp_BuyQuantity_Validation_EQC", "(@QtyToSell,@BSDirection,@UnitPrice,@CustID,@Ccy,@Portfolio)", "@QtyToSell=300 @BSDirection=B @UnitPrice=35.2 @CustID=11 @Ccy=SGD @Portfolio=Core")]
+        [InlineData("FunctionalValidation1_bonds", Buy, "ucp_BuyQuantity_Validation_EQC_Bonds", "(@QtyToSell,@BSDirection,@UnitPrice,@CustID,@Ccy,@Portfolio)", "@QtyToSell=300 @BSDirection=B @UnitPrice=35.2 @CustID=11 @Ccy=SGD @Portfolio=Core")]
+        [InlineData("DB_FunctionalValidation2", Sell, "Sell_Order_validation_EQC", "(@QtyToSell,@BSDirection,@ClientID,@Portfolio,@Stock_Code)", "@QtyToSell=300 @BSDirection=S @ClientID=11 @Portfolio=Core @Stock_Code=DBS")]
+        [InlineData("FunctionalValidation2_bonds", Sell, "Sell_Order_validation_EQC_bonds", "(@QtyToSell,@BSDirection,@ClientID,@Portfolio,@Stock_Code)", "@QtyToSell=300 @BSDirection=S @ClientID=11 @Portfolio=Core @Stock_Code=DBS")]
+        public void OrderValidations_AnswerTheFunctionsValue(string operation, string body, string function, string arguments, string parameters)
+        {
+            _b.Rows(function, "Result", "Quantity exceeds holding");
+
+            Assert.Contains("Result>Quantity exceeds holding<", Call(operation, body));
+            Assert.Contains("SET ArithAbort ON SELECT dbo." + function + arguments + " SET ArithAbort OFF", _b.SqlOutput);
+            Assert.Contains(parameters, _b.SqlOutput);
         }
 
         [Fact]
