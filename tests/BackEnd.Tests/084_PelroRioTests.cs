@@ -897,6 +897,31 @@ namespace BackEnd.Tests
             _b = b;
         }
 
+        // The parent deal is read (GetDealData) and saved in SPLIT mode: itself amended with the first amounts and its direction and
+        // type flipped, each further amount a new child of it (copy of the flipped parent), its revenue margin x original amount.
+        [Fact]
+        public void SaveSplitDeals_AmendsTheFlippedParentAndAddsItsChildren()
+        {
+            _b.Rows("UDT_FXDeal", "Deal_No:bigint,Deal_Dir,Deal_Type,Deal_Type_Code,Deal_Rate:decimal,DFM_TotalMargin:decimal", "3900,S,FX Sell,FXSS,35,0.5");
+            _b.Rows("usp_FXDeal_Insert_Update", "DealNo:bigint,EnteredBy", "3901,ann");
+            const string A = "xmlns:a='http://schemas.microsoft.com/2003/10/Serialization/Arrays'";
+
+            string body = PelroRioSrvUCPQENTests.Call(_b, "FXDealSplit", "IFXSplit", "SaveSplitDeals", "<SplitDealDetails xmlns:d='http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.DealEntry.Split' " + A + ">"
+                + "<d:Ccy1_Amt><a:double>600</a:double><a:double>400</a:double></d:Ccy1_Amt><d:Ccy2_Amt><a:double>21000</a:double><a:double>14000</a:double></d:Ccy2_Amt>"
+                + "<d:DFM_SplitRemark><a:string>R1</a:string></d:DFM_SplitRemark><d:Entered_By>ann</d:Entered_By><d:External_Ref_No><a:string>X1</a:string></d:External_Ref_No>"
+                + "<d:OrgAmtCCY1><a:double>600</a:double><a:double>400</a:double></d:OrgAmtCCY1><d:OrgAmtCCY2><a:double>21000</a:double><a:double>14000</a:double></d:OrgAmtCCY2>"
+                + "<d:Parent_Deal_No>3900</d:Parent_Deal_No><d:THBEqvtAmt><a:double>21000</a:double><a:double>14000</a:double></d:THBEqvtAmt>"
+                + "<d:Tm_Sr_No><a:long>1</a:long></d:Tm_Sr_No><d:Tm_Sr_No2><a:long>2</a:long></d:Tm_Sr_No2>"
+                + "<d:USDEqvtAmt><a:double>600</a:double><a:double>400</a:double></d:USDEqvtAmt></SplitDealDetails>");
+
+            Assert.Contains("DealNo>3901<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@Deal_No=3900", sql);
+            Assert.Contains("@Mode=SPLIT", sql);
+            Assert.Contains("@UDT_FXDealData=[TVP: (3900, NULL, NULL, B, FXSB, FX Buy, NULL, 600, 35, 21000,", sql);
+            Assert.Contains("(0, NULL, NULL, B, FXSB, FX Buy, NULL, 400, 35, 14000,", sql);
+        }
+
         // The deals are read, saved in REMOVESPLIT mode, and the parent's last log rows get the request's amounts.
         [Fact]
         public void RemoveSplitDeals_SavesAndRestoresTheParentsLoggedAmounts()
@@ -1374,6 +1399,30 @@ namespace BackEnd.Tests
             var (status, answer) = _b.Soap(_b.Address("084_PelroRio", "FXDealEntry"), "IFXDealEntry", operation, body);
             Assert.True(status == System.Net.HttpStatusCode.OK, operation + ": " + answer);
             return answer;
+        }
+
+        // The deal reads by the UDT_FXDeal table variable (DECLARE, INSERT ... SELECT of the deals, SELECT of the variable in one
+        // batch): the variable's rows as deals, by deal numbers, a related field's value, the amend request, a merged child's log.
+        [Theory]
+        [InlineData("FXDealEntry", "IFXDealEntry", "GetDealData", "<DealNo>2600,2601</DealNo>", "ParmsToList(@Deal_No,',')", "@Deal_No=2600,2601")]
+        [InlineData("FXDealEntry", "IFXDealEntry", "GetRelatedDealData", "<DealID>2500</DealID><RelatedFieldName>Parent_Ref_DealsFX</RelatedFieldName>", "WHERE Parent_Ref_DealsFX = @DealID", "@DealID=2500")]
+        [InlineData("FXDealEntry", "IFXDealEntry", "GetDealRequestData", "<Deal_No>2600</Deal_No>", "..DealsFX_Request DF", "@Deal_No=2600")]
+        [InlineData("FXDealMerge", "IFXMerge", "GetLogDealData", "<ChildDealID>2500</ChildDealID>", "WHERE child_ref_dealsfx = @ChildDeal_No", "@ChildDeal_No=2500")]
+        public void UDTFXDealReads_AnswerTheVariablesRowsAsDeals(string service, string contract, string operation, string body, string where, string parameter)
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME", "Parent_Ref_DealsFX");
+            _b.Rows("UDT_FXDeal", "Deal_No:bigint,Deal_Pair,Ccy1_Amt:decimal", "2600,USD - THB,1000", "2601,EUR - USD,250.5");
+
+            string answer = PelroRioSrvUCPQENTests.Call(_b, service, contract, operation, body);
+
+            Assert.Contains("Deal_No>2601<", answer);
+            Assert.Contains("Ccy1_Amt>250.5<", answer);
+            Assert.Contains("Deal_Pair>USD - THB<", answer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DECLARE @UDT_FXDeal UDT_FXDeal; INSERT INTO @UDT_FXDeal (", sql);
+            Assert.Contains(where, sql);
+            Assert.Contains("SELECT * FROM @UDT_FXDeal", sql);
+            Assert.Contains(parameter, sql);
         }
 
         // Rates: the trader spread (bid on BUY, of rate set FXTP), a set's rate of a side (TT SELL: RBR_Ask_2; a set name holding
@@ -1958,8 +2007,8 @@ namespace BackEnd.Tests
 
         // Past due and business exceptions: the past due deals (ALL adds no filter), a rolled-over deal's parent, the business
         // exceptions of deals, the take-up and past due checks (counts), the overdue count (ref value), the overdue cost
-        // (amount x charge x days), the carry costs and a pair's carry history; the past due trades read (UDT_FXDeal: the
-        // stand-in gives no rows) sends its deal number.
+        // (amount x charge x days), the carry costs and a pair's carry history; the past due trades read (UDT_FXDeal) sends
+        // its deal number.
         [Fact]
         public void PastDueReads()
         {
