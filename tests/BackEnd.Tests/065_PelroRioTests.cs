@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -26,11 +27,11 @@ namespace BackEnd.Tests
             Directory.Delete(_dir, true);
         }
 
-        private string Import(string operation)
+        private string Import(string operation, string template = "MARGIN")
         {
             var (status, body) = _b.Soap(_b.Address(Part, "CustomerInterface"), "ICustomerInterface", operation,
                 "<oFileReadingParameter xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.CustomerInterface\"><a:LoginID>u1</a:LoginID>"
-                + "<a:TemplateName>MARGIN</a:TemplateName><a:EventName>EV</a:EventName><a:ProductName>PR</a:ProductName><a:EntityID>5</a:EntityID>"
+                + "<a:TemplateName>" + template + "</a:TemplateName><a:EventName>EV</a:EventName><a:ProductName>PR</a:ProductName><a:EntityID>5</a:EntityID>"
                 + "<a:GlobalserverDate>2026-03-05T00:00:00</a:GlobalserverDate></oFileReadingParameter>");
             Assert.True(200 == (int)status, body);
             return body;
@@ -79,6 +80,34 @@ namespace BackEnd.Tests
             Assert.Contains("@Status=Unsuccessful @Mode=COMPLETE", sql);
             Assert.Contains("IsInsertUpdateCustInterfaceAliveResult>false<", _b.Soap(_b.Address(Part, "CustomerInterface"), "ICustomerInterface", "IsInsertUpdateCustInterfaceAlive", "").Body);
             Assert.Contains("IsAliveResult>true<", _b.Soap(_b.Address(Part, "CustomerInterface"), "ICustomerInterface", "IsAlive", "").Body);
+        }
+
+        // The profile upload's fixed-length file (a 6-wide CIF and five 10-wide dates; the pipes are dropped before it is read),
+        // from the template's layout document and folder; the archive copy needs the archive folder.
+        private void ProfileFile(params string[] lines)
+        {
+            string field = "<FieldSchema><fieldName>{0}</fieldName><dataType>TEXT</dataType><dbDataType>VARCHAR</dbDataType><totalLength>{1}</totalLength>"
+                + "<paddingDirection>RIGHT</paddingDirection><paddingCharacter>SPACE</paddingCharacter><sequence>{2}</sequence></FieldSchema>";
+            string[] dates = { "Date_of_Birth", "Reg_Date", "Last_KYC_Done_ON", "Next_KYC_Due_ON", "Last_CPRA_Update" };
+            File.WriteAllText(Path.Combine(_dir, "layout.xml"), "<FileSchema><IsFileHasHeader>false</IsFileHasHeader><IsFileHasFooter>false</IsFileHasFooter><Body><Fields>"
+                + string.Format(field, "CIF", 6, 0) + string.Concat(dates.Select((d, i) => string.Format(field, d, 10, i + 1))) + "</Fields></Body></FileSchema>");
+            _b.Rows("TELVODEX_Template_master", "FTDP_Export_Channel_ID,FTDP_Field2,FTDP_Field3,FTDP_Field8,FTDP_Output_File_extension,FTDP_Template_Document_Path",
+                string.Join(",", "HARDDRIVE", _dir, Path.Combine(_dir, "archive"), "cust", ".txt", Path.Combine(_dir, "layout.xml")));
+            Directory.CreateDirectory(Path.Combine(_dir, "archive"));
+            File.WriteAllLines(Path.Combine(_dir, "cust_05032026.txt"), lines);
+        }
+
+        // A record that validation answers with a remark is left out of the creation; the others are created.
+        [Fact]
+        public void FixedLengthImport_LeavesARecordThatFailsValidationOut()
+        {
+            ProfileFile("C1    15-03-198001-02-202010-06-202510-06-202620-12-2025", "C2    15-03-198001-02-202010-06-202510-06-202620-12-2025");
+            _b.Rows("USP_Validate_Profile_Import_Data", "CIF,Account_Relationship_code,Account_number,No_Of_Holders,Remark1",
+                "C1,P,A1,1,", "C2,P,A2,1,RM Name R9 does not exist");
+
+            Import("Insert_Update_CustInterface", "PROFILE_UPLOAD");
+
+            Assert.Contains("EXEC usp_Insert_Update_Customer_Profile @AccountHolderUDT=[TVP: (C1, P, A1, 1, NULL)] @CreatedBy=u1", _b.SqlOutput);
         }
 
         // A TLT customer without its TLT id is refused with error 1000 and its reason, not a fault.
