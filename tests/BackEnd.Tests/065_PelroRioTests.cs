@@ -97,7 +97,8 @@ namespace BackEnd.Tests
             File.WriteAllLines(Path.Combine(_dir, "cust_05032026.txt"), lines);
         }
 
-        // A record that validation answers with a remark is left out of the creation; the others are created.
+        // The dates (dd-MM-yyyy in the file) go to validation as dd-MMM-yyyy; a record that validation answers with a remark is
+        // left out of the creation; the others are created.
         [Fact]
         public void FixedLengthImport_LeavesARecordThatFailsValidationOut()
         {
@@ -107,7 +108,9 @@ namespace BackEnd.Tests
 
             Import("Insert_Update_CustInterface", "PROFILE_UPLOAD");
 
-            Assert.Contains("EXEC usp_Insert_Update_Customer_Profile @AccountHolderUDT=[TVP: (C1, P, A1, 1, NULL)] @CreatedBy=u1", _b.SqlOutput);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_Validate_Profile_Import_Data @UDT_ImportTable=[TVP: (C1, 15-Mar-1980, 01-Feb-2020, 10-Jun-2025, 10-Jun-2026, 20-Dec-2025, ", sql);
+            Assert.Contains("EXEC usp_Insert_Update_Customer_Profile @AccountHolderUDT=[TVP: (C1, P, A1, 1, NULL)] @CreatedBy=u1", sql);
         }
 
         // A TLT customer without its TLT id is refused with error 1000 and its reason, not a fault.

@@ -1030,11 +1030,11 @@ namespace PelroRio.Services.CustomerImport
                                 // The five dates are converted in order. If one of them fails to
                                 // parse, the dates after it in the same row are left as they were
                                 // read.
-                                dtBody.Rows[i]["Date_of_Birth"] = DateTime.ParseExact(dtBody.Rows[i]["Date_of_Birth"].ToString(), "dd-mm-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
-                                dtBody.Rows[i]["Reg_Date"] = DateTime.ParseExact(dtBody.Rows[i]["Reg_Date"].ToString(), "dd-mm-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
-                                dtBody.Rows[i]["Last_KYC_Done_ON"] = DateTime.ParseExact(dtBody.Rows[i]["Last_KYC_Done_ON"].ToString(), "dd-mm-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
-                                dtBody.Rows[i]["Next_KYC_Due_ON"] = DateTime.ParseExact(dtBody.Rows[i]["Next_KYC_Due_ON"].ToString(), "dd-mm-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
-                                dtBody.Rows[i]["Last_CPRA_Update"] = DateTime.ParseExact(dtBody.Rows[i]["Last_CPRA_Update"].ToString(), "dd-mm-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                                dtBody.Rows[i]["Date_of_Birth"] = DateTime.ParseExact(dtBody.Rows[i]["Date_of_Birth"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                                dtBody.Rows[i]["Reg_Date"] = DateTime.ParseExact(dtBody.Rows[i]["Reg_Date"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                                dtBody.Rows[i]["Last_KYC_Done_ON"] = DateTime.ParseExact(dtBody.Rows[i]["Last_KYC_Done_ON"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                                dtBody.Rows[i]["Next_KYC_Due_ON"] = DateTime.ParseExact(dtBody.Rows[i]["Next_KYC_Due_ON"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                                dtBody.Rows[i]["Last_CPRA_Update"] = DateTime.ParseExact(dtBody.Rows[i]["Last_CPRA_Update"].ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                             }
                             catch
                             {
