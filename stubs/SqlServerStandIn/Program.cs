@@ -7,10 +7,11 @@
 //     further result sets;
 //   - a SELECT gets the rows of <data>/<table>.csv, table = the first name after FROM (..table: the current database's), that its WHERE keeps (a SELECT COUNT(*) their number), and a SELECT
 //     of a function without FROM (SELECT fn(...), SELECT dbo.fn(...)) the rows of <data>/<function>.csv (see SqlSelect.cs);
-//   - a batch's statements end at ';' and around a SET of a session option (SET ArithAbort ON ... SET ArithAbort OFF), and each is answered;
+//   - a batch's statements end at ';', around a SET of a session option (SET ArithAbort ON ... SET ArithAbort OFF) and, in a
+//     batch without IF, WHILE and the like, where the next statement's first keyword stands (see Unjoined), and each is
+//     answered; a SELECT @v = ... (it sets variables) with a row count of 0;
 //   - DECLARE @t [AS] TableType: in the batch's later statements @t stands for the type, so a SELECT FROM @t gets the rows of
-//     <data>/<TableType>.csv (its header gives the type's columns); INSERT INTO @t ... SELECT ... followed without ';' by a
-//     SELECT FROM @t is two statements: the INSERT (a row count of 0), then that SELECT;
+//     <data>/<TableType>.csv (its header gives the type's columns);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
 //   - an UPDATE or DELETE: the number of rows of <data>/<table>.csv that its WHERE keeps (as a SELECT's), as rows affected;
 //     nothing is changed;
@@ -342,33 +343,28 @@ namespace SqlServerStandIn
             for (int s = 0; s < statements.Count; s++)
             {
                 string text = statements[s];
-                // DECLARE @t [AS] TableType (a SELECT FROM @t may follow without ';'): in the batch's later statements the variable
-                // stands for the type (FROM @t, JOIN @t, INTO @t, UPDATE @t), so <TableType>.csv gives its columns.
-                Match declare = Regex.Match(text, @"^\s*DECLARE\s+(?<var>@\w+)\s+(AS\s+)?(?<type>[\w.\[\]]+)(\s+(?<rest>SELECT\b.*\bFROM\s+\k<var>\b.*))?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                // DECLARE @t [AS] TableType: in the batch's later statements the variable stands for the type (FROM @t, JOIN @t,
+                // INTO @t, UPDATE @t), so <TableType>.csv gives its columns.
+                Match declare = Regex.Match(text, @"^\s*DECLARE\s+(?<var>@\w+)\s+(AS\s+)?(?<type>[\w.\[\]]+)\s*$", RegexOptions.IgnoreCase);
                 if (declare.Success)
                 {
                     tableTypes[declare.Groups["var"].Value] = declare.Groups["type"].Value;
-                    text = declare.Groups["rest"].Value;
-                }
-                // INSERT INTO @t ... SELECT ... followed without ';' by a SELECT FROM @t: two statements, the INSERT and that last SELECT.
-                Match insert = Regex.Match(text, @"^\s*INSERT\s+(INTO\s+)?(?<var>@\w+)\b.*?(?<next>\bSELECT\b((?!\bSELECT\b).)*\bFROM\s+\k<var>\b((?!\bSELECT\b).)*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                if (insert.Success)
-                {
-                    statements.Insert(s + 1, insert.Groups["next"].Value);
-                    text = text.Substring(0, insert.Groups["next"].Index);
+                    text = "";
                 }
                 string statement = Regex.Replace(text, @"(?<=\b(FROM|JOIN|INTO|UPDATE)\s+)@\w+\b", v => tableTypes.TryGetValue(v.Value, out string type) ? type : v.Value, RegexOptions.IgnoreCase);
                 Match m = Regex.Match(statement, @"^\s*(EXEC|EXECUTE)\s+(@\w+\s*=\s*)?(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
                 bool procedure = m.Success;
-                if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase))
+                // A SELECT @v = ... sets variables: no rows come back.
+                if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase) && !Regex.IsMatch(statement, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?@\w+\s*=", RegexOptions.IgnoreCase))
                 {
                     m = Regex.Match(statement, @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
-                        w.Table(CsvTable.Empty());
-                        w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, 0);
-                        answers.Add("no table named");
+                        CsvTable literals = SqlSelect.Literals(statement);
+                        w.Table(literals ?? CsvTable.Empty());
+                        w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, literals == null ? 0 : 1);
+                        answers.Add(literals == null ? "no table named" : "1 row of literals");
                         continue;
                     }
                 }
@@ -462,7 +458,46 @@ namespace SqlServerStandIn
             }
             list.Add(sb.ToString());
             // A SET of a session option (SET NOCOUNT ON, SET ANSI_NULLS, QUOTED_IDENTIFIER OFF) is a statement of its own, as if ';' ended it and the one before.
-            return list.SelectMany(s => Regex.Split(s, @"(\bSET\s+\w+(?:\s*,\s*\w+)*\s+(?:ON|OFF)\b)", RegexOptions.IgnoreCase)).Where(s => s.Trim().Length > 0).ToList();
+            return list.SelectMany(s => Regex.Split(s, @"(\bSET\s+\w+(?:\s*,\s*\w+)*\s+(?:ON|OFF)\b)", RegexOptions.IgnoreCase)).SelectMany(Unjoined).Where(s => s.Trim().Length > 0).ToList();
+        }
+
+        // A statement without ';' ends where the next one starts, as SQL Server reads a batch: at a SELECT, INSERT, UPDATE, DELETE,
+        // DECLARE, EXEC, SET, BEGIN, COMMIT, ROLLBACK, TRUNCATE, DROP or PRINT outside brackets and quotes, except the SELECT of an
+        // INSERT, of a WITH or after UNION, EXCEPT or INTERSECT, the EXEC of an INSERT, the SET of an UPDATE and an INSERT, UPDATE or
+        // DELETE after ON, FOR or OF (ON DELETE CASCADE, FOR UPDATE). A text with IF,
+        // WHILE, MERGE, CREATE, ALTER, GOTO, CURSOR, TRY or RETURN is left whole.
+        static IEnumerable<string> Unjoined(string text)
+        {
+            string masked = SqlSelect.Mask(text);
+            if (Regex.IsMatch(masked, @"\b(IF|WHILE|MERGE|CREATE|ALTER|GOTO|CURSOR|TRY|RETURN)\b", RegexOptions.IgnoreCase))
+            {
+                yield return text;
+                yield break;
+            }
+            int start = 0;
+            string first = null, previous = null;
+            var seen = new HashSet<string>();
+            foreach (Match word in Regex.Matches(masked, @"(?<![\w@#$.])[A-Za-z]\w*"))
+            {
+                string w = word.Value.ToUpperInvariant();
+                bool starts = Regex.IsMatch(w, "^(SELECT|INSERT|UPDATE|DELETE|DECLARE|EXEC|EXECUTE|SET|BEGIN|COMMIT|ROLLBACK|TRUNCATE|DROP|PRINT)$");
+                bool taken = w == "SELECT" && (previous == "UNION" || previous == "ALL" || previous == "EXCEPT" || previous == "INTERSECT"
+                        || (first == "INSERT" || first == "WITH") && !seen.Contains("SELECT") && !seen.Contains("VALUES") && !seen.Contains("EXEC"))
+                    || (w == "EXEC" || w == "EXECUTE") && first == "INSERT" && !seen.Contains("SELECT") && !seen.Contains("VALUES")
+                    || w == "SET" && first == "UPDATE" && !seen.Contains("SET")
+                    || (w == "INSERT" || w == "UPDATE" || w == "DELETE") && (previous == "ON" || previous == "FOR" || previous == "OF");
+                if (first != null && starts && !taken)
+                {
+                    yield return text.Substring(start, word.Index - start);
+                    start = word.Index;
+                    first = null;
+                    seen.Clear();
+                }
+                first = first ?? w;
+                seen.Add(w == "EXECUTE" ? "EXEC" : w);
+                previous = w;
+            }
+            yield return text.Substring(start);
         }
     }
 }

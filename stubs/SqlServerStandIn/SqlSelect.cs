@@ -1,6 +1,7 @@
 // Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): what it reads of a SELECT's text.
 //   - A SELECT without FROM that calls a function (SELECT dbo.fn(@a, @b), SELECT DB..fn(...) AS x,
-//     SELECT COLUMNPROPERTY(...)) is answered as a procedure call is: with the rows of <data>/<fn>.csv.
+//     SELECT COLUMNPROPERTY(...)) is answered as a procedure call is: with the rows of <data>/<fn>.csv. One of text and
+//     number literals alone ('a' AS x, 2 y) gets its one row.
 //   - The WHERE of a SELECT keeps the rows that match its conditions col = @param, col = 'text' or col = number
 //     joined by AND (the column may carry its table or alias, in brackets or not). A condition it can't read
 //     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
@@ -27,6 +28,32 @@ namespace SqlServerStandIn
         public static Match Function(string statement)
         {
             return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)\s*\(", RegexOptions.IgnoreCase);
+        }
+
+        // The one row of a SELECT without FROM whose items are all text or number literals ('a' AS x, 'b' y, z = 1, 2), as SQL Server
+        // gives it; null for any other SELECT.
+        public static CsvTable Literals(string statement)
+        {
+            Match select = Regex.Match(statement, @"^\s*SELECT\s+", RegexOptions.IgnoreCase);
+            if (!select.Success)
+                return null;
+            string list = statement.Substring(select.Length), masked = Mask(list);
+            var t = new CsvTable { File = "literals" };
+            var row = new List<object>();
+            int from = 0;
+            foreach (int comma in masked.Select((c, i) => c == ',' ? i : -1).Where(i => i >= 0).Concat(new[] { list.Length }))
+            {
+                Match m = Regex.Match(list.Substring(from, comma - from),
+                    @"^\s*((\[(?<alias>[^\]]*)\]|(?<alias>\w+))\s*=\s*)?(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))\s*((AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s*$", RegexOptions.IgnoreCase);
+                if (!m.Success)
+                    return null;
+                bool text = m.Groups["text"].Success;
+                t.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = text ? "nvarchar" : "decimal", Scale = text ? 0 : m.Groups["num"].Value.Split('.').Skip(1).Select(d => d.Length).FirstOrDefault() });
+                row.Add(text ? (object)m.Groups["text"].Value.Replace("''", "'") : decimal.Parse(m.Groups["num"].Value, CultureInfo.InvariantCulture));
+                from = comma + 1;
+            }
+            t.Rows.Add(row.ToArray());
+            return t;
         }
 
         // For a SELECT COUNT(*) (or COUNT(1), COUNT(column)), optionally aliased, as its only item: what gives the one row holding the
@@ -138,7 +165,7 @@ namespace SqlServerStandIn
         }
 
         // The text with what stands in quotes or in brackets (...) blanked out, of the same length: keywords found in it are the text's own.
-        static string Mask(string text)
+        internal static string Mask(string text)
         {
             var sb = new StringBuilder(text.Length);
             int depth = 0;
