@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using PelroRio.SVCLib.Core.Util;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -1281,6 +1283,38 @@ namespace BackEnd.Tests
             Assert.Contains("AND (NL.Password_1 = '' AND NL.Password_2 = '')", sql);
             Assert.Contains("AND NL.NL_Entity_Id = @NL_Entity_Id", sql);
             Assert.DoesNotContain("@U_Id", sql);
+        }
+
+        // The groups' SQL is written only with multi-entity on (the INI's Backend/EnableMultiEntity, which the host's INI
+        // lacks). The INI is read once a process: the test sets it in the file that the reader reads, has it read the
+        // file again (as after a restart), and puts the file back after.
+        [Fact]
+        public void GetGroupsByEntity_ListsTheGroupAdminsApplicationGroups_WithMultiEntityOn()
+        {
+            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH, shipped = File.ReadAllText(ini);
+            try
+            {
+                File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<EnableMultiEntity>YES</EnableMultiEntity></BackEnd>"));
+                PELRORIO_INI_READER.Instance().Dispose();
+                _b.Rows("Users", "GroupID,GroupEntityID:int,Users_Entity_Id:int,Role,Group_Admin", "GRP1,3,3,Application,admin", "GRP2,3,3,Application,eve");
+                int from = _b.SqlOutput.Length;
+
+                string body = Bulk("GetGroupsByEntity", "<SessionUserRole>GrpAdm</SessionUserRole><SessionUserID>admin</SessionUserID><SelectedEntityID>3</SelectedEntityID>");
+
+                Has(body, "GroupID>GRP1<");
+                Has(body, "GroupEntityID>3<");
+                Assert.DoesNotContain("GRP2", body);
+                string sql = OwnSql(from);
+                Assert.Contains("FROM PelroRioCommon..Users", sql);
+                Assert.Contains("WHERE Users_Entity_Id =  @EntityID AND Role = 'Application'  AND Group_Admin = @GroupAdmin  ORDER BY U_ID ASC", sql);
+                Assert.Contains("@GroupAdmin=admin", sql);
+                Assert.Contains("@EntityID=3", sql);
+            }
+            finally
+            {
+                File.WriteAllText(ini, shipped);
+                PELRORIO_INI_READER.Instance().Dispose();
+            }
         }
 
         [Fact]
