@@ -670,6 +670,21 @@ namespace BackEnd.Tests
             Assert.Contains("EXEC USP_Fill_CustomerHolding_Portfolio_By_Portfolio_Mode_LCYE @CustomerID=11 @Portfolio_Name=F1 @Category=EQ @EntityId=8 @Currency=SGD", sql);
         }
 
+        // The rows go to 254's SaveUCP under the template named; one of a template that Template_Master lacks is hard-blocked.
+        [Fact]
+        public void GenericMigration_SavesTheRowsThroughSaveUCPUnderTheTemplate()
+        {
+            _b.Rows("Template_Master", "template_id:int,template_code,ActiveYN_Flag", "12,FCN_T,Y");
+
+            string answer = Call("GenericMigration", "<UserId>u1</UserId><EntityId>5</EntityId><dataXML>"
+                + System.Security.SecurityElement.Escape("<NewDataSet><Deal><ISIN>XS1</ISIN></Deal><Deal><ISIN>XS2</ISIN></Deal></NewDataSet>")
+                + "</dataXML><UCPRefTemplate>BAD_T</UCPRefTemplate><Mode>INSERT</Mode><NoteMasterId>0</NoteMasterId>");
+
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(answer, "WarningMessage>Invalid Template Found. . Aborting further Migration for this record.<").Count);
+            Assert.Contains("template_code='BAD_T'", _b.SqlOutput);
+            Assert.Contains("UCP_InsertEQCUploadData", _b.SqlOutput);
+        }
+
         // The first entry names the database; the others are the function's parameters.
         [Fact]
         public void ExecGenericTableValuedFunction_SelectsFromTheFunctionWithTheParameters()
