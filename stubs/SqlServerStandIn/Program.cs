@@ -10,6 +10,9 @@
 //   - a batch's statements end at ';', around a SET of a session option (SET ArithAbort ON ... SET ArithAbort OFF) and, in a
 //     batch without IF, WHILE and the like, where the next statement's first keyword stands (see Unjoined), and each is
 //     answered; a SELECT @v = ... (it sets variables) with a row count of 0;
+//   - variables: DECLARE, SET @v = and SELECT @v = ... [FROM t WHERE ...] (once for each row of t that the WHERE keeps) give
+//     them text, @variables and columns joined by + (see SqlSelect.Value), and a SELECT of them without FROM answers their
+//     values; a parameter is a variable too;
 //   - DECLARE @t [AS] TableType: in the batch's later statements @t stands for the type, so a SELECT FROM @t gets the rows of
 //     <data>/<TableType>.csv (its header gives the type's columns);
 //   - no file: one result set with one nvarchar column named Empty and no rows;
@@ -339,10 +342,12 @@ namespace SqlServerStandIn
         {
             var answers = new List<string>();
             var tableTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            var variables = (ps ?? new Param[0]).GroupBy(p => p.Name).ToDictionary(p => p.Key, p => p.First().Value, StringComparer.OrdinalIgnoreCase);
             List<string> statements = Statements(sql);
             for (int s = 0; s < statements.Count; s++)
             {
                 string text = statements[s];
+                Assign(text, variables, ps);
                 // DECLARE @t [AS] TableType: in the batch's later statements the variable stands for the type (FROM @t, JOIN @t,
                 // INTO @t, UPDATE @t), so <TableType>.csv gives its columns.
                 Match declare = Regex.Match(text, @"^\s*DECLARE\s+(?<var>@\w+)\s+(AS\s+)?(?<type>[\w.\[\]]+)\s*$", RegexOptions.IgnoreCase);
@@ -361,7 +366,7 @@ namespace SqlServerStandIn
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
-                        CsvTable literals = SqlSelect.Literals(statement);
+                        CsvTable literals = SqlSelect.Literals(statement, variables);
                         w.Table(literals ?? CsvTable.Empty());
                         w.Done(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, literals == null ? 0 : 1);
                         answers.Add(literals == null ? "no table named" : "1 row of literals");
@@ -385,6 +390,40 @@ namespace SqlServerStandIn
                 }
             }
             return string.Join("; ", answers);
+        }
+
+        // DECLARE @a Type [= value], ...; SET @a = value; SELECT @a = value, ... [FROM table WHERE ...], once for each row that the
+        // WHERE keeps: the variables' values, as far as SqlSelect.Value reads them (one it can't read makes the variable unknown).
+        static void Assign(string text, Dictionary<string, string> variables, IList<Param> ps)
+        {
+            string masked = SqlSelect.Mask(text);
+            var items = new List<Match>();
+            Match from = null;
+            if (Regex.IsMatch(masked, @"^\s*DECLARE\b", RegexOptions.IgnoreCase))
+                foreach (Match d in Regex.Matches(masked, @"(?<var>@\w+)\s+(AS\s+)?[\w.\[\]]+(\s*\(_*\))?(\s*=\s*(?<value>[^,]*))?", RegexOptions.IgnoreCase))
+                    if (d.Groups["value"].Success)
+                        items.Add(d);
+                    else
+                        variables[d.Groups["var"].Value] = null;
+            else if (Regex.IsMatch(masked, @"^\s*(SET|SELECT(\s+TOP\s*\(?\s*\d+\s*\)?)?)\s+@\w+\s*=", RegexOptions.IgnoreCase))
+            {
+                from = Regex.Match(masked, @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                items.AddRange(Regex.Matches(from.Success ? masked.Substring(0, from.Index) : masked, @"(?<var>@\w+)\s*=\s*(?<value>[^,]*)").Cast<Match>());
+            }
+            if (items.Count == 0)
+                return;
+            CsvTable t = from == null || !from.Success ? null : FirstTable(CleanName(from.Groups["name"].Value));
+            Func<CsvTable, CsvTable> where = t == null ? null : SqlSelect.Where(text.Substring(from.Index), ps);
+            IEnumerable<object[]> rows = from == null || !from.Success ? new object[1][] : t == null ? new object[0][] : (where == null ? t : where(t)).Rows;
+            foreach (object[] row in rows)
+                foreach (Match item in items)
+                {
+                    string value;
+                    if (SqlSelect.Value(text.Substring(item.Groups["value"].Index, item.Groups["value"].Length), variables, t, row, out value))
+                        variables[item.Groups["var"].Value] = value;
+                    else
+                        variables.Remove(item.Groups["var"].Value);
+                }
         }
 
         // The result sets of <name>.csv, <name>.2.csv ... (or the empty one), each followed by a DONE that says more follows.

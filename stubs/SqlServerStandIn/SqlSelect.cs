@@ -1,7 +1,9 @@
 // Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): what it reads of a SELECT's text.
 //   - A SELECT without FROM that calls a function (SELECT dbo.fn(@a, @b), SELECT DB..fn(...) AS x,
 //     SELECT COLUMNPROPERTY(...)) is answered as a procedure call is: with the rows of <data>/<fn>.csv. One of text and
-//     number literals alone ('a' AS x, 2 y) gets its one row.
+//     number literals and known variables alone ('a' AS x, 2 y, @v z) gets its one row.
+//   - A variable's value (see Program.Assign) is a string: text, @variables and columns joined by + (NULL where a part is
+//     NULL), a number or NULL.
 //   - The WHERE of a SELECT keeps the rows that match its conditions col = @param, col = 'text' or col = number
 //     joined by AND (the column may carry its table or alias, in brackets or not). A condition it can't read
 //     (IN, LIKE, <, a function, a sub-query ...) or on a column that the file lacks is left out; an OR leaves all
@@ -32,7 +34,7 @@ namespace SqlServerStandIn
 
         // The one row of a SELECT without FROM whose items are all text or number literals ('a' AS x, 'b' y, z = 1, 2), as SQL Server
         // gives it; null for any other SELECT.
-        public static CsvTable Literals(string statement)
+        public static CsvTable Literals(string statement, Dictionary<string, string> variables)
         {
             Match select = Regex.Match(statement, @"^\s*SELECT\s+", RegexOptions.IgnoreCase);
             if (!select.Success)
@@ -44,9 +46,17 @@ namespace SqlServerStandIn
             foreach (int comma in masked.Select((c, i) => c == ',' ? i : -1).Where(i => i >= 0).Concat(new[] { list.Length }))
             {
                 Match m = Regex.Match(list.Substring(from, comma - from),
-                    @"^\s*((\[(?<alias>[^\]]*)\]|(?<alias>\w+))\s*=\s*)?(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))\s*((AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s*$", RegexOptions.IgnoreCase);
-                if (!m.Success)
+                    @"^\s*((\[(?<alias>[^\]]*)\]|(?<alias>\w+))\s*=\s*)?(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?)|(?<var>@\w+))\s*((AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s*$", RegexOptions.IgnoreCase);
+                string value = null;
+                if (!m.Success || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out value))
                     return null;
+                if (m.Groups["var"].Success)
+                {
+                    t.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = "nvarchar" });
+                    row.Add(value);
+                    from = comma + 1;
+                    continue;
+                }
                 bool text = m.Groups["text"].Success;
                 t.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = text ? "nvarchar" : "decimal", Scale = text ? 0 : m.Groups["num"].Value.Split('.').Skip(1).Select(d => d.Length).FirstOrDefault() });
                 row.Add(text ? (object)m.Groups["text"].Value.Replace("''", "'") : decimal.Parse(m.Groups["num"].Value, CultureInfo.InvariantCulture));
@@ -54,6 +64,32 @@ namespace SqlServerStandIn
             }
             t.Rows.Add(row.ToArray());
             return t;
+        }
+
+        // The value of a chain of text literals, @variables and columns of the row joined by +, as SQL Server joins strings (NULL
+        // where a part is NULL), or of a number or NULL alone; false where a part is none of these or an unknown variable.
+        public static bool Value(string expression, Dictionary<string, string> variables, CsvTable t, object[] row, out string value)
+        {
+            value = "";
+            string masked = Mask(expression);
+            int[] parts = masked.Select((c, i) => c == '+' ? i : -1).Where(i => i >= 0).Concat(new[] { expression.Length }).ToArray();
+            int start = 0;
+            foreach (int plus in parts)
+            {
+                Match m = Regex.Match(expression.Substring(start, plus - start),
+                    @"^\s*(N?'(?<text>([^']|'')*)'|(?<null>NULL)|(?<num>[-+]?\d+(\.\d+)?)|(?<var>@\w+)|((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*)))\s*$", RegexOptions.IgnoreCase);
+                start = plus + 1;
+                string part = null;
+                int i = m.Groups["col"].Success && t != null ? t.Columns.FindIndex(c => c.Name.Equals(m.Groups["col"].Value, StringComparison.OrdinalIgnoreCase)) : -1;
+                if (!m.Success || m.Groups["num"].Success && parts.Length > 1 || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out part) || m.Groups["col"].Success && i < 0)
+                    return false;
+                if (m.Groups["text"].Success || m.Groups["num"].Success)
+                    part = m.Groups["text"].Success ? m.Groups["text"].Value.Replace("''", "'") : m.Groups["num"].Value;
+                else if (i >= 0)
+                    part = row[i] == null ? null : Convert.ToString(row[i], CultureInfo.InvariantCulture);
+                value = value == null || part == null ? null : value + part;
+            }
+            return true;
         }
 
         // For a SELECT COUNT(*) (or COUNT(1), COUNT(column)), optionally aliased, as its only item: what gives the one row holding the

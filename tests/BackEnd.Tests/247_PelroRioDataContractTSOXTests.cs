@@ -189,6 +189,20 @@ namespace BackEnd.Tests
             Assert.Contains(sql, _b.SqlOutput);
         }
 
+        // The order's sums, and the list of its customer orders that the batch joins in a variable, less the last comma.
+        [Fact]
+        public void GetCustDetails_AnswersTheSumsAndTheCustomerOrdersMappedToTheTSOXOrder()
+        {
+            _b.Rows("note_order_rm", "CustomerAmount,FilledAmount", "7500,2500");
+            _b.Rows("tsox_order_mapping", "RO_Id,TSOX_Id", "R1,T9", "R2,T9", "R3,T8");
+
+            string body = Call("GetCustDetails", "<RO_Id>T9</RO_Id>");
+
+            Assert.Contains("CustomerAmount>7500<", body);
+            Assert.Contains("CustomerOrderNo>R1,R2<", body);
+            Assert.Contains("where cus.RO_Id in (select RO_Id from TSOX_Order_Mapping where TSOX_Id = @TSOX_Id) @TSOX_Id=T9", _b.SqlOutput);
+        }
+
         [Fact]
         public void GetDealerExecVenueIdDetails_FiltersByTheValuesGiven()
         {
