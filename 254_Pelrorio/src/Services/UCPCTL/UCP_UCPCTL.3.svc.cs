@@ -84,6 +84,9 @@ namespace PelroRio.Services.UCPCTL
                     EnableDebugLogForJSONData = ValidateConfig("UCPMGREnableDebugLog", EnableDebugLogForJSONData);
                     LogExecution = new New_Log("MGRExecution", globalUserId, EnableDebugLogForJSONData.ToUpper(), iEntityId);
                 }
+                // The unload step below writes to the intersection log, which no intersection may have made.
+                if (LogIntersection == null)
+                    LogIntersection = new New_Log("MGRIntersection", globalUserId, ValidateConfig("UCPMGRAllowIntersectionLog", PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPMGRAllowIntersectionLog", iEntityId, "")).ToUpper(), iEntityId);
 
                 // A null mapping table and an empty mapping table are treated the same: both mean
                 // the template has no migration mapping, and the method throws.
