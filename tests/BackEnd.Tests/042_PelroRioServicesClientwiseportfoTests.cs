@@ -202,5 +202,61 @@ namespace BackEnd.Tests
             Assert.Equal("12.5", table.Descendants().First(e => e.Name.LocalName == "Amount").Value);
             Assert.Contains("GET_DetailsForCashRecon @ReconDate=2026-01-05 @ReconBatch=B2", _b.SqlOutput);
         }
+
+        // calculateCRR (JSON in and out) saves the request's keys as the UDFs of a product of the template that the entity's
+        // CRRCalculation_TemplateCode names, through 254's UCP_UCPCTL.SaveGenericUCP, then reads the rating saved for the new
+        // note master (usp_FetchCRRResult). The rows the save reads: u1's entity (its first column), template CRR_T (id 12,
+        // basket size 7), its Age and Income UDFs mapped to the keys of those names, and the note master (61) created.
+        private string CalculateCRR(bool templateSet, string crrRows)
+        {
+            _b.Settings(templateSet ? new[] { "CRRCalculation_TemplateCode,CRR_T,3," } : new string[0]);
+            _b.Rows("Login", "Login_Entity_Id:int,L_Id,U_Id", "3,u1,G1");
+            _b.Rows("Template_Master", "template_id:int,template_code,ActiveYN_Flag", "12,CRR_T,Y");
+            _b.Rows("Scheme_Codes", "Template_Id:int,Basket_Size,Template_Asset_Class,Scheme_Alias", "12,7,SUIT,CRR");
+            _b.Rows("Template_Override_Master", "TOM_Sub_Template_Name,TOM_Sub_Template_Code,TOM_ID,TOM_Template_ID");
+            _b.Rows("UDF_META_DATA", "ExcelColumnName,UDFFieldName,Field_Name,Field_Display_Name,Field_PelroRio_Type,Mandatory,ScheduleChk,CustomTabReference,UDF_Feature1,Field_Default_Value,Reference,Misc5,Misc3,InterFace_Link",
+                "Age,Age,Age,Age,TEXT,N,N,,,,,,,Age", "Income,Income,Income,Income,TEXT,N,N,,,,,,,Income");
+            _b.Rows("UCP_ProductCreation", "RowNumber:int,NoteMasterID:int,OrderNo,DealNo,WarningMessage", "1,61,O61,D61,Saved");
+            _b.Rows("usp_FetchCRRResult", crrRows.Split('|'));
+            try
+            {
+                var (status, body) = _b.PostJson(_b.Address(Part, "ClientWiseportfolioHolding") + "/calculateCRR",
+                    "{\"PelroRioRequestHeader\":{\"EntityCode\":\"E3\",\"EntityID\":3,\"ExternalRequestID\":\"X1\",\"LoginID\":\"u1\",\"SourceSystem\":\"S\"},"
+                    + "\"CRRCalculationRequest\":[{\"Key\":\"Age\",\"Value\":\"40\"},{\"Key\":\"Income\",\"Value\":\"High\"}]}");
+                Assert.True(status == HttpStatusCode.OK, body);
+                return body;
+            }
+            finally
+            {
+                _b.Settings();
+            }
+        }
+
+        [Fact]
+        public void calculateCRR_SavesTheRequestThroughTheUCPAndAnswersTheRatingOfItsNoteMaster()
+        {
+            string body = CalculateCRR(true, "CRR|Medium");
+
+            Assert.Contains("\"CRRCalculationResponse\":{\"CRR\":\"Medium\",\"PelroRioRefID\":\"61\"}", body);
+            Assert.Contains("\"Code\":0,\"Description\":\"Success\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@UDT_UCPAppData=[TVP: (12, CRR_T, Age, 40, , TEXT, NULL, NULL, NULL); (12, CRR_T, Income, High, , TEXT", sql);
+            Assert.Contains("EXEC usp_FetchCRRResult @NoteMasterId=61", sql);
+        }
+
+        // A step that fails answers its code in the trailer: no template setting (4001, nothing saved), no rating row for the
+        // note master (4003), a blank rating (4004).
+        [Theory]
+        [InlineData(false, "CRR|Medium", 4001)]
+        [InlineData(true, "CRR", 4003)]
+        [InlineData(true, "CRR,NoteMasterId|,61", 4004)]
+        public void calculateCRR_AnswersTheCodeOfTheStepThatFailed(bool templateSet, string crrRows, int code)
+        {
+            string body = CalculateCRR(templateSet, crrRows);
+
+            Assert.Contains("\"CRR\":\"\",\"PelroRioRefID\":\"\"", body);
+            Assert.Contains("\"Code\":" + code + ",", body);
+            Assert.Equal(templateSet, _b.SqlOutput.Contains("UCP_ProductCreation"));
+        }
     }
 }
