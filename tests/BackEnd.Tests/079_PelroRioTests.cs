@@ -520,6 +520,48 @@ namespace BackEnd.Tests
             Assert.Contains("DB_CheckIfIndicativeYieldPublishedTodayResult>" + published.ToString().ToLowerInvariant() + "<", body);
         }
 
+        // The publish reads of six result sets (standard and reverse pairs as XML; the pair, spread, notional tier and trigger lists),
+        // the entity's rows: today's of the login tier (under book-based publishing), or all of the day last published (null tier).
+        [Theory]
+        [InlineData("DB_Get_TodayPublishedDetailsForLoginTier", "Publish_Spread_Tier2")]
+        [InlineData("DB_Get_TodayPublishedDetailsForLoginTier_WithDates", "Publish_Spread_Tier2")]
+        [InlineData("DB_Get_LastPublishedDetails", null)]
+        public void PublishedDetailsReads_MapTheEntitysRowsOfTheTierOrDay(string operation, string tier)
+        {
+            string today = DateTime.Today.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            _b.Rows("Publish_Details", "Call_Put,Publish_Note,Published_At,Pair,DataValue", "4,Publish_Spread_Tier2," + today + ",USD - SGD,USD - SGD",
+                "4,Publish_Spread_Tier1," + today + ",EUR - USD,EUR - USD", "5,Publish_Spread_Tier2," + today + ",AUD - USD,AUD - USD");
+
+            string body = Market(operation, "<EntityId>4</EntityId><sTenor>1M</sTenor><sLoginTier>" + (tier ?? today) + "</sLoginTier><sProductId>7</sProductId>"
+                + "<CustomerYieldRoundingMethod>R</CustomerYieldRoundingMethod><CustomerYieldRoundingDecimals>2</CustomerYieldRoundingDecimals><bEnableBookBasedPublish>true</bEnableBookBasedPublish>");
+
+            Assert.Contains("Pair&gt;USD - SGD&lt;", body);
+            Assert.Contains("DataValue>USD - SGD<", body);
+            Assert.Equal(tier == null, body.Contains("DataValue>EUR - USD<"));
+            Assert.DoesNotContain("AUD - USD", body);
+            Assert.Contains("@EntityID=4 " + (tier == null ? "@PublishedAt=" + today : "@LoginTier=" + tier), _b.SqlOutput);
+            Assert.Equal(tier != null, _b.SqlOutput.Contains("AND Publish_Note = @LoginTier"));
+        }
+
+        // The publish reads of the selected pairs (standard and reverse pairs as XML, the pair and trigger lists): the entity's rows.
+        [Theory]
+        [InlineData("DB_Get_TodayPublishedDetailsForSelectedPair")]
+        [InlineData("DB_Get_TodayPublishedDetailsForSelectedPair_WithDates")]
+        public void SelectedPairPublishReads_MapTheEntitysRows(string operation)
+        {
+            _b.Rows("Publish_Details", "Call_Put,Pair,DataValue", "4,USD - SGD,USD - SGD", "5,AUD - USD,AUD - USD");
+
+            string body = Market(operation, "<EntityId>4</EntityId><sTenor>[1M]</sTenor><sCCyPair_S>'USD - SGD'</sCCyPair_S><sCCyPair_R>'SGD - USD'</sCCyPair_R><sProductId>7</sProductId>"
+                + "<CustomerYieldRoundingMethod>R</CustomerYieldRoundingMethod><CustomerYieldRoundingDecimals>2</CustomerYieldRoundingDecimals>");
+
+            Assert.Contains("Pair&gt;USD - SGD&lt;", body);
+            Assert.Contains("DataValue>USD - SGD<", body);
+            Assert.DoesNotContain("AUD - USD", body);
+            Assert.Contains("BS_Pair IN ('USD - SGD')", _b.SqlOutput);
+            Assert.Contains("BS_Pair IN ('SGD - USD')", _b.SqlOutput);
+            Assert.Contains("@EntityID=4 @ProductID=7", _b.SqlOutput);
+        }
+
         [Fact]
         public void DB_GetBaseAndLocalCurrencyDefinitionDetails_ReadsTheConfiguredCurrencies()
         {

@@ -1104,8 +1104,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data
             {
                 DataSet dsPublishDetails = null;
                 PelroRio.DataContracts.PelroRio_GetAll_Market_Data.QuotePublishDetails oQPD = new PelroRio.DataContracts.PelroRio_GetAll_Market_Data.QuotePublishDetails();
-                // sLastPublishedAt is passed in the third position of this data-layer call.
-                dsPublishDetails = ODB.DB_Get_TodayPublishedDetailsForLoginTier(EntityId, sTenor, sLastPublishedAt, sProductId, CustomerYieldRoundingMethod, CustomerYieldRoundingDecimals, bEnableBookBasedPublish);
+                dsPublishDetails = ODB.DB_Get_LastPublishedDetails(EntityId, sTenor, sLastPublishedAt, sProductId, CustomerYieldRoundingMethod, CustomerYieldRoundingDecimals, bEnableBookBasedPublish);
                 StringWriter strWtr = null;
                 strWtr = new StringWriter();
                 dsPublishDetails.Tables[0].WriteXml(strWtr);
