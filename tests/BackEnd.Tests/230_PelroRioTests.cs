@@ -477,6 +477,23 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "Trades" }, Values(body, "Name"));
         }
 
+        [Fact]
+        public void TabButtonDetails_AnswersTheTabsButtons()
+        {
+            // The stand-in answers the batch's SELECT @RowData = ... with no rows and evaluates no join: Selected is written as read.
+            _b.Rows("UCP_Intersection_Field_Master", "Selected:bit,ID,Name,UCIF_Misc1,UCIF_Misc2", "0,B2,Reject,Button,T1", "1,B1,Approve,Button,T1", "0,T1,Trades,Tab,T0");
+
+            var (status, body) = Call("TabButtonDetails", "<BtnId>9</BtnId><TabId>T1</TabId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "B2", "B1" }, Values(body, "ID"));
+            Assert.Equal(new[] { "false", "true" }, Values(body, "Selected"));
+            string sql = _b.SqlOutput.Split('\n').Single(l => l.Contains("UCP_Intersection_Field_Master"));
+            Assert.Matches("WHERE WB_id =\\s*9\\b", sql);
+            Assert.Matches("AND WB_id =\\s*9\\b", sql);
+            Assert.Contains("WHERE UCIF_Field_Name = 'T1'", sql);
+        }
+
         private const string CheckerColumns = "WB_Checker_id,WB_Action,WB_ID,WB_Caption,WB_Process_SP_Name,WB_Process_Success_Queue_ID,WB_Process_Fail_Queue_ID,WB_Display_Priority,"
             + "WB_Active_YN,WB_WorkFlow_Type_ID,WB_Enable_YN,WB_Visible_YN,WB_Color_YN,WB_execution_object_subtype,WB_execution_object_type,WB_execution_object_subtype_sec,"
             + "WB_execution_object_type_sec,WB_SubType,WB_Remark1,WB_Remark2,WB_Remark3,WB_Display_PopUp_YN,WB_PopUpMessage,WB_Misc2,WB_UDFCondition,WB_UDFConditionRemark,"
