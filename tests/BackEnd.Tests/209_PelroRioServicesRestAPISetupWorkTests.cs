@@ -98,6 +98,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void TabButtonDetails_AnswersTheTabsButtonsRead()
+        {
+            _b.Rows("UCP_Intersection_Field_Master", "Selected:bit,ID,Name,UCIF_Misc1", "1,B1,Approve,Button", "0,T1,Trades,Tab");
+
+            var (status, body) = Call("TabButtonDetails", "<BtnId>9</BtnId><TabId>T1</TabId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Equal(new[] { "true:B1:Approve" }, Values(body, "TabDetail", "Selected", "ID", "Name"));
+            Assert.Matches("WHERE WB_id =\\s*9\\b.*UCIF_Field_Name = 'T1'", _b.SqlOutput);
+        }
+
+        [Fact]
         public void SaveQueueName_AddsTheQueueOfTheWorkflowType()
         {
             var (status, body) = Call("SaveQueueName", "<I_StrQueueName>Approval</I_StrQueueName><I_StrAliasCode>APR</I_StrAliasCode>"
