@@ -357,7 +357,8 @@ namespace SqlServerStandIn
                 // A SELECT @v = ... sets variables: no rows come back.
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase) && !Regex.IsMatch(statement, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?@\w+\s*=", RegexOptions.IgnoreCase))
                 {
-                    m = Regex.Match(statement, @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                    // A FROM inside a text literal ('... From Origin?') names no table: quoted text is blanked (its length kept) before the search.
+                    m = Regex.Match(Regex.Replace(statement, @"'([^']|'')*'", q => new string('_', q.Length)), @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
