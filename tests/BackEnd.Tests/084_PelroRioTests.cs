@@ -414,15 +414,26 @@ namespace BackEnd.Tests
             Assert.Contains("@strSr_No=15", sql);
         }
 
-        // The RFQ counter is raised and read back in one batch; the template row update takes two such numbers.
+        // The RFQ counter is raised and read back in one batch: the number answered is the counter row's.
+        [Fact]
+        public void DB_GetLatestRFQID_AnswersTheRaisedCounter()
+        {
+            _b.Rows("ELN_Latest_Price_RFQ_Number", "RFQNumber:int", "42");
+
+            Assert.Contains("DB_GetLatestRFQIDResult>42<", R("DB_GetLatestRFQID", ""));
+            Assert.Contains("SET RFQNumber = RFQNumber + 1", _b.SqlOutput);
+        }
+
+        // The template row update takes two such numbers, one a price provider.
         [Fact]
         public void RFQNumbers_RaiseTheCounterAndUpdateTheTemplateRow()
         {
-            R("DB_GetLatestRFQID", "");
-            Assert.Contains("SET RFQNumber = RFQNumber + 1", _b.SqlOutput);
+            _b.Rows("ELN_Latest_Price_RFQ_Number", "RFQNumber:int", "42");
 
             Assert.Contains("DB_UpdateUDFTableRFQResult>Success<", R("DB_UpdateUDFTableRFQ", ""));
-            Assert.Contains("SET PP1_ER_QuoteRequestId=@strRFQID1,PP2_ER_QuoteRequestId=@strRFQID2", _b.SqlOutput);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SET PP1_ER_QuoteRequestId=@strRFQID1,PP2_ER_QuoteRequestId=@strRFQID2", sql);
+            Assert.Contains("@strRFQID1=42 @strRFQID2=42", sql);
         }
     }
 
