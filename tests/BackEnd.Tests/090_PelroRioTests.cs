@@ -272,6 +272,21 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(">x<", r.Body);
         }
 
+        // The format labels of a bookmark type (any case), a job a case: a SELECT of text literals alone, its one row mapped.
+        [Theory]
+        [InlineData("BMMGetFormatDetailsName", "graph", "gGraphType", "Graph: Type ")]
+        [InlineData("BMMGetFormatDetailsNameGraph", "Graph", "gYAxisLable", "Graph: YAxis Label ")]
+        [InlineData("BMMGetFormatDetailsNameImage", "image", "iImageType", "Image: Image Type ")]
+        [InlineData("BMMGetFormatDetailsNameTable", "TABLE", "tColumnHeaderTextDecoration", "Table: ColumnHeaderTextDecoration ")]
+        public void BMMGetFormatDetailsName_AnswerTheLabelsOfTheType(string operation, string type, string column, string label)
+        {
+            var r = Call(operation, "<BookMarkType>" + type + "</BookMarkType>");
+
+            Assert.True(200 == (int)r.Status, r.Body);
+            Assert.Contains("Bookmark_Type>BookMark Type ", r.Body);
+            Assert.Contains(column + ">" + label, r.Body);
+        }
+
         // A new bookmark: its master row, its format row (TEXT: the default-formatting flag alone), then the audit of the id read back.
         [Fact]
         public void BMMSave_AddsTheBookmarkItsFormatRowAndTheAudit()
