@@ -9,7 +9,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 	{
 		private static string GetUploadFilePathInFolder(string baseFolder, string name, string extension)
 		{
-			string fullBase = System.IO.Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + "\\";
+			string fullBase = System.IO.Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
 			string fullPath = System.IO.Path.GetFullPath(baseFolder + "\\" + name + extension);
 			if (!fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase))
 			{

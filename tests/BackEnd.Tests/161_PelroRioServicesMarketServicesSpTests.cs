@@ -21,6 +21,21 @@ namespace BackEnd.Tests
             return _b.Soap(_b.Address("161_PelroRioServicesMarketServicesSp", "MarketSpreadEngine"), "IMarketSpreadEngine", operation, body);
         }
 
+        // The special swap points upload is written into the entity's DOCGEN_TEMP_PATH folder, then the import stops: no OLE DB
+        // provider is named here (nor can Mono read a workbook through one).
+        [Fact]
+        public void GenerateFilesFromByteSpecialSwap_WritesTheUploadThenStopsWithoutAnOleDbProvider()
+        {
+            string folder = System.IO.Path.Combine(_b.DataFolder, "upload161");
+            System.IO.Directory.CreateDirectory(folder);
+            _b.Settings("DOCGEN_TEMP_PATH," + folder + ",31,");
+
+            var (status, _) = Call("GenerateFilesFromByteSpecialSwap", "<ientity>31</ientity><FileData>AQID</FileData><name>swap</name>");
+
+            Assert.Equal(500, (int)status);
+            Assert.Equal(new byte[] { 1, 2, 3 }, System.IO.File.ReadAllBytes(System.IO.Path.Combine(folder, "swap.xls")));
+        }
+
         /// <summary>
         /// Family: the look-ups that take no argument and map the rows of one query (those whose empty answer is a list):
         /// each sends its query, through its own data layer or 001's, to the database the SQL names.
