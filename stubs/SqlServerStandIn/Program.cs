@@ -337,6 +337,9 @@ namespace SqlServerStandIn
             w.Done(0xFD, 0, 0);
         }
 
+        // The first table after FROM, as group "name".
+        static readonly Regex FromTable = new Regex(@"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+
         // Answers each statement of a SQL text; returns what it answered, for the printed line.
         string RunSql(string sql, TdsWriter w, int doneToken, IList<Param> ps = null)
         {
@@ -363,7 +366,7 @@ namespace SqlServerStandIn
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase) && !Regex.IsMatch(statement, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?@\w+\s*=", RegexOptions.IgnoreCase))
                 {
                     // A FROM inside a text literal ('... From Origin?') names no table: quoted text is blanked (its length kept) before the search.
-                    m = Regex.Match(Regex.Replace(statement, @"'([^']|'')*'", q => new string('_', q.Length)), @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                    m = FromTable.Match(Regex.Replace(statement, @"'([^']|'')*'", q => new string('_', q.Length)));
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
@@ -408,7 +411,7 @@ namespace SqlServerStandIn
                         variables[d.Groups["var"].Value] = null;
             else if (Regex.IsMatch(masked, @"^\s*(SET|SELECT(\s+TOP\s*\(?\s*\d+\s*\)?)?)\s+@\w+\s*=", RegexOptions.IgnoreCase))
             {
-                from = Regex.Match(masked, @"\bFROM\s+(?<name>(\.\s*)*(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                from = FromTable.Match(masked);
                 items.AddRange(Regex.Matches(from.Success ? masked.Substring(0, from.Index) : masked, @"(?<var>@\w+)\s*=\s*(?<value>[^,]*)").Cast<Match>());
             }
             if (items.Count == 0)

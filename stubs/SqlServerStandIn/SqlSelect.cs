@@ -32,8 +32,8 @@ namespace SqlServerStandIn
             return Regex.Match(statement, @"^\s*SELECT\s+(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)\s*\(", RegexOptions.IgnoreCase);
         }
 
-        // The one row of a SELECT without FROM whose items are all text or number literals ('a' AS x, 'b' y, z = 1, 2), as SQL Server
-        // gives it; null for any other SELECT.
+        // The one row of a SELECT without FROM whose items are all text or number literals or known variables ('a' AS x, 'b' y,
+        // z = 1, 2, @v), as SQL Server gives it; null for any other SELECT.
         public static CsvTable Literals(string statement, Dictionary<string, string> variables)
         {
             Match select = Regex.Match(statement, @"^\s*SELECT\s+", RegexOptions.IgnoreCase);
@@ -50,16 +50,9 @@ namespace SqlServerStandIn
                 string value = null;
                 if (!m.Success || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out value))
                     return null;
-                if (m.Groups["var"].Success)
-                {
-                    t.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = "nvarchar" });
-                    row.Add(value);
-                    from = comma + 1;
-                    continue;
-                }
-                bool text = m.Groups["text"].Success;
-                t.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = text ? "nvarchar" : "decimal", Scale = text ? 0 : m.Groups["num"].Value.Split('.').Skip(1).Select(d => d.Length).FirstOrDefault() });
-                row.Add(text ? (object)m.Groups["text"].Value.Replace("''", "'") : decimal.Parse(m.Groups["num"].Value, CultureInfo.InvariantCulture));
+                bool number = m.Groups["num"].Success;
+                t.Columns.Add(new CsvColumn { Name = m.Groups["alias"].Value, Type = number ? "decimal" : "nvarchar", Scale = number ? m.Groups["num"].Value.Split('.').Skip(1).Select(d => d.Length).FirstOrDefault() : 0 });
+                row.Add(number ? decimal.Parse(m.Groups["num"].Value, CultureInfo.InvariantCulture) : m.Groups["text"].Success ? m.Groups["text"].Value.Replace("''", "'") : (object)value);
                 from = comma + 1;
             }
             t.Rows.Add(row.ToArray());
