@@ -365,8 +365,9 @@ namespace SqlServerStandIn
                 // A SELECT @v = ... sets variables: no rows come back.
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase) && !Regex.IsMatch(statement, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?@\w+\s*=", RegexOptions.IgnoreCase))
                 {
-                    // A FROM inside a text literal ('... From Origin?') names no table: quoted text is blanked (its length kept) before the search.
-                    m = FromTable.Match(Regex.Replace(statement, @"'([^']|'')*'", q => new string('_', q.Length)));
+                    // A FROM inside a text literal ('... From Origin?') names no table: quoted text is blanked (its length kept) before the search;
+                    // a bracketed name ([Today's rate]) is no text literal and stays.
+                    m = FromTable.Match(Regex.Replace(statement, @"\[[^\]]*\]|'([^']|'')*'", q => q.Value[0] == '[' ? q.Value : new string('_', q.Length)));
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
