@@ -10,6 +10,8 @@
 //   - a batch's statements end at ';', around a SET of a session option (SET ArithAbort ON ... SET ArithAbort OFF) and, in a
 //     batch without IF, WHILE and the like, where the next statement's first keyword stands (see Unjoined), and each is
 //     answered; a SELECT @v = ... (it sets variables) with a row count of 0;
+//   - IF condition ... [ELSE ...]: the branch that the condition picks runs (see Branch and Holds); a batch's first statement
+//     may name a procedure without EXEC;
 //   - variables: DECLARE, SET @v = and SELECT @v = ... [FROM t WHERE ...] (once for each row of t that the WHERE keeps) give
 //     them text, @variables and columns joined by + (see SqlSelect.Value), and a SELECT of them without FROM answers their
 //     values; a parameter is a variable too;
@@ -350,6 +352,16 @@ namespace SqlServerStandIn
             for (int s = 0; s < statements.Count; s++)
             {
                 string text = statements[s];
+                // IF ... [ELSE ...]: the branch that the condition picks, and what follows it, run in the IF's place.
+                bool holds;
+                string branch = Branch(text, variables, ps, out holds);
+                if (branch != null)
+                {
+                    statements.InsertRange(s + 1, Statements(branch));
+                    w.Done(doneToken, TdsWriter.DoneMore, 0, 0);
+                    answers.Add("IF " + (holds ? "true" : "false"));
+                    continue;
+                }
                 Assign(text, variables, ps);
                 // DECLARE @t [AS] TableType: in the batch's later statements the variable stands for the type (FROM @t, JOIN @t,
                 // INTO @t, UPDATE @t), so <TableType>.csv gives its columns.
@@ -361,13 +373,16 @@ namespace SqlServerStandIn
                 }
                 string statement = Regex.Replace(text, @"(?<=\b(FROM|JOIN|INTO|UPDATE)\s+)@\w+\b", v => tableTypes.TryGetValue(v.Value, out string type) ? type : v.Value, RegexOptions.IgnoreCase);
                 Match m = Regex.Match(statement, @"^\s*(EXEC|EXECUTE)\s+(@\w+\s*=\s*)?(?<name>(\[[^\]]*\]|[\w#$@]+)(\s*\.\s*(\[[^\]]*\]|[\w#$@]*))*)", RegexOptions.IgnoreCase);
+                // A batch's first statement may name a procedure without EXEC (sp_helptext 'name').
+                if (!m.Success && s == 0)
+                    m = Regex.Match(statement, @"^\s*(?!(SELECT|INSERT|UPDATE|DELETE|DECLARE|SET|PRINT|RAISERROR|RETURN|IF|WHILE|TRUNCATE|DROP|USE|WAITFOR|THROW|COMMIT|ROLLBACK|BEGIN|END|ELSE|BREAK|CONTINUE|GOTO|OPEN|CLOSE|FETCH|DEALLOCATE|SAVE|KILL|DBCC|GRANT|REVOKE|DENY|WITH|MERGE|CREATE|ALTER|BULK|CHECKPOINT|GO)\b)(?<name>(\[[^\]]*\]|[\w#$]+)(\s*\.\s*(\[[^\]]*\]|[\w#$]*))*)(\s+(N?'|@|[-+\d])|\s*$)", RegexOptions.IgnoreCase);
                 bool procedure = m.Success;
                 // A SELECT @v = ... sets variables: no rows come back.
                 if (!m.Success && Regex.IsMatch(statement, @"^\s*(SELECT|WITH)\b", RegexOptions.IgnoreCase) && !Regex.IsMatch(statement, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?@\w+\s*=", RegexOptions.IgnoreCase))
                 {
                     // A FROM inside a text literal ('... From Origin?') names no table: quoted text is blanked (its length kept) before the search;
                     // a bracketed name ([Today's rate]) is no text literal and stays.
-                    m = FromTable.Match(Regex.Replace(statement, @"\[[^\]]*\]|'([^']|'')*'", q => q.Value[0] == '[' ? q.Value : new string('_', q.Length)));
+                    m = FromTable.Match(Unquoted(statement));
                     if (!m.Success) m = SqlSelect.Function(statement);
                     if (!m.Success)
                     {
@@ -395,6 +410,116 @@ namespace SqlServerStandIn
                 }
             }
             return string.Join("; ", answers);
+        }
+
+        // The text with what stands in quotes blanked out, of the same length; a bracketed name ([Today's rate]) is no quoted text and stays.
+        static string Unquoted(string text)
+        {
+            return Regex.Replace(text, @"\[[^\]]*\]|'([^']|'')*'", q => q.Value[0] == '[' ? q.Value : new string('_', q.Length));
+        }
+
+        // For a text that starts with IF: the statements of the branch that its condition picks (BEGIN ... END, or one statement;
+        // an ELSE's if it is false, none without ELSE), then the text after the IF; null for any other text or a condition that
+        // Holds can't read.
+        static string Branch(string text, Dictionary<string, string> variables, IList<Param> ps, out bool holds)
+        {
+            string masked = SqlSelect.Mask(text);
+            Match start = Regex.Match(masked, @"^\s*IF\b", RegexOptions.IgnoreCase);
+            Match body = start.Success ? Regex.Match(masked.Substring(start.Length), @"\b(SELECT|INSERT|UPDATE|DELETE|DECLARE|EXEC|EXECUTE|SET|BEGIN|PRINT|RETURN|RAISERROR|IF|WHILE|TRUNCATE|DROP)\b", RegexOptions.IgnoreCase) : Match.Empty;
+            bool? condition = body.Success ? Holds(text.Substring(start.Length, body.Index), variables, ps) : null;
+            holds = condition == true;
+            if (condition == null)
+                return null;
+            string then, otherwise = "";
+            int end = Block(text, masked, start.Length + body.Index, out then);
+            Match @else = Regex.Match(masked.Substring(end), @"^\s*ELSE\b", RegexOptions.IgnoreCase);
+            if (@else.Success)
+                end = Block(text, masked, end + @else.Length, out otherwise);
+            return (holds ? then : otherwise) + ";" + text.Substring(end);
+        }
+
+        // The branch that starts at: the statements inside BEGIN ... END, or the one statement before an ELSE; returns where it ends.
+        static int Block(string text, string masked, int at, out string body)
+        {
+            Match begin = Regex.Match(masked.Substring(at), @"^\s*BEGIN\b(?!\s+TRAN)", RegexOptions.IgnoreCase);
+            int depth = 0;
+            foreach (Match word in Regex.Matches(masked.Substring(at), @"\b(BEGIN\b(?!\s+TRAN)|CASE\b|END\b|ELSE\b)", RegexOptions.IgnoreCase))
+            {
+                string w = word.Value.ToUpperInvariant();
+                if (begin.Success && w == "END" && depth == 1 || !begin.Success && w == "ELSE" && depth == 0)
+                {
+                    body = begin.Success ? text.Substring(at + begin.Length, word.Index - begin.Length) : text.Substring(at, word.Index);
+                    return begin.Success ? at + word.Index + word.Length : at + word.Index;
+                }
+                depth += w == "END" ? -1 : w == "ELSE" ? 0 : 1;
+            }
+            body = begin.Success ? text.Substring(at + begin.Length) : Unjoined(text.Substring(at)).First();
+            return begin.Success ? text.Length : at + body.Length;
+        }
+
+        // An IF's condition: EXISTS (query), OBJECT_ID('name') IS [NOT] NULL (whether the data folder holds the object's file), or
+        // (query) or @variable compared by =, <>, !=, <, >, <= or >= with a text or number literal or IS [NOT] NULL; in brackets
+        // or after NOT. A query's value is its first row's column of the SELECT's first item (a COUNT: the count), NULL without
+        // rows. Null for any other condition.
+        static bool? Holds(string condition, Dictionary<string, string> variables, IList<Param> ps)
+        {
+            string c = condition.Trim();
+            while (c.StartsWith("(") && SqlSelect.Mask(c).IndexOf(')') == c.Length - 1)
+                c = c.Substring(1, c.Length - 2).Trim();
+            Match m = Regex.Match(c, @"^(?<not>NOT\s+)?(EXISTS\s*\((?<query>.*)\)|OBJECT_ID\s*\(\s*N?'(?<object>[^']*)'(\s*,\s*N?'\w+')?\s*\)\s*IS\s+(?<isnot>NOT\s+)?NULL)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (m.Success && m.Groups["query"].Success && SqlSelect.Mask(c.Substring(m.Groups["query"].Index - 1)).IndexOf(')') != c.Length - m.Groups["query"].Index)
+                m = Match.Empty;
+            if (m.Success)
+            {
+                bool holds = m.Groups["query"].Success ? (Query(m.Groups["query"].Value, ps) ?? CsvTable.Empty()).Rows.Count > 0
+                    : (FirstTable(CleanName(m.Groups["object"].Value)) != null) == m.Groups["isnot"].Success;
+                return holds != m.Groups["not"].Success;
+            }
+            if (c.StartsWith("NOT ", StringComparison.OrdinalIgnoreCase))
+                return !Holds(c.Substring(4), variables, ps);
+            int close = c.StartsWith("(") ? SqlSelect.Mask(c).IndexOf(')') : -1;
+            m = Regex.Match(close >= 0 ? c.Substring(close + 1) : c, (close >= 0 ? "^" : @"^(?<var>@\w+)") + @"\s*((?<op><>|!=|<=|>=|=|<|>)\s*(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))|IS\s+(?<not>NOT\s+)?NULL)\s*$", RegexOptions.IgnoreCase);
+            string value = null;
+            if (!m.Success || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out value))
+                return null;
+            if (close >= 0)
+            {
+                string query = c.Substring(1, close - 1);
+                CsvTable t = Query(query, ps);
+                if (t == null)
+                    return null;
+                Match item = Regex.Match(query, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s", RegexOptions.IgnoreCase);
+                int i = Math.Max(0, t.Columns.FindIndex(col => item.Success && col.Name.Equals(item.Groups["col"].Value, StringComparison.OrdinalIgnoreCase)));
+                value = t.Rows.Count == 0 || t.Columns.Count == 0 || t.Rows[0][i] == null ? null : Convert.ToString(t.Rows[0][i], System.Globalization.CultureInfo.InvariantCulture);
+            }
+            if (!m.Groups["op"].Success)
+                return (value == null) != m.Groups["not"].Success;
+            string literal = m.Groups["text"].Success ? m.Groups["text"].Value.Replace("''", "'") : m.Groups["num"].Value;
+            decimal a, b;
+            int order = value == null ? 0 : decimal.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out a)
+                && decimal.TryParse(literal, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out b)
+                ? a.CompareTo(b) : string.Compare(value.TrimEnd(), literal.TrimEnd(), StringComparison.OrdinalIgnoreCase);
+            switch (value == null ? null : m.Groups["op"].Value)
+            {
+                case "=": return order == 0;
+                case "<>": case "!=": return order != 0;
+                case "<": return order < 0;
+                case ">": return order > 0;
+                case "<=": return order <= 0;
+                case ">=": return order >= 0;
+                default: return false;
+            }
+        }
+
+        // The rows of a SELECT's first table after FROM that its WHERE keeps (of a SELECT COUNT, the count); null without FROM.
+        static CsvTable Query(string query, IList<Param> ps)
+        {
+            Match from = FromTable.Match(Unquoted(query));
+            if (!from.Success)
+                return null;
+            Func<CsvTable, CsvTable> where = SqlSelect.Count(query.Trim(), SqlSelect.Where(query.Substring(from.Index), ps));
+            CsvTable t = FirstTable(CleanName(from.Groups["name"].Value)) ?? CsvTable.Empty();
+            return where == null ? t : where(t);
         }
 
         // DECLARE @a Type [= value], ...; SET @a = value; SELECT @a = value, ... [FROM table WHERE ...], once for each row that the

@@ -1,7 +1,8 @@
 // Part of SqlServerStandIn, a plain stand-in for SQL Server (see Program.cs): what it reads of a SELECT's text.
 //   - A SELECT without FROM that calls a function (SELECT dbo.fn(@a, @b), SELECT DB..fn(...) AS x,
 //     SELECT COLUMNPROPERTY(...)) is answered as a procedure call is: with the rows of <data>/<fn>.csv. One of text and
-//     number literals and known variables alone ('a' AS x, 2 y, @v z) gets its one row.
+//     number literals and known variables alone ('a' AS x, 2 y, @v z) gets its one row; an item may be a simple CASE of those,
+//     CONVERT(date, ...) and GETDATE() (CASE CONVERT(date, @d) WHEN CONVERT(date, GETDATE()) THEN 'True' ELSE 'False' END).
 //   - A variable's value (see Program.Assign) is a string: text, @variables and columns joined by + (NULL where a part is
 //     NULL), a number or NULL.
 //   - The WHERE of a SELECT keeps the rows that match its conditions col = @param, col = 'text' or col = number
@@ -45,7 +46,11 @@ namespace SqlServerStandIn
             int from = 0;
             foreach (int comma in masked.Select((c, i) => c == ',' ? i : -1).Where(i => i >= 0).Concat(new[] { list.Length }))
             {
-                Match m = Regex.Match(list.Substring(from, comma - from),
+                string item = list.Substring(from, comma - from);
+                Match simpleCase = SimpleCase.Match(item);
+                if (simpleCase.Success)
+                    item = Case(simpleCase, variables) + simpleCase.Groups["rest"].Value;
+                Match m = Regex.Match(item,
                     @"^\s*((\[(?<alias>[^\]]*)\]|(?<alias>\w+))\s*=\s*)?(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?)|(?<var>@\w+))\s*((AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s*$", RegexOptions.IgnoreCase);
                 string value = null;
                 if (!m.Success || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out value))
@@ -57,6 +62,34 @@ namespace SqlServerStandIn
             }
             t.Rows.Add(row.ToArray());
             return t;
+        }
+
+        // CASE input WHEN value THEN result ... [ELSE result] END [AS alias], its results text or number literals.
+        static readonly Regex SimpleCase = new Regex(@"^\s*CASE\s+(?<input>.+?)(\s+WHEN\s+(?<when>.+?)\s+THEN\s+(?<then>N?'([^']|'')*'|[-+]?\d+(\.\d+)?))+(\s+ELSE\s+(?<else>N?'([^']|'')*'|[-+]?\d+(\.\d+)?))?\s+END\b(?<rest>.*)$",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        // The result of a simple CASE: that of the first WHEN whose value equals the input's (text case-insensitively), else the
+        // ELSE's; NULL where none is taken.
+        static string Case(Match simpleCase, Dictionary<string, string> variables)
+        {
+            string input = Scalar(simpleCase.Groups["input"].Value, variables);
+            for (int i = 0; i < simpleCase.Groups["when"].Captures.Count; i++)
+                if (input != null && string.Equals(input, Scalar(simpleCase.Groups["when"].Captures[i].Value, variables), StringComparison.OrdinalIgnoreCase))
+                    return simpleCase.Groups["then"].Captures[i].Value;
+            return simpleCase.Groups["else"].Success ? simpleCase.Groups["else"].Value : "NULL";
+        }
+
+        // The value of CONVERT(date, x) (x's day, yyyy-MM-dd), GETDATE() (now) or what Value reads without a row; null for any other.
+        static string Scalar(string expression, Dictionary<string, string> variables)
+        {
+            Match convert = Regex.Match(expression, @"^\s*CONVERT\s*\(\s*DATE\s*,(?<x>.*)\)\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            DateTime date;
+            if (convert.Success)
+                return DateTime.TryParse(Scalar(convert.Groups["x"].Value, variables), CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out date) ? date.ToString("yyyy-MM-dd") : null;
+            if (Regex.IsMatch(expression, @"^\s*GETDATE\s*\(\s*\)\s*$", RegexOptions.IgnoreCase))
+                return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+            string value;
+            return Value(expression, variables, null, null, out value) ? value : null;
         }
 
         // The value of a chain of text literals, @variables and columns of the row joined by +, as SQL Server joins strings (NULL

@@ -125,6 +125,19 @@ namespace BackEnd.Tests
             Assert.Contains("WHERE TDM.TDP_ID =12 And TDM.Verified_File_Image IS NOT NULL", _b.SqlOutput);
         }
 
+        // GetUnVerifiedFileDetails: the map row's Rejected_YN picks the IF's branch, and either answers the row's file.
+        [Fact]
+        public void GetUnVerifiedFileDetails_TheRejectedFlagPicksTheBranch()
+        {
+            _b.Rows("Template_Document_Map", "TDP_Id:int,Rejected_YN,Source_File_Extension,UnVerified_File_Image:varbinary", "12,Y,docx,0102", "13,N,pdf,0304");
+
+            Assert.Contains("UnVerified_File_image>AQI=<", Call("GetUnVerifiedFileDetails", "<Tdp_Id>12</Tdp_Id>").Body);
+            Assert.Contains("UnVerified_File_image>AwQ=<", Call("GetUnVerifiedFileDetails", "<Tdp_Id>13</Tdp_Id>").Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("=> IF true; 1 rows from Template_Document_Map", sql);
+            Assert.Contains("=> IF false; 1 rows from Template_Document_Map", sql);
+        }
+
         [Fact]
         public void InsertUpdateDelete_SendsTheFlagAndTheMappingRow()
         {

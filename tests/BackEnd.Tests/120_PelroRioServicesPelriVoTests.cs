@@ -545,6 +545,20 @@ namespace BackEnd.Tests
             Assert.Contains("UFD_ID>4<", Call("FunctionDefinition", "DB_GetudfVal", "<templateID>7</templateID><udfID>4</udfID>"));
         }
 
+        // checkFunctions and DB_FunctionCodeExists: OBJECT_ID picks the IF's branch; a function that exists is true and gives its
+        // text (sp_helptext), one that doesn't is false and gives none.
+        [Fact]
+        public void FunctionDefinition_AnExistingFunction_IsTrueAndGivesItsText()
+        {
+            _b.Rows("fn_Coupon", "Value", "1");
+            _b.Rows("sp_helptext", "Text", "CREATE FUNCTION fn_Coupon() RETURNS int");
+
+            Assert.Contains("checkFunctionsResult>true<", Call("FunctionDefinition", "checkFunctions", "<functionName>fn_Coupon</functionName>"));
+            Assert.Contains("checkFunctionsResult>false<", Call("FunctionDefinition", "checkFunctions", "<functionName>fn_Missing</functionName>"));
+            Assert.Contains("CREATE FUNCTION fn_Coupon() RETURNS int<", Call("FunctionDefinition", "DB_FunctionCodeExists", "<FunctionName>fn_Coupon</FunctionName>"));
+            Assert.DoesNotContain("CREATE FUNCTION", Call("FunctionDefinition", "DB_FunctionCodeExists", "<FunctionName>fn_Missing</FunctionName>"));
+        }
+
         [Fact]
         public void FunctionDefinition_CreateAlterFunctions_AlterRewritesCreate_AnUnknownDatabaseFails()
         {
