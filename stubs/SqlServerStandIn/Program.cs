@@ -460,7 +460,7 @@ namespace SqlServerStandIn
         // An IF's condition: EXISTS (query), OBJECT_ID('name') IS [NOT] NULL (whether the data folder holds the object's file), or
         // (query) or @variable compared by =, <>, !=, <, >, <= or >= with a text or number literal or IS [NOT] NULL; in brackets
         // or after NOT. A query's value is its first row's column of the SELECT's first item (a COUNT: the count), NULL without
-        // rows. Null for any other condition.
+        // rows. Null for any other condition, or a query that Query does not read.
         static bool? Holds(string condition, Dictionary<string, string> variables, IList<Param> ps)
         {
             string c = condition.Trim();
@@ -471,8 +471,10 @@ namespace SqlServerStandIn
                 m = Match.Empty;
             if (m.Success)
             {
-                bool holds = m.Groups["query"].Success ? (Query(m.Groups["query"].Value, ps) ?? CsvTable.Empty()).Rows.Count > 0
-                    : (FirstTable(CleanName(m.Groups["object"].Value)) != null) == m.Groups["isnot"].Success;
+                CsvTable rows = m.Groups["query"].Success ? Query(m.Groups["query"].Value, ps) : null;
+                if (m.Groups["query"].Success && rows == null)
+                    return null;
+                bool holds = rows != null ? rows.Rows.Count > 0 : (FirstTable(CleanName(m.Groups["object"].Value)) != null) == m.Groups["isnot"].Success;
                 return holds != m.Groups["not"].Success;
             }
             if (c.StartsWith("NOT ", StringComparison.OrdinalIgnoreCase))
@@ -511,13 +513,16 @@ namespace SqlServerStandIn
             }
         }
 
-        // The rows of a SELECT's first table after FROM that its WHERE keeps (of a SELECT COUNT, the count); null without FROM.
+        // The rows of a SELECT's first table after FROM that its WHERE keeps (of a SELECT COUNT, the count); null without FROM or
+        // where the WHERE has a condition that SqlSelect.Where leaves out (NOT IN, <>, LIKE ...), whose rows would be wrong.
         static CsvTable Query(string query, IList<Param> ps)
         {
             Match from = FromTable.Match(Unquoted(query));
-            if (!from.Success)
+            bool whole = false;
+            Func<CsvTable, CsvTable> kept = from.Success ? SqlSelect.Where(query.Substring(from.Index), ps, out whole) : null;
+            if (!whole)
                 return null;
-            Func<CsvTable, CsvTable> where = SqlSelect.Count(query.Trim(), SqlSelect.Where(query.Substring(from.Index), ps));
+            Func<CsvTable, CsvTable> where = SqlSelect.Count(query.Trim(), kept);
             CsvTable t = FirstTable(CleanName(from.Groups["name"].Value)) ?? CsvTable.Empty();
             return where == null ? t : where(t);
         }

@@ -139,6 +139,14 @@ namespace SqlServerStandIn
         // What keeps the rows of a table that the WHERE of the text from FROM on selects; null where there is no WHERE.
         public static Func<CsvTable, CsvTable> Where(string fromOn, IList<Param> ps)
         {
+            bool whole;
+            return Where(fromOn, ps, out whole);
+        }
+
+        // The same, and whether every condition of the WHERE was read (none left out).
+        public static Func<CsvTable, CsvTable> Where(string fromOn, IList<Param> ps, out bool whole)
+        {
+            whole = true;
             string masked = Mask(fromOn);
             Match union = Regex.Match(masked, @"\b(UNION|EXCEPT|INTERSECT)\b", RegexOptions.IgnoreCase);
             if (union.Success)
@@ -150,8 +158,11 @@ namespace SqlServerStandIn
             Match end = Regex.Match(masked.Substring(start), @"\b(ORDER\s+BY|GROUP\s+BY|HAVING|OPTION|FOR)\b", RegexOptions.IgnoreCase);
             string clause = fromOn.Substring(start, end.Success ? end.Index : masked.Length - start);
             var conditions = new List<KeyValuePair<string, string>>();
-            if (!Conditions(clause, ps, conditions))
+            if (!Conditions(clause, ps, conditions, ref whole))
+            {
+                whole = false;
                 return null;
+            }
             return t =>
             {
                 var kept = new List<string>();
@@ -170,7 +181,7 @@ namespace SqlServerStandIn
         }
 
         // The conditions (column, value) of a clause joined by AND, a clause in brackets read as one; false where it holds an OR.
-        static bool Conditions(string clause, IList<Param> ps, List<KeyValuePair<string, string>> conditions)
+        static bool Conditions(string clause, IList<Param> ps, List<KeyValuePair<string, string>> conditions, ref bool whole)
         {
             string masked = Mask(clause);
             if (Regex.IsMatch(masked, @"\bOR\b", RegexOptions.IgnoreCase))
@@ -183,17 +194,19 @@ namespace SqlServerStandIn
                 string maskedPart = Mask(part);
                 if (part.StartsWith("(") && part.EndsWith(")") && maskedPart.IndexOf(')') == part.Length - 1)
                 {
-                    if (!Conditions(part.Substring(1, part.Length - 2), ps, conditions))
+                    if (!Conditions(part.Substring(1, part.Length - 2), ps, conditions, ref whole))
                         return false;
                     continue;
                 }
                 Match m = Condition.Match(part);
+                whole &= m.Success;
                 if (!m.Success)
                     continue;
                 string value;
                 if (m.Groups["param"].Success)
                 {
                     Param p = ps == null ? null : ps.FirstOrDefault(x => x.Name.Equals(m.Groups["param"].Value, StringComparison.OrdinalIgnoreCase));
+                    whole &= p != null;
                     if (p == null)
                         continue;
                     value = p.Value;
