@@ -28,6 +28,7 @@
 // Usage: mono SqlServerStandIn.exe [port (1433)] [data folder (./data)]
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -492,14 +493,14 @@ namespace SqlServerStandIn
                     return null;
                 Match item = Regex.Match(query, @"^\s*SELECT\s+(TOP\s*\(?\s*\d+\s*\)?\s+)?((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s", RegexOptions.IgnoreCase);
                 int i = Math.Max(0, t.Columns.FindIndex(col => item.Success && col.Name.Equals(item.Groups["col"].Value, StringComparison.OrdinalIgnoreCase)));
-                value = t.Rows.Count == 0 || t.Columns.Count == 0 || t.Rows[0][i] == null ? null : Convert.ToString(t.Rows[0][i], System.Globalization.CultureInfo.InvariantCulture);
+                value = t.Rows.Count == 0 || t.Columns.Count == 0 || t.Rows[0][i] == null ? null : Convert.ToString(t.Rows[0][i], CultureInfo.InvariantCulture);
             }
             if (!m.Groups["op"].Success)
                 return (value == null) != m.Groups["not"].Success;
             string literal = m.Groups["text"].Success ? m.Groups["text"].Value.Replace("''", "'") : m.Groups["num"].Value;
             decimal a, b;
-            int order = value == null ? 0 : decimal.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out a)
-                && decimal.TryParse(literal, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out b)
+            int order = value == null ? 0 : decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out a)
+                && decimal.TryParse(literal, NumberStyles.Float, CultureInfo.InvariantCulture, out b)
                 ? a.CompareTo(b) : string.Compare(value.TrimEnd(), literal.TrimEnd(), StringComparison.OrdinalIgnoreCase);
             switch (value == null ? null : m.Groups["op"].Value)
             {
