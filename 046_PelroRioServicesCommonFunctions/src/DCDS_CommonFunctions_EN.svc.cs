@@ -246,8 +246,9 @@ namespace PelroRio.Services.CommonFunctions
                     oParams[0] = oConn.GetINParameter("@EntityId", oDC_GetRMListFromSelectedRMParam.EntityId, DbType.String);
                    
                     // RMName is always bound with wildcards in this branch, whether or not any
-                    // filter uses it.
+                    // filter uses it, and again as @I_strSearch_Text, which the STAFFID search reads.
                     oParams[1] = oConn.GetINParameter("@RMName", "%" + oDC_GetRMListFromSelectedRMParam.RMName + "%", DbType.String);
+                    oParams[2] = oConn.GetINParameter("@I_strSearch_Text", "%" + oDC_GetRMListFromSelectedRMParam.RMName + "%", DbType.String);
                 }
                 return oConn.GetDataTable(SQL.ToString(), oParams);
                 

@@ -45,6 +45,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Get_RM_List_From_SelectedRM_ByStaffId_BindsTheSearchTextThatItsFilterReads()
+        {
+            _b.Rows("DealerDetails", "DealerId,DealerName,StaffId,DealerActivationFlag,Dealer_Entity_Id", "D1,Bob Tan,S77,0,1");
+
+            string body = Get("Get_RM_List_From_SelectedRM", "oDC_GetRMListFromSelectedRMParam",
+                "{\"LoginID\":\"alice\",\"RMName\":\"S7\",\"EntityId\":\"1\",\"DCDSEN_UseLRBasedMainRM\":\"\",\"I_strSearch_By\":\" staffid \",\"Mode\":0,\"Query\":\"\"}");
+
+            Assert.Contains("\"StaffId\":\"S77\"", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND DM.Misc5 LIKE @I_strSearch_Text", sql);
+            Assert.Contains("@I_strSearch_Text=%S7%", sql);
+        }
+
+        [Fact]
         public void Get_RM_List_From_SelectedRM_LRC_ListsTheDealersMappedToTheLoginByRMID()
         {
             _b.Rows("DealerDetails", "DealerId,DealerName,DealerActivationFlag,Dealer_Entity_Id", "D1,Bob Tan,0,1");
