@@ -5,14 +5,16 @@ namespace BackEnd.Tests
 {
     /// <summary>200_PelroRioServicesPublishNews: the news service (webHttp), as the host hosts it.</summary>
     [Collection("BackEnd")]
-    public class PublishNewsTests
+    public class PublishNewsTests : IClassFixture<SignalRWCFTests.Hub>
     {
         private const string Header = "\"PelroRioRequestHeader\":{\"EntityCode\":\"SG\",\"LoginID\":\"bob\",\"SourceSystem\":\"WEB\",\"MachineIP\":\"1.2.3.4\",\"RequestID\":\"R9\",\"RequestAt\":\"now\"}";
         private readonly BackEndFixture _b;
+        private readonly SignalRWCFTests.Hub _hub;
 
-        public PublishNewsTests(BackEndFixture b)
+        public PublishNewsTests(BackEndFixture b, SignalRWCFTests.Hub hub)
         {
             _b = b;
+            _hub = hub;
         }
 
         private string Call(string operation, string json)
@@ -128,18 +130,22 @@ namespace BackEnd.Tests
             Assert.Contains(">N5<", page);
         }
 
-        // Both run the news procedure on a thread of their own, after the call has answered.
+        // Both run the news procedure on a thread of their own, after the call has answered, then publish each news item to
+        // the SignalR hub by 293, as its publisher's.
         [Fact]
-        public void insertAndUpdateNewsDetails_RunTheNewsProcedureInTheirModes()
+        public void insertAndUpdateNewsDetails_RunTheNewsProcedureInTheirModes_AndPublishTheNews()
         {
+            _b.Settings("SignalRBondsURL," + _hub.Url + ",0,");
             string news = "[{\"LoginID\":\"bob\",\"News_ID\":4,\"News_Code\":\"N4\",\"Headline\":\"Rates\",\"News Description\":\"Rates up\",\"News_ActiveYN\":\"Y\","
                 + "\"News_Publish_At\":\"now\",\"News_Publish_By\":\"bob\",\"ValidFrom\":\"a\",\"ValidTill\":\"b\",\"Picture\":\"p.jpg\",\"News_Link\":\"l\",\"News_Size\":\"1\","
                 + "\"List_Name\":\"L1\",\"News_Thumbnail\":\"t\",\"Recommend\":\"N\",\"Tags\":\"fx\",\"News_Users\":\"all\"}]";
 
             Call("insertNewsDetails", news);
             Assert.Contains("@News_Code=N4 @News_Description=Rates", _b.WaitSql("@Mode=INSERT"));
+            Assert.True(_hub.Wait("PublishNews bob/DOR: MessageContent| Rates, MessageType| Insert, PublishedBy| bob, PublishedAt| now, ActiveYN| Y"), _hub.ToString());
             Call("UpdateNewsDetails", news);
             Assert.Contains("@Mode=UPDATE @News_ID=4", _b.WaitSql("@Mode=UPDATE"));
+            Assert.True(_hub.Wait("PublishNews bob/DOR: MessageContent| Rates, MessageType| Update, PublishedBy| bob, PublishedAt| now, ActiveYN| Y"), _hub.ToString());
         }
 
         [Fact]
