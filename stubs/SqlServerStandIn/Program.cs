@@ -481,7 +481,7 @@ namespace SqlServerStandIn
             if (c.StartsWith("NOT ", StringComparison.OrdinalIgnoreCase))
                 return !Holds(c.Substring(4), variables, ps);
             int close = c.StartsWith("(") ? SqlSelect.Mask(c).IndexOf(')') : -1;
-            m = Regex.Match(close >= 0 ? c.Substring(close + 1) : c, (close >= 0 ? "^" : @"^(?<var>@\w+)") + @"\s*((?<op><>|!=|<=|>=|=|<|>)\s*(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))|IS\s+(?<not>NOT\s+)?NULL)\s*$", RegexOptions.IgnoreCase);
+            m = Regex.Match(close >= 0 ? c.Substring(close + 1) : c, (close >= 0 ? "^" : @"^(?<var>@\w+)") + @"\s*((?<op><>|!=|<=|>=|=|<|>)\s*(" + SqlSelect.Literal + @")|IS\s+(?<not>NOT\s+)?NULL)\s*$", RegexOptions.IgnoreCase);
             string value = null;
             if (!m.Success || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out value))
                 return null;

@@ -23,8 +23,11 @@ namespace SqlServerStandIn
 {
     static class SqlSelect
     {
+        // A text literal (N'...', '' for a quote) as group text, or a number as group num.
+        internal const string Literal = @"N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?)";
+
         static readonly Regex Condition = new Regex(
-            @"^\s*((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s*=\s*((?<param>@\w+)|N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?))\s*$",
+            @"^\s*((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*))\s*=\s*((?<param>@\w+)|" + Literal + @")\s*$",
             RegexOptions.IgnoreCase);
 
         // The name of the function that a SELECT without FROM calls (fn, dbo.fn, DB..fn), as a match of group "name".
@@ -51,7 +54,7 @@ namespace SqlServerStandIn
                 if (simpleCase.Success)
                     item = Case(simpleCase, variables) + simpleCase.Groups["rest"].Value;
                 Match m = Regex.Match(item,
-                    @"^\s*((\[(?<alias>[^\]]*)\]|(?<alias>\w+))\s*=\s*)?(N?'(?<text>([^']|'')*)'|(?<num>[-+]?\d+(\.\d+)?)|(?<var>@\w+))\s*((AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s*$", RegexOptions.IgnoreCase);
+                    @"^\s*((\[(?<alias>[^\]]*)\]|(?<alias>\w+))\s*=\s*)?(" + Literal + @"|(?<var>@\w+))\s*((AS\s+)?(\[(?<alias>[^\]]*)\]|'(?<alias>[^']*)'|(?<alias>\w+)))?\s*$", RegexOptions.IgnoreCase);
                 string value = null;
                 if (!m.Success || m.Groups["var"].Success && !variables.TryGetValue(m.Groups["var"].Value, out value))
                     return null;
@@ -65,7 +68,7 @@ namespace SqlServerStandIn
         }
 
         // CASE input WHEN value THEN result ... [ELSE result] END [AS alias], its results text or number literals.
-        static readonly Regex SimpleCase = new Regex(@"^\s*CASE\s+(?<input>.+?)(\s+WHEN\s+(?<when>.+?)\s+THEN\s+(?<then>N?'([^']|'')*'|[-+]?\d+(\.\d+)?))+(\s+ELSE\s+(?<else>N?'([^']|'')*'|[-+]?\d+(\.\d+)?))?\s+END\b(?<rest>.*)$",
+        static readonly Regex SimpleCase = new Regex(@"^\s*CASE\s+(?<input>.+?)(\s+WHEN\s+(?<when>.+?)\s+THEN\s+(?<then>" + Literal + @"))+(\s+ELSE\s+(?<else>" + Literal + @"))?\s+END\b(?<rest>.*)$",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         // The result of a simple CASE: that of the first WHEN whose value equals the input's (text case-insensitively), else the
@@ -103,7 +106,7 @@ namespace SqlServerStandIn
             foreach (int plus in parts)
             {
                 Match m = Regex.Match(expression.Substring(start, plus - start),
-                    @"^\s*(N?'(?<text>([^']|'')*)'|(?<null>NULL)|(?<num>[-+]?\d+(\.\d+)?)|(?<var>@\w+)|((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*)))\s*$", RegexOptions.IgnoreCase);
+                    @"^\s*(" + Literal + @"|(?<null>NULL)|(?<var>@\w+)|((\[[^\]]*\]|\w+)\s*\.\s*)*(\[(?<col>[^\]]*)\]|(?<col>[A-Za-z_]\w*)))\s*$", RegexOptions.IgnoreCase);
                 start = plus + 1;
                 string part = null;
                 int i = m.Groups["col"].Success && t != null ? t.Columns.FindIndex(c => c.Name.Equals(m.Groups["col"].Value, StringComparison.OrdinalIgnoreCase)) : -1;
