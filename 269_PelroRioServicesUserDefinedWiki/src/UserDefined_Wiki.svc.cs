@@ -1,4 +1,3 @@
-using PelroRio.NDLib.Common;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using System;
