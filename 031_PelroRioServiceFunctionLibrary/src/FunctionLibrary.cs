@@ -172,7 +172,7 @@ namespace PelroRio.Service.FunctionLibrary
                 theDataSet.ReadXml(theReader, XmlReadMode.InferSchema);
                 if (theDataSet.Tables.Count > 0)
                 {
-                    strresult = (string)theDataSet.Tables[0].Compute("min(" + ColName + ")", "");
+                    strresult = DecimalCopy(theDataSet.Tables[0], ColName).Compute("min(" + ColName + ")", "").ToString();
                 }
                 return strresult;
             }
@@ -197,7 +197,7 @@ namespace PelroRio.Service.FunctionLibrary
                 theDataSet.ReadXml(theReader, XmlReadMode.InferSchema);
                 if (theDataSet.Tables.Count > 0)
                 {
-                    strresult = (string)theDataSet.Tables[0].Compute("Max(" + ColName + ")", "");
+                    strresult = DecimalCopy(theDataSet.Tables[0], ColName).Compute("Max(" + ColName + ")", "").ToString();
                 }
                 return strresult;
             }
@@ -393,14 +393,7 @@ namespace PelroRio.Service.FunctionLibrary
                 theDataSet.ReadXml(theReader, XmlReadMode.InferSchema);
                 if (theDataSet.Tables.Count > 0)
                 {
-                    System.Data.DataTable table = theDataSet.Tables[0];
-                    System.Data.DataTable tableClone = table.Clone();
-                    tableClone.Columns[ColName].DataType = typeof(decimal);
-                    foreach (DataRow row in table.Rows)
-                    {
-                        tableClone.ImportRow(row);
-                    }
-                    strresult = tableClone.Compute("Sum( " + ColName + " )", "").ToString();
+                    strresult = DecimalCopy(theDataSet.Tables[0], ColName).Compute("Sum( " + ColName + " )", "").ToString();
                 }
                 return strresult;
             }
@@ -408,6 +401,20 @@ namespace PelroRio.Service.FunctionLibrary
             {
                 throw e;
             }
+        }
+
+        /// <summary>
+        /// A copy of the table whose column is decimal, so that its values are computed as numbers, not compared as text
+        /// </summary>
+        private static System.Data.DataTable DecimalCopy(System.Data.DataTable table, string ColName)
+        {
+            System.Data.DataTable tableClone = table.Clone();
+            tableClone.Columns[ColName].DataType = typeof(decimal);
+            foreach (DataRow row in table.Rows)
+            {
+                tableClone.ImportRow(row);
+            }
+            return tableClone;
         }
 
         /// <summary>

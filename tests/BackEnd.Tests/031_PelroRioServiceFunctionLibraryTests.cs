@@ -83,7 +83,7 @@ namespace BackEnd.Tests
             Assert.Contains("<Underlying>MSFT</Underlying><Weight>0.4</Weight>", table);
         }
 
-        /// <summary>Minimum, Maximum, Count_DT, summary_DT, SummaryWithSeperator_DT and SumOf_DT over a table sent as XML.</summary>
+        /// <summary>Minimum, Maximum, Count_DT, summary_DT, SummaryWithSeperator_DT and SumOf_DT over a table sent as XML (Minimum and Maximum compared the text, issue 46).</summary>
         [Fact]
         public void TableFunctions_ComputeOverTheColumnOfTheXmlTable()
         {
@@ -95,6 +95,10 @@ namespace BackEnd.Tests
             Assert.Contains("summary_DTResult>A, B, A<", Call("summary_DT", t + "<ColName>Code</ColName>"));
             Assert.Contains("SummaryWithSeperator_DTResult>A|B|A<", Call("SummaryWithSeperator_DT", t + "<ColName>Code</ColName><outputSeperator>|</outputSeperator>"));
             Assert.Contains("SumOf_DTResult>16.5<", Call("SumOf_DT", t + "<ColName>Amt</ColName>"));
+            // As numbers, not as text (where 100 comes before 9.75).
+            string w = "<dt>" + SecurityElement.Escape("<D><R><W>12.5</W></R><R><W>9.75</W></R><R><W>100</W></R></D>") + "</dt><ColName>W</ColName>";
+            Assert.Contains("MinimumResult>9.75<", Call("Minimum", w));
+            Assert.Contains("MaximumResult>100<", Call("Maximum", w));
         }
 
         [Theory]
