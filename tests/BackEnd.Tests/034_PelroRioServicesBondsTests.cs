@@ -163,7 +163,8 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// The rule takes the note's template, the next rule id as its sequence, and pays the nominal at maturity; its schedule rows
-        /// go to the rule last written. (GetNextValue and GetMaxValue cleared the caller's statement and accessor, so the save failed.)
+        /// go to the rule last written. (GetNextValue and GetMaxValue cleared the caller's statement and accessor, so the save failed; an identity
+        /// RM_Id got a value and @RS_Misc3 was bound over by @coupon_type, issue 46.)
         /// </summary>
         [Fact]
         public void Insert_Rule_Master_Data_SavesTheRuleAndItsScheduleRows()
@@ -171,10 +172,10 @@ namespace BackEnd.Tests
             Assert.Contains(">true<", InsertRule(" maturity "));
 
             string rule = Last("SQL Insert into PelroRioCommon..Rule_Master");
-            Assert.Contains("@I_strTemplate_ID,42,'Pay',", rule);
+            Assert.Matches(@"Values\(\s*@I_strTemplate_ID,42,'Pay',", rule);
             Assert.Contains("@I_strTemplate_ID=12 ", rule);
             Assert.Contains("@RM_Formula=NOMINAL_AMT @RM_Otherwise_Text=NOMINAL_AMT", rule);
-            Assert.Contains("@NextRM_ID=41 @Period_End_Date=15-Jul-2024 @Period_Start_Date=15-Jan-2024", Last("SQL Insert into   PelroRioCommon..Rule_Schedule"));
+            Assert.Contains("@NextRM_ID=41 @Period_End_Date=15-Jul-2024 @Period_Start_Date=15-Jan-2024 @RS_Misc2=5 @RS_Misc3=2 @coupon_type=FIXED", Last("SQL Insert into   PelroRioCommon..Rule_Schedule"));
         }
 
         [Fact]

@@ -530,8 +530,8 @@ namespace PelroRio.Services.Bonds.DBProvider
                     parms[1] = oConn.GetINParameter("@Period_End_Date", Core_Date.PelroRioDate(objRule_Schedule_Data[i].Period_End_Date.ToString()), DbType.String);
                     parms[2] = oConn.GetINParameter("@Period_Start_Date", Core_Date.PelroRioDate(objRule_Schedule_Data[i].Period_Start_Date.ToString()), DbType.String);
                     parms[3] = oConn.GetINParameter("@RS_Misc2", objRule_Schedule_Data[i].RS_Misc2.ToString(), DbType.String);
-                    parms[4] = oConn.GetINParameter("@RS_Misc3", objRule_Schedule_Data[i].RS_Misc2.ToString(), DbType.String);
-                    parms[4]  = oConn.GetINParameter("@coupon_type", objRule_Schedule_Data[i].coupon_type.ToString(), DbType.String);
+                    parms[4] = oConn.GetINParameter("@RS_Misc3", objRule_Schedule_Data[i].RS_Misc3.ToString(), DbType.String);
+                    parms[5]  = oConn.GetINParameter("@coupon_type", objRule_Schedule_Data[i].coupon_type.ToString(), DbType.String);
                     if (oConn.ExecuteSQL(SQL.ToString(), parms))
                     {
                         oConn.CommitTransaction(OnErrorAction.RollBack, true);

@@ -48,7 +48,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 SQL.AppendLine(@" RM_Active_YN,RM_Action_Class,RM_Otherwise_Text,RM_Payment_YN,RM_Odd_At_Start,RM_Payment_Type,RM_Asset,RM_Formula,RM_RULE_BATCH) ");
                 SQL.AppendLine(@" Values(");
 
-                if (oConn.IsIdentitySet("Rule_Master", "RM_Id"))
+                if (!oConn.IsIdentitySet("Rule_Master", "RM_Id"))
                 {
                     SQL.AppendLine(GetNextValue("Rule_Master", "RM_ID").ToString() + ", ");
                 }
