@@ -104,7 +104,10 @@ namespace BackEnd.Tests
             Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "trades_*.xlsx"));
         }
 
-        /// <summary>The lines split on the separator go to the schema's snapshot table, its procedure runs with the caller's mode, and the file is archived.</summary>
+        /// <summary>
+        /// The lines split on the separator go to the schema's snapshot table with the caller's processing date (a file without a header
+        /// loaded an empty one, issue 46), its procedure runs with the caller's mode, and the file is archived.
+        /// </summary>
         [Fact]
         public void ReadPipeSeparatedFile_LoadsTheSplitLinesIntoTheSnapshot_CallsTheSchemasProcedure_AndArchivesTheFile()
         {
@@ -125,8 +128,8 @@ namespace BackEnd.Tests
             Assert.Contains("ReadPipeSeparatedFileResult>0<", body);
             Call("CheckStatus");
             string sql = _b.SqlOutput;
-            Assert.Contains("DealRef=D2 Amount=250", sql);
-            Assert.Contains("DealRef=D1 Amount=100", sql);
+            Assert.Contains("DealRef=D2 Amount=250 Processing_Date=05-Mar-2026", sql);
+            Assert.Contains("DealRef=D1 Amount=100 Processing_Date=05-Mar-2026", sql);
             Assert.Contains("USP_PipeImport @LoginID=ops @Mode=M @EntityId=7", sql);
             Assert.False(File.Exists(file));
             Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "trades_*.txt"));

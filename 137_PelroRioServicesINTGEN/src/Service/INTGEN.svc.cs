@@ -1528,6 +1528,10 @@ namespace PelroRio.Services.INTGEN.Service
 						}
 					}
 				}
+				else
+				{
+					strProcessingDate = Core_Date.PelroRioDate(ProcessingDate);
+				}
 				if (dt_INTGEN_Body.Rows.Count == 0)
 				{
 					this.oLogger.LogErrorMessage("No body found.");
