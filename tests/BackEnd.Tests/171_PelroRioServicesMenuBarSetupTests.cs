@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -63,15 +64,20 @@ namespace BackEnd.Tests
             Assert.Contains("@strmenu=Reports", _b.SqlOutput);
         }
 
+        // Each rename is sent once, in the one transaction, which is committed (a pass sent the renames before it again, outside the transaction, issue 46).
         [Fact]
         public void UpdateMenuHeaders_RenamesEachCaptionWithItsQuotesDoubled()
         {
             var (status, body) = Call("UpdateMenuHeaders", "<oChangedHeadersList " + Dc + "><a:UDT_MenuHeadersData><a:Old_App_MenuHeader_Caption>Deals</a:Old_App_MenuHeader_Caption>"
-                + "<a:New_App_MenuHeader_Caption>Dealer's</a:New_App_MenuHeader_Caption></a:UDT_MenuHeadersData></oChangedHeadersList>");
+                + "<a:New_App_MenuHeader_Caption>Trades</a:New_App_MenuHeader_Caption></a:UDT_MenuHeadersData><a:UDT_MenuHeadersData><a:Old_App_MenuHeader_Caption>Static Data"
+                + "</a:Old_App_MenuHeader_Caption><a:New_App_MenuHeader_Caption>Master's Data</a:New_App_MenuHeader_Caption></a:UDT_MenuHeadersData></oChangedHeadersList>");
 
             Assert.True(status == 200, body);
             Assert.Contains("UpdateMenuHeadersResult>true<", body);
-            Assert.Contains("set App_MenuHeader_Caption ='Dealer''s' where App_MenuHeader_Caption = 'Deals'", _b.SqlOutput);
+            string sql = _b.SqlOutput;
+            Assert.Single(Regex.Matches(sql, "set App_MenuHeader_Caption ='Trades' where App_MenuHeader_Caption = 'Deals'"));
+            Assert.Single(Regex.Matches(sql, "set App_MenuHeader_Caption ='Master''s Data' where App_MenuHeader_Caption = 'Static Data'"));
+            Assert.Matches("(?s)BEGIN TRANSACTION.*'Deals'.*'Static Data'.*COMMIT TRANSACTION", sql);
         }
 
         [Fact]

@@ -118,9 +118,9 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
 
                 for (int cs = 0; cs <= oChangedHeadersList.Length - 1; cs++)
                 {
+                    strSQL.Clear();
                     strSQL.Append(" Update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Registeration").Append(DB_Com_Methods.WRLC());
                     strSQL.AppendLine(" set App_MenuHeader_Caption ='" + oChangedHeadersList[cs].New_App_MenuHeader_Caption.ToString().Replace("'", "''") + "' where App_MenuHeader_Caption = '" + oChangedHeadersList[cs].Old_App_MenuHeader_Caption.ToString().Replace("'", "''") + "' ");
-                    iPelroRio_Accessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                     bool bIsTranSuccess = iPelroRio_Accessor.ExecuteSQL(strSQL.ToString());
 
