@@ -37,11 +37,16 @@ namespace BackEnd.Tests
                 + "<FromDate>2026-12-01T00:00:00</FromDate><ToDate>2026-12-14T00:00:00</ToDate>"
                 + "<strUseMakerCheckerForOverridingLoginStatus>N</strUseMakerCheckerForOverridingLoginStatus><strUseMakerCheckerForUserDeletion>Y</strUseMakerCheckerForUserDeletion>"));
             Assert.Contains("@EntityID=3,5", _b.SqlOutput);
+            // A single or no entity goes through the role rules: an entity admin's is the home entity (it went empty, issue 46).
+            Call("GetUserAuditData", "<FlagView>ALL</FlagView><strFilterData>jdoe</strFilterData><EntityID>4</EntityID><sRole>ENTADM</sRole><LoginId>admin</LoginId>"
+                + "<MappedEntityCSVList>4</MappedEntityCSVList><SelectedEntity></SelectedEntity><FromDate>2026-12-01T00:00:00</FromDate><ToDate>2026-12-14T00:00:00</ToDate>"
+                + "<strUseMakerCheckerForOverridingLoginStatus>N</strUseMakerCheckerForOverridingLoginStatus><strUseMakerCheckerForUserDeletion>Y</strUseMakerCheckerForUserDeletion>");
+            Assert.Contains("@EntityID='4'", _b.SqlOutput);
 
             _b.Rows("Usp_group_admin_report", "UserGrp,Action,ActionBy", "Traders,Created,admin");
             Assert.Contains("<d4p1:UserGrp>Traders</d4p1:UserGrp>", Call("GetGroupAdminReportData", "<LoginId>admin</LoginId><LoginUserRole>SYSADM</LoginUserRole><EntityId>3</EntityId>"
                 + "<MappedEntityCSVList>3</MappedEntityCSVList><SelectedEntity>5</SelectedEntity><fromdate>2026-12-01T00:00:00</fromdate><todate>2026-12-14T00:00:00</todate>"));
-            Assert.Contains("@LoginEntityID=5", _b.SqlOutput);
+            Assert.Contains("@LoginEntityID='5'", _b.SqlOutput);
 
             _b.Rows("usp_LSSReport_UserIDList", "LoginID,GroupID,Status", "jdoe,Traders,Active");
             Assert.Contains("<d4p1:Status>Active</d4p1:Status>", Call("GetUserIdReport", "<FlagActive>Y</FlagActive><SelectedEntityID>5</SelectedEntityID>"

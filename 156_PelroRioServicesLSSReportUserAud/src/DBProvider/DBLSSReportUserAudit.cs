@@ -41,7 +41,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
                 }
                 // A list with a comma is returned unchanged by EntityFilterString, so only a
                 // single entity, or an empty one, goes through the role rules.
-                if (SelectedEntity.Contains(","))
+                if (!SelectedEntity.Contains(","))
                 {
                     strEntity = EntityFilterString(LoginId, sRole, HomeEntityID, MappedEntityCSVList, SelectedEntity);
                 }
@@ -294,7 +294,7 @@ namespace PelroRio.Services.LSSReportUserAudit.DBProvider
             {
                 // The array is cut to five entries to match the five parameters set below.
                 Array.Resize(ref dbParams, 5);
-                if (SelectedEntity.Contains(","))
+                if (!SelectedEntity.Contains(","))
                 {
                     strEntity = EntityFilterString(LoginId, LoginUserRole, HomeEntityID, MappedEntityCSVList, SelectedEntity);
                 }
