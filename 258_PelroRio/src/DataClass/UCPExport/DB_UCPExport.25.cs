@@ -60,9 +60,8 @@ namespace PelroRio.DataClass.UCPExport
                     // from the target.
                     if (oConn.IsIdentitySet("UCP_Intersection_Field_Master", "UCIF_Id") == false)
                     {
-                        // This is read again for every row, and whether it advances between rows
-                        // depends on GetNextValue, which this method never inserts into.
-                        lid = DB_Com_Methods.GetNextValue(oConn, "UCP_Intersection_Field_Master", "UCIF_Id");
+                        // Read once, for the first row; each later row takes the next id.
+                        lid = lid == 0 ? DB_Com_Methods.GetNextValue(oConn, "UCP_Intersection_Field_Master", "UCIF_Id") : lid + 1;
                         strSQL.AppendLine("UCIF_Id, ");                       
                     }
                     strSQL.AppendLine("UCIF_Field_Name");
