@@ -48,6 +48,13 @@ namespace BackEnd.Tests
             Assert.Contains("SELECT  [Deal_Id], [Amount] FROM VW_UCP_Deals WITH(NOLOCK)  WHERE 1 = 1  AND [Ccy] = 'USD'", sql);
             Assert.Contains("TokenInstance TI WHERE TI_ID = @TokenID", sql);
             Assert.Contains("@SessionUserID=ops @TokenID=31", sql);
+
+            // A serial with no Reports row answers why, the report not generated (it faulted reading the filter keys, issue 46).
+            (status, body) = Call("GetUCPReportInfo", "<SerialNumber>RPT-99</SerialNumber><TokenID>32</TokenID><SessionUserID>ops</SessionUserID>"
+                + "<HomeEntityID>4</HomeEntityID><HomeEntityName>HOU</HomeEntityName>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ErrorMessage>Report [RPT-99] is not configured!!!. Report generation failed.<", body);
+            Assert.Contains("ReportGenerationSucceeded>false<", body);
         }
 
         // Each token's product name, in the order asked; a token without a row gets a placeholder.

@@ -742,8 +742,12 @@ namespace PelroRio.UCPRPT.Classes
         {
             // The match is by suffix, so GetFilterKeys("FILTERKEY") also returns the values of
             // DATEFILTERKEY, SCHEMEFILTERKEY and TEMPLATEFILTERKEY columns if they exist. Blank
-            // values are left out, so the array may be empty. It is null only when no column name
-            // matches.
+            // values are left out, so the array may be empty. It is null when no column name
+            // matches or no report is configured.
+            if (reportMetaData == null)
+            {
+                return null;
+            }
             List<string> FilterFieldNamesList = GetFieldNamesEndsWith(reportMetaData.Columns, MetaDataFieldName);
             if (FilterFieldNamesList.Count <= 0)
             {
