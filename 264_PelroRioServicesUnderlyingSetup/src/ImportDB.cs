@@ -70,7 +70,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 // statement, so only the values are bound as parameters.
                 strSQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef " + DB_Com_Methods.WRLC());
                 strSQL.Append(" SET MakerActiveYN = @strADFlag ");
-                if (strADFlag.ToUpper() == "A")
+                if (strADFlag == "1")
                 {
                     strSQL.Append(", ActivationFlag = '1' , IsVerify = 'N'");
                 }

@@ -22,7 +22,8 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// The maker-checker flag updates of an AssetDef row: DB_ActDeactAssetDef (D is stored as 0, anything else as 1),
+        /// The maker-checker flag updates of an AssetDef row: DB_ActDeactAssetDef (D is stored as 0, anything else as 1, the activation
+        /// flag with it: it tested the stored flag for A, so it was always 0, issue 46),
         /// DB_ActDeactAssetDef_EQC (the same, in a transaction), DB_ActivateDeactivateAssetDef (the flag as given),
         /// Update_RejectFlagAssetDef_MIDENO and Update_VerifiyFlagAssetDef (N leaves the row pending, anything else verified).
         /// </summary>
@@ -30,6 +31,7 @@ namespace BackEnd.Tests
         public void AssetDefFlagUpdates_SetTheFlagsOfTheRow()
         {
             Assert.Contains("Result>true<", Call("DB_ActDeactAssetDef", "<intID>9</intID><strADFlag>D</strADFlag>"));
+            Assert.Contains("Result>true<", Call("DB_ActDeactAssetDef", "<intID>7702</intID><strADFlag>A</strADFlag>"));
             Assert.Contains("Result>true<", Call("DB_ActDeactAssetDef_EQC", "<intID>8</intID><strADFlag>A</strADFlag>"));
             Assert.Contains("Result>true<", Call("DB_ActivateDeactivateAssetDef", "<intID>7</intID><strADFlag>A</strADFlag>"));
             Assert.Contains("Result>true<", Call("Update_RejectFlagAssetDef_MIDENO", "<intID>6</intID><Rejected_YN>Y</Rejected_YN><Rejected_At>today</Rejected_At><Rejected_By>chk</Rejected_By>"));
@@ -38,6 +40,8 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("SET MakerActiveYN = @strADFlag , ActivationFlag = '0' , IsVerify = 'N'WHERE ID = @intID", sql);
             Assert.Contains("@strADFlag=0 @intID=9", sql);
+            Assert.Contains("SET MakerActiveYN = @strADFlag , ActivationFlag = '1' , IsVerify = 'N'WHERE ID = @intID", sql);
+            Assert.Contains("@strADFlag=1 @intID=7702", sql);
             Assert.Contains("@strADFlag=1 @intID=8", sql);
             Assert.Contains("@strADFlag=A @intID=7", sql);
             Assert.Contains("SET Rejected_YN= @Rejected_YN,Rejected_At = @Rejected_At ,Rejected_By = @Rejected_By WHERE ID = @intID", sql);
