@@ -10,10 +10,10 @@ using System.Net.Mail;
 using System.Net;
 namespace PelroRio.Services.MDI_EmailAlerts.DB_Provider
 {
-    internal class DB_MDI_EmailAlerts
+    public class DB_MDI_EmailAlerts
     {
         #region SummaryReportMail
-        internal bool SummaryReportMail(string from, string to, string recipients)
+        public bool SummaryReportMail(string from, string to, string recipients)
         {
             IFINIQDBAccess objDbAccessr = null;
             DataTable dtresult = null;
