@@ -24,25 +24,32 @@ namespace PelroRio.Services.MDI.DB_Provider
         }
 
         /// <summary>
+        /// The rows of the SQL, given the parameters (name, value as sent, type).
+        /// </summary>
+        private DataTable Read(string strSQL, params (string Name, string Value, DbType Type)[] values)
+        {
+            IFINIQDBAccess objDbAccessr = Accessor();
+            return objDbAccessr.GetDataTable(strSQL, values.Select(v => objDbAccessr.GetINParameter(v.Name, v.Value, v.Type)).ToArray());
+        }
+
+        /// <summary>
         /// The SQL run once for each online user database ({0}: its bracketed name, @DatabaseName: its name), the
         /// rows of all joined.
         /// </summary>
         private DataTable ForEachDatabase(string strSQL)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
             DataTable dtResult = new DataTable();
-            foreach (DataRow drDatabase in objDbAccessr.GetDataTable("SELECT name FROM sys.databases WHERE state_desc = 'ONLINE' AND database_id > 4 ORDER BY name").Rows)
+            foreach (DataRow drDatabase in Read("SELECT name FROM sys.databases WHERE state_desc = 'ONLINE' AND database_id > 4 ORDER BY name").Rows)
             {
                 string strDatabase = drDatabase["name"].ToString();
-                IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@DatabaseName", strDatabase, DbType.String) };
-                dtResult.Merge(objDbAccessr.GetDataTable(string.Format(strSQL, "[" + strDatabase.Replace("]", "]]") + "]"), parameters));
+                dtResult.Merge(Read(string.Format(strSQL, "[" + strDatabase.Replace("]", "]]") + "]"), ("@DatabaseName", strDatabase, DbType.String)));
             }
             return dtResult;
         }
 
         internal DataTable check_DBAvailability()
         {
-            return Accessor().GetDataTable("SELECT name, state_desc FROM sys.databases ORDER BY name");
+            return Read("SELECT name, state_desc FROM sys.databases ORDER BY name");
         }
 
         /// <summary>
@@ -60,7 +67,7 @@ namespace PelroRio.Services.MDI.DB_Provider
         /// </summary>
         internal DataTable Check_DBWiseCPUActivity()
         {
-            return Accessor().GetDataTable("WITH DBCPU AS (SELECT pa.DatabaseID, SUM(qs.total_worker_time) / 1000.0 AS CPUTimeAsMS FROM sys.dm_exec_query_stats qs"
+            return Read("WITH DBCPU AS (SELECT pa.DatabaseID, SUM(qs.total_worker_time) / 1000.0 AS CPUTimeAsMS FROM sys.dm_exec_query_stats qs"
                 + " CROSS APPLY (SELECT CONVERT(int, value) AS DatabaseID FROM sys.dm_exec_plan_attributes(qs.plan_handle) WHERE attribute = N'dbid') pa"
                 + " GROUP BY pa.DatabaseID)"
                 + " SELECT DB_NAME(DatabaseID) AS [Database], CPUTimeAsMS, CPUTimeAsMS * 100.0 / SUM(CPUTimeAsMS) OVER () AS CPU_Time_In_Percentage"
@@ -89,14 +96,13 @@ namespace PelroRio.Services.MDI.DB_Provider
 
         internal DataTable GetData_Deadlock()
         {
-            return Accessor().GetDataTable(DeadlockColumns + Diagnostics("Deadlock") + " ORDER BY [Time] DESC");
+            return Read(DeadlockColumns + Diagnostics("Deadlock") + " ORDER BY [Time] DESC");
         }
 
         internal DataTable GetFilteredData_Deadlock(string from, string to)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
-            IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@From", from, DbType.DateTime), objDbAccessr.GetINParameter("@To", to, DbType.DateTime) };
-            return objDbAccessr.GetDataTable(DeadlockColumns + Diagnostics("Deadlock") + " WHERE [Time] BETWEEN @From AND @To ORDER BY [Time] DESC", parameters);
+            return Read(DeadlockColumns + Diagnostics("Deadlock") + " WHERE [Time] BETWEEN @From AND @To ORDER BY [Time] DESC",
+                ("@From", from, DbType.DateTime), ("@To", to, DbType.DateTime));
         }
 
         /// <summary>
@@ -105,7 +111,7 @@ namespace PelroRio.Services.MDI.DB_Provider
         /// </summary>
         internal DataContract.WaitStatistics GetData_WaitStatistics()
         {
-            DataContract.GetData_WaitStatistics[] oWaits = Accessor().GetDataTable("SELECT CONVERT(varchar(19), s.last_request_start_time, 120) AS [Time], ws.wait_type AS WaitType,"
+            DataContract.GetData_WaitStatistics[] oWaits = Read("SELECT CONVERT(varchar(19), s.last_request_start_time, 120) AS [Time], ws.wait_type AS WaitType,"
                 + " ws.wait_time_ms AS Duration, ws.signal_wait_time_ms AS SignalDuration, r.wait_resource AS WaitResource, ws.session_id AS SessionID, t.text AS Query"
                 + " FROM sys.dm_exec_session_wait_stats ws JOIN sys.dm_exec_sessions s ON s.session_id = ws.session_id"
                 + " JOIN sys.dm_exec_connections c ON c.session_id = ws.session_id"
@@ -121,11 +127,9 @@ namespace PelroRio.Services.MDI.DB_Provider
 
         internal DataTable GetFilteredData_WaitStatistics(string from, string to, string duration)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
-            IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@From", from, DbType.DateTime), objDbAccessr.GetINParameter("@To", to, DbType.DateTime),
-                                                objDbAccessr.GetINParameter("@Duration", duration, DbType.Int32) };
-            return objDbAccessr.GetDataTable("SELECT CONVERT(varchar(19), [Time], 120) AS [Time], WaitType, Duration, SignalDuration, WaitResource, SessionID, Query FROM "
-                + Diagnostics("WaitStatistics") + " WHERE [Time] BETWEEN @From AND @To AND Duration >= @Duration ORDER BY [Time] DESC", parameters);
+            return Read("SELECT CONVERT(varchar(19), [Time], 120) AS [Time], WaitType, Duration, SignalDuration, WaitResource, SessionID, Query FROM "
+                + Diagnostics("WaitStatistics") + " WHERE [Time] BETWEEN @From AND @To AND Duration >= @Duration ORDER BY [Time] DESC",
+                ("@From", from, DbType.DateTime), ("@To", to, DbType.DateTime), ("@Duration", duration, DbType.Int32));
         }
 
         /// <summary>
@@ -133,7 +137,7 @@ namespace PelroRio.Services.MDI.DB_Provider
         /// </summary>
         internal DataTable GetData_SlowQueries()
         {
-            return Accessor().GetDataTable("SELECT CONVERT(varchar(19), r.start_time, 120) AS [Time], r.total_elapsed_time AS Duration, r.cpu_time AS CPU_Time,"
+            return Read("SELECT CONVERT(varchar(19), r.start_time, 120) AS [Time], r.total_elapsed_time AS Duration, r.cpu_time AS CPU_Time,"
                 + " r.reads AS Physical_Reads, r.logical_reads AS Logical_Reads, r.writes AS Writes, s.login_name AS USERNAME, DB_NAME(r.database_id) AS DatabaseName,"
                 + " t.text AS SQL_Statement FROM sys.dm_exec_requests r JOIN sys.dm_exec_sessions s ON s.session_id = r.session_id"
                 + " OUTER APPLY sys.dm_exec_sql_text(r.sql_handle) t WHERE s.is_user_process = 1 AND r.session_id <> @@SPID ORDER BY r.total_elapsed_time DESC");
@@ -141,24 +145,20 @@ namespace PelroRio.Services.MDI.DB_Provider
 
         internal DataTable GetFilteredData_SlowQueries(string from, string to, string duration)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
-            IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@From", from, DbType.DateTime), objDbAccessr.GetINParameter("@To", to, DbType.DateTime),
-                                                objDbAccessr.GetINParameter("@Duration", duration, DbType.Int64) };
-            return objDbAccessr.GetDataTable("SELECT CONVERT(varchar(19), [Time], 120) AS [Time], Duration, CPU_Time, Physical_Reads, Logical_Reads, Writes, USERNAME, DatabaseName, SQL_Statement FROM "
-                + Diagnostics("SlowQueries") + " WHERE [Time] BETWEEN @From AND @To AND Duration >= @Duration ORDER BY [Time] DESC", parameters);
+            return Read("SELECT CONVERT(varchar(19), [Time], 120) AS [Time], Duration, CPU_Time, Physical_Reads, Logical_Reads, Writes, USERNAME, DatabaseName, SQL_Statement FROM "
+                + Diagnostics("SlowQueries") + " WHERE [Time] BETWEEN @From AND @To AND Duration >= @Duration ORDER BY [Time] DESC",
+                ("@From", from, DbType.DateTime), ("@To", to, DbType.DateTime), ("@Duration", duration, DbType.Int64));
         }
 
         internal DataTable GetFilteredData_Fragmentation(string FilterFragmentationThreshhold)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
-            IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@Threshold", FilterFragmentationThreshhold, DbType.Decimal) };
-            return objDbAccessr.GetDataTable("SELECT DatabaseName, TableName, IndexName, Index_Type_Desc, Avg_Fragmentation_in_Percentage FROM " + Diagnostics("Fragmentation")
-                + " WHERE Avg_Fragmentation_in_Percentage >= @Threshold ORDER BY Avg_Fragmentation_in_Percentage DESC", parameters);
+            return Read("SELECT DatabaseName, TableName, IndexName, Index_Type_Desc, Avg_Fragmentation_in_Percentage FROM " + Diagnostics("Fragmentation")
+                + " WHERE Avg_Fragmentation_in_Percentage >= @Threshold ORDER BY Avg_Fragmentation_in_Percentage DESC", ("@Threshold", FilterFragmentationThreshhold, DbType.Decimal));
         }
 
         internal DataTable Check_activeSessions()
         {
-            return Accessor().GetDataTable("SELECT nt_user_name AS User_Name, login_name AS Login_Id, CONVERT(varchar(19), login_time, 120) AS Login_Time"
+            return Read("SELECT nt_user_name AS User_Name, login_name AS Login_Id, CONVERT(varchar(19), login_time, 120) AS Login_Time"
                 + " FROM sys.dm_exec_sessions WHERE is_user_process = 1 ORDER BY login_time");
         }
 
@@ -167,7 +167,7 @@ namespace PelroRio.Services.MDI.DB_Provider
         /// </summary>
         internal DataTable Check_missingIndexes()
         {
-            return Accessor().GetDataTable("SELECT gs.user_seeks AS User_Seeks, gs.user_scans AS User_Scans, gs.avg_user_impact AS Avg_User_Impact,"
+            return Read("SELECT gs.user_seeks AS User_Seeks, gs.user_scans AS User_Scans, gs.avg_user_impact AS Avg_User_Impact,"
                 + " gs.avg_total_user_cost AS Avg_Total_User_cost, DB_NAME(d.database_id) AS Database_Name, OBJECT_SCHEMA_NAME(d.object_id, d.database_id) AS Schema_Name,"
                 + " OBJECT_NAME(d.object_id, d.database_id) AS Table_Name,"
                 + " 'CREATE INDEX [IX_' + OBJECT_NAME(d.object_id, d.database_id) + '_' + CONVERT(varchar(10), d.index_handle) + '] ON ' + d.statement"
@@ -180,20 +180,25 @@ namespace PelroRio.Services.MDI.DB_Provider
                 + " JOIN sys.dm_db_missing_index_details d ON d.index_handle = g.index_handle ORDER BY Calculated_Impact_Value DESC");
         }
 
-        internal DataTable Get_DBOrder_Trend(string ProductType, string TimeInterval, string OrderDate)
+        /// <summary>
+        /// The rows of the Diagnostics database's trend procedure, given the product, interval and date as sent.
+        /// </summary>
+        private DataTable Trend(string strProcedure, string ProductType, string TimeInterval, string strDateName, string strDate)
         {
             IFINIQDBAccess objDbAccessr = Accessor();
             IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@ProductType", ProductType, DbType.String), objDbAccessr.GetINParameter("@TimeInterval", TimeInterval, DbType.String),
-                                                objDbAccessr.GetINParameter("@OrderDate", OrderDate, DbType.String) };
-            return objDbAccessr.GetDataTableFromStProc(Diagnostics("USP_DBOrder_Trend"), parameters);
+                                                objDbAccessr.GetINParameter(strDateName, strDate, DbType.String) };
+            return objDbAccessr.GetDataTableFromStProc(Diagnostics(strProcedure), parameters);
+        }
+
+        internal DataTable Get_DBOrder_Trend(string ProductType, string TimeInterval, string OrderDate)
+        {
+            return Trend("USP_DBOrder_Trend", ProductType, TimeInterval, "@OrderDate", OrderDate);
         }
 
         internal DataTable Get_RFQ_Trend(string ProductType, string TimeInterval, string RFQDate)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
-            IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@ProductType", ProductType, DbType.String), objDbAccessr.GetINParameter("@TimeInterval", TimeInterval, DbType.String),
-                                                objDbAccessr.GetINParameter("@RFQDate", RFQDate, DbType.String) };
-            return objDbAccessr.GetDataTableFromStProc(Diagnostics("USP_RFQ_Trend"), parameters);
+            return Trend("USP_RFQ_Trend", ProductType, TimeInterval, "@RFQDate", RFQDate);
         }
 
         /// <summary>
@@ -201,7 +206,7 @@ namespace PelroRio.Services.MDI.DB_Provider
         /// </summary>
         internal DataTable LiveWaits()
         {
-            return Accessor().GetDataTable("SELECT wt.wait_type AS Wait_Type, SUM(wt.wait_duration_ms) AS Duration FROM sys.dm_os_waiting_tasks wt"
+            return Read("SELECT wt.wait_type AS Wait_Type, SUM(wt.wait_duration_ms) AS Duration FROM sys.dm_os_waiting_tasks wt"
                 + " JOIN sys.dm_exec_sessions s ON s.session_id = wt.session_id WHERE s.is_user_process = 1 GROUP BY wt.wait_type ORDER BY Duration DESC");
         }
 
@@ -211,13 +216,11 @@ namespace PelroRio.Services.MDI.DB_Provider
         /// </summary>
         internal DataTable Get_DatabaseDetails(string Action, string Object_Type, string Table_Name)
         {
-            IFINIQDBAccess objDbAccessr = Accessor();
-            IDbDataParameter[] parameters = { objDbAccessr.GetINParameter("@Action", Action, DbType.String), objDbAccessr.GetINParameter("@Object_Type", Object_Type, DbType.String),
-                                                objDbAccessr.GetINParameter("@Table_Name", Table_Name, DbType.String) };
-            return objDbAccessr.GetDataTable("SELECT o.name AS TableName, c.name AS ColumnName, COUNT(*) OVER (PARTITION BY o.object_id) AS ColumnCnt, ISNULL(p.RowCnt, 0) AS RowCnt"
+            return Read("SELECT o.name AS TableName, c.name AS ColumnName, COUNT(*) OVER (PARTITION BY o.object_id) AS ColumnCnt, ISNULL(p.RowCnt, 0) AS RowCnt"
                 + " FROM sys.objects o JOIN sys.columns c ON c.object_id = o.object_id"
                 + " LEFT JOIN (SELECT object_id, SUM(rows) AS RowCnt FROM sys.partitions WHERE index_id IN (0, 1) GROUP BY object_id) p ON p.object_id = o.object_id"
-                + " WHERE o.type = @Object_Type AND (@Action = 'ALL' OR o.name = @Table_Name) ORDER BY o.name, c.column_id", parameters);
+                + " WHERE o.type = @Object_Type AND (@Action = 'ALL' OR o.name = @Table_Name) ORDER BY o.name, c.column_id",
+                ("@Action", Action, DbType.String), ("@Object_Type", Object_Type, DbType.String), ("@Table_Name", Table_Name, DbType.String));
         }
 
         /// <summary>
