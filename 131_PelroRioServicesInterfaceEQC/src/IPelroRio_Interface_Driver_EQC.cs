@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.Threading.Tasks;
 
-using PelroRio.Services.Interface_EQC.DataContracts;
+using PelroRio.Services.Interface.DataContracts;
 
 
 namespace PelroRio.Services.Interface_EQC

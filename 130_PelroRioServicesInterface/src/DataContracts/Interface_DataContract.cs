@@ -535,6 +535,12 @@ namespace PelroRio.Services.Interface.DataContracts
         public bool IsChildMsgGeneration { get; set; } = false;
         [DataMember(Order = 33)]
         public string SourceApplicationMode { get; set; }
+        /// <summary>
+        /// 131's EQC driver: the entity's code, whose id (looked up) then stands for the home and
+        /// mapped entities; "" leaves them as given.
+        /// </summary>
+        [DataMember(Order = 34)]
+        public string EntityCode { get; set; } = "";
     }
 
     /// <summary>

@@ -7,17 +7,16 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using PelroRio.Services.Interface_EQC.DataContracts;
+using PelroRio.Services.Interface.DataContracts;
 using PelroRio.NDLib.Core;
 using PelroRio.NDLib.Core.Com;
-using PelroRio.SVCLib.Core.JRUtil;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using PelroRio.Services.Interface_EQC.DatabaseClass;
+using PelroRio.Services.Interface.DatabaseClass;
+using PelroRio.Services.Interface.Service;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.INTMap;
 using Microsoft.VisualBasic;
-using PelroRio.SVCLib.Core.Email;
-using PelroRio.NDLib.Core.EmailToolLcns;
 using PelroRio.Services.Configuration;
 using PelroRio.SVCLib.Core.Util;
 using System.Threading.Tasks;
@@ -28,8 +27,6 @@ using System.Net.Mail;
 using System.Runtime.Serialization;
 using PelroRio.SVCLib.Core.Com;
 using PelroRio.SVCLib.Core.LSS;
-using PelroRio.SVCLib.Core.INTF;
-using PelroRio.SVCLib.Core.JRUtil.Com;
 using PelroRio.SVCLib.Core.Cryptography;
 
 namespace PelroRio.Services.Interface_EQC.Service
@@ -186,7 +183,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 InitializeClassObject(I_InterfaceParams.Interface_Method, I_InterfaceParams.Product_Code.Replace(":", "_"), I_InterfaceParams.Template_Code, I_InterfaceParams.App_UID);
                 Init_CommonVariable();
                 oConfig_Data = Get_Config_Data(I_InterfaceParams);
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "INTMAP setting read...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "INTMAP setting read...");
                 foreach (var Product_Code in I_InterfaceParams.Product_Code.Split(':'))
                 {
                     // With IsAllEntityFlag Y, mappings are loaded for every mapped entity;
@@ -194,7 +191,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                     // in turn, and the results accumulate in oLstIntMap_Settings.
                     Initialize_INTMAP_Settings(I_InterfaceParams.IsAllEntityFlag == "Y" ? I_InterfaceParams.CSVMappedEntityIDs : I_InterfaceParams.Home_Entity_ID.ToString(), Product_Code, I_InterfaceParams.Template_Code);
                 }
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "INTMAP setting reading done.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "INTMAP setting reading done.");
                 return oLstIntMap_Settings;
             }
             catch (Exception ex)
@@ -207,21 +204,21 @@ namespace PelroRio.Services.Interface_EQC.Service
         {
             switch (ologType)
             {
-                case Core_Log.LogType.APP_LIFE_CYCLE:
+                case Core_Log.LogType.Critical_log:
 
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.ERROR:
+                case Core_Log.LogType.Error_log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.INFORMATION:
+                case Core_Log.LogType.Info_Log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.WARNING:
+                case Core_Log.LogType.Warning_Log:
                     oLogger.WriteLog(ologType, messageText);
                     break;
-                case Core_Log.LogType.DEBUG:
-                    if (ologType == Core_Log.LogType.DEBUG && oDebugFlag.ToUpper() == "Y")
+                case Core_Log.LogType.Debug_Log:
+                    if (ologType == Core_Log.LogType.Debug_Log && oDebugFlag.ToUpper() == "Y")
                     {
                         oLogger.WriteLog(ologType, messageText);
                     }
@@ -236,7 +233,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 if (I_key.Trim() != "" && I_PlainText.Trim() != "")
                 {
-                    SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR encryptionProccessor = new SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_key, I_PlainText, SVCLib.Core.Cryptography.PelroRioCyptoContext.DECODE));
+                    SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR encryptionProccessor = new SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(I_key, I_PlainText, SVCLib.Core.Cryptography.PelroRioCyptoContext.Other));
                     decryptedkeypassword = Convert.ToString(encryptionProccessor.Get_Decrypted_Val());
                 }
                 return decryptedkeypassword;
@@ -255,7 +252,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             try
             {
                 dtIntmapSettings = new DataTable();
-                dtIntmapSettings = oDBHelper.DB_GetINTMAPSettings(Home_Entity_ID.ToString(), Product_Code, Template_Code);
+                dtIntmapSettings = oDBHelper.DB_GetINTMAPSettings(Home_Entity_ID.ToString(), Product_Code, Template_Code, "", "");
                 if (dtIntmapSettings != null & dtIntmapSettings.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtIntmapSettings.Rows)
@@ -302,7 +299,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                                     PelroRio_MQSeries_Settings oMQSeries = new PelroRio_MQSeries_Settings();
                                     if (!string.IsNullOrWhiteSpace(DB_Com_Methods.Get_Record_Value(dr, "Export_Port_Number")))
                                     {
-                                        oMQSeries.Export_Port_Number = Convert.ToInt32(DB_Com_Methods.Get_Record_Value(dr, "Export_Port_Number"));
+                                        oMQSeries.Export_Port_Number = Convert.ToInt32(DB_Com_Methods.Get_Record_Value(dr, "Export_Port_Number")).ToString();
                                     }
                                     oMQSeries.Export_Queue_Channel_Name = DB_Com_Methods.Get_Record_Value(dr, "Export_Channel_Name");
                                     oMQSeries.Export_Queue_Manager = DB_Com_Methods.Get_Record_Value(dr, "Export_Queue_Manager");
@@ -444,7 +441,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.APP_LIFE_CYCLE, "interface template mapping validation failed.");
+                                oLogger.WriteLog(Core_Log.LogType.Critical_log, "interface template mapping validation failed.");
                                 continue;
                             }
                             oLstIntMap_Settings.Add(oSettings);
@@ -475,12 +472,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                 // invalid rather than failing the whole load.
                 if (!Directory.Exists(oIntmapSettings.Output_Directory_Path))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.APP_LIFE_CYCLE, "Output directory path '" + oIntmapSettings.Output_Directory_Path + "' does not exists.");
+                    oLogger.WriteLog(Core_Log.LogType.Critical_log, "Output directory path '" + oIntmapSettings.Output_Directory_Path + "' does not exists.");
                     return false;
                 }
                 if (!File.Exists(oIntmapSettings.Source_File_Path))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.APP_LIFE_CYCLE, "source file path '" + oIntmapSettings.Source_File_Path + "' does not exists.");
+                    oLogger.WriteLog(Core_Log.LogType.Critical_log, "source file path '" + oIntmapSettings.Source_File_Path + "' does not exists.");
                     return false;
                 }
                 switch (oIntmapSettings.Export_Channel_Id.ToUpper())
@@ -561,7 +558,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 InitializeClassObject(I_InterfaceParams.Interface_Method, I_InterfaceParams.Product_Code.Replace(":", "_"), I_InterfaceParams.Template_Code, I_InterfaceParams.App_UID);
 
                 Config_Data lo_ConfigData = new Config_Data();
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Config Settings read start...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Config Settings read start...");
                 lo_ConfigData.CONFIG_ENABLETIMEZONE = Convert.ToString(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(CONFIG_FilegenEnabletimezone, I_InterfaceParams.Home_Entity_ID, "DOCGEN"));
                 // Most keys are prefixed with the upper-cased product code. Cut-off, trading end
                 // time, blank file, email service and line-ending keys are also prefixed with the
@@ -588,7 +585,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 // Raw values are normalised here. Blank values become defaults, and YES or Y
                 // becomes Y, so later checks compare only against "Y" or "N".
                 SetDefaultConfigValues(ref lo_ConfigData);
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Config Settings read end...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Config Settings read end...");
                 return lo_ConfigData;
             }
             catch (Exception ex)
@@ -869,7 +866,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 // Normalisation errors are only logged, so settings after the failing step keep
                 // their raw values.
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while   SetDefaultConfigValues " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while   SetDefaultConfigValues " + ex.ToString());
             }
         }
 
@@ -1114,7 +1111,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                             }
                             catch (Exception ex)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while product code : " + Product_Code + " error - " + ex.ToString());
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while product code : " + Product_Code + " error - " + ex.ToString());
                             }
                             finally
                             {
@@ -1125,7 +1122,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                         // this loop alive only by calling Update_HeartBeat_Caller_Status.
                         if (oDBHelper.DB_Get_Binary_Service_Time_Diff(oInterface_Name) > Convert.ToInt32(oConfig_Data.CONFIG_HEART_BEAT_EXE_INTERVAL))
                         {
-                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Caller binary not responding from last " + oDBHelper.DB_Get_Binary_Service_Time_Diff(oInterface_Name) + " seconds.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Caller binary not responding from last " + oDBHelper.DB_Get_Binary_Service_Time_Diff(oInterface_Name) + " seconds.");
                             break;
                         }
                         System.Threading.Thread.Sleep((Convert.ToInt32(oInterfaceParams.Interval) * 1000));
@@ -1143,15 +1140,15 @@ namespace PelroRio.Services.Interface_EQC.Service
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while product code : " + Product_Code + " error - " + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while product code : " + Product_Code + " error - " + ex.ToString());
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while " + ex.ToString());
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while " + ex.GetBaseException().ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while " + ex.GetBaseException().ToString());
             }
 
         }
@@ -1219,14 +1216,14 @@ namespace PelroRio.Services.Interface_EQC.Service
                     }
                     catch (Exception ex)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while getting latest seq no. : " + ex.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while getting latest seq no. : " + ex.ToString());
                         SeuenceNo = "";
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while getting latest seq no. : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while getting latest seq no. : " + ex.ToString());
                 SeuenceNo = "";
             }
 
@@ -1239,15 +1236,15 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 if (oBulkList != null && oBulkList.Count == 0)
                 {
-                    Write_Log(oLogger, Core_Log.LogType.INFORMATION, "Bulk export data not found.", oIntMap_Settings.Debug_Flag_YN);
-                    Write_Log(oLogger, Core_Log.LogType.INFORMATION, "Blank File Generation Begin ...", oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Info_Log, "Bulk export data not found.", oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Info_Log, "Blank File Generation Begin ...", oIntMap_Settings.Debug_Flag_YN);
                     GenerateBlankFile(oInterfaceParams.Documnet_Generation_Type, intOffset);
                     return;
                 }
-                Write_Log(oLogger, Core_Log.LogType.DEBUG, "Inside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
-                Write_Log(oLogger, Core_Log.LogType.DEBUG, "Monitor table insert update structure : " + SerializeToString(oBulkList), oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Inside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Monitor table insert update structure : " + SerializeToString(oBulkList), oIntMap_Settings.Debug_Flag_YN);
 
-                if (oDBHelper.DB_Bulk_File_Monitor(CONST_FILEGENERATED, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.Template_Code, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                if (oDBHelper.DB_Bulk_File_Monitor(CONST_FILEGENERATED, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Successful)
                 {
 
                     if (oIntMap_Settings.Auto_Export_YN.ToUpper() == "N")
@@ -1260,23 +1257,23 @@ namespace PelroRio.Services.Interface_EQC.Service
                     {
                         // Select is lazy, so ToList is needed to make the updates to each row run.
                         oBulkList.Where(w => true).Select(s => { s.FIM_Misc3 = "Y"; return s; }).ToList();
-                        if (oDBHelper.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.Template_Code, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_ERROR)
+                        if (oDBHelper.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.DB_Unsuccessful)
                         {
                             return;
                         }
                     }
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exporting to " + oIntMap_Settings.Export_Channel_Id + " Start...");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to " + oIntMap_Settings.Export_Channel_Id + " Start...");
                     if (Export_File())
                     {
                         // Bulk rows are marked E after export. Single files use I.
                         oBulkList.Where(w => true).Select(s => { s.FIM_Status = "E"; s.FIM_File_Exported_By = oInterfaceParams.App_UID; return s; }).ToList();
-                        if (oDBHelper.DB_Bulk_File_Monitor(CONST_FILEEXPORT, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.Template_Code, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                        if (oDBHelper.DB_Bulk_File_Monitor(CONST_FILEEXPORT, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.Db_Successful)
                         {
                             if (oConfig_Data.CONFIG_Email_Service_Call_From_Interface == "Y")
                             {
                                 try
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service call begin..");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service call begin..");
                                     // The email audit prefers the archived copy when one exists,
                                     // because the hard-drive export may already have moved the
                                     // file there.
@@ -1284,42 +1281,42 @@ namespace PelroRio.Services.Interface_EQC.Service
                                     {
                                         if (File.Exists(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path +"\\"+ Path.GetFileName(TargetFileName)))
                                         {
-                                            if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + "\\" + Path.GetFileName(TargetFileName), oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                                            if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + "\\" + Path.GetFileName(TargetFileName), oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service calling record insert successfully.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                             }
                                             else
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Error while email service calling record insertion process.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                             }
                                         }
                                         else if (File.Exists(TargetFileName))
                                         {
-                                            if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                                            if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service calling record insert successfully.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                             }
                                             else
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Error while email service calling record insertion process.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                             }
                                         }
                                     }
                                 }
                                 catch (Exception ex)
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service error : " + ex.ToString());
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service error : " + ex.ToString());
                                 }
                                 finally
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service call end..");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service call end..");
                                 }
                             }
                         }
                         if (oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                         {
                             oBulkList.Where(w => true).Select(s => { s.FIM_Misc3 = "P"; return s; }).ToList();
-                            if (oDBHelper.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.Template_Code, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_ERROR)
+                            if (oDBHelper.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.DB_Unsuccessful)
                             {
                                 return;
                             }
@@ -1330,27 +1327,27 @@ namespace PelroRio.Services.Interface_EQC.Service
                         if (oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                         {
                             oBulkList.Where(w => true).Select(s => { s.FIM_Misc3 = "N"; return s; }).ToList();
-                            if (oDBHelper.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.Template_Code, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_ERROR)
+                            if (oDBHelper.DB_Bulk_File_Monitor(CONST_TRI_STATE, ref oBulkList, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType) == Database_Transaction_Response.DB_Unsuccessful)
                             {
                                 return;
                             }
                         }
                     }
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File Monitor Entry Failed.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "File Monitor Entry Failed.");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
                 throw ex;
             }
             finally
             {
-                Write_Log(oLogger, Core_Log.LogType.DEBUG, "Outside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Outside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
             }
 
         }
@@ -1368,7 +1365,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             try
             {
 
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "'  Validation process start.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "'  Validation process start.");
                 lstHeaderFieldLst = header.Split(cs).ToList();
                 lstHeaderDetailstLst = details.Split(cs1).ToList();
                 lstHeaderValidationLst = validation.Split(cs2).ToList();
@@ -1377,7 +1374,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 // exception is caught below and the record is treated as invalid.
                 if (lstHeaderFieldLst.Count != lstHeaderDetailstLst.Count && lstHeaderFieldLst.Count != lstHeaderValidationLst.Count)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size not matched .");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size not matched .");
                     blnReturn = false;
                     throw new Exception("Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size not matched .");
                 }
@@ -1385,7 +1382,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 {
                     if (lstHeaderFieldLst.Count == lstHeaderDetailstLst.Count && lstHeaderFieldLst.Count == lstHeaderValidationLst.Count)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size matched.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "'  header field and detail field , validation field size matched.");
                     }
 
                 }
@@ -1396,7 +1393,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                     {
                         blnReturn = false;
                         intNoOfManadatoryFieldUnAvailable = intNoOfManadatoryFieldUnAvailable + 1;
-                        oLogger.WriteLog(Core_Log.LogType.ERROR, "Deal no '" + STP_Deal_No + "'  header field  '" + Convert.ToString(lstHeaderFieldLst[i]) + "' is mandatory field.");
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "Deal no '" + STP_Deal_No + "'  header field  '" + Convert.ToString(lstHeaderFieldLst[i]) + "' is mandatory field.");
                     }
                 }
                 if (intNoOfManadatoryFieldUnAvailable > 0)
@@ -1411,13 +1408,13 @@ namespace PelroRio.Services.Interface_EQC.Service
             catch (Exception ex)
             {
                 blnReturn = false;
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while validating mandatory field : Deal no '" + STP_Deal_No + "' .");
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while validating mandatory field : Deal no '" + STP_Deal_No + "' .");
                 return (blnReturn);
             }
             finally
             {
 
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "'  Validation process End.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "'  Validation process End.");
             }
             return (blnReturn);
         }
@@ -1442,7 +1439,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Deal no '" + STP_Deal_No + "'  ERROR WHILE GETTING RANDOME NO." + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Deal no '" + STP_Deal_No + "'  ERROR WHILE GETTING RANDOME NO." + ex.ToString());
                 return "";
             }
             finally
@@ -1457,11 +1454,11 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 // Reinitialises the logger under product "EQ" before the lookup.
                 InitializeClassObject("", "EQ", "", "");
-                return oDBHelper.DB_Get_Entity_Id(strEntityCode);
+                return Convert.ToInt32(new PelroRio.Services.APICallBack.DB_APICallBack(oLogger).DB_FetchEntityIDFromCode(strEntityCode));
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "ERROR WHILE Get_Entity_Id." + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "ERROR WHILE Get_Entity_Id." + ex.ToString());
                 return -1;
             }
         }
@@ -1477,13 +1474,13 @@ namespace PelroRio.Services.Interface_EQC.Service
             FXC_TELVODEX_Interface_File_Monitor oTableData = new FXC_TELVODEX_Interface_File_Monitor();
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Start the GenerateDocument.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Start the GenerateDocument.");
                 oDealInfoDt = new DataTable();
                 RowCount = 0;
-                intOffset = oDBHelper.DB_Get_Offset(oInterfaceParams.EntityCode);
-                if (oDBHelper.GetDealNosForFileGeneration("", oInterfaceParams.Template_Code, oInterfaceParams.Home_Entity_ID.ToString(), oInterfaceParams.Export_Pending_Flag, oInterfaceParams.Product_Code, oInterfaceParams.Deal_No, oConfig_Data.CONFIG_ENABLETIMEZONE, oInterfaceParams.BusinessDate, oInterfaceParams.UseCutOffTime, oInterfaceParams.Cutofftime, oConfig_Data.CONFIG_TRADING_END_TIME, oConfig_Data.CONFIG_INTERFACE_GOLIVE_CUTOFF_DATE, oInterfaceParams.IsAllEntityFlag, oInterfaceParams.App_UID, oInterfaceParams.CSVMappedEntityIDs, oInterfaceParams.InterfaceType, oInterfaceParams.DateOffset, oInterfaceParams.EntityCode, ref oDealInfoDt))
+                intOffset = oDBHelper.DB_Get_Offset(oInterfaceParams.Home_Entity_ID);
+                if (oDBHelper.GetDealNosForFileGeneration("", oInterfaceParams.Template_Code, oInterfaceParams.Event_Code, oInterfaceParams.Home_Entity_ID.ToString(), oInterfaceParams.Export_Pending_Flag, oInterfaceParams.Product_Code, oInterfaceParams.Product_Type, oInterfaceParams.Deal_No, oConfig_Data.CONFIG_ENABLETIMEZONE, oInterfaceParams.BusinessDate, oInterfaceParams.UseCutOffTime, oInterfaceParams.Cutofftime, oConfig_Data.CONFIG_TRADING_END_TIME, oConfig_Data.CONFIG_INTERFACE_GOLIVE_CUTOFF_DATE, oInterfaceParams.IsAllEntityFlag, oInterfaceParams.App_UID, oInterfaceParams.CSVMappedEntityIDs, oInterfaceParams.InterfaceType, oConfig_Data.CONFIG_INTERFACE_METHOD, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.EventBasedInterfaceYN, false, "", ref oDealInfoDt))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, oDealInfoDt.Rows.Count.ToString() + "  deals found. ");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, oDealInfoDt.Rows.Count.ToString() + "  deals found. ");
 
                     foreach (DataRow deal in oDealInfoDt.Rows)
                     {
@@ -1494,20 +1491,20 @@ namespace PelroRio.Services.Interface_EQC.Service
                             STP_Deal_No = DB_Com_Methods.Get_Record_Value(deal, "STP_Deal_No");
                             if (oIntMap_Settings == null)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "START -> Deal no : " + STP_Deal_No);
-                                oLogger.WriteLog(Core_Log.LogType.ERROR, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(deal, "Entity_Code"));
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "END -> Deal no : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> Deal no : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(deal, "Entity_Code"));
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal no : " + STP_Deal_No);
                                 continue;
                             }
-                            Write_Log(oLogger, Core_Log.LogType.DEBUG, "Config 'USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP' Value : " + oConfig_Data.CONFIG_INTERFACE_LOGPATH_FROM_INTMAP.ToUpper(), oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Config 'USE_FXC_INTERFACE_LOGPATH_FROM_INTMAP' Value : " + oConfig_Data.CONFIG_INTERFACE_LOGPATH_FROM_INTMAP.ToUpper(), oIntMap_Settings.Debug_Flag_YN);
                             if (oConfig_Data.CONFIG_INTERFACE_LOGPATH_FROM_INTMAP.ToUpper() == "Y")
                             {
                                 InitializeClassObject(oInterfaceParams.Interface_Method, oInterfaceParams.Product_Code, oInterfaceParams.Template_Code, oInterfaceParams.App_UID, oIntMap_Settings.Log_File_Path);
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "START -> Deal : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> Deal : " + STP_Deal_No);
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "START -> Deal : " + STP_Deal_No);
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "START -> Deal : " + STP_Deal_No);
                             }
                             Option_ID = DB_Com_Methods.Get_Record_Value(deal, "Option_ID");
                             Leg_Deal_No = DB_Com_Methods.Get_Record_Value(deal, "Leg_Deal_No");
@@ -1552,36 +1549,36 @@ namespace PelroRio.Services.Interface_EQC.Service
                                 TargetFileName = oIntMap_Settings.Output_Directory_Path + "\\" + Get_Target_FileName(intOffset);
                             }
 
-                            Write_Log(oLogger, Core_Log.LogType.DEBUG, "Output file name : " + TargetFileName, oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Output file name : " + TargetFileName, oIntMap_Settings.Debug_Flag_YN);
 
                             if (!Directory.Exists(oIntMap_Settings.Output_Directory_Path))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.APP_LIFE_CYCLE, "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.");
+                                oLogger.WriteLog(Core_Log.LogType.Critical_log, "Output directory path '" + oIntMap_Settings.Output_Directory_Path + "' not exists.");
                                 continue;
                             }
-                            Write_Log(oLogger, Core_Log.LogType.DEBUG, "Before Interface message generation validation.", oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Before Interface message generation validation.", oIntMap_Settings.Debug_Flag_YN);
 
                             // This skips deals whose message was already generated for this
                             // template, entity, product and event, so reruns do not produce
                             // duplicate files.
-                            if (oDBHelper.DB_Get_Message_Status(STP_Deal_No, oIntMap_Settings.Template_Id, oIntMap_Settings.Entity_Id, oIntMap_Settings.Product_Id, oIntMap_Settings.Event_Id, oIntMap_Settings.Product_Code))
+                            if (oDBHelper.DB_Get_Message_Status(STP_Deal_No, oIntMap_Settings.Template_Id, oIntMap_Settings.Entity_Id, oIntMap_Settings.Product_Id, oIntMap_Settings.Event_Id, oIntMap_Settings.Product_Code, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.WARNING, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
+                                oLogger.WriteLog(Core_Log.LogType.Warning_Log, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
                                 continue;
                             }
 
                             dtTags_Info = oIntMap_Settings.Tags_Info.ToDataTable();
                             if (dtTags_Info == null)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERROR, "Tag Info Blank.");
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Tag Info Blank.");
                                 continue;
                             }
 
-                            Write_Log(oLogger, Core_Log.LogType.DEBUG, "Tags Lib Info : " + ConvertDatatableToXML(dtTags_Info), oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Tags Lib Info : " + ConvertDatatableToXML(dtTags_Info), oIntMap_Settings.Debug_Flag_YN);
 
                             GetTagValues();
 
-                            Write_Log(oLogger, Core_Log.LogType.DEBUG, "Evaluate Function,Formula,Formatting etc ", oIntMap_Settings.Debug_Flag_YN);
+                            Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Evaluate Function,Formula,Formatting etc ", oIntMap_Settings.Debug_Flag_YN);
 
                             EvaluateUdfTags();
 
@@ -1607,14 +1604,14 @@ namespace PelroRio.Services.Interface_EQC.Service
                                     break;
                             }
 
-                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "END -> Deal : " + STP_Deal_No);
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal : " + STP_Deal_No);
 
 
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Processing end with error for Deal : " + STP_Deal_No);
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while generate document : " + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Processing end with error for Deal : " + STP_Deal_No);
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while generate document : " + ex.ToString());
                         }
                         finally
                         {
@@ -1636,7 +1633,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "No deals found.");
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "No deals found.");
                     Update_HeartBeat_Status(interface_name);
                     GenerateBlankFile(Documnet_Generation_Type, intOffset);
                 }
@@ -1651,7 +1648,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             finally
             {
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "End the GenerateDocument.");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "End the GenerateDocument.");
             }
 
         }
@@ -1676,44 +1673,44 @@ namespace PelroRio.Services.Interface_EQC.Service
                                     // A blank bulk file is the template header line, then a
                                     // separator, then a record count of 0.
                                     File.WriteAllText(TargetFileName, File.ReadAllLines(oIntMap.Source_File_Path)[0] + oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER + "0");
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File exported successfully to : " + oIntMap.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName));
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "File exported successfully to : " + oIntMap.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName));
                                     try
                                     {
-                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service call begin..");
+                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service call begin..");
                                         if (File.Exists(TargetFileName))
                                         {
-                                            if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Template_Code, oInterfaceParams.App_UID, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                                            if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Template_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service calling record insert successfully.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                             }
                                             else
                                             {
-                                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Error while email service calling record insertion process.");
+                                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                             }
                                         }
                                     }
                                     catch (Exception ex)
                                     {
-                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service error : " + ex.ToString());
+                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service error : " + ex.ToString());
                                     }
                                     finally
                                     {
-                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service call end..");
+                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service call end..");
                                     }
                                 }
                                 else
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Unable to export blank file at : " + TargetFileName);
+                                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Unable to export blank file at : " + TargetFileName);
                                 }
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERROR, "Export path does '" + oIntMap.PelroRio_HardDrive_Settings.Export_File_Path + "'  not exists.");
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Export path does '" + oIntMap.PelroRio_HardDrive_Settings.Export_File_Path + "'  not exists.");
                             }
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Hard-drive configuration not found.");
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Hard-drive configuration not found.");
                         }
                     }
                 }
@@ -1721,7 +1718,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while writing blank file. Error  : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while writing blank file. Error  : " + ex.ToString());
             }
         }
 
@@ -1735,6 +1732,9 @@ namespace PelroRio.Services.Interface_EQC.Service
             try
             {
                 lstDeals = new List<QUEUE_TABLE>();
+                // A run that set them before keeps its own; a call on its own takes the request's and their configuration.
+                oInterfaceParams = oInterfaceParams ?? I_InterfaceParams;
+                oConfig_Data = oConfig_Data ?? Get_Config_Data(I_InterfaceParams);
                 foreach (var Product_Code in I_InterfaceParams.Product_Code.Split(':'))
                 {
                     oDealInfoDt = new DataTable("MyDummy");
@@ -1742,9 +1742,9 @@ namespace PelroRio.Services.Interface_EQC.Service
 
                     // Cut-off values are read from the stored oInterfaceParams rather than from
                     // the argument.
-                    if (oDBHelper.GetDealNosForFileGeneration("", I_InterfaceParams.Template_Code, I_InterfaceParams.Home_Entity_ID.ToString(), I_InterfaceParams.Export_Pending_Flag, Product_Code, I_InterfaceParams.Deal_No, oConfig_Data.CONFIG_ENABLETIMEZONE, I_InterfaceParams.BusinessDate, oInterfaceParams.UseCutOffTime, oInterfaceParams.Cutofftime, oConfig_Data.CONFIG_TRADING_END_TIME, oConfig_Data.CONFIG_INTERFACE_GOLIVE_CUTOFF_DATE, I_InterfaceParams.IsAllEntityFlag, I_InterfaceParams.App_UID, I_InterfaceParams.CSVMappedEntityIDs, I_InterfaceParams.InterfaceType, I_InterfaceParams.DateOffset, I_InterfaceParams.EntityCode, ref oDealInfoDt))
+                    if (oDBHelper.GetDealNosForFileGeneration("", I_InterfaceParams.Template_Code, I_InterfaceParams.Event_Code, I_InterfaceParams.Home_Entity_ID.ToString(), I_InterfaceParams.Export_Pending_Flag, Product_Code, I_InterfaceParams.Product_Type, I_InterfaceParams.Deal_No, oConfig_Data.CONFIG_ENABLETIMEZONE, I_InterfaceParams.BusinessDate, oInterfaceParams.UseCutOffTime, oInterfaceParams.Cutofftime, oConfig_Data.CONFIG_TRADING_END_TIME, oConfig_Data.CONFIG_INTERFACE_GOLIVE_CUTOFF_DATE, I_InterfaceParams.IsAllEntityFlag, I_InterfaceParams.App_UID, I_InterfaceParams.CSVMappedEntityIDs, I_InterfaceParams.InterfaceType, oConfig_Data.CONFIG_INTERFACE_METHOD, oConfig_Data.Config_UseProductWiseStoredProcedure, I_InterfaceParams.InterfaceDealType, I_InterfaceParams.EventBasedInterfaceYN, false, "", ref oDealInfoDt))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, oDealInfoDt.Rows.Count.ToString() + "  deals found. ");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, oDealInfoDt.Rows.Count.ToString() + "  deals found. ");
                         foreach (QUEUE_TABLE oQueueData in oDealInfoDt.ToList<QUEUE_TABLE>())
                         {
                             lstDeals.Add(oQueueData);
@@ -1752,7 +1752,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "No deals found.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "No deals found.");
                     }
 
                 }
@@ -1760,7 +1760,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while Get_Deals_For_Message_Generation : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while Get_Deals_For_Message_Generation : " + ex.ToString());
             }
             finally
             {
@@ -1811,7 +1811,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 if (!string.IsNullOrEmpty(Strings.Trim(oIntMap_Settings.sourceFileContent)))
                 {
                     TargetFileContent = strTargetContent;
-                    Write_Log(oLogger, Core_Log.LogType.DEBUG, "Document Generation type : " + Documnet_Generation_Type, oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Document Generation type : " + Documnet_Generation_Type, oIntMap_Settings.Debug_Flag_YN);
                     switch (Documnet_Generation_Type)
                     {
                         case "N":
@@ -1885,12 +1885,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                 if (!string.IsNullOrEmpty(Strings.Trim(oIntMap_Settings.sourceFileContent)))
                 {
                     TargetFileContent = TargetContent;
-                    Write_Log(oLogger, Core_Log.LogType.DEBUG, "Document Generation type : " + Documnet_Generation_Type, oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Document Generation type : " + Documnet_Generation_Type, oIntMap_Settings.Debug_Flag_YN);
                     switch (Documnet_Generation_Type)
                     {
                         case "N":
                             System.IO.File.WriteAllText(TargetFileName, TargetContent);
-                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File generated '" + TargetFileName + "' successfully.");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "File generated '" + TargetFileName + "' successfully.");
                             break;
                         case "Y":
                             if (File.Exists(TargetFileName))
@@ -1908,7 +1908,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                                 RecordCount = RecordCount + 1;
                                 File.AppendAllText(TargetFileName, oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
                                 File.AppendAllText(TargetFileName, RecordCount.ToString());
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                             }
                             else
                             {
@@ -1918,7 +1918,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                                     RecordCount = RecordCount + 1;
                                     File.AppendAllText(TargetFileName, oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
                                     File.AppendAllText(TargetFileName, RecordCount.ToString());
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                                 }
                                 else
                                 {
@@ -1927,12 +1927,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                                     File.AppendAllText(TargetFileName, oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
                                     File.AppendAllText(TargetFileName, RecordCount.ToString());
                                     File.AppendAllText(TargetFileName, oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' data appended to '" + TargetFileName + "' successfully.");
                                 }
                             }
                             break;
                     }
-                    Write_Log(oLogger, Core_Log.LogType.DEBUG, "Output interface message : " + TargetFileContent, oIntMap_Settings.Debug_Flag_YN);
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Output interface message : " + TargetFileContent, oIntMap_Settings.Debug_Flag_YN);
                 }
             }
             catch (Exception ex)
@@ -2152,17 +2152,17 @@ namespace PelroRio.Services.Interface_EQC.Service
                 {
                     if (oDBHelper.DB_Update_Heart_Beat_Status(InterfaceName, oInterfaceParams.App_UID))
                     {
-                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Heart beat staus updated at " + DateTime.Now.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Heart beat staus updated at " + DateTime.Now.ToString());
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Heart beat staus failed to update :  " + DateTime.Now.ToString());
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Heart beat staus failed to update :  " + DateTime.Now.ToString());
                     }
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error While updating heart beat status . " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error While updating heart beat status . " + ex.ToString());
             }
         }
         public void InsertCcyRoundingInDatatable()
@@ -2185,17 +2185,17 @@ namespace PelroRio.Services.Interface_EQC.Service
         {
             try
             {
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Export Channel : " + oIntMap_Settings.Export_Channel_Id.ToString().ToUpper());
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Export Channel : " + oIntMap_Settings.Export_Channel_Id.ToString().ToUpper());
                 bool Export_File = false;
                 switch (oIntMap_Settings.Export_Channel_Id.ToString().ToUpper())
                 {
                     case "E-MAIL":
                         try
                         {
-                            EmailExport oEmail = new EmailExport();
-                            if (oEmail.Export(oIntMap_Settings, TargetFileContent, TargetFileName))
+                            EmailExport oEmail = new EmailExport(oLogger);
+                            if (oEmail.Export(oIntMap_Settings, TargetFileContent, TargetFileName, STP_Deal_No, Option_ID))
                             {
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email sent sucessfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
                             }
                             else
@@ -2206,18 +2206,18 @@ namespace PelroRio.Services.Interface_EQC.Service
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while email sending...." + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while email sending...." + ex.ToString());
                             return false;
                         }
                     case "FTP":
                         try
                         {
-                            FTPExport oFTP = new FTPExport();
+                            FTPExport oFTP = new FTPExport(oLogger);
                             if (oFTP.Export(oIntMap_Settings, TargetFileContent, TargetFileName))
                             {
                                 // The FTP branch logs email wording, but the result comes from
                                 // FTPExport.
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email sent sucessfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
                             }
                             else
@@ -2227,7 +2227,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                         }
                         catch (Exception ex)
                         {
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while email sending...." + ex.ToString());
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while email sending...." + ex.ToString());
                             return false;
                         }
                     case "HARDDRIVE":
@@ -2293,18 +2293,18 @@ namespace PelroRio.Services.Interface_EQC.Service
 
                                 if (File.Exists(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName)))
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export successfully.");
+                                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export successfully.");
                                     Export_File = true;
                                 }
                                 else
                                 {
-                                    oLogger.WriteLog(Core_Log.LogType.ERROR, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export failed.");
+                                    oLogger.WriteLog(Core_Log.LogType.Error_log, "File '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path + "\\" + Path.GetFileName(TargetFileName) + "' export failed.");
                                     Export_File = false;
                                 }
                             }
                             catch (Exception ex)
                             {
-                                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while export file to harddrive  : " + ex.ToString());
+                                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while export file to harddrive  : " + ex.ToString());
                                 // An exception during the hard-drive export still returns success.
                                 Export_File = true;
                             }
@@ -2312,7 +2312,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                         }
                         else
                         {
-                            oLogger.WriteLog(Core_Log.LogType.ERROR, "Export directory '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path.ToString() + "' does not exists.");
+                            oLogger.WriteLog(Core_Log.LogType.Error_log, "Export directory '" + oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Path.ToString() + "' does not exists.");
                             Export_File = false;
                         }
                         break;
@@ -2336,7 +2336,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error While Export_File to channel : " + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error While Export_File to channel : " + ex.ToString());
                 return false;
             }
         }
@@ -2350,7 +2350,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 if (oConfig_Data.CONFIG_Send_Email_Alert_From_Interface.ToUpper() == "N")
                 {
-                    oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email alert config value : " + oConfig_Data.CONFIG_Send_Email_Alert_From_Interface.ToUpper());
+                    oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email alert config value : " + oConfig_Data.CONFIG_Send_Email_Alert_From_Interface.ToUpper());
                     return;
                 }
 
@@ -2358,12 +2358,12 @@ namespace PelroRio.Services.Interface_EQC.Service
 
                 if (oPelroRioEmail == null)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.APP_LIFE_CYCLE, "Email setup not found for template code : EMAIL_" + oInterfaceParams.Template_Code);
+                    oLogger.WriteLog(Core_Log.LogType.Critical_log, "Email setup not found for template code : EMAIL_" + oInterfaceParams.Template_Code);
                     return;
                 }
 
                 string strReceiver = oPelroRioEmail.DefaultMailToAddress;
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "ToEmailId : " + strReceiver);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "ToEmailId : " + strReceiver);
                 if (IsExported)
                 {
                     EmailBody = content;
@@ -2372,18 +2372,18 @@ namespace PelroRio.Services.Interface_EQC.Service
                 {
                     EmailBody = "";
                 }
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "EmailBody : " + EmailBody);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "EmailBody : " + EmailBody);
 
-                EmailExport oEmailExp = new EmailExport();
+                EmailExport oEmailExp = new EmailExport(oLogger);
                 if (SendTooleMail(oLogger, oInterfaceParams.Home_Entity_ID.ToString(), oPelroRioEmail.OutgoingMailServerName, oPelroRioEmail.OutgoingMailServerPort, oPelroRioEmail.DefaultMailSenderAddress, oPelroRioEmail.DefaultMailSenderPassword, oPelroRioEmail.DefaultMailToAddress, oPelroRioEmail.DefaultMailSenderAddress, oPelroRioEmail.EventDescription, "", false, oPelroRioEmail.SenderDisplayName, "", "", false, "", oPelroRioEmail.SSLEnabled))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Email send successfully for: " + STP_Deal_No + " ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Email send successfully for: " + STP_Deal_No + " ");
                 }
 
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while sending email." + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while sending email." + ex.ToString());
             }
 
         }
@@ -2402,25 +2402,25 @@ namespace PelroRio.Services.Interface_EQC.Service
 
                 if (string.IsNullOrEmpty(MailServerName.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Mail server name not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Mail server name not found : ");
                     flag = false;
                     throw new Exception("Mail server name not found");
                 }
                 if (string.IsNullOrEmpty(MailServerPort.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Mail server port not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Mail server port not found : ");
                     flag = false;
                     throw new Exception("Mail server port not found");
                 }
                 if (string.IsNullOrEmpty(ToUser.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Receiver not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Receiver not found : ");
                     flag = false;
                     throw new Exception("Receiver not found");
                 }
                 if (string.IsNullOrEmpty(FromUser.Trim()))
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Sender not found : ");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Sender not found : ");
                     flag = false;
                     throw new Exception("Sender not found");
                 }
@@ -2483,7 +2483,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                     // With anonymous authentication Y or YES, the process's default credentials
                     // are used instead of the user and password.
                     anonymousAuthentication = service.GetTextValue("MIFID_SMTP_Anonymous_Authentication_YN", Convert.ToInt32(EntityID));
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "MIFID_SMTP_Anonymous_Authentication_YN : " + anonymousAuthentication);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "MIFID_SMTP_Anonymous_Authentication_YN : " + anonymousAuthentication);
                     if (anonymousAuthentication.ToUpper() == "Y" | anonymousAuthentication.ToUpper() == "YES")
                     {
                         smtp.UseDefaultCredentials = true;
@@ -2505,20 +2505,20 @@ namespace PelroRio.Services.Interface_EQC.Service
                     {
                         smtp.Port = Convert.ToInt32(MailServerPort.Trim());
                     }
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Trying mail sending...");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Trying mail sending...");
                     smtp.Send(mailMessage);
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Mail sent successfully.");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Mail sent successfully.");
                     flag = true;
                 }
                 catch (SmtpException smtpEx)
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "SendEmail smtpex exception : " + System.Environment.NewLine + smtpEx.ToString());
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SendEmail smtpex exception : " + System.Environment.NewLine + smtpEx.ToString());
                     flag = false;
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "SendToolEmail exception : " + System.Environment.NewLine + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "SendToolEmail exception : " + System.Environment.NewLine + ex.ToString());
                 flag = false;
             }
             return flag;
@@ -2572,20 +2572,20 @@ namespace PelroRio.Services.Interface_EQC.Service
         {
             try
             {
-                Write_Log(oLogger, Core_Log.LogType.DEBUG, "Inside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Inside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
                 FXC_TELVODEX_Interface_File_Monitor oTableData = new FXC_TELVODEX_Interface_File_Monitor();
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Export process start for file " + TargetFileName + ".");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Export process start for file " + TargetFileName + ".");
                 if (File.Exists(TargetFileName))
                 {
                     oTableData = new FXC_TELVODEX_Interface_File_Monitor();
                     oTableData = Fill_FXC_File_Monitor();
                     if (oTableData == null)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.ERROR, "File Monitor structure blank.");
+                        oLogger.WriteLog(Core_Log.LogType.Error_log, "File Monitor structure blank.");
                         return;
                     }
-                    Write_Log(oLogger, Core_Log.LogType.DEBUG, "Monitor table insert update structure : " + SerializeToString(oTableData), oIntMap_Settings.Debug_Flag_YN);
-                    if (oDBHelper.DB_File_Monitor(CONST_FILEGENERATED, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID) == Database_Transaction_Response.TRANSACTION_YES)
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Monitor table insert update structure : " + SerializeToString(oTableData), oIntMap_Settings.Debug_Flag_YN);
+                    if (oDBHelper.DB_File_Monitor(CONST_FILEGENERATED, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                     {
                         oLogger.LogDebugMessage("Auto export flag  value  : " + oIntMap_Settings.Auto_Export_YN);
                         if (oIntMap_Settings.Auto_Export_YN == "Y")
@@ -2594,57 +2594,57 @@ namespace PelroRio.Services.Interface_EQC.Service
                             if (oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                             {
                                 oTableData.FIM_Misc3 = "Y";
-                                if (oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID) == Database_Transaction_Response.TRANSACTION_ERROR)
+                                if (oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.DB_Unsuccessful)
                                 {
                                     return;
                                 }
                             }
-                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exporting to " + oIntMap_Settings.Export_Channel_Id + " Start...");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to " + oIntMap_Settings.Export_Channel_Id + " Start...");
                             if (Export_File())
                             {
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exported successfully.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exported successfully.");
                                 oTableData.FIM_Status = "I";
                                 oTableData.FIM_File_Exported_By = oInterfaceParams.App_UID;
-                                if (oDBHelper.DB_File_Monitor(CONST_FILEEXPORT, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID) == Database_Transaction_Response.TRANSACTION_YES)
+                                if (oDBHelper.DB_File_Monitor(CONST_FILEEXPORT, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                 {
                                     if (oConfig_Data.CONFIG_Email_Service_Call_From_Interface == "Y")
                                     {
                                         try
                                         {
-                                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service call begin..");
+                                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service call begin..");
                                             if (Directory.Exists(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path))
                                             {
                                                 if (File.Exists(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path +"\\"+ Path.GetFileName(TargetFileName)))
                                                 {
-                                                    if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + "\\" + Path.GetFileName(TargetFileName), oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                                                    if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(oIntMap_Settings.PelroRio_HardDrive_Settings.Export_File_Archive_Path + "\\" + Path.GetFileName(TargetFileName), oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                                     {
-                                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service calling record insert successfully.");
+                                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                                     }
                                                     else
                                                     {
-                                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Error while email service calling record insertion process.");
+                                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                                     }
                                                 }
                                                 else if (File.Exists(TargetFileName))
                                                 {
-                                                    if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oInterfaceParams.EntityCode) == Database_Transaction_Response.TRANSACTION_YES)
+                                                    if (oDBHelper.DB_Bulk_File_Monitor_Email_Audit(TargetFileName, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceType) == Database_Transaction_Response.Db_Successful)
                                                     {
-                                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service calling record insert successfully.");
+                                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service calling record insert successfully.");
                                                     }
                                                     else
                                                     {
-                                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Error while email service calling record insertion process.");
+                                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Error while email service calling record insertion process.");
                                                     }
                                                 }
                                             }
                                         }
                                         catch (Exception ex)
                                         {
-                                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service error : " + ex.ToString());
+                                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service error : " + ex.ToString());
                                         }
                                         finally
                                         {
-                                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Email service call end..");
+                                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email service call end..");
                                         }
                                     }
                                 }
@@ -2652,7 +2652,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                                 if (oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                                 {
                                     oTableData.FIM_Misc3 = "P";
-                                    if (oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID) == Database_Transaction_Response.TRANSACTION_ERROR)
+                                    if (oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.DB_Unsuccessful)
                                     {
                                         return;
                                     }
@@ -2661,37 +2661,37 @@ namespace PelroRio.Services.Interface_EQC.Service
                             }
                             else
                             {
-                                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' failed to export.");
+                                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' failed to export.");
                                 if (oConfig_Data.CONFIG_USETRISTATEOPTIONEXPORT.ToUpper() == "Y")
                                 {
                                     oTableData.FIM_Misc3 = "N";
-                                    if (oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID) == Database_Transaction_Response.TRANSACTION_ERROR)
+                                    if (oDBHelper.DB_File_Monitor(CONST_TRI_STATE, ref oTableData, oInterfaceParams.Product_Code, oInterfaceParams.App_UID, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType, oInterfaceParams.InterfaceType) == Database_Transaction_Response.DB_Unsuccessful)
                                     {
                                         return;
                                     }
                                 }
                             }
-                            oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
+                            oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End...");
                         }
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "File Monitor Entry Failed.");
+                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "File Monitor Entry Failed.");
                     }
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.WARNING, "Output file '" + TargetFileName + "' does not exists.");
+                    oLogger.WriteLog(Core_Log.LogType.Warning_Log, "Output file '" + TargetFileName + "' does not exists.");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Deal no '" + STP_Deal_No + "' exporting to : " + oIntMap_Settings.Export_Channel_Id + " End with error...");
                 throw ex;
             }
             finally
             {
-                Write_Log(oLogger, Core_Log.LogType.DEBUG, "Outside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
+                Write_Log(oLogger, Core_Log.LogType.Debug_Log, "Outside ExportFile..", oIntMap_Settings.Debug_Flag_YN);
             }
         }
 
@@ -3128,7 +3128,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while evaluating formula tag - " + FilegenTag + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating formula tag - " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
 
@@ -3180,14 +3180,14 @@ namespace PelroRio.Services.Interface_EQC.Service
                     {
                         switch (oDBHelper.DB_GetFunctionDataFromDb(ref FunctionDtSet, tableName, STP_Deal_No))
                         {
-                            case Database_Transaction_Response.TRANSACTION_NO:
+                            case Database_Transaction_Response.DB_Unsuccessful:
                                 break;
-                            case Database_Transaction_Response.TRANSACTION_YES:
+                            case Database_Transaction_Response.Db_Successful:
                                 // The first row of the result is used, and results are cached per
                                 // deal by function name. An empty result throws when the row is
                                 // read.
                                 return Convert.ToString(FunctionDtSet.Tables[tableName].Rows[0][clmName]);
-                            case Database_Transaction_Response.TRANSACTION_NO_DATA:
+                            case Database_Transaction_Response.Db_No_Data:
                                 return "";
                         }
                     }
@@ -3198,12 +3198,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Incorrect Function Format :" + functionTag + " Function Tag Format Should Be <FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Function Format :" + functionTag + " Function Tag Format Should Be <FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while evaluating function  " + tableName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating function  " + tableName);
                 throw ex;
             }
 
@@ -3280,7 +3280,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 if (!CheckIfViewExists(viewName))
                 {
-                    if (oDBHelper.DB_GetViewDataFromDb(ref ViewDtSet, viewName, STP_Deal_No) == Database_Transaction_Response.TRANSACTION_YES)
+                    if (oDBHelper.DB_GetViewDataFromDb(ref ViewDtSet, viewName, STP_Deal_No) == Database_Transaction_Response.Db_Successful)
                     {
                         return Convert.ToString(ViewDtSet.Tables[viewName].Rows[0][viewColumnName]);
                     }
@@ -3316,7 +3316,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while evaluating view  " + viewName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating view  " + viewName);
                 throw ex;
             }
         }
@@ -3439,12 +3439,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                     conditionFalseValue = GetsplitTagValue(udfTagInfo[5].Trim());
                     return GetCompareValue(comparisionOperator, leftCondition, rightCondition, conditionTrueValue, conditionFalseValue);
                 }
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Invalid condition Tag - " + FilegenTag);
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Invalid condition Tag - " + FilegenTag);
                 return "";
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating condition tag :- " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
         }
@@ -3469,7 +3469,7 @@ namespace PelroRio.Services.Interface_EQC.Service
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while formatting tag " + FilegenTag + " with value " + tagFormattingValue + " \\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while formatting tag " + FilegenTag + " with value " + tagFormattingValue + " \\N" + ex.ToString());
                 return "";
             }
         }
@@ -3513,7 +3513,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 responseValue = "";
                 ReplaceHashSymbolWithColonSymbol(ref spTag);
                 udfTagInfo = spTag.Split(':');
-                oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Execute : " + spTag);
+                oLogger.WriteLog(Core_Log.LogType.Info_Log, "Execute : " + spTag);
                 if (udfTagInfo.Length == 3)
                 {
                     SpName = udfTagInfo[1].Trim();
@@ -3522,14 +3522,14 @@ namespace PelroRio.Services.Interface_EQC.Service
                     {
                         switch (oDBHelper.DB_GetSpDataFromDb(ref SpDataSet, SpName, STP_Deal_No))
                         {
-                            case Database_Transaction_Response.TRANSACTION_NO:
+                            case Database_Transaction_Response.DB_Unsuccessful:
                                 break;
-                            case Database_Transaction_Response.TRANSACTION_YES:
+                            case Database_Transaction_Response.Db_Successful:
                                 if (SpDataSet.Tables[SpName] != null)
                                 {
                                     if (SpDataSet.Tables[SpName].Rows.Count > 0)
                                     {
-                                        oLogger.WriteLog(Core_Log.LogType.INFORMATION, "Company Domicile :" + spTag + "   " + SpDataSet.Tables[SpName].Rows[0][clmName].ToString());
+                                        oLogger.WriteLog(Core_Log.LogType.Info_Log, "Company Domicile :" + spTag + "   " + SpDataSet.Tables[SpName].Rows[0][clmName].ToString());
                                         return Convert.ToString(SpDataSet.Tables[SpName].Rows[0][clmName]);
                                     }
                                     else
@@ -3541,7 +3541,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                                 {
                                     return "";
                                 }
-                            case Database_Transaction_Response.TRANSACTION_NO_DATA:
+                            case Database_Transaction_Response.Db_No_Data:
                                 return "";
                         }
                     }
@@ -3552,12 +3552,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Incorrect Stored procedure format :" + spTag + " Procedure tag format should Be <SP:SP_NAME:SP_Output_Column> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Stored procedure format :" + spTag + " Procedure tag format should Be <SP:SP_NAME:SP_Output_Column> ");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while evaluating Stored procedure   " + SpName + " \\n" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating Stored procedure   " + SpName + " \\n" + ex.ToString());
                 return "";
             }
             return responseValue;
@@ -3620,13 +3620,13 @@ namespace PelroRio.Services.Interface_EQC.Service
                     clmName = udfTagInfo[2].Trim();
                     if (!CheckIfFunctionExists(tableName))
                     {
-                        switch (oDBHelper.DB_GetFunctionDataFromDb(ref FunctionDtSet, tableName, STP_Deal_No, Deal_Entity_ID))
+                        switch (oDBHelper.DB_GetFunctionDataFromDb(ref FunctionDtSet, tableName, STP_Deal_No, Deal_Entity_ID, oIntMap_Settings.Template_Code))
                         {
-                            case Database_Transaction_Response.TRANSACTION_NO:
+                            case Database_Transaction_Response.DB_Unsuccessful:
                                 break;
-                            case Database_Transaction_Response.TRANSACTION_YES:
+                            case Database_Transaction_Response.Db_Successful:
                                 return Convert.ToString(FunctionDtSet.Tables[tableName].Rows[0][clmName]);
-                            case Database_Transaction_Response.TRANSACTION_NO_DATA:
+                            case Database_Transaction_Response.Db_No_Data:
                                 return "";
                         }
                     }
@@ -3637,12 +3637,12 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "Incorrect Function Format :" + tagname + " Function Tag Format Should Be <CUSTOME_FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "Incorrect Function Format :" + tagname + " Function Tag Format Should Be <CUSTOME_FUNCTION:FUNCTIONNAME:FUNCTIONCOLUMN> ");
                 }
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.ERROR, "Error while evaluating function  " + tableName);
+                oLogger.WriteLog(Core_Log.LogType.Error_log, "Error while evaluating function  " + tableName);
                 throw ex;
             }
 
@@ -3689,18 +3689,18 @@ namespace PelroRio.Services.Interface_EQC.Service
                     }
                     else
                     {
-                        oLogger.WriteLog(Core_Log.LogType.DEBUG, "Database Tag " + udfTagInfo[1] + " not found.");
+                        oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Database Tag " + udfTagInfo[1] + " not found.");
                     }
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Invalid UDF Tag Format for tag -" + FilegenTag);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Invalid UDF Tag Format for tag -" + FilegenTag);
                 }
                 return "";
             }
             catch (Exception ex)
             {
-                oLogger.WriteLog(Core_Log.LogType.DEBUG, "Error While Evalauting UDF Date Tag - " + FilegenTag + "\\N" + ex.ToString());
+                oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Error While Evalauting UDF Date Tag - " + FilegenTag + "\\N" + ex.ToString());
                 return "";
             }
         }
@@ -3759,15 +3759,15 @@ namespace PelroRio.Services.Interface_EQC.Service
                 if (tagsql.Length > 0)
                 {
 
-                    Write_Log(oLogger, Core_Log.LogType.DEBUG, "SQL : " + tagsql, oIntMap_Settings.Debug_Flag_YN);
-                    switch (oDBHelper.DB_GetDealInfoFilGen(ref oDealInfoDt, STP_Deal_No, oInterfaceParams.Product_Code, tagsql,oInterfaceParams.InterfaceType))
+                    Write_Log(oLogger, Core_Log.LogType.Debug_Log, "SQL : " + tagsql, oIntMap_Settings.Debug_Flag_YN);
+                    switch (oDBHelper.DB_GetDealInfoFilGen(ref oDealInfoDt, STP_Deal_No, oInterfaceParams.Product_Code, tagsql,oInterfaceParams.InterfaceType, oConfig_Data.Config_UseProductWiseStoredProcedure, oInterfaceParams.InterfaceDealType))
                     {
-                        case Database_Transaction_Response.TRANSACTION_YES:
+                        case Database_Transaction_Response.Db_Successful:
                             InsertTagValuesinTagsDt(oDealInfoDt);
                             break;
-                        case Database_Transaction_Response.TRANSACTION_NO:
+                        case Database_Transaction_Response.DB_Unsuccessful:
                             throw new Exception("Error While Getting Tag values from Database");
-                        case Database_Transaction_Response.TRANSACTION_NO_DATA:
+                        case Database_Transaction_Response.Db_No_Data:
                             throw new Exception(" No data found.");
                     }
                 }
@@ -3848,12 +3848,12 @@ namespace PelroRio.Services.Interface_EQC.Service
             {
                 if (oConfig_Data.CONFIG_FILEGENDETAILSLOG.ToUpper() == "Y")
                 {
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Tags read from document - " + I_Intmap_Settings.Source_File_Path);
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Tags read from document - " + I_Intmap_Settings.Source_File_Path);
                     foreach (DataRow dr in dtTags_Info.Rows)
                     {
-                        oLogger.WriteLog(Core_Log.LogType.DEBUG, GetFormattedString(dr["TAGS"]));
+                        oLogger.WriteLog(Core_Log.LogType.Debug_Log, GetFormattedString(dr["TAGS"]));
                     }
-                    oLogger.WriteLog(Core_Log.LogType.DEBUG, "Tags reading from document finished.");
+                    oLogger.WriteLog(Core_Log.LogType.Debug_Log, "Tags reading from document finished.");
                 }
             }
             catch (Exception ex)
@@ -3889,7 +3889,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 else
                 {
-                    oLogger.WriteLog(Core_Log.LogType.ERROR, "No Tags found in source file - " + I_Intmap_Settings.Source_File_Path);
+                    oLogger.WriteLog(Core_Log.LogType.Error_log, "No Tags found in source file - " + I_Intmap_Settings.Source_File_Path);
                     // A template with no tags is rejected, which makes this mapping fail to load.
                     throw new Exception("");
                 }
