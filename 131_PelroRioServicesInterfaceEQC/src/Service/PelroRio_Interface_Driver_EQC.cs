@@ -2192,8 +2192,8 @@ namespace PelroRio.Services.Interface_EQC.Service
                     case "E-MAIL":
                         try
                         {
-                            EmailExport oEmail = new EmailExport(oLogger);
-                            if (oEmail.Export(oIntMap_Settings, TargetFileContent, TargetFileName, STP_Deal_No, Option_ID))
+                            EmailExport oEmail = new EmailExport();
+                            if (oEmail.Export(oIntMap_Settings, TargetFileContent, TargetFileName))
                             {
                                 oLogger.WriteLog(Core_Log.LogType.Info_Log, "Email sent sucessfully.");
                                 return true;
@@ -2374,7 +2374,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 oLogger.WriteLog(Core_Log.LogType.Debug_Log, "EmailBody : " + EmailBody);
 
-                EmailExport oEmailExp = new EmailExport(oLogger);
+                EmailExport oEmailExp = new EmailExport();
                 if (SendTooleMail(oLogger, oInterfaceParams.Home_Entity_ID.ToString(), oPelroRioEmail.OutgoingMailServerName, oPelroRioEmail.OutgoingMailServerPort, oPelroRioEmail.DefaultMailSenderAddress, oPelroRioEmail.DefaultMailSenderPassword, oPelroRioEmail.DefaultMailToAddress, oPelroRioEmail.DefaultMailSenderAddress, oPelroRioEmail.EventDescription, "", false, oPelroRioEmail.SenderDisplayName, "", "", false, "", oPelroRioEmail.SSLEnabled))
                 {
                     oLogger.WriteLog(Core_Log.LogType.Error_log, "Email send successfully for: " + STP_Deal_No + " ");
