@@ -61,9 +61,10 @@ namespace BackEnd.Tests
             return (output, export, archive);
         }
 
-        /// <summary>The deals that USP_GET_STP_Message_Generation hands out for the mapping, with their data.</summary>
+        /// <summary>The deals that USP_GET_STP_Message_Generation hands out for the mapping, with their data, and the file monitor's id.</summary>
         private void Deals(params (string Deal, string Ccy)[] deals)
         {
+            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "901");
             _b.Rows("USP_GET_STP_Message_Generation", new[] { "FTDP_ID:int,STP_Deal_No,Entity_Code,Deal_Entity_ID" }.Concat(deals.Select(d => "7," + d.Deal + ",EQ1,1310")).ToArray());
             _b.Rows("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN", new[] { "EQC_DEAL_NO,EQC_CCY,EQC_AMT,EQC_TRADE_DATE" }.Concat(deals.Select(d => d.Deal + "," + d.Ccy + ",1234.5,2027-03-05")).ToArray());
         }
@@ -178,7 +179,6 @@ namespace BackEnd.Tests
         {
             var (output, export, _) = Map("HARDDRIVE", "<T>[EQC_DEAL_NO]|[EQC_CCY]</T>");
             Deals(("D-1", "usd"));
-            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "901");
             // The entity's offset (hours) moves the time in the file's name.
             _b.Rows("CBLocalTimeZone", "CT_TimeZone_Difference:int", "48");
             string day = DateTime.Now.AddHours(48).ToString("ddMMyyyy");
@@ -203,7 +203,6 @@ namespace BackEnd.Tests
             _b.Settings("EQC_Interface_Export_Event_Based_Message,Y,1310,");
             var (_, export, _) = Map("HARDDRIVE", "[EQC_DEAL_NO]:[EQC_CCY]");
             Deals(("D-2", "EUR"));
-            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "902");
 
             // Mono answers a Task-returning operation with the task itself, not its result: only the work is checked.
             Driver("AsyncFileGenService", Params("EQC", "T1", 1310, "EVENT_DRIVEN",
@@ -231,7 +230,6 @@ namespace BackEnd.Tests
         {
             var (_, export, _) = Map("HARDDRIVE", "[EQC_CCY]|[EQC_AMT]|[EQC_TRADE_DATE]|[IF:EQC_CCY:E:USD:DOLLAR:OTHER]|[IF:EQC_AMT:G:5000:BIG:SMALL]|[CLIENTDATE:yyyy]");
             Deals(("D-4", "USD"));
-            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "904");
 
             Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("N")) + FileGenTail);
 
@@ -243,7 +241,6 @@ namespace BackEnd.Tests
         {
             var (_, export, _) = Map("HARDDRIVE", "[EQC_DEAL_NO][EQC_RATE]");
             Deals(("D-5", "USD"));
-            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "905");
             Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("N")) + FileGenTail);
             Assert.Empty(Directory.GetFiles(export));
 
@@ -261,6 +258,7 @@ namespace BackEnd.Tests
             _b.Settings("EQC_T1_CARRIAGE_RETURN_CHARACTER,LF,1310,", "EQC_T1_Email_Service_Call_From_Interface,Y,1310,");
             var (_, export, archive) = Map("HARDDRIVE", "HDR\nR|[EQC_CCY]\nFOOTER_ROW_COUNT");
             Deals(("D-6", "USD"), ("D-7", "EUR"));
+            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int"); // the bulk monitor gives the rows' ids back as rows: none here
 
             Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("Y")) + FileGenTail);
 
@@ -298,7 +296,6 @@ namespace BackEnd.Tests
             Map("E-MAIL", "<M>[EQC_DEAL_NO]|[EQC_CCY]|" + run + "</M>", ("Outgoing_Mail_Server_Name", "127.0.0.1"), ("Outgoing_Mail_Server_Port", "2525"),
                 ("Default_Mail_Sender_Address", "eqc@bank.test"), ("Default_Mail_Sender_Password", password), ("Default_Mail_To_Address", "ops@bank.test"));
             Deals(("D-9", "USD"));
-            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "909");
 
             Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("N")) + FileGenTail);
 
@@ -316,7 +313,6 @@ namespace BackEnd.Tests
             var (output, _, _) = Map("E-MAIL", "[EQC_DEAL_NO]", ("Outgoing_Mail_Server_Name", "127.0.0.1"), ("Outgoing_Mail_Server_Port", BackEndFixture.FreePort().ToString()),
                 ("Default_Mail_Sender_Address", "eqc@bank.test"), ("Default_Mail_To_Address", "ops@bank.test"));
             Deals(("D-8", "USD"));
-            _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "908");
 
             Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("N")) + FileGenTail);
 
