@@ -115,14 +115,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void UpdateLicensePath_WritesNoKeyWithoutAKeyGenerationMethod()
+        public void UpdateLicensePath_ReplacesTheLicenceKeyRow()
         {
             _b.Rows("LicenseKey", "Misc1,Misc2");
 
             var (status, body) = Call("http://PelroRio/Services/LSS/21/SEP/2015/ILSSLicensingService/", "ILSSLicensingService", "LSSLicensingService", "UpdateLicensePath", "");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("DELETE FROM [LicenseKey]", _b.SqlOutput);
+            string sql = _b.SqlOutput;
+            Assert.Contains("DELETE FROM [LicenseKey]", sql);
+            Assert.Contains("(Misc1,Misc2) values(@Misc1,@Misc2) @Misc1=PelroRio @Misc2=", sql);
         }
 
         private const string PwdNs = "http://PelroRio/Services/LSS/09/SEP/2015/ILSSPasswordManagementService";

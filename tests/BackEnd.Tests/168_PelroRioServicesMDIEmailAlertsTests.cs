@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.RegularExpressions;
 using PelroRio.SVCLib.Core.Cryptography;
 using Xunit;
 
@@ -35,38 +36,61 @@ namespace BackEnd.Tests
             }
         }
 
-        // The alerts and the summary mail open the Diagnostics database as the alt user (PelroRioAlt_Accessor), whose password is
-        // read from the file that the INI's ReadFilePathName/PelroRio_Value_Alt names: the host's settings name none (see 076),
-        // so each stops at the accessor, before any procedure, and answers the failure as a fault.
-        // Family: DeadlockAlert, BottleneckAlert, CPUUtilizationGranularity (GET) and SummaryReportMail (POST).
+        // The alerts open the Diagnostics database as the alt user (PelroRioAlt_Accessor), with the password in the file that the
+        // host's settings name (ReadFilePathName/PelroRio_Value_Alt). An alert whose procedure flags none answers false and mails
+        // nothing; the granularity run passes on the file name and offset that USP_GetDataCommon gives.
+        // Family: DeadlockAlert, BottleneckAlert and CPUUtilizationGranularity (GET).
         [Fact]
-        public void AlertsAndSummaryMail_FaultWithoutTheAltUsersPasswordFile()
+        public void Alerts_RunTheirProceduresAsTheAltUser()
         {
-            _b.Rows("USP_BottleneckAlerts", "Body,Flag,XML", "<b>slow</b>,True,<x/>");
-            _b.Rows("USP_EmailAlert_Setup", Setup, "BottleneckAlert,127.0.0.1,2525,,MDI,mdi@example.com,false,ops@example.com,,Bottleneck,/tmp/,");
+            _b.Rows("USP_GetDataCommon", "FileName,Offset", "dl.xel,42");
+            _b.Rows("USP_DeadlockAlerts", "Id,Name,Flag,Body,XML", "1,dl,False,<b>none</b>,<x/>");
+            _b.Rows("USP_BottleneckAlerts", "Body,Flag,XML", "<b>none</b>,False,<x/>");
 
-            foreach (string operation in new[] { "DeadlockAlert", "BottleneckAlert", "CPUUtilizationGranularity" })
-            {
-                var (status, body) = Get(Url(operation));
-                Assert.True(status == 500, operation + ": " + body);
-            }
-            var (mailStatus, mail) = _b.PostJson(Url("SummaryReportMail"), "{\"from\":\"2026-01-01\",\"to\":\"2026-01-31\",\"recipients\":\"ops@example.com\"}");
+            var (deadlockStatus, deadlock) = Get(Url("DeadlockAlert"));
+            var (bottleneckStatus, bottleneck) = Get(Url("BottleneckAlert"));
+            var (cpuStatus, cpu) = Get(Url("CPUUtilizationGranularity"));
 
-            Assert.True((int)mailStatus == 500, mail);
+            Assert.True(deadlockStatus == 200, deadlock);
+            Assert.Contains(">false</boolean>", deadlock);
+            Assert.True(bottleneckStatus == 200, bottleneck);
+            Assert.Contains(">false</boolean>", bottleneck);
+            Assert.True(cpuStatus == 200, cpu);
+            Assert.Contains(">true</boolean>", cpu);
             string sql = _b.SqlOutput;
-            foreach (string procedure in new[] { "USP_DeadlockAlerts", "USP_BottleneckAlerts", "USP_DBWiseCPUUtilisation_Granularity", "USP_ReportSummaryMail", "USP_EmailAlert_Setup" })
-                Assert.DoesNotContain(procedure, sql);
+            Assert.Contains("USP_DeadlockAlerts @fileName=dl.xel @offset=42", sql);
+            Assert.Contains("USP_DBWiseCPUUtilisation_Granularity @fileName=dl.xel @offset=42", sql);
+            Assert.DoesNotContain("USP_EmailAlert_Setup", sql);
         }
 
-        // The sender's password is encrypted (context Other, keyed by the SMTP server's name) before the alt user's accessor
-        // is opened: the accessor stops, so nothing is stored.
+        // The summary mail reads the period's summary and the SummaryReport alert's mail settings, then sets
+        // SmtpClient.UseDefaultCredentials, which Mono does not implement: here it faults before anything is sent.
         [Fact]
-        public void PasswordEncryption_FaultsAndStoresNothingWithoutTheAltUsersPasswordFile()
+        public void SummaryReportMail_ReadsTheSummaryAndItsMailSettings()
+        {
+            string cipher = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("smtp.gmail.com", "s3cret", PelroRioCyptoContext.Other)).Get_Encrypted_Val();
+            _b.Rows("USP_ReportSummaryMail", "Body", "<b>3 deadlocks</b>");
+            _b.Rows("USP_EmailAlert_Setup", Setup, "SummaryReport,127.0.0.1,2525," + cipher + ",MDI,mdi@example.com,false,,,Summary,/tmp/,");
+
+            var (status, body) = _b.PostJson(Url("SummaryReportMail"), "{\"from\":\"2026-01-01\",\"to\":\"2026-01-31\",\"recipients\":\"ops@example.com\"}");
+
+            Assert.True((int)status == 500, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_ReportSummaryMail @from=2026-01-01 @to=2026-01-31", sql);
+            Assert.Contains("USP_EmailAlert_Setup @emailAlertname=SummaryReport", sql);
+        }
+
+        // The sender's password is encrypted (context Other, keyed by the SMTP server's name), its blanks trimmed, and stored for
+        // the sender's rows.
+        [Fact]
+        public void PasswordEncryption_StoresTheEncryptedPassword()
         {
             var (status, body) = _b.PostJson(Url("PasswordEncryption"), "{\"userName\":\"mdi@example.com\",\"password\":\" s3cret \"}");
 
-            Assert.True((int)status == 500, body);
-            Assert.DoesNotContain("EmailSettings", _b.SqlOutput);
+            Assert.True((int)status == 200, body);
+            var stored = Regex.Match(_b.SqlOutput, "SET UserPassword = '([^']+)' WHERE SenderEmail = 'mdi@example.com'");
+            Assert.True(stored.Success, _b.SqlOutput);
+            Assert.Equal("s3cret", new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("smtp.gmail.com", stored.Groups[1].Value, PelroRioCyptoContext.Other)).Get_Decrypted_Val());
         }
 
         // The stored password is decrypted with the same key and context as it was encrypted, its blanks trimmed first.

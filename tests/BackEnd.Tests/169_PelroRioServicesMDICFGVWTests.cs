@@ -21,32 +21,33 @@ namespace BackEnd.Tests
             return ((int)status, answer);
         }
 
-        // Every job opens the Diagnostics database as the alt user (PelroRioAlt_Accessor), whose password is read from the file
-        // that the INI's ReadFilePathName/PelroRio_Value_Alt names: the host's settings name none (see 076), so the accessor
-        // refuses the empty password before any procedure is called.
-        // DB_Get_Config_System and DB_Get_No_Of_Config_System answer the accessor's failure as a fault.
+        // Every job opens the Diagnostics database as the alt user (PelroRioAlt_Accessor), with the password in the file that the
+        // host's settings name (ReadFilePathName/PelroRio_Value_Alt).
+        // Family: DB_Get_Config_System and DB_Get_No_Of_Config_System (by the trimmed criteria) answer their procedure's rows.
         [Fact]
-        public void SettingsReads_FaultWithoutTheAltUsersPasswordFile()
+        public void SettingsReads_AnswerTheProceduresRows()
         {
             _b.Rows("USP_DBGetConfigSystem", Settings, "3,RetentionDays,30,admin,2026-01-02");
+            _b.Rows("USP_DBGetNoOfConfigSystem", Settings, "4,AlertMail,Y,ops,2026-01-03");
 
             var (status, all) = Call("DB_Get_Config_System", "");
-            var (criteriaStatus, found) = Call("DB_Get_No_Of_Config_System", "<I_Criteria>Alert</I_Criteria>");
+            var (criteriaStatus, found) = Call("DB_Get_No_Of_Config_System", "<I_Criteria> Alert </I_Criteria>");
 
-            Assert.True(status == 500, all);
-            Assert.Contains("s:Fault", all);
-            Assert.True(criteriaStatus == 500, found);
-            Assert.DoesNotContain("USP_DBGet", _b.SqlOutput);
+            Assert.True(status == 200, all);
+            Assert.Contains("Config_Name>RetentionDays<", all);
+            Assert.True(criteriaStatus == 200, found);
+            Assert.Contains("Config_Name>AlertMail<", found);
+            Assert.Contains("USP_DBGetNoOfConfigSystem @I_Criteria=Alert ", _b.SqlOutput);
         }
 
         [Fact]
-        public void DB_Update_Config_System_AnswersFalseWithoutTheAltUsersPasswordFile()
+        public void DB_Update_Config_System_SendsTheNewValue()
         {
             var (status, body) = Call("DB_Update_Config_System", "<I_Setting_Id>4</I_Setting_Id><I_Config_Value>N</I_Config_Value><I_Updated_By>ops</I_Updated_By><I_Updated_At>2026-03-04</I_Updated_At>");
 
             Assert.True(status == 200, body);
-            Assert.Contains("DB_Update_Config_SystemResult>false<", body);
-            Assert.DoesNotContain("USP_DBUpdateConfigSystem", _b.SqlOutput);
+            Assert.Contains("DB_Update_Config_SystemResult>true<", body);
+            Assert.Contains("USP_DBUpdateConfigSystem @Setting_Id=4 @Config_Value=N @Updated_By=ops @Updated_At=2026-03-04", _b.SqlOutput);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+using PelroRio.SVCLib.Core.Cryptography;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -28,32 +30,42 @@ namespace BackEnd.Tests
                 + "<EmailGroupBCC></EmailGroupBCC><email_subject>Deadlocks</email_subject>" + password;
         }
 
-        // Every job opens the Diagnostics database as the alt user (PelroRioAlt_Accessor), whose password is read from the file
-        // that the INI's ReadFilePathName/PelroRio_Value_Alt names: the host's settings name none (see 076), so the accessor
-        // refuses the empty password before any procedure is called.
-        // Search_EmailSettings and Get_EmailSettingsData answer the accessor's failure as a fault.
+        // Every job opens the Diagnostics database as the alt user (PelroRioAlt_Accessor), with the password in the file that the
+        // host's settings name (ReadFilePathName/PelroRio_Value_Alt).
+        // Family: Get_EmailSettingsData and Search_EmailSettings (by the trimmed criteria) answer their procedure's rows.
         [Fact]
-        public void SettingsReads_FaultWithoutTheAltUsersPasswordFile()
+        public void SettingsReads_AnswerTheProceduresRows()
         {
             _b.Rows("Get_EmailSettingsData", Columns, "Deadlock,127.0.0.1,2525,MDI,mdi@example.com,false,ops@example.com,,,Deadlocks,");
+            _b.Rows("USP_SearchEmailSettings", Columns, "Bottleneck,127.0.0.1,2525,MDI,mdi@example.com,false,ops@example.com,,,Slow,");
 
             var (status, all) = Call("Get_EmailSettingsData", "");
-            var (searchStatus, found) = Call("Search_EmailSettings", "<I_Criteria>Bottle</I_Criteria>");
+            var (searchStatus, found) = Call("Search_EmailSettings", "<I_Criteria> Bottle </I_Criteria>");
 
-            Assert.True(status == 500, all);
-            Assert.Contains("s:Fault", all);
-            Assert.True(searchStatus == 500, found);
-            Assert.DoesNotContain("EmailSettings", _b.SqlOutput);
+            Assert.True(status == 200, all);
+            Assert.Contains("EmailAlertName>Deadlock<", all);
+            Assert.True(searchStatus == 200, found);
+            Assert.Contains("EmailAlertName>Bottleneck<", found);
+            Assert.Contains("USP_SearchEmailSettings @I_Criteria=Bottle ", _b.SqlOutput);
         }
 
+        // The settings go to USP_UpdateEmailSettings; the sender's password is then stored encrypted (context Other), keyed by
+        // the SMTP server of its EmailSettings row.
         [Fact]
-        public void USP_UpdateEmailSettings_AnswersFalseAndStoresNoPasswordWithoutTheAltUsersPasswordFile()
+        public void USP_UpdateEmailSettings_StoresTheSettingsAndTheEncryptedPassword()
         {
-            var (status, body) = Call("USP_UpdateEmailSettings", Update("<UserPassword>s3cret</UserPassword>"));
+            // The stand-in answers the file's columns: the row holds the SELECT's alias, SaltValue, for the SMTP server.
+            _b.Rows("EmailSettings", "SaltValue,SenderEmail", "smtp.bank.test,mdi@example.com");
+
+            var (status, body) = Call("USP_UpdateEmailSettings", Update("<UserPassword> s3cret </UserPassword>"));
 
             Assert.True(status == 200, body);
-            Assert.Contains("USP_UpdateEmailSettingsResult>false<", body);
-            Assert.DoesNotContain("EmailSettings", _b.SqlOutput);
+            Assert.Contains("USP_UpdateEmailSettingsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_UpdateEmailSettings @EmailAlertName=Deadlock @SMTPServerName=127.0.0.1 @SMTPPortNo=2525", sql);
+            var stored = Regex.Match(sql, "SET UserPassword = '([^']+)' WHERE SenderEmail = 'mdi@example.com' AND EmailalertName = 'Deadlock'");
+            Assert.True(stored.Success, sql);
+            Assert.Equal("s3cret", new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("smtp.bank.test", stored.Groups[1].Value, PelroRioCyptoContext.Other)).Get_Decrypted_Val());
         }
     }
 }
