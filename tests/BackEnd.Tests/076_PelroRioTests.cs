@@ -1,3 +1,6 @@
+using System.IO;
+using PelroRio.SVCLib.Core.Cryptography;
+using PelroRio.SVCLib.Core.Util;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -21,31 +24,40 @@ namespace BackEnd.Tests
         }
 
         // The application user's password lives in the login database's store table, which the login user's accessor opens with
-        // the password in the login user's password file (ReadFilePathName/PelroRio_Value): the host's settings name no such
-        // file, so the change stops at the store's backup, before anything is written, and answers why.
+        // the password in the login user's password file (the settings' ReadFilePathName/PelroRio_Value): the store is backed
+        // up, the new cipher (KeyGenerationMethod DEFAULT) written and the backup emptied.
         [Fact]
-        public void UpdatePassword_OfTheApplicationUserStopsWithoutTheLoginPasswordFile()
+        public void UpdatePassword_OfTheApplicationUserStoresItsCipher()
         {
             var (status, body) = Call("finiqapp", "N3w!pwd", "N3w!pwd");
 
             Assert.True(200 == (int)status, body);
-            Assert.Contains("Status>Failed<", body);
-            Assert.Contains("Failed to backup original password.", body);
-            Assert.Contains("PelroRioLoginDB accessor creation failed!", body);
-            Assert.DoesNotContain("PelroRioLoginTable", _b.SqlOutput);
+            Assert.Contains("Status>Succeed<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Insert Into Bkp_PelroRioLoginTable(PelroRioLoginPassword) Select PelroRioLoginPassword From PelroRioLoginTable", sql);
+            Assert.Contains("UPDATE PelroRioLoginTable SET PelroRioLoginPassword = @PWD @PWD=" + new PELRORIO_ENCRYPT_DECRYPT().Encrypt("N3w!pwd"), sql);
         }
 
-        // The login user's password file is named by the INI's ReadFilePathName/PelroRio_Value, which is not set here:
-        // the backup finds no directory and the change fails without touching the database.
+        // The login user's password file, named by the settings' ReadFilePathName/PelroRio_Value, is backed up beside itself,
+        // overwritten with the new cipher, and its backup deleted. The test puts the shipped file back.
         [Fact]
-        public void UpdatePassword_OfTheLoginUserNeedsItsPasswordFilesDirectory()
+        public void UpdatePassword_OfTheLoginUserWritesItsPasswordFile()
         {
-            var (status, body) = Call("FINIQLOGIN", "N3w!pwd", "N3w!pwd");
+            string file = Path.GetFullPath(PELRORIO_INI_READER.Instance().Read("ReadFilePathName", "PelroRio_Value", ""));
+            string shipped = File.ReadAllText(file);
+            try
+            {
+                var (status, body) = Call("FINIQLOGIN", "N3w!pwd", "N3w!pwd");
 
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("Status>Failed<", body);
-            Assert.Contains("directory donot exists!", body);
-            Assert.DoesNotContain("PelroRioLoginTable", _b.SqlOutput);
+                Assert.True(200 == (int)status, body);
+                Assert.Contains("Password overriden successfully!", body);
+                Assert.Equal(new PELRORIO_ENCRYPT_DECRYPT().Encrypt("N3w!pwd"), File.ReadAllText(file));
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(file), "PelroRio_Value_Backup.txt")));
+            }
+            finally
+            {
+                File.WriteAllText(file, shipped);
+            }
         }
 
         // The validator's checks, in order; a failed one answers its message and changes nothing.
