@@ -656,6 +656,7 @@ namespace PelroRio.Services.WCFMQService
                         else
                         {
                             String MessageBody = string.Empty;
+                            String SentMsgType = MsgType;
 
                             // MaxJsonLength is raised to int.MaxValue because the default limit
                             // would reject large row lists during serialisation.
@@ -682,12 +683,9 @@ namespace PelroRio.Services.WCFMQService
                             {
                                 if (new_dt != null && new_dt.Rows.Count != 0)
                                 {
-                                    // For orders, the MSGTYPE sent is replaced by the Msg_Type
-                                    // column of the group's first row. MsgType is a method
-                                    // parameter, so from the second group on it no longer equals
-                                    // "ORDER" and later groups fall through every branch with an
-                                    // empty body.
-                                    MsgType = new_dt.Rows[0]["Msg_Type"].ToString();
+                                    // For orders, the MSGTYPE sent is the Msg_Type column of the
+                                    // group's first row.
+                                    SentMsgType = new_dt.Rows[0]["Msg_Type"].ToString();
                                 }
 
                                 FXO_Order_Details FXO_Order_Data = new FXO_Order_Details()
@@ -719,11 +717,11 @@ namespace PelroRio.Services.WCFMQService
                             if (MessageBody != null && MessageBody != String.Empty)
                             {
                                 message.Body.SetString("DATA", MessageBody);
-                                message.Body.SetString("MSGTYPE", MsgType);
+                                message.Body.SetString("MSGTYPE", SentMsgType);
                                 // MSGTYPE is set both in the body and as a header property so
                                 // consumers can read it either way. PRODUCT goes only in the
                                 // header.
-                                message.Properties.SetString("MSGTYPE", MsgType);
+                                message.Properties.SetString("MSGTYPE", SentMsgType);
                                 message.Properties.SetString("PRODUCT", Product);
                                 try
                                 {
@@ -735,7 +733,7 @@ namespace PelroRio.Services.WCFMQService
                                     sessionP.Commit();
                                     // The write queue is looked up by the id part of the table
                                     // name, which is the same value as PP_ID.
-                                    oLogger.LogDebugMessage(" Message sent on queue : " + QueueToWriteDict[new_dt.TableName.Split(':')[0]] + " Message : " + MessageBody + " MsgType : " + MsgType + " PRODUCT: " + Product);
+                                    oLogger.LogDebugMessage(" Message sent on queue : " + QueueToWriteDict[new_dt.TableName.Split(':')[0]] + " Message : " + MessageBody + " MsgType : " + SentMsgType + " PRODUCT: " + Product);
                                 }
                                 catch (NMSException ex)
                                 {

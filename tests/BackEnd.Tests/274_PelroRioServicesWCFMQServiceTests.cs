@@ -70,19 +70,25 @@ namespace BackEnd.Tests
             Assert.Contains("\"FR_RFQ_ID\":\"R77\",\"FR_Product_Type\":\"FXO\",\"FR_Target_Solve_Field\":\"Premium\"", message.Body.GetString("DATA"));
         }
 
-        // An order goes with its row's message type (on the queues that an RFQ send loads: the order send loads none).
+        // An order goes to each of its providers with its rows' message type (on the queues that an RFQ send loads, and
+        // the one that a provider's own lookup adds: the order send loads none).
         [Fact]
-        public void SendOrderDataToLP_PutsTheOrderWithItsMessageType()
+        public void SendOrderDataToLP_PutsTheOrderWithItsMessageTypeOnEachProvidersQueue()
         {
+            _b.Rows("Price_Provider", "PP_ID,PP_QueueToRead,PP_QueueToWrite,PP_BrokerURL", "P1,LP.P1.OUT,LP.P1.IN,", "P2,LP.P2.OUT,LP.P2.IN,");
             Call("SendRFQDataToLP", "<RFQID>R0</RFQID><userID>bob</userID>");
-            _b.Rows("usp_Get_FXO_Pending_Price_Order_Details_WithRFQId", "FPRD_GFPRD_ID,FR_RFQ_ID,Msg_Type", "P1,R78,NEW_ORDER_SINGLE");
+            _b.Rows("usp_Get_FXO_Pending_Price_Order_Details_WithRFQId", "FPRD_GFPRD_ID,FR_RFQ_ID,Msg_Type", "P1,R78,NEW_ORDER_SINGLE", "P2,R78,NEW_ORDER_SINGLE");
 
             string body = Call("SendOrderDataToLP", "<OrderID>R78</OrderID><userID>bob</userID>");
 
             Assert.Contains("Order Sent successfully on ActiveMQ R78", body);
-            IMapMessage message = Take("LP.P1.IN");
-            Assert.Equal("NEW_ORDER_SINGLE", message.Body.GetString("MSGTYPE"));
-            Assert.Contains("\"FR_RFQ_ID\":\"R78\"", message.Body.GetString("DATA"));
+            foreach (string queue in new[] { "LP.P1.IN", "LP.P2.IN" })
+            {
+                IMapMessage message = Take(queue);
+                Assert.True(message != null, queue);
+                Assert.Equal("NEW_ORDER_SINGLE", message.Body.GetString("MSGTYPE"));
+                Assert.Contains("\"FR_RFQ_ID\":\"R78\"", message.Body.GetString("DATA"));
+            }
         }
 
         // A fill is acknowledged to the provider; ACK_ONLY is not sent (on the queues that an RFQ send loads).
