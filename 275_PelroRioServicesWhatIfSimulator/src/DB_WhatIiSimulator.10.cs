@@ -45,6 +45,7 @@ namespace PelroRio.Services.WhatIfSimulator
                         if (I_dbConn.ExecuteSQL(strSQL.ToString()))
                         {
                             I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
+                            isSuccess = true;
                         }
                         else
                             I_dbConn.RollBackTransaction(true);
@@ -78,8 +79,7 @@ namespace PelroRio.Services.WhatIfSimulator
                         strSQL.AppendLine(" ) ");
                         if(I_dbConn.ExecuteSQL(strSQL.ToString()))
                         {
-                            // isSuccess reflects only the most recent insert; update rows do not
-                            // change it.
+                            // isSuccess reflects only the most recent insert or committed update.
                             isSuccess = true;
                         }
                         else
@@ -89,8 +89,6 @@ namespace PelroRio.Services.WhatIfSimulator
 
                     }
                 }
-                // For an array holding only updates, isSuccess is never set and the result is
-                // false even when every update ran.
                 return isSuccess;
             }
             catch (Exception e)

@@ -300,7 +300,7 @@ namespace BackEnd.Tests
             Assert.Contains(",'A-1'  ,'SGD'  ,3  ,250.5  ,'CASH'", _b.SqlOutput);
         }
 
-        // Simulated prices: a new one (id 0) is inserted, a known one updated; deleted ones go by id.
+        // Simulated prices: a new one (id 0) is inserted, a known one updated (alone too, answered true); deleted ones go by id.
         [Fact]
         public void SavePriceChangeAndDelete_WriteThePrices()
         {
@@ -309,12 +309,15 @@ namespace BackEnd.Tests
                 + "<a:Updated_At>d</a:Updated_At><a:Updated_By>bob</a:Updated_By></a:DC_SimulationPrice>";
 
             string save = Call("SavePriceChange", "<structTpp xmlns:a=\"" + Dc + "\">" + string.Format(price, 7) + string.Format(price, 0) + "</structTpp>");
+            string update = Call("SavePriceChange", "<structTpp xmlns:a=\"" + Dc + "\">" + string.Format(price, 8) + "</structTpp>");
             string delete = Call("DB_Delete", "<price_details xmlns:a=\"" + Dc + "\"><a:DCDelete><a:ID>5</a:ID></a:DCDelete></price_details>");
 
             Assert.Contains("SavePriceChangeResult>true<", save);
+            Assert.Contains("SavePriceChangeResult>true<", update);
             Assert.Contains("DB_DeleteResult>true<", delete);
             string sql = _b.SqlOutput;
             Assert.Contains("WHERE PS_ID  = 7", sql);
+            Assert.Contains("WHERE PS_ID  = 8", sql);
             Assert.Contains("( 'SGX'", sql);
             Assert.Contains("Where PS_ID =@ID @ID=5", sql);
         }
