@@ -727,7 +727,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                     }
 
                     string PPID = objDB.DB_Get_Price_Provider_ID(ProviderNames[i].Split(Convert.ToChar("="))[0]);
-                    if (PPID != null)
+                    if (!string.IsNullOrEmpty(PPID))
                     {
                         g.Rows[i]["ER_PP_ID"] = Convert.ToInt32(PPID);
                     }

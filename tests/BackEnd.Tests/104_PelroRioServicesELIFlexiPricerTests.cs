@@ -161,7 +161,8 @@ namespace BackEnd.Tests
         }
 
         // The RFQ of each of the entity's price providers: the share's currency notional and exchange, the template, entity and interest
-        // start date, the provider's id and the solve-for values, sent as one table; the answer is the group id and the RFQ ids.
+        // start date, the provider's id (0 for one that Price_Provider lacks) and the solve-for values, sent as one table; the answer
+        // is the group id and the RFQ ids.
         [Fact]
         public void Insert_ExternalPriceProvider_UDT_SendsAnRFQAProvider()
         {
@@ -171,7 +172,7 @@ namespace BackEnd.Tests
             _b.Rows("Template_Master", "ST_Template_ID", "41");
             _b.Rows("Entity_Master", "entity_name", "Hong Kong");
             _b.Rows("usp_PelroRio_Date_Calculation", "Value_Date", "04-Mar-2026");
-            _b.Rows("Price_Provider", "PP_ID:int", "11");
+            _b.Rows("Price_Provider", "PP_ID:int,PP_CODE", "11,PP1");
             _b.Rows("usp_Insert_udt_ELI_RFQ_Details_Flexi", "AllRFQIds,GrpRFQId", "\"Q1,Q2\",G1");
 
             string body = Post("Insert_ExternalPriceProvider_Response_DetailsForAllELI_Flexi_UDT", "{\"UserID\":\"ops\",\"Entity_Id\":\"7\",\"Type\":\"ELI\",\"UnderlyingCode1\":\"0700.HK\","
@@ -186,6 +187,7 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Insert_udt_ELI_RFQ_Details_Flexi @udtRFQData=[TVP", sql);
             Assert.Contains("(0.5, 50, ELI, ELI, 95, MONTH, 6, HKD, HKEX, 0700.HK, Y, RIC, 70, 105, PRICE, M, 1000000, 41, NULL, 8, NULL, NULL, D, E, Y, , 11, NULL, 8, NULL, 95, 02-Mar-2026, , , N, ", sql);
             Assert.Contains("ELI950.00700.HK, 2012_QR12, , ops, 7, N, Hong Kong, , , , ELI_FLEXI_PRICER, , ELI, 04-Mar-2026); (0.5", sql);
+            Assert.Contains("04-Mar-2026); (0.5, 50, ELI, ELI, 95, MONTH, 6, HKD, HKEX, 0700.HK, Y, RIC, 70, 105, PRICE, M, 1000000, 41, NULL, 8, NULL, NULL, D, E, Y, , 0, NULL, ", sql);
         }
 
         // No provider linked to the entity's product: nothing is sent.
