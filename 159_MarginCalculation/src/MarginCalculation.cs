@@ -424,12 +424,7 @@ namespace MarginCalculation
                         // Only the stored exposure is rounded; every figure above used the
                         // unrounded value.
                         rows[0]["TotalExposureAmountSGD"] = Math.Round(Convert.ToDouble(rows[0]["TotalExposureAmountSGD"]), 2);
-                        // This return leaves the whole method after the first facility type that
-                        // has a single row. Facility types later in distatbleType are not
-                        // processed, and the copy-down loop and AcceptChanges at the end do not
-                        // run, which is why dt is assigned here.
-                        dt = dtUpdate;
-                        return;
+                        continue;
                     }
 
                     // The aggregate in the filter picks the row or rows holding the smallest MOF
@@ -1731,10 +1726,10 @@ namespace MarginCalculation
                     dt.Rows[l]["CashWithdrawLimit"] = dt.Rows[dt.Rows.Count - 1]["CashWithdrawLimit"];
                     dt.Rows[l]["TotalExposureAmountSGD"] = dt.Rows[dt.Rows.Count - 1]["TotalExposureAmountSGD"];
                     if (flagNoStocks)
-                        dt.Rows[l]["AvbTradingLimit"] = tempTable.Rows[dt.Rows.Count - 1]["CashWithdrawLimit"];
+                        dt.Rows[l]["AvbTradingLimit"] = tempTable.Rows[tempTable.Rows.Count - 1]["CashWithdrawLimit"];
                     else
                     {
-                        dt.Rows[l]["AvbTradingLimit"] = tempTable.Rows[dt.Rows.Count - 1]["AvbTradingLimit"];
+                        dt.Rows[l]["AvbTradingLimit"] = tempTable.Rows[tempTable.Rows.Count - 1]["AvbTradingLimit"];
                     }
                 }
                 // AcceptChanges marks every row Unchanged, so a data adapter updating from dt
