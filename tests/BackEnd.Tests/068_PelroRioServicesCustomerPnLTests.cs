@@ -70,8 +70,9 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "AAA", "AAA", "BBB", "CCC", "DDD" }, rows.Cast<Dictionary<string, object>>().Select(r => (string)r["Stock"]));
             Assert.All(rows.Cast<Dictionary<string, object>>().Where(r => (string)r["Stock"] == "AAA"), r => Assert.Equal("100|40", r["Buy_QtyTotal"] + "|" + r["Sell_QtyTotal"]));
             Assert.Equal("120.5", ((Dictionary<string, object>)rows[1])["PnL"]);
-            // A stock with no sell total keeps an empty sell total; CCC's sell total is no other stock's.
+            // A stock with no sell total keeps an empty sell total; one only sold has a buy total of 0 and its own sell total.
             Assert.Equal("50|", Totals(rows, "BBB"));
+            Assert.Equal("0|30", Totals(rows, "CCC"));
             Assert.Equal("0|0", Totals(rows, "DDD"));
             Assert.Contains("USP_StockPNL_Rpt @strDefinitionDbName=PelroRioDefinition @strCommonDbName=PelroRioCommon @strCustomerID=C1 @strModFacilityONOFF=0 @report_type=FULL", _b.SqlOutput);
             Assert.Contains("GET_Total_Sell_Qty @CustomerID=C1", _b.SqlOutput);

@@ -189,6 +189,14 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                             dt_BuyStockDet = dt_BuyQty.Select(" [Stock] ='" + I_StockCode[StockCodeRows] + "'").CopyToDataTable();
                         if (dtData.Select(" [Stock] ='" + I_StockCode[StockCodeRows] + "'").GetLength(0) > 0)
                             dt_SellStockDet = dtData.Select(" [Stock] ='" + I_StockCode[StockCodeRows] + "'").CopyToDataTable();
+                        // A stock only sold gets a buy row of 0, which takes its sell total below.
+                        if (dt_BuyStockDet.Rows.Count == 0 && dt_SellStockDet.Rows.Count > 0)
+                        {
+                            dt_BuyStockDet = dt_BuyQty.Clone();
+                            dt_BuyStockDet.Rows.Add(dt_BuyStockDet.NewRow());
+                            dt_BuyStockDet.Rows[0]["Stock"] = I_StockCode[StockCodeRows];
+                            dt_BuyStockDet.Rows[0]["Buy_Qty"] = 0;
+                        }
                         // Merge appends the buy row at the end of dt_Stk. The sell quantity below
                         // is written to that last row.
                         dt_Stk.Merge(dt_BuyStockDet);
@@ -198,8 +206,8 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                         {
                             dt_Stk.Columns.Add("Sell_Qty");
                         }
-                        // With no sell total, the row keeps a null Sell_Qty; with no buy total the stock has
-                        // no row, and its sell total goes to no other stock's.
+                        // With no sell total, the row keeps a null Sell_Qty; with neither total the stock has
+                        // no row, and no sell total goes to another stock's.
                         if (dt_SellStockDet != null && dt_SellStockDet.Rows.Count > 0 && dt_BuyStockDet.Rows.Count > 0)
                         {
                             dt_Stk.Rows[dt_Stk.Rows.Count - 1]["Sell_Qty"] = dt_SellStockDet.Rows[0]["Sell_Qty"];
