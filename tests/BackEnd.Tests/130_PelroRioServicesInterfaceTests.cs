@@ -118,18 +118,19 @@ namespace BackEnd.Tests
                 "<a:CutOffTime>1730</a:CutOffTime><a:UseCutOffTime>N</a:UseCutOffTime><a:InterfaceDealType>DEAL</a:InterfaceDealType><a:UseDbToExtractDealData>true</a:UseDbToExtractDealData>");
         }
 
-        /// <summary>A disk mapping whose template (in the mapping) takes the deal's number and currency, and the rows of a deal.</summary>
+        /// <summary>A disk mapping whose template (in the mapping) takes the deal's number, currency and trade date (a date tag without
+        /// a format: the master date format), and the rows of a deal.</summary>
         private (string Out, string Export) DiskDeal(string template, int entity, string deal, string ccy, string channel = "HARDDRIVE", params (string Col, string Val)[] more)
         {
             string dir = TempDir(), output = Path.Combine(dir, "out"), export = Path.Combine(dir, "exp");
             Directory.CreateDirectory(output);
             Directory.CreateDirectory(export);
             Map(template, "EQO", entity, "BOOK", channel, new[] { ("Entity_Code", "E" + entity), ("Source_File_Path", Path.Combine(dir, "tpl.xml")), ("Use_Db_Template", "Y"),
-                ("FTDP_Template_Content", "<Trade><Id>[DFX_DEAL_NO]</Id><Ccy>[DFX_CCY]</Ccy></Trade>"), ("Source_File_Extension", "XML"), ("Output_Directory_Path", output),
+                ("FTDP_Template_Content", "<Trade><Id>[DFX_DEAL_NO]</Id><Ccy>[DFX_CCY]</Ccy><On>[DFX_TRADE_DATE]</On></Trade>"), ("Source_File_Extension", "XML"), ("Output_Directory_Path", output),
                 ("Output_File_Extension", "xml"), ("Export_File_Path", export), ("Auto_Export_YN", "Y") }.Concat(more).ToArray());
-            _b.Rows("USP_Interface_Get_Tags_Info", "COLUMN_NAME,DTI_DATA_TYPE,DTI_PRECISION", "DFX_DEAL_NO,VARCHAR,", "DFX_CCY,VARCHAR,");
+            _b.Rows("USP_Interface_Get_Tags_Info", "COLUMN_NAME,DTI_DATA_TYPE,DTI_PRECISION", "DFX_DEAL_NO,VARCHAR,", "DFX_CCY,VARCHAR,", "DFX_TRADE_DATE,DATETIME,");
             _b.Rows("USP_GET_STP_Message_Generation", "FTDP_ID:int,STP_Deal_No,OPTION_DEAL_NO,Event_Code", "7," + deal + ",O" + deal + ",BOOK");
-            _b.Rows("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN", "DFX_DEAL_NO,DFX_CCY", deal + "," + ccy);
+            _b.Rows("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN", "DFX_DEAL_NO,DFX_CCY,DFX_TRADE_DATE:datetime", deal + "," + ccy + ",2026-12-16");
             _b.Rows("USP_Interface_STP_File_Monitor", "Interface_ID:int", "901");
             return (output, export);
         }
@@ -144,7 +145,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             string file = Directory.GetFiles(output).Single();
             Assert.StartsWith("E150_EQO_NEW_TRADE_BOOK_D-150", Path.GetFileName(file));
-            Assert.Equal("<Trade><Id>D-150</Id><Ccy>USD</Ccy></Trade>", File.ReadAllText(file));
+            Assert.Equal("<Trade><Id>D-150</Id><Ccy>USD</Ccy><On>16-Dec-2026</On></Trade>", File.ReadAllText(file));
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(Directory.GetFiles(export).Single()));
             string sql = _b.SqlOutput;
             Assert.Contains("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN @DEAL_NO=D-150 @COLUMN_NAMES=DFX.DEAL_NO AS [DFX_DEAL_NO] ,DFX.CCY AS [DFX_CCY]", sql);
@@ -174,7 +175,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             var got = (dradaNor.Msg.ITextMessage)consumer.Receive(5000);
-            Assert.Equal(new object[] { "<Trade><Id>D-160</Id><Ccy>EUR</Ccy></Trade>", "D-160", "TRADEDATA", "STP", "SG" },
+            Assert.Equal(new object[] { "<Trade><Id>D-160</Id><Ccy>EUR</Ccy><On>16-Dec-2026</On></Trade>", "D-160", "TRADEDATA", "STP", "SG" },
                 new object[] { got.Text, got.GetStringProperty("contractId"), got.GetStringProperty("typeName"), got.GetStringProperty("sender"), got.GetStringProperty("countryCode") });
             Assert.Null(consumer.ReceiveNoWait());
             Assert.Contains("@dealNo=D-160 @triCount=1", _b.SqlOutput);

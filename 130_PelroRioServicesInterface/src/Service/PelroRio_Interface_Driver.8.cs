@@ -28,7 +28,7 @@ namespace PelroRio.Services.Interface.Service
             {
                 if (tagRow["Tag_Value"] != DBNull.Value && string.IsNullOrEmpty(Convert.ToString(tagRow["TAG_FORMATTING_VALUE"])))
                 {
-                    tagRow["Tag_Value"] = Microsoft.VisualBasic.Strings.Format(Convert.ToDateTime(tagRow["Tag_Value"]), oConfig_Data.CONFIG_MASTER_DATE_FORMAT.ToUpper());
+                    tagRow["Tag_Value"] = Microsoft.VisualBasic.Strings.Format(Convert.ToDateTime(tagRow["Tag_Value"]), oConfig_Data.CONFIG_MASTER_DATE_FORMAT);
                 }
                 else
                 {
