@@ -65,7 +65,7 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void ImportMDCData_038_PurgesTheStagingTableThenDownloadsArchivesAndStagesTheFile()
+        public void ImportMDCData_038_PurgesTheStagingTableThenDownloadsArchivesStagesAndProcessesTheFile()
         {
             string local = Folder("mdc038");
             Remote("MDC_038.csv", "U1,ROLE 12\nU2,Role7\n");
@@ -78,6 +78,9 @@ namespace BackEnd.Tests
             // The staged rows (SqlBulkCopy): the group is the role without its prefix.
             Assert.True(Sql("BULK CES_MDC_STAGING Field1=U1 Field2=ROLE 12 InternalGroupID=12 CreatedAt=", "ProcessingStatus=PENDING", 1));
             Assert.True(Sql("BULK CES_MDC_STAGING Field1=U2 Field2=Role7 InternalGroupID=7 CreatedAt=", "ProcessingStatus=PENDING", 1));
+            // Then processed, with no ExpiryDays setting: the password expires the day it is changed (today), both encrypted.
+            string today = new PELRORIO_ENCRYPT_DECRYPT().Encrypt(System.DateTime.Today.ToString("dd-MMM-yyyy"));
+            Assert.True(Sql("@PelroRioPasswordChangeDate=" + today + " @PelroRioPasswordExpiryDate=" + today + " ", "SP_CUD_MDC_UserProfiles_In_PelroRio", 1));
         }
 
         [Fact]

@@ -168,7 +168,8 @@ namespace PelroRio.Services.Profiling
                 string passwordChangeDateCipher = fiqEncryptDecrypt.Encrypt(DateTime.Today.ToString("dd-MMM-yyyy"));
 
                 // A missing or zero ExpiryDays gives an expiry date equal to the change date.
-                int daysForExpiry = Convert.ToInt32(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ExpiryDays", 0L, "Backend"));
+                string expiryDays = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ExpiryDays", 0L, "Backend");
+                int daysForExpiry = expiryDays == "" ? 0 : Convert.ToInt32(expiryDays);
 
                 // Both dates are formatted as dd-MMM-yyyy under the current culture and then
                 // encrypted, so the stored procedure receives ciphertext, never the plain dates.
