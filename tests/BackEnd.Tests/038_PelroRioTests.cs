@@ -98,7 +98,7 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void ImportMDCData_232_PurgesTheMDCStagingTableThenTakesTheFileOffTheServerAndStagesIt()
+        public void ImportMDCData_232_PurgesTheMDCStagingTableThenTakesTheFileOffTheServerStagesAndProcessesIt()
         {
             string local = Folder("mdc232");
             const string line = "U3,ROLE 5,Ann,Lee,Ng,ann@x,EU,OU1\n"; // 232's MDC line: 8 fields
@@ -111,6 +111,9 @@ namespace BackEnd.Tests
             Assert.Equal(line, Archived(local));
             Assert.False(File.Exists(remote)); // 180's SFTPHelper removes what it downloads
             Assert.True(Sql("BULK CES_MDC_STAGING Id=1 UserCode=U3 RoleName=ROLE 5 InternalGroupID=5 UserFirstName=Ann UserLastName1=Lee UserLastName2=Ng Email=ann@x Geography=EU OrganizationalUnit=OU1 CreatedAt=", "ProcessingStatus=PENDING", 1));
+            // Then processed, with no ExpiryDays setting: the password expires the day it is changed (today), both encrypted.
+            string today = new PELRORIO_ENCRYPT_DECRYPT().Encrypt(System.DateTime.Today.ToString("dd-MMM-yyyy"));
+            Assert.True(Sql("@PelroRioPasswordChangeDate=" + today + " @PelroRioPasswordExpiryDate=" + today + " ", "SP_CUD_MDC_UserProfiles_In_PelroRio", 1));
         }
 
         [Fact]

@@ -1126,9 +1126,10 @@ namespace PelroRio.Services.Profiling
                 // date of 04-Apr-2024. The month name follows the current culture.
                 String cStartDate = FIQ_Crypto.Encrypt(DateTime.Today.ToString("dd-MMM-yyyy"));
                 // ExpiryDays is read from the "Backend" config. Convert.ToInt32 throws on
-                // non-numeric text; a missing value (null) converts to 0, making the end date
-                // equal the start date.
-                int ConfiguredExpiryDays = Convert.ToInt32(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ExpiryDays", 0, "Backend"));
+                // non-numeric text; a missing value ("") is 0, making the end date equal the
+                // start date.
+                string ExpiryDays = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ExpiryDays", 0, "Backend");
+                int ConfiguredExpiryDays = ExpiryDays == "" ? 0 : Convert.ToInt32(ExpiryDays);
                 String cEndDate = FIQ_Crypto.Encrypt(DateTime.Today.AddDays(ConfiguredExpiryDays).ToString("dd-MMM-yyyy"));
 
                 PelroRioActionResponse oActionResponse = ProfilingDataProvider.ProcessMDC(AuditInfo, cStartDate, cEndDate);
