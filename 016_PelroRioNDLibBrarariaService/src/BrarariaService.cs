@@ -377,7 +377,7 @@ namespace PelroRio.NDLib.BrarariaService
                 }
                 oBrarariaSyncResponse.isGetSuccessful = false;
                 oBrarariaSyncResponse.isSuccessful = false;
-                oBrarariaSyncResponse.exceptionDetails = bException;
+                oBrarariaSyncResponse.exceptionDetails = new Exception(bException.Message);
                 if (oLogger != null)
                     oLogger.LogErrorMessage(bException.ToString());
             }

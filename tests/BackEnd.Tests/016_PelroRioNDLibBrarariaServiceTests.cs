@@ -68,5 +68,20 @@ namespace BackEnd.Tests
             Assert.Contains("isPutSuccessful>false<", body);
             Assert.Contains(">Failed to export message on brararia topic/queue.</Message>", body);
         }
+
+        // A get that fails (no queue name given) answers not subscribed, with the failure's message (a plain exception, as a put's).
+        [Fact]
+        public void AsyncGetMessage_FromAQueueWithNoName_AnswersNotSubscribedWithTheMessage()
+        {
+            string data = "<PropertyData xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.NDLib.BrarariaService\"><a:Destination>Queue</a:Destination>"
+                + "<a:NumberOfRetry>1</a:NumberOfRetry><a:PortNo>55555</a:PortNo><a:ServerAddress>127.0.0.1</a:ServerAddress>"
+                + "<a:VirtualPrivateNetworkName>vpn</a:VirtualPrivateNetworkName></PropertyData>";
+
+            var (status, body) = _b.Soap(_b.Address(Part, "BrarariaService"), "IBrarariaService", "AsyncGetMessage", data);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("isGetSuccessful>false<", body);
+            Assert.Contains(">Value cannot be null.", body);
+        }
     }
 }
