@@ -134,13 +134,13 @@ namespace BackEnd.Tests
             Assert.Contains(parameter, sql);
         }
 
-        // SummaryReport sends its mail by 168's SummaryReportMail, which opens the Diagnostics database as the alt user, whose
-        // password file the host's settings do not name (see 076): it stops at the accessor, before any procedure.
+        // SummaryReport sends its mail by 168's SummaryReportMail, which reads the summary of the dates as the alt user (with no
+        // summary row, nothing to send: its fault).
         [Fact]
-        public void SummaryReport_FaultsWithoutTheAltUsersPasswordFile()
+        public void SummaryReport_ReadsTheSummaryOfTheDatesBy168()
         {
             Assert.Contains("SummaryReport()", Fault("SummaryReport", "<from>2026-03-01</from><to>2026-03-31</to><recipients>ops@example.com</recipients>"));
-            Assert.DoesNotContain("USP_ReportSummaryMail", _b.SqlOutput);
+            Assert.Contains("USP_ReportSummaryMail @from=2026-03-01 @to=2026-03-31", _b.SqlOutput);
         }
 
         /// <summary>

@@ -13,9 +13,10 @@ namespace PelroRio.Services.MDI.DB_Provider
     /// </summary>
     internal class DB_MDI
     {
+        /// <summary>The Diagnostics database as the alt user, as 168, 169 and 170's monitoring reads open it.</summary>
         private IFINIQDBAccess Accessor()
         {
-            return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DiagnosticsDBName);
+            return PELRORIO_DB_FACTORY.CreateFactory().PelroRioAlt_Accessor(DBN.DiagnosticsDBName);
         }
 
         private string Diagnostics(string strName)
