@@ -472,6 +472,7 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("EXEC USP_MultiProductOrderEntry_Save_Bulk @OrderCreationMode=NEW @xmlNote_Order_Details=<ROOT>", sql);
             Assert.Contains("<Customer_Name>Jane</Customer_Name>", sql);
+            Assert.Contains("<Customer_Name>Last</Customer_Name>", sql);
             Assert.Contains("<FX_Rate></FX_Rate><Settlement_Amt>1000</Settlement_Amt>", sql);
             Assert.Contains("<TSOX_Partial_YN>Y</TSOX_Partial_YN>", sql);
         }

@@ -470,7 +470,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             {
                 StringBuilder sbSaveorder = new StringBuilder();
                 sbSaveorder.Append("<ROOT>  ");
-                for (int i = 0; i < objStaticDataXML.Length - 1; i++)
+                for (int i = 0; i < objStaticDataXML.Length; i++)
                 {
                     if (objStaticDataXML[i] != null)
                     {
