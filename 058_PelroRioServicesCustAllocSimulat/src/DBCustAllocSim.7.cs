@@ -95,7 +95,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 if (drNoteMasters.Rows[0]["Strike_Price"] != DBNull.Value)
                 {
-                    objLD[0].Spot_Price = Convert.ToDouble(drNoteMasters.Rows[0]["Strike_Price"].ToString().Trim());
+                    objLD[0].Strike_Price = Convert.ToDouble(drNoteMasters.Rows[0]["Strike_Price"].ToString().Trim());
                 }
 
                 if (orderBookNM.InsertUpdate.ToUpper() == "INSERT")

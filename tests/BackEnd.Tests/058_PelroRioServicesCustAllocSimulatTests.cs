@@ -773,6 +773,8 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("@NoteDealId=D9", sql);
             Assert.Contains("EXEC UCP_InsertNoteOrders @NoteOrders=[TVP", sql);
+            // The leg's customer 11, the note's strike 11, the client price and yield, then the note's current spot 10.5.
+            Assert.Matches(@"@NoteOrders=\[TVP[^\]]*, 11, 11, 100, 4, NULL, NULL, 10\.5, ", sql);
             Assert.Contains("@NoteMasterID=7 @InsertUpdate=UPDATE @CreatedBy=u1 @ROID=0", sql);
             Assert.Contains("EXEC UCP_InsertNoteDeals @UDT_OrderData=[TVP", sql);
         }
