@@ -83,7 +83,7 @@ namespace BackEnd.Tests
         }
 
         // The profile upload's fixed-length file (a 6-wide CIF and five 10-wide dates; the pipes are dropped before it is read),
-        // from the template's layout document and folder; the archive copy needs the archive folder.
+        // from the template's layout document and folder; the archive folder is not made (the import makes it).
         private void ProfileFile(params string[] lines)
         {
             string field = "<FieldSchema><fieldName>{0}</fieldName><dataType>TEXT</dataType><dbDataType>VARCHAR</dbDataType><totalLength>{1}</totalLength>"
@@ -93,7 +93,6 @@ namespace BackEnd.Tests
                 + string.Format(field, "CIF", 6, 0) + string.Concat(dates.Select((d, i) => string.Format(field, d, 10, i + 1))) + "</Fields></Body></FileSchema>");
             _b.Rows("TELVODEX_Template_master", "FTDP_Export_Channel_ID,FTDP_Field2,FTDP_Field3,FTDP_Field8,FTDP_Output_File_extension,FTDP_Template_Document_Path",
                 string.Join(",", "HARDDRIVE", _dir, Path.Combine(_dir, "archive"), "cust", ".txt", Path.Combine(_dir, "layout.xml")));
-            Directory.CreateDirectory(Path.Combine(_dir, "archive"));
             File.WriteAllLines(Path.Combine(_dir, "cust_05032026.txt"), lines);
         }
 
@@ -111,6 +110,8 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("USP_Validate_Profile_Import_Data @UDT_ImportTable=[TVP: (C1, 15-Mar-1980, 01-Feb-2020, 10-Jun-2025, 10-Jun-2026, 20-Dec-2025, ", sql);
             Assert.Contains("EXEC usp_Insert_Update_Customer_Profile @AccountHolderUDT=[TVP: (C1, P, A1, 1, NULL)] @CreatedBy=u1", sql);
+            // The file as received is copied into the archive folder, which the first import makes.
+            Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "cust_ARCHIVE_*.txt"));
         }
 
         // A TLT customer without its TLT id is refused with error 1000 and its reason, not a fault.

@@ -280,6 +280,7 @@ namespace PelroRio.Services.CustomerImport
                 // keeps the file exactly as received, including the pipe characters.
                 string SourceFile = oFTPINTMAP.HD_ImportArchiveFilePath + "\\" + oFTPINTMAP.LocalFileName + "_ARCHIVE_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + ".txt";
 
+                System.IO.Directory.CreateDirectory(oFTPINTMAP.HD_ImportArchiveFilePath);
 	            System.IO.File.Copy(TmpFile, SourceFile, true);
 
                 // Every pipe character is removed from the import file itself, not from a copy,
