@@ -174,7 +174,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
                 tGeneratedFiles = new DataTable();
                 dtGeneratedFiles.Columns.Add("GeneratedFilePath");
                 dtGeneratedFiles.Columns.Add("GeneratedFileExtension");
-                dtGeneratedFiles.Columns.Add("Count");
+                dtGeneratedFiles.Columns.Add("Count", typeof(int));
 
                 if (DocType == "FMM")
                 {
@@ -236,8 +236,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
                     }
 
                     DataView dV = dtGeneratedFiles.DefaultView;
-                    // Count is a string column, so this sort is textual; for ten or more files "9"
-                    // comes before "10".
+                    // Count is a number column, so the last file written comes first (10 before 9).
                     dV.Sort = "Count DESC";
                     dtGeneratedFiles = dV.ToTable();
 

@@ -61,7 +61,9 @@ namespace BackEnd.Tests
         [Fact]
         public void Get_ZippedFiles_FMM_MXML_ZipsEachDocumentOfTheTypeUnderItsRfqEventAndCount()
         {
-            _b.Rows("UCP_OpenFile_Quotepad_DocFMM", Columns, "R3,Trade,docx," + Hex("one"), "R3,Amend,pdf," + Hex("two"));
+            // Eleven documents: the zip lists the last written first, by number (10 before 9).
+            _b.Rows("UCP_OpenFile_Quotepad_DocFMM", new[] { Columns, "R3,Trade,docx," + Hex("one"), "R3,Amend,pdf," + Hex("two") }
+                .Concat(Enumerable.Range(2, 9).Select(i => "R3,Note,txt," + Hex("n" + i))).ToArray());
 
             var (status, body) = Call("Get_ZippedFiles_FMM_MXML", "<NM_Id>N3</NM_Id><DocType>DOCFMM</DocType>");
 
@@ -69,8 +71,8 @@ namespace BackEnd.Tests
             byte[] zip = Convert.FromBase64String(Regex.Match(body, "Get_ZippedFiles_FMM_MXMLResult>([^<]+)<").Groups[1].Value);
             using (var archive = new ZipArchive(new MemoryStream(zip)))
             {
-                var entries = archive.Entries.OrderBy(e => Path.GetExtension(e.Name)).ToList();
-                Assert.Equal(2, entries.Count);
+                Assert.Equal(Enumerable.Range(0, 11).Reverse(), archive.Entries.Select(e => int.Parse(Regex.Match(e.Name, @"_(\d+)\.").Groups[1].Value)));
+                var entries = archive.Entries.Where(e => !e.Name.EndsWith(".txt")).OrderBy(e => Path.GetExtension(e.Name)).ToList();
                 Assert.Matches(@"^R3_\d{10}_Trade_0\.docx$", entries[0].Name);
                 Assert.Matches(@"^R3_\d{10}_Amend_1\.pdf$", entries[1].Name);
                 Assert.Equal("two", new StreamReader(entries[1].Open()).ReadToEnd());
