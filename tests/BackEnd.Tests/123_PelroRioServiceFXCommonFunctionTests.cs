@@ -666,6 +666,12 @@ namespace BackEnd.Tests
             Assert.Equal("EUR ; Pair EUR - USD is offline.", Val(body, "Msg"));
             Assert.Equal("EUR ; Pair EUR - USD is offline.", Val(body, "Action_Prompt"));
             Assert.Equal("W", Val(body, "Action_Type"));
+            // A row for any pair into the alternate currency (ANY - USD) takes the pair offline too.
+            _b.Rows("Entity_System_State", "Current_Value,Key_Value,Action_Type,Action_Prompt,Key_Field,Updated_By,Updated_At,Entity_Id", "OFFLINE,ANY - USD,W,,ANY - CCY,ops,2024-01-02,1239");
+            body = Validate("ValidateSystemState", "<ObjReq xmlns:a=\"" + Dc + ".DataContract\"><a:AltCcy>USD</a:AltCcy><a:AppMode>APP</a:AppMode><a:DepoCcy>EUR</a:DepoCcy>"
+                + "<a:EntityID>1239</a:EntityID><a:Mode>M</a:Mode><a:Pair>EUR - USD</a:Pair><a:ProductCode>DCD</a:ProductCode><a:ProductId>1</a:ProductId></ObjReq>");
+            Assert.Equal("false", Val(body, "Status"));
+            Assert.Equal("Currency Pair EUR - USD is offline.", Val(body, "Msg"));
         }
 
         [Fact]

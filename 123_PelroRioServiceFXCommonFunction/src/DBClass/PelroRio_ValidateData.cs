@@ -565,8 +565,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine("SELECT Current_Value,Key_Value,Action_Type,Action_Prompt,Key_Field,Updated_By,Updated_At FROM Entity_System_State with(nolock) ");
                 SQL.AppendLine(" WHERE System_Object IN (@sPricerMode , 'DCD' +  @sPricerMode , @sAppMode , 'SYSTEM') AND ");
                 SQL.AppendLine(" UPPER(Key_Field) IN ('SYSTEM', 'PAIR' , 'ANY - CCY' , 'CCY - ANY') AND ");
-                // The Key_Value patterns here are "<depo> - ANY" and "ANY - <alt>". The C# checks
-                // below test "ANY - <depo>", not "ANY - <alt>".
+                // The Key_Value patterns here are "<depo> - ANY" and "ANY - <alt>", as the checks below.
                 SQL.AppendLine(" Key_Value IN (@sCurrencyPair , 'ALL - ALL' , @sDepoCCY + ' - ANY' , 'ANY - ' + @sALtCCY ) AND ");
                 SQL.AppendLine(" Entity_Id = @Entity_Id and Current_Value = 'OFFLINE'");
 
@@ -619,7 +618,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             }
                         }
 
-                        if ((string.IsNullOrEmpty(objDT.Rows[intCounter]["Key_Value"].ToString()) ? "" : objDT.Rows[intCounter]["Key_Value"].ToString()) == "ANY - " + ObjReq.DepoCcy)
+                        if ((string.IsNullOrEmpty(objDT.Rows[intCounter]["Key_Value"].ToString()) ? "" : objDT.Rows[intCounter]["Key_Value"].ToString()) == "ANY - " + ObjReq.AltCcy)
                         {
                             if ((string.IsNullOrEmpty(objDT.Rows[intCounter]["Key_Field"].ToString()) ? "ANY - CCY" : objDT.Rows[intCounter]["Key_Field"].ToString()) == "ANY - CCY")
                             {
