@@ -1431,8 +1431,8 @@ namespace BackEnd.Tests
             _b.Rows("vuUserSessionInfo", "GroupId,UserId,SessionIP,UserRole", "GRP1,jdoe,10.1.2.3,EntAdm");
             int from = _b.SqlOutput.Length;
 
-            // The contract names the second parameter SessionUserHomeEntityName; the service reads it as the session user's role.
-            string body = Admin("GetUserSessionDetails", "<SessionUserID>admin</SessionUserID><SessionUserHomeEntityName>SysAdm</SessionUserHomeEntityName><SearchedOn>GroupName</SearchedOn>"
+            // The second parameter is the session user's home entity name; the role is the session user's own (SysAdm).
+            string body = Admin("GetUserSessionDetails", "<SessionUserID>admin</SessionUserID><SessionUserHomeEntityName>Main</SessionUserHomeEntityName><SearchedOn>GroupName</SearchedOn>"
                 + "<SearchedFor>GRP</SearchedFor><SessionState>Valid</SessionState>").Item2;
 
             Has(body, "SessionIP>10.1.2.3<");

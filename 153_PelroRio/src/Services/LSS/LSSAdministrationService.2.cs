@@ -420,12 +420,12 @@ namespace PelroRio.Services.LSS
 		}
 
 
-		public PelroRioSessionInfoDTO[] GetUserSessionDetails(string SessionUserID, string SessionUserRole, FilterOn SearchedOn, string SearchedFor, PelroRioLoginSessionState SessionState)
+		public PelroRioSessionInfoDTO[] GetUserSessionDetails(string SessionUserID, string SessionUserHomeEntityName, FilterOn SearchedOn, string SearchedFor, PelroRioLoginSessionState SessionState)
 		{
 			try
 			{
 				PELRORIO_LSS_DB objLSS = new PELRORIO_LSS_DB();
-				var data = objLSS.DB_Get_Login_Details(SessionUserID, SessionUserRole, SearchedOn, SearchedFor, SessionState);
+				var data = objLSS.DB_Get_Login_Details(SessionUserID, new PelroRio.SVCLib.Core.LSS.PelroRio_Login_Entity_Manager(SessionUserID).Role, SearchedOn, SearchedFor, SessionState);
 				return data.ToList<PelroRioSessionInfoDTO>().ToArray();
 			}
 			catch (Exception ex)
