@@ -2070,7 +2070,7 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
         }
 
         // DB_InsertUpdateDelete_Event_Master: an insert takes the next event id and audits it (I); a delete audits (D) and deletes each
-        // event given. (It answers false whatever happens, so the answer is not asserted.)
+        // event given; each answers true once written and audited.
         [Fact]
         public void EventMaster_InsertAndDelete()
         {
@@ -2080,10 +2080,12 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
 
             var (status, inserted) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Insert</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
                 + "<I_udtEvent_Master " + Ns + "><d:PelroRio_EventMasterContract><d:EventCode>BK</d:EventCode><d:EventName>Buyer's kit</d:EventName></d:PelroRio_EventMasterContract></I_udtEvent_Master>");
-            Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Delete</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
+            var (_, deleted) = Call("PelroRio_EventMaster", "IPelroRio_EventMaster", "DB_InsertUpdateDelete_Event_Master", "<strMode>Delete</strMode><UserID>ops</UserID><IP>10.0.0.1</IP>"
                 + "<I_udtEvent_Master " + Ns + "><d:PelroRio_EventMasterContract><d:EventId>7</d:EventId></d:PelroRio_EventMasterContract></I_udtEvent_Master>");
 
             Assert.True(status == 200, inserted);
+            Assert.Contains(">true<", inserted);
+            Assert.Contains(">true<", deleted);
             string sql = _b.SqlOutput;
             Assert.Contains("(Event_Id,Event_Code,Event_Name,Created_At,Created_By) Values ( 4,'BK','Buyer''s kit', getDate(),'ops')", sql);
             Assert.Contains("@strIUDFlag=I @strOldNewFlag=N @UserID=ops @IP=10.0.0.1 @I_Event_Id=4", sql);
@@ -2091,9 +2093,29 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("Where Event_Id=7", sql);
         }
 
-        // DB_InsertUpdate_Entity_Application_Access (insert): the entity's access to an application under the next access id.
+        // DB_InsertUpdateDelete_Event_CustomerType (update): the type's old image is logged (UO) before the update, the new one (UN) after it.
         [Fact]
-        public void ApplicationAccess_Insert_TakesTheNextId()
+        public void CustomerType_Update_LogsTheOldImageBeforeTheUpdate()
+        {
+            const string Ns = "xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\"";
+            int from = _b.SqlOutput.Length;
+
+            var (status, body) = Call("PelroRioEntityCustomerType", "IPelroRioEntityCustomerType", "DB_InsertUpdateDelete_Event_CustomerType", "<I_AppMode>Update</I_AppMode>"
+                + "<I_udtCustomer_Type " + Ns + "><d:mCustomer_Type>PRIVATE</d:mCustomer_Type><d:mCustomer_Type_Id>3</d:mCustomer_Type_Id><d:mDescription>Private</d:mDescription>"
+                + "<d:mEntity_MemberMap_Id>9</d:mEntity_MemberMap_Id><d:mIndividualNonIndividualCombined>I</d:mIndividualNonIndividualCombined></I_udtCustomer_Type>"
+                + "<CustomerType_StrUseDynamicCustomer " + Ns + "/><strUserID>ops</strUserID><ip_address>10.0.0.1</ip_address>");
+
+            Assert.True(status == 200, body);
+            var lines = new System.Collections.Generic.List<string>(_b.SqlOutput.Substring(from).Split('\n'));
+            int old = lines.FindIndex(l => l.Contains("..Customer_Types_Log") && l.Contains("@strOldNewFlag=O"));
+            int update = lines.FindIndex(l => l.Contains("Customer_Type=@Customer_Type"));
+            int fresh = lines.FindIndex(l => l.Contains("..Customer_Types_Log") && l.Contains("@strOldNewFlag=N"));
+            Assert.True(old >= 0 && old < update && update < fresh, string.Join("\n", lines));
+        }
+
+        // DB_InsertUpdate_Entity_Application_Access: an insert takes the next access id; an update updates each row given.
+        [Fact]
+        public void ApplicationAccess_InsertTakesTheNextIdAndUpdateUpdatesEachRow()
         {
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             _b.Rows("entity_application_access", "MAXVAL:int", "8");
@@ -2105,6 +2127,16 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.True(status == 200, inserted);
             Assert.Contains(">true<", inserted);
             Assert.Contains("Values ( 9,@eaa_entity_id,@eaa_app_id,@eaa_active_yn,getDate(),@eaa_created_by) @eaa_entity_id=5 @eaa_app_id=3 @eaa_active_yn=Y @eaa_created_by=ops", _b.SqlOutput);
+
+            string Row(string id, string app) => "<d:Application_Access><d:eaa_active_yn>N</d:eaa_active_yn><d:eaa_app_id>" + app + "</d:eaa_app_id><d:eaa_entity_id>5</d:eaa_entity_id>"
+                + "<d:eaa_id>" + id + "</d:eaa_id><d:eaa_updated_by>ops</d:eaa_updated_by></d:Application_Access>";
+            var (_, updated) = Call("EntityApplicationAccessService", "IEntityApplicationAccess", "DB_InsertUpdate_Entity_Application_Access",
+                "<I_AppMode>Update</I_AppMode><I_udtEntity_Application_Access xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityApplicationAccess\">" + Row("11", "3") + Row("12", "4") + "</I_udtEntity_Application_Access>");
+
+            Assert.Contains(">true<", updated);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@eaa_app_id=3 @eaa_active_yn=N @eaa_updated_by=ops @eaa_id=11", sql);
+            Assert.Contains("@eaa_app_id=4 @eaa_active_yn=N @eaa_updated_by=ops @eaa_id=12", sql);
         }
 
         // DB_Delete_EntityLanguageEvent audits (D) and deletes each document map id of a comma list.

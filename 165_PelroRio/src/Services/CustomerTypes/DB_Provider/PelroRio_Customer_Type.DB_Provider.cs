@@ -268,10 +268,11 @@ namespace PelroRio.Services.CustomerTypes.DB_Provider
                         strSQL.AppendLine(",Misc4=@Misc4 ");
                     }
                     strSQL.AppendLine("Where Customer_Type_Id=@intCustomer_Type_Id ");
+                    //Log (the old image, before the update)
+                    Get_Audit_Trail_Customer_Type("UO", Convert.ToString(I_udtCustomer_Type.mCustomer_Type_Id.ToString()), strUserID, ip_address);
                     objdb.ExecuteSQL(strSQL.ToString(), pmsUpdate);
 
                     //Log
-                    Get_Audit_Trail_Customer_Type("UO", Convert.ToString(I_udtCustomer_Type.mCustomer_Type_Id.ToString()), strUserID, ip_address);
                     Get_Audit_Trail_Entity_Login_Map("UO", Convert.ToString(I_udtCustomer_Type.mEntity_MemberMap_Id.ToString()), strUserID, ip_address);
 
                     //Update Query for Entity_Member_Map transaction

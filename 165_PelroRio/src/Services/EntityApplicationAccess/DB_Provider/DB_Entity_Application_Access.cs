@@ -208,8 +208,7 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
                         break;
 
                     case 1:
-                        // Each row gets its own transaction, but the return inside the loop ends
-                        // the method after the first row is committed or rolled back.
+                        // Each row gets its own transaction; a row that fails ends the method.
                         for (zIntCount = 0; zIntCount <= I_udtEntity_Application_Access.Length - 1; zIntCount++)
                         {
                             oDBAccess.BeginTransaction(OnErrorAction.RollBack);
@@ -234,9 +233,6 @@ namespace PelroRio.Services.EntityApplicationAccess.DB_Provider
                             if (zblnSetData == true)
                             {
                                 oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
-                                // This returns after the first element, so later rows in the array
-                                // are not updated.
-                                return true;
                             }
                             else
                             {

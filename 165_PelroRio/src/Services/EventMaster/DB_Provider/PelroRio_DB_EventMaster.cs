@@ -228,7 +228,7 @@ namespace PelroRio.Services.EventMaster.DB_Provider
                         }
                         break;
                 }
-                return false;
+                return bln;
             }
             catch (Exception ex)
             {
