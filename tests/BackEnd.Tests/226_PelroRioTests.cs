@@ -24,11 +24,12 @@ namespace BackEnd.Tests
         }
 
         // From Friday 2026-05-01: O/N runs to the next USD business day (Monday 05-04: the GBP holiday does not count),
-        // T/N a day more, 1W a week after T/N; each row keeps its stored quotes.
+        // T/N a day more, 1W a week after T/N; each row keeps its stored quotes, and every tenor past 1W is LIBOR.
         [Fact]
         public void Bootstrap_RewritesTheLiborSchedule()
         {
-            _b.Rows("RatesYieldCurve_LIBOR", "Maturity_Label,Rate_BID,Rate_ASK,Created_At:datetime", "O/N,1.1,1.2,2026-04-30 10:00", "T/N,2.1,2.2,2026-04-30", "1W,3.1,3.2,2026-04-30");
+            _b.Rows("RatesYieldCurve_LIBOR", "Maturity_Label,Rate_BID,Rate_ASK,Created_At:datetime", "O/N,1.1,1.2,2026-04-30 10:00", "T/N,2.1,2.2,2026-04-30", "1W,3.1,3.2,2026-04-30",
+                "1M,4.1,4.2,2026-04-30", "2M,5.1,5.2,2026-04-30", "3M,6.1,6.2,2026-04-30", "4M,7.1,7.2,2026-04-30");
 
             var (status, body) = Bootstrap("2026-05-01T15:30:00");
 
@@ -38,6 +39,8 @@ namespace BackEnd.Tests
             Assert.Contains("RatesYieldCurve_LIBOR values ('USD',CONVERT(datetime,'2026-05-01',101),CONVERT(datetime,'2026-05-04',101),'O/N','','MM','','1.1','1.2','','2026-04-30'", sql);
             Assert.Contains("CONVERT(datetime,'2026-05-04',101),CONVERT(datetime,'2026-05-05',101),'T/N','','MM','','2.1','2.2'", sql);
             Assert.Contains("CONVERT(datetime,'2026-05-05',101),CONVERT(datetime,'2026-05-12',101),'1W','','MM','','3.1','3.2'", sql);
+            Assert.Contains("'1M','','LIBOR','','4.1','4.2'", sql);
+            Assert.Contains("'4M','','LIBOR','','7.1','7.2'", sql);
         }
 
         // A 1Y swap from T/N on the GBP and USD calendars (Wednesday 2026-05-06): two semiannual fixed periods and four quarterly

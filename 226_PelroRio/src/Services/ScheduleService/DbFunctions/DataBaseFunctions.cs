@@ -367,8 +367,8 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
                 code[13] = "11M";
                 code[14] = "12M";
 
-                // The first three rows are money-market and the next three are LIBOR.
-                string[] strInstrumentType = { "MM", "MM", "MM", "LIBOR", "LIBOR", "LIBOR" };
+                // The first three rows are money-market and every later one is LIBOR.
+                string[] strInstrumentType = { "MM", "MM", "MM", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR", "LIBOR" };
 
                 for (i = 0; i < strMaturityLIBOR.Length; i++)
                 {
