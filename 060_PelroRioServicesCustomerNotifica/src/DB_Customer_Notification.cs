@@ -238,7 +238,8 @@ namespace PelroRio.Services.Customer_Notification
 
                     if (oConn.ExecuteSQL(strSQL.ToString()))
                     {
-                        return true;
+                        strSQL.Clear();
+                        i++;
                     }
                     else
                     {
@@ -246,7 +247,7 @@ namespace PelroRio.Services.Customer_Notification
                     }
 
                 }
-                return false;
+                return i > 0;
             }
 
             catch (Exception ex)

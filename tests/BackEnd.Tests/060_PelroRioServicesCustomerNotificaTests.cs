@@ -21,11 +21,11 @@ namespace BackEnd.Tests
             return ((int)status, answer);
         }
 
-        private static string Dto(string name, string evt)
+        private static string Dto(string name, string evt, string srNo = "4")
         {
             return "<a:DC_Customer_Notification><a:Corporate_Action>Coupon</a:Corporate_Action><a:Created_At>2026-03-05</a:Created_At><a:Created_By>u1</a:Created_By>"
                 + "<a:Customer_ID>11</a:Customer_ID><a:Customer_Name>" + name + "</a:Customer_Name>" + evt
-                + "<a:Sr_No>4</a:Sr_No><a:Updated_At>2026-03-06</a:Updated_At><a:Updated_By>u2</a:Updated_By></a:DC_Customer_Notification>";
+                + "<a:Sr_No>" + srNo + "</a:Sr_No><a:Updated_At>2026-03-06</a:Updated_At><a:Updated_By>u2</a:Updated_By></a:DC_Customer_Notification>";
         }
 
         // The notifications kept by customer and corporate action; a blank one of the two filters nothing.
@@ -64,18 +64,20 @@ namespace BackEnd.Tests
             Assert.Equal(500, status);
         }
 
-        // The update sets the row of the customer and serial number.
+        // The update sets the row of the customer and serial number, one UPDATE a row.
         [Fact]
         public void Update_SetsTheRowOfTheCustomerAndSerialNumber()
         {
-            var (status, body) = Call("Get_UpdateCustomerNotification", "<Dto " + Dc + ">" + Dto("Ann", "<a:Event>E9</a:Event>") + "</Dto>");
+            var (status, body) = Call("Get_UpdateCustomerNotification", "<Dto " + Dc + ">" + Dto("Ann", "<a:Event>E9</a:Event>", "11") + Dto("Ann", "<a:Event>E8</a:Event>", "12") + "</Dto>");
 
             Assert.Equal(200, status);
             Assert.Contains("Result>true<", body);
             string sql = _b.SqlOutput;
             Assert.Contains(",Event = 'E9'", sql);
+            Assert.Contains(",Event = 'E8'", sql);
             Assert.Contains("Customer_Name = 'Ann'", sql);
-            Assert.Contains("Sr_No = '4'", sql);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(sql, "Sr_No = '11'"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(sql, "Sr_No = '12'"));
         }
 
         [Fact]
