@@ -2053,7 +2053,7 @@ namespace PelroRio.Services.DealCancellation
                 dt = oConn.GetDataTable("SELECT Parent_Deal_Num FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealsMisc WITH(NOLOCK) WHERE CONVERT(BIGINT,OptionId) = @I_lngDeal_Num", ParamArray);
                 if (dt.Rows.Count > 0)
                 {
-                    if (dt.Rows[0]["Parent_Deal_Num"].ToString() != " ")
+                    if (dt.Rows[0]["Parent_Deal_Num"].ToString().Trim() == "")
                     {
                         intDeal_Num = Convert.ToInt64(I_lngDeal_Num);
                     }

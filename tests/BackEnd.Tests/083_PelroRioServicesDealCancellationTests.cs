@@ -137,11 +137,13 @@ namespace BackEnd.Tests
             + "<a:DCDDEL_EnableBackwardCompatibility>N</a:DCDDEL_EnableBackwardCompatibility><a:EmailDealDeletionAction>N</a:EmailDealDeletionAction><a:EnableTimeZone>N</a:EnableTimeZone></oConfigsDataContract>";
 
         // The deal is deactivated, its options marked deleted and flagged for export, its reason, misc and processing
-        // status stamped and its rollover undone, then committed.
-        [Fact]
-        public void ProcessDCDDL_CancelsTheDeal()
+        // status stamped and its rollover undone (its parent's, where it has one), then committed.
+        [Theory]
+        [InlineData("", "1001")]
+        [InlineData("1000", "1000")]
+        public void ProcessDCDDL_CancelsTheDeal(string parent, string undone)
         {
-            _b.Rows("DealsMisc", "OptionId,Parent_Deal_Num", "1001,");
+            _b.Rows("DealsMisc", "OptionId,Parent_Deal_Num", "1001," + parent);
 
             Assert.Contains(">true<", Call("ProcessDCDDL", Cancel("1001")));
             string sql = _b.SqlOutput;
@@ -155,6 +157,7 @@ namespace BackEnd.Tests
                 at = next;
             }
             Assert.Contains("@I_strDealNo=1001", sql);
+            Assert.Matches("Set Rollover_At = NULL .*@lngDeal_Num *=" + undone + "\\b", sql);
         }
 
         // A failed step stops the deal's cancellation: nothing after it runs and the answer is false.
