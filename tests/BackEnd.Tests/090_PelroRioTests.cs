@@ -308,6 +308,7 @@ namespace BackEnd.Tests
             Assert.Contains("@BMName=Notional @BMCode=NOTL @BMType=TEXT", sql);
             Assert.Contains("@BMCreatedAt=02-Jan-2026 03:04:05", sql);
             Assert.Contains("Insert into DocGenBookmarkFormatDetails (DBM_Bookmark_ID", sql);
+            Assert.Contains("getdate(), '1' ,'3','ops' , 'Y' ,getdate(),'ops'", sql);
             Assert.Contains("Audit_InsertUpdateDeleteBookMarkData @BookmarkId=9 @FlagType=I @CheckerType=MAINTABLE @Actiondone=INSERT", sql);
         }
 

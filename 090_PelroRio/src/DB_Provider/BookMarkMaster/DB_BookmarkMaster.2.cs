@@ -129,7 +129,7 @@ namespace PelroRio.DB_Provider.BookMarkMaster
                         {
                             strFormatQueryToExecute.AppendLine(" \n");
                             strFormatQueryToExecute
-                           .AppendLine(" Insert into DocGenBookmarkFormatDetails (DBM_Bookmark_ID, BFD_Created_AT, bIsUseDefaultFormating, BFD_Entity_ID , BFD_Created_BY, Verified_YN, Verified_AT, Verified_By ) Select " +
+                           .Append(" Insert into DocGenBookmarkFormatDetails (DBM_Bookmark_ID, BFD_Created_AT, bIsUseDefaultFormating, BFD_Entity_ID , BFD_Created_BY, Verified_YN, Verified_AT, Verified_By ) Select " +
                            "(SELECT Max(Bookmark_ID) FROM   DocGenBookmarkMaster With(NoLock) Where Bookmark_Code='" + EscapeSqlLiteral(DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Code")) + "'), getdate(), '1' ,'")
                             .Append(EscapeSqlLiteral(EntityID)).Append("','")
                             .Append(EscapeSqlLiteral(DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Created_By")))
