@@ -75,18 +75,23 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
             return words.Matches(text).Cast<System.Text.RegularExpressions.Match>().Select(m => m.Value).Where(v => v.Length > 0).ToList();
         }
 
-        /// <summary>The runs of words common to both texts, in order (longest common subsequence).</summary>
+        /// <summary>
+        /// The runs of words common to both texts, in order (longest common subsequence). White space matches only beside a
+        /// matching word, so that it anchors no match inside a changed run.
+        /// </summary>
         private static List<Match> MatchingBlocks(List<string> oldWords, List<string> newWords)
         {
+            System.Func<int, int, bool> same = (i, j) => oldWords[i] == newWords[j] && (oldWords[i].Trim().Length > 0
+                || (i > 0 && j > 0 && oldWords[i - 1] == newWords[j - 1]) || (i + 1 < oldWords.Count && j + 1 < newWords.Count && oldWords[i + 1] == newWords[j + 1]));
             int[,] common = new int[oldWords.Count + 1, newWords.Count + 1];
             for (int i = oldWords.Count - 1; i >= 0; i--)
                 for (int j = newWords.Count - 1; j >= 0; j--)
-                    common[i, j] = oldWords[i] == newWords[j] ? common[i + 1, j + 1] + 1 : System.Math.Max(common[i + 1, j], common[i, j + 1]);
+                    common[i, j] = same(i, j) ? common[i + 1, j + 1] + 1 : System.Math.Max(common[i + 1, j], common[i, j + 1]);
             List<Match> matches = new List<Match>();
             int x = 0, y = 0;
             while (x < oldWords.Count && y < newWords.Count)
             {
-                if (oldWords[x] == newWords[y])
+                if (same(x, y))
                 {
                     if (matches.Count > 0 && matches[matches.Count - 1].EndInOld == x && matches[matches.Count - 1].EndInNew == y)
                         matches[matches.Count - 1].Size++;

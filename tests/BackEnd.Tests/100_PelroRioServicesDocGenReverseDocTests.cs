@@ -73,13 +73,14 @@ namespace BackEnd.Tests
             Assert.Contains("@NoteRefId=N-1", _b.SqlOutput);
         }
 
-        // The tag's value is the term sheet text standing where the template holds the tag; numbers lose their commas.
+        // The tag's value is the term sheet text standing where the template holds the tag (all of it: a space inside it
+        // is no anchor); numbers lose their commas.
         [Fact]
         public void ProcessRequestedTermseet_ReadsEachTagsValueFromTheTermsheet()
         {
             _b.Rows("DOCGEN_TAG_INFO", "Tag,DbColumn,DataType,TagFormat,Mandatory", "[RDG_Notional],Notional,DECIMAL,,Y");
 
-            var (status, body) = Process("<p>Notional [RDG_Notional] EUR, Issuer [RDG_Issuer]</p>", "<p>Notional 1,000,000 EUR, Issuer Bank A</p>");
+            var (status, body) = Process("<p>Notional [RDG_Notional] EUR, Issuer [RDG_Issuer] only.</p>", "<p>Notional 1,000,000 EUR, Issuer Bank A only.</p>");
 
             Assert.True(status == 200, body);
             Assert.Contains("IsParsingSuccessfull>true", body);
