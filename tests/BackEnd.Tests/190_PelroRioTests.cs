@@ -129,16 +129,24 @@ namespace BackEnd.Tests
             File.WriteAllText(Path.Combine(dir, "init.txt"), "double strike=100;");
             File.WriteAllText(Path.Combine(dir, "path.txt"), "");
             File.WriteAllText(Path.Combine(dir, "payoff.txt"), "premium = discounted(Math.Max(spot_sim[0]-strike,0), totalTenor, rateList[0], dayBasis);");
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CsharpCMDMonteCarlo.exe")
-                + "\" true 100 1 365 0.05 0 0.2 365 1 1 4000 init.txt path.txt payoff.txt")
-            { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
-            using (var program = Process.Start(start))
+            File.WriteAllText(Path.Combine(dir, "bad.txt"), "premium = ;");
+            string Run(string payoff)
             {
-                string output = program.StandardOutput.ReadToEnd();
-                program.WaitForExit();
-                // A one-year at-the-money call, 20% vol, 5% rate: Black-Scholes gives 10.45.
-                Assert.InRange(Convert.ToDouble(output.Trim(), System.Globalization.CultureInfo.InvariantCulture), 9.5, 11.5);
+                var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CsharpCMDMonteCarlo.exe")
+                    + "\" true 100 1 365 0.05 0 0.2 365 1 1 4000 init.txt path.txt " + payoff)
+                { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true };
+                using (var program = Process.Start(start))
+                {
+                    string output = program.StandardOutput.ReadToEnd();
+                    program.WaitForExit();
+                    return output.Trim();
+                }
             }
+
+            // A one-year at-the-money call, 20% vol, 5% rate: Black-Scholes gives 10.45.
+            Assert.InRange(Convert.ToDouble(Run("payoff.txt"), System.Globalization.CultureInfo.InvariantCulture), 9.5, 11.5);
+            // A payoff that doesn't compile: -1.
+            Assert.Equal("-1", Run("bad.txt"));
         }
 
         [Fact]

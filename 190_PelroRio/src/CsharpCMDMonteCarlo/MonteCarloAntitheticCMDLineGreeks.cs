@@ -466,7 +466,6 @@ namespace CsharpCMDMonteCarlo
                        "                    ");
 
             cr = icc.CompileAssemblyFromSource(cmprms, sb.ToString());
-            Output = cr.PathToAssembly.ToString();
 
             string errorInfo;
             Int32 errorCode;
@@ -484,6 +483,7 @@ namespace CsharpCMDMonteCarlo
                     return errorCode;
                 }
             }
+            Output = cr.PathToAssembly.ToString();
             return 0;
         }
 
