@@ -111,9 +111,13 @@ namespace PelroRio.Services.CustomerEntitlementService
                         // GetResponse throws a WebException for error status codes and network
                         // failures. The outer catch logs it and returns "UnSuccessful", so no HTTP
                         // error text reaches the caller.
-                        HttpWebResponse res = req.GetResponse() as HttpWebResponse;
-                        oLogger.LogInformationMessage("CustomerEntitlement response recieved");
-                        string res1 = new System.IO.StreamReader(res.GetResponseStream()).ReadToEnd();
+                        string res1;
+                        using (HttpWebResponse res = req.GetResponse() as HttpWebResponse)
+                        using (System.IO.StreamReader reader = new System.IO.StreamReader(res.GetResponseStream()))
+                        {
+                            oLogger.LogInformationMessage("CustomerEntitlement response recieved");
+                            res1 = reader.ReadToEnd();
+                        }
                         oLogger.LogInformationMessage("CustomerEntitlement response: " + res1);
                         oLogger.LogInformationMessage("Parsing new CDE structure : started.");
                         CDEresponse Data1 = new CDEresponse();
@@ -238,9 +242,12 @@ namespace PelroRio.Services.CustomerEntitlementService
                     else
                     {
                         oLogger.LogInformationMessage("CustomerEntitlemente call GetResponse");
-                        HttpWebResponse res = req.GetResponse() as HttpWebResponse;
-                        oLogger.LogInformationMessage("CustomerEntitlement response recieved");
-                        strResponseDetails = new System.IO.StreamReader(res.GetResponseStream()).ReadToEnd();
+                        using (HttpWebResponse res = req.GetResponse() as HttpWebResponse)
+                        using (System.IO.StreamReader reader = new System.IO.StreamReader(res.GetResponseStream()))
+                        {
+                            oLogger.LogInformationMessage("CustomerEntitlement response recieved");
+                            strResponseDetails = reader.ReadToEnd();
+                        }
                         oLogger.LogInformationMessage("CustomerEntitlement response: " + strResponseDetails);
                     }
                     string strParserLocalOutput = "";

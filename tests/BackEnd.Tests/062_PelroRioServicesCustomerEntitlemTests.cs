@@ -31,7 +31,8 @@ namespace BackEnd.Tests
             return answer;
         }
 
-        // The entitlement source answers for the customer of the path; the first value's hasEntitlement Y entitles.
+        // The entitlement source answers for the customer of the path; the first value's hasEntitlement Y entitles. Each call
+        // is answered: the calls before it close their answers (kept alive, two held connections fill the per-host limit).
         [Theory]
         [InlineData("Y", "Result>Successful<")]
         [InlineData("N", "Result>UnSuccessful<")]
@@ -43,16 +44,20 @@ namespace BackEnd.Tests
             string asked = null;
             Task serve = Task.Run(() =>
             {
-                var context = listener.GetContext();
-                asked = context.Request.RawUrl;
-                byte[] json = Encoding.UTF8.GetBytes("{\"value\":[{\"hasEntitlement\":\"" + has + "\"}],\"hasError\":false}");
-                context.Response.OutputStream.Write(json, 0, json.Length);
-                context.Response.Close();
+                for (int n = 0; n < 3; n++)
+                {
+                    var context = listener.GetContext();
+                    asked = context.Request.RawUrl;
+                    byte[] json = Encoding.UTF8.GetBytes("{\"value\":[{\"hasEntitlement\":\"" + has + "\"}],\"hasError\":false}");
+                    context.Response.ContentLength64 = json.Length;
+                    context.Response.OutputStream.Write(json, 0, json.Length);
+                    context.Response.Close();
+                }
             });
             try
             {
-                Assert.Contains(expected, Call("Get_Customer_Entitlement", "SG", "C 1", "http://127.0.0.1:18471/cde"));
-                serve.Wait(5000);
+                for (int n = 0; n < 3; n++) Assert.Contains(expected, Call("Get_Customer_Entitlement", "SG", "C 1", "http://127.0.0.1:18471/cde"));
+                Assert.True(serve.Wait(5000));
                 Assert.Equal("/cde/C%201?&lanid=ext1&bookingcenter=SG", asked);
             }
             finally
