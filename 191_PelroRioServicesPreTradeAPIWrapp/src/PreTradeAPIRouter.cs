@@ -365,14 +365,17 @@ namespace PelroRio.Services.PreTradeAPIWrapper
                             stream.Close();
                         }
 
-                        HttpWebResponse httpresponse = (HttpWebResponse)httprequest.GetResponse();      //Response from the url
-                        httpresponsestatusdescription = httpresponse.StatusDescription;                 
-                        oLogger.LogDebugMessage("Httpresponse.StatusDescription" + httpresponsestatusdescription);
-                        httpresponsestatuscode = httpresponse.StatusCode.ToString();
-                        oLogger.LogDebugMessage("Httpresponse.StatusCode" + httpresponsestatuscode);
-                        httpresponsesr = new StreamReader(httpresponse.GetResponseStream());             //GET THE STREAM FROM THE HTTP RESPONSE
-
-                        stringResponse[i - 1] = HttpUtility.HtmlDecode(httpresponsesr.ReadToEnd());
+                        using (HttpWebResponse httpresponse = (HttpWebResponse)httprequest.GetResponse())      //Response from the url
+                        {
+                            httpresponsestatusdescription = httpresponse.StatusDescription;                 
+                            oLogger.LogDebugMessage("Httpresponse.StatusDescription" + httpresponsestatusdescription);
+                            httpresponsestatuscode = httpresponse.StatusCode.ToString();
+                            oLogger.LogDebugMessage("Httpresponse.StatusCode" + httpresponsestatuscode);
+                            using (httpresponsesr = new StreamReader(httpresponse.GetResponseStream()))             //GET THE STREAM FROM THE HTTP RESPONSE
+                            {
+                                stringResponse[i - 1] = HttpUtility.HtmlDecode(httpresponsesr.ReadToEnd());
+                            }
+                        }
 
                         if (!string.IsNullOrWhiteSpace(stringResponse[i-1]))
                         {

@@ -43,7 +43,8 @@ namespace BackEnd.Tests
             return path;
         }
 
-        // Answers each request with its method, path and body; the requests are listed.
+        // Answers each request with its method, path and body (with its length: the connection stays open until the caller
+        // closes the answer, and two held ones fill the per-host limit); the requests are listed.
         private static List<string> Serve(Action call)
         {
             var seen = new List<string>();
@@ -60,6 +61,7 @@ namespace BackEnd.Tests
                         string line = context.Request.HttpMethod + " " + context.Request.RawUrl + " " + new StreamReader(context.Request.InputStream).ReadToEnd();
                         lock (seen) seen.Add(line);
                         byte[] answer = Encoding.UTF8.GetBytes("got " + line);
+                        context.Response.ContentLength64 = answer.Length;
                         context.Response.OutputStream.Write(answer, 0, answer.Length);
                         context.Response.Close();
                     }
