@@ -94,7 +94,7 @@ CREATE      : 'create' ;
 SECTION     : 'section' ;
 TRIPS       : '\'' '\'' '\'' ;
 TRIPDOU     : '"' '"' '"' ;
-BOOL        : 'True' | 'False' | 'true' | 'false' ;
+BOOL        : 'True' | 'False' ;
 SYMBOL      : [!@#$&|\\;`] ;
 IDENTIFIER  : [a-zA-Z_] [a-zA-Z_0-9]* ;
 FIDENTIFIER : [a-zA-Z_] [a-zA-Z_0-9]* '(' ;

@@ -23,7 +23,7 @@ namespace ParserCSWithIndent
             { "NOT", ParserCSParser.NOT }, { "excel", ParserCSParser.EXCEL }, { "tracked", ParserCSParser.TRACKED },
             { "create", ParserCSParser.CREATE }, { "section", ParserCSParser.SECTION },
             { "AND", ParserCSParser.LOGICALOPR }, { "OR", ParserCSParser.LOGICALOPR },
-            { "True", ParserCSParser.BOOL }, { "False", ParserCSParser.BOOL }, { "true", ParserCSParser.BOOL }, { "false", ParserCSParser.BOOL }
+            { "True", ParserCSParser.BOOL }, { "False", ParserCSParser.BOOL }
         };
 
         private static readonly Dictionary<string, int> Operators = new Dictionary<string, int>

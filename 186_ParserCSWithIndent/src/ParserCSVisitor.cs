@@ -134,8 +134,8 @@ namespace ParserCSWithIndent
             {
                 string test = context.BOOL().GetText();
                 bool outVal = false;
-                // Only the exact spellings "True" and "False" are matched. Any other spelling,
-                // such as "true", yields false.
+                // The lexer gives BOOL for "True" and "False" only; lower-case true and false are
+                // names, written as they stand.
                 if (test == "True") outVal = true;
                 if (test == "False") outVal = false;
                 return outVal;

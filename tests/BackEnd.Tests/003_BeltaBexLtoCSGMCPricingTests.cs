@@ -28,12 +28,13 @@ namespace BackEnd.Tests
         }
 
         // A declaration takes its type from its value, a statement ends with ';', if/elseif/else become braced
-        // blocks indented a space a level, NOT is '!', a call's text is kept without spaces.
+        // blocks indented a space a level, NOT is '!', a call's text is kept without spaces, True is true and a
+        // lower-case true a name, written as it stands.
         [Fact]
         public void Get_GMC_CS_ConvertsTheScriptIntoCSharp()
         {
-            Assert.Equal("int x = 1;\ny = x + 2;\nif (y > 3)\n{\n z = y * 2;\n}\nelse if(y == 3)\n{\n z = !y;\n}\nelse\n{\n z = f(x,y);\n}\n",
-                Convert("create x = 1\ny = x + 2\nif y > 3:\n\tz = y * 2\nelseif y == 3:\n\tz = NOT y\nelse:\n\tz = f(x, y)\n"));
+            Assert.Equal("int x = 1;\ny = x + 2;\nalive = true;\nup = true;\nif (y > 3)\n{\n z = y * 2;\n}\nelse if(y == 3)\n{\n z = !y;\n}\nelse\n{\n z = f(x,y);\n}\n",
+                Convert("create x = 1\ny = x + 2\nalive = true\nup = True\nif y > 3:\n\tz = y * 2\nelseif y == 3:\n\tz = NOT y\nelse:\n\tz = f(x, y)\n"));
         }
 
         // The parser writes a syntax error to the standard error and the converter goes on with what it recovered;
@@ -72,6 +73,7 @@ namespace BackEnd.Tests
             run.WaitForExit();
             Assert.StartsWith("WorstShareIndex = getWorstPerforming(InitialSpotList,spot_sim);\n", output);
             Assert.Contains("\n if (CouponType == \"Snowball Coupon\")\n {\n  DueCoupons = DueCoupons + 1;\n }\n", output);
+            Assert.Contains("\n    KODay = tenor;\n    KOFlag = true;\n", output);
             Assert.Contains("line 52:-1 missing ')' at ':'", error);
         }
     }
