@@ -562,6 +562,11 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                                 {
                                     dt_Stk.Columns.Add("Sell_Qty");
                                 }
+                                // A stock only sold in the facility gets a buy row of 0, which takes its sell total.
+                                dt_BuyStockDet = dt_BuyQty.Clone();
+                                dt_BuyStockDet.Rows.Add(dt_BuyStockDet.NewRow());
+                                dt_BuyStockDet.Rows[0]["Stock"] = I_StockCode.Rows[StockCodeRows]["Stock"];
+                                dt_BuyStockDet.Rows[0]["CEHDF_Facility_Code"] = I_StockCode.Rows[StockCodeRows]["CEHDF_Facility_Code"];
                                 dt_BuyStockDet.Rows[0]["Buy_Qty"] = 0;
                                 dt_Stk.Merge(dt_BuyStockDet);
                                 dt_Stk.Rows[dt_Stk.Rows.Count - 1]["Sell_Qty"] = dt_SellStockDet.Rows[0]["Sell_Qty"];
