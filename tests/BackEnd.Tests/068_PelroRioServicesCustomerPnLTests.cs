@@ -110,7 +110,7 @@ namespace BackEnd.Tests
         {
             _b.Rows("USP_StockPNL_Rpt_Byfacility", "Stock,CEHDF_Facility_Code,PnL", "AAA,F1,5", "AAA,F2,6", "BBB,F1,7", "CCC,F2,8");
             _b.Rows("GET_Total_Buy_Qty_Facility", "Stock,CEHDF_Facility_Code,Buy_Qty", "AAA,F1,100", "AAA,F2,20", "BBB,F1,9");
-            _b.Rows("GET_Total_Sell_Qty_Facility", "Stock,CEHDF_Facility_Code,Sell_Qty", "AAA,F1,40", "AAA,F2,5", "CCC,F2,3");
+            _b.Rows("GET_Total_Sell_Qty_Facility", "Stock,CEHDF_Facility_Code,Sell_Qty", "AAA,F1,40", "AAA,F2,5", "CCC,F1,7", "CCC,F2,3");
 
             var rows = PostXml("Stock_PNLData_Rpt_BYFacility", "{\"I_CustomerID1\":\"C5\",\"RptMod1\":\"PORTFFULL\"}", "DC_Stock_PNLData_Rpt_BYFacility");
 
@@ -118,7 +118,7 @@ namespace BackEnd.Tests
             Assert.Equal("100|40", byKey["AAA/F1"]);
             Assert.Equal("20|5", byKey["AAA/F2"]);
             Assert.Equal("9|0", byKey["BBB/F1"]);
-            // A stock only sold in a facility has a buy total of 0 and its own sell total.
+            // A stock only sold in a facility has a buy total of 0 and its sell total there, not another facility's.
             Assert.Equal("0|3", byKey["CCC/F2"]);
             Assert.Contains("USP_StockPNL_Rpt_Byfacility @strDefinitionDbName=PelroRioDefinition @strCommonDbName=PelroRioCommon @strCustomerID=C5 @strModFacilityONOFF=1 @report_type=FULL", _b.SqlOutput);
         }

@@ -555,9 +555,8 @@ namespace PelroRio.Services.CustomerPnL.DB_Provider
                         {
                             try
                             {
-                                // This fallback ignores the facility and matches on the stock
-                                // alone.
-                                dt_SellStockDet = I_dtData.Select(" [Stock] ='" + I_StockCode.Rows[StockCodeRows]["Stock"].ToString() + "'").CopyToDataTable();
+                                dt_SellStockDet = I_dtData.Select(" [Stock] ='" + I_StockCode.Rows[StockCodeRows]["Stock"].ToString() +
+                                    "' AND [CEHDF_Facility_Code] = '" + I_StockCode.Rows[StockCodeRows]["CEHDF_Facility_Code"]?.ToString() + "'  ").CopyToDataTable();
                                 if (!dt_Stk.Columns.Contains("Sell_Qty"))
                                 {
                                     dt_Stk.Columns.Add("Sell_Qty");
