@@ -60,14 +60,14 @@ namespace PelroRio.Host
             bool anyWeb = contracts.Any(IsWebContract);
             foreach (Type contract in contracts)
             {
+                // A web contract gets a SOAP endpoint too, at "soap", for a generated SOAP client of it (283's of 282's).
+                // It is opened first: Mono gives an endpoint opened later on a path below another's (".svc/soap" below
+                // ".svc") that one's listener, whose requests all go to the endpoint opened first.
+                host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, anyWeb ? "soap" : "");
                 if (IsWebContract(contract))
                 {
                     ServiceEndpoint endpoint = host.AddServiceEndpoint(contract, new WebHttpBinding { MaxReceivedMessageSize = int.MaxValue }, "");
                     endpoint.Behaviors.Add(new MonoWebHttpBehavior());
-                }
-                else
-                {
-                    host.AddServiceEndpoint(contract, new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue }, anyWeb ? "soap" : "");
                 }
             }
             if (!anyWeb)

@@ -87,6 +87,19 @@ namespace BackEnd.Tests
             return (string)new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(body)[operation + "Result"];
         }
 
+        // 282's nodes of the workflow, unplaced ones on its circle; getAllNodes, which the client's contract lacks, takes its default (shown nodes only).
+        [Fact]
+        public void GetWorkflowNodes_AnswersThe282sNodesOfTheWorkflow()
+        {
+            _b.Rows("QueueMaster", "QM_ID:int,QM_Name,QM_Success_Queue:int,Qm_Fail_Queue:int,QM_Queue_Status,QM_PosX:int,QM_PosY:int,QM_DisplayOnDashboard,Qm_AutoProcessYN,QM_Exceptional_Queue_Type,QM_Workflow_Type_ID:int",
+                "1,Entry,2,0,A,0,0,Y,N,,14", "2,Approval,0,0,A,0,0,Y,N,,14", "3,Other,0,0,A,0,0,Y,N,,9");
+
+            string json = Ok("GetWorkflowNodes", "{\"WorkFlowTypeId\":\"14\"}");
+
+            Assert.Matches("^\\[\\{\"QM_ID\":1,\"QM_Name\":\"Entry\",.*\"QM_PosX\":1300,\"QM_PosY\":450,.*\\},\\{\"QM_ID\":2,\"QM_Name\":\"Approval\",.*\"QM_PosX\":500,\"QM_PosY\":450,.*\\}\\]$", json);
+            Assert.Contains("ISNULL(QM_DisplayOnDashboard, 'Y') <> 'N' @WorkFlowTypeId=14", _b.SqlOutput);
+        }
+
         [Fact]
         public void GetWorkflowTitle_AnswersTheTitle()
         {
