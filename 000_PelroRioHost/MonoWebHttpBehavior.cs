@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
+using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
@@ -15,12 +16,12 @@ namespace PelroRio.Host
 {
     /// <summary>
     /// The web behaviour of the REST endpoints. Mono's own formatter fails on a wrapped JSON request with
-    /// more than one parameter (and then ends the process), so such requests are read here: each member
+    /// more than one parameter, so such requests are read here: each member
     /// of the JSON object is the parameter of its name. A WebGet operation whose UriTemplate is given but
     /// names no parameter gets them from the query string by name, as a template of .NET's default form
     /// would ("Operation?p1={p1}&amp;..."); Mono would leave them null (.NET would not open such an operation:
     /// a GET has no body to carry them). Without a UriTemplate Mono's default one binds them so itself, but for
-    /// a request object or array (its fault ends the process), and for a WebInvoke GET: those are read here too.
+    /// a request object or array (it fails), and for a WebInvoke GET: those are read here too.
     /// A request object or array in the query string is JSON, as the JSON query string converter of an AJAX
     /// (enableWebScript) endpoint reads it: ?Request={"Pair":"EURUSD"}; the plain converter can't read one.
     /// An operation with no web attribute and more than one parameter is a POST whose wrapped JSON body
@@ -56,6 +57,35 @@ namespace PelroRio.Host
                 return inner;
             }
             return new WrappedJsonRequestFormatter(operationDescription, inner);
+        }
+
+        /// <summary>
+        /// An error outside the operation (the request formatter's: a JSON object posted where Mono reads a string) gets
+        /// from Mono a fault whose code has no namespace, which its web encoder can't write: that exception ends the
+        /// process on a pool thread. Such an error is answered with the internal fault that an operation's error gets.
+        /// </summary>
+        protected override void AddServerErrorHandlers(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)
+        {
+            base.AddServerErrorHandlers(endpoint, endpointDispatcher);
+            endpointDispatcher.ChannelDispatcher.ErrorHandlers.Add(new InternalFaultErrorHandler());
+        }
+    }
+
+    internal class InternalFaultErrorHandler : IErrorHandler
+    {
+        public bool HandleError(Exception error)
+        {
+            return false;
+        }
+
+        public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
+        {
+            // An operation's error gets this fault from Mono too (where the service includes no exception details).
+            if (fault == null)
+            {
+                fault = Message.CreateMessage(version, new FaultCode("InternalServiceFault", "http://schemas.microsoft.com/ws/2005/05/addressing/none"),
+                    "The server was unable to process the request due to an internal error.  The server may be able to return exception details (it depends on the server settings).", (string)null);
+            }
         }
     }
 
