@@ -67,12 +67,19 @@ namespace PelroRio.Host
         protected override void AddServerErrorHandlers(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)
         {
             base.AddServerErrorHandlers(endpoint, endpointDispatcher);
-            endpointDispatcher.ChannelDispatcher.ErrorHandlers.Add(new InternalFaultErrorHandler());
+            endpointDispatcher.ChannelDispatcher.ErrorHandlers.Add(new InternalFaultErrorHandler(endpointDispatcher.ChannelDispatcher));
         }
     }
 
     internal class InternalFaultErrorHandler : IErrorHandler
     {
+        private readonly ChannelDispatcher _dispatcher;
+
+        public InternalFaultErrorHandler(ChannelDispatcher dispatcher)
+        {
+            _dispatcher = dispatcher;
+        }
+
         public bool HandleError(Exception error)
         {
             return false;
@@ -80,11 +87,13 @@ namespace PelroRio.Host
 
         public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
         {
-            // An operation's error gets this fault from Mono too (where the service includes no exception details).
+            // An operation's error gets this fault from Mono too: the exception's message where the service includes
+            // exception details in its faults, else the standard text.
             if (fault == null)
             {
                 fault = Message.CreateMessage(version, new FaultCode("InternalServiceFault", "http://schemas.microsoft.com/ws/2005/05/addressing/none"),
-                    "The server was unable to process the request due to an internal error.  The server may be able to return exception details (it depends on the server settings).", (string)null);
+                    _dispatcher.IncludeExceptionDetailInFaults ? error.Message
+                    : "The server was unable to process the request due to an internal error.  The server may be able to return exception details (it depends on the server settings).", (string)null);
             }
         }
     }
