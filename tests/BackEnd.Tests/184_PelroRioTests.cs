@@ -127,6 +127,7 @@ namespace BackEnd.Tests
 
             Assert.Contains("1 of 2 zones deleted successfully!", deleted);
             Assert.Contains("1 of 1 zones updated successfully!", saved);
+            Assert.Contains("Status>Success<", saved);
             Assert.Contains("VALUES  (@ZoneName , @ZoneLimit, @PairCode)", _b.SqlOutput);
         }
 

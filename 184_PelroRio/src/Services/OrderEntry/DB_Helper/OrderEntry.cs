@@ -863,7 +863,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
 
                 oConn.CommitTransaction(OnErrorAction.RollBack, true);
 
-                PelroRioCommonResponse PelroRioResp = new PelroRioCommonResponse() { Status = DataContracts.Enums.Com.PelroRioProcessStatus.Failed }; 
+                PelroRioCommonResponse PelroRioResp = new PelroRioCommonResponse() { Status = DataContracts.Enums.Com.PelroRioProcessStatus.Success }; 
                 System.Text.StringBuilder CommonRespMsg = new System.Text.StringBuilder();
                 // Each message reports affected rows against the number requested, for example "2
                 // of 3 zones updated successfully!". When nothing changed, the message is empty.
