@@ -259,17 +259,22 @@ namespace BackEnd.Tests
                 + "\"intaltCcyBasis\":0,\"strCcy1\":\"USD\",\"strCcy2\":\"\",\"xvalue\":" + days + "}"));
         }
 
-        // A manual rate of a tenor fed AUTO: the feed's mode is set and its MM refresh raised, and the curve's row takes the rate and points.
+        // A manual rate of a tenor fed AUTO: the feed's mode is set and its MM refresh raised, and the curve's row takes the rate and points;
+        // a tenor without a row is inserted, under the next ID where ID is no identity.
         [Fact]
         public void Common_UpdateFwdMMDetails_SetsTheFeedModeAndTheCurvesRate()
         {
-            _b.Rows("RatesYieldCurve", "YCCurrency,YCTenorCode", "EUR,1M");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("RatesYieldCurve", "ID:int,YCCurrency,YCTenorCode", "4,EUR,1M");
             Assert.Equal("true", GetJson("Common", "FwdMM_Details", "I_UdtFwdorMMRates_Details", "[{\"UserID\":\"alice\",\"dblMMCcy1\":1.5,\"dblPoint\":12,\"intTenorDays\":30,"
-                + "\"strCurrency\":\"EUR\",\"strEntityName\":\"E1\",\"strFeed\":\"MANUAL\",\"strOriginalFwdFeedMode\":\"AUTO\",\"strSource\":\"YCRATEMID\",\"strTenorCode\":\"1M\"}]"));
+                + "\"strCurrency\":\"EUR\",\"strEntityName\":\"E1\",\"strFeed\":\"MANUAL\",\"strOriginalFwdFeedMode\":\"AUTO\",\"strSource\":\"YCRATEMID\",\"strTenorCode\":\"1M\"},"
+                + "{\"UserID\":\"alice\",\"dblMMCcy1\":1.75,\"dblPoint\":30,\"intTenorDays\":91,"
+                + "\"strCurrency\":\"EUR\",\"strEntityName\":\"E1\",\"strFeed\":\"MANUAL\",\"strOriginalFwdFeedMode\":\"MANUAL\",\"strSource\":\"YCRATEMID\",\"strTenorCode\":\"3M\"}]"));
             string sql = _b.SqlOutput;
             Assert.Contains("Set Mode = 'MANUAL' where UPPER(TargetDBFieldReferenceValue) = 'EUR'", sql);
             Assert.Contains("DFDR_Last_Requested_By = 'alice' Where DFDR_Mode = 'YLDCRV'", sql);
             Assert.Contains("Set YCRateMid = 1.5 , YCSwapPointsMid = 12 where UPPER(YCCurrency) = 'EUR' AND YCTenorCode = '1M'", sql);
+            Assert.Contains("(ID,YCIndex,YCMasterCurveYN,YCCurrency,YCTenorCode,YCTenorDays,YCRateMid,YCSwapPointsMid ) VALUES(5,'EUR - 3M','Y','EUR','3M',91,1.75,30)", sql);
         }
 
         // A pair's lock: the caller's own (no reason), another's or any without the same-user check (DIFFUSER), none (NODATA).

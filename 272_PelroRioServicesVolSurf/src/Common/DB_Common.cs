@@ -1156,7 +1156,7 @@ namespace PelroRio.Services.VolSurf.Common
                             strSQLQuery.Append("");
                             strSQLQuery.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesYieldCurve  with(Rowlock) ");
 
-                            if (objFINIQDBAccess.IsIdentitySet("RatesYieldCurve", "ID"))
+                            if (!objFINIQDBAccess.IsIdentitySet("RatesYieldCurve", "ID"))
                             {
                                 strSQLQuery.Append(" (ID,YCIndex,YCMasterCurveYN,YCCurrency,YCTenorCode,YCTenorDays,YCRateMid,YCSwapPointsMid ) VALUES(");
                                 strSQLQuery.Append(DB_Com_Methods.GetNextValue(objFINIQDBAccess, "RatesYieldCurve", "ID")).Append(",");
