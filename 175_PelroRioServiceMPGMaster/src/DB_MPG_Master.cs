@@ -1951,10 +1951,10 @@ namespace PelroRio.Service.MPG_Master
                 string dtmydrop = "";
                 if (dt.Columns.Count > 1)
                 {
-                    for (int j = 0; j <= dt.Rows.Count; j++)
+                    for (int j = 0; j < dt.Columns.Count; j++)
                     {
                         dtmydrop += dt.Rows[0][j].ToString();
-                        dtmydrop += (j < dt.Rows.Count) ? "|" : string.Empty;
+                        dtmydrop += (j < dt.Columns.Count - 1) ? "|" : string.Empty;
                     }
                 }
                 else

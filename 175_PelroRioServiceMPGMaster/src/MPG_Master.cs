@@ -1079,7 +1079,7 @@ namespace PelroRio.Service.MPG_Master
 
                 if (dictionary.ContainsKey("Filter"))
                 {
-                    var filterArray = dictionary["Filter"] as object[];
+                    var filterArray = dictionary["Filter"] as System.Collections.IList;
                     if (filterArray != null)
                     {
                         foreach (var item in filterArray)

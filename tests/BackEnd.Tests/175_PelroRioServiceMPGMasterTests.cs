@@ -746,7 +746,8 @@ namespace BackEnd.Tests
         }
 
         // LinkClickAction: with no function or link, the blotter's view function, called where it exists with the link's
-        // arguments; ExecuteFunction_Get_DropDownData: the function's single column, each value followed by "|".
+        // arguments; ExecuteFunction_Get_DropDownData: the function's single column, each value followed by "|", or the first
+        // row's columns joined by "|".
         [Fact]
         public void FunctionReads()
         {
@@ -757,15 +758,18 @@ namespace BackEnd.Tests
 
             var (status, link) = Master("LinkClickAction", "{\"functionName\":\"\",\"linkText\":\"\",\"blotterCode\":\"11\",\"entityid\":\"4\",\"UserID\":\"ann\"}");
             var (_, drop) = Master("ExecuteFunction_Get_DropDownData", "\"fn_Drop\"");
+            _b.Rows("fn_Drop", "Ccy1,Ccy2,Ccy3", "USD,EUR,JPY");
+            var (_, row) = Master("ExecuteFunction_Get_DropDownData", "\"fn_Drop\"");
 
             Assert.True(200 == (int)status, link);
             Assert.Contains("EXE_Name>Deal.exe<", link);
             Assert.Contains(">USD|EUR|<", drop);
+            Assert.Contains(">USD|EUR|JPY<", row);
             Assert.Contains("@FunctionName=fn_Link", _b.SqlOutput);
             Assert.Contains("@LinkText= @BlotterCode=11 @UserID=ann @EntityId=4", _b.SqlOutput);
         }
 
-        // The MPG API: the blotter of the code, the user mapped to it and the grid of the dates given, answered as JSON; a
+        // The MPG API: the blotter of the code, the user mapped to it and the grid of the dates and filter given, answered as JSON; a
         // caller other than MPGAPI is refused.
         [Fact]
         public void getReportsData_AnswersTheGridOfTheMappedUsersBlotter()
@@ -777,7 +781,7 @@ namespace BackEnd.Tests
             _b.Rows("usp_FXDeals", "Deal_Ref", "D1");
             _b.Rows("usp_FXDeals.2", "Record_Count:int", "1");
             _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,DataType,Sequence,Justification,Width,Colour,FontWeight,Header,Filter_YN,Active_YN,Repeatable_YN,IS_LINK_YN,LINK_ACTION,BlotterCode", "1,Deal_Ref,VARCHAR,1,L,10,,,Deal,N,Y,N,N,,11");
-            string request = "{\\\"entityId\\\":\\\"4\\\",\\\"blotterCode\\\":\\\"FXB\\\",\\\"from\\\":\\\"01-Jan-2026\\\",\\\"to\\\":\\\"31-Jan-2026\\\",\\\"userId\\\":\\\"ext1\\\"}";
+            string request = "{\\\"entityId\\\":\\\"4\\\",\\\"blotterCode\\\":\\\"FXB\\\",\\\"from\\\":\\\"01-Jan-2026\\\",\\\"to\\\":\\\"31-Jan-2026\\\",\\\"userId\\\":\\\"ext1\\\",\\\"Filter\\\":[{\\\"Deal\\\":\\\"Deal_Ref = D1\\\"}]}";
             string Args(string app) => "{\"responseJSON\":\"" + request + "\",\"DealRef\":\"\",\"Product_Code\":\"\",\"Template_Code\":\"\",\"Event_Code\":\"\",\"UCP_Template_Id\":\"\",\"App_UID\":\"" + app
                 + "\",\"Entity_Id\":\"4\",\"UCPTokenId\":\"\",\"UCPButtonId\":\"\",\"responseTemplateContent\":\"\"}";
 
@@ -791,6 +795,7 @@ namespace BackEnd.Tests
             Assert.Contains("@uniqueCode=FXB", _b.SqlOutput);
             Assert.Contains("@userId=ext1 @blotterCode=11", _b.SqlOutput);
             Assert.Contains("usp_FXDeals @I_Entity_ID=4 @I_User_Id=ext1 @I_BlotterCode=11 @I_FromDate=01-Jan-2026 @I_ToDate=31-Jan-2026", _b.SqlOutput);
+            Assert.Contains("@I_WhereClause=WHERE [DEAL_REF] = 'D1'", _b.SqlOutput);
         }
     }
 }
