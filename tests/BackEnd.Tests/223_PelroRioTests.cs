@@ -439,6 +439,14 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("..SpecialSpread WITH(ROWLOCK) SET", sql);
             Assert.Contains("@ColProduct=FXO", sql);
+
+            // A rule without dates stores '' for them.
+            string undated = Call("Spreads", "ISpreads", "DB_Approve_Status_MakerChecker", "<drproduct>" + Spread("a:SpreadDetails", "ColFix=51", "Verification_status=Approved")
+                + "</drproduct><l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>" + EntitySwitches);
+            Assert.Contains("DB_Approve_Status_MakerCheckerResult>true<", undated);
+            sql = _b.SqlOutput;
+            Assert.Contains("ValidFrom =''", sql);
+            Assert.Contains("ValidTo =''", sql);
         }
 
         [Fact]

@@ -281,8 +281,8 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                     // batch can carry slightly different CheckedAt values.
                     oIDataParameterList.Add(objSpreadAccess.GetINParameter("@CurrentDateTime", Core_Date.PelroRioDateTime(Core_Date.PelroRioCurrentDateTime().ToString()), System.Data.DbType.String));
                     oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColDisable", Core_String.gFixSQLString(strmanual.ColDisable == null ? "" : strmanual.ColDisable), System.Data.DbType.String));
-                    oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColStartDate", Core_Date.PelroRioDateTime(strmanual.ColStartDate.ToString()), System.Data.DbType.String));
-                    oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColEndDate", Core_Date.PelroRioDateTime(strmanual.ColEndDate.ToString()), System.Data.DbType.String));
+                    oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColStartDate", Core_Date.PelroRioDateTime(strmanual.ColStartDate), System.Data.DbType.String));
+                    oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColEndDate", Core_Date.PelroRioDateTime(strmanual.ColEndDate), System.Data.DbType.String));
                     oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColIDType", Core_String.gFixSQLString(strmanual.ColIDType == null ? "" : strmanual.ColIDType), System.Data.DbType.String));
                     oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColDealerGroup", Core_String.gFixSQLString(strmanual.ColDealerGroup == null ? "" : strmanual.ColDealerGroup), System.Data.DbType.String));
                     oIDataParameterList.Add(objSpreadAccess.GetINParameter("@ColRelPC", Core_String.gFixSQLString(strmanual.ColRelPC == null ? "" : strmanual.ColRelPC), System.Data.DbType.String));
