@@ -659,6 +659,13 @@ namespace BackEnd.Tests
 
             _b.Rows("Customerdetails", RelHeader, "501,PP,X1,,,,,,,,,,,,B1");
             Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "IsRelationShipExist", "{\"BlnNewAC\":true,\"CustManager\":" + RelCust + "}").Item2);
+
+            // Filtered by book group: another customer whose book is in the filtered group (PB) is none of the Retail customer's.
+            _b.Settings("UseUniqueCINAcrossEntities,N,3,N", "FilterWithinEntityBasedOn,BOOKGROUP,3,N", "FilterWithinEntityValue,PB,3,", "CheckCustTypeInAccountNameValidation,N,3,N");
+            _b.Rows("Book_Group_Master", "BookName,Book_Group_Name", "B1,Retail", "B2,PB");
+            _b.Rows("Book_Group_Details", "BookName,Book_Group_Name", "B1,Retail", "B2,PB");
+            _b.Rows("Customerdetails", RelHeader, "777,PP,X1,,,,,,,,,,,,B2");
+            Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "IsRelationShipExist", "{\"BlnNewAC\":true,\"CustManager\":" + RelCust + "}").Item2);
         }
 
         [Fact]

@@ -240,7 +240,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider {
                                     }
                                 }
                                 if (Relationshipflag.RelStatus == true) {
-                                    if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("FilterWithinEntityBasedOn", Convert.ToInt32(CustManager.Customer_Entity_Id)).Substring(0, 1).ToUpper() == "BOOKGROUP") {
+                                    if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("FilterWithinEntityBasedOn", Convert.ToInt32(CustManager.Customer_Entity_Id)).ToUpper() == "BOOKGROUP") {
                                         if (BookGroupBasedOnBookName.ToUpper() != strBookGroup.ToUpper()) {
                                             if ((BookGroupBasedOnBookName.ToUpper() == PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("FilterWithinEntityValue", Convert.ToInt32(CustManager.Customer_Entity_Id)).ToString().ToUpper()) || strBookGroup.ToUpper() == PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("FilterWithinEntityValue", Convert.ToInt32(CustManager.Customer_Entity_Id)).ToString().ToUpper()) {
                                                 Relationshipflag.RelStatus = false;
