@@ -68,6 +68,7 @@ namespace BackEnd.Tests
         [Theory]
         [InlineData("-05:30", "-330")]
         [InlineData("08:45", "525")]
+        [InlineData("+05:30", "330")]
         public void DB_Get_BusinessDate_OffSet_AnswersTheBusinessDatesAndTheServerTimeShiftedByTheOffset(string offset, string minutes)
         {
             _b.Rows("PelroRio_Trade_Date", "FTD_Entity_ID,FTD_Transaction_Date,FTD_Previous_Date", "5,05-Mar-2026,04-Mar-2026");
@@ -91,6 +92,7 @@ namespace BackEnd.Tests
             string body = Call("get_pelrorio_trade_date_updatedat", "<I_EntityId>5</I_EntityId><I_strOffSet>-05:30</I_strOffSet>");
 
             Assert.Contains(">" + new DateTime(2026, 3, 4, 19, 30, 0) + "<", body);
+            Assert.Contains(">" + new DateTime(2026, 3, 5, 6, 30, 0) + "<", Call("get_pelrorio_trade_date_updatedat", "<I_EntityId>5</I_EntityId><I_strOffSet>+05:30</I_strOffSet>"));
         }
 
         [Fact]
@@ -128,7 +130,9 @@ namespace BackEnd.Tests
             Assert.Contains("SET FTD_Previous_date = FTD_Transaction_date, FTD_Transaction_date=replace(convert(varchar(11), DATEADD(day,'1',FTD_transaction_Date)", sql);
             Assert.Contains(",FTD_VerifiedYN= 'Y',FTD_Verified_Remark='Autoverified', FTD_Verified_By='ops'", sql);
             Assert.Contains("UPDATE PelroRioDCD.. Fx_Trade_Date with (ROWLOCK) SET Transaction_Date = FTD.FTD_Transaction_Date", sql);
-            Assert.Contains("'0' as FTD_Sequence_ID,getdate(),'','U','N'", sql);
+            Assert.Contains("'0' as FTD_Sequence_ID,getdate(),'ops','U','N'", sql);
+            Assert.Contains(",FTD_Updated_By='ops'", sql);
+            Assert.Contains("Updated_By = 'ops'", sql);
             Assert.Contains("COMMIT TRANSACTION", sql);
             Assert.DoesNotContain("'U','O'", sql);
         }
@@ -141,7 +145,7 @@ namespace BackEnd.Tests
 
             Call("DB_InsertUpdate_PelroRio_Trade_Date", TradeDate("3", "N", "UPDATE_OLD"));
             string sql = _b.SqlOutput;
-            int old = sql.IndexOf("'13' as FTD_Sequence_ID,getdate(),'','U','O'");
+            int old = sql.IndexOf("'13' as FTD_Sequence_ID,getdate(),'ops','U','O'");
             Assert.True(old >= 0 && old < sql.IndexOf("DATEADD(day,'3',"), sql);
             Assert.Contains(",FTD_VerifiedYN= 'N', FTD_Verified_Remark='', FTD_Verified_By='', FTD_Verified_At=NULL", sql);
             Assert.DoesNotContain("Fx_Trade_Date", sql);

@@ -192,9 +192,9 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 if (dtResult.Rows.Count > 0)
                 {
                     sOffset = DB_Com_Methods.Get_Record_Value(dtResult.Rows[0], "ETM_Offset_TimeHr");
-                    // The offset is expected as a sign-led or bare "HH...MM" string. A leading "-"
-                    // makes the hour three characters, so "-05:30" gives -5 and "05:30" gives 5.
-                    if (sOffset.Substring(0, 1) == "-")
+                    // The offset is expected as a sign-led or bare "HH...MM" string. A leading sign
+                    // makes the hour three characters, so "-05:30" gives -5 and "+05:30" or "05:30" gives 5.
+                    if (sOffset.Substring(0, 1) == "-" || sOffset.Substring(0, 1) == "+")
                     {
                         intHour = Convert.ToInt16(sOffset.ToString().Substring(0, 3));
                     }
@@ -381,7 +381,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 {
                     dtResult_strFinalUpdate = DB_Com_Methods.Get_Record_Value(dtResult.Rows[0], "FTD_Verified_At");
                     string strFinalDate = dtResult_strFinalUpdate;
-                    if (I_strOffSet.ToString().Substring(0, 1).Contains("-"))
+                    if (I_strOffSet.ToString().Substring(0, 1).Contains("-") || I_strOffSet.StartsWith("+"))
                     {
                         intHour = Convert.ToInt16(I_strOffSet.Substring(0, 3));
                     }
@@ -443,6 +443,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
                 sql_audit_old = "";
                 sql = "";
                 sql_Auto_Verify_Business_Date = "";
+                sAppUser = userID;
                 oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 blnTransactionBegan = true;
 
