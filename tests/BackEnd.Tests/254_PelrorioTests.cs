@@ -619,6 +619,7 @@ namespace BackEnd.Tests
             Assert.Contains("FTM_Actual_Fee_Amt = ROUND(1234,2)", _b.SqlOutput);
             Assert.Contains(",FTM_Proposed_Fee_Amt = '1234.5'", _b.SqlOutput);
             Assert.Contains("'C:USD:1234.57'", _b.SqlOutput);
+            Assert.Contains(",NULL ,NULL ,NULL ,NULL ,NULL ,'AC1' ,NULL ,NULL ,NULL ,NULL ,'GL1'", _b.SqlOutput);
             Assert.Contains("SET FEE_UDF =  CASE  WHEN FEE_UDF ='0' THEN '0' WHEN FEE_UDF is not NULL THEN 1234.57 ELSE NULL END", _b.SqlOutput);
 
             (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Insert_Update_Fee_Details",

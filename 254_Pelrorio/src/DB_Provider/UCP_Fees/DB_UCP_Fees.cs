@@ -573,12 +573,12 @@ namespace PelroRio.DB_Provider.UCP_Fees
                             SQLData.AppendLine(",'" + SqlEscape(dtFTM.Rows[x]["FTM_Actual_Fee_Amt"].ToString()) + "'");
                             SQLData.AppendLine(", Isnull((select RS_Schedule_PreDate from  " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Schedule WITH(NOLOCK) where RS_Id='" + SqlEscape(dtFTM.Rows[x]["FTM_RS_ID"].ToString()) + "'),'" + SqlEscape(valueDate.ToString().Trim()) + "')");
                             SQLData.AppendLine(", ISNULL((select RS_Schedule_Date from  " + PELRORIO_DBN.Instance().CommonDBName + ".dbo.Rule_Schedule WITH(NOLOCK) where RS_Id='" + SqlEscape(dtFTM.Rows[x]["FTM_RS_ID"].ToString()) + "'),'" + SqlEscape(TradeDate.ToString().Trim()) + "')");
+                            SQLData.AppendLine(",NULL");
+                            SQLData.AppendLine(",NULL");
+                            SQLData.AppendLine(",NULL");
+                            SQLData.AppendLine(",NULL");
+                            SQLData.AppendLine(",NULL");
                             SQLData.AppendLine(",'" + SqlEscape(dtFTM.Rows[x]["FTM_Account_NO"].ToString()) + "'");
-                            SQLData.AppendLine(",NULL");
-                            SQLData.AppendLine(",NULL");
-                            SQLData.AppendLine(",NULL");
-                            SQLData.AppendLine(",NULL");
-                            SQLData.AppendLine(",NULL");
                             SQLData.AppendLine(",NULL");
                             SQLData.AppendLine(",NULL");
                             SQLData.AppendLine(",NULL");
