@@ -20,13 +20,13 @@ namespace DrariRa {
                 else if (Operators.CompareString(UpVal, "MSDN", false) == 0) {
                     var PELRORIO_ED_PROCESSORobj = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Key, PlainText, CryptoContext));
                     retVal = Core_String.RemoveEscapeCharacter((PELRORIO_ED_PROCESSORobj.Get_Encrypted_Val()));
-                    var CryptoContextCopy = CryptoContext;
-                    // Only login and app-password ciphers get random padding. StripPelroRioChars
-                    // and RemoveRandomCharInjectionFromFile remove it by keeping every tenth
-                    // character.
-                    if (CryptoContextCopy == PelroRioCyptoContext.PelroRioLoginPassword || CryptoContextCopy == PelroRioCyptoContext.PelroRioAppPassword) {
-                        retVal = EmbedPelroRioChars(retVal);
-                    }
+                }
+                var CryptoContextCopy = CryptoContext;
+                // Only the login and alt ciphers, which go to password files, get random padding.
+                // StripPelroRioChars and the files' readers remove it by keeping every tenth
+                // character.
+                if (CryptoContextCopy == PelroRioCyptoContext.PelroRioLoginPassword || CryptoContextCopy == PelroRioCyptoContext.PelroRioAltPassword) {
+                    retVal = EmbedPelroRioChars(retVal);
                 }
                 return retVal;
             }

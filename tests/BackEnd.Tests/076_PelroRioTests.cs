@@ -1,5 +1,9 @@
+using System.Data.SqlClient;
 using System.IO;
-using PelroRio.SVCLib.Core.Cryptography;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Util;
 using Xunit;
 
@@ -23,41 +27,56 @@ namespace BackEnd.Tests
                 "<DatabaseUserName>" + user + "</DatabaseUserName><NewPassword>" + newPassword + "</NewPassword><ConfirmPassword>" + confirm + "</ConfirmPassword>");
         }
 
-        // The application user's password lives in the login database's store table, which the login user's accessor opens with
-        // the password in the login user's password file (the settings' ReadFilePathName/PelroRio_Value): the store is backed
-        // up, the new cipher (KeyGenerationMethod DEFAULT) written and the backup emptied.
-        [Fact]
-        public void UpdatePassword_OfTheApplicationUserStoresItsCipher()
+        // A password changed through the service is the one that 002's database factory then reads, for each of the three
+        // users, under the host's KeyGenerationMethod (DEFAULT) and under MSDN: the login and alt users' password files
+        // (the settings' ReadFilePathName) are backed up beside themselves, overwritten with the padded cipher and their
+        // backups deleted; the application user's cipher goes to the login database's store table (backed up first), which
+        // the stand-in does not keep: the test writes the cipher that the service sent there. The INI and the factory's
+        // password are read once a process: the test sets the method in the file that the reader reads, has both read again
+        // (as after a restart), and puts the files and the row back after.
+        [Theory]
+        [InlineData("DEFAULT")]
+        [InlineData("MSDN")]
+        public void UpdatePassword_IsThePasswordThatTheDatabaseFactoryThenReads(string method)
         {
-            var (status, body) = Call("finiqapp", "N3w!pwd", "N3w!pwd");
-
-            Assert.True(200 == (int)status, body);
-            Assert.Contains("Status>Succeed<", body);
-            string sql = _b.SqlOutput;
-            Assert.Contains("Insert Into Bkp_PelroRioLoginTable(PelroRioLoginPassword) Select PelroRioLoginPassword From PelroRioLoginTable", sql);
-            Assert.Contains("UPDATE PelroRioLoginTable SET PelroRioLoginPassword = @PWD @PWD=" + new PELRORIO_ENCRYPT_DECRYPT().Encrypt("N3w!pwd"), sql);
-        }
-
-        // The login user's password file, named by the settings' ReadFilePathName/PelroRio_Value, is backed up beside itself,
-        // overwritten with the new cipher, and its backup deleted. The test puts the shipped file back.
-        [Fact]
-        public void UpdatePassword_OfTheLoginUserWritesItsPasswordFile()
-        {
-            string file = Path.GetFullPath(PELRORIO_INI_READER.Instance().Read("ReadFilePathName", "PelroRio_Value", ""));
-            string shipped = File.ReadAllText(file);
+            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH;
+            string login = Path.GetFullPath(PELRORIO_INI_READER.Instance().Read("ReadFilePathName", "PelroRio_Value", ""));
+            string alt = Path.GetFullPath(PELRORIO_INI_READER.Instance().Read("ReadFilePathName", "PelroRio_Value_Alt", ""));
+            string table = Path.Combine(_b.DataFolder, "PelroRioLoginTable.csv");
+            var shipped = new[] { ini, login, alt, table }.ToDictionary(f => f, File.ReadAllText);
+            IFinIQDBFactory factory = PELRORIO_DB_FACTORY.CreateFactory();
             try
             {
-                var (status, body) = Call("FINIQLOGIN", "N3w!pwd", "N3w!pwd");
+                File.WriteAllText(ini, shipped[ini].Replace("<KeyGenerationMethod>DEFAULT<", "<KeyGenerationMethod>" + method + "<"));
+                PELRORIO_INI_READER.Instance().Dispose();
 
-                Assert.True(200 == (int)status, body);
-                Assert.Contains("Password overriden successfully!", body);
-                Assert.Equal(new PELRORIO_ENCRYPT_DECRYPT().Encrypt("N3w!pwd"), File.ReadAllText(file));
-                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(file), "PelroRio_Value_Backup.txt")));
+                Assert.Contains("Password overriden successfully!", Call("FINIQLOGIN", "Fjord#2026w", "Fjord#2026w").Body);
+                Assert.Equal("Fjord#2026w", new SqlConnectionStringBuilder(factory.PelroRioLogin_Accessor().FINIQDBConnection().ConnectionString).Password);
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(login), "PelroRio_Value_Backup.txt")));
+
+                Assert.Contains("Password overriden successfully!", Call("FINIQALT", "Fjord#2026x", "Fjord#2026x").Body);
+                Assert.Equal("Fjord#2026x", factory.GetExternalPelroRioAltPassword());
+
+                int from = _b.SqlOutput.Length;
+                Assert.Contains("Status>Succeed<", Call("finiqapp", "Fjord#2026y", "Fjord#2026y").Body);
+                string sql = _b.SqlOutput.Substring(from);
+                Assert.Contains("Insert Into Bkp_PelroRioLoginTable(PelroRioLoginPassword) Select PelroRioLoginPassword From PelroRioLoginTable", sql);
+                _b.Rows("PelroRioLoginTable", "PelroRioLoginPassword", Regex.Match(sql, @"SET PelroRioLoginPassword = @PWD @PWD=(\S+)").Groups[1].Value);
+                Assert.Equal("Fjord#2026y", AppPassword(factory));
             }
             finally
             {
-                File.WriteAllText(file, shipped);
+                foreach (var file in shipped) File.WriteAllText(file.Key, file.Value);
+                PELRORIO_INI_READER.Instance().Dispose();
+                AppPassword(factory);
             }
+        }
+
+        // The application user's password as the factory reads it anew (its cache emptied, as in a new process).
+        private static string AppPassword(IFinIQDBFactory factory)
+        {
+            factory.GetType().GetField("_FinIQDBPassword", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+            return new SqlConnectionStringBuilder(factory.GetAccessor().FINIQDBConnection().ConnectionString).Password;
         }
 
         // The validator's checks, in order; a failed one answers its message and changes nothing.

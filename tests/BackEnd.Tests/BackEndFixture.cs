@@ -38,8 +38,8 @@ namespace BackEnd.Tests
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             DataFolder = Path.Combine(Path.GetTempPath(), "BackEndTests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataFolder);
-            // The application's database password, which the accessor looks up in the login database.
-            Rows("PelroRioLoginTable", "FINIQLOGINPASSWORD", "standin");
+            // The application's database password (the DEFAULT cipher of "standin"), which the accessor looks up in the login database.
+            Rows("PelroRioLoginTable", "PelroRioLoginPassword", "snisfyxz{hukpu");
 
             var ready = new ManualResetEventSlim(false);
             _sql = new Process

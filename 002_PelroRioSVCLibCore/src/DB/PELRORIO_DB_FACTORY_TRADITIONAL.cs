@@ -111,8 +111,7 @@ namespace PelroRio.SVCLib.Core.DB
             string sKeyGenerationMethod)
         {
             // Reads the application password from the login database, connecting as the login
-            // user, and decrypts it when the INI asks for that. sKeyGenerationMethod is accepted
-            // but not read here.
+            // user, and decrypts it by sKeyGenerationMethod when the INI asks for that.
             string functionReturnValue;
 
             var sPelroRioAppPassword = "";
@@ -145,7 +144,7 @@ namespace PelroRio.SVCLib.Core.DB
                 try
                 {
                     //' Execute the PelroRioLogin Validation SP
-                    sSqlStmt = " SELECT TOP 1 FINIQLOGINPASSWORD FROM " +
+                    sSqlStmt = " SELECT TOP 1 PelroRioLoginPassword FROM " +
                                GetPelroRioAppPasswordStoreName() + " " + pDBSupport.WITHNOLOCKClause();
                     // An empty string from the query means no row or no value; in that case
                     // decryption is skipped and the empty string is returned.
@@ -153,10 +152,17 @@ namespace PelroRio.SVCLib.Core.DB
 
                     if (Operators.CompareString(sPelroRioAppPassword, "", false) > 0)
                     {
-                        // The stored value is decrypted with the application user name and the
+                        // The stored value is decrypted as the password files are: empty or DEFAULT
+                        // by the default decryptor, otherwise with the application user name and the
                         // PelroRioAppPassword context; escape characters are stripped from the
                         // result.
-                        if (bEncryptPelroRioAppPassword)
+                        if (bEncryptPelroRioAppPassword &&
+                            (sKeyGenerationMethod == "" || sKeyGenerationMethod == "DEFAULT"))
+                        {
+                            sPelroRioAppPassword = Core_String.RemoveEscapeCharacter(
+                                new PELRORIO_ENCRYPT_DECRYPT().Decrypt(sPelroRioAppPassword));
+                        }
+                        else if (bEncryptPelroRioAppPassword)
                         {
                             var EncObj = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(FINIQAPPUSER,
                                 sPelroRioAppPassword, PelroRioCyptoContext.PelroRioAppPassword));

@@ -46,19 +46,24 @@ namespace PelroRio.Services.DBPWDManagement
                 //Update password in applicable password sources
                 var DBUserName = oCPParam.DatabaseUserName.ToUpper();
                 PelroRioCyptoContext eCryptorContext;
+                //the key is the database user's own name, which the password's readers decrypt with
+                string sCryptoKey;
                 switch (DBUserName.ToString())
                 {
                     case "FINIQLOGIN":
                         oDBManager = new PelroRio_Password_Source_Update_PelroRioLogin(new DoNotUpdateSSUPassword());
                         eCryptorContext = PelroRioCyptoContext.PelroRioLoginPassword;
+                        sCryptoKey = "PelroRioLogin";
                         break;
                     case "FINIQAPP":
                         oDBManager = new PelroRio_Password_Source_Update_PelroRioApp(new DoNotUpdateSSUPassword());
                         eCryptorContext = PelroRioCyptoContext.PelroRioAppPassword;
+                        sCryptoKey = "PelroRioApp";
                         break;
                     case "FINIQALT":
                         oDBManager = new PelroRio_Password_Source_Update_PelroRioAlt(new DoNotUpdateSSUPassword());
                         eCryptorContext = PelroRioCyptoContext.PelroRioAltPassword;
+                        sCryptoKey = "PelroRioAlt";
                         break;
                     default:
                         throw new NotSupportedException(string.Concat("[", oCPParam.DatabaseUserName, "]is not a PelroRio database user and is not supported!"));
@@ -78,7 +83,7 @@ namespace PelroRio.Services.DBPWDManagement
                     }
 
                     //Encrypts the new password
-                    sEncNewP = Cryptor.Encrypt(oCPParam.DatabaseUserName, oCPParam.ConfirmedPassword, eCryptorContext);
+                    sEncNewP = Cryptor.Encrypt(sCryptoKey, oCPParam.ConfirmedPassword, eCryptorContext);
 
                     this.oAppLogger.WriteDebug("New pwd encrypted successfully");
 
