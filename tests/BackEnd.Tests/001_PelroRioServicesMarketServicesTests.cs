@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using PelroRio.SVCLib.Core.Cryptography;
 using Xunit;
@@ -946,15 +947,37 @@ namespace BackEnd.Tests
             return path;
         }
 
+        /// <summary>Makes the folder below the user's home by the server (so the user may write in it), answering its path; fails the test when no server answers.</summary>
+        public static string MakeFolder(string folder)
+        {
+            var mkd = (FtpWebRequest)WebRequest.Create("ftp://" + Host + ":" + Port + "/" + folder);
+            mkd.Method = WebRequestMethods.Ftp.MakeDirectory;
+            mkd.Credentials = new NetworkCredential(User, Password);
+            try
+            {
+                mkd.GetResponse().Close();
+            }
+            catch (WebException e)
+            {
+                Assert.Fail("No FTP server on 127.0.0.1:2121 (" + e.Message + "): start it with `sudo .ci/ftp` (see README).");
+            }
+            return Path.Combine(Folder, folder);
+        }
+
+        /// <summary>The user's password encrypted with the user name as key, as INTMAP mappings and templates keep it.</summary>
+        public static string Cipher()
+        {
+            return new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(User, Password, PelroRioCyptoContext.Other)).Get_Encrypted_Val(PelroRioCyptoContext.Other);
+        }
+
         /// <summary>
         /// The header and row of an INTMAP FTP template (the columns that FinIQFTPTemplateDetails reads) fetching the server's
         /// folder/file into localFolder/localFile; the password encrypted with the user name as key, as the jobs decrypt it.
         /// </summary>
         public static string[] Template(string folder, string file, string localFolder, string localFile)
         {
-            string cipher = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(User, Password, PelroRioCyptoContext.Other)).Get_Encrypted_Val(PelroRioCyptoContext.Other);
             return new[] { "FTDP_Export_Channel_ID,FTDP_Field1,FTDP_Field2,FTDP_Field3,FTDP_Field4,FTDP_Field5,FTDP_Field6,FTDP_Field7,FTDP_Field8",
-                string.Join(",", "FTP", Host, User, cipher, Port, folder, file, localFolder, localFile) };
+                string.Join(",", "FTP", Host, User, Cipher(), Port, folder, file, localFolder, localFile) };
         }
 
         /// <summary>Get_ImportFilePath's request (as 001 and 225 take it, 225's log path aside): an empty Obj_Global of the data contract namespace dc and the RATES template's keys.</summary>

@@ -112,9 +112,9 @@ namespace BackEnd.Tests
         }
 
         /// <summary>An event-driven file generation request for a deal (members that the SOAP request carries, as 132's caller sets them).</summary>
-        private static string FileGen(string template, int entity, string deal)
+        private static string FileGen(string template, int entity, params string[] deals)
         {
-            return Params("I_InterfaceParams", "EQO", template, entity, "EVENT_DRIVEN", Deals(deal) + "<a:Export_Pending_Flag>N</a:Export_Pending_Flag><a:Event_Code>BOOK</a:Event_Code><a:Documnet_Generation_Type>N</a:Documnet_Generation_Type>",
+            return Params("I_InterfaceParams", "EQO", template, entity, "EVENT_DRIVEN", Deals(deals) + "<a:Export_Pending_Flag>N</a:Export_Pending_Flag><a:Event_Code>BOOK</a:Event_Code><a:Documnet_Generation_Type>N</a:Documnet_Generation_Type>",
                 "<a:CutOffTime>1730</a:CutOffTime><a:UseCutOffTime>N</a:UseCutOffTime><a:InterfaceDealType>DEAL</a:InterfaceDealType><a:UseDbToExtractDealData>true</a:UseDbToExtractDealData>");
         }
 
@@ -151,6 +151,29 @@ namespace BackEnd.Tests
             Assert.Contains("USP_INTERFACE_GET_STP_DEAL_INFO_FILGEN @DEAL_NO=D-150 @COLUMN_NAMES=DFX.DEAL_NO AS [DFX_DEAL_NO] ,DFX.CCY AS [DFX_CCY]", sql);
             Assert.Contains("USP_Get_STP_Message_Generation_Status @Deal_No=D-150 @TemplateID=70 @EntityID=150 @ProductID=5 @EventID=3 @InterfaceDealType=DEAL", sql);
             Assert.Contains("USP_Interface_STP_File_Monitor @Udt=[TVP", sql);
+        }
+
+        [Fact]
+        public void FileGenService_Ftp_UploadsEachDealsFileToTheMappingsFolder()
+        {
+            string folder = "stp130-" + Guid.NewGuid().ToString("N"), remote = FtpServer.MakeFolder(folder); // fails the test when no FTP server answers
+            var (output, _) = DiskDeal("NEW_TRADE", 170, "EQ-1005", "USD", "FTP", ("Server_Name", "127.0.0.1:2121"), ("UserName", FtpServer.User), ("Password", FtpServer.Cipher()),
+                ("FTP_Remote_Folder", folder), ("FTP_Remote_File", "EQO.xml"));
+            _b.Rows("USP_GET_STP_Message_Generation", "FTDP_ID:int,STP_Deal_No,OPTION_DEAL_NO,Event_Code", "7,EQ-1005,OEQ-1005,BOOK", "7,EQ-1006,OEQ-1006,BOOK");
+
+            var (status, body) = Driver("FileGenService", FileGen("NEW_TRADE", 170, "EQ-1005", "EQ-1006"));
+
+            var sent = Directory.GetFiles(remote).OrderBy(f => f).Select(f => (Path.GetFileName(f), File.ReadAllText(f))).ToArray();
+            Directory.Delete(remote, true);
+            Assert.True(200 == (int)status, body);
+            // Each deal's file goes up under its own name (the stand-in answers each deal's data with the same row).
+            Assert.Equal(Directory.GetFiles(output).OrderBy(f => f).Select(f => (Path.GetFileName(f), File.ReadAllText(f))).ToArray(), sent);
+            Assert.Matches("^E170_EQO_NEW_TRADE_BOOK_EQ-1005_.*,E170_EQO_NEW_TRADE_BOOK_EQ-1006_", string.Join(",", sent.Select(f => f.Item1)));
+            Assert.All(sent, f => Assert.Equal("<Trade><Id>EQ-1005</Id><Ccy>USD</Ccy><On>16-Dec-2026</On></Trade>", f.Item2));
+            string sql = _b.SqlOutput;
+            // Each deal's monitor row is written exported (E), as 130 marks a one-way export.
+            Assert.Matches("\\(901, EQ-1005, .*, ops, NULL, E, .*@OperationType=FILEEXPORT", sql);
+            Assert.Matches("\\(901, EQ-1006, .*, ops, NULL, E, .*@OperationType=FILEEXPORT", sql);
         }
 
         /// <summary>A DradaNor (WebMethod topic) mapping of the deal on 295's in-process broker, and a subscriber of its topic by 295's own client.</summary>

@@ -307,6 +307,28 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FileGenService_Ftp_UploadsEachDealsFileToTheMappingsFolder()
+        {
+            string folder = "eqc131-" + Guid.NewGuid().ToString("N"), remote = FtpServer.MakeFolder(folder); // fails the test when no FTP server answers
+            var (output, _, _) = Map("FTP", "<M>[EQC_CCY]</M>", ("Server_Name", "127.0.0.1:2121"), ("UserName", FtpServer.User), ("Password", FtpServer.Cipher()),
+                ("FTP_Remote_Folder", folder), ("FTP_Remote_File", "EQC.txt"));
+            Deals(("EQ-1005", "USD"), ("EQ-1006", "EUR"));
+
+            Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("N")) + FileGenTail);
+
+            var sent = Directory.GetFiles(remote).OrderBy(f => f).Select(f => (Path.GetFileName(f), File.ReadAllText(f))).ToArray();
+            Directory.Delete(remote, true);
+            // Each deal's file goes up under its own name (the stand-in answers each deal's data with the same row).
+            Assert.Equal(Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(f => f), sent.Select(f => f.Item1));
+            Assert.Matches("^EQC_T1_BOOK_EQ-1005_\\d{8}_\\d{6}\\.txt,EQC_T1_BOOK_EQ-1006_", string.Join(",", sent.Select(f => f.Item1)));
+            Assert.All(sent, f => Assert.Equal("<M>USD</M>", f.Item2));
+            string sql = _b.SqlOutput;
+            // Each deal's monitor row is written exported (I).
+            Assert.Matches("\\(901, EQ-1005, .*, ops, NULL, I, .*@OperationType=FILEEXPORT", sql);
+            Assert.Matches("\\(901, EQ-1006, .*, ops, NULL, I, .*@OperationType=FILEEXPORT", sql);
+        }
+
+        [Fact]
         public void FileGenService_WithTriStateExportFlagsTheMonitorRowBeforeTheSendAndAFailedSendAsNotExported()
         {
             _b.Settings("EQC_UseTriStateOptionExport,Y,1310,");

@@ -24,16 +24,14 @@ namespace PelroRio.Services.Interface.Service
                 FtpWebRequest ftpRequest = null;
                 bool retVal = false;
                 string filename = Path.GetFileName(targetFileName);
-                // The remote path uses the configured remote file name; the local file name only
-                // chooses which file is read.
-                ftpRequest = WebRequest.Create(new Uri(string.Format("ftp://{0}/{1}/{2}", oIntMap.PelroRio_FTP_Settings.HostName, oIntMap.PelroRio_FTP_Settings.Remote_Folder, oIntMap.PelroRio_FTP_Settings.Remote_File_Name))) as FtpWebRequest;
+                // The file keeps its own name in the configured remote folder.
+                ftpRequest = WebRequest.Create(new Uri(string.Format("ftp://{0}/{1}/{2}", oIntMap.PelroRio_FTP_Settings.HostName, oIntMap.PelroRio_FTP_Settings.Remote_Folder, filename))) as FtpWebRequest;
                 ftpRequest.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
                 ftpRequest.UseBinary = true;
                 ftpRequest.UsePassive = true;
                 ftpRequest.KeepAlive = true;
-                // The password is decrypted from the email settings' sender address and password,
-                // not from the FTP settings.
-                ftpRequest.Credentials = new NetworkCredential(oIntMap.PelroRio_FTP_Settings.UserName, new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address, oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString(), PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other)).Get_Decrypted_Val());
+                // The password is the FTP settings' cipher, decrypted with the user name as key.
+                ftpRequest.Credentials = new NetworkCredential(oIntMap.PelroRio_FTP_Settings.UserName, new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oIntMap.PelroRio_FTP_Settings.UserName, oIntMap.PelroRio_FTP_Settings.Password.ToString(), PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other)).Get_Decrypted_Val());
                 using (FileStream fs = File.OpenRead(targetFileName))
                 {
                     // The whole file is read into memory before upload, so size is limited by
