@@ -167,6 +167,29 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FileGenService_Ftp_UploadsEachDealsFileToTheMappingsFolder()
+        {
+            string folder = "fx133-" + Guid.NewGuid().ToString("N"), remote = FtpServer.MakeFolder(folder); // fails the test when no FTP server answers
+            var (output, _) = Map("FTP", "<T>[DFX_DEAL_NO]:[DFX_CCY]</T>", "Server_Name", "127.0.0.1:2121", "UserName", FtpServer.User, "Password", FtpServer.Cipher(),
+                "FTP_Remote_Folder", folder, "FTP_Remote_File", "FXC.txt");
+            Deal("1005", "USD"); // an FX deal's number is a whole number
+            _b.Rows("USP_FXC_GET_Message_Generation", "FTDP_ID:int,STP_Deal_No,Entity_Code,Leg_Deal_No", "7,1005,E133,", "7,1006,E133,");
+
+            Driver("FileGenService", Params("FXC", "CONF", 133, "DEFAULT") + FileGenTail);
+
+            var sent = Directory.GetFiles(remote).OrderBy(f => f).Select(f => (Path.GetFileName(f), File.ReadAllText(f))).ToArray();
+            Directory.Delete(remote, true);
+            // Each deal's file goes up under its own name (the stand-in answers each deal's data with the same row).
+            Assert.Equal(Directory.GetFiles(output).OrderBy(f => f).Select(f => (Path.GetFileName(f), File.ReadAllText(f))).ToArray(), sent);
+            Assert.Matches("^FXC_CONF_BOOK_1005_.*,FXC_CONF_BOOK_1006_", string.Join(",", sent.Select(f => f.Item1)));
+            Assert.All(sent, f => Assert.Equal("<T>1005:USD</T>", f.Item2));
+            string sql = _b.SqlOutput;
+            // Each deal's monitor row is written exported (I).
+            Assert.Matches("\\(901, 1005, .*, ops, NULL, I, .*@OperationType=FILEEXPORT", sql);
+            Assert.Matches("\\(901, 1006, .*, ops, NULL, I, .*@OperationType=FILEEXPORT", sql);
+        }
+
+        [Fact]
         public void AsyncFileGenService_PutsTheDealsMessageOnTheMappingsQueue()
         {
             string queue = "FX.OUT." + Guid.NewGuid().ToString("N");

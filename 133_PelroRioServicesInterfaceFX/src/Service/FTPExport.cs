@@ -23,23 +23,21 @@ namespace PelroRio.Services.InterfaceFX.Service
             try
             {
                 _Status = false;
-                // Server_FileName is computed but not used; the remote name comes from
-                // Remote_File_Name in the settings.
+                // The file keeps its own name in the configured remote folder.
                 Server_FileName = System.IO.Path.GetFileName(targetFileName);
 
-                FtpWebRequest request =  (FtpWebRequest)WebRequest.Create(new Uri   (String.Format("ftp://{0}/{1}/{2}", oIntMap.PelroRio_FTP_Settings.HostName , oIntMap.PelroRio_FTP_Settings.Remote_Folder, oIntMap.PelroRio_FTP_Settings.Remote_File_Name)));
+                FtpWebRequest request =  (FtpWebRequest)WebRequest.Create(new Uri   (String.Format("ftp://{0}/{1}/{2}", oIntMap.PelroRio_FTP_Settings.HostName , oIntMap.PelroRio_FTP_Settings.Remote_Folder, Server_FileName)));
                 request.Method = WebRequestMethods.Ftp.UploadFile;
                 request.UseBinary = true;
                 request.UsePassive = true;
                 request.KeepAlive = true;
 
 
-                // The password is decrypted from the e-mail sender settings, not the FTP settings,
-                // so both sections must be filled in for an upload.
+                // The password is the FTP settings' cipher, decrypted with the user name as key.
                 request.Credentials = new NetworkCredential(
                                                                oIntMap.PelroRio_FTP_Settings.UserName,
-                                                               new PELRORIO_ED_PROCESSOR( PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject (oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address, 
-                                                                                                         oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Password.ToString() , 
+                                                               new PELRORIO_ED_PROCESSOR( PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject (oIntMap.PelroRio_FTP_Settings.UserName, 
+                                                                                                         oIntMap.PelroRio_FTP_Settings.Password.ToString() , 
                                                                                                          PelroRioCyptoContext.Other)).Get_Decrypted_Val()
                                                            );
 
