@@ -176,6 +176,24 @@ namespace BackEnd.Tests
             Assert.Matches("\\(901, EQ-1006, .*, ops, NULL, E, .*@OperationType=FILEEXPORT", sql);
         }
 
+        [Fact]
+        public void FileGenService_FillsAViewTagFromTheViewsRowOfEachDeal()
+        {
+            var (output, _) = DiskDeal("NEW_TRADE", 151, "EQ-1001", "USD");
+            // The mapping again, its template a view tag; both deals pending.
+            Map("NEW_TRADE", "EQO", 151, "BOOK", "HARDDRIVE", ("Entity_Code", "E151"), ("Source_File_Path", output + ".xml"), ("Use_Db_Template", "Y"),
+                ("FTDP_Template_Content", "<Acc>[VIEW:VW_EQ_ALLOC:ALLOC_ACCOUNT]</Acc>"), ("Output_Directory_Path", output), ("Output_File_Extension", "xml"));
+            _b.Rows("USP_GET_STP_Message_Generation", "FTDP_ID:int,STP_Deal_No,OPTION_DEAL_NO,Event_Code", "7,EQ-1001,OEQ-1001,BOOK", "7,EQ-1002,OEQ-1002,BOOK");
+            _b.Rows("VW_EQ_ALLOC", "DEAL_NO,ALLOC_ACCOUNT", "EQ-1001,NO-7781", "EQ-1002,NO-7782");
+
+            var (status, body) = Driver("FileGenService", FileGen("NEW_TRADE", 151, "EQ-1001", "EQ-1002"));
+
+            Assert.True(200 == (int)status, body);
+            var files = Directory.GetFiles(output);
+            Assert.Equal("<Acc>NO-7781</Acc>", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_EQ-1001_"))));
+            Assert.Equal("<Acc>NO-7782</Acc>", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_EQ-1002_"))));
+        }
+
         /// <summary>A DradaNor (WebMethod topic) mapping of the deal on 295's in-process broker, and a subscriber of its topic by 295's own client.</summary>
         private dradaNor.Msg.IMessageConsumer DradaNorDeal(int entity, string deal, string clientGroup, int attempts)
         {

@@ -237,6 +237,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FileGenService_FillsAViewTagFromTheViewsRowOfEachDeal()
+        {
+            var (_, export, _) = Map("HARDDRIVE", "[EQC_CCY]|[VIEW:VW_EQ_ALLOC:ALLOC_ACCOUNT]");
+            Deals(("EQ-1001", "USD"), ("EQ-1002", "EUR"));
+            _b.Rows("VW_EQ_ALLOC", "DEAL_NO,ALLOC_ACCOUNT", "EQ-1001,NO-7781", "EQ-1002,NO-7782");
+
+            Driver("FileGenService", Params("EQC", "T1", 1310, "DEFAULT", Bulk("N")) + FileGenTail);
+
+            // The stand-in answers each deal's data with the same row; the view's row is the deal's own.
+            var files = Directory.GetFiles(export);
+            Assert.Equal("USD|NO-7781", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_EQ-1001_"))));
+            Assert.Equal("USD|NO-7782", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_EQ-1002_"))));
+        }
+
+        [Fact]
         public void FileGenService_SkipsADealWhoseMessageWasGeneratedOrWhoseTagIsUnknown()
         {
             var (_, export, _) = Map("HARDDRIVE", "[EQC_DEAL_NO][EQC_RATE]");

@@ -973,6 +973,7 @@ namespace PelroRio.Services.Interface.DatabaseClass
                 if (dtView != null && dtView.Rows.Count > 0)
                 {
                     dbResponseCode = Database_Transaction_Response.Db_Successful;
+                    dtView.TableName = viewName;
                     ds.Tables.Add(dtView);
                 }
                 else
