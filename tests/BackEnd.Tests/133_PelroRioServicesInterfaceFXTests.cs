@@ -190,6 +190,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FileGenService_FillsAViewTagFromTheViewsRowOfEachDeal()
+        {
+            // FX deal numbers are numbers (the message status check reads them as such).
+            var (output, _) = Map("HARDDRIVE", "<Acc>[VIEW:VW_EQ_ALLOC:ALLOC_ACCOUNT]</Acc>");
+            Deal("1001", "USD");
+            _b.Rows("USP_FXC_GET_Message_Generation", "FTDP_ID:int,STP_Deal_No,Entity_Code,Leg_Deal_No", "7,1001,E133,", "7,1002,E133,");
+            _b.Rows("VW_EQ_ALLOC", "DEAL_NO,ALLOC_ACCOUNT", "1001,NO-7781", "1002,NO-7782");
+
+            Driver("FileGenService", Params("FXC", "CONF", 133, "DEFAULT") + FileGenTail);
+
+            var files = Directory.GetFiles(output);
+            Assert.Equal("<Acc>NO-7781</Acc>", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_1001_"))));
+            Assert.Equal("<Acc>NO-7782</Acc>", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_1002_"))));
+        }
+
+        [Fact]
         public void AsyncFileGenService_PutsTheDealsMessageOnTheMappingsQueue()
         {
             string queue = "FX.OUT." + Guid.NewGuid().ToString("N");

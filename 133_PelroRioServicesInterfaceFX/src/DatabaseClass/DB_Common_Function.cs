@@ -536,11 +536,12 @@ namespace PelroRio.Services.InterfaceFX.DatabaseClass
                 oParam = new List<IDbDataParameter>();
                 oParam.Add(oDBAccessor.GetINParameter("@Deal_No", deal_no.ToString(), DbType.String));
 
-                dTable = oDBAccessor.GetDataTableFromStProc(strSQL.ToString(), oParam.ToArray());
+                dTable = oDBAccessor.GetDataTable(strSQL.ToString(), oParam.ToArray());
 
                 if (dTable != null && dTable.Rows.Count > 0)
                 {
                     i_Return_Result = Database_Transaction_Response.DB_SUCCESS;
+                    dTable.TableName = viewName;
                     ds.Tables.Add(dTable);
                 }
                 else
