@@ -156,18 +156,20 @@ namespace PelroRio.SVCLib.Core.DB
                         // by the default decryptor, otherwise with the application user name and the
                         // PelroRioAppPassword context; escape characters are stripped from the
                         // result.
-                        if (bEncryptPelroRioAppPassword &&
-                            (sKeyGenerationMethod == "" || sKeyGenerationMethod == "DEFAULT"))
+                        if (bEncryptPelroRioAppPassword)
                         {
-                            sPelroRioAppPassword = Core_String.RemoveEscapeCharacter(
-                                new PELRORIO_ENCRYPT_DECRYPT().Decrypt(sPelroRioAppPassword));
-                        }
-                        else if (bEncryptPelroRioAppPassword)
-                        {
-                            var EncObj = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(FINIQAPPUSER,
-                                sPelroRioAppPassword, PelroRioCyptoContext.PelroRioAppPassword));
+                            if (sKeyGenerationMethod == "" || sKeyGenerationMethod == "DEFAULT")
+                            {
+                                sPelroRioAppPassword = Core_String.RemoveEscapeCharacter(
+                                    new PELRORIO_ENCRYPT_DECRYPT().Decrypt(sPelroRioAppPassword));
+                            }
+                            else
+                            {
+                                var EncObj = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(FINIQAPPUSER,
+                                    sPelroRioAppPassword, PelroRioCyptoContext.PelroRioAppPassword));
 
-                            sPelroRioAppPassword = Core_String.RemoveEscapeCharacter(EncObj.Get_Decrypted_Val());
+                                sPelroRioAppPassword = Core_String.RemoveEscapeCharacter(EncObj.Get_Decrypted_Val());
+                            }
                         }
                     }
 
