@@ -561,8 +561,8 @@ namespace PelroRio.Services.MarketServices.DB
                     oParamSelect[0] = oConn.GetINParameter("@Code", IUdt_AssetDef.Code, DbType.String);
                     strSQL = "";
                     // Whether a row exists for SCS_Code decides between refreshing and creating
-                    // the collateral security entry. The result cdt is also used later to choose
-                    // the lending-ratio path.
+                    // the collateral security entry. The result cdt also chooses the lending-ratio
+                    // path when no lending-ratio lookup is made.
                     strSQL = "SELECT * FROM " + PELRORIO_DBN.Instance().CollateralDBName + "..Coll_Security_Master " + DB_Com_Methods.WNLC() + " WHERE  SCS_Code = @Code ";
                     DataTable cdt = oConn.GetDataTable(strSQL.ToString(), oParamSelect);
                     if (cdt.Rows.Count > 0)
@@ -615,7 +615,8 @@ namespace PelroRio.Services.MarketServices.DB
                         else
                         {
                             strSQL = "INSERT INTO " + PELRORIO_DBN.Instance().CollateralDBName + "..Coll_Security_Master  " + DB_Com_Methods.WRLC() + " (\r";
-                            strSQL += " SCS_Code\r";
+                            strSQL += " SM_ID\r";
+                            strSQL += ", SCS_Code\r";
                         }
                         strSQL += ", CCY\r";
                         strSQL += ", SecurityName\r";
@@ -644,6 +645,7 @@ namespace PelroRio.Services.MarketServices.DB
                         {
                             int InsSMID = DB_Com_Methods.GetNextValue(oConn, "Coll_Security_Master", "SM_ID");
                             strSQL += " VALUES (\r";
+                            strSQL += InsSMID + "\r";
                             strSQL += ",@Code";
                         }
 
@@ -693,14 +695,15 @@ namespace PelroRio.Services.MarketServices.DB
                     oParamLendingRatio[0] = oConn.GetINParameter("@userID", userID, DbType.String);
                     oParamLendingRatio[1] = oConn.GetINParameter("@Code", IUdt_AssetDef.Code.ToString(), DbType.String);
 
+                    DataTable lrdt = null;
                     if (strLendingRatioYN_HLBS.ToString().ToUpper() == "Y" | strLendingRatioYN_HLBS.ToString().ToUpper() == "YES")
                     {
                         // This lookup is keyed by the asset code at the DEFAULT customer level and
                         // the SECURITY security level.
                         strSQL = "SELECT * FROM " + PELRORIO_DBN.Instance().CollateralDBName + "..Lending_Ratio_Master " + DB_Com_Methods.WNLC() + " WHERE  Code = @Code AND Customer_Level='DEFAULT' AND Security_Level ='SECURITY' ";
-                        DataTable lrdt = oConn.GetDataTable(strSQL.ToString(), oParamLendingRatio);
+                        lrdt = oConn.GetDataTable(strSQL.ToString(), oParamLendingRatio);
                     }
-                    if (cdt.Rows.Count > 0)
+                    if (lrdt != null ? lrdt.Rows.Count > 0 : cdt.Rows.Count > 0)
                     {
                         strSQL = "";
                         strSQL = "UPDATE " + PELRORIO_DBN.Instance().CollateralDBName + "..Lending_Ratio_Master " + DB_Com_Methods.WRLC() + "" + "\r";
@@ -733,7 +736,8 @@ namespace PelroRio.Services.MarketServices.DB
                         else
                         {
                             strSQL = "INSERT INTO " + PELRORIO_DBN.Instance().CollateralDBName + "..Lending_Ratio_Master  " + DB_Com_Methods.WRLC() + " (\r";
-                            strSQL += " Code\r";
+                            strSQL += " LRM_Id\r";
+                            strSQL += ", Code\r";
                         }
                         strSQL += ", Customer_Level\r";
                         strSQL += ", Security_Level\r";
@@ -758,8 +762,9 @@ namespace PelroRio.Services.MarketServices.DB
                         }
                         else
                         {
-                            DB_Com_Methods.GetNextValue(objAcc, "Lending_Ratio_Master", "LRM_ID");
+                            int InsLRMID = DB_Com_Methods.GetNextValue(oConn, "Lending_Ratio_Master", "LRM_ID");
                             strSQL += " VALUES (\r";
+                            strSQL += InsLRMID + "\r";
                             strSQL += ", @Code";
                         }
                         // A new lending-ratio row is the default entry for the security. It is set
