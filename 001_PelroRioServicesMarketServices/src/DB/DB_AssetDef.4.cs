@@ -611,6 +611,7 @@ namespace PelroRio.Services.MarketServices.DB
             DataTable dt = new DataTable("Code");
             string sql = "";
 
+            oConn = null;
             if (oConn == null)
             {
                 // This method uses the COMMON database. Because the other methods create their
