@@ -700,7 +700,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSql = strSql + " SET ";
                     strSql = strSql + " CurrencyAlternate = @strCurrencyAlternate";
                     strSql = strSql + ", CurrencyPairActivationFlag= @strCurrencyPairActivationFlag";
-                    strSql = strSql + " WHERE CurrencyDeposit = @strCurrencyDeposit";
+                    strSql = strSql + " WHERE CurrencyDeposit = @strCurrencyDeposit AND CurrencyAlternate = @strCurrencyAlternate";
                 }
                 if (oConn.ExecuteSQL(strSql, parameters))
                 {
