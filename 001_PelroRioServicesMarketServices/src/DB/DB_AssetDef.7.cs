@@ -49,7 +49,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQL = "SELECT ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,GeoCity,GeoCountry" +
        " ,GeoRegion,FixedHolidayFriday,FixedHolidaySaturday,FixedHolidaySunday,SettlementCutoff,SettlementMode,SettlementRealTime,Misc1" +
        " ,Misc2,Misc3,Remark,DisplayPriority,DisplayColor,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric" +
-       " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor" + "\r";
+       " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor,Delisted" + "\r";
 
                     // Optional columns are added only when the live table has them. The insert
                     // below reads these columns from the selected row, so each select check and
@@ -111,7 +111,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQL = "SELECT ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,GeoCity,GeoCountry" +
       " ,GeoRegion,FixedHolidayFriday,FixedHolidaySaturday,FixedHolidaySunday,SettlementCutoff,SettlementMode,SettlementRealTime,Misc1" +
       " ,Misc2,Misc3,Remark,DisplayPriority,DisplayColor,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric" +
-      " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor " + "\r";
+      " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor,Delisted " + "\r";
 
                     if (DB_IsColumnExists("Assetdef", "Restricted"))
                     {
