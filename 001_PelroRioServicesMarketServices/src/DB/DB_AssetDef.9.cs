@@ -238,9 +238,8 @@ namespace PelroRio.Services.MarketServices.DB
                     SQL += ", @Suspendedat ";
                     SQL += ", @MaturityDate ";
                     // On insert, null strings become "" so optional text columns get empty values.
-                    // LongName and Remark additionally pass through gFixSQLString, and no other
-                    // field does.
-                    Parameters[0] = oConn.GetINParameter("@LongName", IUdt_AssetDef.LongName == null ? "" : Core_String.gFixSQLString(IUdt_AssetDef.LongName), DbType.String);
+                    // LongName and Remark are passed as they are, like the other fields.
+                    Parameters[0] = oConn.GetINParameter("@LongName", IUdt_AssetDef.LongName == null ? "" : IUdt_AssetDef.LongName, DbType.String);
                     Parameters[1] = oConn.GetINParameter("@QuotedAgainst", IUdt_AssetDef.QuotedAgainst == null ? "" : IUdt_AssetDef.QuotedAgainst, DbType.String);
                     Parameters[2] = oConn.GetINParameter("@QuotationOrder", IUdt_AssetDef.QuotationOrder == null ? "" : IUdt_AssetDef.QuotationOrder, DbType.String);
                     // Numeric and boolean fields go through ToString() and are sent as
@@ -262,7 +261,7 @@ namespace PelroRio.Services.MarketServices.DB
                     Parameters[16] = oConn.GetINParameter("@Misc1", IUdt_AssetDef.Misc1 == null ? "" : IUdt_AssetDef.Misc1, DbType.String);
                     Parameters[17] = oConn.GetINParameter("@Misc2", IUdt_AssetDef.Misc2 == null ? "" : IUdt_AssetDef.Misc2, DbType.String);
                     Parameters[18] = oConn.GetINParameter("@Misc3", IUdt_AssetDef.Misc3 == null ? "" : IUdt_AssetDef.Misc3, DbType.String);
-                    Parameters[19] = oConn.GetINParameter("@Remark", IUdt_AssetDef.Remark == null ? "" : Core_String.gFixSQLString(IUdt_AssetDef.Remark), DbType.String);
+                    Parameters[19] = oConn.GetINParameter("@Remark", IUdt_AssetDef.Remark == null ? "" : IUdt_AssetDef.Remark, DbType.String);
                     Parameters[20] = oConn.GetINParameter("@DisplayPriority", IUdt_AssetDef.DisplayPriority.ToString(), DbType.String);
                     Parameters[21] = oConn.GetINParameter("@DisplayColor", IUdt_AssetDef.DisplayColor.ToString(), DbType.String);
                     Parameters[22] = oConn.GetINParameter("@AlternateIdentifierAlias", IUdt_AssetDef.AlternateIdentifierAlias == null ? "" : IUdt_AssetDef.AlternateIdentifierAlias, DbType.String);
@@ -521,11 +520,10 @@ namespace PelroRio.Services.MarketServices.DB
                         SQL = SQL + ",AlternateAssetName = @Assetname ";
                         SQL = SQL + ",NEWLY_Listed_YN = @NewlyCreated";
                     }
-                    // Here & binds tighter than |, and the types are trimmed and upper-cased
-                    // before comparing. This condition is therefore evaluated differently from the
-                    // insert one, and the shown code decides which rows get the equity columns on
-                    // update.
-                    if (Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeMarket)) != "FX" | Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeAsset)) != "FX" & string.IsNullOrEmpty(IUdt_AssetDef.TypeAsset) & string.IsNullOrEmpty(IUdt_AssetDef.TypeMarket))
+                    // The equity columns are set only when both types are present and neither is
+                    // FX. Here the types are trimmed and upper-cased before comparing, unlike the
+                    // insert condition.
+                    if (Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeMarket)) != "FX" & Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeAsset)) != "FX" & !string.IsNullOrEmpty(IUdt_AssetDef.TypeAsset) & !string.IsNullOrEmpty(IUdt_AssetDef.TypeMarket))
                     {
                         if (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "YES" | strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "Y")
                         {
