@@ -119,14 +119,15 @@ namespace PelroRio.Services.MarketServices.DB
 							}
 						}
 						strSql = (strSql + " ON  CD.Code = R.CurrencyPairMnemonic \r" 
-									+ (" AND R.Option_Cut IN (\'" 
-									+ (I_strOCL + "\') \r" 
+									+ (" AND R.Option_Cut IN (@I_strOCL" 
+									+ (") \r" 
 									+ (" WHERE 1=1 \r" 
 									+ (" AND CD.ActivationFlag = 1 \r" 
 									+ (" AND UPPER(CD.AssetOrder) = \'STANDARD\' \r" 
 									+ (" AND (UPPER(CD.Asset1) = \'USD\'" 
 									+ ("OR UPPER(CD.Asset2) = \'USD\') \r" 
 									+ ""))))))));
+						lstParams.Add(oConn.GetINParameter("@I_strOCL", I_strOCL, DbType.String));
                     }
                     else {
 						strSql = " SELECT Distinct CD.Code, CD.DecimalRate, R.CurrencySpotRate, ";
@@ -146,14 +147,15 @@ namespace PelroRio.Services.MarketServices.DB
 							}
 						}
 						strSql = (strSql + " ON  CD.Code = R.CurrencyPairMnemonic \r" 
-									+ (" AND R.Option_Cut IN (\'" 
-									+ (I_strOCL + "\') \r" 
+									+ (" AND R.Option_Cut IN (@I_strOCL" 
+									+ (") \r" 
 									+ (" WHERE 1=1 \r" 
 									+ (" AND CD.ActivationFlag = 1 \r" 
 									+ (" AND UPPER(CD.AssetOrder) = \'STANDARD\' \r" 
 									+ (" AND (UPPER(CD.Asset1) NOT IN (\'USD\') " 
 									+ ("AND UPPER(CD.Asset2) NOT IN (\'USD\')) \r" 
 									+ ""))))))));
+						lstParams.Add(oConn.GetINParameter("@I_strOCL", I_strOCL, DbType.String));
                     }
 
                 }
@@ -304,18 +306,18 @@ namespace PelroRio.Services.MarketServices.DB
 					strSql.AppendLine("FROM ");
 					strSql.AppendLine(PELRORIO_DBN.Instance().DefinitionDBName +"..CrossDef with(Nolock)");
 					strSql.AppendLine(" ," + PELRORIO_DBN.Instance().RatesDBName +"..Fixing_Rates_By_Cut with(Nolock)");
-					strSql.AppendLine("WHERE UPPER(AssetOrder) = 'STANDARD'");
+					strSql.AppendLine("WHERE Code = CurrencyPairMnemonic AND UPPER(AssetOrder) = 'STANDARD'");
 					strSql.AppendLine(" AND CurrencyPairMnemonic LIKE @I_strCcy ");
-					strSql.AppendLine(" OR CurrencyPairMnemonic LIKE '%USD%'");
+					strSql.AppendLine(" AND CurrencyPairMnemonic LIKE '%USD%'");
 				} else {
 					strSql.AppendLine("SELECT Code,Asset1,Asset2,AssetOrder,GoodOrderRate,");
 					strSql.AppendLine("CASE WHEN Asset1=@I_strCcyCode THEN 'L' WHEN Asset2=@I_strCcyCode THEN 'R' END AS Position");
 					strSql.AppendLine("FROM ");
 					strSql.AppendLine(PELRORIO_DBN.Instance().DefinitionDBName +"..CrossDef with(Nolock)");
 					strSql.AppendLine(" ," + PELRORIO_DBN.Instance().RatesDBName +"..RatesFixingSpotRates with(Nolock)");
-					strSql.AppendLine("WHERE UPPER(AssetOrder) = 'STANDARD'");
+					strSql.AppendLine("WHERE Code = CurrencyPairMnemonic AND UPPER(AssetOrder) = 'STANDARD'");
 					strSql.AppendLine(" AND CurrencyPairMnemonic LIKE @I_strCcy ");
-					strSql.AppendLine(" OR CurrencyPairMnemonic LIKE '%USD%'");
+					strSql.AppendLine(" AND CurrencyPairMnemonic LIKE '%USD%'");
 
 				}
 				parmArray[0] = oConn.GetINParameter("@I_strCcy", "%" + I_strCcy + "%", DbType.String);
@@ -462,6 +464,8 @@ namespace PelroRio.Services.MarketServices.DB
 						DCFixingSpotRate curFSD = IA_udtFixingSpotRate[i];
 						List<IDbDataParameter> sqlParams = new List<IDbDataParameter>();
 						List<IDbDataParameter> logParams = new List<IDbDataParameter>();
+						strAuditTrailUpdate = new StringBuilder();
+						parms = new List<IDbDataParameter>();
 						//for Insert and Update
 						if (IsRatesRecordExist(IA_udtFixingSpotRate[i].CurrencyPairMnemonic, l_PP_Id, I_strOCL, strAllowMultipleOptionCut,strShowPriceProvider, p_blnIs_PriceProvider_ID_Exists)) {
 
@@ -824,6 +828,9 @@ namespace PelroRio.Services.MarketServices.DB
 							#endregion
 
 							#region Running Query - I.e Inserting or Rtrieving Data
+							if ((object)oConn == null) {
+								oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
+							}
 							intSpotRateId = DB_Com_Methods.GetNextValue(oConn, "Fixing_Rates_By_Cut", "SpotRateId");
 							strSql = new StringBuilder();
 							strSql.Append("INSERT INTO  " + PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut " + DB_Com_Methods.WRLC() + " (");
@@ -868,6 +875,9 @@ namespace PelroRio.Services.MarketServices.DB
 							strSql.Append(")");
 							#endregion
 						} else {
+							if ((object)oConn == null) {
+								oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
+							}
 							intSpotRateId = DB_Com_Methods.GetNextValue(oConn, "RatesFixingSpotRates", "SpotRateId");
 							strSql = new StringBuilder();
 							strSql.Append("INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..RatesFixingSpotRates " + DB_Com_Methods.WRLC() + " (");
@@ -1077,10 +1087,10 @@ namespace PelroRio.Services.MarketServices.DB
 
 						strSql.Append(" SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Index_History " + DB_Com_Methods.WNLC());
 						strSql.Append(" WHERE IH_IM_ID = (Select IM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master " + DB_Com_Methods.WNLC());
-						strSql.Append(" WHERE IM_Index_Code = 'FIX_" + Strings.Left("@CurrencyPairMnemonic", 3) + " - " + Strings.Right("@CurrencyPairMnemonic", 3) + "')");
+						strSql.Append(" WHERE IM_Index_Code = @CurrencyPairMnemonic)");
 						strSql.Append(" AND CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, IH_Fixing_Date))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, GETDATE() )))");
 						strSql.Append(" AND IH_OPTION_CUT=@opt_cut");
-						parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", udtVolsSave[IntCount].CurrencyPairMnemonic, DbType.String));
+						parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", query_cur_pair, DbType.String));
 						parameters.Add(oConn.GetINParameter("@opt_cut", opt_cut, DbType.String));
 
 						dt_Index_History = oConn.GetDataTable(strSql.ToString(), parameters.ToArray());
@@ -1092,15 +1102,15 @@ namespace PelroRio.Services.MarketServices.DB
 							strSql.Append(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Index_History " + DB_Com_Methods.WRLC());
 							strSql.Append(" SET  ");
 							strSql.Append(" IH_Fixing_Value = @IH_Fixing_Value,");
-							strSql.Append(" CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, IH_Updated_At))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, @StrGetServerDateTime ))),");
-							strSql.Append(" CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, IH_Fixing_Date))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, @StrGetServerDateTime ))),");
+							strSql.Append(" IH_Updated_At = @StrGetServerDateTime,");
+							strSql.Append(" IH_Fixing_Date = @StrGetServerDateTime,");
 							strSql.Append(" IH_Updated_By = @StrUserID");
 							strSql.Append(" WHERE IH_IM_ID = (SELECT IM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master");
-							strSql.Append(" WHERE IM_Index_Code = 'FIX_" + Strings.Left("@CurrencyPairMnemonic", 3) + " - " + Strings.Right("@CurrencyPairMnemonic", 3) + "'");
+							strSql.Append(" WHERE IM_Index_Code = @CurrencyPairMnemonic");
 							strSql.Append(" )");
-							strSql.Append(" ANDCONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, IH_Fixing_Date))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, GETDATE() )))");
+							strSql.Append(" AND CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, IH_Fixing_Date))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, GETDATE() )))");
 							strSql.Append(" AND IH_Option_cut=@opt_cut");
-							parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", udtVolsSave[IntCount].CurrencyPairMnemonic, DbType.String));
+							parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", query_cur_pair, DbType.String));
 							parameters.Add(oConn.GetINParameter("@opt_cut", opt_cut,DbType.String));
 							parameters.Add(oConn.GetINParameter("@IH_Fixing_Value", udtVolsSave[IntCount].CurrencySpotRate, DbType.String));
 							parameters.Add(oConn.GetINParameter("@StrGetServerDateTime", StrGetServerDateTime, DbType.String));
@@ -1112,8 +1122,8 @@ namespace PelroRio.Services.MarketServices.DB
 								strSql.Append(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master " + DB_Com_Methods.WRLC());
 								strSql.Append(" SET IM_Fixing_Current = @IM_Fixing_Value");
 								strSql.Append(" ,IM_Default_Fixing = @IM_Fixing_Value");
-								strSql.Append(" WHERE IM_Index_Code = 'FIX_" + Strings.Left("@CurrencyPairMnemonic", 3) + " - " + Strings.Right("@CurrencyPairMnemonic", 3) + "'");
-								parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", udtVolsSave[IntCount].CurrencyPairMnemonic, DbType.String));
+								strSql.Append(" WHERE IM_Index_Code = @CurrencyPairMnemonic");
+								parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", query_cur_pair, DbType.String));
 								parameters.Add(oConn.GetINParameter("@IM_Fixing_Value", udtVolsSave[IntCount].CurrencySpotRate, DbType.String));
 								if (oConn.ExecuteSQL(strSql.ToString(), parameters.ToArray())) 
 								{
@@ -1318,6 +1328,8 @@ namespace PelroRio.Services.MarketServices.DB
                             if ((object)oConn == null) {
                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             }
+                            strSql = new StringBuilder();
+                            parameters = new List<IDbDataParameter>();
                             strSql.Append("UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesFixingSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + T_CrossType.ToString());
                             strSql.Append(",GoodOrderRate= @GoodOrderRate,CurrencyDate=");
                             strSql.Append("@StrGetServerDateTime,CurrencyTime= @StrGetServerDateTime ");
@@ -1369,7 +1381,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                             }
                             if (oConn.ExecuteSQL(strSql.ToString(), parameters.ToArray())) {
-                                return true;
+                                check_Value_Saved = true;
                             }
                             else{
                                 return false;
@@ -1379,7 +1391,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                     }
                 }
-                return false;
+                return check_Value_Saved;
             }
             catch (Exception ex) {
                 throw new Exception("Error occurred at DB_Save_FSR_NonGoodOrderCrossesFixingRates :" + ex.Message, ex);
@@ -1633,7 +1645,8 @@ namespace PelroRio.Services.MarketServices.DB
                             strSql.Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH (NOLOCK) Left join ");
                             strSql.Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut R WITH (NOLOCK)");
                             strSql.Append(" ON  CD.Code = R.CurrencyPairMnemonic");
-                            strSql.Append(" AND R.Option_Cut IN ('" + I_strOCL + "')");
+                            strSql.Append(" AND R.Option_Cut IN (@I_strOCL)");
+                            lstParams.Add(oConn.GetINParameter("@I_strOCL", I_strOCL, DbType.String));
                             strSql.Append(" WHERE 1=1");
                             strSql.Append(" AND CD.ActivationFlag = 1");
                             strSql.Append(" AND UPPER(CD.AssetOrder) = 'STANDARD'");
@@ -1651,11 +1664,12 @@ namespace PelroRio.Services.MarketServices.DB
                             strSql.Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH (NOLOCK) Left join ");
                             strSql.Append(PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut R WITH (NOLOCK)");
                             strSql.Append(" ON  CD.Code = R.CurrencyPairMnemonic");
-                            strSql.Append(" AND R.Option_Cut IN ('" + I_strOCL + "')");
+                            strSql.Append(" AND R.Option_Cut IN (@I_strOCL)");
+                            lstParams.Add(oConn.GetINParameter("@I_strOCL", I_strOCL, DbType.String));
                             strSql.Append(" WHERE 1=1");
                             strSql.Append(" AND CD.ActivationFlag = 1");
                             strSql.Append(" AND UPPER(CD.AssetOrder) = 'STANDARD'");
-                            strSql.Append(" AND (UPPER(CD.Asset1) = 'USD'OR UPPER(CD.Asset2) NOT IN ('USD'))");
+                            strSql.Append(" AND (UPPER(CD.Asset1) NOT IN ('USD') AND UPPER(CD.Asset2) NOT IN ('USD'))");
                         }
 
                     } else {
