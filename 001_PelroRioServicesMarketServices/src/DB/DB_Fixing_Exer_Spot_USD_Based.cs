@@ -220,7 +220,7 @@ namespace PelroRio.Services.MarketServices.DB
                             }
                             sSQL += " FROM ";
                             sSQL += PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD  Left join";
-                            sSQL += PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut R" + DB_Com_Methods.WNLC();
+                            sSQL += " " + PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut R " + DB_Com_Methods.WNLC();
                             if (Strings.Left(strShowPriceProvider.ToUpper(), 1) == "Y")
                             {
                                 if (p_blnIs_PriceProvider_ID_Exists)
@@ -233,7 +233,7 @@ namespace PelroRio.Services.MarketServices.DB
                             sSQL += " WHERE 1=1";
                             sSQL += " AND CD.ActivationFlag = 1";
                             sSQL += " AND UPPER(CD.AssetOrder) = 'STANDARD'";
-                            sSQL += " AND (UPPER(CD.Asset1) = 'USD'OR UPPER(CD.Asset2) NOT IN ('USD'))";
+                            sSQL += " AND (UPPER(CD.Asset1) NOT IN ('USD') AND UPPER(CD.Asset2) NOT IN ('USD'))";
                         }
                     }
                     else
@@ -791,13 +791,18 @@ namespace PelroRio.Services.MarketServices.DB
                                                 }
                                             }
                                         }
+                                        if ((strEnableAuditTrailFunctionalityForRatesImport == "Y"))
+                                        {
+                                            oConn.ExecuteSQL(sSQLSpotLog.ToString(), new IDbDataParameter[0]);
+                                        }
                                         sSQLSpot.Append("UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut " + DB_Com_Methods.WRLC());
                                         sSQLSpot.Append(" SET CurrencySpotRate = @CurrencySpotRate");
                                         parameters.Add(GetStringParameter("@CurrencySpotRate", udtVolSave.CurrencySpotRate));
                                         if ((Strings.Left(I_strAllowUserToSaveFixingDate.ToUpper(), 1) == "Y"))
                                         {
-                                            sSQLSpot.Append(" ,CurrencyDate='" + Convert.ToDateTime(strServerDate).ToString("dd-MMM-yyyy") + "' ");
-                                            sSQLSpot.Append(" ,CurrencyTime='" + Convert.ToDateTime(strServerTime).ToString("hh:mm:ss tt ") + "' ");
+                                            sSQLSpot.Append(" ,CurrencyDate=@CurrencyDateTime");
+                                            sSQLSpot.Append(" ,CurrencyTime=@CurrencyDateTime");
+                                            parameters.Add(GetStringParameter("@CurrencyDateTime", udtVolSave.CurrencyDateTime));
                                         }
                                         else
                                         {
@@ -1308,6 +1313,10 @@ namespace PelroRio.Services.MarketServices.DB
                                     if ((Strings.UCase(Strings.Trim(strAllowMultipleOptionCut)).StartsWith("Y")))
                                     {
                                         oConn.ExecuteSQL(sSQLHistory.ToString(), prmHistory.ToArray());
+                                        if ((strEnableAuditTrailFunctionalityForRatesImport == "Y") && sSQLHistoryLog.ToString().Length > 0)
+                                        {
+                                            oConn.ExecuteSQL(sSQLHistoryLog.ToString(), new IDbDataParameter[0]);
+                                        }
                                     }
                                     if ((Strings.Left(Strings.Trim(AllowFixingRateUpdateInIndexTables).ToUpper(), 1) == "Y"))
                                     {
@@ -1811,6 +1820,7 @@ namespace PelroRio.Services.MarketServices.DB
                         dblCcyRate = Math.Round(1 / ZeroCheck(double.Parse(udtFixingRates.CurrencySpotRate)), 9);
                         if ((IsRatesRecordExist(sCcy)))
                         {
+                            sSQl = new StringBuilder();
                             sSQl.Append("UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesFixingSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + dblCcyRate);
                             sSQl.Append(",GoodOrderRate= @GoodOrderRate,CurrencyDate=");
                             sSQl.Append("@StrGetServerDateTime,CurrencyTime= @StrGetServerDateTime ");
@@ -1861,7 +1871,7 @@ namespace PelroRio.Services.MarketServices.DB
                             parameters.Add(GetStringParameter("@AlternateCurrency", AlternateCcy(sCcy)));
                             if (oConn.ExecuteSQL(sSQl.ToString(), parameters.ToArray()))
                             {
-                                return true;
+                                blnSave = true;
                             }
                             else
                             {
@@ -1870,7 +1880,7 @@ namespace PelroRio.Services.MarketServices.DB
                         }
                     }
                 }
-                return false;
+                return blnSave;
             }
             catch (Exception ex)
             {
