@@ -2605,9 +2605,12 @@ namespace PelroRio.Services.MarketServices.DB
                     {
                         sqlstr += " , FX_Swap_DecimalRate  \r";
                     }
-                    // FX_Spot_Factor is listed here without checking its flag. The SELECT side
+                    // FX_Spot_Factor is listed only when its flag is set. The SELECT side
                     // below mirrors this, so the column and value counts stay in step.
-                    sqlstr += " , FX_Spot_Factor  \r";
+                    if (FX_Spot_Factor)
+                    {
+                        sqlstr += " , FX_Spot_Factor  \r";
+                    }
                     if (FX_Swap_Factor)
                     {
                         sqlstr += " , FX_Swap_Factor  \r";
@@ -2655,7 +2658,10 @@ namespace PelroRio.Services.MarketServices.DB
                     {
                         sqlstr += " , FX_Swap_DecimalRate  \r";
                     }
-                    sqlstr += " , FX_Spot_Factor  \r";
+                    if (FX_Spot_Factor)
+                    {
+                        sqlstr += " , FX_Spot_Factor  \r";
+                    }
                     if (FX_Swap_Factor)
                     {
                         sqlstr += " , FX_Swap_Factor  \r";
@@ -3087,9 +3093,9 @@ namespace PelroRio.Services.MarketServices.DB
                 prms[5] = oConn.GetINParameter("@SQLStatement", Core_String.gFixSQLString(SQLStatement), DbType.String);
                 prms[6] = oConn.GetINParameter("@SQLStatement2", Core_String.gFixSQLString(SQLStatement2), DbType.String);
                 prms[7] = oConn.GetINParameter("@strP_IntAuditInsertID", strP_IntAuditInsertID, DbType.String);
-                // strg_SS_Time must parse as a date even though SSTime is only written when IsDate
-                // succeeds. A value that fails here is caught and turns into false.
-                prms[8] = oConn.GetINParameter("@strg_SS_Time", Microsoft.VisualBasic.Strings.Format(Convert.ToDateTime(strg_SS_Time), "dd-MMM-yyyy hh:mm:ss tt"), DbType.String);
+                // strg_SS_Time is formatted only when IsDate succeeds, the same test that decides
+                // whether SSTime is written. Otherwise an empty value is bound.
+                prms[8] = oConn.GetINParameter("@strg_SS_Time", Information.IsDate(strg_SS_Time) ? Microsoft.VisualBasic.Strings.Format(Convert.ToDateTime(strg_SS_Time), "dd-MMM-yyyy hh:mm:ss tt") : "", DbType.String);
                 prms[9] = oConn.GetINParameter("@strg_DB_User", strg_DB_User, DbType.String);
                 prms[10] = oConn.GetINParameter("@strg_DB_Type", strg_DB_Type, DbType.String);
                 prms[11] = oConn.GetINParameter("@strUserID", strUserID, DbType.String);
@@ -3101,7 +3107,7 @@ namespace PelroRio.Services.MarketServices.DB
                 prms[17] = oConn.GetINParameter("@strg_ID_2", strg_ID_2, DbType.String);
                 prms[18] = oConn.GetINParameter("@strg_ID_3", strg_ID_3, DbType.String);
 
-                prms[19] = oConn.GetINParameter("@CreatedAt", Core_Date.PelroRioDate(Now.ToString()) +" "+ Core_Date.PelroRioCurrentTime().ToString(), DbType.String);
+                prms[19] = oConn.GetINParameter("@CreatedAt", Core_Date.PelroRioDate(DateTime.Now.ToString()) +" "+ Core_Date.PelroRioCurrentTime().ToString(), DbType.String);
 
                 if (Identity_YN == false)
                 {
@@ -3144,7 +3150,7 @@ namespace PelroRio.Services.MarketServices.DB
                     // Zero asks the table for its next ID. Any other value is treated as the last
                     // ID used and is incremented, so a caller writing several rows can pass the
                     // previous result back in.
-                    if (Convert.ToInt32(strP_IntAuditInsertID) == 0)
+                    if (string.IsNullOrEmpty(strP_IntAuditInsertID) || Convert.ToInt32(strP_IntAuditInsertID) == 0)
                     {
                         strP_IntAuditInsertID = Convert.ToString(DB_Com_Methods.GetNextValue(oConnAudit, "AuditInsert", "ID"));
                     }
@@ -3221,8 +3227,8 @@ namespace PelroRio.Services.MarketServices.DB
                     prms[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     prms[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
                     // Date and time are built from the same date call.
-                    prms[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(Now.ToString()).ToString(), DbType.String);
-                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(Now.ToString()).ToString(), DbType.String);
+                    prms[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
+                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
                     prms[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, DbType.String);
                     prms[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, DbType.String);
                     prms[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, DbType.String);
@@ -3249,11 +3255,13 @@ namespace PelroRio.Services.MarketServices.DB
                     }
                     else
                     {
-                        // The fetched value is not bound, so the inserted row takes no SpotRateId
-                        // from here.
-                        DB_Com_Methods.GetNextValue(oConn, "RatesSpotRates", "SpotRateId");
+                        // The fetched value is bound as the new row's SpotRateId.
+                        int intNextVal = DB_Com_Methods.GetNextValue(oConn, "RatesSpotRates", "SpotRateId");
+                        Array.Resize(ref prms, 8);
+                        prms[7] = oConn.GetINParameter("@SpotRateId", intNextVal.ToString(), DbType.String);
                         SQL.Append("INSERT INTO ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesSpotRates ").Append(DB_Com_Methods.WRLC()).Append(" (");
-                        SQL.AppendLine(" CurrencyPairId");
+                        SQL.AppendLine(" SpotRateId");
+                        SQL.AppendLine(", CurrencyPairId");
                         SQL.AppendLine(", CurrencySpotRate");
                         SQL.AppendLine(", CurrencyDate");
                         SQL.AppendLine(", CurrencyTime");
@@ -3261,7 +3269,8 @@ namespace PelroRio.Services.MarketServices.DB
                         SQL.AppendLine(", AlternateCurrency");
                         SQL.AppendLine(", CurrencyPairMnemonic)");
                         SQL.AppendLine(" VALUES (");
-                        SQL.AppendLine("@ID");
+                        SQL.AppendLine("@SpotRateId");
+                        SQL.AppendLine(",@ID");
                         SQL.AppendLine(",@RateCurrent ");
                         SQL.AppendLine(",@CurrencyDate ");
                         SQL.AppendLine(",@CurrencyTime ");
@@ -3276,8 +3285,8 @@ namespace PelroRio.Services.MarketServices.DB
                     prms = new IDbDataParameter[7];
                     prms[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     prms[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
-                    prms[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(Now.ToString()).ToString(), DbType.String);
-                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(Now.ToString()).ToString(), DbType.String);
+                    prms[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
+                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
                     prms[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, DbType.String);
                     prms[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, DbType.String);
                     prms[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, DbType.String);
