@@ -97,9 +97,9 @@ namespace PelroRio.Services.MarketServices.DB
 
                             parameters.Add(this.oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                             parameters.Add(this.oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
-                            // The date compared against Holiday_Date is the server's current date
-                            // and time from GetServerDateTime, not the loop date strStartDate.
-                            parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(this.oConn.GetServerDateTime()), DbType.String));
+                            // The date compared against Holiday_Date is the loop date
+                            // strStartDate.
+                            parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
 
                             oDataTable = oConn.GetDataTable(QueryStr, parameters.ToArray());
                             if ((oDataTable.Rows.Count == 0))
@@ -117,20 +117,20 @@ namespace PelroRio.Services.MarketServices.DB
                                 QueryStr = (QueryStr) + " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 QueryStr = (QueryStr) + " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 QueryStr = (QueryStr) + " Definition_Type,Updated_By,Updated_At) VALUES (\r\n";
-                                QueryStr = (QueryStr) + " '@strID',\r\n";
-                                QueryStr = (QueryStr) + " '@strDay',\r\n";
-                                QueryStr = (QueryStr) + " '@strStartDate',\r\n";
-                                QueryStr = (QueryStr) + " '@strCcyPair',\r\n";
-                                QueryStr = (QueryStr) + " '@strHolidayType' ,\r\n";
+                                QueryStr = (QueryStr) + " @strID,\r\n";
+                                QueryStr = (QueryStr) + " @strDay,\r\n";
+                                QueryStr = (QueryStr) + " @strStartDate,\r\n";
+                                QueryStr = (QueryStr) + " @strCcyPair,\r\n";
+                                QueryStr = (QueryStr) + " @strHolidayType ,\r\n";
                                 QueryStr = (QueryStr) + " @strDailyVolatility,\r\n";
-                                QueryStr = (QueryStr) + " 100,'Y','Y','Y','Y','N','N','ANY - ANY'" + "\r\n";
-                                QueryStr = (QueryStr) + " '@strUserID',\r\n";
-                                QueryStr = (QueryStr) + " '@UpdatedAt' ,\r\n";
+                                QueryStr = (QueryStr) + " 100,'Y','Y','Y','Y','N','N','ANY - ANY'," + "\r\n";
+                                QueryStr = (QueryStr) + " @strUserID,\r\n";
+                                QueryStr = (QueryStr) + " @UpdatedAt\r\n";
                                 QueryStr = (QueryStr) + " )\r\n";
 
                                 parameters.Add(this.oConn.GetINParameter("@strID", strID, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strDay", WeekdayName, DbType.String));
-                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(this.oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 // Daily_Volatility takes column 0 of the matched row, the same
@@ -170,15 +170,15 @@ namespace PelroRio.Services.MarketServices.DB
                                 QueryStr = (QueryStr) + " @strDailyVolatility,\r\n";
                                 QueryStr = (QueryStr) + " 100,'Y','Y','Y','Y','N','N','ANY - ANY'," + "\r\n";
                                 QueryStr = (QueryStr) + " '@strOldNewFlag','1','I'," + "\r\n";
-                                QueryStr = (QueryStr) + " '@strUserID', '@strBizDate','@strCurrentHostIPAddress'";
-                                QueryStr = (QueryStr) + " '@strUserID',\r\n";
-                                QueryStr = (QueryStr) + " '@UpdatedAt' ,\r\n";
+                                QueryStr = (QueryStr) + " @strUserID, @strBizDate,@strCurrentHostIPAddress,";
+                                QueryStr = (QueryStr) + " @strUpdatedBy,\r\n";
+                                QueryStr = (QueryStr) + " @UpdatedAt\r\n";
                                 QueryStr = (QueryStr) + " )\r\n";
 
                                 parameters.Add(this.oConn.GetINParameter("@strID", strID, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strAuditID", SequenceID, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strDay", WeekdayName, DbType.String));
-                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(this.oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strDailyVolatility", array.Rows[i][0].ToString(), DbType.String));
@@ -186,7 +186,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 parameters.Add(this.oConn.GetINParameter("@strUserID", strUserID, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strBizDate", strBizDate, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strCurrentHostIPAddress", strCurrentHostIPAddress, DbType.String));
-                                parameters.Add(this.oConn.GetINParameter("@strUserID", strUserID, DbType.String));
+                                parameters.Add(this.oConn.GetINParameter("@strUpdatedBy", strUserID, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@UpdatedAt", Core_Date.PelroRioDateTime(this.oConn.GetServerDateTime()), DbType.String));
 
                                 if ((this.oConn.ExecuteSQL(QueryStr, parameters.ToArray())))
@@ -326,7 +326,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 parameters = new List<IDbDataParameter>();
                                 // This finds the highest SequenceID already logged for this
                                 // record, so the next old/new pair gets the following number.
-                                QueryStr1 = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WNLC() + " where PairHolidayVolId='" + ("@strID".Trim()) + "'";
+                                QueryStr1 = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WNLC() + " where PairHolidayVolId=" + ("@strID".Trim());
                                 parameters.Add(this.oConn.GetINParameter("@strID", strID, DbType.String));
                                 oDataTable1 = oConn.GetDataTable(QueryStr1, parameters.ToArray());
                                 // The log SequenceID for this record defaults to 1. It becomes the
@@ -368,18 +368,18 @@ namespace PelroRio.Services.MarketServices.DB
                                 QueryStr = (QueryStr) + " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 QueryStr = (QueryStr) + " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 QueryStr = (QueryStr) + " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                QueryStr = (QueryStr) + " '@strID',\r\n";
-                                QueryStr = (QueryStr) + " '@strAuditID',\r\n";
-                                QueryStr = (QueryStr) + " '@strHoliday_Day',\r\n";
-                                QueryStr = (QueryStr) + " '@strHoliday_Date',\r\n";
-                                QueryStr = (QueryStr) + " '@strHoliday_Pair',\r\n";
-                                QueryStr = (QueryStr) + " '@strHoliday_Type' ,\r\n";
-                                QueryStr = (QueryStr) + " '@strDaily_Volatility',\r\n";
-                                QueryStr = (QueryStr) + " '@strSelection_Priority','@strHoliday_Volatility_YN','@strValue_Holiday_YN',";
-                                QueryStr = (QueryStr) + " '@strFixing_Holiday_YN','@strActive_YN','@strNegate_YN',";
-                                QueryStr = (QueryStr) + " '@strReverse_YN','@strDefinition_Type'," + "\r\n";
-                                QueryStr = (QueryStr) + " '@strOldNewFlag','@strSequenceId','@strIUDType'," + "\r\n";
-                                QueryStr = (QueryStr) + " '@strUserID', '@strBizDate','@strCurrentHostIPAddress'";
+                                QueryStr = (QueryStr) + " @strID,\r\n";
+                                QueryStr = (QueryStr) + " @strAuditID,\r\n";
+                                QueryStr = (QueryStr) + " @strHoliday_Day,\r\n";
+                                QueryStr = (QueryStr) + " @strHoliday_Date,\r\n";
+                                QueryStr = (QueryStr) + " @strHoliday_Pair,\r\n";
+                                QueryStr = (QueryStr) + " @strHoliday_Type ,\r\n";
+                                QueryStr = (QueryStr) + " @strDaily_Volatility,\r\n";
+                                QueryStr = (QueryStr) + " @strSelection_Priority,@strHoliday_Volatility_YN,@strValue_Holiday_YN,";
+                                QueryStr = (QueryStr) + " @strFixing_Holiday_YN,@strActive_YN,@strNegate_YN,";
+                                QueryStr = (QueryStr) + " @strReverse_YN,@strDefinition_Type," + "\r\n";
+                                QueryStr = (QueryStr) + " @strOldNewFlag,@strSequenceId,@strIUDType," + "\r\n";
+                                QueryStr = (QueryStr) + " @strUserID, @strBizDate,@strCurrentHostIPAddress";
                                 QueryStr = (QueryStr) + " )\r\n";
 
                                 parameters.Add(this.oConn.GetINParameter("@strID", strID, DbType.String));
@@ -422,7 +422,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 // the existing record stay as they were.
                                 QueryStr = (QueryStr + "UPDATE " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility ") + DB_Com_Methods.WRLC() + " SET \r\n";
                                 QueryStr = (QueryStr + " Daily_Volatility = @strDailyVolatility") + "\r\n";
-                                QueryStr = (QueryStr) + " WHERE Holiday_Pair = '@strCcyPair'" + "\r\n";
+                                QueryStr = (QueryStr) + " WHERE Holiday_Pair = @strCcyPair" + "\r\n";
                                 QueryStr = (QueryStr) + " AND convert(datetime,Holiday_Date,103) = @strStartDate" + "\r\n";
                                 QueryStr = (QueryStr) + " AND Holiday_Type =  @strHolidayType " + "\r\n";
                                 QueryStr = (QueryStr) + " AND Selection_Priority = 100" + "\r\n";
@@ -430,7 +430,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 parameters.Add(this.oConn.GetINParameter("@strDailyVolatility", array.Rows[i][0].ToString(), DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
-                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(this.oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
 
                                 if ((this.oConn.ExecuteSQL(QueryStr, parameters.ToArray())))
                                 {
@@ -447,14 +447,14 @@ namespace PelroRio.Services.MarketServices.DB
                                 parameters = new List<IDbDataParameter>();
                                 QueryStr = "";
                                 QueryStr = (QueryStr) + " SELECT *,convert(datetime,Holiday_Date,103) as HolidayDate FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WNLC() + "\r\n";
-                                QueryStr = (QueryStr) + " WHERE Holiday_Pair = '" + ("@strCcyPair" + "'" + "\r\n");
+                                QueryStr = (QueryStr) + " WHERE Holiday_Pair = " + ("@strCcyPair" + "\r\n");
                                 QueryStr = (QueryStr) + " AND convert(datetime,Holiday_Date,103) = @strStartDate" + "\r\n";
                                 QueryStr = (QueryStr) + " AND Holiday_Type =@strHolidayType" + "\r\n";
                                 QueryStr = (QueryStr) + " AND Selection_Priority = 100" + "\r\n";
 
                                 parameters.Add(this.oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(this.oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
-                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(this.oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(this.oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
 
                                 oDataTable = oConn.GetDataTable(QueryStr, parameters.ToArray());
 
