@@ -55,6 +55,7 @@ namespace PelroRio.Services.MarketServices.DB
             strAction = "";
             strSelPriority = "";
             bool BTrans = false;
+            bool bTransOpen = false;
             string StrQry = "";
             string StrNegateReverPair = "";
             bool isInsert = true;
@@ -72,6 +73,7 @@ namespace PelroRio.Services.MarketServices.DB
                     // bottom of the loop. Rows that were already committed stay committed when a
                     // later row fails.
                     oConn.BeginTransaction();
+                    bTransOpen = true;
                     if (!Information.IsDBNull(dgvDataLookUp[iRecordsRetrieved].DL_ID))
                     {
                         
@@ -496,10 +498,9 @@ namespace PelroRio.Services.MarketServices.DB
 
                         if (strReverseYN.ToUpper() == "Y")
                         {
-                            // On the update path this test reads Reverse_YN, not Reverse_Pair.
-                            // Reverse_YN is already known to be "Y" at this point, so the supplied
-                            // Reverse_Pair is always used.
-                            if (string.IsNullOrEmpty(dgvDataLookUp[iRecordsRetrieved].Reverse_YN.ToString()))
+                            // When no Reverse_Pair is supplied, it is built from the pair code as
+                            // on the insert path.
+                            if (string.IsNullOrEmpty(dgvDataLookUp[iRecordsRetrieved].Reverse_Pair.ToString()))
                             {
                                 if (Strings.Len(strPairCode) > 0)
                                 {
@@ -710,12 +711,14 @@ namespace PelroRio.Services.MarketServices.DB
                     if ((bool)bIsSuccessFinally)
                     {
                         oConn.CommitTransaction();
+                        bTransOpen = false;
                         BTrans = true;
 
                     }
                     else
                     {
                         oConn.RollBackTransaction();
+                        bTransOpen = false;
                         BTrans = false;
                     }
 
@@ -730,11 +733,12 @@ namespace PelroRio.Services.MarketServices.DB
                 // Any exception rolls back the current row's transaction and is rethrown with the
                 // method name prepended.
                 oConn.RollBackTransaction();
+                bTransOpen = false;
                 throw new Exception("Error occurred at " + "DB_InsetUpdateDateLookup" + " :" + ex.Message, ex);
             }
             finally
             {
-                if (oConn == null)
+                if (oConn != null && bTransOpen)
                     oConn.RollBackTransaction();
                 // oConn is cleared so the next call on this object opens a fresh MarketDB
                 // accessor.
