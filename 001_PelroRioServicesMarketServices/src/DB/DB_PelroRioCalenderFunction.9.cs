@@ -30,10 +30,10 @@ namespace PelroRio.Services.MarketServices.DB
                     DateTime dt = _HolidayRangeFrom;
                     DateTime dt1 = dt.AddDays(_HolidayCacheDays);
 
-                    // The window starts at the server's current date, not at _HolidayRangeFrom;
-                    // that argument only sets the end date. For example, a range start of 1 Mar
+                    // The window starts at _HolidayRangeFrom and ends the given number of cache
+                    // days later. For example, a range start of 1 Mar
                     // with 10 cache days gives an end of 11 Mar.
-                    strsql = strsql + " WHERE HolidayDate Between Getdate()   AND REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt1).ToString("dd-MMM-yyyy") + "', 106), ' ', '-') ";
+                    strsql = strsql + " WHERE HolidayDate Between REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt).ToString("dd-MMM-yyyy") + "', 106), ' ', '-')   AND REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt1).ToString("dd-MMM-yyyy") + "', 106), ' ', '-') ";
                 }
                 _dtHolidayCcyPairsDetails = oConn.GetDataTable(strsql);
                 int intRows = _dtHolidayCcyPairsDetails.Rows.Count;
