@@ -344,11 +344,15 @@ namespace PelroRio.Services.MarketServices.DB
                                 strSQL.AppendLine("FRS_Updated_At,FRS_Updated_By,IsVerify,IsPending, ");
                                 strSQL.AppendLine("Audit_Id,IUDType,Old_New_Flag,Audit_Action_By,Audit_Action_At,Sequence_Id,");
                                 strSQL.AppendLine("Audit_Ip,Audit_Misc1,Audit_Misc2,Audit_Misc3)");
-                                // "select *" feeds the base row's columns positionally into the
-                                // named log columns. FX_Rateset_Spread's physical column order
-                                // must match the first 25 names in this list, and adding or
-                                // reordering a column in the base table shifts every value.
-                                strSQL.AppendLine("select *,(SELECT CASE WHEN MAX(Audit_ID) IS NULL THEN 1 ELSE MAX(Audit_ID) + 1 END FROM " + DBManager.PELRORIO_DBN.Instance().RatesDBName + "..FX_Rateset_Spread_Log),");
+                                // The base row's columns are selected by name, in the order of the
+                                // first 25 names in this list, so other columns of the base table
+                                // are not fed into the log.
+                                strSQL.AppendLine("select FRS_ID,FRS_Entity_ID,FRS_RateSet_ID,FRS_Pair_ID,FRS_Pair_Code,FRS_TransactionType,");
+                                strSQL.AppendLine("FRS_Bid_Spread,FRS_Bid_Spread_2,FRS_Offer_Spread,FRS_Mid_Spread,FRS_Bid_Spread_UnVerified,FRS_Bid_Spread_UnVerified_2,");
+                                strSQL.AppendLine("FRS_Offer_Spread_UnVerified,FRS_Mid_Spread_UnVerified,FRS_Misc1,FRS_Misc2,FRS_Misc3,");
+                                strSQL.AppendLine("FRS_Misc4,FRS_Misc5,FRS_Created_At,FRS_Created_By,FRS_Verified_At,FRS_Verified_By,");
+                                strSQL.AppendLine("FRS_Updated_At,FRS_Updated_By,IsVerify,IsPending,");
+                                strSQL.AppendLine("(SELECT CASE WHEN MAX(Audit_ID) IS NULL THEN 1 ELSE MAX(Audit_ID) + 1 END FROM " + DBManager.PELRORIO_DBN.Instance().RatesDBName + "..FX_Rateset_Spread_Log),");
                                 // The staged update is logged as one new image with Sequence_Id 2,
                                 // taken after the UPDATE so it holds the staged values.
                                 strSQL.AppendLine("'U','N',@Audit_Action_By,GETDATE(),2,@Audit_Ip,NULL,NULL,NULL from");
@@ -468,15 +472,15 @@ namespace PelroRio.Services.MarketServices.DB
                     catch (Exception Ex)
                     {
                         // A failure on one item is appended to this text and the loop moves on to
-                        // the next item. Items already written stay written, and the method still
-                        // returns true.
+                        // the next item. Items already written stay written, and the method then
+                        // returns false.
                         strTempLogString = strTempLogString + Ex.ToString() + "\r\n";
                         strTempLogString = strTempLogString + "----------------------------------------------------------------------------------------------------------------\r\n";
                     }
 
                 }
 
-                return true;
+                return string.IsNullOrEmpty(strTempLogString);
             }
             catch (Exception ex)
             {
