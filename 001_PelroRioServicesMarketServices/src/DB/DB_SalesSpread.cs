@@ -166,7 +166,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQL.AppendLine(", @DepositCurrency ");
                     strSQL.AppendLine(", @AlternateCurrency ");
                     strSQL.AppendLine(", @I_strCcyPair )");
-                    optionId = optionId + 1;
+                    optionId = (Convert.ToDouble(optionId) + 1).ToString();
                 }
                 prms1[0] = oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, DbType.String);
                 prms1[1] = oDBAccess.GetINParameter("@msOptionId", Convert.ToDouble(optionId).ToString(), DbType.String);
@@ -408,7 +408,7 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQL.AppendLine(", @DepositCurrency ");
                     strSQL.AppendLine(", @AlternateCurrency ");
                     strSQL.AppendLine(", @I_strCcyPair )");
-                    optionId = optionId + 1;
+                    optionId = (Convert.ToDouble(optionId) + 1).ToString();
                 }
                 prms1[0] = oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, DbType.String);
                 prms1[1] = oDBAccess.GetINParameter("@msOptionId", Convert.ToDouble(optionId).ToString(), DbType.String);
@@ -533,14 +533,16 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQL.AppendLine(" FROM ");
                     strSQL.AppendLine(PELRORIO_DBN.Instance().RatesDBName + "..Rateset_Salesspread  with(nolock)");
                     strSQL.AppendLine(" WHERE");
-                    // The existence check uses only pair and maturity, across all entities. The
+                    // The existence check uses pair, maturity and RSS_Entity_ID. The
                     // UPDATE also filters on CurrencyPairId and RSS_Entity_ID, so it changes only
                     // rows that match all four values.
                     strSQL.AppendLine(" upper(CurrencyPairMnemonic) =@CurrencyPairMnemonic");
                     strSQL.AppendLine(" AND");
                     strSQL.AppendLine(" SalesMaturity =@OptionMaturity");
+                    strSQL.AppendLine(" AND RSS_Entity_ID =@strEntityID");
                     parameters.Add(oDBAccess.GetINParameter("@CurrencyPairMnemonic", dtInsert1.Rows[intCount]["CurrencyPairMnemonic"].ToString(), DbType.String));
                     parameters.Add(oDBAccess.GetINParameter("@OptionMaturity", dtInsert1.Rows[intCount]["OptionMaturity"].ToString(), DbType.String));
+                    parameters.Add(oDBAccess.GetINParameter("@strEntityID", strEntityID, DbType.String));
                     DataTable dtCount = oDBAccess.GetDataTable(strSQL.ToString(), parameters.ToArray());
                     parameters = new List<IDbDataParameter>();
                     if (dtCount.Rows.Count > 0)
@@ -606,11 +608,14 @@ namespace PelroRio.Services.MarketServices.DB
                         intSalesId = intSalesId + 1;
                     }
 
-                    // IsSuccess is set again for every row.
+                    // IsSuccess is set for each row, and the first failing row ends the loop.
                     if (oDBAccess.ExecuteSQL(strSQL.ToString(), parameters.ToArray()))
                         IsSuccess = true;
                     else
+                    {
                         IsSuccess = false;
+                        break;
+                    }
                 }
                 intSalesId = intSalesId - 1;
 
@@ -776,11 +781,14 @@ namespace PelroRio.Services.MarketServices.DB
                         parameters.Add(oDBAccess.GetINParameter("@AlternateCurrency", prdAlternateCurrency, DbType.String));
                     }
 
-                    // IsSuccess is set again for every row.
+                    // IsSuccess is set for each row, and the first failing row ends the loop.
                     if (oDBAccess.ExecuteSQL(strSQL.ToString(), parameters.ToArray()))
                         IsSuccess = true;
                     else
+                    {
                         IsSuccess = false;
+                        break;
+                    }
                 }
 
                 // Commits only when IsSuccess is true. Otherwise the whole batch is rolled back.
