@@ -221,8 +221,8 @@ namespace PelroRio.Services.MarketServices.DB
                 strSQL = strSQL + " WHERE CD.AssetCross='Y'\r\n";
                 strSQL = strSQL + " AND RR.RBR_RateSetID = @strrateset\r\n";
                 parameters.Add(oConn.GetINParameter("@strrateset", strrateset, DbType.String));
-                strSQL = strSQL + " AND LR.RBR_RateSetID = @strrateset \r\n";
-                parameters.Add(oConn.GetINParameter("@strrateset", strrateset, DbType.String));
+                strSQL = strSQL + " AND LR.RBR_RateSetID = @strratesetLR \r\n";
+                parameters.Add(oConn.GetINParameter("@strratesetLR", strrateset, DbType.String));
                 strSQL = strSQL + " AND UPPER(CD.AssetOrder)= 'STANDARD'\r\n";
                 strSQL = strSQL + " AND CD.Left_USD_Pair = LR.CurrencyPairMnemonic \r\n";
                 strSQL = strSQL + " AND CD.Right_USD_Pair=RR.CurrencyPairMnemonic \r\n";
@@ -253,7 +253,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (strShowSubstactedBidAskOnSpotRate == "Y")
                 {
                     strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,R.RBR_BID + (CASE WHEN CONVERT(FLOAT,coalesce(RBR_BID,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_BID_RATE],\r\n";
-                    strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,ROUND(R.RBR_ASK, CD.decimalrate)- (CASE WHEN CONVERT(FLOAT,coalesce(RBR_ASK,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_ASK_RATE],\r\n";
+                    strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,ROUND(R.RBR_ASK, CD.decimalrate)- (CASE WHEN CONVERT(FLOAT,coalesce(RBR_ASK,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_ASK_RATE]\r\n";
                 }
                 else
                 {
@@ -264,8 +264,8 @@ namespace PelroRio.Services.MarketServices.DB
                 strSQL1 = strSQL1 + " FROM  " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD  with(nolock), " + PELRORIO_DBN.Instance().RatesDBName + "..RatesBoardRates R " + DB_Com_Methods.WNLC() + "\r\n";
 
                 strSQL1 = strSQL1 + " WHERE CD.AssetCross = 'N'\r\n";
-                strSQL1 = strSQL1 + " AND RBR_RateSetID = @strrateset\r\n";
-                parameters.Add(oConn.GetINParameter("@strrateset", strrateset, DbType.String));
+                strSQL1 = strSQL1 + " AND RBR_RateSetID = @strratesetPair\r\n";
+                parameters.Add(oConn.GetINParameter("@strratesetPair", strrateset, DbType.String));
                 strSQL1 = strSQL1 + " AND UPPER(CD.AssetOrder) = 'STANDARD' \r\n";
                 strSQL1 = strSQL1 + " AND CD.Code = R.CurrencyPairMnemonic\r\n";
 
@@ -531,11 +531,15 @@ namespace PelroRio.Services.MarketServices.DB
                         else if ((Strings.UCase(PELRORIO_DBN.Instance().DBType) == "SQLSERVER"))
                         {
                             strSQLToExecute = "INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..RatesBoardRates " + DB_Com_Methods.WRLC() + "(CurrencyPairId,CurrencySpotRate\r,CurrencyDate,CurrencyTime,DepositCurrency,AlternateCurrency,CurrencyPairMnemonic,LastRate,PerDiff)\rValues(" + OA_udfSpotRate[intCount].CurrencyPairID.ToString() + " ,\r" + OA_udfSpotRate[intCount].NewRate.ToString() + "\r";
-                            strSQLToExecute = strSQLToExecute + " ,'" + oConn.GetServerDateTime().ToString("dd-MMM-yyyy") + "'\r,'" + oConn.GetServerDateTime().ToShortTimeString() + "' , '";
-                            strSQLToExecute = strSQLToExecute + strBase_Ccy + "', '" + strTerm_Ccy + "',";
-                            strSQLToExecute = strSQLToExecute + "'" + OA_udfSpotRate[intCount].CurrencyPairMnemonic + "',";
+                            strSQLToExecute = strSQLToExecute + " ,'" + oConn.GetServerDateTime().ToString("dd-MMM-yyyy") + "'\r,'" + oConn.GetServerDateTime().ToShortTimeString() + "' , ";
+                            strSQLToExecute = strSQLToExecute + "@BaseCcy, @TermCcy,";
+                            strSQLToExecute = strSQLToExecute + "@CurrencyPairMnemonic,";
                             strSQLToExecute = strSQLToExecute + "'" + OA_udfSpotRate[intCount].LastRate.ToString() + "',";
-                            strSQLToExecute = strSQLToExecute + "'" + OA_udfSpotRate[intCount].PervDiff + "')";
+                            strSQLToExecute = strSQLToExecute + "@PervDiff)";
+                            parameters.Add(oConn.GetINParameter("@BaseCcy", strBase_Ccy, DbType.String));
+                            parameters.Add(oConn.GetINParameter("@TermCcy", strTerm_Ccy, DbType.String));
+                            parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", OA_udfSpotRate[intCount].CurrencyPairMnemonic + "", DbType.String));
+                            parameters.Add(oConn.GetINParameter("@PervDiff", OA_udfSpotRate[intCount].PervDiff + "", DbType.String));
                         }
                     }
                     else
@@ -1819,6 +1823,7 @@ namespace PelroRio.Services.MarketServices.DB
                 else
                 {
                     oConn.RollBackTransaction(true);
+                    return false;
                 }
                 strSQLToExecute = "";
                 parameters = new List<System.Data.IDbDataParameter>();
@@ -1854,10 +1859,16 @@ namespace PelroRio.Services.MarketServices.DB
                             {
                                 strSQLToExecute = strSQLToExecute + ",PreviousClose,CloseRate,DayHigh,DayLow,OpenRate\r";
                             }
-                            strSQLToExecute = strSQLToExecute + ") Values ('" + Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic) + "'\r, 1, " + OA_udfSpotRate[intCount].SpotBidQuote.ToString() + ", " + OA_udfSpotRate[intCount].SpotAskQuote.ToString() + "\r, '" + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "dd-MMM-yyyy") + "', '" + OA_udfSpotRate[intCount].QuoteType + "'\r, '" + OA_udfSpotRate[intCount].LastRate.ToString() + "','" + OA_udfSpotRate[intCount].PervDiff + "'\r";
+                            strSQLToExecute = strSQLToExecute + ") Values (@CurrencyPairMnemonic\r, 1, " + OA_udfSpotRate[intCount].SpotBidQuote.ToString() + ", " + OA_udfSpotRate[intCount].SpotAskQuote.ToString() + "\r, '" + Strings.Format(Convert.ToDateTime(oConn.GetServerDateTime()), "dd-MMM-yyyy") + "', @QuoteType\r, '" + OA_udfSpotRate[intCount].LastRate.ToString() + "',@PervDiff\r";
+                            parameters.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Strings.Trim(OA_udfSpotRate[intCount].CurrencyPairMnemonic), DbType.String));
+                            parameters.Add(oConn.GetINParameter("@QuoteType", OA_udfSpotRate[intCount].QuoteType + "", DbType.String));
+                            parameters.Add(oConn.GetINParameter("@PervDiff", OA_udfSpotRate[intCount].PervDiff + "", DbType.String));
                             if (strUseAdditionalColumnsInRealTimeSpotRate == "YES" | strUseAdditionalColumnsInRealTimeSpotRate == "Y")
                             {
-                                strSQLToExecute = strSQLToExecute + ", '" + OA_udfSpotRate[intCount].PreviousClose + "', '" + OA_udfSpotRate[intCount].CloseRate.ToString() + "'\r, '" + OA_udfSpotRate[intCount].DayHigh + "', '" + OA_udfSpotRate[intCount].DayLow + "'\r, '" + OA_udfSpotRate[intCount].OpenRate.ToString() + "'\r";
+                                strSQLToExecute = strSQLToExecute + ", @PreviousClose, '" + OA_udfSpotRate[intCount].CloseRate.ToString() + "'\r, @DayHigh, @DayLow\r, '" + OA_udfSpotRate[intCount].OpenRate.ToString() + "'\r";
+                                parameters.Add(oConn.GetINParameter("@PreviousClose", OA_udfSpotRate[intCount].PreviousClose + "", DbType.String));
+                                parameters.Add(oConn.GetINParameter("@DayHigh", OA_udfSpotRate[intCount].DayHigh + "", DbType.String));
+                                parameters.Add(oConn.GetINParameter("@DayLow", OA_udfSpotRate[intCount].DayLow + "", DbType.String));
                             }
                             strSQLToExecute = strSQLToExecute + ")";
 
