@@ -31,15 +31,17 @@ namespace PelroRio.Services.MarketServices.DB {
         /// </summary>
         internal static DB_SwapPointSetup GetInstance()
         {
+            DB_SwapPointSetup oInstance;
             try
             {
-                _Instance = new DB_SwapPointSetup();
+                oInstance = new DB_SwapPointSetup();
+                _Instance = oInstance;
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return _Instance;
+            return oInstance;
         }
 
         public DataTable DB_GetSwapCodeDetails()
