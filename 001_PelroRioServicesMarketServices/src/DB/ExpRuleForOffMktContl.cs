@@ -56,11 +56,12 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 SQL.Append("SELECT *");
                 SQL.Append(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Off_market_exception_rule  WITH (NOLOCK) ");
-                // Only this filter opens the WHERE clause. The filters that follow begin with AND
-                // and rely on it already being present.
+                SQL.Append(" Where 1=1 ");
+                // The WHERE clause is always opened above. Every filter that follows begins with AND
+                // and relies on it already being present.
                 if (!string.IsNullOrEmpty(I_str1))
                 {
-                    SQL.Append(" Where Pricing_component = @I_str1 ");
+                    SQL.Append(" And Pricing_component = @I_str1 ");
                 }
                 if (!string.IsNullOrEmpty(I_str2))
                 {
@@ -133,9 +134,10 @@ namespace PelroRio.Services.MarketServices.DB
                 // appears in the result.
                 SQL.Append("SELECT Audit_id ,ID,Pricing_component,Currency_Pair,Off_Market_basis,Off_Market_Boundary,Unit,Control_Level,Remarks,Created_By,Created_At,Active,Audit_Action_By,Audit_Action_At,Audit_IP,IUD_Type,Customer_Cover,Priority,Warning_Message");
                 SQL.Append(" FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Off_market_exception_rule_Log  WITH (NOLOCK) ");
+                SQL.Append(" Where 1=1 ");
                 if (!string.IsNullOrEmpty(I_str1))
                 {
-                    SQL.Append(" Where Pricing_component = @I_str1 ");
+                    SQL.Append(" And Pricing_component = @I_str1 ");
                 }
                 if (!string.IsNullOrEmpty(I_str2))
                 {
