@@ -61,14 +61,13 @@ namespace PelroRio.Services.MarketServices.DB
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT *");
                 // AppendLine is called before the table name is appended, so the name and WITH
-                // (NOLOCK) end up on the line after FROM, with no line break after them; each
-                // filter clause below starts on that same line.
-                SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Regulatory_Limits WITH (NOLOCK)");
-                // Every later clause starts with "And", so it only forms valid SQL when I_str1 is
-                // non-empty and supplies the WHERE.
+                // (NOLOCK) end up on the line after FROM, followed by an always-true WHERE.
+                SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Regulatory_Limits WITH (NOLOCK) Where 1 = 1");
+                // Every filter clause starts with "And", so any combination of filters forms valid
+                // SQL.
                 if (!string.IsNullOrEmpty(I_str1))
                 {
-                    SQL.AppendLine(" Where Purpose_Code = @I_str1");
+                    SQL.AppendLine("And Purpose_Code = @I_str1");
                 }
                 if (!string.IsNullOrEmpty(I_str2))
                 {
@@ -227,11 +226,12 @@ namespace PelroRio.Services.MarketServices.DB
             {
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
-                // Both branches return, so only the first element is saved and any later ones are
-                // ignored. An empty array skips the loop and returns false. SQL is shared across
-                // iterations.
+                // Each element is saved in turn and the method returns false as soon as one save
+                // fails. An empty array skips the loop and returns false. SQL is rebuilt for each
+                // element.
                 for (int i = 0; i < I_UdtFX_RegulatoryData.Length; i++)
                 {
+                    SQL = new StringBuilder();
                     IDbDataParameter[] Prm = { oConn.GetINParameter("@Purpose_Code", Core_String.gFixSQLString(I_UdtFX_RegulatoryData[i].Str_Purpose_Code), DbType.String),
                                                oConn.GetINParameter("@Customer_Type", I_UdtFX_RegulatoryData[i].Str_Customer_Type, DbType.String),
                                                oConn.GetINParameter("@CCY_Pair", I_UdtFX_RegulatoryData[i].Str_Ccy_Pair, DbType.String),
@@ -295,7 +295,7 @@ namespace PelroRio.Services.MarketServices.DB
                         SQL.AppendLine(")");
                         if (oConn.ExecuteSQL(SQL.ToString(), Prm))
                         {
-                            return true;
+                            continue;
                         }
                         else
                         {
@@ -323,7 +323,7 @@ namespace PelroRio.Services.MarketServices.DB
                         SQL.AppendLine(" Limit_ID = @Limit_ID");
                         if (oConn.ExecuteSQL(SQL.ToString(), Prm))
                         {
-                            return true;
+                            continue;
                         }
                         else
                         {
@@ -331,7 +331,7 @@ namespace PelroRio.Services.MarketServices.DB
                         }
                     }
                 }
-                return false;
+                return I_UdtFX_RegulatoryData.Length > 0;
             }
             catch (Exception ex)
             {
