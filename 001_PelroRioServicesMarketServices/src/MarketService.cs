@@ -435,7 +435,11 @@ namespace PelroRio.Services.MarketServices
                 // The provider name comes from configuration and the file path is built the same
                 // way as in GetImportFilePath. The .xlsx extension is appended here, so callers
                 // pass the name without one.
-                strMsg = "Provider=" + strOLEDBVersion + ";Data Source=" + m_ImportFilePath + "\\" + name + ".xlsx" + ";Extended Properties=Excel 8.0;";
+                OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
+                objCSB.Provider = strOLEDBVersion;
+                objCSB.DataSource = m_ImportFilePath + "\\" + name + ".xlsx";
+                objCSB["Extended Properties"] = "Excel 8.0";
+                strMsg = objCSB.ConnectionString;
                 
                 // Only the sheet named Sheet1 is read, and its first row supplies the column names
                 // used below. A workbook whose sheet has another name fails at Fill.
