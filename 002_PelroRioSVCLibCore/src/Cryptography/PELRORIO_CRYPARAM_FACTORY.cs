@@ -37,7 +37,7 @@ namespace PelroRio.SVCLib.Core.Cryptography
                             oCP = CreateExtKeyValuePair(Password);
                         }
 
-                        if (PELRORIO_INI_READER.Instance().Read("Backend", "UseExternalLoginKey", "").ToUpper().StartsWith("Y") == false)
+                        else if (PELRORIO_INI_READER.Instance().Read("Backend", "UseExternalLoginKey", "").ToUpper().StartsWith("Y") == false)
                         {
                             oCP = CreateOneWayKeyValuePair(Key, Password, false);
                         }
