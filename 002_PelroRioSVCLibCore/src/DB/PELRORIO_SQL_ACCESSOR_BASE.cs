@@ -562,9 +562,9 @@ namespace PelroRio.SVCLib.Core.DB
             }
             catch (Exception ex)
             {
-                // The cast to IDataParameter[] fails at run time unless the array's actual element
-                // type is a parameter type. A failure here replaces the original exception.
-                LogErrorSQL(sProcName + ", Parameters:- " + GetParameterStringInCVFormat((IDataParameter[])aParams), ex);
+                // Each element is converted to IDataParameter; elements that are not parameters
+                // become null and are skipped in the log text.
+                LogErrorSQL(sProcName + ", Parameters:- " + GetParameterStringInCVFormat(aParams == null ? null : Array.ConvertAll(aParams, p => p as IDataParameter)), ex);
                 throw new Exception("Executing Stored Procedure with parameters failed!.", ex);
             }
             finally
@@ -767,9 +767,8 @@ namespace PelroRio.SVCLib.Core.DB
             // Otherwise the active transaction would be bound to the old database.
             if (Information.IsNothing(oTran) && !IsConnected())
             {
-                // This rebuild uses the overload without a failover partner, so any failover
-                // partner set at construction is dropped from the new connection string.
-                PELRORIOConnectionString = ConStrFromParams(IsWindowsAuthentication, DBName, _ServerName, _FinIQDBUser, _WorkStation, _FinIQDBPwd);
+                // This rebuild keeps the failover partner set at construction.
+                PELRORIOConnectionString = ConStrFromParams(IsWindowsAuthentication, DBName, _ServerName, _sFailoverPartner, _FinIQDBUser, _WorkStation, _FinIQDBPwd);
                 _CurrentDatabase = DBName;
             }
             else
@@ -2036,10 +2035,10 @@ ref int nAffectedRecordCount)
             LogSQL("Begin BulkCopyFromDataTable: Destination->" + DestinationTableName);
             try
             {
-                // Inside a transaction the bulk copy is enlisted in it. Otherwise it runs on the
-                // shared connection as its own operation.
+                // Inside a transaction the bulk copy is enlisted in it. Otherwise it opens its own
+                // connection from the connection string as its own operation.
                 if (Information.IsNothing(oTran))
-                    oBulkCopy = new SqlBulkCopy((SqlConnection)FINIQDBConnection());
+                    oBulkCopy = new SqlBulkCopy(PELRORIOConnectionString);
                 else
                     oBulkCopy = new SqlBulkCopy((SqlConnection)FINIQDBConnection(), SqlBulkCopyOptions.Default, oTran);
 
@@ -2071,8 +2070,8 @@ ref int nAffectedRecordCount)
             }
             finally
             {
-                // Closing the bulk copy does not close the shared connection, which stays open
-                // after the call.
+                // Closing the bulk copy closes its own connection, if any. The shared connection
+                // is left as it is.
                 if (!Information.IsNothing(oBulkCopy))
                     oBulkCopy.Close();
                 LogSQL("End BulkCopyFromDataTable: Destination->" + DestinationTableName);
@@ -2090,9 +2089,9 @@ ref int nAffectedRecordCount)
             object Clone;
             try
             {
-                // The choice between the two constructors rests on this exact substring being
-                // present in the stored connection string.
-                if (PELRORIOConnectionString.Contains("Integrated Security=SSPI") == true)
+                // The choice between the two constructors rests on the authentication mode of
+                // this instance.
+                if (IsWindowsAuthentication)
                 {
                     // The clone rebuilds its own connection string and connection, so it shares no
                     // connection or transaction with this instance.
