@@ -45,18 +45,21 @@ namespace PelroRio.SVCLib.Core.LSS
                 bSuccess = false;
                 // Only the first matching row is used; if a name has several rows for one entity,
                 // which one wins depends on row order in the loaded table.
-                _rows1 = (dsConfig.vu_PelroRio_ConfigsRow[])odsConfig.vu_PelroRio_Configs.Select(sFilterString);
-                if (!Information.IsNothing(_rows1) && _rows1.Length > 0)
+                lock (SyncLockRefillObject)
                 {
-                    if ( eCfgType == ConfigType.Entity )
+                    _rows1 = (dsConfig.vu_PelroRio_ConfigsRow[])odsConfig.vu_PelroRio_Configs.Select(sFilterString);
+                    if (!Information.IsNothing(_rows1) && _rows1.Length > 0)
                     {
-                        sReturnValue = _rows1[0].SOLVEDVALUE;
-                        bSuccess = true;
-                    }
-                    else if ( eCfgType == ConfigType.System )
-                    {
-                        sReturnValue = _rows1[0].DEFAULT_VALUE;
-                        bSuccess = true;
+                        if ( eCfgType == ConfigType.Entity )
+                        {
+                            sReturnValue = _rows1[0].SOLVEDVALUE;
+                            bSuccess = true;
+                        }
+                        else if ( eCfgType == ConfigType.System )
+                        {
+                            sReturnValue = _rows1[0].DEFAULT_VALUE;
+                            bSuccess = true;
+                        }
                     }
                 }
                 // Both the entity and the default value are trimmed; an empty string with bSuccess
@@ -76,22 +79,28 @@ namespace PelroRio.SVCLib.Core.LSS
 
         private void FillConfigsIf()        {
 
-            if (!_bDataLoaded)
+            lock (SyncLockRefillObject)
             {
-                LoadConfigs();
+                if (!_bDataLoaded)
+                {
+                    LoadConfigs();
+                }
             }
         }
         
         /// <summary>
         /// Lazily creates the single shared instance on first call; the check and the assignment
-        /// are not locked.
+        /// are made under a lock.
         /// </summary>
         public static PELRORIO_ENTITY_CONFIG Instance()
         {
             //CREATE INSTANCE
-            if (Information.IsNothing(_instance))
+            lock (SyncLockRefillObject)
             {
-                _instance = new PELRORIO_ENTITY_CONFIG();
+                if (Information.IsNothing(_instance))
+                {
+                    _instance = new PELRORIO_ENTITY_CONFIG();
+                }
             }
             return _instance;
         }
@@ -251,9 +260,10 @@ namespace PelroRio.SVCLib.Core.LSS
                 strSql = " SELECT SETTING_NAME, SOLVEDVALUE, ENTITY_ID, DEFAULT_VALUE " + 
                            " FROM VU_PELRORIO_CONFIGS " + DB_Com_Methods.WNLC();
                 // The lock makes Clear and Fill run as one step so two threads reloading together
-                // do not interleave rows; readers outside the lock are not held back.
+                // do not interleave rows; lookups take the same lock, so they never see a half-filled table.
                 lock (SyncLockRefillObject)
                 {
+                    _bDataLoaded = false;
                     odsConfig.vu_PelroRio_Configs.Clear();  
 
 
