@@ -335,9 +335,9 @@ namespace PelroRio.SVCLib.Core.Timezone
 					}
 
 
-					// The secondary copy is needed only when the live transaction date actually
-					// changed. That is an auto-verified BZDTMT or a BZDTVY.
-					if ((Operators.CompareString(objPelroRioTimezone.AutoVerifyBusinessDateRollover, "Y", false) == 0 & Operators.CompareString(I_strMode, "BZDTMT", false) == 0) || Operators.CompareString(I_strMode, "BZDTVY", false) == 0)
+					// The secondary copy is needed only when a verified transaction date actually
+					// changed. That is an auto-verified BZDTMT or BZDTMS, or a BZDTVY.
+					if ((Operators.CompareString(objPelroRioTimezone.AutoVerifyBusinessDateRollover, "Y", false) == 0 & (Operators.CompareString(I_strMode, "BZDTMT", false) == 0 || Operators.CompareString(I_strMode, "BZDTMS", false) == 0)) || Operators.CompareString(I_strMode, "BZDTVY", false) == 0)
 					{
 						if (PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName).IsTableExists("Fx_Trade_Date"))
 						{
@@ -706,6 +706,7 @@ namespace PelroRio.SVCLib.Core.Timezone
 			Database_Transaction_Response SetBusinessDate = default;
 
 			bool DBCreated = default;
+			bool TranStarted = default;
 			string strSQL = "";
 			PelroRioTimezoneSettings objFinTimeZone = default;
 			try
@@ -734,6 +735,7 @@ namespace PelroRio.SVCLib.Core.Timezone
 				if (DBCreated == true)
 				{
 					I_objDB.BeginTransaction(OnErrorAction.DoNothing);
+					TranStarted = true;
 				}
 
 				if (objFinTimeZone.UseStoredProcedureForTimezone == true)
@@ -754,8 +756,8 @@ namespace PelroRio.SVCLib.Core.Timezone
 					}
 
 					strSQL = strSQL + "'" + Core_String.gFixSQLString(i_udtPelroRio_Trade_Date.FTD_VerifiedYN) + "'" + "," + "'" + Core_String.gFixSQLString(I_strActionMode) + "'";
-					// When the EXEC returns false, the result stays at its default value and the
-					// transaction opened above is left uncommitted here.
+					// When the EXEC returns false, the result is DB_Unsuccessful and the
+					// transaction opened above is rolled back here.
 					if (I_objDB.ExecuteSQL(strSQL))
 					{
 						SetBusinessDate = Database_Transaction_Response.Db_Successful;
@@ -764,6 +766,15 @@ namespace PelroRio.SVCLib.Core.Timezone
 							I_objDB.CommitTransaction(OnErrorAction.Commit, true);
 						}
 
+					}
+					else
+					{
+						if (DBCreated == true)
+						{
+							I_objDB.RollBackTransaction(true);
+						}
+
+						SetBusinessDate = Database_Transaction_Response.DB_Unsuccessful;
 					}
 
 				}
@@ -783,6 +794,10 @@ namespace PelroRio.SVCLib.Core.Timezone
 
 						SetBusinessDate = Database_Transaction_Response.Db_Successful;
 					}
+					else if (DBCreated == true)
+					{
+						I_objDB.RollBackTransaction(true);
+					}
 				}
 				I_objDB = null;
 
@@ -791,6 +806,10 @@ namespace PelroRio.SVCLib.Core.Timezone
 			{
 				ProjectData.SetProjectError(excep);
 				Exception ex = excep;
+				if (TranStarted == true)
+				{
+					I_objDB.RollBackTransaction(true);
+				}
 				throw new Exception("SetBusinessDate():" + ex.Message, ex);
 			}
 			finally
