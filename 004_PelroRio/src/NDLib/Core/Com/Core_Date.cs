@@ -229,9 +229,9 @@ namespace PelroRio.NDLib.Core.Com
                         break;
                 }
                 functionReturnValue = strDays + "-" + Conversions.ToString(strDate.Year);
-                // The dd-MM-yyyy text is read back through Conversions.ToDate, so the comparison
-                // depends on how the current culture reads that pattern.
-                if ((DateTime.Compare(Conversions.ToDate(functionReturnValue), strDate) == 0) & blnSkipCurQtrEnd)
+                // The dd-MM-yyyy text is read back with that exact pattern, so the comparison
+                // does not depend on the current culture.
+                if ((DateTime.Compare(DateTime.ParseExact(functionReturnValue, "dd-MM-yyyy", CultureInfo.InvariantCulture), strDate) == 0) & blnSkipCurQtrEnd)
                 {
                     string Next_Day = Conversions.ToString(strDate);
                     string Next_Qtr_NextDay = NextDay(ref Next_Day);
