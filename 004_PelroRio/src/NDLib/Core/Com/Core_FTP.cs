@@ -48,11 +48,15 @@ namespace PelroRio.NDLib.Core.Com
                 proc_start_info.FileName = FullyQualifiedPathOfFTPApplication;
                 proc_start_info.WindowStyle = ProcessWindowStyle.Hidden;
                 proc_start_info.Arguments = "-s -O -u " + QuoteArgument(FullyQualifiedPathOfSourceFile) + " -site " + QuoteArgument(FTPServerUrl) + " -p " + QuoteArgument("/" + FTPTargetFolder + "/") + " -O -output " + QuoteArgument(FullyQualifiedPathOfFTPStatusLogFile) + " -log " + QuoteArgument(FullyQualifiedPathOfFTPLogFile);
-                // The started process is not awaited. The method sleeps a fixed time and then
-                // checks files, so a transfer still running after the wait is reported on whatever
-                // the files hold at that moment.
-                Process.Start(proc_start_info);
-                Thread.Sleep(Convert.ToInt32(FTP_File_Upload_Wait_Time_InMilliSeconds));
+                // The started process is awaited for at most the configured wait, and a transfer
+                // still running after the wait is reported as failed.
+                using (Process StartedProcess = Process.Start(proc_start_info))
+                {
+                    if (!StartedProcess.WaitForExit(Convert.ToInt32(FTP_File_Upload_Wait_Time_InMilliSeconds)))
+                    {
+                        return false;
+                    }
+                }
                 proc.Close();
 
                 // Success means only that the status log exists and is not empty; its content is
@@ -109,8 +113,13 @@ namespace PelroRio.NDLib.Core.Com
                 proc_start_info.WindowStyle = ProcessWindowStyle.Hidden;
                 string Arguments = "-s -O -site " + QuoteArgument(FTPServerUrl) + " -d  " + QuoteArgument("/" + FTPSourceFolderWithFileName) + " -p " + QuoteArgument(FTPTargetFolder + @"\\") + " -log " + QuoteArgument(FullyQualifiedPathOfFTPStatusLogFile);
                 proc_start_info.Arguments = Arguments;
-                Process.Start(proc_start_info);
-                Thread.Sleep(Convert.ToInt32(FTP_File_Download_Wait_Time_InMilliSeconds));
+                using (Process StartedProcess = Process.Start(proc_start_info))
+                {
+                    if (!StartedProcess.WaitForExit(Convert.ToInt32(FTP_File_Download_Wait_Time_InMilliSeconds)))
+                    {
+                        return false;
+                    }
+                }
                 proc.Close();
                 string[] arrFTPSourceFolderWithFileName = FTPSourceFolderWithFileName.Split('/');
                 // The local name is the last '/' segment of the remote path, e.g. "out/a/rep.csv"
