@@ -222,8 +222,8 @@ namespace PelroRio.NDLib.Core.Com
                     }
                     else if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(Microsoft.VisualBasic.Strings.UCase(strCurUnit), "T", false) == 0)
                     {
-                        // T uses the same factor as K here, 1000.
-                        dblActAmt = dblAmt * 1000;
+                        // T scales by a trillion, 1000000000000.
+                        dblActAmt = dblAmt * 1000000000000;
                     }
                     else if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(Microsoft.VisualBasic.Strings.UCase(strCurUnit), "L", false) == 0)
                     {
