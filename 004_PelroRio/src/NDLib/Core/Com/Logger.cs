@@ -308,8 +308,8 @@ namespace PelroRio.NDLib.Core.Com
             var sOConstPrefix = new StringBuilder();
             //Carrying out some valifations over the parameters obtained
             //Replace the invalid character in file name with empty
-            sApplicationMode = Regex.Replace(sApplicationMode, "[\\\\/?:*\"><|]+", "_", RegexOptions.Compiled);
-            UserID = Regex.Replace(UserID, "[\\\\/?:*\"><|]+", "_", RegexOptions.Compiled);
+            sApplicationMode = Regex.Replace(sApplicationMode ?? string.Empty, "[\\\\/?:*\"><|]+", "_", RegexOptions.Compiled);
+            UserID = Regex.Replace(UserID ?? string.Empty, "[\\\\/?:*\"><|]+", "_", RegexOptions.Compiled);
 
 
             //Ensure the log directory path is valid enough to save the log file
