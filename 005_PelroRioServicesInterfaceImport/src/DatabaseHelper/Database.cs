@@ -176,7 +176,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                 {
                     sbQuery = new StringBuilder();
                     sbQuery.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + ".. FXO_FI_Interface_File_Initial WITH(ROWLOCK) ");
-                    sbQuery.AppendLine(" SET FIF_Acknowledge_At=CONVERT(datetime,CONVERT(nvarchar(16),GETDATE())) ");
+                    sbQuery.AppendLine(" SET FIF_Acknowledge_At=CONVERT(datetime,CONVERT(nvarchar(19),GETDATE())) ");
                     sbQuery.AppendLine(" ,FIF_Acknowledge_By='" + SqlText(LoginId) + "' ");
                     sbQuery.AppendLine(" ,FIF_Acknowledge_Remark1='" + SqlText(xmlResponseDetails.strIFXStatusDesc) + "' ");
                     sbQuery.AppendLine(" WHERE ");
@@ -188,6 +188,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
 
                     if (oDBAccessor.ExecuteSQL(sbQuery.ToString()))
                     {
+                        bStatus = true;
                         if (xmlResponseDetails.strAdditionalStatusCode.Trim()!= "0")
                         {
                             sbQuery = null;
@@ -217,7 +218,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                                 bStatus = false;
                             }
                         }
-                        if(UpdateEarmarkResponse_InDealsFX( xmlResponseDetails, LoginId, templateAckMode, reTryUpdateCout, ref oDBAccessor))
+                        if(bStatus && UpdateEarmarkResponse_InDealsFX( xmlResponseDetails, LoginId, templateAckMode, reTryUpdateCout, ref oDBAccessor))
                         {
                             bStatus = true;
                             oDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
@@ -232,6 +233,7 @@ namespace PelroRio.Services.InterfaceImport.DatabaseHelper
                     }
                     else
                     {
+                        oDBAccessor.RollBackTransaction(true);
                         bStatus = false;
                     }
                 }
