@@ -28,8 +28,8 @@ namespace PelroRio.Services.InterfaceImport
 
         Logger oLogger;
         /// <summary>
-        /// Static, so one cache serves every instance; it is filled lazily and only ever added to,
-        /// with no locking and no eviction.
+        /// Static, so one cache serves every instance; it is filled lazily and cleared before a
+        /// reload on a miss, with no locking.
         /// </summary>
         static List<INTMAP_Settings> oLstIntMap_Settings;
         private const string MQ_Communication_Way_REQUESTSYNC = "REQUEST_SYNC";
@@ -61,31 +61,31 @@ namespace PelroRio.Services.InterfaceImport
 
                     oLstIntMap_Settings = new List<INTMAP_Settings>();
                     Get_INTMAP_Settings(RequestPrameter);
-                    // The filter compares ProductCode as one whole string, while loading splits it
-                    // on ':'. A request such as "FX:MM" loads rows for "FX" and "MM" but matches
-                    // only rows whose Product_Code is the full "FX:MM".
-                    lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && item.Product_Code==RequestPrameter.ProductCode && item.Entity_Id==RequestPrameter.EntityId).ToList();
+                    // The filter matches Product_Code against each ':'-separated code, as loading
+                    // splits it on ':'. A request such as "FX:MM" loads and matches rows for "FX"
+                    // and "MM".
+                    lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && RequestPrameter.ProductCode.Split(':').Contains(item.Product_Code) && item.Entity_Id==RequestPrameter.EntityId).ToList();
 
                 }//if (oLstIntMap_Settings == null)
                 else if (oLstIntMap_Settings.Count == 0)
                 {
                     Get_INTMAP_Settings(RequestPrameter);
-                    lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && item.Product_Code == RequestPrameter.ProductCode && item.Entity_Id == RequestPrameter.EntityId).ToList();
+                    lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && RequestPrameter.ProductCode.Split(':').Contains(item.Product_Code) && item.Entity_Id == RequestPrameter.EntityId).ToList();
                    
 
                 }
                 else
                 {
                     // A cache hit for one key does not cover other keys, so a miss here triggers
-                    // another load that appends to the shared list.
-                    lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && item.Product_Code == RequestPrameter.ProductCode && item.Entity_Id == RequestPrameter.EntityId).ToList();
+                    // another load that replaces the shared list.
+                    lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && RequestPrameter.ProductCode.Split(':').Contains(item.Product_Code) && item.Entity_Id == RequestPrameter.EntityId).ToList();
                     if (lstIntMapSettings.Count == 0)
                     {
-                        // The reload appends without clearing, so rows already cached for other
-                        // keys stay, and rows for this key can be added again if an earlier load
-                        // kept none.
+                        // The cache is cleared before the reload, so rows are not duplicated;
+                        // other keys are loaded again on their own miss.
+                        oLstIntMap_Settings.Clear();
                         Get_INTMAP_Settings(RequestPrameter);
-                        lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && item.Product_Code == RequestPrameter.ProductCode && item.Entity_Id == RequestPrameter.EntityId).ToList();
+                        lstIntMapSettings = oLstIntMap_Settings.Where(item => item.Template_Code == RequestPrameter.TemplateCode && item.Event_Code == RequestPrameter.EvenCode && RequestPrameter.ProductCode.Split(':').Contains(item.Product_Code) && item.Entity_Id == RequestPrameter.EntityId).ToList();
                        
                     }
                 }//else 
