@@ -150,12 +150,13 @@ namespace PelroRio.Services.InterfaceImport
                 strdownloadkey = oXmlNodeList[0].Attributes["PRIMARY"].Value;
                 strdownloadkey = strdownloadkey.Trim();
                 // Everything after the first space is taken as the leg prefix. Without a space,
-                // IndexOf returns -1, so Pos becomes 0 and the whole key is taken as the prefix.
+                // the prefix is empty.
                 int Pos = strdownloadkey.IndexOf(new String(' ', 1)) + 1;
+                if (Pos == 0) { Pos = strdownloadkey.Length; }
                 strLegprefix = strdownloadkey.Substring(Pos, strdownloadkey.Length - Pos);
                 // Replace removes every occurrence of the prefix, not just the trailing one. If
                 // the prefix text also appears earlier in the key, that part is removed too.
-                strdownloadkey = strdownloadkey.Replace(strLegprefix, "");
+                if (strLegprefix.Length > 0) { strdownloadkey = strdownloadkey.Replace(strLegprefix, ""); }
                 strdownloadkey = strdownloadkey.Replace(new String(' ', 1), "");
 
                 // new AUDCAD swap _B1
@@ -181,7 +182,7 @@ namespace PelroRio.Services.InterfaceImport
                 // The leg suffix is computed from the original PRIMARY value, with the reference,
                 // the prefix and the spaces taken out. For example, "123_B1 X" gives reference
                 // "123", prefix "X" and suffix "_B1".
-                arrStruct[0].LegDealIDSuffix = strdownloadkey.Replace(arrStruct[0].PELRORIORef, "").Replace(strLegprefix, "").Replace(new String(' ', 1), "");
+                arrStruct[0].LegDealIDSuffix = strdownloadkey.Replace(arrStruct[0].PELRORIORef, "").Replace(strLegprefix.Length > 0 ? strLegprefix : new String(' ', 1), "").Replace(new String(' ', 1), "");
                 arrStruct[0].Operation = oXmlNodeList[0].Attributes["OPERATION"].Value;
                 // The record is ACK by default. Any error element found below turns it into NACK.
                 arrStruct[0].MessageSuccessful = "ACK";
