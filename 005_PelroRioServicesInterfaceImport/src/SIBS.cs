@@ -68,8 +68,8 @@ namespace PelroRio.Services.InterfaceImport
                     throw new Exception("Request not set for deal no :-" + stResponseDetails.strIFX_RqUID);
                 }
 
-                // The loop runs i = 1..3. If all three tries return false, the method ends with no
-                // exception, so the caller cannot tell a failed save from a successful one.
+                // The loop runs i = 1..3. If all three tries return false, an exception is thrown
+                // so the caller can tell a failed save from a successful one.
                 for (int i = 1; i <= iMaxLoop; i++)
                 {
                     //Save the Response and update the trades accordingly
@@ -80,6 +80,10 @@ namespace PelroRio.Services.InterfaceImport
                     }
                     oLogger.LogErrorMessage("Update Count:- " + i.ToString());
                     oLogger.LogErrorMessage("Error while saving response for deal no :- " + stResponseDetails.strIFX_RqUID);
+                    if (i == iMaxLoop)
+                    {
+                        throw new Exception("Error while saving response for deal no :- " + stResponseDetails.strIFX_RqUID);
+                    }
                 }
             }
             catch (Exception E)
@@ -136,6 +140,11 @@ namespace PelroRio.Services.InterfaceImport
                 // position throws, and the error comes out as "Error while parsing XML".
                 foreach (XmlNode oXNode in oXmlNodeList)
                 {
+                    if (oXNode.NodeType != XmlNodeType.Element)
+                    {
+                        continue;
+                    }
+
                     #region Getting RqUID
                     if (oXNode.ChildNodes.Item(0).ChildNodes[0].InnerXml.Trim() != "")
                     {
