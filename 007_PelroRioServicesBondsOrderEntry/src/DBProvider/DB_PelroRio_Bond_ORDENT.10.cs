@@ -683,12 +683,12 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                             oParam[5] = oConn.GetINParameter("@Template_ID", Template_ID, System.Data.DbType.String);
                             oParam[6] = oConn.GetINParameter("@Template_SR_No", Template_Sr_No, System.Data.DbType.String);
                             oParam[7] = oConn.GetINParameter("@AssetType", "", System.Data.DbType.String);
-                            oParam[8] = oConn.GetINParameter("@Order_Entry_By", objSaveXML.Created_By, System.Data.DbType.String);
-                            // In this branch Order_Entry_By carries the caller's login and LoginID
-                            // carries the fixed value. The add-on branch uses the opposite
+                            oParam[8] = oConn.GetINParameter("@Order_Entry_By", "PELRORIO", System.Data.DbType.String);
+                            // In this branch Order_Entry_By carries the fixed value and LoginID
+                            // carries the caller's login. The add-on branch uses the same
                             // assignment.
                             oParam[9] = oConn.GetINParameter("@NOTE_MASTER_ID_FOR_NEW_SP_ADDON", Note_Master_ID, System.Data.DbType.String);
-                            oParam[10] = oConn.GetINParameter("@LoginID", "PELRORIO", System.Data.DbType.String);
+                            oParam[10] = oConn.GetINParameter("@LoginID", objSaveXML.Created_By, System.Data.DbType.String);
                             oParam[11] = oConn.GetOUTParameter("@O_strOrderID", 10, System.Data.DbType.String);
                             oParam[12] = oConn.GetINParameter("@TokenInsertionOrderLevelYN", TokenInsertionOrderLevelYN, System.Data.DbType.String);
                             oParam[13] = oConn.GetOUTParameter("@O_errOut", 500, System.Data.DbType.String);
