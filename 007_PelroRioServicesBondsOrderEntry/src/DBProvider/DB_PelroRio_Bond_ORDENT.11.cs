@@ -568,9 +568,9 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMultientity", long.Parse(I_EntityID), "") && oConn.ColumnExists("PersonalSettings", "PS_Entity_Id"))
                 {
                     SQL.AppendLine("   and PS_Entity_Id = @I_EntityID ");
-                    // This condition sits in the WHERE clause. When it applies, rows without a
-                    // matching dealer drop out of the LEFT JOIN result.
-                    SQL.AppendLine("   and DD.Dealer_Entity_Id = @I_EntityID ");
+                    // The dealer entity condition is added to the LEFT JOIN, so rows without a
+                    // matching dealer in the entity are still returned with an empty RMID.
+                    SQL.Replace("on DD.DealerName = PS.TextSetting6 ", "on DD.DealerName = PS.TextSetting6 and DD.Dealer_Entity_Id = @I_EntityID ");
                 }
                 
                 // Values are passed through gFixSQLString before binding, so what is compared in
