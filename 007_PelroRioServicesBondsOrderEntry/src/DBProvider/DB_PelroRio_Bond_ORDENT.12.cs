@@ -35,7 +35,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // ISIN. Currency and industry sector are not checked here. When both the BBG id
                 // and the ISIN match rows, the query returns them all, and the caller sees more
                 // than one row.
-                SQL.AppendLine("WHERE SetUp_Entity_ID = @Entity_ID and  (BBGID_Exceptions=@BBG_ID or ISIN_Exceptions = @ISIN) and LadderedYN = @LadderedYN and AuctionYN = @AuctionYN ");
+                SQL.AppendLine("WHERE SetUp_Entity_ID = @Entity_ID and  ((BBGID_Exceptions=@BBG_ID and BBGID_Exceptions <> '') or (ISIN_Exceptions = @ISIN and ISIN_Exceptions <> '')) and LadderedYN = @LadderedYN and AuctionYN = @AuctionYN ");
                 oParameters[0] = oConn.GetINParameter("@Entity_ID", Entity_ID, DbType.String);
                 oParameters[1] = oConn.GetINParameter("@BBG_ID", BBG_ID, DbType.String);
                 oParameters[2] = oConn.GetINParameter("@ISIN", ISIN, DbType.String);
