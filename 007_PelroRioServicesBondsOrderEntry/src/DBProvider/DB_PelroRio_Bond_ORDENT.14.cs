@@ -85,8 +85,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 {
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableQBasedAuditTrail", Convert.ToInt32(Counterparty.CM_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                     {
-                        sqlnoorderSelect.AppendLine("SELECT CM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_CounterParty_Master_Log").Append(DB_Com_Methods.WNLC());
-                        sqlnoorderSelect.AppendLine(" WHERE CM_ID=@CMID");
+                        sqlnoorderSelect.AppendLine("SELECT CML_CM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_CounterParty_Master_Log").Append(DB_Com_Methods.WNLC());
+                        sqlnoorderSelect.AppendLine(" WHERE CML_CM_ID=@CMID");
                         oParam[0] = oConn.GetINParameter("@CMID", Counterparty.CM_ID.ToString(), DbType.String);
                         oTable = oConn.GetDataTable(sqlnoorderSelect.ToString(), oParam);
                         if (oTable != null && oTable.Rows.Count > 0)
@@ -250,9 +250,8 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                         sqlInsertAudit.AppendLine(",Old_New_Flag,CML_SequenceNo");
                         sqlInsertAudit.AppendLine(" )");
 
-                        // This id is computed from the plain log table even when strTableName is
-                        // the Q log.
-                        sqlInsertAudit.AppendLine(" SELECT " +  DB_Com_Methods.GetNextValue(oConn, PELRORIO_DBN.Instance().CommonDBName + "..CounterParty_Master_Log", "CML_ID")   + " As AuditID");
+                        // This id is computed from the same table the row is written to.
+                        sqlInsertAudit.AppendLine(" SELECT " +  DB_Com_Methods.GetNextValue(oConn, PELRORIO_DBN.Instance().CommonDBName + ".." + strTableName, "CML_ID")   + " As AuditID");
                         sqlInsertAudit.AppendLine(" ,CM_ID,CM_Code,CM_Name,CM_Behaviour,CM_Active_YN,CM_Entity_ID,Created_At,Created_By,Misc1,Misc5,Last_Updated_At,Last_Updated_By ");
                         // If the log has an optional column but the master table does not, '' is
                         // selected in its place so the SELECT still lines up with the column list.
