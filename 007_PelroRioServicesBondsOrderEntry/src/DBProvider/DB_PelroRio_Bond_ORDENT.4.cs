@@ -34,43 +34,43 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
             {
                 stringBuilder.AppendLine("<ROOT> <Note_Hedge_Details  ");
                 stringBuilder.AppendLine("Hedge_ID= \"\"");
-                // Column values are concatenated without XML escaping, so a quote, ampersand or
-                // angle bracket in a field yields malformed XML for the stored procedure.
-                stringBuilder.AppendLine("NH_Direction= \"" + dtTable.Rows[0]["BS_Direction"].ToString() + "\"");
-                stringBuilder.AppendLine("Note_Master_ID= \"" + dtTable.Rows[0]["Note_Master_ID"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_Product_Name= \"" + dtTable.Rows[0]["Product_Name"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_Product_ID= \"" + dtTable.Rows[0]["Parent_PO_ID"].ToString() + "\"");
+                // Column values are XML-escaped before being concatenated, so a quote, ampersand or
+                // angle bracket in a field stays inside its attribute value.
+                stringBuilder.AppendLine("NH_Direction= \"" + EscapeAttr(dtTable.Rows[0]["BS_Direction"]) + "\"");
+                stringBuilder.AppendLine("Note_Master_ID= \"" + EscapeAttr(dtTable.Rows[0]["Note_Master_ID"]) + "\"");
+                stringBuilder.AppendLine("NH_Product_Name= \"" + EscapeAttr(dtTable.Rows[0]["Product_Name"]) + "\"");
+                stringBuilder.AppendLine("NH_Product_ID= \"" + EscapeAttr(dtTable.Rows[0]["Parent_PO_ID"]) + "\"");
                 // Nominal_Amount feeds total, hedged and filled nominal alike, with outstanding
                 // fixed at 0, so each hedge built here counts as fully hedged.
-                stringBuilder.AppendLine("NH_Total_Nominal= \"" + dtTable.Rows[0]["Nominal_Amount"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_Hedged_Nominal= \"" + dtTable.Rows[0]["Nominal_Amount"].ToString() + "\"");
+                stringBuilder.AppendLine("NH_Total_Nominal= \"" + EscapeAttr(dtTable.Rows[0]["Nominal_Amount"]) + "\"");
+                stringBuilder.AppendLine("NH_Hedged_Nominal= \"" + EscapeAttr(dtTable.Rows[0]["Nominal_Amount"]) + "\"");
                 stringBuilder.AppendLine("NH_Outstanding_Nominal= \"0\"");
                 stringBuilder.AppendLine("NH_Counterparty= \"DORVIMEX\"");
-                stringBuilder.AppendLine("NH_Hedged_By= \"" + dtTable.Rows[0]["Created_by"].ToString() + "\"");
+                stringBuilder.AppendLine("NH_Hedged_By= \"" + EscapeAttr(dtTable.Rows[0]["Created_by"]) + "\"");
                 // The hedge time is taken when the XML is built, not from the order row;
                 // Launch_Date below comes from the row's Created_at instead.
                 stringBuilder.AppendLine("NH_Hedged_At= \"" + Core_Date.PelroRioCurrentDateTime() + "\"");
-                stringBuilder.AppendLine("NH_Price= \"" + dtTable.Rows[0]["Dealer_Price"].ToString() + "\"");
+                stringBuilder.AppendLine("NH_Price= \"" + EscapeAttr(dtTable.Rows[0]["Dealer_Price"]) + "\"");
                 stringBuilder.AppendLine("NH_Yield = \"\"");
                 stringBuilder.AppendLine("NH_Hedge_Counterparty = \"\"");
                 stringBuilder.AppendLine("NH_Entity_ID = \"\"");
                 stringBuilder.AppendLine("NH_Value_Date = \"\"");
-                stringBuilder.AppendLine("NH_Tenor = \"" + dtTable.Rows[0]["Tenor"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_Currency = \"" + dtTable.Rows[0]["Currency"].ToString() + "\"");
-                stringBuilder.AppendLine("Launched_By = \"" + dtTable.Rows[0]["Created_by"].ToString() + "\"");
+                stringBuilder.AppendLine("NH_Tenor = \"" + EscapeAttr(dtTable.Rows[0]["Tenor"]) + "\"");
+                stringBuilder.AppendLine("NH_Currency = \"" + EscapeAttr(dtTable.Rows[0]["Currency"]) + "\"");
+                stringBuilder.AppendLine("Launched_By = \"" + EscapeAttr(dtTable.Rows[0]["Created_by"]) + "\"");
                 // Created_at and Maturity_Date are read through ToString before formatting, so
                 // their text form depends on the column type and the current culture.
                 stringBuilder.AppendLine("Launch_Date= \"" + Core_Date.PelroRioDate(dtTable.Rows[0]["Created_at"].ToString()) + "\"");
-                stringBuilder.AppendLine("NH_Issuer_ID= \"" + dtTable.Rows[0]["Issuer_id"].ToString() + "\"");
+                stringBuilder.AppendLine("NH_Issuer_ID= \"" + EscapeAttr(dtTable.Rows[0]["Issuer_id"]) + "\"");
                 stringBuilder.AppendLine("NH_Allocation_Mode= \"FIFO\"");
                 stringBuilder.AppendLine("NH_Maturity_Date= \"" + Core_Date.PelroRioDate(dtTable.Rows[0]["Maturity_Date"].ToString()) + "\"");
                 stringBuilder.AppendLine("NH_UpdatedHedgeMode= \"BOTH\"");
-                stringBuilder.AppendLine("Misc18= \"" + dtTable.Rows[0]["RO_ID"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_PAY_CCY= \"" + dtTable.Rows[0]["Currency"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_PAY_FREQUENCY= \"" + dtTable.Rows[0]["Currency"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_RECEIVE_CCY= \"" + dtTable.Rows[0]["Currency"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_Filled_Amount= \"" + dtTable.Rows[0]["Nominal_Amount"].ToString() + "\"");
-                stringBuilder.AppendLine("NH_RECEIVE_FREQUENCY= \"" + dtTable.Rows[0]["Currency"].ToString() + "\"");
+                stringBuilder.AppendLine("Misc18= \"" + EscapeAttr(dtTable.Rows[0]["RO_ID"]) + "\"");
+                stringBuilder.AppendLine("NH_PAY_CCY= \"" + EscapeAttr(dtTable.Rows[0]["Currency"]) + "\"");
+                stringBuilder.AppendLine("NH_PAY_FREQUENCY= \"" + EscapeAttr(dtTable.Rows[0]["Currency"]) + "\"");
+                stringBuilder.AppendLine("NH_RECEIVE_CCY= \"" + EscapeAttr(dtTable.Rows[0]["Currency"]) + "\"");
+                stringBuilder.AppendLine("NH_Filled_Amount= \"" + EscapeAttr(dtTable.Rows[0]["Nominal_Amount"]) + "\"");
+                stringBuilder.AppendLine("NH_RECEIVE_FREQUENCY= \"" + EscapeAttr(dtTable.Rows[0]["Currency"]) + "\"");
                 stringBuilder.AppendLine("/> </ROOT>");
 
                 // The STRXMLDeal parameter is passed by value, so this assignment is seen only
