@@ -83,7 +83,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 strXML.Append(" AI_Per_Bond = \"" + objSaveXML.AI_Per_Bond + "\"");
                 strXML.Append(" NA_Notes_Acc_No = \"" + objSaveXML.NA_Notes_Acc_No + "\"");
-                strXML.Append(" NA_Customer_Acc_Name = \"" + objSaveXML.NA_Customer_Acc_Name + "\"");
+                strXML.Append(" NA_Customer_Acc_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.NA_Customer_Acc_Name) + "\"");
                 strXML.Append(" NA_Acc_Type = \"" + objSaveXML.NA_Acc_Type + "\"");
                 strXML.Append(" NA_Acc_No = \"" + objSaveXML.NA_Acc_No + "\"");
                 strXML.Append(" NA_Customer_Type = \"" + objSaveXML.NA_Customer_Type + "\"");
