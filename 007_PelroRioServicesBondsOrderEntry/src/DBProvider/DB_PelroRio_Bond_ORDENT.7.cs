@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.ServiceModel;
+using System.Security;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 {
@@ -28,7 +29,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 {
                     XML.Append(" Dealer_Cost_PA =\"" + Convert.ToDouble(objSaveXML.Dealer_Cost_PA.Replace(",", "")).ToString() + "\"");
                 }
-                XML.Append(" RM_Addon_Info = \"" + objSaveXML.RM_Addon_Info + "\"");
+                XML.Append(" RM_Addon_Info = \"" + SecurityElement.Escape(objSaveXML.RM_Addon_Info) + "\"");
                 XML.Append(" Note_Issuer = \"" + objSaveXML.Note_Issuer + "\"");
                 XML.Append(" Asset =\"" + objSaveXML.Asset + "\"");
                 XML.Append(" Exchange =\"\"");
