@@ -61,6 +61,7 @@ namespace PelroRio.NDLib.CPDLIB
         {
             ConfigruationLocalCache oConfigCache = new ConfigruationLocalCache() { Name = ConfigurationName, EntityID = EntityID };
             object retVal = null;
+            lock (oLocalCache)
             if (!oLocalCache.TryGetValue(oConfigCache, out retVal))
             {
                 // The runtime type of DefaultValue picks the service call: a bool default calls
