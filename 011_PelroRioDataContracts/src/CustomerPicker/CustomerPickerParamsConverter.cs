@@ -27,7 +27,7 @@ namespace PelroRio.DataContracts.CustomerPicker
 		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 		{
 			bool functionReturnValue = false;
-			if (destinationType == typeof(CustomerPickerParams)) {
+			if (destinationType == typeof(InstanceDescriptor)) {
 				functionReturnValue = true;
 			} else {
 				functionReturnValue = base.CanConvertTo(context, destinationType);
