@@ -78,7 +78,7 @@ namespace PelroRio.NDLib.IO.File
                     // Rounds to the fractional length before splitting, e.g. "12.345" with
                     // fractionalLength 2 becomes "12.35" (midpoint goes to even, so "12.345"
                     // actually becomes "12.34").
-                    value = Math.Round(Convert.ToDecimal(value), fractionalLength).ToString();
+                    value = Math.Round(Convert.ToDecimal(value), fractionalLength).ToString(CultureInfo.InvariantCulture);
 
                     // Only a single '.' counts as a fraction separator; with none, the whole value
                     // is the integral part and the fraction is zero-filled.
@@ -95,7 +95,8 @@ namespace PelroRio.NDLib.IO.File
                     // The integral part is left-padded with the field pad character, the fraction
                     // is right-padded with zeros, e.g. "12.5" with 5 and 2 and pad "0" gives
                     // "00012" and "50".
-                    l_sLeft = Padding(l_sLeft, integralLength, padDirection.LEFT, padChar);
+                    string l_sSign = (l_sLeft.StartsWith("-") && GetPaddingCharFromString(padChar) == '0') ? "-" : string.Empty;
+                    l_sLeft = l_sSign + Padding(l_sLeft.Substring(l_sSign.Length), Math.Max(0, integralLength - l_sSign.Length), padDirection.LEFT, padChar);
                     l_sRight = Padding(l_sRight, fractionalLength, padDirection.RIGHT, "0");
 
                     // Format "N" drops the decimal point, giving an implied-decimal number such as
