@@ -211,10 +211,10 @@ namespace PelroRio.NDLib.IO.File
 
                     sHeader = GenerateStringFromSchema(oFile.Header.Fields, HeaderDataTable);
                 }
-                else
+                else if ((HeaderDataTable != null) && (HeaderDataTable.Rows.Count > 0))
                 {
-                    // Without a schema header, the first row of HeaderDataTable must still hold a
-                    // "Header" column, and this throws if the table is null.
+                    // Without a schema header, the first row of HeaderDataTable, when given, must
+                    // still hold a "Header" column.
                     sHeader = HeaderDataTable.Rows[0]["Header"].ToString() + Environment.NewLine;
                 }
             }
@@ -304,10 +304,10 @@ namespace PelroRio.NDLib.IO.File
 
                     sFooter = GenerateStringFromSchema(oFile.Footer.Fields, FooterDataTable);
                 }
-                else
+                else if ((FooterDataTable != null) && (FooterDataTable.Rows.Count > 0))
                 {
-                    // Without a schema footer, the first row of FooterDataTable must supply a
-                    // "footer" column, and this throws if the table is null.
+                    // Without a schema footer, the first row of FooterDataTable, when given, must
+                    // supply a "footer" column.
                     sFooter = FooterDataTable.Rows[0]["footer"].ToString() + Environment.NewLine;
                 }
             }
@@ -357,8 +357,7 @@ namespace PelroRio.NDLib.IO.File
         {
             try
             {
-                // Values are assigned in sequence order, but GetFieldData joins fields in list
-                // order, so the XML must list fields in sequence order for the layout to hold.
+                // Values are assigned and joined in sequence order, matching the parsing layout.
                 var sorted = from oSchema in oFields
                              orderby oSchema.sequence ascending
                              select oSchema;
@@ -386,7 +385,7 @@ namespace PelroRio.NDLib.IO.File
                 }
 
                 // Field types not handled above keep whatever data the schema object held before.
-                return GetFieldData(oFields);
+                return GetFieldData(sorted.ToList());
             }
             catch (Exception ex)
             {
