@@ -55,13 +55,17 @@ namespace PelroRio.NDLib.IO.File_Bulk
 
                     // The integral part is padded on the left with the field's pad character, and
                     // the decimals are padded on the right with zeros.
-                    inert = inert.Padding(integralLength, padDirection.LEFT, padChar);
+                    inert = inert.StartsWith("-") && padChar.GetPaddingCharFromString() == '0'
+                        ? "-" + inert.Substring(1).Padding(Math.Max(0, integralLength - 1), padDirection.LEFT, padChar)
+                        : inert.Padding(integralLength, padDirection.LEFT, padChar);
                     decimals = decimals.Padding(fractionalLength, padDirection.RIGHT, "0");
 
                     // Format "N" drops the decimal point, so the decimals are implied by their
                     // position.
                     if (dataFormat.ToUpper() == "N")
                         result = inert + decimals;
+                    else if (fractionalLength == 0)
+                        result = inert;
                     else
                         result = inert + "." + decimals;
 
@@ -279,13 +283,13 @@ namespace PelroRio.NDLib.IO.File_Bulk
             }
 
             var cultureInfo = System.Globalization.CultureInfo.InvariantCulture;
-            // Text that does not match dataFormat under the current culture is returned unparsed
+            // Text that does not match dataFormat under the invariant culture is returned unparsed
             // rather than throwing.
-            if (!DateTime.TryParseExact(result, dataFormat, System.Threading.Thread.CurrentThread.CurrentCulture, System.Globalization.DateTimeStyles.None, out outDate) || result == "")
+            if (!DateTime.TryParseExact(result, dataFormat, cultureInfo, System.Globalization.DateTimeStyles.None, out outDate) || result == "")
             {
                 return result.ToString();
             }
-            // The check above uses the current culture, but this parse uses the invariant culture.
+            // The check above and this parse both use the invariant culture.
             DateTime oDate = DateTime.ParseExact(result, dataFormat, cultureInfo);
 
             if (oDate.Date != DateTime.MinValue)
