@@ -21,6 +21,8 @@ namespace PelroRio.NDLib.IO.File_Bulk
         /// Set by ReadFile and used by FillDataInTable to recognise the last line.
         /// </summary>
         private long recordCount = new long();
+        private long headerLineCount = 0;
+        private long footerLineCount = 0;
         private string OutputFileName = string.Empty;
 
         #region "-: Public Variables :-"
@@ -366,9 +368,8 @@ namespace PelroRio.NDLib.IO.File_Bulk
                         }
                     }
 
-                    // Fields are filled in sequence order here, but GetFieldData joins them in
-                    // list order. The list must already be sorted for the output to be right.
-                    return GetFieldData(oFields);
+                    // Fields are filled and joined in sequence order.
+                    return GetFieldData(oList.ToList());
                 }
                 catch (Exception ex)
                 {
@@ -463,14 +464,17 @@ namespace PelroRio.NDLib.IO.File_Bulk
                 {
                     ds = new DataSet("FixedLengthDataset");
 
-                    // The header is always taken as the first line only, and the footer as the
-                    // last line only.
+                    headerLineCount = (oFileStructure.IsFileHasHeader && oFileStructure.HeaderRecordsCount > 0) ? oFileStructure.HeaderRecordsCount : 0;
+                    footerLineCount = (oFileStructure.IsFileHasFooter && oFileStructure.FooterRecordsCount > 0) ? 1 : 0;
+
+                    // The header is taken as the first HeaderRecordsCount lines, and the footer as
+                    // the last line only.
                     if (oFileStructure.IsFileHasHeader)
                         if (oFileStructure.HeaderRecordsCount > 0)
                         {
                             List<string> headerContent = new List<string>();
                             GC.Collect();
-                            headerContent.Add(ReadFileName.First());
+                            headerContent.AddRange(ReadFileName.Take((int)oFileStructure.HeaderRecordsCount));
                             ds.Tables.Add(GetHeaderTable(oFileStructure.Header.Fields, headerContent, "Header"));
                         }
 
@@ -483,8 +487,8 @@ namespace PelroRio.NDLib.IO.File_Bulk
                             ds.Tables.Add(GetFooterTable(oFileStructure.Footer.Fields, footerContent));
                         }
 
-                    // The body gets every line in the file; FillDataInTable then skips the first
-                    // and last.
+                    // The body gets every line in the file; FillDataInTable then skips the header
+                    // and footer lines.
                     ds.Tables.Add(GetBodyTable(oFileStructure.Body.Fields, ReadFileName));
                 }
                 catch (Exception ex)
@@ -627,9 +631,8 @@ namespace PelroRio.NDLib.IO.File_Bulk
                 int i = 1;
                 foreach (string FileRecord in ReadFileName)
                 {
-                    // Lines 1 and recordCount are skipped as header and footer, whether or not the
-                    // schema has them.
-                    if (i == 1 || i == recordCount)
+                    // Header and footer lines are skipped when the schema has them.
+                    if (i <= headerLineCount || i > recordCount - footerLineCount)
                     {
                         i++;
                     }
