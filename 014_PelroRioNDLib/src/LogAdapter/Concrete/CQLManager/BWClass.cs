@@ -619,6 +619,11 @@ namespace PelroRio.NDLib.LogAdapter.Concrete.CQLManager
                 {
                     components.Dispose();
                 }
+                if (disposing && (flushTimer != null))
+                {
+                    flushTimer.Stop();
+                    flushTimer.Dispose();
+                }
                 base.Dispose(disposing);
             }
 
