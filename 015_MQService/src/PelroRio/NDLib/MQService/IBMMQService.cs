@@ -505,7 +505,7 @@ namespace PelroRio.NDLib.MQService
 
                 #endregion
                 oLogger.LogInformationMessage("START : PutMQMessage");
-                // With pooling on, these close calls leave the queue and manager open for reuse.
+                // With pooling on, these close calls leave the queue and a pooled manager open for reuse.
                 // Only the local references are dropped.
                 IBMMQService.CloseQueueConnection(IsConnectionPool(), ref MQSenderQueue);
                 if (IBMMQService.CloseQueueManagerConnection(IsConnectionPool(), ref MQSenderQueueManager))
@@ -928,6 +928,17 @@ namespace PelroRio.NDLib.MQService
                 oMqRequest.SenderQueueName = oMQProperties.SenderQueueName;
                 oMqRequest.ServerIP = oMQProperties.ServerIP;
                 oMqRequest.ServerPortNumber = oMQProperties.ServerPortNumber;
+                oMqRequest.IsSSL = oMQProperties.IsSSL;
+                oMqRequest.CipherSuite = oMQProperties.CipherSuite;
+                oMqRequest.SslPeerName = oMQProperties.SslPeerName;
+                oMqRequest.CipherSpec = oMQProperties.CipherSpec;
+                oMqRequest.FipsRequired = oMQProperties.FipsRequired;
+                oMqRequest.SslKeyRepository = oMQProperties.SslKeyRepository;
+                oMqRequest.CertificateLableName = oMQProperties.CertificateLableName;
+                oMqRequest.UserKey = oMQProperties.UserKey;
+                oMqRequest.UserKeyValue = oMQProperties.UserKeyValue;
+                oMqRequest.IsTransportClient = oMQProperties.IsTransportClient;
+                oMqRequest.SetHashTableToQueueManager = oMQProperties.SetHashTableToQueueManager;
                 oMqRequest.UseCorrelationMethod = true;
                 // Set after the copy above on purpose, so the caller's message type and
                 // correlation method never apply here.
@@ -1021,7 +1032,7 @@ namespace PelroRio.NDLib.MQService
         {
             try
             {
-                if (!IsConnectionPool)
+                if (!IsConnectionPool || !IsPooledQueueManager(QM))
                 {
                     if (QM != null && QM.OpenStatus)
                     {
@@ -1042,6 +1053,18 @@ namespace PelroRio.NDLib.MQService
             {
                 throw ex;
             }
+        }
+
+        private static bool IsPooledQueueManager(MQQueueManager QM)
+        {
+            if (MQConnectionPool == null || QM == null)
+                return false;
+            foreach (IIBMConnectionPool poolEntry in MQConnectionPool.Values)
+            {
+                if (poolEntry != null && ReferenceEquals(poolEntry.QueueManager, QM))
+                    return true;
+            }
+            return false;
         }
 
         #region MQConfiguration
@@ -1525,6 +1548,18 @@ namespace PelroRio.NDLib.MQService
             }
             finally
             {
+                if (MQQueueManager != null)
+                {
+                    try
+                    {
+                        MQQueueManager.Close();
+                        MQQueueManager.Disconnect();
+                    }
+                    catch (MQException closeEx)
+                    {
+                        oLogger.LogDebugMessage("Error while closing probe queue manager : " + closeEx.Message);
+                    }
+                }
                 MQQueueManager = null;
                 connectionProperties = null;
                 oLogger.WriteMethodEndDebugSymbol();
@@ -1601,6 +1636,7 @@ namespace PelroRio.NDLib.MQService
                         this.activeMQConfiguration.ActiveMQCertificateLableName = PropertyData.CertificateLableName;
                     else this.activeMQConfiguration.ActiveMQCertificateLableName = "";
                     this.activeMQConfiguration.ActiveIsTransportClient = PropertyData.IsTransportClient;
+                    flagIsMQConfigAchieved = true;
                 }
                 else
                 {
@@ -1729,8 +1765,9 @@ namespace PelroRio.NDLib.MQService
                     }
                 }
                 oLogger.WriteMethodEndDebugSymbol();
-                // Returns true once resolution completes, and throws on parse or split errors.
-                return true;
+                // Returns true once an address is resolved, false when no listed address answers,
+                // and throws on parse or split errors.
+                return flagIsMQConfigAchieved;
             }
             catch (Exception ex)
             {
@@ -1800,7 +1837,7 @@ namespace PelroRio.NDLib.MQService
                                             }
                                             else
                                             {
-                                                mqQueue = QM.AccessQueue(activeMQConfiguration.ActiveMQSenderQueueName, MQConstants.MQOO_OUTPUT | MQConstants.MQOO_FAIL_IF_QUIESCING,
+                                                mqQueue = oMQConnectionPool.QueueManager.AccessQueue(activeMQConfiguration.ActiveMQSenderQueueName, MQConstants.MQOO_OUTPUT | MQConstants.MQOO_FAIL_IF_QUIESCING,
                                                             activeMQConfiguration.ActiveMQSenderQueueManagerName, activeMQConfiguration.ActiveMQSenderQueueName, "");
                                                 // Replaces the closed queue inside the existing pool
                                                 // entry, which keeps its manager.
@@ -1883,7 +1920,7 @@ namespace PelroRio.NDLib.MQService
                                             }
                                             else
                                             {
-                                                mqQueue = QM.AccessQueue(activeMQConfiguration.ActiveMQReceiverQueueName, MQConstants.MQOO_INQUIRE | MQConstants.MQOO_INPUT_AS_Q_DEF |
+                                                mqQueue = oMQConnectionPool.QueueManager.AccessQueue(activeMQConfiguration.ActiveMQReceiverQueueName, MQConstants.MQOO_INQUIRE | MQConstants.MQOO_INPUT_AS_Q_DEF |
                                                         MQConstants.MQOO_FAIL_IF_QUIESCING,
                                                         activeMQConfiguration.ActiveMQReceiverQueueManagerName, activeMQConfiguration.ActiveMQReceiverQueueName, "");
                                                 oMQConnectionPool.Queue = mqQueue;
@@ -1969,7 +2006,7 @@ namespace PelroRio.NDLib.MQService
                                             }
                                             else
                                             {
-                                                mqQueue = QM.AccessQueue(activeMQConfiguration.ActiveMQReceiverQueueName, MQConstants.MQOO_INQUIRE | MQConstants.MQOO_BROWSE | MQConstants.MQOO_INPUT_AS_Q_DEF | MQConstants.MQOO_FAIL_IF_QUIESCING,
+                                                mqQueue = oMQConnectionPool.QueueManager.AccessQueue(activeMQConfiguration.ActiveMQReceiverQueueName, MQConstants.MQOO_INQUIRE | MQConstants.MQOO_BROWSE | MQConstants.MQOO_INPUT_AS_Q_DEF | MQConstants.MQOO_FAIL_IF_QUIESCING,
                                                             activeMQConfiguration.ActiveMQReceiverQueueManagerName, activeMQConfiguration.ActiveMQReceiverQueueName, "");
                                                 
                                                 oMQConnectionPool.Queue = mqQueue;
