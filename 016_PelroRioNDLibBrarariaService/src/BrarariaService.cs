@@ -164,6 +164,7 @@ namespace PelroRio.NDLib.BrarariaService
                     {
                         try
                         {
+                            CountdownEvent.Reset();
                             Response = Session.Send(request);
                             if (Response == ReturnCode.TALVOVIO_OK)
                             {
@@ -257,7 +258,7 @@ namespace PelroRio.NDLib.BrarariaService
                             oLogger.LogErrorMessage("Export failed for STP Deal No : " + PropertyData.STP_Deal_No + ". Error while connection. " + exceptionRetry.ToString());
                         }
                     }
-                    blnReturn = true;
+                    blnReturn = false;
 
                 }
                 catch (OperationErrorException OperationErrorException)
@@ -457,9 +458,8 @@ namespace PelroRio.NDLib.BrarariaService
                         }
                         oFlowProp.FlowStartState = true;
 
-                        // Throws if CorrelationID is null, even though the check above allowed
-                        // null.
-                        if (PropertyData.CorrelationID.Trim() != "")
+                        // A null or blank CorrelationID sets no selector.
+                        if (!string.IsNullOrWhiteSpace(PropertyData.CorrelationID))
                             oFlowProp.Selector = "JMSCorrelationID = '" + PropertyData.CorrelationID.Replace("'", "''") + "'";
                         // Flow binding does not block the caller.
                         oFlowProp.BindBlocking = false;
@@ -521,7 +521,7 @@ namespace PelroRio.NDLib.BrarariaService
                         }
                         oFlowProp.FlowStartState = true;
 
-                        if (PropertyData.CorrelationID.Trim() != "")
+                        if (!string.IsNullOrWhiteSpace(PropertyData.CorrelationID))
                             oFlowProp.Selector = "JMSCorrelationID = '" + PropertyData.CorrelationID.Replace("'", "''") + "'";
                         oFlowProp.BindBlocking = false;
 
@@ -1341,9 +1341,9 @@ namespace PelroRio.NDLib.BrarariaService
                 if (PropertyData.KeepAliveIntervalInMsecs > 0)
                     oSessionProperties.KeepAliveIntervalInMsecs = PropertyData.KeepAliveIntervalInMsecs * 1000;
 
-                // The limit is a count but is multiplied by 1000 too. For example, 3 becomes 3000.
+                // The limit is a count and is used as given.
                 if (PropertyData.KeepAliveIntervalsLimit > 0)
-                    oSessionProperties.KeepAliveIntervalsLimit = PropertyData.KeepAliveIntervalsLimit * 1000;
+                    oSessionProperties.KeepAliveIntervalsLimit = PropertyData.KeepAliveIntervalsLimit;
 
                 if (PropertyData.ConnectRetries > 0)
                     oSessionProperties.ConnectRetries = PropertyData.ConnectRetries;
