@@ -18,6 +18,7 @@ namespace PelroRio.NDLib.WCFBNE {
         private const string FQConfigurationFileName = "\\PelroRio.NDLib.WCFBNE.V47.dll.config";
         private const string DEFAULT_BINDING_TYPE = "netTCP";
         static WCFProxyCreationParamsFactory instance;
+        private static readonly object ConfigSwapLock = new object();
 
         #region Constructors
 
@@ -47,6 +48,7 @@ namespace PelroRio.NDLib.WCFBNE {
         private WCFProxyCreationParams GetWCFPCP(string ServiceHostName) {
             WCFProxyCreationParams oWCFPCP;
 
+            lock (ConfigSwapLock) {
             // Change the config 
             string OrgConfigFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             // Swaps the AppDomain config to the library's file so ConfigurationManager reads its
@@ -78,6 +80,7 @@ namespace PelroRio.NDLib.WCFBNE {
             } finally {
                 // Now change the config back again
                 ChangeAppConfig(OrgConfigFile);
+            }
             }
 
             return oWCFPCP;
