@@ -152,6 +152,10 @@ namespace PelroRio.NDLib.MQService
             {
                 return string.Empty;
             }
+            catch (InvalidOperationException)
+            {
+                return string.Empty;
+            }
             finally
             {
                 serializer = null;
