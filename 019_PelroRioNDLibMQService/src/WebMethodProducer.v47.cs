@@ -107,8 +107,11 @@ namespace PelroRio.NDLib.MQService
                     connection = CreateConnection(connectionFactory);
                     session = CreateSession(connection);
                 }
-                destination = CreateDestination(session);
-                producer = createProducer(session, destination);
+                if (producer == null)
+                {
+                    destination = CreateDestination(session);
+                    producer = createProducer(session, destination);
+                }
 
                 connection.Start();
 
