@@ -77,12 +77,12 @@ namespace PelroRio.Services.APIResponseProcess
                         string[] args = new string[] { strXML };
                         object returnValue = this.InvokeWCFService(drAPIResponseSetup["API_DB_Name"].ToString(), drAPIResponseSetup["API_Class_Name"].ToString(), drAPIResponseSetup["API_Function_Name"].ToString(), args);
 
-                        if (returnValue.GetType() == typeof(string) || returnValue.GetType() == typeof(DateTime))
+                        if (returnValue == null || returnValue.GetType() != typeof(DataTable))
                         {
                             dtOperationValue = new DataTable();
                             dtOperationValue.Rows.Add();
                             dtOperationValue.Columns.Add();
-                            dtOperationValue.Rows[0][0] = returnValue;
+                            dtOperationValue.Rows[0][0] = returnValue ?? DBNull.Value;
                         }
                         else if (returnValue.GetType() == typeof(DataTable))
                         {
@@ -410,12 +410,12 @@ namespace PelroRio.Services.APIResponseProcess
                         string[] args = new string[] { JSON_Input };
                         object returnValue = this.InvokeWCFService(drAPIResponseSetup["API_DB_Name"].ToString(), drAPIResponseSetup["API_Class_Name"].ToString(), drAPIResponseSetup["API_Function_Name"].ToString(), args);
 
-                        if (returnValue.GetType() == typeof(string) || returnValue.GetType() == typeof(DateTime))
+                        if (returnValue == null || returnValue.GetType() != typeof(DataTable))
                         {
                             dtOperationValue = new DataTable();
                             dtOperationValue.Rows.Add();
                             dtOperationValue.Columns.Add();
-                            dtOperationValue.Rows[0][0] = returnValue;
+                            dtOperationValue.Rows[0][0] = returnValue ?? DBNull.Value;
                         }
                         else if (returnValue.GetType() == typeof(DataTable))
                         {
