@@ -68,10 +68,9 @@ namespace PelroRio.Services.APIResponseSetup
             }
             catch (Exception Ex)
             {
-                // Ex.InnerException is read without a null check, so an exception that has no
-                // inner exception throws a NullReferenceException here instead of logging, and the
-                // rethrow below is never reached.
-                oLogger.LogErrorMessage("Error in function 'DB_Display_APIResponseSetup' " + Ex.InnerException.ToString());
+                // Ex.InnerException is logged when present, otherwise Ex itself, so the error is
+                // always logged before the rethrow below.
+                oLogger.LogErrorMessage("Error in function 'DB_Display_APIResponseSetup' " + (Ex.InnerException ?? Ex).ToString());
                 // Only the message is passed on; the original exception type and stack trace are
                 // dropped.
                 throw new Exception(Ex.Message);
@@ -100,7 +99,7 @@ namespace PelroRio.Services.APIResponseSetup
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Display_Product_Class' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Display_Product_Class' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -129,7 +128,7 @@ namespace PelroRio.Services.APIResponseSetup
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Display_Template_Class' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Display_Template_Class' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -152,7 +151,7 @@ namespace PelroRio.Services.APIResponseSetup
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Display_Scheme_Class' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Display_Scheme_Class' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -243,7 +242,7 @@ namespace PelroRio.Services.APIResponseSetup
                 // If the exception was thrown before oConn was assigned, oConn is still null here
                 // and this call throws in place of the original error.
                 oConn.RollBackTransaction(true);
-                oLogger.LogErrorMessage("Error in function 'DB__Insert_Into_APIResponseSetup' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB__Insert_Into_APIResponseSetup' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -283,7 +282,7 @@ namespace PelroRio.Services.APIResponseSetup
             catch (Exception Ex)
             {
                 oConn.RollBackTransaction(true);
-                oLogger.LogErrorMessage("Error in function 'DB_Delete_From_API_Response_Setup' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Delete_From_API_Response_Setup' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -374,7 +373,7 @@ namespace PelroRio.Services.APIResponseSetup
             catch (Exception Ex)
             {
                 oConn.RollBackTransaction(true);
-                oLogger.LogErrorMessage("Error in function 'DB_Update_From_API_Response_Setup' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Update_From_API_Response_Setup' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
