@@ -84,7 +84,7 @@ namespace PelroRio.Services.Asset_BulkUpload
                     // Execute SQL statement
                     if (I_dbConn.ExecuteSQL(strSQL.ToString()))
                     {
-                        result = true;
+                        result &= true;
                     }
                     else
                     {
