@@ -454,9 +454,9 @@ namespace PelroRio.Services.AssetDefImport.DB_Provider
                 oLogger.LogInformationMessage("Prepare datatable from excel file function started at: " + DateTime.Now.ToString());
                 strFilePath = System.IO.Path.Combine(oINTMAPSetting.LocalFolderName, oINTMAPSetting.LocalFileName + oINTMAPSetting.SourceFileExtension);
 
-                // Path.Combine returns "" only when both parts are empty, so the caller's path is
-                // used only then.
-                if (strFilePath == "")
+                // The caller's path is used only when the template gives neither a local folder
+                // nor a local file name.
+                if (string.IsNullOrEmpty(oINTMAPSetting.LocalFolderName) && string.IsNullOrEmpty(oINTMAPSetting.LocalFileName))
                 {
                     strFilePath = strImportFilePath;
                 }
