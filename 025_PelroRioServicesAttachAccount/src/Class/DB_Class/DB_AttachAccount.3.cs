@@ -77,7 +77,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     strSQL.AppendLine("SELECT LN_ID, CASE ISNULL(LN_Range_Pointer, 0) WHEN 0 THEN LN_Range_Start ELSE LN_Range_Pointer END LN_Range_Pointer, ");
                     strSQL.AppendLine(" LN_Range_Start, LN_Range_End, LN_Active_YN, LN_Finish_YN, ");
                     strSQL.AppendLine(" (CONVERT(BIGINT, LN_Range_End) - ");
-                    strSQL.AppendLine(" Case CONVERT(BIGINT, LN_Range_Pointer) ");
+                    strSQL.AppendLine(" Case CONVERT(BIGINT, ISNULL(LN_Range_Pointer, 0)) ");
                     strSQL.AppendLine(" WHEN 0 THEN CONVERT(BIGINT, LN_Range_Start) ");
                     strSQL.AppendLine(" ELSE CONVERT(BIGINT, LN_Range_Pointer) END) Total_Available");
                     strSQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..LatestNewFDNumber  ").Append(DB_Com_Methods.WNLC());
@@ -288,7 +288,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                     }
                     else
                     {
-                        strACNumberValidationMethod = strAccType;
+                        strACNumberValidationMethod = strAccNumberValidationMethod;
                     }
                 }
                 strACNumberValidationMethod = string.IsNullOrEmpty(strACNumberValidationMethod.Trim()) ? "N" : strACNumberValidationMethod;
