@@ -379,16 +379,9 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
 
                 if (objCon.ExecuteSQL(strSQL.ToString()))
                 {
-                    if (blnRetValue)
+                    if (blnRetValue && !objCon.ExecuteSQL(strSQLAudit))
                     {
-                        if (objCon.ExecuteSQL(strSQLAudit))
-                        {
-                            return true;
-                        }
-                        else
-                        {
-                            return false;
-                        }
+                        return false;
                     }
                     else
                     {
