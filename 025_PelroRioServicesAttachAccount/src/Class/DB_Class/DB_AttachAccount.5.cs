@@ -46,6 +46,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 int lngCnt = 0;
                 if ((dtAccountType.Rows.Count > 0))
                 {
+                    dtACLookup = dtAccountType;
                     for (lngCnt = 0; lngCnt <= dtACLookup.Rows.Count - 1; lngCnt++)
                     {
                         // The array grows by one slot per row copied. Row n lands at index n,
@@ -443,7 +444,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                         }
                     }
                     // This runs the INSERT or UPDATE built above for the current record.
-                    if ((objCon.ExecuteSQL(strSQL.ToString()) == false))
+                    if (((i_udt_SI_Save_Capture[lngCnt].Flag == SI_Flag_Const.SI_Inserted.ToString()) || (i_udt_SI_Save_Capture[lngCnt].Flag == SI_Flag_Const.SI_Edited.ToString())) && (objCon.ExecuteSQL(strSQL.ToString()) == false))
                     {
                         return false;
                     }
