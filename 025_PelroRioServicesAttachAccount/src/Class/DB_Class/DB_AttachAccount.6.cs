@@ -61,7 +61,7 @@ namespace PelroRio.Services.AttachAccount.Class.DB_Class
                 // OCM_ID is taken as the table's current maximum plus one inside the same INSERT
                 // ... SELECT, so no separate read is made first. An empty table gives 1; if the
                 // highest existing ID is 41, the new row gets 42.
-                strSQL.AppendLine(" (SELECT CASE WHEN MAX(OCM_ID) IS NULL THEN 1 ELSE MAX(OCM_ID) + 1 END FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Overdraft_Collateral_Master ").Append(DB_Com_Methods.WNLC()).Append("), ");
+                strSQL.AppendLine(" (SELECT CASE WHEN MAX(OCM_ID) IS NULL THEN 1 ELSE MAX(OCM_ID) + 1 END FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Overdraft_Collateral_Master ").Append(" WITH (UPDLOCK, HOLDLOCK)").Append("), ");
                 strSQL.AppendLine(" " + P_OD_Collateral_Master.lngOCM_Link_No.ToString() + ",");
 
                 strSQL.AppendLine("'" + EscapeSqlLiteral(P_OD_Collateral_Master.strOCM_Collateral_Type) + "', '" + EscapeSqlLiteral(P_OD_Collateral_Master.strOCM_OD_Account_No) + "',");
