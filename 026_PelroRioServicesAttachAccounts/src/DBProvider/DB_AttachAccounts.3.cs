@@ -45,7 +45,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // example, start 1000, end 1999 and pointer 0 give 999, and pointer 1500 gives
                 // 499.
                 strSQL += " (CONVERT(BIGINT, LN_Range_End) - ";
-                strSQL += " Case CONVERT(BIGINT, LN_Range_Pointer) ";
+                strSQL += " Case CONVERT(BIGINT, ISNULL(LN_Range_Pointer, 0)) ";
                 strSQL += " WHEN 0 THEN CONVERT(BIGINT, LN_Range_Start) ";
                 strSQL += " ELSE CONVERT(BIGINT, LN_Range_Pointer) END) Total_Available";
                 strSQL += " FROM " + PELRORIO_DBN.Instance().DCDDBName + "..LatestNewFDNumber ";
@@ -146,7 +146,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                         Int64 lngID;
                         lngID = Convert.ToInt32(ds.Rows[intCounter]["LN_ID"].ToString());
 
-                        ds = null;
+                        DataTable dtPointer = null;
 
                         strSQL = "";
                         strSQL = strSQL + " UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..LatestNewFDNumber WITH (ROWLOCK) ";
@@ -182,10 +182,10 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                         strSQL = strSQL + " AND LN_ID = '" + lngID.ToString() + "'";
 
 
-                        ds = oDBA.GetDataTable(strSQL.ToString());
-                        if ((ds != null) && (ds.Rows.Count > 0))
+                        dtPointer = oDBA.GetDataTable(strSQL.ToString());
+                        if ((dtPointer != null) && (dtPointer.Rows.Count > 0))
                         {
-                                O_strNewFDNumber = ds.Rows[0]["LN_Range_Pointer"].ToString();
+                                O_strNewFDNumber = dtPointer.Rows[0]["LN_Range_Pointer"].ToString();
                                 // One character of NewFDCreatedAccountSize is kept for the check
                                 // digit. With a size string of length 10, the base is padded to 9
                                 // digits, and the check digit makes it 10.
@@ -209,7 +209,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                                     // the loop moves on without issuing it.
                                     if (intCheckDigit > 9)
                                     {
-                                        intCounter++;
+                                        ds.Rows[intCounter]["LN_Range_Pointer"] = dtPointer.Rows[0]["LN_Range_Pointer"];
                                         continue;
                                     }
                                     else
