@@ -323,7 +323,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     return false;
                 }
 
-                for (i = 0; i <= 9; i++)
+                for (i = 0; i < I_AccountNo.Length; i++)
                 {
                     sum += Convert.ToInt32(I_AccountNo.Substring(i, 1)) * nWeight[i];
                 }
@@ -380,7 +380,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     return false;
                 }
 
-                for (i = 1; i <= 9; i++)
+                for (i = 0; i < I_AccountNo.Length; i++)
                 {
                     sum += Convert.ToInt32(I_AccountNo.Substring(i, 1)) * nWeight[i];
                 }
@@ -440,9 +440,9 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 }
 
 
-                for (i = 1; i <= 9; i++)
+                for (i = 1; i <= I_AccountNo.Length; i++)
                 {
-                    sum += Convert.ToInt32(I_AccountNo.Substring(i, 1)) * nWeight[i];
+                    sum += Convert.ToInt32(I_AccountNo.Substring(i - 1, 1)) * nWeight[i];
                 }
 
                 if (sum == 0)
@@ -490,7 +490,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     return false;
                 }
 
-                for (i = 0; i <= 8; i++)
+                for (i = 0; i < I_AccountNo.Length; i++)
                 {
                     sum += Convert.ToInt32(I_AccountNo.Substring(i, 1)) * nWeight[i];
                 }
@@ -542,7 +542,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     return false;
                 }
 
-                for (i = 0; i <= 8; i++)
+                for (i = 0; i < I_AccountNo.Length; i++)
                 {
                     sum += Convert.ToInt32(I_AccountNo.Substring(i, 1)) * nWeight[i];
                 }
@@ -657,7 +657,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     return false;
                 }
 
-                for (i = 0; i <= 9; i++)
+                for (i = 0; i < I_AccountNo.Length - 1; i++)
                 {
                     sum += Convert.ToInt32(I_AccountNo.Substring(i, 1)) * nWeight[i];
                 }
@@ -725,7 +725,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // The zero test runs on the raw input, before dashes are removed.
                 if (Is_ACNO_Zero(i_strACType, I_strACNo))
                 {
-                    strRetVal[0] = "";
+                    strRetVal[0] = "Y";
                     strRetVal[1] = "'" + i_strACType + "' A/C number can not be 0 ! ";
                     return (strRetVal);
                 }
