@@ -94,13 +94,13 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 {
                     DataTable dtbEditChk = new DataTable();
                     sbSQL.AppendLine(" Select  Deal_No FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealsSI with (nolock) ");
-                    sbSQL.AppendLine(" WHERE Deal_No = '" + EscapeSqlValue(i_udt_SI_Save_Capture[intICtr].Deal_No) + "' ");
+                    sbSQL.AppendLine(" WHERE Deal_No = '" + EscapeSqlValue(i_udt_SI_Save_Capture[0].Deal_No) + "' ");
                     dtbEditChk = xconn.GetDataTable(sbSQL.ToString());
                     if (dtbEditChk != null && dtbEditChk.Rows.Count > 0)
                     {
                         StringBuilder sbEditSQL = new StringBuilder();
-                        sbEditSQL = DB_Update_DealsSI_SQL(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture);
-                        if (!xconn.ExecuteSQL(sbEditSQL.ToString(), DealsSI_Parameters(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture)))
+                        sbEditSQL = DB_Update_DealsSI_SQL(i_udt_SI_Save_Capture[0].Deal_No, i_udt_SI_Save_Capture);
+                        if (!xconn.ExecuteSQL(sbEditSQL.ToString(), DealsSI_Parameters(i_udt_SI_Save_Capture[0].Deal_No, i_udt_SI_Save_Capture)))
                         {
                             xconn.RollBackTransaction(true);
                             enum_AttachAccounts = Database_Transaction_Response.dtrUnknownError;
@@ -110,8 +110,8 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     else
                     {
                         StringBuilder sbInstSQL = new StringBuilder();
-                        sbInstSQL = DB_Insert_Into_DealsSI_SQL(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture);
-                        if (!xconn.ExecuteSQL(sbInstSQL.ToString(), DealsSI_Parameters(i_udt_SI_Save_Capture[intICtr].Deal_No, i_udt_SI_Save_Capture)))
+                        sbInstSQL = DB_Insert_Into_DealsSI_SQL(i_udt_SI_Save_Capture[0].Deal_No, i_udt_SI_Save_Capture);
+                        if (!xconn.ExecuteSQL(sbInstSQL.ToString(), DealsSI_Parameters(i_udt_SI_Save_Capture[0].Deal_No, i_udt_SI_Save_Capture)))
                         {
                             xconn.RollBackTransaction(true);
                             enum_AttachAccounts = Database_Transaction_Response.dtrUnknownError;
@@ -122,7 +122,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 #endregion
 
                 #region "Insert into DealsAccounts"
-                for (intICtr = 1; intICtr < i_udt_SI_Save_Capture.Length; intICtr++)
+                for (intICtr = 0; intICtr < i_udt_SI_Save_Capture.Length; intICtr++)
                 {
                     //Config table Parameter:- (AttachAccountSavingMethod)
                     if (g_udt_SI_Conf.AttachAccountSavingMethod.ToUpper().Trim() == "ADVANCED")
@@ -274,7 +274,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                                 || (i_udt_SI_Save_Capture[intICtr].Action_Code == "MO" && blnCreditSIDiscarded)
                                 || (i_udt_SI_Save_Capture[intICtr].Action_Code == "MA" && blnCreditSIDiscarded))
                             {
-                                break;
+                                continue;
                             }
 
                             if (i_udt_SI_Save_Capture[intICtr].Action_Code == "NF" && i_udt_SI_Save_Capture[intICtr].Data_Type == "D")
@@ -566,7 +566,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     }
 
                     sbSQL = sbSQL.AppendLine(sbSQL_TempMisc.ToString());
-                    if (sbSQL_TempMisc.ToString().Trim() == "")
+                    if (sbSQLTempSOF.ToString().Trim() == "")
                     {
                         sbSQL.AppendLine(sbSQLTempSOF.ToString());
                     }
@@ -737,7 +737,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                             {
                                 if (dtbCDLFSQLRetrur.Rows.Count > 0)
                                 {
-                                    if (dtbCDLFSQLRetrur.Rows[0]["CDLF_INDICATOR"].ToString().ToUpper() == I_strCDLFstring.Trim().ToUpper())
+                                    if (dtbCDLFSQLRetrur.Rows[0]["CDLF_INDICATOR"].ToString().ToUpper() != I_strCDLFstring.Trim().ToUpper())
                                     {
                                         sbSQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..PROCESSING_STATUS with(rowlock)");
                                         sbSQL.AppendLine(" SET CDLF_INDICATOR_ChangedAt = getdate() ");
@@ -745,7 +745,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                                     }
                                 }
                             }
-                            if (!xconn.ExecuteSQL(sbSQL.ToString()))
+                            if (sbSQL.Length > 0 && !xconn.ExecuteSQL(sbSQL.ToString()))
                             {
                                 xconn.RollBackTransaction(true);
                                 enum_AttachAccounts = Database_Transaction_Response.dtrUnknownError;
@@ -813,7 +813,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     if (strDebitPreallocatedYN.Trim() != "" || strMatAltACPreallocated_YN != "")
                     {
                         sbSQL = new StringBuilder();
-                        sbSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..Deals_Info witn(nolock) SET ");
+                        sbSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..Deals_Info with(rowlock) SET ");
                         if (strDebitPreallocatedYN.Trim() != "")
                         {
                             sbSQL.AppendLine(" FD_No_Preallocated_YN = '" + EscapeSqlValue(strDebitPreallocatedYN.Trim().ToUpper()) + "'");
@@ -937,6 +937,16 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             }
             catch (Exception Ex)
             {
+                try
+                {
+                    if (xconn != null)
+                    {
+                        xconn.RollBackTransaction(true);
+                    }
+                }
+                catch (Exception)
+                {
+                }
                 Database_Transaction_Response enum_AttachAccounts = Database_Transaction_Response.dtrUnknownError;
                 return enum_AttachAccounts;
             }
