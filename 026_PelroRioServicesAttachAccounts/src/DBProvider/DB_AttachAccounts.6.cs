@@ -548,9 +548,9 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
                 l_sb_Insert_SQL.AppendLine(" SELECT ");
                 // OCM_ID is computed as MAX + 1 inside the same statement. An empty table gives 1,
-                // and a highest id of 41 gives 42. Because of NOLOCK, the maximum is read without
-                // waiting on other writers' locks.
-                l_sb_Insert_SQL.AppendLine(" (SELECT CASE WHEN MAX(OCM_ID) IS NULL THEN 1 ELSE MAX(OCM_ID) + 1 END FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Overdraft_Collateral_Master WITH (NOLOCK) ),  ");
+                // and a highest id of 41 gives 42. The UPDLOCK and HOLDLOCK hints keep the range
+                // locked until the transaction ends, so concurrent inserts wait their turn.
+                l_sb_Insert_SQL.AppendLine(" (SELECT CASE WHEN MAX(OCM_ID) IS NULL THEN 1 ELSE MAX(OCM_ID) + 1 END FROM " + PELRORIO_DBN.Instance().DCDDBName + "..Overdraft_Collateral_Master WITH (UPDLOCK, HOLDLOCK) ),  ");
                 // The link number and the entity id below are numbers and go in unquoted; all
                 // other text values are escaped and quoted.
                 l_sb_Insert_SQL.AppendLine(" " + P_OD_Collateral_Master.lngOCM_Link_No.ToString() + ", ");
@@ -629,6 +629,11 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
             }
             catch (Exception)
             {
+                if (blnUseNewTransaction)
+                {
+                    try { l_DBAccess.RollBackTransaction(true); }
+                    catch (Exception) { }
+                }
                 return Database_Transaction_Response.RES_ERROR;
             }
             finally
