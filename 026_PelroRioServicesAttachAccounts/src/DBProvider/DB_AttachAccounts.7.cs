@@ -38,6 +38,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 // here.
                 for (int i = 1, loopTo = i_udt_SI_Save_Capture.Length; i < loopTo; i++)
                 {
+                    sbSQLStmt.Clear();
                     // For an inserted entry, the INSERT is only built at this point. It runs
                     // further down, after any existing row with the same Deal_No and Entry_Key has
                     // been deleted, so the insert replaces that row instead of duplicating it.
@@ -117,7 +118,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     }
                     else if ((i_udt_SI_Save_Capture[i].Flag == Convert.ToString(SI_Flag_Const.SI_Edited)))
                     {
-                        sbSQLStmt.AppendLine(" UPDATE DealsAccounts " + "with (nolock) SET ");
+                        sbSQLStmt.AppendLine(" UPDATE DealsAccounts " + "SET ");
                         sbSQLStmt.AppendLine(" AC_Type = '" + EscapeSqlLiteral(i_udt_SI_Save_Capture[i].AC_Type) + "',");
                         sbSQLStmt.AppendLine(" AC_No = '" + EscapeSqlLiteral(i_udt_SI_Save_Capture[i].AC_No) + "',");
                         sbSQLStmt.AppendLine(" FD_No = '" + EscapeSqlLiteral(i_udt_SI_Save_Capture[i].FD_No) + "',");
@@ -165,7 +166,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
 
                     // This executes the statement text built in the builder: an INSERT or UPDATE
                     // for the current entry.
-                    if (oFINIQDBAccess.ExecuteSQL(sbSQLStmt.ToString()) == false)
+                    if (sbSQLStmt.Length > 0 && oFINIQDBAccess.ExecuteSQL(sbSQLStmt.ToString()) == false)
                     {
                         if (blnUseTransaction)
                         {
@@ -185,11 +186,14 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                         {
                             sbAudittrailSQLStmt = Get_Audit_Trail_SQL(g_udt_SI_Conf, DB_Event_Const.DB_POSTUPDATE, i_udt_SI_Save_Capture[i].Deal_No, i_udt_SI_Save_Capture[i].Entry_Key, sDCDDBName);
                         }
+                        else
+                        {
+                            sbAudittrailSQLStmt = new StringBuilder();
+                        }
 
                         // If the trail is on and the entry is neither inserted nor edited, the
-                        // builder still holds whatever was last assigned to it, and that text runs
-                        // here.
-                        if (oFINIQDBAccess.ExecuteSQL(sbAudittrailSQLStmt.ToString()) == false)
+                        // builder is empty and nothing runs here.
+                        if (sbAudittrailSQLStmt.Length > 0 && oFINIQDBAccess.ExecuteSQL(sbAudittrailSQLStmt.ToString()) == false)
                         {
                             if (blnUseTransaction)
                             {
@@ -231,6 +235,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                         // PI_Account1 to PI_Account4 receive the AC_No of the rows with
                         // Action_Code VE, NF, MO and MA. Only rows with Data_Type 'D' and
                         // Action_No 1 are used.
+                        sbSQLStmt.Clear();
                         sbSQLStmt.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().DCDDBName + ".." + "Deals " + "SET " + "PI_Account1 = " + "DA1.AC_NO,");
                         sbSQLStmt.AppendLine(" " + "PI_Account2 = " + "DA2.AC_NO,");
                         sbSQLStmt.AppendLine(" " + "PI_Account3 = " + "DA3.AC_NO,");
