@@ -452,7 +452,8 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 strSQL += " SELECT EM.Entity_ID";
                 strSQL = strSQL + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM" + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC();
                 strSQL = strSQL + " ," + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Entity_Member_Map EMP" + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC();
-                strSQL += "WHERE EM.Entity_ID = @LoginId";
+                strSQL += "WHERE EM.Entity_ID = EMP.Entity_ID";
+                strSQL += " AND EMP.Member_ID = @LoginId";
                 strSQL += " AND EMP.Member_Type = 'L'";
                 strSQL += " AND EM.Map_Type = 'Book')";
 
@@ -594,7 +595,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 strSQL += ",[Product_Type],[External_AC_Type],[AC_Tenor],[Bank_Name],[Swift_Code],[Bank_City]";
                 strSQL = strSQL + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DCDDBName + "..DealsAccounts D" + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC();
                 // A deal number with no matching rows yields an empty table, not null.
-                strSQL += " WHERE D.Deal_No = @DealNo AND D.Product_Type IN ('DCD', '', NULL)";
+                strSQL += " WHERE D.Deal_No = @DealNo AND (D.Product_Type IN ('DCD', '') OR D.Product_Type IS NULL)";
                 strSQL += " ORDER BY Deal_No Desc, Action_Code, Data_Type, Action_No";
 
                 oPrm[0] = oDatabase.GetINParameter("@DealNo", DealNo, DbType.String);
