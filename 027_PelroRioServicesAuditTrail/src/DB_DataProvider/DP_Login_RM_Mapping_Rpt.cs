@@ -85,7 +85,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             catch (Exception Ex)
             {
                
-                return null;
+                throw;
             }
             finally
             {
