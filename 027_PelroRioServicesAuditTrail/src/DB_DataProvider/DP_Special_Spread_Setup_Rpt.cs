@@ -12,7 +12,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
     {
         /// <summary>
         /// I_Type is not read, and sb and dtData_Audit are unused. Failures are rethrown using the
-        /// inner exception's text.
+        /// inner exception's text, or the exception's own message when there is no inner exception.
         /// </summary>
         public DataTable DB_Special_Spread_Setup_Rpt(string filter, string I_Type, string I_strEntity, string I_strLogin, string I_From_Date, string I_To_Date, bool I_blnDateFlag, bool I_blnInsertFlag, bool I_blnDeleteFlag, bool I_blnUpdateOldFlag, bool I_blnUpdateNewFlag)
         {
@@ -84,7 +84,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             }
             catch (Exception Ex)
             {
-                throw new Exception("Exception During DB_Special_Spread_Setup_Rpt" + Ex.InnerException.ToString());
+                throw new Exception("Exception During DB_Special_Spread_Setup_Rpt" + (Ex.InnerException != null ? Ex.InnerException.ToString() : Ex.Message));
             }
             finally
             {
