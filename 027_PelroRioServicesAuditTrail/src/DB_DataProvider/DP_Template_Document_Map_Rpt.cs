@@ -14,7 +14,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
         /// <summary>
         /// I_Type is not read, and sb and dtData_Audit are unused. Errors are rethrown using the
-        /// inner exception's text, under the name DB_Document_Entity_Rpt.
+        /// inner exception's text (or the exception's own message if none), under the name DB_Document_Entity_Rpt.
         /// </summary>
         internal DataTable DB_Template_Document_Map_Rpt(string filter,string I_Type, long I_lngEntity, string I_strLogin, string I_From_Date, string I_To_Date, bool I_blnDateFlag, bool I_blnInsertFlag, bool I_blnDeleteFlag, bool I_blnUpdateOldFlag, bool I_blnUpdateNewFlag)
         {
@@ -87,7 +87,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             }
             catch (Exception Ex)
             {
-                throw new Exception("Exception During DB_Document_Entity_Rpt " + Ex.InnerException.ToString());
+                throw new Exception("Exception During DB_Document_Entity_Rpt " + (Ex.InnerException != null ? Ex.InnerException.ToString() : Ex.Message));
 
             }
             finally
