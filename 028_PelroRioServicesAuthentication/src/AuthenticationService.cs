@@ -935,7 +935,7 @@ namespace PelroRio.Services.Authentication
 
                 if (string.IsNullOrEmpty(_CertificateFileName))
                 {
-                    _CertificateFileName = @"C:\Temp\dev.sample.cer";
+                    _CertificateFileName = string.Empty;
                     oLogger.LogWarningMessage(
                         "Config " + string.Format("ConfigCertificateFilePath{0}", _oHTTPPOSTINTMAP.AuthParams.Name.ToUpper()) + " is not defined or has blank value.");
                 }
