@@ -82,8 +82,8 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             }
             catch (Exception Ex)
             {
-                // The rethrown message is built from the inner exception.
-                throw new Exception("Exception During DB_RMDealer_Setup_Rpt " + Ex.InnerException.ToString());
+                // The rethrown message is built from the inner exception, or the exception's own message when it has none.
+                throw new Exception("Exception During DB_RMDealer_Setup_Rpt " + (Ex.InnerException != null ? Ex.InnerException.ToString() : Ex.Message));
 
             }
             finally
