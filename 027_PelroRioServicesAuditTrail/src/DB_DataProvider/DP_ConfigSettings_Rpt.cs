@@ -81,7 +81,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
             finally
             {

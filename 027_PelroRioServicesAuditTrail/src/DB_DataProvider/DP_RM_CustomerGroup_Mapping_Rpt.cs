@@ -15,7 +15,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
         /// <summary>
         /// I_Type is not read, and the C_Sql strings and both extra tables are unused. Errors
-        /// inside the try return null. The login and flag code above the try runs unguarded, so a
+        /// inside the try are rethrown. The login and flag code above the try runs unguarded, so a
         /// null login throws.
         /// </summary>
         public DataTable DB_RM_CustomerGroup_Mapping_Rpt(string filter,string I_Type, string I_lngEntity, string I_strLogin, string I_From_Date, string I_To_Date, bool I_blnDateFlag, bool I_blnInsertFlag, bool I_blnDeleteFlag, bool I_blnUpdateOldFlag, bool I_blnUpdateNewFlag)
@@ -102,7 +102,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             catch (Exception ex)
             {
                 
-                return null;
+                throw;
             }
             finally
             {

@@ -19,8 +19,8 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
 
 
         /// <summary>
-        /// Returns the validity-time setup audit rows for one entity, or null if any step throws.
-        /// Callers must check for null. With I_blnDateFlag false, both dates go to the procedure as
+        /// Returns the validity-time setup audit rows for one entity; an error of any step is
+        /// rethrown. With I_blnDateFlag false, both dates go to the procedure as
         /// empty strings.
         /// </summary>
         public DataTable DB_Validity_Time_Setup_Rpt(string filter, string I_Type, long I_lngEntity, string I_strLogin, string I_From_Date, string I_To_Date, Boolean I_blnDateFlag, Boolean I_blnInsertFlag, Boolean I_blnDeleteFlag,
@@ -107,7 +107,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
             finally
             {
