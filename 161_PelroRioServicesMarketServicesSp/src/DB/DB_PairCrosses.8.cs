@@ -80,7 +80,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 Parameter[16] = oConn.GetINParameter("@strg_ID_1", strg_ID_1, System.Data.DbType.@String);
                 Parameter[17] = oConn.GetINParameter("@strg_ID_2", strg_ID_2, System.Data.DbType.@String);
                 Parameter[18] = oConn.GetINParameter("@strg_ID_3", strg_ID_3, System.Data.DbType.@String);
-                Parameter[19] = oConn.GetINParameter("@CreatedAt", Core_Date.PelroRioDate(Now.ToString()) + " " + Core_Date.PelroRioCurrentTime(), System.Data.DbType.@String);
+                Parameter[19] = oConn.GetINParameter("@CreatedAt", Core_Date.PelroRioDate(DateTime.Now.ToString()) + " " + Core_Date.PelroRioCurrentTime(), System.Data.DbType.@String);
                 if (blnIdentitySet != true)
                 {
                     // The two headers differ only in whether ID is listed. ID must stay first so
@@ -198,13 +198,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     Parameter = new System.Data.IDbDataParameter[7];
                     Parameter[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), System.Data.DbType.@String);
                     Parameter[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), System.Data.DbType.@String);
-                    Parameter[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(Now.ToString()).ToString(), System.Data.DbType.@String);
-                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(Now.ToString()).ToString(), System.Data.DbType.@String);
+                    Parameter[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
+                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
                     Parameter[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, System.Data.DbType.@String);
                     Parameter[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, System.Data.DbType.@String);
                     Parameter[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, System.Data.DbType.@String);
-                    // Both branches build the same column list, and SpotRateId is listed in
-                    // neither.
+                    // SpotRateId is listed only when the table does not assign it, with the
+                    // fetched next value.
                     if (blnIdentitySet == true)
                     {
                         SQL.Append("");
@@ -228,9 +228,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     }
                     else
                     {
-                        DB_Com_Methods.GetNextValue(oConn, "RatesSpotRates", "SpotRateId");
+                        int intNextVal = DB_Com_Methods.GetNextValue(oConn, "RatesSpotRates", "SpotRateId");
+                        Array.Resize(ref Parameter, 8);
+                        Parameter[7] = oConn.GetINParameter("@SpotRateId", intNextVal.ToString(), System.Data.DbType.@String);
                         SQL.Append("INSERT INTO ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesSpotRates ").Append(DB_Com_Methods.WRLC()).Append(" (");
-                        SQL.AppendLine(" CurrencyPairId");
+                        SQL.AppendLine(" SpotRateId");
+                        SQL.AppendLine(", CurrencyPairId");
                         SQL.AppendLine(", CurrencySpotRate");
                         SQL.AppendLine(", CurrencyDate");
                         SQL.AppendLine(", CurrencyTime");
@@ -238,7 +241,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         SQL.AppendLine(", AlternateCurrency");
                         SQL.AppendLine(", CurrencyPairMnemonic)");
                         SQL.AppendLine(" VALUES (");
-                        SQL.AppendLine("@ID");
+                        SQL.AppendLine("@SpotRateId");
+                        SQL.AppendLine(",@ID");
                         SQL.AppendLine(",@RateCurrent ");
                         SQL.AppendLine(",@CurrencyDate ");
                         SQL.AppendLine(",@CurrencyTime ");
@@ -256,8 +260,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     Parameter = new System.Data.IDbDataParameter[7];
                     Parameter[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), System.Data.DbType.@String);
                     Parameter[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), System.Data.DbType.@String);
-                    Parameter[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(Now.ToString()).ToString(), System.Data.DbType.@String);
-                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(Now.ToString()).ToString(), System.Data.DbType.@String);
+                    Parameter[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
+                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
                     Parameter[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, System.Data.DbType.@String);
                     Parameter[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, System.Data.DbType.@String);
                     Parameter[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, System.Data.DbType.@String);
