@@ -757,7 +757,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
       }
       finally
       {
-        if (oConn == null)
+        if (oConn != null)
         {
           oConn.RollBackTransaction(true);
         }
