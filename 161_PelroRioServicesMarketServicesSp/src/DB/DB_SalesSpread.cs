@@ -450,9 +450,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         strCcyID = "";
                     }
 
-                    // This existence check matches pair and maturity across all entities, while
-                    // the UPDATE is narrowed by entity. A row owned by another entity therefore
-                    // sends this DTO down the update path.
+                    // This existence check matches pair, maturity and entity, as the UPDATE is
+                    // narrowed by entity.
                     strSQL = new StringBuilder();
                     parameters = new List<IDbDataParameter>();
                     strSQL.AppendLine(" SELECT ");
@@ -465,8 +464,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     strSQL.AppendLine(" upper(CurrencyPairMnemonic) =@CurrencyPairMnemonic");
                     strSQL.AppendLine(" AND");
                     strSQL.AppendLine(" SalesMaturity =@OptionMaturity");
+                    strSQL.AppendLine(" AND RSS_Entity_ID =@strEntityID");
                     parameters.Add(oDBAccess.GetINParameter("@CurrencyPairMnemonic", dtInsert.Rows[i]["CurrencyPairMnemonic"].ToString(), System.Data.DbType.String));
                     parameters.Add(oDBAccess.GetINParameter("@OptionMaturity", dtInsert.Rows[i]["OptionMaturity"].ToString(), System.Data.DbType.String));
+                    parameters.Add(oDBAccess.GetINParameter("@strEntityID", strEntityId, System.Data.DbType.String));
                     DataTable dt_RatesSet_Options;
                     dt_RatesSet_Options = oDBAccess.GetDataTable(strSQL.ToString(), parameters.ToArray());
                     // The parameter list is reset before both branches, so no lookup parameters
@@ -535,8 +536,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         // them.
                         msOptionId += 1;
                     }
-                    // Returns false rather than throwing on a failed statement, but the loop keeps
-                    // going with the remaining rows.
+                    // Returns false rather than throwing on a failed statement, and the first
+                    // failing row ends the loop.
                     if (oDBAccess.ExecuteSQL(strSQL.ToString(), parameters.ToArray()))
                     {
                         status = true;
@@ -544,6 +545,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     else
                     {
                         status = false;
+                        break;
                     }
                 }
                 msOptionId -= 1;
@@ -575,7 +577,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         }
         /// <summary>
         /// Single-entity variant of the save, against RatesSalesspread. There is no entity lookup
-        /// or filter, and inserts do not write SalesId. The empty-input, last-status and rollback
+        /// or filter, and inserts do not write SalesId. The empty-input, first-failure and rollback
         /// rules match the method above.
         /// </summary>
         public bool DB_Update_SalesSpread_Details(PelroRio.Services.MarketServices.DataContract.Update_RatesSet_OptionSpread_DetailsDTO[] arrayobj, System.DateTime currentDateTime)
@@ -697,8 +699,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         parameters.Add(oDBAccess.GetINParameter("@Alternate", Alternate, System.Data.DbType.String));
                         parameters.Add(oDBAccess.GetINParameter("@CurrencyPairMnemonic", CurrencyPairMnemonic, System.Data.DbType.String));
                     }
-                    // status follows the last statement only. A failure on an earlier row is
-                    // hidden if a later row succeeds.
+                    // status is set for each row, and the first failing row ends the loop.
                     if (oDBAccess.ExecuteSQL(strSQL.ToString(), parameters.ToArray()))
                     {
                         status = true;
@@ -706,6 +707,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     else
                     {
                         status = false;
+                        break;
                     }
                 }
                 if (status)
