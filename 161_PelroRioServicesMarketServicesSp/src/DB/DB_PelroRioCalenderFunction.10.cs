@@ -62,11 +62,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // includes it.
                     HolidayToDate = HolidayToDate.AddDays(_HolidayCacheDays);
 
-                    // The lower bound is the server's GETDATE(), not _HolidayRangeFrom, so rows
-                    // start at the database's current moment; only the upper bound uses the given
-                    // start date.
+                    // The lower bound is _HolidayRangeFrom, so rows start at the given start
+                    // date.
                     sqlHolidayCcyPairs = sqlHolidayCcyPairs
-                                            + " WHERE HolidayDate Between Getdate()   AND REPLACE(convert(NVARCHAR, '"
+                                            + " WHERE HolidayDate Between REPLACE(convert(NVARCHAR, '"
+                                            + Convert.ToDateTime(_HolidayRangeFrom).ToString("dd-MMM-yyyy") + "', 106), ' ', '-')   AND REPLACE(convert(NVARCHAR, '"
                                             + Convert.ToDateTime(HolidayToDate).ToString("dd-MMM-yyyy") + "', 106), ' ', '-') ";
                 }
 
