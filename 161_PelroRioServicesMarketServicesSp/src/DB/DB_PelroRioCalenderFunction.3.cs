@@ -114,7 +114,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                             parameters.Add(oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                             parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
-                            parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                            parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
 
                             dtt = oConn.GetDataTable(strQuery, parameters.ToArray());
                             // No matching row means insert. Otherwise only the first returned row
@@ -138,11 +138,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 strQuery += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 strQuery += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 strQuery += " Definition_Type) VALUES (\r\n";
-                                strQuery += " '@strID',\r\n";
-                                strQuery += " '@strDay',\r\n";
-                                strQuery += " '@strStartDate',\r\n";
-                                strQuery += " '@strCcyPair',\r\n";
-                                strQuery += " '@strHolidayType' ,\r\n";
+                                strQuery += " @strID,\r\n";
+                                strQuery += " @strDay,\r\n";
+                                strQuery += " @strStartDate,\r\n";
+                                strQuery += " @strCcyPair,\r\n";
+                                strQuery += " @strHolidayType ,\r\n";
                                 strQuery += " @strDayValue,\r\n";
                                 // Priority 100 keeps the new row reachable by the lookup above.
                                 // The flags are fixed: 'Y' for volatility, value holiday, fixing
@@ -154,7 +154,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                                 parameters.Add(oConn.GetINParameter("@strID", strval, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDay", dayy, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDayValue", Convert.ToString(array.Rows[intRowcount][0]), DbType.String));
@@ -184,18 +184,18 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 strQuery += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 strQuery += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 strQuery += " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                strQuery += " '@strID',\r\n";
-                                strQuery += " '@strAuditID',\r\n";
-                                strQuery += " '@strDay',\r\n";
-                                strQuery += " '@strStartDate',\r\n";
-                                strQuery += " '@strCcyPair',\r\n";
-                                strQuery += " '@strHolidayType' ,\r\n";
+                                strQuery += " @strID,\r\n";
+                                strQuery += " @strAuditID,\r\n";
+                                strQuery += " @strDay,\r\n";
+                                strQuery += " @strStartDate,\r\n";
+                                strQuery += " @strCcyPair,\r\n";
+                                strQuery += " @strHolidayType ,\r\n";
                                 strQuery += " @strDayValue,\r\n";
                                 strQuery += " 100,'Y','Y','Y','Y','N','N','ANY - ANY',\r\n";
                                 // A fresh record has no earlier history, so its first log row
                                 // takes SequenceID 1 with Old_New_Flag 'N' and IUDType 'I'.
-                                strQuery += " '@strOldNewFlag','1','I',\r\n";
-                                strQuery += " '@strUserID', '@strBizDate','@strCurrentHostIPAddress'";
+                                strQuery += " @strOldNewFlag,'1','I',\r\n";
+                                strQuery += " @strUserID, @strBizDate,@strCurrentHostIPAddress";
                                 strQuery += " )\r\n";
 
 
@@ -203,7 +203,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 parameters.Add(oConn.GetINParameter("@strID", strval, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strAuditID", strAudittID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDay", dayy, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDayValue", Convert.ToString(array.Rows[intRowcount][0]), DbType.String));
@@ -361,7 +361,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                     strhActive = "";
                                 }
                                 parameters = new List<IDbDataParameter>();
-                                strQuery = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WNLC() + " where PairHolidayVolId='" + Strings.Trim("@strID") + "'";
+                                strQuery = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WNLC() + " where PairHolidayVolId=" + Strings.Trim("@strID");
 
                                 parameters.Add(oConn.GetINParameter("@strID", strval, DbType.String));
                                 dtt1 = oConn.GetDataTable(strQuery, parameters.ToArray());
@@ -400,18 +400,18 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 strQuery += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 strQuery += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 strQuery += " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                strQuery += " '@strID',\r\n";
-                                strQuery += " '@strAuditID',\r\n";
-                                strQuery += " '@strHoliday_Day',\r\n";
-                                strQuery += " '@strHoliday_Date',\r\n";
-                                strQuery += " '@strHoliday_Pair',\r\n";
-                                strQuery += " '@strHoliday_Type' ,\r\n";
-                                strQuery += " '@strDaily_Volatility',\r\n";
-                                strQuery += " '@strSelection_Priority','@strHoliday_Volatility_YN','@strValue_Holiday_YN',";
-                                strQuery += " '@strFixing_Holiday_YN','@strActive_YN','@strNegate_YN',";
-                                strQuery += " '@strReverse_YN','@strDefinition_Type',\r\n";
-                                strQuery += " '@strOldNewFlag','@strSequenceId','@strIUDType',\r\n";
-                                strQuery += " '@strUserID', '@strBizDate','@strCurrentHostIPAddress'";
+                                strQuery += " @strID,\r\n";
+                                strQuery += " @strAuditID,\r\n";
+                                strQuery += " @strHoliday_Day,\r\n";
+                                strQuery += " @strHoliday_Date,\r\n";
+                                strQuery += " @strHoliday_Pair,\r\n";
+                                strQuery += " @strHoliday_Type ,\r\n";
+                                strQuery += " @strDaily_Volatility,\r\n";
+                                strQuery += " @strSelection_Priority,@strHoliday_Volatility_YN,@strValue_Holiday_YN,";
+                                strQuery += " @strFixing_Holiday_YN,@strActive_YN,@strNegate_YN,";
+                                strQuery += " @strReverse_YN,@strDefinition_Type,\r\n";
+                                strQuery += " @strOldNewFlag,@strSequenceId,@strIUDType,\r\n";
+                                strQuery += " @strUserID, @strBizDate,@strCurrentHostIPAddress";
                                 strQuery += " )\r\n";
 
 
@@ -457,14 +457,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 // from the table rather than built from the inputs.
                                 strQuery = " Update " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WRLC() + " SET \r\n";
                                 strQuery += " Daily_Volatility = @strDayValue\r\n";
-                                strQuery += " WHERE Holiday_Pair = '@strCcyPair'\r\n";
+                                strQuery += " WHERE Holiday_Pair = @strCcyPair\r\n";
                                 strQuery += " AND convert(datetime,Holiday_Date,103) = @strStartDate\r\n";
                                 strQuery += " AND Holiday_Type =  @strHolidayType \r\n";
                                 strQuery += " AND Selection_Priority = 100\r\n";
 
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDayValue", Convert.ToString(array.Rows[intRowcount][0]), DbType.String));
 
 
@@ -483,14 +483,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 // carries the values as stored.
                                 strQuery = "";
                                 strQuery += " SELECT *,convert(datetime,Holiday_Date,103) as HolidayDate FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WNLC() + "\r\n";
-                                strQuery += " WHERE Holiday_Pair = '@strCcyPair'\r\n";
+                                strQuery += " WHERE Holiday_Pair = @strCcyPair\r\n";
                                 strQuery += " AND convert(datetime,Holiday_Date,103) = @strStartDate\r\n";
                                 strQuery += " AND Holiday_Type =@strHolidayType\r\n";
                                 strQuery += " AND Selection_Priority = 100\r\n";
 
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
 
 
                                 dtt = oConn.GetDataTable(strQuery, parameters.ToArray());
@@ -633,25 +633,25 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 strQuery += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 strQuery += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 strQuery += " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                strQuery += " '@strID',\r\n";
-                                strQuery += " '@strAuditID',\r\n";
-                                strQuery += " '@strHoliday_Day',\r\n";
-                                strQuery += " '@strStartDate',\r\n";
-                                strQuery += " '@strCcyPair',\r\n";
-                                strQuery += " '@strHolidayType' ,\r\n";
+                                strQuery += " @strID,\r\n";
+                                strQuery += " @strAuditID,\r\n";
+                                strQuery += " @strHoliday_Day,\r\n";
+                                strQuery += " @strStartDate,\r\n";
+                                strQuery += " @strCcyPair,\r\n";
+                                strQuery += " @strHolidayType ,\r\n";
                                 strQuery += " @strDayValue,\r\n";
-                                strQuery += " '100','@strHoliday_Volatility_YN','@strValue_Holiday_YN',";
-                                strQuery += " '@strFixing_Holiday_YN','@strActive_YN','@strNegate_YN',";
-                                strQuery += " '@strReverse_YN','@strDefinition_Type',\r\n";
-                                strQuery += " '@strOldNewFlag','@strSequenceId','@strIUDType',\r\n";
-                                strQuery += " '@strUserID', '@strBizDate','@strCurrentHostIPAddress'";
+                                strQuery += " '100',@strHoliday_Volatility_YN,@strValue_Holiday_YN,";
+                                strQuery += " @strFixing_Holiday_YN,@strActive_YN,@strNegate_YN,";
+                                strQuery += " @strReverse_YN,@strDefinition_Type,\r\n";
+                                strQuery += " @strOldNewFlag,@strSequenceId,@strIUDType,\r\n";
+                                strQuery += " @strUserID, @strBizDate,@strCurrentHostIPAddress";
                                 strQuery += " )\r\n";
 
 
                                 parameters.Add(oConn.GetINParameter("@strID", strval, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strAuditID", strAudittID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Day", strhDay, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDate(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strCcyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDayValue", Convert.ToString(array.Rows[intRowcount][0]), DbType.String));
