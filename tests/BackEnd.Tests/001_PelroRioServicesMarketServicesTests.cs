@@ -922,6 +922,35 @@ namespace BackEnd.Tests
             File.Delete(remote);
             Assert.Matches("Get_ImportFilePathResult[^>]* i:nil=\"true\"", Call("Get_ImportFilePath", FtpServer.ImportFilePathBody(Dc)).Body);
         }
+
+        [Fact]
+        public void InsertAuditDetailsPairCrosses_WritesTheRowWithAnEmptyIdAndTime()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("AuditInsert", "MAXVAL:int", "6");
+
+            var (status, body) = Call("InsertAuditDetails_PairCrosses", "<I_strAuditDBName>PelroRioCommon</I_strAuditDBName><Object1>CrossDef</Object1><Key>EURUSD</Key>"
+                + "<strDate>01-Apr-2026</strDate><strTime>10:00</strTime><SQLStatement>x</SQLStatement><SQLStatement2></SQLStatement2>"
+                + "<strP_IntAuditInsertID></strP_IntAuditInsertID><strg_SS_Time></strg_SS_Time><strUserID>ops</strUserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertAuditDetails_PairCrossesResult>true<", body);
+            Assert.Contains("VALUES (7, @strg_DB_User", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void InsertUpdateRatesSpotRatePairCrosses_InsertsTheNewPairUnderTheNextSpotRateId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("RatesSpotRates", "MAXVAL:int", "4");
+
+            var (status, body) = Call("InsertUpdate_RatesSpotRate_PairCrosses", "<I_InsertUpdateType>I</I_InsertUpdateType><mUdf_CrossDef " + Dc + ">"
+                + Dcm(null, "Asset1=EUR", "Asset2=USD", "Code=EURUSD", "ID=7", "RateCurrent=1.1") + "</mUdf_CrossDef>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertUpdate_RatesSpotRate_PairCrossesResult>true<", body);
+            Assert.Contains("@Code=EURUSD @SpotRateId=5", _b.SqlOutput);
+        }
     }
 
     /// <summary>The tests' FTP server, started by .ci/ftp: 127.0.0.1:2121, user backendftp, home /tmp/backend-ftp/files.</summary>
