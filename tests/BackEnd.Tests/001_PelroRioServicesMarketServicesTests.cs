@@ -951,6 +951,21 @@ namespace BackEnd.Tests
             Assert.Contains("InsertUpdate_RatesSpotRate_PairCrossesResult>true<", body);
             Assert.Contains("@Code=EURUSD @SpotRateId=5", _b.SqlOutput);
         }
+
+        [Fact]
+        public void UpdateRatesSetSalesSpread_InsertsTheEntitysSpreadWhenOnlyAnotherEntityHasThePair()
+        {
+            _b.Rows("entity_master", "Entity_Id:int,Entity_Name", "1,Main");
+            _b.Rows("CrossDef", "ID:int,Code", "4,EUR - USD");
+            _b.Rows("Rateset_Salesspread", "SalesId:int,CurrencyPairMnemonic,SalesMaturity,RSS_Entity_ID", "42,EUR - USD,30,2");
+
+            var (status, body) = Call("DB_Update_RatesSet_SalesSpread_Details", "<arrayobj " + Dc + ">" + Dcm("Update_RatesSet_OptionSpread_DetailsDTO",
+                "CurrencyPairMnemonic=EUR - USD", "OptionMaturity=30", "OptionSpread=0.5", "EntityName=Main") + "</arrayobj><currentDateTime>2026-04-01T10:00:00</currentDateTime>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Update_RatesSet_SalesSpread_DetailsResult>true<", body);
+            Assert.Contains("INSERT INTO PelroRioRates..Rateset_Salesspread (", _b.SqlOutput);
+        }
     }
 
     /// <summary>The tests' FTP server, started by .ci/ftp: 127.0.0.1:2121, user backendftp, home /tmp/backend-ftp/files.</summary>
