@@ -889,7 +889,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (strShowSubstactedBidAskOnSpotRate == "Y")
                 {
                     strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,R.SpotBidQuote + (CASE WHEN CONVERT(FLOAT,coalesce(SpotBidQuote,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_BID_RATE],\r\n";
-                    strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,ROUND(R.SpotAskQuote, CD.decimalrate)- (CASE WHEN CONVERT(FLOAT,coalesce(SpotAskQuote,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_ASK_RATE],\r\n";
+                    strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,ROUND(R.SpotAskQuote, CD.decimalrate)- (CASE WHEN CONVERT(FLOAT,coalesce(SpotAskQuote,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_ASK_RATE]\r\n";
                 }
                 else
                 {
@@ -1193,7 +1193,7 @@ namespace PelroRio.Services.MarketServices.DB
                 if (strShowSubstactedBidAskOnSpotRate == "Y")
                 {
                     strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,R.SpotBidQuote + (CASE WHEN CONVERT(FLOAT,coalesce(SpotBidQuote,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_BID_RATE],\r\n";
-                    strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,ROUND(R.SpotAskQuote, CD.decimalrate)- (CASE WHEN CONVERT(FLOAT,coalesce(SpotAskQuote,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_ASK_RATE],\r\n";
+                    strSQL1 = strSQL1 + " LTRIM(STR(Convert(float,ROUND(R.SpotAskQuote, CD.decimalrate)- (CASE WHEN CONVERT(FLOAT,coalesce(SpotAskQuote,'')) =0.0 THEN 0.0 ELSE CD.misc2 END)),50,Convert(int,CD.decimalrate))) [PAIR_ASK_RATE]\r\n";
                 }
                 else
                 {
@@ -2036,6 +2036,7 @@ namespace PelroRio.Services.MarketServices.DB
                 else
                 {
                     oConn.RollBackTransaction(true);
+                    return false;
                 }
                 strSQLToExecute = "";
                 parameters = new List<System.Data.IDbDataParameter>();
@@ -2315,6 +2316,7 @@ namespace PelroRio.Services.MarketServices.DB
                 else
                 {
                     oConn.RollBackTransaction(true);
+                    return false;
                 }
                 strSQLToExecute = "";
                 parameters = new List<System.Data.IDbDataParameter>();
