@@ -27,12 +27,14 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
 		internal static DB_SwapPointSetup GetInstance()
 		{
+			DB_SwapPointSetup oInstance;
 			try {
-				_Instance = new DB_SwapPointSetup();
+				oInstance = new DB_SwapPointSetup();
+				_Instance = oInstance;
 			} catch (Exception ex) {
 				throw ex;
 			}
-			return _Instance;
+			return oInstance;
 		}
 
 
