@@ -171,12 +171,16 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 SQL = new StringBuilder();
                 SQL.AppendLine("SELECT *");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Regulatory_Limits WITH (NOLOCK)");
-                // Only I_str1 adds the WHERE keyword and the later filters all begin with AND, so
-                // the later filters only form valid SQL when I_str1 is also set.
+                // I_str1 adds the WHERE keyword with its filter, or an always-true WHERE when it is
+                // empty, so the later filters, which all begin with AND, always form valid SQL.
                 if (!String.IsNullOrEmpty(I_str1))
                 {
                     SQL.AppendLine(" Where Purpose_Code = @I_str1");
 
+                }
+                else
+                {
+                    SQL.AppendLine(" Where 1 = 1");
                 }
                 if (!String.IsNullOrEmpty(I_str2))
                 {
@@ -353,7 +357,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
         #region DB_Save_Regulatory_Limit
         /// <summary>
         /// Saves regulatory limits, inserting rows that have no Limit_ID and updating the others.
-        /// Every branch returns on the first element, so only element 0 is ever written. An empty
+        /// Each element is saved in turn and false is returned as soon as one save fails. An empty
         /// array returns false.
         /// </summary>
         public bool DB_Save_Regulatory_Limit(DC_SaveRegulatoryLimit[] I_UdtFX_RegulatoryData)
@@ -366,6 +370,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 DataTable dt = new DataTable();
                 Data_Count = I_UdtFX_RegulatoryData.Length;
                 for (I_N2 = 0; I_N2 < I_UdtFX_RegulatoryData.Length; I_N2++) {
+                    SQL = new StringBuilder();
                     IDbDataParameter[] arrParams = {
                                                    oConn.GetINParameter("@Purpose_Code", Core_String.gFixSQLString(I_UdtFX_RegulatoryData[I_N2].Str_Purpose_Code), DbType.String),
                                                    oConn.GetINParameter("@Customer_Type", I_UdtFX_RegulatoryData[I_N2].Str_Customer_Type, DbType.String),
@@ -430,7 +435,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         SQL.AppendLine(")");
                         if (oConn.ExecuteSQL(SQL.ToString(), arrParams))
                         {
-                            return true;
+                            continue;
                         }
                         else
                         {
@@ -460,7 +465,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                         if (oConn.ExecuteSQL(SQL.ToString(), arrParams))
                         {
-                            return true;
+                            continue;
                         }
                         else
                         {
@@ -469,8 +474,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     }
                     
                 }
-                // This point is reached only when the input array is empty.
-                return false;
+                // An empty input array returns false.
+                return I_UdtFX_RegulatoryData.Length > 0;
             }
             catch (Exception ex) {
                 throw ex;
