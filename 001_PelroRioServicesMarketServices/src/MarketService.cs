@@ -502,7 +502,11 @@ namespace PelroRio.Services.MarketServices
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
                 // The Data Source must match the path written by GetImportFilePath above.
-                strMsg = "Provider=" + strOLEDBVersion + ";Data Source=" + m_ImportFilePath + "\\" + name + ".xlsx" + ";Extended Properties=Excel 8.0;";
+                OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
+                objCSB.Provider = strOLEDBVersion;
+                objCSB.DataSource = m_ImportFilePath + "\\" + name + ".xlsx";
+                objCSB["Extended Properties"] = "Excel 8.0";
+                strMsg = objCSB.ConnectionString;
                
 
                 OleDbDataAdapter objDA = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", strMsg);
@@ -585,7 +589,11 @@ namespace PelroRio.Services.MarketServices
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
                 // The Data Source must match the file written above.
-                strMsg = "Provider=" + strOLEDBVersion + ";Data Source=" + m_ImportFilePath + "\\" + name + ".xlsx" + ";Extended Properties=Excel 8.0;";
+                OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
+                objCSB.Provider = strOLEDBVersion;
+                objCSB.DataSource = m_ImportFilePath + "\\" + name + ".xlsx";
+                objCSB["Extended Properties"] = "Excel 8.0";
+                strMsg = objCSB.ConnectionString;
 
 
                 OleDbDataAdapter objDA = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", strMsg);
