@@ -38,7 +38,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				text2 = "Provider=" + text3 + ";Data Source=" + filePath + ";Extended Properties=Excel 8.0;";
+				var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
+				oleDbConnectionStringBuilder.Provider = text3;
+				oleDbConnectionStringBuilder.DataSource = filePath;
+				oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
+				text2 = oleDbConnectionStringBuilder.ConnectionString;
 				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
@@ -76,7 +80,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				text2 = "Provider=" + text3 + ";Data Source=" + filePath + ";Extended Properties=Excel 8.0;";
+				var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
+				oleDbConnectionStringBuilder.Provider = text3;
+				oleDbConnectionStringBuilder.DataSource = filePath;
+				oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
+				text2 = oleDbConnectionStringBuilder.ConnectionString;
 				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
@@ -362,7 +370,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				text2 = "Provider=" + text3 + ";Data Source=" + filePath + ";Extended Properties=Excel 8.0;";
+				var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
+				oleDbConnectionStringBuilder.Provider = text3;
+				oleDbConnectionStringBuilder.DataSource = filePath;
+				oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
+				text2 = oleDbConnectionStringBuilder.ConnectionString;
 				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
