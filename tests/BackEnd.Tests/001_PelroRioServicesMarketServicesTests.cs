@@ -402,6 +402,26 @@ namespace BackEnd.Tests
             Assert.Contains("@I_SearchString=%EUR%", sql);
         }
 
+        /// <summary>
+        /// The THB two-way spot rate read binds the rate set once under each name (SQL Server refuses a name declared twice) and
+        /// ends the pair columns' list before the NULL columns that follow (no double comma).
+        /// </summary>
+        [Fact]
+        public void SpotRatesTwoWay_BindEachNameOnceAndListThePairColumnsOnce()
+        {
+            string Args(string search) => "<I_SearchString>" + search + "</I_SearchString><P_strAssetFilterType>FX</P_strAssetFilterType><P_strPairFilterType>ALL</P_strPairFilterType>"
+                + "<strUseAdditionalColumnsInRealTimeSpotRate>N</strUseAdditionalColumnsInRealTimeSpotRate><strShowSubstactedBidAskOnSpotRate>Y</strShowSubstactedBidAskOnSpotRate>"
+                + "<UseSpotTwoWayQuote>Y</UseSpotTwoWayQuote><strrateset>R1</strrateset>";
+
+            var (status, thb) = Call("GetSpotRatesTHBDetails_SpotRate", Args("THB001"));
+
+            Assert.True(200 == (int)status, thb);
+            string[] lines = _b.SqlOutput.Split('\n');
+            string thbSql = lines.Single(l => l.Contains("@I_SearchString=%THB001%"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(thbSql, "@strrateset="));
+            Assert.DoesNotContain("[PAIR_ASK_RATE],", thbSql);
+        }
+
         [Fact]
         public void VerifyRecordsByChecker_VerifiesTheCrossesOfTheIdsOnly()
         {
