@@ -422,6 +422,17 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("[PAIR_ASK_RATE],", thbSql);
         }
 
+        /// <summary>The exception rule read opens its WHERE clause when only a later filter is given.</summary>
+        [Fact]
+        public void ExceptionRuleRead_OpensTheWhereClauseWithoutTheFirstFilter()
+        {
+            var (status, body) = Call("ExceptionRuleForOffMarketControl", "<I_str1></I_str1><I_str2>CC001</I_str2><I_str3></I_str3><I_str4></I_str4><I_str5></I_str5>"
+                + "<I_str6></I_str6><I_str7></I_str7><I_str8></I_str8><I_str9></I_str9><RSID></RSID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches(@"WITH \(NOLOCK\)\s+Where 1=1\s+And Customer_Cover = @I_str2", _b.SqlOutput.Split('\n').Single(l => l.Contains("@I_str2=CC001")));
+        }
+
         [Fact]
         public void VerifyRecordsByChecker_VerifiesTheCrossesOfTheIdsOnly()
         {
