@@ -403,8 +403,8 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// The THB two-way spot rate read binds the rate set once under each name (SQL Server refuses a name declared twice) and
-        /// ends the pair columns' list before the NULL columns that follow (no double comma).
+        /// The THB two-way spot rate read binds the rate set once under each name (SQL Server refuses a name declared twice); it and
+        /// the USD one end the pair columns' list before the NULL columns that follow (no double comma).
         /// </summary>
         [Fact]
         public void SpotRatesTwoWay_BindEachNameOnceAndListThePairColumnsOnce()
@@ -414,12 +414,15 @@ namespace BackEnd.Tests
                 + "<UseSpotTwoWayQuote>Y</UseSpotTwoWayQuote><strrateset>R1</strrateset>";
 
             var (status, thb) = Call("GetSpotRatesTHBDetails_SpotRate", Args("THB001"));
+            var (usdStatus, usd) = Call("GetSpotRatesDetails_SpotRate", Args("USD001"));
 
             Assert.True(200 == (int)status, thb);
+            Assert.True(200 == (int)usdStatus, usd);
             string[] lines = _b.SqlOutput.Split('\n');
             string thbSql = lines.Single(l => l.Contains("@I_SearchString=%THB001%"));
             Assert.Single(System.Text.RegularExpressions.Regex.Matches(thbSql, "@strrateset="));
             Assert.DoesNotContain("[PAIR_ASK_RATE],", thbSql);
+            Assert.DoesNotContain("[PAIR_ASK_RATE],", lines.Single(l => l.Contains("@I_SearchString=%USD001%")));
         }
 
         /// <summary>The exception rule read opens its WHERE clause when only a later filter is given.</summary>
