@@ -436,6 +436,17 @@ namespace BackEnd.Tests
             Assert.Matches(@"WITH \(NOLOCK\)\s+Where 1=1\s+And Customer_Cover = @I_str2", _b.SqlOutput.Split('\n').Single(l => l.Contains("@I_str2=CC001")));
         }
 
+        /// <summary>The regulatory limit read (the pre-trade check) opens its WHERE clause when only a later filter is given.</summary>
+        [Fact]
+        public void RegulatoryLimitRead_OpensTheWhereClauseWithoutTheFirstFilter()
+        {
+            var (status, body) = Call("DB_Get_RegulatoryLimit", "<I_str1></I_str1><I_str2>CT001</I_str2><I_str3></I_str3><I_str4></I_str4><I_str5></I_str5>"
+                + "<I_str6></I_str6><I_str7></I_str7><I_str8></I_str8><RSID></RSID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches(@"WITH \(NOLOCK\)\s+Where 1 = 1\s+And Customer_Type = @I_str2", _b.SqlOutput.Split('\n').Single(l => l.Contains("@I_str2=CT001")));
+        }
+
         [Fact]
         public void VerifyRecordsByChecker_VerifiesTheCrossesOfTheIdsOnly()
         {
