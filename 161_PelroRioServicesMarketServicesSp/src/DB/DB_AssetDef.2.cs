@@ -625,7 +625,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     strSQL += " SET ";
                     strSQL += " CurrencyAlternate = @strCurrencyAlternate";
                     strSQL += ", CurrencyPairActivationFlag= @strCurrencyPairActivationFlag";
-                    strSQL += " WHERE CurrencyDeposit = @strCurrencyDeposit";
+                    strSQL += " WHERE CurrencyDeposit = @strCurrencyDeposit AND CurrencyAlternate = @strCurrencyAlternate";
                 }
 
                 mAraParam[0] = oConn.GetINParameter("@strNextID", strNextID, DbType.String);
