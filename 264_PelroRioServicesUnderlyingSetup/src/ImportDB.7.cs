@@ -580,10 +580,9 @@ namespace PelroRio.Services.UnderlyingSetup
                     strSQL += " SET ";
                     strSQL += " CurrencyAlternate = @strCurrencyAlternate";
                     strSQL += ", CurrencyPairActivationFlag= @strCurrencyPairActivationFlag";
-                    // The update matches on CurrencyDeposit alone. Every pair row with that
-                    // deposit currency gets the new alternate currency and flag, and
-                    // CurrencyPairId is never changed.
-                    strSQL += " WHERE CurrencyDeposit = @strCurrencyDeposit";
+                    // The update matches the pair row that stands (both currencies), so only its
+                    // flag changes, and CurrencyPairId is never changed.
+                    strSQL += " WHERE CurrencyDeposit = @strCurrencyDeposit AND CurrencyAlternate = @strCurrencyAlternate";
                 }
 
                 if (objDBAcc.ExecuteSQL(strSQL, arrDBParam) == true)

@@ -302,7 +302,7 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("WHERE CurrencyMnemonic =@strCurrencyMnemonic @strNextID= 42 @strCurrencyName=Dollar @strCurrencyMnemonic=SGD", sql);
             Assert.Contains("@strNextID= 42 @strCurrencyName=Dollar @strCurrencyMnemonic=AUD", sql);
-            Assert.Contains("WHERE CurrencyDeposit = @strCurrencyDeposit @strNextID= 4 @strCurrencyDeposit=USD", sql);
+            Assert.Contains("WHERE CurrencyDeposit = @strCurrencyDeposit AND CurrencyAlternate = @strCurrencyAlternate @strNextID= 4 @strCurrencyDeposit=USD", sql);
             Assert.Contains("VALUES ( @strNextID  ,@strCurrencyDeposit ,@strCurrencyAlternate ,@strCurrencyPairActivationFlag ) @strNextID= 4 @strCurrencyDeposit=EUR", sql);
         }
 
