@@ -86,7 +86,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             }
                             sql += " FROM ";
                             sql = sql + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD  Left join";
-                            sql = sql + PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut R" + DB_Com_Methods.WNLC();
+                            sql = sql + " " + PELRORIO_DBN.Instance().RatesDBName + "..Fixing_Rates_By_Cut R " + DB_Com_Methods.WNLC();
 
                             if (Strings.Left(strShowPriceProvider.ToUpper(), 1) == "Y")
                             {
@@ -101,7 +101,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             sql += " WHERE 1=1";
                             sql += " AND CD.ActivationFlag = 1";
                             sql += " AND UPPER(CD.AssetOrder) = 'STANDARD'";
-                            sql += " AND (UPPER(CD.Asset1) = 'USD'OR UPPER(CD.Asset2) NOT IN ('USD'))";
+                            sql += " AND (UPPER(CD.Asset1) NOT IN ('USD') AND UPPER(CD.Asset2) NOT IN ('USD'))";
                         }
                     }
                     else if (I_blnUSDBased)
@@ -1694,6 +1694,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             long CurrencyPairId;
             double sSpotRate;
             bool exists = false;
+            bool blnSave = false;
             int i = 0;
             StringBuilder SbQry = new StringBuilder();
             List<IDbDataParameter> sParams = new List<IDbDataParameter>();
@@ -1715,6 +1716,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sSpotRate = Math.Round(1 / (ZeroCheck(double.Parse(IA_udtFixingSpotRate[i].CurrencySpotRate))), 9);
                         if ((Boolean)(IsRatesRecordExist(d_Code)) == true)
                         {
+                            SbQry = new StringBuilder();
+                            sParams = new List<IDbDataParameter>();
                             SbQry.Append("UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..RatesFixingSpotRates " + DB_Com_Methods.WRLC() + " SET CurrencySpotRate = " + sSpotRate.ToString());
                             SbQry.Append(",GoodOrderRate= @CurrencySpotRate,CurrencyDate=");
                             SbQry.Append("@StrGetServerDateTime,CurrencyTime= @StrGetServerDateTime ");
@@ -1776,13 +1779,16 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             if (oConn.ExecuteSQL(SbQry.ToString(), sParams.ToArray()))
                             {
-                                return true;
+                                blnSave = true;
                             }
-                            return false;
+                            else
+                            {
+                                return false;
+                            }
                         }
                     }
                 }
-                return false;
+                return blnSave;
             }
             catch (Exception ex)
             {
