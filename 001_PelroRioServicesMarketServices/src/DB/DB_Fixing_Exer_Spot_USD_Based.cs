@@ -903,8 +903,9 @@ namespace PelroRio.Services.MarketServices.DB
                                         parameters.Add(GetStringParameter("@CurrencySpotRate", udtVolSave.CurrencySpotRate));
                                         if ((Strings.Left(I_strAllowUserToSaveFixingDate.ToUpper(), 1) == "Y"))
                                         {
-                                            sSQLSpot.Append(" ,CurrencyDate='" + Convert.ToDateTime(strServerDate).ToString("dd-MMM-yyyy") + "'");
-                                            sSQLSpot.Append(" ,CurrencyTime='" + Convert.ToDateTime(strServerTime).ToString("hh:mm:ss tt") + "'");
+                                            sSQLSpot.Append(" ,CurrencyDate=@CurrencyDateTime");
+                                            sSQLSpot.Append(" ,CurrencyTime=@CurrencyDateTime");
+                                            parameters.Add(GetStringParameter("@CurrencyDateTime", udtVolSave.CurrencyDateTime));
                                         }
                                         else
                                         {
