@@ -550,8 +550,10 @@ namespace PelroRio.Services.MarketServices.DB
 								strSql.Append(" SET CurrencySpotRate = @CurrencySpotRate");
 								sqlParams.Add(oConn.GetINParameter("@CurrencySpotRate", curFSD.CurrencySpotRate, DbType.String));
 								if (Strings.Left(I_AllowUserToSaveFixingDate.ToUpper(), 1) == "Y") {
-									strSql.Append(" ,CurrencyDate='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(dtcurDate).ToString("hh:mm:ss tt ") + "' ");
-									strSql.Append(" ,CurrencyTime='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(dtcurDate).ToString("hh:mm:ss tt ") + "' ");
+									strSql.Append(" ,CurrencyDate=@CurrencyDate");
+									strSql.Append(" ,CurrencyTime=@CurrencyTime");
+									sqlParams.Add(oConn.GetINParameter("@CurrencyDate", System.Convert.ToString(curFSD.CurrencyDateTime), DbType.String));
+									sqlParams.Add(oConn.GetINParameter("@CurrencyTime", System.Convert.ToString(curFSD.CurrencyDateTime), DbType.String));
 								} else {
 									strSql.Append(" ,CurrencyDate='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(dtcurDate).ToString("hh:mm:ss tt ") + "' ");
 									strSql.Append(" ,CurrencyTime='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(dtcurDate).ToString("hh:mm:ss tt ") + "' ");
@@ -651,8 +653,10 @@ namespace PelroRio.Services.MarketServices.DB
 								strSql.Append(" SET CurrencySpotRate = @CurrencySpotRate");
 								sqlParams.Add(oConn.GetINParameter("@CurrencySpotRate", curFSD.CurrencySpotRate, DbType.String));
 								if (Strings.Left(I_AllowUserToSaveFixingDate.ToUpper(), 1) == "Y") {
-									strSql.Append(" ,CurrencyDate= '" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(dtcurDate).ToString("hh:mm:ss tt ") + "'");
-									strSql.Append(" ,CurrencyTime='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(Global_Server_Date).ToString("hh:mm:ss tt") + "'");
+									strSql.Append(" ,CurrencyDate=@CurrencyDate");
+									strSql.Append(" ,CurrencyTime=@CurrencyTime");
+									sqlParams.Add(oConn.GetINParameter("@CurrencyDate", System.Convert.ToString(curFSD.CurrencyDateTime), DbType.String));
+									sqlParams.Add(oConn.GetINParameter("@CurrencyTime", System.Convert.ToString(curFSD.CurrencyDateTime), DbType.String));
 								} else {
 									strSql.Append(" ,CurrencyDate='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(dtcurDate).ToString("hh:mm:ss tt ") + "'");
 									strSql.Append(" ,CurrencyTime='" + System.Convert.ToDateTime(strBusinessDate).ToString("dd-MMM-yyyy") + " " + System.Convert.ToDateTime(Global_Server_Date).ToString("hh:mm:ss tt") + "'");
