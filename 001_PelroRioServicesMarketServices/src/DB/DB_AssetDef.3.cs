@@ -513,7 +513,7 @@ namespace PelroRio.Services.MarketServices.DB
                         strSQL += ",AlternateAssetName =@Assetname";
                         strSQL += ",NEWLY_Listed_YN =@NewlyCreated";
                     }
-                    if (Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeMarket)) != "FX" | Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeAsset)) != "FX" & string.IsNullOrEmpty(IUdt_AssetDef.TypeAsset) & string.IsNullOrEmpty(IUdt_AssetDef.TypeMarket) && (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "YES" | strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "Y"))
+                    if (Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeMarket)) != "FX" & Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeAsset)) != "FX" & !string.IsNullOrEmpty(IUdt_AssetDef.TypeAsset) & !string.IsNullOrEmpty(IUdt_AssetDef.TypeMarket) && (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "YES" | strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "Y"))
                     {
                         strSQL += ",ISIN_code = @ISINCode";
                         strSQL += ",Asset_Group = @Asset_Group";
