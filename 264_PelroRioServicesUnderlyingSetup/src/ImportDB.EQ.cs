@@ -525,7 +525,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = strSQL + ",NEWLY_Listed_YN = @NewlyCreated";
                     }
 
-                    if ((Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeMarket)) != "FX" | Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeAsset)) != "FX" & string.IsNullOrEmpty(IUdt_AssetDef.TypeAsset) & string.IsNullOrEmpty(IUdt_AssetDef.TypeMarket) && (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "YES") | (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "Y")))
+                    if ((Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeMarket)) != "FX" & Strings.UCase(Strings.Trim(IUdt_AssetDef.TypeAsset)) != "FX" & !string.IsNullOrEmpty(IUdt_AssetDef.TypeAsset) & !string.IsNullOrEmpty(IUdt_AssetDef.TypeMarket) && (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "YES") | (strFXBOS_ShowAdditional_Fields_For_EQ_AssetType.ToString().ToUpper() == "Y")))
                     {
                         strSQL = strSQL + ",Bloomberg_Code =  @BloombergCode ";
                         strSQL = strSQL + ",ISIN_code =       @ISINCode ";
