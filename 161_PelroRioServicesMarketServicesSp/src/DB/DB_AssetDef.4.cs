@@ -48,7 +48,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                StrSQL = "SELECT ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,GeoCity,GeoCountry\r";
                StrSQL += " ,GeoRegion,FixedHolidayFriday,FixedHolidaySaturday,FixedHolidaySunday,SettlementCutoff,SettlementMode,SettlementRealTime,Misc1\r";
                StrSQL += " ,Misc2,Misc3,Remark,DisplayPriority,DisplayColor,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric\r";
-               StrSQL += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor\r";
+               StrSQL += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor,Delisted\r";
                // Optional columns are added only when they exist in the schema, so the same code
                // works against databases with and without them. The FH_ flags decide whether the
                // weekday holiday columns are read. They must agree with the checks that build the
@@ -97,7 +97,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                StrSQL = "SELECT ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,GeoCity,GeoCountry\r";
                StrSQL += " ,GeoRegion,FixedHolidayFriday,FixedHolidaySaturday,FixedHolidaySunday,SettlementCutoff,SettlementMode,SettlementRealTime,Misc1\r";
                StrSQL += " ,Misc2,Misc3,Remark,DisplayPriority,DisplayColor,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric\r";
-               StrSQL += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor \r";
+               StrSQL += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,QuoteType,DisplayPriority,DisplayColor,Delisted \r";
                if (DB_IsColumnExists("Assetdef", "Restricted"))
                {
                   StrSQL += " , Restricted ";
@@ -362,8 +362,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                oSQLParam3[42] = oConn.GetINParameter("@strOldNewFlag", StrOldNewFlag, DbType.String);
                oSQLParam3[43] = oConn.GetINParameter("@strSequenceId", StrSequenceId, DbType.String);
                oSQLParam3[44] = oConn.GetINParameter("@strCurrentHostIPAddress", strCurrentHostIPAddress, DbType.String);
-               // Delisted is read from the source row even though the SELECT does not list it.
-               // Whether that works depends on how Get_Record_Value handles a missing column.
+               // Delisted is read from the source row, whose SELECT lists it.
                oSQLParam3[45] = oConn.GetINParameter("@Delisted", PelroRio.SVCLib.Core.DB.DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Delisted"), DbType.String);
                if (DB_IsColumnExists("AssetDef_Log", "Restricted"))
                {
