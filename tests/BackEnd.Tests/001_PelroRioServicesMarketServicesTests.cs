@@ -888,6 +888,28 @@ namespace BackEnd.Tests
             Assert.Contains("UPDATE PelroRioRates..RatesFixingSpotRates", sql);
             Assert.Contains("@CurrencySpotRate=1.1234", sql);
         }
+
+        [Fact]
+        public void SaveFixingSpotRatesNonUsd_InsertsANewPairUnderTheNextSpotRateId()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Fixing_Rates_History,U");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("CrossDef", "Value:int,Code", "3,EUR - GBP");
+            _b.Rows("RatesFixingSpotRates", "MAXVAL:int,CurrencyPairMnemonic", "8,GBP - USD");
+
+            var (status, body) = Call("Save_FSRData", "<IA_udtFixingSpotRate " + Dc + ">" + Dcm("DCFixingSpotRate", "CurrencyDateTime=2026-04-01 10:00:00",
+                "CurrencyPairMnemonic=EUR - GBP", "CurrencySpotRate=0.85", "DecimalRate=4") + "</IA_udtFixingSpotRate><I_strOCL>TKY</I_strOCL><l_PP_Id>0</l_PP_Id>"
+                + "<I_AllowUserToSaveFixingDate>N</I_AllowUserToSaveFixingDate><strAllowMultipleOptionCut>N</strAllowMultipleOptionCut>"
+                + "<strEnableAuditTrailFunctionalityForRatesImport>N</strEnableAuditTrailFunctionalityForRatesImport><StrUserID>ops</StrUserID><StrCurrentHostIPAddress>x</StrCurrentHostIPAddress>"
+                + "<AllowFixingRateUpdateInIndexTables>N</AllowFixingRateUpdateInIndexTables><strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>"
+                + "<strBusinessDate>2026-04-01</strBusinessDate><Global_Server_Date>2026-04-01</Global_Server_Date><strShowPriceProvider>N</strShowPriceProvider>"
+                + "<p_blnIs_PriceProvider_ID_Exists>false</p_blnIs_PriceProvider_ID_Exists>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_FSRDataResult>true<", body);
+            Assert.Contains("INSERT INTO PelroRioRates..RatesFixingSpotRates", _b.SqlOutput);
+            Assert.Contains("Values(9,3,@CurrencySpotRate", _b.SqlOutput);
+        }
             [Fact]
         public void InsertUpdateAssetDefDetails_InsertsTheNewAssetWithAndWithoutCollateral()
         {
