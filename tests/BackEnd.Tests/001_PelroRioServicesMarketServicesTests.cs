@@ -910,6 +910,22 @@ namespace BackEnd.Tests
             Assert.Contains("INSERT INTO PelroRioRates..RatesFixingSpotRates", _b.SqlOutput);
             Assert.Contains("Values(9,3,@CurrencySpotRate", _b.SqlOutput);
         }
+
+        [Fact]
+        public void ReadFixingRates_MultipleCuts_JoinTheCutRatesAndListPairsWithoutUsd()
+        {
+            _b.Rows("sysobjects", "name,xtype", "CrossDef,U");
+
+            var (status, body) = Call("Read_FixingRate_Data", "<strAllowMultipleOptionCut>Y</strAllowMultipleOptionCut><IO_udtFixingSpotRate></IO_udtFixingSpotRate>"
+                + "<I_strAsset_Type>FX</I_strAsset_Type><I_blnUSDBased>false</I_blnUSDBased><I_strPair_Like></I_strPair_Like>"
+                + "<strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen><l_PriceProvider>0</l_PriceProvider>"
+                + "<I_strOCL>TKY</I_strOCL><strShowPriceProvider>N</strShowPriceProvider><p_blnIs_PriceProvider_ID_Exists>false</p_blnIs_PriceProvider_ID_Exists>");
+
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Left join PelroRioRates..Fixing_Rates_By_Cut R ", sql);
+            Assert.Contains("AND (UPPER(CD.Asset1) NOT IN ('USD') AND UPPER(CD.Asset2) NOT IN ('USD'))", sql);
+        }
             [Fact]
         public void InsertUpdateAssetDefDetails_InsertsTheNewAssetWithAndWithoutCollateral()
         {
