@@ -926,6 +926,19 @@ namespace BackEnd.Tests
             Assert.Contains("Left join PelroRioRates..Fixing_Rates_By_Cut R ", sql);
             Assert.Contains("AND (UPPER(CD.Asset1) NOT IN ('USD') AND UPPER(CD.Asset2) NOT IN ('USD'))", sql);
         }
+
+        [Fact]
+        public void InsertUpdateDcdCurrencyPair_UpdatesOnlyThePairThatStands()
+        {
+            _b.Rows("CurrencyPair", "MAXVAL:int,CurrencyDeposit,CurrencyAlternate", "3,USD,SGD");
+
+            var (status, body) = Call("DB_InsertUpdate_DCD_CurrencyPair", "<strCurrencyPairId>0</strCurrencyPairId><strCurrencyDeposit>USD</strCurrencyDeposit>"
+                + "<strCurrencyAlternate>SGD</strCurrencyAlternate><strCurrencyPairActivationFlag>0</strCurrencyPairActivationFlag>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_InsertUpdate_DCD_CurrencyPairResult>true<", body);
+            Assert.Contains("WHERE CurrencyDeposit = @strCurrencyDeposit AND CurrencyAlternate = @strCurrencyAlternate @strNextID= 4 @strCurrencyDeposit=USD", _b.SqlOutput);
+        }
             [Fact]
         public void InsertUpdateAssetDefDetails_InsertsTheNewAssetWithAndWithoutCollateral()
         {
