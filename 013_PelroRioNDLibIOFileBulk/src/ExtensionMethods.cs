@@ -41,7 +41,7 @@ namespace PelroRio.NDLib.IO.File_Bulk
                 // original string.
                 if (Microsoft.VisualBasic.Information.IsNumeric(value.Replace(",", "")))
                 {
-                    value = Math.Round(Convert.ToDecimal(value), fractionalLength).ToString();
+                    value = Math.Round(Convert.ToDecimal(value), fractionalLength).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                     // A split is done only when there is exactly one dot; otherwise the whole
                     // value is the integral part and the decimals stay empty.
