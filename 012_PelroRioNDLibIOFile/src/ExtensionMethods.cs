@@ -100,11 +100,15 @@ namespace PelroRio.NDLib.IO.File
                     l_sRight = Padding(l_sRight, fractionalLength, padDirection.RIGHT, "0");
 
                     // Format "N" drops the decimal point, giving an implied-decimal number such as
-                    // "0001250"; any other format keeps the point, adding one character to the
-                    // width.
+                    // "0001250"; any other format keeps the point when there are decimals, adding
+                    // one character to the width.
                     if (dataFormat.ToUpper() == "N")
                     {
                         retVerTotal = l_sLeft + l_sRight;
+                    }
+                    else if (fractionalLength == 0)
+                    {
+                        retVerTotal = l_sLeft;
                     }
                     else
                     {
