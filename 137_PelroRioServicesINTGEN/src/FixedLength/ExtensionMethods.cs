@@ -278,7 +278,7 @@ namespace PelroRio.Services.INTGEN.FixedLength
 
             // If the value fails to parse, or is empty, the string form of default(DateTime) is
             // returned instead of throwing.
-            if (!DateTime.TryParseExact(temp, dataFormat, Thread.CurrentThread.CurrentCulture, DateTimeStyles.None, out tempDate) || temp == "")
+            if (!DateTime.TryParseExact(temp, dataFormat, MyProvider, DateTimeStyles.None, out tempDate) || temp == "")
             {
                 return tempDate.ToString();
             }
