@@ -20,12 +20,12 @@ namespace BackEnd.Tests
             _b = b;
         }
 
-        private (int Status, string Body) Put(string queue, string correlationId, string content)
+        private (int Status, string Body) Put(string queue, string correlationId, string content, int retries = 1)
         {
             string data = "<PropertyData xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.NDLib.BrarariaService\">"
                 + "<a:CorrelationID>" + correlationId + "</a:CorrelationID><a:Destination>Queue</a:Destination>"
                 + "<a:MessageDeliveryMode>Persistent</a:MessageDeliveryMode><a:MessageID>M-" + correlationId + "</a:MessageID>"
-                + "<a:MsgDestination>Queue</a:MsgDestination><a:NumberOfRetry>1</a:NumberOfRetry><a:PortNo>55555</a:PortNo>"
+                + "<a:MsgDestination>Queue</a:MsgDestination><a:NumberOfRetry>" + retries + "</a:NumberOfRetry><a:PortNo>55555</a:PortNo>"
                 + "<a:QueueName>" + queue + "</a:QueueName><a:RequestMessageContent>" + content + "</a:RequestMessageContent>"
                 + "<a:STP_Deal_No>D1</a:STP_Deal_No><a:ServerAddress>127.0.0.1</a:ServerAddress><a:VirtualPrivateNetworkName>vpn</a:VirtualPrivateNetworkName></PropertyData>";
             var (status, body) = _b.Soap(_b.Address(Part, "BrarariaService"), "IBrarariaService", "AsyncPutMessage", data);
@@ -67,6 +67,16 @@ namespace BackEnd.Tests
             Assert.True(200 == status, body);
             Assert.Contains("isPutSuccessful>false<", body);
             Assert.Contains(">Failed to export message on brararia topic/queue.</Message>", body);
+        }
+
+        // With no send attempt allowed (NumberOfRetry 0, as a blank setting gives), nothing is sent: not exported.
+        [Fact]
+        public void AsyncPutMessage_WithNoRetries_AnswersNotExported()
+        {
+            var (status, body) = Put("Q" + Guid.NewGuid().ToString("N"), "C1", "hello", 0);
+
+            Assert.True(200 == status, body);
+            Assert.Contains("isPutSuccessful>false<", body);
         }
 
         // A get that fails (no queue name given) answers not subscribed, with the failure's message (a plain exception, as a put's).
