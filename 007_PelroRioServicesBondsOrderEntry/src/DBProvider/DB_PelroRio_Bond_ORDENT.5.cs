@@ -36,7 +36,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strXML.Append(" Nominal_Amount =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
                 strXML.Append(" Issue_Price = \"0\"");
 
-                strXML.Append(" Note_Issuer = \"" + objSaveXML.Note_Issuer + "\"");
+                strXML.Append(" Note_Issuer = \"" + System.Security.SecurityElement.Escape(objSaveXML.Note_Issuer) + "\"");
                 strXML.Append(" Trade_Date = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioCurrentDate() + "\"");
                 strXML.Append(" Commission_PC = \"" + objSaveXML.Commission_PC + "\"");
 
@@ -44,14 +44,14 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 strXML.Append(" Maturity_Date = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(objSaveXML.Maturity_Date) + "\"");
 
-                strXML.Append(" Book_Name = \"" + objSaveXML.Book_Name.Replace("&", "&amp;") + "\"");
-                strXML.Append(" Note_Type = \"" + objSaveXML.Note_Type.Replace("&", "&amp;") + "\"");
+                strXML.Append(" Book_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.Book_Name) + "\"");
+                strXML.Append(" Note_Type = \"" + System.Security.SecurityElement.Escape(objSaveXML.Note_Type) + "\"");
                 strXML.Append(" Filled_Status = \"OPEN\"");
                 strXML.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
                 strXML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
-                strXML.Append(" Created_By = \"" + objSaveXML.Created_By.Replace("&", "&amp;") + "\"");
+                strXML.Append(" Created_By = \"" + System.Security.SecurityElement.Escape(objSaveXML.Created_By) + "\"");
                 strXML.Append(" Created_At = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioCurrentDateTime() + "\"");
-                strXML.Append(" Remark = \"" + PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(objSaveXML.Remark) + "\"");
+                strXML.Append(" Remark = \"" + System.Security.SecurityElement.Escape(PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
                 strXML.Append(" Active_YNFlag = \"Y\"");
                 strXML.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 strXML.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
