@@ -87,7 +87,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 sbSaveorder.Append(" AI_Per_Bond = \"" + objSaveXML.AI_Per_Bond + "\"");
                 sbSaveorder.Append(" NA_Notes_Acc_No = \"" + objSaveXML.NA_Notes_Acc_No + "\"");
-                sbSaveorder.Append(" NA_Customer_Acc_Name = \"" + objSaveXML.NA_Customer_Acc_Name + "\"");
+                sbSaveorder.Append(" NA_Customer_Acc_Name = \"" + SecurityElement.Escape(objSaveXML.NA_Customer_Acc_Name) + "\"");
                 sbSaveorder.Append(" NA_Acc_Type = \"" + objSaveXML.NA_Acc_Type + "\"");
                 sbSaveorder.Append(" NA_Acc_No = \"" + objSaveXML.NA_Acc_No + "\"");
                 sbSaveorder.Append(" NA_Customer_Type = \"" + objSaveXML.NA_Customer_Type + "\"");
