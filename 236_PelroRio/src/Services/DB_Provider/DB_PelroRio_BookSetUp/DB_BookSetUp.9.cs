@@ -76,9 +76,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 {
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableQBasedAuditTrail", Convert.ToInt32(Counterparty.CM_Entity_Id)).Substring(0, 1).ToUpper() == "Y")
                     {
-                        SQL1.AppendLine("SELECT CM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_CounterParty_Master_Log").Append(DB_Com_Methods.WNLC());
+                        SQL1.AppendLine("SELECT CML_CM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_CounterParty_Master_Log").Append(DB_Com_Methods.WNLC());
 
-                        SQL1.AppendLine(" WHERE CM_ID=@CMID");
+                        SQL1.AppendLine(" WHERE CML_CM_ID=@CMID");
                         pDbParamse[0] = oConn.GetINParameter("@CMID", Counterparty.CM_ID.ToString(), System.Data.DbType.String);
                         DT = oConn.GetDataTable(SQL1.ToString(), pDbParamse);
                         // If the query returns no table or no rows, the flag is false and the next
@@ -263,9 +263,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                         SQLExec.AppendLine(",IUDType, AuditActionBy, AuditActionAt");
                         SQLExec.AppendLine(",Old_New_Flag,CML_SequenceNo");
                         SQLExec.AppendLine(" )");
-                        // This CML_ID is computed against CounterParty_Master_Log even when strQ
-                        // names the Q table.
-                        SQLExec.AppendLine(" SELECT " + DB_Com_Methods.GetNextValue(oConn, PELRORIO_DBN.Instance().CommonDBName + "..CounterParty_Master_Log", "CML_ID") + " As AuditID");
+                        // This CML_ID is computed from the same table the row is written to.
+                        SQLExec.AppendLine(" SELECT " + DB_Com_Methods.GetNextValue(oConn, PELRORIO_DBN.Instance().CommonDBName + ".." + strQ, "CML_ID") + " As AuditID");
                         SQLExec.AppendLine(" ,CM_ID,CM_Code,CM_Name,CM_Behaviour,CM_Active_YN,CM_Entity_ID,Created_At,Created_By,Misc1,Misc5,Last_Updated_At,Last_Updated_By ");
                         // Each log column that exists must get a value in this SELECT. When the
                         // master table has no matching column, '' is selected instead, so the
