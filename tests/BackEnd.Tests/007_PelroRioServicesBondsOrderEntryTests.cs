@@ -310,6 +310,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SaveOrder_DirectDealSendsTheHedgeXmlWithTheStoredValuesEscaped()
+        {
+            _b.Rows("USP_MultiProductOrderEntry_Save", "O_strOrderID,O_errOut", "R42,");
+            _b.Rows("usp_Get_Bond_Order_Details", "RO_ID,BS_Direction,Note_Master_ID,Product_Name,Parent_PO_ID,Nominal_Amount,Created_By,Dealer_Price,Tenor,Currency,Created_At,Issuer_Id,Maturity_Date",
+                "R42,BUY,12,AT&T 2030,P1,1000,ops,99.5,5Y,USD,05-Mar-2026,4,05-Mar-2030");
+            _b.Rows("USP_SP_Generate_Deal_RSP", "O_errOut,DealsCreatedString", ",D7");
+
+            Assert.Contains(">D7<", Post("Save_Order", SaveOrder("Y")));
+            Assert.Contains("NH_Product_Name= \"AT&amp;T 2030\"", _b.SqlOutput);
+        }
+
+        [Fact]
         public void SaveOrder_FailsWithTheProceduresError()
         {
             _b.Rows("USP_MultiProductOrderEntry_Save", "O_strOrderID,O_errOut", "R42,Limit breached");
