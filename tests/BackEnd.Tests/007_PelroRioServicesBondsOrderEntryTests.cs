@@ -334,6 +334,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SaveOrder_EscapesTheIssuerInTheOrderXml()
+        {
+            _b.Rows("USP_MultiProductOrderEntry_Save", "O_strOrderID,O_errOut", "R42,");
+
+            Assert.Contains(">R42<", Post("Save_Order", SaveOrder("N").Replace("\"Order_Type\"", "\"Note_Issuer\":\"AT&T\",\"Order_Type\"")));
+            Assert.Contains("Note_Issuer = \"AT&amp;T\"", _b.SqlOutput);
+        }
+
+        [Fact]
         public void SubmitToOrder_SendsTheAmendRequestInATransaction()
         {
             Assert.Contains(">true<", Post("Submit_to_Order", "{\"strXML\":" + Order + ",\"sMode\":\"AMEND\",\"strIP\":\"10.0.0.1\",\"strTemplateID\":\"5\","
