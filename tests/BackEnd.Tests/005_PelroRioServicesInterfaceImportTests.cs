@@ -37,10 +37,10 @@ namespace BackEnd.Tests
             Assert.Contains("ASynchronousMessagePushResult>true<", body);
         }
 
-        private (System.Net.HttpStatusCode Status, string Body) Import(string template, int entity)
+        private (System.Net.HttpStatusCode Status, string Body) Import(string template, int entity, string product = "FXO")
         {
             return _b.Soap(_b.Address("005_PelroRioServicesInterfaceImport", "Import"), "IImport", "ImportInterfaceFile",
-                "<RequestPrameter " + Dc + "><a:LoginId>ops</a:LoginId><a:EntityId>" + entity + "</a:EntityId><a:CSVMappedEntity>" + entity + "</a:CSVMappedEntity><a:ProductCode>FXO</a:ProductCode>"
+                "<RequestPrameter " + Dc + "><a:LoginId>ops</a:LoginId><a:EntityId>" + entity + "</a:EntityId><a:CSVMappedEntity>" + entity + "</a:CSVMappedEntity><a:ProductCode>" + product + "</a:ProductCode>"
                 + "<a:TemplateCode>" + template + "</a:TemplateCode><a:EvenCode>ACK</a:EvenCode><a:IsAllEntityFlag>N</a:IsAllEntityFlag></RequestPrameter>");
         }
 
@@ -81,6 +81,18 @@ namespace BackEnd.Tests
             Assert.Contains("usp_OPTPOS_ACKNACK @PelroRioRef=FXO124 @MsgReceiptSuccessfulFlag=NACK @LegDealIDSuffix=_S", _b.SqlOutput);
             Assert.Contains("@ProcessingMessage=bad ccy", _b.SqlOutput);
             Assert.Contains("@ErrorClass=E1", _b.SqlOutput);
+        }
+
+        [Fact]
+        public void ImportInterfaceFile_FindsTheMappingOfOneOfSeveralProducts()
+        {
+            Map("KPLUS_IMPORT", 156, "Q.IMP156");
+            Put("Q.IMP156", "<KPLUSFEED><HEADER PRIMARY=\"FXO126_B L1\" OPERATION=\"INSERT\"><KONDORTABLEID>K79</KONDORTABLEID></HEADER></KPLUSFEED>");
+
+            var (status, body) = Import("KPLUS_IMPORT", 156, "FXO:MM");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("usp_OPTPOS_ACKNACK @PelroRioRef=FXO126 @MsgReceiptSuccessfulFlag=ACK", _b.SqlOutput);
         }
 
         [Fact]
