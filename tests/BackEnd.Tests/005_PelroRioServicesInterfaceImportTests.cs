@@ -84,6 +84,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ImportInterfaceFile_KPlusKeyWithoutALegPrefixIsAcked()
+        {
+            Map("KPLUS_IMPORT", 155, "Q.IMP155");
+            Put("Q.IMP155", "<KPLUSFEED><HEADER PRIMARY=\"FXO125_B\" OPERATION=\"INSERT\"><KONDORTABLEID>K78</KONDORTABLEID></HEADER></KPLUSFEED>");
+
+            var (status, body) = Import("KPLUS_IMPORT", 155);
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("usp_OPTPOS_ACKNACK @PelroRioRef=FXO125 @MsgReceiptSuccessfulFlag=ACK @LegDealIDSuffix=_B @UserName=ops", _b.SqlOutput);
+        }
+
+        [Fact]
         public void ImportInterfaceFile_FindsTheMappingOfOneOfSeveralProducts()
         {
             Map("KPLUS_IMPORT", 156, "Q.IMP156");
