@@ -108,6 +108,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ImportInterfaceFile_SibsReplyWithADeclarationIsParsedAndAFailedSaveIsAnError()
+        {
+            Map("EARMARK", 157, "Q.IMP157");
+            _b.Rows("FXO_FI_Interface_File_Initial", "FIM_ID:int,FIM_Deal_No,FIM_Leg_Deal_No,FIM_Active_YN", "7,D157,D157_EM_1,Y");
+            Put("Q.IMP157", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><IFX><RsHdr><RqUID>D157</RqUID><AsyncRqUID>D157_EM_1</AsyncRqUID><Status><StatusCode>0</StatusCode>"
+                + "<Severity>Info</Severity><AdditionalStatus><StatusCode>0</StatusCode></AdditionalStatus></Status></RsHdr></IFX>");
+
+            var (status, body) = Import("EARMARK", 157);
+
+            // The stand-in knows no DealsFX column EM_ACK, so DealsFX is not updated and each of the three saves fails.
+            Assert.True(500 == (int)status, body);
+            Assert.Contains("FIF_Acknowledge_By='ops'", _b.SqlOutput);
+        }
+
+        [Fact]
         public void ImportInterfaceFile_AnEmptyQueueAnswersNothing()
         {
             Map("KPLUS_IMPORT", 153, "Q.IMP153");
