@@ -144,6 +144,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ImportAssetDefFileWeb_ReadsTheCallersFileWhereTheTemplateNamesNone()
+        {
+            _b.Rows("TELVODEX_Template_master", "FTDP_Export_Channel_ID,FTDP_Field7,FTDP_Field8,FTDP_Source_File_extension,FTDP_Template_Document_Path,FTDP_Field9,FTDP_Field10",
+                string.Join(",", "HARDDRIVE", "", "", ".xlsx", Path.Combine(_dir, "schema.xml"), "", _dir));
+            Xlsx(new[] { "AssetCode", "Name" }, new[] { "AAPL", "Apple" });
+
+            var (status, body) = Call("Import_AssetDef_File_Web", "<UserID>ops</UserID><Product>ASSET</Product><Event>IMP</Event><Template>ADI</Template><EntityName>E1</EntityName><EntityId>3</EntityId>"
+                + "<P_Mode>M</P_Mode><strImportFilePath>" + Path.Combine(_dir, "assets.xlsx") + "</strImportFilePath><strExportFilePath/><R_mode>R</R_mode><ConfigChunkCount>5</ConfigChunkCount>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("O_Success>true<", body);
+            Assert.Contains("@UDT_AssetDef=[TVP: (AAPL, Apple)] @LoginUser=ops", _b.SqlOutput);
+        }
+
+        [Fact]
         public void ImportAssetDefFileWeb_StoresNothingForAHeaderOnlySheetOrAFailingChunk()
         {
             Template("");
