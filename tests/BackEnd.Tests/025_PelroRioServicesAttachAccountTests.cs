@@ -94,6 +94,19 @@ namespace BackEnd.Tests
             Assert.Contains("7, 'PCI', 'OD-1', '55', '',  NULL, 'LINK', '2026-01-02', '2026-02-02'", sql);
         }
 
+        /// <summary>Unlinking the deal verifies the delink and clears the deal's overdraft mark (Misc7) after the audit.</summary>
+        [Fact]
+        public void DB_Save_DealsAccounts_UnlinksTheDealAndClearsItsOverdraftMark()
+        {
+            var (status, body) = Save("", "OverdraftFeatureEnabled", "Y", "blnUpdateODFlag", "true", "strODFlag", "N", "i_udt_SI_OD_Details", Members("OD_OCM_ID", "12"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_Save_DealsAccountsResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("OCM_DeLink_Verified_YN = 'Y'", sql);
+            Assert.Contains("Misc7 = 'N'", sql);
+        }
+
         /// <summary>Get_Deal_Details, Get_DealsProdType and Get_SI_Details pass their arguments to a procedure and answer its rows.</summary>
         [Fact]
         public void DealAndSILookups_PassTheirArgumentsToTheProcedures()
