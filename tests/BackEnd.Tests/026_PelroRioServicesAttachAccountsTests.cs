@@ -238,5 +238,56 @@ namespace BackEnd.Tests
             Assert.Contains("@Deal_No=9 @Data_Type0=D @Action_Code0=VE @AC_Type0=CA @AC_No0=ACC-1 @FD_No0= @Entry_Ccy0=USD @Entry_Amount0=100", sql);
             Assert.Contains("COMMIT TRANSACTION", sql);
         }
+
+        /// <summary>Save_DealsAccounts with the settings given (the others N, the saving method SIMPLE), as Y over N or as ADVANCED over SIMPLE.</summary>
+        private string SaveDealsAccounts(string captures, string deletes, string cdlf, params string[] settings)
+        {
+            string conf = "<a:AddConfoTypeDetailsFromATTACC>N</a:AddConfoTypeDetailsFromATTACC><a:AllowManualRolloverLinkInATTACC>N</a:AllowManualRolloverLinkInATTACC><a:AllowToEditDocIDTypeOfWalkinCustomerFromATTACC>N</a:AllowToEditDocIDTypeOfWalkinCustomerFromATTACC><a:AttachAccountSavingMethod>SIMPLE</a:AttachAccountSavingMethod><a:AutoGenOptionExportDetails>N</a:AutoGenOptionExportDetails><a:Auto_Verify_In_OD_PCI>N</a:Auto_Verify_In_OD_PCI><a:CaptureDebitRemarkInATTACC>N</a:CaptureDebitRemarkInATTACC><a:DCDMOD_CapturePledgingInformation>N</a:DCDMOD_CapturePledgingInformation><a:EnableAttachAccountTrail>N</a:EnableAttachAccountTrail><a:Enable_Auto_PCI_CA_Account_Number_Preallocation>N</a:Enable_Auto_PCI_CA_Account_Number_Preallocation><a:Enable_Auto_PCI_FD_Account_Number_Preallocation>N</a:Enable_Auto_PCI_FD_Account_Number_Preallocation><a:FDAccountApplicableForNewFDInstruction>N</a:FDAccountApplicableForNewFDInstruction><a:GenerateSourceofFundStringInATTACC>N</a:GenerateSourceofFundStringInATTACC><a:OverdraftFeatureEnabled>N</a:OverdraftFeatureEnabled><a:SaveAccountsInOldTable>N</a:SaveAccountsInOldTable><a:SaveDCFSIFromATTACC>N</a:SaveDCFSIFromATTACC><a:SaveMaturityInterestSI>N</a:SaveMaturityInterestSI><a:SaveTCDSIFromATTACC>N</a:SaveTCDSIFromATTACC><a:SaveTWXSIFromATTACC>N</a:SaveTWXSIFromATTACC><a:ShowBranchCodeDropDownOnAttachAccount>N</a:ShowBranchCodeDropDownOnAttachAccount><a:ShowTINVerificationColumnForDebitAccount>N</a:ShowTINVerificationColumnForDebitAccount><a:UseProductTypeInDealsAccounts>N</a:UseProductTypeInDealsAccounts>";
+            foreach (string setting in settings)
+                conf = setting == "ADVANCED" ? conf.Replace(">SIMPLE<", ">ADVANCED<") : conf.Replace("<a:" + setting + ">N<", "<a:" + setting + ">Y<");
+            return Call("Save_DealsAccounts", "<g_udt_SI_Conf " + Dc + ">" + conf + "</g_udt_SI_Conf><lngDealNo>9</lngDealNo>"
+                + "<i_udt_SI_Save_Capture " + Dc + ">" + captures + "</i_udt_SI_Save_Capture><i_udt_SI_Delete_Capture " + Dc + ">" + deletes + "</i_udt_SI_Delete_Capture><i_udt_SI_OD_Details " + Dc + "></i_udt_SI_OD_Details>"
+                + "<blnUpdateODFlag>false</blnUpdateODFlag><strODFlag>N</strODFlag><lngDealsMainDealerBookID>0</lngDealsMainDealerBookID><i_blnUpdateConfoReason>false</i_blnUpdateConfoReason><i_strConfoReason></i_strConfoReason>"
+                + "<strMatAltACPreallocated_YN>N</strMatAltACPreallocated_YN><blnManualRolloverLink>false</blnManualRolloverLink><lngParentDealNo1>0</lngParentDealNo1><lngParentDealNo2>0</lngParentDealNo2><strSourceOfFund></strSourceOfFund>"
+                + "<I_strCustomerType></I_strCustomerType><I_strDocID></I_strDocID><I_strDocType></I_strDocType><I_strCountry></I_strCountry><I_User>ops</I_User><I_AccBranchCode></I_AccBranchCode><I_strPledgeIndicator>P1</I_strPledgeIndicator>"
+                + "<I_strCDLFstring>" + cdlf + "</I_strCDLFstring><g_EnableMultiEntity>N</g_EnableMultiEntity><s_strMachineIp>10.0.0.1</s_strMachineIp>");
+        }
+
+        private const string Inserted = "<a:SI_Capture><a:AC_No>ACC-1</a:AC_No><a:AC_Type>CA</a:AC_Type><a:Action_Code>VE</a:Action_Code><a:Data_Type>D</a:Data_Type><a:Deal_No>9</a:Deal_No>"
+            + "<a:Entry_Amount>100</a:Entry_Amount><a:Entry_Ccy>USD</a:Entry_Ccy><a:Entry_Key>K1</a:Entry_Key><a:Flag>SI_Inserted</a:Flag><a:Remark1>r1</a:Remark1></a:SI_Capture>";
+
+        [Fact]
+        public void Save_DealsAccounts_TheSimpleMethodSavesTheDealsInstructionsAfterADeletion()
+        {
+            string body = SaveDealsAccounts(Inserted, "<a:SI_Capture><a:DB_Entry_Key>K9</a:DB_Entry_Key><a:Deal_No>9</a:Deal_No></a:SI_Capture>", "");
+
+            Assert.Contains("Save_DealsAccountsResult>dtrSuccessful<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND Entry_Key = 'K9'", sql);
+            Assert.Contains("@Deal_No=9 @Data_Type0=D @Action_Code0=VE", sql);
+        }
+
+        [Fact]
+        public void Save_DealsAccounts_TheAdvancedMethodInsertsTheFirstInstruction()
+        {
+            string body = SaveDealsAccounts(Inserted, "", "", "ADVANCED");
+
+            Assert.Contains("Save_DealsAccountsResult>dtrSuccessful<", body);
+            Assert.Contains("INSERT INTO DealsAccounts with(rowlock)", _b.SqlOutput);
+        }
+
+        /// <summary>With pledging captured, the CDLF indicator's change time is set where the indicator changes, and a save that changes none still succeeds.</summary>
+        [Fact]
+        public void Save_DealsAccounts_SetsTheCDLFChangeTimeOnlyWhereTheIndicatorChanges()
+        {
+            _b.Rows("Deals_Info", "PLEDGE_INDICATOR,CDLF_INDICATOR,OptionId", "P1,C1,9");
+
+            Assert.Contains("Save_DealsAccountsResult>dtrSuccessful<", SaveDealsAccounts(Inserted, "", "C2", "SaveAccountsInOldTable", "DCDMOD_CapturePledgingInformation"));
+            Assert.Contains("SET CDLF_INDICATOR_ChangedAt = getdate()", _b.SqlOutput);
+            _b.ClearRows();
+            _b.Rows("Deals_Info", "PLEDGE_INDICATOR,CDLF_INDICATOR,OptionId", "P1,C1,9");
+            Assert.Contains("Save_DealsAccountsResult>dtrSuccessful<", SaveDealsAccounts(Inserted, "", "c1", "SaveAccountsInOldTable", "DCDMOD_CapturePledgingInformation"));
+            Assert.DoesNotContain("CDLF_INDICATOR_ChangedAt", _b.SqlOutput);
+        }
     }
 }
