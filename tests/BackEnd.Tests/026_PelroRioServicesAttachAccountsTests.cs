@@ -213,6 +213,14 @@ namespace BackEnd.Tests
             Assert.Contains("<d4p1:string>Y</d4p1:string><d4p1:string i:nil=\"true\" />", Call("ValidateAccountNumber_DBS", "<I_strACNo>12</I_strACNo><i_strACType>cash</i_strACType><I_blnShowErrMsg>true</I_blnShowErrMsg>"));
         }
 
+        /// <summary>123456789 weighs 9,2,7,8,6,5,4,3,2 to 196, 196 % 11 = 9: its check digit is 11 - 9 = 2.</summary>
+        [Fact]
+        public void ValidateAccountNumber_DBS_PassesACurrentAccountWithItsCheckDigitAndRejectsAnother()
+        {
+            Assert.DoesNotContain("Invalid", Call("ValidateAccountNumber_DBS", "<I_strACNo>123456789-2</I_strACNo><i_strACType>ALNOVIA - CA</i_strACType><I_blnShowErrMsg>true</I_blnShowErrMsg>"));
+            Assert.Contains("<d4p1:string>Y</d4p1:string><d4p1:string>Invalid ALNOVIA Current A/c no.!</d4p1:string>", Call("ValidateAccountNumber_DBS", "<I_strACNo>1234567893</I_strACNo><i_strACType>ALNOVIA - CA</i_strACType><I_blnShowErrMsg>true</I_blnShowErrMsg>"));
+        }
+
         [Fact]
         public void DepositAndAlternateCcy_AreTheLegsOfThePair()
         {
