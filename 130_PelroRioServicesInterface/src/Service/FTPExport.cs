@@ -69,8 +69,8 @@ namespace PelroRio.Services.Interface.Service
                                         string FullyQualifiedPathOfFTPLogFile, string FullyQualifiedPathOfFTPStatusLogFile,
                                         string FTP_File_Upload_Wait_Time_InMilliSeconds)
         {
-            // Runs an external SFTP command-line tool and judges success only from its status log
-            // after a fixed wait.
+            // Runs an external SFTP command-line tool, waits for it at most the configured time,
+            // and judges success only from its status log.
             ProcessStartInfo sSourceopts = null;
             Process CMD = null;
             try
@@ -79,8 +79,8 @@ namespace PelroRio.Services.Interface.Service
                 CMD = new Process();
                 if (string.IsNullOrEmpty(FTP_File_Upload_Wait_Time_InMilliSeconds))
                 {
-                    // With no wait configured, the call blocks for 300000 ms (5 minutes) whether
-                    // or not the upload has finished.
+                    // With no wait configured, the call waits at most 300000 ms (5 minutes) for
+                    // the upload to finish.
                     FTP_File_Upload_Wait_Time_InMilliSeconds = "300000";
                 }
                 if (string.IsNullOrEmpty(FullyQualifiedPathOfFTPApplication))
@@ -94,11 +94,12 @@ namespace PelroRio.Services.Interface.Service
                 sSourceopts.WindowStyle = ProcessWindowStyle.Hidden;
                 sSourceopts.Arguments = string.Format(@"-s -O -u """ + FullyQualifiedPathOfSourceFile + @""" -site " + FTPServerUrl + " -p /" + FTPTargetFolder + @"/ -O -output """ + FullyQualifiedPathOfFTPStatusLogFile + @""" -log """ + FullyQualifiedPathOfFTPLogFile + @"""");
 
-                //process start
-                Process.Start(sSourceopts);
-
-                //wait for the configured time to upload the file
-                Thread.Sleep(Convert.ToInt32(FTP_File_Upload_Wait_Time_InMilliSeconds));
+                //process start, and wait at most the configured time for it to upload the file
+                using (Process StartedProcess = Process.Start(sSourceopts))
+                {
+                    if (!StartedProcess.WaitForExit(Convert.ToInt32(FTP_File_Upload_Wait_Time_InMilliSeconds)))
+                        return false;
+                }
 
                 // CMD was never started, so closing it does not affect the tool's process.
                 CMD.Close();
