@@ -1633,7 +1633,7 @@ namespace PelroRio.SVCLib.Core.DB
             {
                 // The new credentials are tested on a separate connection before any field
                 // changes. A failed Open leaves user, password and connection string untouched.
-                var sNewConStr = ConStrFromParams(IsWindowsAuthentication, _CurrentDatabase, _ServerName, DBUserName, _WorkStation, DBUserPassword);
+                var sNewConStr = ConStrFromParams(IsWindowsAuthentication, _CurrentDatabase, _ServerName, _sFailoverPartner, DBUserName, _WorkStation, DBUserPassword);
 
                 var oNewConn = new SqlConnection(sNewConStr);
                 oNewConn.Open();
