@@ -414,6 +414,22 @@ namespace BackEnd.Tests
             Assert.Contains("SetBusinessDateResult>true<", set);
         }
 
+        // An auto-verified roll (BZDTMS) moves the transaction date on, so the home entity's Fx_Trade_Date copy follows it.
+        [Fact]
+        public void BusinessDate_AutoVerifiedRollUpdatesTheTradeDateCopy()
+        {
+            _b.Settings("EnableTimeZone,Y,165,N", "AutoVerifyBusinessDateRollover,Y,165,N");
+            _b.Rows("PelroRio_Trade_Date", "FTD_Entity_ID:bigint,FTD_Transaction_Date", "165,14-Dec-2026");
+            _b.Rows("sysobjects", "name,xtype", "Fx_Trade_Date,U");
+
+            var (status, set) = Call("BusinessDate", "IBusinessDate", "SetBusinessDate", "<Entity_ID>165</Entity_ID><ApplicationMode>BZDTMS</ApplicationMode>"
+                + "<FTD xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.SVCLib.Core.Timezone\"><a:FTD_Entity_ID>165</a:FTD_Entity_ID><a:FTD_Updated_By>ops</a:FTD_Updated_By></FTD>");
+
+            Assert.True(status == 200, set);
+            Assert.Contains("SetBusinessDateResult>true<", set);
+            Assert.Contains("UPDATE PelroRioDCD..Fx_Trade_Date", _b.SqlOutput);
+        }
+
         // Customer book deals: the FX customer types (Common_Data) and the delete of a list of ids, answered as success.
         [Fact]
         public void CustomerBookDeal_TypesAndDelete()
