@@ -36,7 +36,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strXML.Append(" Nominal_Amount =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
                 strXML.Append(" Issue_Price = \"0\"");
 
-                strXML.Append(" Note_Issuer = \"" + System.Security.SecurityElement.Escape(objSaveXML.Note_Issuer) + "\"");
+                strXML.Append(" Note_Issuer = \"" + EscapeAttr(objSaveXML.Note_Issuer) + "\"");
                 strXML.Append(" Trade_Date = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioCurrentDate() + "\"");
                 strXML.Append(" Commission_PC = \"" + objSaveXML.Commission_PC + "\"");
 
@@ -44,14 +44,14 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 strXML.Append(" Maturity_Date = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(objSaveXML.Maturity_Date) + "\"");
 
-                strXML.Append(" Book_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.Book_Name) + "\"");
-                strXML.Append(" Note_Type = \"" + System.Security.SecurityElement.Escape(objSaveXML.Note_Type) + "\"");
+                strXML.Append(" Book_Name = \"" + EscapeAttr(objSaveXML.Book_Name) + "\"");
+                strXML.Append(" Note_Type = \"" + EscapeAttr(objSaveXML.Note_Type) + "\"");
                 strXML.Append(" Filled_Status = \"OPEN\"");
                 strXML.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
                 strXML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
-                strXML.Append(" Created_By = \"" + System.Security.SecurityElement.Escape(objSaveXML.Created_By) + "\"");
+                strXML.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");
                 strXML.Append(" Created_At = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioCurrentDateTime() + "\"");
-                strXML.Append(" Remark = \"" + System.Security.SecurityElement.Escape(PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
+                strXML.Append(" Remark = \"" + EscapeAttr(PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
                 strXML.Append(" Active_YNFlag = \"Y\"");
                 strXML.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 strXML.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
@@ -83,7 +83,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 strXML.Append(" AI_Per_Bond = \"" + objSaveXML.AI_Per_Bond + "\"");
                 strXML.Append(" NA_Notes_Acc_No = \"" + objSaveXML.NA_Notes_Acc_No + "\"");
-                strXML.Append(" NA_Customer_Acc_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.NA_Customer_Acc_Name) + "\"");
+                strXML.Append(" NA_Customer_Acc_Name = \"" + EscapeAttr(objSaveXML.NA_Customer_Acc_Name) + "\"");
                 strXML.Append(" NA_Acc_Type = \"" + objSaveXML.NA_Acc_Type + "\"");
                 strXML.Append(" NA_Acc_No = \"" + objSaveXML.NA_Acc_No + "\"");
                 strXML.Append(" NA_Customer_Type = \"" + objSaveXML.NA_Customer_Type + "\"");

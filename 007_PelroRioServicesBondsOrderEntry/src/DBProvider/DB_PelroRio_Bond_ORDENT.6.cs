@@ -26,17 +26,17 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strBuilder.Append(" Nominal_Amount =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")) + "\"");
                 strBuilder.Append(" Issue_Price = \"0\"");
                 strBuilder.Append(" Settlement_Amt =\"" + Convert.ToDouble(objSaveXML.Settlement_Amt.Replace(",", "")) + "\"");
-                strBuilder.Append(" Note_Issuer = \"" + System.Security.SecurityElement.Escape(objSaveXML.Note_Issuer) + "\"");
+                strBuilder.Append(" Note_Issuer = \"" + EscapeAttr(objSaveXML.Note_Issuer) + "\"");
                 strBuilder.Append(" Trade_Date = \"" + Core.Com.Core_Date.PelroRioCurrentDate() + "\"");
                 strBuilder.Append(" Commission_PC = \"" + objSaveXML.Commission_PC + "\"");
                 strBuilder.Append(" Start_Date = \"" + Core.Com.Core_Date.PelroRioDate(objSaveXML.Start_Date) + "\"");
                 strBuilder.Append(" Maturity_Date = \"" + Core.Com.Core_Date.PelroRioDate(objSaveXML.Maturity_Date) + "\"");
-                strBuilder.Append(" Dealer_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.Dealer_Name) + "\"");
-                strBuilder.Append(" Customer_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.Customer_Name) + "\"");
-                strBuilder.Append(" Customer_ID = \"" + System.Security.SecurityElement.Escape(objSaveXML.Customer_ID) + "\"");
-                strBuilder.Append(" RM_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.RM_Name) + "\"");
-                strBuilder.Append(" Book_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.Book_Name) + "\"");
-                strBuilder.Append(" Note_Type = \"" + System.Security.SecurityElement.Escape(objSaveXML.Note_Type) + "\"");
+                strBuilder.Append(" Dealer_Name = \"" + EscapeAttr(objSaveXML.Dealer_Name) + "\"");
+                strBuilder.Append(" Customer_Name = \"" + EscapeAttr(objSaveXML.Customer_Name) + "\"");
+                strBuilder.Append(" Customer_ID = \"" + EscapeAttr(objSaveXML.Customer_ID) + "\"");
+                strBuilder.Append(" RM_Name = \"" + EscapeAttr(objSaveXML.RM_Name) + "\"");
+                strBuilder.Append(" Book_Name = \"" + EscapeAttr(objSaveXML.Book_Name) + "\"");
+                strBuilder.Append(" Note_Type = \"" + EscapeAttr(objSaveXML.Note_Type) + "\"");
 
                 if (objSaveXML.Filled_Status != null)
                 {
@@ -49,9 +49,9 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 strBuilder.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")) + "\"");
                 strBuilder.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")) + "\"");
-                strBuilder.Append(" Created_By = \"" + System.Security.SecurityElement.Escape(objSaveXML.Created_By) + "\"");
+                strBuilder.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");
                 strBuilder.Append(" Created_At = \"" + Core.Com.Core_Date.PelroRioCurrentDateTime() + "\"");
-                strBuilder.Append(" Remark = \"" + System.Security.SecurityElement.Escape(Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
+                strBuilder.Append(" Remark = \"" + EscapeAttr(Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
                 strBuilder.Append(" Active_YNFlag = \"Y\"");
                 strBuilder.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 strBuilder.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
@@ -78,7 +78,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strBuilder.Append(" NORM_Interface_Field2 = \"" + objSaveXML.NORM_Interface_Field2 + "\"");
                 strBuilder.Append(" AI_Per_Bond = \"" + objSaveXML.AI_Per_Bond + "\"");
                 strBuilder.Append(" NA_Notes_Acc_No = \"" + objSaveXML.NA_Notes_Acc_No + "\"");
-                strBuilder.Append(" NA_Customer_Acc_Name = \"" + System.Security.SecurityElement.Escape(objSaveXML.NA_Customer_Acc_Name) + "\"");
+                strBuilder.Append(" NA_Customer_Acc_Name = \"" + EscapeAttr(objSaveXML.NA_Customer_Acc_Name) + "\"");
                 strBuilder.Append(" NA_Acc_Type = \"" + objSaveXML.NA_Acc_Type + "\"");
                 strBuilder.Append(" NA_Acc_No = \"" + objSaveXML.NA_Acc_No + "\"");
                 strBuilder.Append(" NA_Customer_Type = \"" + objSaveXML.NA_Customer_Type + "\"");

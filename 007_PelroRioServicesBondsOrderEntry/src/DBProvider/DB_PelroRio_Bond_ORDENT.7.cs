@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.ServiceModel;
-using System.Security;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 {
@@ -29,9 +28,9 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 {
                     XML.Append(" Dealer_Cost_PA =\"" + Convert.ToDouble(objSaveXML.Dealer_Cost_PA.Replace(",", "")).ToString() + "\"");
                 }
-                XML.Append(" RM_Addon_Info = \"" + SecurityElement.Escape(objSaveXML.RM_Addon_Info) + "\"");
-                XML.Append(" Note_Issuer = \"" + SecurityElement.Escape(objSaveXML.Note_Issuer) + "\"");
-                XML.Append(" Asset =\"" + SecurityElement.Escape(objSaveXML.Asset) + "\"");
+                XML.Append(" RM_Addon_Info = \"" + EscapeAttr(objSaveXML.RM_Addon_Info) + "\"");
+                XML.Append(" Note_Issuer = \"" + EscapeAttr(objSaveXML.Note_Issuer) + "\"");
+                XML.Append(" Asset =\"" + EscapeAttr(objSaveXML.Asset) + "\"");
                 XML.Append(" Exchange =\"\"");
                 XML.Append(" Internal_Counterparty =\"\"");
 
@@ -45,16 +44,16 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 XML.Append(" Commission_PC = \"" + objSaveXML.Commission_PC + "\"");
                 XML.Append(" Start_Date = \"" + Core_Date.PelroRioDate(objSaveXML.Start_Date) + "\"");
                 XML.Append(" Maturity_Date = \"" + Core_Date.PelroRioDate(objSaveXML.Maturity_Date) + "\"");
-                XML.Append(" Book_Name = \"" + SecurityElement.Escape(objSaveXML.Book_Name) + "\"");
-                XML.Append(" Note_Type = \""+ SecurityElement.Escape(objSaveXML.Note_Type) + "\"");
+                XML.Append(" Book_Name = \"" + EscapeAttr(objSaveXML.Book_Name) + "\"");
+                XML.Append(" Note_Type = \""+ EscapeAttr(objSaveXML.Note_Type) + "\"");
                 XML.Append(" Filled_Status = \"OPEN\"");
                 XML.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
                 XML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
                 XML.Append(" Soft_Margin =\"0\"");
                 XML.Append(" Hard_Margin =\"" + Convert.ToDouble(objSaveXML.Hard_Margin.Replace(",", "")).ToString() + "\"");
-                XML.Append(" Created_By = \"" + SecurityElement.Escape(objSaveXML.Created_By) + "\"");
+                XML.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");
                 XML.Append(" Created_At = \"" + Core_Date.PelroRioCurrentDateTime() + "\"");
-                XML.Append(" Remark = \"" + SecurityElement.Escape(Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
+                XML.Append(" Remark = \"" + EscapeAttr(Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
                 XML.Append(" Active_YNFlag = \"Y\"");
                 XML.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 XML.Append(" Tranche_YN_Flag = \"" + objSaveXML.Tranche_YN_Flag + "\"");

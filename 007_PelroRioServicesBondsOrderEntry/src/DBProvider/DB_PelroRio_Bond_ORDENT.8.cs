@@ -5,7 +5,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.ServiceModel;
-using System.Security;
 
 namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 {
@@ -31,9 +30,9 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 sbSaveorder.Append(" Settlement_Amt =\"" + (Convert.ToDouble(objSaveXML.Settlement_Amt.Replace(",", "").ToString())).ToString() + "\"");
                 sbSaveorder.Append(" Redemption_Amt =\"" + (Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "").ToString())).ToString() + "\"");
                 sbSaveorder.Append(" Dealer_Cost_PA =\"" + (Convert.ToDouble(objSaveXML.Dealer_Cost_PA.Replace(",", "").ToString()).ToString() + "\""));
-                sbSaveorder.Append(" RM_Addon_Info = \"" + SecurityElement.Escape(Convert.ToString(objSaveXML.RM_Addon_Info)) + "\"");
-                sbSaveorder.Append(" Note_Issuer = \"" + SecurityElement.Escape(Convert.ToString(objSaveXML.Note_Issuer)) + "\"");
-                sbSaveorder.Append(" Asset =\"" + SecurityElement.Escape(Convert.ToString(objSaveXML.Asset)) + "\"");
+                sbSaveorder.Append(" RM_Addon_Info = \"" + EscapeAttr(objSaveXML.RM_Addon_Info) + "\"");
+                sbSaveorder.Append(" Note_Issuer = \"" + EscapeAttr(objSaveXML.Note_Issuer) + "\"");
+                sbSaveorder.Append(" Asset =\"" + EscapeAttr(objSaveXML.Asset) + "\"");
                 sbSaveorder.Append(" Exchange =\"\"");
                 sbSaveorder.Append(" Internal_Counterparty =\"\"");
                 sbSaveorder.Append(" Base_Equivalent_Amount = \"" + objSaveXML.Base_Equivalent_Amount + "\"");
@@ -45,20 +44,20 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 sbSaveorder.Append(" Commission_PC = \"" + objSaveXML.Commission_PC + "\"");
                 sbSaveorder.Append(" Start_Date = \"" + Core_Date.PelroRioDate(objSaveXML.Start_Date) + "\"");
                 sbSaveorder.Append(" Maturity_Date = \"" + Core_Date.PelroRioDate(objSaveXML.Maturity_Date) + "\"");
-                sbSaveorder.Append(" Dealer_Name = \"" + SecurityElement.Escape(objSaveXML.Dealer_Name) + "\"");
-                sbSaveorder.Append(" Customer_Name = \"" + SecurityElement.Escape(objSaveXML.Customer_Name) + "\"");
-                sbSaveorder.Append(" Customer_ID = \"" + SecurityElement.Escape(Convert.ToString(objSaveXML.Customer_ID)) + "\"");
-                sbSaveorder.Append(" RM_Name = \"" + SecurityElement.Escape(objSaveXML.RM_Name) + "\"");
-                sbSaveorder.Append(" Book_Name = \"" + SecurityElement.Escape(objSaveXML.Book_Name) + "\"");
-                sbSaveorder.Append(" Note_Type = \"" + SecurityElement.Escape(objSaveXML.Note_Type) + "\"");
+                sbSaveorder.Append(" Dealer_Name = \"" + EscapeAttr(objSaveXML.Dealer_Name) + "\"");
+                sbSaveorder.Append(" Customer_Name = \"" + EscapeAttr(objSaveXML.Customer_Name) + "\"");
+                sbSaveorder.Append(" Customer_ID = \"" + EscapeAttr(objSaveXML.Customer_ID) + "\"");
+                sbSaveorder.Append(" RM_Name = \"" + EscapeAttr(objSaveXML.RM_Name) + "\"");
+                sbSaveorder.Append(" Book_Name = \"" + EscapeAttr(objSaveXML.Book_Name) + "\"");
+                sbSaveorder.Append(" Note_Type = \"" + EscapeAttr(objSaveXML.Note_Type) + "\"");
                 sbSaveorder.Append(" Filled_Status = \"OPEN\"");
                 sbSaveorder.Append(" NominalAmt_Pending=\"" + (Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "").ToString())).ToString() + "\"");
                 sbSaveorder.Append(" NoOfShares_Pending =\"" + (Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "").ToString())).ToString() + "\"");
                 sbSaveorder.Append(" Soft_Margin =\"0\"");
                 sbSaveorder.Append(" Hard_Margin =\"" + (Convert.ToDouble(objSaveXML.Hard_Margin.Replace(",", "").ToString())).ToString() + "\"");
-                sbSaveorder.Append(" Created_By = \"" + SecurityElement.Escape(objSaveXML.Created_By) + "\"");
+                sbSaveorder.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");
                 sbSaveorder.Append(" Created_At = \"" + Core_Date.PelroRioCurrentDateTime() + "\"");
-                sbSaveorder.Append(" Remark = \"" + SecurityElement.Escape(Convert.ToString(Core_String.gFixSQLString(objSaveXML.Remark))) + "\"");
+                sbSaveorder.Append(" Remark = \"" + EscapeAttr(Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
                 sbSaveorder.Append(" Active_YNFlag = \"Y\"");
                 sbSaveorder.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 sbSaveorder.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
@@ -87,7 +86,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 sbSaveorder.Append(" AI_Per_Bond = \"" + objSaveXML.AI_Per_Bond + "\"");
                 sbSaveorder.Append(" NA_Notes_Acc_No = \"" + objSaveXML.NA_Notes_Acc_No + "\"");
-                sbSaveorder.Append(" NA_Customer_Acc_Name = \"" + SecurityElement.Escape(objSaveXML.NA_Customer_Acc_Name) + "\"");
+                sbSaveorder.Append(" NA_Customer_Acc_Name = \"" + EscapeAttr(objSaveXML.NA_Customer_Acc_Name) + "\"");
                 sbSaveorder.Append(" NA_Acc_Type = \"" + objSaveXML.NA_Acc_Type + "\"");
                 sbSaveorder.Append(" NA_Acc_No = \"" + objSaveXML.NA_Acc_No + "\"");
                 sbSaveorder.Append(" NA_Customer_Type = \"" + objSaveXML.NA_Customer_Type + "\"");
