@@ -396,6 +396,19 @@ namespace PelroRio.Services.MarketServices
 
         #region Import_FX_Fixing
 
+        /// <summary>
+        /// The OLE DB connection string of an Excel workbook: provider and file are set as values, so
+        /// a separator in either stays inside its value.
+        /// </summary>
+        private static string ExcelConnectionString(string strOLEDBVersion, string strFilePath)
+        {
+            OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
+            objCSB.Provider = strOLEDBVersion;
+            objCSB.DataSource = strFilePath;
+            objCSB["Extended Properties"] = "Excel 8.0";
+            return objCSB.ConnectionString;
+        }
+
         //Back Date - ReadNewExcelInfoINTO_DBForEOD
         public FixingSpotRate_USD_ImportContracts[] GenerateFilesFromByteUSD(long ientity, byte[] FileData, string name)
         {
@@ -435,11 +448,7 @@ namespace PelroRio.Services.MarketServices
                 // The provider name comes from configuration and the file path is built the same
                 // way as in GetImportFilePath. The .xlsx extension is appended here, so callers
                 // pass the name without one.
-                OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
-                objCSB.Provider = strOLEDBVersion;
-                objCSB.DataSource = m_ImportFilePath + "\\" + name + ".xlsx";
-                objCSB["Extended Properties"] = "Excel 8.0";
-                strMsg = objCSB.ConnectionString;
+                strMsg = ExcelConnectionString(strOLEDBVersion, m_ImportFilePath + "\\" + name + ".xlsx");
                 
                 // Only the sheet named Sheet1 is read, and its first row supplies the column names
                 // used below. A workbook whose sheet has another name fails at Fill.
@@ -502,11 +511,7 @@ namespace PelroRio.Services.MarketServices
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
                 // The Data Source must match the path written by GetImportFilePath above.
-                OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
-                objCSB.Provider = strOLEDBVersion;
-                objCSB.DataSource = m_ImportFilePath + "\\" + name + ".xlsx";
-                objCSB["Extended Properties"] = "Excel 8.0";
-                strMsg = objCSB.ConnectionString;
+                strMsg = ExcelConnectionString(strOLEDBVersion, m_ImportFilePath + "\\" + name + ".xlsx");
                
 
                 OleDbDataAdapter objDA = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", strMsg);
@@ -589,11 +594,7 @@ namespace PelroRio.Services.MarketServices
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
                 // The Data Source must match the file written above.
-                OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
-                objCSB.Provider = strOLEDBVersion;
-                objCSB.DataSource = m_ImportFilePath + "\\" + name + ".xlsx";
-                objCSB["Extended Properties"] = "Excel 8.0";
-                strMsg = objCSB.ConnectionString;
+                strMsg = ExcelConnectionString(strOLEDBVersion, m_ImportFilePath + "\\" + name + ".xlsx");
 
 
                 OleDbDataAdapter objDA = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", strMsg);

@@ -18,6 +18,16 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			return fullPath;
 		}
 
+		// Provider and file are set as values, so a separator in either stays inside its value.
+		private static string GetExcelConnectionString(string provider, string filePath)
+		{
+			var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
+			oleDbConnectionStringBuilder.Provider = provider;
+			oleDbConnectionStringBuilder.DataSource = filePath;
+			oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
+			return oleDbConnectionStringBuilder.ConnectionString;
+		}
+
 		public PelroRio.Services.MarketServices.DataContract.FixingCrossRate_NonUSD_ImportContracts[] GenerateFilesFromByteNonUSD(long ientity, byte[] FileData, string name)
 		{
 			try
@@ -38,11 +48,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
-				oleDbConnectionStringBuilder.Provider = text3;
-				oleDbConnectionStringBuilder.DataSource = filePath;
-				oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
-				text2 = oleDbConnectionStringBuilder.ConnectionString;
+				text2 = GetExcelConnectionString(text3, filePath);
 				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
@@ -80,11 +86,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
-				oleDbConnectionStringBuilder.Provider = text3;
-				oleDbConnectionStringBuilder.DataSource = filePath;
-				oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
-				text2 = oleDbConnectionStringBuilder.ConnectionString;
+				text2 = GetExcelConnectionString(text3, filePath);
 				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
@@ -370,11 +372,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
-				oleDbConnectionStringBuilder.Provider = text3;
-				oleDbConnectionStringBuilder.DataSource = filePath;
-				oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
-				text2 = oleDbConnectionStringBuilder.ConnectionString;
+				text2 = GetExcelConnectionString(text3, filePath);
 				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
