@@ -380,11 +380,11 @@ namespace PelroRio.Service.BasketEntrySetup
 
         public FunctionName_ProtoType[] Get_FunctionName_ProtoType(string Fnc_Name, string DBname)
         {
-           
+            DB_BasketArrayEntry DB = new DB_BasketArrayEntry();
             DataTable dt = new DataTable();
             try
             {
-                dt = ODB.Get_FunctionName_ProtoType(Fnc_Name, DBname);
+                dt = DB.Get_FunctionName_ProtoType(Fnc_Name, DBname);
                 if (dt.Rows.Count > 0)
                 {
                     return dt.ToList<FunctionName_ProtoType>().ToArray();
@@ -397,16 +397,16 @@ namespace PelroRio.Service.BasketEntrySetup
             }
             finally
             {
-                ODB = null;
+                DB = null;
             }
         }
 
         public string test_Execute_SP(string SpName, string strDBName, ucp_layoudesign_testDTO[] param, string SQLmode, string retRes, bool istablevalue)
         {
+            DB_BasketArrayEntry DB = new DB_BasketArrayEntry();
             try
             {
-                ODB = new DB_BasketArrayEntry();
-                return ODB.DB_test_Execute_SP(SpName, strDBName, param, SQLmode, retRes, istablevalue);
+                return DB.DB_test_Execute_SP(SpName, strDBName, param, SQLmode, retRes, istablevalue);
             }
             catch (Exception ex)
             {
@@ -414,7 +414,7 @@ namespace PelroRio.Service.BasketEntrySetup
             }
             finally
             {
-                ODB = null;
+                DB = null;
             }
         }
     }
