@@ -181,10 +181,12 @@ namespace PelroRio.Service.BDATE
                 }
                 else
                 {
-                    // The transaction opened above stays open on this accessor and is never
-                    // committed on this path. The update runs on a separate accessor that commits
-                    // by itself.
-                    if (DB_InsertUpdate_PelroRio_Trade_Date(I_strActionMode, i_udtPelroRio_Trade_Date, sAutoVerifyBusinessDateRollover, I_lngEntityId))
+                    // Nothing is written on this accessor on this path, so the transaction opened
+                    // above is rolled back once the update returns. The update runs on a separate
+                    // accessor that commits by itself.
+                    bool blnDirectResult = DB_InsertUpdate_PelroRio_Trade_Date(I_strActionMode, i_udtPelroRio_Trade_Date, sAutoVerifyBusinessDateRollover, I_lngEntityId);
+                    odbaccess.RollBackTransaction(true);
+                    if (blnDirectResult)
                         return true;
                     else
                         return false;
