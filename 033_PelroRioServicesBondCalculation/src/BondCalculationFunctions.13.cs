@@ -296,6 +296,10 @@ namespace PelroRio.Services.BondCalculation
                                 break;
                         }
                     }
+                    for (int j = 0; j < arrInt1.Length - 1; j++)
+                    {
+                        arrFreq[j] = arrFreq[arrInt1.Length - 1];
+                    }
                     if (bondMaturity == "")
                     {
                         perpDate = Core_Date.PelroRioDate(perpDateConfig);
@@ -353,7 +357,7 @@ namespace PelroRio.Services.BondCalculation
                         if (Convert.ToDateTime(dtRuleMaster.Rows[(dtRuleMaster.Rows.Count) - 1]["Period End Date"]) != Convert.ToDateTime(worstDate))
                         {
                             Array.Resize<double>(ref arrCouponRate, dtRuleMaster.Rows.Count);
-                            arrCouponRate[i] = Convert.ToDouble(dtRuleMaster.Rows[dtRuleMaster.Rows.Count]["RS_Misc2"]) * Convert.ToDouble(faceValue) / 100;
+                            arrCouponRate[(dtRuleMaster.Rows.Count) - 1] = Convert.ToDouble(dtRuleMaster.Rows[dtRuleMaster.Rows.Count - 1]["RS_Misc2"]) * Convert.ToDouble(faceValue) / 100;
                         }
 
                     }
@@ -396,6 +400,11 @@ namespace PelroRio.Services.BondCalculation
                                 }
                             }
                         }
+                    }
+
+                    if (this.templateName == "PREFSHARE" && Convert.ToDateTime(oExDivDate) < settlementDate)
+                    {
+                        arrCouponRate[0] = 0;
                     }
 
                     bidYield = A360365Yield(arrInt1, Convert.ToInt32(settlementToNextCoupon), arrCouponRate, arrFreq, Convert.ToInt32(yearBasis),
@@ -622,9 +631,9 @@ namespace PelroRio.Services.BondCalculation
                             // is the perpetual or maturity date.
                             d = (tesd == endOfMonth ? 30 : tesd.Day);
                             d1 = (inputSettlementDate.Day == 31 ? 30 : inputSettlementDate.Day);
-                            // endOfMonth is built from tesd's month, so this only matches when the
-                            // settlement falls in the same February as the last coupon.
-                            d1 = (inputSettlementDate == endOfMonth && inputSettlementDate.Month == 2 && inputSettlementDate != Convert.ToDateTime(perpDate)) ? 30 : d1;
+                            // The settlement counts as the end of February when it is the last day
+                            // of that month, whatever month the last coupon fell in.
+                            d1 = (inputSettlementDate.Day == DateTime.DaysInMonth(inputSettlementDate.Year, inputSettlementDate.Month) && inputSettlementDate.Month == 2 && inputSettlementDate != Convert.ToDateTime(perpDate)) ? 30 : d1;
                             accrualDays = ((360 * (inputSettlementDate.Year - tesd.Year) + 30 * (inputSettlementDate.Month - tesd.Month) + (d1 - d))).ToString();
                             break;
                         case "30E/360":
@@ -666,8 +675,9 @@ namespace PelroRio.Services.BondCalculation
                                 // In the EOM variant, when both dates are the last day of
                                 // February, the end date counts as 30. A start on the last day of
                                 // February always counts as 30.
-                                d1 = (DateTime.IsLeapYear(tesd.Year) == false) ? ((tesd.Day == 28 && ((DateTime.IsLeapYear(inputSettlementDate.Year)) ? (inputSettlementDate.Day == 29) : (inputSettlementDate.Day == 28))) ? 30 : inputSettlementDate.Day) : ((tesd.Day == 29) && ((DateTime.IsLeapYear(inputSettlementDate.Year)) ? (inputSettlementDate.Day == 29) : (inputSettlementDate.Day == 28))) ? 30 : inputSettlementDate.Day;
-                                d = DateTime.IsLeapYear(tesd.Year) ? (tesd.Day == 29 ? 30 : tesd.Day) : (tesd.Day == 28 ? 30 : tesd.Day);
+                                bool startEndFeb = tesd.Month == 2 && tesd.Day == DateTime.DaysInMonth(tesd.Year, 2);
+                                d1 = ((startEndFeb && inputSettlementDate.Month == 2 && inputSettlementDate.Day == DateTime.DaysInMonth(inputSettlementDate.Year, 2)) || (inputSettlementDate.Day == 31 && (startEndFeb || tesd.Day == 30 || tesd.Day == 31))) ? 30 : inputSettlementDate.Day;
+                                d = (startEndFeb || tesd.Day == 31) ? 30 : tesd.Day;
                             }
                             else
                             {
