@@ -400,13 +400,17 @@ namespace PelroRio.Services.BondCalculation
                         {
                             // When settlement falls exactly on the next coupon date, that coupon
                             // is treated as already paid. Its schedule row is dropped and the
-                            // dates move forward one period. At least two schedule rows must
-                            // exist, or Rows[0] throws after the removal.
-                            DataRow dr = dtRuleSchedule.Rows[0];
-                            dtRuleSchedule.Rows.Remove(dr);
+                            // dates move forward one period. A later coupon row must exist in the
+                            // schedule.
+                            DataRow[] drPaid = dtRuleSchedule.Select("Event= 'COUPON' AND [Period End Date] = '" + nextCouponDate + "'");
+                            if (drPaid.Length > 0)
+                            {
+                                DataRow dr = drPaid[0];
+                                dtRuleSchedule.Rows.Remove(dr);
+                            }
 
                             lastCouponDate = nextCouponDate;
-                            nextCouponDate = dtRuleSchedule.Rows[0]["Period End Date"].ToString();
+                            nextCouponDate = dtRuleSchedule.Select("Event= 'COUPON' AND [Period End Date] > '" + lastCouponDate + "'", "[Period End Date] ASC")[0]["Period End Date"].ToString();
                             oExDivDate = nextCouponDate;
                         }
 
@@ -666,10 +670,10 @@ namespace PelroRio.Services.BondCalculation
 
                         // Between the ex-dividend date and the next coupon, the buyer does not
                         // receive the coming coupon. Accrual is therefore made negative, using the
-                        // days since the last coupon.
+                        // days to the next coupon.
                         if (Convert.ToDateTime(settlementDate) >= Convert.ToDateTime(oExDivDate) && Convert.ToDateTime(settlementDate) < Convert.ToDateTime(nextCouponDate))
                         {
-                            daysToPerpCouponDate = getAccrualDays(Convert.ToDateTime(lastCouponDate), Convert.ToDateTime(settlementDate), basis, Convert.ToDateTime(perpDate));
+                            daysToPerpCouponDate = getAccrualDays(Convert.ToDateTime(settlementDate), Convert.ToDateTime(nextCouponDate), basis, Convert.ToDateTime(perpDate));
                             accrual = daysToPerpCouponDate * (-1);
                         }
                         else
@@ -730,12 +734,10 @@ namespace PelroRio.Services.BondCalculation
 
                             if (dtTabRates != null)
                             {
-                                // Both arrays are sized by the number of bond rows, not curve
-                                // rows. The curve must therefore have at least as many rows as the
-                                // bond table.
-                                Array.Resize(ref RateArray, dtBondData.Rows.Count);
-                                Array.Resize(ref arrYearFraction, dtBondData.Rows.Count);
-                                for (int i = 0; i < dtBondData.Rows.Count; i++)
+                                // Both arrays are sized by the number of curve rows.
+                                Array.Resize(ref RateArray, dtTabRates.Rows.Count);
+                                Array.Resize(ref arrYearFraction, dtTabRates.Rows.Count);
+                                for (int i = 0; i < dtTabRates.Rows.Count; i++)
                                 {
                                     RateArray[i] = Convert.ToDouble(dtTabRates.Rows[i]["YCTenorDays"]);
                                     arrYearFraction[i] = Convert.ToDouble(dtTabRates.Rows[i]["YCRateMid"]);
@@ -826,7 +828,7 @@ namespace PelroRio.Services.BondCalculation
                                             // RS_Misc2 is the coupon as a percent of face. For
                                             // example, 2.5 on a face value of 1000 gives a cash
                                             // flow of 25.
-                                            Cashflow[0] = Convert.ToDouble(dtRuleSchedule.Rows[0]["RS_Misc2"]) * Convert.ToDouble(faceValue) / 100;
+                                            Cashflow[0] = Convert.ToDouble(dtRuleMaster.Rows[0]["RS_Misc2"]) * Convert.ToDouble(faceValue) / 100;
                                         }
                                     }
                                 }
@@ -878,12 +880,12 @@ namespace PelroRio.Services.BondCalculation
                                         {
                                             accrualDaysA = accrualDays1;
 
-                                            calculateForwardCouponRates(RateArray, arrYearFraction, accrualDaysA, accrual, (couponRate), Convert.ToDouble(dtBondData.Rows[0]["Spread_bps"]), ref Cashflow, Convert.ToDouble(assumedRate));
-
                                             for (int intCountDG = 0; intCountDG < dtRuleMaster.Rows.Count; intCountDG++)
                                             {
                                                 Cashflow[intCountDG] = (Convert.ToDouble(dtRuleMaster.Rows[intCountDG]["RS_Misc2"]) * Convert.ToDouble(faceValue) / 100);
                                             }
+
+                                            calculateForwardCouponRates(RateArray, arrYearFraction, accrualDaysA, accrual, (couponRate), Convert.ToDouble(dtBondData.Rows[0]["Spread_bps"]), ref Cashflow, Convert.ToDouble(assumedRate));
 
                                         }
                                     }
@@ -1000,7 +1002,7 @@ namespace PelroRio.Services.BondCalculation
                         marketPrice = askCleanPrice;
 
                         askCleanPrice = Convert.ToDouble(askCleanPrice) / Convert.ToDouble(faceValue) * 100;
-                        dirtyPrice = Math.Round(dirtyPrice, Convert.ToInt32(displayPriceDecimalRounding), MidpointRounding.AwayFromZero);
+                        dirtyPrice = Math.Round(Convert.ToDouble(marketPrice) + AI_Per_Bond, Convert.ToInt32(displayPriceDecimalRounding), MidpointRounding.AwayFromZero);
                         MarketDirtyPrice = dirtyPrice;
                         // Accrued interest per 100 is recalculated as the rounded dirty price
                         // minus the clean price. This replaces the formula value above.
@@ -1057,9 +1059,9 @@ namespace PelroRio.Services.BondCalculation
 
                         if (calcYield)
                         {
-                            // The ask yield discounts over the call-period day counts. The bid
-                            // yield further down uses the coupon-period day counts.
-                            askYield = A360365Yield(arrCallFlowArray, Convert.ToInt32(daysToPerpCouponDate), Cashflow, spotRateArr, Convert.ToInt32(daysInYear), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(accrual), Convert.ToInt32(outDecimalRounding), Convert.ToDouble(redemptionValue), SemiAnnual365Flag);
+                            // The ask yield, like the bid yield further down, discounts over the
+                            // coupon-period day counts.
+                            askYield = A360365Yield(accrualDays1, Convert.ToInt32(daysToPerpCouponDate), Cashflow, spotRateArr, Convert.ToInt32(daysInYear), ref CustcleanPrice, ref dirtyPrice, Convert.ToInt32(accrual), Convert.ToInt32(outDecimalRounding), Convert.ToDouble(redemptionValue), SemiAnnual365Flag);
                           
                         }
 
@@ -1110,9 +1112,9 @@ namespace PelroRio.Services.BondCalculation
                         YTMTargetCur = CustcleanPrice;
                         marketPrice = bidCleanPrice;
 
-                        // The bid dirty price is the clean price plus the accrued amount, not the
-                        // per-100 accrued interest.
-                        dirtyPrice = Math.Round(Convert.ToDouble(marketPrice) + accruedInterestAmount, Convert.ToInt32(displayPriceDecimalRounding), MidpointRounding.AwayFromZero);
+                        // The bid dirty price is the clean price plus the per-100 accrued
+                        // interest.
+                        dirtyPrice = Math.Round(Convert.ToDouble(marketPrice) + AI_Per_Bond, Convert.ToInt32(displayPriceDecimalRounding), MidpointRounding.AwayFromZero);
 
                       
                         customerPrice = Math.Round(CustcleanPrice - accruedInterestAmount, displayPriceDecimalRounding, MidpointRounding.AwayFromZero);
