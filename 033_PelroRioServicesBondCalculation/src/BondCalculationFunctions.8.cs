@@ -55,7 +55,7 @@ namespace PelroRio.Services.BondCalculation
 
                 // The input spread is rounded to the configured spread decimals before any use.
                 // All later spread arithmetic starts from this rounded value.
-                _spreadBPS = Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
+                _spreadBPS = string.IsNullOrEmpty(_spreadBPS) ? _spreadBPS : Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
                 // The 0.01 factor turns the input into the working spread unit, e.g. 25 becomes
                 // 0.25.
                 marginSpread = string.IsNullOrEmpty(_spreadBPS) ? 0.00 : (Convert.ToDouble(_spreadBPS) * 0.01);
@@ -66,7 +66,7 @@ namespace PelroRio.Services.BondCalculation
                     // This is undone by the division by 100 just before formatting, so any new use
                     // of marginSpread between the two sees the scaled value.
                     marginSpread = (marginSpread * 100);
-                    if (outputFlag.Trim().ToUpper() == "COMMISSION")
+                    if (outputFlag.Trim().ToUpper() == "COMMISSION" || outputFlag.Trim().ToUpper() == "PRIMARY")
                     {
                         // A commission given as solveUsing gets the same scaling by 100 and the
                         // same division back before output.
@@ -85,6 +85,11 @@ namespace PelroRio.Services.BondCalculation
                 // accrued-interest figure as a per-100 amount.
                 if ((((dtBondData.Rows[0]["Prematured_YN"] == null ? "" : dtBondData.Rows[0]["Prematured_YN"].ToString()).ToUpper() == "Y")))
                 {
+                    if (!oDBFunctions.GetDecimalRoundingBasedOnCurrency(baseCurrency, ref displayDecimalRounding))
+                    {
+                        displayDecimalRounding = oConfigs.GetDisplayPriceDecimalRoundingConfig(Convert.ToInt32(EntityID));
+                    }
+                    displayPriceDecimalRounding = oConfigs.GetDisplayPriceDecimalRoundingConfig(Convert.ToInt32(EntityID));
                     // Under the NOMINAL flag, solveUsing carries the nominal and replaces the
                     // value passed in nominal.
                     if (outputFlag.Trim().ToUpper() == "NOMINAL")
@@ -109,9 +114,8 @@ namespace PelroRio.Services.BondCalculation
                     baseCurrency = dtBondData.Rows[0]["Currency"].ToString();
                     strDirtyClean = dtBondData.Rows[0]["PX_DIRTY_CLEAN"].ToString() == "" ? "CLEAN" : dtBondData.Rows[0]["PX_DIRTY_CLEAN"].ToString();
                     string accruedInterest = string.Empty;
-                    // The null test does not catch a database null, since that is DBNull rather
-                    // than null. A blank value is turned into "0" further down, before it is used.
-                    accruedInterest = dtBondData.Rows[0]["Accrued_Int"] == null ? "0" : dtBondData.Rows[0]["Accrued_Int"].ToString();
+                    // A null, database null or blank value is read as "0" here, before it is used.
+                    accruedInterest = dtBondData.Rows[0]["Accrued_Int"] == null || dtBondData.Rows[0]["Accrued_Int"].ToString() == "" ? "0" : dtBondData.Rows[0]["Accrued_Int"].ToString();
                     sinkableYN = dtBondData.Rows[0]["Sinkable"].ToString() == "" ? "N" : dtBondData.Rows[0]["Sinkable"].ToString();
                     sinkingFund = dtBondData.Rows[0]["Sinking_Fund_Factor"].ToString() == "" ? 1 : Convert.ToDouble(dtBondData.Rows[0]["Sinking_Fund_Factor"]);
 
@@ -215,6 +219,12 @@ namespace PelroRio.Services.BondCalculation
                             customerPrice = (Convert.ToDouble(customerPrice) - Convert.ToDouble(accruedInterest)).ToString();
                         }
                     }
+                    if (outputFlag.Trim().ToUpper() == "PRIMARY")
+                    {
+                        rebate = oDBFunctions.GetRebateForCounterparty(productID);
+                        solveUsing = (Convert.ToDouble(solveUsing) + rebate).ToString();
+                        outputFlag = "COMMISSION";
+                    }
                     // Under the NOMINAL flag, the client clean price is the customer price as
                     // adjusted above.
                     if (outputFlag.Trim().ToUpper() == "NOMINAL")
@@ -279,10 +289,9 @@ namespace PelroRio.Services.BondCalculation
                                 if (useBasisPointsConfig.ToUpper() != "Y" && useBasisPointsConfig.ToUpper() != "YES")
                                 {
                                     // For a buy, target = limit / (1 + c%), e.g. 101 / 1.01 = 100.
-                                    // The non-percent branch divides customerPrice rather than
-                                    // customerLimitPrice.
+                                    // The non-percent branch also divides customerLimitPrice.
                                     TargetCoverPrice = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 + Convert.ToDouble(solveUsing) * 0.01), Convert.ToInt32(displayPriceDecimalRounding))) :
-                                    (Math.Round(Convert.ToDouble(customerPrice) / (1 + Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
+                                    (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 + Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
                                     marginSpread = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round((Convert.ToDouble(solveUsing) * 0.01), Convert.ToInt32(yieldRounding))) :
                                     (Math.Round((Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(yieldRounding)));
                                 }
@@ -302,7 +311,7 @@ namespace PelroRio.Services.BondCalculation
                                     // For a sell, the commission is added back: target = limit /
                                     // (1 − c%).
                                     TargetCoverPrice = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 - Convert.ToDouble(solveUsing) * 0.01), Convert.ToInt32(displayPriceDecimalRounding))) :
-                                    (Math.Round(Convert.ToDouble(customerPrice) / (1 - Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
+                                    (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 - Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
                                     marginSpread = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round(Convert.ToDouble(solveUsing) * 0.01, Convert.ToInt32(yieldRounding))) :
                                     (Math.Round(Convert.ToDouble(solveUsing) * 0.01 * 0.01, Convert.ToInt32(yieldRounding)));
                                 }
@@ -595,7 +604,7 @@ namespace PelroRio.Services.BondCalculation
                         dtBondData.Rows[0]["Refix_Date"].ToString();
                         // A blank maturity means a perpetual bond. It is given the configured
                         // perpetual date, which then stands in as maturity.
-                        perpDate = dtBondData.Rows[0]["Maturity_Date"].ToString() == "" ? Core_Date.PelroRioDate(perpDate) :
+                        perpDate = dtBondData.Rows[0]["Maturity_Date"].ToString() == "" ? Core_Date.PelroRioDate(perpDateConfig) :
                         dtBondData.Rows[0]["Maturity_Date"].ToString();
                         bondMaturity = perpDate;
                         faceValue = dtBondData.Rows[0]["Face_Value"].ToString() == "" ? "100" : dtBondData.Rows[0]["Face_Value"].ToString();
@@ -1085,7 +1094,7 @@ namespace PelroRio.Services.BondCalculation
                                 if (useBasisPointsConfig.ToUpper() != "Y" && useBasisPointsConfig.ToUpper() != "YES")
                                 {
                                     TargetCoverPrice = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 + Convert.ToDouble(solveUsing) * 0.01), Convert.ToInt32(displayPriceDecimalRounding))) :
-                                    (Math.Round(Convert.ToDouble(customerPrice) / (1 + Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
+                                    (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 + Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
                                     marginSpread = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round((Convert.ToDouble(solveUsing) * 0.01), Convert.ToInt32(yieldRounding))) :
                                     (Math.Round((Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(yieldRounding)));
                                 }
@@ -1100,7 +1109,7 @@ namespace PelroRio.Services.BondCalculation
                                 if (useBasisPointsConfig.ToUpper() != "Y" && useBasisPointsConfig.ToUpper() != "YES")
                                 {
                                     TargetCoverPrice = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 - Convert.ToDouble(solveUsing) * 0.01), Convert.ToInt32(displayPriceDecimalRounding))) :
-                                    (Math.Round(Convert.ToDouble(customerPrice) / (1 - Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
+                                    (Math.Round(Convert.ToDouble(customerLimitPrice) / (1 - Convert.ToDouble(solveUsing) * 0.01 * 0.01), Convert.ToInt32(displayPriceDecimalRounding)));
                                     marginSpread = (spreadPercentOfPriceConfig.ToUpper() == "Y") ? (Math.Round(Convert.ToDouble(solveUsing) * 0.01, Convert.ToInt32(yieldRounding))) :
                                     (Math.Round(Convert.ToDouble(solveUsing) * 0.01 * 0.01, Convert.ToInt32(yieldRounding)));
                                 }
