@@ -84,9 +84,11 @@ namespace PelroRio.Services.BondCalculation.ConfigurationFunctions
             string _sVal = string.Empty;
 
             _sVal = oConfigReader.GetTextValue("UseSpreadFromInputConfigValue", EntityID);
-            // The looked-up value is not used, so this always returns "Y" whatever is configured
-            // for the entity.
-            return "Y";
+            if (_sVal == string.Empty)
+            {
+                _sVal = "Y";
+            }
+            return _sVal;
         }
 
         public string UseSpreadAsPercentConfig(int EntityID)
