@@ -674,6 +674,11 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 					strSQL_SCHEDULE.Append(" And RS.RS_RM_Id = RM.RM_Id order by RM.RM_Id,RM.RM_Action_Class ");
 				}
 
+				if (strSQL_SCHEDULE.Length == 0)
+				{
+					return dtRuleSchedule;
+				}
+
 				return this.oConn.GetDataTable(strSQL_SCHEDULE.ToString());
 			}
 			catch (System.Exception ex)
@@ -1095,7 +1100,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 							case "AMOUNT":
 								// AMOUNT rows set only the spread type and leave the returned
 								// spread at 0.
-								Bond_Spread_Type = Convert.ToString(dtCapitalMarkets.Rows[0]["Bond_Spread_Type"] == null ? "" : dtCapitalMarkets.Rows[0]["Bond_Spread_Type"]);
+								Bond_Spread_Type = Convert.ToString(dtCapitalMarkets.Rows[0]["Spread_Type"] == null ? "" : dtCapitalMarkets.Rows[0]["Spread_Type"]);
 								break;
 
 							case "CENT":
@@ -1108,7 +1113,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 							default:
 
 								_threadSpread = Convert.ToDouble(dtCapitalMarkets.Rows[0]["SalesSpread"]);
-								Bond_Spread_Type = Convert.ToString(dtCapitalMarkets.Rows[0]["Bond_Spread_Type"] == null ? "" : dtCapitalMarkets.Rows[0]["Bond_Spread_Type"]);
+								Bond_Spread_Type = Convert.ToString(dtCapitalMarkets.Rows[0]["Spread_Type"] == null ? "" : dtCapitalMarkets.Rows[0]["Spread_Type"]);
 								break;
 						}
 					}
@@ -1126,9 +1131,9 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 								if (dtCapitalMarkets.Select(" DepositCurrency in ('" + _currency + "')").Length > 0)
 								{
 									getrows = dtCapitalMarkets.Select(" DepositCurrency in ('" + _currency + "')");
+									dtCapitalMarketsDefault = dtCapitalMarkets.Clone();
 									foreach (DataRow insercol in getrows)
 									{
-										dtCapitalMarketsDefault = dtCapitalMarkets.Clone();
 										dtCapitalMarketsDefault.Rows.Add(insercol.ItemArray);
 									}
 									dtCapitalMarketsDefault.AcceptChanges();
@@ -1186,9 +1191,9 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 								if (dtCapitalMarkets.Select(" DepositCurrency in ('" + _currency + "')").Length > 0)
 								{
 									getrows = dtCapitalMarkets.Select(" DepositCurrency in ('" + _currency + "')");
+									dtCapitalMarketsDefault = dtCapitalMarkets.Clone();
 									foreach (DataRow insercol in getrows)
 									{
-										dtCapitalMarketsDefault = dtCapitalMarkets.Clone();
 										dtCapitalMarketsDefault.Rows.Add(insercol.ItemArray);
 									}
 									dtCapitalMarketsDefault.AcceptChanges();
@@ -1390,7 +1395,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 				{
 					// Any exception while fetching the spot rate is replaced by one fixed setup
 					// message, and the original detail is dropped.
-					int val = Convert.ToInt32(Get_SpotRate(pair, ref dblFxRate, ref dblFxRatebid, asset1 + " - " + asset2));
+					int val = Convert.ToInt32(Get_SpotRate(pair, ref dblFxRatebid, ref dblFxRate, asset1 + " - " + asset2));
 
 					__dblPreFxRateask = Convert.ToString(dblFxRate);
 					__dblPreFxRatebid = Convert.ToString(dblFxRatebid);
@@ -1450,10 +1455,14 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 				{
 					if (inputAmount != 0)
 					{
-						// Both rates are rounded to the pair's DecimalRate digits before use. For
+						// When a Standard CrossDef row was found, both rates are rounded to the
+						// pair's DecimalRate digits before use. For
 						// example, 1.234567 with 4 digits becomes 1.2346.
-						dblFxRate = Convert.ToDouble(System.Math.Round(dblFxRate, Convert.ToInt32(FP_DecimalRate)));
-						dblFxRatebid = Convert.ToDouble(System.Math.Round(dblFxRatebid, Convert.ToInt32(FP_DecimalRate)));
+						if (dtCrossDefLookUp.Rows.Count > 0)
+						{
+							dblFxRate = Convert.ToDouble(System.Math.Round(dblFxRate, Convert.ToInt32(FP_DecimalRate)));
+							dblFxRatebid = Convert.ToDouble(System.Math.Round(dblFxRatebid, Convert.ToInt32(FP_DecimalRate)));
+						}
 						retValue = Convert.ToInt32(codeJumpFunction(asset2, IsGoodOrder, inputAmount, dblFxRate, dblFxRatebid, FP_SpotFactor, ref outputAmount, amountRounding));
 					}
 					else
@@ -1639,7 +1648,7 @@ namespace PelroRio.Services.BondCalculation.DatabaseFunctions
 			}
 			catch (Exception)
 			{
-				return false;
+				throw;
 			}
 			finally
 			{
