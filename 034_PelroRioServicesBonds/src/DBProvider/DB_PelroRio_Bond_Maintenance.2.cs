@@ -36,7 +36,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 SQL.AppendLine("select "+PELRORIO_DBN.Instance().CommonDBName+".dbo.ConvertDateToEntitySpecificDate(Last_Updated_At,@EntityID,'N') AS Last_Updated_At");
                 SQL.AppendLine(" from "+PELRORIO_DBN.Instance().CommonDBName+"..VW_Bond_Browser " + DB_Com_Methods.WNLC() + "   ");
                 SQL.AppendLine(" where ");
-                SQL.AppendLine("(Issuer_Name <> '''' and Issuer_Name is not null)");
+                SQL.AppendLine("(Issuer_Name <> '' and Issuer_Name is not null)");
                 SQL.AppendLine("AND");        
                 // A maturity of 1 Jan 1900 is kept alongside bonds maturing today or later. Every
                 // other bond whose maturity has passed is left out of every search here.
@@ -188,19 +188,19 @@ namespace PelroRio.Services.Bonds.DBProvider
                 // the statement used by the final query.
                 if (I_other.ToUpper().Trim() == "ALL")
                 {
-                    SQL.AppendLine("And  Product_Name Like '%' + @Ccy + '%' ");
+                    SQL.AppendLine("And  ( Product_Name Like '%' + @Ccy + '%' ");
                     // I_Ccy is bound as given, without Trim, so leading or trailing spaces take
                     // part in the LIKE match.
                     oValues["@Ccy"] = I_Ccy;
                     oPara = Get_Filter_Parameters(oValues);
-                    oDT =oConn.GetDataTable(SQL.ToString(), oPara);
+                    oDT =oConn.GetDataTable(SQL.ToString() + ")", oPara);
                     if (oDT.Rows.Count == 0)
                     {
                         oDT.Rows.Clear();
                         oDT.AcceptChanges();
-                       SQL.AppendLine(" And ISIN Like '%' + @Ccy + '%' ");
+                       SQL.AppendLine(" OR ISIN Like '%' + @Ccy + '%' ");
                        oPara = Get_Filter_Parameters(oValues);
-                       oDT =oConn.GetDataTable(SQL.ToString(), oPara);
+                       oDT =oConn.GetDataTable(SQL.ToString() + ")", oPara);
                         if (oDT.Rows.Count == 0)
                         {
                             oDT.Rows.Clear();
@@ -210,7 +210,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                        SQL.AppendLine(" OR denomination_Ccy Like '%' + @Ccy + '%' ");
                        oPara = Get_Filter_Parameters(oValues);
-                        oDT = oConn.GetDataTable(SQL.ToString(), oPara);
+                        oDT = oConn.GetDataTable(SQL.ToString() + ")", oPara);
                        if (oDT.Rows.Count == 0)
                        {
                             oDT.Rows.Clear();
@@ -218,7 +218,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                            SQL.AppendLine(" OR Remarks Like '%' + @Ccy + '%' ");
                            oPara = Get_Filter_Parameters(oValues);
-                            oDT = oConn.GetDataTable(SQL.ToString(), oPara);
+                            oDT = oConn.GetDataTable(SQL.ToString() + ")", oPara);
                             if (oDT.Rows.Count == 0)
                             {
                                 oDT.Rows.Clear();
@@ -226,7 +226,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @Ccy + '%' ");
                                 oPara = Get_Filter_Parameters(oValues);
-                                oDT = oConn.GetDataTable(SQL.ToString(), oPara);
+                                oDT = oConn.GetDataTable(SQL.ToString() + ")", oPara);
                             }
                             if (oDT.Rows.Count == 0)
                             {
@@ -236,7 +236,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                SQL.AppendLine(" OR Fixing_frequency Like '%' + @Ccy + '%' ");
                                oPara = Get_Filter_Parameters(oValues);
-                               oDT =oConn.GetDataTable(SQL.ToString(), oPara);
+                               oDT =oConn.GetDataTable(SQL.ToString() + ")", oPara);
                             }
             
                        }
@@ -245,6 +245,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
  
             }
+                    SQL.AppendLine(")");
                 }
                 else if (I_other.ToUpper().Trim() == "CURRENCY")
                 {
@@ -352,7 +353,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 // TotalCount.
                 SQL.AppendLine("select COUNT(*) As TotalCount from "+PELRORIO_DBN.Instance().CommonDBName+"..VW_Bond_Browser " + DB_Com_Methods.WNLC() + " ");
                 SQL.AppendLine(" where ");
-                SQL.AppendLine("(Issuer_Name <> '''' and Issuer_Name is not null)");
+                SQL.AppendLine("(Issuer_Name <> '' and Issuer_Name is not null)");
                 SQL.AppendLine("AND");
                 SQL.AppendLine("( CONVERT(date,Maturity_Date) = '01-01-1900' or  CONVERT(date,Maturity_Date)>=CONVERT(date,GETDATE())");
                 SQL.AppendLine(")");
