@@ -350,6 +350,10 @@ namespace PelroRio.Services.Bonds.DBProvider
                         return "";
                     }
                 }
+                else
+                {
+                    return "";
+                }
                 // Audit and approval steps run only once an id is known.
                 if (Note_master_Id != "")
                 {
