@@ -109,43 +109,44 @@ namespace PelroRio.Services.Bonds.DBProvider
                 if (I_other.ToUpper().Trim() == "ALL")
                 {
                     oParamArray[7] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
-                    SQL.AppendLine("And Product_Name Like '%' + @I_Ccy + '%' ");
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    SQL.AppendLine("And ( Product_Name Like '%' + @I_Ccy + '%' ");
+                    oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                     if (oResponse.Rows.Count == 0)
                     {
                         oResponse.Rows.Clear();
                         oResponse.AcceptChanges();
                         SQL.AppendLine(" OR ISIN Like '%' + @I_Ccy + '%' ");
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
                         }
                         oResponse.AcceptChanges();
                         SQL.AppendLine(" OR denomination_Ccy Like '%' + @I_Ccy + '%' ");
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
                             oResponse.AcceptChanges();
                             SQL.AppendLine(" OR Remarks Like '%' + @I_Ccy + '%' ");
-                            oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                            oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                             if (oResponse.Rows.Count == 0)
                             {
                                 oResponse.Rows.Clear();
                                 oResponse.AcceptChanges();
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @I_Ccy + '%' ");
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                             }
                             if (oResponse.Rows.Count == 0)
                             {
                                 oResponse.Rows.Clear();
                                 oResponse.AcceptChanges();
                                 SQL.AppendLine(" OR Fixing_frequency Like '%' + @I_Ccy + '%' ");
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                             }
                         }
                     }
+                    SQL.AppendLine(")");
                 }
                 else if (I_other.ToUpper().Trim() == "CURRENCY")
                 {
@@ -400,17 +401,17 @@ namespace PelroRio.Services.Bonds.DBProvider
                 if (I_other.ToUpper().Trim() == "ALL")
                 {
                     oParamArray[28] = oConn.GetINParameter("@I_Ccy", I_Ccy ?? "", DbType.String);
-                    SQL.AppendLine("And  Product_Name Like '%' + @I_Ccy + '%' ");
+                    SQL.AppendLine("And  ( Product_Name Like '%' + @I_Ccy + '%' ");
                     oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                    oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                    oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                     if (oResponse.Rows.Count == 0)
                     {
                         oResponse.Rows.Clear();
                         oResponse.AcceptChanges();
 
-                        SQL.AppendLine(" And ISIN Like '%' + @I_Ccy + '%' ");
+                        SQL.AppendLine(" OR ISIN Like '%' + @I_Ccy + '%' ");
                         oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
@@ -419,7 +420,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                         SQL.AppendLine(" OR denomination_Ccy Like '%' + @I_Ccy + '%' ");
                         oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                        oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                        oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                         if (oResponse.Rows.Count == 0)
                         {
                             oResponse.Rows.Clear();
@@ -427,7 +428,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                             SQL.AppendLine(" OR Remarks Like '%' + @I_Ccy + '%' ");
                             oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                            oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                            oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
 
                             if (oResponse.Rows.Count == 0)
                             {
@@ -436,7 +437,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Issuer_Name Like '%' + @I_Ccy + '%' ");
                                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                             }
                             if (oResponse.Rows.Count == 0)
                             {
@@ -445,10 +446,11 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                                 SQL.AppendLine(" OR Fixing_frequency Like '%' + @I_Ccy + '%' ");
                                 oParamArray[3] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
-                                oResponse = oConn.GetDataTable(SQL.ToString(), oParamArray);
+                                oResponse = oConn.GetDataTable(SQL.ToString() + ")", oParamArray);
                             }
                         }
                     }
+                    SQL.AppendLine(")");
                 }
                 else if (I_other.ToUpper().Trim() == "CURRENCY")
                 {
@@ -494,7 +496,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 else if (sortingStr == "Created_At")
                 {
 
-                    SQL.AppendLine("  ORDER BY '" + sortingStr.Replace("'", "''") + "'  desc  ");
+                    SQL.AppendLine("  ORDER BY [" + sortingStr.Replace("]", "]]") + "]  desc  ");
                 }
                 else if (sortingStr == "Maturity_Date" || sortingStr == "Value_Date")
                 {
@@ -505,7 +507,7 @@ namespace PelroRio.Services.Bonds.DBProvider
                 else
                 {
 
-                    SQL.AppendLine("  ORDER BY '" + sortingStr.Replace("'", "''") + "'  asc  ");
+                    SQL.AppendLine("  ORDER BY [" + sortingStr.Replace("]", "]]") + "]  asc  ");
                 }
                 // For PageNo 3 and RowsPerPage 20, the offset is (3 - 1) * 20 = 40, so rows 41 to
                 // 60 are returned. PageNo is meant to start at 1, because 0 would give a negative
