@@ -218,6 +218,7 @@ namespace PelroRio.Services.BatchJobMonitor.V47.Service
                     {
                         Console.WriteLine("Could not stop the {0} service.", ServiceName);
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
                 else
