@@ -177,9 +177,9 @@ namespace PelroRio.Services.CcyPairONOFF
                 // Getdate() - 7 counts back seven days from the current time including the time of
                 // day, so a date-only Trade_Date exactly seven days back falls outside the range.
                 SQLData.AppendLine("AND Trade_Date BETWEEN Getdate() - 7 AND GETDATE()  GROUP BY Trade_Date,Deal_Pair");
-                // UNION removes duplicates before the outer SUM, so an FX row and a note row with
-                // the same date, pair and count are summed only once.
-                SQLData.AppendLine("UNION");
+                // UNION ALL keeps every row before the outer SUM, so an FX row and a note row with
+                // the same date, pair and count are both summed.
+                SQLData.AppendLine("UNION ALL");
                 SQLData.AppendLine("Select ND.Trade_Date,Asset_Code as Pair, COUNT(*) AS COUNT");
                 SQLData.AppendLine("From " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals ND  with (nolock)");
                 SQLData.AppendLine("Where ND.Asset_Code = @CcyPair ");
