@@ -90,7 +90,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
             {
                 objDB_ActionPlan = null;
             }
-            return true;
+            return false;
 
         }
 
@@ -148,7 +148,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
             {
                 objDB_ActionPlan = null;
             }
-            return true;
+            return false;
 
         }
         public bool Delete_RM_ReminderNotesDetails(string RMR_ID)
@@ -179,7 +179,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
             {
                 objDB_ActionPlan = null;
             }
-            return true;
+            return false;
 
         }
         #endregion
