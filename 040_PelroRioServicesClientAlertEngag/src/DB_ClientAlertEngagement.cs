@@ -82,7 +82,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
                 arrParameter[9] = objDBAcc.GetINParameter("@CAE_Active_YN",arrClientAlertEngagement.CAE_Active_YN, DbType.String);
                 arrParameter[10] = objDBAcc.GetINParameter("@CAE_Created_At", arrClientAlertEngagement.CAE_Created_At.ToString(), DbType.String);
                 arrParameter[11] = objDBAcc.GetINParameter("@CAE_Created_By", arrClientAlertEngagement.CAE_Created_By, DbType.String);
-                arrParameter[12] = objDBAcc.GetINParameter("@CAE_LastEmail_Sent_At", arrClientAlertEngagement.CAE_LastEmail_Sent_At.ToString(), DbType.String);
+                arrParameter[12] = objDBAcc.GetINParameter("@CAE_LastEmail_Sent_At", arrClientAlertEngagement.CAE_LastEmail_Sent_At?.ToString(), DbType.String);
                 arrParameter[13] = objDBAcc.GetINParameter("@CAE_LastEmail_Sent_By", arrClientAlertEngagement.CAE_LastEmail_Sent_By, DbType.String);
                 arrParameter[14] = objDBAcc.GetOUTParameter("@O_errOut", (int)1, DbType.String);
 
@@ -149,7 +149,7 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
 
 
                 System.Array.Resize(ref arrParameter, 14);
-                arrParameter[0] = objDBAcc.GetINParameter("@RMR_ID", arrRM_ReminderNotes.RMR_ID.ToString(), DbType.String);
+                arrParameter[0] = objDBAcc.GetINParameter("@RMR_ID", arrRM_ReminderNotes.RMR_ID?.ToString(), DbType.String);
                 arrParameter[1] = objDBAcc.GetINParameter("@RMR_Login", arrRM_ReminderNotes.RMR_Login.ToString(), DbType.String);
                 arrParameter[2] = objDBAcc.GetINParameter("@RMR_RM_ID", arrRM_ReminderNotes.RMR_RM_ID.ToString(), DbType.String);
                 arrParameter[3] = objDBAcc.GetINParameter("@RMR_Title", arrRM_ReminderNotes.RMR_Title.ToString(), DbType.String);
@@ -157,8 +157,8 @@ namespace PelroRio.Services.ClientAlertEngagement.V47
                 arrParameter[5] = objDBAcc.GetINParameter("@RMR_Active_YN", arrRM_ReminderNotes.RMR_Active_YN.ToString(), DbType.String);
                 arrParameter[6] = objDBAcc.GetINParameter("@RMR_Created_At", arrRM_ReminderNotes.RMR_Created_At.ToString(), DbType.String);
                 arrParameter[7] = objDBAcc.GetINParameter("@RMR_Created_By", arrRM_ReminderNotes.RMR_Created_By.ToString(), DbType.String);
-                arrParameter[8] = objDBAcc.GetINParameter("@RMR_Modified_At", arrRM_ReminderNotes.RMR_Modified_At.ToString(), DbType.String);
-                arrParameter[9] = objDBAcc.GetINParameter("@RMR_Modified_By", arrRM_ReminderNotes.RMR_Modified_By.ToString(), DbType.String);
+                arrParameter[8] = objDBAcc.GetINParameter("@RMR_Modified_At", arrRM_ReminderNotes.RMR_Modified_At?.ToString(), DbType.String);
+                arrParameter[9] = objDBAcc.GetINParameter("@RMR_Modified_By", arrRM_ReminderNotes.RMR_Modified_By?.ToString(), DbType.String);
                 arrParameter[10] = objDBAcc.GetINParameter("@Mode", arrRM_ReminderNotes.RMR_Mode.ToString(), DbType.String);
                 arrParameter[11] = objDBAcc.GetOUTParameter("@O_errOut", (int)1, DbType.String);
                 arrParameter[12] = objDBAcc.GetINParameter("@RMR_IsNotes", arrRM_ReminderNotes.RMR_IsNotes.ToString(), DbType.String);
