@@ -111,7 +111,7 @@ namespace PelroRio.Services.ClientReportingResAPI
                                     oLogger.LogDebugMessage(" fileNameEncrypted-linkTermsheet" + fileNameEncrypted);
                                     tempFilePath =oConfig_Data.CONFIG_ClientReporting_Response+@"\"+ Indicative_Or_FinalTerms+@"\" + fileNameEncrypted + ".docx";
                                     oLogger.LogDebugMessage(" tempFilePath-linkTermsheet" + tempFilePath);
-                                    tempFilePathLink = oConfig_Data.CONFIG_ClientReporting_Response_Link+fileNameEncrypted + ".pdf"+ "&TSType="+ Indicative_Or_FinalTerms;
+                                    tempFilePathLink = oConfig_Data.CONFIG_ClientReporting_Response_Link+fileNameEncrypted + ".docx"+ "&TSType="+ Indicative_Or_FinalTerms;
                                     oLogger.LogDebugMessage("tempFilePathLink-FileResultPDF(final)" + tempFilePathLink);
                                     File.WriteAllBytes(tempFilePath, downloadByte);
                                     //INSERT command
@@ -151,7 +151,7 @@ namespace PelroRio.Services.ClientReportingResAPI
                                     oLogger.LogDebugMessage(" fileNameEncrypted-linkFinalTerms" + fileNameEncrypted);
                                     tempFilePath = oConfig_Data.CONFIG_ClientReporting_Response + @"\" + Indicative_Or_FinalTerms + @"\" + fileNameEncrypted + ".docx";
                                     oLogger.LogDebugMessage(" tempFilePath-linkFinalTerms" + tempFilePath);
-                                    tempFilePathLink =oConfig_Data.CONFIG_ClientReporting_Response_Link+ fileNameEncrypted + ".pdf" + "&TSType=" + Indicative_Or_FinalTerms;
+                                    tempFilePathLink =oConfig_Data.CONFIG_ClientReporting_Response_Link+ fileNameEncrypted + ".docx" + "&TSType=" + Indicative_Or_FinalTerms;
                                     oLogger.LogDebugMessage("tempFilePathLink-FileResultPDF(final)" + tempFilePathLink);
                                     File.WriteAllBytes(tempFilePath, downloadByte);
                                     //INSERT command
