@@ -46,7 +46,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
 
                 // Checks the runtime type, while the serializer below is built for the static type
                 // T.
-                if (!JSONSerializableObject.GetType().IsSerializable)
+                if (!JSONSerializableObject.GetType().IsSerializable && !Attribute.IsDefined(JSONSerializableObject.GetType(), typeof(DataContractAttribute)))
                 {
                     if (MsgLogger != null) { MsgLogger.LogErrorMessage("Type of the object used is not serializable"); }
                     return string.Empty;
