@@ -56,7 +56,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 string strPublicKeyFilePath = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CRRCalculation_PublicKeyPath", entityID, "");
                 if (!string.IsNullOrEmpty(strPublicKeyFilePath))
                 {
-                    oLogger.LogDebugMessage("PublicKeyFilePath: " + strPublicKeyFilePath);
+                    if (oLogger != null) oLogger.LogDebugMessage("PublicKeyFilePath: " + strPublicKeyFilePath);
                 }
 
                 // This also rejects a blank path, so no token can pass without a certificate on
@@ -131,7 +131,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                     return CRRErrorCode.No_data_returned_during_Notemaster_Generation;
                 }
 
-                oLogger.LogInformationMessage(string.Format("Save generic UCP response message is [{0}]", objResponse[0].SavingMessage));
+                if (oLogger != null) oLogger.LogInformationMessage(string.Format("Save generic UCP response message is [{0}]", objResponse[0].SavingMessage));
                 NoteMasterId = objResponse[0].NoteMasterID;
 
                 return CRRErrorCode.Success;
@@ -196,7 +196,7 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                 using (var ms = new MemoryStream())
                 {
                     ser.WriteObject(ms, request);
-                    return Encoding.Default.GetString(ms.ToArray());
+                    return Encoding.UTF8.GetString(ms.ToArray());
                 }
             }
             catch (Exception)
@@ -221,8 +221,9 @@ namespace PelroRio.Services.Clientwiseportfolioholding
                     return string.Empty;
                 }
                 // IsSerializable reflects the Serializable attribute; a type marked only with
-                // DataContract fails this check even though the serializer below could write it.
-                if (!JSONSerializableObject.GetType().IsSerializable)
+                // DataContract is accepted as well, since the serializer below can write it.
+                if (!JSONSerializableObject.GetType().IsSerializable
+                    && !Attribute.IsDefined(JSONSerializableObject.GetType(), typeof(System.Runtime.Serialization.DataContractAttribute)))
                 {
                     if (MsgLogger != null)
                         MsgLogger.LogErrorMessage("Type of the object used is not serializable");
