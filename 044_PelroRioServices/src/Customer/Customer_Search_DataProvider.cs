@@ -975,7 +975,7 @@ namespace PelroRio.Services.Customer
                             // CusGrp1 and CusGrp are two aliases of CustomerGroup. This lets one
                             // customer's primary-pool row be matched against the group row linked
                             // to the segment.
-                            if ((CustPickerAttrib.ShowCustomerHavingAtleastOnePool) & (CustPickerAttrib.ShowOnlyCollateralPoolCustomers) && (oDBAccessor.ColumnExists(PELRORIO_DBN.Instance().CustomerDbName, "Customer_Segment", "Collateral_CalculationYN")) && (oDBAccessor.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "CustomerGroup", "PrimaryPool_YN")))
+                            if ((CustPickerAttrib.ShowCustomerHavingAtleastOnePool) && (oDBAccessor.ColumnExists(PELRORIO_DBN.Instance().CustomerDbName, "Customer_Segment", "Collateral_CalculationYN")) && (oDBAccessor.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "CustomerGroup", "PrimaryPool_YN")))
                             {
                                 SELECT_PAGING += ", " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup CusGrp1 " + DB_Com_Methods.WNLC();
                                 SELECT_PAGING += ", " + PELRORIO_DBN.Instance().DCDDBName + "..CustomerGroup CusGrp " + DB_Com_Methods.WNLC();
@@ -1196,6 +1196,12 @@ namespace PelroRio.Services.Customer
                                 SELECT_PAGING = SELECT_PAGING.Replace("<<SEARCHED_FIELD_NAME>>", "PCO.OptionalID");
                             }
                         }
+
+                        if (strFilter.EndsWith(" AND "))
+                        {
+                            strFilter += " 1 = 1 ";
+                        }
+                        SELECT_PAGING = SELECT_PAGING.Replace("<<SEARCHED_FIELD_NAME>>", "''");
 
                         StringBuilder BankingFilter = new StringBuilder();
                         if (CustPickerAttrib.Banking_Type_Filter == EN_Banking_Type_Filter.Private)
@@ -1653,6 +1659,7 @@ namespace PelroRio.Services.Customer
                                 }
                                 query += filterSQL;
                             }
+                            query = query.Replace("<<SEARCHED_FIELD_NAME>>", "''");
                             query += " ) RSLT ";
 
                             if (Pagination.EnablePagination)
