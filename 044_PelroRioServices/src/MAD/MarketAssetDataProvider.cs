@@ -158,7 +158,7 @@ namespace PelroRio.Services.MAD
                                 strSQL += " [Asset2_DecimalAmount], [Asset2_DecimalRate], [Asset2],\r\n";
                                 strSQL += " [Asset2_Year_Basis] , \r\n";
                                 strSQL += " [Asset1_LeapYear_Basis] , [Asset2_LeapYear_Basis], Pair_Id,\r\n";
-                                strSQL += " TypeMarket, \r\n";
+                                strSQL += " Pair_Market_Type TypeMarket, \r\n";
                                 strSQL += strINTOVarTable;
                                 strSQL += " FROM #Temp_Entity_Pairs EN1\r\n";
                                 strSQL += " WHERE NOT EXISTS (\r\n";
@@ -180,7 +180,7 @@ namespace PelroRio.Services.MAD
                                 temp1 += " [Asset1_DecimalAmount], Asset1_DecimalRate, EN1.Asset1, [Asset1_Year_Basis],\r\n";
                                 temp1 += " [Asset2_DecimalAmount], [Asset2_DecimalRate], EN1.Asset2, [Asset2_Year_Basis] ,\r\n";
                                 temp1 += " [Asset1_LeapYear_Basis] , [Asset2_LeapYear_Basis], Pair_Id,\r\n";
-                                temp1 += " TypeMarket, \r\n";
+                                temp1 += " EN1.Pair_Market_Type TypeMarket, \r\n";
                                 temp1 += strINTOVarTable;
                                 // AD1 and AD2 only require both assets to exist in AssetDef; no
                                 // column from them is selected.
@@ -369,7 +369,7 @@ namespace PelroRio.Services.MAD
                 // The ALL row has Asset_Id 0 and an empty TypeMarket, and it has only the three
                 // columns of the plain Asset and AssetPair queries.
                 if (IncludeAllOption)
-                    strAllOption = " UNION SELECT 'ALL' Asset_Code, 0 Asset_Id, '' TypeMarket  ";
+                    strAllOption = UsedAs == EN_AssetDataType.AssetPair && LoadProductEntityTradablePairs ? " UNION SELECT 0 Asset_Id, 'ALL' Asset_Code, '' TypeMarket  " : " UNION SELECT 'ALL' Asset_Code, 0 Asset_Id, '' TypeMarket  ";
 
                 // When entity tradable pairs are loaded, the final SQL is already complete, so the
                 // activation, market, asset type, order, NDF and search conditions built above are
@@ -389,7 +389,7 @@ namespace PelroRio.Services.MAD
                             case EN_AssetType.FX:
                             case EN_AssetType.IR:
                                 {
-                                    strSQL += " order by cd.code  ";
+                                    strSQL += " order by Asset_Code  ";
                                     break;
                                 }
 
