@@ -564,7 +564,7 @@ namespace PelroRio.Service.ConfigurableAPIMapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_insertUpdateEmailConfigData' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_insertUpdateEmailConfigData' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
         }
