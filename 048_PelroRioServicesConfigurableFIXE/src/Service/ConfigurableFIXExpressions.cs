@@ -127,7 +127,7 @@ namespace PelroRio.Services.ConfigurableFIXExpressions.Service
                         }
                         else
                         {
-                            AddProperty(expando, colName.ToString(), DBNull.Value.Equals(value) ? Convert.ChangeType(valueString, type) : Convert.ChangeType(value, type));
+                            AddProperty(expando, colName.ToString(), DBNull.Value.Equals(value) ? Convert.ChangeType(valueString, type) : Convert.ChangeType(value is TimeSpan ? value.ToString() : value, type));
                         }
 
                         valueString = "";
@@ -182,6 +182,7 @@ namespace PelroRio.Services.ConfigurableFIXExpressions.Service
 
             try
             {
+                string function_string = "";
                 Dictionary<string, string> expressions = new Dictionary<string, string>();
                 expressions = new Dictionary<string, string>(Readexpression(XML));
                 var codeProvider = new CSharpCodeProvider();
@@ -245,7 +246,7 @@ class Expressions
                 Console.Write(code);
 
                 CompilerResults results = icc.CompileAssemblyFromSource(compilerParameters, code);
-                if (results.Errors.Count > 0)
+                if (results.Errors.HasErrors)
                 {
                     StringWriter matchigError = new StringWriter();
                     foreach (CompilerError CompErr in results.Errors)
