@@ -64,12 +64,9 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                 foreach (KeyValuePair<String, String> kvp in exprArr)
                 {
                     // Each method body is followed by return "" so that an expression without its
-                    // own return still compiles. The "@" marks are turned into newlines below, so
-                    // any "@" inside an expression is turned into a newline too.
-                    str = str + "public dynamic " + kvp.Key + "(" + viewsString + ")@ {try{@"+ kvp.Value + "return \"\";@}catch (Exception except){throw except;}}@@";
+                    // own return still compiles.
+                    str = str + "public dynamic " + kvp.Key + "(" + viewsString + ")" + Environment.NewLine + " {try{" + Environment.NewLine + kvp.Value + "return \"\";" + Environment.NewLine + "}catch (Exception except){throw except;}}" + Environment.NewLine + Environment.NewLine;
                 }
-
-                str = str.Replace("@", Environment.NewLine);
 
                 // This trimmed copy is built after the source string, so the trimming has no
                 // effect on the compiled code.
@@ -95,17 +92,12 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                 sb.AppendLine("   } ");
                 sb.AppendLine("   } ");
 
-                // Here the only "@" left are those in the "using" and class lines, and there are
-                // none, so this replace changes nothing.
-                sb = sb.Replace("@", Environment.NewLine);
-
                 // Logs the full generated source, including every configured expression, at debug
                 // level.
                 oLogger.LogDebugMessage(sb.ToString());
                 CompilerResults cr = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(objCompilerParameters, new string[] { sb.ToString() });
-                // Counts warnings as well as errors; when only warnings are present, no exception
-                // is thrown and null is returned instead of a compiled class.
-                if (cr.Errors.Count > 0)
+                // Only errors fail the compilation; warnings alone still give a compiled class.
+                if (cr.Errors.HasErrors)
                 {
                     StringWriter error = new StringWriter();
                     foreach (CompilerError ce in cr.Errors)
@@ -180,9 +172,8 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                 {
                     return "Function Not found";
                 }
-                // Compiled bodies default to "", but an expression that returns null makes
-                // ToString throw here.
-                return d.Invoke(objMeth, args).ToString();
+                // Compiled bodies default to "", and an expression that returns null gives null.
+                return d.Invoke(objMeth, args)?.ToString();
             }
             catch (Exception)
             {
@@ -222,17 +213,20 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                                 dataTypeName = Type.GetType("System.Double");
                                 defaultValue = "0.0";
                                 break;
-                            // All integer types are converted to Int32, so Int64, UInt32 or UInt64
-                            // values above 2147483647 make Convert.ChangeType throw an
-                            // OverflowException.
+                            // Int64, UInt32 and UInt64 are converted to Int64, so UInt64 values above
+                            // 9223372036854775807 make Convert.ChangeType throw an OverflowException;
+                            // the other integer types are converted to Int32.
                             case "System.Int64":
+                            case "System.UInt32":
+                            case "System.UInt64":
+                                dataTypeName = Type.GetType("System.Int64");
+                                defaultValue = "0";
+                                break;
                             case "System.Int16":
                             case "System.SByte":
                             case "System.Int32":
                             case "System.Byte":
                             case "System.UInt16":
-                            case "System.UInt32":
-                            case "System.UInt64":
                                 dataTypeName = Type.GetType("System.Int32");
                                 defaultValue = "0";
                                 break;
@@ -240,9 +234,9 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                                 dataTypeName = Type.GetType("System.DateTime");
                                 defaultValue = Core_Date.PelroRioDate(new DateTime());
                                 break;
-                            // The target type becomes DateTime, and Convert.ChangeType does not
-                            // turn a TimeSpan into a DateTime, so non-null TimeSpan columns throw
-                            // here.
+                            // The target type becomes DateTime; a TimeSpan value is converted
+                            // through its text, as the DBNull default is, so it gives today's
+                            // date at that time.
                             case "System.TimeSpan":
                                 dataTypeName = Type.GetType("System.DateTime");
                                 defaultValue = new TimeSpan().ToString();
@@ -267,7 +261,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                         {
                             AddProperty(expandoObject, column.ToString(), DBNull.Value.Equals(dataValue)
                             ? Convert.ChangeType(defaultValue, dataTypeName)
-                            : Convert.ChangeType(dataValue, dataTypeName));
+                            : Convert.ChangeType(dataValue is TimeSpan ? dataValue.ToString() : dataValue, dataTypeName));
                         }
 
                     }
