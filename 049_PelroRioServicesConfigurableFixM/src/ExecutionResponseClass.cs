@@ -43,7 +43,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                 }
 
                 this.oLogger.LogDebugMessage("Invoking Method " + methodName);
-                var ret = EvaluateMethod.Invoke(evaluateObj, arguments).ToString();
+                var ret = EvaluateMethod.Invoke(evaluateObj, arguments)?.ToString();
                 this.oLogger.LogDebugMessage("Method " + methodName + " invoked successfully");
 
                 return ret;
@@ -110,9 +110,9 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
 
                 this.oLogger.LogDebugMessage("START: Compiling the Expression Class DLL");
                 CompilerResults results = provider.CompileAssemblyFromSource(cParam, strMethod);
-                // Warnings also count here, so any warning causes the compile to fail; only the
+                // Only errors cause the compile to fail, warnings are ignored; only the
                 // first entry is logged.
-                if (results.Errors.Count > 0)
+                if (results.Errors.HasErrors)
                 {
                     this.oLogger.LogDebugMessage("Compilation of Expression DLL Failed : " + results.Errors[0]?.ToString());
                     throw new Exception("Compilation of the Expression Class Failed!!");
