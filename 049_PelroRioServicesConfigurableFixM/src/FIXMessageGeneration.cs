@@ -64,7 +64,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                     LoginEntityName = oRequest.LoginEntityName ?? "",
                     LoginUser = oRequest.LoginUser ?? "",
                     MessageForParsing = oRequest.MessageForParsing ?? "",
-                    ResponseFormat = oRequest.ResponseFormat ?? "TEXT",
+                    ResponseFormat = (oRequest.ResponseFormat ?? "TEXT").ToUpper().Trim(),
                     TransactionNumber = oRequest.TransactionNumber ?? "",
                     AppTableNames = (oRequest.AppTableNames == null) ? "" : oRequest.AppTableNames.Trim().Replace(" ", ""),
                     NoteMasterID = oRequest.NoteMasterID ?? "",
@@ -536,7 +536,10 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                                 dt = drCur.Value.Item1.Clone();
                                 dt.TableName = drCur.Key;
                                 DataRow nr = dt.NewRow();
-                                nr.ItemArray = drCur.Value.Item1.Rows[0].ItemArray;
+                                if (drCur.Value.Item1.Rows.Count > 0)
+                                {
+                                    nr.ItemArray = drCur.Value.Item1.Rows[0].ItemArray;
+                                }
                                 dt.Rows.Add(nr);
                                 dtArray[i] = dt;
                                 i++;
@@ -1133,7 +1136,10 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                                         dt = drCur.Value.Item1.Clone();
                                         dt.TableName = drCur.Key;
                                         DataRow nr = dt.NewRow();
-                                        nr.ItemArray = drCur.Value.Item1.Rows[0].ItemArray;
+                                        if (drCur.Value.Item1.Rows.Count > 0)
+                                        {
+                                            nr.ItemArray = drCur.Value.Item1.Rows[0].ItemArray;
+                                        }
                                         dt.Rows.Add(nr);
                                         dtArray[i] = dt;
                                         i++;
@@ -1210,7 +1216,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                                         {
                                             if (dtMain.Columns.Contains(tag_Column))
                                             {
-                                                strMainXmlMessage = strMainXmlMessage.Replace(drTag["TAG"].ToString(), dtMain.Rows[j][tag_Column].ToString());
+                                                strMainXmlMessage = strMainXmlMessage.Replace(drTag["TAG"].ToString(), dtMain.Rows[dtMain.Rows.Count > j ? j : 0][tag_Column].ToString());
                                             }
                                             else
                                             {
@@ -1229,7 +1235,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                                     }
                                     else
                                     {
-                                        strIFtagValue = EvaluateIfTag(drTag["TAG_WITHOUT_BRACKETS"].ToString(), "", iGroupRecordRepeatCount, j, discFunctionDetails);
+                                        strIFtagValue = EvaluateIfTag(drTag["TAG_WITHOUT_BRACKETS"].ToString(), "", j, iGroupRecordRepeatCount, discFunctionDetails);
                                     }
 
                                     strMainXmlMessage = strMainXmlMessage.Replace(drTag["TAG"].ToString(), strIFtagValue);
@@ -1661,11 +1667,11 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                 string[] ViewArray = tag.Split(new char[] { ':' });
                 if (ViewArray.Length >= 6)
                 {
-                    string LeftCondition = GetsplitTagValue(ViewArray[1].Trim(), function, iRowIndex, iGroupRecordRepeatCount, discFunctionDetails).ToUpper();
+                    string LeftCondition = GetsplitTagValue(ViewArray[1].Trim(), function, iGroupRecordRepeatCount, iRowIndex, discFunctionDetails).ToUpper();
                     string ComparisionOperator = ViewArray[2].Trim().ToUpper();
-                    string RightCondition = GetsplitTagValue(ViewArray[3].Trim(), function, iRowIndex, iGroupRecordRepeatCount, discFunctionDetails).ToUpper();
-                    ConditionTrueValue = GetsplitTagValue(ViewArray[4].Trim(), function, iRowIndex, iGroupRecordRepeatCount, discFunctionDetails);
-                    ConditionFalseValue = GetsplitTagValue(ViewArray[5].Trim(), function, iRowIndex, iGroupRecordRepeatCount, discFunctionDetails);
+                    string RightCondition = GetsplitTagValue(ViewArray[3].Trim(), function, iGroupRecordRepeatCount, iRowIndex, discFunctionDetails).ToUpper();
+                    ConditionTrueValue = GetsplitTagValue(ViewArray[4].Trim(), function, iGroupRecordRepeatCount, iRowIndex, discFunctionDetails);
+                    ConditionFalseValue = GetsplitTagValue(ViewArray[5].Trim(), function, iGroupRecordRepeatCount, iRowIndex, discFunctionDetails);
 
                     return GetCompareValue(ComparisionOperator, LeftCondition, RightCondition, ConditionTrueValue, ConditionFalseValue);
                 }
@@ -1719,7 +1725,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                     return EvaluateIfTag(ReplaceInSentence(Tag, "^", ":"), function, iRowIndex, iGroupRecordRepeatCount, discFunctionDetails);
                 }
 
-                return GetConditionTagValue(Tag, function, iRowIndex, iGroupRecordRepeatCount, discFunctionDetails);
+                return GetConditionTagValue(Tag, function, iGroupRecordRepeatCount, iRowIndex, discFunctionDetails);
             }
             catch (Exception ex)
             {
@@ -1810,7 +1816,7 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
         {
             try
             {
-                DataTable DTConditionalTag = discFunctionDetails[function].Item1;
+                DataTable DTConditionalTag = discFunctionDetails.ContainsKey(function) ? discFunctionDetails[function].Item1 : (discFunctionDetails.Values.Select(v => v.Item1).FirstOrDefault(t => t.Columns.Contains(Tag)) ?? new DataTable());
 
                 if (IsNumeric(Tag.ToString()))
                 {
