@@ -191,9 +191,9 @@ namespace PelroRio.Service.CounterpartyLimit
             }
             finally
             {
-                // oDB is left null after this call. This instance then has no facade for any later
-                // call.
-                this.oDB = null;
+                // oDB is replaced with a fresh facade after this call, so later calls on this
+                // instance still have one.
+                this.oDB = new DB_Provider.DB_Counterparty();
             }
         }
         #endregion DecimalAmount
@@ -223,8 +223,8 @@ namespace PelroRio.Service.CounterpartyLimit
             }
             finally
             {
-                // As in DecimalAmount, the facade is released after this call.
-                this.oDB = null;
+                // As in DecimalAmount, the facade is replaced after this call.
+                this.oDB = new DB_Provider.DB_Counterparty();
             }
         }
         #endregion GetCurrencies
@@ -254,7 +254,7 @@ namespace PelroRio.Service.CounterpartyLimit
             }
             finally
             {
-                this.oDB = null;
+                this.oDB = new DB_Provider.DB_Counterparty();
             }
         }
         #endregion GetCounterparty
