@@ -199,6 +199,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                     else
                     {
                         blnSuccess = false;
+                        break;
                     }
                 }
 
@@ -375,6 +376,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                     else
                     {
                         blnSuccess = false;
+                        break;
                     }
                 }
 
@@ -671,10 +673,22 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                     // Rows marked for deletion are removed for good on verification. All other
                     // rows get their pending values promoted, which is the only place Unverfied_*
                     // columns reach the live columns.
-                    if (CheckDeleteYNflag(strAddQueue[intidx].ID))
+                    IFINIQDBAccess oTranConn = oConn;
+                    bool blnDeleted;
+                    try
+                    {
+                        blnDeleted = CheckDeleteYNflag(strAddQueue[intidx].ID);
+                    }
+                    finally
+                    {
+                        // CheckDeleteYNflag clears the shared oConn field, so the accessor that
+                        // holds the open transaction is put back.
+                        oConn = oTranConn;
+                    }
+                    if (blnDeleted)
                     {
                         // CheckDeleteYNflag sets the shared oConn field to null in its finally
-                        // block. The accessor is therefore obtained again here before it is used.
+                        // block, and it is restored above. The accessor is obtained here only if still null.
                         if (oConn == null)
                         {
                             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
@@ -693,13 +707,14 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                         else
                         {
                             blnSuccess = false;
+                            break;
                         }
                     }
                     else
                     {
 
-                        // This is the same re-check as above, because CheckDeleteYNflag has just
-                        // cleared oConn on this path too.
+                        // This is the same re-check as above, in case oConn is still null on
+                        // this path too.
                         if (oConn == null)
                         {
                             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
@@ -734,6 +749,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                         else
                         {
                             blnSuccess = false;
+                            break;
                         }
                     }
                 }
@@ -805,7 +821,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
             finally
             {
                 // Clearing oConn here also clears it for a caller in the middle of a loop, which
-                // is why DB_verify_Data fetches it again.
+                // is why DB_verify_Data restores it after the call.
                 oConn = null;
                 sbSQL = null;
             }
@@ -861,6 +877,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
                     else
                     {
                         blnSuccess = false;
+                        break;
                     }
                 }
 
