@@ -247,7 +247,7 @@ namespace PelroRio.Services.CurrencyLimit.DB_Provider
              
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 oFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.FX_CURRENCY_LIMIT);
-                sSQL = "Select Count(*) from " + PELRORIO_DBN.Instance().RatesDBName + "..[FX_Currency_Limit] (NoLock) Where CurrencyID=@CurrencyID and ID <>case when @ID='' then 'Blank' else @ID end";
+                sSQL = "Select Count(*) from " + PELRORIO_DBN.Instance().RatesDBName + "..[FX_Currency_Limit] (NoLock) Where CurrencyID=@CurrencyID and (@ID='' or ID <> @ID)";
 
                 parameters[0] = oFactory.GetINParameter("@CurrencyID", Currency, DbType.String);
                 parameters[1] = oFactory.GetINParameter("@ID", ID, DbType.String);
