@@ -696,8 +696,8 @@ namespace PelroRio.Services.CustAllocSimulation
                     "<MarginRight>0.1in</MarginRight>" +
                     "<MarginBottom>0.5in</MarginBottom>" +
                     "</DeviceInfo>";
-                // A report path has already been set on line 523.
-                rptViewer.LocalReport.ReportEmbeddedResource = "Collateral Report";
+                // The layout is rendered from the disk report path set above.
+                rptViewer.LocalReport.ReportPath = Path.Combine(sRDLCPath, "Credit Summary.rdlc");
                 Bytes = rptViewer.LocalReport.Render("PDF", deviceInfo, out mimeType, out encoding, out filenameExtension, out streamids, out warnings);
 
                 // The file name is the customer id plus the current date-time, with ':' and ' '
