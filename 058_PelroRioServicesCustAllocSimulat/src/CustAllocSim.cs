@@ -878,7 +878,9 @@ namespace PelroRio.Services.CustAllocSimulation
                 if (!Directory.Exists(sReportPath))
                     Directory.CreateDirectory(sReportPath);
 
-                sReportPath = oDB.DB_GetConfigValue("CombinedReportPath");
+                string sConfigReportPath = oDB.DB_GetConfigValue("CombinedReportPath");
+                if (!string.IsNullOrEmpty(sConfigReportPath))
+                    sReportPath = sConfigReportPath;
 
                 return objProfitLoss.GenerateCustomerProfitLossReport(sCustomerId, sRDLCPath, sReportPath);
             }
