@@ -606,10 +606,10 @@ namespace PelroRio.Services.CustAllocSimulation
                 // empty, so they never reach the sum.
                 strSQL.AppendLine(" AND isnull(BA.BA_Allocation, '') <> '' ");
                 strSQL.AppendLine(" AND isnull(sc.Scheme_Name, '') <> '' ");
-                // The inner GROUP BY on template and allocation merges duplicate rows that have
-                // the same template and the same allocation, so each one is counted once in the
-                // outer SUM.
-                strSQL.AppendLine(" GROUP BY tm.Template_Id ,TM.Template_Name ,BA_Allocation order by 2 asc ) a group by a.Scheme_Name");
+                // The inner GROUP BY on template, scheme and allocation merges duplicate rows that
+                // have the same template, the same scheme and the same allocation, so each one is
+                // counted once in the outer SUM.
+                strSQL.AppendLine(" GROUP BY tm.Template_Id ,TM.Template_Name ,ba.ba_scheme_id ,BA_Allocation order by 2 asc ) a group by a.Scheme_Name");
 
                 return objDBAcc.GetDataTable(strSQL.ToString(), param);
             }
