@@ -34,7 +34,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 Order_Save_XML.Append(" Book_Name = \"" + EscapeXmlValue(objSaveXML.Book_Name) + "\"");
                 Order_Save_XML.Append(" Filled_Status = \"" + EscapeXmlValue(objSaveXML.Filled_Status) + "\"");
                 Order_Save_XML.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
-                Order_Save_XML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
+                Order_Save_XML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.No_Of_Shares.Replace(",", "")).ToString() + "\"");
                 Order_Save_XML.Append(" Created_By = \"" + EscapeXmlValue(objSaveXML.Created_By) + "\"");
                 // The creation time comes from the server clock, not from the order object, so a
                 // resubmitted order gets a new timestamp.
