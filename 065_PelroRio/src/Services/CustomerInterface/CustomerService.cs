@@ -314,8 +314,8 @@ namespace PelroRio.Services.CustomerInterface
 
         /// <summary>
         /// Looks up an existing customer by identity document and, on a match, switches
-        /// CustomerInfo to Update with the stored IDs. Exceptions are logged and reported as "not
-        /// found", so a failed query leads callers toward Insert.
+        /// CustomerInfo to Update with the stored IDs. Exceptions are logged and passed on to the
+        /// caller, so a failed query is never taken as "not found".
         /// </summary>
         private bool CheckIfDocumentTypeAndDocumentNumberExists()
         {
@@ -353,7 +353,7 @@ namespace PelroRio.Services.CustomerInterface
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage(ex.GetBaseException().Message);
-                return false;
+                throw;
             }
             finally
             {
@@ -459,6 +459,14 @@ namespace PelroRio.Services.CustomerInterface
                         {
                             oCustomerInfo.IsAccountExist = false;
                             oCustomerInfo.Mode = OperationMode.Insert;
+                        }
+                        else if (customerType == CustomerType.TLT && oDB_Class.CheckIfRecordContainsTLTID(oCustomerInfo.CustomerAccountId.ToString()))
+                        {
+                            DataTable dtTLTAccount = oDB_Class.GetCustomerAccountDetailsByTLTCustomerId(I_objCustomerAccount.TLT_Customer_ID.Trim());
+                            if (dtTLTAccount.Rows.Count == 0 || Convert.ToInt64(dtTLTAccount.Rows[0]["CustomerID"]) != oCustomerInfo.CustomerAccountId)
+                            {
+                                throw new Exception("Customer profile already exists for Document ID Type '" + oCustomerInfo.DocumentIDType + "' and ID Number '" + oCustomerInfo.DocumentNumber + "' with Customer Account PAN " + oCustomerInfo.CustomerAccountId.ToString() + " which already contains TLT ID .");
+                            }
                         }
                     }
                 }
