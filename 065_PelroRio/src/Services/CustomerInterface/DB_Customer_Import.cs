@@ -78,9 +78,9 @@ namespace PelroRio.Services.CustomerInterface
                 else
                     return false; //There is no TLT Id present
             }
-            catch (Exception)//handle exception
+            catch (Exception ex)//handle exception
             {
-                return false;
+                throw new Exception("Error while CheckIfRecordExistsForTLT_ID : " + ex.GetBaseException().Message, ex);
             }
             finally
             {
@@ -831,6 +831,7 @@ namespace PelroRio.Services.CustomerInterface
                     else
                     {
                         CustomerID = 0;
+                        throw new Exception("usp_InsertUpdateCustomer_v2 did not complete.");
                     }
                 }
                 else { throw new Exception("Invalid record count for Account Holder or CustomerDetails."); }
