@@ -121,7 +121,8 @@ namespace PelroRio.Services.DailySpotRateUpload.DB_Provider
                                                              + OA_udfSpotRate[intCount].RSD_Pair_Code.ToString().Replace("'", "''") + "' ");
 
                 dt = I_dbConn.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRate_DailyHistory " + DB_Com_Methods.WNLC() + " WHERE RSD_Pair_Code LIKE '"
-                                           + OA_udfSpotRate[intCount].RSD_Pair_Code.ToString().Replace("'", "''") + "' ");
+                                           + OA_udfSpotRate[intCount].RSD_Pair_Code.ToString().Replace("'", "''") + "' AND RSD_Entity_ID = @EntityID ",
+                                           new IDbDataParameter[] { I_dbConn.GetINParameter("@EntityID", OA_udfSpotRate[intCount].EntityID.ToString(), System.Data.DbType.String) });
                 parameters = new List<IDbDataParameter>();
 
                 if (dt.Rows.Count <= 0)
