@@ -86,10 +86,9 @@ namespace PelroRio.Services.Date_Calculation
                 // "YES" all turn it on.
                 if (strEntityGetTradablePairSettlementDays.ToUpper().Contains("Y"))
                 {
-                    // The result of this lookup is only checked for null and never stored; the
-                    // three day counts are read from ReturnDT, so they stay empty when the lookup
-                    // returns something.
-                    if (DBFunction.DB_getDrCrSettlementDays(CurrencyPair, productCode, iEntityID.ToString()) != null)
+                    // The result of this lookup is stored in ReturnDT and checked for null; the
+                    // three day counts are read from its first row.
+                    if ((ReturnDT = DBFunction.DB_getDrCrSettlementDays(CurrencyPair, productCode, iEntityID.ToString())) != null)
                     {
                             if (ReturnDT.Rows.Count > 0)
                             {
