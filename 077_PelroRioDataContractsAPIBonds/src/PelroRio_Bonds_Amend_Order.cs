@@ -6,6 +6,7 @@ namespace PelroRio.DataContracts.APIBonds
     /// Fields of an order amendment. Every value, including prices and amounts, is a string, so
     /// parsing and validation fall to the receiving code.
     /// </summary>
+    [DataContract]
     public class PelroRio_Bonds_Amend_Order
     {
         /// <summary>
