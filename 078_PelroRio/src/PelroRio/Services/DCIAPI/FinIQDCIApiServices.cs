@@ -5443,7 +5443,7 @@ namespace PelroRio.Services.DCIAPI
                     if (rowInfo.Length > 0)
                     {
                         depoYearBasis = Convert.ToDouble(rowInfo[0]["Asset1_Year_Basis"]);
-                        altYearBasis = Convert.ToDouble(rowInfo[0]["Asset1_Year_Basis"]);
+                        altYearBasis = Convert.ToDouble(rowInfo[0]["Asset2_Year_Basis"]);
                         pointShift = Convert.ToInt32(rowInfo[0]["PointShift"]);
 
                         // A good-order pair is priced as CALL, and any other pair as PUT.
