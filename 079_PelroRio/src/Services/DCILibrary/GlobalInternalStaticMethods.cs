@@ -134,7 +134,8 @@ namespace PelroRio.Services.DCILibrary
                 objLogger = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, "DEBUG", "INTERNAL");
                 if (((PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO")) == "YES" || (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO")) == "Y"))
                 {
-                    objLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    objLogger.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
                 return objLogger;
             }
