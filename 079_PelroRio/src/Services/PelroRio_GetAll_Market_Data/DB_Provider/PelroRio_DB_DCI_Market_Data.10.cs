@@ -189,7 +189,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else
                 {
-                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet ");
+                    SQL.AppendLine("  CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet) ");
                 }
                 if (blnUseTier)
                 {
@@ -280,7 +280,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else
                 {
-                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet ");
+                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet) ");
                 }
                 if (blnUseTier)
                 {
@@ -334,7 +334,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
         /// </summary>
         public DataTable DB_Get_Sorted_Publish_Tenor(string strPair, string strTier, string strEntityId, bool blnUseTier, string strUseDCDPublishRatesSet, string strFavoriteCode, string strVolQuery_CheckDailyPublishing, string strProductID)
         {
-            IDbDataParameter[] arrParam = new IDbDataParameter[6];
+            IDbDataParameter[] arrParam = new IDbDataParameter[7];
             try
             {
                 SQL = new StringBuilder();
@@ -372,20 +372,24 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 {
                     SQL.AppendLine(" CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, PD.Published_At))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME,@PelroRioCurrentDate))) ");
                 }
+                else
+                {
+                    SQL.AppendLine(" 1 = 1 ");
+                }
                 if (strUseDCDPublishRatesSet.Trim().ToUpper() == "HOME_ENTITY" || strUseDCDPublishRatesSet.Trim().ToUpper() == "")
                 {
                     SQL.AppendLine("  AND Call_Put = @strEntityId ");
                 }
                 else
                 {
-                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet ");
+                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet) ");
                 }
                 SQL.AppendLine("  )A ");
                 // Here an empty code also skips the favourite join, unlike the pair branch above,
                 // which only tests for 'DEFAULT'.
                 if (strFavoriteCode != "DEFAULT" && strFavoriteCode != "")
                 {
-                    SQL.AppendLine(" INNER JOIN" + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Favorite PF WITH (NOLOCK) ");
+                    SQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Favorite PF WITH (NOLOCK) ");
                     // A tenor is kept only if the favourite has an active 'Maturity' entry with
                     // the same text.
                     SQL.AppendLine(" ON A.Soft_Tenor=PF.PF_Value ");
@@ -404,6 +408,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 arrParam[3] = oConn.GetINParameter("@strTier", strTier, DbType.String);
                 arrParam[4] = oConn.GetINParameter("@PelroRioCurrentDate", Core_Date.PelroRioDate(Core_Date.PelroRioCurrentDate()), DbType.String);
                 arrParam[5] = oConn.GetINParameter("@strProductID", strProductID, DbType.String);
+                arrParam[6] = oConn.GetINParameter("@strFavoriteCode", strFavoriteCode, DbType.String);
 
                 return oConn.GetDataTable(SQL.ToString(), arrParam);
             }
@@ -439,11 +444,11 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 SQL.AppendLine(" when 'Y' THEN 365*LEFT(RTRIM(A.Soft_Tenor), LEN(RTRIM(A.Soft_Tenor)) -1) ");
                 SQL.AppendLine(" End Hard_Mat ");
                 SQL.AppendLine(" from ");
-                SQL.AppendLine(" (SELECT distinct Soft_Tenor FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Details WITH(NOLOCK) WHERE GO_Pair IN ");
+                SQL.AppendLine(" (SELECT distinct Soft_Tenor FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Details PD WITH(NOLOCK) WHERE GO_Pair IN ");
                 SQL.AppendLine(" ( @strPair )  ");
                 if (blnUseTier)
                 {
-                    SQL.AppendLine("   Publish_Note = @strTier AND ");
+                    SQL.AppendLine("   AND Publish_Note = @strTier ");
                 }
 
                 if (!strVolQuery_CheckDailyPublishing.Substring(0, 1).Equals("N"))
@@ -457,7 +462,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else
                 {
-                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet ");
+                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet) ");
                 }
                 SQL.AppendLine("  )A ");
                 SQL.AppendLine("  order by Hard_Mat ");
@@ -496,7 +501,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
                
                 // Filters on BS_Pair, while the other publish queries filter on GO_Pair.
-                SQL.AppendLine("  SELECT Published_Spread FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Details WITH(NOLOCK) WHERE BS_Pair IN ");
+                SQL.AppendLine("  SELECT Published_Spread FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Publish_Details PD WITH(NOLOCK) WHERE BS_Pair IN ");
                 SQL.AppendLine("  ( @strPair ) ");
                 if (strUseDCDPublishRatesSet.Trim().ToUpper() == "HOME_ENTITY" || strUseDCDPublishRatesSet.Trim().ToUpper() == "")
                 {
@@ -504,11 +509,11 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else
                 {
-                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet ");
+                    SQL.AppendLine("  AND CONVERT(BIGINT,Call_Put) = (SELECT Entity_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master WHERE ActiveYN = 'Y' AND VerifyYN = 'Y' AND Entity_Name = @strUseDCDPublishRatesSet) ");
                 }
                 if (blnUseTier)
                 {
-                    SQL.AppendLine("   Publish_Note = @strTier AND ");
+                    SQL.AppendLine("   AND Publish_Note = @strTier ");
                 }
                 if (!strVolQuery_CheckDailyPublishing.Substring(0, 1).Equals("N"))
                 {
