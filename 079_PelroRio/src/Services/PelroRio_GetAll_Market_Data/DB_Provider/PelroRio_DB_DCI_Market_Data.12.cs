@@ -224,11 +224,11 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 SQL.AppendLine("  ELSE ");
                 SQL.AppendLine("  BEGIN ");
                 SQL.AppendLine("  IF (SELECT COUNT(CA.YCIndex) FROM ( ");
-                SQL.AppendLine("  SELECT TOP 1 YCIndex FROM RatesYieldCurve (NOLOCK) ");
-                SQL.AppendLine("  WHERE YCCurrency = @sCurrency AND YCTenorDays < @sHardTenor AND YCTenorCode NOT IN ('O/N', 'T/N', 'SPOT') ORDER BY YCTenorDays DESC ");
+                SQL.AppendLine("  SELECT YCIndex FROM (SELECT TOP 1 YCIndex FROM RatesYieldCurve (NOLOCK) ");
+                SQL.AppendLine("  WHERE YCCurrency = @sCurrency AND YCTenorDays < @sHardTenor AND YCTenorCode NOT IN ('O/N', 'T/N', 'SPOT') ORDER BY YCTenorDays DESC ) A1 ");
                 SQL.AppendLine("  UNION ");
-                SQL.AppendLine("  SELECT TOP 1 YCIndex FROM RatesYieldCurve (NOLOCK) ");
-                SQL.AppendLine("  WHERE YCCurrency = @sCurrency AND YCTenorDays > @sHardTenor AND YCTenorCode NOT IN ('O/N', 'T/N', 'SPOT') ORDER BY YCTenorDays ASC ");
+                SQL.AppendLine("  SELECT YCIndex FROM (SELECT TOP 1 YCIndex FROM RatesYieldCurve (NOLOCK) ");
+                SQL.AppendLine("  WHERE YCCurrency = @sCurrency AND YCTenorDays > @sHardTenor AND YCTenorCode NOT IN ('O/N', 'T/N', 'SPOT') ORDER BY YCTenorDays ASC ) A2 ");
                 SQL.AppendLine("  ) CA) > 0 ");
                 SQL.AppendLine("  BEGIN ");
                 SQL.AppendLine("  SELECT MAX ( ");
@@ -246,11 +246,11 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // points at 30 and 90 days and a hard tenor of 60, every point up to 90 days is
                 // checked.
                 SQL.AppendLine("  SELECT CONVERT(NVARCHAR, MAX(YCTenorDays)) FROM ( ");
-                SQL.AppendLine("  SELECT TOP 1 YCTenorDays FROM RatesYieldCurve (NOLOCK) ");
-                SQL.AppendLine("  WHERE YCCurrency = @sCurrency AND YCTenorDays < @sHardTenor ORDER BY YCTenorDays DESC  ");
+                SQL.AppendLine("  SELECT YCTenorDays FROM (SELECT TOP 1 YCTenorDays FROM RatesYieldCurve (NOLOCK) ");
+                SQL.AppendLine("  WHERE YCCurrency = @sCurrency AND YCTenorDays < @sHardTenor ORDER BY YCTenorDays DESC ) B1 ");
                 SQL.AppendLine("  UNION ");
-                SQL.AppendLine("  SELECT TOP 1 YCTenorDays FROM RatesYieldCurve (NOLOCK) ");
-                SQL.AppendLine("  WHERE YCCurrency = @sCurrency  AND YCTenorDays > @sHardTenor ORDER BY YCTenorDays ASC  ");
+                SQL.AppendLine("  SELECT YCTenorDays FROM (SELECT TOP 1 YCTenorDays FROM RatesYieldCurve (NOLOCK) ");
+                SQL.AppendLine("  WHERE YCCurrency = @sCurrency  AND YCTenorDays > @sHardTenor ORDER BY YCTenorDays ASC ) B2 ");
                 SQL.AppendLine("  ) CA ) ");
                 SQL.AppendLine("  END ");
                 SQL.AppendLine("  END ");
