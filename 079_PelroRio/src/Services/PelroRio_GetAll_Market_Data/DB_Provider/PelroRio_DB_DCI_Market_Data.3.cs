@@ -540,7 +540,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 // The root is the deal named in Rollover_Root when that is set and non-zero.
                 // Otherwise the deal counts as its own root.
                 SQL.AppendLine(" ( DI.Rollover_Root IS NOT NULL and DI.Rollover_Root <> 0 AND DI.Rollover_Root = RD.OptionID ) ");
-                SQL.AppendLine(" OR D.OptionID = RD.OptionID ");
+                SQL.AppendLine(" OR ( ( DI.Rollover_Root IS NULL OR DI.Rollover_Root = 0 ) AND D.OptionID = RD.OptionID ) ");
                 SQL.AppendLine(" ) ");
                 SQL.AppendLine(" AND DM.Converted_Flag IS NOT NULL");
                 SQL.AppendLine(" AND RD.OptionID = RDM.OptionID");
