@@ -107,12 +107,12 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 SQL.AppendLine(" AD2.DecimalAmount [Asset2_DecimalAmount], AD2.DecimalRate [Asset2_DecimalRate], CD.Asset2, AD2.yearbasisshortterm [Asset2_Year_Basis], AD2.yearbasislongterm [Asset2_LeapYear_Basis], ");
                 SQL.AppendLine(" CD.ID [Pair_Id] ");
                 SQL.AppendLine(" FROM CrossDef CD WITH(NOLOCK), AssetDef AD1 WITH(NOLOCK), AssetDef AD2 WITH(NOLOCK), ");
-                SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..System_Tradable_Pair STP WITH(NOLOCK), ");
+                SQL.AppendLine(" " + PELRORIO_DBN.Instance().CommonDBName + "..System_Tradable_Pair STP WITH(NOLOCK) ");
                 // Model "2006" leaves out RatesVolatilitySmile entirely. Every other model keeps
                 // only pairs that have a smile row.
                 if (VolatilitySurfaceModel != "2006")
                 {
-                    SQL.AppendLine(" " + PELRORIO_DBN.Instance().RatesDBName + "..RatesVolatilitySmile RVS WITH(NOLOCK)");
+                    SQL.AppendLine(" , " + PELRORIO_DBN.Instance().RatesDBName + "..RatesVolatilitySmile RVS WITH(NOLOCK)");
                 }
                 SQL.AppendLine(" WHERE STP.STP_Asset_ID = CD.ID ");
                 SQL.AppendLine(" AND CD.Asset1 = AD1.Code ");
