@@ -75,7 +75,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
                 if (sCCyPair_S.Trim() != "")
                 {
-                    SQL.AppendLine(" AND BS_Pair IN (" + sCCyPair_S + ") ");
+                    SQL.AppendLine(" AND BS_Pair IN (" + BuildQuotedPairList(sCCyPair_S) + ") ");
                 }
                 else
                 {
@@ -106,6 +106,8 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             IDbDataParameter[] oParams = new IDbDataParameter[5];
             try
             {
+                sCCyPair_S = BuildQuotedPairList(sCCyPair_S);
+                sCCyPair_R = BuildQuotedPairList(sCCyPair_R);
                 string RoundingNumber;
 
                 DataSet odt;
@@ -229,6 +231,12 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 lst_Tenor = sTenor.ToString().Split(Convert.ToChar(","));
+                for (int i = 0; i <= lst_Tenor.Length - 1; i++)
+                {
+                    lst_Tenor[i] = "[" + lst_Tenor[i].Trim().Replace("[", "").Replace("]", "").Replace("'", "''") + "]";
+                }
+                sCCyPair_S = BuildQuotedPairList(sCCyPair_S);
+                sCCyPair_R = BuildQuotedPairList(sCCyPair_R);
                 RoundingNumber = "";
                 RoundingNumber = "0." + new string(Convert.ToChar("0"), (CustomerYieldRoundingDecimals - Convert.ToInt32(RoundingNumber.ToString().Trim().Length))) + Convert.ToString(RoundingNumber) + "5";
 
@@ -348,6 +356,21 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
             }
         }
         #endregion
+
+        private static string BuildQuotedPairList(string sList)
+        {
+            string[] items = sList.Split(',');
+            for (int i = 0; i < items.Length; i++)
+            {
+                string s = items[i].Trim();
+                if (s.Length >= 2 && s.StartsWith("'") && s.EndsWith("'"))
+                {
+                    s = s.Substring(1, s.Length - 2).Replace("''", "'");
+                }
+                items[i] = "'" + s.Replace("'", "''") + "'";
+            }
+            return string.Join(",", items);
+        }
     }
 
 }
