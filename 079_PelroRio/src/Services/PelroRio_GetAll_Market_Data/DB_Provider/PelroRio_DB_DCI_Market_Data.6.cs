@@ -101,7 +101,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 SQL.AppendLine(" GROUP BY BS_Pair, Publish_Notional_Tier, Published_Spread, GO_Spot, GO_Points, GO_Strike,Strike_Type ");
                 // Within each pair, spread and tier, rows are ordered by the absolute size of the
                 // strike points.
-                SQL.AppendLine(" ORDER BY BS_Pair, Published_Spread, Publish_Notional_Tier, Abs(CONVERT(FLOAT, GO_Points))");
+                SQL.AppendLine(" ORDER BY BS_Pair, Published_Spread, Publish_Notional_Tier,case when GO_Points = 'N/A' then GO_Points end ,case when GO_Points <> 'N/A' then Abs(CONVERT(FLOAT, GO_Points)) end");
 
                 // The second result set is the same query for pairs where BS_Pair differs from
                 // GO_Pair, that is, the reverse direction.
@@ -118,7 +118,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 if (oConn.ColumnExists(PELRORIO_DBN.Instance().CommonDBName, "Publish_Details", "Product_ID"))
                     SQL.AppendLine(" AND COALESCE(Product_ID, '') = (CASE WHEN COALESCE(Product_ID, '') = '' THEN '' ELSE @ProductID End )");
                 SQL.AppendLine(" GROUP BY BS_Pair, Publish_Notional_Tier, Published_Spread, GO_Spot, GO_Points, GO_Strike,Strike_Type ");
-                SQL.AppendLine(" ORDER BY BS_Pair, Published_Spread, Publish_Notional_Tier, Abs(CONVERT(FLOAT, GO_Points))");
+                SQL.AppendLine(" ORDER BY BS_Pair, Published_Spread, Publish_Notional_Tier,case when GO_Points = 'N/A' then GO_Points end ,case when GO_Points <> 'N/A' then Abs(CONVERT(FLOAT, GO_Points)) end");
 
 
                 // The 'ALL' row is added with UNION so every filter list starts with a choose-all
