@@ -54,7 +54,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     // Truncation cuts the text at the dot plus N characters, so no rounding
                     // happens. For "3.14159" with 2 decimals, CHARINDEX gives 2 and 2 + 2 = 4, so
                     // the result is "3.14".
-                    I_RoundingQuery.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " ) ) )");
+                    I_RoundingQuery.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, (CASE WHEN CHARINDEX('.', Computed_Yield, 0) = 0 THEN LEN(Computed_Yield) ELSE CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " END) ) ) )");
                 }
                 else
                 {
@@ -358,9 +358,9 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 oDbParams[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
                 DataTable dtDetails = new DataTable();
                 dtDetails = oConn.GetDataTable(SQL.ToString(), oDbParams);
-                // The first query only tests whether a route exists. The following queries each
-                // take the leg with the highest SpotRateId over the joined rows, so the two legs
-                // are chosen independently.
+                // The first query only tests whether a route exists. The following queries take
+                // the A leg with the highest SpotRateId over the joined rows and the B leg from
+                // that same joined row, so both legs share one intermediate currency.
                 if (dtDetails.Rows.Count > 0)
                 {
                     SQL = null;
@@ -383,7 +383,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL.AppendLine("  ON A.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  ORDER BY (B.spotRateId) Desc ");
+                    SQL.AppendLine("  ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc ");
 
 
                     IDbDataParameter[] oDbParamsB = new IDbDataParameter[2];
@@ -435,7 +435,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                          SQL.AppendLine("  ON A.AlternateCurrency = B.AlternateCurrency ");
                          SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                          SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                         SQL.AppendLine("  ORDER BY (B.spotRateId) Desc ");
+                         SQL.AppendLine("  ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc ");
 
 
                          IDbDataParameter[] oDbParams1B = new IDbDataParameter[2];
@@ -496,7 +496,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                             SQL.AppendLine("  ON A.DepositCurrency = B.DepositCurrency ");
                             SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                             SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                            SQL.AppendLine("  ORDER BY (B.spotRateId) Desc ");
+                            SQL.AppendLine("  ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc ");
 
 
                             IDbDataParameter[] oDbParams2B = new IDbDataParameter[2];
