@@ -58,10 +58,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    // Each leg's rate comes from its own query, ordered by that leg's own
-                    // spotRateId. So each of the three values is taken independently, from the
-                    // join row with the highest id for that leg.
-                    SQL.AppendLine("  Order By (A.spotRateId) Desc ");
+                    // Each leg's rate comes from its own query, and all three queries use the
+                    // same ordering over the spotRateIds of A, C and B. So the three values are
+                    // taken from the same join row.
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
 
                     oDCIMRParamD1[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                     oDCIMRParamD1[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
@@ -75,7 +75,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (B.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
 
                     oDCIMRParamD2[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                     oDCIMRParamD2[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
@@ -86,7 +86,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (C.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oDCIMRParamD3[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                     oDCIMRParamD3[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
 
@@ -104,7 +104,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL = null;
                     SQL = new StringBuilder();
                     SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff ");
-                    SQL.AppendLine("  FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                    SQL.AppendLine("  FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.DepositCurrency =  @I_AltCcy ");
                     oDCIMRParamd[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
@@ -113,20 +113,20 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     {
                         SQL = null;
                         SQL = new StringBuilder();
-                        SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                        SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                         SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                         SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                        SQL.AppendLine("  Order By (A.spotRateId) Desc ");
+                        SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                         oDCIMRParamd1[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                         oDCIMRParamd1[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
                         asrate = double.Parse(oConn.GetDataTable(SQL.ToString(), oDCIMRParamd1).Rows[0]["ASpotRate"].ToString());
 
                         SQL = null;
                         SQL = new StringBuilder();
-                        SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                        SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                         SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                         SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                        SQL.AppendLine("  Order By (B.spotRateId) Desc ");
+                        SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                         oDCIMRParamd2[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                         oDCIMRParamd2[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
 
@@ -134,10 +134,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 
                         SQL = null;
                         SQL = new StringBuilder();
-                        SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                        SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                         SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                         SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                        SQL.AppendLine("  Order By (C.spotRateId) Desc ");
+                        SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                         oDCIMRParamd3[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                         oDCIMRParamd3[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
                         csrate = double.Parse(oConn.GetDataTable(SQL.ToString(), oDCIMRParamd3).Rows[0]["CSpotRate"].ToString());
@@ -169,7 +169,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                             SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                             SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                             SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                            SQL.AppendLine("  Order By (A.spotRateId) Desc ");
+                            SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                             oDCIMRParamf1[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                             oDCIMRParamf1[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
                             asrate = double.Parse(oConn.GetDataTable(SQL.ToString(), oDCIMRParamf1).Rows[0]["ASpotRate"].ToString());
@@ -179,7 +179,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                             SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                             SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                             SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                            SQL.AppendLine("  Order By (B.spotRateId) Desc ");
+                            SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                             oDCIMRParamf2[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                             oDCIMRParamf2[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
                             bsrate = double.Parse(oConn.GetDataTable(SQL.ToString(), oDCIMRParamf2).Rows[0]["BSpotRate"].ToString());
@@ -189,7 +189,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                             SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                             SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                             SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                            SQL.AppendLine("  Order By (C.spotRateId) Desc ");
+                            SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                             oDCIMRParamf3[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, System.Data.DbType.String);
                             oDCIMRParamf3[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, System.Data.DbType.String);
                             csrate = double.Parse(oConn.GetDataTable(SQL.ToString(), oDCIMRParamf3).Rows[0]["CSpotRate"].ToString());
