@@ -710,12 +710,6 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
                 // message.
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
             }
-            finally
-            {
-                // The finally block runs whether the call returns or throws, so ODB is set to null
-                // on this instance either way.
-                ODB = null;
-            }
         }
 
         /// <summary>
@@ -732,11 +726,6 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data
                 // The whole exception goes to PelroRioServiceException, the same as in
                 // Get_OptionCut.
                 throw new PelroRio.SVCLib.Core.Com.PelroRioServiceException(ex);
-            }
-            finally
-            {
-                // ODB is set to null here on success and on failure alike.
-                ODB = null;
             }
         }
 
