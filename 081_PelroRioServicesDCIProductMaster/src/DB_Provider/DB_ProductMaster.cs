@@ -341,8 +341,11 @@ namespace PelroRio.Services.DCIProductMaster.V47.DB_Provider
 
                 if (dt.Rows.Count > 0)
                 {
-                    // The result is taken from the first row only, which is the name-match count.
-                    TotalRecord = Convert.ToInt32(dt.Rows[0]["Total"].ToString());
+                    // The result is the sum of the name-match count and the code-match count.
+                    foreach (DataRow dr in dt.Rows)
+                    {
+                        TotalRecord += Convert.ToInt32(dr["Total"].ToString());
+                    }
                 }
                 else
                 {
