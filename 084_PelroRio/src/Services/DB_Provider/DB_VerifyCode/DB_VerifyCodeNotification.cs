@@ -181,6 +181,7 @@ namespace PelroRio.Services.DB_Provider.DB_VerifyCode
             
             catch (Exception e)
             {
+                oConn.RollBackTransaction();
                 throw e;
             }
             finally
