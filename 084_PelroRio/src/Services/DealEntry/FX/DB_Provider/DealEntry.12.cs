@@ -508,7 +508,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                         SQL.AppendLine(" Select count(Deal_no) FROM ")
                        .Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsFX DF ").AppendLine(DB_Com_Methods.WNLC());
                         SQL.AppendLine(" WHERE Parent_Ref_DealsFX = @Deal_No " +
-                                    "AND Parent_Ref_DealsFX <> Parent_Ref_DealsFX " +
+                                    "AND DF.Deal_No <> Parent_Ref_DealsFX " +
                                     "AND ActiveYN_Flag = 'Y' ");
                         arrParam2[0] = oConn.GetINParameter("@Deal_No", strDealRef.ToString(), DbType.String);
                         Int32 _cntTotal = oConn.ExecuteIntegerScalar(SQL.ToString(), arrParam2);
@@ -519,7 +519,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                             .DCDDBName).Append("..dealsfx_misc DFM ").AppendLine(DB_Com_Methods.WNLC())
                             .AppendLine(" ON DFM.DFM_Deal_No = DF.Deal_no " +
                                     "WHERE Parent_Ref_DealsFX = @Deal_No " +
-                                    "AND Parent_Ref_DealsFX <> Parent_Ref_DealsFX " +
+                                    "AND DF.Deal_No <> Parent_Ref_DealsFX " +
                                     "AND ActiveYN_Flag = 'Y' " +
                                     "AND DFM_SettledYN = 'Y' ");
                         arrParam3[0] = oConn.GetINParameter("@Deal_No", strDealRef.ToString(), DbType.String);
