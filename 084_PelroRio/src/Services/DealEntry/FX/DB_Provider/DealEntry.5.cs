@@ -460,7 +460,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                     Param.Add(oConn.GetINParameter("@DFM_TotalMargin", DealData.DFM_TotalMargin.ToString(), DbType.String));
                     Param.Add(oConn.GetINParameter("@Sales_Margin", DealData.Sales_Margin.ToString(), DbType.String));
                     Param.Add(oConn.GetINParameter("@DFM_TotalRevenue", DealData.DFM_TotalRevenue.ToString(), DbType.String));
-                    Param.Add(oConn.GetINParameter("@Settlement_Account", DealData.Settlement_Account.ToString(), DbType.String));
+                    Param.Add(oConn.GetINParameter("@Settlement_Account", DealData.Settlement_Account ?? string.Empty, DbType.String));
                 }
                 // The result reflects what ExecuteSQL reports for the whole batch.
                 if (oConn.ExecuteSQL(SQL.ToString(), Param.ToArray()))
