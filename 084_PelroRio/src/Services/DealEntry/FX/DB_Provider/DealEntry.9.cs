@@ -284,8 +284,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 oParms[10] = oConn.GetINParameter("@Takeup_percent", Core_System.IsNullEmptyNothing(ReleaseData.Takeup_percent) ? "0" : ReleaseData.Takeup_percent.ToString(), DbType.String);
 
                 // DealsFX is only updated after DealsFX_Misc succeeds; the two updates are
-                // separate calls, so a failure in the second leaves the release flag already
-                // written.
+                // separate calls, so a failure in the second puts the earlier release flag back.
                 if (oConn.ExecuteSQL(SQL.ToString(), oParms))
                 {
                     // Nine slots are allocated but only eight are filled; the last stays null and
@@ -307,7 +306,22 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                     Param[5] = oConn.GetINParameter("@BookID", Core_System.IsNullEmptyNothing(ReleaseData.BookId) ? "0" : ReleaseData.BookId.ToString(), DbType.String);
                     Param[6] = oConn.GetINParameter("@BookName", Core_System.IsNullEmptyNothing(ReleaseData.BookName) ? string.Empty : ReleaseData.BookName.ToString(), DbType.String);
                     Param[7] = oConn.GetINParameter("@Deal_Remark1", Core_System.IsNullEmptyNothing(ReleaseData.Deal_Remark1) ? string.Empty : ReleaseData.Deal_Remark1.ToString(), DbType.String);
-                    return oConn.ExecuteSQL(SQL.ToString(), Param);
+                    bool Updated = false;
+                    try
+                    {
+                        Updated = oConn.ExecuteSQL(SQL.ToString(), Param);
+                    }
+                    finally
+                    {
+                        if (!Updated)
+                        {
+                            IDbDataParameter[] RevertParam = new IDbDataParameter[2];
+                            RevertParam[0] = oConn.GetINParameter("@DealNo", ReleaseData.DealNo, DbType.String);
+                            RevertParam[1] = oConn.GetINObjectParameter("@Released_YN", Dt.Rows[0]["Released_YN"], DbType.String);
+                            oConn.ExecuteSQL("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX_Misc WITH(ROWLOCK) SET Released_YN = @Released_YN WHERE DFM_Deal_No = @DealNo", RevertParam);
+                        }
+                    }
+                    return Updated;
                 }
                 return false;
             }
