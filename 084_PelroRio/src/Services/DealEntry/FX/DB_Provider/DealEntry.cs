@@ -287,8 +287,7 @@ internal DataTable GetBranch(string LoginID)
 
         /// <summary>
         /// Returns the average sales margin for the customer, found through the account holder id.
-        /// If no row exists, the scalar default is an empty string. Convert.ToDecimal of an empty
-        /// string throws FormatException.
+        /// If no row exists, the scalar default is "0", so zero is returned.
         /// </summary>
         internal decimal SuggestedSpread(string CustID)
         {
@@ -306,7 +305,7 @@ internal DataTable GetBranch(string LoginID)
                 IDbDataParameter[] Params = new IDbDataParameter[1];
                 Params[0] = oConn.GetINParameter("@CustID", CustID, DbType.String);
 
-                return Convert.ToDecimal(oConn.ExecuteStringScalar(SQL.ToString(), Params, string.Empty));
+                return Convert.ToDecimal(oConn.ExecuteStringScalar(SQL.ToString(), Params, "0"));
 
             }
             catch (Exception Ex)
