@@ -465,7 +465,7 @@ namespace PelroRio.Services.GlobalCommonMethods
 
             try
             {
-                StartDate = H_Info.TradeDate;
+                StartDate = H_Info.SpotDate;
                 DaysCount = 0;
 
                 //Move the date to Maturity date untill a non holiday is found
