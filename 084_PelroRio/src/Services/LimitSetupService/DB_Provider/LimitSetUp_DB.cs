@@ -331,9 +331,9 @@ namespace PelroRio.Services.LimitSetupService.DB_Provider
                 // Available is the smaller of the parent remainder and this sharer's own
                 // remainder. Example: parent 1000 with total usage 700 leaves 300; sharer limit
                 // 500 with usage 100 leaves 400; Limit_Available is 300.
-                SQL.AppendLine(" SELECT SSL.*,CASE WHEN SL.Limit_Amount-Total_Usage<=(SSL.Limit_Amount-SSL.Limit_Usage)");
+                SQL.AppendLine(" SELECT SSL.*,CASE WHEN SL.Limit_Amount-Total_Usage<=(SSL.Limit_Amount-ISNULL(SSL.Limit_Usage,0))");
 
-                SQL.AppendLine(" THEN SL.Limit_Amount-Total_Usage ELSE SSL.Limit_Amount-SSL.Limit_Usage END AS Limit_Available");
+                SQL.AppendLine(" THEN SL.Limit_Amount-Total_Usage ELSE SSL.Limit_Amount-ISNULL(SSL.Limit_Usage,0) END AS Limit_Available");
 
                 SQL.AppendLine(" FROM CTE_ParentCustLimit CTE");
 
