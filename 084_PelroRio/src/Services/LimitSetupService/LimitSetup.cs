@@ -1000,11 +1000,10 @@ namespace PelroRio.Services.LimitSetupService
 						// NumberStyles.AllowDecimalPoint accepts only digits and one decimal
 						// point, read with invariant culture. When the parse fails, Addon is left
 						// at 0.
-						Double.TryParse(LimitTradeData[i].Add_On.Replace(",", ""), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out Addon);
+						Double.TryParse((LimitTradeData[i].Add_On ?? "").Replace(",", ""), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out Addon);
 
-						// Add_On is dereferenced by Replace on the line above, so this check only
-						// runs for a non-null string. The net effect is that empty or unparsable
-						// text counts as 0.
+						// A null Add_On is read as an empty string on the line above. The net
+						// effect is that null, empty or unparsable text counts as 0.
 						if (string.IsNullOrEmpty(LimitTradeData[i].Add_On) || (LimitTradeData[i].Add_On == "") || string.IsNullOrWhiteSpace(Addon.ToString()) || double.IsNaN(Addon))
 						{
 							Addon = 0.0;
@@ -1014,7 +1013,7 @@ namespace PelroRio.Services.LimitSetupService
 
 						// MTM is parsed under the same rules as Add_On: commas are removed, the
 						// invariant culture is used, and a failed parse leaves 0.
-						Double.TryParse(LimitTradeData[i].MTM.Replace(",", ""), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out MTM);
+						Double.TryParse((LimitTradeData[i].MTM ?? "").Replace(",", ""), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out MTM);
 						if (string.IsNullOrEmpty(LimitTradeData[i].MTM) || (LimitTradeData[i].MTM == "") || string.IsNullOrWhiteSpace(MTM.ToString()) || double.IsNaN(MTM))
 						{
 							MTM = 0.0;
@@ -1095,6 +1094,8 @@ namespace PelroRio.Services.LimitSetupService
 
 				// The error is logged three ways, as the outer message, the base message and the
 				// stack trace, before being rethrown as PelroRioServiceException.
+				if (oLogger == null)
+					throw new PelroRioServiceException(Ex);
 				oLogger.LogErrorMessage("Error occured in function ExposureBatch() " + Ex.Message);
 				oLogger.LogErrorMessage(Ex.GetBaseException().Message.ToString());
 				oLogger.LogErrorMessage(Ex.StackTrace);
@@ -1161,7 +1162,7 @@ namespace PelroRio.Services.LimitSetupService
 
 					const string NEGATIVE_SIGN = "-";
 					var NumstringValue = Convert.ToDouble(TagToFormat);
-					return NEGATIVE_SIGN + Convert.ToString(NumstringValue.ToString("#,##0"));
+					return NEGATIVE_SIGN + Convert.ToString(Math.Abs(NumstringValue).ToString("#,##0"));
 				}
 				else
 					return (Convert.ToDouble(TagToFormat).ToString("#,##0"));
