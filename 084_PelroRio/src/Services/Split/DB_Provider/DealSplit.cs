@@ -377,11 +377,11 @@ namespace PelroRio.Services.Split.DB_Provider
                 + ",DFM.AH_Risk_Reason"
                 + " FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX DF " + DB_Com_Methods.WNLC()
                 + " INNER JOIN " + PELRORIO_DBN.Instance().DCDDBName + "..DealsfX_Misc DFM " + DB_Com_Methods.WNLC() + " on DF.Deal_No = DFM.DFM_Deal_No ");
-                SQL.Append(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Account_Holder CAH " + DB_Com_Methods.WNLC() + " ON DF.Cust_PAN  = CAH.CAH_Customer_Id ");
+                SQL.Append(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Account_Holder CAH " + DB_Com_Methods.WNLC() + " ON DF.Cust_PAN  = CAH.CAH_Customer_Id AND CAH.CAH_Sequence_Id = 1 ");
                 // Only the account holder with CAH_Sequence_Id 1 is joined, so each customer adds
                 // at most that one row. Deals without a holder still return, with null risk
                 // columns.
-                SQL.Append(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder AH" + DB_Com_Methods.WNLC() + " ON AH.AH_ID = CAH.CAH_Account_Holder_Id AND CAH_Sequence_Id = 1 ");
+                SQL.Append(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder AH" + DB_Com_Methods.WNLC() + " ON AH.AH_ID = CAH.CAH_Account_Holder_Id ");
                 SQL.Append(" WHERE DF.Deal_No IN (SELECT Value from " + PELRORIO_DBN.Instance().DCDDBName + ".[dbo].ParmsToList(@Deal_No,','))");
 
                 DBPara[0] = oConn.GetINParameter("@Deal_No", DealID, DbType.String);
