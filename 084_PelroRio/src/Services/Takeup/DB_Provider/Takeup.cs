@@ -251,7 +251,7 @@ namespace PelroRio.Services.Takeup.DB_Provider
                 SQL.AppendLine(" Inner Join ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".dbo.Template_Master TM ").Append(DB_Com_Methods.WNLC()).Append(" ON TM.Template_Name =PC.Misc2  WHERE 1=1  ");
 
                 if (Purpose_Code != string.Empty)
-                    SQL.AppendLine("  AND PC.Purpose_Code = @Purpose_Code order by Purpose_Code");
+                    SQL.AppendLine("  AND PC.Purpose_Code = @Purpose_Code" + (Deal_Dir == string.Empty ? " order by Purpose_Code" : " "));
                 if (Deal_Dir != string.Empty)
                     SQL.AppendLine("  AND  PC.Buy_sell_Purpose IN (@Deal_Dir ,'BS') ");
                 // For "B" the sort is ascending on Buy_sell_Purpose and for "S" it is descending,
