@@ -71,9 +71,16 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
 
                     DataTable dt_new_Shedule = new DataTable("dt_new_Shedule");
 
-                    dt_new_Shedule = dtrsdetails.Select("Event='" + I_strEvent + "'and Freq='" + I_strFrequency + "'", "Event").CopyToDataTable();    
+                    DataRow[] drSchedule = dtrsdetails.Select("Event='" + ("" + I_strEvent).Replace("'", "''") + "'and Freq='" + ("" + I_strFrequency).Replace("'", "''") + "'", "Event");
 
-                    DB_Insert_Rule_Schedule_Data(dt_new_Shedule);
+                    if (drSchedule.Length > 0)
+                    {
+                        dt_new_Shedule = drSchedule.CopyToDataTable();
+
+                        Database_Transaction_Response oScheduleResponse = DB_Insert_Rule_Schedule_Data(dt_new_Shedule);
+                        if (oScheduleResponse != Database_Transaction_Response.Success)
+                            return oScheduleResponse;
+                    }
 
                     return Database_Transaction_Response.Success;
                 }
