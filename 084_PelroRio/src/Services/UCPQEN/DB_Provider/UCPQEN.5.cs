@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Security;
 
 namespace PelroRio.Services.UCPQEN.DB_Provider
 {
@@ -144,14 +145,14 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         return Database_Transaction_Response.DB_Unsuccessful;
                     }
                     // Product tokens are inserted before deal tokens, and the deal tokens are
-                    // tried only when the product step succeeds. Success, Error and NotAcceptable
-                    // from either call return at once. Any other response value leaves the switch
-                    // and reaches the rename below.
+                    // tried only when the product step succeeds. Error and NotAcceptable from either
+                    // call return at once. Success or any other response value leaves the switch and
+                    // reaches the rename below.
                     switch (DB_TokenInsertion_Product(strNoteMasterID, strLoginId))
                     {
                         case Database_Transaction_Response.Success: switch (DB_TokenInsertion_Deal(strNoteMasterID, strLoginId))
                             {
-                                case Database_Transaction_Response.Success: return Database_Transaction_Response.Success;
+                                case Database_Transaction_Response.Success: break;
                                 case Database_Transaction_Response.Db_Error:
                                 case Database_Transaction_Response.DB_Unsuccessful:
                                     return Database_Transaction_Response.DB_Unsuccessful;
@@ -186,7 +187,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
         }
         /// <summary>
         /// Replaces strXML with a single Note_Hedge_Details element wrapped in ROOT. Values are
-        /// concatenated straight into the attribute text.
+        /// escaped and concatenated into the attribute text.
         /// </summary>
         internal void SetDealXML(ref StringBuilder strXML, string strNoteMasterID, string strProduct_Id,
             string strProduct_Name, string strBSDirection, string strHedgingType, string strCustNotional,
@@ -197,21 +198,21 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 strXML.AppendLine(" <ROOT> <Note_Hedge_Details");
                 strXML.AppendLine(" Hedge_ID = \"\"");
-                strXML.AppendLine(" NH_Direction = \"" + strBSDirection + "\"");
-                strXML.AppendLine(" Note_Master_ID = \"" + strNoteMasterID.ToString().Trim() + "\"");
-                strXML.AppendLine(" NH_Product_Name = \"" + strProduct_Name.Trim() + "\"");
-                strXML.AppendLine(" NH_Product_ID = \"" + strProduct_Id + "\"");
-                strXML.AppendLine(" Hedging_Type = \"" + strHedgingType + "\"");
+                strXML.AppendLine(" NH_Direction = \"" + SecurityElement.Escape(strBSDirection) + "\"");
+                strXML.AppendLine(" Note_Master_ID = \"" + SecurityElement.Escape(strNoteMasterID.ToString().Trim()) + "\"");
+                strXML.AppendLine(" NH_Product_Name = \"" + SecurityElement.Escape(strProduct_Name.Trim()) + "\"");
+                strXML.AppendLine(" NH_Product_ID = \"" + SecurityElement.Escape(strProduct_Id) + "\"");
+                strXML.AppendLine(" Hedging_Type = \"" + SecurityElement.Escape(strHedgingType) + "\"");
                 // Total and hedged nominal are both the full customer notional with commas
                 // removed, and outstanding is fixed at 0. The note is therefore recorded as fully
                 // hedged.
-                strXML.AppendLine(" NH_Total_Nominal = \"" + strCustNotional.Replace(",", "") + "\"");
-                strXML.AppendLine(" NH_Hedged_Nominal = \"" + strCustNotional.Replace(",", "") + "\"");
-                strXML.AppendLine(" Deal_Customer_Type = \"" + strFlgCustCpty + "\"");
+                strXML.AppendLine(" NH_Total_Nominal = \"" + SecurityElement.Escape(strCustNotional.Replace(",", "")) + "\"");
+                strXML.AppendLine(" NH_Hedged_Nominal = \"" + SecurityElement.Escape(strCustNotional.Replace(",", "")) + "\"");
+                strXML.AppendLine(" Deal_Customer_Type = \"" + SecurityElement.Escape(strFlgCustCpty) + "\"");
                 strXML.AppendLine(" NH_Outstanding_Nominal = \"0\"");
                 strXML.AppendLine(" NH_Margin_Per = \"0\"");
                 strXML.AppendLine(" NH_Counterparty = \"\"");
-                strXML.AppendLine(" NH_Hedged_By = \"" + strLoginId + "\"");
+                strXML.AppendLine(" NH_Hedged_By = \"" + SecurityElement.Escape(strLoginId) + "\"");
                 // Uses the server's local time formatted with the current culture. The string
                 // shape depends on the machine's regional settings.
                 strXML.AppendLine(" NH_Hedged_At = \"" + DateTime.Now.ToString() + "\"");
@@ -224,17 +225,17 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 strXML.AppendLine(" NH_Margin_Amount = \"0\"");
                 strXML.AppendLine(" NH_Hedge_Counterparty = \"\"");
                 strXML.AppendLine(" NH_Remarks = \"\"");
-                strXML.AppendLine(" NH_Entity_ID = \"" + strEntityID + "\"");
+                strXML.AppendLine(" NH_Entity_ID = \"" + SecurityElement.Escape(strEntityID) + "\"");
                 // Every deal built here is tagged Back To Back with an empty counterparty and a
                 // zero margin.
                 strXML.AppendLine(" NH_Hedge_Type = \"Back To Back\"");
-                strXML.AppendLine(" NH_Value_Date = \"" + strValueDate + "\"");
+                strXML.AppendLine(" NH_Value_Date = \"" + SecurityElement.Escape(strValueDate) + "\"");
                 strXML.AppendLine(" NH_FR_Index_Name = \"\"");
                 strXML.AppendLine(" NH_FR_Index_ID = \"\"");
                 strXML.AppendLine(" NH_FR_Spread = \"\"");
                 strXML.AppendLine(" NH_Coupon_Frequency = \"\"");
-                strXML.AppendLine(" NH_Tenor = \"" + strtenor + "\"");
-                strXML.AppendLine(" Asset_Class = \"" + strAssetClass + "\"");
+                strXML.AppendLine(" NH_Tenor = \"" + SecurityElement.Escape(strtenor) + "\"");
+                strXML.AppendLine(" Asset_Class = \"" + SecurityElement.Escape(strAssetClass) + "\"");
                 strXML.AppendLine(" /> </ROOT>");
             }
             catch (Exception ex)
@@ -531,7 +532,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 SQL.AppendLine("Update ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Deals ").AppendLine(DB_Com_Methods.WRLC());
                 SQL.AppendLine("Set Note_Product_Name =@strProductName ");
                 SQL.AppendLine("WHERE Note_Master_ID=@strNoteMasterId ");
-                SQL.AppendLine("go  SET ARITHABORT OFF ");
+                SQL.AppendLine("SET ARITHABORT OFF ");
 
                 if (oConn.ExecuteSQL(SQL.ToString(), oParam))
                     return Database_Transaction_Response.Success;
