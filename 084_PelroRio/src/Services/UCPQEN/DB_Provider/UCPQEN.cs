@@ -75,17 +75,18 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         {
                             this.SQL = new StringBuilder();
                             SQL.AppendLine(" Insert into " + Environment.NewLine + PELRORIO_DBN.Instance().CommonDBName + "..Product_Like_Details " + DB_Com_Methods.WRLC() + "(PL_Id,Login_Id,Type_VL,Last_Visit) values( ");
-                            // The PL_Id for the detail row is the largest PL_Id in Product_Likes,
-                            // read after the insert above. That order lets it pick up the row just
-                            // added. For example, if the new Product_Likes row gets PL_Id 41, the
-                            // detail row is written with 41. Moving this before the first insert
-                            // would link the visit to some other note.
-                            SQL.AppendLine(GetMaxValue("Product_Likes", "PL_Id") + ",@I_Login_Id,'V',getdate())");
+                            // The PL_Id for the detail row is the largest PL_Id in Product_Likes
+                            // for this note, read after the insert above. That order lets it pick
+                            // up the row just added. For example, if the new Product_Likes row gets
+                            // PL_Id 41, the detail row is written with 41. Moving this before the
+                            // first insert would link the visit to an earlier row.
+                            SQL.AppendLine("(SELECT MAX(PL_Id) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Likes " + DB_Com_Methods.WNLC() + " WHERE Note_Master_Id=@Note_Master_Id),@I_Login_Id,'V',getdate())");
 
-                            // This INSERT uses only @I_Login_Id. The login is trimmed here but not
-                            // in the lookup query above.
-                            Array.Resize(ref arrDBParams, 1);
+                            // This INSERT uses @I_Login_Id and @Note_Master_Id. The login is
+                            // trimmed here but not in the lookup query above.
+                            Array.Resize(ref arrDBParams, 2);
                             arrDBParams[0] = this.oConn.GetINParameter("@I_Login_Id", I_Login_Id.Trim(), DbType.String);
+                            arrDBParams[1] = this.oConn.GetINParameter("@Note_Master_Id", Note_Master_Id, DbType.String);
                             if (this.oConn.ExecuteSQL(this.SQL.ToString(), arrDBParams))
                             {
                                 this.SQL = new StringBuilder();
@@ -103,6 +104,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 }
                 else
                 {
+                    SQL.Remove(0, SQL.Length);
                     SQL.AppendLine(" Insert into " + Environment.NewLine + PELRORIO_DBN.Instance().CommonDBName + "..Product_Likes " + DB_Com_Methods.WRLC() + "(Note_Master_ID,Number_Of_Visits,Number_Of_Likes) values( ");
                     SQL.AppendLine(" @Note_Master_Id ,'1',NULL)");
 
@@ -113,10 +115,11 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                         // This empties the builder so that only the detail INSERT text is sent.
                         SQL.Remove(0, SQL.Length);
                         SQL.AppendLine(" Insert into " + Environment.NewLine + PELRORIO_DBN.Instance().CommonDBName + "..Product_Like_Details " + DB_Com_Methods.WRLC() + "(PL_Id,Login_Id,Type_VL,Last_Visit) values( ");
-                        SQL.AppendLine(GetMaxValue("Product_Likes", "PL_Id") + ",@I_Login_Id,'V',getdate())");
+                        SQL.AppendLine("(SELECT MAX(PL_Id) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Likes " + DB_Com_Methods.WNLC() + " WHERE Note_Master_Id=@Note_Master_Id),@I_Login_Id,'V',getdate())");
                         
-                        Array.Resize(ref arrDBParams, 1);
+                        Array.Resize(ref arrDBParams, 2);
                         arrDBParams[0] = oConn.GetINParameter("@I_Login_Id", I_Login_Id.Trim(), DbType.String);
+                        arrDBParams[1] = oConn.GetINParameter("@Note_Master_Id", Note_Master_Id, DbType.String);
                         if (this.oConn.ExecuteSQL(this.SQL.ToString(), arrDBParams))
                         {
                             SQL.Remove(0, SQL.Length);
@@ -636,10 +639,8 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 arDBParameters[0] = oConn.GetINParameter("@Remark", Remark, DbType.String);
                 arDBParameters[1] = oConn.GetINParameter("@Note_Id", Note_Id.ToString(), DbType.String);
 
-                // The outcome is taken from the rows of the returned table, not from a count of
-                // updated rows.
-                dtRemark = oConn.GetDataTable(SQL.ToString(), arDBParameters);
-                if (dtRemark.Rows.Count > 0)
+                // The outcome is taken from the accessor's result for the UPDATE.
+                if (oConn.ExecuteSQL(SQL.ToString(), arDBParameters))
                 {
                     return Database_Transaction_Response.Success;
                 }
@@ -684,9 +685,9 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 arDBParameters[0] = oConn.GetINParameter("@TemplateName", TemplateName, DbType.String);
                 arDBParameters[1] = oConn.GetINParameter("@notemasteriad", notemasteriad.ToString(), DbType.String);
 
-                dt_TemplateName = oConn.GetDataTable(SQL.ToString(), arDBParameters);
+                bool blnUpdated = oConn.ExecuteSQL(SQL.ToString(), arDBParameters);
 
-                if (dt_TemplateName.Rows.Count > 0)
+                if (blnUpdated)
                 {
                     return Database_Transaction_Response.Success;
                 }
@@ -774,8 +775,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 arDBParameters[2] = oConn.GetINParameter("@modify_time", modify_time, DbType.String);
                 arDBParameters[3] = oConn.GetINParameter("@Note_Id", Note_Id.ToString(), DbType.String);
 
-                dtRemark = oConn.GetDataTable(SQL.ToString(), arDBParameters);
-                if (dtRemark.Rows.Count > 0)
+                if (oConn.ExecuteSQL(SQL.ToString(), arDBParameters))
                 {
                     return Database_Transaction_Response.Success;
                 }
