@@ -38,9 +38,17 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 switch (DB_GetDealDetails(sNoteMasterId, ref dtDetail))
                 {
                     case Database_Transaction_Response.Success:
-                        // Its result is ignored; on failure strTemplateCode keeps its earlier
-                        // value, which may be empty, and later table names are built from it.
-                        DB_GetTemplateCode();
+                        // On failure the call ends here, so no table name is built from an
+                        // earlier template code.
+                        Database_Transaction_Response templateResult = DB_GetTemplateCode();
+                        if (templateResult == Database_Transaction_Response.Db_No_Data)
+                        {
+                            return Database_Transaction_Response.Db_No_Data;
+                        }
+                        if (templateResult != Database_Transaction_Response.Success)
+                        {
+                            return Database_Transaction_Response.DB_FAIL;
+                        }
                         dtFunDesc = new DataTable("dtFunDesc");
                         switch (DB_GetFunctionDescription(ref dtFunDesc))
                         {
@@ -292,29 +300,29 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                 // value "5" is put in as the argument.
                 foreach (ConstructorInfo constructorInfo in myType.GetConstructors())
                 {
-                    Array.Resize(ref objArray, parameterArraySize);
-                    Array.Resize(ref typeArray, parameterArraySize);
                     ParameterInfo[] myParameters = constructorInfo.GetParameters();
+                    Array.Resize(ref objArray, parameterArraySize + myParameters.Length);
+                    Array.Resize(ref typeArray, parameterArraySize + myParameters.Length);
                     for (int h = 0; h < myParameters.Length; parameterArraySize++, h++)
                     {
                         var paramType = myParameters[h].ParameterType.Name.Trim().ToUpper();
                         switch (paramType)
                         {
                             case "STRING":
-                                typeArray[0] = typeof(string);
+                                typeArray[parameterArraySize] = typeof(string);
                                 objArray[parameterArraySize] = "5";
                                 break;
                             case "INT32":
                             case "INTEGER":
-                                typeArray[0] = typeof(int);
-                                objArray[parameterArraySize] = "5";
+                                typeArray[parameterArraySize] = typeof(int);
+                                objArray[parameterArraySize] = 5;
                                 break;
                             case "INT64":
-                                typeArray[0] = typeof(long);
-                                objArray[parameterArraySize] = "5";
+                                typeArray[parameterArraySize] = typeof(long);
+                                objArray[parameterArraySize] = 5L;
                                 break;
                             default:
-                                typeArray[0] = typeof(string);
+                                typeArray[parameterArraySize] = typeof(string);
                                 objArray[parameterArraySize] = "5";
                                 break;
                         }
@@ -356,10 +364,10 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                                 break;
                             case "INT32":
                             case "INTEGER":
-                                funcparameter[parameterArraySize] = sParamArray[parameterArraySize].ToString();
+                                funcparameter[parameterArraySize] = Convert.ToInt32(sParamArray[parameterArraySize].ToString());
                                 break;
                             case "INT64":
-                                funcparameter[parameterArraySize] = sParamArray[parameterArraySize].ToString();
+                                funcparameter[parameterArraySize] = Convert.ToInt64(sParamArray[parameterArraySize].ToString());
                                 break;
                             case "DATATABLE":
                                 // A by-ref DataTable gets a new empty table and takes no value
@@ -367,7 +375,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                                 funcparameter[parameterArraySize] = new DataTable("ProductDetails");
                                 break;
                             case "BOOLEAN":
-                                funcparameter[parameterArraySize] = sParamArray[parameterArraySize].ToString();
+                                funcparameter[parameterArraySize] = Convert.ToBoolean(sParamArray[parameterArraySize].ToString());
                                 break;
                             case "DATETIME":
                                 funcparameter[parameterArraySize] = Convert.ToDateTime(sParamArray[parameterArraySize].ToString());
@@ -396,7 +404,7 @@ namespace PelroRio.Services.UCP_Reflection.DB_Provider
                                 funcparameter[parameterArraySize] = Convert.ToInt64(sParamArray[parameterArraySize].ToString());
                                 break;
                             case "BOOLEAN":
-                                funcparameter[parameterArraySize] = sParamArray[parameterArraySize].ToString();
+                                funcparameter[parameterArraySize] = Convert.ToBoolean(sParamArray[parameterArraySize].ToString());
                                 break;
                             case "DATETIME":
                                 funcparameter[parameterArraySize] = Convert.ToDateTime(sParamArray[parameterArraySize].ToString());
