@@ -331,6 +331,13 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
             }
             catch (Exception ex)
             {
+                try
+                {
+                    ObjCon.RollBackTransaction();
+                }
+                catch
+                {
+                }
                 throw new Exception(ex.Message);
             }
             finally
@@ -495,6 +502,13 @@ namespace PelroRio.Service.Deal_PledgeUnPledge.DB_Provider
             }
             catch (Exception ex)
             {
+                try
+                {
+                    ObjCon.RollBackTransaction();
+                }
+                catch
+                {
+                }
                 throw new Exception(ex.Message);
             }
             finally
