@@ -312,15 +312,14 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
                 l_strB.AppendLine(" ON ND.Book_Name  = BM.BookName " + Environment.NewLine);
                 l_strB.AppendLine(" left outer join " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails  CD   WITH (NOLOCK) ");
                 l_strB.AppendLine(" ON ND.Customer_Id  = CD.CustomerId " + Environment.NewLine);
-                // This condition sits in the CustomerDetails join, not in WHERE. A product outside
-                // the login's mapped classes only blanks the CD columns and does not remove the
-                // deal row.
-                l_strB.AppendLine(" AND PC.Product_Code in (Select LF_Filter_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Select_Product_Class_Mapped_To_Login WITH (NOLOCK)  where LF_LoginId = @ProductLoginName)");
-                spSCParm[2] = oDBAccess.GetINParameter("@ProductLoginName", DealActionFnParameter.LoginName, DbType.String);
-                // These flags also belong to the CustomerDetails join, so unverified or inactive
+                // These flags belong to the CustomerDetails join, so unverified or inactive
                 // notes only blank the CD columns.
                 l_strB.AppendLine("AND NM.Active_YN_Flag = 'Y' AND NM.Verify_YN_Flag = 'Y'");
                 l_strB.AppendLine("WHERE(1 = 1)");
+                // This condition sits in WHERE. A product outside the login's mapped classes
+                // removes the deal row.
+                l_strB.AppendLine(" AND PC.Product_Code in (Select LF_Filter_Value from " + PELRORIO_DBN.Instance().CommonDBName + "..Select_Product_Class_Mapped_To_Login WITH (NOLOCK)  where LF_LoginId = @ProductLoginName)");
+                spSCParm[2] = oDBAccess.GetINParameter("@ProductLoginName", DealActionFnParameter.LoginName, DbType.String);
                 // "0" means all issuers. Issuer is trimmed first, so a null Issuer throws and is
                 // wrapped as a service exception.
                 if (DealActionFnParameter.Issuer.Trim() != "0")
@@ -524,8 +523,8 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
                 miscParm[0] = oDBAccess.GetINParameter("@DealID", strdealid, DbType.String);
 
                 strQuery.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals_Misc WITH(ROWLOCK)");
-                // The price is cleared to an empty string while the validity time becomes NULL.
-                strQuery.AppendLine("set Unwind_Request_Price='',NDM_Unwind_Validity_Time=NULL");
+                // The price and the validity time are both cleared to NULL.
+                strQuery.AppendLine("set Unwind_Request_Price=NULL,NDM_Unwind_Validity_Time=NULL");
                 strQuery.AppendLine(" where Note_Deal_Id =@DealID ");
 
                 if (oDBAccess.ExecuteSQL(strQuery.ToString(), miscParm))
@@ -563,7 +562,7 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
                             IDbDataParameter[] tdrParm = new IDbDataParameter[1];
                             tdrParm[0] = oDBAccess.GetINParameter("@TDR_Id", strMisc3, DbType.String);
 
-                            strQuery.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Tranche_Deals_Request WITH (NOLOCK) ");
+                            strQuery.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Tranche_Deals_Request WITH (ROWLOCK) ");
                             // The request is marked 'R' with an empty processed flag, which
                             // DB_Tranche_Reject_Deals still treats as unprocessed.
                             strQuery.AppendLine(" SET TDR_Request_Type = 'R',TDR_Processed_YN='' ");
@@ -867,9 +866,9 @@ namespace PelroRio.Service.DealActionLogDetails.DB_Provider
                 }
                 else
                 {
-                    // The insert result is returned as true even when ExecuteSQL reports failure,
-                    // and the transaction is left uncommitted.
-                    return true;
+                    // A failed insert rolls back the transaction and returns false.
+                    oDBAccess.RollBackTransaction(true);
+                    return false;
                 }
 
             }
