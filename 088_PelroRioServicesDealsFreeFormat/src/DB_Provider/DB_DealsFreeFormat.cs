@@ -619,11 +619,10 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                 }
                             }
                         }
-                        // The strike rate is scaled by the factor on top of the already scaled
-                        // spot rate. For example, a factor of 10 and a rate of 1.2 give a spot of
-                        // 12 and a strike of 120.
+                        // The strike rate takes the already scaled spot rate. For example, a
+                        // factor of 10 and a rate of 1.2 give a spot and a strike of 12.
                         dblGOSpotRate = dblGOSpotRate * p_dblSpotFactorNum;
-                        dblGOStrikerate = dblGOSpotRate * p_dblSpotFactorNum;
+                        dblGOStrikerate = dblGOSpotRate;
                     }
                 }
                 else
