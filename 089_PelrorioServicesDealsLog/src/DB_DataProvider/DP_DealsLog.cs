@@ -202,10 +202,10 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 this.Line_select.AppendLine(" ND.AuditorInteractionType,");
                 this.Line_select.AppendLine(" ND.PREM_PAYABLE_PC as [PREMIUM_PERC],");
                 // The rate join can match several RateSet_RatesMoney rows per deal: every maturity
-                // up to the deal's tenor. MAX collapses them into one board rate and one spread,
-                // which is why the whole query is grouped.
-                this.Line_select.AppendLine(" MAX(RS.MoneyYield) AS [BOARD_RATE], ");
-                this.Line_select.AppendLine(" MAX(RS.MoneySpread) AS [MM_SPREAD], ");
+                // for the currency. MAX over those up to the deal's tenor collapses them into one
+                // board rate and one spread, which is why the whole query is grouped.
+                this.Line_select.AppendLine(" MAX(CASE WHEN RS.MoneyMaturity <= ND.Tenor_Days THEN RS.MoneyYield END) AS [BOARD_RATE], ");
+                this.Line_select.AppendLine(" MAX(CASE WHEN RS.MoneyMaturity <= ND.Tenor_Days THEN RS.MoneySpread END) AS [MM_SPREAD], ");
                 // PREM_PAYABLE_PC is a percentage. For example, 1000 shares at a spot of 50 with a
                 // premium of 2.5 gives 1000 * 50 * 2.5 * 0.01 = 1250.00.
                 this.Line_select.AppendLine(" ROUND(ND.No_Of_Shares*ND.Spot_Price*ND.PREM_PAYABLE_PC*0.01,2) as [OPTION_PREMIUM_AMOUNT], ");
@@ -233,11 +233,11 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 // Left join, so deals without a tranche request still appear, with a null TDR_Id.
                 this.Line_from.AppendLine(" ").Append(" left join ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Tranche_Deals_Request TDR ");
                 this.Line_from.AppendLine(" on ND.Note_Deal_Id = TDR.TDR_Note_Deal_Id ,");
-                // DocGen gives one row per deal and event code. A deal with no tracking rows gets
-                // ConfirmationYN = 'NO'. A deal with CONFIRMATION rows gets 'YES', with the latest
-                // creator and time. The event filter sits in the WHERE clause after the outer
-                // join. A deal whose only tracking rows have other event codes therefore has no
-                // DocGen row, and the join below leaves it out of the list.
+                // DocGen gives one row per deal and event code. A deal with no CONFIRMATION
+                // tracking rows gets ConfirmationYN = 'NO'. A deal with CONFIRMATION rows gets
+                // 'YES', with the latest creator and time. The event filter sits in the outer
+                // join condition. A deal whose only tracking rows have other event codes therefore
+                // still has one DocGen row, marked 'NO'.
                 this.Line_from.AppendLine(" (select ND1.Note_Deal_Id,");
                 this.Line_from.AppendLine("  ConfirmationYN =CASE When DT.Event_Code IS NULL then 'NO' ELSE 'YES' END,");
                 this.Line_from.AppendLine(" DT.Event_Code, ");
@@ -246,13 +246,13 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 this.Line_from.AppendLine(" from ");
                 this.Line_from.AppendLine(" ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".. Note_Deals ND1 ").Append(DB_Com_Methods.WNLC()).Append(" LEFT OUTER JOIN ");
                 this.Line_from.AppendLine(" ").Append(PELRORIO_DBN.Instance().DOCGENDBName).Append("..DocGen_Tracking DT ").Append(DB_Com_Methods.WNLC());
-                this.Line_from.AppendLine(" ON ND1.Note_Deal_Id=DT.Note_Ref_ID ");
+                this.Line_from.AppendLine(" ON ND1.Note_Deal_Id=DT.Note_Ref_ID AND DT.Event_Code ='CONFIRMATION' ");
                 this.Line_from.AppendLine(" WHERE (DT.Event_Code ='CONFIRMATION' OR DT.Event_Code IS NULL) ");
                 this.Line_from.AppendLine(" GROUP BY ND1.Note_Deal_Id,DT.Event_Code) DOCGen, ");
                 this.Line_from.AppendLine(" ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef AD").Append(DB_Com_Methods.WNLC());
                 // Rates are joined through the asset definition for the note currency (see
-                // ND.Note_Ccy = AD.Code). The maturity condition is in the WHERE clause, which
-                // limits the outer join to rates that match.
+                // ND.Note_Ccy = AD.Code). The maturity condition is applied inside the aggregates
+                // in the select list, so deals without a matching rate still appear.
                 this.Line_from.AppendLine(" LEFT OUTER JOIN  ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RateSet_RatesMoney RS").Append(DB_Com_Methods.WNLC());
                 this.Line_from.AppendLine("  ON AD.ID = RS.CurrencyID,");
                 this.Line_from.AppendLine(" ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Hedge NH ").Append(DB_Com_Methods.WNLC());
@@ -266,7 +266,7 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 // and the range includes both ends.
                 if (!string.IsNullOrEmpty(IpDealsLog.strFromDate.ToString()) )
                 {
-                    if (!string.IsNullOrEmpty(IpDealsLog.strFromDate.ToString()) )
+                    if (!string.IsNullOrEmpty(IpDealsLog.strToDate.ToString()) )
                     {
                         if (IpDealsLog.strDateType.ToUpper() == "TRADE DATE")
                         {
@@ -309,7 +309,6 @@ namespace Pelrorio.Services.DealsLog.DB_DataProvider
                 this.Line_where.AppendLine(" ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Select_Product_Class_Mapped_To_Login ").Append(DB_Com_Methods.WNLC());
                 this.Line_where.AppendLine(" ").Append(" where LF_LOGINId =@LoginID ) ");
                 this.Line_where.AppendLine(" AND ND.Note_Ccy = AD.Code ");
-                this.Line_where.AppendLine(" AND RS.MoneyMaturity <= ND.Tenor_Days ");
                 this.Line_where.AppendLine(" AND NH.NH_ID = ND.Fill_Reference_No ");
                 // Note_Issuer is stored as text, so the issuer id is converted to nvarchar before
                 // comparing.
