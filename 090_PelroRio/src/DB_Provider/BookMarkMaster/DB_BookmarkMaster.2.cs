@@ -78,35 +78,39 @@ namespace PelroRio.DB_Provider.BookMarkMaster
                     // rows throws IndexOutOfRangeException.
                     string[] BookMarkIdArray = BookMarkId.Split(new[] { ',' });                 
 
+                    // Ten parameters per row, each name carrying the row index so every statement
+                    // binds its own values.
+                    DBParameters = new IDbDataParameter[Math.Max(1, dt.Rows.Count) * 10];
+
                     for (int iInitCount = 0; iInitCount <= dt.Rows.Count - 1; iInitCount++)
                     {
                         SBQuery.AppendLine("");
                         SBQuery.AppendLine(" UPDATE DocGenBookmarkMaster WITH (ROWLOCK) ");
                         SBQuery.AppendLine("");
-                        SBQuery.Append(" SET [Bookmark_Name] = @BMName, ");
-                        SBQuery.Append(" [Bookmark_Code] = @BMCode, ");
-                        SBQuery.Append(" [Bookmark_Type] = @BMType, ");
-                        SBQuery.Append(" [Bookmark_Sp_Parameter] = @BMSpParam, ");
-                        SBQuery.Append(" [Bookmark_Entity_ID] = @EntityID, ");
-                        SBQuery.Append(" [Bookmark_Created_By] = @BMCreatedBy, ");
-                        SBQuery.Append(" [Bookmark_Created_At] = @BMCreatedAt, ");
-                        SBQuery.Append(" [Bookmark_IsType] = @BMIsType, ");
-                        SBQuery.Append(" [Bookmark_Funcname] = @BMFuncname ");
-                        SBQuery.Append(" WHERE Bookmark_ID = @BMID ");
+                        SBQuery.Append(" SET [Bookmark_Name] = @BMName" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Code] = @BMCode" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Type] = @BMType" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Sp_Parameter] = @BMSpParam" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Entity_ID] = @EntityID" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Created_By] = @BMCreatedBy" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Created_At] = @BMCreatedAt" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_IsType] = @BMIsType" + iInitCount + ", ");
+                        SBQuery.Append(" [Bookmark_Funcname] = @BMFuncname" + iInitCount + " ");
+                        SBQuery.Append(" WHERE Bookmark_ID = @BMID" + iInitCount + " ");
                         SBQuery.AppendLine(" ");
 
-                        DBParameters[0] = Idb.GetINParameter("@BMName", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Name"), DbType.String);
-                        DBParameters[1] = Idb.GetINParameter("@BMCode", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Code"), DbType.String);
-                        DBParameters[2] = Idb.GetINParameter("@BMType", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Type"), DbType.String);
-                        DBParameters[3] = Idb.GetINParameter("@BMSpParam", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Sp_Parameter"), DbType.String);
-                        DBParameters[4] = Idb.GetINParameter("@EntityID", EntityID, DbType.String);
-                        DBParameters[5] = Idb.GetINParameter("@BMCreatedBy", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Created_By"), DbType.String);
+                        DBParameters[iInitCount * 10 + 0] = Idb.GetINParameter("@BMName" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_Name"), DbType.String);
+                        DBParameters[iInitCount * 10 + 1] = Idb.GetINParameter("@BMCode" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_Code"), DbType.String);
+                        DBParameters[iInitCount * 10 + 2] = Idb.GetINParameter("@BMType" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_Type"), DbType.String);
+                        DBParameters[iInitCount * 10 + 3] = Idb.GetINParameter("@BMSpParam" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_Sp_Parameter"), DbType.String);
+                        DBParameters[iInitCount * 10 + 4] = Idb.GetINParameter("@EntityID" + iInitCount, EntityID, DbType.String);
+                        DBParameters[iInitCount * 10 + 5] = Idb.GetINParameter("@BMCreatedBy" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_Created_By"), DbType.String);
                         
-                        DateTime BMRefCreatedAt = Convert.ToDateTime(dt.Rows[0]["Bookmark_Created_At"]);
-                        DBParameters[6] = Idb.GetINParameter("@BMCreatedAt", BMRefCreatedAt.ToString("dd-MMM-yyyy HH:mm:ss"), DbType.String);
-                        DBParameters[7] = Idb.GetINParameter("@BMIsType", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_IsType"), DbType.String);
-                        DBParameters[8] = Idb.GetINParameter("@BMFuncname", DB_Com_Methods.Get_Record_Value(dt.Rows[0], "Bookmark_Funcname"), DbType.String);
-                        DBParameters[9] = Idb.GetINParameter("@BMID", BookMarkIdArray[iInitCount], DbType.String);
+                        DateTime BMRefCreatedAt = Convert.ToDateTime(dt.Rows[iInitCount]["Bookmark_Created_At"]);
+                        DBParameters[iInitCount * 10 + 6] = Idb.GetINParameter("@BMCreatedAt" + iInitCount, BMRefCreatedAt.ToString("dd-MMM-yyyy HH:mm:ss"), DbType.String);
+                        DBParameters[iInitCount * 10 + 7] = Idb.GetINParameter("@BMIsType" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_IsType"), DbType.String);
+                        DBParameters[iInitCount * 10 + 8] = Idb.GetINParameter("@BMFuncname" + iInitCount, DB_Com_Methods.Get_Record_Value(dt.Rows[iInitCount], "Bookmark_Funcname"), DbType.String);
+                        DBParameters[iInitCount * 10 + 9] = Idb.GetINParameter("@BMID" + iInitCount, BookMarkIdArray[iInitCount], DbType.String);
                     }
                 }
 
@@ -242,7 +246,7 @@ namespace PelroRio.DB_Provider.BookMarkMaster
 
                             if (Idb.ExecuteStoredProc("Audit_InsertUpdateDeleteBookMarkData", DBParameters))
                             {
-                                return true;
+                                continue;
                             }
                             else
                             {
