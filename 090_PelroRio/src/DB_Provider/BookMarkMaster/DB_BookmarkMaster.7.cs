@@ -37,15 +37,12 @@ namespace PelroRio.DB_Provider.BookMarkMaster
                 ODBlayer = FINIQDBAccess();
                 sbuilder.AppendLine("");
 
-                // The name, ID and type columns open the select list for every type except FILE.
+                // The name, ID and type columns open the select list for every type, FILE included.
                 // Every column added by the type blocks below starts with a comma, so it must
                 // follow these three.
-                if (bookMarkType.ToUpper() != "FILE")
-                {
-                    sbuilder.AppendLine(" SELECT Bookmark_Name");
-                    sbuilder.AppendLine(" ,Bookmark_ID");
-                    sbuilder.AppendLine(" ,Bookmark_Type");
-                }
+                sbuilder.AppendLine(" SELECT Bookmark_Name");
+                sbuilder.AppendLine(" ,Bookmark_ID");
+                sbuilder.AppendLine(" ,Bookmark_Type");
                 // ALL selects graph, image, table and text columns together. It leaves out the
                 // axis value-type columns that GRAPH adds and the table-width and header-font
                 // columns that TABLE adds, so an ALL result lacks those columns.
