@@ -363,14 +363,15 @@ namespace PelroRio.DB_Provider.BookMarkMaster
                 dbAccess = FINIQDBAccess();
                 // 'ALL' is returned first as a pseudo-database; DB_GetSP depends on it being row 0
                 // and skips it.
-                SBQuery.AppendLine(" SELECT 'ALL' AS DB ");
+                SBQuery.AppendLine(" SELECT DB FROM ( SELECT 'ALL' AS DB ");
                 SBQuery.AppendLine(" UNION ");
                 SBQuery.AppendLine(" SELECT name FROM master.sys.databases ");
                 // Only configured database names that exist on the server come back; a name
                 // missing from sys.databases is silently dropped.
                 SBQuery.AppendLine("  where Name in ('" + PELRORIO_DBN.Instance().DOCGENDBName + "','" + PELRORIO_DBN.Instance().CommonDBName + "', ");
                 SBQuery.AppendLine("  '" + PELRORIO_DBN.Instance().CustomerDbName + "' , '" + PELRORIO_DBN.Instance().DCDDBName + "' ,");
-                SBQuery.AppendLine("  '" + PELRORIO_DBN.Instance().DefinitionDBName + "','" + PELRORIO_DBN.Instance().RatesDBName + "') ");
+                SBQuery.AppendLine("  '" + PELRORIO_DBN.Instance().DefinitionDBName + "','" + PELRORIO_DBN.Instance().RatesDBName + "') ) X ");
+                SBQuery.AppendLine(" ORDER BY CASE WHEN X.DB = 'ALL' THEN 0 ELSE 1 END, X.DB ");
 
                 return dbAccess.GetDataTable(SBQuery.ToString());
 
