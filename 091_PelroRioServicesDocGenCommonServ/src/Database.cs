@@ -148,19 +148,23 @@ namespace PelroRio.Services.DocGen.CommonServices
                 objGetQuery.AppendLine(" UPDATE ");
                 objGetQuery.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..COMMON_DATA ");
                 objGetQuery.AppendLine(" SET ");
-                // Only DATA_VALUE changes; DATA_TYPE and ENTITY_ID pick the rows, so every row of
-                // that type for that entity gets the new value.
+                // Only DATA_VALUE changes; DATA_TYPE and ENTITY_ID pick the rows, narrowed to the
+                // row of the given CommonData_ID when one is given.
                 objGetQuery.AppendLine(" DATA_VALUE = '" + EscapeSqlLiteral(docGenCommonData.Data_Value) + "'");
                 objGetQuery.AppendLine(" WHERE");
                 objGetQuery.AppendLine(" DATA_TYPE = '" + EscapeSqlLiteral(docGenCommonData.Data_Type) + "'");
                 // The int is written inside quotes and the database converts it for the
                 // comparison.
                 objGetQuery.AppendLine(" AND ENTITY_ID = '" + docGenCommonData.entity_id.ToString() + "'");
+                if (docGenCommonData.CommonData_ID != "" && docGenCommonData.CommonData_ID != null)
+                {
+                    objGetQuery.AppendLine(" AND COMMONDATA_ID = @CommonDataID");
+                }
 
 
 
 
-                return objDBAccessor.ExecuteSQL(objGetQuery.ToString());
+                return objDBAccessor.ExecuteSQL(objGetQuery.ToString(), new IDbDataParameter[] { objDBAccessor.GetINParameter("@CommonDataID", docGenCommonData.CommonData_ID ?? "", DbType.String) });
             }
             catch (Exception ex)
             {
