@@ -290,6 +290,10 @@ namespace PelroRio.Services.DocumentGeneration
                                         OLogMessages.DetailedDebugLog("Deleted " + tempDestinationFile);
                                         OLogMessages.DetailedDebugLog("End : Pdf - Deleting temp file");;
                                         break;
+                                    default:
+                                        this.OCommonVariables.OProgramRequestParamter.AttchedFileDetails = File.ReadAllBytes(tempSourceFile);
+                                        if (File.Exists(tempSourceFile)) File.Delete(tempSourceFile);
+                                        break;
                                 }
 
                                 OLogMessages.DebugLog("End : Attached document password protection");
