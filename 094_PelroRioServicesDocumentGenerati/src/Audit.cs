@@ -228,7 +228,7 @@ namespace PelroRio.Services.DocumentGeneration
                                         OCommonVariables.ODealLevelParameter.TempOutputDocumentTemplatePath = OCommonVariables.ODealLevelParameter.TempSourceTemplatePath.ToUpper().Trim().Replace("HTML", "PDF").Replace("HTM", "PDF");
                                         break;
                                     default:
-                                        OCommonVariables.ODealLevelParameter.TempOutputDocumentTemplatePath = OCommonVariables.ODealLevelParameter.TempSourceTemplatePath.ToUpper().Trim().Replace("DOCX", "PDF");
+                                        OCommonVariables.ODealLevelParameter.TempOutputDocumentTemplatePath = Path.ChangeExtension(OCommonVariables.ODealLevelParameter.TempSourceTemplatePath.ToUpper().Trim(), "PDF");
                                         break;
                                 }
                                 // File.Copy without the overwrite flag throws if the PDF path
@@ -269,7 +269,7 @@ namespace PelroRio.Services.DocumentGeneration
                                         OCommonVariables.ODealLevelParameter.TempOutputDocumentTemplatePath = OCommonVariables.ODealLevelParameter.TempSourceTemplatePath.ToUpper().Trim().Replace("TXT", "PDF");
                                         break;
                                     default:
-                                        OCommonVariables.ODealLevelParameter.TempOutputDocumentTemplatePath = OCommonVariables.ODealLevelParameter.TempSourceTemplatePath.ToUpper().Trim().Replace("DOCX", "PDF");
+                                        OCommonVariables.ODealLevelParameter.TempOutputDocumentTemplatePath = Path.ChangeExtension(OCommonVariables.ODealLevelParameter.TempSourceTemplatePath.ToUpper().Trim(), "PDF");
                                         break;
                                 }
                                 // This copy also throws if the destination already exists.
