@@ -54,7 +54,10 @@ namespace PelroRio.Services.DocumentGeneration
                         OCommonVariables.ODealLevelParameter.BookMarkName = lstTemplateBookmark;
                         OLogMessages.DebugLog("Start : Initialize bookmark");
                         // A bookmark without exactly one master row is skipped and left unfilled.
-                        if (!InitailizeBookmarkDetails())
+                        bool BlnInitialized = false;
+                        try { BlnInitialized = InitailizeBookmarkDetails(); }
+                        catch (Exception ex) { OLogMessages.ErrorLog("Error occured while initializing bookmark : " + ex.Message, ex); }
+                        if (!BlnInitialized)
                         { continue; }
                         OLogMessages.DebugLog("End : Initialize bookmark");
                         // A failure in one bookmark is logged, and the loop goes on to the next
