@@ -449,6 +449,7 @@ namespace PelroRio.Services.UCP_BasketEntry
 
         public FunctionName_ProtoType[] Get_FunctionName_ProtoType(string Fnc_Name, string DBname)
         {
+            DB_BasketArrayEntry ODB = new DB_BasketArrayEntry();
             DataTable Function_Name = new DataTable();
             try
             {
@@ -470,9 +471,9 @@ namespace PelroRio.Services.UCP_BasketEntry
 
         public string test_Execute_SP(string SpName, string strDBName, ucp_layoudesign_testDTO[] param, string SQLmode, string retRes, bool istablevalue)
         {
+            DB_BasketArrayEntry ODB = new DB_BasketArrayEntry();
             try
             {
-                ODB = new DB_BasketArrayEntry();
                return ODB.DB_test_Execute_SP(SpName, strDBName, param, SQLmode, retRes,istablevalue);
             }
             catch (Exception ex)
