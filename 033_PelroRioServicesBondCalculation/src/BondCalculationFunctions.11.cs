@@ -211,17 +211,9 @@ namespace PelroRio.Services.BondCalculation
                         // when the start date is itself a February month end.
                         if (toDate.Month == 2 | fromDate.Month == 2)
                         {
-                            if (DateTime.IsLeapYear(fromDate.Year) == false)
-                            {
-                                if ((fromDate.Day == 28) && ((DateTime.IsLeapYear(toDate.Year)) ? toDate.Day == 29 : toDate.Day == 28)) { tdays = 30; } else { tdays = toDate.Day; }
-                            }
-                            else
-                            {
-                                if ((fromDate.Day == 29) && ((DateTime.IsLeapYear(toDate.Year)) ? toDate.Day == 29 : toDate.Day == 28)) { tdays = 30; } else { tdays = toDate.Day; }
-
-                            }
-
-                            fdays = DateTime.IsLeapYear(fromDate.Year) ? fromDate.Day == 29 ? 30 : fromDate.Day : fromDate.Day == 28 ? 30 : fromDate.Day;
+                            bool fromEndFeb = fromDate.Month == 2 && fromDate.Day == DateTime.DaysInMonth(fromDate.Year, 2);
+                            if ((fromEndFeb && toDate.Month == 2 && toDate.Day == DateTime.DaysInMonth(toDate.Year, 2)) || (toDate.Day == 31 && (fromEndFeb || fromDate.Day == 30 || fromDate.Day == 31))) { tdays = 30; } else { tdays = toDate.Day; }
+                            if (fromEndFeb || fromDate.Day == 31) { fdays = 30; } else { fdays = fromDate.Day; }
                         }
                         else
                         {
