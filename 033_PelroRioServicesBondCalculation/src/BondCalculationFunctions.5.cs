@@ -84,7 +84,7 @@ namespace PelroRio.Services.BondCalculation
                 BidAskSpread_BPS_YesNoConfig = oConfigs.GetBidAskSpread_BPS_YesNoConfig(Convert.ToInt32(EntityID));
                 SpreadRounding_BondCalc = oConfigs.GetSpreadRounding_BondCalc(Convert.ToInt32(EntityID));
 
-                _spreadBPS = Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
+                _spreadBPS = string.IsNullOrEmpty(_spreadBPS) ? _spreadBPS : Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
                 // Input spread is divided by 100 at this point. For example, an input of 25 gives
                 // 0.25; the step at 95 may multiply it back.
                 marginSpread = string.IsNullOrEmpty(_spreadBPS) ? 0 : (Convert.ToDouble(_spreadBPS) / 100);
