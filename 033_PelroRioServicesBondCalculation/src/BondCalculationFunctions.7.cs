@@ -75,7 +75,7 @@ namespace PelroRio.Services.BondCalculation
                 SGDCaseConfig = oConfigs.GetSGDCaseConfig(Convert.ToInt32(EntityID));
                 BidAskSpread_BPS_YesNoConfig = oConfigs.GetBidAskSpread_BPS_YesNoConfig(Convert.ToInt32(EntityID));
                 SpreadRounding_BondCalc = oConfigs.GetSpreadRounding_BondCalc(Convert.ToInt32(EntityID));
-                _spreadBPS = Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
+                _spreadBPS = string.IsNullOrEmpty(_spreadBPS) ? _spreadBPS : Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
                 // The entered spread is divided by 100 here. With the basis-point setting "Y", an
                 // input of 25 becomes 0.25, which the formulas below read through their 0.01 *
                 // 0.01 factor.
