@@ -94,7 +94,7 @@ namespace PelroRio.Services.BondCalculation
             useDefaultAsBankBaseCcy = oConfigs.GetBankBaseCcyConfig(Convert.ToInt32(EntityID));
             BidAskSpread_BPS_YesNoConfig = oConfigs.GetBidAskSpread_BPS_YesNoConfig(Convert.ToInt32(EntityID));
             SpreadRounding_BondCalc = oConfigs.GetSpreadRounding_BondCalc(Convert.ToInt32(EntityID));
-            _spreadBPS = Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
+            _spreadBPS = string.IsNullOrEmpty(_spreadBPS) ? _spreadBPS : Math.Round(Convert.ToDouble(_spreadBPS), SpreadRounding_BondCalc, MidpointRounding.AwayFromZero).ToString();
             // The input spread is divided by 100 here. With a spread input of 25, marginSpread
             // becomes 0.25 before the BPS switch below is applied.
             marginSpread = (string.IsNullOrEmpty(_spreadBPS) ? 0.0 : Convert.ToDouble(_spreadBPS) / 100);
