@@ -117,6 +117,15 @@ namespace BackEnd.Tests
             Assert.Equal("179", Days("2023-08-31", "2024-02-29", "30E/360(ISDA)", "2024-02-29"));
         }
 
+        /// <summary>30/360 EOM with a date in February counts a start as 30 only on February's last day or the 31st (a 28th or a 31st of another month was miscounted).</summary>
+        [Fact]
+        public void getAccrualDays_30360EomCountsOnlyAFebruaryEndOrThe31stAs30()
+        {
+            Assert.Equal("15", Days("2023-01-31", "2023-02-15", "30/360 EOM"));
+            Assert.Equal("17", Days("2023-01-28", "2023-02-15", "30/360 EOM"));
+            Assert.Equal("30", Days("2023-02-28", "2023-03-31", "30/360 EOM"));
+        }
+
         [Fact]
         public void PelroRioBondCalculations_QuotesABuyFromTheAskPrice()
         {
@@ -277,6 +286,26 @@ namespace BackEnd.Tests
             Assert.Equal("5.060547", V(r, "currentYield"));
             Assert.Equal("100.0536", V(r, "dirtyPrice"));
             Assert.Equal("1000535.52", V(r, "CustomerCost"));
+        }
+
+        /// <summary>An empty spread is no spread (it failed the call while rounding it); an entity's use-spread-from-input setting N is taken (it was always Y).</summary>
+        [Fact]
+        public void GetAIAndCurrentYieldForGivenInputs_TakesAnEmptySpreadAndTheEntitysSpreadSetting()
+        {
+            string r = AI("GetAIAndCurrentYieldForGivenInputs", "<outputFlag>PRICE</outputFlag>", "customerPrice", "", "priceTaboutValue", "98.803552",
+                "solveUsing", "98.803552", "customerLimitPrice", "0", "interbankPrice", "98.803552", "spreadBPS", "");
+            Assert.Equal("12500.00", V(r, "accruedInterest"));
+
+            try
+            {
+                _b.Settings("UseSpreadFromInputConfigValue,N,1,");
+                string q = Quote(new string[0]);
+                Assert.Equal("98.8036", V(q, "customerCleanPrice"));
+            }
+            finally
+            {
+                _b.Settings();
+            }
         }
 
         [Fact]
