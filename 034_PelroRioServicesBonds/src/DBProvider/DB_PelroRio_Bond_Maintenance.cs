@@ -253,7 +253,7 @@ namespace PelroRio.Services.Bonds.DBProvider
 
                 SQL.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..VW_Bond_Browser " + DB_Com_Methods.WNLC() + "   ");
                 SQL.AppendLine(" where ");
-                SQL.AppendLine("(Issuer_Name <> '''' and Issuer_Name is not null)");
+                SQL.AppendLine("(Issuer_Name <> '' and Issuer_Name is not null)");
                 SQL.AppendLine("AND");
                 // Matching 1900-01-01 keeps bonds whose maturity was stored as an empty date, so
                 // they are not dropped along with the matured bonds.
