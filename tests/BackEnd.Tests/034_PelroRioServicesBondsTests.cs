@@ -85,7 +85,8 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("ApproveYN", sql);
         }
 
-        /// <summary>With the entity's maker/checker on, only approved bonds are browsed; another sort column is quoted, so the order is by a constant.</summary>
+        /// <summary>With the entity's maker/checker on, only approved bonds are browsed; another sort column is ordered by as a column (quoted, it was a
+        /// constant that SQL Server refuses).</summary>
         [Fact]
         public void Get_Bond_Browser_Data_ListsOnlyApprovedBondsUnderMakerChecker()
         {
@@ -95,7 +96,7 @@ namespace BackEnd.Tests
 
             string sql = Last("SQL select Bond_Contingent_Condition");
             Assert.Contains("And ( isnull(ApproveYN,'Y') = 'Y')", sql);
-            Assert.Contains("ORDER BY 'ISIN'  asc", sql);
+            Assert.Contains("ORDER BY [ISIN]  asc", sql);
             Assert.DoesNotContain("@I_Ccy", sql);
             _b.Settings();
         }
@@ -116,7 +117,25 @@ namespace BackEnd.Tests
             Assert.Contains("And ISIN Like   '%' + @ISIN_Name + '%'", Last("SQL select Bond_Contingent_Condition"));
             Assert.Contains("ROWS ONLY @EntityID=3 @PageNo=2 @RowsPerPage=20 @ISIN_Name=XS00", Last("SQL select Bond_Contingent_Condition"));
             Assert.Equal(7, _b.SqlOutput.Split('\n').Count(l => l.StartsWith("SQL select Top 10")));
-            Assert.Contains("OR Fixing_frequency Like '%' + @I_Ccy + '%'    ORDER BY Note_Master_Id  desc", Last("SQL select Top 10"));
+            Assert.Contains("OR Fixing_frequency Like '%' + @I_Ccy + '%'  )   ORDER BY Note_Master_Id  desc", Last("SQL select Top 10"));
+        }
+
+        /// <summary>A search of ALL whose text no product name matches keeps its fallbacks (the ISIN or'd, not and'ed) in one bracket, under the
+        /// base filters, whose empty issuer is '' (the fallbacks' OR passed by maturity and every filter).</summary>
+        [Fact]
+        public void BrowserReads_SearchingAll_KeepTheFallbacksInOneBracket()
+        {
+            _b.Settings();
+            _b.Rows("VW_Bond_Browser", "Note_master_ID,ISIN");
+
+            Post("Get_Bond_Browser_Data", Browse("XS9", "ALL", "", "", "", ""));
+            Post("Get_Bond_Browser_Data_Filter_Total_Count", Browse("XS9", "ALL", "", "", "", "").Replace("\"PageNo\":2,\"RowsPerPage\":20,\"sortingStr\":\"\",", ""));
+
+            foreach (string sql in new[] { Last("SQL select Bond_Contingent_Condition"), Last("SQL select PelroRioCommon.dbo.ConvertDateToEntitySpecificDate") })
+            {
+                Assert.Contains("(Issuer_Name <> '' and Issuer_Name is not null)", sql);
+                Assert.Matches(@"And  \( Product_Name Like '%' \+ @(I_)?Ccy \+ '%' +OR ISIN Like .* OR Fixing_frequency Like '%' \+ @(I_)?Ccy \+ '%' +\) +ORDER BY", sql);
+            }
         }
 
         // Get_Issuer, Get_Guarantor, Get_TraderPortfolio, Get_SalesPortfolio, Get_Country and Get_CountryCode each read one
