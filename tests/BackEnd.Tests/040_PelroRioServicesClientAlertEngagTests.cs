@@ -45,6 +45,25 @@ namespace BackEnd.Tests
             Assert.Contains("@CAE_Start_Datetime=2026-03-05 @CAE_End_Datetime=2026-04-05 @CAE_Frequency=W", sql);
         }
 
+        /// <summary>A new alert not yet e-mailed and a new note not yet changed send their empty times, id and changer as nulls (they threw, and
+        /// true was answered); a note that fails to save answers false.</summary>
+        [Fact]
+        public void Inserts_OfNewAlertsAndNotes_SendTheirEmptyValuesAndReportAFailure()
+        {
+            var (_, alert) = Call("Insert_ClientAlertEngagementDetails", "{\"CAE_Customer_ID\":\"C8\",\"CAE_Start_Datetime\":\"2026-03-05\",\"CAE_End_Datetime\":\"2026-04-05\",\"CAE_Created_At\":\"x\"}");
+            var (_, note) = Call("Insert_RM_ReminderNotesDetails", "{\"RMR_Login\":\"ann\",\"RMR_RM_ID\":\"RM1\",\"RMR_Title\":\"Call\",\"RMR_Description\":\"d\",\"RMR_Active_YN\":\"Y\","
+                + "\"RMR_Created_At\":\"c\",\"RMR_Created_By\":\"ann\",\"RMR_Mode\":\"ADD\",\"RMR_IsNotes\":\"N\",\"RMR_TaskDone_YN\":\"N\"}");
+            var (_, failed) = Call("Insert_RM_ReminderNotesDetails", "{\"RMR_Title\":\"Call\"}");
+
+            Assert.Equal("true", alert);
+            Assert.Equal("true", note);
+            Assert.Equal("false", failed);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@CAE_Created_At=x @CAE_Created_By=NULL @CAE_LastEmail_Sent_At=NULL", sql);
+            Assert.Contains("USP_Insert_ReminderNotesDetails @RMR_ID=NULL @RMR_Login=ann", sql);
+            Assert.Contains("@RMR_Modified_At=NULL @RMR_Modified_By=NULL @Mode=ADD", sql);
+        }
+
         [Fact]
         public void Get_RM_ReminderNotesDetails_AnswersTheProcedureRows()
         {
