@@ -86,6 +86,18 @@ namespace BackEnd.Tests
             Assert.Contains(".pdf&TSType=Indicative", sql);
         }
 
+        /// <summary>The tracked link of a Word termsheet names the .docx file that was saved (it named a .pdf that is not there).</summary>
+        [Fact]
+        public void Get_ClientReporting_Response_LinksTheWordTermsheetByItsOwnName()
+        {
+            Kind("Indicative");
+
+            Respond("EV");
+
+            string docx = Path.GetFileName(Directory.GetFiles(Path.Combine(_dir, "Indicative"), "*.docx").Single());
+            Assert.Contains("http://portal/ts?f=" + docx + "&TSType=Indicative", _b.SqlOutput);
+        }
+
         [Fact]
         public void Get_ClientReporting_Response_TakesTheFinalTermsOnlyAndSaysAnUpdate()
         {
