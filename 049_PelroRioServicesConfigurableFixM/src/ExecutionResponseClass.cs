@@ -88,9 +88,9 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
 
                 foreach (KeyValuePair<String, String> kvp in expressionDetails)
                 {
-                    strMethod = strMethod + "public dynamic " + kvp.Key + "(" + parameterList + ") {@try {@" + kvp.Value + "@return \"\";@}@catch (Exception e) {@throw e;@}@}@@";
+                    strMethod = strMethod + ("public dynamic " + kvp.Key + "(" + parameterList + ") {@try {@").Replace("@", Environment.NewLine) + kvp.Value + "@return \"\";@}@catch (Exception e) {@throw e;@}@}@@".Replace("@", Environment.NewLine);
                 }
-                strMethod = "using System;@" +
+                strMethod = ("using System;@" +
                             "using System.Data;@" +
                             "using Microsoft.CSharp;@" +
                             "using System.Collections.Generic;@" +
@@ -102,10 +102,9 @@ namespace PelroRio.Services.ConfigurableFixMessageGen
                             "using System.Runtime.CompilerServices;@" +
                             "namespace Expressions@" +
                             "{@" +
-                            "class Expressions {@" +
+                            "class Expressions {@").Replace("@", Environment.NewLine) +
                             strMethod +
-                            "@}@}";
-                strMethod = strMethod.Replace("@", Environment.NewLine);
+                            "@}@}".Replace("@", Environment.NewLine);
                 this.oLogger.LogDebugMessage("Generating the Expression Class String");
 
                 this.oLogger.LogDebugMessage("START: Compiling the Expression Class DLL");
