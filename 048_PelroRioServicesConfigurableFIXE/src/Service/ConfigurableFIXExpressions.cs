@@ -48,7 +48,7 @@ namespace PelroRio.Services.ConfigurableFIXExpressions.Service
                 }
                 else
                 {
-                    return methodInfo.Invoke(instance, methodParams).ToString();
+                    return methodInfo.Invoke(instance, methodParams)?.ToString();
                 }
             }
             catch (Exception)
@@ -212,10 +212,8 @@ namespace PelroRio.Services.ConfigurableFIXExpressions.Service
 
 
                     function_string = function_string + "public string " + entry.Key + "(" + strViews +
-                   ")@ {try{@" + entry.Value + "return \"\";@}catch (Exception except){throw except;}}@@";
+                   ")" + Environment.NewLine + " {try{" + Environment.NewLine + entry.Value + "return \"\";" + Environment.NewLine + "}catch (Exception except){throw except;}}" + Environment.NewLine + Environment.NewLine;
                 }
-
-                function_string = function_string.Replace("@", Environment.NewLine);
 
 
 
@@ -240,8 +238,6 @@ class Expressions
 {
 " + function_string
     + @"} } // end of namespace";
-
-                code = code.Replace("@", Environment.NewLine);
 
                 Console.Write(code);
 
