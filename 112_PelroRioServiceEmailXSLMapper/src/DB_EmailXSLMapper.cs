@@ -1056,7 +1056,7 @@ namespace PelroRio.Service.EmailXSLMapper
             }
             catch (Exception oEx)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_insertUpdateEmailConfigData' " + oEx.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_insertUpdateEmailConfigData' " + (oEx.InnerException ?? oEx).ToString());
                 throw new PelroRioServiceException(oEx);
             }
         }
