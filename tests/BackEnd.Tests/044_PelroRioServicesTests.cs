@@ -383,6 +383,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerSearch_WithoutSearchTextOrForAnUnknownField_SendsNeitherThePlaceholderNorADanglingAnd()
+        {
+            int from = _b.SqlOutput.Length;
+            Search(Query("Customer Name", ""));
+            Search(Query("Customer Name", ""), "CA_Filter=AccountHolder");
+            Search(Query("Nickname", "a"));
+            string sql = _b.SqlOutput.Substring(from);
+
+            Assert.Contains("[Searched By]", sql);
+            Assert.DoesNotContain("<<SEARCHED_FIELD_NAME>>", sql);
+            Assert.DoesNotMatch("AND\\s+AND", sql);
+        }
+
+        [Fact]
         public void CustomerSearch_GroupBasedMapping_AsksTheLoginsOrTheRMsProcedure()
         {
             _b.Settings("EnableGroupBasedMapping,Y,457,N");
