@@ -36,18 +36,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void GenerateDLL_FaultsWithTheCompilerErrors_AndAnswersNullWhenItOnlyWarns()
+        public void GenerateDLL_FaultsWithTheCompilerErrors_ButCompilesWhatOnlyWarns()
         {
             var (errorStatus, error) = GenerateDLL("<field name='Px'>if (Trade.Rate &gt; 1) return \"up\";</field>", "Deal");
-            // An expression that returns leaves the appended 'return "";' unreachable: a warning only.
+            // An expression that returns leaves the appended 'return "";' unreachable: a warning only, so it compiles.
             var (warnStatus, warned) = GenerateDLL("<field name='Px'>return Deal.Rate.ToString();</field>", "Deal");
 
             // (Mono answers the compiler's errors, an ApplicationException, as an internal fault.)
             Assert.True(errorStatus == 500, error);
             Assert.Contains("InternalServiceFault", error);
-            Assert.True(warnStatus == 200, warned);
-            Assert.Contains("GenerateDLLResult", warned);
-            Assert.Contains("i:nil=\"true\"", warned);
+            Assert.True(warnStatus == 500, warned);
+            Assert.Contains("RuntimeAssembly", warned);
         }
     }
 }
