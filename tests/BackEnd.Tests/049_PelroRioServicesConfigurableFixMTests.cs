@@ -60,6 +60,19 @@ namespace BackEnd.Tests
             Assert.True(body.Contains(@"<O><A><B><C><Id>x<\/Id>\n<\/C>\n<\/B>\n<\/A>\n<A><B><C><Id>y<\/Id>\n<\/C>\n<\/B>\n<\/A>\n<\/O>"), body);
         }
 
+        // An expression that returns leaves the appended 'return "";' unreachable (a warning only); its "@" stays an "@".
+        [Fact]
+        public void GenerateMessage_Xml_FillsAnExpressionTagFromAnExpressionThatReturns()
+        {
+            const string layout = "<Order required='Y' name='Order'><expressionList><field name='Desk'>return \\\"fx@desk\\\";</field></expressionList>"
+                + "<S required='Y' name='Symbol' ValueType='GRID' TagType='FIX' RootTag='FIX' TagName='T55'/><D required='Y' name='Desk' ValueType='EXPRESSION'>[EXP:Desk]</D></Order>";
+            var (status, body) = _b.PostJson(_b.Address(Part, "MessageGeneration") + "/GenerateMessage",
+                "{\"oRequest\":{\"LoginEntityId\":1,\"LoginUser\":\"u1\",\"ResponseFormat\":\"XML\",\"FIXSessionId\":\"S4\",\"MessageForParsing\":\"" + layout
+                + "\",\"FIXMessage\":\"8=FIX.4.4|9=44|35=D|55=IBM|453=2|448=P1|452=1|448=P2|452=3|10=075|\",\"FIXDataDictionary\":\"" + Dictionary + "\"}}");
+            Assert.True((int)status == 200, body);
+            Assert.Contains(@"<Order><Symbol>IBM<\/Symbol>\n<Desk>fx@desk<\/Desk>\n<\/Order>", body);
+        }
+
         [Fact]
         public void GenerateMessage_Xml_RefusesAFixMessageWithAWrongCheckSumOrBodyLength()
         {
