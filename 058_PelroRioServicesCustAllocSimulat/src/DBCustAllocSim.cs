@@ -220,7 +220,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // TOP 100 PERCENT lets the ORDER BY stand in this query text; ORDER BY 2 sorts by
                 // Scheme_Name.
                 strSQL.AppendLine("SELECT TOP 100 PERCENT BA_Allocation ");
-                // MAX picks one scheme name per template and allocation group, since a template
+                // Each scheme of a template keeps its own row (grouped by scheme id), since a template
                 // can map to several schemes.
                 strSQL.AppendLine(" 	,MAX(sc.scheme_name) Scheme_Name  ");
                 strSQL.AppendLine(" 	,TM.Template_Id  ");
@@ -236,7 +236,7 @@ namespace PelroRio.Services.CustAllocSimulation
                 // Rows with a NULL or empty allocation or scheme name are left out.
                 strSQL.AppendLine(" AND isnull(BA.BA_Allocation, '') <> '' ");
                 strSQL.AppendLine(" AND isnull(sc.Scheme_Name, '') <> '' ");
-                strSQL.AppendLine(" GROUP BY tm.Template_Id ,TM.Template_Name ,BA_Allocation order by 2 asc ");
+                strSQL.AppendLine(" GROUP BY tm.Template_Id ,TM.Template_Name ,ba.ba_scheme_id ,BA_Allocation order by 2 asc ");
                 return objDBAcc.GetDataTable(strSQL.ToString(), param);
 
             }
