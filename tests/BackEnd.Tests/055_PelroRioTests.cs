@@ -164,6 +164,16 @@ namespace BackEnd.Tests
             Assert.Contains("FX_Order_Transaction_Limit WHERE ID = @str_ID", sql);
         }
 
+        // A maker's edit of a row that no checker has verified yet (no VerifiedBy) is saved too.
+        [Fact]
+        public void InsertUpdateTrasactionLimit_SavesAnEditOfARowNeverVerified()
+        {
+            _b.Rows("FX_Order_Transaction_Limit", "ID,Currency", "8,USD");
+
+            Assert.Contains(">true<", Limit("InsertUpdateTrasactionLimit", LimitRow.Replace("<a:VerifiedBy>chk</a:VerifiedBy>", "")));
+            Assert.Contains("MaximumOrderLimit = @strMaxLimit", _b.SqlOutput);
+        }
+
         [Fact]
         public void TransactionLimitlog_rdlc_AnswersTheLogRows()
         {
@@ -246,6 +256,14 @@ namespace BackEnd.Tests
             _b.Rows("Currencylimit", "ID", "6");
             Assert.Contains(">true<", Currency("verify_Data", SaveRow));
             Assert.Contains("Delete from", _b.SqlOutput);
+        }
+
+        // The rows are checked, written and committed in the one transaction that verify_Data begins.
+        [Fact]
+        public void VerifyData_CommitsTheTransactionThatItBegan()
+        {
+            Assert.Contains(">true<", Currency("verify_Data", SaveRow));
+            Assert.Matches(@"BEGIN TRANSACTION[\s\S]*Limit = Unverfied_Limit[\s\S]*COMMIT TRANSACTION", _b.SqlOutput);
         }
 
         [Fact]
