@@ -757,6 +757,22 @@ namespace BackEnd.Tests
             Assert.Contains("@UserID=u1 @EntityID=5", sql);
         }
 
+        // A new order has all its shares pending (10 shares for a nominal of 1,000), as it has all its nominal.
+        [Fact]
+        public void InsertIPOMarketOrder_LeavesAllTheSharesPending()
+        {
+            _b.Rows("USPInsertIPOMarketOrderFunds", "ErrorMessage,InternalOrderID", ",IO9");
+
+            Call("InsertIPOMarketOrder", "<objOrderDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.CustAllocSimulation\">"
+                + "<a:Customer_Price_NR>100</a:Customer_Price_NR><a:Dealer_Price>100</a:Dealer_Price><a:Exotic_Type>Market</a:Exotic_Type><a:Ind_Fx_Rate>1</a:Ind_Fx_Rate>"
+                + "<a:Maximum_Tolerence_Amount>0</a:Maximum_Tolerence_Amount><a:Minimum_Tolerence_Amount>0</a:Minimum_Tolerence_Amount><a:Misc17>0</a:Misc17><a:No_Of_Shares>10</a:No_Of_Shares>"
+                + "<a:Nominal_Amount>1,000</a:Nominal_Amount><a:Reoffer_Price>100</a:Reoffer_Price><a:Settlement_Amt>1000</a:Settlement_Amt><a:Total_Proceeds>1000</a:Total_Proceeds>"
+                + "<a:Trigger_Amount_Warning>0</a:Trigger_Amount_Warning></objOrderDetails><UserID>u1</UserID><EntityID>5</EntityID>");
+            string sql = _b.SqlOutput;
+            Assert.Contains("NominalAmt_Pending=\"1000\"", sql);
+            Assert.Contains("NoOfShares_Pending =\"10\"", sql);
+        }
+
         // An update of an RM's order keeps the deal's reference, writes the order's leg and the deal's fields, and answers the
         // note's last deal id.
         [Fact]
