@@ -129,5 +129,27 @@ namespace BackEnd.Tests
             Assert.Contains("ErrorCode>1000<", body);
             Assert.Contains("ErrorDescription>TLT Customer ID is mandatory field for TLT customer and can not be blank.<", body);
         }
+
+        // A TLT customer with an unknown RM# whose document belongs to a profile that holds another TLT id is refused, and
+        // that profile is not updated.
+        [Fact]
+        public void ImportCustomer_RefusesADocumentMatchHoldingAnotherTltId()
+        {
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "8,Singapore,SG,u1,H,Dealer,g1");
+            _b.Rows("Entity_Member_Map", "Member_Type,Member_Id,Misc1,IIS,Entity_Membermap_Id", "DT,NRIC,IND,,1", "CT,RET,IND,,2");
+            _b.Rows("CheckCustomerIDTypeAndNumber", "AccountHolderID,CustomerID,FoundAt", "41,42,PRIMARY");
+            _b.Rows("CustomerDetails_Misc", "CDM_TLT_Id", "T9");
+
+            var (status, body) = _b.SoapEnvelope(_b.Address(Part, "CustomerService"), "http://PelroRio.com/Services/CustomerService/ICustomerService/ImportCustomer",
+                "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><CustomerRequestInfo xmlns=\"http://PelroRio.com/Services/Customer/CustomerRequest\">"
+                + "<LoginID xmlns=\"http://PelroRio.com/Services/CustomerService\">u1</LoginID><Customer xmlns=\"http://PelroRio.com/Services/CustomerService\" "
+                + "xmlns:c=\"http://PelroRio.com/Services/Customer/CustomerAccount\"><c:RM_Customer_ID>R1</c:RM_Customer_ID><c:TLT_Customer_ID>T1</c:TLT_Customer_ID>"
+                + "<c:ID_Type>NRIC</c:ID_Type><c:ID_Number>S1</c:ID_Number></Customer>"
+                + "<Type xmlns=\"http://PelroRio.com/Services/CustomerService\">TLT</Type></CustomerRequestInfo></s:Body></s:Envelope>");
+
+            Assert.Equal(200, (int)status);
+            Assert.Contains("ImportSuccessful xmlns=\"http://PelroRio.com/Services/CustomerService\">false<", body);
+            Assert.Contains("with Customer Account PAN 42 which already contains TLT ID .<", body);
+        }
     }
 }
