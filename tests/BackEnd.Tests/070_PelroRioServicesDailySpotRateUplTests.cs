@@ -80,5 +80,17 @@ namespace BackEnd.Tests
             _b.Rows("crossDef", "id:int,Code");
             Assert.Equal(500, Send("SaveSpotRates", Rate("GBPUSD")).Status);
         }
+
+        // A pair whose only daily rate is another entity's gets a row of its own, not an update that finds no row.
+        [Fact]
+        public void SaveSpotRates_InsertsThePairsRateWhenOnlyAnotherEntityHasOne()
+        {
+            _b.Rows("crossDef", "id:int,Code", "7,EURUSD");
+            _b.Rows("RatesSpotRate_DailyHistory", History + ",RSD_Entity_ID", "EURUSD,N,1,1,1,EURUSD,9");
+            Assert.Contains("SaveSpotRatesResult>true<", Call("SaveSpotRates", Rate("EURUSD")));
+            string sql = _b.SqlOutput;
+            Assert.Contains("INSERT INTO", sql);
+            Assert.Matches(@"AND RSD_Entity_ID = @EntityID\s+@EntityID=5", sql);
+        }
     }
 }
