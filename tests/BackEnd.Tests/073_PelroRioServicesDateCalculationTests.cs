@@ -108,6 +108,25 @@ namespace BackEnd.Tests
             Assert.Contains("@DR_Settlement_Days=1 @CR_Settlement_Days=1", _b.SqlOutput);
         }
 
+        // An entity that takes its settlement days from the pair's row sends that row's days to the procedure.
+        [Fact]
+        public void Get_PelroRio_CalculateDatesWrapper_SendsThePairsSettlementDaysOfTheEntity()
+        {
+            _b.Settings("UseVolSurfServiceForDateCalculation,N,12,N", "UseEntityTradablePairSettlementDays,Y,12,N");
+            _b.Rows("Best_Price_Product_Config", "Config_Value", "N");
+            _b.Rows("Entity_Tradable_Settlement_Days", "DrSettlementDays,CrSettlementDays,PremSettlementDays", "1,3,0");
+            _b.Rows("usp_PelroRio_Date_Calculation_Metadata_Based", "Spot_Date,Value_Date,Fixing_Date,Maturity_Date,DateLookUpUsedYN",
+                "2026-12-15,2026-12-15,2027-01-13,2027-01-15,N");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "DateCalculationWrapper") + "/Get_PelroRio_CalculateDatesWrapper",
+                "{\"DepoCcy\":\"EUR\",\"AltCcy\":\"USD\",\"CurrencyPair\":\"EURUSD\",\"TradeDate\":\"13-Dec-2026\",\"Tenor\":\"30\",\"iEntityID\":12,"
+                + "\"Tenor_Code\":\"1M\",\"iProductId\":3,\"I_ProductCode\":\"FXO\",\"I_Mode\":\"FXODEN\",\"optioncut\":\"\",\"Fixing_Frequency\":\"\","
+                + "\"Settlement_Frequency\":\"\",\"FirstFixingChangeYN\":\"N\",\"FirstFixingDate\":\"\",\"DefaultFixingDate\":\"\",\"DefaultSettDate\":\"\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@DR_Settlement_Days=1 @CR_Settlement_Days=3", _b.SqlOutput);
+        }
+
         [Fact]
         public void Get_PelroRio_FixingMaturityDatesWrapper_FixesTheSettlementDaysBeforeTheMaturityPastHolidays()
         {
