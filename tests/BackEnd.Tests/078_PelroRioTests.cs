@@ -448,7 +448,7 @@ namespace BackEnd.Tests
         public void CalculateForwardRate_ChainsTheCurvesTheSwapPointsAndTheForwardRate()
         {
             Dcd.Answer("GetYCInterpolationValues", "Db_Successful", ("MidRate", "0.03"));
-            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "Db_Successful", ("dtAssests", DcdWebServices.Table("Asset_Pair,Asset1_Year_Basis,PointShift,Pair_GoodorderYN", "USD - SGD,360,10000,N")),
+            Dcd.Answer("PELRORIO_WEBMTD_GetAssetDetails_Wrapper", "Db_Successful", ("dtAssests", DcdWebServices.Table("Asset_Pair,Asset1_Year_Basis,Asset2_Year_Basis,PointShift,Pair_GoodorderYN", "USD - SGD,360,365,10000,N")),
                 ("ErrorCode", ""), ("ErrorReason", ""));
             Dcd.Answer("SwapPointsCalculations", "true", ("SwapPoints", "12"), ("SwapPoints_NR", "12.4"));
             Dcd.Answer("ForwardRateCalculations", "true", ("ForwardRate", "1.3512"), ("ForwardRate_NR", "1.35124"));
@@ -460,6 +460,7 @@ namespace BackEnd.Tests
             XElement swap = Dcd.Sent("SwapPointsCalculations");
             Assert.Equal("PUT", DcdWebServices.Value(swap, "CallPut"));
             Assert.Equal("360", DcdWebServices.Value(swap, "DepoYearBasis"));
+            Assert.Equal("365", DcdWebServices.Value(swap, "AltYearBasis"));
             Assert.Equal("0.03", DcdWebServices.Value(swap, "IRAlt_NR"));
             Assert.Equal("10000", DcdWebServices.Value(swap, "PointShift"));
             Assert.Equal("12.4", DcdWebServices.Value(Dcd.Sent("ForwardRateCalculations"), "SwapPoints"));
