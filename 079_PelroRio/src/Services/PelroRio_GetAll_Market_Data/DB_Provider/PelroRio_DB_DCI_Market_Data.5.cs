@@ -41,7 +41,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else if (CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "TRUNCATE" || CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "T")
                 {
-                    IndicativeYield.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " ) ) )");
+                    IndicativeYield.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, (CASE WHEN CHARINDEX('.', Computed_Yield, 0) = 0 THEN LEN(Computed_Yield) ELSE CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " END) ) ) )");
                 }
                 else
                 {
@@ -136,7 +136,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else if (CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "TRUNCATE" || CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "T")
                 {
-                    IndicativeYield.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " ) ) )");
+                    IndicativeYield.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, (CASE WHEN CHARINDEX('.', Computed_Yield, 0) = 0 THEN LEN(Computed_Yield) ELSE CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " END) ) ) )");
                 }
                 else
                 {
@@ -258,7 +258,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else if (CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "TRUNCATE" || CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "T")
                 {
-                    IndicativeYield.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " ) ) )");
+                    IndicativeYield.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, (CASE WHEN CHARINDEX('.', Computed_Yield, 0) = 0 THEN LEN(Computed_Yield) ELSE CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " END) ) ) )");
                 }
                 else
                 {
