@@ -64,7 +64,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     // Cuts the text of Computed_Yield just after the given number of digits past
                     // the decimal point, with no rounding. For example, "5.12345" with 2 decimals
                     // has its '.' at position 2, so it keeps 4 characters and gives "5.12".
-                    sbComputed.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " ) ) )");
+                    sbComputed.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, (CASE WHEN CHARINDEX('.', Computed_Yield, 0) = 0 THEN LEN(Computed_Yield) ELSE CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " END) ) ) )");
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                 }
                 else if (CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "TRUNCATE" || CustomerYieldRoundingMethod.ToString().Trim().ToUpper() == "T")
                 {
-                    sbComputed.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " ) ) )");
+                    sbComputed.AppendLine(" CONVERT(NVARCHAR, ( SUBSTRING(Computed_Yield, 1, (CASE WHEN CHARINDEX('.', Computed_Yield, 0) = 0 THEN LEN(Computed_Yield) ELSE CHARINDEX('.', Computed_Yield, 0) + " + CustomerYieldRoundingDecimals.ToString() + " END) ) ) )");
                 }
                 else
                 {
