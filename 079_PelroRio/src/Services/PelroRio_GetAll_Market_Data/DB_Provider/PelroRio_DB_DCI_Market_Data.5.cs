@@ -82,7 +82,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL.AppendLine(" AND CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, Published_At))) = CONVERT(DATETIME, CONVERT(NVARCHAR(11), CONVERT(DATETIME, GETDATE() ))) ");
                 }
 
-                SQL.AppendLine(" ORDER BY CONVERT(BIGINT, Deposit_Days), BS_Pair, Abs(CONVERT(FLOAT, GO_Points))");
+                SQL.AppendLine(" ORDER BY CONVERT(BIGINT, Deposit_Days), BS_Pair,case when GO_Points = 'N/A' then GO_Points end ,case when GO_Points <> 'N/A' then Abs(CONVERT(FLOAT, GO_Points)) end");
 
                 oParams[0] = oConn.GetINParameter("@EntityID", EntityId, DbType.String);
                 oParams[1] = oConn.GetINParameter("@ProductID", sProductId, DbType.String);
