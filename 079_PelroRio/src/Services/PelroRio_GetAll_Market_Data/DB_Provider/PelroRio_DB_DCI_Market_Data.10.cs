@@ -231,9 +231,8 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
                     SQL.AppendLine("  AND ( PUBFAV.PF_Value = A.GO_Points Or  '-'+ PUBFAV.PF_Value= A.GO_Points) ");
                     SQL.AppendLine("  AND PUBFAV.Product_Id = @strProductID ");
                 }
-                // Points are ordered by absolute numeric value, so GO_Points must convert to FLOAT
-                // for every row returned.
-                SQL.AppendLine("  ORDER BY A.BS_Pair, A.Published_Spread, A.Publish_Notional_Tier, Abs(CONVERT(FLOAT, A.GO_Points)) ");
+                // Points are ordered by absolute numeric value; 'N/A' points sort apart, unconverted.
+                SQL.AppendLine("  ORDER BY A.BS_Pair, A.Published_Spread, A.Publish_Notional_Tier,case when A.GO_Points = 'N/A' then A.GO_Points end ,case when A.GO_Points <> 'N/A' then Abs(CONVERT(FLOAT, A.GO_Points)) end ");
 
                 // Parameters not used by the branches taken are still passed; the query only reads
                 // the ones it names.
