@@ -122,9 +122,10 @@ namespace PelroRio.Service.Deal_Import
 				if ((SVCLib.Core.Util.PELRORIO_INI_READER.Instance()).Read("LOG", "ControlLogFileGrowth", "NO") == "YES" ||
 					(SVCLib.Core.Util.PELRORIO_INI_READER.Instance()).Read("LOG", "ControlLogFileGrowth", "NO") == "Y") 
 				{
+					int maxSizeKb;
 					oLogProcess.SetLogSizeControlParams(
 						true,
-						Convert.ToInt32((SVCLib.Core.Util.PELRORIO_INI_READER.Instance()).Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+						int.TryParse((SVCLib.Core.Util.PELRORIO_INI_READER.Instance()).Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
 				}
 
 				return oLogProcess;
