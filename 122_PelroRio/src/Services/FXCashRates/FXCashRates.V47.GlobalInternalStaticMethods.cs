@@ -124,8 +124,8 @@ namespace PelroRio.Services.FXCashRates
             catch (Exception)
             {
                 // Fallback logger with a fixed DEBUG level and INTERNAL format. If this setup
-                // throws as well, for example from a bad size value, the exception propagates to
-                // the caller.
+                // throws as well, the exception propagates to the caller; a bad size value falls
+                // back to 1024.
                 Log = new Logger(
                             LoginID,
                             SystemName,
@@ -137,7 +137,8 @@ namespace PelroRio.Services.FXCashRates
                 if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES"
                     || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
                 {
-                    Log.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    Log.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
 
                 return Log;
