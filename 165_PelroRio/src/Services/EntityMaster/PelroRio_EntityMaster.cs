@@ -321,10 +321,6 @@ namespace PelroRio.Services.EntityMaster
             {
                 throw new PelroRioServiceException(ex);
             }
-            finally
-            {
-                ODB = null;
-            }
         }
     }
 }
