@@ -3507,8 +3507,8 @@ namespace PelroRio.Services.MarketServices.DB
                     sqlstr += " Where A.DepositCurrency = @strCcy1";
                     sqlstr += " And B.AlternateCurrency = @strCcy2";
                     sqlstr += " And A.AlternateCurrency = B.DepositCurrency";
-                    // A and B are each ordered by their own SpotRateId in separate queries, so
-                    // each leg takes its own latest rate independently.
+                    // A and B are fetched in separate queries, both ordered by A's then B's
+                    // SpotRateId, so both legs come from the same row pair.
                     sqlstr += " Order By (A.spotRateId) Desc";
 
                     dt = oConn.GetDataTable(sqlstr, prms);
@@ -3537,7 +3537,7 @@ namespace PelroRio.Services.MarketServices.DB
                     sqlstr += " Where A.DepositCurrency = @strCcy1";
                     sqlstr += " And B.AlternateCurrency = @strCcy2";
                     sqlstr += " And A.AlternateCurrency = B.DepositCurrency";
-                    sqlstr += " Order By (B.spotRateId) Desc";
+                    sqlstr += " Order By (A.spotRateId) Desc, (B.spotRateId) Desc";
 
                     dt1 = oConn.GetDataTable(sqlstr, prms);
 
@@ -3617,7 +3617,7 @@ namespace PelroRio.Services.MarketServices.DB
                         sqlstr += " Where A.DepositCurrency = @strCcy1";
                         sqlstr += " And B.DepositCurrency = @strCcy2";
                         sqlstr += " And A.AlternateCurrency = B.AlternateCurrency";
-                        sqlstr += " Order By (B.spotrateid) Desc";
+                        sqlstr += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                         dt1 = oConn.GetDataTable(sqlstr, prms);
 
                         if (dt1.Rows.Count > 0)
@@ -3657,6 +3657,7 @@ namespace PelroRio.Services.MarketServices.DB
                         sqlstr += " Where A.AlternateCurrency = @strCcy1";
                         sqlstr += " And B.AlternateCurrency = @strCcy2";
                         sqlstr += " And A.DepositCurrency = B.DepositCurrency";
+                        sqlstr += " Order By (A.spotrateid) Desc";
 
                         dt = oConn.GetDataTable(sqlstr, prms);
 
@@ -3679,7 +3680,7 @@ namespace PelroRio.Services.MarketServices.DB
                             sqlstr += " Where A.AlternateCurrency = @strCcy1";
                             sqlstr += " And B.AlternateCurrency = @strCcy2";
                             sqlstr += " And A.DepositCurrency = B.DepositCurrency";
-                            sqlstr += " Order By (B.spotrateid) Desc";
+                            sqlstr += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
 
                             dt1 = oConn.GetDataTable(sqlstr, prms);
 
