@@ -450,7 +450,7 @@ namespace PelroRio.Services.MarketServices.DB
                         sSQL = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                         sSQL += " Where A.DepositCurrency =@strCcy1  And B.AlternateCurrency =@strCcy2 ";
                         sSQL += " And A.AlternateCurrency = B.DepositCurrency";
-                        sSQL += " Order By (B.spotRateId) Desc";
+                        sSQL += " Order By (A.spotRateId) Desc, (B.spotRateId) Desc";
                         parameters.Add(oConn.GetINParameter("@strCcy1", strCcy1, DbType.String));
                         parameters.Add(oConn.GetINParameter("@strCcy2", strCcy2, DbType.String));
                         dblCcy2Rate = Conversion.Val(oConn.ExecuteScalar(sSQL.ToString(), parameters.ToArray(), "0"));
@@ -498,7 +498,7 @@ namespace PelroRio.Services.MarketServices.DB
                             sSQL = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + ", " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                             sSQL += " Where A.DepositCurrency =@strCcy1  And B.DepositCurrency =@strCcy2";
                             sSQL += " And A.AlternateCurrency = B.AlternateCurrency";
-                            sSQL += " Order By (B.spotrateid) Desc";
+                            sSQL += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                             parameters.Add(oConn.GetINParameter("@strCcy1", strCcy1, DbType.String));
                             parameters.Add(oConn.GetINParameter("@strCcy2", strCcy2, DbType.String));
                             dblCcy2Rate = Conversion.Val(oConn.ExecuteScalar(sSQL.ToString(), parameters.ToArray(), "0"));
@@ -545,7 +545,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 sSQL = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                                 sSQL += " Where A.AlternateCurrency =@strCcy1  And B.AlternateCurrency =@strCcy2";
                                 sSQL += " And A.DepositCurrency = B.DepositCurrency";
-                                sSQL += " Order By (B.spotrateid) Desc";
+                                sSQL += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                                 parameters.Add(oConn.GetINParameter("@strCcy1", strCcy1, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcy2", strCcy2, DbType.String));
                                 dblCcy2Rate = Conversion.Val(oConn.ExecuteScalar(sSQL.ToString(), parameters.ToArray(), "0"));
