@@ -313,7 +313,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         sql = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                         sql += " Where A.DepositCurrency =@strCcy1  And B.AlternateCurrency =@strCcy2 ";
                         sql += " And A.AlternateCurrency = B.DepositCurrency";
-                        sql += " Order By (B.spotRateId) Desc";
+                        sql += " Order By (A.spotRateId) Desc, (B.spotRateId) Desc";
                         parameters.Add(oConn.GetINParameter("@strCcy1", strCcy1, DbType.String));
                         parameters.Add(oConn.GetINParameter("@strCcy2", strCcy2, DbType.String));
 
@@ -369,7 +369,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             sql = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + ", " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                             sql += " Where A.DepositCurrency =@strCcy1  And B.DepositCurrency =@strCcy2";
                             sql += " And A.AlternateCurrency = B.AlternateCurrency";
-                            sql += " Order By (B.spotrateid) Desc";
+                            sql += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
 
                             parameters.Add(oConn.GetINParameter("@strCcy1", strCcy1, DbType.String));
                             parameters.Add(oConn.GetINParameter("@strCcy2", strCcy2, DbType.String));
@@ -425,7 +425,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 sql = "Select B.CurrencySpotRate as BSpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                                 sql += " Where A.AlternateCurrency =@strCcy1  And B.AlternateCurrency =@strCcy2";
                                 sql += " And A.DepositCurrency = B.DepositCurrency";
-                                sql += " Order By (B.spotrateid) Desc";
+                                sql += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
 
                                 parameters.Add(oConn.GetINParameter("@strCcy1", strCcy1, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcy2", strCcy2, DbType.String));
