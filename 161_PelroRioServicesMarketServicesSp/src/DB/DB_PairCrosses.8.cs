@@ -521,7 +521,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     strSQL += " Where A.DepositCurrency = @strCcy1";
                     strSQL += " And B.AlternateCurrency = @strCcy2";
                     strSQL += " And A.AlternateCurrency = B.DepositCurrency";
-                    strSQL += " Order By (B.spotRateId) Desc";
+                    strSQL += " Order By (A.spotRateId) Desc, (B.spotRateId) Desc";
                     objRs1 = oConn.GetDataTable(strSQL, Parameter);
                     if (objRs1.Rows.Count > 0)
                     {
@@ -593,7 +593,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         strSQL += " Where A.DepositCurrency = @strCcy1";
                         strSQL += " And B.DepositCurrency = @strCcy2";
                         strSQL += " And A.AlternateCurrency = B.AlternateCurrency";
-                        strSQL += " Order By (B.spotrateid) Desc";
+                        strSQL += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                         objRs1 = oConn.GetDataTable(strSQL, Parameter);
                         if (objRs1.Rows.Count > 0)
                         {
@@ -629,6 +629,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         strSQL += " Where A.AlternateCurrency = @strCcy1";
                         strSQL += " And B.AlternateCurrency = @strCcy2";
                         strSQL += " And A.DepositCurrency = B.DepositCurrency";
+                        strSQL += " Order By (A.spotrateid) Desc";
                         objRs = oConn.GetDataTable(strSQL, Parameter);
                         if (objRs.Rows.Count > 0)
                         {
@@ -649,7 +650,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             strSQL += " Where A.AlternateCurrency = @strCcy1";
                             strSQL += " And B.AlternateCurrency = @strCcy2";
                             strSQL += " And A.DepositCurrency = B.DepositCurrency";
-                            strSQL += " Order By (B.spotrateid) Desc";
+                            strSQL += " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                             objRs1 = oConn.GetDataTable(strSQL, Parameter);
                             if (objRs.Rows.Count > 0)
                             {
