@@ -553,7 +553,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     strSQL = strSQL + " Where A.DepositCurrency = @strCcy1";
                     strSQL = strSQL + " And B.AlternateCurrency = @strCcy2";
                     strSQL = strSQL + " And A.AlternateCurrency = B.DepositCurrency";
-                    strSQL = strSQL + " Order By (B.spotRateId) Desc";
+                    strSQL = strSQL + " Order By (A.spotRateId) Desc, (B.spotRateId) Desc";
                     dtRecS = objDBAcc.GetDataTable(strSQL, objParam);
                     if ((dtRecS.Rows.Count > 0))
                     {
@@ -621,7 +621,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = strSQL + " Where A.DepositCurrency = @strCcy1";
                         strSQL = strSQL + " And B.DepositCurrency = @strCcy2";
                         strSQL = strSQL + " And A.AlternateCurrency = B.AlternateCurrency";
-                        strSQL = strSQL + " Order By (B.spotrateid) Desc";
+                        strSQL = strSQL + " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                         dtRecC = objDBAcc.GetDataTable(strSQL, objParam);
                         if ((dtRecC.Rows.Count > 0))
                         {
@@ -655,6 +655,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = strSQL + " Where A.AlternateCurrency = @strCcy1";
                         strSQL = strSQL + " And B.AlternateCurrency = @strCcy2";
                         strSQL = strSQL + " And A.DepositCurrency = B.DepositCurrency";
+                        strSQL = strSQL + " Order By (A.spotrateid) Desc";
                         dtRecS = objDBAcc.GetDataTable(strSQL, objParam);
 
                         if ((dtRecS.Rows.Count > 0))
@@ -678,7 +679,7 @@ namespace PelroRio.Services.UnderlyingSetup
                             strSQL = strSQL + " Where A.AlternateCurrency = @strCcy1";
                             strSQL = strSQL + " And B.AlternateCurrency = @strCcy2";
                             strSQL = strSQL + " And A.DepositCurrency = B.DepositCurrency";
-                            strSQL = strSQL + " Order By (B.spotrateid) Desc";
+                            strSQL = strSQL + " Order By (A.spotrateid) Desc, (B.spotrateid) Desc";
                             dtRecS = objDBAcc.GetDataTable(strSQL, objParam);
                             if ((dtRecS.Rows.Count > 0))
                             {
