@@ -1371,9 +1371,8 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL.AppendLine(" AND B.AlternateCurrency = @AltCcy");
                 SQL.AppendLine(" AND A.AlternateCurrency = B.DepositCurrency");
 
-                // An existence query runs first, then each leg is fetched separately with its own
-                // ordering. The two legs may come from different row pairs when several
-                // intermediate currencies match.
+                // An existence query runs first, then each leg is fetched separately, both
+                // ordered by A's then B's spotRateId, so both legs come from the same row pair.
                 if (oConn.GetDataTable(SQL.ToString(), parms).Rows.Count > 0)
                 {
                     SQL = new StringBuilder();
@@ -1394,7 +1393,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy ");
                     SQL.AppendLine(" AND B.AlternateCurrency =@AltCcy ");
                     SQL.AppendLine(" AND A.AlternateCurrency = B.DepositCurrency");
-                    SQL.AppendLine(" ORDER BY (B.spotRateId) Desc");
+                    SQL.AppendLine(" ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc");
 
                     SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
@@ -1434,7 +1433,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SQL.AppendLine(" WHERE A.DepositCurrency = @DepoCcy ");
                         SQL.AppendLine(" AND B.DepositCurrency = @AltCcy ");
                         SQL.AppendLine(" AND A.AlternateCurrency = B.AlternateCurrency");
-                        SQL.AppendLine(" ORDER BY (B.spotrateid) Desc");
+                        SQL.AppendLine(" ORDER BY (A.spotrateid) Desc, (B.spotrateid) Desc");
 
                         SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
@@ -1479,7 +1478,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SQL.AppendLine(" Where A.AlternateCurrency = @DepoCcy");
                             SQL.AppendLine(" And B.AlternateCurrency = @AltCcy ");
                             SQL.AppendLine(" And A.DepositCurrency = B.DepositCurrency");
-                            SQL.AppendLine(" Order By (B.spotrateid) Desc");
+                            SQL.AppendLine(" Order By (A.spotrateid) Desc, (B.spotrateid) Desc");
 
                             SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
@@ -1548,7 +1547,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine(" AND B.AlternateCurrency = @AltCcy");
                     SQL.AppendLine(" AND A.AlternateCurrency = C.DepositCurrency");
                     SQL.AppendLine(" AND C.AlternateCurrency = B.DepositCurrency");
-                    SQL.AppendLine(" Order By (A.spotRateId) Desc");
+                    SQL.AppendLine(" Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc");
 
                     SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
@@ -1560,7 +1559,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine(" And B.AlternateCurrency = @AltCcy");
                     SQL.AppendLine(" And A.AlternateCurrency = C.DepositCurrency");
                     SQL.AppendLine(" And C.AlternateCurrency = B.DepositCurrency");
-                    SQL.AppendLine(" Order By (B.spotRateId) Desc");
+                    SQL.AppendLine(" Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc");
 
                     SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
@@ -1572,7 +1571,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine(" And B.AlternateCurrency = @AltCcy ");
                     SQL.AppendLine(" And A.AlternateCurrency = C.DepositCurrency");
                     SQL.AppendLine(" And C.AlternateCurrency = B.DepositCurrency");
-                    SQL.AppendLine(" Order By (C.spotRateId) Desc");
+                    SQL.AppendLine(" Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc");
 
                     SpotThirdLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["CSpotRate"]);
 
@@ -1603,7 +1602,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SQL.AppendLine(" AND B.DepositCurrency =@AltCcy ");
                         SQL.AppendLine(" AND A.AlternateCurrency = C.DepositCurrency");
                         SQL.AppendLine(" AND C.AlternateCurrency = B.AlternateCurrency");
-                        SQL.AppendLine(" ORDER BY (A.spotrateid) Desc");
+                        SQL.AppendLine(" ORDER BY (A.spotrateid) Desc, (C.spotrateid) Desc, (B.spotrateid) Desc");
 
                         SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
@@ -1615,7 +1614,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SQL.AppendLine(" And B.DepositCurrency = @AltCcy ");
                         SQL.AppendLine(" And A.AlternateCurrency = C.DepositCurrency");
                         SQL.AppendLine(" And C.AlternateCurrency = B.AlternateCurrency");
-                        SQL.AppendLine(" Order By (B.spotrateid) Desc");
+                        SQL.AppendLine(" Order By (A.spotrateid) Desc, (C.spotrateid) Desc, (B.spotrateid) Desc");
 
                         SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
@@ -1627,7 +1626,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         SQL.AppendLine(" AND B.DepositCurrency = @AltCcy");
                         SQL.AppendLine(" AND A.AlternateCurrency = C.DepositCurrency");
                         SQL.AppendLine(" AND C.AlternateCurrency = B.AlternateCurrency");
-                        SQL.AppendLine(" ORDER BY (C.spotrateid) Desc");
+                        SQL.AppendLine(" ORDER BY (A.spotrateid) Desc, (C.spotrateid) Desc, (B.spotrateid) Desc");
 
                         SpotThirdLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["CSpotRate"]);
 
@@ -1663,7 +1662,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SQL.AppendLine(" And B.AlternateCurrency = @AltCcy ");
                             SQL.AppendLine(" And A.DepositCurrency = C.DepositCurrency");
                             SQL.AppendLine(" And C.AlternateCurrency = B.DepositCurrency");
-                            SQL.AppendLine(" Order By (A.spotrateid) Desc");
+                            SQL.AppendLine(" Order By (A.spotrateid) Desc, (C.spotrateid) Desc, (B.spotrateid) Desc");
 
                             SpotFirstLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["ASpotRate"]);
 
@@ -1675,7 +1674,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SQL.AppendLine(" And B.AlternateCurrency =@AltCcy");
                             SQL.AppendLine(" And A.DepositCurrency = C.DepositCurrency");
                             SQL.AppendLine(" And C.AlternateCurrency = B.DepositCurrency");
-                            SQL.AppendLine(" Order By (B.spotrateid) Desc");
+                            SQL.AppendLine(" Order By (A.spotrateid) Desc, (C.spotrateid) Desc, (B.spotrateid) Desc");
 
                             SpotSecondLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["BSpotRate"]);
 
@@ -1687,7 +1686,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                             SQL.AppendLine(" And B.AlternateCurrency = @AltCcy");
                             SQL.AppendLine(" And A.DepositCurrency = C.DepositCurrency");
                             SQL.AppendLine(" And C.AlternateCurrency = B.DepositCurrency");
-                            SQL.AppendLine(" Order By (C.spotrateid) Desc");
+                            SQL.AppendLine(" Order By (A.spotrateid) Desc, (C.spotrateid) Desc, (B.spotrateid) Desc");
 
                             SpotThirdLeg = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), parms).Rows[0]["CSpotRate"]);
 
