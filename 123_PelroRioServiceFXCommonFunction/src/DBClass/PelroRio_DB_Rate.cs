@@ -446,7 +446,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  ON A.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  ORDER BY (B.spotRateId) Desc ");
+                    SQL.AppendLine("  ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc ");
 
                     oParams2[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams2[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
@@ -490,7 +490,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  ON A.AlternateCurrency = B.AlternateCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  ORDER BY (B.spotRateId) Desc ");
+                    SQL.AppendLine("  ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc ");
 
                     oParams5[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams5[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
@@ -543,7 +543,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  ON A.DepositCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  ORDER BY (B.spotRateId) Desc ");
+                    SQL.AppendLine("  ORDER BY (A.spotRateId) Desc, (B.spotRateId) Desc ");
 
                     oParams8[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams8[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
@@ -620,7 +620,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (A.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams1[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams1[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
@@ -631,7 +631,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (B.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams2[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams2[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
@@ -642,7 +642,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (C.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams3[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams3[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
@@ -656,7 +656,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 SQL = null;
                 SQL = new StringBuilder();
                 SQL.AppendLine(" SELECT A.SpotRateId,A.CurrencyPairId,A.CurrencySpotRate,A.CurrencyDate,A.CurrencyTime,A.DepositCurrency,A.AlternateCurrency,A.CurrencyPairMnemonic,A.Retail_Mid,A.LastRate,A.PerDiff,A.decimalrate ");
-                SQL.AppendLine("  FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                SQL.AppendLine("  FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                 SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                 SQL.AppendLine("  AND B.DepositCurrency =  @I_AltCcy ");
 
@@ -667,30 +667,30 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                 {
                     SQL = null;
                     SQL = new StringBuilder();
-                    SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                    SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (A.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams5[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams5[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
                     dblUSDDepoSpotRate = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), oParams5).Rows[0]["ASpotRate"].ToString());
                     SQL = null;
                     SQL = new StringBuilder();
-                    SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                    SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (B.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams6[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams6[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
                     dblUSDAltSpotRate = Convert.ToDouble(oConn.GetDataTable(SQL.ToString(), oParams6).Rows[0]["BSpotRate"].ToString());
                     SQL = null;
                     SQL = new StringBuilder();
-                    SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
+                    SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.AlternateCurrency ");
                     SQL.AppendLine("  WHERE A.DepositCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.DepositCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (C.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams7[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams7[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
@@ -725,7 +725,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  SELECT A.CurrencySpotRate as ASpotRate FROM  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (A.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams9[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams9[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
@@ -737,7 +737,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  Select B.CurrencySpotRate as BSpotRate From  RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (B.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams10[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams10[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
@@ -749,7 +749,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     SQL.AppendLine("  Select C.CurrencySpotRate as CSpotRate From RatesSpotRates A (NOLOCK) INNER JOIN RatesSpotRates C (NOLOCK) ON A.AlternateCurrency = C.DepositCurrency INNER JOIN RatesSpotRates B (NOLOCK) ON C.AlternateCurrency = B.DepositCurrency ");
                     SQL.AppendLine("  WHERE A.AlternateCurrency = @I_DepoCcy ");
                     SQL.AppendLine("  AND B.AlternateCurrency = @I_AltCcy ");
-                    SQL.AppendLine("  Order By (C.spotRateId) Desc ");
+                    SQL.AppendLine("  Order By (A.spotRateId) Desc, (C.spotRateId) Desc, (B.spotRateId) Desc ");
                     oParams11[0] = oConn.GetINParameter("@I_DepoCcy", I_DepoCcy, DbType.String);
                     oParams11[1] = oConn.GetINParameter("@I_AltCcy", I_AltCcy, DbType.String);
 
