@@ -111,10 +111,11 @@ namespace PelroRio.Services.Helper
                 // The fallback still reads the INI path and growth settings. A failure here is not
                 // caught and reaches the caller.
                 Logger oLog = new Logger(LoginID, SystemName, "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), false, "DEBUG", "INTERNAL");
-                // A size value that is not a number throws from Convert.ToInt32 in both branches,
-                // so the fallback cannot recover from a bad size setting.
+                // A size value that is not a number falls back to 1024 here, so the fallback
+                // recovers from a bad size setting.
+                int maxSizeKb;
                 if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
-                    oLog.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    oLog.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 return oLog;
             }
         }
