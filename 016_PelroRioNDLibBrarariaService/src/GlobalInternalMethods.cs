@@ -143,12 +143,13 @@ namespace PelroRio.NDLib.BrarariaService
             catch (Exception )
             {
                 // If the configured logger cannot be built, it is rebuilt with level "DEBUG" and
-                // format "INTERNAL". A failure here, or from a size value that is not a number, is
-                // not caught and reaches the caller.
+                // format "INTERNAL". A failure here is not caught and reaches the caller; a size
+                // value that is not a number falls back to 1024.
                 _logger = new Logger(LoginID, SystemName + "_" + DateTime.Now.ToString("fffssmmHH"), "", Path.GetDirectoryName(PELRORIO_INI_READER.Instance().Read("LOG", "ServiceLogPath", "")), true, "DEBUG", "INTERNAL");
                 if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
                 {
-                    _logger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    _logger.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
 
                 return _logger;
