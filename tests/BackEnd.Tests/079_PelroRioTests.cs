@@ -562,6 +562,19 @@ namespace BackEnd.Tests
             Assert.Contains("@EntityID=4 @ProductID=7", _b.SqlOutput);
         }
 
+        // A favourite's sorted tenors: the favourite code that its join names is sent.
+        [Fact]
+        public void DB_Get_Sorted_Publish_Tenor_SendsTheFavouriteCode()
+        {
+            _b.Rows("Publish_Details", "Soft_Tenor,Hard_Mat", "1M,30");
+
+            string body = Market("DB_Get_Sorted_Publish_Tenor", "<strPair>USD - SGD</strPair><strTier>T1</strTier><strEntityId>4</strEntityId><blnUseTier>false</blnUseTier>"
+                + "<strUseDCDPublishRatesSet>HOME_ENTITY</strUseDCDPublishRatesSet><strFavoriteCode>FAV79</strFavoriteCode><strVolQuery_CheckDailyPublishing>N</strVolQuery_CheckDailyPublishing><strProductID>7</strProductID>");
+
+            Assert.Contains("Soft_Tenor>1M<", body);
+            Assert.Contains("@strFavoriteCode=FAV79", _b.SqlOutput);
+        }
+
         [Fact]
         public void DB_GetBaseAndLocalCurrencyDefinitionDetails_ReadsTheConfiguredCurrencies()
         {
