@@ -23,7 +23,7 @@ namespace BackEnd.Tests
 
         private string Q(string operation, string body) => Call(_b, "SrvUCPQEN", "ISrvUCPQEN", operation, body);
 
-        // A visit with no earlier one adds the product's likes row and the visit under the highest PL_Id; the like state and the counts.
+        // A visit with no earlier one adds the product's likes row and the visit under the note's highest PL_Id; the like state and the counts.
         [Fact]
         public void Likes_VisitLikeStateAndCounts()
         {
@@ -37,7 +37,7 @@ namespace BackEnd.Tests
             Assert.Contains("Alreday Liked", state);
             Assert.Contains("DB_Get_Visit_Likes_CountResult>Success<", counts);
             string sql = _b.SqlOutput;
-            Assert.Contains("7,@I_Login_Id,'V',getdate())", sql);
+            Assert.Contains("WHERE Note_Master_Id=@Note_Master_Id),@I_Login_Id,'V',getdate())", sql);
             Assert.Contains("@Note_Master_Id=6", sql);
         }
 
@@ -62,13 +62,13 @@ namespace BackEnd.Tests
             Assert.Contains("NM.Note_Master_Id =@tempalte_id_View", sql);
         }
 
-        // The remark and name updates are read as tables: an UPDATE returns none, so they answer Db_No_Data after sending it.
+        // The remark, name and verification updates answer Success once the UPDATE has run (it returns no rows).
         [Fact]
         public void RemarkAndNameUpdates_SendTheirValues()
         {
-            Assert.Contains("Update_RemarkResult>Db_No_Data<", Q("Update_Remark", "<Note_Id>41</Note_Id><Remark>ok</Remark>"));
-            Assert.Contains("Update_TempalteNameResult>Db_No_Data<", Q("Update_TempalteName", "<TemplateName>Gamma</TemplateName><notemasteriad>41</notemasteriad>"));
-            Assert.Contains("Update_PRDCPY_RemarkResult>Db_No_Data<", Q("Update_PRDCPY_Remark", "<Note_Id>41</Note_Id><Remark>fine</Remark><username>ann</username><modify_time>2026-01-02</modify_time>"));
+            Assert.Contains("Update_RemarkResult>Success<", Q("Update_Remark", "<Note_Id>41</Note_Id><Remark>ok</Remark>"));
+            Assert.Contains("Update_TempalteNameResult>Success<", Q("Update_TempalteName", "<TemplateName>Gamma</TemplateName><notemasteriad>41</notemasteriad>"));
+            Assert.Contains("Update_PRDCPY_RemarkResult>Success<", Q("Update_PRDCPY_Remark", "<Note_Id>41</Note_Id><Remark>fine</Remark><username>ann</username><modify_time>2026-01-02</modify_time>"));
             Assert.Contains("Update_RecommendResult>Success<", Q("DB_Update_Recommend", "<Note_Id>41</Note_Id><recommend>Y </recommend>"));
             string sql = _b.SqlOutput;
             Assert.Contains("set Remarks = @Remark", sql);
