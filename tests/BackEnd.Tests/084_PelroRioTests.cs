@@ -293,6 +293,21 @@ namespace BackEnd.Tests
             Assert.Contains("Schedule_Date>02-Apr-2026<", read);
         }
 
+        // A rule whose event and frequency have no schedule rows is saved without a schedule.
+        [Fact]
+        public void Rules_WithoutScheduleRowsOfTheirEvent()
+        {
+            _b.Rows("Note_Master", "Template_ID:int,Note_Master_Id:int", "12,41");
+            _b.Rows("Rule_Master", "MAXVAL:int", "20");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+
+            string body = Q("DB_Insert_Rule_Master_Data", "<I_strTemplate_ID>0</I_strTemplate_ID><I_strDescription>Maturity</I_strDescription><I_strRuleLevel>NOTE</I_strRuleLevel><I_strUser>ann</I_strUser>"
+                + "<I_strNote_Master_ID>41</I_strNote_Master_ID><I_strEvent>MATURITY</I_strEvent><I_strFrequency>1M</I_strFrequency><I_startDate>02-Mar-2026</I_startDate><I_EndDate>02-Mar-2027</I_EndDate><I_OffDays>2</I_OffDays>" + RuleRows);
+
+            Assert.Contains("DB_Insert_Rule_Master_DataResult>Success<", body);
+            Assert.DoesNotContain("Rule_Schedule", _b.SqlOutput);
+        }
+
         // An order on a note: the note's row fills the order XML (new subscription when the note has no order yet), saved by the procedure, whose order id comes back.
         [Fact]
         public void DB_InsertOrder_SavesTheNotesOrder()
