@@ -346,6 +346,22 @@ namespace BackEnd.Tests
             Assert.Contains("USP_TokenInsertion_UCP_DEALS @note_master_id=41 @login_id=ann", sql);
         }
 
+        // The order's values go into the deal XML escaped, and after the tokens the product takes its new name.
+        [Fact]
+        public void InsertDeal_EscapesTheOrderAndRenamesTheProduct()
+        {
+            _b.Rows("Note_Order_RM", "Deal_Customer_Type,Parent_PO_ID,Note_Product_Name,RO_Id,Nominal_Amount,BS_Direction,Tenor,Hedging_Type,Start_Date,Template_ID:int", "Customer,P9,R&D,R3,1000,Buy,6M,Pooling,04-Mar-2026,12");
+            _b.Rows("USP_SP_Generate_Deal", "DealsCreatedString", "D4001");
+
+            string body = Q("InsertDeal", "<sBankBaseCcy>THB</sBankBaseCcy><strNoteMasterID>41</strNoteMasterID><strAssetClass>FX</strAssetClass><strLoginId>ann</strLoginId><strEntityID>1</strEntityID><strProductName>Delta 2</strProductName><strDealId></strDealId>");
+
+            Assert.Contains("InsertDealResult>Success<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("NH_Product_Name = \"R&amp;D\"", sql);
+            Assert.Contains("Set Product_Name =@strProductName", sql);
+            Assert.Contains("@strProductName=Delta 2", sql);
+        }
+
         // A template row's screen data: its meta fields, the functions that take each (Misc5) and the fields that refer to it (Misc4),
         // and on edit each field's value from the template's table row.
         [Fact]
