@@ -393,7 +393,7 @@ namespace BackEnd.Tests
             _b = b;
         }
 
-        // One day for O/N and T/N; a THB holiday moves the trade date, a USD holiday the TOM and spot dates; maturity counts working days.
+        // One day for O/N and T/N; a THB holiday moves the trade date, a USD holiday the TOM and spot dates; maturity counts working days from spot.
         [Fact]
         public void CalculateDate_RollsEachDateOverTheHolidays()
         {
@@ -408,7 +408,7 @@ namespace BackEnd.Tests
             Assert.Contains("TradeDate>2026-03-03T00:00:00<", body);
             Assert.Contains("TOMDate>2026-03-05T00:00:00<", body);
             Assert.Contains("SpotDate>2026-03-05T00:00:00<", body);
-            Assert.Contains("MaturityDate>2026-03-06T00:00:00<", body);
+            Assert.Contains("MaturityDate>2026-03-07T00:00:00<", body);
             Assert.Contains("@PairCSV=USD - THB @Code=T/N", _b.SqlOutput);
         }
     }
