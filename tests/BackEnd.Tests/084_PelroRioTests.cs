@@ -542,6 +542,17 @@ namespace BackEnd.Tests
             Assert.Contains("usp_LimitBatch_update @UDT_limitbatchupdate=[TVP: (5, 115); (6, 7)]", _b.SqlOutput);
         }
 
+        // A trade without an add-on (NULL) counts it as 0.
+        [Fact]
+        public void ExposureBatch_TakesAMissingAddOnAsZero()
+        {
+            _b.Rows("VW_LIMIT_SETUP", "Transaction_Id,Limit_Id,MTM,Add_On", "T1,5,100,", "T2,5,0,5");
+            _b.Rows("PELRORIO_GET_LOGIN_INFO", "entity_id:bigint,entity_name,entity_code,LoginID,MapType,Role,group_id", "1,Main,M,b084exp,H,Dealer,g1");
+
+            Assert.Contains("ExposureBatchResult>true<", L("ExposureBatch", "<LoginID>b084exp</LoginID>"));
+            Assert.Contains("usp_LimitBatch_update @UDT_limitbatchupdate=[TVP: (5, 105)]", _b.SqlOutput);
+        }
+
         // The exposure update sends the given table as it is.
         [Fact]
         public void UpdateLimitExposure_SendsTheTable()
