@@ -1613,6 +1613,13 @@ namespace BackEnd.Tests
             Assert.Contains("@RatesSetID=8", sql);
         }
 
+        // A customer without a row in the sales margin view has no suggested spread: 0.
+        [Fact]
+        public void SuggestedSpread_ZeroWithoutARow()
+        {
+            Assert.Contains("SuggestedSpreadResult>0<", D("SuggestedSpread", "<CustID>78</CustID>"));
+        }
+
         // Reference lists: the purposes (of forward contracts), the books of a login, the PFE factors of a pair and direction, a
         // pair's rate history, the tradable pairs, the FX products, the cancel/amend reasons of a mode, the tenors of an entity,
         // the dashboard's criteria, the quoted soft maturities, the customer filter types.
