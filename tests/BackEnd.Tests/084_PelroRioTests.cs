@@ -1994,12 +1994,14 @@ namespace BackEnd.Tests
             Assert.Contains("usp_InsertFXAuditTransactionDeals @Mode=RELEASE @DealNos=2600", sql);
         }
 
-        // RFQ writes: a dealer intervention request (answers the highest RFQ id), the RFQ rows by table-valued rows (answers the
+        // RFQ writes: a dealer intervention request (answers the id that its own insert generated, read in the same batch: the
+        // stand-in answers SELECT CAST(SCOPE_IDENTITY() ...) from the rows of CAST), the RFQ rows by table-valued rows (answers the
         // procedure's RFQ id), a promotion code looked up (its rows) and applied (its outputs).
         [Fact]
         public void RFQWrites_AndPromotionCodes()
         {
-            _b.Rows("FX_RFQ_Dealer_Response", "RFQID:int", "42");
+            _b.Rows("FX_RFQ_Dealer_Response", "RFQID:int", "41");
+            _b.Rows("CAST", "RFQID:bigint", "42");
             Assert.Contains("InsertFX_RFQResult>42<", D("InsertFX_RFQ", "<DealerInterventionInputs " + Fx + "><d:CurrencyPair>USD - THB</d:CurrencyPair><d:CustID>77</d:CustID>"
                 + "<d:DealDir>B</d:DealDir><d:RFQReq>Buy 1M</d:RFQReq><d:ReqTo>68</d:ReqTo><d:UserID>ann</d:UserID></DealerInterventionInputs>"));
             _b.Rows("usp_FXRFQ_Insert_Update", "RFQID", "R-77");
@@ -2012,7 +2014,7 @@ namespace BackEnd.Tests
             Assert.Contains("Spread>0.1<", Promo("APPLY"));
             string sql = _b.SqlOutput;
             Assert.Contains("@RFQReq=Buy 1M", sql);
-            Assert.Contains("SELECT MAX(FX_RFQ_ID) as RFQID", sql);
+            Assert.Contains("SELECT CAST(SCOPE_IDENTITY() AS BIGINT) AS RFQID", sql);
             Assert.Contains("EUR - THB", sql);
             Assert.Contains("@Mode=GET", sql);
             Assert.Contains("@Mode=APPLY", sql);
