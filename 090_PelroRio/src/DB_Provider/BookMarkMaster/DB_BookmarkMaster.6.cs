@@ -34,14 +34,11 @@ namespace PelroRio.DB_Provider.BookMarkMaster
                 // The query is built as text, and the only runtime values are the parameters.
                 SqlQuery = new StringBuilder("");
                 SqlQuery.AppendLine("");
-                // For "FILE" the name, id and type columns are not written. The type branches
-                // below also add no columns for it, so the query text starts directly with FROM.
-                if (bookMarkType.ToUpper() != "FILE")
-                {
-                    SqlQuery.AppendLine(" SELECT DBM.Bookmark_Name");
-                    SqlQuery.AppendLine(" 	,DBM.Bookmark_ID");
-                    SqlQuery.AppendLine(" 	,DBM.Bookmark_Type");
-                }
+                // The name, id and type columns open the select list for every type, "FILE"
+                // included.
+                SqlQuery.AppendLine(" SELECT DBM.Bookmark_Name");
+                SqlQuery.AppendLine(" 	,DBM.Bookmark_ID");
+                SqlQuery.AppendLine(" 	,DBM.Bookmark_Type");
                 // "ALL" returns the graph, image, table and text columns together. The sets are
                 // not the same as the typed branches: the axis value-type columns and the extra
                 // table header and width columns appear only under their own types.
