@@ -51,6 +51,20 @@ namespace BackEnd.Tests
             Assert.Contains("WHERE LoginID=@RMLoginName", sql);
         }
 
+        // The login's product classes filter the deals in WHERE, not in the outer join, where they removed no deal.
+        [Fact]
+        public void DB_Get_TrancheDeals_Details_KeepsOnlyTheLoginsProductClasses()
+        {
+            const string d = " xmlns=\"http://schemas.datacontract.org/2004/07/PelroRio.Service.DealActionLogDetails.DataContract\"";
+
+            var (status, body) = Call("DB_Get_TrancheDeals_Details", "<FunctionParamDTO><Branch" + d + "></Branch><CHKLRC" + d + ">false</CHKLRC>"
+                + "<DealNo" + d + ">D-7</DealNo><Issuer" + d + ">0</Issuer><LoginName" + d + ">rm1</LoginName><Scheme" + d + "></Scheme>"
+                + "<StrCustID" + d + ">0</StrCustID><strCriteria" + d + ">Include</strCriteria><strDateType" + d + ">TRADE DATE</strDateType></FunctionParamDTO>");
+
+            Assert.True(status == 200, body);
+            Assert.Matches(@"WHERE\(1 = 1\)\s+AND PC.Product_Code in \(Select LF_Filter_Value", _b.SqlOutput);
+        }
+
         // DB_Accept_Deal and DB_Update_Price_Validity_Time mark the deal's request (Misc3) 'U' and 'R'; without one they answer false.
         [Fact]
         public void DB_Accept_Deal_MarksTheDealsRequestOnlyWhenItHasOne()
