@@ -312,6 +312,34 @@ namespace BackEnd.Tests
             Assert.Contains("Audit_InsertUpdateDeleteBookMarkData @BookmarkId=9 @FlagType=I @CheckerType=MAINTABLE @Actiondone=INSERT", sql);
         }
 
+        // An update of several bookmarks: each row's statement binds its own values and id, and each id is audited.
+        [Fact]
+        public void BMMSave_UpdatesAndAuditsEachBookmarkWithItsOwnRow()
+        {
+            string rows = "<BMMdt xmlns:a=\"PelroRio.Services.BookMarkMaster\">";
+            foreach (string name in new[] { "Notional", "Strike" })
+            {
+                rows += "<a:BMMData><a:Bookmark_ID>0</a:Bookmark_ID><a:Bookmark_Name>" + name + "</a:Bookmark_Name><a:Bookmark_Code>" + name + "</a:Bookmark_Code>"
+                    + "<a:Bookmark_Type>TEXT</a:Bookmark_Type><a:Bookmark_Sp_Parameter></a:Bookmark_Sp_Parameter><a:Bookmark_Created_By>ops</a:Bookmark_Created_By>"
+                    + "<a:Bookmark_Created_At>2026-01-02T03:04:05</a:Bookmark_Created_At><a:Bookmark_IsType>S</a:Bookmark_IsType><a:Bookmark_Funcname></a:Bookmark_Funcname>"
+                    + "<a:Verified_YN></a:Verified_YN><a:Verified_At i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/><a:Verified_BY></a:Verified_BY>"
+                    + "<a:Rejected_YN></a:Rejected_YN><a:Rejected_At i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/><a:Rejected_BY></a:Rejected_BY>"
+                    + "<a:Misc1></a:Misc1><a:Insert_Update_Table></a:Insert_Update_Table><a:Audit_Id>0</a:Audit_Id><a:Comment></a:Comment>"
+                    + "<a:AuditAt>2026-01-02T03:04:05</a:AuditAt></a:BMMData>";
+            }
+
+            var r = Call("BMMSave", rows + "</BMMdt><Mode>update</Mode><EntityID>3</EntityID><BookMarkId>7,8</BookMarkId>");
+
+            Assert.Contains("BMMSaveResult>true<", r.Body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@BMName0=Notional", sql);
+            Assert.Contains("@BMName1=Strike", sql);
+            Assert.Contains("@BMID0=7", sql);
+            Assert.Contains("@BMID1=8", sql);
+            Assert.Contains("Audit_InsertUpdateDeleteBookMarkData @BookmarkId=7 @FlagType=U", sql);
+            Assert.Contains("Audit_InsertUpdateDeleteBookMarkData @BookmarkId=8 @FlagType=U", sql);
+        }
+
         // The format saves of the graph, image and table bookmarks, maker (a new format row) and checker, a job a case.
         [Theory]
         [InlineData("BMMSaveGraph", "BMMGetDBGFDGraph", "gGraphType", "Pie", "INSERT INTO DocGenBookmarkFormatDetails (DBM_Bookmark_ID")]
