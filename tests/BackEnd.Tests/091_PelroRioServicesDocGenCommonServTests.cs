@@ -88,6 +88,18 @@ namespace BackEnd.Tests
             Assert.Matches(@"DATA_VALUE = 'New'\s+WHERE\s+DATA_TYPE = 'DocGenDataType'\s+AND ENTITY_ID = '4'", _b.SqlOutput);
         }
 
+        // The row of the given CommonData_ID is updated, not every row of the type and entity.
+        [Fact]
+        public void UpdateDocGenCommonData_UpdatesOnlyTheGivenRow()
+        {
+            var (status, body) = Call("UpdateDocGenCommonData", Data("DocGenDataType", "New", 4, "Amt"));
+
+            Assert.True(status == 200, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("AND COMMONDATA_ID = @CommonDataID", sql);
+            Assert.Contains("@CommonDataID=1", sql);
+        }
+
         [Fact]
         public void DeleteDocGenCommonData_FiltersTheEntityOnlyWhenNotZero()
         {
