@@ -68,8 +68,7 @@ namespace PelroRio.Services.CustAllocSimulation
 
                 #region adding customer add and branch add from accountholding
                 // The filter puts sCustomerId into the expression without quotes, so the id must
-                // be valid as a DataTable expression value. An empty result table has no
-                // CustomerID column, and Select then throws.
+                // be valid as a DataTable expression value.
                 DataRow[] objRowsData = dt.Select("CustomerID = " + sCustomerId);
                 if (objRowsData.Length > 0)
                 {
