@@ -109,12 +109,13 @@ namespace PelroRio.Services.Bonds.DBProvider
                         {
                             SQL.Remove(0, SQL.Length);
                             SQL.AppendLine(" Insert into " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Like_Details " + DB_Com_Methods.WRLC() + " (PL_Id,Login_Id,Type_VL,Last_Visit) values( ");
-                            // The detail row is linked to the parent through the highest PL_Id at
-                            // this moment, not through an id returned by the insert. The login is
+                            // The detail row is linked to the parent through the highest PL_Id for
+                            // this note, not through an id returned by the insert. The login is
                             // trimmed here, but it is not trimmed in the lookup above.
-                            SQL.AppendLine(" " + GetMaxValue("Product_Likes", "PL_Id").ToString() + ",@I_Login_Id,'V',getdate())");
-                            IDbDataParameter[] oDetailParams = new IDbDataParameter[1];
+                            SQL.AppendLine(" (SELECT MAX(PL_Id) FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Likes WHERE Note_Master_ID=@Note_Master_Id),@I_Login_Id,'V',getdate())");
+                            IDbDataParameter[] oDetailParams = new IDbDataParameter[2];
                             oDetailParams[0] = oConn.GetINParameter("@I_Login_Id", I_Login_Id.Trim(), DbType.String);
+                            oDetailParams[1] = oConn.GetINParameter("@Note_Master_Id", Note_Master_Id, DbType.String);
                             oConn.ExecuteSQL(SQL.ToString(), oDetailParams);
                         }
                     }
