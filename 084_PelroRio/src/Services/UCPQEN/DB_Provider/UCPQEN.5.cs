@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using System.Security;
 
 namespace PelroRio.Services.UCPQEN.DB_Provider
 {
@@ -198,21 +197,21 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
             {
                 strXML.AppendLine(" <ROOT> <Note_Hedge_Details");
                 strXML.AppendLine(" Hedge_ID = \"\"");
-                strXML.AppendLine(" NH_Direction = \"" + SecurityElement.Escape(strBSDirection) + "\"");
-                strXML.AppendLine(" Note_Master_ID = \"" + SecurityElement.Escape(strNoteMasterID.ToString().Trim()) + "\"");
-                strXML.AppendLine(" NH_Product_Name = \"" + SecurityElement.Escape(strProduct_Name.Trim()) + "\"");
-                strXML.AppendLine(" NH_Product_ID = \"" + SecurityElement.Escape(strProduct_Id) + "\"");
-                strXML.AppendLine(" Hedging_Type = \"" + SecurityElement.Escape(strHedgingType) + "\"");
+                strXML.AppendLine(" NH_Direction = \"" + EscapeXmlAttribute(strBSDirection) + "\"");
+                strXML.AppendLine(" Note_Master_ID = \"" + EscapeXmlAttribute(strNoteMasterID.ToString().Trim()) + "\"");
+                strXML.AppendLine(" NH_Product_Name = \"" + EscapeXmlAttribute(strProduct_Name.Trim()) + "\"");
+                strXML.AppendLine(" NH_Product_ID = \"" + EscapeXmlAttribute(strProduct_Id) + "\"");
+                strXML.AppendLine(" Hedging_Type = \"" + EscapeXmlAttribute(strHedgingType) + "\"");
                 // Total and hedged nominal are both the full customer notional with commas
                 // removed, and outstanding is fixed at 0. The note is therefore recorded as fully
                 // hedged.
-                strXML.AppendLine(" NH_Total_Nominal = \"" + SecurityElement.Escape(strCustNotional.Replace(",", "")) + "\"");
-                strXML.AppendLine(" NH_Hedged_Nominal = \"" + SecurityElement.Escape(strCustNotional.Replace(",", "")) + "\"");
-                strXML.AppendLine(" Deal_Customer_Type = \"" + SecurityElement.Escape(strFlgCustCpty) + "\"");
+                strXML.AppendLine(" NH_Total_Nominal = \"" + EscapeXmlAttribute(strCustNotional.Replace(",", "")) + "\"");
+                strXML.AppendLine(" NH_Hedged_Nominal = \"" + EscapeXmlAttribute(strCustNotional.Replace(",", "")) + "\"");
+                strXML.AppendLine(" Deal_Customer_Type = \"" + EscapeXmlAttribute(strFlgCustCpty) + "\"");
                 strXML.AppendLine(" NH_Outstanding_Nominal = \"0\"");
                 strXML.AppendLine(" NH_Margin_Per = \"0\"");
                 strXML.AppendLine(" NH_Counterparty = \"\"");
-                strXML.AppendLine(" NH_Hedged_By = \"" + SecurityElement.Escape(strLoginId) + "\"");
+                strXML.AppendLine(" NH_Hedged_By = \"" + EscapeXmlAttribute(strLoginId) + "\"");
                 // Uses the server's local time formatted with the current culture. The string
                 // shape depends on the machine's regional settings.
                 strXML.AppendLine(" NH_Hedged_At = \"" + DateTime.Now.ToString() + "\"");
@@ -225,17 +224,17 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 strXML.AppendLine(" NH_Margin_Amount = \"0\"");
                 strXML.AppendLine(" NH_Hedge_Counterparty = \"\"");
                 strXML.AppendLine(" NH_Remarks = \"\"");
-                strXML.AppendLine(" NH_Entity_ID = \"" + SecurityElement.Escape(strEntityID) + "\"");
+                strXML.AppendLine(" NH_Entity_ID = \"" + EscapeXmlAttribute(strEntityID) + "\"");
                 // Every deal built here is tagged Back To Back with an empty counterparty and a
                 // zero margin.
                 strXML.AppendLine(" NH_Hedge_Type = \"Back To Back\"");
-                strXML.AppendLine(" NH_Value_Date = \"" + SecurityElement.Escape(strValueDate) + "\"");
+                strXML.AppendLine(" NH_Value_Date = \"" + EscapeXmlAttribute(strValueDate) + "\"");
                 strXML.AppendLine(" NH_FR_Index_Name = \"\"");
                 strXML.AppendLine(" NH_FR_Index_ID = \"\"");
                 strXML.AppendLine(" NH_FR_Spread = \"\"");
                 strXML.AppendLine(" NH_Coupon_Frequency = \"\"");
-                strXML.AppendLine(" NH_Tenor = \"" + SecurityElement.Escape(strtenor) + "\"");
-                strXML.AppendLine(" Asset_Class = \"" + SecurityElement.Escape(strAssetClass) + "\"");
+                strXML.AppendLine(" NH_Tenor = \"" + EscapeXmlAttribute(strtenor) + "\"");
+                strXML.AppendLine(" Asset_Class = \"" + EscapeXmlAttribute(strAssetClass) + "\"");
                 strXML.AppendLine(" /> </ROOT>");
             }
             catch (Exception ex)
