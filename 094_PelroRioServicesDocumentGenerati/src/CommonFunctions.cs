@@ -160,20 +160,23 @@ namespace PelroRio.Services.DocumentGeneration
             }
             finally
             {
-                // Word is only quit when a document was opened, so if Open throws, the Word
-                // process started by CreateWordObject is left running.
-                if (oDoc != null)
+                // Word is quit whenever it was started; the document is closed only when it was
+                // opened.
+                if (oWord != null)
                 {
                     OLogMessages.DetailedDebugLog("Word object disposing..");
 
                     object missing = false;
                     object strmissing = null;
 
+                    if (oDoc != null)
+                    {
                     OLogMessages.DetailedDebugLog("Word Document object Close..");
                     // False as the first argument closes without saving changes to the source
                     // document.
                     oDoc.Close(ref missing, ref strmissing, ref strmissing);
                     OLogMessages.DetailedDebugLog("Word Document Closed..");
+                    }
 
                     if (oWord != null)
                     {
@@ -217,16 +220,19 @@ namespace PelroRio.Services.DocumentGeneration
             }
             finally
             {
-                if (oDoc != null)
+                if (oWord != null)
                 {
                     OLogMessages.DetailedDebugLog("Word object disposing..");
 
                     object missing = false;
                     object strmissing = null;
 
+                    if (oDoc != null)
+                    {
                     OLogMessages.DetailedDebugLog("Word Document object Close..");
                     oDoc.Close(ref missing, ref strmissing, ref strmissing);
                     OLogMessages.DetailedDebugLog("Word Document Closed..");
+                    }
 
                     if (oWord != null)
                     {
@@ -334,10 +340,9 @@ namespace PelroRio.Services.DocumentGeneration
                WordDocument.Save(OutPutFile);
                 OLogMessages.DetailedDebugLog("Saving Completed....");
 
-                // This step reopens the file just written as a PDF, so it only works when
-                // OutPutFile is a PDF; with compliance turned on and an HTML target the load here
-                // fails and the exception is rethrown.
-                if(OCommonVariables.OConfigDataList.UsePdfCompliance == true)
+                // This step reopens the file just written as a PDF, so it runs only when
+                // OutPutFile is a PDF.
+                if(OCommonVariables.OConfigDataList.UsePdfCompliance == true && System.IO.Path.GetExtension(OutPutFile).Trim().Replace(".","").ToUpper().Trim() == "PDF")
                 {
                     OLogMessages.DetailedDebugLog("Start : pdfa-2b");
                     //setting pdf copliance
