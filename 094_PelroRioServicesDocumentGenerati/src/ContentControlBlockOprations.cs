@@ -105,7 +105,7 @@ namespace PelroRio.Services.DocumentGeneration
             try
             {
                 //Remove rich text content controls whose tag is listed.
-                foreach (StructuredDocumentTag sdt in ODocument.GetChildNodes(NodeType.StructuredDocumentTag, true))
+                foreach (StructuredDocumentTag sdt in ODocument.GetChildNodes(NodeType.StructuredDocumentTag, true).OfType<StructuredDocumentTag>().ToArray())
                 {
                     // Plain text, picture and other SDT types are skipped even when their tag is
                     // listed.
