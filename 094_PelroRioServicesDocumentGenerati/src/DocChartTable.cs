@@ -312,8 +312,8 @@ namespace PelroRio.Services.DocumentGeneration
 
 
         /// <summary>
-        /// The table is wrapped in a run inside a new paragraph and placed after the element that
-        /// holds the bookmark start. SingleOrDefault throws if the bookmark name occurs more than
+        /// The table is placed after the element that holds the bookmark start, followed by a new
+        /// empty paragraph. SingleOrDefault throws if the bookmark name occurs more than
         /// once. If the name is missing, the document is saved unchanged and no error is raised.
         /// </summary>
         private void InsertDocXTableAtBookMarkOpenXml(Table DocXTable, string tempTargetFile, string bookMarkName)
@@ -346,12 +346,13 @@ namespace PelroRio.Services.DocumentGeneration
                         pPr.AppendChild<Justification>(Justification);
 
                         Paragraph Paragraph = new Paragraph(new OpenXmlElement[] { pPr });
-                        Run Run = new Run(new OpenXmlElement[] { DocXTable });
+                        Run Run = new Run();
                         Paragraph.Append(new OpenXmlElement[] { Run });
 
                         // The parent is usually the paragraph that holds the bookmark, so the
                         // table follows that paragraph rather than replacing it.
                         parent.InsertAfterSelf(Paragraph);
+                        parent.InsertAfterSelf(DocXTable);
                     }
                     objWordprocessingDocument.MainDocumentPart.Document.Save();
                     objWordprocessingDocument.Close();
