@@ -197,6 +197,7 @@ namespace PelroRio.Services.DocumentGeneration
                 // Formatting is loaded before the data, so both drawing paths and the image size
                 // used by the caller see this bookmark's settings.
                 GetDocChartBookMarkFormatting();//Get formating for chart if available defined from bookmark database settings.
+                dTotal = 0;
                 dtChart = new DataTable("DefaultBookmarkData");
                 ODatabase = new Database(OLogMessages, OCommonVariables);
                 // SIMULATIONGRP takes its rows from DocTable's simulation table instead of a
@@ -558,8 +559,8 @@ namespace PelroRio.Services.DocumentGeneration
 
                         for (int i = 0; i < DtChart.Rows.Count; i++)
                         {
-                            // dTotal is a field, so this adds to whatever total is already held on
-                            // this instance rather than starting from zero.
+                            // dTotal is a field; GenerateChart resets it to zero before each chart
+                            // is drawn.
                             dTotal = dTotal + Convert.ToDouble(DtChart.Rows[i]["newName"]);
                         }
 
