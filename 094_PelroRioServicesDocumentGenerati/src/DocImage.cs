@@ -399,7 +399,7 @@ namespace PelroRio.Services.DocumentGeneration
                         if (book.Name == BookMark)
                         {
                             iimgPara = InsertAPicture(Word, ImagePath);
-                            book.Parent.InsertAfter(new spWord.Run(iimgPara), book);
+                            book.Parent.InsertAfter((spWord.Run)iimgPara.GetFirstChild<spWord.Run>().CloneNode(true), book);
                         }
                     }
                     // The comment below gives the reason for saving; the save runs once for every
