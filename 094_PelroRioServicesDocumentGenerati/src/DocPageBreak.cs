@@ -70,11 +70,12 @@ namespace PelroRio.Services.DocumentGeneration
                                    new DocumentFormat.OpenXml.Wordprocessing.Break()
                                    { Type = BreakValues.Page }));
 
-                            // The break paragraph is wrapped in a run and placed right after the
-                            // bookmark start, inside the bookmark's parent element.
+                            // The break is placed right after the bookmark start, inside the
+                            // bookmark's parent element: as a run within a paragraph, else as a paragraph.
                             bks.Parent.InsertAfter(
-                                new Run(
-                                    sdtParagraph),
+                                bks.Parent is Paragraph
+                                    ? (OpenXmlElement)sdtParagraph.FirstChild.CloneNode(true)
+                                    : sdtParagraph,
                                 bks);
                         }
                     }
@@ -83,8 +84,8 @@ namespace PelroRio.Services.DocumentGeneration
                 }// foreach end
                 #endregion
 
-                // Close is only reached on success; after an exception the document is not closed
-                // here.
+                // Close is only reached on success; after an exception the document is disposed in
+                // the finally block.
                 WDoc.Close();
                 #endregion
             }
@@ -95,6 +96,8 @@ namespace PelroRio.Services.DocumentGeneration
             }
             finally
             {
+                if (WDoc != null)
+                    WDoc.Dispose();
                 WDoc = null;
                 bookmark = null;
                 sdtParagraph = null;
