@@ -1769,12 +1769,14 @@ namespace PelroRio.Services.DocumentGeneration
 
                                 var Paraspacing = new SpacingBetweenLines { Line = "0", LineRule = LineSpacingRuleValues.Auto, Before = "0", After = "0", BeforeAutoSpacing = false, AfterAutoSpacing = false };
                                 var ParaProperties = new ParagraphProperties();
-                                ParaProperties.Append(Paraspacing);
-                                Oparagraph.Append(ParaProperties);
+                                Oparagraph.ParagraphProperties.SpacingBetweenLines = Paraspacing;
+                                AltChunk OAltChunk = Oparagraph.Descendants<AltChunk>().FirstOrDefault();
+                                if (OAltChunk != null) OAltChunk.Remove();
                                 // The new paragraph is inserted before the bookmark's paragraph is
                                 // removed. Removing it first would detach bookmarkStart, leaving
                                 // no anchor to insert against.
                                 bookmarkStart.Parent.InsertBeforeSelf(Oparagraph);
+                                if (OAltChunk != null) bookmarkStart.Parent.InsertBeforeSelf(OAltChunk);
                                 bookmarkStart.Parent.Remove();
                             }
                         }
@@ -1851,8 +1853,7 @@ namespace PelroRio.Services.DocumentGeneration
 
                     var Paraspacing = new SpacingBetweenLines { Line = "0", LineRule = LineSpacingRuleValues.AtLeast, Before = "0", After = "0", BeforeAutoSpacing = false, AfterAutoSpacing = false };
                     var ParaProperties = new ParagraphProperties();
-                    ParaProperties.Append(Paraspacing);
-                    OpPara.Append(ParaProperties); 
+                    OpPara.ParagraphProperties.SpacingBetweenLines = Paraspacing;
 
                     return OpPara;
 
