@@ -150,8 +150,8 @@ namespace PelroRio.Services.DocumentGeneration
                         if (DtChart.Columns.Contains("Strike"))
                             DtApiData.Rows[i]["Strike"] = DtChart.Rows[0]["Strike"].ToString();
 
-                        if (DtChart.Columns.Contains("Strike 2"))
-                            DtApiData.Rows[i]["Strike 2"] = DtChart.Rows[0]["Strike 2"].ToString();
+                        if (DtChart.Columns.Contains("Strike2"))
+                            DtApiData.Rows[i]["Strike2"] = DtChart.Rows[0]["Strike2"].ToString();
 
                         if (DtChart.Columns.Contains("KO"))
                             DtApiData.Rows[i]["KO"] = DtChart.Rows[0]["KO"].ToString();
@@ -175,10 +175,10 @@ namespace PelroRio.Services.DocumentGeneration
                     OLogMessages.DebugLog("End : Adding Data into table which is used for chart drawing.");
 
                     // Convert.ToDecimal of a null string gives 0, so rows with a missing Closing
-                    // Price are dropped along with zero or negative prices. Non-numeric text
-                    // throws FormatException. If no row passes, CopyToDataTable throws
-                    // InvalidOperationException.
-                    var data = from dRow in DtApiData.AsEnumerable() where Convert.ToDecimal(dRow.Field<string>("Closing Price")) > Convert.ToDecimal(0) select dRow;
+                    // Price or the literal text 'null' are dropped along with zero or negative prices.
+                    // Other non-numeric text throws FormatException. If no row passes, CopyToDataTable
+                    // throws InvalidOperationException.
+                    var data = from dRow in DtApiData.AsEnumerable() where dRow.Field<string>("Closing Price") != "null" && Convert.ToDecimal(dRow.Field<string>("Closing Price")) > Convert.ToDecimal(0) select dRow;
                     // DtChart is passed by ref, so the caller's table is replaced by a new one,
                     // not edited in place.
                     DtChart = null;
