@@ -185,7 +185,7 @@ namespace PelroRio.Services.DocumentGeneration
             {
                 // One lock covers both the expiry check and the reload, so two requests cannot
                 // clear and refill the lists at the same time. Readers of the public lists do not
-                // take this lock, though, and can see null while a reload is under way.
+                // take this lock; a reload replaces each list only once it is fully built.
                 lock (LockDataInitialization)
                 {
                     //If  Current data is more than previous automation time + HoursToRefreshStaticData then Refresh the static date
@@ -208,20 +208,20 @@ namespace PelroRio.Services.DocumentGeneration
                     }
 
                     // Strictly greater than: with the default of 3, a gap of exactly 3.0 hours
-                    // keeps the cached lists, and 3.01 hours clears them. Clearing every list here
-                    // forces all of them to reload below in the same call.
+                    // keeps the cached lists, and 3.01 hours reloads them. Each loader swaps in a
+                    // fully built list, so readers keep the old list until the new one is ready.
                     if (totalHours > HoursToRefreshStaticData)
                     {
-                        LstTransactionEventCode = null;
-                        LstTransactionType = null;
-                        LstLandscapeEvents = null;
-                        LstEmailSendingEvents = null;
-                        LstTransposeTableBookmarks = null;
-                        LstTransposeTableBookmarksHighlightFirstColumn = null;
-                        LstTransposeTableBookmarksFirstRowAsHeader = null;
-                        LstSkipCurrencyRoundigForTransactionType = null;
-                        LstNormalTagLibrary = null;
-                        LstCustomTagLibrary = null;
+                        GetEventCodes(logMessages, commonVariables);
+                        GetTransactionTypes(logMessages, commonVariables);
+                        GetLandscapeEvents(logMessages, commonVariables);
+                        GetEmailSendingEvents(logMessages, commonVariables);
+                        GetTransposeTableBookmarks(logMessages, commonVariables);
+                        GetTransposeTableBookmarksHighlightFirstColumn(logMessages, commonVariables);
+                        GetTransposeTableBookmarksFirstRowAsHeader(logMessages, commonVariables);
+                        GetSkipCurrencyRoundigForTransactionType(logMessages, commonVariables);
+                        GetNormalTagLibrary(logMessages, commonVariables);
+                        GetCustomTagLibrary(logMessages, commonVariables);
                     }
                     // Each list is loaded only when null, so after a failed load the lists that
                     // were already filled stay cached and only the missing ones are fetched on the
@@ -248,7 +248,7 @@ namespace PelroRio.Services.DocumentGeneration
                         GetCustomTagLibrary(logMessages, commonVariables);
                     // The timestamp moves forward only after every loader has returned. If any
                     // loader throws, the timestamp keeps its old value, so the next call still
-                    // sees an expired gap and clears and reloads all lists again.
+                    // sees an expired gap and reloads all lists again.
                     if (totalHours > HoursToRefreshStaticData)
                         LastStaticDataRefreshDateTime = currentDateTime;
                 }
@@ -279,15 +279,15 @@ namespace PelroRio.Services.DocumentGeneration
                     logMessages.DebugLog("Start : GetEventCodes");
                 Database databaseObj = new Database(logMessages, commonVariables);
                 eventDetailDataTable = databaseObj.GetEventDetails();
-                // A fresh list is assigned before it is filled. If the loop throws partway, the
-                // list stays non-null but incomplete, and it is not reloaded until the next
-                // expiry.
-                LstTransactionEventCode = new List<string>();
+                // A fresh list is filled first and assigned only when complete. If the loop
+                // throws partway, the previous list stays in place.
+                List<string> eventCodes = new List<string>();
                 foreach (DataRow eventDetailRow in eventDetailDataTable.Rows)
                 {
                     // Stored in upper case, so lookups must compare against upper-cased codes.
-                    LstTransactionEventCode.Add(eventDetailRow["Event_Code"].ToString().ToUpper());
+                    eventCodes.Add(eventDetailRow["Event_Code"].ToString().ToUpper());
                 }
+                LstTransactionEventCode = eventCodes;
                 if (logMessages != null)
                     logMessages.DebugLog("End : GetEventCodes");
             }
@@ -317,12 +317,13 @@ namespace PelroRio.Services.DocumentGeneration
                     logMessages.DebugLog("Start : GetTransactionTypes");
                 Database databaseObj = new Database(logMessages, commonVariables);
                 transactionTypeDetailDataTable = databaseObj.GetTransactionTypeDetails();
-                LstTransactionType = new List<string>();
+                List<string> transactionTypes = new List<string>();
                 foreach (DataRow transactionTypeDetailRow in transactionTypeDetailDataTable.Rows)
                 {
                     // Stored in upper case to match how callers compare transaction types.
-                    LstTransactionType.Add(transactionTypeDetailRow["Data_Value"].ToString().ToUpper());
+                    transactionTypes.Add(transactionTypeDetailRow["Data_Value"].ToString().ToUpper());
                 }
+                LstTransactionType = transactionTypes;
                 if (logMessages != null)
                     logMessages.DebugLog("End : GetTransactionTypes");
             }
@@ -524,13 +525,14 @@ namespace PelroRio.Services.DocumentGeneration
                 // The table created on the line above is replaced here and never disposed; only
                 // the returned table reaches the finally block. Column 0 holds the tag name.
                 tagLibraryDataTable = datbaseObj.GetTagLibrary("STATIC", false);
-                LstNormalTagLibrary = new List<string>();
+                List<string> normalTags = new List<string>();
                 foreach (DataRow tagLibraryRow in tagLibraryDataTable.Rows)
                 {
                     // Trimmed and upper-cased so that lookups can match tags regardless of padding
                     // or case.
-                    LstNormalTagLibrary.Add(tagLibraryRow[0].ToString().Trim().ToUpper());
+                    normalTags.Add(tagLibraryRow[0].ToString().Trim().ToUpper());
                 }
+                LstNormalTagLibrary = normalTags;
                 if (logMessages != null)
                     logMessages.DebugLog("End : GetNormalTagLibrary");
             }
@@ -563,11 +565,12 @@ namespace PelroRio.Services.DocumentGeneration
                 Database datbaseObj = new Database(logMessages, commonVariables);
                 // Same query as the normal library, but with the custom flag set to true.
                 tagLibraryDataTable = datbaseObj.GetTagLibrary("STATIC", true);
-                LstCustomTagLibrary = new List<string>();
+                List<string> customTags = new List<string>();
                 foreach (DataRow tagLibraryRow in tagLibraryDataTable.Rows)
                 {
-                    LstCustomTagLibrary.Add(tagLibraryRow[0].ToString().Trim().ToUpper());
+                    customTags.Add(tagLibraryRow[0].ToString().Trim().ToUpper());
                 }
+                LstCustomTagLibrary = customTags;
                 if (logMessages != null)
                     logMessages.DebugLog("End : GetCustomTagLibrary");
             }
