@@ -208,6 +208,9 @@ namespace PelroRio.Services.DocumentGeneration
                         case "FUNCTION":
                             r["TAG_DATATYPE"] = "FUNCTION";
                             break;
+                        case "FORMAT_DATE":
+                            r["TAG_DATATYPE"] = "FORMAT_DATE";
+                            break;
                         case "SYSTEM_DATE":
                             r["TAG_DATATYPE"] = "SYSTEM_DATE";
                             break;
@@ -244,6 +247,9 @@ namespace PelroRio.Services.DocumentGeneration
                             break;
                         case "FOREIGN_FUNCTION":
                             r["TAG_DATATYPE"] = "FOREIGN_FUNCTION";
+                            break;
+                        case "FOREIGN_FORMAT_DATE":
+                            r["TAG_DATATYPE"] = "FOREIGN_FORMAT_DATE";
                             break;
                         case "FOREIGN_SYSTEM_DATE":
                             r["TAG_DATATYPE"] = "FOREIGN_SYSTEM_DATE";
@@ -1951,7 +1957,7 @@ namespace PelroRio.Services.DocumentGeneration
                 {
                     return EvaluateFunction(Tag);
                 }
-                else if (Tag.StartsWith("SP") || Tag.StartsWith("FOREIGN_SP"))
+                else if (Tag.StartsWith("SP:") || Tag.StartsWith("FOREIGN_SP:"))
                 {
                     return EvaluateStoredProcedure(Tag);
                 }
@@ -2330,7 +2336,8 @@ namespace PelroRio.Services.DocumentGeneration
 
                     if (drTag.Length > 0)
                     {
-                        Tag = Tag.Replace(tag.ToString(), Convert.ToString(drTag[0]["TAG_VALUE"].ToString()));
+                        string tagValue = Convert.ToString(drTag[0]["TAG_VALUE"].ToString());
+                        Tag = Regex.Replace(Tag, "(?<![A-Za-z_0-9])" + Regex.Escape(tag.ToString()) + "(?![A-Za-z_0-9])", m => tagValue);
                     }
                 }
                 return Tag;
@@ -2380,7 +2387,7 @@ namespace PelroRio.Services.DocumentGeneration
 
                     fieldName = arrtags[2].ToString().Trim();
                     if (arrtags.Length >= 4)
-                        UdfTagFormat = arrtags[3].ToString().Trim().ToUpper();
+                        UdfTagFormat = arrtags[3].ToString().Trim();
                     if (arrtags.Length == 5)
                         UdfTagDataType = arrtags[4].ToString().Trim().ToUpper();
 
@@ -2462,6 +2469,9 @@ namespace PelroRio.Services.DocumentGeneration
 
             try
             {
+
+                if (TagDataType.ToUpper().StartsWith("FOREIGN_"))
+                    TagDataType = TagDataType.Substring("FOREIGN_".Length);
 
                 if (TagDataType.ToUpper().StartsWith("SERVERDATE") || TagDataType.ToUpper().StartsWith("SERVER_DATE") || TagDataType.ToUpper().StartsWith("SERVER_TIME") || TagDataType.ToUpper().StartsWith("SERVER_DATETIME"))
                 {
@@ -2966,11 +2976,12 @@ namespace PelroRio.Services.DocumentGeneration
                 if (!string.IsNullOrEmpty(TagValue) && !string.IsNullOrWhiteSpace(TagValue))
                 {
                    DateTime dt;
-                   DateTime.TryParse(TagValue, OCommonVariables.OProgramLevelParameter.UserCoisedCultureInfo, DateTimeStyles.None, out dt);
+                   if (DateTime.TryParse(TagValue, OCommonVariables.OProgramLevelParameter.UserCoisedCultureInfo, DateTimeStyles.None, out dt) || DateTime.TryParse(TagValue, out dt))
+                   {
+                       OLogMessages.DetailedDebugLog("FromatDateTimeTag : cdt : " + dt.ToString());
 
-                   OLogMessages.DetailedDebugLog("FromatDateTimeTag : cdt : " + dt.ToString());
-
-                   TagRow["TAG_VALUE"] = (dt).ToString(TagFormat);
+                       TagRow["TAG_VALUE"] = (dt).ToString(TagFormat);
+                   }
                 }
                 else
                 {
@@ -3184,7 +3195,8 @@ namespace PelroRio.Services.DocumentGeneration
 
         #region "Method  ReplaceInSentence"
         /// <summary>
-        /// For DOCX the pattern is a regular expression matched without regard to case. For other
+        /// For DOCX the pattern is a regular expression matched without regard to case, except that
+        /// a lone $ or ^ is matched literally. For other
         /// templates it is a plain literal replacement.
         /// </summary>
         internal string ReplaceInSentence(string str, string from, string to)
@@ -3192,7 +3204,7 @@ namespace PelroRio.Services.DocumentGeneration
             try
             {
                 if (OCommonVariables.ODealLevelParameter.DocMapSourceTemplateExtension.ToUpper().Trim() == "DOCX")
-                    str = Regex.Replace(str, from, to, RegexOptions.IgnoreCase);
+                    str = Regex.Replace(str, (from == "$" || from == "^") ? Regex.Escape(from) : from, to, RegexOptions.IgnoreCase);
                 else
                     str = str.Replace(from, to);
 
