@@ -118,6 +118,13 @@ namespace PelroRio.Services.DocGen.DocumentHistory
             {
                 throw ex;
             }
+            finally
+            {
+                if (!string.IsNullOrEmpty(FilePath))
+                {
+                    File.Delete(FilePath);
+                }
+            }
         }
 
         private string FilesToBeZipped(string DocumentTrakingId)
