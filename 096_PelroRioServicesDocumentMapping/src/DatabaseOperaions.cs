@@ -1146,6 +1146,7 @@ namespace PelroRio.Services.DocumentMapping
                 // 'V' is the flag the audit query maps to "Verified", and it uses VerifiedBy and
                 // VerifiedComment for it.
                 odbStringBuilder.AppendLine(" ,Operationflag ='V'");
+                odbStringBuilder.AppendLine(" ,EffectiveFromDate = ISNULL(UnVerified_EffectiveFromDate, EffectiveFromDate)");
                 odbStringBuilder.AppendLine(" ,UnVerified_File_Image = NULL");
                 odbStringBuilder.AppendLine(" ,UnverifiedBy = NULL");
                 odbStringBuilder.AppendLine(" ,UnVerifiedAt = NULL");
@@ -1846,7 +1847,7 @@ namespace PelroRio.Services.DocumentMapping
                 odbStringBuilder.AppendLine("" + PELRORIO_DBN.Instance().CommonDBName + "..Template_Document_Map_Tracking TDMT WITH(NOLOCK)");
                 odbStringBuilder.AppendLine("  INNER JOIN  " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Document_Map TDM WITH(NOLOCK) ON TDMT.TDMT_TDP_ID=TDM.TDP_Id");
                 odbStringBuilder.AppendLine(" WHERE ");
-                odbStringBuilder.AppendLine(" TDP_Id =" + Convert.ToString(Tdp_Id));
+                odbStringBuilder.AppendLine(" TDM.TDP_Id =" + Convert.ToString(Tdp_Id));
 
                 return odbAccess.GetDataTable(odbStringBuilder.ToString());
             }
@@ -1934,7 +1935,7 @@ namespace PelroRio.Services.DocumentMapping
                 odbStringBuilder.AppendLine("" + PELRORIO_DBN.Instance().CommonDBName + "..Template_Document_Map_Tracking TDMT WITH(NOLOCK)");
                 odbStringBuilder.AppendLine("  INNER JOIN  " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Document_Map TDM WITH(NOLOCK) ON TDMT.TDMT_TDP_ID=TDM.TDP_Id");
                 odbStringBuilder.AppendLine(" WHERE ");
-                odbStringBuilder.AppendLine(" TDP_Id =" + Convert.ToString(Tdp_Id));
+                odbStringBuilder.AppendLine(" TDM.TDP_Id =" + Convert.ToString(Tdp_Id));
 
                 return odbAccess.GetDataTable(odbStringBuilder.ToString());
             }
