@@ -324,9 +324,10 @@ namespace PelroRio.Services.DocumentMerging
 
                     transactionEventCode = arrTransactionEventDetail[0].ToString();
                     arrTransactionUniqueNumber = arrTransactionEventDetail[1].ToString().Split(Convert.ToChar("#"));
-                    // The numbers are declared outside the loop and not reset for each entry, so
-                    // an entry with fewer '#' parts keeps the secondary and tertiary numbers from
-                    // the previous entry.
+                    // The numbers are declared outside the loop, so the secondary and tertiary
+                    // numbers are cleared here for each entry.
+                    transactionUniqueNumberSecondary = "";
+                    transactionUniqueNumberTertary = "";
                     if (arrTransactionUniqueNumber.Length == 1)
                     {
                         if (!string.IsNullOrEmpty(arrTransactionUniqueNumber[0]) && !string.IsNullOrWhiteSpace(arrTransactionUniqueNumber[0]))
@@ -617,10 +618,9 @@ namespace PelroRio.Services.DocumentMerging
 
                 for (int i = 0; i <= dtDocumentForMerging.Rows.Count - 1; i++)
                 {
-                    // Only the first row can create pdfDoc and the output file name. If the first
-                    // file is missing, pdfDoc stays null, and the first later row that exists
-                    // throws on Pages.Add.
-                    if (i == 0)
+                    // The first row whose file exists creates pdfDoc and the output file name.
+                    // Rows before it with missing files are skipped.
+                    if (pdfDoc == null)
                     {
                         OLogger.LogDebugMessage("Starting pdf writting of : " + (i + 1).ToString());
 
