@@ -115,12 +115,11 @@ namespace PelroRio.Services.DocGen.EventMaster
                 ODB = new Databse();
                 for (int i = 0; i < DCUpdateDelete.Length; i++)
                 {
-                    // result is overwritten on every pass, so the return value reflects only the
-                    // last item; earlier failures are not reported, and an empty array returns
-                    // false.
+                    // result stays true only while every item so far has succeeded; any failure
+                    // makes the return value false, and an empty array returns false.
                     if (ODB.DB_DeleteEvents(Convert.ToString(DCUpdateDelete[i].EventId)))
                     {
-                        result = true;
+                        result = (i == 0 || result);
                     }
                     else
                     {
@@ -154,15 +153,15 @@ namespace PelroRio.Services.DocGen.EventMaster
                     // items already changed.
                     if (ODB.DB_UpdateEvents(Convert.ToString(DCUpdateDelete[i].EventId), DCUpdateDelete[i].EventName, DCUpdateDelete[i].EventCode))
                     {
-                        result = true;
+                        result = (i == 0 || result);
                     }
                     else
                     {
                         result = false;
                     }
                 }
-                // As with delete, only the last item's outcome is returned, and an empty array
-                // gives false.
+                // As with delete, true is returned only when every item succeeded, and an empty
+                // array gives false.
                 return result;
             }
             catch (Exception ex)
