@@ -335,7 +335,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 // add neither a column nor a value.
                 foreach (DataRow dr in dtDictionaryValues.Rows)
                 {
-                    if (!string.IsNullOrEmpty(dr["FormattedValue"].ToString()) || !string.IsNullOrWhiteSpace(dr["FormattedValue"].ToString()))
+                    if (!string.IsNullOrEmpty(dr["FormattedValue"].ToString()) && !string.IsNullOrWhiteSpace(dr["FormattedValue"].ToString()))
                     {
                         if (dr["TagDefinedYN"].ToString().Trim() == "Y")
                         {
