@@ -450,7 +450,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 logMessage = logMessage + "<P>Total Diff Count : " + Convert.ToString(iDiffCount + iSolveTagCount) + "</p>";
 
                 responseParameter.LogMessage = logMessage;
-                responseParameter.LogMessageFileName = configDataList.TempDirectory + @"\" + "Log_" + requestParameter.ClientTermsheetName.Replace(".HTML", "").Replace(".html", "").Replace(".HTM", "").Replace(".htm", "").Replace(".TXT", "").Replace(".txt", "").Replace(".XML", "").Replace("xml", "") + "_" + requestParameter.SourceTemplateName.Replace(".HTML", "").Replace(".html", "").Replace(".HTM", "").Replace(".htm", "").Replace(".TXT", "").Replace(".txt", "").Replace(".XML", "").Replace("xml", "");
+                responseParameter.LogMessageFileName = (configDataList != null ? configDataList.TempDirectory : "") + @"\" + "Log_" + requestParameter.ClientTermsheetName.Replace(".HTML", "").Replace(".html", "").Replace(".HTM", "").Replace(".htm", "").Replace(".TXT", "").Replace(".txt", "").Replace(".XML", "").Replace("xml", "") + "_" + requestParameter.SourceTemplateName.Replace(".HTML", "").Replace(".html", "").Replace(".HTM", "").Replace(".htm", "").Replace(".TXT", "").Replace(".txt", "").Replace(".XML", "").Replace("xml", "");
 
                 objConfigData = null;
                 dictTagList = null;
@@ -460,7 +460,8 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                 if (logger != null)
                     logger.WriteMethodEndDebugSymbol();
 
-                responseParameter.logFilePath = logger.LogFileName;
+                if (logger != null)
+                    responseParameter.logFilePath = logger.LogFileName;
                 logger = null;
             }
         }
@@ -1638,6 +1639,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                     foreach (Aspose.Pdf.Text.AbsorbedTable table in absorber.TableList)
                     {
                         dtNew = new DataTable();
+                        populate = false;
 
                         bool valid = false;
                         foreach (Aspose.Pdf.Text.AbsorbedRow row in table.RowList)
