@@ -210,9 +210,9 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                                 sTagValue = sTagValue.Trim();
 
                                 // The same date-extraction pattern is applied to TIME values, so a
-                                // value containing a date is reduced to the date part before
-                                // parsing.
-                                match = Regex.Matches(sTagValue, @"(January|February|March|April|May|June|July|August|September|October|November|December)*[\s][\d]{1,2}[\s]*\,[\s][\d]{4}", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+                                // value containing a date is reduced to the date part and any time
+                                // that follows it before parsing.
+                                match = Regex.Matches(sTagValue, @"(January|February|March|April|May|June|July|August|September|October|November|December)*[\s][\d]{1,2}[\s]*\,[\s][\d]{4}([\s,]+[\d]{1,2}\:[\d]{2}(\:[\d]{2})?([\s]*(AM|PM))?)?", RegexOptions.Multiline | RegexOptions.IgnoreCase);
                                 if (match.Count > 0)
                                 {
                                     sTagValue = match[0].Value;
@@ -254,7 +254,7 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                                 sTagValue = sTagValue.TrimEnd();
                                 sTagValue = sTagValue.Trim();
 
-                                match = Regex.Matches(sTagValue, @"(January|February|March|April|May|June|July|August|September|October|November|December)*[\s][\d]{1,2}[\s]*\,[\s][\d]{4}", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+                                match = Regex.Matches(sTagValue, @"(January|February|March|April|May|June|July|August|September|October|November|December)*[\s][\d]{1,2}[\s]*\,[\s][\d]{4}([\s,]+[\d]{1,2}\:[\d]{2}(\:[\d]{2})?([\s]*(AM|PM))?)?", RegexOptions.Multiline | RegexOptions.IgnoreCase);
                                 if (match.Count > 0)
                                 {
                                     sTagValue = match[0].Value;
@@ -290,9 +290,9 @@ namespace PelroRio.Services.DocGen.ReverseDocumentGeneration
                                 //remove special characters & spaces.
                                 sTagValue = sTagValue.Replace(" ", string.Empty);
                                 sTagValue = sTagValue.Replace(",", string.Empty);
-                                // Signs are removed before the check, so "-1,234.50" becomes
-                                // "1234.50" and the formatted value always loses its sign.
-                                sTagValue = sTagValue.Replace("-", string.Empty);
+                                // Signs are removed before the check, except a leading minus, so
+                                // "-1,234.50" becomes "-1234.50" and keeps its sign.
+                                sTagValue = sTagValue.StartsWith("-") ? "-" + sTagValue.Substring(1).Replace("-", string.Empty) : sTagValue.Replace("-", string.Empty);
                                 sTagValue = sTagValue.Replace("+", string.Empty);
                                 sTagValue = sTagValue.Replace("*", string.Empty);
                                 sTagValue = sTagValue.Replace("%", string.Empty);
