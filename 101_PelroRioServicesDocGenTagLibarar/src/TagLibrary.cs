@@ -178,7 +178,7 @@ namespace PelroRio.Services.DocGenTagLibarary
             {
                 DataBaseOperations DBOperations = new DataBaseOperations(this.OLogger);
                 data = DBOperations.CreateInsertUpdateScripts(aliasIds);
-                return Encoding.ASCII.GetBytes(data);
+                return Encoding.UTF8.GetBytes(data);
             }
             catch (Exception ex)
             {
