@@ -440,10 +440,9 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
                         CBSplit = null;
                         tempTag = string.Empty;
                     }
-                    // This test is not chained with "else" to the bookmark test, so a bookmark tag
-                    // also reaches the "else" branch below and is added to the tag table as a
-                    // normal tag.
-                    if (List_of_Tags[iseq].ToString().Trim().ToUpper().StartsWith("[CONTENTBLOCK:START:") || List_of_Tags[iseq].ToString().Trim().ToUpper().StartsWith("[CONTENTBLOCK:END:"))
+                    // This test is chained with "else" to the bookmark test, so a bookmark tag
+                    // does not reach the "else" branch below and stays out of the tag table.
+                    else if (List_of_Tags[iseq].ToString().Trim().ToUpper().StartsWith("[CONTENTBLOCK:START:") || List_of_Tags[iseq].ToString().Trim().ToUpper().StartsWith("[CONTENTBLOCK:END:"))
                     {
                         CBSplit = List_of_Tags[iseq].ToString().Trim().Replace("[", "").Replace("]", "").Trim().Split(':');
                         if (OCommonVariables.LstTemplateContentControlBlock == null)
