@@ -473,11 +473,11 @@ namespace PelroRio.Services.DocGen.TemplateUsedTags
                         else if (tag.ToString().ToUpper().Trim().StartsWith("IF#") || tag.ToString().ToUpper().Trim().StartsWith("FOREIGN_IF#"))
                             SeperateDbTagsFromFormulaTags(OUsedTagRequest, (ReplaceInSentence(tag.ToString(), "#", ":")), MainFormulaTag);
                         else if (tag.ToString().ToUpper().Trim().StartsWith("IF$") || tag.ToString().ToUpper().Trim().StartsWith("FOREIGN_IF$"))
-                            SeperateDbTagsFromFormulaTags(OUsedTagRequest, (ReplaceInSentence(tag.ToString(), "$", ":")), MainFormulaTag);
+                            SeperateDbTagsFromFormulaTags(OUsedTagRequest, (ReplaceInSentence(tag.ToString(), Regex.Escape("$"), ":")), MainFormulaTag);
                         else if (tag.ToString().ToUpper().Trim().StartsWith("IF%") || tag.ToString().ToUpper().Trim().StartsWith("FOREIGN_IF%"))
                             SeperateDbTagsFromFormulaTags(OUsedTagRequest, (ReplaceInSentence(tag.ToString(), "%", ":")), MainFormulaTag);
                         else if (tag.ToString().ToUpper().Trim().StartsWith("IF^") || tag.ToString().ToUpper().Trim().StartsWith("FOREIGN_IF^"))
-                            SeperateDbTagsFromFormulaTags(OUsedTagRequest, (ReplaceInSentence(tag.ToString(), "^", ":")), MainFormulaTag);
+                            SeperateDbTagsFromFormulaTags(OUsedTagRequest, (ReplaceInSentence(tag.ToString(), Regex.Escape("^"), ":")), MainFormulaTag);
                         else
                         {
                             // DOCX templates write tags as <NAME> and other templates as [NAME].
