@@ -1063,7 +1063,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                 oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 strSql.AppendLine("SELECT distinct CONVERT(Date,HolidayDate) HolidayDate ");
                 strSql.Append("FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar ").AppendLine(DB_Com_Methods.WNLC());
-                strSql.Append("WHERE HolidayCcy in (@HolidayCurrencyCsv)");
+                strSql.Append("WHERE HolidayCcy in (SELECT Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".[dbo].[ParmsToList](@HolidayCurrencyCsv, ','))");
                 oParamArray[0] = oDBAccess.GetINParameter("@HolidayCurrencyCsv", HolidayCurrencyCsv, DbType.String);
 
                 oResult = oDBAccess.GetDataTable(strSql.ToString(), oParamArray);
@@ -1104,7 +1104,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                 strSql.Append(" SELECT isnull(max(FixedHolidayMonday),0) as MON ,isnull(max(FixedHolidayTuesday),0) as TUE, isnull(max(FixedHolidayWednesday),0) as WED, isnull(max(FixedHolidayThursday),0) as THU,");
                 strSql.Append(" isnull(max(FixedHolidayFriday),0) as FRI, isnull(max(FixedHolidaySaturday),0) as SAT, isnull(max(FixedHolidaySunday),0) as SUN");
                 strSql.Append(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..AssetDef ").AppendLine(DB_Com_Methods.WNLC());
-                strSql.Append(" WHERE Code in (@HolidayCurrencyCsv)");
+                strSql.Append(" WHERE Code in (SELECT Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".[dbo].[ParmsToList](@HolidayCurrencyCsv, ','))");
                 orsParam[0] = oDbAccess.GetINParameter("@HolidayCurrencyCsv", HolidayCurrencyCsv, System.Data.DbType.String);
 
                 return oDbAccess.GetDataTable(strSql.ToString(), orsParam.ToArray());

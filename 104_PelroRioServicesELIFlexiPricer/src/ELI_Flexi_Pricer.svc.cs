@@ -370,8 +370,8 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
                     //Retrive all Holidays from all currencies i.e  checking for holidays and non working days in DB so startDate and tenor calculation can fall in proper date
 
                     //Retrive necessary and unnecessary holidays from DB 
-                    dtholiday = objDB.DB_GetAllHolidaysBetweenGivenDates(holidayCurrencyCsv.Replace(",", "','"));
-                    nonWorkingDays = objDB.DB_GetFixedHolidayDetails(holidayCurrencyCsv.Replace(",", "','"));
+                    dtholiday = objDB.DB_GetAllHolidaysBetweenGivenDates(holidayCurrencyCsv);
+                    nonWorkingDays = objDB.DB_GetFixedHolidayDetails(holidayCurrencyCsv);
                     while (nBusinessDayCount != duration)
                     {
                         //To determine if that was
