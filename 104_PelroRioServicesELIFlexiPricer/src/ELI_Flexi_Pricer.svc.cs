@@ -166,7 +166,7 @@ namespace PelroRio.Services.ELI_Flexi_Pricer
         {
             try
             {
-                if ((oLogger != null))
+                if ((objLog != null))
                 {
                     oLogger = objLog.InitializeClassObject(oLogger, strUserID);
 
