@@ -182,10 +182,11 @@ namespace PelroRio.Services.ELNRFQ
                 // the cut-off logic.
                 strGreaterCutOFFTime = _DBAccessor.ExecuteScalar(_sb.ToString(), param, strGreaterCutOFFTime).ToString();
 
-                // Time of day after adding GapTime minutes to the current clock; a negative
-                // GapTime moves it back. It wraps past midnight, so 23:50 with GapTime 20 gives
-                // 00:10, which compares as early and can keep a late request on the same day.
-                TimeSpan Time = DateTime.Now.AddMinutes(GapTime).TimeOfDay;                                
+                // Time after adding GapTime minutes to the current clock, measured from today's
+                // midnight; a negative GapTime moves it back. It does not wrap, so 23:50 with
+                // GapTime 20 gives 24:10, which compares as past the cut-off.
+                DateTime _dtNow = DateTime.Now;
+                TimeSpan Time = _dtNow.AddMinutes(GapTime) - _dtNow.Date;                                
                 string strDate = "";
                 DateTime _dt2 = System.DateTime.ParseExact(Input_Date, "dd-MMM-yyyy", null);
                 // The first holiday check passes an empty exchange and Trade_Date as the input, so
