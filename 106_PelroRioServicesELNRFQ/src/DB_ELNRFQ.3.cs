@@ -350,13 +350,13 @@ namespace PelroRio.Services.ELNRFQ
                 sbQuery = new StringBuilder();
                  
                 // The counter row is set to the current maximum plus one, and the new maximum is
-                // read back in the same batch. For example, a stored 1041 becomes 1042, and "1042"
+                // returned by the same statement. For example, a stored 1041 becomes 1042, and "1042"
                 // is returned.
                 sbQuery.Append("\t  update ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..ELN_Latest_Price_RFQ_Number WITH(ROWLOCK) ");
                 // Every row of the table gets the same new value, because the update has no WHERE
                 // clause.
-                sbQuery.Append("\t set RFQNumber=(select MAX(RFQNumber )+1 from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..ELN_Latest_Price_RFQ_Number WITH (NOLOCK)) ");
-                sbQuery.Append("select MAX(RFQNumber )as RFQ_ID from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..ELN_Latest_Price_RFQ_Number WITH (NOLOCK) ");
+                sbQuery.Append("\t set RFQNumber=(select MAX(RFQNumber )+1 from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..ELN_Latest_Price_RFQ_Number WITH (UPDLOCK, HOLDLOCK)) ");
+                sbQuery.AppendLine("\t OUTPUT inserted.RFQNumber as RFQ_ID ");
                 dtresults = objDBAccess.GetDataTable(sbQuery.ToString());
 
                 // If the counter table has no rows, an empty string is returned instead of a quote
