@@ -362,7 +362,7 @@ namespace PelroRio.Services.ELNRFQ
                 idbPrms[0] = dbTask.GetINParameter("@TradeDate", strTradeDate, DbType.String);
                 idbPrms[1] = dbTask.GetINParameter("@CreatedBy", strUserName, DbType.String);
                 idbPrms[2] = dbTask.GetINParameter("@TemplateCode", strTemplateName, DbType.String);
-                idbPrms[3] = dbTask.GetINParameter("@FilterType ", strMode, DbType.String);
+                idbPrms[3] = dbTask.GetINParameter("@FilterMode", strMode, DbType.String);
                 idbPrms[4] = dbTask.GetINParameter("@Count", strcount, DbType.String);
 
                 return dbTask.GetDataTableFromStProc("usp_Get_ELN_RFQGrid_Details", idbPrms);
