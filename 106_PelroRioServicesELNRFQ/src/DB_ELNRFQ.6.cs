@@ -569,6 +569,8 @@ namespace PelroRio.Services.ELNRFQ
                 parms[6] = dataAccessUtilities.GetINParameter("@LoginHostName", LoginHostName, DbType.String);
                 parms[7] = dataAccessUtilities.GetINParameter("@RFQID", RFQID, DbType.String);
                 parms[8] = dataAccessUtilities.GetINParameter("@branch_entity", branch_entity, DbType.String);
+                parms[9] = dataAccessUtilities.GetINParameter("@sOrderMode", strOrderMode, DbType.String);
+                parms[10] = dataAccessUtilities.GetINParameter("@UserRole", UserRole, DbType.String);
 
 
 
