@@ -529,14 +529,13 @@ namespace PelroRio.Services.ELNRFQ
                 objStrBuilder.AppendLine("ON LRM.Rel_Manager_Name = L2.L_Id ");
 
 
-                objStrBuilder.Append("WHERE ");
+                objStrBuilder.Append("WHERE (");
                 // A "Retail" book sees only Retail RMs, and any other book sees every non-Retail
                 // RM, including those with no book.
                 objStrBuilder.AppendLine("(@varBookName =  'Retail' and COALESCE( LRM.cpty_BookName,'') = @varBookName)");
-                // AND binds tighter than OR, so the entity and activation filter appended below
-                // attaches only to the non-Retail branch; Retail rows are not filtered by entity
-                // here.
-                objStrBuilder.Append("OR  (@varBookName <>  'Retail' and COALESCE( LRM.cpty_BookName,'') <>  'Retail')");
+                // The book conditions are grouped, so the entity and activation filter appended
+                // below applies to both the Retail and the non-Retail branch.
+                objStrBuilder.Append("OR  (@varBookName <>  'Retail' and COALESCE( LRM.cpty_BookName,'') <>  'Retail'))");
                 switch (FollowLRC_YN.Trim().ToUpper())
                 {
                     case "Y":
