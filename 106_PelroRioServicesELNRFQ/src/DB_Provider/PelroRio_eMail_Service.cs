@@ -26,6 +26,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
         public bool SendeMail(ErrorDetailsDC oErr, string EntityId, string ToUser, string MailSubject, string MailMessage, bool IsBodyHtml, string DisplayName = "", string CCUser = "", string BCCUser = "", bool AsAttachment = false, string FilePath = "")
         {
             bool SendeMail = false;
+            System.Net.Mail.MailMessage objMail = null;
             try
             {
                 SendeMail = false;
@@ -59,7 +60,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 SMTPUserName = oSMTP_Mail_User;
                 string SMTPPassword = null;
                 SMTPPassword = oSMTP_Mail_Password;
-                System.Net.Mail.MailMessage objMail = new System.Net.Mail.MailMessage();
+                objMail = new System.Net.Mail.MailMessage();
                 objMail.Subject = MailSubject;
                 // With AsAttachment set, the IsBodyHtml argument is ignored and the body is always
                 // sent as plain text.
@@ -189,6 +190,10 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 oErr.ErrMsg = "Exception: Cannot send mail. Check email setup.";
                 SendeMail = false;
                 throw new Exception(exSendeMail.ToString());
+            }
+            finally
+            {
+                objMail?.Dispose();
             }
 
             return SendeMail;
@@ -398,11 +403,11 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 {
                     oSMTP_Enable_SSL_Bool = false;
                 }
-                else if (oSMTP_Enable_SSL.Trim() == "N" | oSMTP_Enable_SSL.Trim() == "NO")
+                else if (oSMTP_Enable_SSL.Trim().ToUpper() == "N" | oSMTP_Enable_SSL.Trim().ToUpper() == "NO")
                 {
                     oSMTP_Enable_SSL_Bool = false;
                 }
-                else if (oSMTP_Enable_SSL.Trim() == "Y" | oSMTP_Enable_SSL.Trim() == "YES")
+                else if (oSMTP_Enable_SSL.Trim().ToUpper() == "Y" | oSMTP_Enable_SSL.Trim().ToUpper() == "YES")
                 {
                     oSMTP_Enable_SSL_Bool = true;
                 }
@@ -606,6 +611,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
         public bool SendeMail_fileAttachmentOnly(string EntityId, string ToUser, string MailSubject, string MailMessage, bool IsBodyHtml, ErrorDetailsDC oErr, string DisplayName = "", string CCUser = "", string BCCUser = "", bool AsAttachment = false, string FilePath = "")
         {
             bool SendeMail_fileAttachmentOnly = false;
+            System.Net.Mail.MailMessage objMail = null;
             try
             {
                 SendeMail_fileAttachmentOnly = false;
@@ -636,7 +642,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 SMTPUserName = oSMTP_Mail_User;
                 string SMTPPassword = null;
                 SMTPPassword = oSMTP_Mail_Password;
-                System.Net.Mail.MailMessage objMail = new System.Net.Mail.MailMessage();
+                objMail = new System.Net.Mail.MailMessage();
                 objMail.Subject = MailSubject;
                 // With AsAttachment false, FilePath is ignored and no files are attached.
                 if (AsAttachment)
@@ -737,6 +743,10 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             {
                 oErr.ErrMsg = "Exception: Cannot send mail. Check email setup.";
                 SendeMail_fileAttachmentOnly = false;
+            }
+            finally
+            {
+                objMail?.Dispose();
             }
 
             return SendeMail_fileAttachmentOnly;
