@@ -50,7 +50,8 @@ namespace PelroRio.Services.ELNRFQ
                         // the ER_PP_ID of the first element is passed, so all rows in one call are
                         // assumed to share it, and an empty array fails here with an index error
                         // after the rows have already been inserted.
-                        Thread tt = new Thread(() => SendRFQIDToFIX(null, dtRFQDataDC[0].ER_PP_ID, "ACCDECC", sRFQIds));
+                        var sPPId = dtRFQDataDC[0].ER_PP_ID;
+                        Thread tt = new Thread(() => SendRFQIDToFIX(null, sPPId, "ACCDECC", sRFQIds));
                         tt.Start();
                     }
                 }
