@@ -100,14 +100,14 @@ namespace PelroRio.Services.ELNRFQ
                     // GetBoolConfigValue as given.
                     bool bPerformEQCUsingFIXTOFIX = SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance()
                                             .GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0);
-                    if (bPerformEQCUsingFIXTOFIX)
+                    if (bPerformEQCUsingFIXTOFIX && objDCRFQData.Length > 0)
                     {
 
                         // The send runs on its own thread so the caller gets the request IDs
                         // without waiting for the trading link. The provider ID is taken from the
                         // first element only, so every row in one batch is expected to share it.
                         // The closure reads objDCRFQData[0] when the thread runs, not here. An
-                        // empty array therefore fails on that thread rather than in this method.
+                        // empty array skips the send entirely.
                         Thread th = new Thread(delegate () { SendRFQIDToFIX(null, objDCRFQData[0].ER_PP_ID.ToString(), "EQO", sRFQIds); });
                         // Nothing joins this thread, and the method returns while it may still be
                         // running.
