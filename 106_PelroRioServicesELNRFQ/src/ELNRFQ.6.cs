@@ -647,7 +647,7 @@ namespace PelroRio.Services.ELNRFQ
             }
             catch (Exception oEx)
             {
-                throw new PelroRioServiceException(oEx, @"Error occurred at SendRFQIDToFIX : " + oEx.Message);
+                oLogger.LogErrorMessage(@"Error occurred at SendRFQIDToFIX : " + oEx.Message);
             }
             finally
             {
