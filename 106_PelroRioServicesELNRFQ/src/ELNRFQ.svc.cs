@@ -898,9 +898,19 @@ namespace PelroRio.Services.ELNRFQ
                     {
                         // dtRFQData[0] is read inside the lambda on the new thread, so an empty
                         // array fails there, not in this method. Exceptions on that thread are not
-                        // caught by the surrounding try blocks. The caller gets the IDs without
-                        // waiting for the FIX send.
-                        Thread SendFIXMessage = new Thread(new ThreadStart(() => SendRFQIDToFIX(null, dtRFQData[0].ER_PP_ID.ToString(), "BEN", sRFQIds)));
+                        // caught by the surrounding try blocks; they are logged on that thread.
+                        // The caller gets the IDs without waiting for the FIX send.
+                        Thread SendFIXMessage = new Thread(new ThreadStart(() =>
+                        {
+                            try
+                            {
+                                SendRFQIDToFIX(null, dtRFQData[0].ER_PP_ID.ToString(), "BEN", sRFQIds);
+                            }
+                            catch (Exception oFIXEx)
+                            {
+                                oLogger.LogErrorMessage("Error occurred While calling EQC FIX Service from RequestQuoteFIX for BEN " + oFIXEx.Message);
+                            }
+                        }));
                         SendFIXMessage.Start();
                     }
                 }
@@ -1012,7 +1022,17 @@ namespace PelroRio.Services.ELNRFQ
                     {
                         // Sent to FIX with the product tag "PHNX". The first row's ER_PP_ID is
                         // read on the background thread, as in the BEN insert.
-                        Thread SendFIXMessage = new Thread(new ThreadStart(() => SendRFQIDToFIX(null, dtRFQData[0].ER_PP_ID.ToString(), "PHNX", sRFQIds)));
+                        Thread SendFIXMessage = new Thread(new ThreadStart(() =>
+                        {
+                            try
+                            {
+                                SendRFQIDToFIX(null, dtRFQData[0].ER_PP_ID.ToString(), "PHNX", sRFQIds);
+                            }
+                            catch (Exception oFIXEx)
+                            {
+                                oLogger.LogErrorMessage("Error occurred While calling EQC FIX Service from RequestQuoteFIX for PHNX " + oFIXEx.Message);
+                            }
+                        }));
                         SendFIXMessage.Start();
                     }
                 }
