@@ -224,6 +224,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
             int i = 0;
             string b = "false";
             string strtmpquery = string.Empty;
+            bool dup = false;
 
             try
             {
@@ -237,9 +238,8 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
                     {
 
                         strSQL = new StringBuilder();
-                        // This lookup uses the table name without the CommonDBName prefix, so it
-                        // runs against the connection's current database.
-                        strSQL.AppendLine("select Email_Identifier_code from Email_Identifier_Setup where Email_Identifier_code = '" + SqlQuote(arr[i].Email_Identifier_code) + "'");
+                        // This lookup uses the same CommonDBName-prefixed table as the insert below.
+                        strSQL.AppendLine("select Email_Identifier_code from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..Email_Identifier_Setup where Email_Identifier_code = '" + SqlQuote(arr[i].Email_Identifier_code) + "'");
                         // Passes "NO" as the second argument and then tests the result for "NO",
                         // so "NO" is the value taken to mean that no row matched.
                         strtmpquery = (string)Con.ExecuteScalar(strSQL.ToString(), "NO");
@@ -267,9 +267,10 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
                         }
                         else
                         {
-                            // "Duplicate" is overwritten if a later element saves, because only
-                            // the last element's result is returned.
+                            // A duplicate is remembered, so "Duplicate" is returned even if a
+                            // later element saves.
                             b = "Duplicate";
+                            dup = true;
                         }                        
                     }
                     else
@@ -294,7 +295,7 @@ namespace PelroRio.Services.EmailGrpMapping.DB_DataProvider
                         }
                     }
                 }
-                return b;
+                return dup ? "Duplicate" : b;
             }
             catch (Exception ex)
             {
