@@ -9,11 +9,11 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
     public class ConfigDefinitions
     {
         /// <summary>
-        /// This field is static and shared. Every instance hands it to the DB wrapper before the
-        /// constructor runs, so the first instance passes a null logger.
+        /// This field is static and shared. Every instance hands it to the DB wrapper in the
+        /// constructor, after the logger has been initialized.
         /// </summary>
         static Logger oLogger = null;
-        DB_EmailPreProcessorWrapper objDB_EmailPreProcessorWrapper = new DB_EmailPreProcessorWrapper(oLogger);
+        DB_EmailPreProcessorWrapper objDB_EmailPreProcessorWrapper;
 
         /// <summary>
         /// These values are static and changed through the static setters, so a change made by one
@@ -32,6 +32,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         public ConfigDefinitions()
         {
             oLogger = CommonLogger.InitializeClassObject(oLogger);
+            objDB_EmailPreProcessorWrapper = new DB_EmailPreProcessorWrapper(oLogger);
             setDualSolveForDelimiter();
         }
 
