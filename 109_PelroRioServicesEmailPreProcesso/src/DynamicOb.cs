@@ -61,11 +61,12 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         }
 
         /// <summary>
-        /// Unlike Contains and Add, this lookup does not upper-case the key, so a mixed-case name
-        /// returns "" even when the entry exists.
+        /// Like Contains and Add, this lookup upper-cases the key; a missing entry
+        /// returns "".
         /// </summary>
         public object Get(string keyName)
         {
+          keyName = keyName.ToUpper();
           if (internalDictionary.ContainsKey(keyName)) return internalDictionary[keyName];
           return "";
             
