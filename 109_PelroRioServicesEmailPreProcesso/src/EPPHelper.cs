@@ -226,7 +226,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                 dtConfig = objDB_EmailPreProcessorWrapper.DB_fetch_AppTable_Schema(product, MessageDirections.Request.ToString(), MessageType.RFQ.ToString(), emailRfqdata.PriceProviders);
                 // Row 0 supplies the template code for the whole product; every row of this
                 // mapping set is assumed to share it.
-                var template = dtConfig.Rows.Count > 0 ? dtConfig.Rows[0]["Template"] : null;
+                var template = dtConfig != null && dtConfig.Rows.Count > 0 ? dtConfig.Rows[0]["Template"] : null;
                 string templateCode = template != null && template != DBNull.Value ? template.ToString() : null;
                 // A missing product mapping is reported back as a flagged result rather than
                 // thrown, so the caller can reply to the requester.
@@ -299,6 +299,12 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
 
                 //loop through each header-row pair of emaildata
                 dtTemp = ExtractDataTableFromXmlString(emailRfqdata.XMLString, oLogger);
+                if (dtTemp == null)
+                {
+                    objUCPReturn.errorMessage = "No email data found in the request.";
+                    objUCPReturn.errorFlag = true;
+                    return objUCPReturn;
+                }
                 headerCodeData = dtTemp.Columns.Cast<DataColumn>().Select(x => x.ColumnName).ToList();
 
                 // hardCodedColumnCSV.Contains(x) is a substring test on the whole CSV text, not a
@@ -338,6 +344,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                 string solveFor = "";
                 foreach (DataRow dr in dtTemp.Rows)
                 {
+                    solveFor = "";
 
                     DynamicOb objEmailRowExpando = objPelriVo.CreateEmailRowExpando(dr.ItemArray.ToList<object>(), dtTemp.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList<string>());
                     DataRow drUCPXMl = dtUCPXML.NewRow();
@@ -386,6 +393,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                             dr[tempVar] = "";
                             oLogger.LogInformationMessage(String.Format("Solve for Idx :{0} with Code : {1} and XML Value :{2}", headerLoc, tempVar, dr[tempVar]));
                         }
+                        objEmailRowExpando = objPelriVo.CreateEmailRowExpando(dr.ItemArray.ToList<object>(), dtTemp.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList<string>());
                     }
                         //evaluate functions with DynamicOb object
                         foreach (DataRow dr1 in dtConfig.Rows)
