@@ -72,9 +72,12 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                         // The product creation result replaces ppResponse, so earlier ErrorMessage
                         // text is dropped and the XML, solve-for and product are set again.
                         ppResponse = objPC.GenearteNoteMasterAndInsertRFQs(RFQData);
-                        ppResponse.strRfqXml = ucpxmldata.UCPXML;
-                        ppResponse.csvPpCodes1 = ucpxmldata.SolveFor;
-                        ppResponse.strProduct = productName;
+                        if (ppResponse != null)
+                        {
+                            ppResponse.strRfqXml = ucpxmldata.UCPXML;
+                            ppResponse.csvPpCodes1 = ucpxmldata.SolveFor;
+                            ppResponse.strProduct = productName;
+                        }
                     }
                     catch (Exception pcEx)
                     {
@@ -89,11 +92,11 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
 
                 }
 
-                // ppResponse is dereferenced inside this block, so a null result throws here and
-                // is rethrown as a PelroRioServiceException.
+                // A null result is replaced by a new response that carries the error text.
                 if (ppResponse == null)
                 {
                     oLogger.LogErrorMessage("Notemaster generation Unsuccessful: Null Response from SaveUCP");
+                    ppResponse = new ProductCreationWrapper.RFQDetails();
                     ppResponse.ErrorMessage = ppResponse.ErrorMessage + " Notemaster generation Unsuccessful";
                     return ppResponse;
                 }
