@@ -80,7 +80,7 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
 
         #region CONSTRUCTOR
 
-        public PelriVoExecutionHelper(Logger pelrivoLogger)
+        public PelriVoExecutionHelper(Logger pelrivoLogger) : this()
         {
             oLogger = pelrivoLogger;
         }
@@ -384,9 +384,9 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
         private CompilerParameters GetCompilerParameters()
         {
             CompilerParameters oCompilerParameters = new CompilerParameters();
-            // CodeBase is a URI, so AbsolutePath turns it into a file path before taking its
+            // CodeBase is a URI, so LocalPath turns it into a file path before taking its
             // directory.
-            string strCommonWorkDir = Path.GetDirectoryName((new Uri(Assembly.GetExecutingAssembly().CodeBase)).AbsolutePath);
+            string strCommonWorkDir = Path.GetDirectoryName((new Uri(Assembly.GetExecutingAssembly().CodeBase)).LocalPath);
             oCompilerParameters.GenerateExecutable = false;
             oCompilerParameters.GenerateInMemory = true;
             oCompilerParameters.ReferencedAssemblies.Add("System.dll");
