@@ -184,11 +184,12 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                         Sumary = Sumary + expressionType + " mapping not found " + msEmailProduct + " and Counterparty " + msPP_CODE;
                         breimErr = true;
                         oLogger.LogErrorMessage(expressionType + " mapping not found " + msEmailProduct + " and Counterparty " + msPP_CODE);
+                        return responsedataList;
                     }
                 } else
                 {
-                    // Returns only when the detail lookup failed. A missing mapping sets the flag
-                    // but does not return, so the Select below runs on a null table.
+                    // Returns here when the detail lookup failed; a missing mapping returns the
+                    // empty list above.
                     return responsedataList;
                 }
                 // With the OR, rows with an empty expression still pass this filter; the
@@ -397,11 +398,12 @@ namespace PelroRio.Services.EmailPreProcessorWrapper
                         Sumary = Sumary + "Response mapping not found " + msEmailProduct + " and Counterparty " + msPP_CODE;
                         breimErr = true;
                         oLogger.LogErrorMessage("Response mapping not found " + msEmailProduct + " and Counterparty " + msPP_CODE);
+                        return responsedataList;
                     }
                 }
                 else
                 {
-                    // Returns early only when the detail lookup failed.
+                    // Returns early when the detail lookup failed.
                     return responsedataList;
                 }
                 // Only null expressions are filtered out; an empty expression string still gets
