@@ -169,6 +169,11 @@ namespace PelroRio.Services.EmailPreProcessorWrapper.Service
                     {
                         pricingout = objPelriVo.CreateEmailRowExpando((dtResponseData.Rows[0].ItemArray).ToList(), dtResponseData.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList());
                     }
+                    else
+                    {
+                        oLogger.LogErrorMessage("No quote data could be extracted for row sequence: " + responsedata.RowSequence);
+                        continue;
+                    }
                     if (dtResponseHdrData != null)
                     {
                         emailout = objPelriVo.CreateEmailRowExpando((dtResponseHdrData.Rows[0].ItemArray).ToList(), dtResponseHdrData.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList());
