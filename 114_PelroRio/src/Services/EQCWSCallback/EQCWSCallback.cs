@@ -152,27 +152,28 @@ namespace PelroRio.Services.EQCWSCallback
 
                 oLogger.LogInformationMessage("Number of users present in Dict : " + oSubscriptionDictionary.Keys.Count);
 
-                for (int i = 0; i < oSubscriptionDictionary.Keys.Count; i++)
+                string[] arrKeys = oSubscriptionDictionary.Keys.ToArray();
+                for (int i = 0; i < arrKeys.Length; i++)
                 {
-                    oLogger.LogInformationMessage("User : " + i.ToString() + " " + oSubscriptionDictionary.Keys.ElementAt(i));
+                    oLogger.LogInformationMessage("User : " + i.ToString() + " " + arrKeys[i]);
                 }
 
                 try
                 {
-                    for (int i = 0; i < oSubscriptionDictionary.Keys.Count; i++)
+                    for (int i = 0; i < arrKeys.Length; i++)
                     {
-                        oLogger.LogInformationMessage("Start of InvokeWSCallback method : " + oSubscriptionDictionary.Keys.ElementAt(i));
-                        if (!oSubscriptionDictionary.TryGetValue(oSubscriptionDictionary.Keys.ElementAt(i), out oCallback))
+                        oLogger.LogInformationMessage("Start of InvokeWSCallback method : " + arrKeys[i]);
+                        if (!oSubscriptionDictionary.TryGetValue(arrKeys[i], out oCallback))
                         {
                             oLogger.LogInformationMessage("Checking index value for exception INSIDE IF :-> " + i.ToString());
-                            oLogger.LogInformationMessage(" User [ " + oSubscriptionDictionary.Keys.ElementAt(i) + " ] is not subscribed");
+                            oLogger.LogInformationMessage(" User [ " + arrKeys[i] + " ] is not subscribed");
                             continue;
                         }
 
                         if (((IChannel)oCallback).State != CommunicationState.Opened)
                         {
                             oLogger.LogInformationMessage("Checking index value for exception INSIDE ELSE IF :-> " + i.ToString());
-                            oLogger.LogInformationMessage(" Connection state closed for " + oSubscriptionDictionary.Keys.ElementAt(i));
+                            oLogger.LogInformationMessage(" Connection state closed for " + arrKeys[i]);
                             continue;
                         }
                         else
