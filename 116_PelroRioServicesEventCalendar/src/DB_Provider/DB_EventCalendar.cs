@@ -303,6 +303,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                 SQL.AppendLine(" WHERE (deleted_YN_FLag <> 'Y' or deleted_YN_FLag is null) ");
                 SQL.AppendLine(" AND NM.Note_master_ID=ND.Note_Master_ID ");
                 SQL.AppendLine(" AND ND.Note_Ccy=AD.Code ");
+                SQL.AppendLine(" AND ND.Note_Issuer = (case when  ISNUMERIC(ND.note_issuer) = 0  then  cast (IM.Issuer_Name as nvarchar)  else  cast(IM.Issuer_Id as nvarchar) end )");
                 SQL.AppendLine(" and Note_Deal_Id=@strNoteMasterID");
                 SQL.AppendLine(" order by 1 desc ");
                 oParameters[0] = this.oConn.GetINParameter("@strNoteMasterID", strNoteMasterID, DbType.String);
@@ -1872,7 +1873,7 @@ namespace PelroRio.Services.EventCalendar.DB_Provider
                     SQL.AppendLine("select CustomerID, CustomerName, 'Y' as Active_YNFlag, 'Customer' as Deal_Customer_Type FROM ");
                     SQL.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails WITH (NOLOCK)");
                     SQL.AppendLine("WHERE CustomerID in (select distinct(RH_Misc2) from");
-                    SQL.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + "..Rule_Output_History WITH (NOLOCK)");
+                    SQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Rule_Output_History WITH (NOLOCK)");
                     // 'NA' is stripped before the float conversion, so both 'NA' and zero formulas
                     // are left out. Any other non-numeric text makes the query fail.
                     SQL.AppendLine("where RH_Target_Field  = @noteMasterId AND convert(FLOAT, replace(RH_Formula,'NA','')) <> 0)");
