@@ -44,9 +44,9 @@ namespace PelroRio.Services.FinancialMarkupDocs
             }
             catch (Exception e)
             {
-                // This logs the inner exception only; the rethrow keeps the message but not the
-                // original stack.
-                oLogger.LogErrorMessage("Error in function 'DB_Get_FMMDocDetails' " + e.InnerException.ToString());
+                // This logs the inner exception when present, else the exception itself; the
+                // rethrow keeps the message but not the original stack.
+                oLogger.LogErrorMessage("Error in function 'DB_Get_FMMDocDetails' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally 
@@ -75,7 +75,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_MXMLDocDetails' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_MXMLDocDetails' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -104,7 +104,7 @@ namespace PelroRio.Services.FinancialMarkupDocs
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_DOCFMMDocDetails' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_DOCFMMDocDetails' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
