@@ -239,9 +239,9 @@ namespace PelroRio.Services.PelriVo
                 // The caller's user id and the server's local time are stored as the creator and
                 // creation time.
                 strSQL.Append("'").Append(EscapeSql(strUserId)).AppendLine("',");
-                // The DateTime is written with the server culture's default format, so SQL Server
-                // must be able to parse that format.
-                strSQL.Append("'").Append(System.DateTime.Now).AppendLine("',");
+                // The DateTime is written in ISO 8601 form, which SQL Server parses the same way
+                // whatever the server culture or language setting.
+                strSQL.Append("'").Append(System.DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("',");
                 if (string.IsNullOrEmpty(insertContract.Acknowledge_By))
                 {
                     strSQL.AppendLine("Null,");
@@ -257,7 +257,7 @@ namespace PelroRio.Services.PelriVo
                 }
                 else
                 {
-                    strSQL.Append("'").Append(insertContract.Acknowledge_At).AppendLine("'");
+                    strSQL.Append("'").Append(insertContract.Acknowledge_At.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("'");
                 }
                 strSQL.AppendLine(")");
                 return oConn.ExecuteSQL(strSQL.ToString());
