@@ -22,6 +22,17 @@ namespace PelroRio.Services.PelriVo
             return value == null ? "" : value.ToString().Replace("'", "''");
         }
 
+        private static string ReplaceFirst(string text, string oldValue, string newValue)
+        {
+            // The first whole word, in any case: the leading keyword, not a created-by column after it.
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text, @"\b" + oldValue + @"\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (!match.Success)
+            {
+                return text;
+            }
+            return text.Substring(0, match.Index) + newValue + text.Substring(match.Index + match.Length);
+        }
+
         private static string SqlNumber(object value)
         {
             string text = Convert.ToString(value, CultureInfo.InvariantCulture).Trim();
@@ -416,16 +427,16 @@ namespace PelroRio.Services.PelriVo
 
                     if (code.Contains("CREATE"))
                     {
-                        code = code.Replace("CREATE", "ALTER");
+                        code = ReplaceFirst(code, "CREATE", "ALTER");
                     }
                     else if (code.Contains("Create"))
                     {
-                        code = code.Replace("Create", "ALTER"); 
+                        code = ReplaceFirst(code, "Create", "ALTER"); 
 
                     }
                     else if (code.Contains("create"))
                     {
-                        code = code.Replace("create", "ALTER");
+                        code = ReplaceFirst(code, "create", "ALTER");
                     }
                     strSQL.AppendLine(code);
                 }
