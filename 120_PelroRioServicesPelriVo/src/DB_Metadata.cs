@@ -150,6 +150,7 @@ namespace PelroRio.Services.PelriVo
             DataTable dtProduct = new DataTable();
             DataTable dtTable = new DataTable();
             string strProductName = null;
+            IDbDataParameter[] layoutParams = new IDbDataParameter[0];
             // Lookups run on a separate accessor from the one holding the transaction, so the
             // reads do not see the batch's own changes.
             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
@@ -299,11 +300,11 @@ namespace PelroRio.Services.PelriVo
                 // default layout sequence on the template.
                 if (!blnTableExists)
                 {
-                    strSQL.Append("Create Table ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".PelrorioApp.").Append(SqlIdentifier(strProductName)).AppendLine(" (");
-                    // When the template code is empty or PRODUCT_CREATED, the column list is not
-                    // appended, and the CREATE TABLE line has no body.
+                    // When the template code is empty or PRODUCT_CREATED, no CREATE TABLE is
+                    // added to the batch.
                     if (!(string.IsNullOrEmpty(strProductName)) && strProductName.ToUpper() != "PRODUCT_CREATED")
                     {
+                        strSQL.Append("Create Table ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".PelrorioApp.").Append(SqlIdentifier(strProductName)).AppendLine(" (");
                         strSQL.AppendLine("Template_ID bigint, Sr_No bigint IDENTITY(1,1) NOT NULL, UDF_Link_No bigint, Note_Master_Id NUMERIC(10,0), ");
                         strSQL.Append(SqlIdentifier(field_name)).Append(" ").Append(SqlColumnType(colDataType)).AppendLine(", Product_Caption nvarchar(200), Sys_Maturity_Info nvarchar(50), Created_By nvarchar(50), Created_At datetime);");
                     }
@@ -346,10 +347,11 @@ namespace PelroRio.Services.PelriVo
                     // one is inserted. Otherwise the existing row is updated.
                     if (oConn.GetDataTable(strSQLInnerQuery.ToString()).Rows.Count <= 0)
                     {
-                        // This uses the same @maxSrNo link as the insert branch. No metadata row
-                        // was added in this batch, so it points at the current highest Sr_No.
+                        // No metadata row was added in this batch, so @maxSrNo is taken from this
+                        // field's existing Deal Entry metadata row.
                         strSQL.AppendLine(" declare @maxSrNo as integer SET @maxSrNo= (");
-                            strSQL.Append("SELECT COALESCE(MAX(Sr_No), 0) as runMax FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Meta_Data);");
+                            strSQL.Append("SELECT COALESCE(MAX(Sr_No), 0) as runMax FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UDF_Meta_Data WHERE Field_Name = @LayoutFieldName AND Template_ID = @LayoutTemplateID AND Index_CoOrdinates = 'Deal Entry');");
+                            layoutParams = new IDbDataParameter[] { oConnInsertUpdate.GetINParameter("@LayoutFieldName", field_name, DbType.String), oConnInsertUpdate.GetINParameter("@LayoutTemplateID", template_id, DbType.String) };
                             strSQL.Append("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..UCP_LayoutMapping ");
                             strSQL.AppendLine("(ULM_Template_ID, ULM_LayoutStyle, ULM_Field_Name, ULM_Display_Name, ULM_LayoutSequence, ULM_Unverfied_Layout_Sequence, ULM_Active_YN, ULM_UDFSr_no, ULM_Application,ULM_Created_At,ULM_Created_By,ULM_Verified_At,ULM_Verified_By)");
                             strSQL.Append("Values ('").Append(SqlEscape(template_id)).Append("', 'SYSTEM', '").Append(SqlEscape(field_name)).Append("', '").Append(SqlEscape(field_display_name)).Append("', '").Append(SqlEscape(field_Position)).Append("', '").Append(SqlEscape(field_Position)).Append("', 'Y',").Append("@maxSrNo").Append(", 'Deal Entry',"). //ULM_UDFSr_no, ULM_Application
@@ -367,7 +369,7 @@ namespace PelroRio.Services.PelriVo
                 }
 
                 // The whole statement batch runs as one call on the transactional accessor.
-                if (oConnInsertUpdate.ExecuteSQL(strSQL.ToString()))
+                if (oConnInsertUpdate.ExecuteSQL(strSQL.ToString(), layoutParams))
                 {
                     return true;
                 }
