@@ -102,7 +102,7 @@ namespace PelroRio.Services.PelriVo
                 SQL.AppendLine(" AND ULM_LAYOUTSEQUENCE <> 0 ");
                 if (!string.IsNullOrEmpty(UDFsearch))
                 {
-                    SQL.AppendLine(" AND Display_Name like '%' + @UDFsearch + '%'");
+                    SQL.AppendLine(" AND UDF.Field_Display_Name like '%' + @UDFsearch + '%'");
                 }
                 SQL.AppendLine(" AND Index_Coordinates='Deal Entry'");
                 SQL.AppendLine(" ORDER BY Display_Name");
@@ -458,12 +458,14 @@ namespace PelroRio.Services.PelriVo
                 SQL.AppendLine("," + PELRORIO_DBN.Instance().CommonDBName + "..udf_meta_data UDF");
                 SQL.AppendLine("WHERE UDF.Template_id = UBB.UBB_BB_Template_Id");
                 SQL.AppendLine("AND ubb.UBB_UDF_Pointer = UDF.Field_name");
+                SQL.AppendLine("AND UBB_Parent_Template_Id =  @strTemplateId");
                 SQL.AppendLine("and ((UBB_UDF_Pointer<>'' or UBB_UDF_Pointer<>null) AND " +
                     "(Field_Display_Name <>'' or Field_Display_Name <>null) AND " +
                     "(Field_Name<>'' or Field_Name<>null) and " +
                     "(UBB_Misc1 <> '' or UBB_Misc1 <> NULL))");
                 SQL.AppendLine("AND UBB_Mode = @mode");
                 var parameters = new List<IDbDataParameter>();
+                parameters.Add(oConn.GetINParameter("@strTemplateId", strTemplateId, DbType.String));
                 parameters.Add(oConn.GetINParameter("@mode", mode, DbType.String));
 
                 return oConn.GetDataTable(SQL.ToString(), parameters.ToArray());
