@@ -11,6 +11,11 @@ namespace PelroRio.Services.PelriVo
         StringBuilder strSQL;StringBuilder strRule;IFINIQDBAccess oConn;IFINIQDBAccess oConnRule;
         List<string> rd_idList;
         List<string> indexNameList;
+        int lastQueuedRdId;
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
         public DataTable DB_Get_Distinct_Frequencies(string templateId)
         {
             DataTable oOutput = new DataTable();
@@ -19,7 +24,7 @@ namespace PelroRio.Services.PelriVo
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT RM_Frequency AS frequency FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source With (Nolock) ");
-                strSQL.Append("WHERE RM_Template_ID = '").Append(templateId).AppendLine("' GROUP BY RM_Frequency ORDER BY MIN(RM_Seq_No)");
+                strSQL.Append("WHERE RM_Template_ID = '").Append(SqlText(templateId)).AppendLine("' GROUP BY RM_Frequency ORDER BY MIN(RM_Seq_No)");
                 return oConn.GetDataTable(strSQL.ToString());
             }
             catch (Exception exp)
@@ -61,7 +66,7 @@ namespace PelroRio.Services.PelriVo
                     strSQL.AppendLine("RM_Frequency_Source as FrequencySource, Override_StartDate as StartDate, Override_EndDate as EndDate, RM_Payment_YN as rmPaymentYN,");
                     strSQL.AppendLine("UDF_Intersection_Field as udfIntersection, User_Facing_event As facingEvent, RM_Misc2 As facingSequence,RM_RULE_BATCH as ruleBatch, ");
                     strSQL.AppendLine("RM_Active_YN as rmActiveYN,Transaction_Code as rmTransactionCode,Sub_Transaction_Code as rmSubTransactionCode from ").AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source WITH (NOLOCK) ");
-                    strSQL.Append("WHERE RM_Template_ID = '").Append(TemplateId).Append("' AND RM_Frequency like 'Schedule' AND RM_Frequency_Source = '").Append(freq.ToString().Replace("S|", "")).Append("' order by RM_Seq_No");
+                    strSQL.Append("WHERE RM_Template_ID = '").Append(SqlText(TemplateId)).Append("' AND RM_Frequency like 'Schedule' AND RM_Frequency_Source = '").Append(SqlText(freq.ToString().Replace("S|", ""))).Append("' order by RM_Seq_No");
                 }
                 else
                 {
@@ -70,7 +75,7 @@ namespace PelroRio.Services.PelriVo
                     strSQL.AppendLine("RM_Frequency_Source as FrequencySource, Override_StartDate as StartDate, Override_EndDate as EndDate, RM_Payment_YN as rmPaymentYN,");
                     strSQL.AppendLine("UDF_Intersection_Field as udfIntersection, User_Facing_event As facingEvent, RM_Misc2 As facingSequence,RM_RULE_BATCH as ruleBatch, ");
                     strSQL.AppendLine("RM_Active_YN as rmActiveYN,Transaction_Code as rmTransactionCode,Sub_Transaction_Code as rmSubTransactionCode from ").AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source WITH (NOLOCK) ");
-                    strSQL.Append("WHERE RM_Template_ID = '").Append(TemplateId).Append("' AND RM_Frequency = '").Append(freq).Append("' order by RM_Seq_No");
+                    strSQL.Append("WHERE RM_Template_ID = '").Append(SqlText(TemplateId)).Append("' AND RM_Frequency = '").Append(SqlText(freq)).Append("' order by RM_Seq_No");
                 }
 
                 return oConn.GetDataTable(strSQL.ToString());
@@ -202,7 +207,9 @@ namespace PelroRio.Services.PelriVo
                 {
                     if (freqName != "IndexActions")
                     {
-                        int id = Int32.Parse(DB_Get_max_RM_Id().Rows[0]["maxId"].ToString()) + 1;
+                        int maxRmId;
+                        int.TryParse(DB_Get_max_RM_Id().Rows[0]["maxId"].ToString(), out maxRmId);
+                        int id = maxRmId + 1;
                         obj[0].RM_Id = id.ToString();
                         DB_InsertIntoRuleMasterSource(obj[0].RM_Id, templateId, obj[0].RM_Active_YN, loginID);
                     }
@@ -210,7 +217,7 @@ namespace PelroRio.Services.PelriVo
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("select Scheme_Alias from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes with (Nolock) ");
                 strSQL.AppendLine("where Scheme_Code = (select ST_Scheme_Code as shcode from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Template with (Nolock)");
-                strSQL.Append("where ST_Template_ID =").Append(templateId).AppendLine(")");
+                strSQL.Append("where ST_Template_ID ='").Append(SqlText(templateId)).AppendLine("')");
                 dt_scheme_alias = oConn.GetDataTable(strSQL.ToString());
                 scheme_alias = dt_scheme_alias.Rows[0]["Scheme_Alias"].ToString();
                 rmIdValue = obj[0].RM_Id;
@@ -240,7 +247,7 @@ namespace PelroRio.Services.PelriVo
                         string linkIdValue = indVal[1];
                         if (linkIdValue.GetType().Name.CompareTo("int") != 0)
                         {
-                            if (linkIdValue.StartsWith("'"))
+                            if (linkIdValue.Contains("'"))
                             { linkIdValue = linkIdValue.Replace("'", "''"); }
                         }
 
@@ -253,6 +260,7 @@ namespace PelroRio.Services.PelriVo
 
                             }
                             DataTable dt = DB_Get_UASM_PlaceHolder_Name();
+                            uaLinkId = "";
                             foreach (DataRow dr in dt.Rows)
                             {
                                 string UASM_PlaceHolder_Name = dr["UASM_PlaceHolder_Name"].ToString();
@@ -291,7 +299,8 @@ namespace PelroRio.Services.PelriVo
                     rt.returnflag = false;
                     rt.Rd_IdArray = rd_idList.ToArray();
                     rt.indexNameArray = indexNameList.ToArray();
-                    oConn.RollBackTransaction(true);
+                    oConnRule.RollBackTransaction(true);
+                    oConnRule = null;
                     return rt;
                 }
             }
@@ -324,11 +333,11 @@ namespace PelroRio.Services.PelriVo
                     foreach (string rm_Id_Value in rm_idArray)
                     {
                         strRule.AppendLine("delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source");
-                        strRule.Append("where RM_ID='").Append(rm_Id_Value).AppendLine("';");
+                        strRule.Append("where RM_ID='").Append(SqlText(rm_Id_Value)).AppendLine("';");
                         strRule.AppendLine("delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Details_Source");
-                        strRule.Append("where RD_RM_ID='").Append(rm_Id_Value).AppendLine("';");
+                        strRule.Append("where RD_RM_ID='").Append(SqlText(rm_Id_Value)).AppendLine("';");
                         strRule.AppendLine("delete from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source");
-                        strRule.Append("where UA_Link_Id='").Append(rm_Id_Value).Append("' and UA_Template_ID = '").Append(templateId).AppendLine("';");
+                        strRule.Append("where UA_Link_Id='").Append(SqlText(rm_Id_Value)).Append("' and UA_Template_ID = '").Append(SqlText(templateId)).AppendLine("';");
                     }
                 }
                 if (rd_idArray.Length != 0)
@@ -352,7 +361,7 @@ namespace PelroRio.Services.PelriVo
                     foreach (string indexname in indexNameArray)
                     {
                         strRule.AppendLine("delete from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source");
-                        strRule.Append("where UA_Field_Name='").Append(indexname).Append("' and UA_Template_ID = '").Append(templateId).AppendLine("';");
+                        strRule.Append("where UA_Field_Name='").Append(SqlText(indexname)).Append("' and UA_Template_ID = '").Append(SqlText(templateId)).AppendLine("';");
                     }
                 }
                 if (oConnRule.ExecuteSQL(strRule.ToString()))
@@ -421,7 +430,8 @@ namespace PelroRio.Services.PelriVo
                 string[] items1 = secondElement.Split(cc, 2);
                 string rdIdVal = System.Text.RegularExpressions.Regex.Match(items[2], @"\d+").Value;
                 string rdseqNo = System.Text.RegularExpressions.Regex.Match(items[1], @"\d+").Value;
-                string rdActiveYN = System.Text.RegularExpressions.Regex.Matches(items[3], @"[YN]")[2].Value;
+                System.Text.RegularExpressions.MatchCollection activeMatches = System.Text.RegularExpressions.Regex.Matches(items[3], @"[YN]");
+                string rdActiveYN = activeMatches.Count > 2 ? activeMatches[2].Value : "";
                 if (rdActiveYN == "")
                 {
                     rdActiveYN = "Y";
@@ -562,10 +572,10 @@ namespace PelroRio.Services.PelriVo
                     obj[0].RM_Active_YN = "Y";
 
                 strRule.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source");
-                strRule.Append("SET RM_Rule_Level='").Append(obj[0].RM_Rule_Level).Append("', RM_Description='").Append(obj[0].RM_Description);
-                strRule.Append("', RM_Frequency='").Append(obj[0].RM_Frequency).Append("', RM_Frequency_Source='").Append(obj[0].RM_Frequency_Source).Append("', Override_StartDate='").Append(obj[0].Override_StartDate).AppendLine("'");
-                strRule.Append(", Override_EndDate='").Append(obj[0].Override_EndDate).Append("', RM_ACTION_CLASS='").Append(obj[0].RM_ACTION_CLASS).Append("', User_Facing_event='").Append(obj[0].User_Facing_event).Append("', RM_Misc2='").Append(obj[0].RM_Misc2).Append("',RM_Updated_By='").Append(loginID).AppendLine("',RM_Updated_At = GETDATE()");
-                strRule.Append(", RM_Payment_YN='").Append(obj[0].RM_Payment_YN).Append("', RM_Active_YN='").Append(obj[0].RM_Active_YN).Append("', RM_RULE_BATCH='").Append(obj[0].RM_RULE_BATCH).Append("', UDF_Intersection_Field='").Append(obj[0].UDF_Intersection_Field).Append("', Transaction_Code='").Append(obj[0].Transaction_Code).Append("', Sub_Transaction_Code='").Append(obj[0].Sub_Transaction_Code).AppendLine("'");
+                strRule.Append("SET RM_Rule_Level='").Append(SqlText(obj[0].RM_Rule_Level)).Append("', RM_Description='").Append(SqlText(obj[0].RM_Description));
+                strRule.Append("', RM_Frequency='").Append(SqlText(obj[0].RM_Frequency)).Append("', RM_Frequency_Source='").Append(SqlText(obj[0].RM_Frequency_Source)).Append("', Override_StartDate='").Append(SqlText(obj[0].Override_StartDate)).AppendLine("'");
+                strRule.Append(", Override_EndDate='").Append(SqlText(obj[0].Override_EndDate)).Append("', RM_ACTION_CLASS='").Append(SqlText(obj[0].RM_ACTION_CLASS)).Append("', User_Facing_event='").Append(SqlText(obj[0].User_Facing_event)).Append("', RM_Misc2='").Append(SqlText(obj[0].RM_Misc2)).Append("',RM_Updated_By='").Append(SqlText(loginID)).AppendLine("',RM_Updated_At = GETDATE()");
+                strRule.Append(", RM_Payment_YN='").Append(SqlText(obj[0].RM_Payment_YN)).Append("', RM_Active_YN='").Append(SqlText(obj[0].RM_Active_YN)).Append("', RM_RULE_BATCH='").Append(SqlText(obj[0].RM_RULE_BATCH)).Append("', UDF_Intersection_Field='").Append(SqlText(obj[0].UDF_Intersection_Field)).Append("', Transaction_Code='").Append(SqlText(obj[0].Transaction_Code)).Append("', Sub_Transaction_Code='").Append(SqlText(obj[0].Sub_Transaction_Code)).AppendLine("'");
                 strRule.Append("WHERE RM_ID='").Append(rmIdValue).Append("' AND RM_Template_ID='").Append(templateId).AppendLine("';");
 
                 return;
@@ -601,7 +611,7 @@ namespace PelroRio.Services.PelriVo
             {
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT RM_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master_Source With (Nolock) ");
-                strSQL.Append("where RM_Template_ID = ").AppendLine(template_id);
+                strSQL.Append("where RM_Template_ID = '").Append(SqlText(template_id)).AppendLine("'");
                 return oConn.GetDataTable(strSQL.ToString());
             }
             catch (Exception exp)
@@ -714,17 +724,17 @@ namespace PelroRio.Services.PelriVo
             {
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source With (Nolock)");
-                strSQL.Append(" where UA_Template_ID=").Append(template_id).Append(" and UA_Action_Type='INDEX' and UA_Field_Name='").Append(UA_Field_Name).AppendLine("'");
+                strSQL.Append(" where UA_Template_ID='").Append(SqlText(template_id)).Append("' and UA_Action_Type='INDEX' and UA_Field_Name='").Append(SqlText(UA_Field_Name)).AppendLine("'");
                 if (oConn.GetDataTable(strSQL.ToString()).Rows.Count == 0)
                 {
                     strRule.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source(UA_Link_Id,UA_Field_Name,UA_Template_ID,UA_Created_By,UA_Scheme_Alias,UA_Action_Type,UA_Created_At)");
-                    strRule.Append("VALUES('").Append(uaLinkId).Append("','").Append(UA_Field_Name).Append("','").Append(template_id).Append("','").Append(loginID).Append("','").Append(scheme_alias).AppendLine("','INDEX',GETDATE());");
+                    strRule.Append("VALUES('").Append(uaLinkId).Append("','").Append(SqlText(UA_Field_Name)).Append("','").Append(SqlText(template_id)).Append("','").Append(loginID).Append("','").Append(scheme_alias).AppendLine("','INDEX',GETDATE());");
 
                 }
                 else
                 {
                     strRule.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Attributes_Source");
-                    strRule.Append(" set  UA_Link_Id  = '").Append(uaLinkId).Append("' where UA_Template_ID = ").Append(template_id).Append(" and UA_Action_Type = 'INDEX' and UA_Field_Name = '").Append(UA_Field_Name).AppendLine("';");
+                    strRule.Append(" set  UA_Link_Id  = '").Append(uaLinkId).Append("' where UA_Template_ID = '").Append(SqlText(template_id)).Append("' and UA_Action_Type = 'INDEX' and UA_Field_Name = '").Append(SqlText(UA_Field_Name)).AppendLine("';");
                 }
             }
             catch (Exception exp)
@@ -829,7 +839,13 @@ namespace PelroRio.Services.PelriVo
                 if (rdIdVal == "" || mode == "INSERT")
                 {
                     string rdIds = DB_Get_max_RD_Id().Rows[0]["MaxRdId"].ToString();
-                    rdIds = (Int32.Parse(rdIds) + 1).ToString();
+                    int maxRdId;
+                    int.TryParse(rdIds, out maxRdId);
+                    int nextRdId = maxRdId + 1;
+                    if (nextRdId <= lastQueuedRdId)
+                        nextRdId = lastQueuedRdId + 1;
+                    lastQueuedRdId = nextRdId;
+                    rdIds = nextRdId.ToString();
                     strRule.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Details_Source(RD_ID,RD_RM_ID,RD_Condition_Text,RD_Active_YN,RD_Formula,RD_Asset,RD_Payment_Type,RD_Result_Text,RD_Seq_No)");
                     strRule.Append(" VALUES('").Append(rdIds).Append("','").Append(RM_ID).Append("','").Append(rule_condition_text).Append("','").Append(rdActiveYN).Append("','").Append(rule_formula).Append("','").Append(RM_Asset).Append("','''").Append(RM_Payment_Type).Append("''','").Append(rd_otherwise).Append("','").Append(rdSeqNo).AppendLine("');");
                 }
