@@ -214,7 +214,7 @@ namespace PelroRio.Services.PelriVo
             {
                 strSQL = new StringBuilder();
                 // The transaction covers both reads. The early return at the unchanged-name check
-                // leaves without an explicit commit.
+                // commits before leaving.
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("select Scheme_Name from ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes ");
@@ -225,6 +225,7 @@ namespace PelroRio.Services.PelriVo
                 // caller; a DBNull name reads as "".
                 if (oConn.GetDataTable(strSQL.ToString(), oParams).Rows[0][0].ToString() == SchemeName)
                 {
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return flag;
                 }
                 strSQL = new StringBuilder();
@@ -322,9 +323,9 @@ namespace PelroRio.Services.PelriVo
                 oParams[11] = oConn.GetINParameter("@WM_YN", ToParamValue(structDB.WM_YN), DbType.String);
                 oParams[12] = oConn.GetINParameter("@LoginID", ToParamValue(LoginID), DbType.String);
 
-                // Success is left to the finally block to commit. A false result or an exception
-                // is rolled back first, and then the commit in finally still runs on that
-                // accessor.
+                // Success is left to the finally block to commit. A false result is rolled back
+                // first, and then the commit in finally still runs on that accessor; after an
+                // exception the commit is skipped.
                 if (oConn.ExecuteSQL(strSQL.ToString(), oParams))
                 {
                     return true;
@@ -340,17 +341,17 @@ namespace PelroRio.Services.PelriVo
             catch (Exception ex)
             {
                 oConn.RollBackTransaction(true);
-                // Clearing oConn here makes the finally block's CommitTransaction call on a null
-                // reference. That NullReferenceException replaces the rethrown exception.
+                // Clearing oConn here makes the finally block skip its CommitTransaction call, so
+                // the rethrown exception reaches the caller.
                 oConn = null;
                 throw ex;
             }
 
             finally
             {
-                // Runs on every path, including after a rollback, so the accessor must accept a
-                // commit once the transaction has ended.
-                oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                // Runs on every path that keeps the accessor, including after a rollback, so the
+                // accessor must accept a commit once the transaction has ended.
+                if (oConn != null) oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
                 strSQL = null;
             }
@@ -425,7 +426,7 @@ namespace PelroRio.Services.PelriVo
             {
                 // strSQL is not cleared here, unlike the other methods; the field keeps this
                 // update text until the next call replaces it.
-                oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                if (oConn != null) oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 oConn = null;
             }
         }
