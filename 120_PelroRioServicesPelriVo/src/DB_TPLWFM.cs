@@ -227,10 +227,9 @@ namespace PelroRio.Services.PelriVo
                 SQL.AppendLine("insert into " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master");
                 SQL.AppendLine(" values (");
                 // This insert gives no column list, so the values must follow the table's column
-                // order exactly. The code is written twice, once for the code and once for the
-                // title; WflTitle is not used.
+                // order exactly. The code is written first, followed by the title.
                 SQL.AppendLine("'" + Core_String.gFixSQLString(WflCode) + "',");
-                SQL.AppendLine("'" + Core_String.gFixSQLString(WflCode) + "',");
+                SQL.AppendLine("'" + Core_String.gFixSQLString(WflTitle) + "',");
                 SQL.AppendLine("'Y',getdate(),");
                 SQL.AppendLine("'" + Core_String.gFixSQLString(UserId) + "',");
                 SQL.AppendLine("getdate(),'" + Core_String.gFixSQLString(UserId) + "',");
