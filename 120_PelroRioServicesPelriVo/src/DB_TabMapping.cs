@@ -354,7 +354,10 @@ namespace PelroRio.Services.PelriVo
             {
                 // This also runs for exceptions rethrown from the inner catches, after oConn has
                 // been set to null there.
-                oConn.RollBackTransaction(true);
+                if (oConn != null)
+                {
+                    oConn.RollBackTransaction(true);
+                }
                 oConn = null;
 
                 throw expObj;
