@@ -258,7 +258,6 @@ namespace PelroRio.Services.PelriVo
                 strSQL.AppendLine(", '' "); //LHS_Shadow_Field
                 strSQL.AppendLine(", ''"); //Tab_Sequence
                 strSQL.AppendLine(", '' "); //RFQ_YN
-                strSQL.AppendLine(", '' "); //Index_Coordinates
                 strSQL.AppendLine(", 'Header' "); //Index_Coordinates
                 strSQL.AppendLine(", @Unverified_Report_Sequence "); //Unverified_Report_Sequence
                 strSQL.AppendLine(")");               
@@ -564,6 +563,7 @@ namespace PelroRio.Services.PelriVo
             }
             catch (Exception ex)
             {
+                oConn.RollBackTransaction(true);
                 return false;
             }
             finally
