@@ -19,7 +19,7 @@ namespace PelroRio.Services.PelriVo
 		{
 			try
 			{
-				string path = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath);
+				string path = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 				System.CodeDom.Compiler.CompilerParameters objCompilerParameters = new System.CodeDom.Compiler.CompilerParameters();
 				objCompilerParameters.GenerateExecutable = false;
 				objCompilerParameters.GenerateInMemory = true;
