@@ -62,7 +62,7 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_FXO_Pending_Price_RFQ_Details_WithRFQId' for DCDRFQID :" + RFQID + " " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -97,7 +97,7 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error in function 'usp_Get_FXO_Pending_Price_Order_Details_WithRFQId' for DCDRFQID :" + RFQID + " " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -135,7 +135,7 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error in function 'usp_Get_FXO_Pending_Price_Order_Details_WithRFQId' for RFQID :" + RFQID + " " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -183,7 +183,7 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_QueuetoWriteNamefromPPID' " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -232,7 +232,7 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_QueuetoReadNamefromPPID' " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -493,7 +493,7 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error occurred at function DB_get_QueueDetails_From_PP() " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -531,7 +531,7 @@ namespace PelroRio.Services.DB
                     // ID.
                     oLogger.LogErrorMessage("Error in function 'usp_Update_FIX_Link_Status' for DCDRFQID :" + PP_ID + " " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
