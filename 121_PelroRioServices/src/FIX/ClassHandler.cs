@@ -543,7 +543,7 @@ namespace PelroRio.Services.FIX
                                         {
                                             MsgLogger.LogInformationMessage((val_updexerep ? "Update successful " : "Update failed ") + " for execution report- " + ResponseMesage);
                                         }
-                                        break;
+                                        return val_updexerep;
                                     }
                                     catch (Exception ex)
                                     {
@@ -559,9 +559,9 @@ namespace PelroRio.Services.FIX
                                         Thread.Sleep((GlobalInternalStaticMethods.RetryLogic_SleepIntervalinSeconds * 1000));
                                     }
                                 }
-                                // After the loop the method returns true even when every attempt
-                                // threw.
-                                break;
+                                // Reaching the end of the loop means every attempt threw, so the
+                                // method returns false.
+                                return false;
                             }
 
                         case "QUOTECANCEL":
