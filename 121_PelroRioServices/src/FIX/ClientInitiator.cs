@@ -62,10 +62,10 @@ namespace PelroRio.Services.FIX
                 GlobalInternalStaticMethods.FIXSessionDictionary = GlobalInternalStaticMethods.getInternalFIXSessionDetailsDictionary(oLogger);
                 // Matching is a case-insensitive substring test, not equality. A configured
                 // SenderComPID "ABC_1" matches a live "abc", so when several rows match, only the
-                // first one is used.
+                // first one is used, with an exact match taking precedence.
                 IEnumerable<SessionDetailsDTO> loginKeys = GlobalInternalStaticMethods.FIXSessionDictionary.Keys.Where(x => x.SenderComPID.ToUpper().Contains(value.SenderCompID.ToUpper())
                 && x.TargetComPID.ToUpper().Contains(value.TargetCompID.ToUpper())
-                );
+                ).OrderByDescending(x => x.SenderComPID.ToUpper().Equals(value.SenderCompID.ToUpper()) && x.TargetComPID.ToUpper().Equals(value.TargetCompID.ToUpper()));
                 if (loginKeys == null || loginKeys.Count() == 0)
                 {
                     oLogger.LogDebugMessage("No Records found in FIXSessionDictionary for given connected Session SenderCompID: " + value.SenderCompID + " TargetCompID : " + value.TargetCompID);
@@ -143,7 +143,8 @@ namespace PelroRio.Services.FIX
                     // session argument, using the same substring match as OnLogon.
                     IEnumerable<SessionDetailsDTO> loginKeys = GlobalInternalStaticMethods.FIXSessionDictionary.Keys.Where(x => x.SenderComPID.ToUpper().Contains(message.Header.GetField(new SenderCompID()).ToString().ToUpper())
                      && x.TargetComPID.ToUpper().Contains(message.Header.GetField(new TargetCompID()).ToString().ToUpper())
-                    );
+                    ).OrderByDescending(x => x.SenderComPID.ToUpper().Equals(message.Header.GetField(new SenderCompID()).ToString().ToUpper())
+                     && x.TargetComPID.ToUpper().Equals(message.Header.GetField(new TargetCompID()).ToString().ToUpper()));
                     if (loginKeys == null || loginKeys.Count() == 0)
                     {
                         oLogger.LogDebugMessage("No Records found in FIXSessionDictionary for given disconnected Session SenderCompID: " + message.Header.GetField(new SenderCompID()).ToString() + " TargetCompID : " + message.Header.GetField(new TargetCompID()).ToString());
