@@ -137,12 +137,14 @@ namespace PelroRio.Services.FIXEQC
                         else
                         {
                             oLogger.LogDebugMessage("Failed to send suitability check request to Java FIX engine.");
+                            return false;
                         }
                     }
                     catch (QuickFix.QuickFIXException quickFIXEx)
                     {
                         oLogger.LogDebugMessage("Request message to Java FIX engine failed.");
                         oLogger.LogErrorMessage(quickFIXEx.GetBaseException().Message);
+                        return false;
                     }
                     stopWatch.Stop();
                     oLogger.LogDebugMessage("FIX message transfer ended.");
@@ -223,12 +225,14 @@ namespace PelroRio.Services.FIXEQC
                         else
                         {
                             oLogger.LogDebugMessage("Failed to send Order Ack to Java FIX engine.");
+                            return false;
                         }
                     }
                     catch (QuickFix.QuickFIXException quickFIXEx)
                     {
                         oLogger.LogDebugMessage("Request message to Java FIX engine failed.");
                         oLogger.LogErrorMessage(quickFIXEx.GetBaseException().Message);
+                        return false;
                     }
                     stopWatch.Stop();
                     oLogger.LogDebugMessage("FIX message transfer ended.");
@@ -295,8 +299,9 @@ namespace PelroRio.Services.FIXEQC
                                 // The send runs on its own thread, so this loop does not wait for
                                 // the FIX call, and failures on that thread never reach this
                                 // catch.
+                                string erType = rfqRequestDataTable.Rows[0]["ER_Type"].ToString();
                                 Thread internalFIXThread = new Thread(() =>
-                                sendRequestToInternalFIX(rfqDict, rfqRequestDataTable.Rows[0]["ER_Type"].ToString(), "Price"));
+                                sendRequestToInternalFIX(rfqDict, erType, "Price"));
                                 internalFIXThread.Start();
                                 break;
                             // In simulator mode the RFQ IDs string from the bulk entry is passed
