@@ -270,6 +270,7 @@ namespace PelroRio.Services.FIXFXRFS
                             timerDB.Reset();
                             timerDB.Start();
                             oLogger.LogDebugMessage("FIX message transfer started.");
+                            bool bQuickOrderSent = false;
                             try
                             {
                                 // Orders are keyed to the engine by RFQ_Request_ID here, but
@@ -277,6 +278,7 @@ namespace PelroRio.Services.FIXFXRFS
                                 // SendOrderRequest.
                                 if (GlobalInternalStaticMethods.FIXConMgr.SendOrderRequest(oOrderRequest.Price_Provider_ID, oOrderRequest.FR_Entity_ID.ToString(), "FXC", oOrderRequest.FR_Deal_Product, "Order", messageOutput.ToString(), oOrderRequest.RFQ_Request_ID, oLogger))
                                 {
+                                    bQuickOrderSent = true;
                                     oLogger.LogDebugMessage("Successfully send Order execution to FIX engine.");
                                 }
                                 else
@@ -294,9 +296,11 @@ namespace PelroRio.Services.FIXFXRFS
                             oLogger.LogDebugMessage("Total execution time in for FIX call in " + timerDB.ElapsedMilliseconds.ToString() + " Milliseconds(s).");
                             timerDB.Reset();
                             timerDB.Start();
-                            // The booking record is updated even when the send fails or throws,
-                            // because both outcomes are only logged and execution continues.
-                            objFXRFSdb.UpdateOrderBookingRequest(oOrderRequest.RFQ_ID, oOrderRequest.Price_Provider_ID, oOrderRequest.External_Quote_ID);
+                            // The booking record is updated only when the send succeeded.
+                            if (bQuickOrderSent)
+                            {
+                                objFXRFSdb.UpdateOrderBookingRequest(oOrderRequest.RFQ_ID, oOrderRequest.Price_Provider_ID, oOrderRequest.External_Quote_ID);
+                            }
                             timerDB.Stop();
                             oLogger.LogDebugMessage("Total execution time for [usp_Update_PriceRequestedAt_Order_Details_WithLP] #incl network in " + timerDB.ElapsedMilliseconds.ToString() + " Milliseconds(s).");
                             oLogger.LogInformationMessage("Order execution to FIX Engine : " + messageOutput.ToString());
@@ -400,10 +404,12 @@ namespace PelroRio.Services.FIXFXRFS
                             timerDB.Reset();
                             timerDB.Start();
                             oLogger.LogDebugMessage("FIX message transfer started.");
+                            bool bOrderSent = false;
                             try
                             {
                                 if (GlobalInternalStaticMethods.FIXConMgr.SendOrderRequest(PriceProviderOrderBooking.Price_Provider_ID, RFSOrderContractMessage.FR_Entity_ID.ToString(), "FXC", RFSOrderContractMessage.FR_Deal_Product, "Order", messageOutput.ToString(), RFSOrderContractMessage.RFQ_ID, oLogger))
                                 {
+                                    bOrderSent = true;
                                     oLogger.LogDebugMessage("Successfully send Order execution to FIX engine.");
                                 }
                                 else
@@ -421,9 +427,12 @@ namespace PelroRio.Services.FIXFXRFS
                             oLogger.LogDebugMessage("Total execution time in for FIX call in " + timerDB.ElapsedMilliseconds.ToString() + " Milliseconds(s).");
                             timerDB.Reset();
                             timerDB.Start();
-                            // As with quick orders, the booking update runs whatever the result of
-                            // the FIX send.
-                            objFXRFSdb.UpdateOrderBookingRequest(PriceProviderOrderBooking.RFQ_ID, PriceProviderOrderBooking.Price_Provider_ID, PriceProviderOrderBooking.External_Quote_ID);
+                            // As with quick orders, the booking update runs only when the FIX
+                            // send succeeded.
+                            if (bOrderSent)
+                            {
+                                objFXRFSdb.UpdateOrderBookingRequest(PriceProviderOrderBooking.RFQ_ID, PriceProviderOrderBooking.Price_Provider_ID, PriceProviderOrderBooking.External_Quote_ID);
+                            }
                             timerDB.Stop();
                             oLogger.LogDebugMessage("Total execution time for [usp_Update_PriceRequestedAt_Order_Details_WithLP] #incl network in " + timerDB.ElapsedMilliseconds.ToString() + " Milliseconds(s).");
                             oLogger.LogInformationMessage("Order execution to FIX Engine : " + messageOutput.ToString());
