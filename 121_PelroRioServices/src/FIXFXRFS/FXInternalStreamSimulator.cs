@@ -372,8 +372,13 @@ namespace PelroRio.Services.FIXFXRFS
                                 stopwatch.Stop();
                                 oLogger.LogDebugMessage(String.Format("Total execution time for [usp_Get_FX_Pending_Price_RFQ_Details_WithLP_ID_RFS]" +
                                                                            " #incl network in {0} Milliseconds(s).", stopwatch.ElapsedMilliseconds));
-                                // Only the first row is used. An empty result throws out of this
-                                // method and stops the remaining subscribers in this broadcast.
+                                // Only the first row is used. An empty result skips this
+                                // subscriber and the broadcast moves on to the next one.
+                                if (dt.Rows.Count == 0)
+                                {
+                                    oLogger.LogDebugMessage(String.Format("No pending request details found for RFQ ID: {0}", rfqdetails.RFQID));
+                                    continue;
+                                }
                                 RFSRequestContractMessage = dt.ToList<RFSRequestContract>()[0];
                                 RequestFromClient = new PriceProviderRequest
                                 {
