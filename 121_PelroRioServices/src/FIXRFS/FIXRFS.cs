@@ -149,13 +149,19 @@ namespace PelroRio.Services.FIXRFS
                         try
                         {
                             // The work is queued and runs later on a pool thread. This method does
-                            // not wait for it, so the flag written below for EQC holds whatever
-                            // value the variable has at that moment. When the provider has no
+                            // not wait for it, so the queued work writes the EQC flag itself once
+                            // the call has finished. When the provider has no
                             // subtemplate code, the payoff is passed in its place.
-                            ThreadPool.QueueUserWorkItem(unused => ConfigurableFIXHandler.CallConfigurableFIXMessageGeneration(PPDetails.PPCode, PPDetails.PPID,
+                            ThreadPool.QueueUserWorkItem(unused =>
+                            {
+                                string QueuedQuoteRequestYN = "Y";
+                                ConfigurableFIXHandler.CallConfigurableFIXMessageGeneration(PPDetails.PPCode, PPDetails.PPID,
                                 RFQRequestDetails.EntityID, RFQRequestDetails.AssetClass, RFQRequestDetails.Payoff
                                 , PPDetails.SubtemplateCode != null ? PPDetails.SubtemplateCode : RFQRequestDetails.Payoff, "RFQ"
-                                , PPDetails.RFQID, RFQRequestDetails.NoteMasterID, RFQRequestDetails.UserID, ref QuoteRequestYN));
+                                , PPDetails.RFQID, RFQRequestDetails.NoteMasterID, RFQRequestDetails.UserID, ref QueuedQuoteRequestYN);
+                                UpdateQuoteRequestYN(RFQRequestDetails, PPDetails, QueuedQuoteRequestYN, OLog);
+                            });
+                            return;
                         }
                         catch (NotSupportedException nsex)
                         {
@@ -171,9 +177,15 @@ namespace PelroRio.Services.FIXRFS
                         {
                             // The API route passes the session's sender and target comp IDs. Like
                             // the FF route, it runs asynchronously after this method continues.
-                            ThreadPool.QueueUserWorkItem(unused => APIHandler.CallINTMAPService(RFQRequestDetails.AssetClass, PPDetails.PPID, "Price"
+                            ThreadPool.QueueUserWorkItem(unused =>
+                            {
+                                string QueuedQuoteRequestYN = "Y";
+                                APIHandler.CallINTMAPService(RFQRequestDetails.AssetClass, PPDetails.PPID, "Price"
                                 , RFQRequestDetails.Payoff, RFQRequestDetails.TemplateID, RFQRequestDetails.EntityID
-                                , PPDetails.RFQID, SessionDetails.SenderComPID, SessionDetails.TargetComPID, ref QuoteRequestYN));
+                                , PPDetails.RFQID, SessionDetails.SenderComPID, SessionDetails.TargetComPID, ref QueuedQuoteRequestYN);
+                                UpdateQuoteRequestYN(RFQRequestDetails, PPDetails, QueuedQuoteRequestYN, OLog);
+                            });
+                            return;
                         }
                         catch (NotSupportedException nsex)
                         {
@@ -313,17 +325,29 @@ namespace PelroRio.Services.FIXRFS
                     case "FF":
                         // The FF and API orders are queued without a NotSupportedException guard.
                         // A queuing failure goes to the outer catch and skips the EQC flag update.
-                        ThreadPool.QueueUserWorkItem(unused => ConfigurableFIXHandler.CallConfigurableFIXMessageGeneration(OrderRequestDetails.PPCode, OrderRequestDetails.PPID,
+                        ThreadPool.QueueUserWorkItem(unused =>
+                        {
+                            // The handler sets the flag to "N" once the order went out (the quote
+                            // flag's sense), so it starts at "Y" and is turned round for the order flag.
+                            string QueuedMessageSentYN = "Y";
+                            ConfigurableFIXHandler.CallConfigurableFIXMessageGeneration(OrderRequestDetails.PPCode, OrderRequestDetails.PPID,
                            OrderRequestDetails.EntityID, OrderRequestDetails.AssetClass, OrderRequestDetails.Payoff
                            , OrderRequestDetails.SubTemplateCode, "Order"
-                           , OrderRequestDetails.RFQID, OrderRequestDetails.NoteMasterID, OrderRequestDetails.UserID, ref MessageSentYN));
-                        break;
+                           , OrderRequestDetails.RFQID, OrderRequestDetails.NoteMasterID, OrderRequestDetails.UserID, ref QueuedMessageSentYN);
+                            UpdateOrderRequestedYN(OrderRequestDetails, QueuedMessageSentYN == "N" ? "Y" : "N", OLog);
+                        });
+                        return;
                     // API
                     case "API":
-                        ThreadPool.QueueUserWorkItem(unused => APIHandler.CallINTMAPService(OrderRequestDetails.AssetClass, OrderRequestDetails.PPID, "Order"
+                        ThreadPool.QueueUserWorkItem(unused =>
+                        {
+                            string QueuedMessageSentYN = "N";
+                            APIHandler.CallINTMAPService(OrderRequestDetails.AssetClass, OrderRequestDetails.PPID, "Order"
                             , OrderRequestDetails.Payoff, OrderRequestDetails.TemplateID, OrderRequestDetails.EntityID
-                            , OrderRequestDetails.RFQID, SessionDetails.SenderComPID, SessionDetails.TargetComPID, ref MessageSentYN));
-                        break;
+                            , OrderRequestDetails.RFQID, SessionDetails.SenderComPID, SessionDetails.TargetComPID, ref QueuedMessageSentYN);
+                            UpdateOrderRequestedYN(OrderRequestDetails, QueuedMessageSentYN, OLog);
+                        });
+                        return;
                     // Email FIX mode
                     case "EM":
                         OLog.LogDebugMessage("EM FIX message transfer started for RFQID = " + OrderRequestDetails.RFQID);
@@ -361,8 +385,8 @@ namespace PelroRio.Services.FIXRFS
                         OLog.LogDebugMessage("No Integration Mode found for PP ID = " + OrderRequestDetails.PPID);
                         break;
                 }
-                // Only EQC records whether the order request went out. The update runs after
-                // queuing, not after the queued work finishes.
+                // Only EQC records whether the order request went out. For queued modes the
+                // queued work writes the flag after it finishes.
                 switch (OrderRequestDetails.AssetClass)
                 {
                     case "EQC":
@@ -383,6 +407,38 @@ namespace PelroRio.Services.FIXRFS
             finally
             {
                 OLog.WriteMethodEndDebugSymbol();
+            }
+        }
+
+        private static void UpdateQuoteRequestYN(RFQRequestDetails RFQRequestDetails, PriceProviderDetails PPDetails, string QuoteRequestYN, Logger OLog)
+        {
+            try
+            {
+                if (RFQRequestDetails.AssetClass == "EQC")
+                {
+                    new DBEQCRFS(OLog).DB_Update_Quote_Request_YN(PPDetails.RFQID, QuoteRequestYN);
+                    OLog.LogDebugMessage("Quote request yn flag updated to " + QuoteRequestYN + " for RFQID : " + PPDetails.RFQID);
+                }
+            }
+            catch (Exception ex)
+            {
+                OLog.LogErrorMessage(ex.GetBaseException().Message);
+            }
+        }
+
+        private static void UpdateOrderRequestedYN(OrderRequestDetails OrderRequestDetails, string MessageSentYN, Logger OLog)
+        {
+            try
+            {
+                if (OrderRequestDetails.AssetClass == "EQC")
+                {
+                    new DBEQCRFS(OLog).DB_Update_ELN_Order_Requested_YN(OrderRequestDetails.RFQID, MessageSentYN);
+                    OLog.LogDebugMessage("Order request yn flag updated to " + MessageSentYN + " for RFQID : " + OrderRequestDetails.RFQID);
+                }
+            }
+            catch (Exception ex)
+            {
+                OLog.LogErrorMessage(ex.GetBaseException().Message);
             }
         }
     }
