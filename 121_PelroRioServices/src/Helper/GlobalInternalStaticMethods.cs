@@ -407,7 +407,7 @@ namespace PelroRio.Services.Helper
                 {
                     return (false);
                 }
-                else if (FlagVal.ToUpper() == "NO" || FlagVal.ToUpper() == "N")
+                else if (FlagVal.ToUpper() == "YES" || FlagVal.ToUpper() == "Y")
                 {
                     return (true);
                 }
