@@ -366,7 +366,7 @@ namespace PelroRio.Services.FXCashRates
                     }
                     else
                     {
-                        oRollOverCostResponse.PLAmount = oRollOverCostRequest.SellAmount - oRollOverCostRequest.OrgBuyAmt;
+                        oRollOverCostResponse.PLAmount = oRollOverCostRequest.SellAmount - oRollOverCostRequest.OrgSellAmt;
                     }
                 }
                 else if (oRollOverCostRequest.PLCcy == oRollOverCostRequest.SellCcy)
@@ -915,7 +915,10 @@ namespace PelroRio.Services.FXCashRates
                 FXRatesResponseDTO objRemainingTimeResponseDTO = new FXRatesResponseDTO();
                 FXRatesResponseDTO objResponseDTO = new FXRatesResponseDTO();
 
-                getFXRates(objgetRatesRequest, ref objRemainingTimeResponseDTO);
+                if (!getFXRates(objgetRatesRequest, ref objRemainingTimeResponseDTO))
+                {
+                    return false;
+                }
                 // The near-leg value dates are saved here because the next steps overwrite them
                 // with the spot dates to price a second quote. They are put back afterwards so the
                 // caller's request keeps its own dates. `.Value` throws if any of the three value
@@ -931,13 +934,18 @@ namespace PelroRio.Services.FXCashRates
                 objgetRatesRequest.NearLegDetails.PairDates.RHSPairDateInfo.ValueDate = objgetRatesRequest.NearLegDetails.PairDates.RHSPairDateInfo.SpotDate;
                 objgetRatesRequest.NearLegDetails.PairDates.PairDateInfo.ValueDate = objgetRatesRequest.NearLegDetails.PairDates.PairDateInfo.SpotDate;
 
-                getFXRates(objgetRatesRequest, ref objResponseDTO);
+                bool blnSpotRateFound = getFXRates(objgetRatesRequest, ref objResponseDTO);
 
                 // This restores the original value dates before the comparison. The request is
                 // shared with the caller and is later serialised for streaming subscriptions.
                 objgetRatesRequest.NearLegDetails.PairDates.LHSPairDateInfo.ValueDate = lval;
                 objgetRatesRequest.NearLegDetails.PairDates.RHSPairDateInfo.ValueDate = rval;
                 objgetRatesRequest.NearLegDetails.PairDates.PairDateInfo.ValueDate = main;
+
+                if (!blnSpotRateFound)
+                {
+                    return false;
+                }
 
                 oLogger.LogDebugMessage("Date of request object " + objgetRatesRequest.NearLegDetails.PairDates.PairDateInfo.ValueDate.ToString());
 
