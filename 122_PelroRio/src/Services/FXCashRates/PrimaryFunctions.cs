@@ -580,8 +580,8 @@ namespace PelroRio.Services.FXCashRates
                             oForwardRateVariableSet.ForwardRateBid = oForwardRateVariableSet.SpotRateBid - oForwardRateVariableSet.AskSwapPoint / Math.Pow(10, oForwardRateVariableSet.PointShift);
                             oForwardRateVariableSet.ForwardRateAsk = oForwardRateVariableSet.SpotRateAsk - oForwardRateVariableSet.BidSwapPoint / Math.Pow(10, oForwardRateVariableSet.PointShift);
                             oForwardRateVariableSet.BidSwapPoint = (oForwardRateVariableSet.BidSwapPoint + oForwardRateVariableSet.AskSwapPoint) / Math.Pow(10, oForwardRateVariableSet.PointShift);
-                            oForwardRateVariableSet.AskSwapPoint = (oForwardRateVariableSet.BidSwapPoint - oForwardRateVariableSet.AskSwapPoint) / Math.Pow(10, oForwardRateVariableSet.PointShift);
-                            oForwardRateVariableSet.BidSwapPoint = (oForwardRateVariableSet.BidSwapPoint - oForwardRateVariableSet.AskSwapPoint) / Math.Pow(10, oForwardRateVariableSet.PointShift);
+                            oForwardRateVariableSet.AskSwapPoint = oForwardRateVariableSet.BidSwapPoint - oForwardRateVariableSet.AskSwapPoint / Math.Pow(10, oForwardRateVariableSet.PointShift);
+                            oForwardRateVariableSet.BidSwapPoint = oForwardRateVariableSet.BidSwapPoint - oForwardRateVariableSet.AskSwapPoint;
                         }
                     }
                     else
@@ -980,8 +980,8 @@ namespace PelroRio.Services.FXCashRates
                     // year_basis. For example, with irLeft 0.05, irRight 0.03, 180 days and basis
                     // 360, the factor is (1.05 / 1.03)^0.5, which is about 1.00966. Negative
                     // tenors leave both points unchanged.
-                    bidSwapPoint = SpotBid * Math.Pow((1 + irLeft) / (1 + irRight), ((tenordays) / year_basis)) - 1;
-                    askSwapPoint = SpotAsk * Math.Pow((1 + irLeft) / (1 + irRight), ((tenordays) / year_basis)) - 1;
+                    bidSwapPoint = SpotBid * (Math.Pow((1 + irLeft) / (1 + irRight), ((tenordays) / year_basis)) - 1);
+                    askSwapPoint = SpotAsk * (Math.Pow((1 + irLeft) / (1 + irRight), ((tenordays) / year_basis)) - 1);
                 }
 
                 // Mid is the plain average of bid and ask points.
