@@ -73,7 +73,7 @@ namespace PelroRio.Services.FXCashRates
                             {
                                 // Both pillars are set to the last point, so the pillar outputs
                                 // report a zero-width segment. The slope formula is never applied
-                                // here, because it is skipped whenever FEBConfig is "FLAT".
+                                // here, because it is skipped past the last pillar for "FLAT".
                                 x2 = x[xCount - 1];
                                 y2 = y[yCount - 1];
                                 x1 = x[xCount - 1];
@@ -111,9 +111,9 @@ namespace PelroRio.Services.FXCashRates
                     x2 = x[k];
                     y2 = y[k];
                 }
-                // The formula is skipped for every target when FEBConfig is "FLAT", not only for
-                // targets past the last pillar.
-                if (FEBConfig != "FLAT")
+                // The formula is skipped when FEBConfig is "FLAT" only for targets at or past the
+                // last pillar.
+                if (FEBConfig != "FLAT" || tgtValue < x[xCount - 1])
                 {
                     interpolatedValue = y1 + ((((y2 - y1) / (x2 - x1)) * (tgtValue - x1)));
                 }
@@ -220,7 +220,7 @@ namespace PelroRio.Services.FXCashRates
                     x2 = x[k];
                     y2 = y[k];
                 }
-                if (FEBConfig != "FLAT")
+                if (FEBConfig != "FLAT" || tgtValue < x[xCount - 1])
                 {
                     interpolatedValue = y1 + ((((y2 - y1) / (x2 - x1)) * (tgtValue - x1)));
                 }
