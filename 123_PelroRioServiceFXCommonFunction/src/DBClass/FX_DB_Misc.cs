@@ -84,10 +84,8 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                // ex.InnerException is null for exceptions without an inner one, in which case
-                // building this message throws a NullReferenceException in place of the logged
-                // error.
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Customer_Details' " + ex.InnerException.ToString());
+                // The inner exception is logged when present, otherwise the exception itself.
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Customer_Details' " + (ex.InnerException ?? ex).ToString());
                 // Only the message is rethrown; the original type and stack trace are lost.
                 throw new Exception(ex.Message);
             }
@@ -385,10 +383,21 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                         dtblDealLifeCycle = oConn.GetDataTable(strQuery.ToString());
                         if (dtblDealLifeCycle.Rows.Count > 0)
                         {
-                            // An Expression column takes this text as a DataColumn expression, so
-                            // every row's DLC_ID is computed from the first DealLifeCycle row's
-                            // value, whatever RFQ the row holds.
-                            dtbl.Columns["DLC_ID"].Expression = Convert.ToString(dtblDealLifeCycle.Rows[0]["DLC_ID"]);
+                            // Each row's DLC_ID is taken from the DealLifeCycle row whose trade
+                            // request RFQ id matches that row's RFQ_ID.
+                            if (dtblDealLifeCycle.Columns.Contains("DLC_Trade_Req_RFQ_Id"))
+                            {
+                                foreach (DataRow drRFQ in dtbl.Rows)
+                                {
+                                    foreach (DataRow drDLC in dtblDealLifeCycle.Rows)
+                                    {
+                                        if (Convert.ToString(drDLC["DLC_Trade_Req_RFQ_Id"]) == Convert.ToString(drRFQ["RFQ_ID"]))
+                                        {
+                                            drRFQ["DLC_ID"] = drDLC["DLC_ID"];
+                                        }
+                                    }
+                                }
+                            }
                             if (oConn.ColumnExists(PELRORIO_DBN.Instance().CommonDBName, "DealLifeCycle", "DLC_RFQ_RequestPickedTime"))
                             {
                                 strQuery = "";
