@@ -157,20 +157,19 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
 
         public string IsCcyMetal(string Ccy1, string Ccy2)
         {
-            IDbDataParameter[] InParams = new IDbDataParameter[1];
+            IDbDataParameter[] InParams = new IDbDataParameter[2];
             DataTable dt = new DataTable("dt");
             try
             {
-                // Turns the two codes into one quoted, comma-joined string, e.g. "XAU" and "USD"
-                // become "'XAU','USD'", which is bound as the single @Code value.
-                Ccy1 = "'" + Ccy1 + "'" + "," + "'" + Ccy2 + "'";
+                // Each of the two codes is bound as its own parameter, @Code1 and @Code2.
                 SQL = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" Select Misc1,CODE from Assetdef (NOLOCK)");
                 SQL.AppendLine(" WHERE Misc1 = 'METAL' ");
-                SQL.AppendLine(" AND Code in (@Code) ");
+                SQL.AppendLine(" AND Code in (@Code1, @Code2) ");
 
-                InParams[0] = oConn.GetINParameter("@Code", Ccy1, DbType.String);
+                InParams[0] = oConn.GetINParameter("@Code1", Ccy1, DbType.String);
+                InParams[1] = oConn.GetINParameter("@Code2", Ccy2, DbType.String);
                 dt = oConn.GetDataTable(SQL.ToString(), InParams);
                 // "Y" is returned only when more than one METAL row comes back. With two codes,
                 // that means both must be found as metals; one match alone gives "N".
