@@ -63,7 +63,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Entity_Member_Map_Data' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Entity_Member_Map_Data' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -100,7 +100,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_OptionCut' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_OptionCut' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -130,7 +130,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'Get_DefaultOptionCut' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'Get_DefaultOptionCut' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -161,7 +161,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetOptionCutMappedToCurrency' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetOptionCutMappedToCurrency' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -186,7 +186,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetCustomerOptionCut' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetCustomerOptionCut' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -210,7 +210,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetMultiOptionCut' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetMultiOptionCut' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -240,7 +240,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Entity_Tradable_Settlement_Days' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Entity_Tradable_Settlement_Days' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -268,7 +268,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Value_Days_From_Entity_Tradable_Settlement_Days' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Value_Days_From_Entity_Tradable_Settlement_Days' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -294,7 +294,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetProductInfo' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetProductInfo' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -319,7 +319,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_RateSetName' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_RateSetName' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -402,7 +402,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetPriceProviderDetails' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetPriceProviderDetails' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -448,7 +448,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetProductsForTab' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetProductsForTab' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -478,7 +478,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetPricerLayoutConfigurationDetails' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetPricerLayoutConfigurationDetails' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -502,7 +502,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             {
                 SQL = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                SQL.AppendLine("  SELECT @sFieldName  AS ID1 FROM " + sTableName + " WITH(NOLOCK) " + sWhereClause);
+                SQL.AppendLine("  SELECT " + sFieldName + "  AS ID1 FROM " + sTableName + " WITH(NOLOCK) " + sWhereClause);
 
                 dt = new DataTable("Details");
 
@@ -521,7 +521,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Id' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Id' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -571,7 +571,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_DefaultOptionCut' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_DefaultOptionCut' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -596,7 +596,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetAllProductInfo' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetAllProductInfo' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -619,7 +619,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetPriceProviderDetails' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetPriceProviderDetails' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -661,6 +661,10 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     {
                         SQL.AppendLine(" WHERE Exotic_ShortName IN ('PUT') ");
                     }
+                    else
+                    {
+                        SQL.AppendLine(" WHERE 1 = 1 ");
+                    }
                     if (productId != "")
                     {
                         SQL.AppendLine(" AND ProductId = @ProductId");
@@ -680,6 +684,10 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
                     {
                         SQL.AppendLine(" WHERE Exotic_ShortName IN ('UAI', 'DAI', 'DKI', 'UAO', 'DAO', 'DKO', 'KIKO')");
                     }
+                    else
+                    {
+                        SQL.AppendLine(" WHERE 1 = 1 ");
+                    }
                     if (productId != "")
                     {
                         SQL.AppendLine(" AND ProductId = @ProductId");
@@ -697,7 +705,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetStrategy' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetStrategy' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -720,7 +728,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetNotionalTypeDataMltprc' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetNotionalTypeDataMltprc' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -744,7 +752,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetFixingSettlFreqDataMltprc' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetFixingSettlFreqDataMltprc' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -768,7 +776,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetLeverageFactorDataMltprc' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetLeverageFactorDataMltprc' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -792,7 +800,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetFinalStrikeDataMltprc' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetFinalStrikeDataMltprc' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -816,7 +824,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetTargetTypeDataMltprc' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetTargetTypeDataMltprc' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -847,7 +855,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetTargetTypeDataMltprc' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetTargetTypeDataMltprc' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -905,7 +913,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetLegSummary' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetLegSummary' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -929,7 +937,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetTradeIdeaBtnAccessToLoginUserGroup' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetTradeIdeaBtnAccessToLoginUserGroup' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
