@@ -37,7 +37,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Bid_Rate' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Bid_Rate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -60,7 +60,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Ask_Rate' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Ask_Rate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -82,7 +82,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Mid_Rate' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Mid_Rate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -104,7 +104,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_rate' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_rate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -128,7 +128,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'Get_OtherRates' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'Get_OtherRates' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
