@@ -371,7 +371,7 @@ namespace PelroRio.Service.FXCommonFunction
     [ServiceContract]
     public interface IJDCDSaveData
     {
-        [OperationContract][WebInvoke(Method = "POST", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        [OperationContract][WebInvoke(Method = "POST", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         long SaveDCDRFQ(string RFQXML, string productcode, string mode, string productid);
     }
  
