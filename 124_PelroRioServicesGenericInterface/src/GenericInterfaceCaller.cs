@@ -37,7 +37,7 @@ namespace PelroRio.Services.GenericInterfaceCaller.V47
                     paramsList.Add(new DC_GenericDataContract()
                     {
                         Param1 = execParam.Split(',')[0],
-                        Param2 = execParam.Split(',')[1]
+                        Param2 = execParam.Split(new char[] { ',' }, 2)[1]
                     });
                 }
 
