@@ -282,7 +282,11 @@ namespace PelroRio.Services.HolidayCalenderSetup
 
                 // Excel 12.0 reads the workbook through the configured provider. By default, the
                 // first row of the sheet supplies the column names looked up below.
-                connectionString = "Provider=" + providerName + ";Data Source=" + filePath + ";Extended Properties=Excel 12.0;";
+                OleDbConnectionStringBuilder csBuilder = new OleDbConnectionStringBuilder();
+                csBuilder.Provider = providerName;
+                csBuilder.DataSource = filePath;
+                csBuilder["Extended Properties"] = "Excel 12.0";
+                connectionString = csBuilder.ConnectionString;
 
                 // Only the sheet named Sheet1 is read. A workbook whose data sit on a sheet with
                 // another name fails at Fill.
