@@ -196,9 +196,9 @@ public IndMasterImportContracts[] GenerateFilesFromByte(byte[] FileData, long ie
                 }
 
                 // The provider name comes straight from the INI value, so that value must name an
-                // OLE DB provider installed on this machine. The Excel 8.0 property makes the
-                // provider treat the first row of the sheet as column headers.
-                connectionString = "Provider=" + OLEDBVersion + ";Data Source=" + uploadFilePath + ";Extended Properties=Excel 8.0;";
+                // OLE DB provider installed on this machine. The Excel 12.0 Xml property matches the
+                // .xlsx format, and the first row of the sheet is read as column headers.
+                connectionString = new OleDbConnectionStringBuilder { Provider = OLEDBVersion, DataSource = uploadFilePath }.ConnectionString + ";Extended Properties=\"Excel 12.0 Xml\";";
                 // Only the sheet named Sheet1 is read. A workbook without that sheet makes Fill
                 // throw.
                 System.Data.OleDb.OleDbDataAdapter oAdaptr = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", connectionString);
@@ -252,7 +252,7 @@ public IndexHistoryImportContracts[] GenerateFilesFromByteIndHst(long ientity, b
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
                 
-                connectionString = "Provider=" + OLEDBVersion + ";Data Source=" + uploadFilePath + ";Extended Properties=Excel 8.0;";
+                connectionString = new OleDbConnectionStringBuilder { Provider = OLEDBVersion, DataSource = uploadFilePath }.ConnectionString + ";Extended Properties=\"Excel 12.0 Xml\";";
                 System.Data.OleDb.OleDbDataAdapter oAdaptr = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", connectionString);
                 oAdaptr.TableMappings.Add("Table", "ExcelTest");
                 oAdaptr.Fill(dtty);
