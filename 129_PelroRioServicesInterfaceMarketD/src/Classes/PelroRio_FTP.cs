@@ -97,7 +97,10 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Classes
 	    try
 	    {
 		objLog.LogDebugMessage("HOST --> " + objPelroRio_FTP.ServerName + " ,fileName --> " + objPelroRio_FTP.FTPTargetFolderName + objPelroRio_FTP.FTPTargetFileName);
-		ftpRequest = (FtpWebRequest)WebRequest.Create(objPelroRio_FTP.ServerName + "/" + objPelroRio_FTP.FTPTargetFolderName + objPelroRio_FTP.FTPTargetFileName);
+		Uri ftpUri = new Uri(objPelroRio_FTP.ServerName + "/" + objPelroRio_FTP.FTPTargetFolderName + objPelroRio_FTP.FTPTargetFileName);
+		int ftpPort;
+		if (ftpUri.IsDefaultPort && int.TryParse(objPelroRio_FTP.Port, out ftpPort)) ftpUri = new UriBuilder(ftpUri) { Port = ftpPort }.Uri;
+		ftpRequest = (FtpWebRequest)WebRequest.Create(ftpUri);
 		objLog.LogDebugMessage("user --> " + objPelroRio_FTP.UserName);
 		ftpRequest.Credentials = new NetworkCredential(objPelroRio_FTP.UserName, objPelroRio_FTP.UserPassword);
 		ftpRequest.UseBinary = true;
