@@ -919,8 +919,6 @@ namespace PelroRio.Services.Interface.MarketDataImport.V47.Service
                                     isInstrumentInfoUpdateCompleted = clsDBEODImport.DB_Update_InstrumentInfo(oDT_TRDSShortTech, oDT_TRDSIntrday, oDT_TRDSDivident, oDT_TRDSActualMultiEstim, oDT_TRDSCompositie, oPelroRio_ConfigSettings.EQC_MultiEntityMarketDataFeed_YN, logger, objInstrumentFileDetails.DownlodedFileDetails[i].templateCode.ToString(), EntityID.ToString(), UserID, ref InsertUpdateStatus);
                                     logger.LogDebugMessage("After DB_Update_InstrumentInfo()");
 
-                                    isInstrumentInfoUpdateCompleted = true;
-
                                     if (isInstrumentInfoUpdateCompleted == true)
                                     {
                                         logger.LogInformationMessage("Instrument info import successful.[" + objInstrumentFileDetails.DownlodedFileDetails[i].templateCode + "]");
