@@ -8,6 +8,8 @@ namespace PelroRio.Services.Interface.Common.Extension
 {
     internal static class DataTableExtensionMethod
     {
+        private const string FieldSeparatorPattern = @",(?=(?:(?:[^""\\]|\\.)*""(?:[^""\\]|\\.)*"")*(?:[^""\\]|\\.)*$)";
+
         /// <summary>
         /// A non-blank fileExtension switches to JSON parsing; its value is never examined.
         /// Otherwise the input is parsed as key:'value' pairs joined by "',".
@@ -42,17 +44,17 @@ namespace PelroRio.Services.Interface.Common.Extension
                         {
                             if (strframeString.Substring(strframeString.Length - 2, 2) == "'," || i == (requestcontent.Length) - 1)
                             {
-                                // Cuts the two closing characters: "'," for a separator, or the
-                                // last two characters at end of input. The last pair must
-                                // therefore end in a quote, else a real character is lost.
-                                strframeString = strframeString.Substring(0, strframeString.Length - 2);
+                                // Cuts the two closing characters "'," for a separator, or only the
+                                // closing quote at end of input; other endings lose the last two
+                                // characters.
+                                int cutLength = (strframeString.EndsWith("',", StringComparison.Ordinal) || !strframeString.EndsWith("'", StringComparison.Ordinal)) ? 2 : 1;
+                                strframeString = strframeString.Substring(0, strframeString.Length - cutLength);
                                 string strKey = "";
                                 string strValue = "";
-                                // Splits on every ':' and keeps only the first two parts, so a
-                                // value containing ':' is truncated and a frame with no ':' throws
-                                // on index 1.
-                                strKey = strframeString.Split(':')[0];
-                                strValue = strframeString.Split(':')[1];
+                                // Splits on the first ':' only, so a value keeps any further ':';
+                                // a frame with no ':' throws on index 1.
+                                strKey = strframeString.Split(new[] { ':' }, 2)[0];
+                                strValue = strframeString.Split(new[] { ':' }, 2)[1];
                                 // A repeated key keeps its first value; later occurrences are
                                 // ignored.
                                 if (!dtdataTable.Columns.Contains(strKey.ToString()))
@@ -120,9 +122,8 @@ namespace PelroRio.Services.Interface.Common.Extension
                 string[] rowsParse = Regex.Split(content.Replace("[", "").Replace("]", ""), "},{");
                 foreach (string rowContent in rowsParse)
                 {
-                    // Fields are split on every comma, so a quoted value holding a comma gets cut
-                    // into pieces.
-                    foreach (string key in Regex.Split(rowContent.Replace("{", "").Replace("}", ""), ","))
+                    // Fields are split on commas outside double-quoted values.
+                    foreach (string key in Regex.Split(rowContent.Replace("{", "").Replace("}", ""), FieldSeparatorPattern))
                     {
                         try
                         {
@@ -151,7 +152,7 @@ namespace PelroRio.Services.Interface.Common.Extension
 
                 foreach (string rowContent in rowsParse)
                 {
-                    string[] cols = Regex.Split(rowContent.Replace("{", "").Replace("}", ""), ",");
+                    string[] cols = Regex.Split(rowContent.Replace("{", "").Replace("}", ""), FieldSeparatorPattern);
                     DataRow dr = dt.NewRow();
 
                     foreach (string col in cols)
