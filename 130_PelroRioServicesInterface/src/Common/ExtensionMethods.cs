@@ -41,16 +41,15 @@ namespace PelroRio.Services.Interface.Common
                                 case "String":
                                     if (!string.IsNullOrEmpty(Convert.ToString(coldr[columnName])))
                                     {
-                                        // A comma is always prepended here whatever delimiter is
-                                        // passed, so the trims below only work fully when the
-                                        // delimiter is ','.
-                                        sResult = sResult + "," + coldr[columnName].ToString();
+                                        // The requested delimiter is prepended here, and the trims
+                                        // below remove the leading one.
+                                        sResult = sResult + delimiter + coldr[columnName].ToString();
                                     }
                                     break;
                                 case "Number":
                                 case "Int32":
                                 case "Int64":
-                                    sResult = sResult + "," + coldr[columnName].ToString();
+                                    sResult = sResult + delimiter + coldr[columnName].ToString();
                                     break;
                             }
                         }
