@@ -458,6 +458,8 @@ namespace PelroRio.Services.Interface
                     var instance = (ICommunicationObject)results.CompiledAssembly.CreateInstance(
                         generatedType.Name, false, BindingFlags.CreateInstance, null,
                          new object[] { endpoint.Binding, endpoint.Address }, CultureInfo.CurrentCulture, null);
+                    try
+                    {
                     MethodInfo operation = instance.GetType().GetMethod(operationName);
 
                     // Picks the conversion from the operation's declared return type name; a type
@@ -483,11 +485,36 @@ namespace PelroRio.Services.Interface
                         default:
                             return null;
                     }
+                    }
+                    finally
+                    {
+                        CloseClient(instance);
+                    }
                 }
             }
             catch (Exception e)
             {
                 throw e;
+            }
+        }
+
+        /// <summary>
+        /// Closes the generated client, aborting it when it is faulted or Close fails.
+        /// </summary>
+        private static void CloseClient(ICommunicationObject client)
+        {
+            if (client == null)
+                return;
+            try
+            {
+                if (client.State == CommunicationState.Faulted)
+                    client.Abort();
+                else
+                    client.Close();
+            }
+            catch (Exception)
+            {
+                client.Abort();
             }
         }
     }
