@@ -9,8 +9,8 @@ namespace PelroRio.Services.Interface.DataContracts {
     #endregion NameSpaceInclude 
     
 	/// <summary>
-	/// Neither property carries DataMember, so with DataContract applied, DataContractSerializer
-	/// serialises neither of them.
+	/// Both properties carry DataMember, so with DataContract applied, DataContractSerializer
+	/// serialises both of them.
 	/// </summary>
 	[System.Runtime.Serialization.DataContractAttribute()]
 	public class FinIQSTPProcessorResponse
@@ -23,8 +23,10 @@ namespace PelroRio.Services.Interface.DataContracts {
 			this.DealProcessStatus = new List<DealProcessStatus>();
 		}
 	
+		[System.Runtime.Serialization.DataMemberAttribute()]
 		public string RequestID { get; set; }
 
+		[System.Runtime.Serialization.DataMemberAttribute()]
 		public List<DealProcessStatus> DealProcessStatus { get; set; }
     }
 }
