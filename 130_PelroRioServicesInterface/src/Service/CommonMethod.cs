@@ -251,8 +251,8 @@ namespace PelroRio.Services.Interface.Service
             {
 
                 // First Pass: Attmept to convert xml to dataset
-                oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing ...." + Convert.ToString(exp.ToString()), STP_Deal_No));
-                oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing file :" + Convert.ToString(xmlstring), STP_Deal_No));
+                oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing ....{0}", Convert.ToString(exp.ToString()), STP_Deal_No));
+                oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing file :{0}", Convert.ToString(xmlstring), STP_Deal_No));
 
                 // The second pass is tried only for responses carrying an Error option element,
                 // since that is the case GetValidateXML rewrites.
@@ -272,8 +272,8 @@ namespace PelroRio.Services.Interface.Service
                     }
                     catch (Exception ex)
                     {
-                        oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing :" + Convert.ToString(ex.ToString()), STP_Deal_No));
-                        oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing file :" + Convert.ToString(xmlstring), STP_Deal_No));
+                        oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing :{0}", Convert.ToString(ex.ToString()), STP_Deal_No));
+                        oLogger.LogErrorMessage(string.Format(" HttpsPost: error while xml parsing file :{0}", Convert.ToString(xmlstring), STP_Deal_No));
                         return false;
                     }
                 }
@@ -300,7 +300,7 @@ namespace PelroRio.Services.Interface.Service
             // Needs at least one value=" and a following "/>", or the indexing throws. Only the
             // first value attribute is rewritten, with its inner quotes removed and a space
             // appended. For example, value="a "b""/> becomes value="a b "/>.
-            splValue = xmlValue.Split(splStartTag, StringSplitOptions.None);
+            splValue = xmlValue.Split(splStartTag, 2, StringSplitOptions.None);
             splEndTag = splValue[1].Split(splEndTagOfIBL, StringSplitOptions.None);
             finalString = finalString + splValue[0];
             finalString = finalString + "value=\"" + splEndTag[0].Replace("\"", "") + " \"/>";
@@ -309,7 +309,7 @@ namespace PelroRio.Services.Interface.Service
             {
                 for (int ii = 2; ii <= splEndTag.Length - 1; ii++)
                 {
-                    finalString = finalString + splEndTag[ii];
+                    finalString = finalString + "/>" + splEndTag[ii];
                 }
             }
             return finalString;
@@ -714,10 +714,10 @@ namespace PelroRio.Services.Interface.Service
                     {
                         if ((tempKey.Substring(tempKey.Length - 2, 2) == "'," || i == requestcontent.Length - 1))
                         {
-                            // Drops the two closing characters. For example, "a:'1'," becomes
-                            // "a:'1", which splits into key "a" and value "'1"; TrimStart then
-                            // turns the value into "1".
-                            tempKey = tempKey.Substring(0, tempKey.Length - 2);
+                            // Drops the two closing characters, or only the closing quote at the
+                            // end of input. For example, "a:'1'," becomes "a:'1", which splits
+                            // into key "a" and value "'1"; TrimStart then turns the value into "1".
+                            tempKey = tempKey.Substring(0, tempKey.Length - (tempKey.EndsWith("'", StringComparison.Ordinal) ? 1 : 2));
 
                             string Keyname = "";
                             string KeyValue = "";
