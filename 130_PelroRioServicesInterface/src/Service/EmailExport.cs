@@ -167,6 +167,9 @@ namespace PelroRio.Services.Interface.Service
             finally
             {
                 tmpStringBuilder = null;
+                if (attachment != null) attachment.Dispose();
+                if (tmpMailMessage != null) tmpMailMessage.Dispose();
+                if (smtpClient != null) smtpClient.Dispose();
             }
             return isSent;
         }
