@@ -142,7 +142,7 @@ namespace PelroRio.Services.Interface.Service
                         xNodeList = doc.SelectNodes(nodeName, nsmgr);
                         if (xNodeList != null)
                         {
-                            foreach (XmlNode xlNode in xNodeList)
+                            foreach (XmlNode xlNode in xNodeList.Cast<XmlNode>().ToList())
                             {
                                 // Nodes marked "Y" keep their content and lose only the marker.
                                 // Nodes marked "N" are removed together with their subtree. Any
@@ -613,7 +613,7 @@ namespace PelroRio.Services.Interface.Service
         {
             try
             {
-                foreach (XmlNode node in xl.ChildNodes)
+                foreach (XmlNode node in xl.ChildNodes.Cast<XmlNode>().ToList())
                 {
                     // A nested block needs only PelroRioRepetitive="Y" and StoredProcedure. It is
                     // expanded through its own procedure call, with keys looked up from the cloned
