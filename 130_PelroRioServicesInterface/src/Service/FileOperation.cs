@@ -164,8 +164,10 @@ namespace PelroRio.Services.Interface.Service
                 }
                 if (config_Generate_Interface_Blank_File.ToUpper() == "Y" && oLstIntMap_Settings != null && oLstIntMap_Settings.Count > 0)
                 {
+                    string givenTargetFileName = targetFileName;
                     foreach (var intmapItem in oLstIntMap_Settings)
                     {
+                        targetFileName = givenTargetFileName;
                         if (oDocumnet_Generation_Type.ToUpper() == "Y")
                         {
                             if (Directory.Exists(intmapItem.Output_Directory_Path))
@@ -173,8 +175,8 @@ namespace PelroRio.Services.Interface.Service
 
 
                                 // A new name is generated only when no target is given or the
-                                // given file does not exist. The reassigned target then carries
-                                // over to later settings.
+                                // given file does not exist. The given target is restored for
+                                // each setting.
                                 if (targetFileName.ToString() == "" || !File.Exists(targetFileName))
                                 {
                                     targetFileName = intmapItem.Output_Directory_Path + @"\" + Get_Target_FileName("", "", intmapItem.FTDP_Id.ToString(), config_Enable_Time_Zone, businessDate, config_AddOffSetTimeInFileName, offsetTimeinHour.ToString(), requestParm.InterfaceType, requestParm.Documnet_Generation_Type, "Y", "", localFileName, intmapItem.Output_File_Extension);
