@@ -98,6 +98,10 @@ namespace PelroRio.Services.Interface.Service
                         {
                             integralPart = tempVal.Split(char.Parse("."))[0];
                             fractionalPart = tempVal.Split(char.Parse("."))[1];
+                            if (item.paddingCharacter.Trim().Length == 0)
+                            {
+                                item.paddingCharacter = " ";
+                            }
                             // An integral width of 0 drops the integer digits entirely; a value
                             // wider than the width throws instead of being cut.
                             if (Convert.ToInt32(item.intergralLength) > 0)
