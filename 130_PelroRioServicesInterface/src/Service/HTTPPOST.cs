@@ -288,6 +288,12 @@ namespace PelroRio.Services.Interface.Service
                 errorMsg = "Error while exporting trade message to Webservice . status code : " + StatusCode + " description : " + StatusDesccription;
                 return false;
             }
+            catch (ProtocolViolationException ex)
+            {
+                oLogger.LogErrorMessage("Error while Export HTTPPOST message for deal no " + STPDealNo + " Error : " + ex.GetBaseException().Message);
+                errorMsg = "Error while exporting trade message to Webservice . description : " + ex.Message;
+                return false;
+            }
             finally
             {
                 oLogger.WriteMethodEndDebugSymbol();
@@ -508,9 +514,13 @@ namespace PelroRio.Services.Interface.Service
                 catch (WebException e)
                 {
                     // e.Response is null when no reply came at all, for example on a DNS or
-                    // connection failure. The dereference that follows then throws.
+                    // connection failure. Import then returns false.
                     response = (HttpWebResponse)e.Response;
-                    if (!string.IsNullOrWhiteSpace(response.StatusDescription))
+                    if (response == null)
+                    {
+                        oLogger.LogErrorMessage("Error while get response " + e.Message);
+                    }
+                    else if (!string.IsNullOrWhiteSpace(response.StatusDescription))
                     {
                         oLogger.LogErrorMessage("Error while get response " + response.StatusDescription);
                     }
@@ -520,6 +530,12 @@ namespace PelroRio.Services.Interface.Service
                     oLogger.LogErrorMessage("Error while get response " + ex.ToString());
                 }
                 oLogger.LogDebugMessage("GetResponse -> END");
+                if (response == null)
+                {
+                    errorMsg = "Import failed as no response was received for deal no " + STPDealNo;
+                    oLogger.LogErrorMessage(errorMsg);
+                    return false;
+                }
                 StatusDescription = response.StatusDescription;
                 StatusCode = response.StatusCode.ToString();
                 oLogger.LogInformationMessage("HTTPWebResponse Status :  " + StatusCode + " Status Description : " + StatusDescription);
@@ -900,9 +916,9 @@ namespace PelroRio.Services.Interface.Service
                         oLogger.LogInformationMessage(string.Format("Generating response."));
                         if (!string.IsNullOrWhiteSpace(oIntMap.PelroRio_HTTPPOST_Settings.HTTP_Method))
                         {
-                            // The method match is case-sensitive. "SEND" is sent as POST, and a
-                            // lowercase "post" matches no branch.
-                            switch (oIntMap.PelroRio_HTTPPOST_Settings.HTTP_Method)
+                            // The method match ignores case. "SEND" is sent as POST, and any
+                            // other value sends nothing and returns false.
+                            switch (oIntMap.PelroRio_HTTPPOST_Settings.HTTP_Method.ToUpper())
                             {
                                 case "POST":
                                     // .Result blocks until the call completes. Failures surface
@@ -918,6 +934,9 @@ namespace PelroRio.Services.Interface.Service
                                 case "SEND":
                                     response = client.PostAsync(uri.AbsoluteUri, cContent).Result;
                                     break;
+                                default:
+                                    oLogger.LogWarningMessage("Reqeust type " + oIntMap.PelroRio_HTTPPOST_Settings.HTTP_Method + " is not supported.");
+                                    return false;
                             }
                         }
                         else
