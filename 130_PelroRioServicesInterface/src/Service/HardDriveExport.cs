@@ -159,7 +159,7 @@ namespace PelroRio.Services.Interface.Service
                     {
                         this.oLogger.WriteLog(Core_Log.LogType.Error_log,
                             "Error while export file to harddrive  : " + exception.ToString());
-                        return true;
+                        return false;
                     }
 
                 }
