@@ -765,7 +765,7 @@ namespace PelroRio.Services.Interface.Service
             PelroRio_BrarariaAPI_Settings brarariaApiSettings = new PelroRio_BrarariaAPI_Settings();
             CommonMethod cm = new CommonMethod();
             PelroRio_MessageHeader_Properties messageHeaderProps = null;
-            string cfgFXD_OUD_ServiceUserPasswordSource = string.Empty;
+            string cfgFXD_OUD_ServiceUserPasswordSource = this.cfgFXD_OUD_ServiceUserPasswordSource;
             try
             {
                 oLogger.WriteMethodBeginDebugSymbol();
