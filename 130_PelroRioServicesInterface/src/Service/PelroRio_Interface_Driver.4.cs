@@ -106,7 +106,12 @@ namespace PelroRio.Services.Interface.Service
                                 // The casts assume the JSON template has a "Header" object of
                                 // name/value pairs. Any other shape throws InvalidCast and is
                                 // caught by the inner catch as an export failure.
-                                if ((string)item.Key == "Header")
+                                if (string.Equals(oIntMap_Settings.Source_File_Extension, "XML", StringComparison.OrdinalIgnoreCase))
+                                {
+                                    dictHeaders.Add(item.Key.ToString(), item.Value.ToString());
+                                    this.oLogger.LogInformationMessage("Adding header: " + item.Key.ToString() + " : " + item.Value.ToString());
+                                }
+                                else if ((string)item.Key == "Header")
                                 {
                                     foreach (KeyValuePair<string, object> dic in (Dictionary<string, object>)item.Value)
                                     {
