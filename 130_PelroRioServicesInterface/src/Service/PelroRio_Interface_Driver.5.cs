@@ -169,8 +169,8 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 if(finIQSTPProcessorResponse != null)
                                 {
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code");
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code");
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "ERROR";
                                 }
                                 oLogger.WriteLog(Core_Log.LogType.Error_log, "Intmap setup not found for deal no : " + STP_Deal_No + " and entity code : " + DB_Com_Methods.Get_Record_Value(dr, "Entity_Code"));
                                 oLogger.WriteLog(Core_Log.LogType.Info_Log, "END -> Deal no : " + STP_Deal_No);
@@ -348,8 +348,8 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 if (finIQSTPProcessorResponse != null)
                                 {
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .";
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .";
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "ERROR";
                                 }
                                 oLogger.WriteLog(Core_Log.LogType.Warning_Log, "Interface message already generated for deal no '" + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .");
                                 continue;
@@ -362,8 +362,8 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 if (finIQSTPProcessorResponse != null)
                                 {
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Tag Info Blank." + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .";
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "Tag Info Blank." + STP_Deal_No + "' and event code '" + oIntMap_Settings.Event_Code + "' .";
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "ERROR";
                                 }
                                 oLogger.WriteLog(Core_Log.LogType.Error_log, "Tag Info Blank.");
                                 continue;
@@ -416,8 +416,8 @@ namespace PelroRio.Services.Interface.Service
                                 case "N":
                                     if (finIQSTPProcessorResponse != null)
                                     {
-                                        finIQSTPProcessorResponse.DealProcessStatus[0].RequestContent = TargetFileContent;
-                                        finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "";
+                                        finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].RequestContent = TargetFileContent;
+                                        finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "";
                                     }
 
                                     ExportFile();
@@ -449,13 +449,13 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 if (err.InnerException != null && string.IsNullOrWhiteSpace(err.InnerException.Message) == false)
                                 {
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Processing end with error for Deal : " + STP_Deal_No + "Error while generation of stp message. Error details " + err.InnerException.Message;
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "Processing end with error for Deal : " + STP_Deal_No + "Error while generation of stp message. Error details " + err.InnerException.Message;
                                 }
                                 else
                                 {
-                                    finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Processing end with error for Deal : " + STP_Deal_No + "Error while generation of stp message. Error details " + err.ToString();
+                                    finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "Processing end with error for Deal : " + STP_Deal_No + "Error while generation of stp message. Error details " + err.ToString();
                                 }
-                                finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
+                                finIQSTPProcessorResponse.DealProcessStatus[finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "ERROR";
                             }
                             emailObj.sendEmail(oInterfaceParams.Home_Entity_ID.ToString(), "Error occured while generating document." + Environment.NewLine + err.ToString(), "", oConfig_Data, false, Note_Deal_ID, QuoteRequestId, OrderID, false, "");
                         }
@@ -588,8 +588,7 @@ namespace PelroRio.Services.Interface.Service
                     // than the configured count, so the work runs up to count + 2 times. For
                     // example, a setting of 2 gives four attempts with counter values 0, 1, 2 and
                     // 3. An e-mail goes out after every failed attempt. After the last failure the
-                    // loop ends without rethrowing, and the caller carries on with whatever
-                    // content it has.
+                    // error is rethrown to the caller.
                     if (intCounter <= oConfig_Data.CONFIG_NoOfRetryAttemptForFileGen)
                     {
                         if (intCounter != 0)
@@ -601,7 +600,7 @@ namespace PelroRio.Services.Interface.Service
 
                         continue;
                     }
-                    break;
+                    throw;
                 }
 
                 finally
