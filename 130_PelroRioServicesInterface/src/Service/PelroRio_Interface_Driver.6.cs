@@ -71,13 +71,12 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 return true;
                             }
-                            // Any of the three Y flags takes this branch and returns here. The two
-                            // else-if branches below only run when this test is false, and then
-                            // their own tests are false too, so their METAL_TRADE and NON_METAL
-                            // results are never returned from there. Each flag read must be
-                            // non-empty, or Substring throws.
-                            if (DB_Com_Methods.Get_Record_Value(dr, "DepoCcyMetalYN").ToUpper().Substring(0, 1) == "Y" ||
-                                DB_Com_Methods.Get_Record_Value(dr, "AltCcyMetalYN").ToUpper().Substring(0, 1) == "Y" ||
+                            // A metal currency together with the far-strike flag takes this branch
+                            // and returns here. A metal deal without the flag takes the next
+                            // branch, and a non-metal far-strike deal the one after. Each flag
+                            // read must be non-empty, or Substring throws.
+                            if ((DB_Com_Methods.Get_Record_Value(dr, "DepoCcyMetalYN").ToUpper().Substring(0, 1) == "Y" ||
+                                DB_Com_Methods.Get_Record_Value(dr, "AltCcyMetalYN").ToUpper().Substring(0, 1) == "Y") &&
                                 DB_Com_Methods.Get_Record_Value(dr, "FX_Far_Strike_Flag_YN").ToUpper().Substring(0, 1) == "Y")
                             {
                                 if (strConditionValue == "METAL_PP_TRADE" || strConditionValue == "METAL_TRADE")
@@ -186,9 +185,8 @@ namespace PelroRio.Services.Interface.Service
                         case "PAIRS_NOT_IN_ASSET_GROUP":
                             DB_Common_Function DB_Common = new DB_Common_Function(this.oLogger);
                             // This check uses the deal number and the group value only, not the
-                            // row. Both the IN and NOT_IN types get the same result from the
-                            // lookup.
-                            if (DB_Common.DB_Get_Asset_Group_Master(this.STP_Deal_No, strConditionValue))
+                            // row. The NOT_IN type takes the opposite of the lookup result.
+                            if (DB_Common.DB_Get_Asset_Group_Master(this.STP_Deal_No, strConditionValue) == (strConditionType == "PAIRS_IN_ASSET_GROUP"))
                             {
                                 return true;
                             }
@@ -517,21 +515,21 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 targetfilecontent = string.Empty;
                                 // The existing file ends with the separator and the old record
-                                // count. The separator is appended first so that LastIndexOf finds
-                                // it even in edge cases, then the whole file is rewritten without
-                                // the old count. For example, "H\r\nA\r\n1" becomes "H\r\nA", and
+                                // count. The whole file is rewritten without the old count, then
+                                // the separator is appended before the new record. For example,
+                                // "H\r\nA\r\n1" becomes "H\r\nA", and
                                 // then "\r\nB\r\n2" is added to give "H\r\nA\r\nB\r\n2". If no
                                 // separator is found, LastIndexOf returns -1 and Substring throws.
                                 targetfilecontent = File.ReadAllText(TargetFileName);
                                 if (!string.IsNullOrWhiteSpace(this.oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER))
                                 {
-                                    File.AppendAllText(this.TargetFileName, this.oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
                                     File.WriteAllText(TargetFileName, targetfilecontent.Substring(0, targetfilecontent.LastIndexOf((this.oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER))));
+                                    File.AppendAllText(this.TargetFileName, this.oConfig_Data.CONFIG_CARRIAGE_RETURN_CHARACTER);
                                 }
                                 else
                                 {
-                                    File.AppendAllText(this.TargetFileName, "\r\n");
                                     File.WriteAllText(TargetFileName, targetfilecontent.Substring(0, targetfilecontent.LastIndexOf(("\r\n"))));
+                                    File.AppendAllText(this.TargetFileName, "\r\n");
                                 }
                                 File.AppendAllText(this.TargetFileName, buff);
                                 // RecordCount is passed by ref from the caller and is not read
