@@ -761,8 +761,8 @@ namespace PelroRio.Services.Interface.Service
                 selectedRow = dtTags_Info.Select("TAGS_WITHOUT_BRACKETS LIKE '" + filegenTag.ToUpper() + "'");
                 if (filegenTag.Split(':').Length == 3)
                 {
-                    filegenTagType = filegenTag.Split(':')[2];
-                    tagFormattingValue = filegenTag.Split(':')[3];
+                    filegenTagType = filegenTag.Split(':')[1];
+                    tagFormattingValue = filegenTag.Split(':')[2];
                 }
                 else
                 {
