@@ -208,7 +208,7 @@ namespace PelroRio.Services.Interface.Service
                 {
                     if (!Information.IsNumeric(ccy))
                     {
-                        return "0c";
+                        return "0";
                     }
                     else
                     {
