@@ -622,6 +622,7 @@ namespace PelroRio.Services.Interface.Service
                     // CommonMethod.FGM_HEART_BEAT instead.
                     if (I_InterfaceParams.Interface_Method.ToUpper() == "HEART_BEAT")
                     {
+                        string[] strHeartBeatProdCodes = I_InterfaceParams.Product_Code.Split(':');
                         // Polls forever, breaking out only through the time-difference check below
                         // or through an exception raised outside the per-product try block.
                         while (true)
@@ -630,7 +631,7 @@ namespace PelroRio.Services.Interface.Service
                             Update_HeartBeat_Status(oInterface_Name);
 
                             //PDF-5245 : Service will create one loger
-                            foreach (string strProdCode in I_InterfaceParams.Product_Code.Split(':'))
+                            foreach (string strProdCode in strHeartBeatProdCodes)
                             {
                                 // Each product is wrapped on its own so that a failure is logged
                                 // and the remaining products are still processed.
