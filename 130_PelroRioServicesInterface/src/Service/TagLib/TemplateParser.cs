@@ -328,11 +328,11 @@ namespace PelroRio.Services.Interface.Service.TagLib
                         {
                             for (int element = 0; element < ((object[])item.Value).Length; element++)
                             {
-                                // Any non-string array item is cast to a dictionary. A nested
-                                // array or a number makes this throw.
+                                // Non-string array items are walked as arrays or dictionaries.
+                                // Numbers and booleans are ignored.
                                 if (((object[])item.Value)[element].GetType().Name.ToUpper() != "STRING")
                                 {
-                                    GetTagFromDictionaryArray((Dictionary<string, object>)((object[])item.Value)[element], ref dtTagInfo);
+                                    GetTagFromObjectArray(((object[])item.Value)[element], ref dtTagInfo);
                                 }
                             }
                         }
