@@ -414,6 +414,8 @@ namespace PelroRio.Services.DocumentGeneration
             }
             finally
             {
+                if (Word != null)
+                    Word.Dispose();
                 Word = null;
                 iimgPara = null;
                 BookMarkMap = null;  
