@@ -242,8 +242,11 @@ namespace PelroRio.Services.FinancialMarkupDocs
 
                     if (dtGeneratedFiles.Rows.Count > 0)
                     {
-                        // The zip file itself stays on disk; only its bytes are returned.
-                        return File.ReadAllBytes(CreateZip(dtGeneratedFiles));
+                        // Only the zip's bytes are returned; the zip file is deleted once read.
+                        string zipPath = CreateZip(dtGeneratedFiles);
+                        byte[] zipBytes = File.ReadAllBytes(zipPath);
+                        File.Delete(zipPath);
+                        return zipBytes;
                     }
                     else
                     {
