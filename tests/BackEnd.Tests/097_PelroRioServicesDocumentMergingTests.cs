@@ -45,6 +45,18 @@ namespace BackEnd.Tests
             Assert.Contains("CONFIRMATION", sql);
         }
 
+        // An entry with only a primary number, after one with a secondary number, is read without that secondary number.
+        [Fact]
+        public void MergDocument_ReadsAPrimaryOnlyEntryWithoutTheEarlierSecondaryNumber()
+        {
+            _b.Rows("Note_Master", "Flag", "Y");
+
+            var (status, body) = Merge("TERMSHEET$77#S1:CONFIRMATION$77");
+
+            Assert.True(status == 200, body);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(_b.SqlOutput, "AND DT.SecondaryTransactionNumber = @SecondaryTransactionNumber"));
+        }
+
         // A refusal is a fault (the service rethrows its exception): without the template's bundling flag no document is
         // read; fewer than two documents, or none well formed (EventCode$Number), are refused too.
         [Fact]
