@@ -90,6 +90,19 @@ namespace BackEnd.Tests
             Assert.Contains("@tag0", _b.SqlOutput);
         }
 
+        // A negative number keeps its minus sign, and a date and time keeps its time.
+        [Fact]
+        public void ProcessRequestedTermseet_KeepsANumbersSignAndADateTimesTime()
+        {
+            _b.Rows("DOCGEN_TAG_INFO", "Tag,DbColumn,DataType,TagFormat,Mandatory", "[RDG_Notional],Notional,DECIMAL,,Y", "[RDG_Trade],TradeAt,DATETIME,yyyy-MM-dd HH:mm,Y");
+
+            var (status, body) = Process("<p>Notional [RDG_Notional] EUR, Trade [RDG_Trade] only.</p>", "<p>Notional -1,250.50 EUR, Trade March 5, 2021 10:30 AM only.</p>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("&lt;FormattedValue&gt;-1250.50&lt;", body);
+            Assert.Contains("&lt;FormattedValue&gt;2021-03-05 10:30&lt;", body);
+        }
+
         [Fact]
         public void ProcessRequestedTermseet_WithoutTagsInTheTemplate_FailsTheParse()
         {
