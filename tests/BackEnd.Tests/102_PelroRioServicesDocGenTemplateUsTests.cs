@@ -143,6 +143,19 @@ namespace BackEnd.Tests
             Assert.Contains("<d4p1:Tag>Rate</d4p1:Tag><d4p1:TagType>NEW</d4p1:TagType>", body);
         }
 
+        // A nested IF whose arguments are split by ^ is split into its tags like the other delimiters.
+        [Fact]
+        public void VerifyTags_CustomTagsSplitANestedIfWithCaret()
+        {
+            _b.Settings("Docgen_TempDirectory," + _temp + ",0,", "DocGen_UseCustomTag,Y,0,");
+            Mapped(_b, "<IF:IF^Spread^Y:Z>");
+
+            var (status, body) = Call("VerifyTags", "<TDP_ID>12</TDP_ID>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("<d4p1:Tag>Spread</d4p1:Tag><d4p1:TagType>OTHER</d4p1:TagType><d4p1:TagFrom>IF:IF^Spread^Y:Z</d4p1:TagFrom>", body);
+        }
+
         [Fact]
         public void GetMappedTempalteDetailsForUpdatingUseTagTable_AnswersTheMappingAsAVerifyRequest()
         {
