@@ -206,6 +206,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
         public bool SendeMail_imageContent(string EntityId, string ToUser, string MailSubject, string MailMessage, bool IsBodyHtml, MailImageDetailsDC[] oImageDetails, ErrorDetailsDC oErr, string DisplayName = "", string CCUser = "", string BCCUser = "", bool AsAttachment = false, string FilePath = "")
         {
             bool SendeMail_imageContent = false;
+            System.Net.Mail.MailMessage objMail = null;
             try
             {
                 SendeMail_imageContent = false;
@@ -236,7 +237,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 SMTPUserName = oSMTP_Mail_User;
                 string SMTPPassword = null;
                 SMTPPassword = oSMTP_Mail_Password;
-                System.Net.Mail.MailMessage objMail = new System.Net.Mail.MailMessage();
+                objMail = new System.Net.Mail.MailMessage();
                 objMail.Subject = MailSubject;
                 if (AsAttachment)
                 {
@@ -366,6 +367,10 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 SendeMail_imageContent = false;
                 throw new Exception(exSendeMail.ToString());
             }
+            finally
+            {
+                objMail?.Dispose();
+            }
 
             return SendeMail_imageContent;
         }
@@ -477,6 +482,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
         public bool SendeMail_imageContentOnly(string EntityId, string ToUser, string MailSubject, string MailMessage, bool IsBodyHtml, MailImageDetailsDC[] oImageDetails, ErrorDetailsDC oErr, string DisplayName = "", string CCUser = "", string BCCUser = "")
         {
             bool SendeMail_imageContentOnly = false;
+            System.Net.Mail.MailMessage objMail = null;
             try
             {
                 SendeMail_imageContentOnly = false;
@@ -507,7 +513,7 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
                 SMTPUserName = oSMTP_Mail_User;
                 string SMTPPassword = null;
                 SMTPPassword = oSMTP_Mail_Password;
-                System.Net.Mail.MailMessage objMail = new System.Net.Mail.MailMessage();
+                objMail = new System.Net.Mail.MailMessage();
                 objMail.Subject = MailSubject;
                 objMail.Body = MailMessage;
                 // This IsBodyHtml value is overwritten before sending, so the mail always goes out
@@ -599,6 +605,10 @@ namespace PelroRio.Services.ELNRFQ.DB_Provider
             {
                 oErr.ErrMsg = "Exception: Cannot send mail. Check email setup.";
                 SendeMail_imageContentOnly = false;
+            }
+            finally
+            {
+                objMail?.Dispose();
             }
 
             return SendeMail_imageContentOnly;
