@@ -614,17 +614,17 @@ namespace PelroRio.Services.DealerRMPopUp.DBProvider
                 oSMTP_Mail_Port = aService.GetTextValue("SMTP_Mail_Port", Convert.ToInt32(EntityID));
                 tSMTP_Enable_SSL = aService.GetTextValue("SMTP_Enable_SSL", Convert.ToInt32(EntityID));
 
-                // SSL is off when the value is empty or unrecognised. The comparison is
-                // case-sensitive, so "yes" also leaves it off.
+                // SSL is off when the value is empty or unrecognised. The comparison ignores
+                // case, so "yes" also turns it on.
                 if (string.IsNullOrEmpty(tSMTP_Enable_SSL))
                 {
                     oSMTP_Enable_SSL_Bool = false;
                 }
-                else if (tSMTP_Enable_SSL.Trim() == "N" | tSMTP_Enable_SSL.Trim() == "NO")
+                else if (tSMTP_Enable_SSL.Trim().ToUpper() == "N" | tSMTP_Enable_SSL.Trim().ToUpper() == "NO")
                 {
                     oSMTP_Enable_SSL_Bool = false;
                 }
-                else if (tSMTP_Enable_SSL.Trim() == "Y" | tSMTP_Enable_SSL.Trim() == "YES")
+                else if (tSMTP_Enable_SSL.Trim().ToUpper() == "Y" | tSMTP_Enable_SSL.Trim().ToUpper() == "YES")
                 {
                     oSMTP_Enable_SSL_Bool = true;
                 }
