@@ -511,11 +511,11 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 }
                 else
                 {
-                    if (tmpSMTPEnabledSSL.Trim() == "N" | tmpSMTPEnabledSSL.Trim() == "NO")
+                    if (tmpSMTPEnabledSSL.Trim().ToUpper() == "N" | tmpSMTPEnabledSSL.Trim().ToUpper() == "NO")
                     {
                         oSMTP_Enable_SSL_Bool = false;
                     }
-                    else if (tmpSMTPEnabledSSL.Trim() == "Y" | tmpSMTPEnabledSSL.Trim() == "YES")
+                    else if (tmpSMTPEnabledSSL.Trim().ToUpper() == "Y" | tmpSMTPEnabledSSL.Trim().ToUpper() == "YES")
                         oSMTP_Enable_SSL_Bool = true;
                 }
 
