@@ -28,7 +28,7 @@ namespace PelroRio.Services.ELNRFQ
                 {
                     // Entity 0 is used for the config lookup, so this switch is read at global
                     // level, not for the entity of the RFQ.
-                    if(PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0, string.Empty))
+                    if(PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0, string.Empty) && dtRFQData.Length > 0)
                     {
                         // The FIX hand-off runs on its own thread so the caller is not kept
                         // waiting on it. Exceptions inside SendRFQIDToFIX happen on that thread
@@ -214,11 +214,10 @@ namespace PelroRio.Services.ELNRFQ
                 rfqIDs = o_Db_ELNRFQ.DB_Insert_dt_ELNRFQ(objDCRFQData);
                 try
                 {
-                    if(PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0, string.Empty))
+                    if(PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("PerformEQCUsingFIXTOFIX", 0, string.Empty) && objDCRFQData.Length > 0)
                     {
                         // Same rules as the DRAFCN insert: the background thread uses only the
-                        // first row's ER_PP_ID, and an empty array fails after the rows are
-                        // stored.
+                        // first row's ER_PP_ID, and an empty array skips the send.
                         Thread oEQCThread = new Thread(() => SendRFQIDToFIX(null, objDCRFQData[0].ER_PP_ID, "ELN", rfqIDs));
                         oEQCThread.Start();
                     }
