@@ -330,6 +330,16 @@ namespace BackEnd.Tests
                 + " @PrdCode=ACC @LoadAllRFQS=N @LoginHostName=H1 @RFQID=R81 @branch_entity=7", _b.SqlOutput);
         }
 
+        // The five-argument Get_RFQ sends the filter mode under the procedure's name.
+        [Fact]
+        public void Get_RFQ1_SendsTheFilterModeUnderItsName()
+        {
+            var (status, body) = Post("Get_RFQ1", "{\"strTemplateName\":\"ELN1\",\"strUserName\":\"U1\",\"strTradeDate\":\"02-Jan-2026\",\"strcount\":\"50\",\"strMode\":\"ALL\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("usp_Get_ELN_RFQGrid_Details @TradeDate=02-Jan-2026 @CreatedBy=U1 @TemplateCode=ELN1 @FilterMode=ALL @Count=50", _b.SqlOutput);
+        }
+
         [Fact]
         public void Get_SpecialSpreadAndExceptionType_MatchesTheDepositCurrencyWithTheStocksCurrency()
         {
