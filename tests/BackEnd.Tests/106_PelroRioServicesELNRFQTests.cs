@@ -340,6 +340,17 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Get_ELN_RFQGrid_Details @TradeDate=02-Jan-2026 @CreatedBy=U1 @TemplateCode=ELN1 @FilterMode=ALL @Count=50", _b.SqlOutput);
         }
 
+        // The order history grid hands the order mode and user role on to the procedure.
+        [Fact]
+        public void Get_Order_History_SendsTheOrderModeAndUserRole()
+        {
+            var (status, body) = Post("Get_Order_History", "{\"prdCode\":\"ELN\",\"strSchemeName\":\"S1\",\"strUserName\":\"U1\",\"strTradeDate\":\"02-Jan-2026\","
+                + "\"strRowCount\":\"50\",\"strMode\":\"ALL\",\"LoginHostName\":\"H1\",\"RFQID\":\"R81\",\"branch_entity\":\"7\",\"strOrderMode\":\"Direct\",\"UserRole\":\"RM\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@RFQID=R81 @branch_entity=7 @sOrderMode=Direct @UserRole=RM", _b.SqlOutput);
+        }
+
         [Fact]
         public void Get_SpecialSpreadAndExceptionType_MatchesTheDepositCurrencyWithTheStocksCurrency()
         {
