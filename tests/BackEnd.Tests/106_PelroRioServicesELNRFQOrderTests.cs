@@ -196,6 +196,17 @@ namespace BackEnd.Tests
             Assert.Contains("Select DISTINCT LRM.Rel_Manager_Name", sql);
             Assert.Contains("AND LRM.RM_Entity_Id =  @strEntityId", sql);
         }
+
+        // Not following the LRC, a Retail book's RMs too are those of the entity, active ones: the book conditions are one group before the entity filter.
+        [Fact]
+        public void Get_RMListWithBook_TheEntityFilterHoldsForARetailBookToo()
+        {
+            var (status, body) = _b.PostJson(_b.Address(Part, "ELNRFQ") + "/Get_RMListWithBook",
+                "{\"strEntityId\":\"7\",\"strLoginName\":\"rm1\",\"strDeptNameYN\":\"N\",\"strBookName\":\"Retail\",\"FollowLRC_YN\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Matches(@"WHERE \(\(@varBookName =  'Retail'.*\s*OR  \(@varBookName <>  'Retail' and COALESCE\( LRM.cpty_BookName,''\) <>  'Retail'\)\) AND LRM.RM_Entity_Id =  @strEntityId", _b.SqlOutput);
+        }
             [Fact]
         public void Get_LoginName_SearchesCrossBorderLoginsOrTheRFQHosts()
         {
