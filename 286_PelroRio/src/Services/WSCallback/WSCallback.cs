@@ -156,26 +156,27 @@ namespace PelroRio.Services.WSCallback
                 oLogger.LogInformationMessage("Logged in user count : "+ oSubscriptionDictionary.Count.ToString());
                 if (oSubscriptionDictionary == null) return;
                 oLogger.LogInformationMessage("Number of users present in Dict : "+oSubscriptionDictionary.Keys.Count.ToString());
-                for(int i =0; i<oSubscriptionDictionary.Keys.Count;i++)
+                string[] arrKeys = oSubscriptionDictionary.Keys.ToArray();
+                for(int i =0; i<arrKeys.Length;i++)
                 {
-                    oLogger.LogInformationMessage("User : "+i.ToString()+" "+oSubscriptionDictionary.Keys.ElementAt(i));
+                    oLogger.LogInformationMessage("User : "+i.ToString()+" "+arrKeys[i]);
                 }
                 try
                 {
-                    for (int i = 0; i < oSubscriptionDictionary.Keys.Count; i++)
+                    for (int i = 0; i < arrKeys.Length; i++)
                     {
 
-                        oLogger.LogInformationMessage("Start of InvokeWSCallback method : " + oSubscriptionDictionary.Keys.ElementAt(i));
-                        if (!oSubscriptionDictionary.TryGetValue(oSubscriptionDictionary.Keys.ElementAt(i), out oCallbackService))
+                        oLogger.LogInformationMessage("Start of InvokeWSCallback method : " + arrKeys[i]);
+                        if (!oSubscriptionDictionary.TryGetValue(arrKeys[i], out oCallbackService))
                         {
                             oLogger.LogInformationMessage("Checking index value for exception INSIDE IF :-> " + i.ToString());
-                            oLogger.LogInformationMessage(" User [ " + oSubscriptionDictionary.Keys.ElementAt(i) + " ] is not subscribed");
+                            oLogger.LogInformationMessage(" User [ " + arrKeys[i] + " ] is not subscribed");
                             continue;
                         }
                         if (((ICommunicationObject)oCallbackService).State != CommunicationState.Opened)
                         {
                             oLogger.LogInformationMessage("Checking index value for exception INSIDE ELSE IF :-> "+i.ToString());
-                            oLogger.LogInformationMessage(" Connection state closed for " + oSubscriptionDictionary.Keys.ElementAt(i) +"");
+                            oLogger.LogInformationMessage(" Connection state closed for " + arrKeys[i] +"");
                             continue;
                         }
                         else
