@@ -17,7 +17,7 @@ namespace PelroRio.Services.ScriptExecutor
         {           
                 try
                 {
-                    string dllpath = Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath);
+                    string dllpath = Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 
                     CompilerParameters cp = new CompilerParameters();
                     cp.GenerateExecutable = false;
