@@ -195,7 +195,7 @@ namespace PelroRio.Services.WrapperPelriVo.Service
         {
             try
             {
-                string strCurrNMSvcPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath);
+                string strCurrNMSvcPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
                 CompilerParameters cp = new CompilerParameters();
                 cp.GenerateExecutable = false;
                 cp.GenerateInMemory = true;
