@@ -324,7 +324,7 @@ namespace PelroRio.Services.JSONTransformer
         CompilerParameters GetCompilerParameters()
         {
             CompilerParameters cp = new CompilerParameters();
-            string executableLocation = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath);
+            string executableLocation = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
             cp.GenerateExecutable = false;
             cp.GenerateInMemory = true;
             cp.ReferencedAssemblies.Add("System.dll");
