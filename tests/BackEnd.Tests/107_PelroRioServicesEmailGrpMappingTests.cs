@@ -113,5 +113,18 @@ namespace BackEnd.Tests
             Assert.Contains("SET Email_Identifier_code = 'RFQ2'", sql);
             Assert.Contains(",Updated_By = 'ops'", sql);
         }
+
+        // A duplicate code early in the list stays the answer although a later code is saved.
+        [Fact]
+        public void DB_Save_IdentiFierSetup_AnswersDuplicateWhenALaterCodeSaves()
+        {
+            _b.Rows("Email_Identifier_Setup", "Email_Identifier_code,ID:int", "RFQ,9");
+
+            var (status, body) = Call("DB_Save_IdentiFierSetup", "<arr " + D + ">" + Identifier("", "RFQ") + Identifier("", "QUOTE") + "</arr>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("DB_Save_IdentiFierSetupResult>Duplicate<", body);
+            Assert.Contains("'QUOTE'", _b.SqlOutput);
+        }
     }
 }
