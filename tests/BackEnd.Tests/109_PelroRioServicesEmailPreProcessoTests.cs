@@ -55,6 +55,20 @@ namespace BackEnd.Tests
             Assert.Contains("template_code='BAD_T'", sql);
         }
 
+        // The solve-for marker ("?") is cleared before the mapping's expressions run, so an expression reading that header gets "".
+        [Fact]
+        public void GenearteNoteMasterAndInsertRFQsForEmail_HidesTheSolveForMarkerFromTheExpressions()
+        {
+            _b.Rows("usp_fetchAppTableSchema", "Template,Template_Field_Name,HeaderCode,EH_Function,PriceProvider,SubTemplate,message_type,message_direction",
+                "BAD_T,SEEN,,\"return \"\"[\"\" + Email.COUPON + \"\"]\"\";\",BNP,,RFQ,Request", "BAD_T,COUPON,Coupon,,BNP,,RFQ,Request");
+            _b.Rows("USP_Deafult_UCPMetaData_InterfaceLink", "Field_Name", "Template_Code");
+
+            var (status, body) = Email("FCN");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("&lt;SEEN&gt;[]&lt;/SEEN&gt;", body);
+        }
+
         [Fact]
         public void GenearteNoteMasterAndInsertRFQsForEmail_OfAnUnmappedProductMakesNoNoteMaster()
         {
