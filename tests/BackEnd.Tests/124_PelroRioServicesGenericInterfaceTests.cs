@@ -32,6 +32,18 @@ namespace BackEnd.Tests
             Assert.Contains("SELECT DBO.[fn_GetRate] (@Ccy, @Tenor)", _b.SqlOutput);
         }
 
+        // A parameter's value keeps its commas: only the first comma parts the name from the value.
+        [Fact]
+        public void ExecGenericScalarFunction_PassesAValueWithCommasWhole()
+        {
+            _b.Rows("fn_GetRate", "Rate", "1.25");
+
+            var (status, body) = Exec("RATES,fn_GetRate;@Ccys,USD,EUR");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("@Ccys=USD,EUR", _b.SqlOutput);
+        }
+
         [Fact]
         public void ExecGenericScalarFunction_RefusesAParameterNameThatIsNoName()
         {
