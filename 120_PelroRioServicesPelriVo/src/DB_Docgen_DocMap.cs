@@ -285,15 +285,15 @@ namespace PelroRio.Services.PelriVo
                 {
                     strSQL.AppendLine("UnVerifiedBy = @UnVerifiedBy,");
                     dbPr.Add(oConn.GetINParameter("@UnVerifiedBy", ToParamValue(strEntity), DbType.String));
-                    // The timestamp is inlined as text in the server's current culture format, not
-                    // passed as a parameter, so the database has to parse that format.
-                    strSQL.Append("UnVerifiedAt = '").Append(System.DateTime.Now).AppendLine("',");
+                    // The timestamp is inlined as ISO 8601 text, which SQL Server parses the same way
+                    // whatever the server culture or language setting.
+                    strSQL.Append("UnVerifiedAt = '").Append(System.DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("',");
                 }
                 if (columns.VerifiedByCol && updateContract.Verified_YN == "Y")
                 {
                     strSQL.AppendLine("VerifiedBy = @VerifiedBy,");
                     dbPr.Add(oConn.GetINParameter("@VerifiedBy", ToParamValue(strEntity), DbType.String));
-                    strSQL.Append("VerifiedAt = '").Append(System.DateTime.Now).AppendLine("',");
+                    strSQL.Append("VerifiedAt = '").Append(System.DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("',");
                 }
                 if (columns.UnVerifiedCommentCol)
                 {
@@ -407,9 +407,8 @@ namespace PelroRio.Services.PelriVo
                 dbPr.Add(oConn.GetINParameter("@OutputDocumentPath", ToParamValue(insertContract.Output_Document_Path), DbType.String));
                 strSQL.AppendLine("@CreatedBy,");
                 dbPr.Add(oConn.GetINParameter("@CreatedBy", ToParamValue(strEntity), DbType.String));
-                // This value fills Created_At, the local server time written as text in the
-                // current culture format.
-                strSQL.Append("'").Append(System.DateTime.Now).AppendLine("',");
+                // This value fills Created_At, the local server time written as ISO 8601 text.
+                strSQL.Append("'").Append(System.DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("',");
                 strSQL.AppendLine("@Misc1,");
                 dbPr.Add(oConn.GetINParameter("@Misc1", ToParamValue(insertContract.Misc1), DbType.String));
                 strSQL.AppendLine("@Misc2,");
@@ -435,7 +434,7 @@ namespace PelroRio.Services.PelriVo
                     {
                         strSQL.AppendLine("@UnVerifiedBy,");
                         dbPr.Add(oConn.GetINParameter("@UnVerifiedBy", ToParamValue(strEntity), DbType.String));
-                        strSQL.Append("'").Append(System.DateTime.Now).AppendLine("',");
+                        strSQL.Append("'").Append(System.DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("',");
                     }
                     else
                     {
@@ -453,7 +452,7 @@ namespace PelroRio.Services.PelriVo
                     {
                         strSQL.AppendLine("@VerifiedBy,");
                         dbPr.Add(oConn.GetINParameter("@VerifiedBy", ToParamValue(strEntity), DbType.String));
-                        strSQL.Append("'").Append(System.DateTime.Now).AppendLine("',");
+                        strSQL.Append("'").Append(System.DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)).AppendLine("',");
                     }
                     else
                     { 
