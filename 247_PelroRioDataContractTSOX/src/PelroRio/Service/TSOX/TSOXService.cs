@@ -1314,9 +1314,9 @@ namespace PelroRio.Service.TSOX
                 strSql.Append("'" + EscapeSql(RO_ID) + "'");
                 strSql.Append(",'" + EscapeSql(TsoxID) + "'");
                 strSql.Append(",NULL");
-                // DateTime.Now is written in the server's current culture format, and SQL Server
-                // must parse that format as a date.
-                strSql.Append(",'" + DateTime.Now + "'");
+                // DateTime.Now is written in ISO 8601 form, which SQL Server parses the same way
+                // whatever the server culture or language setting.
+                strSql.Append(",'" + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'");
                 strSql.Append(",'" + EscapeSql(UserID) + "'");
                 strSql.Append(",'" + EscapeSql(TransactionID) + "'");
                 // A new mapping row always starts as 'Sent', with no execution report received and
