@@ -738,5 +738,14 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(">SX5E<", answer);
             Assert.Contains("VALUES('3','SX5E','7','ann','EQ_NOTES','INDEX',GETDATE());", _b.SqlOutput);
         }
+
+        // The event's times are written in ISO form, which SQL Server reads the same whatever the server's culture.
+        [Fact]
+        public void InsertEventMasterData_WritesTheAcknowledgeTimeInIsoForm()
+        {
+            Assert.Contains("Result>true<", Call("Docgen_EventMaster", "InsertEventMasterData", "<insertContract " + A + "><a:Acknowledge_At>2026-03-04T10:05:00</a:Acknowledge_At>"
+                + "<a:Event_Code>FIX</a:Event_Code><a:Event_Name>Fixing</a:Event_Name></insertContract><strUserId>ops</strUserId>"));
+            Assert.Contains("'2026-03-04T10:05:00.000'", _b.SqlOutput);
+        }
     }
 }
