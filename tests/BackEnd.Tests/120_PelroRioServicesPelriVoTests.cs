@@ -747,5 +747,16 @@ namespace BackEnd.Tests
                 + "<a:Event_Code>FIX</a:Event_Code><a:Event_Name>Fixing</a:Event_Name></insertContract><strUserId>ops</strUserId>"));
             Assert.Contains("'2026-03-04T10:05:00.000'", _b.SqlOutput);
         }
+
+        // Alter rewrites only the leading create, in any case, and leaves a created-by column of the body as it is.
+        [Fact]
+        public void FunctionDefinition_CreateAlterFunctions_AlterLeavesACreatedByColumn()
+        {
+            Call("FunctionDefinition", "CreateAlterFunctions", "<code>CREATE FUNCTION dbo.fn_Y() RETURNS TABLE AS RETURN SELECT CREATED_BY FROM t</code><DB_name>rates</DB_name><type>Alter</type>");
+            Call("FunctionDefinition", "CreateAlterFunctions", "<code>create function dbo.fn_Z() RETURNS TABLE AS RETURN SELECT Created_By FROM t</code><DB_name>rates</DB_name><type>Alter</type>");
+            string sql = _b.SqlOutput;
+            Assert.Contains("ALTER FUNCTION dbo.fn_Y() RETURNS TABLE AS RETURN SELECT CREATED_BY FROM t", sql);
+            Assert.Contains("ALTER function dbo.fn_Z() RETURNS TABLE AS RETURN SELECT Created_By FROM t", sql);
+        }
     }
 }
