@@ -758,5 +758,29 @@ namespace BackEnd.Tests
             Assert.Contains("ALTER FUNCTION dbo.fn_Y() RETURNS TABLE AS RETURN SELECT CREATED_BY FROM t", sql);
             Assert.Contains("ALTER function dbo.fn_Z() RETURNS TABLE AS RETURN SELECT Created_By FROM t", sql);
         }
+
+        // A template without a code has no product table to create: the field and its layout are still saved.
+        [Fact]
+        public void DB_Update_Metadata_ATemplateWithoutACodeCreatesNoTable()
+        {
+            Assert.Contains("Result>true<", Call("Metadata", "DB_Update_Metadata", Field("Number", "", "3:1")));
+            string sql = _b.SqlOutput;
+            Assert.DoesNotContain("Create Table", sql);
+            Assert.Contains("'SYSTEM', 'Barrier', 'Barrier level', '3:1'", sql);
+        }
+
+        // An existing field that gets its first layout row links it to its own metadata row.
+        [Fact]
+        public void DB_Update_Metadata_AnExistingFieldsNewLayoutRowLinksItsOwnMetadataRow()
+        {
+            _b.Rows("Template_Master", "TemplateCode,Template_Id", "ELN,7");
+            _b.Rows("columns", "NAME,object_id:int", "Barrier,11");
+            _b.Rows("UDF_META_DATA", "Field_Name,Template_ID,Index_Coordinates", "Barrier,7,Deal Entry");
+
+            Assert.Contains("Result>true<", Call("Metadata", "DB_Update_Metadata", Field("Number", "", "3:1")));
+            string sql = _b.SqlOutput;
+            Assert.Contains("..UDF_Meta_Data WHERE Field_Name = @LayoutFieldName AND Template_ID = @LayoutTemplateID AND Index_CoOrdinates = 'Deal Entry');", sql);
+            Assert.Contains("@LayoutFieldName=Barrier @LayoutTemplateID=7", sql);
+        }
     }
 }
