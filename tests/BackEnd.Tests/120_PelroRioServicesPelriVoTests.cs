@@ -782,5 +782,25 @@ namespace BackEnd.Tests
             Assert.Contains("..UDF_Meta_Data WHERE Field_Name = @LayoutFieldName AND Template_ID = @LayoutTemplateID AND Index_CoOrdinates = 'Deal Entry');", sql);
             Assert.Contains("@LayoutFieldName=Barrier @LayoutTemplateID=7", sql);
         }
+
+        // The first rule of a template, into empty rule tables, takes id 1, and each of its IF branches a detail id of its own.
+        [Fact]
+        public void Rules_Update_Insert_RuleData_TheFirstRuleAndEachBranchTakeNewIds()
+        {
+            _b.Rows("Scheme_Codes", "Scheme_Alias", "EQ_NOTES");
+            _b.Rows("Rule_Master_Source", "maxId,maxSeqNo", ",");
+            _b.Rows("Rule_Details_Source", "MaxRdId,maxRDSeqNo", ",");
+            const string arr = "xmlns:b=\"http://schemas.microsoft.com/2003/10/Serialization/Arrays\"";
+
+            string answer = Call("Rules", "Update_Insert_RuleData", "<obj " + A + "><a:Rules_EachRuleData><a:RM_Id></a:RM_Id>"
+                + "<a:RuleExpression>IF x&gt;1~{{c,1,,Y} }, { {f,x*2}}|ELSEIF x&gt;2~{{c,2,,Y} }, { {f,x*3}}</a:RuleExpression></a:Rules_EachRuleData></obj>"
+                + "<templateId>7</templateId><freqName>Daily</freqName><loginID>ann</loginID><rd_idList " + arr + "/><indexNameList " + arr + "/><mode>INSERT</mode>", "IRules");
+
+            Assert.Contains("returnflag>true<", answer);
+            string sql = _b.SqlOutput;
+            Assert.Contains("VALUES('1','7',", sql);
+            Assert.Contains("VALUES('1','1','x>1',", sql);
+            Assert.Contains("VALUES('2','1','x>2',", sql);
+        }
     }
 }
