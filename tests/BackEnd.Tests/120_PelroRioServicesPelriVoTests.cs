@@ -802,5 +802,16 @@ namespace BackEnd.Tests
             Assert.Contains("VALUES('1','1','x>1',", sql);
             Assert.Contains("VALUES('2','1','x>2',", sql);
         }
+
+        // Save_Layout_Headers writes a value for each column that its insert names.
+        [Fact]
+        public void Evtfix_Save_Layout_Headers_WritesAValueForEachColumn()
+        {
+            Assert.Contains("Result>true<", Call("evtfix", "Save_Layout_Headers", "<strHeaderText>Leg 1</strHeaderText><clmnIndex>1</clmnIndex><strTemplateId>7</strTemplateId>", "IEVTFIX"));
+            string insert = System.Linq.Enumerable.Single(_b.SqlOutput.Split('\n'), l => l.Contains("'Leg 1'"));
+            var m = System.Text.RegularExpressions.Regex.Match(insert, @"UDF_Meta_Data\((?<cols>[^)]*)\)\s*Values\s*\((?<vals>[^)]*)\)");
+            Assert.True(m.Success, insert);
+            Assert.Equal(m.Groups["cols"].Value.Split(',').Length, m.Groups["vals"].Value.Split(',').Length);
+        }
     }
 }
