@@ -101,7 +101,7 @@ namespace PelroRio.Services.FIX
                 GlobalInternalStaticMethods.FIXSessionDictionary = GlobalInternalStaticMethods.getInternalFIXSessionDetailsDictionary(oLogger);
                 IEnumerable<SessionDetailsDTO> loginKeys = GlobalInternalStaticMethods.FIXSessionDictionary.Keys.Where(x => x.SenderComPID.ToUpper().Contains(value.SenderCompID.ToUpper())
                  && x.TargetComPID.ToUpper().Contains(value.TargetCompID.ToUpper())
-                );
+                ).OrderByDescending(x => x.SenderComPID.ToUpper().Equals(value.SenderCompID.ToUpper()) && x.TargetComPID.ToUpper().Equals(value.TargetCompID.ToUpper()));
                 if (loginKeys == null || loginKeys.Count() == 0)
                 {
                     oLogger.LogDebugMessage("No Records found in FIXSessionDictionary for given disconnected Session SenderCompID: " + value.SenderCompID + " TargetCompID : " + value.TargetCompID);
@@ -246,7 +246,8 @@ namespace PelroRio.Services.FIX
                 }
                 // Same case-insensitive substring match as the logon handlers, against the cached
                 // list rather than the dictionary.
-                IEnumerable<SessionDetailsDTO> result = ClientInitiator.FIXSessionDetails.Where(x => x.SenderComPID.ToUpper().Contains(session.SenderCompID.ToUpper()) && x.TargetComPID.ToUpper().Contains(session.TargetCompID.ToUpper()));
+                IEnumerable<SessionDetailsDTO> result = ClientInitiator.FIXSessionDetails.Where(x => x.SenderComPID.ToUpper().Contains(session.SenderCompID.ToUpper()) && x.TargetComPID.ToUpper().Contains(session.TargetCompID.ToUpper()))
+                    .OrderByDescending(x => x.SenderComPID.ToUpper().Equals(session.SenderCompID.ToUpper()) && x.TargetComPID.ToUpper().Equals(session.TargetCompID.ToUpper()));
                 if (result == null || result.Count() == 0)
                 {
                     if (oLogger != null) oLogger.LogDebugMessage(" Sender: " + session.SenderCompID + " / Target: " + session.TargetCompID + " not found on session dictionary.");
