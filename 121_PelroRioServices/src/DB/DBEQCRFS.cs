@@ -452,7 +452,7 @@ namespace PelroRio.Services.DB
                 {
                     this.oLogger.LogErrorMessage("Error in function 'DB_Get_EQC_Pending_Suitability_Request_Details_WithRFQId' for RFQID :" + RFQID + " " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -499,7 +499,7 @@ namespace PelroRio.Services.DB
                     // call logs an empty ID here.
                     this.oLogger.LogErrorMessage("Error in function 'DB_Update_Suitaibility_Response' for RFQ ID  :" + rfqid + " " + ex.Message);
                 }
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
