@@ -49,7 +49,7 @@ namespace PelroRio.Services.DB
                 {
                     this.oLogger.LogErrorMessage("Error in function 'DB_GetEmailNotiticationDetailsFromNotemasterID' for NoetMasterID :" + NoteMaster + " " + ex.Message);
                 }
-                throw  new Exception(ex.InnerException.ToString());
+                throw  new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
