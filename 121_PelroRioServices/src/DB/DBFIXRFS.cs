@@ -104,9 +104,9 @@ namespace PelroRio.Services.DB
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Update_Internal_FIX_Session_SeesionID_And_Status' " + ex.Message);
                 }
-                // The rethrown exception carries only the inner exception's text, so the original
-                // stack trace is not kept.
-                throw new Exception(ex.InnerException.ToString());
+                // The rethrown exception carries the inner exception's text (the exception's own
+                // when it has none) and keeps the original as its inner exception.
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
