@@ -231,6 +231,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SendSuitabilityRequestToLP_AndSendOrderAckToLP_ProviderWithoutASession_Fail()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_EQC_Pending_Suitability_Request_Details_WithRFQId", "DownStream_PP_ID,ER_Entity_ID", "PPNONE,7");
+
+            var (_, suitability) = Call("FIXEQC", "IFIXEQC", "SendSuitabilityRequestToLP", "<RFQID>E121K</RFQID><userID>u1</userID>");
+            var (_, ack) = Call("FIXEQC", "IFIXEQC", "SendOrderAckToLP", "<RFQID>E121M</RFQID>");
+
+            Assert.Contains("<SendSuitabilityRequestToLPResult>false</SendSuitabilityRequestToLPResult>", suitability);
+            Assert.Contains("<SendOrderAckToLPResult>false</SendOrderAckToLPResult>", ack);
+        }
+
+        [Fact]
         public void FXDRFSRequest_SendsTheRowsOfTheSessionsProvider_NoRowsFails()
         {
             _b.Settings();
