@@ -47,6 +47,10 @@ namespace BackEnd.Tests
                 var listener = new TcpListener(IPAddress.Loopback, AnsweringPort);
                 listener.Start();
                 new Thread(() => Accept(listener, true)) { IsBackground = true }.Start();
+                // Session 8's provider listens nowhere: its session opens but can send nothing.
+                string down = Path.Combine(Folder, "lpdown.cfg");
+                File.WriteAllLines(down, new[] { "[DEFAULT]", "ConnectionType=initiator", "SocketConnectHost=127.0.0.1", "SocketConnectPort=" + BackEndFixture.FreePort(),
+                    "FileStorePath=" + Folder, "FileLogPath=" + Folder, "[SESSION]", "BeginString=FIX.4.4", "SenderCompID=PRDOWN", "TargetCompID=LPDOWN" });
                 // The sessions are read once a process, when the first FIX service opens them: the FIX heartbeat job.
                 _b.Rows("usp_Get_Internal_FIX_Session_details", "ID,PP_ID,Asset,Sender,Target,DeliverTo,PriceOrder,PayOff,Config,Entity,Mode",
                     "1,PPEQ,EQ,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
@@ -55,7 +59,8 @@ namespace BackEnd.Tests
                     "4,PPEM,EQC,PELRORIO,LP121,,BOTH,," + config + ",7,EM",
                     "5,PPFXC,FXC,PELRORIO,LP121,,BOTH,," + config + ",7,FF",
                     "6,PPFXI,FXC,PELRORIO,LP121,,BOTH,,,7,INT",
-                    "7,PPLO,EQC,PRLOGOUT,LPOUT,,BOTH,," + answering + ",7,EM");
+                    "7,PPLO,EQC,PRLOGOUT,LPOUT,,BOTH,," + answering + ",7,EM",
+                    "8,PPFXDOWN,FXC,PRDOWN,LPDOWN,,BOTH,," + down + ",7,FF");
                 _b.Settings();
                 Call("FIXRFS", "IFIXRFS", "InitializeFIXConnection", "");
             }
@@ -362,9 +367,9 @@ namespace BackEnd.Tests
 
         private const string FXRow = "FR_RFQ_ID,RFQ_ID,FR_Entity_ID:bigint,FR_Deal_Product,FR_Future_Settlement_Date1";
 
-        private string FXRequest(string rfq)
+        private string FXRequest(string rfq, string provider = "PPFXC")
         {
-            return "<a:External_Quote_ID>X1</a:External_Quote_ID><a:Price_Provider_ID>PPFXC</a:Price_Provider_ID><a:RFQ_ID>" + rfq + "</a:RFQ_ID><a:RFQ_Request_ID>" + rfq + "Q</a:RFQ_Request_ID>";
+            return "<a:External_Quote_ID>X1</a:External_Quote_ID><a:Price_Provider_ID>" + provider + "</a:Price_Provider_ID><a:RFQ_ID>" + rfq + "</a:RFQ_ID><a:RFQ_Request_ID>" + rfq + "Q</a:RFQ_Request_ID>";
         }
 
         [Fact]
@@ -392,6 +397,19 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("35=D|", Sent("131=C121B|"));
             Assert.Contains("usp_Update_PriceRequestedAt_Order_Details_WithLP @RFQ_ID=C121B @PriceProvider_ID=PPFXC @ExternalQuoteID=X1", _b.WaitSql("usp_Update_PriceRequestedAt_Order_Details_WithLP"));
+        }
+
+        [Fact]
+        public void FXOrderRequest_FIXToFIXProviderDown_DoesNotMarkTheOrderRequested()
+        {
+            _b.Settings();
+            _b.Rows("usp_Get_FX_Pending_Price_Order_Details_WithLP_ID_RFS", FXRow, "C121D,C121D,7,FXC,02-Mar-2026");
+
+            var (status, body) = Call("FIXFXRFS", "IFIXFXRFS", "FXOrderRequest", "<PriceProviderOrderBooking " + Dc + ">" + FXRequest("C121D", "PPFXDOWN") + "</PriceProviderOrderBooking>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("usp_Get_FX_Pending_Price_Order_Details_WithLP_ID_RFS @RFQ_ID=C121D @PriceProvider_ID=PPFXDOWN", _b.SqlOutput);
+            Assert.DoesNotContain("usp_Update_PriceRequestedAt_Order_Details_WithLP @RFQ_ID=C121D", _b.SqlOutput);
         }
 
         [Fact]
