@@ -79,7 +79,7 @@ namespace PelroRio.Service.FXCommonFunction
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'CalculateStrikePoints' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'CalculateStrikePoints' " + (ex.InnerException ?? ex).ToString());
                 throw new System.Exception(ex.Message);
             }
 
