@@ -116,7 +116,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_rate' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_rate' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
         }
@@ -242,7 +242,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Bid_Rate' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Bid_Rate' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -290,7 +290,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Ask_Rate' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Ask_Rate' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -325,7 +325,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Mid_Rate' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Spot_Mid_Rate' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
@@ -844,7 +844,7 @@ namespace PelroRio.Service.FXCommonFunction.DBClass
             }
             catch (Exception Ex)
             {
-                oLogger.LogErrorMessage("Error in function 'GetOtherInterestRates' " + Ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'GetOtherInterestRates' " + (Ex.InnerException ?? Ex).ToString());
                 throw new Exception(Ex.Message);
             }
             finally
