@@ -38,7 +38,7 @@ namespace PelroRio.Service.FXCommonFunction
             {
                 // The error is logged with the inner exception's text and then wrapped, so the
                 // client gets a PelroRioServiceException rather than the raw exception.
-                oLogger.LogErrorMessage("Error in function 'Get_Customer_Details' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'Get_Customer_Details' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
