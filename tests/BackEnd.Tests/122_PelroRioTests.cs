@@ -28,6 +28,21 @@ namespace BackEnd.Tests
             Assert.Contains("NewRate>1.2015<", body);
             Assert.Contains("PLAmount>10<", body);
         }
+
+        [Fact]
+        public void GetRollOverRatesFromLPs_TakesThePLOfTheSellAmountsWhenThePLCurrencyIsTheSoldOne()
+        {
+            _b.Rows("CrossDef", "PairID:bigint,PairCode,PointShift:decimal,Asset1,Asset2", "1,EURUSD,4,EUR,USD");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "FXCashRatesService"), "IFXCashRatesService", "GetRollOverRatesFromLPs",
+                "<oFXRatesRequest xmlns:a=\"http://PelroRio/DataContracts/20/MAR/2018/FXRatesLegWiseRequest\"><a:DealRate>1.1</a:DealRate>"
+                + "<a:CoverSwap>10</a:CoverSwap><a:CloseRate>1.2</a:CloseRate><a:Spread>5</a:Spread><a:BuyCcy>USD</a:BuyCcy><a:PLCcy>EUR</a:PLCcy>"
+                + "<a:SellCcy>EUR</a:SellCcy><a:SellAmount>90</a:SellAmount><a:StandardCcyPair>EURUSD</a:StandardCcyPair><a:OrgBuyAmt>110</a:OrgBuyAmt><a:OrgSellAmt>100</a:OrgSellAmt></oFXRatesRequest>");
+
+            // EUR sold now less EUR sold originally, not less the original USD bought.
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("PLAmount>-10<", body);
+        }
     
         private const string Dto = "http://PelroRio/DataContracts/20/MAR/2018/";
 
