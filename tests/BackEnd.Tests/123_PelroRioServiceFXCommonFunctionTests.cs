@@ -606,6 +606,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void JSonSaveDCDRFQ_TakesItsFourParametersWrappedInTheJsonBody()
+        {
+            _b.Rows("Latest_DCD_RFQ_Number", "DealNumber:bigint,ProductType", "41,DCDRFQ");
+            _b.Rows("usp_RFQ_XML", "X", "1");
+            var (status, body) = _b.PostJson(_b.Address(Part, "JSonDCDSaveData") + "/SaveDCDRFQ", "{\"RFQXML\":\"<RFQ/>\",\"productcode\":\"DCD\",\"mode\":\"M\",\"productid\":\"1\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Equal("41", body.Trim());
+        }
+
+        [Fact]
         public void CheckDuplicateDeal_IsADuplicateWithTheProceduresMessageOnlyWhenItsFlagStartsWithY()
         {
             _b.Rows("usp_CheckLPDuplicateOrderOnTrade", "isDuplicate,message", "Y,Same order booked");
