@@ -95,6 +95,10 @@ namespace PelroRio.Services.Interface.Service
                 sSourceopts.Arguments = string.Format(@"-s -O -u """ + FullyQualifiedPathOfSourceFile + @""" -site " + FTPServerUrl + " -p /" + FTPTargetFolder + @"/ -O -output """ + FullyQualifiedPathOfFTPStatusLogFile + @""" -log """ + FullyQualifiedPathOfFTPLogFile + @"""");
 
                 //process start, and wait at most the configured time for it to upload the file
+                if (File.Exists(FullyQualifiedPathOfFTPStatusLogFile))
+                {
+                    File.Delete(FullyQualifiedPathOfFTPStatusLogFile);
+                }
                 using (Process StartedProcess = Process.Start(sSourceopts))
                 {
                     if (!StartedProcess.WaitForExit(Convert.ToInt32(FTP_File_Upload_Wait_Time_InMilliSeconds)))
