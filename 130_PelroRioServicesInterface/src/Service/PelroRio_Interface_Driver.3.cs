@@ -30,13 +30,13 @@ namespace PelroRio.Services.Interface.Service
                         // Auto STP MSGGEN updation
                         if (this.finIQSTPProcessorResponse != null)
                         {
-                            // DealProcessStatus is assumed to hold at least one entry; only the
-                            // first entry is tracked. Status moves from MSGGEN here to
+                            // DealProcessStatus is assumed to hold at least one entry; the last
+                            // entry, the current deal's, is tracked. Status moves from MSGGEN here to
                             // MSGGENEXPORT or MSGGENEXPORTFAILED once the channel result is known.
-                            this.finIQSTPProcessorResponse.DealProcessStatus[0].RequestContent = TargetFileContent;
-                            this.finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "";
-                            this.finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "";
-                            this.finIQSTPProcessorResponse.DealProcessStatus[0].Status = "MSGGEN";
+                            this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].RequestContent = TargetFileContent;
+                            this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "";
+                            this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "";
+                            this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].Status = "MSGGEN";
                         }
 
                         // This has to run before the Auto_Export_YN check below, because it can
@@ -72,9 +72,9 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 if (this.finIQSTPProcessorResponse != null)
                                 {
-                                    this.finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "";
-                                    this.finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "";
-                                    this.finIQSTPProcessorResponse.DealProcessStatus[0].Status = "MSGGENEXPORT";
+                                    this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "";
+                                    this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "";
+                                    this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].Status = "MSGGENEXPORT";
                                 }
 
                                 // Only one-way traffic is marked exported ("E") here. When the
@@ -161,9 +161,9 @@ namespace PelroRio.Services.Interface.Service
                             {
                                 if (this.finIQSTPProcessorResponse != null)
                                 {
-                                    this.finIQSTPProcessorResponse.DealProcessStatus[0].ErrorCode = "ERROR";
-                                    this.finIQSTPProcessorResponse.DealProcessStatus[0].ErrorMessage = "Deal no '" + STP_Deal_No + "' failed to export.";
-                                    this.finIQSTPProcessorResponse.DealProcessStatus[0].Status = "MSGGENEXPORTFAILED";
+                                    this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorCode = "ERROR";
+                                    this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].ErrorMessage = "Deal no '" + STP_Deal_No + "' failed to export.";
+                                    this.finIQSTPProcessorResponse.DealProcessStatus[this.finIQSTPProcessorResponse.DealProcessStatus.Count - 1].Status = "MSGGENEXPORTFAILED";
                                 }
                                 // On failure only one-way traffic records the "N" tri-state.
                                 // FIM_Status is not changed on this path.
