@@ -2898,9 +2898,8 @@ namespace PelroRio.Services.Interface_EQC.Service
                     }
                     else
                     {
-                        // With no rounding row and a non-numeric code, the result "0c" makes the
-                        // caller's Convert.ToInt32 throw.
-                        return "0c";
+                        // With no rounding row and a non-numeric code, the rounding is 0.
+                        return "0";
                     }
                 }
 
