@@ -1842,10 +1842,10 @@ namespace PelroRio.Services.InterfaceFX.Service
                 }
                 else if ((Information.IsNumeric(ccy) == false))
                 {
-                    // When there is no table row and no numeric code, this literal is returned as
-                    // is. A numeric code, such as "2", is returned unchanged and used directly as
-                    // the number of decimals.
-                    return "0c";
+                    // When there is no table row and no numeric code, the rounding is 0. A
+                    // numeric code, such as "2", is returned unchanged and used directly as the
+                    // number of decimals.
+                    return "0";
                 }
                 return ccy;
             }
