@@ -17,11 +17,11 @@ namespace PelroRio.Services.Interface_EQC.Service
             try
             {
                 PelroRio_Email_Settings settings = oIntMap.PelroRio_Email_Settings;
-                SmtpClient client = new SmtpClient(settings.Outgoing_Mail_Server_Name, Convert.ToInt32(settings.Outgoing_Mail_Server_Port));
+                using SmtpClient client = new SmtpClient(settings.Outgoing_Mail_Server_Name, Convert.ToInt32(settings.Outgoing_Mail_Server_Port));
                 // The sender's stored password is decrypted with the sender's address as the key.
                 client.Credentials = new System.Net.NetworkCredential(settings.Default_Mail_Sender_Address, new PELRORIO_ED_PROCESSOR(
                     PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(settings.Default_Mail_Sender_Address, settings.Default_Mail_Sender_Password, PelroRioCyptoContext.Other)).Get_Decrypted_Val());
-                MailMessage mail = new MailMessage(settings.Default_Mail_Sender_Address, settings.Default_Mail_To_Address);
+                using MailMessage mail = new MailMessage(settings.Default_Mail_Sender_Address, settings.Default_Mail_To_Address);
                 if (!string.IsNullOrEmpty(settings.Default_Mail_Cc_Address))
                 {
                     mail.CC.Add(settings.Default_Mail_Cc_Address);
