@@ -29,7 +29,7 @@ namespace PelroRio.Services.InterfaceFX.Service
 
                  _Status = false;
                  oStringBuilder = new StringBuilder();
-                 SmtpClient oSmtpClient = new SmtpClient();
+                 using SmtpClient oSmtpClient = new SmtpClient();
                  oMailMessage = new MailMessage();
 
                  // Every "~" in the content is stripped before it becomes the body; the empty
@@ -87,8 +87,6 @@ namespace PelroRio.Services.InterfaceFX.Service
                      oMailMessage.Attachments.Add(data);
                  
                 }
-             // Neither the message, the attachment nor the client is disposed here, so an attached
-             // file may stay open after sending.
              oSmtpClient.Send(oMailMessage);
                  
                
@@ -102,6 +100,7 @@ namespace PelroRio.Services.InterfaceFX.Service
              finally
              {
                  oStringBuilder = null;
+                 if (oMailMessage != null) oMailMessage.Dispose();
              }
 
             return _Status;
