@@ -43,7 +43,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
               
                 IsTrue = false;
                 volLineContent = new StringBuilder();
-                SmtpClient mailclient = new SmtpClient();
+                using SmtpClient mailclient = new SmtpClient();
                 mail = new MailMessage();
                
                 // Every tilde is stripped from the content before it becomes the body; a null
@@ -102,6 +102,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
             finally
             {
                 volLineContent = null;
+                if (mail != null) mail.Dispose();
             }
                      
         }
