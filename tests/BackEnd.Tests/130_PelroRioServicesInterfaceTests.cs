@@ -194,6 +194,24 @@ namespace BackEnd.Tests
             Assert.Equal("<Acc>NO-7782</Acc>", File.ReadAllText(files.Single(f => Path.GetFileName(f).Contains("_EQ-1002_"))));
         }
 
+        [Fact]
+        public void FileGenService_InBulkModeWritesEachDealsRecordOnItsOwnLine()
+        {
+            _b.Settings("EQO_NEW_TRADE_CARRIAGE_RETURN_CHARACTER,lf,152,");
+            var (output, _) = DiskDeal("NEW_TRADE", 152, "EQ-1003", "USD");
+            string template = output + ".txt";
+            File.WriteAllText(template, "HDR\r\n[DFX_DEAL_NO];[DFX_CCY]");
+            Map("NEW_TRADE", "EQO", 152, "BOOK", "HARDDRIVE", ("Entity_Code", "E152"), ("Source_File_Path", template), ("Use_Db_Template", "N"),
+                ("Output_Directory_Path", output), ("Output_File_Extension", "txt"));
+            _b.Rows("USP_GET_STP_Message_Generation", "FTDP_ID:int,STP_Deal_No,OPTION_DEAL_NO,Event_Code", "7,EQ-1003,OEQ-1003,BOOK", "7,EQ-1004,OEQ-1004,BOOK");
+
+            var (status, body) = Driver("FileGenService", FileGen("NEW_TRADE", 152, "EQ-1003", "EQ-1004").Replace("<a:Documnet_Generation_Type>N<", "<a:Documnet_Generation_Type>Y<"));
+
+            Assert.True(200 == (int)status, body);
+            // The stand-in answers each deal's data with the same row.
+            Assert.StartsWith("HDR\r\nEQ-1003;USD\r\nEQ-1003;USD\r\n2", File.ReadAllText(Directory.GetFiles(output).Single()));
+        }
+
         /// <summary>A DradaNor (WebMethod topic) mapping of the deal on 295's in-process broker, and a subscriber of its topic by 295's own client.</summary>
         private dradaNor.Msg.IMessageConsumer DradaNorDeal(int entity, string deal, string clientGroup, int attempts)
         {
