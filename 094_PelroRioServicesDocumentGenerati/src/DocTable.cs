@@ -1768,7 +1768,6 @@ namespace PelroRio.Services.DocumentGeneration
                                 }
 
                                 var Paraspacing = new SpacingBetweenLines { Line = "0", LineRule = LineSpacingRuleValues.Auto, Before = "0", After = "0", BeforeAutoSpacing = false, AfterAutoSpacing = false };
-                                var ParaProperties = new ParagraphProperties();
                                 Oparagraph.ParagraphProperties.SpacingBetweenLines = Paraspacing;
                                 AltChunk OAltChunk = Oparagraph.Descendants<AltChunk>().FirstOrDefault();
                                 if (OAltChunk != null) OAltChunk.Remove();
@@ -1852,7 +1851,6 @@ namespace PelroRio.Services.DocumentGeneration
                     }
 
                     var Paraspacing = new SpacingBetweenLines { Line = "0", LineRule = LineSpacingRuleValues.AtLeast, Before = "0", After = "0", BeforeAutoSpacing = false, AfterAutoSpacing = false };
-                    var ParaProperties = new ParagraphProperties();
                     OpPara.ParagraphProperties.SpacingBetweenLines = Paraspacing;
 
                     return OpPara;

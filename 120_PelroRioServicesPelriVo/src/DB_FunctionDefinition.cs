@@ -25,12 +25,7 @@ namespace PelroRio.Services.PelriVo
         private static string ReplaceFirst(string text, string oldValue, string newValue)
         {
             // The first whole word, in any case: the leading keyword, not a created-by column after it.
-            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text, @"\b" + oldValue + @"\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            if (!match.Success)
-            {
-                return text;
-            }
-            return text.Substring(0, match.Index) + newValue + text.Substring(match.Index + match.Length);
+            return new System.Text.RegularExpressions.Regex(@"\b" + oldValue + @"\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Replace(text, newValue, 1);
         }
 
         private static string SqlNumber(object value)
