@@ -150,16 +150,19 @@ namespace PelroRio.Services.InterfaceCaller.DBProvider
                 oFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
-                // This column list is shared by all branches. DFX.Deal_No and the FEM and PC
-                // columns refer to aliases that only the default branch joins.
-                sb.AppendLine("SELECT DFX.Deal_No,FIM_ID,FIM_Template_ID,FIM_Event_ID,FIM_Leg_Authorized_YN,FIM_Trade_Authorization_Status,FIM_Active_YN,FEM.TELVODEX_Event_Code,PC.Product_Code,FTM.TELVODEX_Template_Code ");
+                // This column list is shared by all branches. Every branch joins the FIM, FTM,
+                // FEM and PC aliases it refers to.
+                sb.AppendLine("SELECT FIM.FIM_Deal_No AS Deal_No,FIM_ID,FIM_Template_ID,FIM_Event_ID,FIM_Leg_Authorized_YN,FIM_Trade_Authorization_Status,FIM_Active_YN,FEM.TELVODEX_Event_Code,PC.Product_Code,FTM.TELVODEX_Template_Code ");
                 switch (productCode.ToUpper())
                 {
                     case "EQ":
                         sb.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..EQD_TELVODEX_Interface_File_Monitor FIM WITH(NOLOCK) ");
                         sb.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master FTM WITH(NOLOCK)  ON FIM.FIM_Template_ID = FTM.TELVODEX_Template_ID AND FTM.TELVODEX_Template_Code = 'AUTHORIZE_TRADE' ");
+                        sb.AppendLine("LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Event_Master FEM WITH(NOLOCK) ON FEM.TELVODEX_Event_Id = FIM.FIM_Event_ID ");
+                        sb.AppendLine("LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK) ON PC.Product_Code = @Product_Code ");
                         sb.AppendLine("WHERE FIM.FIM_Active_YN = 'Y' AND FIM_Deal_No = @FIM_Deal_No ");
                         parameters.Add(oFINIQDBAccess.GetINParameter("@FIM_Deal_No", dealNo.ToString(), DbType.String));
+                        parameters.Add(oFINIQDBAccess.GetINParameter("@Product_Code", productCode.ToString(), DbType.String));
                         break;
                     case "FXC":
                     case "FXW":
@@ -167,14 +170,20 @@ namespace PelroRio.Services.InterfaceCaller.DBProvider
                     case "FXNF":
                         sb.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..FXC_TELVODEX_Interface_File_Monitor FIM WITH(NOLOCK) ");
                         sb.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master FTM WITH(NOLOCK)  ON FIM.FIM_Template_ID = FTM.TELVODEX_Template_ID AND FTM.TELVODEX_Template_Code = 'AUTHORIZE_TRADE' ");
+                        sb.AppendLine("LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Event_Master FEM WITH(NOLOCK) ON FEM.TELVODEX_Event_Id = FIM.FIM_Event_ID ");
+                        sb.AppendLine("LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK) ON PC.Product_Code = @Product_Code ");
                         sb.AppendLine("WHERE FIM.FIM_Active_YN = 'Y' AND FIM_Deal_No = @FIM_Deal_No ");
                         parameters.Add(oFINIQDBAccess.GetINParameter("@FIM_Deal_No", dealNo.ToString(), DbType.String));
+                        parameters.Add(oFINIQDBAccess.GetINParameter("@Product_Code", productCode.ToString(), DbType.String));
                         break;
                     case "BOND":
                         sb.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..BOND_TELVODEX_Interface_File_Monitor FIM WITH(NOLOCK) ");
                         sb.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Template_Master FTM WITH(NOLOCK)  ON FIM.FIM_Template_ID = FTM.TELVODEX_Template_ID AND FTM.TELVODEX_Template_Code = 'AUTHORIZE_TRADE' ");
+                        sb.AppendLine("LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..TELVODEX_Event_Master FEM WITH(NOLOCK) ON FEM.TELVODEX_Event_Id = FIM.FIM_Event_ID ");
+                        sb.AppendLine("LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC WITH(NOLOCK) ON PC.Product_Code = @Product_Code ");
                         sb.AppendLine("WHERE FIM.FIM_Active_YN = 'Y' AND FIM_Deal_No = @FIM_Deal_No ");
                         parameters.Add(oFINIQDBAccess.GetINParameter("@FIM_Deal_No", dealNo.ToString(), DbType.String));
+                        parameters.Add(oFINIQDBAccess.GetINParameter("@Product_Code", productCode.ToString(), DbType.String));
                         break;
                     default:
 						// This line is appended before FROM, so FX_Product_Code becomes one more
