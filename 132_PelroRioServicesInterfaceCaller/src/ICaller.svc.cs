@@ -297,7 +297,7 @@ namespace PelroRio.Services.InterfaceCaller
                         }
                         templateEventList.Add(new TradeTemplateEventMappingDTO()
                         {
-                            DealNo = dataParam.DealNos[0],
+                            DealNo = dataParam.CallingMode == "BATCH" ? dealNos[0] : dataParam.DealNos[0],
                             EventCode = eventcd,
                             ProductCode = dataParam.Product_Code,
                             TemplateCode = templatecd
