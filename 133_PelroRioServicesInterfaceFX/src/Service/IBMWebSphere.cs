@@ -576,8 +576,9 @@ namespace PelroRio.Services.InterfaceFX.Service
                 // Put Message Properties
                 if (SetMessageProperties(ref IBMRequestMessage))
                 {
-                    // The random correlation id built here is overwritten straight away at line
-                    // 727 by MessageID, so the random value never reaches the message.
+                    IBMRequestMessage.CorrelationId = MessageID;
+                    // In two-way correlation-id mode a random correlation id replaces the one
+                    // taken from MessageID.
                     if ((this._CommunicationMode == CommunicationMode.TWOWAY) && (this._MQMethod != MQMethod.MessageID_To_CorrelationID))
                     {
                         if (this._MQMethod == MQMethod.CorrelationID_To_CorrelationID)
@@ -586,7 +587,6 @@ namespace PelroRio.Services.InterfaceFX.Service
                             IBMRequestMessage.CorrelationId = Encoding.UTF8.GetBytes("PelroRio" + rand.Next(1000, 9999).ToString() + System.DateTime.Now.ToString("yyyyMMddhhmmss"));
                         }
                     }
-                    IBMRequestMessage.CorrelationId = MessageID;
                     IBMRequestMessage.WriteString(_SendMessage);
                     IBMRequestQueue.Put(IBMRequestMessage);
                 }
@@ -618,6 +618,7 @@ namespace PelroRio.Services.InterfaceFX.Service
             catch (IBM.WMQ.MQException ex)
             {
                 _Status = false;
+                if (IBMQueueManager != null) CloseConnection();
                 // Rethrowing creates a new MQException with the same completion and reason codes
                 // but without the original stack trace.
                 throw new IBM.WMQ.MQException(ex.CompCode, ex.Reason);
@@ -710,6 +711,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 {
                     _ReasonCode = mqe.ReasonCode.ToString();
                     _Status = false;
+                    if (IBMQueueManager != null) CloseConnection();
                     // Get Message failed
                 }
             }
@@ -759,7 +761,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                         }
                     }
                 }
-                return true;
+                return false;
 
             }
             catch (IBM.WMQ.MQException ex)
@@ -902,11 +904,15 @@ namespace PelroRio.Services.InterfaceFX.Service
 
                 try
                 {
-                    // Opens and closes the queue for inquiry once; the next line opens a second
-                    // inquiry handle and does not close it.
+                    // Opens and closes the queue for inquiry once; the next lines open a second
+                    // inquiry handle to read the depth and close it.
                     IBMQueueManager.AccessQueue(_ReceiverQueueName, (IBM.WMQ.MQC.MQOO_INQUIRE + IBM.WMQ.MQC.MQOO_INPUT_AS_Q_DEF + IBM.WMQ.MQC.MQOO_FAIL_IF_QUIESCING)).Close(); 
 
-                    if (IBMQueueManager.AccessQueue(_ReceiverQueueName, (IBM.WMQ.MQC.MQOO_INQUIRE + IBM.WMQ.MQC.MQOO_INPUT_AS_Q_DEF + IBM.WMQ.MQC.MQOO_FAIL_IF_QUIESCING)).CurrentDepth > 0)
+                    IBM.WMQ.MQQueue IBMInquiryQueue = IBMQueueManager.AccessQueue(_ReceiverQueueName, (IBM.WMQ.MQC.MQOO_INQUIRE + IBM.WMQ.MQC.MQOO_INPUT_AS_Q_DEF + IBM.WMQ.MQC.MQOO_FAIL_IF_QUIESCING));
+                    int _QueueDepth = IBMInquiryQueue.CurrentDepth;
+                    IBMInquiryQueue.Close();
+
+                    if (_QueueDepth > 0)
                     {
                         IBMResponseQueue.Get(IBMResponseMessage, IBMGetMessageOption);
                         _ReceivedMessage = IBMResponseMessage.ReadString(IBMResponseMessage.DataLength);
@@ -921,6 +927,11 @@ namespace PelroRio.Services.InterfaceFX.Service
                                 return false;
                         }
 
+                    }
+                    else
+                    {
+                        CloseConnection();
+                        return false;
                     }
                 }
                 catch (IBM.WMQ.MQException mqe)
