@@ -839,7 +839,7 @@ namespace PelroRio.Services.InterfaceFX.Service
                 }
                 else
                 {
-                    oLstIntMap_Settings = I_INTMAP_SETTINGS.ToList();
+                    oLstIntMap_Settings = I_INTMAP_SETTINGS == null ? null : I_INTMAP_SETTINGS.ToList();
                     oConfig_Data = I_ConfigData;
                 }
                 if (oConfig_Data == null)
@@ -1865,10 +1865,9 @@ namespace PelroRio.Services.InterfaceFX.Service
             {
                 if ((tagRow["Tag_Value"] != Convert.DBNull) && (string.IsNullOrEmpty(Convert.ToString(tagRow["TAG_FORMATTING_VALUE"]))))
                 {
-                    // When no format is given, the master date format is applied after
-                    // upper-casing. VB Strings.Format then reads "MM" as month in both halves. The
-                    // default "dd-MMM-yyyy" becomes "DD-MMM-YYYY" here.
-                    tagRow["Tag_Value"] = Strings.Format(Convert.ToDateTime(tagRow["Tag_Value"]), oConfig_Data.FXC_MASTER_DATE_FORMAT.ToUpper());
+                    // When no format is given, the master date format is applied as configured,
+                    // such as the default "dd-MMM-yyyy".
+                    tagRow["Tag_Value"] = Strings.Format(Convert.ToDateTime(tagRow["Tag_Value"]), oConfig_Data.FXC_MASTER_DATE_FORMAT);
                 }
                 else
                 {
