@@ -637,7 +637,7 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
 
         /// <summary>
         /// Deactivates the EQD monitor row and stamps FIM_Resend_At with the caller's vardate
-        /// string. Note that the existence guard checks the FX monitor table, not the EQD one.
+        /// string. The existence guard checks the EQD monitor table.
         /// </summary>
         public bool DB_Update_Resend_Flag_EQD(string noteDealId, string vardate)
         {
@@ -652,7 +652,7 @@ namespace PelroRio.Services.InterfaceTrafficMonitor.DB_Provider
                 oAccess = dbFactory.GetAccessor(DBN.CommonDBName);
                 IDbDataParameter[] dbParameter = new System.Data.IDbDataParameter[3];
 
-                if (DB_GetFIMIDFX(noteDealId))
+                if (DB_GetFIMIDEQD(noteDealId))
                 {
                     sbSQL.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..EQD_TELVODEX_Interface_File_Monitor with (rowlock)");
                     sbSQL.AppendLine("SET FIM_Active_YN = 'N', FIM_Resend_At = @vardate ");
