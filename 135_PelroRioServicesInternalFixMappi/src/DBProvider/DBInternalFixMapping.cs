@@ -271,11 +271,10 @@ namespace PelroRio.Services.InternalFixMappingDetails.DBProvider
                     }
                     else
                     {
+                        blnResult = true;
                         for (int intCount = 0; intCount < arrInternalFixMappingDetails.SecretVaultDetails.Count; intCount++)
                         {
-                            if (DB_InsertSecretFixMappingDetails(arrInternalFixMappingDetails.SecretVaultDetails[intCount], arrInternalFixMappingDetails.ID, UserName))
-                            { blnResult = true; }
-                            else
+                            if (!DB_InsertSecretFixMappingDetails(arrInternalFixMappingDetails.SecretVaultDetails[intCount], arrInternalFixMappingDetails.ID, UserName))
                             { blnResult = false;  }
                         }
                     }
