@@ -129,14 +129,14 @@ namespace PelroRio.Service.Intersection_Field_Master.DB_Provider
 
                     if (Con.ExecuteSQL(strSQL.ToString()))
                     {
-                        bResult = true;
+                        bResult = (i == 0) || bResult;
                     }
                     else
                     {
                         bResult = false;
                     }
                 }
-                // Holds the result of the final statement only, e.g. fail, ok, ok returns true.
+                // True only when every statement succeeded, e.g. fail, ok, ok returns false.
                 return bResult;
             }
             catch (Exception eUS)
