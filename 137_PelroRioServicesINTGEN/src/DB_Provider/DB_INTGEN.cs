@@ -77,7 +77,9 @@ namespace PelroRio.Services.INTGEN.DB_Provider
 
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where Validate_YN='N' ");
-                return oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
+                int iCount = oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
+                oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
+                return iCount;
             }
             catch (Exception ex)
             {
@@ -716,7 +718,9 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" where Validate_YN <> 'N' ");
-                return oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
+                int iCount = oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
+                oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
+                return iCount;
             }
             catch (Exception ex)
             {
