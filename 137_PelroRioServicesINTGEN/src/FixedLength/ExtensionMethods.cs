@@ -59,7 +59,14 @@ namespace PelroRio.Services.INTGEN.FixedLength
                         strIntegral = value;
                     }
 
-                    strIntegral = strIntegral.Padding(integralLength, padDirection.LEFT, padChar);
+                    if (strIntegral.StartsWith("-") && padChar.GetPaddingCharFromString() == '0')
+                    {
+                        strIntegral = "-" + strIntegral.Substring(1).Padding(Math.Max(0, integralLength - 1), padDirection.LEFT, padChar);
+                    }
+                    else
+                    {
+                        strIntegral = strIntegral.Padding(integralLength, padDirection.LEFT, padChar);
+                    }
                     // The fractional part is always right-padded with zeros, whatever pad
                     // character the schema gives, so "5" becomes "50" for two decimals.
                     strFractional = strFractional.Padding(fractionalLength, padDirection.RIGHT, "0");
