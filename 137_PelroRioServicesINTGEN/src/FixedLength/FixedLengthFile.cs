@@ -18,7 +18,7 @@ namespace PelroRio.Services.INTGEN.FixedLength
         private long EntityID { get; set; }
         string OutputFileName = string.Empty;
 
-        private DataTable _dtHeader, _dtBody, _dtFooter;
+        private DataTable _dtHeader, _dtSubHeader, _dtBody, _dtFooter;
 
         #region "Constructors"
 
@@ -319,9 +319,9 @@ namespace PelroRio.Services.INTGEN.FixedLength
                         dcSchemaCols.DataType = typeof(string);
                         break;
                     case "TIME":
-                        // TIME columns are DateTime, yet ToDateTime returns a string like
-                        // "HHmmss", which the DataRow must then convert on assignment.
-                        dcSchemaCols.DataType = typeof(DateTime);
+                        // TIME columns are string, as ToDateTime returns a string like
+                        // "HHmmss".
+                        dcSchemaCols.DataType = typeof(string);
                         break;
                     default:
                         dcSchemaCols.DataType = typeof(string);
@@ -435,13 +435,12 @@ namespace PelroRio.Services.INTGEN.FixedLength
         }
 
         /// <summary>
-        /// SubHeaderDataTable shares its backing field with HeaderDataTable, so setting one
-        /// replaces the other.
+        /// SubHeaderDataTable has its own backing field, separate from HeaderDataTable.
         /// </summary>
         public DataTable SubHeaderDataTable
         {
-            get { return _dtHeader; }
-            set { _dtHeader = value; }
+            get { return _dtSubHeader; }
+            set { _dtSubHeader = value; }
         }
 
         public DataTable BodyDataTable
