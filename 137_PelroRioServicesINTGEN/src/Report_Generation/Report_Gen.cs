@@ -437,17 +437,16 @@ namespace PelroRio.Services.INTGEN.Report_Generation
                 for (int j = 0; j < arrBreakdown1.Length; j++)
                 {
                     // Leading zeros are stripped from the trailer amount, for example "0001500.25"
-                    // becomes 1500.25. An all-zero string becomes "", which Convert.ToDecimal
-                    // rejects. Success = |trailer - failed|.
-                    SucessAmt = Math.Abs((Convert.ToDecimal(Convert.ToDecimal(TrailerAmt1[j].TrimStart('0')).ToString())) -
+                    // becomes 1500.25. An all-zero string is read as 0. Success = |trailer - failed|.
+                    SucessAmt = Math.Abs((Convert.ToDecimal(Convert.ToDecimal(TrailerAmt1[j].TrimStart('0') == "" ? "0" : TrailerAmt1[j].TrimStart('0')).ToString())) -
                                         Convert.ToDecimal(FailedAmt1[j]));
                     objMGR_Control_Summary_breakdownDTO.UMCSB_Field_Type = arrBreakdown1[j];
                     objMGR_Control_Summary_breakdownDTO.UMCSB_Total_Value =
-                        decimal.Parse(Convert.ToDecimal(TrailerAmt1[j].TrimStart('0')).ToString(),
+                        decimal.Parse(Convert.ToDecimal(TrailerAmt1[j].TrimStart('0') == "" ? "0" : TrailerAmt1[j].TrimStart('0')).ToString(),
                             System.Globalization.NumberStyles.AllowLeadingSign |
                             System.Globalization.NumberStyles.AllowDecimalPoint);
                     objMGR_Control_Summary_breakdownDTO.UMCSB_Processed_Value =
-                        decimal.Parse(Convert.ToDecimal(TrailerAmt1[j].TrimStart('0')).ToString(),
+                        decimal.Parse(Convert.ToDecimal(TrailerAmt1[j].TrimStart('0') == "" ? "0" : TrailerAmt1[j].TrimStart('0')).ToString(),
                             System.Globalization.NumberStyles.AllowLeadingSign |
                             System.Globalization.NumberStyles.AllowDecimalPoint);
                     objMGR_Control_Summary_breakdownDTO.UMCSB_Failed_Value =
@@ -580,7 +579,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
         }
 
         /// <summary>
-        /// This assumes the column is named Validate_YN. Only duplicate ('D') and ineligible ('I')
+        /// The filter column may be Validate_YN or ValidateYN, and it is returned as Validate_YN. Only duplicate ('D') and ineligible ('I')
         /// rows are selected.
         /// </summary>
         internal DataTable GetExceptionReportData(string ReportCols, string strTable)
@@ -589,10 +588,11 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             {
                 strSQL = new StringBuilder();
                 oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                strSQL.AppendLine("SELECT " + ReportCols + ",Reason,Validate_YN " + " FROM " +
+                var strValidateCol = oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN";
+                strSQL.AppendLine("SELECT " + ReportCols + ",Reason," + strValidateCol + " AS Validate_YN " + " FROM " +
                                   PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " +
                                   DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" where Validate_YN='D' or Validate_YN='I'");
+                strSQL.AppendLine(" where " + strValidateCol + "='D' or " + strValidateCol + "='I'");
                 return oDBAccess.GetDataTable(strSQL.ToString());
             }
             catch (Exception ex)
