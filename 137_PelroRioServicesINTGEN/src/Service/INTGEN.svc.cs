@@ -463,7 +463,7 @@ namespace PelroRio.Services.INTGEN.Service
 											result = 33;
 											return result;
 										}
-										dt_INTGEN_Body.Rows[j][array2[k].sequence - 1] = null;
+										dt_INTGEN_Body.Rows[j][array2[k].sequence - 1] = DBNull.Value;
 									}
 								}
 							}
@@ -513,10 +513,9 @@ namespace PelroRio.Services.INTGEN.Service
 									strProcessingDate = Core_Date.PelroRioDate(headerDate);
 									this.oLogger.LogInformationMessage("Header Date : " + Core_Date.PelroRioDate(strProcessingDate));
 									this.oLogger.LogInformationMessage("Business Date : " + Core_Date.PelroRioDate(ProcessingDate));
-									// Substring(0, 1) needs at least one character in the config
-									// value. An empty value raises an exception, which the outer
-									// catch turns into 100.
-									if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "Y")
+									// An empty config value matches neither Y nor N, so the
+									// header date is kept.
+									if (this.ConfigBusinessDate.StartsWith("Y", StringComparison.OrdinalIgnoreCase))
 									{
 										if (strProcessingDate != Core_Date.PelroRioDate(ProcessingDate))
 										{
@@ -526,7 +525,7 @@ namespace PelroRio.Services.INTGEN.Service
 											return result;
 										}
 									}
-									else if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "N")
+									else if (this.ConfigBusinessDate.StartsWith("N", StringComparison.OrdinalIgnoreCase))
 									{
 										DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array5[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
 										strProcessingDate = Core_Date.PelroRioDate(headerDate);
@@ -1390,7 +1389,7 @@ namespace PelroRio.Services.INTGEN.Service
 								result = 33;
 								return result;
 							}
-							dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = null;
+							dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = DBNull.Value;
 						}
 					}
 					for (int m = 0; m < array4.Length; m++)
@@ -2025,6 +2024,7 @@ namespace PelroRio.Services.INTGEN.Service
 				using (SpreadsheetDocument spreadsheetDocument = SpreadsheetDocument.Open(name, false))
 				{
 					DataTable dataTable = new DataTable();
+					bool sheetFound = false;
 					foreach (OpenXmlElement openXmlElement in spreadsheetDocument.WorkbookPart.Workbook.Sheets)
 					{
 						Sheet sheet = (Sheet)openXmlElement;
@@ -2034,6 +2034,7 @@ namespace PelroRio.Services.INTGEN.Service
 						}
 						else
 						{
+							sheetFound = true;
 							foreach (OpenXmlElement openXmlElement2 in (spreadsheetDocument.WorkbookPart.GetPartById(sheet.Id.Value) as WorksheetPart).Worksheet.GetFirstChild<SheetData>().Descendants<Row>())
 							{
 								Row row = (Row)openXmlElement2;
@@ -2076,6 +2077,10 @@ namespace PelroRio.Services.INTGEN.Service
 								}
 							}
 						}
+					}
+					if (!sheetFound)
+					{
+						throw new Exception("Sheet " + Sheetname + " not found in workbook.");
 					}
 					result = dataTable;
 				}
