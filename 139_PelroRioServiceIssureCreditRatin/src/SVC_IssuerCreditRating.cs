@@ -414,19 +414,19 @@ namespace PelroRio.Service.IssureCreditRatingV45
                 strSQL.AppendLine(" @RatingRefersTo) ");
 
                 IDbDataParameter[] Params = new IDbDataParameter[12];
-                Params[0] = objDBAccess.GetINParameter("@Price_Provider", Core_String.gFixSQLString(objIssuerCreditRatingDB.Price_Provider), DbType.String);
+                Params[0] = objDBAccess.GetINParameter("@Price_Provider", objIssuerCreditRatingDB.Price_Provider, DbType.String);
                 Params[1] = objDBAccess.GetINParameter("@Issuer_Entity_ID", Core_String.gFixSQLString(objIssuerCreditRatingDB.Issuer_Entity_ID.ToString()), DbType.String);
-                Params[2] = objDBAccess.GetINParameter("@MoodysRating", Core_String.gFixSQLString(objIssuerCreditRatingDB.MoodysRating), DbType.String);
-                Params[3] = objDBAccess.GetINParameter("@SnPRating", Core_String.gFixSQLString(objIssuerCreditRatingDB.SnPRating), DbType.String);
-                Params[4] = objDBAccess.GetINParameter("@FitchRating", Core_String.gFixSQLString(objIssuerCreditRatingDB.FitchRating), DbType.String);
+                Params[2] = objDBAccess.GetINParameter("@MoodysRating", objIssuerCreditRatingDB.MoodysRating, DbType.String);
+                Params[3] = objDBAccess.GetINParameter("@SnPRating", objIssuerCreditRatingDB.SnPRating, DbType.String);
+                Params[4] = objDBAccess.GetINParameter("@FitchRating", objIssuerCreditRatingDB.FitchRating, DbType.String);
 
                 Params[5] = objDBAccess.GetINParameter("@GlobalBusinessDateTimeCreated", Core_Date.PelroRioCurrentDateTime(), DbType.String);
                 Params[6] = objDBAccess.GetINParameter("@AppUserCreated", I_StrAppUser, DbType.String);
 
-                Params[7] = objDBAccess.GetINParameter("@Guarantor", Core_String.gFixSQLString(objIssuerCreditRatingDB.Guarantor), DbType.String);
-                Params[8] = objDBAccess.GetINParameter("@Calc_Agent", Core_String.gFixSQLString(objIssuerCreditRatingDB.CalcAgent), DbType.String);
-                Params[9] = objDBAccess.GetINParameter("@IssuerLongName", Core_String.gFixSQLString(objIssuerCreditRatingDB.IssuerLongName), DbType.String);
-                Params[10] = objDBAccess.GetINParameter("@RatingRefersTo", Core_String.gFixSQLString(objIssuerCreditRatingDB.RatingRefersTo), DbType.String);
+                Params[7] = objDBAccess.GetINParameter("@Guarantor", objIssuerCreditRatingDB.Guarantor, DbType.String);
+                Params[8] = objDBAccess.GetINParameter("@Calc_Agent", objIssuerCreditRatingDB.CalcAgent, DbType.String);
+                Params[9] = objDBAccess.GetINParameter("@IssuerLongName", objIssuerCreditRatingDB.IssuerLongName, DbType.String);
+                Params[10] = objDBAccess.GetINParameter("@RatingRefersTo", objIssuerCreditRatingDB.RatingRefersTo, DbType.String);
               
 
                 if (objDBAccess.ExecuteSQL(strSQL.ToString(), Params))
@@ -473,16 +473,16 @@ namespace PelroRio.Service.IssureCreditRatingV45
 
                 IDbDataParameter[] Params = new IDbDataParameter[11];
                 Params[0] = objDBAccess.GetINParameter("@Issuer_Entity_ID", Core_String.gFixSQLString(objDBIssuerCreditRating.Issuer_Entity_ID.ToString()), DbType.String);
-                Params[1] = objDBAccess.GetINParameter("@MoodysRating", Core_String.gFixSQLString(objDBIssuerCreditRating.MoodysRating), DbType.String);
-                Params[2] = objDBAccess.GetINParameter("@SnPRating", Core_String.gFixSQLString(objDBIssuerCreditRating.SnPRating), DbType.String);
-                Params[3] = objDBAccess.GetINParameter("@FitchRating", Core_String.gFixSQLString(objDBIssuerCreditRating.FitchRating), DbType.String);
+                Params[1] = objDBAccess.GetINParameter("@MoodysRating", objDBIssuerCreditRating.MoodysRating, DbType.String);
+                Params[2] = objDBAccess.GetINParameter("@SnPRating", objDBIssuerCreditRating.SnPRating, DbType.String);
+                Params[3] = objDBAccess.GetINParameter("@FitchRating", objDBIssuerCreditRating.FitchRating, DbType.String);
                 Params[4] = objDBAccess.GetINParameter("@GlobalBusinessDateTime", Core_Date.PelroRioCurrentDateTime(), DbType.String);
                 Params[5] = objDBAccess.GetINParameter("@AppUser", I_StrAppUser, DbType.String);
-                Params[6] = objDBAccess.GetINParameter("@Guarantor", Core_String.gFixSQLString(objDBIssuerCreditRating.Guarantor), DbType.String);
-                Params[7] = objDBAccess.GetINParameter("@Calc_Agent", Core_String.gFixSQLString(objDBIssuerCreditRating.CalcAgent), DbType.String);
-                Params[8] = objDBAccess.GetINParameter("@IssuerLongName", Core_String.gFixSQLString(objDBIssuerCreditRating.IssuerLongName), DbType.String);
-                Params[9] = objDBAccess.GetINParameter("@RatingRefersTo", Core_String.gFixSQLString(objDBIssuerCreditRating.RatingRefersTo), DbType.String);
-                Params[10] = objDBAccess.GetINParameter("@Price_Provider", Core_String.gFixSQLString(objDBIssuerCreditRating.Price_Provider), DbType.String);
+                Params[6] = objDBAccess.GetINParameter("@Guarantor", objDBIssuerCreditRating.Guarantor, DbType.String);
+                Params[7] = objDBAccess.GetINParameter("@Calc_Agent", objDBIssuerCreditRating.CalcAgent, DbType.String);
+                Params[8] = objDBAccess.GetINParameter("@IssuerLongName", objDBIssuerCreditRating.IssuerLongName, DbType.String);
+                Params[9] = objDBAccess.GetINParameter("@RatingRefersTo", objDBIssuerCreditRating.RatingRefersTo, DbType.String);
+                Params[10] = objDBAccess.GetINParameter("@Price_Provider", objDBIssuerCreditRating.Price_Provider, DbType.String);
                 
 
                 if (objDBAccess.ExecuteSQL(strSQL.ToString(), Params))
