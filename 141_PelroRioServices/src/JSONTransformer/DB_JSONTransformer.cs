@@ -39,9 +39,9 @@ namespace PelroRio.Services.JSONTransformer
             }
             catch (Exception ex)
             {
-                // The log line reads ex.InnerException, so an exception with no inner exception
-                // raises a NullReferenceException here, and that replaces the original error.
-                oLogger.LogErrorMessage("Error in function 'DB_GetRFQDetails' " + ex.InnerException.ToString());
+                // The log line reads ex.InnerException, or the exception itself when there is no
+                // inner exception.
+                oLogger.LogErrorMessage("Error in function 'DB_GetRFQDetails' " + (ex.InnerException ?? ex).ToString());
                 // Only the message is carried forward; the original stack trace and exception type
                 // are not kept.
                 throw new Exception(ex.Message);
@@ -69,7 +69,7 @@ namespace PelroRio.Services.JSONTransformer
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_fetch_AppTable_Schema' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_fetch_AppTable_Schema' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
         }
@@ -88,7 +88,7 @@ namespace PelroRio.Services.JSONTransformer
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_fetch_AppTable_Schema' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_fetch_AppTable_Schema' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
         }
@@ -170,7 +170,7 @@ namespace PelroRio.Services.JSONTransformer
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getXMLFromApp' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getXMLFromApp' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
         }
@@ -191,7 +191,7 @@ namespace PelroRio.Services.JSONTransformer
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getDefaultUCPColumn' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getDefaultUCPColumn' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
         }
