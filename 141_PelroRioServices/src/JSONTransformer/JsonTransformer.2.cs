@@ -18,8 +18,8 @@ namespace PelroRio.Services.JSONTransformer
 {
     /// <summary>
     /// The JObject constructor and the dictionary constructors fill different stores. A member read
-    /// goes to the JObject through SelectToken, while a member write goes to the upper-cased
-    /// dictionary.
+    /// looks in the upper-cased dictionary first and then in the JObject through SelectToken, while
+    /// a member write goes to the upper-cased dictionary.
     /// </summary>
     public class DynamicOb : DynamicObject
     {
@@ -33,8 +33,7 @@ namespace PelroRio.Services.JSONTransformer
             internalDictionary = new Dictionary<string, object>();
         }
         /// <summary>
-        /// This constructor leaves internalDictionary null, so Add, Get, Contains or copying on
-        /// such an instance throws NullReferenceException.
+        /// This constructor starts with an empty internalDictionary alongside the given JObject.
         /// </summary>
         public DynamicOb(JObject inputJSON)
         {
@@ -43,6 +42,7 @@ namespace PelroRio.Services.JSONTransformer
                 throw new ArgumentNullException("inputJSON");
             }
             inputJobj = inputJSON;
+            internalDictionary = new Dictionary<string, object>();
         }
 
         public DynamicOb(DynamicOb source)
@@ -59,6 +59,12 @@ namespace PelroRio.Services.JSONTransformer
         public override bool TryGetMember(GetMemberBinder binder, out object result)
         {
             string propertyName = binder.Name;
+
+            if (this.Contains(propertyName))
+            {
+                result = this.Get(propertyName);
+                return true;
+            }
 
             // Use JObject.SelectToken to access the value dynamically
             result = inputJobj.SelectToken(propertyName);
@@ -197,9 +203,8 @@ namespace PelroRio.Services.JSONTransformer
                         if (templateValue.Contains("JSON."))
                         {
                             object extractedValue = ExtractValueFromTemplate(templateValue, inputJObject);
-                            // If extraction yields null, JToken.FromObject throws, and the outer
-                            // catch turns the whole transform into a null result.
-                            transformedJObject[localKeyName] = JToken.FromObject(extractedValue);
+                            // If extraction yields null, the field is set to a JSON null.
+                            transformedJObject[localKeyName] = extractedValue == null ? JValue.CreateNull() : JToken.FromObject(extractedValue);
                         }
                         else if (IsValidJson(templateValue))
                         {
@@ -230,7 +235,26 @@ namespace PelroRio.Services.JSONTransformer
             // copied unchanged.
             if (value.Type == JTokenType.String && value.ToString().StartsWith("JSON."))
             {
-                return JToken.FromObject(ExtractValueFromTemplate(value.ToString(), input));
+                object extractedValue = ExtractValueFromTemplate(value.ToString(), input);
+                return extractedValue == null ? JValue.CreateNull() : JToken.FromObject(extractedValue);
+            }
+            if (value.Type == JTokenType.Object)
+            {
+                JObject transformedObject = new JObject();
+                foreach (var item in (JObject)value)
+                {
+                    transformedObject[item.Key] = ProcessTemplateValue(item.Value, input);
+                }
+                return transformedObject;
+            }
+            if (value.Type == JTokenType.Array)
+            {
+                JArray transformedArray = new JArray();
+                foreach (var item in (JArray)value)
+                {
+                    transformedArray.Add(ProcessTemplateValue(item, input));
+                }
+                return transformedArray;
             }
             // Text that starts with { and ends with } (or [ and ]) is parsed as JSON; if it is
             // malformed, the parse exception ends the whole Transform.
@@ -350,8 +374,7 @@ namespace PelroRio.Services.JSONTransformer
         // Transform to Integer
         private object TransformToInt(object value)
         {
-            // A long from ToObject is not a JValue, so a plain number passes through unchanged,
-            // still a long.
+            // A long, double or string from ToObject is handled after the JValue forms.
             if (value is JValue jValue)
             {
                 if (jValue.Type == JTokenType.Integer)
@@ -361,6 +384,12 @@ namespace PelroRio.Services.JSONTransformer
                 else if (jValue.Type == JTokenType.String && int.TryParse(jValue.Value<string>(), out int intValue))
                     return intValue;
             }
+            else if (value is long longValue)
+                return Convert.ToInt32(longValue);
+            else if (value is double doubleValue)
+                return (int)Math.Round(doubleValue);
+            else if (value is string stringValue && int.TryParse(stringValue, out int parsedInt))
+                return parsedInt;
             return value; // Return as is if transformation failed
         }
 
@@ -452,8 +481,8 @@ namespace PelroRio.Services.JSONTransformer
         // Transform to Boolean
         private object TransformToBool(object value)
         {
-            // Only doubles and the JValue forms are handled. A long, such as an integer from
-            // ToObject, or a string, gives null.
+            // Doubles, longs, booleans, strings holding true or false, and the JValue forms are
+            // handled; anything else gives null.
             if (value is JValue jValue)
             {
                 if (jValue.Type == JTokenType.Integer)
@@ -464,6 +493,18 @@ namespace PelroRio.Services.JSONTransformer
             else if (value is double doubleValue)
             {
                 return doubleValue == 0 ? false : true;
+            }
+            else if (value is long longValue)
+            {
+                return longValue > 0;
+            }
+            else if (value is bool boolValue)
+            {
+                return boolValue;
+            }
+            else if (value is string stringValue && bool.TryParse(stringValue, out bool parsedBool))
+            {
+                return parsedBool;
             }
             return null; // Return null if conversion fails
         }
