@@ -86,7 +86,14 @@ public class JsonTransformerRecursive
 
         foreach (var item in array)
         {
-            outputArray.Add(ProcessTemplateValue(item, input));
+            if (item.Type == JTokenType.Object)
+            {
+                outputArray.Add(ProcessTemplate(item, input));
+            }
+            else
+            {
+                outputArray.Add(ProcessTemplateValue(item, input));
+            }
         }
 
         return outputArray;
