@@ -94,7 +94,7 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
                     if (dt.Rows[0]["DecimalAmount"] != DBNull.Value)
                     {
                         // The unboxing cast needs the column to come back as a SQL float; any
-                        // other type throws and is caught below, giving 0.
+                        // other type throws and is passed on to the caller.
                         return (double)dt.Rows[0]["DecimalAmount"];
                     }
                     else
@@ -109,9 +109,8 @@ namespace  PelroRio.Services.LogDetails.DB_Provider
             }
             catch (Exception)
             {
-                // Every failure, including a failed connection, is swallowed and reported as 0
-                // rounding.
-                return 0;
+                // Every failure, including a failed connection, is passed on to the caller.
+                throw;
             }
             finally
             {

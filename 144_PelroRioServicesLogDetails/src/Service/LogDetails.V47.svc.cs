@@ -136,7 +136,7 @@ namespace PelroRio.Services.LogDetails.Service
 
         /// <summary>
         /// Returns the DecimalAmount of the currency's AssetDef row, or 0 when the row or value is
-        /// missing or the lookup fails, so 0 cannot be told apart from a failure.
+        /// missing; a failed lookup is logged and passed on to the caller.
         /// </summary>
         public Double GetAssetDefAmountRounding(String Ccy)
         {
@@ -151,9 +151,7 @@ namespace PelroRio.Services.LogDetails.Service
             {
                 oLogger.LogErrorMessage(ex.Message.ToString());
                 oLogger.LogErrorMessage(ex.ToString());
-                // Reached only when the logger cannot be built or the data layer throws before its
-                // own try block; DB_LogDetails already returns 0 for query failures.
-                return 0;
+                throw;
             }
             finally
             {
