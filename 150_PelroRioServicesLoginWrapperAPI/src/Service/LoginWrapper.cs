@@ -204,7 +204,10 @@ namespace PelroRio.Services.LoginWrapperAPI.Service
                 oSB.AppendLine(" Set L_Status = 'E' Where L_Id = @L_ID ");
                 arrParam.Add(oDBAccessor.GetINParameter("@L_ID", Core_String.gFixSQLString(request.authorisePelroRioUserRequest.UserID), DbType.String));
 
-                oDBAccessor.ExecuteSQL(oSB.ToString(), arrParam.ToArray());
+                if (oResponse[0].RequestProcessed)
+                {
+                    oDBAccessor.ExecuteSQL(oSB.ToString(), arrParam.ToArray());
+                }
 
                 return oResult;
             }
