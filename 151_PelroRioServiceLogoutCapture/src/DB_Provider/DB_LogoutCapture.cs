@@ -31,9 +31,9 @@ namespace PelroRio.Service.LogoutCapture.DB_Provider
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 parameters = new List<IDbDataParameter>();
 
-                // Convert.ToString turns null into an empty string, so null and "" both skip the
-                // database. A whitespace-only id is not empty and still reaches the procedure.
-                if (Convert.ToString(Login_Id) != String.Empty)
+                // A null or empty id skips the database.
+                // A whitespace-only id is not empty and still reaches the procedure.
+                if (!String.IsNullOrEmpty(Login_Id))
                 {
                     parameters.Add(new SqlParameter("@LoginID", Login_Id.ToString()));
                     // The result is the accessor's own success flag for USP_Update_Login.
