@@ -241,7 +241,7 @@ namespace PelroRio.BO.BLKLPO
                 sqlText = "";
 
                 // An entity id of 0 skips the role-specific branches and uses the unscoped query
-                // below. A role that matches none of the branches leaves the SQL empty.
+                // below. A role that matches none of the branches gets a query that returns no rows.
                 if (PelroRio_LoginHandler.IsMultiEntityEnabled() && SelectedEntityID != 0)
                 {
                     if (UserRole == "SysAdm")
@@ -315,6 +315,12 @@ namespace PelroRio.BO.BLKLPO
                         sqlText += " AND U.Role = 'Application'\r\n";
                         Sqlparams.Add(objDBAccess.GetIntParameter("@EntityID", SelectedEntityID));
                         Sqlparams.Add(objDBAccess.GetINParameter("@Group_Aut", SessionUserID, System.Data.DbType.String));
+                    }
+                    else
+                    {
+                        sqlText += " SELECT CAST(0 AS BIT) AS Click, L.U_Id AS [Group], L.L_Id AS [UserID], L.Host As [UserName], '' AS Role, '' AS ChangeStatus\r\n";
+                        sqlText = sqlText + " FROM Login L " + DB_Com_Methods.WNLC() + "\r\n";
+                        sqlText += " WHERE 1 = 0\r\n";
                     }
                 }
                 else
@@ -445,6 +451,12 @@ namespace PelroRio.BO.BLKLPO
                         sqlText += " AND U.Role = 'Application'\r\n";
                         sqlText += " AND (NL.Password_1 = '' AND NL.Password_2 = '')\r\n";
                         Sqlparams.Add(objDBAccess.GetINParameter("@Group_Aut", SessionUserID, System.Data.DbType.String));
+                    }
+                    else
+                    {
+                        sqlText = " SELECT CAST(0 AS BIT) AS Click, NL.U_Id AS [Group], NL.L_Id AS [UserID], NL.Host As [UserName], '' AS Role, '' AS ChangeStatus\r\n";
+                        sqlText = sqlText + " FROM NewLogin NL " + DB_Com_Methods.WNLC() + "\r\n";
+                        sqlText += " WHERE 1 = 0\r\n";
                     }
                 }
                 else
