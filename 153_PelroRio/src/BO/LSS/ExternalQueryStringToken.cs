@@ -195,7 +195,7 @@ namespace PelroRio.BO.LSS
             byte[] key = new byte[24];
             byte[] bytes = Encoding.UTF8.GetBytes(plainText);
 
-            for (int i = 0, loopTo = unchecked(bytes.Length) - 1; i <= loopTo; i++)
+            for (int i = 0, loopTo = Math.Min(bytes.Length, key.Length) - 1; i <= loopTo; i++)
             {
                 key[i] = bytes[i];
                 key[i] ^= unchecked((byte)i);
@@ -276,8 +276,9 @@ namespace PelroRio.BO.LSS
                 if (!Information.IsNothing(UserPrincipal.FindByIdentity(new PrincipalContext(ContextType.Domain), IdentityType.SamAccountName, Request.UserDomainName + @"\" + Request.UserID)))
                 {
                     Response.MappedPelroRioUserGroups = MappedPelroRioUserGroups(Request.UserID);
-                    Response.Authenticated = System.Security.Claims.ClaimsPrincipal.Current.Identity.IsAuthenticated;
-                    ExternalUserAuthenticated = true;
+                    var callerIdentity = System.Security.Claims.ClaimsPrincipal.Current.Identity;
+                    Response.Authenticated = callerIdentity.IsAuthenticated && string.Equals(callerIdentity.Name, Request.UserDomainName + @"\" + Request.UserID, StringComparison.OrdinalIgnoreCase);
+                    ExternalUserAuthenticated = Response.Authenticated;
                 }
                 else
                 {
