@@ -365,6 +365,7 @@ namespace PelroRio.BO.LSS
 
 					if (StatusDeactivationSuccess)
 						return AUTHResponse(oAResp.LoginUserInfo.PelroRioUserID, PelroRioAuthenticationStatus.LoginDormantPeriodExceeded, "Your a/c has been disabled due to inactivity." + ControlChars.CrLf + "Please contact your administrator.", false, false, oAResp.LoginUserInfo, oAReq, false, string.Empty, string.Empty, false);
+					return AUTHResponse(oAResp.LoginUserInfo.PelroRioUserID, PelroRioAuthenticationStatus.LoginDormantPeriodExceeded, "Dormant period limit exceeded and user status deactivation attempt failed. Please try again.", false, false, oAResp.LoginUserInfo, oAReq, false, string.Empty, string.Empty, false);
 				}
 				else
 				{
