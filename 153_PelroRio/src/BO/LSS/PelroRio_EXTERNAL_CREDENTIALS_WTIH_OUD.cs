@@ -102,6 +102,11 @@ namespace PelroRio.BO.LSS
 
                 AtPoint1 = DateTime.Now.AddSeconds(LDAPParams.AuthTimeoutInSeconds);
 
+                if (string.IsNullOrEmpty(Request.UserPassword))
+                {
+                    throw new Exception("Login failed! Password not provided for the user [" + Request.UserID + "].");
+                }
+
                 using (LdapConnection LConnection = GetLDAPConnection(Request.UserID, Request.UserPassword, Request.LSSApplicationType.ToString()))
                 {
                     modLSSCommon.WriteDebugLog("Before LdapConnection->Bind() call.", Request.UserID, Request.LSSApplicationType.ToString());
