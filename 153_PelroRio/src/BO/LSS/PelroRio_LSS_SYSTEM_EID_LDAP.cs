@@ -66,6 +66,13 @@ namespace PelroRio.BO.LSS
 					}
 					else
 					{
+						if (string.CompareOrdinal(LSS_PARAM.Instance().BankName.Trim().ToUpper(), "AMB") == 0 && IsLoginAttemptsOver())
+						{
+							modLSSCommon.WriteLoginStatistics("User ID is temporarily locked. Please close the window and try it again later", true);
+							oAuthenticate.AuthenticationResponseMessage = "User ID is temporarily locked. Please close the window and try it again later";
+							throw new Exception(oAuthenticate.AuthenticationResponseMessage);
+						}
+
 						string useDomainNameFor = LSS_PARAM.Instance().UseDomainNameForLDAPAuthenticationFrom;
 						int iLdapUrlIndex = 0;
 						StringBuilder oLoginCommentsForExternalID = new StringBuilder();
@@ -107,7 +114,7 @@ namespace PelroRio.BO.LSS
 								}
 
 								modLSSCommon.WriteLoginStatistics("LDAP authentication failed (" + sLDAPURLInArray + "), for user " + loginInfo.p_ExternalID + " on " + Core_Date.PelroRioCurrentDateTime() + ". Invalid domain/ Invalid login credentials!", true);
-								throw new Exception("LDAP authentication failed: Invalid domain/ Invalid login credentials!");
+								continue;
 							}
 						}
 
@@ -117,6 +124,7 @@ namespace PelroRio.BO.LSS
 							sLoginComments = "Authentication failed for " + Request.UserID + " from " + Request.LSSApplicationType.ToString() + " using LDAP URL(s) - " + Constants.vbCrLf + oLoginCommentsForExternalID.ToString();
 
 							oAuthenticate.AuthenticationResponseMessage = "External system failed to authenticate the user. Please re-check the credentials!";
+							RecordExternalSystemLoginResponse(Request, false, oAuthenticate.AuthenticationResponseMessage);
 							modLSSCommon.WriteLoginStatistics(new string('-', 50) + Constants.vbCrLf + sLoginComments + new string('-', 50), true);
 						}
 					}
