@@ -36,7 +36,7 @@ namespace PelroRio.BO.LSS
                     return true;
                 }
 
-                throw new Exception(WindowsAuthenticatedUser + " is not mapped in PelroRio system!");
+                return false;
             }
             catch (Exception)
             {
