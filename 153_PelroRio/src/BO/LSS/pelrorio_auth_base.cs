@@ -817,6 +817,7 @@ namespace PelroRio.BO.LSS
                         if (iDBRslt != Database_Transaction_Response.Db_Successful)
                         {
                             AccessorLSS.RollBackTransaction(true);
+                            oResponse.LoggedOut = false;
                             oResponse.MessageCollection.Add("Logout auditing failed.");
                         }
                     }
