@@ -25,6 +25,8 @@ internal class LDAPAuthentication : IDisposable
             this.PreparedLDAPURL = LDAPUrl;
             int strtindex = LDAPUrl.IndexOf("://") + 3;
             int subindexOfRest = LDAPUrl.Substring(strtindex).IndexOf("/");
+            if (subindexOfRest < 0)
+                subindexOfRest = LDAPUrl.Length - strtindex;
             // The port is dropped by splitting on ':'. The host is then used as the domain prefix
             // in the bind user name.
             _domainname = LDAPUrl.Substring(strtindex).Substring(0, subindexOfRest).Split(':')[0];
