@@ -54,7 +54,7 @@ namespace PelroRio.BO.LSSLIB
                     strRetVal = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), I_Password, PelroRioCyptoContext.ApplicationUserPassword)).Get_Encrypted_Val();
                 }
 
-                strSql = "Select U_Id, L_Id from Login Where BINARY_CHECKSUM(L_Id)=BINARY_CHECKSUM(@L_ID) AND BINARY_CHECKSUM(Password_2)=BINARY_CHECKSUM(@Password)";
+                strSql = "Select U_Id, L_Id from Login Where BINARY_CHECKSUM(L_Id)=BINARY_CHECKSUM(@L_ID) AND BINARY_CHECKSUM(Password_2)=BINARY_CHECKSUM(@Password) AND L_Id=@L_ID AND Password_2=@Password";
 
                 colDB_Params.Add(objDBAccessDefault.GetINParameter("@L_Id", Strings.Trim(I_LoginId), DbType.String));
                 colDB_Params.Add(objDBAccessDefault.GetINParameter("@Password", strRetVal, DbType.String));
@@ -771,7 +771,7 @@ namespace PelroRio.BO.LSSLIB
                 colRetVal = new ArrayList();
 
                 strSQL = "SELECT " + I_strFieldName + " FROM Registeration " + DB_Com_Methods.WNLC();
-                strSQL += " WHERE ( App_Misc2 IS NULL ) OR (UPPER(App_Misc2) IN ('YES',''))";
+                strSQL += " WHERE (( App_Misc2 IS NULL ) OR (UPPER(App_Misc2) IN ('YES','')))";
 
                 if (ConsiderOnlyExes)
                 {
