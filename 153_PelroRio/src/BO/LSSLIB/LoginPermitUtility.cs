@@ -68,7 +68,7 @@ namespace PelroRio.BO.LSSLIB
                 if(!Information.IsNothing(splitarray))
                 {
                     // With no eighth slot the range is absent, and GetDateRangeInformation returns
-                    // false, which makes CanLoginAt deny.
+                    // the widest range, so CanLoginAt does not restrict by date.
                     if (splitarray.Length > 7)
                     {
                         DateRange = splitarray[7];
@@ -88,6 +88,12 @@ namespace PelroRio.BO.LSSLIB
                             }
                         }
 
+                    }
+                    else
+                    {
+                        FromDate = DateTime.MinValue;
+                        ToDate = DateTime.MaxValue;
+                        return true;
                     }
                 }
                 return false;
