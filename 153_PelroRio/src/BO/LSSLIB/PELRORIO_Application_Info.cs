@@ -135,8 +135,8 @@ namespace PelroRio.BO.LSSLIB
 					// Only "true" or "false", in any letter case, are parsed here.
 					string relevantValue = PelroRio.SVCLib.Core.DB.DB_Com_Methods.Get_Record_Value(DT.Rows[0], "Allow_App_Menu_Access");
 					bool allowMenuAccess = this.Allow_App_Menu_Access;
-					bool.TryParse(relevantValue, out allowMenuAccess);
-					this.Allow_App_Menu_Access = allowMenuAccess;
+					if (bool.TryParse(relevantValue, out allowMenuAccess))
+						this.Allow_App_Menu_Access = allowMenuAccess;
 				}
             }
             catch (Exception exception1)
