@@ -212,7 +212,7 @@ namespace PelroRio.BO.LSSLIB
                 bool UseMakerCheckerInApplicationAccess = LSS_PARAM.Instance().UseMakerCheckerInApplicationAccess;
 
                 if (PelroRio_LoginHandler.IsMultiEntityEnabled())
-                    UseEntityLevelAppAccess = PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseEntity_Application_Access", 0L, "");
+                    UseEntityLevelAppAccess = LSS_PARAM.Instance().get_UseEntity_Application_Access(Conversions.ToInteger(HomeEntityID));
                 else
                     UseEntityLevelAppAccess = false;
 
