@@ -481,10 +481,11 @@ namespace PelroRio.BO.LSSLIB
                     strSelectQuery.Append(" \t\tSELECT 'X'");
                     strSelectQuery.Append(" \t\tFROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..[Entity_Member_Map] [EMM] WITH (NOLOCK)");
                     strSelectQuery.Append(" \t\tWHERE [EMM].[Member_Type] = 'SELA'");
-                    // The SupAdm/SupAut branch opens EXISTS ( but does not append a closing
-                    // parenthesis.
+                    // The SupAdm/SupAut branch opens EXISTS ( and closes it after the entity
+                    // match.
                     strSelectQuery.Append(" \t\t\tAND [EMM].[Member_Id] = @LoggedInUserID");
                     strSelectQuery.Append(" \t\t\tAND [EMM].[Entity_Id] = [NL].[NL_Entity_Id]");
+                    strSelectQuery.Append(" \t\t)");
                     cmdParams.Add(objDBAccess.GetINParameter("@LoggedInUserID", LoggedInUserID, DbType.String));
                 }
                 else if (modLSSCommon.CheckExistsInCSV("GrpAdm,GrpAut".ToUpper(), SessionUserRole))
