@@ -97,11 +97,20 @@ internal partial class PELRORIO_LSS_DB
 						intDBTransStatus = 1;
 					}
 				}
+				else
+				{
+					if (blnDBAccStatus)
+					{
+						oDBAcc.RollBackTransaction(true);
+					}
+
+					intDBTransStatus = 1;
+				}
 
 				}
 
 				// Each group overwrites the status, so the result reflects only the last group;
-				// with no groups or no executed update it defaults to COMMIT_SUCCESS.
+				// with no groups it defaults to COMMIT_SUCCESS.
 				switch (intDBTransStatus)
 				{
 					case 0:
@@ -529,8 +538,12 @@ internal partial class PELRORIO_LSS_DB
 				try
 				{
 					oDBAccessor.BeginTransaction(OnErrorAction.DoNothing);
-					// The result of ExecuteSQL is not checked; failure shows up only if it throws.
-					oDBAccessor.ExecuteSQL(oSQLSB.ToString(), oParam);
+					// A failed update rolls the transaction back and reports false.
+					if (!oDBAccessor.ExecuteSQL(oSQLSB.ToString(), oParam))
+					{
+						oDBAccessor.RollBackTransaction(true);
+						return false;
+					}
 
 					// Needs User Level Audit Trail , Where Both can match
 					// Using LoggedIn Id , because user can match
@@ -553,10 +566,10 @@ internal partial class PELRORIO_LSS_DB
                         else
                         {
                             oDBAccessor.RollBackTransaction(true);
+                            return false;
                         }
 					}
-					// True means the statements ran without throwing, even when the audit failed
-					// and the transaction was rolled back.
+					// True means the statements ran and the transaction was not rolled back.
 					functionReturnValue = true;
 				}
 				catch (Exception ex)
