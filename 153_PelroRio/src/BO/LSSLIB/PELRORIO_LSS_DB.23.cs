@@ -410,12 +410,12 @@ namespace PelroRio.BO.LSSLIB
                     }
                     else
                     {
-                        retVal = true;
+                        retVal = false;
                     }
                 }
                 else
                 {
-                    retVal = true;
+                    retVal = false;
                 }
 
                 return retVal;
