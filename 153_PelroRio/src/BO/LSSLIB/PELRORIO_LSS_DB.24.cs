@@ -249,6 +249,7 @@ namespace PelroRio.BO.LSSLIB
                             if (dtbAppAcc1.Rows.Count <= 0)
                             {
                                 SQL = "";
+                                string strGrant = "0";
                                 // Access is granted as 1,1 only when both flags are non-null,
                                 // Application_Access is non-blank and both flags are true. Every
                                 // other combination inserts the application as 0,0.
@@ -264,6 +265,7 @@ namespace PelroRio.BO.LSSLIB
                                         {
                                             IDBParam = new IDbDataParameter[5];
                                             SQL = "insert into ApplicationAccess (U_Id,L_Id,App_Id,Application_Access,NEW_Application_Access,Createdby,createdat,Authorisedby,AuthorisedAt) VALUES(@GroupID,@UserID,@App_Id,1,1,@LoginID,GETDATE(),@LoginID,GETDATE()) ";
+                                            strGrant = "1";
                                             IDBParam[0] = IObj.GetINParameter("@UserID", UserID, DbType.String);
                                             IDBParam[1] = IObj.GetINParameter("@GroupID", GroupID, DbType.String);
                                             IDBParam[2] = IObj.GetINParameter("@App_Id", dr["App_Id"].ToString(), DbType.String);
@@ -323,16 +325,16 @@ namespace PelroRio.BO.LSSLIB
                                     IDBParam[0] = IObj.GetINParameter("@EntityId", EntityId, DbType.String);
                                     IDBParam[1] = IObj.GetINParameter("@strAuditId", strAuditId, DbType.String);
 
-                                    SQL += ",@GroupID,@UserID,@App_Id,1,";
+                                    SQL += ",@GroupID,@UserID,@App_Id," + strGrant + ",";
                                     IDBParam[2] = IObj.GetINParameter("@GroupID", GroupID, DbType.String);
                                     IDBParam[3] = IObj.GetINParameter("@UserID", UserID, DbType.String);
                                     IDBParam[4] = IObj.GetINParameter("@App_Id", dr["App_Id"].ToString(), DbType.String);
                                     SQL += "'I',@LoginID,@ServerDate,'','','','','',@g_SS_IP";
                                     IDBParam[5] = IObj.GetINParameter("@LoginID", LoginID, DbType.String);
-                                    IDBParam[6] = IObj.GetINParameter("@ServerDate", Strings.Format(Conversions.ToDate(ServerDate), "dd-MMM-yyyy hh:mm:ss"), DbType.String);
+                                    IDBParam[6] = IObj.GetINParameter("@ServerDate", Strings.Format(Conversions.ToDate(ServerDate), "dd-MMM-yyyy HH:mm:ss"), DbType.String);
                                     // Only the first 16 characters of the IP are stored.
                                     IDBParam[7] = IObj.GetINParameter("@g_SS_IP", Strings.Left(g_SS_IP, 16), DbType.String);
-                                    SQL += ",'N ','1','1',@LoginID,@ServerDate,@LoginID,@ServerDate)";
+                                    SQL += ",'N ','1','" + strGrant + "',@LoginID,@ServerDate,@LoginID,@ServerDate)";
                                     if (!IObj.ExecuteSQL(SQL, IDBParam))
                                     {
                                         // A failed audit rolls everything back and reports false
@@ -358,6 +360,7 @@ namespace PelroRio.BO.LSSLIB
             }
             catch (Exception ex)
             {
+                IObj?.RollBackTransaction(true);
                 // The throw rethrows and keeps the original stack trace.
                 throw;
             }
