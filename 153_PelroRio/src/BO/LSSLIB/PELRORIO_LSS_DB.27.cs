@@ -430,6 +430,12 @@ namespace PelroRio.BO.LSSLIB
 			} catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
 				
+				if (oDB != null) {
+					if (blnSingleTransaction) {
+						oDB.RollBackTransaction(true);
+					}
+				}
+				
 				throw;
 				
 			} finally {
