@@ -203,10 +203,7 @@ namespace PelroRio.BO.LSSLIB
                     sbPendingAuth.Append(" NU.Mobile AS [Mobile], NU.Phone AS [Phone], NU.Fax As [Fax],  NU.Email AS [Email], ");
                     sbPendingAuth.Append(" NU.NU_Entity_Id AS [Entity Id], ");
                     sbPendingAuth.Append(" (Select count(*) From NewLogin NL WITH(NOLOCK) where NL.U_Id = NU.NU_Id) AS [UserLoginCount] ");
-                    if (lstGroupTableCols.Contains("U_LogonHoursBitmap"))
-                    {
-                        sbPendingAuth.Append(", '' AS LogonHours ");
-                    }
+                    sbPendingAuth.Append(", '' AS LogonHours ");
                     sbPendingAuth.Append(sAccessOnGroup);
                     sbPendingAuth.Append(sAllowMobileAccess);
                     sbPendingAuth.Append(" FROM NewUser NU WITH(NOLOCK) LEFT OUTER JOIN Entity_Master EM WITH(NOLOCK) ");
@@ -305,10 +302,7 @@ namespace PelroRio.BO.LSSLIB
                     sbPendingAuth.Append(" 0 AS [Entity Id], ");
                     sbPendingAuth.Append(" (Select count(*) From NewLogin NL WITH(NOLOCK) where NL.U_Id = NU.NU_Id) AS [UserLoginCount] ");
 
-                    if (lstGroupTableCols.Contains("U_LogonHoursBitmap"))
-                    {
-                        sbPendingAuth.Append(", '' AS LogonHours ");
-                    }
+                    sbPendingAuth.Append(", '' AS LogonHours ");
                     sbPendingAuth.Append(sAccessOnGroup);
                     sbPendingAuth.Append(sAllowMobileAccess);
                     sbPendingAuth.Append(" FROM NewUser NU WITH(NOLOCK)");
@@ -330,6 +324,7 @@ namespace PelroRio.BO.LSSLIB
 
                 string sFilterLogin = string.Empty;
                 string sFilterNewLogin = string.Empty;
+                int intActiveInactiveLength = sbActiveInactive.Length;
 
                 if (eFilterOn != FilterOn.NoFilter)
                 {
@@ -371,6 +366,13 @@ namespace PelroRio.BO.LSSLIB
                         sFilterLogin = " AND Host LIKE '%" + PelroRio.NDLib.Core.Com.Core_String.ChkApostrophe(FilterText) + "%'";
                         sFilterNewLogin = " AND Host LIKE '%" + PelroRio.NDLib.Core.Com.Core_String.ChkApostrophe(FilterText) + "%'";
                     }
+                }
+
+                // In single-entity mode only a filter writes the WHERE; without one, the category's AND
+                // below needs a WHERE of its own.
+                if (!PelroRio_LoginHandler.IsMultiEntityEnabled() && sbActiveInactive.Length == intActiveInactiveLength)
+                {
+                    sbActiveInactive.Append(" WHERE 1=1 ");
                 }
 
                 switch (eAutFilterOn)
