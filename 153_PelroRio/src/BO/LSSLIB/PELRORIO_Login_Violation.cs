@@ -162,18 +162,19 @@ internal class PELRORIO_Disclaimer_Provider
             }
             else
             {
-                // The UPDATE has no WHERE clause, so it rewrites every row in Misc_Text and sets
-                // Purpose on all of them.
+                // The UPDATE uses the same row filter as the count above, so it rewrites only the
+                // rows the reader sees and sets Purpose on them.
                 sqlstr = " UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Misc_Text WITH(ROWLOCK) SET ";
                 sqlstr += " Updated_BY = @Inserted_By ,Updated_AT = @Inserted_At ,value = @Value, Purpose = @PURPOSE_CODE ";
+                sqlstr += " WHERE (ISNULL(Purpose, '') = '' OR Purpose = @PURPOSE_CODE )";
             }
             dbCmd = dbAccess.GetDBCommand(sqlstr);
             dbCmd.Parameters.Add(arrIDParam[0]);
             dbCmd.Parameters.Add(arrIDParam[1]);
             dbCmd.Parameters.Add(arrIDParam[2]);
             dbCmd.Parameters.Add(arrIDParam[3]);
-            // True when at least one row was affected. Because the UPDATE has no WHERE, that count
-            // can exceed one.
+            // True when at least one row was affected. When several rows match the filter, that
+            // count can exceed one.
             int res = dbCmd.ExecuteNonQuery();
             dbCmd.Connection.Close();
             // The cached dtDisclaimer is not refreshed here, so a caller must call LoadDisclaimer
