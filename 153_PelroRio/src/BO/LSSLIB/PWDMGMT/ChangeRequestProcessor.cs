@@ -458,7 +458,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					{
 						iFINIQDBAccess.RollBackTransaction(true);
 					}
-					result = true;
+					result = flag6;
 				}
 				catch (Exception ex)
 				{
