@@ -186,7 +186,8 @@ namespace PelroRio.BO.LSSLIB
       }
 
       // Case-insensitive substring test, done by upper-casing both sides before a binary compare.
-      if (Strings.InStr(1, Strings.UCase(NewPassword),
+      if (Strings.Len(Strings.Trim(oReq.GroupID)) > 0 &&
+          Strings.InStr(1, Strings.UCase(NewPassword),
         Strings.UCase(Strings.Trim(oReq.GroupID)), CompareMethod.Binary) > 0)
       {
         oResp.Status = PelroRioPasswordChangeStatus.InvalidNewPassword;
