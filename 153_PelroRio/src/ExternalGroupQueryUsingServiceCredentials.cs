@@ -347,8 +347,8 @@ namespace PelroRio
                 LdapConnection connection2 = new LdapConnection(identifier);
                 modLSSCommon.WriteDebugLog("LdapConnection object created.", ExternalUserID, LSSApplicationType);
                 connection2.SessionOptions.SecureSocketLayer = LDAPParams.EnableSSL;
-                // Accepts the server certificate only when a chain can be built for it; see
-                // ServerCallBack.
+                // Accepts the server certificate only when a chain can be built for it and it was
+                // issued for the server name; see ServerCallBack.
                 connection2.SessionOptions.VerifyServerCertificate = new VerifyServerCertificateCallback(this.ServerCallBack);
                 // The timeout comes from LDAPConnectionTimeoutInSeconds; AuthTimeoutInSeconds is
                 // not used here.
@@ -450,7 +450,7 @@ namespace PelroRio
 
         /// <summary>
         /// Returns true only when X509Chain.Build succeeds with default policy, which includes
-        /// revocation checking; a missing certificate is rejected.
+        /// revocation checking, and the certificate names the server; a missing certificate is rejected.
         /// </summary>
         private bool ServerCallBack(LdapConnection connection, X509Certificate certificate)
         {
@@ -462,8 +462,104 @@ namespace PelroRio
             using (X509Certificate2 serverCertificate = new X509Certificate2(certificate))
             using (X509Chain chain = new X509Chain())
             {
-                return chain.Build(serverCertificate);
+                return chain.Build(serverCertificate) && CertificateMatchesServer(connection, serverCertificate);
             }
+        }
+
+        private static bool CertificateMatchesServer(LdapConnection connection, X509Certificate2 serverCertificate)
+        {
+            LdapDirectoryIdentifier identifier = connection == null ? null : connection.Directory as LdapDirectoryIdentifier;
+            if (identifier == null || identifier.Servers == null)
+            {
+                return false;
+            }
+
+            List<string> certificateNames = new List<string>();
+            certificateNames.Add(serverCertificate.GetNameInfo(X509NameType.DnsName, false));
+            foreach (X509Extension extension in serverCertificate.Extensions)
+            {
+                if (extension.Oid != null && extension.Oid.Value == "2.5.29.17")
+                {
+                    byte[] data = extension.RawData;
+                    int position = 1;
+                    int sequenceLength = ReadDerLength(data, ref position);
+                    int end = Math.Min(data.Length, position + sequenceLength);
+                    while (position < end)
+                    {
+                        byte tag = data[position++];
+                        int length = ReadDerLength(data, ref position);
+                        if (tag == 0x82 && position + length <= data.Length)
+                        {
+                            certificateNames.Add(Encoding.ASCII.GetString(data, position, length));
+                        }
+
+                        position += length;
+                    }
+                }
+            }
+
+            foreach (string server in identifier.Servers)
+            {
+                if (string.IsNullOrEmpty(server))
+                {
+                    continue;
+                }
+
+                string host = server.Trim();
+                if (host.IndexOf(':') > 0 && host.IndexOf(':') == host.LastIndexOf(':'))
+                {
+                    host = host.Substring(0, host.IndexOf(':'));
+                }
+
+                host = host.TrimEnd('.');
+                foreach (string certificateName in certificateNames)
+                {
+                    if (HostNameMatches(host, certificateName))
+                    {
+                        return true;
+                    }
+                }
+            }
+
+            return false;
+        }
+
+        private static int ReadDerLength(byte[] data, ref int position)
+        {
+            int length = data[position++];
+            if (length > 0x7F)
+            {
+                int byteCount = length & 0x7F;
+                length = 0;
+                for (int i = 0; i < byteCount; i++)
+                {
+                    length = (length << 8) | data[position++];
+                }
+            }
+
+            return length;
+        }
+
+        private static bool HostNameMatches(string hostName, string certificateName)
+        {
+            if (string.IsNullOrEmpty(hostName) || string.IsNullOrEmpty(certificateName))
+            {
+                return false;
+            }
+
+            certificateName = certificateName.TrimEnd('.');
+            if (string.Equals(hostName, certificateName, StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            if (certificateName.StartsWith("*."))
+            {
+                int dot = hostName.IndexOf('.');
+                return dot > 0 && string.Equals(hostName.Substring(dot), certificateName.Substring(1), StringComparison.OrdinalIgnoreCase);
+            }
+
+            return false;
         }
     }
 }
