@@ -563,8 +563,8 @@ namespace PelroRio.Services.LSS
                     string strMsg = string.Empty;
                     int intRetCode = 0;
 
-                    // PelroRioUserID is filled with the group ID here, unlike AuthoriseUser, which
-                    // passes the login ID. The checked cast throws on entity IDs outside the int
+                    // PelroRioUserID is filled with the login ID here, as in AuthoriseUser.
+                    // The checked cast throws on entity IDs outside the int
                     // range, and that exception is rethrown to the caller.
                     if (objLSS.IsExternalUserIDAlreadyMappped(new ExternalUserRoleConflictCheckRequest()
                     {
@@ -572,7 +572,7 @@ namespace PelroRio.Services.LSS
                         PelroRioEntityID = checked((int)UserInfo.UserEntityID),
                         PelroRioGroupID = UserInfo.GroupID,
                         PelroRioGroupRole = UserInfo.UserRole,
-                        PelroRioUserID = UserInfo.GroupID
+                        PelroRioUserID = UserInfo.UserID
                     }, ref strMsg, ref intRetCode))
                     {
                         return new PelroRioCommonResponse()
