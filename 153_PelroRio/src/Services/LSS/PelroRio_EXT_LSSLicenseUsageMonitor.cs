@@ -305,7 +305,9 @@ namespace PelroRio.Services.LSS
 				}
 
 				// For any other scheme no SQL was built and no parameters were added.
-				DataTable dtUsageData = dataAccess.GetDataTable(strSQL.ToString(), lstParams.ToArray());
+				DataTable dtUsageData = null;
+				if (strSQL.Length > 0)
+					dtUsageData = dataAccess.GetDataTable(strSQL.ToString(), lstParams.ToArray());
 				if (dtUsageData != null)
 					lstResult = dtUsageData.ToList<PelroRioConcurrentLicenseUsageMonitorData>();
 
