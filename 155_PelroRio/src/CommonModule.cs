@@ -17,6 +17,7 @@ namespace PelroRio
 
         internal static string EntityFilterString(string UserID, string Role, int HomeEntityID, string MappedEntityCSVList, string CSVSelectedEntities = "")
         {
+            bool multiSelected = false;
             try
             {
                 if (string.IsNullOrEmpty(CSVSelectedEntities))
@@ -25,7 +26,7 @@ namespace PelroRio
                 }
                 else if (CSVSelectedEntities.Split(',').Length > 1)
                 {
-                    return QuoteCSV(CSVSelectedEntities);
+                    multiSelected = true;
                 }
 
                 switch (Role.ToUpper())
@@ -38,7 +39,7 @@ namespace PelroRio
                         {
                             return QuoteCSV(HomeEntityID.ToString());
                         }
-                        else if (slvl == "ALL")
+                        else if (slvl == "ALL" && !multiSelected)
                         {
                             if (string.IsNullOrEmpty(QuotedCSVListOfAllEntityIds))
                             {
