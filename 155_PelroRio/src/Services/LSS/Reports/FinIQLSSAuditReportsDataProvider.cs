@@ -537,6 +537,8 @@ namespace PelroRio.Services.LSS.Reports
                             strSelectedEntityIdCSVList = "SELECT Entity_Id FROM Entity_Member_Map  " + DB_Com_Methods.WNLC() + "  WHERE Member_Type = 'SELA' AND Member_Id = @LoginUserID";
                             inParams[0] = objDB.GetINParameter("@LoginUserID", LoginUserID, System.Data.DbType.String);
                             break;
+                        case "GRPADM":
+                        case "GRPAUT":
                         case "ENTADM":
                             strSelectedEntityIdCSVList = " @EntityID ";
                             inParams[0] = objDB.GetINParameter("@EntityID", Conversions.ToString(EntityId), System.Data.DbType.String);
@@ -648,6 +650,8 @@ namespace PelroRio.Services.LSS.Reports
                             strSelectedEntityIdCSVList = "SELECT Entity_Id FROM Entity_Member_Map  " + DB_Com_Methods.WNLC() + "  WHERE Member_Type = 'SELA' AND Member_Id = @LoginUserID";
                             inParams[0] = objDB.GetINParameter("@LoginUserID", LoginID, System.Data.DbType.String);
                             break;
+                        case "GRPADM":
+                        case "GRPAUT":
                         case "ENTADM":
 
                             strSelectedEntityIdCSVList = " @EntityID ";
@@ -754,7 +758,7 @@ namespace PelroRio.Services.LSS.Reports
 						strSelectedEntityIdCSVList = "SELECT Entity_Id FROM Entity_Member_Map  " + DB_Com_Methods.WNLC() + "  WHERE Member_Type = 'SELA' AND Member_Id = @LoginUserID";
 						inParams[0] = objDB.GetINParameter("@LoginUserID", LoginID, System.Data.DbType.String);
 					}
-					else if (Operators.CompareString(Role1, "ENTADM", false) == 0)
+					else if (Operators.CompareString(Role1, "ENTADM", false) == 0 || Operators.CompareString(Role1, "GRPADM", false) == 0 || Operators.CompareString(Role1, "GRPAUT", false) == 0)
 					{
 						strSelectedEntityIdCSVList = " @EntityID ";
 						inParams[0] = objDB.GetINParameter("@EntityID", Conversions.ToString(EntityID), System.Data.DbType.String);
