@@ -662,30 +662,30 @@ namespace PelroRio.Services.Market
 				PelroRioAssetInfo objResult = new PelroRioAssetInfo();
 				if (! Information.IsNothing(dr) && dr.Length > 0)
 				{
-					// These conversions work on the raw column values, not on strings, and apply
-					// no defaults. A column that cannot be converted makes the whole record fail
-					// as a fault, where the single-field getters would return 0 or an empty
-					// string.
-					objResult.AssetID = Conversions.ToInteger(dr[0]["AssetId"]);
-					objResult.AssetCode = Conversions.ToString(dr[0]["AssetCode"]);
-					objResult.LongName = Conversions.ToString(dr[0]["LongName"]);
-					objResult.AlternateAlias = Conversions.ToString(dr[0]["AlternateIdentifierAlias"]);
-					objResult.QuotedAgainst = Conversions.ToString(dr[0]["QuotedAgainst"]);
-					objResult.ShortTermBasis = Conversions.ToInteger(dr[0]["YearBasisShortTerm"]);
-					objResult.LongTermBasis = Conversions.ToInteger(dr[0]["YearBasisLongTerm"]);
-					objResult.AmtDecimalPlaces = Conversions.ToInteger(dr[0]["DecimalAmount"]);
-					objResult.IntRateDecimalPlaces = Conversions.ToInteger(dr[0]["DecimalRate"]);
-					objResult.SettlementCutOff = Conversions.ToString(dr[0]["SettlementCutOff"]);
-					objResult.ExchangeName = Conversions.ToString(dr[0]["SettlementMode"]);
-					objResult.TypeAsset = Conversions.ToString(dr[0]["TypeAsset"]);
-					objResult.TypeMarket = Conversions.ToString(dr[0]["TypeMarket"]);
+					// These conversions work on the raw column values, not on strings. A null
+					// column gives 0, false or an empty string. A column that cannot otherwise be
+					// converted makes the whole record fail as a fault, where the single-field
+					// getters would return 0 or an empty string.
+					objResult.AssetID = Conversions.ToInteger(ValueOrDefault(dr[0]["AssetId"], 0));
+					objResult.AssetCode = Conversions.ToString(ValueOrDefault(dr[0]["AssetCode"], string.Empty));
+					objResult.LongName = Conversions.ToString(ValueOrDefault(dr[0]["LongName"], string.Empty));
+					objResult.AlternateAlias = Conversions.ToString(ValueOrDefault(dr[0]["AlternateIdentifierAlias"], string.Empty));
+					objResult.QuotedAgainst = Conversions.ToString(ValueOrDefault(dr[0]["QuotedAgainst"], string.Empty));
+					objResult.ShortTermBasis = Conversions.ToInteger(ValueOrDefault(dr[0]["YearBasisShortTerm"], 0));
+					objResult.LongTermBasis = Conversions.ToInteger(ValueOrDefault(dr[0]["YearBasisLongTerm"], 0));
+					objResult.AmtDecimalPlaces = Conversions.ToInteger(ValueOrDefault(dr[0]["DecimalAmount"], 0));
+					objResult.IntRateDecimalPlaces = Conversions.ToInteger(ValueOrDefault(dr[0]["DecimalRate"], 0));
+					objResult.SettlementCutOff = Conversions.ToString(ValueOrDefault(dr[0]["SettlementCutOff"], string.Empty));
+					objResult.ExchangeName = Conversions.ToString(ValueOrDefault(dr[0]["SettlementMode"], string.Empty));
+					objResult.TypeAsset = Conversions.ToString(ValueOrDefault(dr[0]["TypeAsset"], string.Empty));
+					objResult.TypeMarket = Conversions.ToString(ValueOrDefault(dr[0]["TypeMarket"], string.Empty));
 					// The flag is converted from the column value directly, whereas
 					// GetActivationFlag converts its string form.
-					objResult.ActivationFlag = Conversions.ToBoolean(dr[0]["ActivationFlag"]);
-					objResult.LotSize = Conversions.ToDouble(dr[0]["LotSize"]);
-					objResult.Unit = Conversions.ToDouble(dr[0]["Unit"]);
-					objResult.CategoryRisk = Conversions.ToString(dr[0]["CategoryRisk"]);
-					objResult.AssetCategory = Conversions.ToString(dr[0]["Misc1"]);
+					objResult.ActivationFlag = Conversions.ToBoolean(ValueOrDefault(dr[0]["ActivationFlag"], false));
+					objResult.LotSize = Conversions.ToDouble(ValueOrDefault(dr[0]["LotSize"], 0.0));
+					objResult.Unit = Conversions.ToDouble(ValueOrDefault(dr[0]["Unit"], 0.0));
+					objResult.CategoryRisk = Conversions.ToString(ValueOrDefault(dr[0]["CategoryRisk"], string.Empty));
+					objResult.AssetCategory = Conversions.ToString(ValueOrDefault(dr[0]["Misc1"], string.Empty));
 				}
 				result = objResult;
 				
@@ -705,6 +705,11 @@ namespace PelroRio.Services.Market
 				dr = null;
 			}
 			return result;
+		}
+
+		private static object ValueOrDefault(object value, object defaultValue)
+		{
+			return Information.IsDBNull(value) ? defaultValue : value;
 		}
 		
 	}
