@@ -26,8 +26,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // Proposes the next CrossDef ID as one more than the current maximum, e.g. a
                 // largest ID of 41 gives 42. The read uses nolock and the insert does not reserve
                 // the value, so two concurrent inserts can propose the same ID. On an empty
-                // CrossDef table the aggregate is NULL rather than 1.
-                strMaxIDSql = "SELECT max(ID) + 1 AS ID FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef with(nolock)";
+                // CrossDef table the proposed ID is 1.
+                strMaxIDSql = "SELECT ISNULL(max(ID), 0) + 1 AS ID FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef with(nolock)";
                 drdMaxCrossDefId = oConn.GetDataTable(strMaxIDSql);
                 IDbDataParameter[] MaxIDPara = new IDbDataParameter[] { oConn.GetINParameter("@strMaxID", drdMaxCrossDefId.Rows[0]["ID"].ToString(), DbType.String) };
                 // Each parameter sits at a fixed index and the array is passed to ExecuteSQL
