@@ -36,10 +36,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				// identity column instead.
 				aParams[0] = oConn.GetINParameter("@ID",IUdt_CrossDef.ID.ToString(), DbType.String);
 				//' Input params
-				aParams[2] = oConn.GetINParameter("@Code",IUdt_CrossDef.Code == null?"":Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
-				aParams[3] = oConn.GetINParameter("@LongName",IUdt_CrossDef.LongName == null?"":Core_String.gFixSQLString(IUdt_CrossDef.LongName.ToString()), DbType.String);
-				aParams[4] = oConn.GetINParameter("@Asset1",IUdt_CrossDef.Asset1 == null?"":Core_String.gFixSQLString(IUdt_CrossDef.Asset1.ToString()), DbType.String);
-				aParams[5] = oConn.GetINParameter("@Asset2",IUdt_CrossDef.Asset2 == null?"":Core_String.gFixSQLString(IUdt_CrossDef.Asset2.ToString()), DbType.String);
+				aParams[2] = oConn.GetINParameter("@Code",IUdt_CrossDef.Code == null?"":IUdt_CrossDef.Code.ToString(), DbType.String);
+				aParams[3] = oConn.GetINParameter("@LongName",IUdt_CrossDef.LongName == null?"":IUdt_CrossDef.LongName.ToString(), DbType.String);
+				aParams[4] = oConn.GetINParameter("@Asset1",IUdt_CrossDef.Asset1 == null?"":IUdt_CrossDef.Asset1.ToString(), DbType.String);
+				aParams[5] = oConn.GetINParameter("@Asset2",IUdt_CrossDef.Asset2 == null?"":IUdt_CrossDef.Asset2.ToString(), DbType.String);
 				aParams[6] = oConn.GetINParameter("@Asset1ID",IUdt_CrossDef.Asset1ID.ToString(), DbType.String);
 				aParams[7] = oConn.GetINParameter("@Asset2ID",IUdt_CrossDef.Asset2ID.ToString(), DbType.String);
 				aParams[8] = oConn.GetINParameter("@DecimalAmount",IUdt_CrossDef.DecimalAmount.ToString(), DbType.String);
@@ -62,7 +62,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				aParams[24] = oConn.GetINParameter("@Misc1",(IUdt_CrossDef.Misc1 == null)?"":IUdt_CrossDef.Misc1.ToString(), DbType.String);
 				aParams[25] = oConn.GetINParameter("@Misc2",(IUdt_CrossDef.Misc2 == null)?"":IUdt_CrossDef.Misc2.ToString(), DbType.String);
 				aParams[26] = oConn.GetINParameter("@Misc3",(IUdt_CrossDef.Misc3 == null)?"":IUdt_CrossDef.Misc3.ToString(), DbType.String);
-				aParams[27] = oConn.GetINParameter("@Remark",(IUdt_CrossDef.Remark == null)?"":Core_String.gFixSQLString(IUdt_CrossDef.Remark).ToString(), DbType.String);
+				aParams[27] = oConn.GetINParameter("@Remark",(IUdt_CrossDef.Remark == null)?"":IUdt_CrossDef.Remark.ToString(), DbType.String);
 				aParams[28] = oConn.GetINParameter("@DisplayPriority",IUdt_CrossDef.DisplayPriority.ToString(), DbType.String);
 				aParams[29] = oConn.GetINParameter("@DisplayColor",IUdt_CrossDef.DisplayColor.ToString(), DbType.String);
 				
