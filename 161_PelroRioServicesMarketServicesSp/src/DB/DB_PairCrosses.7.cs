@@ -157,7 +157,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // These values fill IUDType, AuditActionBy, AuditActionAt, the five AuditMisc
                     // columns (all written as empty strings), Old_New_Flag, SequenceId and
                     // AuditIp, in the order of the column list.
-                    sql = sql + " @strIUDType ,@strUserID , @strDate2 @strTime2 ,'','','','','',@strOldNewFlag ,\r";
+                    sql = sql + " @strIUDType ,@strUserID , @strDate2 + ' ' + @strTime2 ,'','','','','',@strOldNewFlag ,\r";
                     sql = sql + " @strSequenceId , @strCurrentHostIPAddress";
                     // This list mirrors the optional column list above flag for flag and in the
                     // same order. Keep the two in step.
@@ -212,7 +212,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     sql = sql + " Misc1,Misc2,Misc3,Remark,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric, \r";
                     sql = sql + " TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit, \r";
                     sql = sql + " RateSave,QuoteType, \r";
-                    sql = sql + " @strIUDType, @strUserID,@strDate2 @strTime2 ,'','','','','',@strOldNewFlag,\r";
+                    sql = sql + " @strIUDType, @strUserID,@strDate2 + ' ' + @strTime2 ,'','','','','',@strOldNewFlag,\r";
                     sql = sql + " @strSequenceId , @strCurrentHostIPAddress \r";
 
                     if (Delta_Reference_Ccy == true) sql = sql + " , Delta_Reference_Ccy \r";
