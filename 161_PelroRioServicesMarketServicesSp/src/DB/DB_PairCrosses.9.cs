@@ -358,8 +358,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             }
             else
             {
-              // Both branches yield "CCY - USD" for the left leg.
-              LeftUSDPair = strCcy + " - USD";
+              // A non-standard stored order puts USD first in the left leg.
+              LeftUSDPair = "USD - " + strCcy;
             }
             dr["O_LeftUSDPair"] = LeftUSDPair;
             isCode1 = true;
