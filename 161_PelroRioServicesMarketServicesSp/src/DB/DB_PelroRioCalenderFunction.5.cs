@@ -81,12 +81,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                             StrSQLInfo = "";
                             parameters = new List<IDbDataParameter>();
                             StrSQLInfo = StrSQLInfo + " SELECT *,convert(datetime,Holiday_Date,103) as HolidayDate FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WNLC() + "\r\n";
-                            StrSQLInfo += " WHERE Holiday_Pair = '@strCcyPair'\r\n";
-                            StrSQLInfo += " AND convert(datetime,Holiday_Date,103) = '@strStartDate'\r\n";
+                            StrSQLInfo += " WHERE Holiday_Pair = @strCcyPair\r\n";
+                            StrSQLInfo += " AND convert(datetime,Holiday_Date,103) = @strStartDate\r\n";
                             StrSQLInfo += " AND Holiday_Type = @strHolidayType\r\n";
                             StrSQLInfo += " AND Selection_Priority = 100\r\n";
                             parameters.Add(oConn.GetINParameter("@strCcyPair", strOldCurrencyPair, DbType.String));
-                            parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                            parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(strStartDate), DbType.String));
                             parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
 
                             objDT = this.oConn.GetDataTable(StrSQLInfo, parameters.ToArray());
@@ -106,17 +106,17 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 StrSQLInfo += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 StrSQLInfo += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 StrSQLInfo += " Definition_Type) VALUES (\r\n";
-                                StrSQLInfo += " '@strID',\r\n";
-                                StrSQLInfo += " '@strDay',\r\n";
-                                StrSQLInfo += " '@strStartDate',\r\n";
-                                StrSQLInfo += " '@strCcyPair',\r\n";
-                                StrSQLInfo += " '@strHolidayType' ,\r\n";
+                                StrSQLInfo += " @strID,\r\n";
+                                StrSQLInfo += " @strDay,\r\n";
+                                StrSQLInfo += " @strStartDate,\r\n";
+                                StrSQLInfo += " @strCcyPair,\r\n";
+                                StrSQLInfo += " @strHolidayType ,\r\n";
                                 StrSQLInfo += " @strDailyVolatility,\r\n";
                                 StrSQLInfo += " 100,'Y','Y','Y','Y','N','N','ANY - ANY'\r\n";
                                 StrSQLInfo += " )\r\n";
                                 parameters.Add(oConn.GetINParameter("@strID", strID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDay", StrWeekDayName, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strOldCurrencyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDailyVolatility", (array[i].HolidayType + ""), DbType.String));
@@ -127,36 +127,38 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 else
                                 {
                                     blnflag = false;
-                                    // A break here leaves only the array loop. The date loop
-                                    // carries on with the next day.
-                                    break;
+                                    // A failure here undoes the whole call and returns false.
+                                    this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
                                 strAuditID = Convert.ToString(DB_Com_Methods.GetNextValue(oConn, "PairHolidayVolatility_Log", "AuditID"));
                                 StrSQLInfo = "";
+                                parameters = new List<IDbDataParameter>();
                                 StrSQLInfo = StrSQLInfo + " INSERT INTO " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WRLC() + "(\r\n";
                                 StrSQLInfo += " PairHolidayVolId,AuditID,Holiday_Day,Holiday_Date,Holiday_Pair,Holiday_Type,\r\n";
                                 StrSQLInfo += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 StrSQLInfo += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 StrSQLInfo += " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                StrSQLInfo += " '@strID',\r\n";
-                                StrSQLInfo += " '@strAuditID',\r\n";
-                                StrSQLInfo += " '@strDay',\r\n";
-                                StrSQLInfo += " '@strStartDate',\r\n";
-                                StrSQLInfo += " '@strCcyPair',\r\n";
-                                StrSQLInfo += " '@strHolidayType' ,\r\n";
+                                StrSQLInfo += " @strID,\r\n";
+                                StrSQLInfo += " @strAuditID,\r\n";
+                                StrSQLInfo += " @strDay,\r\n";
+                                StrSQLInfo += " @strStartDate,\r\n";
+                                StrSQLInfo += " @strCcyPair,\r\n";
+                                StrSQLInfo += " @strHolidayType ,\r\n";
                                 StrSQLInfo += " @strDailyVolatility,\r\n";
                                 StrSQLInfo += " 100,'Y','Y','Y','Y','N','N','ANY - ANY',\r\n";
                                 // A new row is logged once, with flag 'N', SequenceID 1 and
                                 // IUDType 'I'.
-                                StrSQLInfo += " '@strOldNewFlag','1','I',\r\n";
-                                StrSQLInfo += " '@UserID', '@strDate2 @strTime2','@CurrentHostIPAddress'";
+                                StrSQLInfo += " @strOldNewFlag,'1','I',\r\n";
+                                StrSQLInfo += " @UserID, @strDate2 + ' ' + @strTime2,@CurrentHostIPAddress";
                                 StrSQLInfo += " )\r\n";
                                 parameters.Add(oConn.GetINParameter("@strID", strID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strAuditID", strAuditID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDay", StrWeekDayName, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strOldCurrencyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strDailyVolatility", (array[i].HolidayType + ""), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strOldNewFlag", strOldNewFlag, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@UserID", UserID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDate2", StrDate2, DbType.String));
@@ -165,13 +167,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 if (this.oConn.ExecuteSQL(StrSQLInfo, parameters.ToArray()))
                                 {
                                     blnflag = true;
-                                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
                                     blnflag = false;
                                     this.oConn.RollBackTransaction(true);
-                                    break;
+                                    return false;
                                 }
                             }
                             else
@@ -288,7 +289,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 }
 
                                 parameters = new List<IDbDataParameter>();
-                                StrSQLInfo_MGR = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WRLC() + " where PairHolidayVolId='" + Strings.Trim("@strID") + "'";
+                                StrSQLInfo_MGR = " SELECT MAX(sequenceID) as 'cnt' from " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility_Log " + DB_Com_Methods.WRLC() + " where PairHolidayVolId=" + Strings.Trim("@strID");
                                 parameters.Add(oConn.GetINParameter("@strID", strID, DbType.String));
                                 objDTSeq = this.oConn.GetDataTable(StrSQLInfo_MGR, parameters.ToArray());
                                 // The sequence is one more than the highest SequenceID logged for
@@ -328,24 +329,25 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 StrSQLInfo += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 StrSQLInfo += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 StrSQLInfo += " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                StrSQLInfo += " '@strID',\r\n";
-                                StrSQLInfo += " '@strAuditID',\r\n";
-                                StrSQLInfo += " '@strHoliday_Day',\r\n";
-                                StrSQLInfo += " '@strHoliday_Date',\r\n";
-                                StrSQLInfo += " '@strHoliday_Pair',\r\n";
-                                StrSQLInfo += " '@strHoliday_Type' ,\r\n";
-                                StrSQLInfo += " '@strDaily_Volatility',\r\n";
-                                StrSQLInfo += " '@strSelection_Priority','@strHoliday_Volatility_YN','@strValue_Holiday_YN',";
-                                StrSQLInfo += " '@strFixing_Holiday_YN','@strActive_YN','@strNegate_YN',";
-                                StrSQLInfo += " '@strReverse_YN','@strDefinition_Type',\r\n";
-                                StrSQLInfo += " '@strOldNewFlag','@strSequenceId','@strIUDType',\r\n";
-                                StrSQLInfo += " '@UserID','@strDate2 @strTime2','@CurrentHostIPAddress'";
+                                StrSQLInfo += " @strID,\r\n";
+                                StrSQLInfo += " @strAuditID,\r\n";
+                                StrSQLInfo += " @strHoliday_Day,\r\n";
+                                StrSQLInfo += " @strHoliday_Date,\r\n";
+                                StrSQLInfo += " @strHoliday_Pair,\r\n";
+                                StrSQLInfo += " @strHoliday_Type ,\r\n";
+                                StrSQLInfo += " @strDaily_Volatility,\r\n";
+                                StrSQLInfo += " @strSelection_Priority,@strHoliday_Volatility_YN,@strValue_Holiday_YN,";
+                                StrSQLInfo += " @strFixing_Holiday_YN,@strActive_YN,@strNegate_YN,";
+                                StrSQLInfo += " @strReverse_YN,@strDefinition_Type,\r\n";
+                                StrSQLInfo += " @strOldNewFlag,@strSequenceId,@strIUDType,\r\n";
+                                StrSQLInfo += " @UserID,@strDate2 + ' ' + @strTime2,@CurrentHostIPAddress";
                                 StrSQLInfo += " )\r\n";
                                 parameters.Add(oConn.GetINParameter("@strID", strID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strAuditID", strAuditID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Day", strHolidayDay, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Date", strHolidayDate, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Pair", strCurrencyPair, DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strHoliday_Type", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDaily_Volatility", strDailyVolatility, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strSelection_Priority", strSelPriority, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Volatility_YN", strHolidayVolatilityYN, DbType.String));
@@ -369,7 +371,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 else
                                 {
                                     blnflag = false;
-                                    break;
+                                    this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
 
                                 // Only Daily_Volatility is changed. It is set from the array
@@ -378,12 +381,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 parameters = new List<IDbDataParameter>();
                                 StrSQLInfo = StrSQLInfo + "UPDATE " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WRLC() + " SET \r\n";
                                 StrSQLInfo += " Daily_Volatility = @strDailyVolatility\r\n";
-                                StrSQLInfo += " WHERE Holiday_Pair = '@strCcyPair'\r\n";
+                                StrSQLInfo += " WHERE Holiday_Pair = @strCcyPair\r\n";
                                 StrSQLInfo += " AND convert(datetime,Holiday_Date,103) = @strStartDate\r\n";
                                 StrSQLInfo += " AND Holiday_Type = @strHolidayType \r\n";
                                 StrSQLInfo += " AND Selection_Priority = 100\r\n";
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strOldCurrencyPair, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDailyVolatility", (array[i].HolidayType + ""), DbType.String));
                                 if (this.oConn.ExecuteSQL(StrSQLInfo, parameters.ToArray()))
@@ -393,19 +396,20 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 else
                                 {
                                     blnflag = false;
-                                    break;
+                                    this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
                                 // holiday Check
 
                                 parameters = new List<IDbDataParameter>();
                                 StrSQLInfo = "";
                                 StrSQLInfo = StrSQLInfo + " SELECT *,convert(datetime,Holiday_Date,103) as HolidayDate FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..PairHolidayVolatility " + DB_Com_Methods.WRLC() + "\r\n";
-                                StrSQLInfo += " WHERE Holiday_Pair = '@strCcyPair'\r\n";
+                                StrSQLInfo += " WHERE Holiday_Pair = @strCcyPair\r\n";
                                 StrSQLInfo += " AND convert(datetime,Holiday_Date,103) = @strStartDate\r\n";
                                 StrSQLInfo += " AND Holiday_Type = @strHolidayType\r\n";
                                 StrSQLInfo += " AND Selection_Priority = 100\r\n";
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strOldCurrencyPair, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHolidayType", strHolidayType, DbType.String));
 
                                 objDT = this.oConn.GetDataTable(StrSQLInfo, parameters.ToArray());
@@ -529,23 +533,23 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 StrSQLInfo += " Daily_Volatility,Selection_Priority,Holiday_Volatility_YN,\r\n";
                                 StrSQLInfo += " Value_Holiday_YN,Fixing_Holiday_YN,Active_YN,Negate_YN,Reverse_YN,\r\n";
                                 StrSQLInfo += " Definition_Type,Old_New_Flag,SequenceID,IUDType,AuditActionBy,AuditActionAt,AuditIp) VALUES (\r\n";
-                                StrSQLInfo += " '@strID',\r\n";
-                                StrSQLInfo += " '@strAuditID',\r\n";
-                                StrSQLInfo += " '@strHoliday_Day',\r\n";
-                                StrSQLInfo += " '@strStartDate',\r\n";
-                                StrSQLInfo += " '@strCcyPair',\r\n";
-                                StrSQLInfo += " '@strHolidayType' ,\r\n";
+                                StrSQLInfo += " @strID,\r\n";
+                                StrSQLInfo += " @strAuditID,\r\n";
+                                StrSQLInfo += " @strHoliday_Day,\r\n";
+                                StrSQLInfo += " @strStartDate,\r\n";
+                                StrSQLInfo += " @strCcyPair,\r\n";
+                                StrSQLInfo += " @strHoliday_Type ,\r\n";
                                 StrSQLInfo += " @strDailyVolatility,\r\n";
-                                StrSQLInfo += " '100','@strHoliday_Volatility_YN','@strValue_Holiday_YN',";
-                                StrSQLInfo += " '@strFixing_Holiday_YN','@strActive_YN','@strNegate_YN',";
-                                StrSQLInfo += " '@strReverse_YN','@strDefinition_Type',\r\n";
-                                StrSQLInfo += " '@strOldNewFlag','@strSequenceId','@strIUDType',\r\n";
-                                StrSQLInfo += " '@UserID', '@strDate2 @strTime2','@CurrentHostIPAddress'";
+                                StrSQLInfo += " '100',@strHoliday_Volatility_YN,@strValue_Holiday_YN,";
+                                StrSQLInfo += " @strFixing_Holiday_YN,@strActive_YN,@strNegate_YN,";
+                                StrSQLInfo += " @strReverse_YN,@strDefinition_Type,\r\n";
+                                StrSQLInfo += " @strOldNewFlag,@strSequenceId,@strIUDType,\r\n";
+                                StrSQLInfo += " @UserID, @strDate2 + ' ' + @strTime2,@CurrentHostIPAddress";
                                 StrSQLInfo += " )\r\n";
                                 parameters.Add(oConn.GetINParameter("@strID", strID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strAuditID", strAuditID, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Day", strHolidayDay, DbType.String));
-                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(oConn.GetServerDateTime()), DbType.String));
+                                parameters.Add(oConn.GetINParameter("@strStartDate", Core_Date.PelroRioDateTime(strStartDate), DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strCcyPair", strOldCurrencyPair, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strHoliday_Type", strHolidayType, DbType.String));
                                 parameters.Add(oConn.GetINParameter("@strDailyVolatility", (array[i].HolidayType + ""), DbType.String));
@@ -566,21 +570,22 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                 if (this.oConn.ExecuteSQL(StrSQLInfo, parameters.ToArray()))
                                 {
                                     blnflag = true;
-                                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
                                     blnflag = false;
                                     this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
                             }
                         }
                     }
                 }
-                // blnflag holds only the outcome of the last statement executed. An earlier
-                // failure that was followed by a later success still returns true.
+                // blnflag is true only when at least one entry was written; any failed statement
+                // has already rolled back and returned false.
                 if (blnflag  )
                 {
+                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
@@ -589,6 +594,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // accessor.
                     if (this.oConn != null)
                     {
+                        this.oConn.RollBackTransaction(true);
                         this.oConn = null;
                     }
                     return false;
