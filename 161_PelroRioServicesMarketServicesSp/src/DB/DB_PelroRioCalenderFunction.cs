@@ -271,6 +271,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
             String CurrentHostIPAddress, String globalServerDate, DCHoliday[] grdHolidayDef, DCCheckBox[] dtCheckBox)
         {
             DCHolidayReturnValue dcHolidayReturnValue = new DCHolidayReturnValue();
+            dcHolidayReturnValue.success = true;
             DataTable dt = new DataTable();
             int intMaxAuditId = 0;
             string strDefiID = "0";
@@ -338,6 +339,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                         {
                                             blnIsmandatory = true;
                                             dcHolidayReturnValue.success = false;
+                                            strHolidayName = "";
                                         }
                                         else
                                         {
@@ -396,7 +398,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                                 }
 
-                                bool isIdentityEnabled = oConn.IsIdentitySet(PELRORIO_DBN.Instance().CustomerDbName, "HolidayCalendar_Log", "AuditID");
+                                bool isIdentityEnabled = oConn.IsIdentitySet(PELRORIO_DBN.Instance().DefinitionDBName, "HolidayCalendar_Log", "AuditID");
 
                                 //insert the Old Data If u r Updating;
                                 sql = new StringBuilder();
@@ -527,6 +529,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                             else if ((grdHolidayDef[iLoop].ID == ""))
                             {
+                                strCcy = "";
+                                strHolidayType = "";
+                                strHolidayDate = "";
+                                strHolidayName = "";
                                 if (Information.IsDBNull(grdHolidayDef[iLoop].Currency))
                                 {
                                     dcHolidayReturnValue.success = false;
@@ -597,6 +603,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                     strMisc = "";
                                 }
 
+                                if (strCcy == "" || strHolidayName == "")
+                                {
+                                    dcHolidayReturnValue.success = false;
+                                    continue;
+                                }
+
                                 // The next ID is taken before the duplicate check. It becomes the
                                 // new record's ID when that column is not an identity, and it is
                                 // written as HolidayCal_ID in the 'I' log row.
@@ -610,6 +622,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                                     //This Datekey already mapped to Id
                                     dcHolidayReturnValue.ReturnMSG = "Dubli";
                                     dcHolidayReturnValue.success = false;
+                                    continue;
                                 }
                                 else
                                 {
@@ -653,16 +666,27 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
 
 
+                                bool isLogIdentityEnabled = oConn.IsIdentitySet(PELRORIO_DBN.Instance().DefinitionDBName, "HolidayCalendar_Log", "AuditID");
                                 intMaxAuditId = DB_Com_Methods.GetNextValue(oConn, "HolidayCalendar_Log", "AuditID");
 
                                 //Insert the Record in the Table HolidayCalendar_Log with the Operation as "I"
                                 sql = new StringBuilder();
-                                sql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar_Log " + DB_Com_Methods.WRLC() + " (AuditID,HolidayCal_ID, ");
+                                sql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar_Log " + DB_Com_Methods.WRLC() + " (");
+                                if (isLogIdentityEnabled == false)
+                                {
+                                    sql.Append("AuditID,");
+                                }
+                                sql.Append("HolidayCal_ID, ");
                                 sql.Append(" HolidayCcy, HolidayDate, HolidayName, Misc, ");
                                 sql.Append(" HolidayType,IUDType , ");
                                 sql.Append(" AuditActionBy,AuditActionAt,AuditMisc1,AuditMisc2,AuditMisc3,AuditMisc4,AuditMisc5,");
                                 sql.Append(" AuditIp,Old_New_Flag,SequenceId)  ");
-                                sql.Append(" VALUES('").Append(intMaxAuditId).Append("', @strId, ");
+                                sql.Append(" VALUES(");
+                                if (isLogIdentityEnabled == false)
+                                {
+                                    sql.Append("'").Append(intMaxAuditId).Append("', ");
+                                }
+                                sql.Append("@strId, ");
                                 sql.Append(" @strCcy,@strHolidayDate, @strHolidayName,@strMisc,");
                                 sql.Append(" @strHolidayType,'I', ");
                                 DateTime dt3 = Convert.ToDateTime(globalServerDate);
@@ -703,7 +727,6 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         }
                     }
 
-                    dcHolidayReturnValue.success = true;
                     return dcHolidayReturnValue;
                 }
             }
