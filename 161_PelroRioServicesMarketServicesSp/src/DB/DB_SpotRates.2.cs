@@ -59,8 +59,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
 					SQL.AppendLine("DECLARE @Temp AS TABLE (CCy_pair NVARCHAR(10),my_priority INT,display_priority INT,Null_priority INT)");
 					SQL.AppendLine("INSERT INTO @Temp");
-					// TOP applies before the final ORDER BY below, so which pairs survive a low
-					// limit is not fixed by that ordering.
+					// TOP keeps the pairs that come first in the same ordering as the final
+					// ORDER BY below, so a low limit drops segment pairs and blanks first.
 					SQL.AppendLine("SELECT TOP (" + intCount.ToString() + ") Currency_code,MY_priority,Display_priority,Null_priority");
 					SQL.AppendLine("FROM (");
 					SQL.AppendLine("SELECT Currency_Code");
@@ -90,6 +90,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 					SQL.AppendLine("AND (Currency_code IS NOT NULL OR Currency_code<>'')");
 					SQL.AppendLine(")");
 					SQL.AppendLine(") CCyPairs");
+					SQL.AppendLine("ORDER BY Null_priority,MY_priority,Display_priority");
 
 					SQL.AppendLine("SELECT *");
 					SQL.AppendLine("FROM @Temp");
