@@ -326,7 +326,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
                 }
                 else
                 {
-                    strLogin = " AND  main.AuditActionby = @I_strLogin";
+                    strLogin = strMarketbaseCurrencyIXVITO == "USD" ? " AND  main.audit_action_by = @I_strLogin" : " AND  main.AuditActionby = @I_strLogin";
                 }
 
                 strFilter = " rtrim(ltrim(main.IUDType)) + rtrim(ltrim(main.Old_New_Flag)) in  (' ', ";
