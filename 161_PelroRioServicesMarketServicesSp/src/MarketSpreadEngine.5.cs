@@ -770,9 +770,8 @@ public partial class MarketSpreadEngine : IMarketSpreadEngine
     {
         try
         {
-            // The call passes the expression intIndex = 0, which assigns zero and hands that to
-            // the data layer, so the caller's intIndex value does not reach the call.
-            return DB_Market_Parameter_Update.GetInstance().DB_Update_CrossDef_Details(strSaveAdditionalFieldInDCDDeals, I_udtCrossDef, strSaveAdditionalFieldsInDCDDeals, intIndex = 0);
+            // The caller's intIndex value is handed to the data layer as given.
+            return DB_Market_Parameter_Update.GetInstance().DB_Update_CrossDef_Details(strSaveAdditionalFieldInDCDDeals, I_udtCrossDef, strSaveAdditionalFieldsInDCDDeals, intIndex);
         }
         catch ( Exception ex)
         {
