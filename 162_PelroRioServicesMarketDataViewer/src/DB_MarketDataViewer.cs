@@ -50,7 +50,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_GetCurrencyListHolidayCalendarDate' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_GetCurrencyListHolidayCalendarDate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -81,7 +81,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_GetCurrencyCode' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_GetCurrencyCode' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -114,7 +114,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_GetCurrencyPairCode' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_GetCurrencyPairCode' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -169,7 +169,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_getMDCurrencyHeader' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_getMDCurrencyHeader' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -225,7 +225,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'GetBasisForCcy' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'GetBasisForCcy' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
 
@@ -270,7 +270,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'GetEntityYearBasis' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'GetEntityYearBasis' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -310,7 +310,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'GetAssetDefYearBasisShortTerm' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'GetAssetDefYearBasisShortTerm' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -344,7 +344,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'funcShowSpotDate' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'funcShowSpotDate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
         }
@@ -380,7 +380,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'NextDayHolidayOrNot' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'NextDayHolidayOrNot' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
         }
@@ -406,7 +406,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'funcCheckSatSun' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'funcCheckSatSun' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
         }
@@ -452,7 +452,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_getHolidayDates' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_getHolidayDates' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -486,7 +486,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_getCurrencyMMRate' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_getCurrencyMMRate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -525,7 +525,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_getCurrencyBoardRate' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_getCurrencyBoardRate' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -572,7 +572,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_GetRateSetName_FromEntity' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_GetRateSetName_FromEntity' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -645,7 +645,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_fillCurrencyPairHeader' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_fillCurrencyPairHeader' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -721,7 +721,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_fillPairVolatility' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_fillPairVolatility' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -757,7 +757,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_getSalesSpreadDetails' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_getSalesSpreadDetails' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -793,7 +793,7 @@ namespace PelroRio.Services.MarketDataViewer
             }
             catch (Exception ex)
             {
-                this.oLogger.LogErrorMessage("Error in function 'DB_getOptionSpreadDetails' " + ex.InnerException.ToString());
+                this.oLogger.LogErrorMessage("Error in function 'DB_getOptionSpreadDetails' " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
