@@ -231,7 +231,7 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                // On a false result no rollback is called here, unlike insert and update.
+                // On a false result the transaction is rolled back, as in insert and update.
                 oConn.BeginTransaction(OnErrorAction.RollBack);
 
                 SQL.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Credit_Officer  ").Append(DB_Com_Methods.WRLC());              
@@ -246,7 +246,10 @@ namespace PelroRio.Service.CreditOfficer.DB_Provider
                     return true;
                 }
                 else
+                {
+                    oConn.RollBackTransaction();
                     return false;
+                }
             }
             catch (Exception)
             {
