@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using PelroRio.SVCLib.Core.Com;
 
 using PelroRio.SVCLib.Core.DB;
@@ -272,10 +273,10 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                                 {
                                     oSBSQLID = new StringBuilder();
                                     oSBSQLID.Append("SELECT ISNULL(MAX(Entity_memberMap_Id),0)+1 FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..entity_member_map  with (nolock) ");
-                                    // The MAX+1 query is run before the batch executes, so all
-                                    // rows of one call see the same MAX and receive the same key.
-                                    // Example: three CT rows all get 42.
-                                    newidentity = oDBAccess.ExecuteIntegerScalar(oSBSQLID.ToString());
+                                    // The MAX+1 query is run before the batch executes, so it is
+                                    // read once per call and later rows take the following keys.
+                                    // Example: three rows get 42, 43 and 44.
+                                    newidentity = newidentity == 0 ? oDBAccess.ExecuteIntegerScalar(oSBSQLID.ToString()) : newidentity + 1;
                                     oSBSQL.Append("Entity_memberMap_Id,");
                                 }
                                 oSBSQL.Append("entity_id,member_id,member_type)");
@@ -321,7 +322,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                             {
                                 oSBSQLID = new StringBuilder();
                                 oSBSQLID.Append("SELECT ISNULL(MAX(Entity_memberMap_Id),0)+1 FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..entity_member_map  with (nolock) ");
-                                newidentity = oDBAccess.ExecuteIntegerScalar(oSBSQLID.ToString());
+                                newidentity = newidentity == 0 ? oDBAccess.ExecuteIntegerScalar(oSBSQLID.ToString()) : newidentity + 1;
                                 oSBSQL.AppendLine("insert into entity_member_map(");
                                 if (oDBAccess.IsIdentitySet("entity_member_map", "Entity_memberMap_Id") == false)
                                 {
@@ -365,7 +366,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                             {
                                 oSBSQLID = new StringBuilder();
                                 oSBSQLID.Append("SELECT ISNULL(MAX(Entity_memberMap_Id),0)+1 FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..entity_member_map  with (nolock) ");
-                                newidentity = oDBAccess.ExecuteIntegerScalar(oSBSQLID.ToString());
+                                newidentity = newidentity == 0 ? oDBAccess.ExecuteIntegerScalar(oSBSQLID.ToString()) : newidentity + 1;
                                 oSBSQL.AppendLine("insert into entity_member_map(");
                                 if (oDBAccess.IsIdentitySet("entity_member_map", "Entity_memberMap_Id") == false)
                                 {
@@ -433,7 +434,7 @@ namespace PelroRio.Service.DB_Provider.ENTMST
                                 // once for the value, so the two reads can differ slightly.
                                 if (!Convert.IsDBNull(oDBAccess.GetServerDateTime()))
                                 {
-                                    oSBSQL.Append("'" + oDBAccess.GetServerDateTime().ToString() + "',");
+                                    oSBSQL.Append("'" + Convert.ToDateTime(oDBAccess.GetServerDateTime()).ToString("yyyyMMdd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "',");
                                 }
                                 else
                                 {
