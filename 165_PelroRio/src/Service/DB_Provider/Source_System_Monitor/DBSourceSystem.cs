@@ -202,10 +202,10 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 strSQL.Append("Select U.U_ID , Name , 'false' as CheckboxValue   from " + PELRORIO_DBN.Instance().CommonDBName + "..Users U  WIth(nolock) where role = 'Application' ");
                 strSQL.AppendLine("   and   Users_Entity_ID = @EntityID ");
 
-                // Here the ID filter is applied to the Users table itself, not to a mapping table.
+                // Here the ID filter leaves out users already mapped to this source system.
                 if (ID > 0)
                 {
-                    strSQL.AppendLine(" and ID = @ID ");
+                    strSQL.AppendLine(" AND  U_ID not in (SELECT SSUM.U_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Source_System_User_Mapping SSUM WITH(nOLOCK) where Entity_ID = @EntityID and ID = @ID ) ");
                 }
          
                 if (!string.IsNullOrEmpty(Name))
@@ -379,10 +379,9 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
                 strSQL.AppendLine(" ,SSM_COde= Old_SSM_COde , SSM_Name = Old_SSM_Name , SSM_Active_Yn = Old_SSM_Active_YN , Misc1 = Old_SSM_Type ");
                 strSQL.AppendLine(" where SSM_Id in (@SID) and SSM_Entity_ID=@EntityID  else ");
                 strSQL.AppendLine(" Update  " + PELRORIO_DBN.Instance().CommonDBName + "..Source_System_Master set rejected_YN =@YN ,rejected_AT=getdate(), rejected_By=@User,Updated_At=getdate(), Updated_By=@User   ");
-                // In the non-deleted reject branch, code, name and Misc1 are assigned to
-                // themselves and keep their current values; only SSM_Active_Yn is taken from
-                // Old_SSM_Active_YN.
-                strSQL.AppendLine(" ,SSM_COde = SSM_COde , SSM_Name = SSM_Name , SSM_Active_Yn = Old_SSM_Active_YN , Misc1 = Misc1");
+                // In the non-deleted reject branch, code, name, active flag and Misc1 are
+                // overwritten with the Old_ values, so the last edit is undone.
+                strSQL.AppendLine(" ,SSM_COde = Old_SSM_COde , SSM_Name = Old_SSM_Name , SSM_Active_Yn = Old_SSM_Active_YN , Misc1 = Old_SSM_Type");
                 strSQL.AppendLine(" where SSM_Id in (@SID) and SSM_Entity_ID=@EntityID ");
                 
                 if (oConn.ExecuteSQL(strSQL.ToString(), inputParameters))
@@ -810,7 +809,7 @@ namespace PelroRio.Service.DB_Provider.Source_System_Monitor
 					} 
                     strSQL.AppendLine(strClType);
                     strSQL.AppendLine(strAndClType);
-                    strSQL.AppendLine(" ORDER BY AuditActionAt,SequenceId,AuditId,Old_New_Flag desc  "); 
+                    strSQL.AppendLine(" ORDER BY Source_System_Master_log.AuditActionAt,SequenceId,AuditId,Old_New_Flag desc  "); 
                     inputParameters[0] = oDBAccessor.GetINParameter("@strInsertFlag", strInsertFlag.ToString(), DbType.String);
                     inputParameters[1] = oDBAccessor.GetINParameter("@strUpdateFlag", strUpdateFlag.ToString(), DbType.String);
                     inputParameters[2] = oDBAccessor.GetINParameter("@strDeleteFlag", strDeleteFlag.ToString(), DbType.String);
