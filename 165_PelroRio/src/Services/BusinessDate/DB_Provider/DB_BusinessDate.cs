@@ -61,7 +61,7 @@ namespace PelroRio.Services.BusinessDate.DB_Provider
                 SQL.AppendLine(" SELECT COUNT(FTD_ID) as Count ");
                 SQL.AppendLine(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..PELRORIO_TRADE_DATE ").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" WHERE FTD_Entity_ID=@EntityID");
-                SQL.AppendLine(" AND FTD_Updated_At = GETDATE()");
+                SQL.AppendLine(" AND DATEDIFF(day, FTD_Updated_At, GETDATE()) = 0");
 
                 paramSel[0] = oConn.GetINParameter("@EntityID", EntityID.ToString(), DbType.String);
 
