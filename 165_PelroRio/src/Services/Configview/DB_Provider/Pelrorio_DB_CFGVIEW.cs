@@ -453,17 +453,18 @@ namespace PelroRio.Services.Configview.DB_Provider
 				oParam[1] = objDBObj.GetINParameter("@I_Entity_Id", I_Entity_Id.ToString(), DbType.String);
  
 				Dt_Found = objDBObj.GetDataTable(strSQL.ToString(), oParam);
+				bool blnSaved;
 				if (Dt_Found.Rows.Count == 0)
 				{
-					DB_Insert_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Config_Value, "Gui_Insert", UserID, ip_address);
+					blnSaved = DB_Insert_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Config_Value, "Gui_Insert", UserID, ip_address);
 					PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 				}
 				else
 				{
-					DB_Insert_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Config_Value, "GUI_Edit", UserID, ip_address);
+					blnSaved = DB_Insert_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Config_Value, "GUI_Edit", UserID, ip_address);
 					PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 				}
-				return true;
+				return blnSaved;
 			}
 			catch (Exception ex)
 			{
