@@ -109,9 +109,11 @@ namespace PelroRio.Services.Configview
         {
             try
             {
+                bool result = ODB.DB_Update_Config_System(I_Setting_Id, I_Config_Value, ip_address, UserID);
+
                 SVCLIB.PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 
-                return ODB.DB_Update_Config_System(I_Setting_Id, I_Config_Value, ip_address, UserID);
+                return result;
             }
             catch (Exception ex)
             {
@@ -123,9 +125,11 @@ namespace PelroRio.Services.Configview
         {
             try
             {
+                bool result = ODB.DB_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Config_Value, UserID, ip_address);
+
                 SVCLIB.PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 
-                return ODB.DB_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Config_Value, UserID, ip_address);
+                return result;
             }
             catch (Exception ex)
             {
@@ -137,9 +141,11 @@ namespace PelroRio.Services.Configview
         {
             try
             {
+                bool result = ODB.DB_Insert_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Default_Value, I_Mode, UserID, ip_address);
+
                 SVCLIB.PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
 
-                return ODB.DB_Insert_Update_Entity_Config_Entity(I_Entity_Id, I_Setting_Id, I_Default_Value, I_Mode, UserID, ip_address);
+                return result;
             }
             catch (Exception ex)
             {
