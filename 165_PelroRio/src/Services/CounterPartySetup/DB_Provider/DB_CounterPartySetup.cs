@@ -156,14 +156,14 @@ namespace PelroRio.Services.CounterPartySetup.DB_Provider
                     paramInsUp[7] = IDAL.GetINParameter("@Misc1", Misc1, DbType.String);
                 }
 
-                if (IUorD == "E")
+                else if (IUorD == "E")
                 {
                     if (lobjCounterDataTable.Rows.Count > 0 )
                     {
                         lobjSb = new StringBuilder();
                         lobjSb.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Counterparty_Master ");
                         lobjSb.AppendLine(" SET CM_Behaviour = @CM_Behaviour,CM_Active_YN = @CM_Active_YN,Misc1 = @Misc1");
-                        lobjSb.AppendLine(" WHERE CM_ID = @CM_Code");
+                        lobjSb.AppendLine(" WHERE CM_Code = @CM_Code");
 
                         
                         paramInsUp[0] = IDAL.GetINParameter("@CM_Behaviour", CM_Behaviour, DbType.String);
@@ -175,6 +175,10 @@ namespace PelroRio.Services.CounterPartySetup.DB_Provider
                     {
                         return ("NotExist");
                     }
+                }
+                else
+                {
+                    return ("NotSaved");
                 }
 
 
