@@ -103,10 +103,9 @@ namespace PelroRio.Services.CustomerIDFormats.DB_Provider
                     strSQL.AppendLine(" FROM ");
                     strSQL.AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master "+ DB_Com_Methods.WNLC()+" ");
                     strSQL.AppendLine(" WHERE ");
-                    // As in DB_Get_Doc_Format_Data, a single parameter inside IN matches one id
-                    // only. A list of several ids only works in DB_Get_Doc_Code, which splits the
-                    // string through ParmsToList.
-                    strSQL.AppendLine(" Entity_ID in ( @CSV_MappedEntities ) order by entity_name");
+                    // As in DB_Get_Doc_Code, ParmsToList splits the comma-separated id string
+                    // into rows, so a list of several ids matches each of them.
+                    strSQL.AppendLine(" Entity_ID in ( SELECT Value FROM [dbo].[ParmsToList](@CSV_MappedEntities,',') ) order by entity_name");
                 }                
 
                 // Both parameters are bound on both branches even though neither query text names
