@@ -230,6 +230,8 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         objParams[16] = objDB.GetINParameter("@CalculateSplitInterestWihtSpecialLeapyearBasis", CalculateSplitInterestWihtSpecialLeapyearBasis, System.Data.DbType.Int32);
                         // Check for add mode
                         if (Get_Audit_Trail_EntityCCyBasis("I", objAarray_ECB[0].Entity_id, objAarray_ECB[0].CCY1_Id, objAarray_ECB[0].CCY2_Id, objAarray_ECB[0].Basis_Id, objAarray_ECB[0].Rounding_Required, UserID, IP, objAarray_ECB[0].FinOption.Trim(), objAarray_ECB[0].CalculateSplitInterestWihtSpecialLeapyearBasis) == true)
+                        {
+                            objDB.BeginTransaction(OnErrorAction.RollBack);
                             if (objDB.ExecuteSQL(objSQL2.ToString(), objParams))
                             {
                                 if (Get_Audit_Trail_EntityCCyBasis("I", objAarray_ECB[0].Entity_id, objAarray_ECB[0].CCY1_Id, objAarray_ECB[0].CCY2_Id, objAarray_ECB[0].Basis_Id, objAarray_ECB[0].Rounding_Required, UserID, IP, objAarray_ECB[0].FinOption.Trim(), objAarray_ECB[0].CalculateSplitInterestWihtSpecialLeapyearBasis) == true)
@@ -248,6 +250,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                                 objDB.RollBackTransaction(true);
                                 boolvalue = false;
                             }
+                        }
                     }
                 }
                 else
@@ -299,7 +302,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     objParams[21] = objDB.GetINParameter("@CalculateSplitInterestWihtSpecialLeapyearBasis", CalculateSplitInterestWihtSpecialLeapyearBasis, System.Data.DbType.Int32);
                     objParams[22] = objDB.GetINParameter("@Qry_Mode", "Yes", System.Data.DbType.String);
 
-                    DataTable objDAR = objDB.GetDataTable(objSQL.ToString(), objParams);
+                    DataTable objDAR = objDB.GetDataTable("SELECT Entity_id From " + PELRORIO_DBN.Instance().CommonDBName + "..EntityCCyBasis with (Nolock) Where CCY1_Id = @CCY1_Id And CCY2_Id = @CCY2_Id and Rounding_Required=@Rounding_Required and Basis_Id=@Basis_Id and Entity_id=@Entity_id And Financial_Year=@DataFinOption And Not (Rounding_Required=@old_Rounding_Required and Basis_Id=@old_Basis_Id)", objParams);
 
                     if (objDAR.Rows.Count > 0)
                     {
@@ -308,6 +311,8 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     else
                     {
                         if (Get_Audit_Trail_EntityCCyBasis("UO", objAarray_ECB[0].Entity_id, objAarray_ECB[0].CCY1_Id, objAarray_ECB[0].CCY2_Id, objAarray_ECB[0].old_Basis_Id, objAarray_ECB[0].Old_Rounding_Required, UserID, IP, objAarray_ECB[0].FinOption.Trim(), objAarray_ECB[0].CalculateSplitInterestWihtSpecialLeapyearBasisOld) == true)
+                        {
+                            objDB.BeginTransaction(OnErrorAction.RollBack);
                             if (objDB.ExecuteSQL(objSQL.ToString(), objParams))
                             {
                                 if (Get_Audit_Trail_EntityCCyBasis("UN", objAarray_ECB[0].Entity_id, objAarray_ECB[0].CCY1_Id, objAarray_ECB[0].CCY2_Id, objAarray_ECB[0].Basis_Id, objAarray_ECB[0].Rounding_Required, UserID, IP, objAarray_ECB[0].FinOption.Trim(), objAarray_ECB[0].CalculateSplitInterestWihtSpecialLeapyearBasis) == true)
@@ -327,6 +332,7 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                                 objDB.RollBackTransaction(true);
                                 boolvalue = false;
                             }
+                        }
 
                     }
                 }
@@ -355,8 +361,9 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                 {
                     if (Get_Audit_Trail_EntityCCyBasis("D", objAarray_ECB[i].Entity_id, objAarray_ECB[i].CCY1_Id, objAarray_ECB[0].CCY2_Id, objAarray_ECB[i].Basis_Id, objAarray_ECB[i].Rounding_Required, UserID, IP, objAarray_ECB[0].FinOption.Trim(), objAarray_ECB[0].CalculateSplitInterestWihtSpecialLeapyearBasis) == true)
                     {
+                        objSQL.Length = 0;
                         objSQL.Append("Delete From " + PELRORIO_DBN.Instance().CommonDBName + "..EntityCCyBasis Where CCY1_Id=@Data_Id1 And CCY2_Id=@Data_Id2 And Rounding_Required=@Rounding_Required And Basis_Id=@Basis_Id And Entity_Id=@Entity_Id And Financial_Year=@FinOption;");
-                        objDB.BeginTransaction(OnErrorAction.RollBack);
+                        if (i == 0) objDB.BeginTransaction(OnErrorAction.RollBack);
                         objParams = new IDbDataParameter[6];
                         objParams[0] = objDB.GetINParameter("@Data_Id1", objAarray_ECB[i].CCY1_Id.Trim(), System.Data.DbType.String);
                         objParams[1] = objDB.GetINParameter("@Data_Id2", objAarray_ECB[i].CCY2_Id.Trim(), System.Data.DbType.String);
@@ -373,12 +380,14 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         {
                             boolvalue = false;
                             objDB.RollBackTransaction(true);
+                            break;
                         }
                     }
                     else
                     {
                         boolvalue = false;
                         objDB.RollBackTransaction(true);
+                        break;
                     }
                 }
                 if (boolvalue == true)
