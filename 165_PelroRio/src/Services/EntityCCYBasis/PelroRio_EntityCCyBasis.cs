@@ -63,9 +63,9 @@ namespace PelroRio.Services.EntityCCYBasis
                     return null;
                 }
             }
-            catch (Exception)
+            catch (Exception exp)
             {
-                return null;
+                throw new FaultException(exp.GetBaseException().Message);
             }
         }
 
