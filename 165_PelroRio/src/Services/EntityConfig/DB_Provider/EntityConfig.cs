@@ -146,7 +146,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
                         else
                         {
                             objDb.RollBackTransaction(true);
-                            blnReturn = true;
+                            blnReturn = false;
                         }
                     }
                     else
@@ -186,7 +186,7 @@ namespace PelroRio.Services.EntityConfig.DB_Provider
                     }
                     else
                     {
-                        objQuery.AppendLine("and b.setting_level='ENTITY' AND a.Entity_ID in (@Entity_ID ) ");
+                        objQuery.AppendLine("and b.setting_level='ENTITY' AND a.Entity_ID in (SELECT Value FROM [dbo].[ParmsToList](@Entity_ID,',') ) ");
                         objIDataParameters[0] = objDb.GetINParameter("@Entity_ID", CSV_MappedEntities, DbType.String);
                     }
                 }
