@@ -42,8 +42,9 @@ namespace PelroRio.Services.EntityConfig
         {
             try
             {
+                bool result = this.ObjDB.DB_Delete_Entity_Config_Data(I_Entity_Id, I_Setting_Id, User_ID, IP_Address);
                 PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
-                return this.ObjDB.DB_Delete_Entity_Config_Data(I_Entity_Id, I_Setting_Id, User_ID, IP_Address);
+                return result;
             }
             catch (Exception exp)
             {
@@ -130,8 +131,9 @@ namespace PelroRio.Services.EntityConfig
         {
             try
             {
+                bool result = this.ObjDB.DB_InsertUpdate_Entity_Config(I_AppMode, I_udtEntity_Config, UserID, IP_Address);
                 PELRORIO_ENTITY_CONFIG.Instance().LoadConfigs();
-                return this.ObjDB.DB_InsertUpdate_Entity_Config(I_AppMode, I_udtEntity_Config, UserID, IP_Address);
+                return result;
             }
             catch (Exception exp)
             {
