@@ -244,7 +244,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
                                      else
                                      {
                                          objDBAccessor.RollBackTransaction(true);
-                                         return result;
+                                         return false;
                                      }
                                  }
                                  else
@@ -260,7 +260,7 @@ namespace PelroRio.Services.EntityLanguageMapping.DB_Provider
             }
             catch (System.Exception ex)
             {
-                return result;
+                return false;
             }
             finally
             {
