@@ -141,9 +141,9 @@ namespace PelroRio.Services.FX_CustomerBookDeal
                     if (DB_ChkduplicateRecords(GetDBString((dr["PairID"].ToString()))))
                     {
                         SQL.AppendLine(" UPDATE ");
-                        // Unlike the INSERT below, the table name carries no database prefix, so
-                        // it resolves against the accessor's current database.
-                        SQL.AppendLine(" FX_CustomerBookDeal_Setup WITH(ROWLOCK)");
+                        // As in the INSERT below, the table name carries the definition database
+                        // prefix.
+                        SQL.AppendLine(" " + PELRORIO_DBN.Instance().DefinitionDBName + "..FX_CustomerBookDeal_Setup WITH(ROWLOCK)");
                         SQL.AppendLine(" SET");
                         SQL.AppendLine("  CBD_FX_Type = '" + GetDBString(dr["FX Type"].ToString()) + "'");
                         SQL.AppendLine(" ,CBD_Resident_YN = '" + GetDBString(dr["Resident Y/N"].ToString()) + "'");
