@@ -19,9 +19,8 @@ namespace PelroRio.Services.FX_DownStreamSetUp
         private DB_DownStreamSetUp objDB_DownStreamSetUp = new DB_DownStreamSetUp();
 
         /// <summary>
-        /// On any exception this returns whatever message was already set, usually "", instead of
-        /// raising a fault. The client therefore cannot tell an exception apart from an unknown
-        /// response.
+        /// On any exception this raises a fault carrying the base exception message, so the client
+        /// can tell an exception apart from an unknown response.
         /// </summary>
         public string Save_CounterParty_CurrencyPair_Record(CounterParty_Parameter oCounterParty_Parameter)
         {
@@ -54,10 +53,10 @@ namespace PelroRio.Services.FX_DownStreamSetUp
                 return message;
             }
 
-            catch (Exception)
+            catch (Exception exception)
             {
 
-                return message;
+                throw new FaultException(exception.GetBaseException().Message);
             }
         }
 
