@@ -66,8 +66,8 @@ namespace PelroRio.Services.InterfaceFX.Service
                  oMailMessage.From = new MailAddress(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address);
                  oMailMessage.To.Add(oIntMap.PelroRio_Email_Settings.Default_Mail_To_Address);
 
-                 // Only a null CC is skipped; an empty string still reaches CC.Add.
-                 if (oIntMap.PelroRio_Email_Settings.Default_Mail_Cc_Address != null)
+                 // A null or empty CC is skipped.
+                 if (!string.IsNullOrEmpty(oIntMap.PelroRio_Email_Settings.Default_Mail_Cc_Address))
                  {
                      oMailMessage.CC.Add(oIntMap.PelroRio_Email_Settings.Default_Mail_Cc_Address); 
                  }
