@@ -562,6 +562,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Caller_FileGeneration_InBatchModeWithoutADealListTakesTheDealsFromTheDatabase()
+        {
+            _b.Settings("FXCash_UseRemoteInterfaceService,N,1482,N");
+            _b.Rows("usp_FXO_Message_Generation_SIBS", "STP_DEAL_NO", "D-1482A", "D-1482B");
+
+            var (status, body) = Caller("FileGeneration", CallerRequest("", 1482, "SIBS_EXPORT", "", "BATCH"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("@DEAL_NO=D-1482A,D-1482B", _b.SqlOutput);
+        }
+
+        [Fact]
         public void InsertUpdateBrarariaHighAck_SendsTheAckFieldsOfTheXmlAsASuccessAck()
         {
             Map("SUCCESS_QUEUE", "EQO", 149, "ACK", "BRARARIA API");
