@@ -607,6 +607,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetAssetInfo_TakesAnAssetWhoseOptionalColumnsAreEmpty()
+        {
+            _b.Rows("AssetDef", AssetHeader, "16,CHF,Franc,USD,2,4,360,365,,,,FX,SPOT,,1,,,,");
+            var info = Asset("GetAssetInfo", "<AssetCode>CHF</AssetCode>");
+            Assert.Contains("AssetCode>CHF<", info);
+            Assert.Contains("LotSize>0<", info);
+        }
+
+        [Fact]
         public void GetAssetInfoAndGetAllAssets_FillTheWholeRecord()
         {
             _b.Rows("AssetDef", AssetHeader, "15,GBP,Sterling,USD,2,4,365,365,15:00,CLS,CABLE,FX,FWD,LOW,1,1000,1,,G10", "14,EUR,Euro,USD,2,4,360,365,15:00,CLS,EURO,FX,SPOT,LOW,1,1000,1,,G10");
