@@ -167,6 +167,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FileGenService_WithoutASettingsListReadsTheMappingsItself()
+        {
+            var (output, _) = Map("HARDDRIVE", "<Id>[DFX_DEAL_NO]</Id>");
+            Deal("1337", "USD");
+
+            Driver("FileGenService", Params("FXC", "CONF", 133, "DEFAULT") + "<I_ConfigData i:nil=\"true\" xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\"/>");
+
+            Assert.Equal("<Id>1337</Id>", File.ReadAllText(Directory.GetFiles(output).Single()));
+        }
+
+        [Fact]
         public void FileGenService_Ftp_UploadsEachDealsFileToTheMappingsFolder()
         {
             string folder = "fx133-" + Guid.NewGuid().ToString("N"), remote = FtpServer.MakeFolder(folder); // fails the test when no FTP server answers
