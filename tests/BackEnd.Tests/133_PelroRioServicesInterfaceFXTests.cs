@@ -201,6 +201,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FileGenService_EMail_SendsTheMessageWhenTheMappingHasNoCcAddress()
+        {
+            SmtpServer.Settings("133"); // fails the test when no SMTP server answers
+            string run = Guid.NewGuid().ToString("N");
+            string password = new PelroRio.SVCLib.Core.Cryptography.PELRORIO_ED_PROCESSOR(PelroRio.SVCLib.Core.Cryptography.PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("fx@bank.test", "secret",
+                PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext.Other)).Get_Encrypted_Val();
+            Map("E-MAIL", "<T>[DFX_DEAL_NO]|" + run + "</T>", "Outgoing_Mail_Server_Name", "127.0.0.1", "Outgoing_Mail_Server_Port", "2525",
+                "Default_Mail_Sender_Address", "fx@bank.test", "Default_Mail_Sender_Password", password, "Default_Mail_To_Address", "ops@bank.test");
+            Deal("1338", "USD");
+
+            Driver("FileGenService", Params("FXC", "CONF", 133, "DEFAULT") + FileGenTail);
+
+            Assert.Contains("X-RcptTo: ops@bank.test", SmtpServer.Mail(run));
+        }
+
+        [Fact]
         public void FileGenService_FillsAViewTagFromTheViewsRowOfEachDeal()
         {
             // FX deal numbers are numbers (the message status check reads them as such).
