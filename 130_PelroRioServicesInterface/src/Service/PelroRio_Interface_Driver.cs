@@ -392,7 +392,7 @@ namespace PelroRio.Services.Interface.Service
                     }
                     else
                     {
-                        oLstIntMap_Settings = I_INTMAP_SETTINGS.ToList();
+                        oLstIntMap_Settings = I_INTMAP_SETTINGS == null ? null : I_INTMAP_SETTINGS.ToList();
                         oConfig_Data = I_ConfigData;
                     }
 
