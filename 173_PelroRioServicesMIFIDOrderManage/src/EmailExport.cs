@@ -71,9 +71,8 @@ namespace PelroRio.ServicesMIFID.OrderManagement
                 mail.From = new MailAddress(oIntMap.PelroRio_Email_Settings.Default_Mail_Sender_Address);
                 mail.To.Add(oIntMap.PelroRio_Email_Settings.Default_Mail_To_Address);
                                                                                    
-                // Only null is skipped; an empty CC string still reaches CC.Add, which throws and
-                // turns the whole send into false.
-                if (oIntMap.PelroRio_Email_Settings.Default_Mail_Cc_Address != null)
+                // A null or empty CC is skipped.
+                if (!string.IsNullOrEmpty(oIntMap.PelroRio_Email_Settings.Default_Mail_Cc_Address))
                 {
                     mail.CC.Add(oIntMap.PelroRio_Email_Settings.Default_Mail_Cc_Address);
                 }
