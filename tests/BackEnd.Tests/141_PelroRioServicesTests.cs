@@ -31,6 +31,14 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void TransformJSON_FillsTheObjectsOfATemplateArray()
+        {
+            var (status, body) = Call("TransformJSON", "<inputJSON>{\"a\":{\"b\":\"7\"}}</inputJSON><jsonTemplate>{\"x\":[{\"v\":\"JSON.a.b\"}]}</jsonTemplate>");
+            Assert.True(status == 200, body);
+            Assert.True(body.Contains("<TransformJSONResult>{\"x\":[{\"v\":\"7\"}]}</TransformJSONResult>"), body);
+        }
+
+        [Fact]
         public void TransformJSON_AnswersNothingForInputThatIsNoJson()
         {
             var (status, body) = Call("TransformJSON", "<inputJSON>not json</inputJSON><jsonTemplate>{\"x\":\"JSON.a\"}</jsonTemplate>");
