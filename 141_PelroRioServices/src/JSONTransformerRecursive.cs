@@ -379,6 +379,14 @@ public class JsonTransformerRecursive
             {
                 return (int)Math.Round(jValue.Value<float>()) > 0;
             }
+            else if (jValue.Type == JTokenType.Boolean)
+            {
+                return jValue.Value<bool>();
+            }
+            else if (jValue.Type == JTokenType.String && bool.TryParse(jValue.Value<string>(), out bool boolValue))
+            {
+                return boolValue;
+            }
         }
         else if (value is double doubleValue)
         {

@@ -39,6 +39,14 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void TransformJSON_KeepsABooleanThroughItsBoolConversion()
+        {
+            var (status, body) = Call("TransformJSON", "<inputJSON>{\"a\":{\"f\":true}}</inputJSON><jsonTemplate>{\"f\":\"JSON.a.f|bool\"}</jsonTemplate>");
+            Assert.True(status == 200, body);
+            Assert.True(body.Contains("<TransformJSONResult>{\"f\":true}</TransformJSONResult>"), body);
+        }
+
+        [Fact]
         public void TransformJSON_AnswersNothingForInputThatIsNoJson()
         {
             var (status, body) = Call("TransformJSON", "<inputJSON>not json</inputJSON><jsonTemplate>{\"x\":\"JSON.a\"}</jsonTemplate>");
