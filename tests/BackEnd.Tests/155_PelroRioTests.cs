@@ -180,6 +180,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetApplicationProfileData_KeepsAHomeEntityAdminToItsEntityWhenSeveralAreSelected()
+        {
+            _b.Settings("LSS_LSSRPT_ACCESS_TYPE_APPLICATION_LEVEL,HOME_ENTITY,5,");
+            try
+            {
+                var (status, body) = Lss("GetApplicationProfileData", "<ApplicationProfileRequest " + Dc + "><a:CSVSelectedEntities>5,9</a:CSVSelectedEntities><a:EntityId>5</a:EntityId>"
+                    + "<a:LoginGroupID>GRP1</a:LoginGroupID><a:LoginID>admin</a:LoginID><a:MappedEntityCSVList></a:MappedEntityCSVList><a:Role>EntAdm</a:Role></ApplicationProfileRequest>");
+
+                Assert.True(200 == (int)status, body);
+                Assert.Contains("U.Users_Entity_Id IN ( '5' )", _b.SqlOutput);
+            }
+            finally
+            {
+                _b.Settings();
+            }
+        }
+
+        [Fact]
         public void ApplicationProfileByLogin_ListsTheLoginsApplications()
         {
             _b.Rows("ApplicationAccess", "Login Name,Application Name,GroupID", "jdoe,FX Deals,TRADERS");
