@@ -215,6 +215,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Get_ApplicationProfileUser_LimitsAGroupAdminWithNoSelectedEntityToItsEntity()
+        {
+            var (status, body) = Lss("Get_ApplicationProfileUser", Req("lssReportReq", "GrpAdm"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Login_Entity_Id IN ( @EntityID )", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetAuditStatsReportData_ReadsTheLoginAuditWithTheLoginOfEachEntry()
         {
             _b.Rows("AuditLogin", "ID:int,User,LoginName,GroupID,CreatedAt:datetime,ObjectName,KeyValue,SessionTime:datetime,SessionIP,SessionOS,DatabaseType,AppMode,AppPath",
