@@ -88,6 +88,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SaveLSSDisclaimer_UpdatesOnlyTheDisclaimerRows()
+        {
+            _b.Rows("Misc_Text", "N:int", "1");
+            int from = _b.SqlOutput.Length;
+
+            Call("http://PelroRio/Services/LSS/09/SEP/2015/ILSSDisclaimerService/", "ILSSDisclaimerService", "LSSDisclaimerService", "SaveLSSDisclaimer",
+                "<DisclaimerText>Authorised use only</DisclaimerText><SavedBy>jdoe</SavedBy>");
+
+            Assert.Contains("Purpose = @PURPOSE_CODE  WHERE (ISNULL(Purpose, '') = '' OR Purpose = @PURPOSE_CODE )", OwnSql(from));
+        }
+
+        [Fact]
         public void UpdateUserLoginStatus_FindsTheLoginOfTheExternalUser()
         {
             _b.Rows("Login", "LoginID", "jdoe");
