@@ -171,11 +171,11 @@ namespace BackEnd.Tests
             _b.Rows("Login", LoginHeader, LoginRow("Kite42x", "E", Enc("01-Jan-2026"), Enc("Used9pw")));
         }
 
-        private string ValidatePassword(string password)
+        private string ValidatePassword(string password, string groupID = "GRP1")
         {
             var (status, body) = Call(PwdNs, "ILSSPasswordManagementService", "LSSPasswordManagementService", "IsValidPassword",
                 "<w:PelroRioUserSecurityTextValidationRequest xmlns:w=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserSecurityTextValidationRequest/\" xmlns=\"" + PwdNs + "\">"
-                + "<GroupID>GRP1</GroupID><PasswordToValidate>" + password + "</PasswordToValidate>"
+                + "<GroupID>" + groupID + "</GroupID><PasswordToValidate>" + password + "</PasswordToValidate>"
                 + "<SessionUserProfile xmlns:p=\"http://PelroRio/DataContracts/LSS/09/SEP/2015/PelroRioUserProfile/\"><p:PelroRioUserRole>SysAdm</p:PelroRioUserRole></SessionUserProfile>"
                 + "<UserID>jdoe</UserID></w:PelroRioUserSecurityTextValidationRequest>", false);
             Assert.True(200 == (int)status, body);
@@ -204,6 +204,14 @@ namespace BackEnd.Tests
             Has(ValidatePassword("Kitexyz"), "Please enter atleast one digit in Password.");
             Has(ValidatePassword("9876543"), "Please enter atleast one character in password.");
             Has(ValidatePassword("Used9pw"), "Please try different password ..!");
+        }
+
+        [Fact]
+        public void IsValidPassword_AcceptsAPasswordWithoutAGroupID()
+        {
+            UserRows();
+
+            Has(ValidatePassword("Kite42x", ""), "Password is valid");
         }
 
         private (System.Net.HttpStatusCode, string) CallChangePassword(string oldPassword, string newPassword, string confirm)
