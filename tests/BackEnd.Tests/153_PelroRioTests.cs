@@ -1029,6 +1029,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CreateChangeRequestForUserInfo_ChecksTheConflictsOfTheEditedLogin()
+        {
+            UserRows();
+            _b.Settings("RestrictConflictingRolesOfExternalUserInLSS,Y,0,");
+            _b.Rows("PELRORIO_CheckExternalUserIDAlreadyMappped", "ErrorCode:int,ResponseMessage,ConflictingMappingFound:bit", "0,,0");
+
+            Admin("CreateChangeRequestForUserInfo", "<UserInfo xmlns:u=\"" + UserNs + "\"><u:ExternalUserID>X1</u:ExternalUserID><u:GroupID>GRP1</u:GroupID><u:TableFlag>E</u:TableFlag>"
+                + "<u:UserEntityID>1</u:UserEntityID><u:UserID>jdoe</u:UserID><u:UserRole>EntAdm</u:UserRole><u:UserStatus>E</u:UserStatus></UserInfo>"
+                + "<MakerUserID>admin</MakerUserID><MakerGroupID>ADM</MakerGroupID><MakerIP>127.0.0.1</MakerIP><ApplicationType>Web</ApplicationType>");
+
+            Assert.Matches("PELRORIO_CheckExternalUserIDAlreadyMappped[^\n]*<PelroRioUserID>jdoe<", _b.SqlOutput);
+        }
+
+        [Fact]
         public void ActiveInactive_TogglesAnExistingLoginsActiveFlag()
         {
             _b.Rows("NewLogin", LoginHeader);
