@@ -1382,6 +1382,20 @@ namespace BackEnd.Tests
             Assert.Matches("FROM Users U WITH\\(NOLOCK\\) WHERE\\s+\\( U.U_Id LIKE '%GR''P%' \\)\\s+UNION", _b.SqlOutput);
         }
 
+        [Fact]
+        public void GetFilteredGroupsList_ListsTheAuthorisedGroups_WithoutAFilter()
+        {
+            _b.Settings();
+            _b.Rows("Login", "Group-ID,Group-Name");
+            int from = _b.SqlOutput.Length;
+
+            var (status, body) = Admin("GetFilteredGroupsList", "<SessionUserID>admin</SessionUserID><SessionUserGroupID>ADM</SessionUserGroupID><SessionUserRole>SysAdm</SessionUserRole>"
+                + "<SessionUserHomeEntityName>Main</SessionUserHomeEntityName><SearchIn>NoFilter</SearchIn><SearchFor></SearchFor><AuthorizationStatus>Authorised</AuthorizationStatus>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FROM Users U WITH(NOLOCK) WHERE 1=1  AND (U.U_Id IN (SELECT DISTINCT U_ID FROM", OwnSql(from));
+        }
+
         private string NewGroupsForChecker(string field)
         {
             return Admin("GetFilteredBrandNewGroupsForChecker", "<SessionUserID>aut</SessionUserID><SessionUserRole>SysAut</SessionUserRole><SessionUserHomeEntityID>1</SessionUserHomeEntityID>"
