@@ -472,8 +472,8 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                     // The audit copy is written before the delete, because it is read from the row
                     // that is about to go.
                     blnSucess = Get_Audit_Trail_EntityCCYBasis("D", Entccy_Id.ToString(), UserID, IP);
-                    // If the audit write fails, the open transaction is neither committed nor
-                    // rolled back here, and the loop goes on to the next element.
+                    // If the audit write fails, the open transaction is rolled back and the loop
+                    // stops there.
                     if (blnSucess)
                     {
                         // execute SQL statment
@@ -486,11 +486,17 @@ namespace PelroRio.Services.EntityCCYBasis.DB_Provider
                         {
                             objDBAccessor.RollBackTransaction(true); // SKM2 : Rollback Trnasaction 
                             blnSucess = false;
+                            break;
                         }
                     }
+                    else
+                    {
+                        objDBAccessor.RollBackTransaction(true); // SKM2 : Rollback Trnasaction 
+                        break;
+                    }
                 }
-                // Only the last element's outcome is returned, so earlier failures are hidden when
-                // the last one succeeds.
+                // The first failure stops the loop and is returned, so a later success does not
+                // hide it; elements deleted before it stay committed.
                 return blnSucess;
             }
             catch (Exception)
