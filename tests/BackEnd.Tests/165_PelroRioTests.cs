@@ -881,6 +881,24 @@ namespace BackEnd.Tests
             Assert.Contains("delete from Entity_Tax_Master where TaxID in(3,4)", sql);
         }
 
+        // Customer type members inserted in one call, the key no identity: each row takes the next key after the stored maximum.
+        [Fact]
+        public void EntityMaster_InsertMisc_GivesEachRowItsOwnKey()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("entity_member_map", "Entity_memberMap_Id:int", "4");
+            string Row(string id, string type) => "<d:EntityMisc><d:customer_type>" + type + "</d:customer_type><d:customer_type_id>" + id + "</d:customer_type_id><d:entity_id>5</d:entity_id></d:EntityMisc>";
+
+            var (status, mapped) = Master("InserEntityMisc", "<arrayobj xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.EntityMapping.FX\">"
+                + Row("7", "RETAIL") + Row("8", "CORP") + "</arrayobj><DBFlag>CT</DBFlag>");
+
+            Assert.True(status == 200, mapped);
+            Assert.Contains("InserEntityMiscResult>true<", mapped);
+            string sql = _b.SqlOutput;
+            Assert.Contains("values(4,'5','7','RETAIL');", sql);
+            Assert.Contains("values(5,'5','8','CORP');", sql);
+        }
+
         private (int Status, string Body) Pair(string operation, string body = "")
         {
             return Call("PelroRio_EntityPairSetup", "IPelroRio_EntityPairSetup", operation, body);
