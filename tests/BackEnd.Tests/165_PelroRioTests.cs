@@ -1494,6 +1494,23 @@ _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             Assert.Contains("@CM_Code=CP2 @CM_Name=Bank CP2", _b.SqlOutput);
         }
 
+        // A counterparty's edit updates the row of its code; a flag other than insert or edit changes nothing and answers NotSaved.
+        [Fact]
+        public void CounterParty_EditByCode_OtherFlagNotSaved()
+        {
+            _b.Rows("Counterparty_Master", "CM_ID:bigint,CM_Code,CM_Name,CM_Entity_ID", "1,CP1,Bank CP1,5");
+            string Save(string mode) => "<CM_Entity_ID>5</CM_Entity_ID><CM_Code>CP1</CM_Code><CM_Name>Bank CP1</CM_Name><CM_Behaviour>B</CM_Behaviour>"
+                + "<CM_Active_YN>N</CM_Active_YN><Misc1></Misc1><IUorD>" + mode + "</IUorD><strUserName>ops</strUserName>";
+
+            var (status, edited) = Call("CounterPartySetup", "ICounterPartySetup", "DB_GetInsertUpdateCounterParty", Save("E"));
+            var (_, deleted) = Call("CounterPartySetup", "ICounterPartySetup", "DB_GetInsertUpdateCounterParty", Save("D"));
+
+            Assert.True(status == 200, edited);
+            Assert.Contains("DB_GetInsertUpdateCounterPartyResult>Saved<", edited);
+            Assert.Contains("WHERE CM_Code = @CM_Code", _b.SqlOutput);
+            Assert.Contains("DB_GetInsertUpdateCounterPartyResult>NotSaved<", deleted);
+        }
+
         // Event master: the events of a code search and the existence check of a field's upper-cased value.
         [Fact]
         public void EventMaster_ReadAndExistence()
