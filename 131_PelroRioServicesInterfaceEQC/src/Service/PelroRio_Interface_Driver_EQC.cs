@@ -1035,7 +1035,7 @@ namespace PelroRio.Services.Interface_EQC.Service
                 }
                 else
                 {
-                    oLstIntMap_Settings = I_INTMAP_SETTINGS.ToList();
+                    oLstIntMap_Settings = I_INTMAP_SETTINGS == null ? null : I_INTMAP_SETTINGS.ToList();
                     oConfig_Data = I_ConfigData;
                 }
                 if (oConfig_Data == null)
