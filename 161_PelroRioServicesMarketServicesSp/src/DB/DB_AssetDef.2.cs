@@ -46,10 +46,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                         mAraParam[2] = oConn.GetINParameter("@lngID", IvarNextID.ToString(), DbType.String);
                         strSQL = "INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..Ratesspotbidask " + DB_Com_Methods.WRLC() + " (" + "\r";
                         strSQL+=" ID";
+                        strSQL+=", SpotBidQuote";
                             
                                strSQL+=", PairCode)";
                                strSQL+=" VALUES (";
                               strSQL+="@lngID";
+                              strSQL+=", @RateCurrent";
                                
                                 strSQL+=", @Code";
                                
@@ -356,7 +358,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 strSQL = "";
                 if (Strings.Len(Strings.Trim(I_strWhereCond)) > 0)
                 {
-                    strSQL = "SELECT " + I_strFieldName + " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + ".." + I_strTableName + " " + DB_Com_Methods.WNLC() + " WHERE @I_strWhereCond";
+                    strSQL = "SELECT " + I_strFieldName + " FROM " + PELRORIO_DBN.Instance().DefinitionDBName + ".." + I_strTableName + " " + DB_Com_Methods.WNLC() + " WHERE " + I_strWhereCond;
                 }
                 else if (Strings.Len(Strings.Trim(I_strWhereCond)) < 1)
                 {
@@ -399,7 +401,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 strSQL = "";
                 if (Strings.Len(Strings.Trim(I_strWhereCond)) > 0)
                 {
-                    strSQL = "SELECT   " + I_strFieldName + "     FROM " + PELRORIO_DBN.Instance().RatesDBName + ".." + I_strTableName + " " + DB_Com_Methods.WNLC() + " WHERE @I_strWhereCond";
+                    strSQL = "SELECT   " + I_strFieldName + "     FROM " + PELRORIO_DBN.Instance().RatesDBName + ".." + I_strTableName + " " + DB_Com_Methods.WNLC() + " WHERE " + I_strWhereCond;
                 }
                 else if (Strings.Len(Strings.Trim(I_strWhereCond)) < 1)
                 {
