@@ -199,7 +199,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     Parameter[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), System.Data.DbType.@String);
                     Parameter[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), System.Data.DbType.@String);
                     Parameter[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
-                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
+                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioCurrentTime(), System.Data.DbType.@String);
                     Parameter[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, System.Data.DbType.@String);
                     Parameter[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, System.Data.DbType.@String);
                     Parameter[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, System.Data.DbType.@String);
@@ -261,7 +261,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     Parameter[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), System.Data.DbType.@String);
                     Parameter[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), System.Data.DbType.@String);
                     Parameter[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
-                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), System.Data.DbType.@String);
+                    Parameter[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioCurrentTime(), System.Data.DbType.@String);
                     Parameter[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, System.Data.DbType.@String);
                     Parameter[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, System.Data.DbType.@String);
                     Parameter[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, System.Data.DbType.@String);
@@ -489,8 +489,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     Parameter[0] = oConn.GetINParameter("@strCcy1", strCcy1, System.Data.DbType.@String);
                     Parameter[1] = oConn.GetINParameter("@strCcy2", strCcy2, System.Data.DbType.@String);
                     strSQL = "";
-                    // Each leg is read by its own query, newest row first by that leg's
-                    // spotRateId.
+                    // Each leg is read by its own query, both newest A row first, so the two
+                    // legs come from the same pairing.
                     strSQL = "Select A.CurrencySpotRate as ASpotRate From " + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates A " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().RatesDBName + "..RatesSpotRates B " + DB_Com_Methods.WNLC();
                     strSQL += " Where A.DepositCurrency = @strCcy1";
                     strSQL += " And B.AlternateCurrency = @strCcy2";
