@@ -39,12 +39,11 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 // @Code only in its WHERE clause, and never references @IsVerify, @IsPending or
                 // @IsRejected.
                 Para[0] = oConn.GetINParameter("@ID", IUdt_CrossDef.ID.ToString(), DbType.String);
-                // Only Code, LongName, Asset1, Asset2 and Remark pass through gFixSQLString. The
-                // other text fields go through unchanged apart from null becoming an empty string.
-                Para[2] = oConn.GetINParameter("@Code", IUdt_CrossDef.Code == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
-                Para[3] = oConn.GetINParameter("@LongName", IUdt_CrossDef.LongName == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.LongName.ToString()), DbType.String);
-                Para[4] = oConn.GetINParameter("@Asset1", IUdt_CrossDef.Asset1 == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Asset1.ToString()), DbType.String);
-                Para[5] = oConn.GetINParameter("@Asset2", IUdt_CrossDef.Asset2 == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Asset2.ToString()), DbType.String);
+                // Text fields go through unchanged apart from null becoming an empty string.
+                Para[2] = oConn.GetINParameter("@Code", IUdt_CrossDef.Code == null ? "" : IUdt_CrossDef.Code.ToString(), DbType.String);
+                Para[3] = oConn.GetINParameter("@LongName", IUdt_CrossDef.LongName == null ? "" : IUdt_CrossDef.LongName.ToString(), DbType.String);
+                Para[4] = oConn.GetINParameter("@Asset1", IUdt_CrossDef.Asset1 == null ? "" : IUdt_CrossDef.Asset1.ToString(), DbType.String);
+                Para[5] = oConn.GetINParameter("@Asset2", IUdt_CrossDef.Asset2 == null ? "" : IUdt_CrossDef.Asset2.ToString(), DbType.String);
                 Para[6] = oConn.GetINParameter("@Asset1ID", IUdt_CrossDef.Asset1ID.ToString(), DbType.String);
                 Para[7] = oConn.GetINParameter("@Asset2ID", IUdt_CrossDef.Asset2ID.ToString(), DbType.String);
                 Para[8] = oConn.GetINParameter("@DecimalAmount", IUdt_CrossDef.DecimalAmount.ToString(), DbType.String);
@@ -66,7 +65,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 Para[24] = oConn.GetINParameter("@Misc1", IUdt_CrossDef.Misc1 == null ? "" : IUdt_CrossDef.Misc1.ToString(), DbType.String);
                 Para[25] = oConn.GetINParameter("@Misc2", IUdt_CrossDef.Misc2 == null ? "" : IUdt_CrossDef.Misc2.ToString(), DbType.String);
                 Para[26] = oConn.GetINParameter("@Misc3", IUdt_CrossDef.Misc3 == null ? "" : IUdt_CrossDef.Misc3.ToString(), DbType.String);
-                Para[27] = oConn.GetINParameter("@Remark", IUdt_CrossDef.Remark == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Remark).ToString(), DbType.String);
+                Para[27] = oConn.GetINParameter("@Remark", IUdt_CrossDef.Remark == null ? "" : IUdt_CrossDef.Remark.ToString(), DbType.String);
                 Para[28] = oConn.GetINParameter("@DisplayPriority", IUdt_CrossDef.DisplayPriority.ToString(), DbType.String);
                 Para[29] = oConn.GetINParameter("@DisplayColor", IUdt_CrossDef.DisplayColor.ToString(), DbType.String);
                 if (IUdt_CrossDef.AlternateIdentifierAlias == null)
