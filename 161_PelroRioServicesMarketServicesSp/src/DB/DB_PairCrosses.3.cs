@@ -32,13 +32,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 System.Data.IDbDataParameter[] strParams = new System.Data.IDbDataParameter[100];
                 strParams[0] = oConn.GetINParameter("@ID", IUdt_CrossDef.ID.ToString(), DbType.String);
 
-                // A null text field is sent as an empty string, never as a database NULL. Only
-                // Code, LongName, Asset1, Asset2 and Remark go through gFixSQLString; the other
-                // text fields are passed as they come.
-                strParams[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
-                strParams[3] = oConn.GetINParameter("@LongName", (IUdt_CrossDef.LongName == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.LongName.ToString()), DbType.String);
-                strParams[4] = oConn.GetINParameter("@Asset1", (IUdt_CrossDef.Asset1 == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Asset1.ToString()), DbType.String);
-                strParams[5] = oConn.GetINParameter("@Asset2", (IUdt_CrossDef.Asset2 == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Asset2.ToString()), DbType.String);
+                // A null text field is sent as an empty string, never as a database NULL. Text
+                // fields are passed as they come.
+                strParams[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : IUdt_CrossDef.Code.ToString(), DbType.String);
+                strParams[3] = oConn.GetINParameter("@LongName", (IUdt_CrossDef.LongName == null) ? "" : IUdt_CrossDef.LongName.ToString(), DbType.String);
+                strParams[4] = oConn.GetINParameter("@Asset1", (IUdt_CrossDef.Asset1 == null) ? "" : IUdt_CrossDef.Asset1.ToString(), DbType.String);
+                strParams[5] = oConn.GetINParameter("@Asset2", (IUdt_CrossDef.Asset2 == null) ? "" : IUdt_CrossDef.Asset2.ToString(), DbType.String);
                 strParams[6] = oConn.GetINParameter("@Asset1ID", IUdt_CrossDef.Asset1ID.ToString(), DbType.String);
                 strParams[7] = oConn.GetINParameter("@Asset2ID", IUdt_CrossDef.Asset2ID.ToString(), DbType.String);
                 strParams[8] = oConn.GetINParameter("@DecimalAmount", IUdt_CrossDef.DecimalAmount.ToString(), DbType.String);
@@ -60,7 +59,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 strParams[24] = oConn.GetINParameter("@Misc1", (IUdt_CrossDef.Misc1 == null) ? "" : IUdt_CrossDef.Misc1.ToString(), DbType.String);
                 strParams[25] = oConn.GetINParameter("@Misc2", (IUdt_CrossDef.Misc2 == null) ? "" : IUdt_CrossDef.Misc2.ToString(), DbType.String);
                 strParams[26] = oConn.GetINParameter("@Misc3", (IUdt_CrossDef.Misc3 == null) ? "" : IUdt_CrossDef.Misc3.ToString(), DbType.String);
-                strParams[27] = oConn.GetINParameter("@Remark", (IUdt_CrossDef.Remark == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Remark).ToString(), DbType.String);
+                strParams[27] = oConn.GetINParameter("@Remark", (IUdt_CrossDef.Remark == null) ? "" : IUdt_CrossDef.Remark.ToString(), DbType.String);
                 strParams[28] = oConn.GetINParameter("@DisplayPriority", IUdt_CrossDef.DisplayPriority.ToString(), DbType.String);
                 strParams[29] = oConn.GetINParameter("@DisplayColor", IUdt_CrossDef.DisplayColor.ToString(), DbType.String);
                 if ((IUdt_CrossDef.AlternateIdentifierAlias == null))
