@@ -27,13 +27,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				IDbDataParameter[] commandParameters = new IDbDataParameter[100];
 				commandParameters[0] = oConn.GetINParameter("@ID", IUdt_CrossDef.ID.ToString(), DbType.String);
 
-				// Code, LongName, Asset1, Asset2 and Remark pass through gFixSQLString. The other
-				// text fields are bound as they are. A null string field becomes an empty string
+				// Text fields are bound as they are. A null string field becomes an empty string
 				// rather than a database NULL.
-				commandParameters[2] = oConn.GetINParameter("@Code", IUdt_CrossDef.Code == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
-				commandParameters[3] = oConn.GetINParameter("@LongName", IUdt_CrossDef.LongName == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.LongName.ToString()), DbType.String);
-				commandParameters[4] = oConn.GetINParameter("@Asset1", IUdt_CrossDef.Asset1 == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Asset1.ToString()), DbType.String);
-				commandParameters[5] = oConn.GetINParameter("@Asset2", IUdt_CrossDef.Asset2 == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Asset2.ToString()), DbType.String);
+				commandParameters[2] = oConn.GetINParameter("@Code", IUdt_CrossDef.Code == null ? "" : IUdt_CrossDef.Code.ToString(), DbType.String);
+				commandParameters[3] = oConn.GetINParameter("@LongName", IUdt_CrossDef.LongName == null ? "" : IUdt_CrossDef.LongName.ToString(), DbType.String);
+				commandParameters[4] = oConn.GetINParameter("@Asset1", IUdt_CrossDef.Asset1 == null ? "" : IUdt_CrossDef.Asset1.ToString(), DbType.String);
+				commandParameters[5] = oConn.GetINParameter("@Asset2", IUdt_CrossDef.Asset2 == null ? "" : IUdt_CrossDef.Asset2.ToString(), DbType.String);
 				commandParameters[6] = oConn.GetINParameter("@Asset1ID", IUdt_CrossDef.Asset1ID.ToString(), DbType.String);
 				commandParameters[7] = oConn.GetINParameter("@Asset2ID", IUdt_CrossDef.Asset2ID.ToString(), DbType.String);
 				commandParameters[8] = oConn.GetINParameter("@DecimalAmount", IUdt_CrossDef.DecimalAmount.ToString(), DbType.String);
@@ -55,7 +54,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 				commandParameters[24] = oConn.GetINParameter("@Misc1", IUdt_CrossDef.Misc1 == null ? "" : IUdt_CrossDef.Misc1.ToString(), DbType.String);
 				commandParameters[25] = oConn.GetINParameter("@Misc2", IUdt_CrossDef.Misc2 == null ? "" : IUdt_CrossDef.Misc2.ToString(), DbType.String);
 				commandParameters[26] = oConn.GetINParameter("@Misc3", IUdt_CrossDef.Misc3 == null ? "" : IUdt_CrossDef.Misc3.ToString(), DbType.String);
-				commandParameters[27] = oConn.GetINParameter("@Remark", IUdt_CrossDef.Remark == null ? "" : PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_CrossDef.Remark).ToString(), DbType.String);
+				commandParameters[27] = oConn.GetINParameter("@Remark", IUdt_CrossDef.Remark == null ? "" : IUdt_CrossDef.Remark.ToString(), DbType.String);
 				commandParameters[28] = oConn.GetINParameter("@DisplayPriority", IUdt_CrossDef.DisplayPriority.ToString(), DbType.String);
 				commandParameters[29] = oConn.GetINParameter("@DisplayColor", IUdt_CrossDef.DisplayColor.ToString(), DbType.String);
 				if (IUdt_CrossDef.AlternateIdentifierAlias == null) {
