@@ -972,10 +972,10 @@ namespace PelroRio.Services.MarketServices.DB
 
                 prms[0] = oConn.GetINParameter("@ID", IUdt_CrossDef.ID.ToString(), DbType.String);
                 // Null text fields are sent as "" so every bound name always has a value.
-                prms[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
-                prms[3] = oConn.GetINParameter("@LongName", (IUdt_CrossDef.LongName == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.LongName.ToString()), DbType.String);
-                prms[4] = oConn.GetINParameter("@Asset1", (IUdt_CrossDef.Asset1 == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Asset1.ToString()), DbType.String);
-                prms[5] = oConn.GetINParameter("@Asset2", (IUdt_CrossDef.Asset2 == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Asset2.ToString()), DbType.String);
+                prms[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : IUdt_CrossDef.Code.ToString(), DbType.String);
+                prms[3] = oConn.GetINParameter("@LongName", (IUdt_CrossDef.LongName == null) ? "" : IUdt_CrossDef.LongName.ToString(), DbType.String);
+                prms[4] = oConn.GetINParameter("@Asset1", (IUdt_CrossDef.Asset1 == null) ? "" : IUdt_CrossDef.Asset1.ToString(), DbType.String);
+                prms[5] = oConn.GetINParameter("@Asset2", (IUdt_CrossDef.Asset2 == null) ? "" : IUdt_CrossDef.Asset2.ToString(), DbType.String);
                 prms[6] = oConn.GetINParameter("@Asset1ID", IUdt_CrossDef.Asset1ID.ToString(), DbType.String);
                 prms[7] = oConn.GetINParameter("@Asset2ID", IUdt_CrossDef.Asset2ID.ToString(), DbType.String);
                 prms[8] = oConn.GetINParameter("@DecimalAmount", IUdt_CrossDef.DecimalAmount.ToString(), DbType.String);
@@ -997,7 +997,7 @@ namespace PelroRio.Services.MarketServices.DB
                 prms[24] = oConn.GetINParameter("@Misc1", (IUdt_CrossDef.Misc1 == null) ? "" : IUdt_CrossDef.Misc1.ToString(), DbType.String);
                 prms[25] = oConn.GetINParameter("@Misc2", (IUdt_CrossDef.Misc2 == null) ? "" : IUdt_CrossDef.Misc2.ToString(), DbType.String);
                 prms[26] = oConn.GetINParameter("@Misc3", (IUdt_CrossDef.Misc3 == null) ? "" : IUdt_CrossDef.Misc3.ToString(), DbType.String);
-                prms[27] = oConn.GetINParameter("@Remark", (IUdt_CrossDef.Remark == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Remark).ToString(), DbType.String);
+                prms[27] = oConn.GetINParameter("@Remark", (IUdt_CrossDef.Remark == null) ? "" : IUdt_CrossDef.Remark.ToString(), DbType.String);
                 prms[28] = oConn.GetINParameter("@DisplayPriority", IUdt_CrossDef.DisplayPriority.ToString(), DbType.String);
                 prms[29] = oConn.GetINParameter("@DisplayColor", IUdt_CrossDef.DisplayColor.ToString(), DbType.String);
                 if (IUdt_CrossDef.AlternateIdentifierAlias == null)
@@ -1618,7 +1618,7 @@ namespace PelroRio.Services.MarketServices.DB
                         prms = new IDbDataParameter[3];
                         prms[0] = oConn.GetINParameter("@Interpolation_Method", (IUdt_CrossDef.Interpolation_Method == null) ? "" : IUdt_CrossDef.Interpolation_Method.ToString(), DbType.String);
                         prms[1] = oConn.GetINParameter("@DeltaAxis_Interpolation_Method", (IUdt_CrossDef.DeltaAxis_Interpolation_Method == null) ? "" : IUdt_CrossDef.DeltaAxis_Interpolation_Method.ToString(), DbType.String);
-                        prms[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
+                        prms[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : IUdt_CrossDef.Code.ToString(), DbType.String);
                         sqlstr = "UPDATE " + PELRORIO_DBN.Instance().RatesDBName + "..VolatilitySurface " + DB_Com_Methods.WRLC() + "\r";
                         sqlstr = sqlstr + " SET Interpolation_Method=@Interpolation_Method\r";
                         sqlstr = sqlstr + ", Delta_Axis_Interpolation_Method=@DeltaAxis_Interpolation_Method\r";
@@ -1775,10 +1775,10 @@ namespace PelroRio.Services.MarketServices.DB
                 IDbDataParameter[] prms = new IDbDataParameter[100];
 
                 prms[0] = oConn.GetINParameter("@ID", IUdt_CrossDef.ID.ToString(), DbType.String);
-                prms[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Code.ToString()), DbType.String);
-                prms[3] = oConn.GetINParameter("@LongName", (IUdt_CrossDef.LongName == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.LongName.ToString()), DbType.String);
-                prms[4] = oConn.GetINParameter("@Asset1", (IUdt_CrossDef.Asset1 == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Asset1.ToString()), DbType.String);
-                prms[5] = oConn.GetINParameter("@Asset2", (IUdt_CrossDef.Asset2 == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Asset2.ToString()), DbType.String);
+                prms[2] = oConn.GetINParameter("@Code", (IUdt_CrossDef.Code == null) ? "" : IUdt_CrossDef.Code.ToString(), DbType.String);
+                prms[3] = oConn.GetINParameter("@LongName", (IUdt_CrossDef.LongName == null) ? "" : IUdt_CrossDef.LongName.ToString(), DbType.String);
+                prms[4] = oConn.GetINParameter("@Asset1", (IUdt_CrossDef.Asset1 == null) ? "" : IUdt_CrossDef.Asset1.ToString(), DbType.String);
+                prms[5] = oConn.GetINParameter("@Asset2", (IUdt_CrossDef.Asset2 == null) ? "" : IUdt_CrossDef.Asset2.ToString(), DbType.String);
                 prms[6] = oConn.GetINParameter("@Asset1ID", IUdt_CrossDef.Asset1ID.ToString(), DbType.String);
                 prms[7] = oConn.GetINParameter("@Asset2ID", IUdt_CrossDef.Asset2ID.ToString(), DbType.String);
                 prms[8] = oConn.GetINParameter("@DecimalAmount", IUdt_CrossDef.DecimalAmount.ToString(), DbType.String);
@@ -1800,7 +1800,7 @@ namespace PelroRio.Services.MarketServices.DB
                 prms[24] = oConn.GetINParameter("@Misc1", (IUdt_CrossDef.Misc1 == null) ? "" : IUdt_CrossDef.Misc1.ToString(), DbType.String);
                 prms[25] = oConn.GetINParameter("@Misc2", (IUdt_CrossDef.Misc2 == null) ? "" : IUdt_CrossDef.Misc2.ToString(), DbType.String);
                 prms[26] = oConn.GetINParameter("@Misc3", (IUdt_CrossDef.Misc3 == null) ? "" : IUdt_CrossDef.Misc3.ToString(), DbType.String);
-                prms[27] = oConn.GetINParameter("@Remark", (IUdt_CrossDef.Remark == null) ? "" : Core_String.gFixSQLString(IUdt_CrossDef.Remark).ToString(), DbType.String);
+                prms[27] = oConn.GetINParameter("@Remark", (IUdt_CrossDef.Remark == null) ? "" : IUdt_CrossDef.Remark.ToString(), DbType.String);
                 prms[28] = oConn.GetINParameter("@DisplayPriority", IUdt_CrossDef.DisplayPriority.ToString(), DbType.String);
                 prms[29] = oConn.GetINParameter("@DisplayColor", IUdt_CrossDef.DisplayColor.ToString(), DbType.String);
                 if (IUdt_CrossDef.AlternateIdentifierAlias == null)
