@@ -3226,9 +3226,8 @@ namespace PelroRio.Services.MarketServices.DB
                     prms = new IDbDataParameter[7];
                     prms[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     prms[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
-                    // Date and time are built from the same date call.
                     prms[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
-                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
+                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioCurrentTime(), DbType.String);
                     prms[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, DbType.String);
                     prms[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, DbType.String);
                     prms[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, DbType.String);
@@ -3286,7 +3285,7 @@ namespace PelroRio.Services.MarketServices.DB
                     prms[0] = oConn.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     prms[1] = oConn.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
                     prms[2] = oConn.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
-                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
+                    prms[3] = oConn.GetINParameter("@CurrencyTime", Core_Date.PelroRioCurrentTime(), DbType.String);
                     prms[4] = oConn.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, DbType.String);
                     prms[5] = oConn.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, DbType.String);
                     prms[6] = oConn.GetINParameter("@Code", mUdf_CrossDef.Code, DbType.String);
