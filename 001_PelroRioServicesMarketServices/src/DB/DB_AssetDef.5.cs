@@ -45,9 +45,11 @@ namespace PelroRio.Services.MarketServices.DB
                         parameters[2] = oConn.GetINParameter("@lngID", i.ToString(), DbType.String);
                         strsql = "INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..Ratesspotbidask " + DB_Com_Methods.WRLC() + " (" + "\r";
                         strsql = strsql + " ID";
+                        strsql = strsql + ", SpotBidQuote";
                         strsql = strsql + ", PairCode)";
                         strsql = strsql + " VALUES (";
                         strsql = strsql + "@lngID";
+                        strsql = strsql + ", @RateCurrent";
                         strsql = strsql + ", @Code";
                         strsql = strsql + ")";
                     }
