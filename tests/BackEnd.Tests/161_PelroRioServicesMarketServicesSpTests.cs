@@ -620,6 +620,19 @@ namespace BackEnd.Tests
             Assert.Contains("THB - GBP", thb);
         }
 
+        /// <summary>A first currency whose USD pair is stored in reverse order gives a left leg of USD first, and the mixed legs' methods.</summary>
+        [Fact]
+        public void CreateLeft_RightPair_PutsUSDFirstInALeftLegStoredReverse()
+        {
+            _b.Rows("CrossDef", "Code,AssetOrder", "EUR - USD,Reverse", "GBP - USD,Standard");
+
+            var (status, body) = Call("CreateLeft_RightPair", "<strCcy1>EUR</strCcy1><strCcy2>GBP</strCcy2><strSelOption>I</strSelOption><I_IDCode></I_IDCode><I_AssetOrder>Standard</I_AssetOrder>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("O_LeftUSDPair>USD - EUR<", body);
+            Assert.Contains("O_BidCalMethod>LBMRB<", body);
+        }
+
         /// <summary>The holiday deletes log the rows first (the calendar's log insert, the pair holiday's audit copy), then delete them.</summary>
         [Fact]
         public void HolidayDeletes_LogThenDelete()
