@@ -816,6 +816,26 @@ namespace BackEnd.Tests
             Assert.Contains("@ID=7 @Code=EURUSD", update);
         }
 
+        /// <summary>The four cross saves bind a name with an apostrophe as given (no doubled quote stored).</summary>
+        [Fact]
+        public void PairCrossesSaves_BindAnApostropheAsGiven()
+        {
+            _b.Rows("CrossDef", "ID:int", "42");
+
+            string cross = "<I_InsertUpdateType>U</I_InsertUpdateType><IUdt_CrossDef " + Mdc + "><a:Code>EURUSD</a:Code><a:ID>7</a:ID><a:LongName>Euro 'Dollar'</a:LongName>"
+                + "<a:TypeAsset>FX</a:TypeAsset><a:TypeMarket>FX</a:TypeMarket></IUdt_CrossDef>" + CrossTail;
+
+            foreach (string operation in new[] { "InsertUpdate_PairCrosses", "InsertUpdate_PairCrosses_EQC", "InsertUpdate_PairCrosses_Checker", "InsertUpdate_PairCrosses_EQC_Checker" })
+            {
+                var (_, body) = Call(operation, CrossFlags + cross);
+                Assert.True(body.Contains(">true<"), operation + ": " + body);
+            }
+
+            string[] updates = _b.SqlOutput.Split('\n').Where(l => l.Contains("UPDATE PelroRioDefinition..CrossDef")).ToArray();
+            Assert.Equal(4, updates.Length);
+            Assert.All(updates, u => Assert.Contains("@LongName=Euro 'Dollar'", u));
+        }
+
         /// <summary>Verifying a batch writes each maker row into CrossDef, verified, its pending activation (MakerActiveYN) as the flag.</summary>
         [Fact]
         public void PairCrossesVerify_WritesEachRowVerified()
