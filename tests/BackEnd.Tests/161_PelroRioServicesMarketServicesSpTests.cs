@@ -328,6 +328,8 @@ namespace BackEnd.Tests
         [InlineData("DB_Get_FXRate_USD", "<strCcy1>EUR</strCcy1><strCcy2>USD</strCcy2>", "RatesSpotRates", "CurrencySpotRate:float", "1.1", "DepositCurrency=@strCcy1 AND AlternateCurrency=@strCcy2", "DB_Get_FXRate_USDResult>1.1<")]
         [InlineData("IsValueExistDefinitionDBName", "<I_strDBName>x</I_strDBName><I_strTableName>AssetDef</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strWhereCond></I_strWhereCond>", "AssetDef", "Code", "EUR", "SELECT Code FROM PelroRioDefinition..AssetDef", ">true<")]
         [InlineData("IsValueExistRatesDBName", "<I_strDBName>x</I_strDBName><I_strTableName>RatesSpotRates</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strWhereCond></I_strWhereCond>", "RatesSpotRates", "Code", "EUR", "SELECT   Code   FROM PelroRioRates..RatesSpotRates WITH", ">true<")]
+        [InlineData("IsValueExistDefinitionDBName", "<I_strDBName>x</I_strDBName><I_strTableName>AssetDef</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue></I_strFieldValue><I_strWhereCond>Code = 'EUR'</I_strWhereCond>", "AssetDef", "Code", "EUR", "WHERE Code = 'EUR'", ">true<")]
+        [InlineData("IsValueExistRatesDBName", "<I_strDBName>x</I_strDBName><I_strTableName>RatesSpotRates</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue></I_strFieldValue><I_strWhereCond>Code = 'EUR'</I_strWhereCond>", "RatesSpotRates", "Code", "EUR", "WHERE Code = 'EUR'", ">true<")]
         [InlineData("IsValueExistForAliasRatesDBName", "<I_strDBName>x</I_strDBName><I_strTableName>RatesSpotRates</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strFieldIdValue>5</I_strFieldIdValue>", "RatesSpotRates", "Code", "EUR", "@I_strFieldValue=EUR @I_strFieldIdValue=5", ">true<")]
         [InlineData("IsValueExistForAliasDCDDBName", "<I_strDBName>x</I_strDBName><I_strTableName>Assets</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strFieldIdValue>5</I_strFieldIdValue>", "Assets", "Code", "EUR", "SELECT  Code FROM PelroRioDCD..Assets", ">true<")]
         [InlineData("IsValueExistForAliasDefinitionDBName", "<I_strDBName>x</I_strDBName><I_strTableName>AssetDef</I_strTableName><I_strFieldName>Code</I_strFieldName><I_strFieldValue>EUR</I_strFieldValue><I_strFieldIdValue>5</I_strFieldIdValue>", "AssetDef", "Code", "EUR", "SELECT   Code   FROM PelroRioDefinition..AssetDef  WITH", ">true<")]
@@ -584,6 +586,21 @@ namespace BackEnd.Tests
             Assert.Contains("INSERT INTO PelroRioRates..RatesBoardRates  WITH (ROWLOCK) (CurrencyPairId,CurrencySpotRate", sent);
             Assert.Contains("Values(4 , 1.1", sent);
             Assert.Contains("'EUR', 'USD','EUR - USD','1.05'", sent);
+        }
+
+        /// <summary>A pair's bid/ask row inserted under the next ID (no identity column) carries the pair's rate.</summary>
+        [Fact]
+        public void RatesSpotBidAskInsert_WritesTheRateUnderTheNextId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Ratesspotbidask", "MAXVAL:int", "4");
+
+            var (_, body) = Call("DB_InsertUpdate_RatesSpotBidAsk", "<I_InsertUpdateType>I</I_InsertUpdateType><mUdf_CrossDef " + Mdc + "><a:Code>EUR - USD</a:Code><a:RateCurrent>1.1</a:RateCurrent></mUdf_CrossDef>");
+
+            Assert.Contains("Result>1<", body);
+            string sent = _b.SqlOutput;
+            Assert.Contains("ID, SpotBidQuote, PairCode) VALUES (@lngID, @RateCurrent, @Code)", sent);
+            Assert.Contains("@RateCurrent=1.1", sent);
         }
 
         /// <summary>The pair helpers split "CCY1 - CCY2" and swap it; ZeroCheck keeps a number and turns zero into 1E-07.</summary>
