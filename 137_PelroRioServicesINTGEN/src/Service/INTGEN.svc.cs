@@ -1462,7 +1462,7 @@ namespace PelroRio.Services.INTGEN.Service
 						strProcessingDate = Core_Date.PelroRioDate(headerDate);
 						this.oLogger.LogInformationMessage("Header Date : " + Core_Date.PelroRioDate(strProcessingDate));
 						this.oLogger.LogInformationMessage("Business Date : " + Core_Date.PelroRioDate(ProcessingDate));
-						if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "Y")
+						if (this.ConfigBusinessDate.StartsWith("Y", StringComparison.OrdinalIgnoreCase))
 						{
 							if (strProcessingDate != Core_Date.PelroRioDate(ProcessingDate))
 							{
@@ -1472,7 +1472,7 @@ namespace PelroRio.Services.INTGEN.Service
 								return result;
 							}
 						}
-						else if (this.ConfigBusinessDate.Substring(0, 1).ToUpper() == "N")
+						else if (this.ConfigBusinessDate.StartsWith("N", StringComparison.OrdinalIgnoreCase))
 						{
 							DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array7[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
 							strProcessingDate = Core_Date.PelroRioDate(headerDate);
