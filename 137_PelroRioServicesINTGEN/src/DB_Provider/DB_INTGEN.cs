@@ -76,7 +76,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" where Validate_YN='N' ");
+                strSQL.AppendLine(" where " + (oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN") + "='N' ");
                 int iCount = oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
                 oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 return iCount;
@@ -101,7 +101,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                     oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine("SELECT isnull(sum(isnull(" + arrcolSum[i] + ",0)),0) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                    
-                    strSQL.AppendLine(" where Validate_YN='N' ");
+                    strSQL.AppendLine(" where " + (oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN") + "='N' ");
                     strRows = strRows + "," + oDBAccess.ExecuteStringScalar(strSQL.ToString(), "");
                 }
                 return strRows;
@@ -717,7 +717,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" where Validate_YN <> 'N' ");
+                strSQL.AppendLine(" where " + (oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN") + " <> 'N' ");
                 int iCount = oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
                 oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 return iCount;
