@@ -104,6 +104,22 @@ namespace BackEnd.Tests
             Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "trades_*.xlsx"));
         }
 
+        /// <summary>A workbook without the named sheet loads nothing: the import fails and the workbook stays (it was archived and deleted as a success).</summary>
+        [Fact]
+        public void Import_Generic_Excel_WithoutTheNamedSheet_Answers100_AndKeepsTheWorkbook()
+        {
+            Template("schema.xml", "xlsx");
+            File.WriteAllText(Path.Combine(_dir, "schema.xml"), "<FileSchema><Body><dataSource><dbOperationSourceName>USP_DealImport</dbOperationSourceName></dataSource><Fields /></Body></FileSchema>");
+            Xlsx(new[] { "DealRef" }, new[] { "D1" });
+
+            var (status, body) = Call("Import_Generic_Excel", "<UserID>ops</UserID><Product>P</Product><Event>E</Event><Template>T1</Template><EntityName>X</EntityName><EntityId>7</EntityId>"
+                + "<P_Mode>M</P_Mode><strImportFilePath>x</strImportFilePath><strExportFilePath>y</strExportFilePath><R_mode>Trades</R_mode><ConfigChunkCount>1</ConfigChunkCount>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CheckStatusResult>100<", Call("CheckStatus").Item2);
+            Assert.True(File.Exists(Path.Combine(_dir, "trades.xlsx")));
+        }
+
         /// <summary>
         /// The lines split on the separator go to the schema's snapshot table with the caller's processing date (a file without a header
         /// loaded an empty one, issue 46), its procedure runs with the caller's mode, and the file is archived.
@@ -133,6 +149,30 @@ namespace BackEnd.Tests
             Assert.Contains("USP_PipeImport @LoginID=ops @Mode=M @EntityId=7", sql);
             Assert.False(File.Exists(file));
             Assert.Single(Directory.GetFiles(Path.Combine(_dir, "archive"), "trades_*.txt"));
+        }
+
+        /// <summary>A header's Business_Date, on an entity without USEBUSINESSDATEFORHEADERVALIDATION, stamps the rows (the import failed with 100).</summary>
+        [Fact]
+        public void ReadPipeSeparatedFile_WithoutTheBusinessDateSetting_TakesTheHeadersBusinessDate()
+        {
+            Template("schema.xml");
+            Directory.CreateDirectory(Path.Combine(_dir, "archive"));
+            string field = "<FieldSchema><fieldName>{0}</fieldName><dbDataType>VARCHAR</dbDataType><dataFormat>{1}</dataFormat><sequence>{2}</sequence></FieldSchema>";
+            File.WriteAllText(Path.Combine(_dir, "schema.xml"), "<FileSchema><IsFileHasHeader>true</IsFileHasHeader><IsFileHasFooter>false</IsFileHasFooter>"
+                + "<Header><Fields>" + string.Format(field, "Record_Type", "", 1) + string.Format(field, "Business_Date", "yyyyMMdd", 2) + "</Fields></Header><Body><dataSource>"
+                + "<dbOperationSourceName>USP_PipeImport</dbOperationSourceName><SnapshotTableName>Snap_Pipe</SnapshotTableName></dataSource><Fields>"
+                + string.Format(field, "DealRef", "", 1) + "</Fields></Body></FileSchema>");
+            string file = Path.Combine(_dir, "trades.txt");
+            File.WriteAllLines(file, new[] { "H|20260304", "D1" });
+            _b.Rows("Snap_Pipe", "Cnt:int,DealRef,Processing_Date,Reason,Validate_YN", "0,,,,");
+
+            var (status, body) = Call("ReadPipeSeparatedFile", "<UserId>ops</UserId><ProcessingDate>05-Mar-2026</ProcessingDate><Product>P</Product><Event>E</Event><Template>T1</Template>"
+                + "<EntityName>X</EntityName><EntityId>7</EntityId><P_Mode>M</P_Mode><strImportFilePath>" + file + "</strImportFilePath><separator>|</separator><IsbloombergFile>false</IsbloombergFile>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ReadPipeSeparatedFileResult>0<", body);
+            Call("CheckStatus");
+            Assert.Contains("DealRef=D1 Processing_Date=04-Mar-2026", _b.SqlOutput);
         }
 
         [Fact]
