@@ -108,5 +108,17 @@ namespace BackEnd.Tests
             Assert.Contains("WHERE ID = @ID", _b.SqlOutput);
             Assert.Contains("@ID=17", _b.SqlOutput);
         }
+
+        /// <summary>An apostrophe goes as it is (it was doubled, though sent as a parameter, so the update missed the stored provider).</summary>
+        [Fact]
+        public void InsertAndUpdate_SendAnApostropheAsItIs()
+        {
+            Call("Insert_IssuerCreditRating", "<objIssuerCreditRatingDB " + Def + ">" + Rating("BANKE", "O'Neil Bank") + "</objIssuerCreditRatingDB><I_StrAppUser>ops</I_StrAppUser>");
+            Call("Update_IssuerCreditRating", "<objDBIssuerCreditRating " + Def + ">" + Rating("BANK'F", "Bank F") + "</objDBIssuerCreditRating><I_StrAppUser>ops</I_StrAppUser>");
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("@IssuerLongName=O'Neil Bank @RatingRefersTo=Issuer", sql);
+            Assert.Contains("@Price_Provider=BANK'F", sql);
+        }
     }
 }
