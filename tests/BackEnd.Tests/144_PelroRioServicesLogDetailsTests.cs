@@ -54,6 +54,18 @@ namespace BackEnd.Tests
             Assert.Contains("PelroRioDefinition..AssetDef", _b.SqlOutput);
         }
 
+        /// <summary>A lookup that fails (here a DecimalAmount that is no float) is a fault, not a rounding of 0.</summary>
+        [Fact]
+        public void GetAssetDefAmountRounding_AFailedLookupIsAFault()
+        {
+            _b.Rows("AssetDef", "Code,DecimalAmount:decimal", "USD,2");
+
+            var (_, body) = Call("GetAssetDefAmountRounding", "<Ccy>USD</Ccy>");
+
+            Assert.Contains("s:Fault", body);
+            Assert.DoesNotContain("GetAssetDefAmountRoundingResult", body);
+        }
+
         // Family: GetDeletionViewerDetails, GetDeletionDueToAmendment, GetDeletionDueToCancellation and GetDeletionDueToWrongEntry
         // pass the viewer's filters to their procedure and map its rows.
         [Theory]
