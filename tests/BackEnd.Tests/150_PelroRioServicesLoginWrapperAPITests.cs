@@ -151,6 +151,20 @@ namespace BackEnd.Tests
             Assert.Contains("Set L_Status = 'E' Where L_Id = @L_ID @L_ID=jdoe", sql);
         }
 
+        /// <summary>A login whose authorisation fails (its group is not found) is not enabled.</summary>
+        [Fact]
+        public void AuthoriseLoginID_LeavesTheLoginAloneWhenNotAuthorised()
+        {
+            _b.Rows("Login", LoginHeader, LoginRow);
+            _b.Rows("Users", "U_Status", "E");
+            _b.Rows("NewLogin", "U_Id");
+
+            string body = Post("AuthoriseLoginID", "{\"authorisePelroRioUserRequest\":{\"UserID\":\"jdoe\",\"GroupID\":\"GRP9\",\"UserHomeEntityID\":1,\"GroupTableFlag\":\"N\",\"UserTableFlag\":\"E\",\"AuthoriseFlag\":false},\"pelroRioAuditRequest\":" + Audit + "}");
+
+            Assert.DoesNotContain("\"RequestProcessed\":true", body);
+            Assert.DoesNotContain("Set L_Status = 'E'", _b.SqlOutput);
+        }
+
         private string OverridePassword()
         {
             return Post("OverridePassword", "{\"passwordOverrideRequest\":{\"UserID\":\"jdoe\",\"GroupID\":\"GRP1\",\"NewPassword\":\"Rowan73\",\"ConfirmPassword\":\"Rowan73\",\"SessionSecurityToken\":\"TOK1\",\"AuditInfo\":" + Audit + "}}");
