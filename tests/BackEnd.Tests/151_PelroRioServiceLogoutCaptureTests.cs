@@ -44,5 +44,16 @@ namespace BackEnd.Tests
             var (_, fault) = Update("jdoe2");
             Assert.Contains("s:Fault", fault);
         }
+
+        [Fact]
+        [ClearRowsAfterTest]
+        public void UpdateLogin_ANullIdSkipsTheDatabase()
+        {
+            var (status, body) = _b.Soap(_b.Address("151_PelroRioServiceLogoutCapture", "LogoutCapture"), "I_LogoutCapture", "UpdateLogin", "");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("UpdateLoginResult>true<", body);
+            Assert.DoesNotContain("USP_Update_Login", _b.SqlOutput);
+        }
     }
 }
