@@ -442,6 +442,11 @@ namespace PelroRio.BO.LSS
                 LSSLIB.modLSSCommon.WriteDebugLog("              SecureSocketLayer = " + Conversions.ToString(LDAPQueryParams.EnableSSL), Request.UserID, Request.LSSApplicationType.ToString());
                 LSSLIB.modLSSCommon.WriteDebugLog("                       AuthType = " + LDAPQueryParams.AuthType.ToString(), Request.UserID, Request.LSSApplicationType.ToString());
                 DateTime AuthTimeoutIndicator = System.DateTime.Now.AddSeconds(LDAPQueryParams.AuthTimeoutInSeconds);
+                if (string.IsNullOrEmpty(Request.UserPassword))
+                {
+                    throw new Exception("Login failed! Password not provided for the user [" + Request.UserID + "].");
+                }
+
                 objLDAPServerDetails = new System.DirectoryServices.Protocols.LdapDirectoryIdentifier(LDAPQueryParams.ServerName, LDAPQueryParams.PortNo);
                 LSSLIB.modLSSCommon.WriteDebugLog("LdapDirectoryIdentifier object created.", Request.UserID, Request.LSSApplicationType.ToString());
                 ldapConn = new LdapConnection(objLDAPServerDetails);
