@@ -1321,6 +1321,32 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("@U_Id", sql);
         }
 
+        // With multi-entity on (set as in GetGroupsByEntity's test below), a role that none of the lists' branches names gets no logins.
+        [Fact]
+        public void UserLists_AreEmptyForARoleTheyDoNotName_WithMultiEntityOn()
+        {
+            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH, shipped = File.ReadAllText(ini);
+            try
+            {
+                File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<EnableMultiEntity>YES</EnableMultiEntity></BackEnd>"));
+                PELRORIO_INI_READER.Instance().Dispose();
+                const string args = "<SessionUserID>aut1</SessionUserID><SessionUserRole>SysAut</SessionUserRole><SelectedEntityID>3</SelectedEntityID><SelectedGroupID>ALL</SelectedGroupID>";
+                int from = _b.SqlOutput.Length;
+
+                Bulk("GetAuthorisedUserList", args);
+                Bulk("GetUnAuthorisedUserList", args);
+                // The stand-in doesn't read WHERE 1 = 0 (SQL Server keeps no row): the SQL shows it.
+                string sql = OwnSql(from);
+                Assert.Matches("FROM Login L .{0,40}WHERE 1 = 0\\s+ORDER BY L.U_Id,L.L_Id", sql);
+                Assert.Matches("FROM NewLogin NL .{0,40}WHERE 1 = 0\\s+AND NL.NL_Entity_Id = @NL_Entity_Id", sql);
+            }
+            finally
+            {
+                File.WriteAllText(ini, shipped);
+                PELRORIO_INI_READER.Instance().Dispose();
+            }
+        }
+
         // The groups' SQL is written only with multi-entity on (the INI's Backend/EnableMultiEntity, which the host's INI
         // lacks). The INI is read once a process: the test sets it in the file that the reader reads, has it read the
         // file again (as after a restart), and puts the file back after.
