@@ -1624,7 +1624,9 @@ namespace BackEnd.Tests
 
             var (status, body) = AuthenticateExternal("X123", "ELSE");
 
-            Assert.True(500 == (int)status, body);
+            Assert.True(200 == (int)status, body);
+            Has(body, "Authenticated xmlns=\"" + AuthNs + "\">false<");
+            Has(body, "Authentication failed for user ELSE\\X123");
             Assert.DoesNotContain("PELRORIO_GET_LOGIN_INFO", _b.SqlOutput);
         }
 
