@@ -1461,7 +1461,7 @@ namespace BackEnd.Tests
             Has(Admin("GetListOfExecutablePaths", "").Item2, ">/apps/two.xlsm<");
             Assert.DoesNotContain("Like '%.exe'", _b.SqlOutput.Substring(from));
             Has(Admin("GetRegisteredApplicationPathsLSSShouldCloseOnExit", "").Item2, ">/apps/one.exe<");
-            Assert.Contains("OR (UPPER(App_Misc2) IN ('YES','')) AND App_Path Like '%.exe'", _b.SqlOutput);
+            Assert.Contains("WHERE (( App_Misc2 IS NULL ) OR (UPPER(App_Misc2) IN ('YES',''))) AND App_Path Like '%.exe'", _b.SqlOutput);
         }
 
         [Fact]
