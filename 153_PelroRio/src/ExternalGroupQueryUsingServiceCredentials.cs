@@ -466,7 +466,7 @@ namespace PelroRio
             }
         }
 
-        private static bool CertificateMatchesServer(LdapConnection connection, X509Certificate2 serverCertificate)
+        internal static bool CertificateMatchesServer(LdapConnection connection, X509Certificate2 serverCertificate)
         {
             LdapDirectoryIdentifier identifier = connection == null ? null : connection.Directory as LdapDirectoryIdentifier;
             if (identifier == null || identifier.Servers == null)

@@ -187,7 +187,8 @@ namespace PelroRio.BO.LSS
 
             using (X509Chain chain = new X509Chain())
             {
-                return chain.Build(new X509Certificate2(certificate));
+                X509Certificate2 serverCertificate = new X509Certificate2(certificate);
+                return chain.Build(serverCertificate) && ExternalGroupQueryUsingServiceCredentials.CertificateMatchesServer(connection, serverCertificate);
             }
         }
     }
