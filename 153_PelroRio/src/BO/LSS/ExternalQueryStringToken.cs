@@ -529,7 +529,7 @@ namespace PelroRio.BO.LSS
 
             using (var serverCertificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(certificate))
             {
-                return serverCertificate.Verify();
+                return serverCertificate.Verify() && ExternalGroupQueryUsingServiceCredentials.CertificateMatchesServer(connection, serverCertificate);
             }
         }
 
