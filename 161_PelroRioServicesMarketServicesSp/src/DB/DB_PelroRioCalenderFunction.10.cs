@@ -2,6 +2,7 @@ using System;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core;
 using System.Data;
+using System.Globalization;
 
 namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 {
@@ -66,8 +67,8 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                     // date.
                     sqlHolidayCcyPairs = sqlHolidayCcyPairs
                                             + " WHERE HolidayDate Between REPLACE(convert(NVARCHAR, '"
-                                            + Convert.ToDateTime(_HolidayRangeFrom).ToString("dd-MMM-yyyy") + "', 106), ' ', '-')   AND REPLACE(convert(NVARCHAR, '"
-                                            + Convert.ToDateTime(HolidayToDate).ToString("dd-MMM-yyyy") + "', 106), ' ', '-') ";
+                                            + Convert.ToDateTime(_HolidayRangeFrom).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) + "', 106), ' ', '-')   AND REPLACE(convert(NVARCHAR, '"
+                                            + Convert.ToDateTime(HolidayToDate).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) + "', 106), ' ', '-') ";
                 }
 
                 // Each call replaces the table from any earlier call.
