@@ -708,6 +708,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
 
                     if (!ReferenceEquals(oConn, null))
                     {
+                        oConn.RollBackTransaction(true);
                         // Dropping the accessor makes the next call create a fresh one through the
                         // factory at the top of the method.
                         oConn = null;
