@@ -166,7 +166,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
               if (!Information.IsDBNull(dgvDataLookUp[Xi].Selection_Priority))
               {
                 // Convert.ToInt32 throws on non-numeric priority text, which lands in the catch
-                // block. A zero or negative value only shows a message and does not return.
+                // block. A zero or negative value shows a message and returns false.
                 if (Convert.ToInt32(Core_String.gFixSQLString(Strings.Trim(dgvDataLookUp[Xi].Selection_Priority.ToString()))) > 0)
                 {
                   strSelectionPriority = Core_String.gFixSQLString(Strings.Trim(dgvDataLookUp[Xi].Selection_Priority.ToString()));
@@ -174,6 +174,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 else
                 {
                   Interaction.MsgBox("Priority should be greater than zero", MsgBoxStyle.Information, "Datelookup");
+                  return false;
                 }
               }
               else
@@ -480,6 +481,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 else
                 {
                   Interaction.MsgBox("Priority should be greater than zero", MsgBoxStyle.Information, "Datelookup");
+                  return false;
                 }
               }
               else
