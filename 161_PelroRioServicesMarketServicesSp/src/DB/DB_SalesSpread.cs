@@ -141,7 +141,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..crossdef  " + DB_Com_Methods.WNLC() + " WHERE code not in ("); // WITH (NOLOCK)
                 strSQL.AppendLine(" SELECT CurrencyPairMnemonic FROM " + PELRORIO_DBN.Instance().RatesDBName + "..Rateset_Salesspread " + DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" WHERE RSS_Entity_ID=@I_ROS_Entity_ID AND activationflag=1 AND typeasset='FX'");
+                strSQL.AppendLine(" WHERE RSS_Entity_ID=@I_ROS_Entity_ID) AND activationflag=1 AND typeasset='FX'");
                 strSQL.AppendLine(" ORDER BY code");
                 // The entity ID is bound as a string parameter and compared with RSS_Entity_ID on
                 // the server.
@@ -196,12 +196,12 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 strSQL.AppendLine(" upper(CurrencyPairMnemonic) =@I_strCcyPair");
                 strSQL.AppendLine(" AND");
                 strSQL.AppendLine(" RSS_Entity_ID =  @I_intROS_Entity_ID");
-                strSQL.AppendLine(" AND SalesId = @msOptionId");
+                strSQL.AppendLine(" AND SalesMaturity = @I_Data_Value");
                 parameters.Add(oDBAccess.GetINParameter("@I_strCcyPair", I_strCcyPair, System.Data.DbType.String));
                 parameters.Add(oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, System.Data.DbType.String));
-                parameters.Add(oDBAccess.GetINParameter("@msOptionId", SalesID, System.Data.DbType.String));
-                // The INSERT is built only when no row already holds this pair, entity and new
-                // SalesId. Otherwise strSQL still holds the SELECT, and that SELECT is what
+                parameters.Add(oDBAccess.GetINParameter("@I_Data_Value", I_Data_Value, System.Data.DbType.String));
+                // The INSERT is built only when no row already holds this pair, entity and
+                // maturity. Otherwise strSQL still holds the SELECT, and that SELECT is what
                 // ExecuteSQL runs below.
                 if (oDBAccess.GetDataTable(strSQL.ToString(), parameters.ToArray()).Rows.Count <= 0)
                 {
@@ -298,10 +298,10 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 strSQL.AppendLine(" upper(CurrencyPairMnemonic) =@I_strCcyPair");
                 strSQL.AppendLine(" AND");
                 strSQL.AppendLine(" RSS_Entity_ID =  @I_intROS_Entity_ID");
-                strSQL.AppendLine(" AND SalesId = @msOptionId");
+                strSQL.AppendLine(" AND SalesMaturity = @I_Data_Value");
                 parameters.Add(oDBAccess.GetINParameter("@I_strCcyPair", I_strCcyPair, System.Data.DbType.String));
                 parameters.Add(oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, System.Data.DbType.String));
-                parameters.Add(oDBAccess.GetINParameter("@msOptionId", SalesID, System.Data.DbType.String));
+                parameters.Add(oDBAccess.GetINParameter("@I_Data_Value", I_Data_Value, System.Data.DbType.String));
                 if (oDBAccess.GetDataTable(strSQL.ToString(), parameters.ToArray()).Rows.Count <= 0)
                 {
                     strSQL = new StringBuilder();
