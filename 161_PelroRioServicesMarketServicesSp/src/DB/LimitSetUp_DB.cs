@@ -3,6 +3,7 @@ using PelroRio.NDLib.Core.Com;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -98,13 +99,13 @@ namespace PelroRio.Services.MarketServices.SpreadEngine.DB
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
                 oParams = new List<IDbDataParameter>();
                 oParams.Add(oConn.GetINParameter("@CurrencyPairMnemonic", Convert.ToString(CurrencyPairMnemonic), DbType.String));
-                // Every value goes in as a string, so doubles and the timestamp take the text form
-                // of the current culture before the database converts them.
-                oParams.Add(oConn.GetINParameter("@RBR_Bid", Convert.ToString(RBR_Bid), DbType.String));
-                oParams.Add(oConn.GetINParameter("@RBR_Ask", Convert.ToString(RBR_Ask), DbType.String));
-                oParams.Add(oConn.GetINParameter("@RBR_Bid_2", Convert.ToString(RBR_Bid_2), DbType.String));
-                oParams.Add(oConn.GetINParameter("@RBR_Ask_2", Convert.ToString(RBR_Ask_2), DbType.String));
-                oParams.Add(oConn.GetINParameter("@RBR_Updated_At", Convert.ToString(RBR_Updated_At), DbType.String));
+                // Every value goes in as a string, so doubles take the invariant-culture text form
+                // and the timestamp the ISO 8601 form before the database converts them.
+                oParams.Add(oConn.GetINParameter("@RBR_Bid", Convert.ToString(RBR_Bid, CultureInfo.InvariantCulture), DbType.String));
+                oParams.Add(oConn.GetINParameter("@RBR_Ask", Convert.ToString(RBR_Ask, CultureInfo.InvariantCulture), DbType.String));
+                oParams.Add(oConn.GetINParameter("@RBR_Bid_2", Convert.ToString(RBR_Bid_2, CultureInfo.InvariantCulture), DbType.String));
+                oParams.Add(oConn.GetINParameter("@RBR_Ask_2", Convert.ToString(RBR_Ask_2, CultureInfo.InvariantCulture), DbType.String));
+                oParams.Add(oConn.GetINParameter("@RBR_Updated_At", RBR_Updated_At.ToString("s", CultureInfo.InvariantCulture), DbType.String));
                 oParams.Add(oConn.GetINParameter("@RBR_Updated_By", Convert.ToString(RBR_Updated_By), DbType.String));
                 SQL.AppendLine("update " + PELRORIO_DBN.Instance().RatesDBName + "..RatesBoardRates ");
                 SQL.AppendLine("set RBR_Bid = @RBR_Bid,RBR_Ask = @RBR_Ask,RBR_Bid_2 =@RBR_Bid_2 ,RBR_Ask_2=@RBR_Ask_2, RBR_Updated_At = @RBR_Updated_At, RBR_Updated_By = @RBR_Updated_By ");
