@@ -24,7 +24,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 			var oleDbConnectionStringBuilder = new System.Data.OleDb.OleDbConnectionStringBuilder();
 			oleDbConnectionStringBuilder.Provider = provider;
 			oleDbConnectionStringBuilder.DataSource = filePath;
-			oleDbConnectionStringBuilder["Extended Properties"] = "Excel 8.0";
+			oleDbConnectionStringBuilder["Extended Properties"] = filePath.EndsWith(".xlsx") ? "Excel 12.0 Xml" : "Excel 8.0";
 			return oleDbConnectionStringBuilder.ConnectionString;
 		}
 
