@@ -673,6 +673,30 @@ namespace BackEnd.Tests
             Assert.Matches("Where Id = @PairHolId .*@PairHolId=8", sql);
         }
 
+        /// <summary>
+        /// A weekday volatility save for a date whose pair holiday row stands finds that row (its pair and date as parameters) and
+        /// updates it, logging its old and new image with the row's id and the next sequence, instead of inserting a second row.
+        /// </summary>
+        [Fact]
+        public void InsertOrUpdateRecordCcyPair_UpdatesTheStandingRowOfTheDay()
+        {
+            _b.Rows("PairHolidayVolatility_Log", "cnt:int,MAXVAL:int", "2,7");
+            _b.Rows("PairHolidayVolatility", "ID,Holiday_Type,Holiday_Day,Holiday_Date,Selection_Priority,Definition_Type,Negate_YN,Holiday_Pair,Reverse_YN,Reverse_Pair,"
+                + "Holiday_Volatility_YN,Value_Holiday_YN,Fixing_Holiday_YN,Daily_Volatility,Active_YN", "8,VOL,Friday,2026-04-03,100,ANY - ANY,N,EURUSD,N,,Y,Y,Y,0.2,Y");
+
+            var (status, body) = Call("GetInsertOrUpdateRecordCcyPair", "<array " + Mdc + "><a:DC_InsertOrUpdateRecordCcyPair><a:HolidayType>0.5</a:HolidayType><a:Weekday>Friday</a:Weekday></a:DC_InsertOrUpdateRecordCcyPair></array>"
+                + "<strStartDate>2026-04-03T00:00:00</strStartDate><strEndDate>2026-04-03T00:00:00</strEndDate><UserID>ops</UserID><CurrentHostIPAddress>ip</CurrentHostIPAddress>"
+                + "<EntityID>1</EntityID><strHolidayType>VOL</strHolidayType><StrCurrencyPair>EURUSD</StrCurrencyPair><StrNowDate>2026-04-01 10:00:00</StrNowDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("Daily_Volatility = @strDailyVolatility", sql);
+            Assert.DoesNotContain("Definition_Type) VALUES (", sql);
+            Assert.Contains("@strID=8", sql);
+            Assert.Contains("@strSequenceId=3", sql);
+        }
+
         [Fact]
         public void UpdateIndexTableTHB_SetsTheFixingAndTodaysHistory()
         {
