@@ -697,6 +697,23 @@ namespace BackEnd.Tests
             Assert.Contains("@strSequenceId=3", sql);
         }
 
+        /// <summary>A new holiday whose currency already has one on that date is refused: the answer says so and no insert is logged.</summary>
+        [Fact]
+        public void UpdateInsertHolidayDef_RefusesADuplicateDateWithoutLoggingIt()
+        {
+            _b.Rows("HolidayCalendar", "ID:int,HolidayCcy,HolidayDate", "31,EUR,2026-12-25");
+
+            var (status, body) = Call("UpdateInsertHolidayDef_CalenderFunctions", "<EntityID>1</EntityID><UserID>ops</UserID><CurrentHostIPAddress>x</CurrentHostIPAddress>"
+                + "<globalServerDate>2026-04-01 10:00:00</globalServerDate><grdHolidayDef " + Mdc + "><a:DCHoliday><a:Currency>EUR</a:Currency><a:HolidayDate>2026-12-25</a:HolidayDate>"
+                + "<a:HolidayName>Xmas</a:HolidayName><a:ID></a:ID><a:Misc>m</a:Misc><a:HolidayType>OTHER</a:HolidayType></a:DCHoliday></grdHolidayDef>"
+                + "<dtCheckBox " + Mdc + "><a:DCCheckBox><a:SelectedCheckbox>true</a:SelectedCheckbox></a:DCCheckBox></dtCheckBox>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ReturnMSG>Dubli<", body);
+            Assert.Contains("success>false<", body);
+            Assert.DoesNotContain("HolidayCalendar_Log", _b.SqlOutput);
+        }
+
         [Fact]
         public void UpdateIndexTableTHB_SetsTheFixingAndTodaysHistory()
         {
