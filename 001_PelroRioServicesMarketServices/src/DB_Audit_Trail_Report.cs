@@ -246,7 +246,7 @@ namespace PelroRio.Services.MarketServices
                 if (I_strLogin == "All")
                     strFilterLogin = "";
                 else
-                    strFilterLogin = " AND  main.AuditActionby = @I_strLogin";
+                    strFilterLogin = strMarketbaseCurrencyIXVITO == "USD" ? " AND  main.audit_action_by = @I_strLogin" : " AND  main.AuditActionby = @I_strLogin";
 
                 // Uses the same IN-list pattern as the yield curve report: a ' ' entry at each end
                 // keeps the list well formed whatever combination of flags is passed. Each flag
