@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.SVCLib.Core.Com;
@@ -33,7 +34,7 @@ namespace PelroRio.Services.MarketServices.DB
                     // The window starts at _HolidayRangeFrom and ends the given number of cache
                     // days later. For example, a range start of 1 Mar
                     // with 10 cache days gives an end of 11 Mar.
-                    strsql = strsql + " WHERE HolidayDate Between REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt).ToString("dd-MMM-yyyy") + "', 106), ' ', '-')   AND REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt1).ToString("dd-MMM-yyyy") + "', 106), ' ', '-') ";
+                    strsql = strsql + " WHERE HolidayDate Between REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) + "', 106), ' ', '-')   AND REPLACE(convert(NVARCHAR, '" + Convert.ToDateTime(dt1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) + "', 106), ' ', '-') ";
                 }
                 _dtHolidayCcyPairsDetails = oConn.GetDataTable(strsql);
                 int intRows = _dtHolidayCcyPairsDetails.Rows.Count;
