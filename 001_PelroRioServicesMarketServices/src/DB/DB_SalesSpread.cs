@@ -128,14 +128,14 @@ namespace PelroRio.Services.MarketServices.DB
                 strSQL.AppendLine(" upper(CurrencyPairMnemonic) = @I_strCcyPair ");
                 strSQL.AppendLine(" AND");
                 strSQL.AppendLine(" RSS_Entity_ID = @I_intROS_Entity_ID ");
-                strSQL.AppendLine(" AND SalesId = @msOptionId ");
+                strSQL.AppendLine(" AND SalesMaturity = @I_Data_Value ");
                 prms[0] = oDBAccess.GetINParameter("@I_strCcyPair", I_strCcyPair, DbType.String);
                 prms[1] = oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, DbType.String);
-                prms[2] = oDBAccess.GetINParameter("@msOptionId", optionId, DbType.String);
+                prms[2] = oDBAccess.GetINParameter("@I_Data_Value", I_Data_Value, DbType.String);
 
                 objDT_Results = oDBAccess.GetDataTable(strSQL.ToString(), prms);
 
-                // The INSERT text is built only when no row has this pair, entity and new SalesId.
+                // The INSERT text is built only when no row has this pair, entity and maturity.
                 if (objDT_Results.Rows.Count <= 0)
                 {
                     strSQL = new StringBuilder();
@@ -370,14 +370,14 @@ namespace PelroRio.Services.MarketServices.DB
                 strSQL.AppendLine(" upper(CurrencyPairMnemonic) = @I_strCcyPair");
                 strSQL.AppendLine(" AND");
                 strSQL.AppendLine(" RSS_Entity_ID =  @I_intROS_Entity_ID ");
-                strSQL.AppendLine(" AND SalesId = @msOptionId ");
+                strSQL.AppendLine(" AND SalesMaturity = @I_Data_Value ");
                 prms[0] = oDBAccess.GetINParameter("@I_strCcyPair", I_strCcyPair, DbType.String);
                 prms[1] = oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, DbType.String);
-                prms[2] = oDBAccess.GetINParameter("@msOptionId", optionId, DbType.String);
+                prms[2] = oDBAccess.GetINParameter("@I_Data_Value", I_Data_Value, DbType.String);
 
                 objDT_Results = oDBAccess.GetDataTable(strSQL.ToString(), prms);
 
-                // The INSERT text is built only when no row has this pair, entity and new SalesId.
+                // The INSERT text is built only when no row has this pair, entity and maturity.
                 if (objDT_Results.Rows.Count <= 0)
                 {
                     strSQL = new StringBuilder();
