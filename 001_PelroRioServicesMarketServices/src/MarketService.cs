@@ -405,7 +405,7 @@ namespace PelroRio.Services.MarketServices
             OleDbConnectionStringBuilder objCSB = new OleDbConnectionStringBuilder();
             objCSB.Provider = strOLEDBVersion;
             objCSB.DataSource = strFilePath;
-            objCSB["Extended Properties"] = "Excel 8.0";
+            objCSB["Extended Properties"] = "Excel 12.0 Xml";
             return objCSB.ConnectionString;
         }
 
