@@ -237,6 +237,7 @@ namespace PelroRio.Services.MarketServices.DB
         internal DCHolidayReturnValue DB_UpdateInsertHolidayDef(int EntityID, string UserID, string CurrentHostIPAddress, string globalServerDate, DCHoliday[] grdHolidayDef, DCCheckBox[] dtCheckBox)
         {
             DCHolidayReturnValue ret = new DCHolidayReturnValue();
+            ret.success = true;
             DataTable Count = new DataTable();
             int AuditID = 0;
             string strId = "0";
@@ -291,6 +292,7 @@ namespace PelroRio.Services.MarketServices.DB
                                     {
                                         isMsg = true;
                                         ret.success = false;
+                                        strHolidayName = "";
                                     }
                                     else
                                     {
@@ -346,7 +348,7 @@ namespace PelroRio.Services.MarketServices.DB
                             }
                             // When AuditID is not an identity column, the value is fetched with
                             // GetNextValue and written as a literal instead.
-                            Boolean IsTranSet = oConn.IsIdentitySet(PELRORIO_DBN.Instance().CustomerDbName, "HolidayCalendar_Log", "AuditID");
+                            Boolean IsTranSet = oConn.IsIdentitySet(PELRORIO_DBN.Instance().DefinitionDBName, "HolidayCalendar_Log", "AuditID");
                             // The 'O' (old) log row copies the current HolidayCalendar values with
                             // INSERT ... SELECT. It must run before the UPDATE below, or it would
                             // capture the new values instead of the previous ones.
@@ -448,8 +450,12 @@ namespace PelroRio.Services.MarketServices.DB
                         }
                         else if (grdHolidayDef[j].ID == "")
                         {
-                            // For a new row, a NULL or blank currency flags failure in
-                            // ret.success, but processing of the row continues.
+                            HolidayCcy = "";
+                            strHolidayType = "";
+                            strHolidayDate = "";
+                            strHolidayName = "";
+                            // For a new row, a NULL or blank currency or holiday name flags
+                            // failure in ret.success, and the row is not saved.
                             if (Information.IsDBNull(grdHolidayDef[j].Currency))
                             {
                                 ret.success = false;
@@ -507,6 +513,11 @@ namespace PelroRio.Services.MarketServices.DB
                             {
                                 strMemo = "";
                             }
+                            if (HolidayCcy == "" || strHolidayName == "")
+                            {
+                                ret.success = false;
+                                continue;
+                            }
                             // The next ID is taken before the duplicate check. It is also used as
                             // HolidayCal_ID in the 'I' log row below.
                             strId = PelroRio.SVCLib.Core.DB.DB_Com_Methods.GetNextValue(oConn, "HolidayCalendar", "ID").ToString();
@@ -520,6 +531,7 @@ namespace PelroRio.Services.MarketServices.DB
                                 // currency pair.
                                 ret.ReturnMSG = "Dubli";
                                 ret.success = false;
+                                continue;
                             }
                             else
                             {
@@ -557,17 +569,27 @@ namespace PelroRio.Services.MarketServices.DB
                                         recsase = recsase+ 1;
                                     }
                               }
-                            // The 'I' log row takes its own AuditID from GetNextValue and is
-                            // always written with an explicit AuditID, whatever the identity
-                            // setting.
+                            // The 'I' log row takes its own AuditID from GetNextValue, written
+                            // only when AuditID is not an identity column.
+                            Boolean IsLogTranSet = oConn.IsIdentitySet(PELRORIO_DBN.Instance().DefinitionDBName, "HolidayCalendar_Log", "AuditID");
                             AuditID = PelroRio.SVCLib.Core.DB.DB_Com_Methods.GetNextValue(oConn, "HolidayCalendar_Log", "AuditID");
                             sql = new StringBuilder();
-                            sql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar_Log ").Append(DB_Com_Methods.WRLC()).Append(" (AuditID,HolidayCal_ID, ");
+                            sql.Append(" INSERT INTO ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..HolidayCalendar_Log ").Append(DB_Com_Methods.WRLC()).Append(" (");
+                            if (!IsLogTranSet)
+                            {
+                                sql.Append("AuditID,");
+                            }
+                            sql.Append("HolidayCal_ID, ");
                             sql.Append(" HolidayCcy, HolidayDate, HolidayName, Misc, ");
                             sql.Append(" HolidayType,IUDType , ");
                             sql.Append(" AuditActionBy,AuditActionAt,AuditMisc1,AuditMisc2,AuditMisc3,AuditMisc4,AuditMisc5,");
                             sql.Append(" AuditIp,Old_New_Flag,SequenceId)  ");
-                            sql.Append(" VALUES('").Append(AuditID).Append("', '").Append(strId).Append("', ");
+                            sql.Append(" VALUES(");
+                            if (!IsLogTranSet)
+                            {
+                                sql.Append("'").Append(AuditID).Append("', ");
+                            }
+                            sql.Append("'").Append(strId).Append("', ");
                             sql.Append(" @HolidayCcy,@HolidayDate, @strHolidayName,@strMemo,");
                             sql.Append(" @strHolidayType,'I', ");
                             DateTime dateTime = Convert.ToDateTime(globalServerDate);
@@ -604,7 +626,6 @@ namespace PelroRio.Services.MarketServices.DB
                         str = str + "\t" + recupd + " Update successfully.";
                     }
                 }
-                ret.success = true;
                 return ret;
             }
             catch (Exception ex)
