@@ -14,7 +14,7 @@ namespace PelroRio.Services.MarketServices.DB
         /// Walks every calendar day from strStartDate to strEndDate inclusive. For each row of
         /// array whose first column names that day's weekday, it adds or updates a
         /// PairHolidayVolatility record and writes audit rows to PairHolidayVolatility_Log. The
-        /// result reflects the last write attempted.
+        /// result is true only when every write succeeded and at least one was made.
         /// </summary>
         public bool DB_InsertOrUpdateRecordCcyPair(System.Data.DataTable array, DateTime strStartDate, DateTime strEndDate, string strHolidayType, string strUserID, string strCurrentHostIPAddress, int strEntityID)
         {
@@ -59,8 +59,8 @@ namespace PelroRio.Services.MarketServices.DB
             try
             {
                 strBizDate = "";
-                // One transaction is begun before the loop. Commits and rollbacks then happen
-                // inside the loop after each day's audit insert.
+                // One transaction is begun before the loop and committed once after it; a failed
+                // write rolls it back and returns false.
                 this.oConn.BeginTransaction(OnErrorAction.RollBack);
                 // The same variable is passed for both ref arguments, so strBizDate ends up with
                 // whichever value GetBusinessDate assigns last. It is then used as AuditActionAt.
@@ -146,9 +146,9 @@ namespace PelroRio.Services.MarketServices.DB
                                 else
                                 {
                                     isSuccess = false;
-                                    // break leaves only the loop over array rows. The while loop
-                                    // still moves on to the next date.
-                                    break;
+                                    // A failure here undoes the whole call and returns false.
+                                    this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
 
                                 parameters = new List<IDbDataParameter>();
@@ -192,18 +192,12 @@ namespace PelroRio.Services.MarketServices.DB
                                 if ((this.oConn.ExecuteSQL(QueryStr, parameters.ToArray())))
                                 {
                                     isSuccess = true;
-                                    // A successful audit insert commits the work for this date. A
-                                    // failed one rolls back and stops processing the remaining
-                                    // array rows for this date.
-                                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
                                     isSuccess = false;
                                     this.oConn.RollBackTransaction(true);
-                                    // This break, like the others, exits only the row loop and not
-                                    // the date loop.
-                                    break;
+                                    return false;
                                 }
                             }
                             else
@@ -412,8 +406,9 @@ namespace PelroRio.Services.MarketServices.DB
                                 {
                                     isSuccess = false;
                                     // If the old-image log insert fails, the record is not updated
-                                    // for this row.
-                                    break;
+                                    // and the whole call is undone.
+                                    this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
 
                                 parameters = new List<IDbDataParameter>();
@@ -439,7 +434,8 @@ namespace PelroRio.Services.MarketServices.DB
                                 else
                                 {
                                     isSuccess = false;
-                                    break;
+                                    this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
 
                                 // The record is read again after the update so the "N" log row
@@ -623,14 +619,12 @@ namespace PelroRio.Services.MarketServices.DB
                                 if ((this.oConn.ExecuteSQL(QueryStr, parameters.ToArray())))
                                 {
                                     isSuccess = true;
-                                    // The update and both of its log rows are committed together
-                                    // here. A failure rolls all three back.
-                                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
                                     isSuccess = false;
                                     this.oConn.RollBackTransaction(true);
+                                    return false;
                                 }
 
                             }
@@ -646,16 +640,18 @@ namespace PelroRio.Services.MarketServices.DB
                     strStartDate = Convert.ToDateTime(DateAndTime.DateAdd("d", 1, Convert.ToDateTime(strStartDate)));
                 }
 
-                // The return value depends on isSuccess as last set, so an earlier failed date is
-                // not reflected if a later write succeeds.
+                // isSuccess is true only when at least one write was made; any failed write has
+                // already rolled back and returned false.
                 if ((isSuccess == true))
                 {
+                    this.oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     DB_InsertOrUpdateRecordCcyPair = true;
                 }
                 else
                 {
                     if ((oConn != null))
                     {
+                        oConn.RollBackTransaction(true);
                         // Clearing oConn makes the next call on this instance create a fresh
                         // accessor.
                         oConn = null;
