@@ -78,7 +78,8 @@ namespace PelroRio.Services.MarketServices.DB
         /// <summary>
         /// Walks every calendar day from strStartDate to strEndDate. For each day whose weekday
         /// name matches an entry in data, it inserts a Special_Dates_Trader row or updates the
-        /// existing one. It returns true only when the last insert or update attempted succeeded.
+        /// existing one. It returns true only when every insert or update succeeded and at least
+        /// one was made.
         /// </summary>
         public bool DB_InsertOrUpdateRecordCcyPair(DC_InsertOrUpdateRecordCcyPair[] data, string strStartDate, string strEndDate, string UserID, string CurrentHostIPAddress, int EntityID, string strHolidayType, string StrCurrencyPair, string StrNowDate = "")
         {
@@ -108,8 +109,8 @@ namespace PelroRio.Services.MarketServices.DB
                 {
                     this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                // The transaction is opened once, before the day loop. A commit or rollback inside
-                // the loop ends it for the remaining days.
+                // The transaction is opened once, before the day loop, and committed once after it;
+                // a failed write rolls it back and returns false.
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 PelroRioBusinessDate.GetBusinessDate(EntityID, ref strBusinessDate);
                 while (Convert.ToDateTime(strStartDate) <= Convert.ToDateTime(strEndDate))
@@ -183,16 +184,12 @@ namespace PelroRio.Services.MarketServices.DB
                                 if (oConn.ExecuteSQL(str_qry, parameters1.ToArray()))
                                 {
                                     blnInsert = true;
-                                    // Each successful insert commits right away.
-                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
                                     blnInsert = false;
                                     oConn.RollBackTransaction(true);
-                                    // break leaves only the loop over data. The outer loop still
-                                    // moves on to the next day.
-                                    break;
+                                    return false;
                                 }
 
                             }
@@ -283,9 +280,8 @@ namespace PelroRio.Services.MarketServices.DB
                                 else
                                 {
                                     blnInsert = false;
-                                    // Unlike the insert branch, a failed update does not roll back
-                                    // here. It only leaves the loop over data.
-                                    break;
+                                    oConn.RollBackTransaction(true);
+                                    return false;
                                 }
                             }
 
@@ -299,16 +295,19 @@ namespace PelroRio.Services.MarketServices.DB
                 }
 
 
-                // blnInsert holds only the outcome of the last insert or update attempted. If no
-                // day in the range matched any weekday, it stays false.
+                // blnInsert is true only when at least one write was made; any failed write has
+                // already rolled back and returned false. If no day in the range matched any
+                // weekday, it stays false.
                 if (blnInsert == true)
                 {
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
                 {
                     if (this.oConn != null)
                     {
+                        this.oConn.RollBackTransaction(true);
                         // Dropping the connection makes the next call create a fresh accessor.
                         this.oConn = null;
                     }
@@ -413,15 +412,12 @@ namespace PelroRio.Services.MarketServices.DB
                                 if (oConn.ExecuteSQL(str_qry, parameters1.ToArray()))
                                 {
                                     blnInsert = true;
-                                    // Each successful insert commits at once, as in the trader
-                                    // method.
-                                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                                 }
                                 else
                                 {
                                     blnInsert = false;
                                     oConn.RollBackTransaction(true);
-                                    break;
+                                    return false;
                                 }
 
                             }
@@ -508,7 +504,8 @@ namespace PelroRio.Services.MarketServices.DB
                                 else
                                 {
                                     blnInsert = false;
-                                    break;
+                                    oConn.RollBackTransaction(true);
+                                    return false;
                                 }
                             }
 
@@ -521,16 +518,18 @@ namespace PelroRio.Services.MarketServices.DB
                 }
 
 
-                // The result reflects only the last insert or update attempted, as in the trader
-                // method.
+                // As in the trader method, the work is committed once, when at least one write
+                // was made.
                 if (blnInsert == true)
                 {
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
                 }
                 else
                 {
                     if (this.oConn != null)
                     {
+                        this.oConn.RollBackTransaction(true);
                         this.oConn = null;
                     }
                     return false;
