@@ -663,6 +663,20 @@ namespace BackEnd.Tests
             Assert.Contains("@strID=4 @strDay=Friday", sql);
         }
 
+        /// <summary>A range with two matching days writes both in the one transaction and commits it after the last write.</summary>
+        [Fact]
+        public void InsertOrUpdateRecordCcyPair_CommitsTheWholeRangeAfterItsLastWrite()
+        {
+            _b.Rows("Special_Dates_Trader", "MAXVAL:int,Holiday_Pair", "8,GBP - USD");
+            var (status, body) = Call("GetInsertOrUpdateRecordCcyPair", "<array " + Dc + ">" + Dcm("DC_InsertOrUpdateRecordCcyPair", "HolidayType=5", "Weekday=Friday") + "</array>"
+                + "<strStartDate>2026-04-03</strStartDate><strEndDate>2026-04-10</strEndDate><UserID>ops</UserID><CurrentHostIPAddress>x</CurrentHostIPAddress>"
+                + "<EntityID>1</EntityID><strHolidayType>Weekend</strHolidayType><StrCurrencyPair>EUR - USD</StrCurrencyPair><StrNowDate>2026-04-01 10:00:00</StrNowDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("GetInsertOrUpdateRecordCcyPairResult>true<", body);
+            Assert.Matches(@"@strStartDate=03-Apr-2026((?!COMMIT TRANSACTION)[\s\S])*@strStartDate=10-Apr-2026[\s\S]*COMMIT TRANSACTION", _b.SqlOutput);
+        }
+
         [Fact]
         public void InsertUpdateHolidayCalander_InsertsTheWeekdaysOfTheRangeAndLogsThem()
         {
