@@ -64,9 +64,11 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = "";
                         strSQL = "INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..Ratesspotbidask " + DB_Com_Methods.WRLC() + " (\r";
                         strSQL += " ID";
+                        strSQL += ", SpotBidQuote";
                         strSQL += ", PairCode)";
                         strSQL += " VALUES (";
                         strSQL += "@lngID";
+                        strSQL += ", @RateCurrent";
                         strSQL += ", @Code";
                         strSQL += ")";
                     }
@@ -193,10 +195,10 @@ namespace PelroRio.Services.UnderlyingSetup
                     arrDBParam = new IDbDataParameter[7];
                     arrDBParam[0] = objDBAcc.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     arrDBParam[1] = objDBAcc.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
-                    // Date and time are both derived from the current clock through
-                    // Core_Date.PelroRioDate, and each is stored as the same formatted value.
+                    // The date is the current clock through Core_Date.PelroRioDate, the time
+                    // Core_Date.PelroRioCurrentTime.
                     arrDBParam[2] = objDBAcc.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
-                    arrDBParam[3] = objDBAcc.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
+                    arrDBParam[3] = objDBAcc.GetINParameter("@CurrencyTime", Core_Date.PelroRioCurrentTime(), DbType.String);
                     arrDBParam[4] = objDBAcc.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, DbType.String);
                     arrDBParam[5] = objDBAcc.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, DbType.String);
                     arrDBParam[6] = objDBAcc.GetINParameter("@Code", mUdf_CrossDef.Code, DbType.String);
@@ -255,7 +257,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     arrDBParam[0] = objDBAcc.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     arrDBParam[1] = objDBAcc.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
                     arrDBParam[2] = objDBAcc.GetINParameter("@CurrencyDate", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
-                    arrDBParam[3] = objDBAcc.GetINParameter("@CurrencyTime", Core_Date.PelroRioDate(DateTime.Now.ToString()).ToString(), DbType.String);
+                    arrDBParam[3] = objDBAcc.GetINParameter("@CurrencyTime", Core_Date.PelroRioCurrentTime(), DbType.String);
                     arrDBParam[4] = objDBAcc.GetINParameter("@Asset1", mUdf_CrossDef.Asset1, DbType.String);
                     arrDBParam[5] = objDBAcc.GetINParameter("@Asset2", mUdf_CrossDef.Asset2, DbType.String);
                     arrDBParam[6] = objDBAcc.GetINParameter("@Code", mUdf_CrossDef.Code, DbType.String);

@@ -278,7 +278,7 @@ namespace BackEnd.Tests
             Assert.Contains("Result>true<", Call("InsertUpdate_RatesSpotRate_PairCrosses", "<I_InsertUpdateType>U</I_InsertUpdateType>" + pair));
 
             string sql = _b.SqlOutput;
-            Assert.Contains("VALUES (@lngID, @Code) @RateCurrent=1.25 @Code=EURUSD @lngID=6", sql);
+            Assert.Contains("SpotBidQuote, PairCode) VALUES (@lngID, @RateCurrent, @Code) @RateCurrent=1.25 @Code=EURUSD @lngID=6", sql);
             Assert.Contains("SET SpotBidQuote=@RateCurrent WHERE PairCode=@Code @RateCurrent=1.25 @Code=EURUSD", sql);
             Assert.Contains("@ID=7 @RateCurrent=1.25", sql);
             Assert.Contains("@Asset1=EUR @Asset2=USD @Code=EURUSD", sql);
