@@ -204,7 +204,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 // branch below.
                 if (Strings.Len(Strings.Trim(I_strWhereCond)) > 0)
                 {
-                    StrSql = @"SELECT " + QuoteSqlIdentifier(I_strFieldName) + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + ".." + QuoteSqlIdentifier(I_strTableName) +" " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC() + " WHERE @I_strWhereCond";
+                    StrSql = @"SELECT " + QuoteSqlIdentifier(I_strFieldName) + " FROM " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().DefinitionDBName + ".." + QuoteSqlIdentifier(I_strTableName) +" " + PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC() + " WHERE " + I_strWhereCond;
                   
                 }
 
