@@ -1321,15 +1321,12 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("@U_Id", sql);
         }
 
-        // With multi-entity on (set as in GetGroupsByEntity's test below), a role that none of the lists' branches names gets no logins.
+        // With multi-entity on (WithMultiEntityOn, below), a role that none of the lists' branches names gets no logins.
         [Fact]
         public void UserLists_AreEmptyForARoleTheyDoNotName_WithMultiEntityOn()
         {
-            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH, shipped = File.ReadAllText(ini);
-            try
+            WithMultiEntityOn(() =>
             {
-                File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<EnableMultiEntity>YES</EnableMultiEntity></BackEnd>"));
-                PELRORIO_INI_READER.Instance().Dispose();
                 const string args = "<SessionUserID>aut1</SessionUserID><SessionUserRole>SysAut</SessionUserRole><SelectedEntityID>3</SelectedEntityID><SelectedGroupID>ALL</SelectedGroupID>";
                 int from = _b.SqlOutput.Length;
 
@@ -1339,6 +1336,20 @@ namespace BackEnd.Tests
                 string sql = OwnSql(from);
                 Assert.Matches("FROM Login L .{0,40}WHERE 1 = 0\\s+ORDER BY L.U_Id,L.L_Id", sql);
                 Assert.Matches("FROM NewLogin NL .{0,40}WHERE 1 = 0\\s+AND NL.NL_Entity_Id = @NL_Entity_Id", sql);
+            });
+        }
+
+        // The groups' and user lists' multi-entity SQL is written only with multi-entity on (the INI's Backend/EnableMultiEntity,
+        // which the host's INI lacks). The INI is read once a process: this sets it in the file that the reader reads, has it
+        // read the file again (as after a restart), runs the test, and puts the file back after.
+        private static void WithMultiEntityOn(System.Action test)
+        {
+            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH, shipped = File.ReadAllText(ini);
+            try
+            {
+                File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<EnableMultiEntity>YES</EnableMultiEntity></BackEnd>"));
+                PELRORIO_INI_READER.Instance().Dispose();
+                test();
             }
             finally
             {
@@ -1347,17 +1358,11 @@ namespace BackEnd.Tests
             }
         }
 
-        // The groups' SQL is written only with multi-entity on (the INI's Backend/EnableMultiEntity, which the host's INI
-        // lacks). The INI is read once a process: the test sets it in the file that the reader reads, has it read the
-        // file again (as after a restart), and puts the file back after.
         [Fact]
         public void GetGroupsByEntity_ListsTheGroupAdminsApplicationGroups_WithMultiEntityOn()
         {
-            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH, shipped = File.ReadAllText(ini);
-            try
+            WithMultiEntityOn(() =>
             {
-                File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<EnableMultiEntity>YES</EnableMultiEntity></BackEnd>"));
-                PELRORIO_INI_READER.Instance().Dispose();
                 _b.Rows("Users", "GroupID,GroupEntityID:int,Users_Entity_Id:int,Role,Group_Admin", "GRP1,3,3,Application,admin", "GRP2,3,3,Application,eve");
                 int from = _b.SqlOutput.Length;
 
@@ -1371,12 +1376,7 @@ namespace BackEnd.Tests
                 Assert.Contains("WHERE Users_Entity_Id =  @EntityID AND Role = 'Application'  AND Group_Admin = @GroupAdmin  ORDER BY U_ID ASC", sql);
                 Assert.Contains("@GroupAdmin=admin", sql);
                 Assert.Contains("@EntityID=3", sql);
-            }
-            finally
-            {
-                File.WriteAllText(ini, shipped);
-                PELRORIO_INI_READER.Instance().Dispose();
-            }
+            });
         }
 
         [Fact]
