@@ -67,6 +67,11 @@ namespace PelroRio.Services.INTGEN.DB_Provider
             }
             catch (Exception e) { throw e; }
         }
+        /// <summary>The column that marks a table's rows as validated: Validate_YN where the table has it, else ValidateYN.</summary>
+        internal static string ValidateColumn(IFINIQDBAccess oAccess, string strTable)
+        {
+            return oAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN";
+        }
         internal int GetUnloadedRecordCount(string strTable)
         {
             try
@@ -76,7 +81,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oDBAccess.BeginTransaction(OnErrorAction.RollBack);
 
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" where " + (oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN") + "='N' ");
+                strSQL.AppendLine(" where " + ValidateColumn(oDBAccess, strTable) + "='N' ");
                 int iCount = oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
                 oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 return iCount;
@@ -101,7 +106,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                     oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     strSQL.AppendLine("SELECT isnull(sum(isnull(" + arrcolSum[i] + ",0)),0) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
                    
-                    strSQL.AppendLine(" where " + (oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN") + "='N' ");
+                    strSQL.AppendLine(" where " + ValidateColumn(oDBAccess, strTable) + "='N' ");
                     strRows = strRows + "," + oDBAccess.ExecuteStringScalar(strSQL.ToString(), "");
                 }
                 return strRows;
@@ -717,7 +722,7 @@ namespace PelroRio.Services.INTGEN.DB_Provider
                 oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 oDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 strSQL.AppendLine("SELECT count(*) FROM " + PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " + DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" where " + (oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN") + " <> 'N' ");
+                strSQL.AppendLine(" where " + ValidateColumn(oDBAccess, strTable) + " <> 'N' ");
                 int iCount = oDBAccess.ExecuteIntegerScalar(strSQL.ToString());
                 oDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                 return iCount;

@@ -579,8 +579,8 @@ namespace PelroRio.Services.INTGEN.Report_Generation
         }
 
         /// <summary>
-        /// The filter column may be Validate_YN or ValidateYN, and it is returned as Validate_YN. Only duplicate ('D') and ineligible ('I')
-        /// rows are selected.
+        /// The filter column may be Validate_YN or ValidateYN, and it is returned as Validate_YN.
+        /// Only duplicate ('D') and ineligible ('I') rows are selected.
         /// </summary>
         internal DataTable GetExceptionReportData(string ReportCols, string strTable)
         {
@@ -588,7 +588,7 @@ namespace PelroRio.Services.INTGEN.Report_Generation
             {
                 strSQL = new StringBuilder();
                 oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                var strValidateCol = oDBAccess.ColumnExists(strTable, "Validate_YN") ? "Validate_YN" : "ValidateYN";
+                var strValidateCol = DB_INTGEN.ValidateColumn(oDBAccess, strTable);
                 strSQL.AppendLine("SELECT " + ReportCols + ",Reason," + strValidateCol + " AS Validate_YN " + " FROM " +
                                   PELRORIO_DBN.Instance().CommonDBName + ".." + strTable + " " +
                                   DB_Com_Methods.WNLC());
