@@ -1,6 +1,7 @@
 using System.Data;
 using System.Text;
 using System;
+using System.Globalization;
 using PelroRio.DataContracts.PromotionCode;
 using PelroRio.SVCLib.Core.DB;
 using PelroRio.NDLib.Core.Com;
@@ -23,6 +24,14 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
         private static string SqlText(object value)
         {
             return value?.ToString().Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Formats a date as ISO 8601 text, which the server reads the same way under any language.
+        /// </summary>
+        private static string SqlDate(object value)
+        {
+            return value is DateTime d ? d.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) : SqlText(value);
         }
 
         /// <summary>
@@ -60,10 +69,10 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
                 // The index is always 0, so only the first array element is used.
                 SQL.AppendLine("N'" + SqlText(strAddQueue[intSucessTransaction].Code) + "',");
                 SQL.AppendLine("N'" + SqlText(strAddQueue[intSucessTransaction].Description) + "',");
-                // Dates and numbers are sent as text from ToString, so the server parses them by
-                // its own culture and language settings.
-                SQL.AppendLine("'" + SqlText((strAddQueue[intSucessTransaction].Start_Date).ToString()) + "',");
-                SQL.AppendLine("'" + SqlText((strAddQueue[intSucessTransaction].End_Date).ToString()) + "',");
+                // Dates are sent as ISO 8601 text; numbers are sent as text from ToString, so the
+                // server parses them by its own culture and language settings.
+                SQL.AppendLine("'" + SqlDate(strAddQueue[intSucessTransaction].Start_Date) + "',");
+                SQL.AppendLine("'" + SqlDate(strAddQueue[intSucessTransaction].End_Date) + "',");
                 SQL.AppendLine("'" + SqlText(strAddQueue[intSucessTransaction].Amt_Ccy) + "',");
                 SQL.AppendLine("'" + SqlText((strAddQueue[intSucessTransaction].Min_Amt).ToString()) + "',");
                 SQL.AppendLine("'" + SqlText((strAddQueue[intSucessTransaction].Max_Amt).ToString()) + "',");
@@ -117,10 +126,10 @@ namespace PelroRio.Services.PromotionCode.DB_Provider
 
                 SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Promotion_Code WITH (ROWLOCK) ");
                 SQL.AppendLine("SET ");
-                SQL.AppendLine(" [Code] = '" + SqlText(strAddQueue[intSucessTransaction].Code) + "'");
-                SQL.AppendLine(", [Desc] = '" + SqlText(strAddQueue[intSucessTransaction].Description) + "'");
-                SQL.AppendLine(", [Start_Date] = N'" + SqlText((strAddQueue[intSucessTransaction].Start_Date).ToString()) + "'");
-                SQL.AppendLine(", [End_Date] = N'" + SqlText((strAddQueue[intSucessTransaction].End_Date).ToString()) + "'");
+                SQL.AppendLine(" [Code] = N'" + SqlText(strAddQueue[intSucessTransaction].Code) + "'");
+                SQL.AppendLine(", [Desc] = N'" + SqlText(strAddQueue[intSucessTransaction].Description) + "'");
+                SQL.AppendLine(", [Start_Date] = N'" + SqlDate(strAddQueue[intSucessTransaction].Start_Date) + "'");
+                SQL.AppendLine(", [End_Date] = N'" + SqlDate(strAddQueue[intSucessTransaction].End_Date) + "'");
                 SQL.AppendLine(", [Amt_Ccy] = '" + SqlText(strAddQueue[intSucessTransaction].Amt_Ccy) + "'");
                 SQL.AppendLine(", [Min_Amt] = N'" + SqlText((strAddQueue[intSucessTransaction].Min_Amt).ToString()) + "'");
                 SQL.AppendLine(", [Max_Amt] = N'" + SqlText((strAddQueue[intSucessTransaction].Max_Amt).ToString()) + "'");
