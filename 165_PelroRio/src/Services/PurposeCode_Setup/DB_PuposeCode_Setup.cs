@@ -110,7 +110,7 @@ namespace PelroRio.Services.PurposeCode_Setup
                         SQL.AppendLine(" ,Trade_Type = @Trade_Type");
                         SQL.AppendLine(" ,Misc2 = @Misc2");
                         SQL.AppendLine("  WHERE Purpose_Code = @Purpose_Code");
-                    if (row["Purpose_Code_ID"].ToString() != null)
+                    if (int.Parse(GetDBString(row["Purpose_Code_ID"].ToString())) != 0)
                     {
                             SQL.AppendLine("  AND Purpose_Code_ID = @Purpose_Code_ID");
                         }
@@ -173,6 +173,9 @@ namespace PelroRio.Services.PurposeCode_Setup
                                 break;
                             case "SELL":
                                 SQL.AppendLine(" ,'S'");
+                                break;
+                            default:
+                                SQL.AppendLine(" ,NULL");
                                 break;
                         }
                         // Created_BY is filled from @Updated_BY, which holds the UserID of the
