@@ -220,7 +220,7 @@ namespace PelroRio.Services.Rateset.DB_Provider
                     else
                     {
                         objFDB.RollBackTransaction(true);
-                        return isUpdate;
+                        return false;
                     }
                 }
                 else
