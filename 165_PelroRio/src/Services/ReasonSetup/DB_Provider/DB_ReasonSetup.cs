@@ -203,9 +203,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
 
         /// <summary>
         /// Saves every queued entry in one transaction, inserting or updating each one depending on
-        /// whether its ID exists. Only the outcome of the last entry sets flag. For example, with
-        /// three entries where the second fails and the third succeeds, flag ends true and the
-        /// method commits. An empty queue leaves flag false and rolls back.
+        /// whether its ID exists. The first entry that fails stops the loop with flag false, and
+        /// the method rolls back. An empty queue leaves flag false and rolls back.
         /// </summary>
         internal bool InsertUpdateReason(string mode,ReasonSave[] strAddQueue)
         {
@@ -213,6 +212,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             int cnt = 0;
             bool flag = false;
             IDbDataParameter[] IParam = null;
+            IFINIQDBAccess txConn = null;
             try
             {
                 if (oConn == null)
@@ -224,8 +224,10 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 for (cnt = 0; cnt <= strAddQueue.Length - 1; cnt++)
                 {
                     // CheckReason's finally block sets the shared oConn field to null. That is why
-                    // the null check right after it fetches an accessor again.
+                    // the transaction's accessor is put back right after it.
+                    txConn = oConn;
                     dat = CheckReason(mode,strAddQueue[cnt].CR_id, strAddQueue[cnt].Unverified_Applicable, strAddQueue[cnt].Unverified_Cancel_Reason);
+                    oConn = txConn;
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
@@ -273,6 +275,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                         else
                         {
                             flag = false;
+                            break;
                         }
                     }
                     else if(dat)
@@ -311,12 +314,12 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                         else
                         {
                             flag = false;
+                            break;
                         }
                         
                     }
                 }
-                // flag reflects only the last ExecuteSQL in the loop. Earlier failures do not
-                // prevent the commit.
+                // flag is true only when every ExecuteSQL in the loop succeeded.
                 if (flag == true)
                 {
                     oConn.CommitTransaction(OnErrorAction.RollBack, true);
@@ -330,6 +333,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             }
             catch (System.Exception ex)
             {
+                if (oConn == null) oConn = txConn;
                 oConn.RollBackTransaction(true);
                 throw;
             }
@@ -498,8 +502,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
 
         /// <summary>
         /// Marks entries as rejected by the given user and clears DeletedYN, so a rejected deletion
-        /// is no longer treated as pending deletion. CRId is bound as a single string parameter
-        /// inside IN (...).
+        /// is no longer treated as pending deletion. Each comma-separated ID in CRId is bound as
+        /// its own parameter inside IN (...).
         /// </summary>
         internal bool Reject_Cancellation_reason_Setup(string userId, string CRId)
         {
@@ -523,9 +527,16 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 // VerifiedYN is set to 'N' along with RejectedYN = 'Y'. This removes the rows from
                 // the checker queue in Get_MakerCheckerData, which requires both flags to be 'N'.
                 SQL.AppendLine(" set RejectedYN = 'Y',DeletedYN = NULL, Rejected_At = GETDATE(), Rejected_By = @userId , VerifiedYN ='N'");
-                SQL.AppendLine(" where ID IN (@CRId)");
+                string[] CRIdList = CRId.Split(',');
+                IParam = new IDbDataParameter[CRIdList.Length + 1];
+                string[] idParams = new string[CRIdList.Length];
+                for (int index = 0; index < CRIdList.Length; index++)
+                {
+                    idParams[index] = "@ID" + index.ToString();
+                    IParam[index + 1] = oConn.GetINParameter(idParams[index], CRIdList[index], DbType.String);
+                }
+                SQL.AppendLine(" where ID IN (" + string.Join(",", idParams) + ")");
                 IParam[0] = oConn.GetINParameter("@userId", userId, DbType.String);
-                IParam[1] = oConn.GetINParameter("@CRId", CRId, DbType.String);
                 return oConn.ExecuteSQL(SQL.ToString(), IParam);
             }
             catch (Exception)
@@ -538,8 +549,8 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
         /// <summary>
         /// Maker-side save for cancellation entries. New rows start with VerifiedYN and RejectedYN
         /// set to 'N' and carry the entity. Updates reset all verification and rejection state, so
-        /// every change goes back to the checker. Only the last entry's result decides between
-        /// commit and rollback. Fields are read with .ToString(), so a null field throws and
+        /// every change goes back to the checker. Any failed entry stops the loop and causes a
+        /// rollback. Fields are read with .ToString(), so a null field throws and
         /// triggers a rollback.
         /// </summary>
         internal bool Unverified_InsertUpdateReason(string mode, ReasonSave[] strAddQueue)
@@ -549,6 +560,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             bool flag = false;
             IDbDataParameter[] IParam = new IDbDataParameter[5];
             IDbDataParameter[] IParam1 = new IDbDataParameter[6];
+            IFINIQDBAccess txConn = null;
 
             try
             {
@@ -560,7 +572,9 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                 oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (cnt = 0; cnt <= strAddQueue.Length - 1; cnt++)
                 {
+                    txConn = oConn;
                     dat = CheckReason(mode, strAddQueue[cnt].CR_id, strAddQueue[cnt].Unverified_Applicable, strAddQueue[cnt].Unverified_Cancel_Reason);
+                    oConn = txConn;
                     SQL = new StringBuilder();
                     if (oConn == null)
                     {
@@ -601,6 +615,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                         else
                         {
                             flag = false;
+                            break;
                         }
                     }
                     else if (dat)
@@ -639,6 +654,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
                         else
                         {
                             flag = false;
+                            break;
                         }
 
                     }
@@ -656,6 +672,7 @@ namespace PelroRio.Services.ReasonSetup.DB_Provider
             }
             catch (System.Exception ex)
             {
+                if (oConn == null) oConn = txConn;
                 oConn.RollBackTransaction(true);
                 throw;
             }
