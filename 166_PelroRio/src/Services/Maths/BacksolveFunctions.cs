@@ -309,7 +309,7 @@ namespace PelroRio.Services.Maths
             // multiplied by the spot. Any other flag works on the inverse spot, so a spot of 1.25
             // gives a start strike of 0.8 and a premium equal to BS_Prem times 0.8. The starting
             // strike is at-the-money.
-            if (String.Compare(CPFlag, "CALL", true) == 0)
+            if ((String.Compare(CPFlag, "CALL", true) == 0) || (String.Compare(CPFlag, "C", true) == 0))
             {
                 BS_Prem_ticks = BS_Prem * S0;
                 Strike[0] = S0;
@@ -414,7 +414,7 @@ namespace PelroRio.Services.Maths
                 if (Vol <= 0.00000001)
                 { 
                     //Start the call to calculate Vol for given strike
-                    if (String.Compare(CPFlag, "CALL", true) == 0)
+                    if ((String.Compare(CPFlag, "CALL", true) == 0) || (String.Compare(CPFlag, "C", true) == 0))
                     {
                         backsolvedstrike_per_ = objVolqueryCallFunctions.PELRORIO_GET_VOL_FROM_STRIKE_v2(ref IC
                                                                                                ,ref CPFlag
@@ -603,7 +603,7 @@ namespace PelroRio.Services.Maths
                 else
                 {
                     oLogger.LogInformationMessage("/**********************************/");
-                    if (String.Compare(CPFlag, "CALL", true) == 0)
+                    if ((String.Compare(CPFlag, "CALL", true) == 0) || (String.Compare(CPFlag, "C", true) == 0))
                     {
                         Strike[0] = objBlackscholesFunctions.Backsolve_BSCall_2T(S0, Strike[0], iROnCurr1, iROnCurr2, volMktForBackSolve / 100, T_set, BS_Prem_ticks, T_fwd, ErrorTermforBSFormula);
                         oLogger.LogInformationMessage("iteration count:" + IterationCount);
@@ -653,7 +653,7 @@ namespace PelroRio.Services.Maths
             else
             {
                 Vol = volMktForBackSolve;
-                if (String.Compare(CPFlag, "CALL", true) == 0)
+                if ((String.Compare(CPFlag, "CALL", true) == 0) || (String.Compare(CPFlag, "C", true) == 0))
                 {
                     return (Strike[0]);
                 }
