@@ -80,6 +80,10 @@ namespace PelroRio.Services.Maths
                 {
                     sbSQLD.Append("..RatesVolatilitySmile ");
                 }
+                else
+                {
+                    sbSQLD.Append("..VolatilitySurface ");
+                }
                 sbSQLD.Append(" WITH(NOLOCK) where Pair= @ccyPair ORDER by Maturity");
 
                 paramD[0] = new System.Data.SqlClient.SqlParameter("@ccyPair", ccyPair);
