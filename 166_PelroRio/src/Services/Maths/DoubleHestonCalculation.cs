@@ -341,12 +341,12 @@ namespace PelroRio.Services.Maths
                         }
                         else
                         {
-                            correlationMatrix[i, j] = correlationMatrixStock[i, j - noOfUnderlying / 2] * DoubleHestonParameters[i, 4] * DoubleHestonParameters[j, 9];
+                            correlationMatrix[i, j] = correlationMatrixStock[i, j - noOfUnderlying / 2] * DoubleHestonParameters[i, 4] * DoubleHestonParameters[j - noOfUnderlying / 2, 9];
                         }
                     }
                     else if (i >= noOfUnderlying / 2.0 && j >= noOfUnderlying / 2.0 && i < j)
                     {
-                        correlationMatrix[i, j] = correlationMatrixStock[i - noOfUnderlying / 2, j - noOfUnderlying / 2] * DoubleHestonParameters[j, 9] * DoubleHestonParameters[i, 9];
+                        correlationMatrix[i, j] = correlationMatrixStock[i - noOfUnderlying / 2, j - noOfUnderlying / 2] * DoubleHestonParameters[j - noOfUnderlying / 2, 9] * DoubleHestonParameters[i - noOfUnderlying / 2, 9];
 
                     }
                     else if (i <= noOfUnderlying / 2.0 && j < noOfUnderlying / 2.0 && i < j)
