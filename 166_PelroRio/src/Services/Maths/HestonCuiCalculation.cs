@@ -841,6 +841,15 @@ namespace PelroRio.Services.Maths
                     // gives a shorter step that is closer to the gradient direction.
                     Update_Z = Matrix_Mult(MatrixInverse(Matrix_Add(Matrix_Mult(Jacobian, Matrix_Transpose(Jacobian)), Matrix_ScalarMult(Matrix_Identity(5), save_iterate))), Update_Y_);
 
+                    // A negligible or non-finite step cannot lower the norm any further; keep the
+                    // current parameters and let the outer loop end.
+                    if (!(Get_Norm(Update_Z) / Get_Norm(HestonParams) > eps2))
+                    {
+                        NewParams = HestonParams;
+                        normp = bestnormp;
+                        break;
+                    }
+
 
                     NewParams = GetNewParams(HestonParams, Update_Z);
 
@@ -861,8 +870,8 @@ namespace PelroRio.Services.Maths
                     Sumft = Scalar(Matrix_Mult(Matrix_Transpose(Update_Z), Matrix_Add(Matrix_ScalarMult(Update_Z, save_iterate), Update_Y_)));
                     double diffInNorm = bestnormp - normp;
                     // Only a step that lowers the residual norm refreshes the Jacobian; otherwise
-                    // mu grows and the step is retried from the same HestonParams, so if the norm
-                    // never falls this inner loop does not end.
+                    // mu grows and the step is retried from the same HestonParams until the step
+                    // becomes negligible.
                     if (diffInNorm> 0)
                     {
                         Jacobian = Get_Jacobian(HestonCalcsObj, NewParams, InputWeights, InputAbscissas, Strikes, Mats, S, rf, q);
