@@ -541,7 +541,7 @@ namespace PelroRio.Services.Maths
                     // MktPrice and MktIV are indexed [maturity, delta], while Err is [delta,
                     // maturity].
                     marketPrice = MktPrice[j, i];
-                    MktImpVol = MktIV[j, i];
+                    MktImpVol = MktIV[j, i] / 100;
                     double HestonPrice;
                     if (digital)
                     {
@@ -630,7 +630,7 @@ namespace PelroRio.Services.Maths
                     return sigma1;
                 }
                 double d1 = (Math.Log(S / K) + (r - q) * time) / (sigma1 * sigma) + 0.5 * sigma1 * sigma;
-                double vega = S * sigma * CND(d1);
+                double vega = S * Math.Exp(-q * time) * sigma * ND(d1);
                 sigma1 = sigma1 + (diff / vega);
             }
             return sigma1;
