@@ -78,7 +78,10 @@ namespace PelroRio.Services.MDIEmailSettings.DB_Provider
 
                 if(UserPassword != null)
                 {
-                    PasswordEncryption(EmailAlertName, SenderEmail, UserPassword);
+                    if (!PasswordEncryption(EmailAlertName, SenderEmail, UserPassword))
+                    {
+                        return false;
+                    }
                 }
                 return true;
             }
