@@ -127,7 +127,7 @@ namespace PelroRio.Services.MenuBarSetup.DB_Provider
                     if (bIsTranSuccess)
                     { bIsTranSuccessFinal = true; }
                     else
-                    { bIsTranSuccessFinal = false; }
+                    { bIsTranSuccessFinal = false; break; }
 
                 }
 
