@@ -356,6 +356,21 @@ namespace PelroRio.Services.MGRExport
            }
        }
        
+        private IDbDataParameter[] GetInListParameters(string prefix, string ids, out string inList)
+        {
+            string[] parts = ids == null ? new string[] { null } : ids.Split(',');
+            IDbDataParameter[] oParams = new IDbDataParameter[parts.Length];
+            StringBuilder names = new StringBuilder();
+            for (int i = 0; i < parts.Length; i++)
+            {
+                string name = prefix + i;
+                oParams[i] = objDBAcc.GetINParameter(name, parts[i] == null ? null : parts[i].Trim().Trim('\''), DbType.String);
+                names.Append(i > 0 ? ", " : "").Append(name);
+            }
+            inList = names.ToString();
+            return oParams;
+        }
+
         internal bool DB_UpdateFlagBonds(string Note_Deal_Ids, string I_UCPTemplateName)
         {
             IDbDataParameter[] oDbParam = null;
@@ -365,8 +380,8 @@ namespace PelroRio.Services.MGRExport
                 this.strSQL = new StringBuilder();
                 this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                oDbParam = new IDbDataParameter[1];
-                oDbParam[0] = objDBAcc.GetINParameter("@Note_Deal_Ids", Note_Deal_Ids, DbType.String);
+                string inList;
+                oDbParam = GetInListParameters("@Note_Deal_Ids", Note_Deal_Ids, out inList);
                 strSQL.AppendLine("UPDATE ND WITH(ROWLOCK) ");
                 // The template name picks the column to flag: CASH_ADJUSTMENT sets Misc12 and
                 // SHARE_ADJUSTMENT sets Misc13, compared case-insensitively. A null name throws
@@ -381,7 +396,7 @@ namespace PelroRio.Services.MGRExport
                 }
 
                 strSQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Deals ND  ");
-                strSQL.AppendLine("WHERE ND.Note_Deal_Id IN (@Note_Deal_Ids)");
+                strSQL.AppendLine("WHERE ND.Note_Deal_Id IN (" + inList + ")");
 
                 return objDBAcc.ExecuteSQL(strSQL.ToString(), oDbParam);
             }
@@ -404,12 +419,12 @@ namespace PelroRio.Services.MGRExport
                 this.strSQL = new StringBuilder();
                 this.objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
-                IDbDataParameter[] oDbParam = new IDbDataParameter[1];
-                oDbParam[0] = objDBAcc.GetINParameter("@Note_Master_Ids", Note_Master_Ids, DbType.String);
+                string inList;
+                IDbDataParameter[] oDbParam = GetInListParameters("@Note_Master_Ids", Note_Master_Ids, out inList);
 
                 // This is a hard delete of note master rows. Nothing is kept for undo.
                 strSQL.AppendLine("DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..NOTE_MASTER ");
-                strSQL.AppendLine("WHERE Note_Master_Id in (@Note_Master_Ids) ");
+                strSQL.AppendLine("WHERE Note_Master_Id in (" + inList + ") ");
 
                 return objDBAcc.ExecuteSQL(strSQL.ToString(), oDbParam);
             }
