@@ -513,12 +513,12 @@ namespace PelroRio.Services.MGRExport
                             // "arch\deals_20240101_09-15-00-AM.xlsx".
                             ArchiveFilePath = oINTMAPSetting.ArchiveFilePath + "\\" + oINTMAPSetting.LocalFileName + DateTime.Now.ToString("_yyyyMMdd_hh-mm-ss-tt") + "." + oINTMAPSetting.SourceFileExtension;
                             string ProcessedFileFullPath = hardDriveTemplateSettingDTO.LocalFolderName + "\\" + oINTMAPSetting.LocalFileName + "." + oINTMAPSetting.SourceFileExtension;
-                            string sMessageContent = File.ReadAllText(ProcessedFileFullPath);
-                            // AppendAllText adds to the file if the same name already exists
+                            byte[] sMessageContent = File.ReadAllBytes(ProcessedFileFullPath);
+                            // WriteAllBytes replaces the file if the same name already exists
                             // within the same second.
-                            File.AppendAllText(ArchiveFilePath, sMessageContent);
+                            File.WriteAllBytes(ArchiveFilePath, sMessageContent);
 
-                            // The source file is removed only after its content has been appended
+                            // The source file is removed only after its content has been written
                             // to the archive.
                             File.Delete(ProcessedFileFullPath);
                         }
@@ -679,8 +679,8 @@ namespace PelroRio.Services.MGRExport
 
                             ArchiveFilePath = oINTMAPSetting.ArchiveFilePath + "\\" + oINTMAPSetting.LocalFileName + DateTime.Now.ToString("_yyyyMMdd_hh-mm-ss-tt") + "." + oINTMAPSetting.SourceFileExtension;
                             string ProcessedFileFullPath = hardDriveTemplateSettingDTO.LocalFolderName + "\\" + oINTMAPSetting.LocalFileName + "." + oINTMAPSetting.SourceFileExtension;
-                            string sMessageContent = File.ReadAllText(ProcessedFileFullPath);
-                            File.AppendAllText(ArchiveFilePath, sMessageContent);
+                            byte[] sMessageContent = File.ReadAllBytes(ProcessedFileFullPath);
+                            File.WriteAllBytes(ArchiveFilePath, sMessageContent);
                         }
                         else
                         {
