@@ -420,7 +420,7 @@ namespace PelroRio.ServicesMIFID.OrderManagement
         {
             try
             {
-                return SendNotificationToEmailID_fileAttachmentOnly(I_EntityId, I_LoginId, sToEmailId, "MAIL", NotifyMessage, sNotifySubject, FilePath);
+                return SendNotificationToEmailID_fileAttachmentOnly(I_EntityId, I_LoginId, sToEmailId, "MAIL", sNotifySubject, NotifyMessage, FilePath);
             }
             catch (Exception ex)
             {
