@@ -55,10 +55,10 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                // The inner exception is logged, then a new exception carrying only the outer
-                // message is thrown. Callers do not receive the original exception type or its
-                // stack trace.
-                oLogger.LogErrorMessage("Error in function 'DB_GetParentLevelData' " + e.InnerException.ToString());
+                // The inner exception (or the exception itself when there is none) is logged, then
+                // a new exception carrying only the outer message is thrown. Callers do not receive
+                // the original exception type or its stack trace.
+                oLogger.LogErrorMessage("Error in function 'DB_GetParentLevelData' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -107,7 +107,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_UpdateParentLevelMaster' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_UpdateParentLevelMaster' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -147,7 +147,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_InsertParentLevelMaster' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_InsertParentLevelMaster' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -181,7 +181,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_DeleteParentLevelMaster' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_DeleteParentLevelMaster' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -223,7 +223,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_CheckIfChildrenExists' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_CheckIfChildrenExists' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -264,7 +264,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_CheckIfChildrenActiveN' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_CheckIfChildrenActiveN' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -319,7 +319,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateParent' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateParent' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -360,7 +360,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_CheckDuplicate' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_CheckDuplicate' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -405,7 +405,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Check_View_Exists' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Check_View_Exists' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -443,7 +443,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Check_SP_Exists' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Check_SP_Exists' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -480,7 +480,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Check_Function_Exists' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Check_Function_Exists' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
@@ -524,7 +524,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetMPGDataForExp' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetMPGDataForExp' " + (e.InnerException ?? e).ToString());
                 throw new Exception(e.Message);
             }
             finally
