@@ -349,10 +349,22 @@ namespace PelroRio.Service.MPG_Master
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine(@" Delete from " + PelroRio.SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName + "..MPG_Zoom_Master WITH(ROWLOCK) ");
-                strSQL.AppendLine(@" where Zoom_Id in ( @zoomIDs ) ");
+                string[] ids = zoomIDs.Split(',');
+                List<IDbDataParameter> paramList = new List<IDbDataParameter>();
+                StringBuilder idNames = new StringBuilder();
+                for (int i = 0; i < ids.Length; i++)
+                {
+                    if (i > 0)
+                    {
+                        idNames.Append(", ");
+                    }
+                    idNames.Append("@zoomID" + i);
+                    paramList.Add(oConn.GetINParameter("@zoomID" + i, ids[i].Trim(), DbType.String));
+                }
+                strSQL.AppendLine(@" where Zoom_Id in ( " + idNames.ToString() + " ) ");
                 strSQL.AppendLine(@" and Zoom_Button_Id in ( @zoomBtnID )");
-                parameters[0] = oConn.GetINParameter("@zoomIDs", zoomIDs, DbType.String);
-                parameters[1] = oConn.GetINParameter("@zoomBtnID", zoomBtnID, DbType.String);
+                paramList.Add(oConn.GetINParameter("@zoomBtnID", zoomBtnID, DbType.String));
+                parameters = paramList.ToArray();
                 if (oConn.ExecuteSQL(strSQL.ToString(), parameters))
                 {
                     return true;
