@@ -756,7 +756,7 @@ namespace PelroRio.Service.MPG_Master
                 _SessionOptions.SshHostKeyFingerprint = HostKey;
 
                 //// if private key file is not physical file (not available in hard drive) then its fingerprint is passed on parameter OR fingerpint is passed on paremetr if physical file is not available at the path specified
-                _SessionOptions.SshPrivateKeyPath = File.Exists(PrivateKeyFilePath) ? "" : PrivateKeyFilePath;
+                _SessionOptions.SshPrivateKeyPath = File.Exists(PrivateKeyFilePath) ? PrivateKeyFilePath : "";
 
                 if (this.oLogger != null)
                     oLogger.LogDebugMessage(string.Format("SessionOptions parameters: Protocol={0},HostName={1},UserName={2},PortNo={3},SshHostKeyFingerprint={4},SshPrivateKeyPath={5} ", _SessionOptions.Protocol.ToString(), _SessionOptions.HostName, _SessionOptions.UserName, _SessionOptions.PortNumber, _SessionOptions.SshHostKeyFingerprint, _SessionOptions.SshPrivateKeyPath));
@@ -1135,7 +1135,7 @@ namespace PelroRio.Service.MPG_Master
                     }
                 });
                 oLogger.LogInformationMessage("Json generated: " + serializedJSON);
-                responseJSONRes = serializedJSON.Replace("null", "\"\"");
+                responseJSONRes = Regex.Replace(serializedJSON, @"""(?:\\.|[^""\\])*""|\bnull\b", m => m.Value == "null" ? "\"\"" : m.Value);
             }
 
             catch (MPGAPIBadRequestException bre)
@@ -1191,7 +1191,7 @@ namespace PelroRio.Service.MPG_Master
                 }
                 else if (str.ToUpper().Contains("IN'"))
                 {
-                    string[] temp = str.ToUpper().Replace("'", "").Split(new[] { "IN" }, StringSplitOptions.None);
+                    string[] temp = new[] { str.ToUpper().Substring(0, str.ToUpper().IndexOf("IN'")), str.ToUpper().Substring(str.ToUpper().IndexOf("IN'") + 2) }.Select(p => p.Replace("'", "")).ToArray();
                     string[] values = temp[1].Trim().Split(',').Select(part => $"'{part.Trim()}'").ToArray();
                     return $"[{temp[0].Trim().Replace("]", "]]")}] IN ({string.Join(",", values)}) AND ";
                 }
