@@ -125,7 +125,15 @@ namespace PelroRio.Services.MPGReportExport.V47
                             oLogger.LogInformationMessage("Blotter Code : " + blotter_info.Rows[0]["BPLM_ID"].ToString()); 
                             oLogger.LogInformationMessage(" Calling for SP execution "); 
                             
-                            dtSPResult = ObjDBFunction.DB_GetSPData(blotter_info.Rows[0]["BPLM_ID"].ToString(), dtSPs.Rows[i]["Misc1"].ToString(), EntityId, UserID);
+                            try
+                            {
+                                dtSPResult = ObjDBFunction.DB_GetSPData(blotter_info.Rows[0]["BPLM_ID"].ToString(), dtSPs.Rows[i]["Misc1"].ToString(), EntityId, UserID);
+                            }
+                            catch (Exception oSPEx)
+                            {
+                                oLogger.LogErrorMessage("MPGReport : Error in procedure " + dtSPs.Rows[i]["Misc1"].ToString() + " - " + oSPEx.GetBaseException().Message);
+                                continue;
+                            }
 
                             oLogger.LogInformationMessage("Table Rows: " + dtSPResult.Rows.Count.ToString());
                             

@@ -26,8 +26,8 @@ namespace PelroRio.Services.MPGReportExport.V47.Class
         }
        
         /// <summary>
-        /// Returns an empty table when the procedure fails, so the caller cannot tell a failure
-        /// from no data.
+        /// Returns the procedure's result table; a failure of the procedure is passed on to the
+        /// caller.
         /// </summary>
         public DataTable DB_GetSPData(string BlotterCode,string SPName,string EntityID,string UserID)
         {
@@ -55,7 +55,7 @@ namespace PelroRio.Services.MPGReportExport.V47.Class
             }
             catch
             {
-                return oDt;
+                throw;
             }
         }
 
@@ -76,7 +76,7 @@ namespace PelroRio.Services.MPGReportExport.V47.Class
             }
             catch
             {
-                return oDt;
+                throw;
             }
         }
         public DataTable DB_GetBlotterCode(string SpName)
