@@ -162,10 +162,13 @@ namespace PelroRio.Services.MPGReportExport.V47
                                 string strNewOutputFile = "MPGExport_" + dtSPs.Rows[i]["Data_value"].ToString() + "." + oINTMAP.OutPutFileExtension;
                                 oLogger.LogInformationMessage("Export file Name : " + strNewOutputFile);
                                 // Archiving has to run before the export so an older file of the
-                                // same name is moved aside rather than overwritten. Its false
-                                // result is not checked, so the export goes ahead even when the
-                                // move fails.
-                                ArchiveFile(oINTMAP.HD_ExportFilePath + "\\" + strNewOutputFile, "MPGExport_" + dtSPs.Rows[i]["Data_value"].ToString(), EntityId);
+                                // same name is moved aside rather than overwritten. When the
+                                // move fails, this file is skipped so the older file is kept.
+                                if (!ArchiveFile(oINTMAP.HD_ExportFilePath + "\\" + strNewOutputFile, "MPGExport_" + dtSPs.Rows[i]["Data_value"].ToString(), EntityId))
+                                {
+                                    oLogger.LogErrorMessage("Archive failed, file not exported : " + strNewOutputFile);
+                                    continue;
+                                }
 
                                 oExportExcel.ExportDSToExcel(ds, oINTMAP.HD_ExportFilePath + "\\" + strNewOutputFile);
                                 oLogger.LogInformationMessage("Report Exported path  : " + oINTMAP.HD_ExportFilePath + "\\" + strNewOutputFile);
