@@ -742,12 +742,12 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
                 if (!NeedTimeInUTCMode)
                 {
                     string myTsoxTime = ConvretedTimeForTsoxSystemTime.ToString("hh:mm:ss tt");
-                    strEntityBusDateTime = strEntityBusDateTime + " " + myTsoxTime;
+                    strEntityBusDateTime = ConvretedTimeForTsoxSystemTime.ToString("dd-MMM-yyyy") + " " + myTsoxTime;
                 }
                 else
                 {
                     string myTsoxTime = UTCDateTime.ToString("hh:mm:ss tt");
-                    strEntityBusDateTime = strEntityBusDateTime + " " + myTsoxTime;
+                    strEntityBusDateTime = UTCDateTime.ToString("dd-MMM-yyyy") + " " + myTsoxTime;
                 }
 
                 return strEntityBusDateTime;
