@@ -455,7 +455,7 @@ namespace BackEnd.Tests
             Assert.Contains("Result>true<", Call("Get_Note_Hedge_Interface_Export", "<I_strNote_Master_ID>12</I_strNote_Master_ID>"));
             string sql = _b.SqlOutput;
             Assert.Contains("'7',", sql);
-            Assert.Contains("Where NHIE_ID = '5' And NHIE_Request_Type = 'INS'", sql);
+            Assert.Contains("Set NHIE_Request_Active_Status = 'N'  Where NHIE_Note_Master_ID = '12'  And NHIE_Request_Active_Status = 'Y' And NHIE_Request_Type = 'INS'", sql);
 
             // No active delete request after the copy: false.
             _b.Rows("Note_Hedge_Interface_Export", "NHIE_ID:int,NHIE_Request_Type,MAXVAL:int", "5,INS,5");

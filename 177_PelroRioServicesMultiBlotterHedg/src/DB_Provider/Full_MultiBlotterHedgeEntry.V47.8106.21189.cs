@@ -417,7 +417,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
         /// <summary>
         /// Turns the note's active INS export requests into DEL requests. It copies every active
-        /// INS row as a new row with type DEL and status Y, then deactivates an INS row. It returns
+        /// INS row as a new row with type DEL and status Y, then deactivates those INS rows. It returns
         /// true only if an active DEL row exists afterwards, and false if there was no active INS
         /// row or either statement reported failure.
         /// </summary>
@@ -620,9 +620,10 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 
                         strSQL.AppendLine(" Update " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Hedge_Interface_Export " + DB_Com_Methods.WRLC());
                         strSQL.AppendLine(" Set NHIE_Request_Active_Status = 'N'");
-                        // Only the first row read earlier is deactivated, keyed by its NHIE_ID.
-                        // Any other active INS rows for the note keep status Y.
-                        strSQL.AppendLine(" Where NHIE_ID = '" + dtInterface_Export.Rows[0]["NHIE_ID"].ToString() + "' And NHIE_Request_Type = 'INS'");
+                        // Every active INS row for the note is deactivated, matching the rows
+                        // that the insert above copied.
+                        strSQL.AppendLine(" Where NHIE_Note_Master_ID = '" + strNoteMasterID + "'");
+                        strSQL.AppendLine(" And NHIE_Request_Active_Status = 'Y' And NHIE_Request_Type = 'INS'");
                         if (ObjCon.ExecuteSQL(strSQL.ToString()))
                         {
                             strSQL = null;
