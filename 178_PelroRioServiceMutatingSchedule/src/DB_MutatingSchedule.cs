@@ -71,9 +71,9 @@ namespace PelroRio.Service.MutatingSchedule
              try
              {
                  parameters[0] = dbConn.GetINParameter("@UML_ID", UML_ID.ToString().Trim(), DbType.String);
-                 // The double is sent as text formatted with the current culture, so 1.5 may
-                 // arrive as "1,5" where the comma is the decimal separator.
-                 parameters[1] = dbConn.GetINParameter("@NewValue", newValue.ToString().Trim(), DbType.String);
+                 // The double is sent as text formatted with the invariant culture, so 1.5
+                 // arrives as "1.5" whatever the current culture is.
+                 parameters[1] = dbConn.GetINParameter("@NewValue", newValue.ToString(System.Globalization.CultureInfo.InvariantCulture).Trim(), DbType.String);
                  parameters[2] = dbConn.GetINParameter("@UpdatedBy", updatedBy.ToString().Trim(), DbType.String);
                  
                  {
