@@ -184,6 +184,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.Service
         public String Insert_Update_Data(DC_NOP_Holiday_Setup_parameter[] oNOPHoliday_Setup_Paramter)
         {
             String strResult = "E";
+            Boolean blnFailed = false;
             try
             {
                 oDB_NOP_Holiday_Setup = new PelroRio.Services.NOP_Holiday_Setup.DBProvider.DB_NOP_Holiday_Setup();
@@ -227,6 +228,7 @@ namespace PelroRio.Services.NOP_Holiday_Setup.Service
                         else
                         {
                             strResult = "E";
+                            blnFailed = true;
                         }
                     }
                     else
@@ -247,11 +249,12 @@ namespace PelroRio.Services.NOP_Holiday_Setup.Service
                         else
                         {
                             strResult = "E";
+                            blnFailed = true;
                         }
                     }
                 }
 
-                return strResult;
+                return blnFailed ? "E" : strResult;
             }
 
             catch (Exception ex)
