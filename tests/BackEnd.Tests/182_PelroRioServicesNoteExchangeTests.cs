@@ -64,9 +64,9 @@ namespace BackEnd.Tests
             Assert.Contains("CCY>SGD<", body);
             Assert.Contains("TransactionFee>12<", body);
             Assert.Contains("Template_Id>3<", body);
-            Assert.Contains("on NE.Template_Id = TM.Template_Id AND NE.Exchange_Name='SGX' AND NE.ccy = 'SGD'  where", _b.SqlOutput);
-            Assert.Contains("TM.Template_Id AND NE.Exchange_Name='O''X'  where", _b.SqlOutput);
-            Assert.Contains("TM.Template_Id AND NE.ccy='HKD'  where", _b.SqlOutput);
+            Assert.Contains("on NE.Template_Id = TM.Template_Id  where NE.Exchange_Name IS NOT NULL AND NE.Exchange_Name='SGX' AND NE.ccy = 'SGD' ORDER BY", _b.SqlOutput);
+            Assert.Contains("IS NOT NULL AND NE.Exchange_Name='O''X' ORDER BY", _b.SqlOutput);
+            Assert.Contains("IS NOT NULL AND NE.ccy='HKD' ORDER BY", _b.SqlOutput);
         }
 
         [Fact]

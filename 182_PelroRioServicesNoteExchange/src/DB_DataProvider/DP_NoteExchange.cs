@@ -81,6 +81,7 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
                       .Append(@"..Template_Master TM ")
                       .Append(DB_Com_Methods.WNLC())
                       .Append(@" on NE.Template_Id = TM.Template_Id");
+                strSQL.Append("  where NE.Exchange_Name IS NOT NULL");
                 if (!string.IsNullOrEmpty(I_ExName) && !string.IsNullOrEmpty(I_ExCCy))
                 {
                     strSQL.Append(@" AND NE.Exchange_Name='" + EscapeSql(I_ExName) + @"' AND NE.ccy = '" + EscapeSql(I_ExCCy) + "'");
@@ -93,7 +94,6 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
                 {
                     strSQL.Append(@" AND NE.ccy='" + EscapeSql(I_ExCCy) +@"'");
                 }
-                strSQL.Append("  where NE.Exchange_Name IS NOT NULL");
                 strSQL.Append(@" ORDER BY NE.Exchange_Name");
                 return Con.GetDataTable(strSQL.ToString());
             }
@@ -191,6 +191,8 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
        {
            try
            {
+               for (int i = 0; i < I_DC_Delete_Exchange.Length; i++)
+               {
                strSQL = new StringBuilder();
                Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)5);
                strSQL.Append(@" DELETE FROM " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Exchange " + 
@@ -198,14 +200,12 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
                strSQL.Append(@" AND Long_Name='" + EscapeSql(I_DC_Delete_Exchange[i].I_Exchange_Long_Name.ToString().Trim()) + @"'");
                strSQL.Append(@" AND Ccy='" + EscapeSql(I_DC_Delete_Exchange[i].I_Exchange_Ccy.ToString().Trim()) + @"'");
     
-               if (Con.ExecuteSQL(strSQL.ToString()))
-               {
-                   return true;
-               }
-               else
+               if (!Con.ExecuteSQL(strSQL.ToString()))
                {
                    return false;
                }
+               }
+               return true;
                // End Execution of SQL query for Delete_Exchange.
            }
            catch (Exception ex)
@@ -254,6 +254,8 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
         bool Result = false;
         try
         {
+            for (int i = 0; i < I_DC_Insert_Update_Note_Exchange.Length; i++)
+            {
             strSQL = new StringBuilder();
             Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor((DBN)5);
             if (I_DC_Insert_Update_Note_Exchange[i].I_InsUpdFlag == "I")
@@ -269,11 +271,7 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
                 // Executes the SQL query for DB_Insert_Note_Exchange.
                 Result = Con.ExecuteSQL(strSQL.ToString());
 
-                if (Result)
-                {
-                    return true;
-                }
-                else
+                if (!Result)
                 {
                     return false;
                 }
@@ -303,15 +301,12 @@ namespace PelroRio.Services.NoteExchange.DB_DataProvider
 
                 Result = Con.ExecuteSQL(strSQL.ToString());
 
-                if (Result)
-                {
-                    return true;
-                }
-                else
+                if (!Result)
                 {
                     return false;
                 }
                 // End Execution of SQL query for DB_Update_Note_Exchange.
+            }
             }
             return Result;
         }
