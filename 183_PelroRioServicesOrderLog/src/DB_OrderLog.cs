@@ -94,7 +94,7 @@ namespace PelroRio.Services.OrderLog
                 // "All" means no pair filter; the match is exact and case-sensitive. When it is
                 // skipped, the @ccy slot in the parameter array stays null.
                 if (ccy != "All")
-                    SQL.Append("AND OD.Watch_Pair =@ccy ");
+                    SQL.Append("AND EXISTS (SELECT 1 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..[Order_Details] OD " + DB_Com_Methods.WNLC() + " WHERE OD.OM_ID = OM.OM_ID AND OD.Watch_Pair =@ccy) ");
                 // Style 101 (mm/dd/yyyy) strips the time before comparing. BETWEEN includes both
                 // ends, so FromDate = ToDate = one day returns every order created on that day.
                 SQL.Append(" AND CONVERT(DATE, CONVERT(varchar(11), OM.Order_Created_At, 101)) BETWEEN CONVERT(DATE, @FromDate) AND CONVERT(DATE, @ToDate) ");
