@@ -38,7 +38,7 @@ namespace PelroRio.Services.OrderEntry.DB_Helper
                 // The database name comes from configuration and is joined into the query text,
                 // while the order id is passed as a parameter.
                 SQL.AppendLine("From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..order_details_auditlog OD ");
-                SQL.AppendLine("INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Order_Master_auditlog OM ON OD.orderid = OM.orderid");
+                SQL.AppendLine("INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Order_Master_auditlog OM ON OD.orderid = OM.orderid ");
                 SQL.AppendLine("where OD.orderid = @DealNo");
                 // DealNo must not be null, because calling ToString on it throws before the query
                 // runs.
