@@ -2,6 +2,7 @@ using Antlr4.Runtime.Misc;
 using ParserCSWithIndent;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using static System.Console;
 
 namespace ParserCSWithIndent
@@ -68,9 +69,9 @@ namespace ParserCSWithIndent
 				}
 				else if (t.GetType() == typeof(List<bool>))
 				{
-					t = Convert.ChangeType(t, typeof(bool));
+					string val = string.Join(",", ((ParserCSParser.ListexpContext)context.expr()).expr().Select(e => e is ParserCSParser.BoolContext ? e.GetText().ToLower() : e.GetText()));
 					datatype = "bool[]";
-					Output = "bool[] " + i + " = " + t;
+					Output = "bool[] " + i + " = " + " { " + val + " }";
 					return Output;
 				}
 				else if (t.GetType() == typeof(List<int>))
