@@ -58,7 +58,10 @@ namespace ParserCSWithIndent
                         {
                             Output += " ";
                         }
-                        Output = Output + "else if(" + Visit(context.expr(blockIndex)) + ')' + Environment.NewLine;
+                        string elseIfCondition = Convert.ToString(Visit(context.expr(blockIndex)));
+                        if (elseIfCondition.ToUpper() == "TRUE") elseIfCondition = "true";
+                        else if (elseIfCondition.ToUpper() == "FALSE") elseIfCondition = "false";
+                        Output = Output + "else if(" + elseIfCondition + ')' + Environment.NewLine;
                         for (int temp = 0; temp < indentations.Count; temp++)
                         {
                             Output += " ";
