@@ -73,9 +73,12 @@ namespace ParserCSWithIndent
         {
             try
             {
-                // The operand's source text is negated as written, without visiting it. Any
-                // rewriting done by other visits, such as OR to ||, does not happen inside it.
-                return "!" + context.expr().GetText();
+                // The operand is visited, so rewriting done by other visits, such as OR to ||,
+                // happens inside it; one of more than one token is put in parentheses, so the whole
+                // of it is negated.
+                var operand = Visit(context.expr());
+                if (operand is bool) operand = (bool)operand ? "true" : "false";
+                return "!" + (context.expr().ChildCount == 1 || context.expr() is ParserCSParser.ParensContext ? operand : "(" + operand + ")");
             }
             catch (Exception ex)
             {
