@@ -4,6 +4,7 @@ using Antlr4.Runtime;
 using Antlr4.Runtime.Misc;
 using Antlr4.Runtime.Tree;
 using System.Linq;
+using System.Globalization;
 namespace ParserCSWithIndent
 {
     public partial class ParserCSVisitor : ParserCSBaseVisitor<object>
@@ -25,9 +26,9 @@ namespace ParserCSWithIndent
         public override object VisitDouble(ParserCSParser.DoubleContext context)
         {
             double i = 0.0;
-            // This parse uses the current culture's decimal separator, so "2.5" can fail where the
-            // comma is the separator. A failure logs the text and returns 0.0.
-            if (!double.TryParse(((ITerminalNode)context.DOUBLE()).GetText(), out i))
+            // This parse uses the invariant culture's decimal separator, so "2.5" parses whatever
+            // the current culture is. A failure logs the text and returns 0.0.
+            if (!double.TryParse(((ITerminalNode)context.DOUBLE()).GetText(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out i))
             {
                 errorText.AppendLine("Invalid characters for parsing Double " + ((ITerminalNode)context.DOUBLE()).GetText());
 
