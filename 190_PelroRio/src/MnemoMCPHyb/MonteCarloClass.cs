@@ -292,7 +292,7 @@ using System.Text;
                                                      {
                                                          if (loop == 1)
                                                          {
-                                                              if(RandNumIndex>=randomNum.Length){
+                                                              if(randomNum==null || RandNumIndex>=randomNum.Length){
                                                                     if (boxMullerN2cached == 0)
                                                                     {
                                                                        z = twoPi * rnd.NextDouble();
