@@ -456,7 +456,7 @@ public partial class MonteCarloThreadingClass
                                                  totalPayoff = totalPayoff + premium;
                                                  totalSquaredPayoff = totalSquaredPayoff + ( premium * premium );
                                         }                                                                                                       // end sim loop                                                                                                                                            
-                                            return Math.Round(totalPayoff/Nsims,6).ToString()+""~""+  Math.Round((Math.Sqrt(Math.Abs((totalSquaredPayoff / Nsims - (totalPayoff * totalPayoff) / Nsims))) / Nsims),6).ToString();  
+                                            return Math.Round(totalPayoff/Nsims,6).ToString()+""~""+  Math.Round((Math.Sqrt(Math.Abs((totalSquaredPayoff / Nsims - (totalPayoff * totalPayoff) / ((double)Nsims * Nsims)))) / Math.Sqrt(Nsims)),6).ToString();  
                                         } // average of all payoffs
                                         catch(Exception e)
                                         {  
@@ -523,8 +523,8 @@ public partial class MonteCarloThreadingClass
                         else
                         {
                             writeDebugLog("\t" + "---------------------------------" + "ERROR in Payoff Expression"
-                                           + " at line number " + ((CompErr.Line) - (CountLinesInString(baseText) + CountLinesInString(init_Expression) + CountLinesInString(Exp1) + CountLinesInString(path_Expression) + 1)).ToString() + " ------------------------------------- " + "\n\n");
-                            result = DateTime.Now.ToShortDateString() + DateTime.Now.ToString() + '\t' + "Payoff Expression" + '\t' + "Line number " + ((CompErr.Line) - (CountLinesInString(baseText) + CountLinesInString(init_Expression) + CountLinesInString(Exp1) + CountLinesInString(path_Expression) + 1)).ToString() +
+                                           + " at line number " + ((CompErr.Line) - (CountLinesInString(baseText) + CountLinesInString(init_Expression) + CountLinesInString(Exp1) + CountLinesInString(path_Expression) + CountLinesInString(Exp2))).ToString() + " ------------------------------------- " + "\n\n");
+                            result = DateTime.Now.ToShortDateString() + DateTime.Now.ToString() + '\t' + "Payoff Expression" + '\t' + "Line number " + ((CompErr.Line) - (CountLinesInString(baseText) + CountLinesInString(init_Expression) + CountLinesInString(Exp1) + CountLinesInString(path_Expression) + CountLinesInString(Exp2))).ToString() +
                             ", Error Number: " + CompErr.ErrorNumber +
                             ", '" + CompErr.ErrorText + ";" + Environment.NewLine + Environment.NewLine;
                         }
