@@ -298,7 +298,7 @@ public partial class MonteCarloThreadingClass
 "     \r\n                                                 totalPayoff = totalPayoff + premium;\r\n" +
 "                                                 totalSquaredPayoff = totalSquaredPayoff + ( premium * premium );\r\n" +
 "                                        }                                                                                                       // end sim loop                                                                                                                                            \r\n" +
-"                                            return Math.Round(totalPayoff/Nsims,6).ToString()+\"~\"+  Math.Round((Math.Sqrt(Math.Abs((totalSquaredPayoff / Nsims - (totalPayoff * totalPayoff) / Nsims))) / Nsims),6).ToString();  \r\n" +
+"                                            return Math.Round(totalPayoff/Nsims,6).ToString()+\"~\"+  Math.Round((Math.Sqrt(Math.Abs((totalSquaredPayoff / Nsims - (totalPayoff * totalPayoff) / ((double)Nsims * Nsims)))) / Math.Sqrt(Nsims)),6).ToString();  \r\n" +
 "                                        } // average of all payoffs\r\n" +
 "                                        catch(Exception e)\r\n" +
 "                                        {  \r\n" +
@@ -418,7 +418,7 @@ public partial class MonteCarloThreadingClass
         int count = 0;
         double root = 0.0;
         double eps = 10;
-        eps = 0.01 * Convert.ToDouble(spotList); // 1%
+        eps = 0.01 * Convert.ToDouble(spotList.Split(',')[0]); // 1%
         double thresh = 0.001;
         double solveForRootdbl = 0.00;
         double delta = 0.00;
