@@ -89,7 +89,7 @@ public partial class MonteCarloThreadingClass
             #endregion
 
             #region "GAMMA INIT VARIABLES"
-            int gammacount = basket_Size * (basket_Size - 1) / 2 * 4;
+            int gammacount = basket_Size * (basket_Size - 1) / 2 * 4 + basket_Size * 2;
             double[] initspotarr = new double[basket_Size];
             double[] gammaCopy = new double[basket_Size];
             string[] spotStr = initialSpot.Split(',');
@@ -243,14 +243,13 @@ public partial class MonteCarloThreadingClass
                         double[,,] voldown = volsurf.Clone() as double[,,];
                         double[,,] volup = volsurf.Clone() as double[,,];
 
-                        for (int rc = 1; basketCount <= rowSize; )
+                        for (int rc = 1; rc < rowSize; rc++)
                         {
-                            for (int cc = 1; rc <= colSize; rc++)
+                            for (int cc = 1; cc < colSize; cc++)
                             {
                                 voldown[basketCount, rc, cc] = voldown[basketCount, rc, cc] + 0.01;
                                 volup[basketCount, rc, cc] = volup[basketCount, rc, cc] - 0.01;
                             }
-                            break;
                         }
                         vols.Add(voldown);
                         vols.Add(volup);
@@ -411,6 +410,17 @@ public partial class MonteCarloThreadingClass
                                 tempresults[tempc] = bothDown;
                                 tempc++;
                             }
+                            else
+                            {
+                                gammaCopy[x] = gammaCopy[x] * 1.01;
+                                tempresults[tempc] = string.Join(",", gammaCopy);
+                                tempc++;
+
+                                initspotarr.CopyTo(gammaCopy, 0);
+                                gammaCopy[x] = gammaCopy[x] * 0.99;
+                                tempresults[tempc] = string.Join(",", gammaCopy);
+                                tempc++;
+                            }
                         }
                     }
                     for (int x = 0; x < gammacount; x++)
@@ -525,7 +535,7 @@ public partial class MonteCarloThreadingClass
                 if (greekListcsv.Contains("GAMMA") || greekListcsv.Contains("ALL"))
                 {
                     writeDebugLog("DUPIRE GAMMA CALCULATION");
-                    initspotcount = 1 + vegaCount + delcount + thetacount + rhocnt;
+                    initspotcount = count - gammacount;
                     int cnt1 = 0;
                     for (int x = 0; x < basket_Size; x++)
                     {
@@ -533,8 +543,10 @@ public partial class MonteCarloThreadingClass
                         {
                             if (x == y)
                             {
-                                tempup = tempresults1[+1 + x * 2];
-                                tempDown = tempresults1[+1 + x * 2 + 1];
+                                tempup = tempresults1[initspotcount];
+                                initspotcount++;
+                                tempDown = tempresults1[initspotcount];
+                                initspotcount++;
                                 gam1 = Math.Round((tempup - 2 * temp + tempDown) / 1, 4);
                                 gammaList[cnt1] = gam1;
                                 cnt1++;
@@ -551,7 +563,7 @@ public partial class MonteCarloThreadingClass
                                 initspotcount++;
                                 gam4 = tempresults1[initspotcount];
                                 initspotcount++;
-                                gam1 = Math.Round(1 - ((gam1 - gam3 - gam2 + gam4) / 4), 4);
+                                gam1 = Math.Round((gam1 - gam3 - gam2 + gam4) / 4, 4);
                                 gammaList[cnt1] = gam1;
                                 cnt1++;
                                 writeDebugLog(gam1.ToString() + " is Gamma for Underlying " + x.ToString() + " " + y.ToString() + " Cross Gamma ");
