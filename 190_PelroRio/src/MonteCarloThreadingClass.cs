@@ -271,10 +271,7 @@ public partial class MonteCarloThreadingClass
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] + denominator[i];
-                    }
+                    div[i] = numerator[i] + denominator[i];
                 }
             }
             return;
@@ -287,10 +284,7 @@ public partial class MonteCarloThreadingClass
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] - denominator[i];
-                        }
+                        div[i] = numerator[i] - denominator[i];
                     }
                 }
                 return;
@@ -303,10 +297,7 @@ public partial class MonteCarloThreadingClass
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] * denominator[i];
-                    }
+                    div[i] = numerator[i] * denominator[i];
                 }
             }
             return;
@@ -896,11 +887,11 @@ public partial class MonteCarloThreadingClass
               // Dev C changed here for performance            
               // 2D interpolated value of Vol is returned
               optvoltenorfwd = spline(tenorList_spline2D, tempSplineIncH,  tenor + h_tenor);
-              optvoltenorbkwd = spline(tenorList_spline2D, tempSplineDecH, tenor - h_tenor);
+              optvoltenorbkwd = spline(tenorList_spline2D, tempSplineIncH, tenor - h_tenor);
 
             delvoldelk = (optvolspotfwd - optvolspotbkwd) / (2 * h_Dupire * initialSpot);
             delvoldelt = (optvoltenorfwd - optvoltenorbkwd) / (2 * h_tenor);
-            del2voldelk2 = (optvolspotfwd - 2 * optvol + optvol + optvolspotbkwd) / (4 * h_Dupire * h_Dupire * initialSpot * initialSpot);
+            del2voldelk2 = (optvolspotfwd - 2 * optvol + optvolspotbkwd) / (4 * h_Dupire * h_Dupire * initialSpot * initialSpot);
             d1 = (Math.Log(initialSpot / currentSpot) + (costOfCarry + (optvol * optvol) / 2) * tenor) / (optvol * sqrtIncrtDtenor);
 
 
@@ -943,7 +934,7 @@ public partial class MonteCarloThreadingClass
 
                 delvoldelk = (optvolspotfwd - optvolspotbkwd) / (2 * h_Dupire);
                 delvoldelt = (optvoltenorfwd - optvoltenorbkwd) / (2 * h_tenor);
-                del2voldelk2 = (optvolspotfwd - 2 * optvol + optvol + optvolspotbkwd) / (4 * h_Dupire * h_Dupire);
+                del2voldelk2 = (optvolspotfwd - 2 * optvol + optvolspotbkwd) / (4 * h_Dupire * h_Dupire);
                 d1 = (Math.Log(initialSpot / currentSpot) + (costOfCarry + (optvol * optvol) / 2) * tenor) / (optvol * sqrtIncrtDtenor);
                 
                 return Math.Sqrt(((optvol * optvol) + 2 * optvol * tenor * (delvoldelt + (costOfCarry) * currentSpot * delvoldelk) / (1 + 2 * d1 * currentSpot * sqrtIncrtDtenor * delvoldelk + (currentSpot * currentSpot) * (tenor) * (d1 * (d1 - optvol * sqrtIncrtDtenor) * (delvoldelk * delvoldelk) + optvol * del2voldelk2))));
@@ -970,7 +961,7 @@ public partial class MonteCarloThreadingClass
 
             delvoldelk = (optvolspotfwd - optvolspotbkwd) / (2 * h_Dupire * initialSpot);
             delvoldelt = (optvoltenorfwd - optvoltenorbkwd) / (2 * h_tenor);
-            del2voldelk2 = (optvolspotfwd - 2 * optvol + optvol + optvolspotbkwd) / (4 * h_Dupire * h_Dupire * initialSpot * initialSpot);
+            del2voldelk2 = (optvolspotfwd - 2 * optvol + optvolspotbkwd) / (4 * h_Dupire * h_Dupire * initialSpot * initialSpot);
             d1 = (Math.Log(initialSpot / currentSpot) + (costOfCarry + (optvol * optvol) / 2) * tenor) / (optvol * sqrtIncrtDtenor);
 
 
@@ -1119,7 +1110,7 @@ public partial class MonteCarloThreadingClass
               // Dev C changed here for performance            
               // 2D interpolated value of Vol is returned
               xIncH = spline(tenorList_spline2D, tempSplineIncH, tenorIncH);
-              xDecH = spline(tenorList_spline2D, tempSplineDecH, tenorDecH);
+              xDecH = spline(tenorList_spline2D, tempSplineIncH, tenorDecH);
           
           }
         //####################################################################################################################################################################################
