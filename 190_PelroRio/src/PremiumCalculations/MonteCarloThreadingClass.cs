@@ -231,9 +231,6 @@ using PelroRio.NDLib.Core.Com;
                     }
                     else
                     {
-                        Vup = volatility;
-                        Vlow = volatility;
-                        Vmidd = volatility;
                         args[0]._volatility = Vmidd;
                         args[1]._volatility = Vmidd;
                         args[2]._volatility = Vmidd;
