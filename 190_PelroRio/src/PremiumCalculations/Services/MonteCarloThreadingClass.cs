@@ -24,7 +24,7 @@ using System.ServiceModel;
                 cp.CompilerOptions = "/optimize";
                 StringBuilder progText = new StringBuilder();
                 bool unsafeFlag = checkUnsafeCode(init_Expression, path_Expression, payoff_Expression);
-                string token = "int noOfUnderlying=" + noOfUnderlyings + ";" + Environment.NewLine + "int Nsims =" + simulations + ";" + Environment.NewLine;
+                string token = "int noOfUnderlying=" + Convert.ToInt32(noOfUnderlyings).ToString() + ";" + Environment.NewLine + "int Nsims =" + Convert.ToInt32(simulations).ToString() + ";" + Environment.NewLine;
                 if (path_Expression == string.Empty)
                     token += "oneJump=true;" + Environment.NewLine;
                 init_Expression = token + init_Expression;
