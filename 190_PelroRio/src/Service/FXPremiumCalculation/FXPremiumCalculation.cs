@@ -240,7 +240,7 @@ namespace PelroRio.Service.FXPremiumCalculation
         {
 
 
-            return Spot * (System.Math.Exp((IR1 - IR2) * (Tenor / 365)) * System.Math.Exp(NormSInv(phi - Delta / 100 + (1 - phi)) * (Vol / (100 * System.Math.Sqrt(Tenor / 365))) * -1 + 0.5 * (Vol / (100 * (Vol / (100 * (Tenor / 365)))))));
+            return Spot * (System.Math.Exp((IR1 - IR2) * (Tenor / 365)) * System.Math.Exp(NormSInv(phi - Delta / 100 + (1 - phi)) * (Vol / 100 * System.Math.Sqrt(Tenor / 365)) * -1 + 0.5 * System.Math.Pow(Vol / 100, 2) * (Tenor / 365)));
 
 
 
@@ -259,13 +259,13 @@ namespace PelroRio.Service.FXPremiumCalculation
             int phi;
             double a, c, k, l, m, n, o, p, q, r, s, t, v, x;
             Double[,] V;
-            V = new double[10, 10];
+            V = new double[Matrix.Rows.Count + 1, Math.Max(10, Matrix.Columns.Count)];
             double delta, u1, u2, Numsim, factor, g1, g2, dd, val1, val2, var1, var2, LU, LC;
             double[] delVol, BSCall, BSPut, g1Values, g2Values, gammablack, thetablack, S_T, ddValues;
             bool up, down;
             double sum;
             // Row 0 of V holds the delta axis, with column 0 as the corner. Rows 1 and up hold the
-            // surface, so V supports at most 9 maturity rows and 10 columns.
+            // surface, one row per maturity.
             V[0, 0] = 0;
             V[0, 1] = 10;
             V[0, 2] = 25;
@@ -342,7 +342,7 @@ namespace PelroRio.Service.FXPremiumCalculation
             double number2 = 6523;
             double number3 = 7651;
             double number4 = 77433;
-            LC = 0;
+            LC = 1.0 / 365;
             LU = 0;
 
 
@@ -378,8 +378,8 @@ namespace PelroRio.Service.FXPremiumCalculation
                     o = (l - a) / 27397.2602739726;
                     p = (t - a) / 1e7;
                     q = (t - 2 * a + n) / 100 / (Math.Pow(0.00001, 2));
-                    r = (Math.Log(Spot * (Math.Exp((IR1 - IR2) * i / 365)) / c) + 0.5 * Math.Pow(a / 100, 2) * i / 365) / ((a / 100) * Math.Sqrt(i / 365));
-                    s = 100 * Math.Sqrt(Math.Abs(Math.Pow(a / 100, 2) + 2 * (a / 100) * i / 365 * (o + (IR1 - IR2) * c * p) / (1 + 2 * r * c * Math.Sqrt(i / 365) * p + Math.Pow(c, 2) * (i / 365) * (r * (r - (a / 100) * Math.Sqrt(i / 365)) * Math.Pow(p, 2) + (a / 100) * q))));
+                    r = (Math.Log(Spot * (Math.Exp((IR1 - IR2) * i / 365)) / c) + 0.5 * Math.Pow(a / 100, 2) * i / 365) / ((a / 100) * Math.Sqrt(i / 365.0));
+                    s = 100 * Math.Sqrt(Math.Abs(Math.Pow(a / 100, 2) + 2 * (a / 100) * i / 365 * (o + (IR1 - IR2) * c * p) / (1 + 2 * r * c * Math.Sqrt(i / 365.0) * p + Math.Pow(c, 2) * (i / 365.0) * (r * (r - (a / 100) * Math.Sqrt(i / 365.0)) * Math.Pow(p, 2) + (a / 100) * q))));
                     dd = Math.Sqrt(Math.Pow(BicubicInterpolation(V, delta, i), 2) * i - Math.Pow(BicubicInterpolation(V, delta, i - 1), 2) * (i - 1));
 
                     if (Math.Abs(s - a) < Math.Abs(dd - a))
@@ -397,20 +397,19 @@ namespace PelroRio.Service.FXPremiumCalculation
                     val1 = Math.Round(Generate(ref u1, ref u2, ref Numsim, ref factor, ref g1, ref g2, ref number1, ref number2, ref number3, ref number4), 9);
                     val2 = NormSInv(val1);
                     LBhit = Spot;
-                    // LC is set to 0 and never changes in the loop, so var1 is IR1-IR2 and var2 is
-                    // 0.
-                    var1 = IR1 - IR2 - 0.5 * Math.Pow(LU, 2) * LC;
+                    // LC is the one-day time step and never changes in the loop.
+                    var1 = (IR1 - IR2 - 0.5 * Math.Pow(LU, 2)) * LC;
                     var2 = LU * Math.Pow(LC, 0.5) * val2;
                     Spot = Spot * Math.Exp(var1 + var2);
 
                     // This is a bridge hit test between the previous and new spot. A positive
-                    // exponent is capped at 1. Dividing by LC=0 gives an infinite or NaN exponent.
-                    if ((2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC) > 0) { UEhit = 1; }
-                    else { UEhit = Math.Exp(2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
+                    // exponent is capped at 1.
+                    if ((-2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC) > 0) { UEhit = 1; }
+                    else { UEhit = Math.Exp(-2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
 
 
-                    if ((2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC) > 0) { LEhit = 1; }
-                    else { LEhit = Math.Exp(2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
+                    if ((-2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC) > 0) { LEhit = 1; }
+                    else { LEhit = Math.Exp(-2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
 
 
                     if ((Spot >= UB) || (UEhit >= val1))
@@ -516,8 +515,8 @@ namespace PelroRio.Service.FXPremiumCalculation
                     o = (l - a) / 27397.2602739726;
                     p = (t - a) / 1e7;
                     q = (t - 2 * a + n) / 100 / (Math.Pow(0.00001, 2));
-                    r = (Math.Log(Spot * (Math.Exp((IR1 - IR2) * i / 365)) / c) + 0.5 * Math.Pow(a / 100, 2) * i / 365) / ((a / 100) * Math.Sqrt(i / 365));
-                    s = 100 * Math.Sqrt(Math.Abs(Math.Pow(a / 100, 2) + 2 * (a / 100) * i / 365 * (o + (IR1 - IR2) * c * p) / (1 + 2 * r * c * Math.Sqrt(i / 365) * p + Math.Pow(c, 2) * (i / 365) * (r * (r - (a / 100) * Math.Sqrt(i / 365)) * Math.Pow(p, 2) + (a / 100) * q))));
+                    r = (Math.Log(Spot * (Math.Exp((IR1 - IR2) * i / 365)) / c) + 0.5 * Math.Pow(a / 100, 2) * i / 365) / ((a / 100) * Math.Sqrt(i / 365.0));
+                    s = 100 * Math.Sqrt(Math.Abs(Math.Pow(a / 100, 2) + 2 * (a / 100) * i / 365 * (o + (IR1 - IR2) * c * p) / (1 + 2 * r * c * Math.Sqrt(i / 365.0) * p + Math.Pow(c, 2) * (i / 365.0) * (r * (r - (a / 100) * Math.Sqrt(i / 365.0)) * Math.Pow(p, 2) + (a / 100) * q))));
                     dd = Math.Sqrt(Math.Pow(BicubicInterpolation(V, delta, i), 2) * i - Math.Pow(BicubicInterpolation(V, delta, i - 1), 2) * (i - 1));
 
                     if (Math.Abs(s - a) < Math.Abs(dd - a))
@@ -536,16 +535,16 @@ namespace PelroRio.Service.FXPremiumCalculation
                     val2 = NormSInv(val1) * (-1);
 
                     LBhit = Spot;
-                    var1 = IR1 - IR2 - 0.5 * Math.Pow(LU, 2) * LC;
+                    var1 = (IR1 - IR2 - 0.5 * Math.Pow(LU, 2)) * LC;
                     var2 = LU * Math.Pow(LC, 0.5) * val2;
                     Spot = Spot * Math.Exp(var1 + var2);
 
-                    if (2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / (Math.Pow(LBhit, 2) / LC) > 0) { UEhit = 1; }
-                    else { UEhit = Math.Exp(2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
+                    if (-2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / (Math.Pow(LBhit, 2) / LC) > 0) { UEhit = 1; }
+                    else { UEhit = Math.Exp(-2 * (UB - Spot) * (UB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
 
 
-                    if (2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC > 0) { LEhit = 1; }
-                    else { LEhit = Math.Exp(2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
+                    if (-2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC > 0) { LEhit = 1; }
+                    else { LEhit = Math.Exp(-2 * (LB - Spot) * (LB - LBhit) / Math.Pow(LU, 2) / Math.Pow(LBhit, 2) / LC); }
 
                     if ((Spot >= UB) || (UEhit >= val1))
                     {
@@ -635,9 +634,8 @@ namespace PelroRio.Service.FXPremiumCalculation
                     k = k - 7473172652438757;
                 }
                 k = k + 1739991 * s11;
-                // G is not truncated, so k - G*m comes out as about 0 up to floating-point
-                // rounding.
-                G = System.Convert.ToDouble(k / 4294949027);
+                // G is the floored quotient, so k - G*m is the remainder modulo m.
+                G = System.Convert.ToDouble(Math.Floor(k / 4294949027));
                 k = k - G * 4294949027;
                 if (k < 0)
                 {
@@ -654,7 +652,7 @@ namespace PelroRio.Service.FXPremiumCalculation
                     z = z - 3715990064523381;
                 }
                 z = z + 865203 * s22;
-                G = System.Convert.ToDouble(z / 4294934327);
+                G = System.Convert.ToDouble(Math.Floor(z / 4294934327));
                 z = z - G * 4294934327;
                 if (z < 0)
                 {
@@ -693,7 +691,7 @@ namespace PelroRio.Service.FXPremiumCalculation
         public double FindDelta(DataTable Matrix, double Spot, double IR1, double IR2, double phi, double K, double T)
         {
             double[,] V;
-            V = new double[10, 10];
+            V = new double[Matrix.Rows.Count + 1, Math.Max(10, Matrix.Columns.Count)];
             V[0, 0] = 0;
             V[0, 1] = 10;
             V[0, 2] = 25;
