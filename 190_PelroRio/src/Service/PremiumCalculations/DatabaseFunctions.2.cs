@@ -296,7 +296,9 @@ namespace PelroRio.Service.PremiumCalculations
 
 
                     }
-
+                    // Unused slots would read as maturity 0 and end the curve with a zero rate.
+                    Array.Resize(ref ratesMoneyYield, dt.Rows.Count);
+                    Array.Resize(ref ratesMoneyMaturity, dt.Rows.Count);
                 }
 
                 // method is fixed to "FLAT" above, so only the default branch runs.
@@ -307,7 +309,7 @@ namespace PelroRio.Service.PremiumCalculations
                     case "CUBICSPLINE":
                         { oNumericalFunctions.CubicSpline(ratesMoneyMaturity, ratesMoneyYield, ratesMoneyMaturity.Length, DepositDays); break; }
                     default:
-                        { oNumericalFunctions.FlatInterpolation(ratesMoneyMaturity, ratesMoneyYield, DepositDays); break; }
+                        { return oNumericalFunctions.FlatInterpolation(ratesMoneyMaturity, ratesMoneyYield, DepositDays); }
                 }
 
 
