@@ -74,7 +74,7 @@ namespace PelroRio.Service.PremiumCalculations
                     strSQL.AppendLine("SELECT EVS_Strike AS Strike,EVS_Expiry_Days AS ExpiryDays,EVS_Volatility_Bid AS Volatility FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Equity_Volatility_Surface " + WNLC());
                 }
                 strSQL.AppendLine("WHERE EVS_Ticker = @asset");
-                strSQL.AppendLine("ORDER BY 1 , 2");
+                strSQL.AppendLine(queryType == "DISTINCT" ? "ORDER BY 1" : "ORDER BY 1 , 2");
                 ParamList.Add(oConn.GetINParameter("@asset", asset.ToString(), DbType.String));
 
                 return oConn.GetDataTable(strSQL.ToString(), ParamList.ToArray());
@@ -495,6 +495,10 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     strSQL.AppendLine("@KIPerc,");
                     ParamList.Add(oConn.GetINParameter("@KIPerc", KIPerc, DbType.String));
+                }
+                else
+                {
+                    strSQL.AppendLine("NULL,");
                 }
                 strSQL.AppendLine("@KIfreqInDays,");
                 strSQL.AppendLine("@KOfreqInDays,");
