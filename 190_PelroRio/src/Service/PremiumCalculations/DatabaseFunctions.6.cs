@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
@@ -166,11 +167,10 @@ namespace PelroRio.Service.PremiumCalculations
                 // The index name is matched as a substring, so one name can pick up the fixings of
                 // every index whose code contains it.
                 strSQL.AppendLine("WHERE IM_Index_Code LIKE '%' + @IndexName + '%')");
-                // The two dates are put into the SQL text with the server's culture format, while
-                // the conversion uses style 105, which reads dd-mm-yyyy. The range is only correct
-                // when those two formats agree.
-                strSQL.AppendLine("AND CONVERT(Date,IH_Fixing_Date) >= CONVERT(Date,'" + Convert.ToDateTime(tradeDate).ToString() + "',105)");
-                strSQL.AppendLine("AND CONVERT(Date,IH_Fixing_Date) <= CONVERT(Date,'" + Convert.ToDateTime(midLifeDate).ToString() + "',105)");
+                // The two dates are put into the SQL text as dd-mm-yyyy, which matches style 105
+                // used by the conversion.
+                strSQL.AppendLine("AND CONVERT(Date,IH_Fixing_Date) >= CONVERT(Date,'" + Convert.ToDateTime(tradeDate).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture) + "',105)");
+                strSQL.AppendLine("AND CONVERT(Date,IH_Fixing_Date) <= CONVERT(Date,'" + Convert.ToDateTime(midLifeDate).ToString("dd-MM-yyyy", CultureInfo.InvariantCulture) + "',105)");
 
                 ParamList.Add(oConn.GetINParameter("@IndexName", indexName.ToString().Trim(), DbType.String));
 
