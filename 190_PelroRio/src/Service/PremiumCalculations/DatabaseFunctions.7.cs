@@ -89,8 +89,8 @@ namespace PelroRio.Service.PremiumCalculations
         }
 
         /// <summary>
-        /// Only shareName[0] is checked in the existence count, so the detail query runs whenever
-        /// the first name matches a long name or an ISIN, whatever the other names are.
+        /// Every name is checked in the existence count, so the detail query runs whenever any
+        /// name matches a long name or an ISIN.
         /// </summary>
         public DataTable retrieveSecuritiesData(string[] shareName, string date1, string date2)
         {
@@ -105,10 +105,16 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 sbSqlCmd.Append("select count(SA_ID) as rCount ");
                 sbSqlCmd.Append("from " + PELRORIO_DBN.Instance().CommonDBName + "..Security_Analytics " + DB_Com_Methods.WNLC());
+                param = new IDbDataParameter[shareName.Length];
+                string[] cnt = new string[shareName.Length];
+                for (int i = 0; i < shareName.Length; i++)
+                {
+                    cnt[i] = "@shareName" + i;
+                    param[i] = new SqlParameter(cnt[i], shareName[i] ?? string.Empty);
+                }
                 sbSqlCmd.Append(" where SA_Long_Name in (");
-                sbSqlCmd.Append("@shareName) OR SA_ISIN in ( @shareName");
+                sbSqlCmd.Append(String.Join(",", cnt) + ") OR SA_ISIN in ( " + String.Join(",", cnt));
                 sbSqlCmd.Append(")");
-                param[0] = new SqlParameter("@shareName", shareName[0]);
 
                 oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
@@ -185,8 +191,8 @@ namespace PelroRio.Service.PremiumCalculations
         }
 
         /// <summary>
-        /// The existence count is limited to the date range, but the detail query has no date
-        /// filter. Once any row lies in the range, the full history for the benchmark is returned.
+        /// The existence count and the detail query are both limited to the date range, so only
+        /// the benchmark rows within the range are returned.
         /// </summary>
         public DataTable retrieveBenchmarkData(string benchmark, string date1, string date2)
         {
@@ -237,10 +243,14 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSqlCmd = new StringBuilder();
                     sbSqlCmd.Append("SELECT  SA_Date, SA_Close ");
                     sbSqlCmd.Append(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Security_Analytics " + DB_Com_Methods.WNLC());
-                    // Only @benchmark is bound for this query. The second slot of param stays
-                    // null.
+                    // @benchmark and both dates are bound for this query.
                     sbSqlCmd.Append(" where SA_Long_Name in (@benchmark) ");
+                    sbSqlCmd.Append(" and SA_date >= @date1");
+                    sbSqlCmd.Append(" and SA_date <= @date2");
+                    param = new IDbDataParameter[3];
                     param[0] = new SqlParameter("@benchmark", benchmark);
+                    param[1] = new SqlParameter("@date1", date1 ?? string.Empty);
+                    param[2] = new SqlParameter("@date2", date2 ?? string.Empty);
                     oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                     tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
                 }
@@ -597,7 +607,7 @@ namespace PelroRio.Service.PremiumCalculations
         }
 
         /// <summary>
-        /// Only the first code, after trimming, is checked in the count. The detail query then
+        /// Every code, after trimming, is checked in the count. The detail query then
         /// matches every code against both Code and LongName.
         /// </summary>
         public DataTable retrieveSecurityNames(string[] stockCode)
@@ -613,12 +623,18 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 sbSqlCmd.Append("select count(LongName) as rCount ");
                 sbSqlCmd.Append("from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef " + DB_Com_Methods.WNLC());
+                param = new IDbDataParameter[stockCode.Length];
+                string[] cnt = new string[stockCode.Length];
                 sbSqlCmd.Append(" where TRIM(Code) in (");
-                sbSqlCmd.Append("@stockCode) OR TRIM(LongName) in ( @stockCode ");
-                sbSqlCmd.Append(")");
                 // Values are trimmed because the SQL compares them with TRIM of the columns, so
                 // surrounding spaces on either side do not prevent a match.
-                param[0] = new SqlParameter("@stockCode", stockCode[0].Trim());
+                for (int i = 0; i < stockCode.Length; i++)
+                {
+                    cnt[i] = "@stockCode" + i;
+                    param[i] = new SqlParameter(cnt[i], stockCode[i].Trim());
+                }
+                sbSqlCmd.Append(String.Join(",", cnt) + ") OR TRIM(LongName) in ( " + String.Join(",", cnt));
+                sbSqlCmd.Append(")");
 
                 oConn_DefinitionDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 tbl = oConn_DefinitionDB.GetDataTable(sbSqlCmd.ToString(), param);
@@ -710,9 +726,15 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSqlCmd.Append("select count(SA_ID) as rCount ");
                 sbSqlCmd.Append("from " + PELRORIO_DBN.Instance().CommonDBName + "..Security_Analytics " + DB_Com_Methods.WNLC());
                 sbSqlCmd.Append(" where TRIM(SA_Long_Name) in (");
-                sbSqlCmd.Append("@secName) OR TRIM(SA_ISIN) in ( @secName ");
+                param = new IDbDataParameter[secName.Length];
+                string[] cnt = new string[secName.Length];
+                for (int i = 0; i < secName.Length; i++)
+                {
+                    cnt[i] = "@secName" + i;
+                    param[i] = new SqlParameter(cnt[i], secName[i].Trim());
+                }
+                sbSqlCmd.Append(String.Join(",", cnt) + ") OR TRIM(SA_ISIN) in ( " + String.Join(",", cnt));
                 sbSqlCmd.Append(")");
-                param[0] = new SqlParameter("@secName", secName[0].Trim());
 
                 oConn_CommonDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 tbl = oConn_CommonDB.GetDataTable(sbSqlCmd.ToString(), param);
