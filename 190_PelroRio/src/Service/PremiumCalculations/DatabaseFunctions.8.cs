@@ -183,7 +183,13 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSQL.Append(" where TRIM(SA_Long_Name) in (");
                 sbSQL.Append("@shareName) OR TRIM(SA_ISIN) in (@shareName");
                 sbSQL.Append(")");
+                param = new IDbDataParameter[n];
                 param[0] = new SqlParameter("@shareName", shareName[0].Trim());
+                for (int i = 1; i < n; i++)
+                {
+                    sbSQL.Append(" OR TRIM(SA_Long_Name) in (@shareName" + i.ToString() + ") OR TRIM(SA_ISIN) in (@shareName" + i.ToString() + ")");
+                    param[i] = new SqlParameter("@shareName" + i.ToString(), shareName[i].Trim());
+                }
 
 
                 IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
@@ -212,9 +218,8 @@ namespace PelroRio.Service.PremiumCalculations
                 #region retrieve Data
 
 
-                // The parameter array is sized to the full name list here, while the count check
-                // above looked only at the first name. If that first name has no rows, nothing is
-                // fetched for the rest either.
+                // The parameter array is sized to the full name list here, and the count check
+                // above covers every name. Only when no name has rows is nothing fetched.
                 param = new IDbDataParameter[shareName.Length];
                 string[] shareNameCode = new string[shareName.Length];
                 string code = "";
@@ -297,7 +302,13 @@ namespace PelroRio.Service.PremiumCalculations
                 sbSQL.Append(" where TRIM(SA_ISIN) in (");
                 sbSQL.Append("@SecISIN");
                 sbSQL.Append(")");
+                param = new IDbDataParameter[SecISIN.Length];
                 param[0] = new SqlParameter("@SecISIN", SecISIN[0].Trim());
+                for (int i = 1; i < SecISIN.Length; i++)
+                {
+                    sbSQL.Append(" OR TRIM(SA_ISIN) in (@SecISIN" + i.ToString() + ")");
+                    param[i] = new SqlParameter("@SecISIN" + i.ToString(), SecISIN[i].Trim());
+                }
 
                 IFINIQDBAccess data = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
@@ -324,8 +335,8 @@ namespace PelroRio.Service.PremiumCalculations
                 #region retrieve Data
 
 
-                // The array is sized for every ISIN, but the existence check used only SecISIN[0].
-                // A zero count for the first ISIN returns the count table instead of asset info.
+                // The array is sized for every ISIN, and the existence check covers every ISIN.
+                // A zero count across all ISINs returns the count table instead of asset info.
                 param = new IDbDataParameter[SecISIN.Length];
                 string[] secISIN = new string[SecISIN.Length];
                 string code = "";
@@ -506,14 +517,15 @@ namespace PelroRio.Service.PremiumCalculations
                     sbSQL = new StringBuilder();
 
                     // TOP takes a parameter here. period must parse as an integer, and
-                    // Convert.ToInt32 throws on text such as "30d". Because the rows are sorted
-                    // ascending, TOP (30) returns the 30 earliest fixings, not the latest.
-                    sbSQL.Append("SELECT TOP (@period) IM_Fixing_Current");
+                    // Convert.ToInt32 throws on text such as "30d". The inner query takes the
+                    // latest fixings, and the outer query returns them in ascending order.
+                    sbSQL.Append("SELECT IM_Fixing_Current FROM (SELECT TOP (@period) IM_Fixing_Current, IM_Fixing_Date_Time");
                     sbSQL.Append(" FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..index_master "
                         + DB_Com_Methods.WNLC());
                     sbSQL.Append(" where IM_Index_Code in (");
                     sbSQL.Append("@AssetList");
                     sbSQL.Append(")");
+                    sbSQL.Append(" ORDER BY IM_Fixing_Date_Time DESC) latest");
                     sbSQL.Append(" ORDER BY IM_Fixing_Date_Time ASC ");
                     param[0] = new SqlParameter("@AssetList", shareName);
                     param[1] = new SqlParameter("@period", Convert.ToInt32(period));
