@@ -100,12 +100,12 @@ namespace PelroRio.Service.PremiumCalculations
                         }
                         else
                         {
-                            correlationMatrix[i, j] = correlationMatrixStock[i, j - noOfUnderlying / 2] * DoubleHestonParameters[i, 4] * DoubleHestonParameters[j, 9];
+                            correlationMatrix[i, j] = correlationMatrixStock[i, j - noOfUnderlying / 2] * DoubleHestonParameters[i, 4] * DoubleHestonParameters[j - noOfUnderlying / 2, 9];
                         }
                     }
                     else if (i >= noOfUnderlying / 2.0 && j >= noOfUnderlying / 2.0 && i < j)
                     {
-                        correlationMatrix[i, j] = correlationMatrixStock[i - noOfUnderlying / 2, j - noOfUnderlying / 2] * DoubleHestonParameters[j, 9] * DoubleHestonParameters[i, 9];
+                        correlationMatrix[i, j] = correlationMatrixStock[i - noOfUnderlying / 2, j - noOfUnderlying / 2] * DoubleHestonParameters[j - noOfUnderlying / 2, 9] * DoubleHestonParameters[i - noOfUnderlying / 2, 9];
 
                     }
                     else if (i <= noOfUnderlying / 2.0 && j < noOfUnderlying / 2.0 && i < j)
@@ -479,7 +479,7 @@ namespace PelroRio.Service.PremiumCalculations
                     double[] tempIndex = new double[SimulationCount];
                     for (int i = 0; i < SimulationCount; i++)
                     {
-                        tempIndex[Convert.ToInt32(tempLeverage[1][i])] = tempLeverage[0][i];
+                        tempIndex[i] = tempLeverage[0][i];
                     }
                     for (int i = 0; i < SimulationCount; i++)
                     {
@@ -665,7 +665,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             double x = Math.Log(spot);
             
-            outStockPrice = x + (rf - q) * dt - (1 / 2) * Math.Pow(leverage, 2) * variance * dt + (rho / sigma) * leverage * (outVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * Zs * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
+            outStockPrice = x + (rf - q) * dt - 0.5 * Math.Pow(leverage, 2) * variance * dt + (rho / sigma) * leverage * (outVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * Zs * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
             
             return new double[] { outVariance, Math.Exp(outStockPrice) };
         }
@@ -783,7 +783,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     double VolTabove = get_Interpolated_Value(TenorSplines[Tenor].x, TenorSplines[Tenor + 1].y, TenorSplines[Tenor + 1].k, Spot);
                     double VolTbelow = get_Interpolated_Value(TenorSplines[Tenor].x, TenorSplines[Tenor - 1].y, TenorSplines[Tenor - 1].k, Spot);
-                    IvolT = (VolTabove - VolTbelow) / (2 * TradingDayBasis);
+                    IvolT = (VolTabove - VolTbelow) * TradingDayBasis / 2;
                 }
                 if (IvolT < 0)
                 {
@@ -918,7 +918,7 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                     else
                     {
-                        double tau = 9 / Math.Sqrt(alpha * alpha + beta * beta);
+                        double tau = 3 / Math.Sqrt(alpha * alpha + beta * beta);
                         m[i] = tau * alpha * delta[i];
                         m[i + 1] = tau * beta * delta[i];
                     }
@@ -990,7 +990,7 @@ namespace PelroRio.Service.PremiumCalculations
                         }
                         else
                         {
-                            double tau = 9 / Math.Sqrt(alpha * alpha + beta * beta);
+                            double tau = 3 / Math.Sqrt(alpha * alpha + beta * beta);
                             m[i] = tau * alpha * delta[i];
                             m[i + 1] = tau * beta * delta[i];
                         }
@@ -1019,7 +1019,7 @@ namespace PelroRio.Service.PremiumCalculations
                         if (Math.Round(Math.Log(F / Xij) - 0.5 * Yij, 6) != 0 && Math.Round(Math.Log(F / Xij) + 0.5 * Yij, 6) != 0)
                         {
                             if (Math.Log(F / Xij) - 0.5 * Yij > 0) { lowerbound = Math.Max(lowerbound, -2 * Yij / (Xij * (Math.Log(F / Xij) - 0.5 * Yij))); } else { upperbound = Math.Min(upperbound, -2 * Yij / (Xij * (Math.Log(F / Xij) - 0.5 * Yij))); }
-                            if (Math.Log(F / Xij) + 0.5 * Yij > 0) { lowerbound = Math.Max(lowerbound, -2 * Yij / (Xij * (Math.Log(F / Xij) - 0.5 * Yij))); } else { upperbound = Math.Min(upperbound, -2 * Yij / (Xij * (Math.Log(F / Xij) + 0.5 * Yij))); }
+                            if (Math.Log(F / Xij) + 0.5 * Yij > 0) { lowerbound = Math.Max(lowerbound, -2 * Yij / (Xij * (Math.Log(F / Xij) + 0.5 * Yij))); } else { upperbound = Math.Min(upperbound, -2 * Yij / (Xij * (Math.Log(F / Xij) + 0.5 * Yij))); }
                         }
                         if (ij > 0 && ij < (n - 1) * strikesplinesplitcount)
                         {
