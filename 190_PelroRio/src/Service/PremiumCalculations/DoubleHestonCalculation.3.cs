@@ -129,7 +129,10 @@ namespace PelroRio.Service.PremiumCalculations
                     Psy1 = (s_s1 - 1) / (s_s1 + 1);
 
                     //Generate uniform random number(0,1)-for calculating V by uniform
-                    p1 = DoubleHestonCalculation.RandomNum(0, 1);
+                    do
+                    {
+                        p1 = DoubleHestonCalculation.RandomNum(0, 1);
+                    } while (p1 <= 0);
 
                     //Calculate Constant e, D
                     if (s_s1 < 1.50)
@@ -175,7 +178,10 @@ namespace PelroRio.Service.PremiumCalculations
                     Psy2 = (s_s2 - 1) / (s_s2 + 1);
 
                     //Generate uniform random number(0,1)-for calculating V by uniform
-                    p2 = DoubleHestonCalculation.RandomNum(0, 1);
+                    do
+                    {
+                        p2 = DoubleHestonCalculation.RandomNum(0, 1);
+                    } while (p2 <= 0);
 
                     //Calculate Constant e, D
                     if (s_s2 < 1.50)
@@ -243,7 +249,7 @@ namespace PelroRio.Service.PremiumCalculations
         public static double RandomNorm()
         {
             //generate random number from RandomNum
-            double u1 = RandomNum(0, 1);
+            double u1 = 1 - RandomNum(0, 1);
             double u2 = RandomNum(0, 1);
 
             // This is the Box-Muller transform with the sine branch. Each call uses two uniforms
