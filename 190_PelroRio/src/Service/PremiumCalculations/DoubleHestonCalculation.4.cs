@@ -620,7 +620,13 @@ namespace PelroRio.Service.PremiumCalculations
             }
             catch (Exception ex)
             {
-                return string.Empty;
+                writeDebugLog("\t---------------------------------- MONTE CARLO FAILED ------------------------------------ " + ex.ToString());
+                if (olog != null)
+                {
+                    olog.LogInformationMessage("\t---------------------------------- MONTE CARLO FAILED ------------------------------------ " + ex.ToString());
+                }
+                _finalResult = " ERROR " + DateTime.Now.ToString() + Environment.NewLine + ex.Message;
+                return _finalResult;
             }
 
 
