@@ -565,7 +565,7 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                     else
                     {
-                        DoubleHestonParams = DoubleHestonParams + "," + database.RetrieveDoubleHestonParams(Method, AssetList.Split(',')[z]);
+                        DoubleHestonParams = DoubleHestonParams + "," + database.RetrieveDoubleHestonParamsEQ(Method, AssetList.Split(',')[z]);
                     }
                 }
                 writeDebugLog("DoubleHestonParams from DB: " + DoubleHestonParams);
