@@ -90,7 +90,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     if (ass == 0)
                     {
-                        SLVParams = dbf.RetrieveSLVParams(Method, AssetList);
+                        SLVParams = dbf.RetrieveSLVParams(Method, AssetList.Split(',')[ass]);
                     }
                     else
                     {
