@@ -180,7 +180,7 @@ int totalGreeks = 1;
             }
         
         double[] spot = new double[noOfAssets];
-        spot[0] = Convert.ToDouble(initialSpot);
+        spot[0] = Convert.ToDouble(initialSpot.Split(',')[0]);
         double[] rate1 = new double[noOfAssets];
         double[] div = new double[noOfAssets];
         rate1[0] = Convert.ToDouble(rate);
@@ -1161,7 +1161,7 @@ if (ccr != null)
             _threadArgsMultiSeed[index]._correlation = correlation;
             _threadArgsMultiSeed[index]._startDay = startDay;
             _threadArgsMultiSeed[index]._totalTenor = totalTenor;
-            _threadArgsMultiSeed[index]._HestonParams = HestonParams;
+            _threadArgsMultiSeed[index]._HestonParams = IVupNdown[index - 1];
             _threadArgsMultiSeed[index]._MktIVString = volSurfPoints;
             _threadArgsMultiSeed[index]._TenorInDaysString = tenorDays;
             index++;
