@@ -743,7 +743,7 @@ namespace PelroRio.Service.PremiumCalculations
                     { continue; }
                     else
                     {
-                        double tau = 9 / Math.Sqrt((alpha * alpha) + (beta * beta));
+                        double tau = 3 / Math.Sqrt((alpha * alpha) + (beta * beta));
                         m[i] = tau * alpha * dels[i];
                         m[i + 1] = tau * beta * dels[i];
                     }
