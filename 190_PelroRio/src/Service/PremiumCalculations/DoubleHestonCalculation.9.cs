@@ -207,7 +207,7 @@ namespace PelroRio.Service.PremiumCalculations
                                 kmax = Math.Min(kmax, -2 * q / (m * (Math.Log(F / m) - 0.5 * q)));
 
                             if (Math.Log(F / m) + 0.5 * q > 0)
-                                kmin = Math.Max(kmin, -2 * q / (m * (Math.Log(F / m) - 0.5 * q)));
+                                kmin = Math.Max(kmin, -2 * q / (m * (Math.Log(F / m) + 0.5 * q)));
                             else
                                 kmax = Math.Min(kmax, -2 * q / (m * (Math.Log(F / m) + 0.5 * q)));
                         }
@@ -449,9 +449,8 @@ namespace PelroRio.Service.PremiumCalculations
                 double[] leverageTs = new double[SimulationCount];
                 for (int ii = 0; ii < SimulationCount; ii++)
                 {
-                    // LV[1] holds the original path index for each sorted position. Scattering
-                    // back through it restores path order, so leverageTs[j] belongs to path j.
-                    leverageTs[Convert.ToInt32(LV[1][ii])] = LV[0][ii];
+                    // LV[0] is already in path order, so leverageTs[j] belongs to path j.
+                    leverageTs[ii] = LV[0][ii];
                 }
                 for (int ii = 0; ii < SimulationCount; ii++)
                 {
@@ -623,7 +622,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int i = 0; i < SimulationCount; i++)
             {
-                MG_Denominator = MGFValue(v0, theta, eta_sigma, 1.0 / TradingDayBasis, variance[i]);
+                MG_Denominator = MGFValue(kappa, theta, eta_sigma, 1.0 / TradingDayBasis, variance[i]);
                 finalLV = LV[i];
                 answer[i] = finalLV / Math.Sqrt(MG_Denominator);
                 answer[i] = Math.Max(0.001, Math.Min(5, answer[i]));
@@ -647,9 +646,9 @@ namespace PelroRio.Service.PremiumCalculations
             int SimulsPerBin = SimulationCount / BinSize;
             double[] DupireMinusLocalVol = new double[SimulationCount];
             double[] BinAverageVol = new double[SimulsPerBin];
-            // This is the same array as the caller's, so sorting reorders that time slice of
-            // StockPrice in place while indexTrack keeps the original path ids.
-            double[] PeriodicStockPrice = stockPrice;
+            // This is a copy of the caller's array, so sorting leaves that time slice of
+            // StockPrice in path order while indexTrack keeps the original path ids.
+            double[] PeriodicStockPrice = (double[])stockPrice.Clone();
             int[] PeriodicStockPriceIndex = new int[stockPrice.Length];
 
             for (int j = 0; j < stockPrice.Length; j++) PeriodicStockPriceIndex[j] = j;
@@ -912,7 +911,7 @@ namespace PelroRio.Service.PremiumCalculations
             // The drift-correction term is multiplied by 0, so no −½L²v·dt adjustment is applied.
             // The rho/epsilon term recovers the variance Brownian increment from the variance
             // change, so epsilon must be nonzero.
-            double prob1 = Math.Log(spot) + (rf - q) * dt - 0 * Math.Pow(leverage, 2) * variance * dt + rho / epsilon * leverage * (newVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * rho_2 * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
+            double prob1 = Math.Log(spot) + (rf - q) * dt - 0 * Math.Pow(leverage, 2) * variance * dt + rho / epsilon * leverage * (newVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * AntitheticOne * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
             Double.IsNaN(prob1);
             double[] ret = new[] { newVariance, Math.Exp(prob1) };
 
