@@ -209,6 +209,14 @@ namespace PelroRio.Service.PremiumCalculations
                            // drops.
                            LmbdaLim = alpha * LmbdaLim;
                            alpha = r * alpha;
+                           // Once damping overflows no further step can be tried, so the
+                           // current parameters are kept and the outer loop ends.
+                           if (Double.IsInfinity(LmbdaLim))
+                           {
+                               New_HestonParams = HestonParams;
+                               Norm_Err = Err0;
+                               break;
+                           }
                        }
                 } while (true);
 
