@@ -191,23 +191,23 @@ namespace PelroRio.Service.PremiumCalculations
                         }
                     }
                 }
-                // Currency, exchange, payment lag and trade date are read from the input row at
-                // index j. That row is the one in the same position as the j-th distinct
-                // underlying.
+                // Currency, exchange, payment lag and trade date are read from the first input
+                // row whose underlying is the j-th distinct underlying.
                 for (int j = 0; j <= dtUniqueStock.Rows.Count - 1; j++)
                 {
                     if (dtUniqueStock.Rows[j]["Underlying"] != DBNull.Value)
                     {
+                        DataRow srcRow = inputDataForCombination.Rows.Cast<DataRow>().First(r => r["Underlying"].Equals(dtUniqueStock.Rows[j]["Underlying"]));
                         sCurrency = oAssetFunctions.GetCurrencyString(dtUniqueStock.Rows[j]["Underlying"].ToString());
                         // If no currency is found for the underlying, the row's InvestmentCurrency
                         // is used instead.
                         if (string.IsNullOrEmpty(sCurrency))
                         {
-                            sCurrency = inputDataForCombination.Rows[j]["InvestmentCurrency"].ToString();
+                            sCurrency = srcRow["InvestmentCurrency"].ToString();
                         }
-                        sExchange = inputDataForCombination.Rows[j]["Exchange"].ToString();
-                        string sPayCycle = inputDataForCombination.Rows[j]["PaymentLag"].ToString();                      
-                        sTradeDate =Core_Date.PelroRioDate(Convert.ToDateTime(inputDataForCombination.Rows[j]["Trade Date"]));
+                        sExchange = srcRow["Exchange"].ToString();
+                        string sPayCycle = srcRow["PaymentLag"].ToString();                      
+                        sTradeDate =Core_Date.PelroRioDate(Convert.ToDateTime(srcRow["Trade Date"]));
                         // SettlementDate is the trade date moved forward by PaymentLag business
                         // days on the exchange calendar.
                         sMaturityDate = oScheduleGeneration.GetMaturityDateUsingBusinessDays(sTradeDate.ToString(), sPayCycle, sExchange).ToString();
@@ -226,12 +226,12 @@ namespace PelroRio.Service.PremiumCalculations
                                         dtCombination.Rows[rowcount]["Underlying"] = dtUniqueStock.Rows[j]["Underlying"];
                                         dtCombination.Rows[rowcount]["Tenor"] = dtUniqueTenor.Rows[i]["Trading Days"];
                                         dtCombination.Rows[rowcount]["Currency"] = sCurrency;
-                                        dtCombination.Rows[rowcount]["Spot"] = inputDataForCombination.Rows[j]["Initial Spot"];                                      
+                                        dtCombination.Rows[rowcount]["Spot"] = srcRow["Initial Spot"];                                      
                                         dtCombination.Rows[rowcount]["Strike1"] = dtUniqueStrike.Rows[k]["Strike1"];
                                         // Accumulator rows only get underlying, tenor, currency,
                                         // spot, strike, dates, schedule and NoteRate. Their
                                         // pricing inputs are taken from the trade row itself.
-                                        if (inputDataForCombination.Rows[j]["Template Code"].ToString().ToUpper() != "ACCUMULATOR")
+                                        if (srcRow["Template Code"].ToString().ToUpper() != "ACCUMULATOR")
                                         {
                                             dtCombination.Rows[rowcount]["Strike2"] = inputDataForCombination.Rows[i]["Strike2"];
                                         }
@@ -253,7 +253,7 @@ namespace PelroRio.Service.PremiumCalculations
                                         {
                                             dtCombination.Rows[rowcount]["NoteRate"] = "0";
                                         }
-                                        if (inputDataForCombination.Rows[j]["Template Code"].ToString().ToUpper() != "ACCUMULATOR")
+                                        if (srcRow["Template Code"].ToString().ToUpper() != "ACCUMULATOR")
                                         {
                                             strScheduleCSV = oDBFunctions.GenerateScheduleCSV(sTradeDate, dtCombination.Rows[rowcount]["FixingDate"].ToString(), "Daily", "Daily", sExchange, sExchange, sExchange);
                                             // For non-accumulators, the tenor used for volatility
