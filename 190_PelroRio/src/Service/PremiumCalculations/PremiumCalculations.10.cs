@@ -333,7 +333,7 @@ namespace PelroRio.Service.PremiumCalculations
         public double StrikeConversion(double Spot, double IR1, double IR2, double phi, double Delta, double Tenor, double Vol)
         {
             double K = 0; //initialise
-            K = (Spot * (Math.Exp((IR1 - IR2) * (Tenor / 365)) * Math.Exp(NormSInv(phi - Delta / 100 + (1 - phi)) * (Vol / (100 * Math.Sqrt(Tenor / 365))) * -1 + 0.5 * (Vol / (100 * (Vol / (100 * (Tenor / 365)))))))); //Calculates strike using spot, interest rates, delta, tenor and volatility
+            K = (Spot * (Math.Exp((IR1 - IR2) * (Tenor / 365)) * Math.Exp(NormSInv(phi - Delta / 100 + (1 - phi)) * (Vol / 100 * Math.Sqrt(Tenor / 365)) * -1 + 0.5 * Math.Pow(Vol / 100, 2) * (Tenor / 365)))); //Calculates strike using spot, interest rates, delta, tenor and volatility
             return K;
 
         }
@@ -366,7 +366,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             double Sum, Sum2, dt;
             Sum = 0;
-            dt = 0;
+            dt = 1.0 / 365;
             double S0;
             S0 = Spot;
             double SubSpot=0;
@@ -408,8 +408,8 @@ namespace PelroRio.Service.PremiumCalculations
                     double sv_sv = (Vol_Tplus - price) / 27397.2602739726;
                     double sv_sk = (Vol_KplusDelta - price) / 10000000;
                     double sv_kk = ((Vol_KplusDelta) - (2 * price) + (Vol_KminusDelta)) / 100 / Math.Pow(BumpDelta, 2);
-                    double sd1du = (Math.Log((Spot * Math.Exp((IR1 - IR2) * p / 365)) / LocalStrike) + 0.5 * Math.Pow(price / 100, 2) * p / 365) / ((price / 100) * Math.Sqrt((p / 365)));
-                    double sv_sv_dupire = (100 * Math.Sqrt(Math.Abs(Math.Pow((price / 100), 2) + (2 * (price / 100) * p / 365) * (sv_sv + ((IR1 - IR2) * LocalStrike * sv_sk)) / (1 + (2 * sd1du * LocalStrike * Math.Sqrt((p / 365)) * sv_sk) + (Math.Pow(LocalStrike, 2) * (p / 365) * (sd1du * (sd1du - (price / 100) * Math.Sqrt((p / 365))) * Math.Pow(sv_sk, 2) + (price / 100) * sv_kk))))));
+                    double sd1du = (Math.Log((Spot * Math.Exp((IR1 - IR2) * p / 365)) / LocalStrike) + 0.5 * Math.Pow(price / 100, 2) * p / 365) / ((price / 100) * Math.Sqrt((p / 365.0)));
+                    double sv_sv_dupire = (100 * Math.Sqrt(Math.Abs(Math.Pow((price / 100), 2) + (2 * (price / 100) * p / 365) * (sv_sv + ((IR1 - IR2) * LocalStrike * sv_sk)) / (1 + (2 * sd1du * LocalStrike * Math.Sqrt((p / 365.0)) * sv_sk) + (Math.Pow(LocalStrike, 2) * (p / 365.0) * (sd1du * (sd1du - (price / 100) * Math.Sqrt((p / 365.0))) * Math.Pow(sv_sk, 2) + (price / 100) * sv_kk))))));
                     double sv_sv_true = Math.Sqrt(Math.Pow(BicubicInterpolation(Table, Delta, p), 2) * p - Math.Pow(BicubicInterpolation(Table, Delta, p - 1), 2) * (p - 1));
                     if (Math.Abs(sv_sv_dupire - price) < Math.Abs(sv_sv_true - price))
                     {
@@ -426,25 +426,25 @@ namespace PelroRio.Service.PremiumCalculations
                     RandNum = Math.Round(RandNum1,9);
                     double NormInvValue = NormSInv(RandNum);
                     double temp = Spot;
-                    value = IR1 - IR2 - 0.5 * Math.Pow(NormSInvValue, 2) * dt;
+                    value = (IR1 - IR2 - 0.5 * Math.Pow(NormSInvValue, 2)) * dt;
                     value2 = NormSInvValue * Math.Pow(dt, 0.5) * NormInvValue;
                     Spot = Spot * Math.Exp(value + value2);
-                    if ((2 * (UB - Spot) * (UB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt > 0)
+                    if ((2 * (UB - Spot) * (UB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt < 0)
                     {
                         SubSpot = 1;
                     }
                     else
                     {
-                        SubSpot = Math.Exp(2 * (UB - Spot) * (UB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
+                        SubSpot = Math.Exp(-2 * (UB - Spot) * (UB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
                     }
                     double SpotOut2;
-                    if ((2 * (LB - Spot) * (LB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt > 0)
+                    if ((2 * (LB - Spot) * (LB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt < 0)
                     {
                         SpotOut2 = 1;
                     }
                     else
                     {
-                        SpotOut2 = Math.Exp(2 * (LB - Spot) * (LB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
+                        SpotOut2 = Math.Exp(-2 * (LB - Spot) * (LB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
                     }
                     // A path is flagged as hit either when spot ends beyond the barrier or when
                     // the crossing probability is at least the uniform draw. Once set, a flag
@@ -532,8 +532,8 @@ namespace PelroRio.Service.PremiumCalculations
                     double sv_sv = (Vol_Tplus - price) / 27397.2602739726;
                     double sv_sk = (Vol_KplusDelta - price) / 10000000;
                     double sv_kk = ((Vol_KplusDelta) - (2 * price) + (Vol_KminusDelta)) / 100 / Math.Pow(BumpDelta, 2);
-                    double sd1du = (Math.Log((Spot * Math.Exp((IR1 - IR2) * p / 365)) / LocalStrike) + 0.5 * Math.Pow(price / 100, 2) * p / 365) / ((price / 100) * Math.Sqrt((p / 365)));
-                    double sv_sv_dupire = (100 * Math.Sqrt(Math.Abs(Math.Pow((price / 100), 2) + (2 * (price / 100) * p / 365) * (sv_sv + ((IR1 - IR2) * LocalStrike * sv_sk)) / (1 + (2 * sd1du * LocalStrike * Math.Sqrt((p / 365)) * sv_sk) + (Math.Pow(LocalStrike, 2) * (p / 365) * (sd1du * (sd1du - (price / 100) * Math.Sqrt((p / 365))) * Math.Pow(sv_sk, 2) + (price / 100) * sv_kk))))));
+                    double sd1du = (Math.Log((Spot * Math.Exp((IR1 - IR2) * p / 365)) / LocalStrike) + 0.5 * Math.Pow(price / 100, 2) * p / 365) / ((price / 100) * Math.Sqrt((p / 365.0)));
+                    double sv_sv_dupire = (100 * Math.Sqrt(Math.Abs(Math.Pow((price / 100), 2) + (2 * (price / 100) * p / 365) * (sv_sv + ((IR1 - IR2) * LocalStrike * sv_sk)) / (1 + (2 * sd1du * LocalStrike * Math.Sqrt((p / 365.0)) * sv_sk) + (Math.Pow(LocalStrike, 2) * (p / 365.0) * (sd1du * (sd1du - (price / 100) * Math.Sqrt((p / 365.0))) * Math.Pow(sv_sk, 2) + (price / 100) * sv_kk))))));
                     double sv_sv_true = Math.Sqrt(Math.Pow(BicubicInterpolation(Table, Delta, p), 2) * p - Math.Pow(BicubicInterpolation(Table, Delta, p - 1), 2) * (p - 1));
                     if (Math.Abs(sv_sv_dupire - price) < Math.Abs(sv_sv_true - price))
                     {
@@ -550,25 +550,25 @@ namespace PelroRio.Service.PremiumCalculations
                     // equation from the first pass.
                     double NormInvValue = NormSInv(RandNum)*-1;
                     double temp = Spot;
-                    value = IR1 - IR2 - 0.5 * Math.Pow(NormSInvValue, 2) * dt;
+                    value = (IR1 - IR2 - 0.5 * Math.Pow(NormSInvValue, 2)) * dt;
                     value2 = NormSInvValue * Math.Pow(dt, 0.5) * NormInvValue;
                     Spot = Spot * Math.Exp(value + value2);
-                    if ((2 * (UB - Spot) * (UB - temp)) / Math.Pow(NormSInvValue, 2) / (Math.Pow(temp, 2) / dt) > 0)
+                    if ((2 * (UB - Spot) * (UB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt < 0)
                     {
                         SubSpot = 1;
                     }
                     else
                     {
-                        SubSpot = Math.Exp(2 * (UB - Spot) * (UB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
+                        SubSpot = Math.Exp(-2 * (UB - Spot) * (UB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
                     }
                     double SpotOut2;
-                    if ((2 * (LB - Spot) * (LB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt > 0)
+                    if ((2 * (LB - Spot) * (LB - temp)) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt < 0)
                     {
                         SpotOut2 = 1;
                     }
                     else
                     {
-                        SpotOut2 = Math.Exp(2 * (LB - Spot) * (LB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
+                        SpotOut2 = Math.Exp(-2 * (LB - Spot) * (LB - temp) / Math.Pow(NormSInvValue, 2) / Math.Pow(temp, 2) / dt);
                     }
                     if (Spot >= UB || (SubSpot >= RandNum))
                     {
