@@ -127,16 +127,20 @@ namespace PelroRio.Service.PremiumCalculations
                     DataTable DT_Rightcurrency = oDBFunctions.GetYieldCurveData(oAssetFunctions.GetRightAsset(assetPair));
 
                     int[] Tenor = new int[DT_Leftcurrency.Rows.Count];
-                    Double[] CCY2Rate = new Double[DT_Leftcurrency.Rows.Count];
+                    int[] Tenor2 = new int[DT_Rightcurrency.Rows.Count];
+                    Double[] CCY2Rate = new Double[DT_Rightcurrency.Rows.Count];
                     Double[] CCY1Rate = new Double[DT_Leftcurrency.Rows.Count];
 
-                    // The loop runs over the left curve's row count and indexes the right curve
-                    // with the same index, so the right curve must have at least as many rows,
-                    // with matching tenors at each index.
+                    // Each curve is read over its own row count with its own tenors, so the two
+                    // curves may differ in length and tenor points.
                     for (int i = 0; i < DT_Leftcurrency.Rows.Count; i++)
                     {
                         Tenor[i] = Convert.ToInt32(DT_Leftcurrency.Rows[i]["tenor"]);
                         CCY1Rate[i] = Convert.ToDouble(DT_Leftcurrency.Rows[i]["YCRateMid"]);
+                    }
+                    for (int i = 0; i < DT_Rightcurrency.Rows.Count; i++)
+                    {
+                        Tenor2[i] = Convert.ToInt32(DT_Rightcurrency.Rows[i]["tenor"]);
                         CCY2Rate[i] = Convert.ToDouble(DT_Rightcurrency.Rows[i]["YCRateMid"]);
                     }
 
@@ -158,7 +162,7 @@ namespace PelroRio.Service.PremiumCalculations
                         atm_vols[i] = objVVFunctions.spline(dates, ATMVol, len, days[i] * 365, Dt_Fixing_Schedule.Rows.Count) / 100;
                         v25put[i] = objVVFunctions.spline(dates, Vol25Put, len, days[i] * 365, Dt_Fixing_Schedule.Rows.Count) / 100;
                         v25call[i] = objVVFunctions.spline(dates, Vol25Call, len, days[i] * 365, Dt_Fixing_Schedule.Rows.Count) / 100;
-                        r_d[i] = objVVFunctions.spline(Tenor, CCY2Rate, Tenor.Length, (days[i] * 365), Dt_Fixing_Schedule.Rows.Count) / 100;
+                        r_d[i] = objVVFunctions.spline(Tenor2, CCY2Rate, Tenor2.Length, (days[i] * 365), Dt_Fixing_Schedule.Rows.Count) / 100;
                         r_t[i] = objVVFunctions.spline(Tenor, CCY1Rate, Tenor.Length, (days[i] * 365), Dt_Fixing_Schedule.Rows.Count) / 100;
 
                     }//end for i
@@ -465,13 +469,12 @@ namespace PelroRio.Service.PremiumCalculations
                     v1 = StrategyPrice.Put_Spread(Convert.ToDouble(spot), Convert.ToDouble(strike), Convert.ToDouble(strike2)
                                                                         , rf, rd, Vol, Convert.ToDouble(depositdays) / Convert.ToDouble(ccybasis1)
                                                                         , CcyPair, premiumccy, notionalccy);
-                    // The bumped prices in this branch call Call_Spread, whereas the base price
-                    // calls Put_Spread.
-                    _ydelbuy = StrategyPrice.Call_Spread(Convert.ToDouble(spot) + Convert.ToDouble(spot) * Val, Convert.ToDouble(strike)
+                    // The bumped prices in this branch call Put_Spread, as does the base price.
+                    _ydelbuy = StrategyPrice.Put_Spread(Convert.ToDouble(spot) + Convert.ToDouble(spot) * Val, Convert.ToDouble(strike)
                                                                              , Convert.ToDouble(strike2), rf, rd, Vol, Convert.ToDouble(depositdays) / Convert.ToDouble(ccybasis1)
                                                                              , CcyPair, premiumccy, notionalccy);
 
-                    _yvegabuy = StrategyPrice.Call_Spread(Convert.ToDouble(spot) - Convert.ToDouble(spot) * Val, Convert.ToDouble(strike)
+                    _yvegabuy = StrategyPrice.Put_Spread(Convert.ToDouble(spot) - Convert.ToDouble(spot) * Val, Convert.ToDouble(strike)
                                                                               , Convert.ToDouble(strike2), rf, rd, Vol, Convert.ToDouble(depositdays) / Convert.ToDouble(ccybasis1)
                                                                               , CcyPair, premiumccy, notionalccy);
                 }
