@@ -621,7 +621,7 @@ namespace PelroRio.Service.PremiumCalculations
                                     ForwardRate[i], Convert.ToDouble(conversionRate), TimeToMaturity[i], Volatility[i], Convert.ToDouble(barrierRate), 0.25 * (Convert.ToDouble(referenceRate)), "") * KI_amount;
 
                                     FXAPut = oVannaVolgaFunctions.premium("Standard UAOP", Convert.ToDouble(referenceRate), DomesticRate[i],
-                                    ForwardRate[i], Convert.ToDouble(conversionRate), TimeToMaturity[i], Volatility[i], Convert.ToDouble(barrierRate), 0.25 * (Convert.ToDouble(referenceRate)), "") * KO_amount * Math.Exp(-DomesticRate[i] * TimeToMaturity[i]);
+                                    ForwardRate[i], Convert.ToDouble(conversionRate), TimeToMaturity[i], Volatility[i], Convert.ToDouble(barrierRate), 0.25 * (Convert.ToDouble(referenceRate)), "") * KO_amount;
                                 }
 
 
