@@ -269,7 +269,7 @@ namespace PelroRio.Service.PremiumCalculations
                     results = results + "~" + obj.HestonCui(AssetList.Split(',')[i], StartValues, Convert.ToDouble(Spot.Split(',')[i]), abscissa2use_I, Daybasis_D,
                         Convert.ToDouble(DomesticRate.Split(',')[i]), Convert.ToDouble(ForeignRate.Split(',')[i]), FX_Equity);
                 }
-                return abc;
+                return results;
             }
             catch (Exception ex)
             {
