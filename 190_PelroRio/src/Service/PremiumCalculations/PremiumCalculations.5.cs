@@ -67,7 +67,6 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 //inputs
                 Years = Convert.ToDouble(ELN_Tradingdays);
-                if (Years > 0)
                 {
 
 
@@ -130,7 +129,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                     // Guards against log(0), division by zero and a zero-volatility denominator.
                     // If any of these is zero, z1, z2 and both deltas keep their initial 0.
-                    if (Years != 0 && underlyingPriceT != 0 && sigmaSell != 0 && StrikePriceT != 0)
+                    if (Years > 0 && underlyingPriceT != 0 && sigmaSell != 0 && StrikePriceT != 0)
                     {
 
 
@@ -180,7 +179,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                     }
                 }
-                else
+                if (Years <= 0)
                 {
 
                     // When the tenor is not positive, no Black-Scholes is run. The values are
