@@ -143,9 +143,8 @@ namespace PelroRio.Service.PremiumCalculations
                         break;
                     case "REDEMPTION":
 
-                        // The put delta is rounded to a whole number but the call delta to 6
-                        // decimals, e.g. 0.62 − 0.4 gives 1 − 0.4 = 0.6.
-                        double dRedemption = System.Math.Round(dBond_Put) - System.Math.Round(dBond_Call, 6);
+                        // Both deltas are rounded to 6 decimals, e.g. 0.62 − 0.4 gives 0.22.
+                        double dRedemption = System.Math.Round(dBond_Put, 6) - System.Math.Round(dBond_Call, 6);
 
 
                         strR_Red = dRedemption.ToString();
@@ -374,9 +373,9 @@ namespace PelroRio.Service.PremiumCalculations
                 // Thousands separators are removed before parsing, e.g. "1,250.5" becomes 1250.5.
                 double DividendAmt = System.Convert.ToDouble(RELN_DividendAmt.Replace(",", ""));
 
-                // A continuous dividend rate is taken as log(1 + div/spot) and then divided by
-                // 100, e.g. div 2 on spot 100 gives ln(1.02)/100 ≈ 0.000198.
-                double dDivRate = System.Math.Log(1 + (DividendAmt / System.Convert.ToDouble(RELN_Spot))) / 100;
+                // A continuous dividend rate is taken as log(1 + div/spot), e.g. div 2 on spot
+                // 100 gives ln(1.02) ≈ 0.0198.
+                double dDivRate = System.Math.Log(1 + (DividendAmt / System.Convert.ToDouble(RELN_Spot)));
 
                 // The Greeks take the raw spot, not the adjusted spot dSpot.
                 result = System.Convert.ToDouble(oPricingFunctions.VegaCall(System.Convert.ToDouble(RELN_Spot), dStrike, dR_Port, Vol, dInvRate, dDivRate));
