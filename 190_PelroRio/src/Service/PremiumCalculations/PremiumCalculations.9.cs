@@ -258,13 +258,13 @@ namespace PelroRio.Service.PremiumCalculations
                             markups4 = 0.5 * (volga_25c + volga_25p);
                             var weight_RUAOC = 0.0;
                             var weight_SUAOP = 0.0;
-                            // Barrier weights for the two legs. Both use a rebate argument of 5%
+                            // Barrier weights for the two legs. Both use a rebate argument of 25%
                             // of the reference rate.
                             weight_RUAOC = Vanna_Volga_Obj.weight("Reverse UAOC", Convert.ToDouble(referenceRate), Convert.ToDouble(barrierRate), 1,
-                                dfs[l], domestic_rate[l], foreign_rate[l], strike_atm[l], Convert.ToDouble(referenceRate) * 0.05, "RHC");
+                                dfs[l], domestic_rate[l], foreign_rate[l], strike_atm[l], Convert.ToDouble(referenceRate) * 0.25, "RHC");
 
                             weight_SUAOP = Vanna_Volga_Obj.weight("Standard UAOP", Convert.ToDouble(referenceRate), Convert.ToDouble(barrierRate), 1,
-                                dfs[l], domestic_rate[l], foreign_rate[l], strike_atm[l], Convert.ToDouble(referenceRate) * 0.05, "RHC");
+                                dfs[l], domestic_rate[l], foreign_rate[l], strike_atm[l], Convert.ToDouble(referenceRate) * 0.25, "RHC");
                             var vanna_RUAOC = 0.0;
                             var volga_RUAOC = 0.0;
                             var vanna_SUAOP = 0.0;
@@ -272,13 +272,13 @@ namespace PelroRio.Service.PremiumCalculations
                             // Vanna is scaled by 100 and volga by 10000, matching the scaling of
                             // the pillar Greeks above, so the ratios below stay consistent.
                             vanna_RUAOC = 100 * Vanna_Volga_Obj.vanna("Reverse UAOC", Convert.ToDouble(referenceRate), domestic_rate[l], foreign_rate[l],
-                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.05, "");
+                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.25, "");
                             volga_RUAOC = 10000 * Vanna_Volga_Obj.volga("Reverse UAOC", Convert.ToDouble(referenceRate), domestic_rate[l], foreign_rate[l],
-                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.05, "");
+                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.25, "");
                             vanna_SUAOP = 100 * Vanna_Volga_Obj.vanna("Standard UAOP", Convert.ToDouble(referenceRate), domestic_rate[l], foreign_rate[l],
-                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.05, "");
+                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.25, "");
                             volga_SUAOP = 10000 * Vanna_Volga_Obj.volga("Standard UAOP", Convert.ToDouble(referenceRate), domestic_rate[l], foreign_rate[l],
-                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.05, "");
+                                Convert.ToDouble(conversionRate), dfs[l], strike_atm[l], Convert.ToDouble(barrierRate), Convert.ToDouble(referenceRate) * 0.25, "");
                             // This single bump size shifts both the spot and the volatility in the
                             // finite differences below.
                             var dReferenceRatevech = 0.01;
