@@ -189,11 +189,11 @@ namespace PelroRio.Service.PremiumCalculations
                         vreturn = Math.Exp(-2 * (Lowerbarrier - S) * (Lowerbarrier - ATouchDown) / v / (Math.Pow(ATouchDown, 2)) / dt);
 
                     // A touch is recorded when the crossing probability is at least the uniform
-                    // drawn for this step. Only the first condition in the chain that holds sets a
-                    // flag for the step.
+                    // drawn for this step. Only the first condition in the chain that holds sets
+                    // flags for the step.
                     if (returns >= ATouchRate)
                     {
-                        upTouched = true;
+                        upTouched = isUpTouchCon = true;
                     }
                     else if (returns >= ATouchRate)
                     {
@@ -201,7 +201,7 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                     else if (vreturn >= ATouchRate)
                     {
-                        downTouched = true;
+                        downTouched = isDownTouchCon = true;
                     }
                     else if (vreturn >= ATouchRate)
                     {
@@ -271,19 +271,19 @@ namespace PelroRio.Service.PremiumCalculations
                 if (String.Compare(optype, "DAOC") == 0)
                 {
                     if (!(upTouched || downTouched))
-                        payOff = payOff + Math.Max(S - K, 0.0);
+                        payOff = payOff;
                 }
 
                 if (String.Compare(optype, "DAIC") == 0)
                 {
                     if (!(isUpTouchCon || isDownTouchCon))
-                        payOff = payOff + Math.Max(S - K, 0.0);
+                        payOff = payOff;
                 }
 
                 if (String.Compare(optype, "DAIP") == 0)
                 {
                     if (!(isUpTouchCon || isDownTouchCon))
-                        payOff = payOff + Math.Max(S - K, 0.0);
+                        payOff = payOff;
                 }
 
                 // This block checks only the final spot against the barrier, not the path. Its
@@ -343,7 +343,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                     if (returns >= ATouchRate)
                     {
-                        upTouched = true;
+                        upTouched = isUpTouchCon = true;
                     }
                     else if (returns >= ATouchRate)
                     {
@@ -351,7 +351,7 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                     else if (vreturn >= ATouchRate)
                     {
-                        downTouched = true;
+                        downTouched = isDownTouchCon = true;
                     }
                     else if (vreturn >= ATouchRate)
                     {
@@ -436,7 +436,7 @@ namespace PelroRio.Service.PremiumCalculations
                     if ((upTouched || downTouched))
                         payOff = payOff;
                     else
-                        payOff = payOff + Math.Max(S - K, 0.0);
+                        payOff = payOff;
                 }
 
                 if (String.Compare(optype, "DAIC") == 0)
@@ -444,7 +444,7 @@ namespace PelroRio.Service.PremiumCalculations
                     if ((isUpTouchCon || isDownTouchCon))
                         payOff = payOff;
                     else
-                        payOff = payOff + Math.Max(S - K, 0.0);
+                        payOff = payOff;
                 }
 
                 if (String.Compare(optype, "DAIP") == 0)
@@ -452,7 +452,7 @@ namespace PelroRio.Service.PremiumCalculations
                     if ((isUpTouchCon || isDownTouchCon))
                         payOff = payOff;
                     else
-                        payOff = payOff + Math.Max(S - K, 0.0);
+                        payOff = payOff;
                 }
 
                 if (String.Compare(optype, "Reverse UAOC") == 0)
