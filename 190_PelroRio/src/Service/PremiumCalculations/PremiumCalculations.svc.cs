@@ -824,7 +824,7 @@ namespace PelroRio.Service.PremiumCalculations
 
                 #endregion
                 #region DISTT - changing first spot if SymSim sent from DIST iframe
-                if (SpotString != "" && SpotSim.Length != 0 && SpotSim[0] != "")
+                if (SpotSim != null && SpotSim.Length != 0 && SpotSim[0] != "")
                 {
                     spotArray[0] = SpotSim[0];
                     if (SpotSim.Length > 1) { spotArray[1] = SpotSim[1]; }
