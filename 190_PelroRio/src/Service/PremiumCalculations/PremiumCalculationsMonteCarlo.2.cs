@@ -166,20 +166,19 @@ namespace PelroRio.Service.PremiumCalculations
             double[][] fastEMASarray = new double[fastEMAS.Count][];
             double[][] fastEMASFIarray = new double[fastEMASFI.Count][];
 
-            // fastEMAS[0] throws if there are no equity holdings; the same applies to fastEMASFI
-            // and the "other" class on the next line. Series lengths are taken from the first
-            // security, so every security needs the same row count.
-            double[] MACDLine = new double[fastEMAS[0].Count];
-            double[] MACDLineFI = new double[fastEMASFI[0].Count];
+            // Series lengths are taken from the first security of each class, or 0 when the class
+            // is empty, so every security needs the same row count.
+            double[] MACDLine = new double[fastEMAS.Count > 0 ? fastEMAS[0].Count : 0];
+            double[] MACDLineFI = new double[fastEMASFI.Count > 0 ? fastEMASFI[0].Count : 0];
 
-            int fastCounterStart = fastEMAS[0].Count;
-            int slowCounterStart = slowEMAS[0].Count;
+            int fastCounterStart = fastEMAS.Count > 0 ? fastEMAS[0].Count : 0;
+            int slowCounterStart = slowEMAS.Count > 0 ? slowEMAS[0].Count : 0;
             // Offset that aligns the end of the longer 12-period series with the shorter 26-period
             // one. Example: with 100 rows the lengths are 89 and 75, so the offset is 14.
             int commonCounterStart = slowCounterStart - fastCounterStart;
 
-            int fastCounterStartFI = fastEMASFI[0].Count;
-            int slowCounterStartFI = slowEMASFI[0].Count;
+            int fastCounterStartFI = fastEMASFI.Count > 0 ? fastEMASFI[0].Count : 0;
+            int slowCounterStartFI = slowEMASFI.Count > 0 ? slowEMASFI[0].Count : 0;
             int commonCounterStartFI = slowCounterStartFI - fastCounterStartFI;
 
             for (int k = 0; k < fastEMAS.Count; k++)
@@ -216,6 +215,14 @@ namespace PelroRio.Service.PremiumCalculations
 
             double[] MAEquityShare = new double[equityShareName.Count];
             double[] MAEquityShareFom2y = new double[equityShareName.Count];
+
+            // Standard deviation and mean of each equity MACD series form the band used by the EQ
+            // trend test.
+            for (int i = 0; i < equityShareName.Count; i++)
+            {
+                MAEquityShare[i] = standardDeviation(fastEMASarray[i].ToList());
+                MAEquityShareFom2y[i] = fastEMASarray[i].Average();
+            }
 
             double[] MAStdEquityShare = new double[otherShareName.Count];
             double[] MAAvgEquityShare = new double[otherShareName.Count];
@@ -261,11 +268,11 @@ namespace PelroRio.Service.PremiumCalculations
             double[][] TrendIndicatorValuesFI = new double[numberOftechniquesTrend][];
             double[][] PriceIndicatorValuesFI = new double[numberOftechniquesPrice][];
 
-            double[] TrendIndicator1BuyEqSellCommonFI = new double[equityShareName.Count];
-            double[] TrendIndicator1SellEqBuyCommonFI = new double[equityShareName.Count];
+            double[] TrendIndicator1BuyEqSellCommonFI = new double[otherShareName.Count];
+            double[] TrendIndicator1SellEqBuyCommonFI = new double[otherShareName.Count];
 
             //Prepare a YES/NO messages
-            for (int i = 0; i < equityShareName.Count; i++)
+            for (int i = 0; i < otherShareName.Count; i++)
             {
                 if (fastEMASFIarray[i][fastEMASFIarray[i].Length - 1] > MAAvgEquityShare[i] + MAStdEquityShare[i])
                 {
@@ -316,10 +323,9 @@ namespace PelroRio.Service.PremiumCalculations
 
             //3 cluster approach
             double[][] clusterMeanReturnsEQ = new double[NdaysReturnsEQ.Count][];
-            // Holds one return per 30-row block: 90 rows give 3 blocks. The helper and its counter
-            // are shared across securities and are not reset, so a second security writes past the
-            // array's end.
-            double[] clusterReturnsEQHelper = new double[NdaysReturnsEQ[0].Count / 30];
+            // Holds one return per 30-row block: 90 rows give 3 blocks. The helper is shared
+            // across securities, and its counter is reset for each one.
+            double[] clusterReturnsEQHelper = new double[NdaysReturnsEQ.Count > 0 ? NdaysReturnsEQ[0].Count / 30 : 0];
             double currentdayValue = 0;
             double previousdayValue = 0;
             double lastcomputedday = 0;
@@ -327,6 +333,8 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int k = 0; k < NdaysReturnsEQ.Count; k++)
             {
+                lastcomputedday = 0;
+                count = 0;
                 // The bound uses <= Count, and the lastcomputedday check stops it from reading
                 // past the end. Each block return is (row i+29 - row i) / row i.
                 for (int i = 0; i <= NdaysReturnsEQ[k].Count; i++)
@@ -348,8 +356,8 @@ namespace PelroRio.Service.PremiumCalculations
             }
 
             //3 cluster approach
-            double[][] clusterMeanReturnsFI = new double[NdaysReturnsEQ.Count][];
-            double[] clusterReturnsFIHelper = new double[NdaysReturnsEQ[0].Count / 30];
+            double[][] clusterMeanReturnsFI = new double[NdaysReturnsFI.Count][];
+            double[] clusterReturnsFIHelper = new double[NdaysReturnsFI.Count > 0 ? NdaysReturnsFI[0].Count / 30 : 0];
             currentdayValue = 0;
             previousdayValue = 0;
             lastcomputedday = 0;
@@ -357,6 +365,8 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int k = 0; k < NdaysReturnsFI.Count; k++)
             {
+                lastcomputedday = 0;
+                count2 = 0;
                 for (int i = 0; i <= NdaysReturnsFI[k].Count; i++)
                 {
                     if (i % 30 == 0)
@@ -380,13 +390,14 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int i = 0; i < clusterMeanReturnsEQ.Length; i++)
             {
+                cummulativeMultiplierEQ = 1;
                 for (int j = 0; j < clusterMeanReturnsEQ[i].Length; j++)
                 {
                     cummulativeMultiplierEQ = cummulativeMultiplierEQ * (1 + clusterMeanReturnsEQ[i][j]);
                 }
                 // Geometric mean growth per block, in percent. Example: block returns of 0.1 and
                 // -0.1 give a product of 0.99, and sqrt(0.99) - 1 is about -0.5%. The multiplier
-                // is not reset per security, so it carries from one security to the next.
+                // is reset for each security.
                 float cummalativeAverageGrowthHelperEQ = (float)(Math.Pow(cummulativeMultiplierEQ, ((float)1 / clusterMeanReturnsEQ[0].Length))) - 1;
 
                 cummalativeAverageGrowthHelperEQ = cummalativeAverageGrowthHelperEQ * 100;
@@ -416,6 +427,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int i = 0; i < clusterMeanReturnsFI.Length; i++)
             {
+                cummulativeMultiplierFI = 1;
                 for (int j = 0; j < clusterMeanReturnsFI[i].Length; j++)
                 {
                     cummulativeMultiplierFI = cummulativeMultiplierFI * (1 + clusterMeanReturnsFI[i][j]);
@@ -538,11 +550,20 @@ namespace PelroRio.Service.PremiumCalculations
             //Two Price Indicators for FI class
             //##########################
 
+            DataTable MarketIndexReturnsFI = dbTactical.getmarketIndexReturns(indexCheck);
+            List<double> dailyreturnsIndexFI = new List<double>();
+            for (int i = 1; i < MarketIndexReturnsFI.Rows.Count; i++)
+            {
+                double indexCurrentFI = System.Convert.ToDouble(MarketIndexReturnsFI.Rows[i]["IM_Fixing_Current"]);
+                double indexPreviousFI = System.Convert.ToDouble(MarketIndexReturnsFI.Rows[i - 1]["IM_Fixing_Current"]);
+                dailyreturnsIndexFI.Add((indexCurrentFI - indexPreviousFI) / indexPreviousFI);
+            }
+            double stdDFI = standardDeviation(dailyreturnsIndexFI);
+
             for (int i = 0; i < NdaysSTDFI.Count; i++)
             {
-                // The FI test reads stdDEQ, which is sized by the equity count, so it needs at
-                // least as many equities as "other" holdings.
-                if (NdaysSTDFI[i] > 2.5 * stdDEQ[i])
+                // The FI test reads the index daily-return standard deviation computed above.
+                if (NdaysSTDFI[i] > 2.5 * stdDFI)
                 {
                     TrendIndicator1BuyEqSellCommonFI[i] = 1;
                 }
@@ -578,7 +599,7 @@ namespace PelroRio.Service.PremiumCalculations
             //Monthly cluster
             double[][] clusterMeanReturnsEQ360 = new double[NdaysReturnsEQ360_2.Count][];
             // 360 rows give 12 blocks of 30.
-            double[] clusterReturnsEQHelper360 = new double[NdaysReturnsEQ360_2[0].Count / 30];
+            double[] clusterReturnsEQHelper360 = new double[NdaysReturnsEQ360_2.Count > 0 ? NdaysReturnsEQ360_2[0].Count / 30 : 0];
             currentdayValue = 0;
             previousdayValue = 0;
             lastcomputedday = 0;
@@ -586,6 +607,8 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int k = 0; k < NdaysReturnsEQ360_2.Count; k++)
             {
+                lastcomputedday = 0;
+                count3 = 0;
                 for (int i = 0; i <= NdaysReturnsEQ360_2[k].Count; i++)
                 {
                     if (i % 30 == 0)
@@ -605,8 +628,8 @@ namespace PelroRio.Service.PremiumCalculations
             }
 
             //Monthly cluster
-            double[][] clusterMeanReturnsFI360 = new double[NdaysReturnsEQ360.Count][];
-            double[] clusterReturnsFIHelper360 = new double[NdaysReturnsEQ360_2[0].Count / 30];
+            double[][] clusterMeanReturnsFI360 = new double[NdaysReturnsFI360_2.Count][];
+            double[] clusterReturnsFIHelper360 = new double[NdaysReturnsFI360_2.Count > 0 ? NdaysReturnsFI360_2[0].Count / 30 : 0];
             currentdayValue = 0;
             previousdayValue = 0;
             lastcomputedday = 0;
@@ -615,6 +638,8 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int k = 0; k < NdaysReturnsFI360_2.Count; k++)
             {
+                lastcomputedday = 0;
+                count4 = 0;
                 for (int i = 0; i <= NdaysReturnsFI360_2[k].Count; i++)
                 {
                     if (i % 30 == 0)
@@ -638,10 +663,11 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int i = 0; i < clusterMeanReturnsEQ360.Length; i++)
             {
+                negativePeriodsnum = 0;
                 for (int j = 0; j < clusterMeanReturnsEQ360[i].Length; j++)
                 {
                     // Counts blocks with a positive return, despite the variable name. The counter
-                    // is not reset per security, so it keeps accumulating.
+                    // is reset for each security.
                     if (clusterMeanReturnsEQ360[i][j] > 0)
                     {
                         negativePeriodsnum = negativePeriodsnum + 1;
@@ -674,6 +700,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int i = 0; i < clusterMeanReturnsFI360.Length; i++)
             {
+                negativePeriodsnumFI = 0;
                 for (int j = 0; j < clusterMeanReturnsFI360[i].Length; j++)
                 {
                     if (clusterMeanReturnsFI360[i][j] > 0)
@@ -719,6 +746,8 @@ namespace PelroRio.Service.PremiumCalculations
 
             //Storage
             PriceIndicatorValues[2] = TrendIndicator1SellEqBuyCommon;
+            // No rate-based flag is defined for the FI class, so its third slot stays neutral.
+            PriceIndicatorValuesFI[2] = new double[otherShareName.Count];
 
             //########################################
             //Resolving Functions
@@ -883,12 +912,11 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                 }
 
-                // Debt holdings follow the equity rate flag: -1 scales the value by beta, anything
-                // else keeps the raw value. The loop runs over the equity count but indexes debt
-                // arrays, so the two counts must match.
-                for (int i = 0; i < PriceIndicatorValues[2].Length; i++)
+                // Debt holdings follow the rate flag: when it is set the value is scaled by beta,
+                // otherwise the raw value is kept.
+                for (int i = 0; i < tacticalIndFI.Length; i++)
                 {
-                    if (PriceIndicatorValues[2][i] == -1)
+                    if ((infLowerBound - (-0.25)) > infUpperBound)
                     {
                         tacticalIndFI[i] = investorRiskBeta1 * debtShareCurrentValue[i];
                     }
@@ -935,9 +963,9 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                 }
 
-                for (int i = 0; i < PriceIndicatorValues[2].Length; i++)
+                for (int i = 0; i < tacticalIndFI.Length; i++)
                 {
-                    if (PriceIndicatorValues[2][i] == -1)
+                    if ((infLowerBound - (-0.25)) > infUpperBound)
                     {
                         tacticalIndFI[i] = investorRiskBeta1 * debtShareCurrentValue[i];
                     }
@@ -984,9 +1012,9 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                 }
 
-                for (int i = 0; i < PriceIndicatorValues[2].Length; i++)
+                for (int i = 0; i < tacticalIndFI.Length; i++)
                 {
-                    if (PriceIndicatorValues[2][i] == -1)
+                    if ((infLowerBound - (-0.25)) > infUpperBound)
                     {
                         tacticalIndFI[i] = investorRiskBeta1 * debtShareCurrentValue[i];
                     }
@@ -1033,9 +1061,9 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                 }
 
-                for (int i = 0; i < PriceIndicatorValues[2].Length; i++)
+                for (int i = 0; i < tacticalIndFI.Length; i++)
                 {
-                    if (PriceIndicatorValues[2][i] == -1)
+                    if ((infLowerBound - (-0.25)) > infUpperBound)
                     {
                         tacticalIndFI[i] = investorRiskBeta1 * debtShareCurrentValue[i];
                     }
@@ -1082,9 +1110,9 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                 }
 
-                for (int i = 0; i < PriceIndicatorValues[2].Length; i++)
+                for (int i = 0; i < tacticalIndFI.Length; i++)
                 {
-                    if (PriceIndicatorValues[2][i] == -1)
+                    if ((infLowerBound - (-0.25)) > infUpperBound)
                     {
                         tacticalIndFI[i] = investorRiskBeta1 * debtShareCurrentValue[i];
                     }
@@ -1119,9 +1147,8 @@ namespace PelroRio.Service.PremiumCalculations
 
             for (int i = 0; i < tacticalIndOutputs.Length; i++)
             {
-                // Output order is equity, then debt, then other, but the names are taken from
-                // securities[j] in input order. The labels match only when the inputs are already
-                // grouped in that order.
+                // Output order is equity, then debt, then other, and the names are listed in the
+                // same order.
                 combinedPortfolioData.Add(tacticalIndOutputs[i]);
             }
 
@@ -1135,12 +1162,13 @@ namespace PelroRio.Service.PremiumCalculations
                 combinedPortfolioData.Add(tacticalIndValOutputsStor[k]);
             }
 
+            List<string> combinedPortfolioNames = equityShareName.Concat(debtShareName).Concat(otherShareName).ToList();
             string valRetToSql = "";
             for (int j = 0; j < combinedPortfolioData.Count; j++)
             {
                 // Convert.ToString uses the current culture, so a decimal comma can clash with the
                 // "," separator.
-                valRetToSql = valRetToSql + securities[j] + "," + System.Convert.ToString(combinedPortfolioData[j]) + ";";
+                valRetToSql = valRetToSql + combinedPortfolioNames[j] + "," + System.Convert.ToString(combinedPortfolioData[j]) + ";";
             }
             valRetToSql = valRetToSql.TrimEnd(';');
             return valRetToSql;
