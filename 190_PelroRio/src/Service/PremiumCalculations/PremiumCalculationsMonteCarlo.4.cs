@@ -36,20 +36,21 @@ namespace PelroRio.Service.PremiumCalculations
             rebasedData = rebasedPrices(securities, customerID, securitiesHistory, portfolioHoldings, dates, benchmarkData, date1, date2, weights);
             for (int i = 0; i < rebasedData.Rows.Count - 1; i++)
             {
-                // capRatio[i] is the benchmark return from row i to row i+1, so only rows just
-                // before a benchmark fall are kept. rebasedData must have no more rows than
+                // capRatio[i] is the benchmark return from row i to row i+1, so only the row
+                // pairs spanning a benchmark fall are kept. rebasedData must have no more rows than
                 // benchValues, or this index overruns.
                 if (capRatio[i] < 0)
                 {
                     returnsPort.Add(Convert.ToDouble(rebasedData.Rows[i]["Portfolio Value"]));
                     returnsBench.Add(Convert.ToDouble(rebasedData.Rows[i]["Benchmark Values"]));
+                    returnsPort.Add(Convert.ToDouble(rebasedData.Rows[i + 1]["Portfolio Value"]));
+                    returnsBench.Add(Convert.ToDouble(rebasedData.Rows[i + 1]["Benchmark Values"]));
                 }
             }
             double rPort = 0.0;
             double rBench = 0.0;
-            // These returns are taken between consecutive kept rows, which need not be adjacent
-            // dates.
-            for (int i = 0; i < returnsPort.Count - 1; i++)
+            // Kept rows come in pairs of adjacent dates, and each return is taken within a pair.
+            for (int i = 0; i < returnsPort.Count - 1; i += 2)
             {
                 rPort = (returnsPort[i + 1] - returnsPort[i]) / returnsPort[i];
                 rBench = (returnsBench[i + 1] - returnsBench[i]) / returnsBench[i];
@@ -117,7 +118,6 @@ namespace PelroRio.Service.PremiumCalculations
         }
         public string alpha(DataTable benchmark, DataTable securitiesHistory, DataTable portfolioHoldings, string[] securitiesArray, string customerID, DataTable dates, DateTime date1, DateTime date2, string riskFreeRate, double[] weights)
         {
-            double betaValue = Convert.ToDouble(beta(benchmark, securitiesHistory, portfolioHoldings, securitiesArray, customerID, dates, date1, date2, weights));
             List<double> portValues = portfolioValue(securitiesArray, customerID, securitiesHistory, portfolioHoldings, dates, date1, date2, weights);
             List<double> benchValues = benchmarkValues(benchmark, date1, date2, dates);
             if (portValues.Count == 0 || benchValues.Count == 0)
@@ -127,6 +127,7 @@ namespace PelroRio.Service.PremiumCalculations
             DataTable rebasedData = new DataTable();
             rebasedData.TableName = "dt";
             rebasedData = rebasedPrices(securitiesArray, customerID, securitiesHistory, portfolioHoldings, dates, benchmark, date1, date2, weights);
+            double betaValue = Convert.ToDouble(beta(benchmark, securitiesHistory, portfolioHoldings, securitiesArray, customerID, dates, date1, date2, weights));
             List<double> portfolio = new List<double>();
             List<double> benchmarkx = new List<double>();
             double minLength = Math.Min(portValues.Count, benchValues.Count);
@@ -632,9 +633,9 @@ namespace PelroRio.Service.PremiumCalculations
                 partOne += Math.Pow(allWeights[i], 2) * Math.Pow(returnx, 2);
             }
 
-            for (int i = 0; i < securities.Length - 1; i++)
+            for (int i = 0; i < securities.Length; i++)
             {
-                for (int j = 0; j < securities.Length - 1; j++)
+                for (int j = i + 1; j < securities.Length; j++)
                 {
                     double stdI = 0;
                     double returnxI = 0;
