@@ -193,12 +193,12 @@ namespace PelroRio.Service.PremiumCalculations
                 rebasedBenchmarkValues.Add(bValue);
             }
 
-            // These dates are filtered only by range, not by whether prices exist, so they can
-            // differ from the dates the two series were built on.
+            // These dates are filtered by range and by whether portfolio prices exist, matching
+            // the dates the portfolio series was built on.
             for (int i = 0; i < dates.Rows.Count; i++)
             {
                 calendarTime = Convert.ToDateTime(dates.Rows[i]["SA_Date"]);
-                if (calendarTime >= Convert.ToDateTime(date1) && calendarTime <= Convert.ToDateTime(date2))
+                if (calendarTime >= Convert.ToDateTime(date1) && calendarTime <= Convert.ToDateTime(date2) && securitiesHistory.Select("SA_Date = '" + calendarTime.ToString() + "'").Length > 0)
                     portfolioDates.Add(calendarTime);
             }
 
@@ -255,10 +255,10 @@ namespace PelroRio.Service.PremiumCalculations
             {
                 product *= (1 + dailyGains[i]);
             }
-            // Compounds the daily returns and takes the 365th root, with the result rounded
-            // through float. Example: a product of 1.0365 gives about 0.0000983 before scaling by
-            // 100.
-            geometricMean = Convert.ToSingle(Math.Pow(product, 1.0f / 365) - 1);
+            // Compounds the daily returns and takes the root by the number of returns, with the
+            // result rounded through float. Example: 365 returns with a product of 1.0365 give
+            // about 0.0000983 before scaling by 100.
+            geometricMean = Convert.ToSingle(Math.Pow(product, 1.0f / dailyGains.Count) - 1);
             geometricMean = Convert.ToSingle(geometricMean * 100.0f);
 
             // Sharpe Ratio
@@ -296,11 +296,9 @@ namespace PelroRio.Service.PremiumCalculations
             }
 
             List<Double> dailyGains = new List<double>();
-            // Sized by the full dates table, not by the number of returns; slots beyond the
-            // returns stay 0 and count toward the sums below. More returns than date rows would
-            // overrun the arrays.
-            Double[] top = new Double[dates.Rows.Count];
-            Double[] bottom = new Double[dates.Rows.Count];
+            // Sized by the number of daily returns, one slot per return.
+            Double[] top = new Double[portfolioValues.Count - 1];
+            Double[] bottom = new Double[portfolioValues.Count - 1];
             Double singleDaily = 0.0;
 
             // Calculate daily returns.
@@ -336,10 +334,9 @@ namespace PelroRio.Service.PremiumCalculations
             }
 
             // SUM / N
-            Double numerator = top.Sum() / dates.Rows.Count;
-            // Raising to the power 0.0 gives 1 for any base, so the denominator is always 1 and
-            // the returned value is just the mean shortfall.
-            Double denominator = Math.Pow((bottom.Sum() / dates.Rows.Count), 0.0);
+            Double numerator = (dailyGains.Sum() - riskFreeRate * dailyGains.Count) / top.Length;
+            // The square root of the mean squared shortfall gives the downside deviation.
+            Double denominator = Math.Pow((bottom.Sum() / top.Length), 0.5);
             return Convert.ToString(numerator / denominator);
         }
         #endregion
@@ -550,8 +547,7 @@ namespace PelroRio.Service.PremiumCalculations
             for (int i = 0; i < portfolioHoldings.Rows.Count; i++)
             {
                 // When a code appears more than once in the names table, the last match wins.
-                // Holdings with no match leave nulls at their index, and those nulls are passed on
-                // to the lookups below.
+                // Holdings with no match leave nulls at their index, and those are dropped below.
                 for (int j = 0; j < SecurityNamesTable.Rows.Count; j++)
                 {
                     String strHoldingToCompare = Convert.ToString(portfolioHoldings.Rows[i]["CEHDF_Stock_Code"]);
@@ -567,6 +563,11 @@ namespace PelroRio.Service.PremiumCalculations
                 }
             }
 
+            int[] matchedHoldings = Enumerable.Range(0, strSecurityCodeFromCEHDA.Length).Where(i => strSecurityCodeFromCEHDA[i] != null).ToArray();
+            availableQty = matchedHoldings.Select(i => availableQty[i]).ToArray();
+            securityNames = matchedHoldings.Select(i => securityNames[i]).ToArray();
+            strSecurityCodeFromCEHDA = matchedHoldings.Select(i => strSecurityCodeFromCEHDA[i]).ToArray();
+
             DataTable strISINDataTable = new DataTable();
             strISINDataTable = myDatabase.retrieveISINs(strSecurityCodeFromCEHDA);
             sources = myDatabase.GetSource1(strSecurityCodeFromCEHDA);
@@ -579,7 +580,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     String strTrueNameCEHDA = Convert.ToString(strISINDataTable.Rows[j]["SA_Long_Name"]).Trim();
                     // Codes are matched against both long name and ISIN, since a holding code may
-                    // be either. A null code left by the filtering above would throw on Trim.
+                    // be either.
                     if (strSecurityCodeFromCEHDA[i].Trim() == strTrueNameCEHDA.Trim() || strSecurityCodeFromCEHDA[i].Trim() == Convert.ToString(strISINDataTable.Rows[j]["SA_ISIN"]).Trim())
                     {
                         String strIsin = Convert.ToString(strISINDataTable.Rows[j]["SA_ISIN"]).Trim();
