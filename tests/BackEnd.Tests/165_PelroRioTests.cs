@@ -1193,7 +1193,7 @@ namespace BackEnd.Tests
             Assert.Contains("DeleteUncheckedCcyResult>true<", dropped);
             string sql = _b.SqlOutput;
             Assert.Contains("N'SPRING',", sql);
-            Assert.Contains(", [Desc] = 'Spring offer'", sql);
+            Assert.Contains(", [Desc] = N'Spring offer'", sql);
             Assert.Contains("where [ID] = '4'", sql);
             Assert.Contains(",'USDJPY')", sql);
             Assert.Contains("PCC_ID IN('10','11')", sql);
