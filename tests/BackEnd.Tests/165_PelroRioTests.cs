@@ -1247,7 +1247,7 @@ namespace BackEnd.Tests
             Assert.Contains("@EntityId=5", sql);
             Assert.Contains("where ID = @ID0", sql);
             Assert.Contains("set VerifiedYN ='Y'", sql);
-            Assert.Contains("where ID IN (@CRId)", sql);
+            Assert.Contains("where ID IN (@ID0)", sql);
         }
 
         private (int Status, string Body) EntityConfig(string operation, string body = "")
