@@ -581,7 +581,7 @@ namespace PelroRio.Services.Configview.DB_Provider
 						else
 						{
 							objDBObj.RollBackTransaction(true);
-							return Flag;
+							return false;
 						}
 
 					}
