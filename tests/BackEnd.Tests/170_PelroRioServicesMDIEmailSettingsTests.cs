@@ -67,5 +67,17 @@ namespace BackEnd.Tests
             Assert.True(stored.Success, sql);
             Assert.Equal("s3cret", new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("smtp.bank.test", stored.Groups[1].Value, PelroRioCyptoContext.Other)).Get_Decrypted_Val());
         }
+
+        // A password whose sender has no EmailSettings row is not stored, and the update says so.
+        [Fact]
+        public void USP_UpdateEmailSettings_PasswordOfASenderWithoutRow_AnswersFalse()
+        {
+            _b.Rows("EmailSettings", "SaltValue,SenderEmail");
+
+            var (status, body) = Call("USP_UpdateEmailSettings", Update("<UserPassword>s3cret</UserPassword>"));
+
+            Assert.True(status == 200, body);
+            Assert.Contains("USP_UpdateEmailSettingsResult>false<", body);
+        }
     }
 }
