@@ -486,6 +486,22 @@ namespace BackEnd.Tests
             Assert.Contains("@Description=d202", sql);
         }
 
+        // A stored code saved with no id (0) is updated by its code alone: a filter on id 0 matched no row and lost the edit.
+        [Fact]
+        public void PurposeCode_Save_StoredCodeWithoutId_UpdatesByCodeAlone()
+        {
+            _b.Rows("Purpose_Code", "Purpose_Code:bigint,Limit_Purpose", "303,TRADE");
+            string body = "<objSavedata xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PurposeCode\"><d:PurposeCode_Data><d:Allow_FWC_YN>Y</d:Allow_FWC_YN>"
+                + "<d:Buy_sell_Purpose>Sell</d:Buy_sell_Purpose><d:Description>d303</d:Description><d:EnglishDescription>Trade</d:EnglishDescription>"
+                + "<d:Limit_Purpose>TRADE</d:Limit_Purpose><d:Purpose_Code>303</d:Purpose_Code></d:PurposeCode_Data></objSavedata><UserID>ops</UserID>";
+
+            var (status, saved) = Call("FX_PurposeCode_Setup", "IFX_PurposeCode_Setup", "Save_PuposeCodeDetails", body);
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("Save_PuposeCodeDetailsResult>true<", saved);
+            Assert.Contains("WHERE Purpose_Code = @Purpose_Code @Description=d303", _b.SqlOutput);
+        }
+
         private (int Status, string Body) LangEvent(string operation, string body = "")
         {
             return Call("PelroRio_EntityLanguageEvent", "IPelroRio_EntityLanguageEvent", operation, body);
