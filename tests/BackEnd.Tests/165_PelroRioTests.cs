@@ -1215,6 +1215,25 @@ namespace BackEnd.Tests
             Assert.Contains("PCC_ID IN('10','11')", sql);
         }
 
+        // The insert and the update send the dates as ISO text, which the server reads alike under any language (the
+        // culture's text swapped day and month, or failed past the 12th).
+        [Fact]
+        public void PromotionCode_InsertAndUpdate_SendDatesAsIsoText()
+        {
+            const string Code = "<strAddQueue xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.PromotionCode\"><d:PromoCodeDetail>"
+                + "<d:Code>SUMMER</d:Code><d:Spread_Ccy>USD</d:Spread_Ccy><d:Start_Date>2026-01-25T00:00:00</d:Start_Date></d:PromoCodeDetail></strAddQueue>";
+
+            var (status, inserted) = Promo("InsertPromoCode", Code);
+            var (_, updated) = Promo("UpdatePromoCode", "<id>5</id>" + Code);
+
+            Assert.True(status == 200, inserted);
+            Assert.Contains("InsertPromoCodeResult>true<", inserted);
+            Assert.Contains("UpdatePromoCodeResult>true<", updated);
+            string sql = _b.SqlOutput;
+            Assert.Contains("N'SUMMER', N'', '2026-01-25T00:00:00',", sql);
+            Assert.Contains("[Start_Date] = N'2026-01-25T00:00:00'", sql);
+        }
+
         // The checker's grid: the entity's cancellation reasons neither verified nor rejected; the applicable reasons
         // are Common_Data's 'Applied Reason' rows.
         [Fact]
