@@ -1285,6 +1285,40 @@ namespace BackEnd.Tests
             Assert.Contains("where ID IN (@ID0)", sql);
         }
 
+        // A rejection of several ids binds each id on its own: the list as one value matched no row.
+        [Fact]
+        public void ReasonSetup_Reject_SeveralIds_BindsEachId()
+        {
+            var (status, rejected) = Reason("Reject_Cancellation_reason_Setup", "<userId>chk</userId><CRId>3,4</CRId>");
+
+            Assert.True(status == 200, rejected);
+            Assert.Contains("Reject_Cancellation_reason_SetupResult>true<", rejected);
+            string sql = _b.SqlOutput;
+            Assert.Contains("where ID IN (@ID0,@ID1)", sql);
+            Assert.Contains("@ID1=4", sql);
+        }
+
+        // Both saves write on the accessor of the transaction they begin and commit it (the reason check had dropped it,
+        // so the writes ran outside it and nothing was committed).
+        [Fact]
+        public void ReasonSetup_Saves_CommitTheirWrites()
+        {
+            _b.Rows("Cancellation_Reason", "ID:int,DeletedYN", "1,N");
+            string Queue(string reason) => "<mode>Cancellation</mode><strAddQueue xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.ReasonSetup\"><d:ReasonSave>"
+                + "<d:ActiveYN>Y</d:ActiveYN><d:CR_id>7</d:CR_id><d:Created_By>ops</d:Created_By><d:EntityId>5</d:EntityId><d:Unverified_Applicable>A</d:Unverified_Applicable>"
+                + "<d:Unverified_Cancel_Reason>" + reason + "</d:Unverified_Cancel_Reason><d:Updated_By>ops</d:Updated_By></d:ReasonSave></strAddQueue>";
+
+            var (status, saved) = Reason("InsertUpdateReason", Queue("Kept reason"));
+            var (_, unverified) = Reason("Unverified_InsertUpdateReason", Queue("Kept pending"));
+
+            Assert.True(status == 200, saved);
+            Assert.Contains("InsertUpdateReasonResult>true<", saved);
+            Assert.Contains("Unverified_InsertUpdateReasonResult>true<", unverified);
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"@Reason=Kept reason [^\n]*\nCOMMIT TRANSACTION", sql);
+            Assert.Matches(@"@Unverified_Cancel_Reason=Kept pending [^\n]*\nCOMMIT TRANSACTION", sql);
+        }
+
         private (int Status, string Body) EntityConfig(string operation, string body = "")
         {
             return Call("EntityConfigService", "IEntityConfig", operation, body);
