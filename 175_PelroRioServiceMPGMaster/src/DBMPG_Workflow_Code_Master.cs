@@ -44,7 +44,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Workflow_Type_Id' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Workflow_Type_Id' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -67,7 +67,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Parent_Level' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Parent_Level' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -339,7 +339,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Update_MPG_Workflow_Code_Master' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Update_MPG_Workflow_Code_Master' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -387,7 +387,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_MPG_Workflow_Code_Master' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_MPG_Workflow_Code_Master' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -425,7 +425,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Check_BCM_Code' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Check_BCM_Code' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -482,7 +482,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Delete_MPG_Workflow_Code_Master' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Delete_MPG_Workflow_Code_Master' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -531,7 +531,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Get_Natural_Sort_Key' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Get_Natural_Sort_Key' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -587,7 +587,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -640,7 +640,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -700,7 +700,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetUserPermissionsForGivenID' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetUserPermissionsForGivenID' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -756,7 +756,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetUserPermissionsIDCSV' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetUserPermissionsIDCSV' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -798,7 +798,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'Check_BlotterUserGroup' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'Check_BlotterUserGroup' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -881,7 +881,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_InsertBlotterUsersMap' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_InsertBlotterUsersMap' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -947,7 +947,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_CheckIndividualMapping' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_CheckIndividualMapping' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1003,7 +1003,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateParent' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateParent' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1038,7 +1038,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetDateTypeColumns' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetDateTypeColumns' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -1080,7 +1080,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Refresh_Metadata' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Refresh_Metadata' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1118,7 +1118,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'Check_PartnerMPGgroup' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'Check_PartnerMPGgroup' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1163,7 +1163,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetPartnerMPG' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetPartnerMPG' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1216,7 +1216,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetPartnerMPGBySearch' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetPartnerMPGBySearch' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1269,7 +1269,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetPartnerMPGIDCSV' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetPartnerMPGIDCSV' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1347,7 +1347,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_InsertBlotterPartnerMPGMap' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_InsertBlotterPartnerMPGMap' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1409,7 +1409,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_CheckIndividualPartnerMPGMapping' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_CheckIndividualPartnerMPGMapping' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
