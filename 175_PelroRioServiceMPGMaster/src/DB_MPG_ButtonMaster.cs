@@ -51,7 +51,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_Get_MPG_ButtonDetails' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -156,7 +156,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_Insert_Update_MPG_ButtonDetails' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -219,7 +219,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_Delete_MPG_ButtonDetails' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -271,7 +271,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -318,7 +318,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetUserGroup' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -361,7 +361,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_GetAllUsersBUG' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -397,7 +397,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'Check_ButtonUserGroup' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -453,7 +453,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_CheckIndividualMapping' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -523,7 +523,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_InsertButtonUsersMap' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -560,7 +560,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_GetButtonIdUserMapData' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -607,7 +607,7 @@ namespace PelroRio.Service.MPG_Master
             catch (Exception ex)
             {
                 oLogger.LogErrorMessage("Error in function 'DB_GetUserPermissionsIDCSV' " + ex.Message);
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -661,7 +661,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateMPGMetadataRecords' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateMPGMetadataRecords' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
