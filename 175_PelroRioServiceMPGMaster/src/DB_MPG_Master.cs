@@ -69,7 +69,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_get_blottercode' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_get_blottercode' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -657,7 +657,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'SplitTable' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'SplitTable' " + (ex.InnerException ?? ex).ToString());
 
             }
             finally
@@ -693,7 +693,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'InitRow' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'InitRow' " + (ex.InnerException ?? ex).ToString());
             }
             finally
             {
@@ -814,7 +814,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'startDataAutoFormatting' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'startDataAutoFormatting' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -1508,7 +1508,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'SetDataFormatting' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'SetDataFormatting' " + (ex.InnerException ?? ex).ToString());
                 throw;
             }
             finally
@@ -1831,7 +1831,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateMPGMetadataRecords' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivateMPGMetadataRecords' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -1867,7 +1867,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivate_RepeatableYN_MPGMetadataRecords' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ActivateDeactivate_RepeatableYN_MPGMetadataRecords' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message.ToString());
             }
             finally
@@ -2378,7 +2378,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_Check_Function_Exists' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_Check_Function_Exists' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -2410,7 +2410,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ReadINTMAPExportChannel' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ReadINTMAPExportChannel' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -2442,7 +2442,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ReadINTMAPExportChannel' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ReadINTMAPExportChannel' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -2716,7 +2716,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetIdFromMPGCode' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetIdFromMPGCode' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
@@ -2757,7 +2757,7 @@ namespace PelroRio.Service.MPG_Master
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetMappedUseridForMPGCode' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetMappedUseridForMPGCode' " + (ex.InnerException ?? ex).ToString());
                 throw new Exception(ex.Message);
             }
             finally
