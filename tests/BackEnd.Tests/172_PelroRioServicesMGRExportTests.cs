@@ -290,6 +290,29 @@ namespace BackEnd.Tests
             }
         }
 
+        // The archived copy is the uploaded sheet byte for byte (a valid spreadsheet), for both imports.
+        [Theory]
+        [InlineData("ImportDataFromExcel")]
+        [InlineData("ImportDataFromExcel_Web")]
+        public void ImportDataFromExcel_ArchivesTheSheetAsItCame(string operation)
+        {
+            Template("CASH_ADJUSTMENT");
+            _b.Settings("DOCGEN_TEMP_PATH," + _dir + ",1,");
+            try
+            {
+                byte[] file = Xlsx(new[] { "Note_Deal_Id", "Amount" }, new[] { "ND1", "100" });
+
+                Call(operation, "<UserID>ops</UserID><Product>FND</Product><Event>NEW</Event><Template>MIG</Template><EntityId>1</EntityId>"
+                    + "<FileData>" + Convert.ToBase64String(file) + "</FileData>");
+
+                Assert.Equal(file, File.ReadAllBytes(Directory.GetFiles(Path.Combine(_dir, "archive")).Single()));
+            }
+            finally
+            {
+                _b.Settings();
+            }
+        }
+
         // The EQC template reads the EQC view and sends each row on its own, but not one whose MOID or order quantity is blank or 0.
         [Fact]
         public void ProcessData_OfTheEqcTemplateSendsTheViewsOrdersWithAQuantity()
