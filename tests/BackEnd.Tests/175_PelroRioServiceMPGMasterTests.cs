@@ -582,15 +582,15 @@ namespace BackEnd.Tests
             Assert.Contains("usp_Toggle @ToggleKey=K1 @RowIndex=3", sql);
         }
 
-        // A zoom rule's delete takes the rule ids and the button id as given.
+        // A zoom rule's delete takes each of the rule ids and the button id.
         [Fact]
         public void DeleteMPGZoomMasterDetails_DeletesTheRulesOfTheButton()
         {
-            var (status, body) = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "DeleteMPGZoomMasterDetails", "<zoomIDs>5</zoomIDs><zoomBtnID>3</zoomBtnID>");
+            var (status, body) = Soap("MPG_ZoomMaster", "IMPG_ZoomMaster", "DeleteMPGZoomMasterDetails", "<zoomIDs>5,6</zoomIDs><zoomBtnID>3</zoomBtnID>");
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("DeleteMPGZoomMasterDetailsResult>true<", body);
-            Assert.Contains("@zoomIDs=5 @zoomBtnID=3", _b.SqlOutput);
+            Assert.Contains("@zoomID0=5 @zoomID1=6 @zoomBtnID=3", _b.SqlOutput);
         }
 
         // MPG metadata (no web attribute: XML answers): Get_ProductSearchEngine_Meta_Data (a blotter's columns),
