@@ -797,5 +797,26 @@ namespace BackEnd.Tests
             Assert.Contains("usp_FXDeals @I_Entity_ID=4 @I_User_Id=ext1 @I_BlotterCode=11 @I_FromDate=01-Jan-2026 @I_ToDate=31-Jan-2026", _b.SqlOutput);
             Assert.Contains("@I_WhereClause=WHERE [DEAL_REF] = 'D1'", _b.SqlOutput);
         }
+
+        // An IN filter on a column whose name holds IN splits at the operator only, and a value holding "null" is answered as it is.
+        [Fact]
+        public void getReportsData_KeepsTheInFiltersColumnAndAValueHoldingNull()
+        {
+            _b.Settings("SOLAR_MPGAPI_ThrottlingTimeInMinutes,5,0,", "SOLAR_MPGAPI_ThrottlingCounter,100,0,");
+            _b.Rows("Blotter_Workflow_Code_Master", "Id,BCM_Code", "11,FXB");
+            _b.Rows("MPG_Code_User_Group_Mapping", "L_Id", "ann");
+            _b.Rows("Blotter_Parent_Level_Master", "BPLM_Primary_Exec_Code,Natural_Sort_Key1,Sort_Key_AscDsc1,Natural_Sort_Key2,Sort_Key_AscDsc2,Natural_Sort_Key3,Sort_Key_AscDsc3", "usp_FXDeals,,,,,,");
+            _b.Rows("usp_FXDeals", "Deal_Ref", "annulled");
+            _b.Rows("usp_FXDeals.2", "Record_Count:int", "1");
+            _b.Rows("MPG_Metadata", "Column_id:bigint,Blotter_Column,DataType,Sequence,Justification,Width,Colour,FontWeight,Header,Filter_YN,Active_YN,Repeatable_YN,IS_LINK_YN,LINK_ACTION,BlotterCode", "1,Deal_Ref,VARCHAR,1,L,10,,,Deal,N,Y,N,N,,11");
+            string request = "{\\\"entityId\\\":\\\"4\\\",\\\"blotterCode\\\":\\\"FXB\\\",\\\"from\\\":\\\"01-Jan-2026\\\",\\\"to\\\":\\\"31-Jan-2026\\\",\\\"userId\\\":\\\"ext1\\\",\\\"Filter\\\":[{\\\"Ccy\\\":\\\"Margin_Ccy IN'EUR,USD'\\\"}]}";
+
+            var (status, body) = Master("getReportsData", "{\"responseJSON\":\"" + request + "\",\"DealRef\":\"\",\"Product_Code\":\"\",\"Template_Code\":\"\",\"Event_Code\":\"\",\"UCP_Template_Id\":\"\",\"App_UID\":\"MPGAPI\""
+                + ",\"Entity_Id\":\"4\",\"UCPTokenId\":\"\",\"UCPButtonId\":\"\",\"responseTemplateContent\":\"\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"MPGData\":[{\"Deal_Ref\":\"annulled\"}]", body);
+            Assert.Contains("@I_WhereClause=WHERE [MARGIN_CCY] IN ('EUR','USD')", _b.SqlOutput);
+        }
     }
 }
