@@ -72,6 +72,18 @@ namespace BackEnd.Tests
             Assert.Contains("D-1", SheetText(Path.Combine(_dir, "out", "MPGExport_Daily.xlsx")));
         }
 
+        // A file that can't be archived (no archive folder) stays as it was: the export is not written over it.
+        [Fact]
+        public void ExportFile_WhenTheArchiveFails_KeepsTheEarlierFile()
+        {
+            File.WriteAllText(Path.Combine(_dir, "out", "MPGExport_Daily.xlsx"), "earlier");
+            Directory.Delete(Path.Combine(_dir, "archive"));
+
+            Export(Path.Combine(_dir, "out"));
+
+            Assert.Equal("earlier", File.ReadAllText(Path.Combine(_dir, "out", "MPGExport_Daily.xlsx")));
+        }
+
         [Fact]
         public void ExportFile_WithoutTheExportFolder_WritesNothingAndAnswers()
         {
