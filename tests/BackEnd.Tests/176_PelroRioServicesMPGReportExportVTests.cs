@@ -27,13 +27,13 @@ namespace BackEnd.Tests
         }
 
         /// <summary>The template's HARDDRIVE row (export folder, archive folder, log folder, extension), the report list, its blotter and its rows.</summary>
-        private (System.Net.HttpStatusCode, string) Export(string exportFolder, string entityId = "45")
+        private (System.Net.HttpStatusCode, string) Export(string exportFolder, string entityId = "45", string amount = "100.5")
         {
             _b.Rows("TELVODEX_Template_master", "FTDP_Export_Channel_ID,FTDP_Field1,FTDP_Field9,FTDP_Field10,FTDP_Output_File_extension,FTDP_Debug_YN",
                 "HARDDRIVE," + exportFolder + "," + Path.Combine(_dir, "archive") + "," + _dir + ",xlsx,Y");
             _b.Rows("common_data", "Data_type,Data_value,Misc1,Misc3", "MPGExportReportList,Daily,usp_MPG_Daily,");
             _b.Rows("Blotter_Parent_Level_Master", "BPLM_ID,BPLM_Primary_Exec_Code", "B7,usp_MPG_Daily");
-            _b.Rows("usp_MPG_Daily", "Deal,Amount:decimal", "D-1,100.5");
+            _b.Rows("usp_MPG_Daily", "Deal,Amount:decimal", "D-1," + amount);
             return _b.Soap(_b.Address("176_PelroRioServicesMPGReportExportV", "MPGReportExport"), "IMPGReportExport", "Export_File",
                 "<UserID>ops</UserID><ProcessingDate>2026-12-14</ProcessingDate><Product>MPG</Product><Event>EOD</Event>"
                 + "<Template>MPGT</Template><EntityName>Bank</EntityName><EntityId>" + entityId + "</EntityId>");
@@ -81,6 +81,18 @@ namespace BackEnd.Tests
 
             Export(Path.Combine(_dir, "out"));
 
+            Assert.Equal("earlier", File.ReadAllText(Path.Combine(_dir, "out", "MPGExport_Daily.xlsx")));
+        }
+
+        // A procedure that fails (a row the stand-in can't read) neither archives the earlier file nor writes an empty sheet over it.
+        [Fact]
+        public void ExportFile_WhenTheProcedureFails_KeepsTheEarlierFile()
+        {
+            File.WriteAllText(Path.Combine(_dir, "out", "MPGExport_Daily.xlsx"), "earlier");
+
+            Export(Path.Combine(_dir, "out"), amount: "none");
+
+            Assert.Empty(Directory.GetFiles(Path.Combine(_dir, "archive")));
             Assert.Equal("earlier", File.ReadAllText(Path.Combine(_dir, "out", "MPGExport_Daily.xlsx")));
         }
 
