@@ -102,6 +102,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Delete_Exchange_DeletesEveryExchangeGiven()
+        {
+            string two = Exchanges("SGX", "Singapore", "SGD").Replace("</I_DC_Delete_Exchange>", "")
+                + Exchanges("HKX", "Hong Kong", "HKD").Replace("<I_DC_Delete_Exchange>", "");
+
+            Assert.Contains(">true<", Call("Delete_Exchange", two));
+            Assert.Contains("WHERE Exchange_Name='SGX' AND Long_Name='Singapore' AND Ccy='SGD'", _b.SqlOutput);
+            Assert.Contains("WHERE Exchange_Name='HKX' AND Long_Name='Hong Kong' AND Ccy='HKD'", _b.SqlOutput);
+        }
+
+        [Fact]
         public void Find_Duplicate_MatchesTheExchangeInUpperCase()
         {
             _b.Rows("Note_Exchange", "Exchange_Name,Long_Name,Ccy", "SGX,SINGAPORE,SGD", "SGX,OTHER,SGD");
