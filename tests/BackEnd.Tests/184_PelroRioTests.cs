@@ -50,6 +50,17 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(absent, answer);
         }
 
+        [Fact]
+        public void GetOrderAuditTrailLog_ReadsTheAskedOrderOnly()
+        {
+            _b.Rows("order_details_auditlog", "orderid:bigint,Customer_ID:bigint", "1,11", "2,22");
+
+            string answer = Call("GetOrderAuditTrailLog", "<DealNo>2</DealNo>");
+
+            Assert.Contains("Customer_ID>22<", answer);
+            Assert.DoesNotContain("Customer_ID>11<", answer);
+        }
+
         // The procedure calls that pass their arguments and answer its rows or success: UpdateCoverRates, UpdateOrderAndDealStatus,
         // GetOrderPairForTrader, SuspendCancelOrder, CancelFXOrders.
         [Theory]
