@@ -388,7 +388,7 @@ namespace PelroRio.Service.PremiumCalculations
             // mu is the damping added to J*J^T, and nu is its growth factor. Both carry over
             // between outer iterations and are never reduced after an accepted step. After
             // rejections mu goes 3.5, 7, 28, 224, ...
-            int nu = 2;
+            double nu = 2;
             double mu = 3.5;
             HestonCalcs calcs = Get_CharacteristicFunc(HestonParams, Mats, InputAbscissas, rf, q);
             double[,] modelPrices = Get_HestonPrices(calcs.CharacteristicFunc, InputWeights, InputAbscissas, strikeMatrix, Mats, S, rf, q);
@@ -443,6 +443,14 @@ namespace PelroRio.Service.PremiumCalculations
                     }
                     mu = nu * mu;
                     nu = 2 * nu;
+                    // Once damping overflows no further step can be tried, so the
+                    // current parameters are kept and the outer loop ends.
+                    if (double.IsInfinity(mu))
+                    {
+                        newParams = HestonParams;
+                        error = previousError;
+                        break;
+                    }
                 }
                 // The accepted parameters become the base for the next iteration.
                 HestonParams = newParams;
