@@ -948,6 +948,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PricingforELI_DD_WithoutKnockInKeepsTheInitFunctionsArguments()
+        {
+            _b.Rows("GetTenorDaysFromFrequency", "V", "30");
+            _b.Rows("GMC_for_ELI_DD_INIT", "V", "double dayBasis = 365; double strike = 100;");
+            _b.Rows("GMC_for_ELI_DD_PATH", "V", "// no path step");
+            _b.Rows("GMC_for_ELI_DD_PAYOFF", "V", "\"premium = Math.Max(spot_sim[0]-strike,0);\"");
+
+            Text("PricingforELI_DD", "SolveFor=PRICE", "SoftTenorCountInMonths=12", "UnderlyingCode=ABC", "StrikePerc=100", "KOBarrierPerc=105", "KOType=EUROPEAN",
+                "KIBarrierPerc=80", "IsKIPresent=N", "KIType=EUROPEAN", "GuaranteedDurationinMonths=0", "KIFrequency=", "LowCoupon=1", "HighCoupon=5",
+                "CouponFreqInMonths=1", "interBankPrice=", "EntityID=4");
+
+            // The function takes its arguments by place: no knock-in passes NULL in the barrier's.
+            Assert.Contains("@KOPerc, NULL, @KIfreqInDays,", _b.SqlOutput);
+        }
+
+        [Fact]
         public void UpdatePublishDetails_PublishesTheStrikeAndBarrierOfEachCombination()
         {
             Calendar();
