@@ -829,7 +829,7 @@ namespace PelroRio.Service.PremiumCalculations
                      }
                  }
 
-                 if (tempData != "" && SpotSim.Length != 0 && SpotSim[0] != "")
+                 if (SpotSim != null && SpotSim.Length != 0 && SpotSim[0] != "")
                  {
                      spotPaths[0] = SpotSim[0];
                      if (SpotSim.Length > 1)
