@@ -389,6 +389,30 @@ namespace BackEnd.Tests
             Assert.Equal(-vv[0], Numbers(Unfunded("VANNAVOLGA", "SELL"))[0], 9);
         }
 
+        [Fact]
+        public void GetUnfundedAccumulatorPrice_ReadsEachCurrencysCurveOnItsOwnTenors()
+        {
+            FxMarket();
+            // USD's curve holds fewer tenors than EUR's.
+            _b.Rows("ratesyieldcurve", "yccurrency,tenor:int,YCRateMid:float", "EUR,30,2", "EUR,90,2", "EUR,180,2", "EUR,365,2", "USD,30,5", "USD,90,5", "USD,365,5");
+            _b.Rows("Return_OPS_Schedule_CSV", "V", "16-Jan-2026;16-Apr-2026;16-Apr-2026;;;MONTHLY;0;MONTHLY;0;SGA;SGA;SGA;0;0;NNNNNNNNNNN;ACT/360");
+
+            Near(Numbers(Unfunded("VANNAVOLGA", "BUY")).Skip(1), 2, 10, 5, 2);
+        }
+
+        [Fact]
+        public void GetUnfundedAccumulatorPrice_DiscountsThePutLegOfABarrierFixingAsOfAGuaranteedOne()
+        {
+            FxMarket();
+            _b.Rows("Return_OPS_Schedule_CSV", "V", "16-Jan-2026;16-Apr-2026;16-Apr-2026;;;MONTHLY;0;MONTHLY;0;SGA;SGA;SGA;0;0;NNNNNNNNNNN;ACT/360");
+            string Price(string guaranteed) => Text("GetUnfundedAccumulatorPrice", "SoftTenorCode=3M", "currentDate=2026-01-15", "assetPair=EUR-USD", "conversionRate=1.2",
+                "referenceRate=1.1", "barrierRate=2", "settlementFrequency=MONTHLY", "fixingFrequency=MONTHLY", "investmentCurrency=EUR", "TotalInvAmount=1000000",
+                "PricingModel=BLACKSCHOLES", "no_of_Fixings=3", "buySell=BUY", "leverage=2", "gauranteedperiod=" + guaranteed);
+
+            // With the barrier far from the spot, the barrier legs are the vanilla legs of the guaranteed fixings.
+            Close(Numbers(Price("3"))[0], Numbers(Price("0"))[0], 0.02);
+        }
+
         // PelroRioMath's vol query on EUR - USD: a flat 10% surface, 0% rates.
         private void VolQuery()
         {
