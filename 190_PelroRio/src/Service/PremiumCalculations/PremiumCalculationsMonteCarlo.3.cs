@@ -1029,13 +1029,15 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     portMoves.Add(Convert.ToDouble(rebasedPricesTable.Rows[r]["Portfolio Value"]));
                     benchMoves.Add(Convert.ToDouble(rebasedPricesTable.Rows[r]["Benchmark Values"]));
+                    portMoves.Add(Convert.ToDouble(rebasedPricesTable.Rows[r + 1]["Portfolio Value"]));
+                    benchMoves.Add(Convert.ToDouble(rebasedPricesTable.Rows[r + 1]["Benchmark Values"]));
                 }
             }
 
             double percentageChangePort = 0;
             double percentageChangeBench = 0;
 
-            for (int i = 0; i < portMoves.Count - 1; i++)
+            for (int i = 0; i < portMoves.Count - 1; i += 2)
             {
                 percentageChangePort = (portMoves[i + 1] - portMoves[i]) / portMoves[i];
                 percentageChangeBench = (benchMoves[i + 1] - benchMoves[i]) / benchMoves[i];
