@@ -913,6 +913,53 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void MonteCarlo_SecuritiesAssetsInfoWrapper_LeavesOutAHoldingThatTheNamesTableLacks()
+        {
+            _b.Rows("EQCash_Holding_Details_ByFacility", "rCount:int,CEHDF_Stock_Code,CEHDF_Available_Qty:float", "2,ABC,10", "2,XYZ,5");
+            _b.Rows("AssetDef", "rCount:int,Code,LongName", "1,ABC,Abc Corp");
+            _b.Rows("Security_Analytics", "rCount:int,SA_Long_Name,SA_ISIN,SA_Date:datetime,SA_Close:float", "2,ABC,ISIN1,2025-01-02,100", "2,XYZ,ISIN2,2025-01-02,50");
+
+            string table = MonteCarlo("SecuritiesAssetsInfoWrapper", "<customerID>C1</customerID><facilityCode>F1</facilityCode><solveFor>Source of Investments</solveFor>");
+            Assert.Contains("<Name_of_Security>Abc Corp</Name_of_Security>", table);
+            Assert.Single(Regex.Matches(table, "<Name_of_Security>"));
+        }
+
+        [Fact]
+        public void MonteCarlo_portfolioRebalancingWrapper_TacticalListsEquityThenOtherHoldings()
+        {
+            // Every fixing 100 (the stand-in answers them to every index query): no trend or price signal but the rate's
+            // (90-day LIBOR + 0.25 above the 10-year bond), which sells equity at twice (rating 0) its value.
+            _b.Rows("index_master", new[] { "IM_Fixing_Current:float,IM_Index_Code,IM_Fixing_Date_Time:datetime" }
+                .Concat(Enumerable.Range(0, 360).Select(d => "100,X," + new DateTime(2024, 1, 1).AddDays(d).ToString("yyyy-MM-dd")))
+                .Concat(new[] { "100,US90DLIBOR,2024-12-27", "100,US10YBOND,2024-12-28" }).ToArray());
+            _b.Rows("AssetDef", "TypeAsset,Code", "EQ,EQ", "MF,MF");
+
+            Assert.Equal("EQ,-200;MF,0", MonteCarlo("portfolioRebalancingWrapper", "<method>TACTICAL</method><initialValues>H;MF,20,100,x,5;EQ,10,100,x,5~H~H</initialValues>"
+                + "<threshold>0</threshold><clientRiskRating/><indices/><targetAllocation>0.5,0.3,0.2</targetAllocation>"));
+        }
+
+        [Fact]
+        public void MonteCarlo_performanceWrapper_SharpeAndSortinoRatiosOfTheDailyReturns()
+        {
+            // Daily returns 0.1 and -0.1: their geometric mean over their 2 days, and a mean excess of 0.
+            Assert.Equal((Math.Sqrt(0.99) - 1) / Math.Sqrt(0.02), double.Parse(Analytics("performanceWrapper", "SHARPERATIO"), CultureInfo.InvariantCulture), 5);
+            Assert.Equal("0", Analytics("performanceWrapper", "SORTINORATIO"));
+        }
+
+        [Fact]
+        public void MonteCarlo_performanceWrapper_AnnualVolatilityAddsEachPairsCovarianceOnce()
+        {
+            // DEF is twice ABC, held in equal value: the portfolio moves as either, sqrt(0.02) a day.
+            _b.Rows("Security_Analytics", "rCount:int,SA_Long_Name,SA_ISIN,SA_Date:datetime,SA_Close:float", "6,ABC,ISIN1,2025-01-02,100", "6,DEF,ISIN2,2025-01-02,200",
+                "6,ABC,ISIN1,2025-01-03,110", "6,DEF,ISIN2,2025-01-03,220", "6,ABC,ISIN1,2025-01-06,99", "6,DEF,ISIN2,2025-01-06,198");
+            _b.Rows("EQCash_Holding_Details_ByFacility", "rCount:int,CEHDF_Stock_Code,CEHDF_Available_Qty:float", "2,ABC,10", "2,DEF,5");
+
+            string volatility = MonteCarlo("performanceWrapper", "<securities>ABC,DEF</securities><customerID>C1</customerID><facilityCode>F1</facilityCode><solveFor>ANNUALVOLATILITY</solveFor>"
+                + "<benchmark>ABC</benchmark><riskFreeRate>0</riskFreeRate><date1>2025-01-01</date1><date2>2025-01-31</date2><weights>10,5</weights>");
+            Assert.Equal(Math.Sqrt(0.02 * 252) * 100, double.Parse(volatility, CultureInfo.InvariantCulture), 6);
+        }
+
+        [Fact]
         public void FXPremiumCalculation_PricesWithTheYearBasisOfTheLeftCurrency()
         {
             FxMarket();
