@@ -327,10 +327,7 @@ using System.ServiceModel;
                                        {
                                            for (int i = 0; i < numerator.Length; i++)
                                            {
-                                               if (denominator[i] != 0)
-                                               {
-                                                   div[i] = numerator[i] + denominator[i];
-                                               }
+                                               div[i] = numerator[i] + denominator[i];
                                            }
                                        }
                                        return;
@@ -342,10 +339,7 @@ using System.ServiceModel;
                                        {
                                            for (int i = 0; i < numerator.Length; i++)
                                            {
-                                               if (denominator[i] != 0)
-                                               {
-                                                   div[i] = numerator[i] - denominator[i];
-                                               }
+                                               div[i] = numerator[i] - denominator[i];
                                            }
                                        }
                                        return;
@@ -358,10 +352,7 @@ using System.ServiceModel;
                                        {
                                            for (int i = 0; i < numerator.Length; i++)
                                            {
-                                               if (denominator[i] != 0)
-                                               {
-                                                   div[i] = numerator[i] * denominator[i];
-                                               }
+                                               div[i] = numerator[i] * denominator[i];
                                            }
                                        }
                                        return;
