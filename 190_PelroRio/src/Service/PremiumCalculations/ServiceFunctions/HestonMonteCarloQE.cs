@@ -296,10 +296,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] + denominator[i];
-                    }
+                    div[i] = numerator[i] + denominator[i];
                 }
             }
             return;
@@ -312,10 +309,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] - denominator[i];
-                        }
+                        div[i] = numerator[i] - denominator[i];
                     }
                 }
                 return;
@@ -328,10 +322,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] * denominator[i];
-                    }
+                    div[i] = numerator[i] * denominator[i];
                 }
             }
             return;
