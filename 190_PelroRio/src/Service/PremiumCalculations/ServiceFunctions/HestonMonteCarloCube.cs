@@ -98,10 +98,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] + denominator[i];
-                    }
+                    div[i] = numerator[i] + denominator[i];
                 }
             }
             return;
@@ -114,10 +111,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] - denominator[i];
-                        }
+                        div[i] = numerator[i] - denominator[i];
                     }
                 }
                 return;
@@ -130,10 +124,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] * denominator[i];
-                    }
+                    div[i] = numerator[i] * denominator[i];
                 }
             }
             return;
