@@ -508,16 +508,11 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
         public void addList(double[] numerator, double[] denominator, double[] div)
         {
-            // Entries whose second operand is zero are skipped, so div keeps its prior value there
-            // rather than the sum.
             if ((numerator.Length == denominator.Length) && (numerator.Length == div.Length))
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] + denominator[i];
-                    }
+                    div[i] = numerator[i] + denominator[i];
                 }
             }
 
@@ -529,10 +524,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] - denominator[i];
-                    }
+                    div[i] = numerator[i] - denominator[i];
                 }
             }
 
@@ -543,10 +535,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] * denominator[i];
-                    }
+                    div[i] = numerator[i] * denominator[i];
                 }
             }
 
