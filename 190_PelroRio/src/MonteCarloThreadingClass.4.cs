@@ -35,7 +35,7 @@ public partial class MonteCarloThreadingClass
             bool hasUnsafeCode = false;
             hasUnsafeCode = checkUnsafeCode(init_Expression, path_Expression, payoff_Expression);
 
-            init_Expression = "int noOfUnderlying=" + noOfUnderlyings + ";\nint Nsims =" + simulations + ";\n" + init_Expression; //specific to class
+            init_Expression = "int noOfUnderlying=" + Convert.ToInt32(noOfUnderlyings).ToString() + ";\nint Nsims =" + Convert.ToInt32(simulations).ToString() + ";\n" + init_Expression; //specific to class
             string tempBeforeInit = " using System;     \r\n" +
                                     "                              using System.Runtime.CompilerServices;\r\n" +
                                      "\r\n" +
