@@ -175,8 +175,8 @@ public partial class MonteCarloThreadingClass
             isMalafideCode = checkUnsafeCode(init_Expression, path_Expression, payoff_Expression);
 
 
-            init_Expression = "int noOfUnderlying=" + noOfUnderlyings
-                + ";\n" + "int Nsims =" + simulations + ";\n" + init_Expression;
+            init_Expression = "int noOfUnderlying=" + Convert.ToInt32(noOfUnderlyings).ToString()
+                + ";\n" + "int Nsims =" + Convert.ToInt32(simulations).ToString() + ";\n" + init_Expression;
 
 
             string baseText = @" using System;     
