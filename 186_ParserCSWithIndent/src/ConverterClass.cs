@@ -93,6 +93,10 @@ if ((KIPresent) AND (Contains(KIFixingDays,tenor) AND (NOT KOFlag)):
         {
             // Created outside the try so its errorText is still reachable in the catch block.
             ParserCSVisitor visitor = new ParserCSVisitor();
+            // The visitor writes numbers as the current culture does, so a comma culture is set
+            // aside while converting: 2.5 stays 2.5 in the C#.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
             try
             {
                 // Each tab becomes exactly one space, so a tab-indented and a one-space-indented
@@ -110,6 +114,10 @@ if ((KIPresent) AND (Contains(KIFixingDays,tenor) AND (NOT KOFlag)):
             {
                 // The returned input is the tab-replaced script, not the original text.
                 return visitor.errorText + pyCode;
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
