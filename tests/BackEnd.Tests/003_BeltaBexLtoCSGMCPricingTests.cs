@@ -37,6 +37,13 @@ namespace BackEnd.Tests
                 Convert("create x = 1\ny = x + 2\nalive = true\nup = True\nif y > 3:\n\tz = y * 2\nelseif y == 3:\n\tz = NOT y\nelse:\n\tz = f(x, y)\n"));
         }
 
+        // A list of booleans is an array of C# literals, and NOT negates the whole of a group, its OR written ||.
+        [Fact]
+        public void Get_GMC_CS_WritesABooleanListAndANegatedGroup()
+        {
+            Assert.Equal("bool[] f =  { true,false };\nz = !( a || b );\n", Convert("create f = [True, False]\nz = NOT (a OR b)\n"));
+        }
+
         // The parser writes a syntax error to the standard error and the converter goes on with what it recovered;
         // a character the lexer does not know answers with the script unchanged.
         [Fact]
