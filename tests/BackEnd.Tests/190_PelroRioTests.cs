@@ -494,6 +494,14 @@ namespace BackEnd.Tests
             Assert.InRange(Numbers(Solve("BackSolveForTarf", "STRIKE", "8.0214", "volatility=0.2", "flatVolYN=Y"))[1], 104.7, 105.3);
         }
 
+        // The strike is priced at the smile's vol, 25% here, not at the volatility given: a premium of 8.0214 is 110.
+        [Fact]
+        public void BackSolveForTarf_SolvesTheStrikeAtTheVolOfTheSmile()
+        {
+            _b.Rows("EquityVolatility_ThreePoint", "MaturityDays:int,Strike90pc:decimal,StrikeATM:decimal,Strike110pc:decimal", "30,25,25,25", "365,25,25,25", "730,25,25,25");
+            Assert.InRange(Numbers(Solve("BackSolveForTarf", "STRIKE", "8.0214", "volatility=0.2", "flatVolYN=Y"))[1], 109.5, 110.5);
+        }
+
         [Fact]
         public void BackSolveForPivot_SolvesAnyStrikeKindInTheSecondSlot()
         {
