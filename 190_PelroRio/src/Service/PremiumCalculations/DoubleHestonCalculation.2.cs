@@ -665,7 +665,7 @@ namespace PelroRio.Service.PremiumCalculations
 
             double x = Math.Log(spot);
             
-            outStockPrice = x + (rf - q) * dt - 0.5 * Math.Pow(leverage, 2) * variance * dt + (rho / sigma) * leverage * (outVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * Zs * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
+            outStockPrice = x + (rf - q) * dt - 0.5 * Math.Pow(leverage, 2) * variance * dt + (rho / sigma) * leverage * (outVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * AntitheticOne * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
             
             return new double[] { outVariance, Math.Exp(outStockPrice) };
         }
