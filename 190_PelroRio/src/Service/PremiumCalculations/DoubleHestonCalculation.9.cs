@@ -157,7 +157,7 @@ namespace PelroRio.Service.PremiumCalculations
                         a = k[iterationindex3] / m_k[iterationindex3];
                         b = k[iterationindex3 + 1] / m_k[iterationindex3];
                         // The nested tests pick out slope ratios a, b that fall outside the region
-                        // accepted here. Such pairs are rescaled by 9/√(a²+b²) while keeping their
+                        // accepted here. Such pairs are rescaled by 3/√(a²+b²) while keeping their
                         // direction.
                         if (!(a - Math.Pow(((2 * a + b - 3)), 2) / (3 * a + 3 * b - 6) > 0))
                         {
@@ -165,7 +165,7 @@ namespace PelroRio.Service.PremiumCalculations
                             {
                                 if (!(2 * a + b - 3 <= 0))
                                 {
-                                    dm = 9 / Math.Sqrt(a * a + b * b);
+                                    dm = 3 / Math.Sqrt(a * a + b * b);
                                     k[iterationindex3] = dm * a * m_k[iterationindex3];
                                     k[iterationindex3 + 1] = dm * b * m_k[iterationindex3];
                                 }
@@ -908,10 +908,10 @@ namespace PelroRio.Service.PremiumCalculations
                 }
             }
 
-            // The drift-correction term is multiplied by 0, so no −½L²v·dt adjustment is applied.
+            // The −½L²v·dt term is the drift correction of the log price.
             // The rho/epsilon term recovers the variance Brownian increment from the variance
             // change, so epsilon must be nonzero.
-            double prob1 = Math.Log(spot) + (rf - q) * dt - 0 * Math.Pow(leverage, 2) * variance * dt + rho / epsilon * leverage * (newVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * AntitheticOne * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
+            double prob1 = Math.Log(spot) + (rf - q) * dt - 0.5 * Math.Pow(leverage, 2) * variance * dt + rho / epsilon * leverage * (newVariance - kappa * theta * dt + variance * (kappa * dt - 1)) + Math.Pow(1 - Math.Pow(rho, 2), 0.5) * AntitheticOne * Math.Pow(Math.Pow(leverage, 2) * variance * dt, 0.5);
             Double.IsNaN(prob1);
             double[] ret = new[] { newVariance, Math.Exp(prob1) };
 
