@@ -139,7 +139,10 @@ namespace PelroRio.Services.Maths
                      theta1 * sigma1 * sigma1 / 2.0 / kappa1 * Math.Pow((1 - Math.Exp(-kappa1 * dt)), 2);
                 phi1 = s1 / (m1 * m1);
                 p1 = (phi1 - 1) / (phi1 + 1);
-                U1 = RandomNum(0, 1);
+                do
+                {
+                    U1 = RandomNum(0, 1);
+                } while (U1 <= 0);
                 
 
                 if (phi1 < 1.5)
@@ -171,7 +174,10 @@ namespace PelroRio.Services.Maths
 		
                 phi2 = s2 / (m2 * m2);
                 p2 = (phi2 - 1) / (phi2 + 1);
-                U2 = RandomNum(0, 1);
+                do
+                {
+                    U2 = RandomNum(0, 1);
+                } while (U2 <= 0);
 
              
                 if (phi2 < 1.5)
@@ -226,7 +232,7 @@ namespace PelroRio.Services.Maths
 
         public static double RandomNorm()
         {
-            var unif1 = RandomNum(0, 1);
+            var unif1 = 1 - RandomNum(0, 1);
             var unif2 = RandomNum(0, 1);
             return Math.Sqrt(-2 * Math.Log(unif1)) * Math.Sin(2 * Math.PI * unif2);
         }
