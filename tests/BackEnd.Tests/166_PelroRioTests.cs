@@ -99,6 +99,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void DoubleHestonPricingForGMC_PricesABasketOfTwo()
+        {
+            // Two uncorrelated shares, the payoff on the first: Black-Scholes' price again.
+            _b.Rows("FX_HestonParams", "Params", "\"1,0.04,0.0001,0.04,0,1,1E-08,0.0001,1E-08,0\"");
+            var (status, body) = Call("PelroRio_DoubleHestonPricingForGMC", "DoubleHestonPricingRequest", "<Seeded xmlns=\"" + Ns + "\">Y</Seeded>",
+                El("AP_User", "u") + El("AssetList", "EURUSD,EURUSD") + El("CalibrateY_N", "X") + El("ConnectionTest", "false") + El("Correlation", "0")
+                + El("CurrencyStr", "") + El("DividendYield", "0,0") + El("GreekListcsv", "") + El("InitExpression", "double dayBasis = 73; double K = 100;")
+                + El("InitialSpot", "100,100") + El("Method", "DH") + El("NumberOfUnderlyings", "2") + El("PathExpression", "")
+                + El("PayoffExpression", Payoff) + El("Rate", "0.05,0.05") + El("Simulations", "20000") + El("StartDay", "1")
+                + El("TotalTenor", "73") + El("Volatility", "0.2,0.2"));
+
+            Assert.True(200 == status, body);
+            Assert.InRange(Num(Value(body, "DoubleHestonPrice").Split('~')[0]), 10.45 - 0.35, 10.45 + 0.35);
+        }
+
+        [Fact]
         public void BackSolveUsingHeston_FindsTheStrikeOfTheTargetPremium()
         {
             _b.Rows("FX_HestonParams", "Params", "\"1,0.04,0.0001,0.04,0\"");
