@@ -454,6 +454,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Backsolve_Strike_Using_Iterations_V3_TakesTheShortCallFlagForACall()
+        {
+            _b.Settings();
+            var (status, body) = Call("Backsolve_Strike_Using_Iterations", "Backsolve_Strike_Using_Iterations_Request", H("S0", "100"),
+                Els("AP_User", "u", "Adjspot", A(0), "CPFlag", "C", "CcyBasis1", "365", "CcyBasis2", "365", "CcyPair", "EURUSD", "CustomerYield", "0",
+                    "EntityID", "0", "Expiry", "365", "FD", "0", "FixingDays", A(365), "ForwardDays", A(365), "IRIM", "", "MMSpread", "0",
+                    "OptionPremBasedOn", "PRINCIPAL", "Premium", "8.0214", "PremSpread", "0", "PremSpreadBasedOn", "NOTIONAL", "Q", "0", "R", "5",
+                    "RMMargin", "0", "TSDFlag", "N", "T_fwd", "1", "T_mat", "1", "T_set", "1", "Todtospot", A(0), "USDNotional", "0", "VIM", "",
+                    "Version", "3", "Vol", "20", "VolqueryMethodType", "1", "adjustedSpread", "0", "dailyBasisFactor", "1", "notional", "0",
+                    "volMultiplier", "1", "volType_Bid_Mid_Ask", "MID"));
+
+            Assert.True(200 == status, body);
+            Assert.InRange(Num(Value(body, "Strike")), 104.99, 105.01);
+        }
+
+        [Fact]
         public void BacksolveForStrikeUsingIterations_TakesThePremiumFromTheCustomerYield()
         {
             _b.Settings();
