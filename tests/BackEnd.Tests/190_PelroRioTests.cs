@@ -674,6 +674,23 @@ namespace BackEnd.Tests
             Assert.Contains("FX_HestonParams where Method = @Method And CcyPair = @CcyPair @Method=DH @CcyPair=ABC", _b.SqlOutput);
         }
 
+        #region Double Heston basket
+        [Fact]
+        public void PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper_SolvesAndPricesAnEquityBasketOnEachSharesParameters()
+        {
+            DoubleHestonParameters();
+            string[] basket = DoubleHeston.Select(a => a.Replace("InitialSpot=100", "InitialSpot=100,100").Replace("Rate=0.05", "Rate=0.05,0.05")
+                .Replace("DividendYield=0", "DividendYield=0,0").Replace("Volatility=0.2", "Volatility=0.2,0.2").Replace("NumberOfUnderlyings=1", "NumberOfUnderlyings=2")
+                .Replace("Correlation=1", "Correlation=0").Replace("AssetList=ABC", "AssetList=ABC,DEF").Replace("iterations=5", "iterations=1"))
+                .Concat(new[] { "InitExpression=double dayBasis = 365; double strike = 100;", "ConnectionTest=false", "assetClass=EQ" }).ToArray();
+
+            Text("PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper", basket.Select(a => a.Replace("solveFor=PRICE", "solveFor=STRIKE")).ToArray());
+            Assert.Contains("EQ_Params where Method = @Method And Assetlist = @assetList @Method=DH @assetList=DEF", _b.SqlOutput);
+            // The payoff is on the first share alone: its at-the-money price.
+            Assert.InRange(double.Parse(Text("PelroRio_DoubleHestonFrontAndBackSolverForGMCWrapper", basket), CultureInfo.InvariantCulture), 5, 20);
+        }
+        #endregion
+
         // Note 40's template EQ_NOTE: its what-if columns (trade date, spot, asset, rate, vol, tenor, init, path, payoff, output) and their values.
         private const string WhatIfCsv = "TD;SP;AS;RT;VL;TN;IE;PE;PO;OE";
 
