@@ -1950,10 +1950,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] + denominator[i];
-                        }
+                        div[i] = numerator[i] + denominator[i];
                     }
                 }
                 return;
@@ -1966,10 +1963,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] - denominator[i];
-                        }
+                        div[i] = numerator[i] - denominator[i];
                     }
                 }
                 return;
@@ -1982,10 +1976,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] * denominator[i];
-                        }
+                        div[i] = numerator[i] * denominator[i];
                     }
                 }
                 return;
