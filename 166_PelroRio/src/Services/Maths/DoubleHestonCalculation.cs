@@ -734,10 +734,7 @@ namespace PelroRio.Services.Maths
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] + denominator[i];
-                    }
+                    div[i] = numerator[i] + denominator[i];
                 }
             }
             return;
@@ -750,10 +747,7 @@ namespace PelroRio.Services.Maths
                 {
                     for (int i = 0; i < numerator.Length; i++)
                     {
-                        if (denominator[i] != 0)
-                        {
-                            div[i] = numerator[i] - denominator[i];
-                        }
+                        div[i] = numerator[i] - denominator[i];
                     }
                 }
                 return;
@@ -766,10 +760,7 @@ namespace PelroRio.Services.Maths
             {
                 for (int i = 0; i < numerator.Length; i++)
                 {
-                    if (denominator[i] != 0)
-                    {
-                        div[i] = numerator[i] * denominator[i];
-                    }
+                    div[i] = numerator[i] * denominator[i];
                 }
             }
             return;
