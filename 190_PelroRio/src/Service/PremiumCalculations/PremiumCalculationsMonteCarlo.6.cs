@@ -222,10 +222,10 @@ namespace PelroRio.Service.PremiumCalculations
 
                 for (int i = 0; i < SecurityCode.Length; i++)
                 {
-                    // Row j of the latest-data table is read for j up to the number of codes, so
-                    // that table must hold at least that many rows. The code is compared with the
+                    // The table lists the newest closes first. Its first rows, one per code, are
+                    // read, or all of them when it holds fewer. The code is compared with the
                     // trimmed SA_Long_Name column of that table.
-                    for (int j = 0; j < SecurityCode.Length; j++)
+                    for (int j = 0; j < SecurityCode.Length && j < dtSecuritiesLatestData.Rows.Count; j++)
                     {
                         string strPrimCode = Convert.ToString(dtSecuritiesLatestData.Rows[j]["SA_Long_Name"]);
                         strPrimCode = strPrimCode.Trim();
@@ -301,7 +301,7 @@ namespace PelroRio.Service.PremiumCalculations
                 DataTable dtPrimarySecCodes = new DataTable();
                 dtPrimarySecCodes = DBFun.retrieveSecurityNames(MFSecsNames);
                 // This array is sized from the rows the lookup returned, not from the number of
-                // fund rows. Its index k is later used for dtLatestSecDetails rows and
+                // fund rows. Index k is later used for dtLatestSecDetails rows and
                 // AvailableQty entries alike.
                 string[] MFSecurityCode = new string[dtPrimarySecCodes.Rows.Count];
                 for (int i = 0; i < dtPrimarySecCodes.Rows.Count; i++)
@@ -314,12 +314,13 @@ namespace PelroRio.Service.PremiumCalculations
                 dtLatestSecDetails = DBFun.retrieveSecuritiesLatestData(MFSecurityCode);
 
                 // Add quantity for retrieved mutual fund in direct portfolio to a list
-                for (int i = 0; i < MFSecurityCode.Length; i++)
+                for (int i = 0; i < MFSecurityCode.Length && i < dtLatestSecDetails.Rows.Count; i++)
                 {
-                    // Row i of dtLatestSecDetails is treated as the details for code i. A holding
+                    // Row i of dtLatestSecDetails gives the details for one fund. A holding
                     // matches when its stock code equals that row's trimmed long name or ISIN.
-                    // Every match appends one quantity, so AvailableQty[k] lines up with fund k
-                    // only when exactly one holding matches each fund.
+                    // The quantities of all matching holdings are added and one total is appended
+                    // per row, so AvailableQty[k] lines up with row k of dtLatestSecDetails.
+                    double fundQty = 0;
                     for (int j = 0; j < portfolioHoldings.Rows.Count; j++)
                     {
                         string strMFSecurityCode = Convert.ToString(portfolioHoldings.Rows[j]["CEHDF_Stock_Code"]);
@@ -328,9 +329,10 @@ namespace PelroRio.Service.PremiumCalculations
 
                         if (strMFSecurityCode.Trim() == SecNameFromList.Trim() || strMFSecurityCode.Trim() == SecISINFromList.Trim())
                         {
-                            AvailableQty.Add(Convert.ToDouble(portfolioHoldings.Rows[j]["CEHDF_Available_Qty"]));
+                            fundQty += Convert.ToDouble(portfolioHoldings.Rows[j]["CEHDF_Available_Qty"]);
                         }
                     }
+                    AvailableQty.Add(fundQty);
                 }
 
                 double SecVal = 0;
@@ -339,14 +341,13 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     if (Convert.ToString(DTSecSource.Rows[j]["Source_of_Investment"]) == "Mutual Fund Investment")
                     {
-                        for (int k = 0; k < dtPrimarySecCodes.Rows.Count; k++)
+                        for (int k = 0; k < AvailableQty.Count; k++)
                         {
-                            string String_Name_Of_Mutual_Fund = Convert.ToString(DTSecSource.Rows[j]["Mutual_Fund_ISIN"]);
+                            string String_Name_Of_Mutual_Fund = (Convert.ToString(DTSecSource.Rows[j]["Mutual_Fund_ISIN"])).Trim();
                             string trimed_SA_ISIN = (Convert.ToString(dtLatestSecDetails.Rows[k]["SA_ISIN"])).Trim();
 
-                            // The fund ISIN from DTSecSource is compared untrimmed with the
-                            // trimmed SA_ISIN. Surrounding spaces in Mutual_Fund_ISIN therefore
-                            // prevent a match, and that fund's rows then add nothing.
+                            // The fund ISIN from DTSecSource and SA_ISIN are both trimmed
+                            // before they are compared.
                             if (String_Name_Of_Mutual_Fund == trimed_SA_ISIN)
                             {
                                 double String_Close = Convert.ToDouble(dtLatestSecDetails.Rows[k]["SA_Close"]);
@@ -627,10 +628,10 @@ namespace PelroRio.Service.PremiumCalculations
 
                 for (int i = 0; i < PrimaryCode.Length; i++)
                 {
-                    // Row j of the latest-data table is read for j up to the number of codes, so
-                    // that table must hold at least that many rows. If a code finds no match, its
+                    // The first rows of the latest-data table (newest first), one per code, are
+                    // read, or all of them when it holds fewer. If a code finds no match, its
                     // close stays 0 and its exposure is 0.
-                    for (int j = 0; j < PrimaryCode.Length; j++)
+                    for (int j = 0; j < PrimaryCode.Length && j < dtSecuritiesLatestData.Rows.Count; j++)
                     {
                         string strPrimCode = Convert.ToString(dtSecuritiesLatestData.Rows[j]["SA_Long_Name"]);
                         strPrimCode = strPrimCode.Trim();
@@ -687,8 +688,8 @@ namespace PelroRio.Service.PremiumCalculations
                 // Use SAQuery to get Primary Code for the retrieved Security Names
                 DataTable dtPrimarySecCodes = new DataTable();
                 dtPrimarySecCodes = DBFun.retrieveSecurityNames(MFSecsNames);
-                // Index k is shared by MFSecurityCode, dtLatestSecDetails rows and AvailableQty,
-                // so all three must stay in the same order.
+                // Index k is shared by dtLatestSecDetails rows and AvailableQty,
+                // so both must stay in the same order.
                 string[] MFSecurityCode = new string[dtPrimarySecCodes.Rows.Count];
                 for (int i = 0; i < dtPrimarySecCodes.Rows.Count; i++)
                 {
@@ -700,8 +701,9 @@ namespace PelroRio.Service.PremiumCalculations
                 dtLatestSecDetails = DBFun.retrieveSecuritiesLatestData(MFSecurityCode);
 
                 // Add quantity for retrieved mutual fund in direct portfolio to a list
-                for (int i = 0; i < MFSecurityCode.Length; i++)
+                for (int i = 0; i < MFSecurityCode.Length && i < dtLatestSecDetails.Rows.Count; i++)
                 {
+                    double fundQty = 0;
                     for (int j = 0; j < portfolioHoldings.Rows.Count; j++)
                     {
                         string strMFSecurityCode = Convert.ToString(portfolioHoldings.Rows[j]["CEHDF_Stock_Code"]);
@@ -710,9 +712,10 @@ namespace PelroRio.Service.PremiumCalculations
 
                         if (strMFSecurityCode.Trim() == SecNameFromList.Trim() || strMFSecurityCode.Trim() == SecISINFromList.Trim())
                         {
-                            AvailableQty.Add(Convert.ToDouble(portfolioHoldings.Rows[j]["CEHDF_Available_Qty"]));
+                            fundQty += Convert.ToDouble(portfolioHoldings.Rows[j]["CEHDF_Available_Qty"]);
                         }
                     }
+                    AvailableQty.Add(fundQty);
                 }
 
                 double SecVal = 0;
@@ -721,7 +724,7 @@ namespace PelroRio.Service.PremiumCalculations
                 {
                     if (Convert.ToString(DTSecSource.Rows[j]["Source_of_Investment"]) == "Mutual Fund Investment")
                     {
-                        for (int k = 0; k < dtPrimarySecCodes.Rows.Count; k++)
+                        for (int k = 0; k < AvailableQty.Count; k++)
                         {
                             // Here both sides are trimmed before the fund ISIN is compared.
                             string String_Name_Of_Mutual_Fund = (Convert.ToString(DTSecSource.Rows[j]["Mutual_Fund_ISIN"])).Trim();
