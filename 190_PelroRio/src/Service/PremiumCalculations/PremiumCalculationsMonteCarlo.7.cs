@@ -659,18 +659,28 @@ namespace PelroRio.Service.PremiumCalculations
                 else if (objDoubleHestonRequest.CalibrateY_N == "N" || objDoubleHestonRequest.CalibrateY_N == "NO" || objDoubleHestonRequest.CalibrateY_N == "")
                 {	
                     DatabaseFunctions Dbfun = new DatabaseFunctions();
-                        // For FX/FXD and EQ/EQD, the stored-parameter check runs, but its result
-                        // does not change the flow. No calibration is done in either case.
+                        // For FX/FXD and EQ/EQD, the stored-parameter check runs, and calibration
+                        // is done only when the stored parameters are missing.
                         if (objDoubleHestonRequest.assetClass=="FX" || objDoubleHestonRequest.assetClass == "FXD")
                           {
-                            if (Dbfun.CheckIfParameterPresentForCcy(objDoubleHestonRequest.AssetList, "DH"))
+                            if (!Dbfun.CheckIfParameterPresentForCcy(objDoubleHestonRequest.AssetList, "DH"))
                             {
+                                PelroRio_DoubleHestonCalibration(new ADoubleHestonCalibrationRequest { assetList = objDoubleHestonRequest.AssetList, AP_User = objDoubleHestonRequest.AP_User,
+                                    ConnectionTest = objDoubleHestonRequest.ConnectionTest, Spot = Convert.ToDouble(objDoubleHestonRequest.InitialSpot),
+                                    TenorInDays = Convert.ToInt32(objDoubleHestonRequest.TotalTenor), StartValues = objDoubleHestonRequest.StartDay,
+                                    DayBasis = 360, NumbersOfGeneration = 100, NumbersOfPopulation = 25, Abscissa2use = 2,
+                                    CurrencyStr = objDoubleHestonRequest.CurrencyStr, assetClass = objDoubleHestonRequest.assetClass });
                             }
                         }
                         else if (objDoubleHestonRequest.assetClass == "EQ" || objDoubleHestonRequest.assetClass == "EQD")
                         {
-                            if (Dbfun.CheckIfParameterPresentForCcyEQ(objDoubleHestonRequest.AssetList, "DH"))
+                            if (!Dbfun.CheckIfParameterPresentForCcyEQ(objDoubleHestonRequest.AssetList, "DH"))
                             {
+                                PelroRio_DoubleHestonCalibration(new ADoubleHestonCalibrationRequest { assetList = objDoubleHestonRequest.AssetList, AP_User = objDoubleHestonRequest.AP_User,
+                                    ConnectionTest = objDoubleHestonRequest.ConnectionTest, Spot = Convert.ToDouble(objDoubleHestonRequest.InitialSpot),
+                                    TenorInDays = Convert.ToInt32(objDoubleHestonRequest.TotalTenor), StartValues = objDoubleHestonRequest.StartDay,
+                                    DayBasis = 360, NumbersOfGeneration = 100, NumbersOfPopulation = 25, Abscissa2use = 2,
+                                    CurrencyStr = objDoubleHestonRequest.CurrencyStr, assetClass = objDoubleHestonRequest.assetClass });
                             }
                         }
                         else
@@ -775,10 +785,10 @@ namespace PelroRio.Service.PremiumCalculations
             DoubleHestonCalculation DHCalculation = new DoubleHestonCalculation(oLogger);
             try
                 {
-                // Convert.ToInt16 limits iterations and numsim to -32768..32767. Larger counts
+                // Convert.ToInt32 limits iterations and numsim to the int range. Larger counts
                 // throw OverflowException before any work is done.
-                int iterations1 = Convert.ToInt16(iterations);
-                int numsim1 = Convert.ToInt16(numsim);
+                int iterations1 = Convert.ToInt32(iterations);
+                int numsim1 = Convert.ToInt32(numsim);
 
                 // Logs every input joined with "~" before any calibration, so a failed call can be
                 // traced. The empty field between varName and assetList comes from "~~".
