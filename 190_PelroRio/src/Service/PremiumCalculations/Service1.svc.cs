@@ -357,7 +357,7 @@ namespace PelroRio.Service.PremiumCalculations
                     dtHistorySharkFin.Rows.Add();
                     dtHistorySharkFin.Columns.Add();
                     dtHistorySharkFin.Rows[0][0] = Decimal.Round(Decimal.Zero, 6, MidpointRounding.AwayFromZero);
-                    return dtHistorySharkFin.ToString();
+                    return dtHistorySharkFin.Rows[0][0].ToString();
                 }
                 arHistory = new string[dt.Rows.Count];
                 oUtilityFunctions.GetArrayFromDatatable(dt, ref arHistory);
@@ -376,7 +376,7 @@ namespace PelroRio.Service.PremiumCalculations
                     dtHistorySharkFin.Rows.Add();
                     dtHistorySharkFin.Columns.Add();
                     dtHistorySharkFin.Rows[0][0] = Decimal.Round(Decimal.Zero, 6, MidpointRounding.AwayFromZero);
-                    return dtHistorySharkFin.ToString();
+                    return dtHistorySharkFin.Rows[0][0].ToString();
                 }
                 arHistory = new string[dt.Rows.Count];
                 oUtilityFunctions.GetArrayFromDatatable(dt, ref arHistory);
