@@ -1582,7 +1582,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             // Runs two full tree pricings one after the other on this instance. Each resets sum
             // and the tree fields before use, and each allocates its own scratch.
             double final = 0;
-            final = DAOC_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strUpper_Barrier, dI_Basis) - DKOC_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strUpper_Barrier, dI_strLower_Barrier, dI_Basis);
+            final = DAOC_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strLower_Barrier, dI_Basis) - DKOC_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strUpper_Barrier, dI_strLower_Barrier, dI_Basis);
             return final;
         }
 
@@ -1593,7 +1593,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             // Runs two full tree pricings one after the other on this instance. Each resets sum
             // and the tree fields before use, and each allocates its own scratch.
             double final = 0;
-            final = DAOP_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strUpper_Barrier, dI_Basis) - DKOP_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strUpper_Barrier, dI_strLower_Barrier, dI_Basis);
+            final = DAOP_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strLower_Barrier, dI_Basis) - DKOP_Binomial(dI_strSpot, dI_strIR1, dI_strIR2, dI_strVol, istrExpiry_Days, dI_strStrike, dI_strUpper_Barrier, dI_strLower_Barrier, dI_Basis);
             return final;
         }
         //Reverse Knockin Knockout Reset Put
