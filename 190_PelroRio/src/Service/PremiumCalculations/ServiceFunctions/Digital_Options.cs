@@ -158,7 +158,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             // terms add little. The i = 0 term is zero.
             for (i = 0; i < 500; i++)
 			{
-                sum = sum + 2 * Math.PI * i * strike / (gamma * gamma) * ((Math.Pow(spot / lower_barrier, alpha) - Math.Pow(-1, i) * Math.Pow(strike / upper_barrier, alpha)) / (alpha * alpha + Math.Pow(i * Math.PI / gamma, 2))) * Math.Sin(i * Math.PI / gamma * Math.Log(spot / lower_barrier)) * Math.Exp(-0.5 * (Math.Pow(i * Math.PI / gamma, 2) - beta) * volalitily * volalitily * tenor);
+                sum = sum + 2 * Math.PI * i * strike / (gamma * gamma) * ((Math.Pow(spot / lower_barrier, alpha) - Math.Pow(-1, i) * Math.Pow(spot / upper_barrier, alpha)) / (alpha * alpha + Math.Pow(i * Math.PI / gamma, 2))) * Math.Sin(i * Math.PI / gamma * Math.Log(spot / lower_barrier)) * Math.Exp(-0.5 * (Math.Pow(i * Math.PI / gamma, 2) - beta) * volalitily * volalitily * tenor);
 			}
 
             return sum;
@@ -258,8 +258,8 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             
             // The integer cast applies to 99/days before the multiply, which keeps the steps
             // within the 1000-wide grids. For example, 10 days gives 9 per day and 90 steps, while
-            // 100 days or more gives 0 steps.
-            int lngNo_Of_Steps = (int)(99d / istrExpiry_Days) * lngExpiry_Days;
+            // 100 days or more gives 1 step per day, up to the 999 steps the grids hold.
+            int lngNo_Of_Steps = Math.Min(999, Math.Max(1, (int)(99d / istrExpiry_Days)) * lngExpiry_Days);
            
             double lfNothing_Cost;
             double dblUp;
@@ -355,9 +355,9 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             oPremium = new Digital_Options.structPremium();           
 
             // Unlike the Above variant, the step counts go into instance fields, and 99 / days is
-            // integer division. More than 99 days gives 0 steps.
-            iStepsPerDay = 99 / lngExpiry_Days;
-            lngNo_Of_Steps = iStepsPerDay * lngExpiry_Days;
+            // integer division. More than 99 days gives 1 step per day, up to 999 steps.
+            iStepsPerDay = Math.Max(1, 99 / Math.Max(1, lngExpiry_Days));
+            lngNo_Of_Steps = Math.Min(999, iStepsPerDay * lngExpiry_Days);
             lfHigh = lngNo_Of_Steps;
             lfLow = 0;
             dblRate = ((dI_strIR2 - dI_strIR1) / 100);
@@ -415,7 +415,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 sum = sum + oPremium.dAnswer[lngNo_Of_Steps, iRow];
             }
 
-            return sum * Math.Exp(-1 * ((dI_strIR2 / 100) * dblDeltaT * lngNo_Of_Steps)) * 100;
+            return sum * Math.Exp(-1 * ((dI_strIR2 / 100) * dblTenore)) * 100;
         }
 		#endregion
 
