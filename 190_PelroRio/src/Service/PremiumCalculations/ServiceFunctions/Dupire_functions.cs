@@ -691,7 +691,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             double voltheta = spline2D_montecarlo(volsurf, strikedelta, ((Nsteps + 1) / 365.0) - tenor - dx, rowsize, colsize, ratesize, period_count);
             double delderv = (volderv - volderv_) / (2.0 * dx);
             double thetaderv = (volderv2 - voltheta) / (2.0 * dx);
-            double volderv2_ = (volderv - 2 * vol + vol + volderv_) / Math.Pow(2 * dx, 2);
+            double volderv2_ = (volderv - 2 * vol + volderv_) / Math.Pow(dx, 2);
             // This is the d1 term at the current spot and strike, with the elapsed-time argument
             // used as its time.
             double temp11 = (Math.Log(currentspot / strike) + (domrate - div + Math.Pow(vol, 2) / 2) * (((Nsteps + 1) / 365.0) - tenor)) / (vol * Math.Sqrt(((Nsteps + 1) / 365.0) - tenor));
