@@ -252,7 +252,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     {
                         if (FX_Equity.ToUpper() == "FX")
                         {
-                            Strikes[j, k] = Delta2Strike(S, Tcurvetxtvalues[k], qcurvetxtvalues[k],
+                            Strikes[j, k] = Delta2Strike(S, qcurvetxtvalues[k], Tcurvetxtvalues[k],
                                Convert.ToDouble(TimeInYears.Split(',')[k]), Volparam[j, k], Convert.ToDouble(paramEquity.Split(',')[j]) / 100);
                         }
 
@@ -1097,7 +1097,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 double sigmaSq = sigma * sigma;
                 // The strike must be positive and both sigma and time must be greater than zero.
                 // Otherwise d1 is infinite or NaN.
-                double d1 = (Math.Log(Spot / Strike) + (RiskFreeRate + sigmaSq / 2) * time) / (sigma * Math.Sqrt(time));
+                double d1 = (Math.Log(Spot / Strike) + (RiskFreeRate - Dividend + sigmaSq / 2) * time) / (sigma * Math.Sqrt(time));
                 double d2 = d1 - sigma * Math.Sqrt(time);
 
                 // This strike-above-spot switch must stay identical to the one in the Heston
