@@ -72,7 +72,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                                  public static double boxMullerN2cached = 0;                                                // used to cache the BoxMuller's random numbers   
                                  public static double boxMullerN2cached_Heston = 0;                                         // used to cache the BoxMuller's random numbers    
                                  public static double twoPi =2 * Math.PI;                                                   // set value of PI
-                                 public static  int startDay = 1;                                                           // set start day for simulations   
+                                 public static  int startDay = " + Convert.ToInt32(startDay) + @";                                                           // set start day for simulations   
     
                                  static void Main(string[] args)
                                       {
