@@ -193,12 +193,11 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                     if (indKOReferencePriceType == 1)
                     {
-                        // The strike is a percentage of the fixed spot in initSpot_list, not the
-                        // parsed args1 spot. For example, predee 90 with spot 191.14 gives a level
-                        // of 172.026.
-                        if (spot_sim[0] >= (predee * initSpot_list[0]) / 100.0)
+                        // The strike is a percentage of the parsed args1 spot. For example,
+                        // predee 90 with spot 191.14 gives a level of 172.026.
+                        if (spot_sim[0] >= (predee * initSpot_list_dbl[0]) / 100.0)
                         {
-                            payoff = ((spot_sim[0] * 100.0))/ initSpot_list[0] - predee;
+                            payoff = ((spot_sim[0] * 100.0))/ initSpot_list_dbl[0] - predee;
                         }
                         else
                         {
@@ -207,7 +206,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     }
                     else
                     {
-                        if (spot_sim[0] >= (predee * initSpot_list[0]) / 100.0)
+                        if (spot_sim[0] >= (predee * initSpot_list_dbl[0]) / 100.0)
                         {
                             payoff = 0;
                         }
@@ -216,7 +215,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                                 // This branch pays the percentage shortfall below the strike
                                 // level. For example, predee 90 and a final spot of 152.912 (80%)
                                 // gives a payoff of 10.
-                                payoff = predee-((100 * spot_sim[0]) / initSpot_list[0]);
+                                payoff = predee-((100 * spot_sim[0]) / initSpot_list_dbl[0]);
                         }                        
                     }
                     // The discount rate is the value parsed from the KO barrier list, args2. The
