@@ -939,6 +939,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         writeDebugLog("DLL NOT GENERATED ");
                         return "0";
                     }
+                    double[,,] spotTree = getSpotTreeForHeston("1", spotList, riskFreeRateString, divYieldString, "", correlationString, "1", hardTenor, HestonParams, basketSizeInt, numsim, 360);
                     threadArgs[] argsList = new threadArgs[numthreads];
 
                     for (int i = 0; i < numthreads; i++)
@@ -951,6 +952,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         argsList[i]._startDay = "1";
                         argsList[i]._totalTenor = hardTenor;
                         argsList[i]._HestonParams = HestonParams;
+                        argsList[i].spotTree = spotTree;
                     }
 
                     doneEvents[0] = new ManualResetEvent(false);
