@@ -461,7 +461,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (text == "UAIC")
                 {
-                    if (hasbreachUP2)
+                    if (!hasbreachUP2)
                     {
                         total = total + 0;
                     }
@@ -470,7 +470,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         total = total + Math.Max(s1 - k, 0.0);
                     }
 
-                    if (hasbreachUP22)
+                    if (!hasbreachUP22)
                     {
                         total = total + 0;
                     }
@@ -483,7 +483,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (text == "DAIP")
                 {
-                    if (hasbreachDN2)
+                    if (!hasbreachDN2)
                     {
                         total = total + 0;
                     }
@@ -492,7 +492,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         total = total + Math.Max(k - s1, 0.0);
                     }
 
-                    if (hasbreachDN22)
+                    if (!hasbreachDN22)
                     {
                         total = total + 0;
                     }
@@ -505,7 +505,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (text == "DBOC")
                 {
-                    hasbreachUP = true;
+                    hasbreachUP = hasbreachUP || hasbreachDN;
                     if (hasbreachUP)
                     {
                         total = total + 0;
@@ -515,7 +515,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         total = total + Math.Max(s1 - k, 0.0);
                     }
 
-                    hasbreachDN21 = true;
+                    hasbreachDN21 = hasbreachDN21 || hasbreachUP21;
                     if (hasbreachDN21)
                     {
                         total = total + 0;
@@ -529,7 +529,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (text == "DBOP")
                 {
-                    hasbreachUP = true;
+                    hasbreachUP = hasbreachUP || hasbreachDN;
                     if (hasbreachUP)
                     {
                         total = total + 0;
@@ -539,7 +539,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         total = total + Math.Max(0.0, k - s1);
                     }
 
-                    hasbreachDN21 = true;
+                    hasbreachDN21 = hasbreachDN21 || hasbreachUP21;
                     if (hasbreachDN21)
                     {
                         total = total + 0;
@@ -553,8 +553,8 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                 if (text == "DBIC")
                 {
-                    hasbreachUP2 = true;
-                    if (hasbreachUP2)
+                    hasbreachUP2 = hasbreachUP2 || hasbreachDN2;
+                    if (!hasbreachUP2)
                     {
                         total = total + 0;
                     }
@@ -563,8 +563,8 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         total = total + Math.Max(0.0, s1 - k);
                     }
 
-                    hasbreachDN22 = true;
-                    if (hasbreachDN22)
+                    hasbreachDN22 = hasbreachDN22 || hasbreachUP22;
+                    if (!hasbreachDN22)
                     {
                         total = total + 0;
                     }
@@ -576,24 +576,24 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 }
                 if (text == "DBIP")
                 {
-                    hasbreachUP2 = true;
-                    if (hasbreachUP2)
+                    hasbreachUP2 = hasbreachUP2 || hasbreachDN2;
+                    if (!hasbreachUP2)
                     {
                         total = total + 0;
                     }
                     else
                     {
-                        total = total + Math.Max(0.0, s1 - k);
+                        total = total + Math.Max(0.0, k - s1);
                     }
 
-                    hasbreachDN22 = true;
-                    if (hasbreachDN22)
+                    hasbreachDN22 = hasbreachDN22 || hasbreachUP22;
+                    if (!hasbreachDN22)
                     {
                         total = total + 0;
                     }
                     else
                     {
-                        total = total + Math.Max(0.0, s1_01 - k);
+                        total = total + Math.Max(0.0, k - s1_01);
                     }
 
 
