@@ -80,7 +80,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
     //############################################################################# Global Variables ###################################################################################
                                  public static double boxMullerN2cached = 0;                                                // used to cache the BoxMuller's random numbers             
                                  public static double twoPi =2* Math.PI;                                                         // set value of PI
-                                 public static  int startDay = 1;                                                           // set start day for simulations   
+                                 public static  int startDay = " + startDay + @";                                                           // set start day for simulations   
     
                               static void Main(string[] args)
                                           {
@@ -220,7 +220,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                                                                          GaussRandom[i] = 0;                                                           // set GAUSSRANDOM AS 0 for each share
                                                                          for (int j = 0; j < noOfUnderlying ; j++)                                     
                                                                          {                                                                             
-                                                                             GaussRandom[i] = GaussRandom[i] + LowerMat[j, i] * epsilon_arr[j];        // we find dot product of CHOLESKY MATRIX AND RANDOM NUMBER array TO GET CORRELATED RANDOM NUMBERS 
+                                                                             GaussRandom[i] = GaussRandom[i] + LowerMat[i, j] * epsilon_arr[j];        // we find dot product of CHOLESKY MATRIX AND RANDOM NUMBER array TO GET CORRELATED RANDOM NUMBERS 
                                                                          }
                                                                      }
                                                                }
