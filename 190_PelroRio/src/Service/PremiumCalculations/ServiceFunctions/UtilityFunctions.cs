@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data;
 using PelroRio.Services.ScheduleGeneration;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Timezone;
 using PelroRio.SVCLib.Core.Com;
@@ -267,9 +268,9 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     if (Convert.ToDateTime(schedule.Rows[i]["Fixing"]) == Convert.ToDateTime(businessDate))
                     {
                         endDate = Convert.ToDateTime(Core_Date.PelroRioDate(Convert.ToString(schedule.Rows[i]["Settlement"])));
-                        // The filter builds the date text with the current culture's format and
+                        // The filter builds the date literal in the invariant format and
                         // throws when no row matches it.
-                        DataRow[] fixingList = schedule.Select("Settlement = '" + endDate.ToString() + "'");
+                        DataRow[] fixingList = schedule.Select("Settlement = #" + endDate.ToString(CultureInfo.InvariantCulture) + "#");
                         DateTime sampleDate = Convert.ToDateTime(fixingList[fixingList.Length - 1]["Fixing"]);
                         break;
                     }
