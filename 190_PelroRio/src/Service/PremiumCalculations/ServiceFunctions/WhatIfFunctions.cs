@@ -576,6 +576,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                             else if (fixed_prefix.Trim().ToUpper().Contains("GBM"))
                             {
                                 int mx = 0;
+                                int segStart = str_spot_path.Length;
                                 
                                 Random seedRandom = new Random();
                                 // Reseeds the local generator on every GBM segment. The seed
@@ -614,12 +615,12 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                                             // from initial_spot terms into TradeSpot terms. For
                                             // example, target 55, initial 50 and TradeSpot 100
                                             // give 110.
-                                            str_spot_path += Convert.ToString(targetspot * TradeSpot / initial_spot);
+                                            str_spot_path += Convert.ToString(targetspot * TradeSpot / initial_spot) + (q < z ? "," : "");
                                             break;
                                         }
                                         else
                                         {
-                                            str_spot_path += Convert.ToString(targetspot);
+                                            str_spot_path += Convert.ToString(targetspot) + (q < z ? "," : "");
                                             break;
                                         }
                                     }
@@ -628,7 +629,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                                         // A rejected trial is discarded and the next one restarts
                                         // from the segment's starting level. If all 5000 trials
                                         // miss the band, this segment contributes nothing.
-                                        str_spot_path = "";
+                                        str_spot_path = str_spot_path.Substring(0, segStart);
                                         x_day = spot_path;
                                     }
                                 }
