@@ -363,8 +363,8 @@ namespace BackEnd.Tests
             var bs = Numbers(Accumulator("BLACKSCHOLES", "0", "BUY"));
             var vv = Numbers(Accumulator("VANNAVOLGA", "0", "BUY"));
 
-            // The last fixing's vol and rates, each as a continuous rate (x100, and x100 again by the Black-Scholes reply).
-            Near(bs.Skip(1), 0, 1000, 199, 497);
+            // The last fixing's (91 days) vol and rates, the flat curves' own, each as a continuous rate (x100, and x100 again by the Black-Scholes reply).
+            Near(bs.Skip(1), 6, 1000, Continuous(0.02, 91, 365) * 10000, Continuous(0.05, 91, 365) * 10000);
             // On a flat smile vanna-volga is Black-Scholes; its reply is in percent, Black-Scholes' in hundredths of one.
             Assert.Equal(bs[0], vv[0] * 100, 9);
             Assert.NotEqual(bs[0], Numbers(Accumulator("BLACKSCHOLES", "3", "BUY"))[0]);

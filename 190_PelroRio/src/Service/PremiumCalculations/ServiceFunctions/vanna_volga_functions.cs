@@ -85,7 +85,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 // Forward sweep of the tridiagonal solve for the second derivatives. omiga holds
                 // the elimination multipliers, and h is reused to hold the reduced right-hand
                 // side.
-                for (i = 1; i <= m - 1; i++)
+                for (i = 1; i <= m - 2; i++)
                 {
 
                     ti = (yy[i] - yy[i - 1]) / (yy[i + 1] - yy[i - 1]);
@@ -641,7 +641,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
         /// <summary>
         /// Values a double-barrier binary paying k at expiry if spot stays between L and U. It is
-        /// computed as k discounted at r2 minus a 500-term Fourier sine series. r1 is domestic and
+        /// computed as a 500-term Fourier sine series. r1 is domestic and
         /// r2 is foreign.
         /// </summary>
         private double Binary_DoubleBarrierin(double S, double L, double U, double k, double T, double r1, double r2, double v)
@@ -667,7 +667,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                 Math.Pow(i * Math.PI / Phi, 2))) * Math.Sin(i * Math.PI / Phi * Math.Log(S / L)) * Math.Exp(-1 * 0.5 * (Math.Pow
                 (i * Math.PI / Phi, 2) - d) * Math.Pow(v, 2) * T);
             }
-            return k * Math.Exp(-r2 * T) - Pexp;
+            return Pexp;
         }
 
 
@@ -930,7 +930,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
         /// <summary>
         /// Sums prices over ';'-separated legs. The leg count is the number of separators, so
         /// "A;B;" prices two legs, and a string without ';' prices once. KIKO aliases map to a
-        /// single name, and any other leg is priced with the full optype string. Exceptions are
+        /// single name, and any other leg is priced under its own name. Exceptions are
         /// rethrown.
         /// </summary>
         public double premium(string optype, double spot, double rd, double rf, double strike, double tenor, double vol, double KIbarrier, double KObarrier, string rebateccy = "")
@@ -980,7 +980,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
 
                         default:
                             {
-                                totprice = totprice + CalculateBSPremium(optype, spot, rd, rf, strike, tenor, vol, KIbarrier, KObarrier, rebateccy);
+                                totprice = totprice + CalculateBSPremium(optstr[i], spot, rd, rf, strike, tenor, vol, KIbarrier, KObarrier, rebateccy);
                                 break;
                             }
                     }
@@ -1038,7 +1038,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             return 0;
         }
         /// <summary>
-        /// Differences the vanna-volga price per unit notional in the strike, not the spot, with a
+        /// Differences the vanna-volga price per unit notional in the spot, with a
         /// step of 0.0001*spot.
         /// </summary>
         public double greeksforbarrier_VannaVolga(double spot, string optiontype, double strike, double rd, double rf, double vol_ATM_mid, double vol_25c_mid, double vol_25p_mid, double k25dC, double kATM, double k25dP, double depositdays, double KI_barrier, double KO_barrier, double notional)
@@ -1048,9 +1048,9 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             // Bump by 0.0001 * spot in each direction.
             double eps = 0.0001 * spot;
 
-            P1 = VVprice(optiontype, spot, strike + eps, rd, rf, vol_ATM_mid, vol_25c_mid, vol_25p_mid, depositdays, KI_barrier, KO_barrier, notional, k25dP, k25dC, kATM, "") / notional;
+            P1 = VVprice(optiontype, spot + eps, strike, rd, rf, vol_ATM_mid, vol_25c_mid, vol_25p_mid, depositdays, KI_barrier, KO_barrier, notional, k25dP, k25dC, kATM, "") / notional;
 
-            P2 = VVprice(optiontype, spot, strike - eps, rd, rf, vol_ATM_mid, vol_25c_mid, vol_25p_mid, depositdays, KI_barrier, KO_barrier, notional, k25dP, k25dC, kATM, "") / notional;
+            P2 = VVprice(optiontype, spot - eps, strike, rd, rf, vol_ATM_mid, vol_25c_mid, vol_25p_mid, depositdays, KI_barrier, KO_barrier, notional, k25dP, k25dC, kATM, "") / notional;
 
             delta = Math.Exp(-rd * depositdays) * ((P1 - P2) / (2 * eps));
             return delta;
@@ -1472,13 +1472,13 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
         public double hTilda(double S0, double UB, double vol)
         {
             double result;
-            result = Math.Log10(UB / S0) / vol;
+            result = Math.Log(UB / S0) / vol;
             return result;
         }
         public double lTilda(double S0, double LB, double vol)
         {
             double result;
-            result = Math.Log10(LB / S0) / vol;
+            result = Math.Log(LB / S0) / vol;
             return result;
         }
 
@@ -1604,6 +1604,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 sigmaSQ = sigma_2;
                 S = SS; //'needed for the loop(i)
+                bool knockedOut = false;
 
                 // The loop bound is the raw tau, so a fractional tau rounds the step count up. For
                 // example, 10.5 gives 11 steps.
@@ -1617,15 +1618,15 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     double expterm1 = (r - q - 0.5 * sigmaSQ) * boom;
                     double expterm2 = midvarnc1 * h * temp;
                     S = S * System.Math.Exp(expterm1 + expterm2);
+                    if (S >= UB) knockedOut = true;
                 }
                 //'Calculate the payoff for every path
                 double tempval = 0;
 
                 if ((string.Compare(optype, "Reverse UAOC") == 0))
                 {
-                    // The barrier is checked only against the final simulated spot, not along the
-                    // path.
-                    if (S < UB)
+                    // The barrier is checked at each daily step along the path.
+                    if (!knockedOut)
                     {
                         tempval = tempval + Math.Max(S - K, 0);
                     }
@@ -1635,7 +1636,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     }
                 }
 
-                if ((string.Compare(optype, "Standard UAOP") == 0))
+                if ((string.Compare(optype, "Standard UAOP") == 0) && !knockedOut)
                 {
                     tempval = tempval + Math.Max(K - S, 0);
                 }
@@ -1659,6 +1660,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
             {
                 sigmaSQ = sigma_2;
                 S = SS; //'needed for the loop(i)
+                bool knockedOut = false;
 
                 for (int j = 0; j < delt; j++) //'days = total days,the time period starts from now to the maturity.
                 {
@@ -1674,13 +1676,14 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                     double expterm1 = (r - q - 0.5 * sigmaSQ) * boom;
                     double expterm2 = (midvarnc1 * h * temp);
                     S = S * System.Math.Exp(expterm1 + expterm2);
+                    if (S >= UB) knockedOut = true;
                 }
                 //'Calculate the payoff for every path
                 double tempval2 = 0;
 
                 if ((string.Compare(optype, "Reverse UAOC") == 0))
                 {
-                    if (S < UB)
+                    if (!knockedOut)
                     {
                         tempval2 = tempval2 + Math.Max(S - K, 0);
                     }
@@ -1689,7 +1692,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                         tempval2 = 0;
                     }
                 }
-                if ((string.Compare(optype, "Standard UAOP") == 0))
+                if ((string.Compare(optype, "Standard UAOP") == 0) && !knockedOut)
                 {
 
                     tempval2 = tempval2 + Math.Max(K - S, 0);
