@@ -80,11 +80,11 @@ using System.Threading;
                         writeDebugLog("\n\n initCorrArr is " + i + initCorrArr[i]);
                     }
                     writeDebugLog("Generic CEGA called\n");
-                    for (int i = 0; i < noOfUnderlyingsVal; i++)
+                    for (int i = 0; i < initCorrArr.Length; i++)
                     {
                         correlation1 = string.Empty;
                         correlation2 = string.Empty;
-                        for (int j = 0; j < noOfUnderlyingsVal; j++)
+                        for (int j = 0; j < initCorrArr.Length; j++)
                         {
                             if (i == j)
                             {
@@ -128,7 +128,7 @@ using System.Threading;
                     {
                         returnValue[i] = Convert.ToDouble(mcObj[i]._premium.Split("~".ToCharArray())[0]);
                     }
-                    for (int i = 0; i < noOfUnderlyingsVal; i++)
+                    for (int i = 0; i < outputResult.Length; i++)
                     {
                         retValueFuture = returnValue[2 * i];
                         retValueCurr = returnValue[(2 * i) + 1];
@@ -237,6 +237,9 @@ using System.Threading;
                 if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("ALL"))
                 {
                     arraycnt++;
+                }
+                if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("GAMMA") || greekListcsv.Contains("ALL"))
+                {
                     ctr = ctr + variableTotalTenorCnt;
                 }
                 if (greekListcsv.Contains("VEGA") || greekListcsv.Contains("ALL"))
@@ -320,7 +323,7 @@ using System.Threading;
                     args[i]._totalTenor = totalTenor;
                     args[i]._randomNums = randomNums;
                     i++;
-                    if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("ALL"))
+                    if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("GAMMA") || greekListcsv.Contains("ALL"))
                     {
                         for (int ii = 0; ii < Arrspot.Length; ii++)
                         {
@@ -632,11 +635,11 @@ using System.Threading;
                                 writeDebugLog("\n\n initCorrArr is " + n + ArrCorr[n]);
                             }
                             writeDebugLog("Generic CEGA called\n");
-                            for (int m = 0; m < noOfUnderlyingsVal; m++)
+                            for (int m = 0; m < ArrCorr.Length; m++)
                             {
                                 correlation1 = string.Empty;
                                 correlation2 = string.Empty;
-                                for (int l = 0; l < noOfUnderlyingsVal; l++)
+                                for (int l = 0; l < ArrCorr.Length; l++)
                                 {
                                     if (m == l)
                                     {
@@ -696,7 +699,7 @@ using System.Threading;
                     FinalOut[j++] = (Sharevalue.ToString()).Split("~".ToCharArray())[0];
 
                     //Delta
-                    if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("ALL"))
+                    if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("GAMMA") || greekListcsv.Contains("ALL"))
                     {
                         writeDebugLog("DELTA CALCULATION");
                         for (int ii = 0; ii < noOfUnderlyingsVal; ii++)
@@ -705,7 +708,8 @@ using System.Threading;
                             currenPrice = Arrfinal[k++];
                             DeltaString[ii] = Math.Round(((FuturePrice - currenPrice) / 2), 4).ToString();
                         }
-                        FinalOut[j++] = string.Join(",", DeltaString);
+                        if (greekListcsv.Contains("DELTA") || greekListcsv.Contains("ALL"))
+                            FinalOut[j++] = string.Join(",", DeltaString);
                     }
 
                     //Vega
@@ -761,7 +765,10 @@ using System.Threading;
                     if (greekListcsv.Contains("GAMMA") || greekListcsv.Contains("ALL"))
                     {
                         writeDebugLog("GAMMA CALCULATION");
-                        k = variableTotalTenorCnt + variableVegaCnt + variableThetaCnt + variableRhoCnt;
+                        k = 1 + variableTotalTenorCnt
+                            + ((greekListcsv.Contains("VEGA") || greekListcsv.Contains("ALL")) ? variableVegaCnt : 0)
+                            + ((greekListcsv.Contains("THETA") || greekListcsv.Contains("ALL")) ? variableThetaCnt : 0)
+                            + ((greekListcsv.Contains("RHO") || greekListcsv.Contains("ALL")) ? variableRhoCnt : 0);
                         //Calculate Gamma
                         int ii = 0;
                         for (int p = 0; p < noOfUnderlyingsVal; p++)
