@@ -28,6 +28,7 @@ namespace PelroRio.Services.WhatIf.Common
         /// Always true in the code shown, so writelog never skips the call to the Logger.
         /// </summary>
         bool writedebuglog = true;
+        private string _sSessionKey;
         #endregion
 
         #region constructors
@@ -221,24 +222,28 @@ namespace PelroRio.Services.WhatIf.Common
         #region Methods: CreateLogObject
         /// <summary>
         /// The key includes a timestamp and a random number, so a lookup almost never finds an
-        /// existing entry. Each call in practice adds a new instance to the static dictionary and
-        /// never removes it.
+        /// existing entry. Each call in practice adds a new instance to the static dictionary;
+        /// CloseBufferLogFile removes it again.
         /// </summary>
         public static MyLog CreateLogObject(String _sLogSessionName, String user, String sEnableLogYN)
         {
             MyLog objMyLog;
             String FileUniqueId = System.DateTime.Now.ToString("hh.mm.ss.ffffff")+ new Random(Guid.NewGuid().GetHashCode()).Next();
 
-            if (!sLogSessionName.TryGetValue((user+_sLogSessionName+FileUniqueId), out objMyLog))
+            lock (sLogSessionName)
             {
-                // sEnableLogYN is passed as the constructor's functionName, so it ends up in the
-                // log file name.
-                objMyLog = new MyLog(user, sEnableLogYN);
-                sLogSessionName.Add(user + _sLogSessionName + FileUniqueId, objMyLog);
-            }
-            else
-            {
-                objMyLog = sLogSessionName[user + _sLogSessionName + FileUniqueId];
+                if (!sLogSessionName.TryGetValue((user+_sLogSessionName+FileUniqueId), out objMyLog))
+                {
+                    // sEnableLogYN is passed as the constructor's functionName, so it ends up in the
+                    // log file name.
+                    objMyLog = new MyLog(user, sEnableLogYN);
+                    objMyLog._sSessionKey = user + _sLogSessionName + FileUniqueId;
+                    sLogSessionName.Add(user + _sLogSessionName + FileUniqueId, objMyLog);
+                }
+                else
+                {
+                    objMyLog = sLogSessionName[user + _sLogSessionName + FileUniqueId];
+                }
             }
             return objMyLog;
         }
@@ -250,6 +255,13 @@ namespace PelroRio.Services.WhatIf.Common
         /// </summary>
         public void CloseBufferLogFile()
         {
+            if (_sSessionKey != null)
+            {
+                lock (sLogSessionName)
+                {
+                    sLogSessionName.Remove(_sSessionKey);
+                }
+            }
             StreamWriter sw = null;
             try
             {
@@ -290,8 +302,8 @@ namespace PelroRio.Services.WhatIf.Common
         }
         #endregion
         /// <summary>
-        /// Static and unsynchronized. Concurrent CreateLogObject calls on service threads share
-        /// this Dictionary, which is not thread safe.
+        /// Static. Concurrent CreateLogObject calls on service threads share this Dictionary,
+        /// so every access is made under a lock on it.
         /// </summary>
         static Dictionary<String, MyLog> sLogSessionName = new Dictionary<String, MyLog>();
     }
