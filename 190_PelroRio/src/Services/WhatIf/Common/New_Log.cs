@@ -23,6 +23,7 @@ namespace PelroRio.Services.WhatIf.Common
 
         private bool writedebuglog = true;
         private static Dictionary<string, New_Log> sLogSessionName = new Dictionary<string, New_Log>();
+        private string _sSessionKey;
 
         private Dictionary<string, StringBuilder> _dicBufferedLogFile = new Dictionary<string, StringBuilder>();
 
@@ -53,16 +54,20 @@ namespace PelroRio.Services.WhatIf.Common
             string sCurrentDateTime = DateTime.Now.ToString("hh.mm.ss.ffffff");
             // The key gets a time-of-day stamp plus a random number, so the TryGetValue lookup
             // almost never finds an entry. Each call therefore adds a new logger to the static
-            // dictionary, and nothing in this class ever removes one.
+            // dictionary, and CloseBufferLogFile removes it again.
             string sThirdPartID = sCurrentDateTime + new Random(Guid.NewGuid().GetHashCode()).Next().ToString(); // To make the string unique.
-            if (!sLogSessionName.TryGetValue(user + _sLogSessionName + sThirdPartID, out oLogObject))
+            lock (sLogSessionName)
             {
-                oLogObject = new New_Log(user, _sLogSessionName, sEnableLogYN);
-                sLogSessionName.Add(user + _sLogSessionName + sThirdPartID, oLogObject);
-            }
-            else
-            {
-                oLogObject = sLogSessionName[user + _sLogSessionName + sThirdPartID];
+                if (!sLogSessionName.TryGetValue(user + _sLogSessionName + sThirdPartID, out oLogObject))
+                {
+                    oLogObject = new New_Log(user, _sLogSessionName, sEnableLogYN);
+                    oLogObject._sSessionKey = user + _sLogSessionName + sThirdPartID;
+                    sLogSessionName.Add(user + _sLogSessionName + sThirdPartID, oLogObject);
+                }
+                else
+                {
+                    oLogObject = sLogSessionName[user + _sLogSessionName + sThirdPartID];
+                }
             }
 
             return oLogObject;
@@ -261,6 +266,13 @@ namespace PelroRio.Services.WhatIf.Common
             finally
             {
                 fi = null;
+                if (_sSessionKey != null)
+                {
+                    lock (sLogSessionName)
+                    {
+                        sLogSessionName.Remove(_sSessionKey);
+                    }
+                }
             }
         }
 
