@@ -348,7 +348,7 @@ namespace PelroRio.Services.PreTradeAPIWrapper
                             foreach (string headerwords in headerpair)  //HEADER KEY PAIR
                             {
                                 headeritems = headerwords.Split(':');
-                                httprequest.Headers.Add(headeritems[0].Replace("\"", "").Replace("\r", "").ToString(), headeritems[1].Replace("\"", "").Replace("\r", "").ToString());
+                                httprequest.Headers.Add(headeritems[0].Replace("\"", "").Replace("\r", "").Replace("}", "").Replace("{", "").ToString(), headeritems[1].Replace("\"", "").Replace("\r", "").Replace("}", "").Replace("{", "").ToString());
                             }
                         }
                         httprequest.Method = typeofAPI.ToUpper();        //GET OR POST
