@@ -194,17 +194,16 @@ namespace PelroRio.Services.PriceProvider
           statementParameters.AddRange(queryParameters);
           if (this.oConn.ExecuteSQL(this.SQLData.ToString(), statementParameters.ToArray()))
           {
-            this.oConn.CommitTransaction((OnErrorAction) 2, true);
             flag = true;
           }
           else
           {
             this.oConn.RollBackTransaction(true);
-            flag = false;
+            return false;
           }
         }
 
-        // flag holds the outcome of the last executed statement only.
+        // flag is true only when every row ran; a failed row has already rolled back and returned.
         if (flag)
         {
           this.oConn.CommitTransaction((OnErrorAction) 2, true);
@@ -446,13 +445,13 @@ namespace PelroRio.Services.PriceProvider
         strROldFlag = "Old";
         strRNewFlag = "New";
         strQuery = "";
-        strQuery += "SELECT [PC.Product_Name],[EPP.EPP_ID],[EPP.EPP_Entity_ID],[EPP.EPP_Product_ID],[EPP.EPP_Quote_Response_Time],[EPP.EPP_Trade_Quote_Time ],[EPP.EPP_Order_Response_Time],[EPP.EPP_PICOP_Flag],[EPP.EPP_Deal_Rate_Edit_Flag],[EPP.EPP_BO_Bulk_Auth_Flag],[EPP.EPP_Misc1],[EPP.EPP_Misc2],[EPP.EPP_Misc3],[EPP.EPP_Created_By],[EPP.EPP_Created_At], [EPP.EPP_Updated_By], [EPP.EPP_Updated_At]";
+        strQuery += "SELECT PC.Product_Name,EPP.EPP_ID,EPP.EPP_Entity_ID,EPP.EPP_Product_ID,EPP.EPP_Quote_Response_Time,EPP.EPP_Trade_Quote_Time,EPP.EPP_Order_Response_Time,EPP.EPP_PICOP_Flag,EPP.EPP_Deal_Rate_Edit_Flag,EPP.EPP_BO_Bulk_Auth_Flag,EPP.EPP_Misc1,EPP.EPP_Misc2,EPP.EPP_Misc3,EPP.EPP_Created_By,EPP.EPP_Created_At, EPP.EPP_Updated_By, EPP.EPP_Updated_At,";
         strQuery += " Action = CASE iudtype";
         strQuery += " WHEN @strInsertFlag  THEN @strRInsertFlag ";
         strQuery += " WHEN @strUpdateFlag  THEN @strRUpdateFlag ";
         strQuery += " WHEN @strDeleteFlag  THEN @strRDeleteFlag END, ";
         strQuery += " EPP.AuditIP,";
-        strQuery += " EPP.Old_New_Flag = CASE old_new_flag ";
+        strQuery += " Old_New_Flag = CASE old_new_flag ";
         strQuery += " WHEN @strOldFlag THEN @strROldFlag ";
         strQuery += " WHEN @strNewFlag  THEN @strRNewFlag END, ";
         strQuery += " EPP.EPP_Created_At,";
