@@ -591,12 +591,13 @@ namespace PelroRio.Services.PricingHolidays
                     else
                     {
                         result = false;
+                        break;
                     }
                 }
                 if (result)
                 {
-                    // Commit or rollback depends only on the result of the last statement run,
-                    // because each pass overwrites result. With an empty array the loop never
+                    // Commit or rollback depends on every statement run, because the loop stops
+                    // at the first failure with result false. With an empty array the loop never
                     // runs, result stays false, and the rollback path is taken.
                     oConn.CommitTransaction(OnErrorAction.RollBack, true);
                     return true;
