@@ -41,9 +41,8 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                // This reads ex.InnerException, so an error without an inner exception makes this
-                // line throw instead.
-                oLogger.LogErrorMessage("Error in function 'DB_GetRFQDetails' " + ex.InnerException.ToString());
+                // This logs the inner exception when there is one, otherwise the exception itself.
+                oLogger.LogErrorMessage("Error in function 'DB_GetRFQDetails' " + (ex.InnerException ?? ex).ToString());
                 // Only the message is rethrown, so the caller loses the original exception type
                 // and stack trace.
                 throw (new Exception(ex.Message));
@@ -76,7 +75,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetUDTSchema' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetUDTSchema' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -122,7 +121,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_FetchNotemasterIdfromRFQId' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_FetchNotemasterIdfromRFQId' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -155,7 +154,7 @@ namespace PelroRio.Services.ProductCreationWrapper
 
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_FetchDetailsfromRFQId' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_FetchDetailsfromRFQId' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -216,7 +215,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_InsertNoteOrderNoteDeals' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_InsertNoteOrderNoteDeals' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
         }
@@ -249,7 +248,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_FetchCustomerId' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_FetchCustomerId' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -302,7 +301,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_InsertRFQsForMappedPP' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_InsertRFQsForMappedPP' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -344,7 +343,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_UpdateEPOrderDetails' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_UpdateEPOrderDetails' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -376,7 +375,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetCommonDataIndTS' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetCommonDataIndTS' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -409,7 +408,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ExecuteButtonCodeIndTSRFQWorkflowSP' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ExecuteButtonCodeIndTSRFQWorkflowSP' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -439,7 +438,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_ExecuteButtonCodeKIDRFQWorkflowSP' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_ExecuteButtonCodeKIDRFQWorkflowSP' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
             finally
@@ -472,7 +471,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              }
              catch (Exception ex)
              {
-                 oLogger.LogErrorMessage("Error in function 'DB_GetDataFromButtonCodeAndRFQID' " + ex.InnerException.ToString());
+                 oLogger.LogErrorMessage("Error in function 'DB_GetDataFromButtonCodeAndRFQID' " + (ex.InnerException ?? ex).ToString());
                  throw (new Exception(ex.Message));
              }
              finally
@@ -505,7 +504,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              }
              catch (Exception ex)
              {
-                 oLogger.LogErrorMessage("Error in function 'DB_CheckIfTermsheetExists' " + ex.InnerException.ToString());
+                 oLogger.LogErrorMessage("Error in function 'DB_CheckIfTermsheetExists' " + (ex.InnerException ?? ex).ToString());
                  throw (new Exception(ex.Message));
              }
              finally
@@ -539,7 +538,7 @@ namespace PelroRio.Services.ProductCreationWrapper
              {
                  // The logged function name reads DB_CheckIfTermsheetExists, so errors from this
                  // method appear under that name in the log.
-                 oLogger.LogErrorMessage("Error in function 'DB_CheckIfTermsheetExists' " + ex.InnerException.ToString());
+                 oLogger.LogErrorMessage("Error in function 'DB_CheckIfTermsheetExists' " + (ex.InnerException ?? ex).ToString());
                  throw (new Exception(ex.Message));
              }
              finally
@@ -574,7 +573,7 @@ namespace PelroRio.Services.ProductCreationWrapper
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_InsertTicket' " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_InsertTicket' " + (ex.InnerException ?? ex).ToString());
                 throw (new Exception(ex.Message));
             }
         }
