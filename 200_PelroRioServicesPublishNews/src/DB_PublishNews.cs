@@ -188,9 +188,9 @@ namespace PelroRio.Services.PublishNews
                 this.oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
                 // The validity dates come back as text already formatted by SQL as dd-MMM-yyyy
-                // hh:mm:ss, so callers receive strings, not datetime values. This list ignores
+                // HH:mm:ss, so callers receive strings, not datetime values. This list ignores
                 // validity and the active flag and returns every item, newest publish time first.
-                this.SQL.Append("select News_ID,News_Code,News_Description,News_ActiveYN,News_Publish_At,News_Publish_By, Format(cast(ValidFrom as datetime), 'dd-MMM-yyyy hh:mm:ss') as ValidFrom, Format(cast(ValidTill as datetime), 'dd-MMM-yyyy hh:mm:ss') as ValidTill, News_LongDescription,Picture,News_Link,News_Size, List_Name, News_Thumbnail, Recommend, Tags from " + PELRORIO_DBN.Instance().CommonDBName + "..news_ticker with (NOLOCK) order by CONVERT(datetime,News_Publish_At) desc ");
+                this.SQL.Append("select News_ID,News_Code,News_Description,News_ActiveYN,News_Publish_At,News_Publish_By, Format(cast(ValidFrom as datetime), 'dd-MMM-yyyy HH:mm:ss') as ValidFrom, Format(cast(ValidTill as datetime), 'dd-MMM-yyyy HH:mm:ss') as ValidTill, News_LongDescription,Picture,News_Link,News_Size, List_Name, News_Thumbnail, Recommend, Tags from " + PELRORIO_DBN.Instance().CommonDBName + "..news_ticker with (NOLOCK) order by CONVERT(datetime,News_Publish_At) desc ");
 
                 return this.oConn.GetDataTable(SQL.ToString());
             }
