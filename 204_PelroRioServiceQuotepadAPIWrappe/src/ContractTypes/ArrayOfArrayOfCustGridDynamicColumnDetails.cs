@@ -16,7 +16,7 @@ namespace PelroRio.Service.QuotepadAPIWrapper.ContractTypes {
     private CustGridDynamicColumnDetails[][] arrayOfCustGridDynamicColumnDetailsField;
     
     [System.Xml.Serialization.XmlArrayAttribute(IsNullable=true)]
-    [System.Xml.Serialization.XmlArrayItemAttribute(typeof(CustGridDynamicColumnDetails))]
+    [System.Xml.Serialization.XmlArrayItemAttribute(typeof(CustGridDynamicColumnDetails), NestingLevel=1)]
     public CustGridDynamicColumnDetails[][] ArrayOfCustGridDynamicColumnDetails {
       get {
         return this.arrayOfCustGridDynamicColumnDetailsField;
