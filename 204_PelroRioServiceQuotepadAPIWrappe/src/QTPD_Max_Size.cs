@@ -228,14 +228,18 @@ namespace PelroRio.Service.QuotepadAPIWrapper
                         Status = false;
                     }
                     // Each reply element with NoteMasterID 0 counts as a failed insert, so with 5
-                    // rows and one zero, 4 are logged as inserted. Only the update loop ever sets
-                    // Status to true, so a run that only inserts returns false.
-                    foreach (var pdr in saveResponse)
+                    // rows and one zero, 4 are logged as inserted. Status is true only when every
+                    // insert succeeded.
+                    else
                     {
-                        if (pdr.NoteMasterID == 0)
+                        foreach (var pdr in saveResponse)
                         {
-                            responseError++;
+                            if (pdr.NoteMasterID == 0)
+                            {
+                                responseError++;
+                            }
                         }
+                        Status = responseError == 0;
                     }
 
                     oLogger.LogInformationMessage("QTPD_MaxSize :::: New data inserted successfully in " + templateCode + " app table for " + ((dtInsert.Rows.Count) - responseError) + " records.");
@@ -273,9 +277,9 @@ namespace PelroRio.Service.QuotepadAPIWrapper
                             Status = false;
                         }
                         //if save success , status = true
-                        if (save_response[0].NoteMasterID != 0)
+                        else
                         {
-                            Status = true;
+                            Status = save_response[0].NoteMasterID != 0;
                         }
                         if (Status)
                         {
