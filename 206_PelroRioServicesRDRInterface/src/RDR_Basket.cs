@@ -366,9 +366,9 @@ namespace PelroRio.Services.RDRInterface
             string archiveFileName = Path.Combine(ArchiveFilePath, string.Format("Archived_" + localFileName, DateTime.Now));
 
             if (oLogger != null) oLogger.LogDebugMessage(string.Format("Begin archive the file [{0}] to [{1}]", FullyQualifiedPathOfLocalFile, archiveFileName));
-            // File.Copy does not overwrite. A second run producing the same archive name throws,
-            // and the caller wraps that exception.
-            File.Copy(FullyQualifiedPathOfLocalFile, archiveFileName);
+            // File.Copy overwrites here. A second run producing the same archive name replaces the
+            // earlier archive copy.
+            File.Copy(FullyQualifiedPathOfLocalFile, archiveFileName, true);
             if (oLogger != null) oLogger.LogDebugMessage(string.Format("End archive the file [{0}] to [{1}]", FullyQualifiedPathOfLocalFile, archiveFileName));
         }
     }
