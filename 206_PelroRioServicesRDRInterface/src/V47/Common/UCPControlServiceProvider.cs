@@ -9,10 +9,12 @@ namespace PelroRio.Services.RDRInterface.V47.Common
         internal static string endPoint = "NetTcpBinding_IUCP_UCPCTL";
 
         /// <summary>
-        /// One client is shared across all calls through this static field, and nothing here locks
-        /// it, so concurrent calls can replace or close each other's channel.
+        /// One client is shared across all calls through this static field, and calls lock on
+        /// _UCPCTLClientsLock so one call cannot replace or close another's channel.
         /// </summary>
         internal static PelroRio.Services.RDRInterface.V47.UCPControlService.UCP_UCPCTLClient _UCPCTLClients = null;
+
+        private static readonly object _UCPCTLClientsLock = new object();
 
         internal static PelroRio.Services.RDRInterface.V47.UCPControlService.ProductDetailsResponse[] CallToSaveUCP(string sXMLExcel,
             string sUserID, string sTemplateCode, string sMode, string sNoteMasterId, string migrationMode, string entryType, InterfaceLogger oLogger)
@@ -25,6 +27,8 @@ namespace PelroRio.Services.RDRInterface.V47.Common
             try
             {
                 UCPControlService.ProductDetailsResponse[] productDetailsResponse = null;
+                lock (_UCPCTLClientsLock)
+                {
                 // A client that is faulted or closed cannot be reused in WCF, so it is rebuilt
                 // here. Any other state, including Opened, keeps the existing instance.
                 if (_UCPCTLClients == null)
@@ -60,6 +64,7 @@ namespace PelroRio.Services.RDRInterface.V47.Common
                     // builds a new client.
                     _UCPCTLClients.CloseOrAbortServiceChannel();
 
+                }
                 }
                 return productDetailsResponse;
 
