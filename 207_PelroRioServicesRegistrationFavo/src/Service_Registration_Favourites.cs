@@ -43,7 +43,7 @@ namespace PelroRio.Services.Registration_Favourites
                         param[0] = oConn.GetINParameter("@AppId", objRegFavDT.Rows[i]["AppId"].ToString(), DbType.String);
                         param[1] = oConn.GetINParameter("@AppName", objRegFavDT.Rows[i]["AppName"].ToString(), DbType.String);
 
-                        bInsert = oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..[USP_InsertIntoRegFav]", param);
+                        bInsert = oConn.ExecuteStoredProc(PELRORIO_DBN.Instance().CommonDBName + "..[USP_InsertIntoRegFav]", param) && (i == 0 || bInsert);
                     }
                 }
                 else
