@@ -381,6 +381,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
             {
                 oLogger.WriteMethodBeginDebugSymbol();
                 //*****defining dtTagValueInfo columns
+                dtTagValueInfo = new DataTable();
                 dtTagValueInfo.Columns.Add("TAGS");
                 dtTagValueInfo.Columns.Add("TAGS_WITHOUT_BRACKETS");
                 dtTagValueInfo.Columns.Add("TAGS_DATATYPE");
@@ -2117,6 +2118,7 @@ namespace PelroRio.Services.REST_to_UCP_Adaptor
                 {
                     oLogger.LogErrorMessage("PlaceOrder: orderDetailsOutput is null");
                     responseContent = "{\"Status\": \"FAILED\", \"Message\": \"Error occurred while processing\"}";
+                    return responseContent;
                 }
                 if (!String.IsNullOrEmpty(orderDetailsOutput.WarningMessage))
                 {
