@@ -35,8 +35,8 @@ namespace PelroRio.Services.RestAPISetupWorkflow
         {
             try
             {
-                oWorkflow = new SetupWorkflowClient();
-                oWorkflow.Close();
+                if (oWorkflow != null)
+                    oWorkflow.Close();
             }
             catch (Exception e)
             {
@@ -63,8 +63,8 @@ namespace PelroRio.Services.RestAPISetupWorkflow
         {
             try
             {
-                oWorkflow_multiedit = new SetupWorkflow_MultiEditClient();
-                oWorkflow_multiedit.Close();
+                if (oWorkflow_multiedit != null)
+                    oWorkflow_multiedit.Close();
             }
             catch (Exception e)
             {
