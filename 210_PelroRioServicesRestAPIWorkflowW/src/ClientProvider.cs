@@ -28,8 +28,8 @@ namespace PelroRio.Services.RestAPIWorkflowWrapper
         {
             try
             {
-                // Closes a freshly created client, not the one returned by WorkflowBlotterService.
-                oWorkflow = new WorkflowBlotterClient();
+                // Closes the client returned by WorkflowBlotterService.
+                if (oWorkflow == null) return;
                 oWorkflow.Close();
             }
             catch (Exception er)
