@@ -11,10 +11,9 @@ namespace PelroRio.Services.WorkflowSetup.Common
     class MyLog
     {
         /// <summary>
-        /// Static, so every new MyLog replaces the logger used by all existing instances, including
-        /// ones made for other users.
+        /// Per instance, so each MyLog writes to the logger created for its own user.
         /// </summary>
-        private static Logger logObj;
+        private Logger logObj;
         private Boolean writedebuglog;
         public MyLog(string user)
         {            
