@@ -44,6 +44,7 @@ namespace PelroRio.Services.RFQLOG_EQC
                 }
                 else
                 {
+                    pelrorioDBAccess.RollBackTransaction(true);
                     return false;
                 }
             }
