@@ -337,7 +337,14 @@ namespace PelroRio.Services.RFQLOG_EQC
                         {
                             Thread t1 = new Thread(() =>
                             {
-                                oFIXFXRFS.EQCOrderCancelRequest(strRFQID);
+                                try
+                                {
+                                    oFIXFXRFS.EQCOrderCancelRequest(strRFQID);
+                                }
+                                catch (Exception WE_OrderCancelThread)
+                                {
+                                    System.Diagnostics.Trace.TraceError("Error occurred While calling EQC FIX Service for Order cancel request " + strRFQID + " : " + WE_OrderCancelThread.Message);
+                                }
                             });
                             t1.Start();
                         }
