@@ -128,11 +128,10 @@ namespace PelroRio.Services.RMW.DB_Provider
                     if (dt.Rows[i]["FieldType"].ToString().Trim().ToUpper() == "DATA" || dt.Rows[i]["FieldType"].ToString().Trim().ToUpper() == "SPEEDOMETER")
                     {
                         // A row whose ImageDataField is blank is tested against the literal
-                        // "false", so it is skipped only if that text already occurs somewhere in
-                        // ImageDataFields. Contains is a substring test. With fields "AB"
-                        // gathered, a later row whose ImageDataField is "A" is skipped along with
-                        // its TargetField.
-                        if (!ImageDataFields.Contains((dt.Rows[i]["ImageDataField"].ToString().Trim() == "" ? "false" : (dt.Rows[i]["ImageDataField"].ToString().Trim()))))
+                        // "false", so it is skipped only if that text is already a whole entry in
+                        // ImageDataFields. Entries are compared whole after trimming, so with
+                        // fields "AB" gathered, a later row whose ImageDataField is "A" is kept.
+                        if (!Array.Exists(ImageDataFields.Split(','), f => f.Trim() == (dt.Rows[i]["ImageDataField"].ToString().Trim() == "" ? "false" : (dt.Rows[i]["ImageDataField"].ToString().Trim()))))
                         {
                             // Process TargetField
                             if (targetColumns != null)
@@ -170,7 +169,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                             // Process ImageDataField
                             if (dt.Rows[i]["ImageDataField"].ToString().Trim() != "" && 
                                 !targetColumns.Contains(dt.Rows[i]["ImageDataField"].ToString().Trim()) && 
-                                !ImageDataFields.Contains(dt.Rows[i]["ImageDataField"].ToString().Trim()))
+                                !Array.Exists(ImageDataFields.Split(','), f => f.Trim() == dt.Rows[i]["ImageDataField"].ToString().Trim()))
                             {
                                 if (ImageDataFields.Trim() == "")
                                 {
@@ -426,9 +425,8 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in DB_Get_Product_Details_Generic Function.");
                 // Only the inner exception is rethrown and the outer one is discarded. If the
-                // caught exception has no inner exception, this becomes throw null, which raises a
-                // NullReferenceException instead of the real error.
-                throw ex.InnerException;
+                // caught exception has no inner exception, the caught exception itself is thrown.
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -717,7 +715,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                 // The log text names DB_Get_Product_Details_Generic, so errors from the count
                 // method appear under that name in the logs.
                 oLogger.LogErrorMessage("Error " + ex.GetBaseException().Message + " Occured in DB_Get_Product_Details_Generic Function.");
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
