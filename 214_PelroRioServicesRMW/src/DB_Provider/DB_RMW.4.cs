@@ -410,7 +410,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 				strSQL.AppendLine(" CH_SuccessfulYN,CH_Phone_Number,CH_Call_Date,CH_Call_Time,CH_Misc1,CH_Misc2 ,CH_Misc5 )");
                 // CH_ID comes from the table's current highest CH_ID plus one, inside the same
                 // insert; for example, if the highest is 41, the new row gets 42.
-                strSQL.AppendLine("values((select max(ch_id + 1) from " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Call_History with (nolock)),@Customer_Name,@strLoginID,@I_CallDirection,@Notes_Remarks,@FollowUp,@CallPriority,@I_strCallDuration,'Y',@I_strPhoneNumber,");
+                strSQL.AppendLine("values((select isnull(max(ch_id), 0) + 1 from " + (SVCLib.Core.DB.PELRORIO_DBN.Instance().CommonDBName) + "..Call_History with (updlock, holdlock)),@Customer_Name,@strLoginID,@I_CallDirection,@Notes_Remarks,@FollowUp,@CallPriority,@I_strCallDuration,'Y',@I_strPhoneNumber,");
                 // The date and time both come from the database server clock, not the caller's.
                 // CONVERT(TIME(0)) keeps whole seconds only.
                 strSQL.AppendLine("GETDATE(),CONVERT(TIME(0), GETDATE()) ,@I_CustID,@NOTE_MASTER_ID_FOR_Update_Remarks ,@CallDirection)");
