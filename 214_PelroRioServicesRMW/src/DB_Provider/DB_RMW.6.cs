@@ -504,9 +504,9 @@ namespace PelroRio.Services.RMW.DB_Provider
             {
                 separator = "=";
             }
-            else if (filter_split_text.ToUpper().Contains("IS"))
+            else if (Regex.IsMatch(filter_split_text, @"\bIS\b", RegexOptions.IgnoreCase))
             {
-                filter_split_text = filter_split_text.ToUpper().Replace("IS", ":");
+                filter_split_text = new Regex(@"\bIS\b", RegexOptions.IgnoreCase).Replace(filter_split_text, ":", 1);
                 separator = ":";
             }
             if (separator != string.Empty)
