@@ -42,7 +42,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         strSQL.AppendLine(" , Annual_Mgmt_Fee = @Annual_Mgmt_Fee  ");
                         strSQL.AppendLine(" ,  Entry_Load = @Entry_Load ");
                         strSQL.AppendLine(" , Risk_Score= @Risk_Score  ");
-                        strSQL.AppendLine(" ,  Min.Initial.Inv=@Min_Initial_Inv ");
+                        strSQL.AppendLine(" ,  [Min.Initial.Inv]=@Min_Initial_Inv ");
                         strSQL.AppendLine(" ,  LTV= @LTV ");
                         strSQL.AppendLine(" , Issuer=@Issuer  ");
                         strSQL.AppendLine(" , Bid_YTM=@Bid_YTM  ");
@@ -51,13 +51,13 @@ namespace PelroRio.Services.RMW.DB_Provider
                         strSQL.AppendLine(" , Ask_Price = @Ask_Price  ");
                         strSQL.AppendLine(" ,  Maturity_Date =@Maturity_Date ");
                         strSQL.AppendLine(" ,  Coupon= @Coupon ");
-                        strSQL.AppendLine(" ,  S&P_Rating=@SP_Rating ");
+                        strSQL.AppendLine(" ,  [S&P_Rating]=@SP_Rating ");
                         strSQL.AppendLine(" ,  Moody_Rating=@Moody_Rating ");
                         strSQL.AppendLine(" ,  Fitch_Rating=@Fitch_Rating ");
                         strSQL.AppendLine(" ,  Floor=@Floor ");
                         strSQL.AppendLine(" ,  Cap=@Cap ");
                         strSQL.AppendLine(" ,  Upfront=@Upfront ");
-                        strSQL.AppendLine(" ,  Primary=@Primary ");
+                        strSQL.AppendLine(" ,  [Primary]=@Primary ");
                         strSQL.AppendLine(" ,  Secondary=@Secondary ");
                         strSQL.AppendLine(" ,  Underlying=@Underlying ");
                         strSQL.AppendLine(" ,  Ticker=@Ticker ");
@@ -90,7 +90,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         ls_prams.Add(I_dbConn.GetINParameter("@Annual_Mgmt_Fee", input.Annual_Mgmt_Fee, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Entry_Load", input.Entry_Load, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Risk_Score", input.Risk_Score, DbType.String));
-                        ls_prams.Add(I_dbConn.GetINParameter("@Min.Initial.Inv", input.Min_Initial_Inv, DbType.String));
+                        ls_prams.Add(I_dbConn.GetINParameter("@Min_Initial_Inv", input.Min_Initial_Inv, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@LTV", input.LTV, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Issuer", input.Issuer, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Bid_YTM", input.Bid_YTM, DbType.String));
@@ -99,7 +99,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         ls_prams.Add(I_dbConn.GetINParameter("@Ask_Price", input.Ask_Price, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Maturity_Date", input.Maturity_Date, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Coupon", input.Coupon, DbType.String));
-                        ls_prams.Add(I_dbConn.GetINParameter("@S&P_Rating", input.SP_Rating, DbType.String));
+                        ls_prams.Add(I_dbConn.GetINParameter("@SP_Rating", input.SP_Rating, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Moody_Rating", input.Moody_Rating, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Fitch_Rating", input.Fitch_Rating, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Floor", input.Floor, DbType.String));
@@ -140,7 +140,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         strSQL.AppendLine("  , Annual_Mgmt_Fee");
                         strSQL.AppendLine("  , Entry_Load");
                         strSQL.AppendLine("  , Risk_Score");
-                        strSQL.AppendLine("  , Min.Initial.Inv");
+                        strSQL.AppendLine("  , [Min.Initial.Inv]");
                         strSQL.AppendLine("  , LTV");
                         strSQL.AppendLine("  , Issuer");
                         strSQL.AppendLine("  , Bid_YTM");
@@ -149,13 +149,13 @@ namespace PelroRio.Services.RMW.DB_Provider
                         strSQL.AppendLine("  , Ask_Price");
                         strSQL.AppendLine("  , Maturity_Date");
                         strSQL.AppendLine("  , Coupon");
-                        strSQL.AppendLine("  , S&P_Rating");
+                        strSQL.AppendLine("  , [S&P_Rating]");
                         strSQL.AppendLine("  , Moody_Rating");
                         strSQL.AppendLine("  , Fitch_Rating");
                         strSQL.AppendLine("  , Floor");
                         strSQL.AppendLine("  , Cap");
                         strSQL.AppendLine("  , Upfront");
-                        strSQL.AppendLine("  , Primary");
+                        strSQL.AppendLine("  , [Primary]");
                         strSQL.AppendLine("  , Secondary");
                         strSQL.AppendLine("  , Underlying");
                         strSQL.AppendLine("  , Ticker");
@@ -182,7 +182,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         strSQL.AppendLine("  , @Annual_Mgmt_Fee");
                         strSQL.AppendLine("  , @Entry_Load");
                         strSQL.AppendLine("  , @Risk_Score");
-                        strSQL.AppendLine("  , @Min.Initial.Inv");
+                        strSQL.AppendLine("  , @Min_Initial_Inv");
                         strSQL.AppendLine("  , @LTV");
                         strSQL.AppendLine("  , @Issuer");
                         strSQL.AppendLine("  , @Bid_YTM");
@@ -191,7 +191,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         strSQL.AppendLine("  , @Ask_Price");
                         strSQL.AppendLine("  , @Maturity_Date");
                         strSQL.AppendLine("  , @Coupon");
-                        strSQL.AppendLine("  , @S&P_Rating");
+                        strSQL.AppendLine("  , @SP_Rating");
                         strSQL.AppendLine("  , @Moody_Rating");
                         strSQL.AppendLine("  , @Fitch_Rating");
                         strSQL.AppendLine("  , @Floor");
@@ -223,7 +223,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         ls_prams.Add(I_dbConn.GetINParameter("@Annual_Mgmt_Fee", input.Annual_Mgmt_Fee, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Entry_Load", input.Entry_Load, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Risk_Score", input.Risk_Score, DbType.String));
-                        ls_prams.Add(I_dbConn.GetINParameter("@Min.Initial.Inv", input.Min_Initial_Inv, DbType.String));
+                        ls_prams.Add(I_dbConn.GetINParameter("@Min_Initial_Inv", input.Min_Initial_Inv, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@LTV", input.LTV, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Issuer", input.Issuer, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Bid_YTM", input.Bid_YTM, DbType.String));
@@ -232,7 +232,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                         ls_prams.Add(I_dbConn.GetINParameter("@Ask_Price", input.Ask_Price, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Maturity_Date", input.Maturity_Date, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Coupon", input.Coupon, DbType.String));
-                        ls_prams.Add(I_dbConn.GetINParameter("@S&P_Rating", input.SP_Rating, DbType.String));
+                        ls_prams.Add(I_dbConn.GetINParameter("@SP_Rating", input.SP_Rating, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Moody_Rating", input.Moody_Rating, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Fitch_Rating", input.Fitch_Rating, DbType.String));
                         ls_prams.Add(I_dbConn.GetINParameter("@Floor", input.Floor, DbType.String));
