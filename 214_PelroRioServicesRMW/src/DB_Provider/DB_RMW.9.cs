@@ -516,7 +516,7 @@ namespace PelroRio.Services.RMW.DB_Provider
             catch (Exception e)
             {
                 oLogger.LogErrorMessage("Error " + e.GetBaseException().Message + " Occured in DB_Get_Product_Details_Generic Function.");
-                throw e.InnerException;
+                throw e.InnerException ?? e;
             }
             finally
             {
