@@ -805,9 +805,9 @@ namespace PelroRio.Services.RMW.DB_Provider
                 parms.Add(I_dbConn.GetINParameter("@Filter_ToDate", strTo.ToString(), DbType.String));
                 parms.Add(I_dbConn.GetINParameter("@Active_YN_Flag", "Y", DbType.String));
                 parms.Add(I_dbConn.GetINParameter("@Entity_ID", strEntityId, DbType.String));
-                // A template id other than "0" sends "ALL" for @Misc1; only "0" itself is sent as
-                // the value.
-                if (I_strTemplateID != "0")
+                // A template id of "0" sends "ALL" for @Misc1; any other id is sent as the
+                // value.
+                if (I_strTemplateID == "0")
                 {
                     parms.Add(I_dbConn.GetINParameter("@Misc1", "ALL", DbType.String));
                 }
