@@ -443,6 +443,7 @@ namespace PelroRio.Services.RMWMService
                                 oParamUpdate[27] = oConn.GetINParameter("@RFMD_Remarks", objSource.RFMD_Remarks, DbType.String);
                                 oParamUpdate[28] = oConn.GetINParameter("@RFMD_NumberFormat", objSource.RFMD_NumberFormat, DbType.String);
                                 oParamUpdate[29] = oConn.GetINParameter("@RFMD_MergeCellYN", objSource.RFMD_MergeCellYN, DbType.String);
+                                oParamUpdate[30] = oConn.GetINParameter("@RFMD_layout_code", objSource.RFMD_layout_code, DbType.String);
 
                                 oLogger.LogDebugMessage("Before Calling of 'ExecuteSQL' inside FUNCTION: DB_Save_RMWMetadata");
                                 if (oConn.ExecuteSQL(oQuery.ToString(), oParamUpdate))
@@ -746,11 +747,13 @@ namespace PelroRio.Services.RMWMService
                 // Sort the Datatable
                 returnColMetaData.DefaultView.Sort = "ColumnMetadata ASC";
                 returnColMetaData = returnColMetaData.DefaultView.ToTable();
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 // Return the Column Metadata.
                 return returnColMetaData;
             }
             catch (Exception oEx)
             {
+                oConn.RollBackTransaction(true);
                 oLogger.LogErrorMessage("Error " + oEx.GetBaseException().Message + " Occured in 'DB_RetrieveStoredProcSchema' FUNCTION ");
                 throw oEx;
             }
@@ -2598,7 +2601,7 @@ namespace PelroRio.Services.RMWMService
                 oParameters[0] = new SqlParameter("@templateId", templateId);
                 oParameters[1] = new SqlParameter("@Rfmd_layout_code", RFMD_layout_code);
                 DataTable oDt = new DataTable();
-                oQuery.AppendLine(" SELECT TOP 1 RFMD_Field_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "RMW_Metadata_Sequence WITH ()");
+                oQuery.AppendLine(" SELECT TOP 1 RFMD_Field_Id FROM " + PELRORIO_DBN.Instance().CommonDBName + "..RMW_Metadata_Sequence WITH (NOLOCK)");
                 oQuery.AppendLine(" WHERE RFMD_TemplateId=@templateId  and Rfmd_layout_code = @Rfmd_layout_code ");
                 oLogger.LogDebugMessage("Before Calling of 'GetDataTable' inside FUNCTION: CheckDuplicate_RMWSequenceMetaData");
                 oDt = oConn.GetDataTable(oQuery.ToString(), oParameters);
@@ -2857,7 +2860,8 @@ namespace PelroRio.Services.RMWMService
                                 }
                                 else
                                 {
-                                    // A failed insert neither commits nor rolls back here.
+                                    // A failed insert rolls back here.
+                                    oConn.RollBackTransaction(true);
                                     result = false;
 
                                 }
@@ -2933,7 +2937,10 @@ namespace PelroRio.Services.RMWMService
                     // only.
                     oQuery.Append(" where RAM_Id in (").Append(actionId.ToString().TrimEnd(',')).Append(") ");
                     // master data to update the ram_id .
-                    oDt = oConn.GetDataTable(oQuery.ToString());
+                    if (actionId.Length > 0)
+                    {
+                        oDt = oConn.GetDataTable(oQuery.ToString());
+                    }
                     if (oDt != null)
                     {
                         if (oDt.Rows.Count > 0)
@@ -2946,10 +2953,15 @@ namespace PelroRio.Services.RMWMService
                     
                     objRMWDataOutput.ActionsDataOutput = rmwActionsDataOutput;
                 }
+                if ((null == fieldGridData || fieldGridData.Length == 0) && (null == actionData || actionData.Length == 0))
+                {
+                    oConn.CommitTransaction(OnErrorAction.RollBack, true);
+                }
                 return objRMWDataOutput;
             } 
             catch (Exception oEx)
             {
+                oConn.RollBackTransaction(true);
                 oLogger.LogErrorMessage("Error " + oEx.GetBaseException().Message + " Occured in 'DB_SaveRCSM' FUNCTION ");
                 throw oEx;
             }
