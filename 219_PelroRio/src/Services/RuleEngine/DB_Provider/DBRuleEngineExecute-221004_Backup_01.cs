@@ -238,11 +238,11 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                             {
                                                                 string[] strFunctionParamaters = strCSVInput_1.ToString().Split(Convert.ToChar(","));
 
-                                                                for (int k = 0; k < strFunctionParamaters.Length - 1; k++)
+                                                                for (int k = 0; k < strFunctionParamaters.Length; k++)
                                                                 {
-                                                                    strVal = strVal + "'" + oDTCASEInput.Rows[0][strFunctionParamaters[k]];
+                                                                    strVal = strVal + oDTCASEInput.Rows[0][strFunctionParamaters[k]];
 
-                                                                    if (k < strCsvTest.Length - 1)
+                                                                    if (k < strFunctionParamaters.Length - 1)
                                                                     {
                                                                         strVal += ",";
                                                                     }
@@ -254,13 +254,13 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                                     string strFieldName = null;
                                                                     oParams = null;
                                                                     oParams = new List<IDbDataParameter>();
-                                                                    for (int k = 0; k < strValS.Length - 1; k++)
+                                                                    for (int k = 0; k < strValS.Length; k++)
                                                                     {
                                                                         strFieldName = oDTFieldName.Rows[k]["Name"].ToString();
                                                                         oParams.Add(oCon.GetINParameter(strFieldName, strValS[k].ToString(), DbType.String));
                                                                     }
                                                                     DataTable oDTCaseOutput;
-                                                                    oDTCaseOutput = oCon.GetDataTableFromStProc(strSQL.ToString(), oParams.ToArray());
+                                                                    oDTCaseOutput = oCon.GetDataTableFromStProc(strFunctionName_1, oParams.ToArray());
                                                                     if (oDTCaseOutput.Rows.Count > 0)
                                                                     {
                                                                         if (!string.IsNullOrEmpty(oDTCaseOutput.Rows[0]["DocGen_Remark"].ToString()))
@@ -332,7 +332,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                             strSQL.Append(" SELECT  HLD.*,NM.* ");
                                             strSQL.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
                                             strSQL.Append(" , ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master NM WITH (NOLOCK)");
-                                            if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                                            if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                                             {
                                                 strSQL.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".").Append(Rule.RM_AppUser).Append(".").Append(Rule.Template_Code).AppendLine(" UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID");
                                                 strSQL.Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -341,7 +341,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                             strSQL.Append("  WHERE Convert(Date, HLD.CEHDS_record_Date) = nm.Value_Date ");
                                             strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                                             strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
-                                            if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                                            if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                                             {
                                                 strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = ").Append(Rule.RM_Asset.ToString());
                                             }
@@ -453,6 +453,13 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                         sbFormulaCase.Append(" ELSE convert(nvarchar(50),LTRIM(STR(").AppendLine(Rule.RM_Formula).Append(",500,6)))");
                                                         sbFormulaCase.AppendLine(" END ");
                                                         sbAmountCase.Append(" ELSE ").AppendLine(Rule.RM_Formula);
+                                                        sbAmountCase.AppendLine(" END ");
+                                                    }
+                                                    else
+                                                    {
+                                                        sbPaymentCase.AppendLine(" END ");
+                                                        sbAssetCase.AppendLine(" END ");
+                                                        sbFormulaCase.AppendLine(" END ");
                                                         sbAmountCase.AppendLine(" END ");
                                                     }
                                                     strSQL.Append(" ,").Append(sbFormulaCase.ToString());
@@ -594,6 +601,13 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                     sbAmountCase.Append(" ELSE ").AppendLine(Rule.RM_Formula);
                                                     sbAmountCase.AppendLine(" END ");
                                                 }
+                                                else
+                                                {
+                                                    sbPaymentCase.AppendLine(" END ");
+                                                    sbAssetCase.AppendLine(" END ");
+                                                    sbFormulaCase.AppendLine(" END ");
+                                                    sbAmountCase.AppendLine(" END ");
+                                                }
                                                 strSQL.Append(" ,").Append(sbFormulaCase.ToString());
                                                 strSQL.Append(" ,").Append(sbFormulaCase.ToString());
                                                 strSQL.Append(", ").Append(sbAmountCase.ToString().Replace("STR(", "").Replace(",500,6)", "").Replace("'NA'", "'0'"));
@@ -608,9 +622,9 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                 strSQL.Append("  FROM (");
 
                                                 strSQL.Append(" select NM.Template_ID,NM.Note_Master_ID,NM.template_Sr_No,RH.RH_Id, NM.Asset , RH.RH_Misc2 , NM.Value_Date ,NM.Curve_Code ,NM.Open_Date,HLD.* from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Rule_Output_History RH WITH (NOLOCK),");
-                                                strSQL.Append(" ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Master NM WITH (NOLOCK)");
-                                                strSQL.Append(" , ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
-                                                if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                                                strSQL.Append(" ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
+                                                strSQL.Append(" , ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Note_Master NM WITH (NOLOCK)");
+                                                if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                                                 {
                                                     strSQL.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".").Append(Rule.RM_AppUser).Append(".").Append(Rule.Template_Code).AppendLine(" UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID");
                                                     strSQL.Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -625,7 +639,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                 }
                                                 strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                                                 strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
-                                                if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                                                if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                                                 {
                                                     strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = ").Append(Rule.RM_Asset.ToString());
                                                 }
@@ -641,7 +655,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                     strSQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
                                                     strSQL.Append(" , ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master NM WITH (NOLOCK)");
 
-                                                    if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                                                    if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                                                     {
                                                         strSQL.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".").Append(Rule.RM_AppUser).Append(".").Append(Rule.Template_Code).AppendLine(" UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID");
                                                         strSQL.Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -649,7 +663,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                     strSQL.Append("  WHERE(Convert(Date, HLD.CEHDS_record_Date) <= nm.Value_Date)");
                                                     strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                                                     strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
-                                                    if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                                                    if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                                                     {
                                                         strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = ").Append(Rule.RM_Asset.ToString());
                                                     }
@@ -784,7 +798,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                                 oParams.Add(oCon.GetINParameter("@PaymentYN", Rule.RM_Payment_YN.ToString(), DbType.String));
                                                                 oParams.Add(oCon.GetINParameter("@ScheduleDate", Rule.RS_Schedule_Date.ToString(), DbType.String));
                                                                 oParams.Add(oCon.GetINParameter("@SchedulePreDate", Rule.RS_Schedule_PreDate.ToString(), DbType.String));
-                                                                oParams.Add(oCon.GetINParameter("@UserID", Request.LoginID.ToString(), DbType.String));
+                                                                oParams.Add(oCon.GetINParameter("@ActionClass", Rule.RM_Action_Class.ToString(), DbType.String));
                                                                 try
                                                                 {
                                                                     if (oCon.ExecuteSQL(strSQL.ToString(), oParams.ToArray()))
