@@ -133,6 +133,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                             {
                                 paramColumnName = paramColumnName + "UDF." + inputParamName[c];
                                 isUDFFieldExists = true;
+                                isNoteMasterFieldExists = true;
                             }
                             else if (inputParamType[c].ToUpper() == "NM") //if the input columnn in UFD table is NM then use NM column and make sure that the NM table is joined. Use NM where 1:many relationship from nd to nm with nmid will come.
                             {
@@ -331,10 +332,10 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
 
                                                                     string[] inputParam1 = saCSVInput.ToString().Split(Convert.ToChar(","));
 
-                                                                    for (int c = 0; c < inputParam1.Length - 1; c++)
+                                                                    for (int c = 0; c < inputParam1.Length; c++)
                                                                     {
-                                                                        dParam = dParam + "'" + dtfeeDocgenRemark.Rows[0][inputParam1[c]];
-                                                                        if (c < param.Length - 1)
+                                                                        dParam = dParam + dtfeeDocgenRemark.Rows[0][inputParam1[c]];
+                                                                        if (c < inputParam1.Length - 1)
                                                                         {
                                                                             dParam = dParam + ",";
                                                                         }
@@ -348,13 +349,13 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                                         oParams = null;
                                                                         oParams = new List<IDbDataParameter>();
 
-                                                                        for (int c = 0; c < docParam.Length - 1; c++)
+                                                                        for (int c = 0; c < docParam.Length; c++)
                                                                         {
                                                                             paramName = dtArgumentName.Rows[c]["Name"].ToString();
 
                                                                             oParams.Add(oCon.GetINParameter(paramName, docParam[c].ToString(), DbType.String));
                                                                         }
-                                                                        DataTable dtGetDocRemark = oCon.GetDataTableFromStProc(strSQL.ToString(), oParams.ToArray());
+                                                                        DataTable dtGetDocRemark = oCon.GetDataTableFromStProc(sFunction, oParams.ToArray());
                                                                         if (dtGetDocRemark.Rows.Count > 0)
                                                                         {
                                                                             if (!string.IsNullOrEmpty(dtGetDocRemark.Rows[0]["DocGen_Remark"].ToString()))
@@ -488,6 +489,13 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                     strVarFormula.AppendLine(" END ");
 
                                                     strVarFormula1.Append(" ELSE ").AppendLine(Rule.RM_Formula);
+                                                    strVarFormula1.AppendLine(" END ");
+                                                }
+                                                else
+                                                {
+                                                    strVarPaymentType.AppendLine(" END ");
+                                                    strVarAsset.AppendLine(" END ");
+                                                    strVarFormula.AppendLine(" END ");
                                                     strVarFormula1.AppendLine(" END ");
                                                 }
 
