@@ -63,7 +63,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     strSQL.Append(" SELECT  HLD.*,NM.* ");
                     strSQL.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + @"..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
                     strSQL.Append(" , " + PELRORIO_DBN.Instance().CommonDBName + @"..note_master NM WITH (NOLOCK)");
-                    if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                    if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                     {
                         strSQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "." + Rule.RM_AppUser + "." + Rule.Template_Code + " UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID")
                               .Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -71,7 +71,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     strSQL.Append("  WHERE Convert(Date, HLD.CEHDS_record_Date) = nm.Value_Date ");
                     strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                     strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
-                    if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                    if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                     {
                         strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = " + Rule.RM_Asset.ToString());
                     }
@@ -166,14 +166,14 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                         if (!string.IsNullOrEmpty(Rule.RM_Otherwise_Text))
                         {
                             sbPaymentType.Append(" ELSE ").AppendLine(Rule.RM_Payment_Type);
-                            sbPaymentType.AppendLine(" END ");
                             sbAsset.Append(" ELSE ").AppendLine(Rule.RM_Asset);
-                            sbAsset.AppendLine(" END ");
                             sbFormula.Append(" ELSE convert(nvarchar(50),LTRIM(STR(").AppendLine(Rule.RM_Formula).Append(",500,6)))");
-                            sbFormula.AppendLine(" END ");
                             sbFormula_Actual.Append(" ELSE ").AppendLine(Rule.RM_Formula);
-                            sbFormula_Actual.AppendLine(" END ");
                         }
+                        sbPaymentType.AppendLine(" END ");
+                        sbAsset.AppendLine(" END ");
+                        sbFormula.AppendLine(" END ");
+                        sbFormula_Actual.AppendLine(" END ");
                         strSQL.Append(" ,").Append(sbFormula.ToString());
                         strSQL.Append(", ").Append(sbFormula_Actual.ToString().Replace("STR(", "").Replace(",500,6)", "").Replace("'NA'", "'0'"));
                         strSQL.Append(", ").Append(sbAsset.ToString());
@@ -295,14 +295,14 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     if (!string.IsNullOrEmpty(Rule.RM_Otherwise_Text))
                     {
                         sbPaymentType.Append(" ELSE ").AppendLine(Rule.RM_Payment_Type);
-                        sbPaymentType.AppendLine(" END ");
                         sbAsset.Append(" ELSE ").AppendLine(Rule.RM_Asset);
-                        sbAsset.AppendLine(" END ");
                         sbFormula.Append(" ELSE convert(nvarchar(50),LTRIM(STR(").AppendLine(Rule.RM_Formula).Append(",500,6)))");
-                        sbFormula.AppendLine(" END ");
                         sbFormula_Actual.Append(" ELSE ").AppendLine(Rule.RM_Formula);
-                        sbFormula_Actual.AppendLine(" END ");
                     }
+                    sbPaymentType.AppendLine(" END ");
+                    sbAsset.AppendLine(" END ");
+                    sbFormula.AppendLine(" END ");
+                    sbFormula_Actual.AppendLine(" END ");
                     strSQL.Append(" ,").Append(sbFormula.ToString());
                     strSQL.Append(", ").Append(sbFormula_Actual.ToString().Replace("STR(", "").Replace(",500,6)", "").Replace("'NA'", "'0'"));
                     strSQL.Append(", ").Append(sbAsset.ToString());
@@ -315,7 +315,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     strSQL.Append(" SELECT  HLD.*,NM.* ");
                     strSQL.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + @"..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
                     strSQL.Append(" , " + PELRORIO_DBN.Instance().CommonDBName + @"..note_master NM WITH (NOLOCK)");
-                    if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                    if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                     {
                         strSQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "." + Rule.RM_AppUser + "." + Rule.Template_Code + " UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID")
                               .Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -331,7 +331,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                     strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
                     strSQL.Append(" AND HLD.CEHDS_Custodian=NM.NM_Custodian ");
-                    if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                    if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                     {
                         strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = " + Rule.RM_Asset.ToString());
                     }
@@ -345,7 +345,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                         strSQL.Append(" (SELECT  convert(nvarchar,max(HLD.CEHDS_record_Date))+ convert(nvarchar,CEHDS_CEHD_Customer_Id) ");
                         strSQL.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + @"..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
                         strSQL.Append(" , " + PELRORIO_DBN.Instance().CommonDBName + @"..note_master NM WITH (NOLOCK)");
-                        if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                        if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                         {
                             strSQL.AppendLine(" INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "." + Rule.RM_AppUser + "." + Rule.Template_Code + " UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID")
                                   .Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -353,7 +353,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                         strSQL.Append("  WHERE(Convert(Date, HLD.CEHDS_record_Date) <= nm.Value_Date)");
                         strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                         strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
-                        if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                        if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                         {
                             strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = " + Rule.RM_Asset.ToString());
                         }
@@ -514,7 +514,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                 oParameterList.Add(oCon.GetINParameter("@PaymentYN", Rule.RM_Payment_YN.ToString(), DbType.String));
                                                 oParameterList.Add(oCon.GetINParameter("@ScheduleDate", Rule.RS_Schedule_Date.ToString(), DbType.String));
                                                 oParameterList.Add(oCon.GetINParameter("@SchedulePreDate", Rule.RS_Schedule_PreDate.ToString(), DbType.String));
-                                                oParameterList.Add(oCon.GetINParameter("@UserID", Request.LoginID.ToString(), DbType.String));
+                                                oParameterList.Add(oCon.GetINParameter("@ActionClass", Rule.RM_Action_Class.ToString(), DbType.String));
 
                                                 try
                                                 {
