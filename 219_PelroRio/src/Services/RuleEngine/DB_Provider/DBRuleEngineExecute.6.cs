@@ -55,7 +55,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                 strSQL.Append(" SELECT  HLD.*,NM.* ");
                 strSQL.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..EQCash_Holding_Details_Snapshot HLD WITH (NOLOCK)");
                 strSQL.Append(" , ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master NM WITH (NOLOCK)");
-                if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                 {
                     strSQL.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".").Append(Rule.RM_AppUser).Append(".").Append(Rule.Template_Code).AppendLine(" UDF  with(NOLOCK) ON UDF.Template_ID = NM.Template_ID");
                     strSQL.Append(" AND UDF.Sr_No = NM.Template_Sr_No");
@@ -64,7 +64,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                 strSQL.Append(" AND NM.note_master_ID = @NoteMasterID");
                 strSQL.Append(" AND HLD.CEHDS_CEHD_Active_YN_Flag = 'Y'");
 
-                if (Rule.Template_Code.ToUpper() == "MERGER" && Rule.Template_Code.ToUpper() == "MRGR-")
+                if (Rule.Template_Code.ToUpper() == "MERGER" || Rule.Template_Code.ToUpper() == "MRGR-")
                 {
                     strSQL.Append(" AND HLD.CEHDS_CEHD_Stock_Code = ").Append(Rule.RM_Asset.ToString());
                 }
@@ -162,17 +162,17 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                 if (!string.IsNullOrEmpty(Rule.RM_Otherwise_Text))
                 {
                     RH_Payment_Type.Append(" ELSE ").AppendLine(Rule.RM_Payment_Type);
-                    RH_Payment_Type.AppendLine(" END ");
 
                     RH_Asset.Append(" ELSE ").AppendLine(Rule.RM_Asset);
-                    RH_Asset.AppendLine(" END ");
 
                     RH_Formula.Append(" ELSE convert(nvarchar(50),LTRIM(STR(").AppendLine(Rule.RM_Formula).Append(",500,6)))");
-                    RH_Formula.AppendLine(" END ");
 
                     RH_FormulaActual.Append(" ELSE ").AppendLine(Rule.RM_Formula);
-                    RH_FormulaActual.AppendLine(" END ");
                 }
+                RH_Payment_Type.AppendLine(" END ");
+                RH_Asset.AppendLine(" END ");
+                RH_Formula.AppendLine(" END ");
+                RH_FormulaActual.AppendLine(" END ");
 
                 strSQL.Append(" ,").Append(RH_Formula.ToString());
 
