@@ -312,6 +312,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                 object oWSFunReturnValue = null;
 
                                 oWSFunReturnValue = InvokeWCFService(drfunction["UFD_DB_Name"].ToString(),drfunction["UFD_Class_Name"].ToString(), drfunction["UFD_Function_Name"].ToString(), creditWSArgs);
+                                ud_UDF = null;
                                 // A string or DateTime result is wrapped in a one-cell table, so
                                 // every result type is read from Rows[0][0].
                                 if (oWSFunReturnValue.GetType() == typeof(System.String)|| oWSFunReturnValue.GetType() == typeof(System.DateTime))
@@ -325,7 +326,10 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                 {
                                     ud_UDF = (DataTable)oWSFunReturnValue;
                                 }
-                                returnValue = ud_UDF.Rows[0][0].ToString();
+                                if (ud_UDF != null && ud_UDF.Rows.Count > 0)
+                                {
+                                    returnValue = ud_UDF.Rows[0][0].ToString();
+                                }
                                 break;
 
                             case "WEB SERVICE":
@@ -595,6 +599,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                 object oWSFunReturnValue = null;
 
                                 oWSFunReturnValue = InvokeWCFService(drfunction["UFD_DB_Name"].ToString(), drfunction["UFD_Class_Name"].ToString(), drfunction["UFD_Function_Name"].ToString(), creditWSArgs);
+                                ud_UDF = null;
                                 if (oWSFunReturnValue.GetType() == typeof(System.String) || oWSFunReturnValue.GetType() == typeof(System.DateTime))
                                 {
                                     ud_UDF = new DataTable();
@@ -606,7 +611,14 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                 {
                                     ud_UDF = (DataTable)oWSFunReturnValue;
                                 }
-                                returnValue = ud_UDF.Rows[0][0].ToString();
+                                if (ud_UDF != null && ud_UDF.Rows.Count > 0)
+                                {
+                                    returnValue = ud_UDF.Rows[0][0].ToString();
+                                }
+                                else
+                                {
+                                    continue;
+                                }
                                 break;
 
                             case "WEB SERVICE":
@@ -781,39 +793,40 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                 className = oStructReflection.strClassName.ToString();
                 type = A.GetType(className);
                 iParam = 0;
-                // Constructor parameters across all constructors are counted into iParam. Each one
+                // The parameters of the last constructor examined are counted into iParam. Each one
                 // is given the placeholder value 5, as a string or as an int.
                 foreach (var item in type.GetConstructors())
                 {
-                    System.Array.Resize(ref cnstrArgs, iParam + 1);
-                    System.Array.Resize(ref paramTypes, iParam + 1);
                     var aryParams = item.GetParameters();
+                    iParam = 0;
+                    System.Array.Resize(ref cnstrArgs, aryParams.Length);
+                    System.Array.Resize(ref paramTypes, aryParams.Length);
                     for (var i = 0; i < aryParams.Length; i++, iParam++)
                     {
                         switch (aryParams[i].ParameterType.Name.Trim().ToUpper())
                         {
                             case "STRING":
-                                paramTypes[0] = typeof(string);
+                                paramTypes[iParam] = typeof(string);
                                 cnstrArgs[iParam] = System.Convert.ToString(5);
                                 break;
                             case "INT32":
                             case "INTEGER":
-                                paramTypes[0] = typeof(int);
+                                paramTypes[iParam] = typeof(int);
                                 cnstrArgs[iParam] = System.Convert.ToInt32(5);
                                 break;
                             case "INT64":
-                                paramTypes[0] = typeof(Int64);
-                                cnstrArgs[iParam] = System.Convert.ToInt32(5);
+                                paramTypes[iParam] = typeof(Int64);
+                                cnstrArgs[iParam] = System.Convert.ToInt64(5);
                                 break;
                             default:
-                                paramTypes[0] = typeof(string);
+                                paramTypes[iParam] = typeof(string);
                                 cnstrArgs[iParam] = System.Convert.ToString(5);
                                 break;
                         }
                     }
                 }
 
-                // When no constructor takes parameters, the parameterless constructor is used.
+                // When the last constructor examined takes no parameters, the parameterless constructor is used.
                 if (iParam == 0){
                     objClass = type.GetConstructor(Type.EmptyTypes).Invoke(null);
                 }else{
@@ -839,10 +852,10 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                 break;
                             case "INT32":
                             case "INTEGER":
-                                parameters[iParam] = strParameters[iParam].ToString();
+                                parameters[iParam] = System.Convert.ToInt32(strParameters[iParam].ToString());
                                 break;
                             case "INT64":
-                                parameters[iParam] = strParameters[iParam].ToString();
+                                parameters[iParam] = System.Convert.ToInt64(strParameters[iParam].ToString());
                                 break;
                             case "DATATABLE":
                                 // A by-ref DataTable gets an empty table named ProductDetails for
@@ -850,7 +863,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                 parameters[iParam] = new DataTable("ProductDetails");
                                 break;
                             case "BOOLEAN":
-                                parameters[iParam] = strParameters[iParam].ToString();
+                                parameters[iParam] = System.Convert.ToBoolean(strParameters[iParam].ToString());
                                 break;
 
                             case "DATETIME":
@@ -882,7 +895,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                             parameters[iParam] = System.Convert.ToInt32(strParameters[iParam].ToString());
                             break;
                         case "BOOLEAN":
-                            parameters[iParam] = strParameters[iParam].ToString();
+                            parameters[iParam] = System.Convert.ToBoolean(strParameters[iParam].ToString());
                             break;
                         case "DATETIME":
                             parameters[iParam] = System.Convert.ToDateTime(strParameters[iParam].ToString());
@@ -912,7 +925,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     case "DATATABLE":
                         dtDetails = (DataTable)method.Invoke(objClass, parameters);
                         break;
-                    case "DATABASE_TRANSACTION_RESPeONSE":
+                    case "DATABASE_TRANSACTION_RESPEONSE":
                         dtDetails = (DataTable)method.Invoke(objClass, parameters);
                         break;
                     case "DATE":
