@@ -465,6 +465,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                         {
                             oLogger.LogInformationMessage("Rule With Note Master ID" + Rule.Note_Master_ID.ToString() + " failed for schedule update." + Ex.GetBaseException().ToString());
                             oLogger.LogDebugMessage("SQL: " + strSQL.ToString());
+                            Rule.RM_Fail_Status = true;
                         }
                     }
                 }
