@@ -262,7 +262,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
 
                 if (Rule.UA_Field_Name.ToUpper().Contains("ND."))
                 {
-                    Rule.RM_Fail_Status = false;
+                    // Note_Deals fields keep the status set by the update above.
                 }
                 else
                 {
@@ -329,7 +329,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                     }
                     else if (bNumber == true && !Rule.UA_Field_Name.ToUpper().Contains("STRING") &&  !Rule.UA_Field_Name.ToUpper().Contains("CSV") ) 
                     {
-                        strSQL.Append(", Convert(DECIMAL(25,4),").Append(Rule.UA_Field_Name).AppendLine(") As RH_Rule_Result ");
+                        strSQL.Append(", Convert(DECIMAL(25,4),replace(").Append(Rule.UA_Field_Name).AppendLine(",',','')) As RH_Rule_Result ");
                     }
                     else
                     {
