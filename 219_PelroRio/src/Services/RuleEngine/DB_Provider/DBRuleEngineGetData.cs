@@ -457,7 +457,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                 sb_Old.AppendLine(" RM.RM_Otherwise_Text [RM_Otherwise_Text], UA.UA_Field_Name [UA_Field_Name], ");
                 sb_Old.AppendLine(" NM.Note_Master_ID [Note_Master_ID], NM.Product_Name [Product_Name], NM.Template_Sr_No [Template_Sr_No]");
                 sb_Old.AppendLine(", RM.RM_Action_Class [RM_Action_Class]");
-                sb_Old.AppendLine(" , TM.Template_Code [Template_Code], UA_Field_Name [UA_Field_Name]");
+                sb_Old.AppendLine(" , TM.Template_Code [Reference_Table], UA_Field_Name [Reference_Field]");
                 sb_Old.AppendLine(", RM.RM_Payment_Type,  RM.RM_Formula,");
 
                 // For GL the note currency is returned in place of the rule asset. The same test
