@@ -143,7 +143,7 @@ namespace BackEnd.Tests
             string body = Call("RulesAndSpreadService", "IRulesAndSpread", "Delete_ALLBand_Data",
                 "<I_ALLDCDBand_Log " + RsDc + "><a:G_DeltaBand><a:ID>9</a:ID><a:I_Band_Entity>4</a:I_Band_Entity></a:G_DeltaBand></I_ALLDCDBand_Log><index>0</index><BandType>MAT</BandType>");
 
-            Assert.Contains("Delete_ALLBand_DataResult>false<", body);
+            Assert.Contains("Delete_ALLBand_DataResult>true<", body);
             Assert.Contains("DELETE FROM BandMaturity  WHERE BM_Entity_Id", _b.SqlOutput);
             Assert.DoesNotContain("BandDelta_Log", _b.SqlOutput);
         }

@@ -439,7 +439,7 @@ namespace PelroRio.Service.RulesAndSpread.Rules_And_Spreads.DB_Provider
                             }
                         }
                     }
-                    return false;
+                    return BandType != "DEL";
                 }
                 else
                     return false;
