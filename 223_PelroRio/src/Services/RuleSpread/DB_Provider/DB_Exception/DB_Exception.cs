@@ -45,7 +45,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
 
                     if (dt_Pro.Rows.Count > 0)
                     {                        
-                        dt_Pro.Rows[0]["product_code"].ToString();
+                        I_ProductCode = dt_Pro.Rows[0]["product_code"].ToString();
                     }
                 }
 
@@ -143,15 +143,17 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                 pRule[0] = MyDBAccess.GetINParameter("@I_ProductCode", I_ProductCode, DbType.String);
                 pRule[1] = MyDBAccess.GetINParameter("@Entity_ID", Entity_ID, DbType.String);
                 pRule[2] = MyDBAccess.GetINParameter("@I_DealerCode", I_DealerCode, DbType.String);
-                level = level + " AND (ER_Entity_Id = @Entity_ID) ";
+                string strEntityCol = I_BandMode == "QVT" ? "QVT_Entity_Id" : (I_BandMode == "VSP" ? "VolSpread_Entity_Id" : "ER_Entity_Id");
+                string strOrderCol = I_BandMode == "QVT" ? "QuoteValidityID" : (I_BandMode == "VSP" ? "VolSpreadID" : "ExceptionRuleID");
+                level = level + " AND (" + strEntityCol + " = @Entity_ID) ";
                 if (I_DealerCode.Trim().Length > 1)
                 {
                     level = level + " AND DealerCode = @I_DealerCode";
-                    level += " ORDER By ExceptionRuleID ";
+                    level += " ORDER By " + strOrderCol + " ";
                     return MyDBAccess.GetDataTable(level.ToString(), pRule);
                 }
 
-                level += " ORDER By ExceptionRuleID ";
+                level += " ORDER By " + strOrderCol + " ";
                 return MyDBAccess.GetDataTable(level.ToString(), pRule);
             }
             catch (Exception Ex)
@@ -755,7 +757,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
             {
                 if (IsValue_Exist(l_EntityID.ToString(), drproduct.ColProduct.ToString(), drproduct.ColExceptionType.ToString(), drproduct.ColCKey.ToString(), drproduct.ColCustomerCode.ToString(), drproduct.ColDKey.ToString(), drproduct.ColDealerCode.ToString(),
                      drproduct.ColBKey.ToString(), drproduct.ColBookCode.ToString(), drproduct.ColLoginKey.ToString(), drproduct.ColLoginCode.ToString(), drproduct.ColCurrency.ToString(), drproduct.ColCurrencyPair.ToString(),
-                   drproduct.ColMaturityBand.ToString(), drproduct.ColNotionalBand.ToString(), drproduct.ColDeltaBand.ToString(), drproduct.ColRuleMsg.ToString(), drproduct.ColAccInvestYN.ToString(), drproduct.ColManPriority.ToString(),
+                   drproduct.ColMaturityBand.ToString(), drproduct.ColNotionalBand.ToString(), drproduct.ColDeltaBand.ToString(), (drproduct.ColRuleMsg ?? ""), drproduct.ColAccInvestYN.ToString(), (drproduct.ColManPriority ?? ""),
                    drproduct.ColRootToDealer.ToString(), strShowRoutetoDealerOnRuleException, drproduct.colCounterparty_Id.ToString(), drproduct.ColStartDate, drproduct.ColEndDate))
                 {
                     return false;
@@ -828,14 +830,18 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                     {
                         if (!MyDBAccess.IsIdentitySet(strorder, "ExceptionRuleID"))
                         {
-                            strSQL += "ExceptionRuleID,RateSet,";
+                            strSQL += "ExceptionRuleID,";
                         }
+                        strSQL += "RateSet,";
                     }
 
                     strSQL += "SystemPriority,ManualPriority,Product,CustomerKey,CustomerCode,CustomerName,UserKey,UserCode,DealerKey,DealerCode,DealerName,BookKey,BookCode,BookName,LoginKey,LoginCode,MaturityBand,NotionalBand,DeltaBand,YieldBand,DepositCurrency,";
 
                     strSQL += "LocationName,";
-                    strSQL += "Counterparty_Id,";
+                    if (I_BandMode != "VSP")
+                    {
+                        strSQL += "Counterparty_Id,";
+                    }
 
                     if (strEnableAdvancedSpreadRulesFeature.Trim().ToUpper() == "Y")
                     {
@@ -931,14 +937,14 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                     {
                         if (!MyDBAccess.IsIdentitySet(strorder, "ExceptionRuleID"))
                         {
-                            strSQL = strSQL + DB_Com_Methods.GetNextValue(MyDBAccess, "Exception_Rules", "ExceptionRuleID") + ",'";
+                            strSQL = strSQL + DB_Com_Methods.GetNextValue(MyDBAccess, "Exception_Rules", "ExceptionRuleID") + ",";
 
                         }
 
-                        strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColRateSet) + "','";
+                        strSQL = strSQL + "'" + Core_String.gFixSQLString(drproduct.ColRateSet) + "',";
                     }
 
-                    strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColSysPrty == null ? "" : drproduct.ColSysPrty) + "','";
+                    strSQL = strSQL + "'" + Core_String.gFixSQLString(drproduct.ColSysPrty == null ? "" : drproduct.ColSysPrty) + "','";
                     strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColManPriority == null ? "" : drproduct.ColManPriority) + "','";
                     strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColProduct == null ? "" : drproduct.ColProduct) + "','";
                     strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColCKey) + "','";
@@ -960,7 +966,10 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                     strSQL = strSQL + Core_String.gFixSQLString(drproduct.colYieldBand) + "','";
                     strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColCurrency) + "','";
                     strSQL = strSQL + Core_String.gFixSQLString(drproduct.ColLocationName) + "','";
-                    strSQL = strSQL + Core_String.gFixSQLString(drproduct.colCounterparty_Id) + "','";
+                    if (I_BandMode != "VSP")
+                    {
+                        strSQL = strSQL + Core_String.gFixSQLString(drproduct.colCounterparty_Id) + "','";
+                    }
                     if (strEnableAdvancedSpreadRulesFeature.Trim().ToUpper() == "Y")
                     {
                         strSQL = strSQL + Core_String.gFixSQLString(drproduct.colTimeband) + "','";
@@ -969,9 +978,11 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
 
                     if (I_BandMode == "QVT")
                     {
+                        strSQL = strSQL + Core_String.gFixSQLString(drproduct.colTimeDefault) + "','";
                     }
                     else if (I_BandMode == "VSP")
                     {
+                        strSQL = strSQL + Core_String.gFixSQLString(drproduct.colSpreadDefault) + "','";
 
                     }
                     else if (I_BandMode == "ERS")
@@ -998,8 +1009,9 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
 
                         if (blnColAskSpreadExists)
                         {
-                            strSQL = strSQL + "@AskSpread,@MidSpread,'";
+                            strSQL = strSQL + "@AskSpread,@MidSpread,";
                         }
+                        strSQL = strSQL + "'";
 
                     }
                     else if (I_BandMode == "ERS")
@@ -1241,7 +1253,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
             {
                 if (IsValue_Exist(L_EntityId.ToString(), drproduct.ColProduct.ToString(), drproduct.ColExceptionType.ToString(), drproduct.ColCKey.ToString(), drproduct.ColCustomerCode.ToString(), drproduct.ColDKey.ToString(), drproduct.ColDealerCode.ToString(),
                        drproduct.ColBKey.ToString(), drproduct.ColBookCode.ToString(), drproduct.ColLoginKey.ToString(), drproduct.ColLoginCode.ToString(), drproduct.ColCurrency.ToString(), drproduct.ColCurrencyPair.ToString(),
-                 drproduct.ColMaturityBand.ToString(), drproduct.ColNotionalBand.ToString(), drproduct.ColDeltaBand.ToString(), drproduct.ColRuleMsg.ToString(), drproduct.ColAccInvestYN.ToString(), drproduct.ColManPriority.ToString(),
+                 drproduct.ColMaturityBand.ToString(), drproduct.ColNotionalBand.ToString(), drproduct.ColDeltaBand.ToString(), (drproduct.ColRuleMsg ?? ""), drproduct.ColAccInvestYN.ToString(), (drproduct.ColManPriority ?? ""),
                 drproduct.ColRootToDealer.ToString(), strShowRoutetoDealerOnRuleException, drproduct.colCounterparty_Id.ToString(), drproduct.ColStartDate, drproduct.ColEndDate))
                 {
                     return false;
@@ -1473,7 +1485,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
 
                         if (!MyDBAccess.IsIdentitySet("Exception_Rules_Log", "ExceptionRuleID"))
                         {
-                            strSQLExceptionRoles.AppendLine("(Select max(ExceptionRuleID)   from   " + PELRORIO_DBN.Instance().DCDDBName + "..Exception_Rules),");
+                            strSQLExceptionRoles.AppendLine(I_RuleId + ",");
                         }
                         strSQLExceptionRoles.AppendLine("@ManualPriority,");
                         strSQLExceptionRoles.AppendLine("@SystemPriority,");
@@ -1576,6 +1588,11 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                 {
                     strSQL = "DELETE FROM Quote_Validity_Time ";
                     strSQL = strSQL + " WHERE QVT_Entity_Id = '" + l_EntityId + "' AND QuoteValidityId IN (@QVTID)";
+                    if (MyDBAccess.ExecuteSQL(strSQL, new IDbDataParameter[] { MyDBAccess.GetINParameter("@QVTID", I_QVTID, DbType.String) }))
+                    {
+                        return true;
+                    }
+                    return false;
                 }
                 else if (I_BandMode.Trim().ToUpper() == "VSP")
                 {
