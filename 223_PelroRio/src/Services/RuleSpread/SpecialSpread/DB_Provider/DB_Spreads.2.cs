@@ -159,7 +159,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 sbInsert.AppendLine(" '" + Core_String.gFixSQLString(drproduct.SpreadDefault==null ? "" : drproduct.SpreadDefault.Replace(",","")) + "',");
                 sbInsert.AppendLine(" '" + Core_String.gFixSQLString(drproduct.ColCurrencyPair==null ? "" : drproduct.ColCurrencyPair ) + "',");
                 sbInsert.AppendLine(" '" + Core_String.gFixSQLString(drproduct.ColLocationName==null ? "" : drproduct.ColLocationName ) + "',");
-                if (Core_String.gFixSQLString(drproduct.ColLocationName==null ? "" : drproduct.ColLocationName) != "Default")
+                if (Core_String.gFixSQLString(drproduct.ColLocationName==null ? "" : drproduct.ColLocationName) != "Default" && dtB.Rows.Count > 0)
                 {
                     sbInsert.AppendLine(" '" + dtB.Rows[0]["CM_Id"].ToString() + "',");
                 }
