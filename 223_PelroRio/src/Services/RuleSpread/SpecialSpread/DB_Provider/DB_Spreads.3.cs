@@ -73,6 +73,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 strSql.Append("And CustomerKey=@CustomerKey AND CustomerCode=@CustomerCode and BookKey =@BookKey ");
                 strSql.Append("And BookCode=@BookCode AND SalesSpread=@SalesSpread and CurrencyKey =@CurrencyKey ");
                 strSql.Append("And CurrencyPair=@CurrencyPair ");
+                strSql.Append("And MaturityBand=@MaturityBand AND NotionalBand=@NotionalBand AND DeltaBand=@DeltaBand AND Max_Deal_Notional=@Max_Deal_Notional ");
                 strSql.Append("And DealerGroup=@DealerGroup AND Customer_Type=@Customer_Type ");
                 strSql.Append("And Min_Spread_Percentage=@Min_Spread_Percentage AND Max_Spread_Percentage=@Max_Spread_Percentage AND Remarks=@Remarks  ");
                 strSql.Append("And CustomerID_Type=@CustomerID_Type AND Relationship_Package_Code=@Relationship_Package_Code ");
