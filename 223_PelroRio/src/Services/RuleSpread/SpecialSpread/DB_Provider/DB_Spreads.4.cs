@@ -472,8 +472,18 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                         query.AppendLine(" ,'" + Core_String.gFixSQLString(drproduct.Holiday_YN == null ? "" : drproduct.Holiday_YN) + "'");
                     }
                     //END
-                    query.AppendLine(" ,'" + Core_String.gFixSQLString(strIUDType == null ? "" : strIUDType) + "','" + Core_String.gFixSQLString(strUser == null ? "" : strUser) + "',getdate(),'" + Core_String.gFixSQLString(strOLDFlag == null ? "" : strOLDFlag) + "','1',");
-                    query.AppendLine(" '" + Core_String.gFixSQLString(strIPAdd == null ? "" : strIPAdd) + "'   )");
+                    query.AppendLine(" ,'" + Core_String.gFixSQLString(strIUDType == null ? "" : strIUDType) + "','" + Core_String.gFixSQLString(strUser == null ? "" : strUser) + "',getdate(),'" + Core_String.gFixSQLString(strOLDFlag == null ? "" : strOLDFlag) + "'");
+                    if (strIUDType == "I")
+                    {
+                        query.AppendLine("  ,'1'");
+                    }
+                    else
+                    {
+                        query.AppendLine("  ,(SELECT MAX(SequenceId)+1 FROM " + PELRORIO_DBN.Instance().DCDDBName + "..SpecialSpread_Log WITH(NOLOCK)");
+                        query.AppendLine(" WHERE SpreadID = '" + Core_String.gFixSQLString(drproduct.ColFix) + "'");
+                        query.AppendLine(" AND Spread_Entity_Id ='" + Core_String.gFixSQLString(drproduct.EntityID == null ? "" : drproduct.EntityID.ToString()) + "')");
+                    }
+                    query.AppendLine(" ,'" + Core_String.gFixSQLString(strIPAdd == null ? "" : strIPAdd) + "'   )");
                 }
                 if (objAccess.ExecuteSQL(query.ToString()))
                     return true;
