@@ -12,7 +12,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
     {
         /// <summary>
         /// Stamps the checker and check time on one special spread, then writes old and new audit
-        /// entries. It returns false when the spread is missing or an audit write fails.
+        /// entries. It returns false when the spread is missing, the update fails or an audit write fails.
         /// </summary>
         internal bool DB_Update_SpecialSpread_MakerChecker(DataContracts.RuleSpread.SpecialSpreadContract.SpreadDetails drproduct, Int64 l_EntityId, string strproductCode, string strEnableAdvancedSpreadRulesFeature, string strSpecialSpreadBasedOnType, string strValidateAccreditedInvestorStatusDuringDealBooking, string strUseSpecialSpreadForBankStaff, string strUser, string strIPAdd, string strEntityID, string strRULSPR_ShowAdditionalColumn, string strRULSPR_ShowCustDirection, string strRULSPR_HideBidAskSpread)
         {
@@ -80,6 +80,10 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                         {
                             return false;
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
                 }
                 else
