@@ -168,11 +168,13 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                         r_Parm[2] = l_accessor.GetINParameter("@CheckedAt", Core_Date.PelroRioDateTime(Core_Date.PelroRioCurrentDateTime().ToString()), System.Data.DbType.String);
                         r_Parm[3] = l_accessor.GetINParameter("@SpreadID", objupdate[l_count].ColFix.ToString(), System.Data.DbType.String);
                     }
+                    else
+                    {
+                        continue;
+                    }
                     string strCurrentDateTime = Core_Date.PelroRioDateTime(Core_Date.PelroRioCurrentDateTime().ToString());
-                    // For items whose status is not "Rejected", l_strSQL1 still holds the text
-                    // from the previous item, or is empty for the first item, and r_Parm has no
-                    // values set. Any false result ends the whole batch with false, so items
-                    // already processed stay updated.
+                    // Items whose status is not "Rejected" are skipped above. Any false result
+                    // ends the whole batch with false, so items already processed stay updated.
                     if (l_accessor.ExecuteSQL(l_strSQL1.ToString(), r_Parm))
                     {
                         // Clearing here makes the next item's branch start from an empty command.
