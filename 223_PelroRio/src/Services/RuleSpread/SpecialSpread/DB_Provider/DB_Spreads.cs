@@ -76,7 +76,7 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 #region DB_Get_SplSpread_Data
 
                 strSQL.AppendLine("SELECT distinct SS.SpreadID as [SSEId],'' as [chkAll],SS.SystemPriority as [SysPrty],[ManualPriority] =CASE  ");
-                strSQL.AppendLine(" WHEN SS.ManualPriority >0 THEN SS.ManualPriority ELSE NULL END,case when upper(SS.Product) ='Default' then 'Default' else  PC.Product_Name END as Product, SS.RateSet, SS.CustomerKey as [CKey],");
+                strSQL.AppendLine(" WHEN SS.ManualPriority >0 THEN SS.ManualPriority ELSE NULL END,case when upper(SS.Product) ='DEFAULT' then 'Default' else  PC.Product_Name END as Product, SS.RateSet, SS.CustomerKey as [CKey],");
                 strSQL.AppendLine(" SS.CustomerCode as [CustomerCode],SS.DealerKey as [DKey],SS.DealerCode as [DealerCode],");
                 strSQL.AppendLine(" SS.BookKey as [BKey],SS.BookCode as [BookCode],SS.LocationName as [LocationName],SS.DepositCurrency as [Currency],CurrencyPair as [CurrencyPair],");
                 strSQL.AppendLine(" SS.MaturityBand as [Maturity_Band],SS.NotionalBand as [Notional_Band],SS.DeltaBand as [Delta_Band]");
@@ -225,8 +225,8 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                     // Product_Class is cross-joined here and filtered only by the WHERE clause.
                     // When I_ProductCode is "DEFAULT", nothing ties PC to SS, so each default rule
                     // repeats once per product class before DISTINCT collapses the copies. Product
-                    // then shows "Default" only if the stored value upper-cases to exactly
-                    // "Default", and that cannot happen. Otherwise it shows some PC.Product_Name.
+                    // then shows "Default" for any stored value that upper-cases to "DEFAULT",
+                    // so the copies are identical.
                     strSQL.AppendLine("," + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC " + DB_Com_Methods.WNLC());
                 }
                 else
