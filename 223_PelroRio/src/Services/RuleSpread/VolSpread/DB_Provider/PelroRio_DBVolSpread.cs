@@ -363,11 +363,11 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                         {
                             strSQL.Append(" ,ER_Entity_Id");
                         }
-                        if (strValidateAccreditedInvestorStatusDuringDealBooking.Trim().ToUpper() == "Y")
+                        if (strexeMode == "ERS" && strValidateAccreditedInvestorStatusDuringDealBooking.Trim().ToUpper() == "Y")
                         {
                             strSQL.Append(",Accredited_Investor_YN");
                         }
-                        if (strValidateCustomerDormancyPeriod.Trim().ToUpper() == "Y")
+                        if (strexeMode == "ERS" && strValidateCustomerDormancyPeriod.Trim().ToUpper() == "Y")
                         {
                             strSQL.Append(",Cust_Dormancy_Period");
                         }
@@ -545,8 +545,8 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                     Param[28] = oConn.GetINParameter("@EntityID", structArray[i].EntityID.ToString(), System.Data.DbType.String);
                     Param[29] = oConn.GetINParameter("@SEID", structArray[i].SEID.ToString(), System.Data.DbType.String);
 
-                    // bFlag reflects only the last statement: an earlier failure followed by a
-                    // later success still reaches the commit.
+                    // The first failing statement stops the loop, so any failure reaches the
+                    // rollback.
                     if (oConn.ExecuteSQL(strSQL.ToString(), Param))
                     {
                         bFlag = true;
@@ -554,6 +554,7 @@ namespace PelroRio.Services.RuleSpread.VolSpread.DB_Provider
                     else
                     {
                         bFlag = false;
+                        break;
                     }
 
 
