@@ -34,7 +34,8 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
         /// </summary>
         public static ConcurrentDictionary<string, DataTable> ccyWeekend = new ConcurrentDictionary<string, DataTable>();
         /// <summary>
-        /// Holiday table per currency key, built the same way as the weekend key. A cached table
+        /// Holiday table per currency key, built the same way as the weekend key, plus a marker
+        /// when holidays are intersected. A cached table
         /// can grow as wider date ranges are requested; it is cleared only by
         /// DB_resetStaticDictionaries.
         /// </summary>
@@ -172,7 +173,7 @@ namespace PelroRio.Services.ScheduleGeneration.DB_Provider
                 {
                     // The cache key ignores separators and quotes but keeps order, so "EUR,USD"
                     // and "USD,EUR" are cached separately.
-                    string currencies = curr.Replace(",", "").Replace("'", "");
+                    string currencies = curr.Replace(",", "").Replace("'", "") + (blnIntersectHoliday ? "|I" : "");
                     string dateFrom = String.Empty;
                     string dateTo = String.Empty;
                     // The ±30 day padding matches the window checked against the cache below and
