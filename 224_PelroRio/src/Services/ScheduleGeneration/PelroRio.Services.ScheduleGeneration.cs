@@ -788,8 +788,8 @@ namespace PelroRio.Services.ScheduleGeneration
                     {
                         resres.Rows.Add();
                         resres.Rows[0]["Start_Date"] = (PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(result[0, 0]));
-                        resres.Rows[0]["End_Date"] = (PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(result[1, 1]));
-                        resres.Rows[0]["Fixing"] = (PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(result[2, 1]));
+                        resres.Rows[0]["End_Date"] = (PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(result[1, Math.Min(1, result.GetLength(1) - 1)]));
+                        resres.Rows[0]["Fixing"] = (PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(result[2, Math.Min(1, result.GetLength(1) - 1)]));
                         resres.Rows[0]["Settlement"] = (PelroRio.NDLib.Core.Com.Core_Date.PelroRioDate(result[3, 0]));
                         resres.Rows[0]["StubPeriod"] = "NO";
                         
@@ -900,7 +900,10 @@ namespace PelroRio.Services.ScheduleGeneration
                 if (configs.Length > 11)
                 {
                     scheduleFromEnd = Convert.ToBoolean((test[11].Equals('Y') ? 1 : 0));
-                    eom = Convert.ToBoolean((test[12].Equals('Y') ? 1 : 0));
+                    if (configs.Length > 12)
+                    {
+                        eom = Convert.ToBoolean((test[12].Equals('Y') ? 1 : 0));
+                    }
                 }
 
                 curr = curr.Contains("|") ? curr.Replace("|", ",") : curr;
