@@ -570,15 +570,16 @@ namespace PelroRio.Services.ScheduleGeneration
                     if (cfg.ToUpper() == "YES" || cfg.ToUpper() == "Y")
                         saveInMemory = true;
                     else
-                        scheduleDict.Clear();
+                        lock (scheduleDict) { scheduleDict.Clear(); }
                 }
 
                 ScheduleText[] arr;
+                bool foundInMemory;
+                lock (scheduleDict) { foundInMemory = scheduleDict.TryGetValue(scheduleCSV, out arr); }
                 // The cache key is the full CSV text, so any difference in spacing or case
                 // produces a separate entry.
-                if (scheduleDict.ContainsKey(scheduleCSV))
+                if (foundInMemory)
                 {
-                    scheduleDict.TryGetValue(scheduleCSV, out arr);
                     GenerateScheduleFromCSVTimeElapsed.Stop();
                     if (cfgDebugOn.Trim().Equals("Y"))
                     {
@@ -633,8 +634,9 @@ namespace PelroRio.Services.ScheduleGeneration
                 string stub = "";
                 // These indices are read before any length check; a description with fewer than 8
                 // fields throws here.
-                settlementFrequency = Scheds[5].ToUpper();
-                fixingFrequency = Scheds[7].ToUpper();
+                string settlementFrequency = Scheds[5].ToUpper();
+                string fixingFrequency = Scheds[7].ToUpper();
+                bool changedDateDueToEOM = false;
 
                 for (int i = 0; i < Scheds.Length; i++)
                 {
@@ -959,9 +961,11 @@ namespace PelroRio.Services.ScheduleGeneration
                                     if (Scheds[i].Contains("%"))
                                     {
                                         if (!(double.TryParse(Scheds[i].Replace("%", ""), out LowerStrikeInv))) LowerStrikeInv = 0;
-                                        // LowerStrike is at index 26, after this field, so at this
-                                        // point it is still 0 and a "%" value always yields 0.
-                                        LowerStrikeInv = (LowerStrikeInv / 100) * LowerStrike;
+                                        // LowerStrike is at index 26, after this field, so it is
+                                        // read here directly for a "%" value.
+                                        double lowerStrikeBase = 0;
+                                        if (Scheds.Length > i + 1 && !(double.TryParse(Scheds[i + 1], out lowerStrikeBase))) lowerStrikeBase = 0;
+                                        LowerStrikeInv = (LowerStrikeInv / 100) * lowerStrikeBase;
                                     }
                                     else
                                     {
@@ -999,9 +1003,11 @@ namespace PelroRio.Services.ScheduleGeneration
                                     if (Scheds[i].Contains("%"))
                                     {
                                         if (!(double.TryParse(Scheds[i].Replace("%", ""), out UpperStrikeInv))) UpperStrikeInv = 0;
-                                        // UpperStrike is at index 28, after this field, so a "%"
-                                        // value here always yields 0.
-                                        UpperStrikeInv = (UpperStrikeInv / 100) * UpperStrike;
+                                        // UpperStrike is at index 28, after this field, so it is
+                                        // read here directly for a "%" value.
+                                        double upperStrikeBase = 0;
+                                        if (Scheds.Length > i + 1 && !(double.TryParse(Scheds[i + 1], out upperStrikeBase))) upperStrikeBase = 0;
+                                        UpperStrikeInv = (UpperStrikeInv / 100) * upperStrikeBase;
                                     }
                                     else
                                     {
@@ -1159,7 +1165,7 @@ namespace PelroRio.Services.ScheduleGeneration
                         distinctFixingRows = distinctSettlementList.Length;
 
                         ScheduleText[] result = new ScheduleText[resultschedule.Rows.Count];
-                        if (Scheds.Length < 19)
+                        if (Scheds.Length <= 19)
                         {
                             for (loopCounter = 0; loopCounter < resultschedule.Rows.Count; loopCounter++)
                             {
@@ -1334,12 +1340,12 @@ namespace PelroRio.Services.ScheduleGeneration
                         }
                         if (saveInMemory)
                         {
-                            // Add throws if the key is already present, which can happen when
-                            // another call stores the same CSV first.
-                            scheduleDict.Add(scheduleCSV, result);
+                            // If another call has already stored the same CSV, its entry is
+                            // replaced.
+                            lock (scheduleDict) { scheduleDict[scheduleCSV] = result; }
                         }
-                        // These static fields are shared by all callers and are cleared on every
-                        // exit path after a schedule is built.
+                        // The settlement date static fields are shared by all callers; these
+                        // values are cleared on every exit path after a schedule is built.
                         changedDateDueToEOM = false;
                         settlementFrequency = "";
                         fixingFrequency = "";
@@ -2065,9 +2071,9 @@ namespace PelroRio.Services.ScheduleGeneration
                 fixeddatatableHoliday = oDBProvider.GetFixedHolidayDetails(holidayCurrencyCsv);
                 if (cfgDebugOn.Trim().Equals("Y"))
                 { oLogger.LogInformationMessage("End call to DB function GetFixedHolidayDetails: " + DateTime.Now.ToString() + " " + DateTime.Now.Millisecond); }
-                // Counts working days in (startDate, endDate]; endDate before startDate never
-                // meets the != test and loops until DateTime overflows.
-                while (sdate != edate)
+                // Counts working days in (startDate, endDate] by calendar date; endDate before
+                // startDate gives 0.
+                while (sdate.Date < edate.Date)
                 {
                     sdate = sdate.AddDays(1);
                     holidayDateCheck = false;
@@ -2978,7 +2984,7 @@ namespace PelroRio.Services.ScheduleGeneration
                     datFixingDate = inputDate.AddDays(-1);
                     // Weekends always come from the USD calendar here, while holidays come from
                     // holidayCcy.
-                    if (oDBProvider.GetWeekendFromDB("USD", ref dtCurrencyWeekend))
+                    if (oDBProvider.DB_Get_CcyWeekendDetails("USD", ref dtCurrencyWeekend, datFixingDate.DayOfWeek.ToString()))
                     {
                         if (dtCurrencyWeekend.Rows.Count == 0)
                         {
@@ -3114,9 +3120,8 @@ namespace PelroRio.Services.ScheduleGeneration
                     else
                     {
 
-                        // Both year lengths use the start year's length, so a leap end year is
-                        // divided by 365 when the start year is not.
-                        dayfrac = (leapyear.Days / Convert.ToDouble(normalyear.Days + 1)) + ((leapyear1.Days + 1) / Convert.ToDouble(normalyear.Days + 1)) + (ed.Year - sd.Year - 1);
+                        // Days falling in each year are divided by that year's own length.
+                        dayfrac = ((leapyear.Days + 1) / Convert.ToDouble(normalyear.Days + 1)) + (leapyear1.Days / Convert.ToDouble((Convert.ToDateTime(bisyear) - Convert.ToDateTime(newyear)).Days + 1)) + (ed.Year - sd.Year - 1);
                     }
 
                 }
@@ -3272,7 +3277,7 @@ namespace PelroRio.Services.ScheduleGeneration
                     else
                     {
 
-                        dayfrac = (360 * (Convert.ToDateTime(decmonth).Year - sd.Year) + 30 * (Convert.ToDateTime(decmonth).Month - sd.Month) + (30 - sd1)) / Convert.ToDouble(normalyear.Days + 1) + (360 * (ed.Year - Convert.ToDateTime(newyear).Year + (ed.Year - sd.Year - 1)) + 30 * (ed.Month - Convert.ToDateTime(newyear).Month) + sd2) / Convert.ToDouble(normalyear.Days + 1);
+                        dayfrac = (360 * (Convert.ToDateTime(decmonth).Year - sd.Year) + 30 * (Convert.ToDateTime(decmonth).Month - sd.Month) + (30 - sd1)) / Convert.ToDouble(normalyear.Days + 1) + (360 * (ed.Year - Convert.ToDateTime(newyear).Year + (ed.Year - sd.Year - 1)) + 30 * (ed.Month - Convert.ToDateTime(newyear).Month) + sd2) / Convert.ToDouble((Convert.ToDateTime(bisyear) - Convert.ToDateTime(newyear)).Days + 1);
                     }
 
 
@@ -3382,7 +3387,7 @@ namespace PelroRio.Services.ScheduleGeneration
             {
                 // Clearing the schedule cache together with the database-side dictionaries keeps
                 // cached schedules from outliving changed holidays.
-                scheduleDict.Clear();
+                lock (scheduleDict) { scheduleDict.Clear(); }
 
                 return oDBProvider.DB_resetStaticDictionaries(ccy);
             }
