@@ -723,6 +723,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
             ObjCon = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             IDbDataParameter[] oDbParams = new IDbDataParameter[14];
             bool bln = false;
+            bool blnFailed = false;
 
             try
             {
@@ -758,8 +759,8 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
                     SQL.AppendLine(" RS_Misc1, RS_Misc2, RS_Misc3 ,coupon_Type)");
                     SQL.AppendLine(" VALUES(");
                     SQL.AppendLine(" @str_RS_RM_ID, ");
-                    SQL.AppendLine(" @str_ScheduleDate, ");
                     SQL.AppendLine(" @str_DependantDate, ");
+                    SQL.AppendLine(" @str_ScheduleDate, ");
                     SQL.AppendLine(" @str_Exclude, ");
                     SQL.AppendLine(" @str_ActiveYN, ");
                     SQL.AppendLine(" @str_Remark, ");
@@ -797,11 +798,11 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
                     else
                     {
                         ObjCon.RollBackTransaction(true);
-
+                        blnFailed = true;
                     }
 
                 }
-                if (bln)
+                if (bln && !blnFailed)
                 {
                     return true;
                 }
@@ -1442,6 +1443,7 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
         public bool DB_Update_Rule_Schedule_DataforUpdatedRuleMaster(string I_RM_ID, string RM_Active_YN, RuleScheduleData_Req[] oRuleScheduleData_Req)
         {
             bool bln = false;
+            bool blnFailed = false;
             try
             {
                 StringBuilder SQL;
@@ -1481,10 +1483,11 @@ namespace PelroRio.Services.ScheduleImport.DB_Provider
                     }
                     else
                     {
-                        bln = false;
+                        SQL.Remove(0, SQL.Length);
+                        blnFailed = true;
                     }
                 }
-                return bln;
+                return bln && !blnFailed;
             }
             catch (Exception ex)
             {
