@@ -595,7 +595,7 @@ namespace PelroRio.Services.ScheduleImport
                 // Excel 8.0 in Extended Properties selects the workbook format the provider reads;
                 // with no HDR option the provider default applies, and the renames below depend on
                 // the first row being read as column names.
-                sConnection = "Provider=" + FieldwwwLocationTwo + ";Data Source=" + strFilePath + ";Extended Properties=Excel 8.0;";
+                sConnection = "Provider=" + FieldwwwLocationTwo + ";Data Source=\"" + strFilePath + "\";Extended Properties=Excel 8.0;";
 
                 // Only the sheet named Sheet1 is read; an upload whose first sheet has another
                 // name fails at Fill.
