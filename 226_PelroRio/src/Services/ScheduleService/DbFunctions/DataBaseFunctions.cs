@@ -179,7 +179,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
                             strAsk = dtIRS.Rows[i]["Rate_ASK"].ToString();
                         if (dtIRS.Rows[i]["Rate_BID"] != null)
                             strBid = dtIRS.Rows[i]["Rate_BID"].ToString();
-                        if (dtIRS.Rows[i]["Created_At"] != null)
+                        if (dtIRS.Rows[i]["Created_At"] != null && dtIRS.Rows[i]["Created_At"] != DBNull.Value)
                         {
                             dt = Convert.ToDateTime(dtIRS.Rows[i]["Created_At"]);
                             //Below 2 lines will remove the time part from the Date present in the string and will return only date.
@@ -282,7 +282,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
                             strAsk = dtEDF.Rows[i]["Rate_ASK"].ToString();
                         if (dtEDF.Rows[i]["Rate_BID"] != null)
                             strBid = dtEDF.Rows[i]["Rate_BID"].ToString();
-                        if (dtEDF.Rows[i]["Created_At"] != null)
+                        if (dtEDF.Rows[i]["Created_At"] != null && dtEDF.Rows[i]["Created_At"] != DBNull.Value)
                         {
                             dt = Convert.ToDateTime(dtEDF.Rows[i]["Created_At"]);
                             //Below 2 lines will remove the time part from the Date present in the string and will return only date.
@@ -378,7 +378,7 @@ namespace PelroRio.Services.ScheduleService.DbFunctions
                             strAsk = dtLibor.Rows[i]["Rate_ASK"].ToString();
                         if (dtLibor.Rows[i]["Rate_BID"] != null)
                             strBid = dtLibor.Rows[i]["Rate_BID"].ToString();
-                        if (dtLibor.Rows[i]["Created_At"] != null)
+                        if (dtLibor.Rows[i]["Created_At"] != null && dtLibor.Rows[i]["Created_At"] != DBNull.Value)
                         {
                             dt = Convert.ToDateTime(dtLibor.Rows[i]["Created_At"]);
                             //Below 2 lines will remove the time part from the Date present in the string and will return only date.
