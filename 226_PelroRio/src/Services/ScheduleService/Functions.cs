@@ -478,7 +478,7 @@ namespace PelroRio.Services.ScheduleService
             // difference. Day 31 and a February 28th or 29th count as day 30. Example: 15 Jan to
             // 15 Jul gives 6*30 = 180.
             DaystoDepoMat[0] = (FixedPayementDate[0].Year - FixingStartDate.Year) * 360 + (FixedPayementDate[0].Month - FixingStartDate.Month) * 30;
-            int IntialPayDay = 0;
+            int IntialPayDay = FixingStartDate.Day;
             if ((FixingStartDate.Day == 31) || (FixingStartDate.Month == 2 && (FixingStartDate.Day == 29 || FixingStartDate.Day == 28)))
             {
                 PayDateDate = (year).ToString() + "-" + 3.ToString() + "-" + 30.ToString();
@@ -488,7 +488,7 @@ namespace PelroRio.Services.ScheduleService
 
             year = FixedPayementDate[0].Year;
 
-            Int32 PayDay = 0;
+            Int32 PayDay = FixedPayementDate[0].Day;
             if ((FixedPayementDate[0].Day == 31) || (FixedPayementDate[0].Month == 2 && (FixedPayementDate[0].Day == 29 || FixedPayementDate[0].Day == 28)))
             {
                 PayDateDate = (year).ToString() + "-" + 3.ToString() + "-" + 30.ToString();
@@ -706,13 +706,12 @@ namespace PelroRio.Services.ScheduleService
                 else if (add == 'm')
                 {
                     // In 'm' mode each date adds months to the previous output. A source date on
-                    // day 30 is replaced by the month end of the source month itself, not the
-                    // shifted one.
+                    // day 30 is replaced by the month end of the shifted month.
                     outDate[i] = nextDate.AddMonths((int)addNo[i]);
                    
                     if (nextDate.Day == 30)
                     {
-                        outDate[i] = new DateTime(nextDate.Year, nextDate.Month, daysInMonth(nextDate.Month, nextDate.Year));
+                        outDate[i] = new DateTime(outDate[i].Year, outDate[i].Month, daysInMonth(outDate[i].Month, outDate[i].Year));
                     }
 
                     nextDate = outDate[i];
@@ -727,7 +726,8 @@ namespace PelroRio.Services.ScheduleService
                     return;
                 }
                 // outDate1 gets the chained date one step behind, so outDate1[k] equals
-                // outDate[k+1]. The last slot of outDate1 is never written.
+                // outDate[k+1]. In 'm' mode the last slot of outDate1 is written after the loop,
+                // one step after the last output.
                 outDate1[i - 1] = nextDate;
             }
 
@@ -737,6 +737,7 @@ namespace PelroRio.Services.ScheduleService
                 // as the previous date plus addNo[n-1] months, which overwrites the value the loop
                 // wrote.
                 outDate[i - 1] = nextDate.AddMonths((int)addNo[i - 1]);
+                outDate1[i - 1] = outDate[i - 1].AddMonths((int)addNo[i - 1]);
             }
 
             if (add == 'd')
