@@ -176,7 +176,8 @@ namespace PelroRio.Services.ScheduleService
                     if (objFunctions.CalculateONandTNDate("HolidayCcy = 'USD'", SystemDate, ref O_N_Date, ref T_N_Date) == -1)
                         return false;
 
-                    objFunctions.CalculateONandTNDate1("HolidayCcy in ('GBP','USD')", SystemDate, ref O_N_Date1, ref T_N_Date1);
+                    if (objFunctions.CalculateONandTNDate1("HolidayCcy in ('GBP','USD')", SystemDate, ref O_N_Date1, ref T_N_Date1) == -1)
+                        return false;
                     EndDate = T_N_Date1;
 
                     objFunctions.CalculateLIBORschedule(EndDate, O_N_Date, T_N_Date, LIBORMaturityDate);
