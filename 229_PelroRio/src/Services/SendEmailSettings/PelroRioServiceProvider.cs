@@ -48,6 +48,7 @@ namespace PelroRio.Services.SendEmailSettings
             {
 
                 ((FIXResponseAndNotificationClient)oMutexRFQGenerator).CloseOrAbortServiceChannel();
+                oMutexRFQGenerator = null;
 
 
 
