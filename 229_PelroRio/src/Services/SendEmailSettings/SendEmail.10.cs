@@ -363,10 +363,10 @@ namespace PelroRio.Services.SendEmailSettings
                             dtAttachment_termsheet = objDB.GetAttachmentFileByte_termsheet(_Deal_No, dtAttachmentEventFromEmailEvents.Rows[at]["Data_Value"].ToString(), EmailAlertName);
                             if (dtAttachment_termsheet.Rows.Count > 0)
                             {
-                                AttachFilePath_termsheet = GetAttachmentFilePath((byte[])dtAttachment_termsheet.Rows[at]["GeneratedFileBytes"], Convert.ToInt32(Entity_ID), _Deal_No, EmailAlertName, dtAttachment_termsheet.Rows[at]["OutPutExtension"].ToString(), EmailAlertName.ToString(), dtAttachment_termsheet.Rows[at]["Document_Output_Path"].ToString());
+                                AttachFilePath_termsheet = GetAttachmentFilePath((byte[])dtAttachment_termsheet.Rows[0]["GeneratedFileBytes"], Convert.ToInt32(Entity_ID), _Deal_No, EmailAlertName, dtAttachment_termsheet.Rows[0]["OutPutExtension"].ToString(), EmailAlertName.ToString(), dtAttachment_termsheet.Rows[0]["Document_Output_Path"].ToString());
                                 if (System.IO.File.Exists(AttachFilePath_termsheet))
                                 {
-                                    if (mail != null)
+                                    if (mail != null && ArrAttachFilePath.Count == 0)
                                     {
                                         foreach (Attachment att in mail.Attachments)
                                         {
@@ -541,7 +541,7 @@ namespace PelroRio.Services.SendEmailSettings
                                     if (System.IO.File.Exists(AttachFilePath_termsheet))
                                     {
                                         Logit.LogInformationMessage("attachment file exists 2");
-                                        if (mail != null)
+                                        if (mail != null && ArrAttachFilePath.Count == 0)
                                         {
                                             foreach (Attachment att in mail.Attachments)
                                             {
