@@ -213,10 +213,11 @@ namespace PelroRio.Services.SendEmailSettings
           this.Logit.LogInformationMessage("attachment file count present in docgen image table " + (object) dtAttachmentEventFromEmailEvents.Rows.Count);
           for (int index = 0; index < dtAttachmentEventFromEmailEvents.Rows.Count; ++index)
           {
-            // Each event overwrites dtAttachment_termsheet, so after the loop the ref parameter
-            // holds only the result for the last event code.
-            dtAttachment_termsheet = this.objDB.GetAttachmentFileByte_termsheet_NewMapping(_Deal_No, dtAttachmentEventFromEmailEvents.Rows[index]["Data_Value"].ToString(), EmailAlertName, ens_misc6);
-            if (dtAttachment_termsheet.Rows.Count <= 0)
+            // Each event's result is merged into dtAttachment_termsheet, so after the loop the ref
+            // parameter holds the results for all event codes.
+            DataTable dtEventAttachment = this.objDB.GetAttachmentFileByte_termsheet_NewMapping(_Deal_No, dtAttachmentEventFromEmailEvents.Rows[index]["Data_Value"].ToString(), EmailAlertName, ens_misc6);
+            dtAttachment_termsheet.Merge(dtEventAttachment);
+            if (dtEventAttachment.Rows.Count <= 0)
               this.Logit.LogErrorMessage("attachment file byte array not found in tracking table.");
           }
         }
