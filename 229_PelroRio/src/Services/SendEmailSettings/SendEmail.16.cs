@@ -72,8 +72,9 @@ namespace PelroRio.Services.SendEmailSettings
                 Aspose.Pdf.Document pdfDoc = new Aspose.Pdf.Document();
                 Aspose.Pdf.Page page = pdfDoc.Pages.Add();
                 Aspose.Pdf.Image image1 = new Aspose.Pdf.Image();
-                // This stream has already been read once by Image.FromStream and is passed on as
-                // it stands.
+                // This stream has already been read once by Image.FromStream, so it is rewound
+                // before it is passed on.
+                tempStrim.Position = 0;
                 image1.ImageStream = tempStrim;
                 page.PageInfo.Height = height1;
                 page.PageInfo.Width = width1;
@@ -201,6 +202,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Aspose.Pdf.Document pdfDoc = new Aspose.Pdf.Document();
                 Aspose.Pdf.Page page = pdfDoc.Pages.Add();
                 Aspose.Pdf.Image image1 = new Aspose.Pdf.Image();
+                imageStream.Position = 0;
                 image1.ImageStream = imageStream;
                 page.PageInfo.Height = height;
                 page.PageInfo.Width = width;
@@ -284,7 +286,7 @@ namespace PelroRio.Services.SendEmailSettings
 
                 var base64string = Convert.ToBase64String(fileBytes, 0, fileBytes.Length);
                 // Load source XPS file
-                Aspose.Pdf.Document doc = new Aspose.Pdf.Document(new MemoryStream(fileBytes));
+                Aspose.Pdf.Document doc = new Aspose.Pdf.Document(new MemoryStream(fileBytes), loadOptions);
                 Logit.LogInformationMessage("ApplyPasswordToXPS: after document");
                 MemoryStream targetStream = new MemoryStream();
                 // SaveFormat.Pdf makes the output a PDF whatever extension tempDestinationFile
