@@ -71,6 +71,10 @@ namespace PelroRio.Services.SendEmailSettings
                     }
                     try
                     {
+                        // Runs before the recipient lists are copied into objGesterAPI, so any
+                        // change it makes to mail reaches both the SMTP path and the FIXRFA
+                        // request.
+                        AddTestingEmailIDOnly(mail, objPAram.Ed_DealType, _DealNo.ToString(), objPAram.ED_EmailAlertName, objPAram);
                         AllEmailAddr = "";
                         for (int intCounter = 0; intCounter < mail.To.Count; intCounter++)
                         {
@@ -104,11 +108,6 @@ namespace PelroRio.Services.SendEmailSettings
                         }
                         else
                         { objGesterAPI.CCrecipients = ""; }
-
-                        // Runs after the recipient lists have been copied into objGesterAPI, so
-                        // any change it makes to mail reaches the SMTP path but not the FIXRFA
-                        // request.
-                        AddTestingEmailIDOnly(mail, objPAram.Ed_DealType, _DealNo.ToString(), objPAram.ED_EmailAlertName, objPAram);
 
                         Logit.LogInformationMessage("Gester API calling start..");
 
