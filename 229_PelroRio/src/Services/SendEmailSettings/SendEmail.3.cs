@@ -27,8 +27,7 @@ namespace PelroRio.Services.SendEmailSettings
             try
             {
                 GetTOEmailIDForCustomerOnly(mail, _Deal_No, _Dealtype, dtReadEmailSettings, EmailAlertName, objPAram.ED_Template_ID, objPAram.Entity_ID.ToString(), objPAram, customer_id);//get all to email id
-                // The status is set to Y before the send. Only the two SMTP catches reset it to N,
-                // so any other exception leaves it at Y.
+                // The status is set to Y before the send. Every catch below resets it to N.
                 objPAram.ED_EmailStatus = Convert.ToChar("Y");
                 // With no TO address added (customer row missing or invalid), Send fails. The
                 // failure lands in one of the catches below and nothing is delivered.
@@ -63,6 +62,7 @@ namespace PelroRio.Services.SendEmailSettings
             }
             catch (Exception ex)
             {
+                objPAram.ED_EmailStatus = Convert.ToChar("N");
                 Logit.LogErrorMessage("SendEmailToRMCustomer_Customer : " + ex.ToString());
             }
         }
@@ -421,7 +421,7 @@ namespace PelroRio.Services.SendEmailSettings
             String Document_output_path = String.Empty;
             Attachment attachment = null;
             DataTable dtAttachment_termsheet = null;
-            // Every exception reaching the outer catch is swallowed without logging. This covers a
+            // Every exception reaching the outer catch is logged and ends the method. This covers a
             // missing settings row, a null GeneratedFileBytes and an Entity_ID outside the Int32
             // range.
             try
@@ -483,7 +483,7 @@ namespace PelroRio.Services.SendEmailSettings
                                             DataTable dt_termsheet_subject = objDB.GetAttachmentFileByte_termsheet_CorpAction_EmailSubject(_Deal_No, EmailAlertName, dtAttachment_termsheet_CorpAction.Rows[ic]["SecondaryTransactionNumber"].ToString());
                                             // A null subject lookup gives "Invalid setup". An
                                             // empty table throws on Rows[0], and the outer catch
-                                            // swallows it.
+                                            // logs it.
                                             if (dt_termsheet_subject != null)
                                             {
                                                 mail.Subject = dt_termsheet_subject.Rows[0]["email_subject"].ToString(); ;
@@ -517,8 +517,9 @@ namespace PelroRio.Services.SendEmailSettings
                                                     SmtpServer.Send(mail);
                                                     // Removing the attachment after the send keeps it
                                                     // out of the dispose loop that runs after the row
-                                                    // loop.
+                                                    // loop, so it is disposed here.
                                                     mail.Attachments.Remove(attachment);
+                                                    attachment.Dispose();
                                                     Logit.LogInformationMessage("Attachment count " + mail.Attachments.Count);
                                                     Logit.LogInformationMessage("Email sent successfully for deal no " + _Deal_No.ToString());
                                                 }
@@ -573,6 +574,7 @@ namespace PelroRio.Services.SendEmailSettings
             }
             catch (System.Exception ex)
             {
+                Logit.LogErrorMessage("SendEmailForCorpAction : " + ex.ToString());
                 return;
             }
             finally
@@ -643,7 +645,7 @@ namespace PelroRio.Services.SendEmailSettings
                                         Logit.LogInformationMessage("Attachment file added in mail object " + (icc).ToString() + " = " + Document_output_path);
                                         DataTable dt_termsheet_subject = objDB.GetAttachmentFileByte_termsheet_CorpAction_EmailSubject(_Deal_No, EmailAlertName, dtAttachment_termsheet_CorpAction.Rows[ic]["SecondaryTransactionNumber"].ToString());
                                         // A null subject table gives "Invalid setup". An empty
-                                        // table throws on Rows[0], and the outer catch swallows
+                                        // table throws on Rows[0], and the outer catch logs
                                         // it.
                                         if (dt_termsheet_subject != null)
                                         {
@@ -660,8 +662,9 @@ namespace PelroRio.Services.SendEmailSettings
                                             {
                                                 SmtpServer.Send(mail);
                                                 // Removing the attachment after the send keeps it
-                                                // out of the later dispose loop.
+                                                // out of the later dispose loop, so it is disposed here.
                                                 mail.Attachments.Remove(attachment);
+                                                attachment.Dispose();
                                                 Logit.LogInformationMessage("Attachment count " + mail.Attachments.Count);
                                                 Logit.LogInformationMessage("Email sent successfully for deal no " + _Deal_No.ToString());
                                             }
@@ -773,6 +776,7 @@ namespace PelroRio.Services.SendEmailSettings
                                                 // on to the next file row.
                                                 SmtpServer.Send(mail);
                                                 mail.Attachments.Remove(attachment);
+                                                attachment.Dispose();
                                                 Logit.LogInformationMessage("Attachment count " + mail.Attachments.Count);
                                                 Logit.LogInformationMessage("Email sent successfully for deal no " + _Deal_No.ToString());
                                             }
@@ -823,8 +827,9 @@ namespace PelroRio.Services.SendEmailSettings
             }
             catch (System.Exception ex)
             {
-                // Every exception reaching the outer catch is swallowed without logging, so a
+                // Every exception reaching the outer catch is logged, and a
                 // failure in one event stops all events that come after it.
+                Logit.LogErrorMessage("SendEmailForCorpAction2 : " + ex.ToString());
                 return;
             }
             finally
