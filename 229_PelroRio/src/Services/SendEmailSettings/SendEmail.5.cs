@@ -77,7 +77,7 @@ namespace PelroRio.Services.SendEmailSettings
                     return "";
                 }
 
-                using (Stream source = System.IO.File.OpenWrite(sFilePath))
+                using (Stream source = System.IO.File.Create(sFilePath))
                 {
                     source.Write(FileArray, 0, FileArray.Length);
                 }
