@@ -325,7 +325,7 @@ namespace PelroRio.Services.SendEmailSettings
 
         /// <summary>
         /// This variant treats partial recipient failure as delivered. It reports failure only when
-        /// the number of rejected addresses equals the To count taken before sending. ErrorFlag
+        /// the number of rejected To addresses reaches the To count taken before sending. ErrorFlag
         /// stays empty for every status update it makes.
         /// </summary>
         private bool SendEmailUsingSettingCustomerDashboard_evtCal(SmtpClient smtpserver, MailMessage mail, MonitorTableParameter objPAram, string ENS_ID, Attachment _At, string _attachmentFullFilePath, string _DealNo, string EmailAlertName, bool UseNonRefNumber)
@@ -373,10 +373,21 @@ namespace PelroRio.Services.SendEmailSettings
                         }
                         this.Logit.LogInformationMessage("ex.InnerExceptions.Length : " + ex.InnerExceptions.Length.ToString() + " ,ToEmailCount : " + ToEmailCount.ToString());
 
-                        // For example, with 3 To addresses and 3 rejected, flag becomes false and
-                        // the method returns false. With 2 of 3 rejected, the method goes on to
-                        // clean up and mark the mail as sent.
-                        if (ex.InnerExceptions.Length == ToEmailCount)
+                        // For example, with 3 To addresses and 3 of them rejected, flag becomes false
+                        // and the method returns false. With 2 of 3 rejected, the method goes on to
+                        // clean up and mark the mail as sent. Rejected CC addresses are not counted.
+                        int RejectedToCount = 0;
+                        foreach (SmtpFailedRecipientException fre in ex.InnerExceptions)
+                        {
+                            foreach (MailAddress to in mail.To)
+                            {
+                                if (fre.FailedRecipient.Trim('<', '>') == to.Address)
+                                {
+                                    RejectedToCount++;
+                                }
+                            }
+                        }
+                        if (RejectedToCount >= ToEmailCount)
                         {
                             flag = false;
                         }
@@ -384,8 +395,9 @@ namespace PelroRio.Services.SendEmailSettings
                     catch (SmtpException ex)
                     {
                         // Only ServiceNotAvailable is handled here, with a status update and an
-                        // early return. Any other SmtpException leaves flag true and falls through
-                        // to the same cleanup and status update as a successful send.
+                        // early return. Any other SmtpException clears flag, so no status is
+                        // written and the method returns false after the cleanup, unless it is one
+                        // rejected recipient other than the only To address (the rest got the mail).
                         if (ex.StatusCode == SmtpStatusCode.ServiceNotAvailable)
                         {
                             objSendEmailSetting = new SendEmailSetting_DB(this.Logit, this.LoginId, this.Email_Show_Limited_Log);
@@ -409,6 +421,10 @@ namespace PelroRio.Services.SendEmailSettings
                                 }
                                 return false;
                             }
+                        }
+                        else if (!(ex is SmtpFailedRecipientException) || ToEmailCount == 1 && ((SmtpFailedRecipientException)ex).FailedRecipient.Trim('<', '>') == mail.To[0].Address)
+                        {
+                            flag = false;
                         }
                     }
                     // The attachments are disposed before the file is deleted so that the file is
@@ -462,7 +478,7 @@ namespace PelroRio.Services.SendEmailSettings
                     {
 
 
-                        // When every To recipient was rejected, no status is written and
+                        // When every To recipient was rejected or the send failed, no status is written and
                         // ED_EmailStatus is left unchanged.
                         return false;
                     }
