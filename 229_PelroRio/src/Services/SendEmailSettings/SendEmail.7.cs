@@ -525,8 +525,8 @@ namespace PelroRio.Services.SendEmailSettings
 
                         sbHtmlText.Append(" style='background-color:#FFFFFF;");
                         sbHtmlText.Append(" color:#333333;");
-                        // tfontsize is appended twice. A value of 8 produces "88pt".
-                        sbHtmlText.Append(" font:" + dsHtmlTagValues.Tables[0].Rows[0]["tfontsize"].ToString() + dsHtmlTagValues.Tables[0].Rows[0]["tfontsize"].ToString() + "pt " + dsHtmlTagValues.Tables[0].Rows[0]["FontFamily"].ToString() + ";");
+                        // tfontsize is appended once. A value of 8 produces "8pt".
+                        sbHtmlText.Append(" font:" + dsHtmlTagValues.Tables[0].Rows[0]["tfontsize"].ToString() + "pt " + dsHtmlTagValues.Tables[0].Rows[0]["FontFamily"].ToString() + ";");
                         sbHtmlText.Append(" border:1px solid " + dsHtmlTagValues.Tables[0].Rows[0]["tdBoderColor"].ToString() + ";'");
 
                         sbHtmlText.Append(">" + GetFormattedDataByType((dr1.Table.Columns[i].DataType), dr1.ItemArray[i], dr1.Table.Columns[i].ColumnName) + "</TD>");
