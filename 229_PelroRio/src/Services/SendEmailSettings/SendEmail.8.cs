@@ -21,7 +21,7 @@ namespace PelroRio.Services.SendEmailSettings
 			{
 				Logit.LogInformationMessage("Function execution start GetTagValueFromDt. ");
 				string tagList = string.Empty;
-				string STR = (from row in tag_info.AsEnumerable()
+				tagList = (from row in tag_info.AsEnumerable()
 							  select row["TAGS_WITHOUT_BRACKETS"].ToString()).Aggregate((string s1, string s2) => s1 + "," + s2);
 				Logit.LogInformationMessage("l1");
 				if (tagList != "" && tagList.EndsWith(","))
@@ -121,7 +121,7 @@ namespace PelroRio.Services.SendEmailSettings
 								Logit.LogDebugMessage("F7");
 								if (tag_info.Rows[i]["WITHOUT_ALIAS_TAG_VALUE"].ToString().StartsWith("FUNCTION"))
 								{
-									EvaluateFunction(tag_info, tag_info.Rows[i]["WITHOUT_ALIAS_TAG_VALUE"].ToString(), _Deal_No, "", "", "");
+									EvaluateFunction(tag_info, tag_info.Rows[i]["WITHOUT_ALIAS_TAG_VALUE"].ToString(), _Deal_No, ens_id, EmailAlertName, RFQID);
 								}
 							}
 							else
@@ -247,8 +247,11 @@ namespace PelroRio.Services.SendEmailSettings
 				// The rounding lookup uses the format name as the key, which matches the
 				// DEP/ALT/RATE/PREM/SET rows built by InsertCcyRoundingInDatatable. Names with no
 				// row, including PAIR, fall back to zero decimals.
-				dr = dtFormatingActualValue.Select("Currency='" + formatStyle + "'");
-				if (dr.Length != 0)
+				if (dtFormatingActualValue.Columns.Contains("Currency"))
+				{
+					dr = dtFormatingActualValue.Select("Currency='" + formatStyle + "'");
+				}
+				if (dr != null && dr.Length != 0)
 				{
 					roundingValue = dr[0]["Rounding"].ToString();
 				}
@@ -402,11 +405,12 @@ namespace PelroRio.Services.SendEmailSettings
 				Logit.LogDebugMessage("Function evaluate = " + functionTag);
 				// Function tags may use '#' as the separator; turning it into ':' lets one Split
 				// handle both spellings.
-				ReplaceHashSymbolWithColonSymbol(ref functionTag);
+				string normalisedTag = functionTag;
+				ReplaceHashSymbolWithColonSymbol(ref normalisedTag);
 				// The number of parts decides which database overload is called and which part
 				// names the result column. For example, "FUNCTION:GetX:COL" gives three parts,
 				// with name "GetX" and column "COL".
-				string[] function = functionTag.Split(':');
+				string[] function = normalisedTag.Split(':');
 				if (function.Length == 3)
 				{
 					Logit.LogInformationMessage("function with 3 params");
@@ -417,7 +421,7 @@ namespace PelroRio.Services.SendEmailSettings
 					objDB = new SendEmailSetting_DB(Logit, LoginId, Email_Show_Limited_Log);
 					dtFunctionActualValue = objDB.EvaluateFunction(_Deal_No, functionName);
 					Logit.LogDebugMessage("EvaluateFunction executed");
-					// Every row whose bracketless tag equals the normalised tag gets the value, so
+					// Every row whose bracketless tag equals the tag as written gets the value, so
 					// repeated occurrences of one function tag are all filled from the first
 					// result row.
 					foreach (DataRow dr in tag_info.Rows)
