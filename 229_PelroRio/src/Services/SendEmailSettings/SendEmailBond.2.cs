@@ -16,7 +16,7 @@ namespace PelroRio.Services.SendEmailSettings
         /// Sends one notification email for a bond deal using the named email setting and alert,
         /// and writes the outcome to the monitor table. It returns false on every early exit. After
         /// a successful send, true means the monitor row was also written. When the send helper
-        /// reports failure, the result depends only on whether the monitor row was written.
+        /// reports failure, the result is false.
         /// </summary>
         public bool SendEmailUsingEmailSettingBond(string EmailSettingName, string EmailAlertName,
                                                  string _Deal_No, DealType _Dealtype, string DealSubType, DataType _DataType, ProductType _ProductType,
@@ -564,10 +564,8 @@ namespace PelroRio.Services.SendEmailSettings
                                         else
                                         {
                                             Logit.LogErrorMessage("Termsheet attachment path not found: " + fileNames[i]);
-                                            // A missing file removes every attachment added so
-                                            // far. The loop then carries on, so files listed after
-                                            // it are still attached.
-                                            mail.Attachments.Clear();
+                                            // A missing file is skipped. The loop then carries on,
+                                            // so files listed after it are still attached.
                                         }
 
                                     }
@@ -636,10 +634,8 @@ namespace PelroRio.Services.SendEmailSettings
                                             else
                                             {
                                                 Logit.LogErrorMessage("Termsheet attachment path not found: " + strValue);
-                                                // A missing generated file removes all attachments
-                                                // collected so far. The other events are still
-                                                // processed.
-                                                mail.Attachments.Clear();
+                                                // A missing generated file is skipped. The other
+                                                // events are still processed.
                                             }
                                         }
                                         else
@@ -1119,7 +1115,7 @@ namespace PelroRio.Services.SendEmailSettings
 
                                     if (InsertIntoMonitor_ForDocgen(stcParaMonitor, Logit))
                                     {
-                                        return true;
+                                        return false;
                                     }
                                     else
                                     {
