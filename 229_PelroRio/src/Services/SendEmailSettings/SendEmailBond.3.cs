@@ -989,10 +989,10 @@ namespace PelroRio.Services.SendEmailSettings
        
         private Boolean ValidatingEmail(string emailID)
         {
-            Regex regex = new Regex(@"^[a-zA-Z][\w\.-]*[a-zA-Z0-9]@[a-zA-Z0-9] [\w\.-]*[a-zA-Z0-9]\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z]$");
+            Regex regex = new Regex(@"^[a-zA-Z][\w\.-]*[a-zA-Z0-9]@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z]$");
             if (emailID.Length > 0)
             {
-                if (regex.IsMatch(emailID) == false)
+                if (regex.IsMatch(emailID))
                 {
 
                     return true;
