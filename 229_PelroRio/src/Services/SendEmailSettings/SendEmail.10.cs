@@ -335,11 +335,9 @@ namespace PelroRio.Services.SendEmailSettings
                         }
                         else
                         {
-                            // A missing path drops every attachment added so far from the message,
-                            // not only the missing one. Later paths in the list can still be added
-                            // after it.
+                            // A missing path is skipped. Later paths in the list can still be
+                            // added after it.
                             Logit.LogErrorMessage("Termsheet attachment path not found: " + str[s].ToString());
-                            mail.Attachments.Clear();
 
                         }
 
@@ -451,7 +449,6 @@ namespace PelroRio.Services.SendEmailSettings
                         else
                         {
                             Logit.LogErrorMessage("Termsheet attachment path not found: " + str[s].ToString());
-                            mail.Attachments.Clear();
 
                         }
 

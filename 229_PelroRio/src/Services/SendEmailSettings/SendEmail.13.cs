@@ -379,9 +379,9 @@ namespace PelroRio.Services.SendEmailSettings
                                 if (AttachmentFullPath != "")
                                 {
                                     Logit.LogInformationMessage("AttachmentFullPath : " + AttachmentFullPath);
-                                    // Paths are separated by '|'. A missing file clears every
-                                    // attachment added so far, but the loop keeps going. For
-                                    // example, with "a|b|c" and b missing, only c is attached.
+                                    // Paths are separated by '|'. A missing file is skipped and
+                                    // the loop keeps going. For example, with "a|b|c" and b
+                                    // missing, a and c are attached.
                                     string[] strAttachmentFile = AttachmentFullPath.Split('|');
                                     for (int att = 0; att < strAttachmentFile.Length; att++)
                                     {
@@ -396,7 +396,6 @@ namespace PelroRio.Services.SendEmailSettings
                                         else
                                         {
                                             Logit.LogErrorMessage("Termsheet attachment path not found: " + strAttachmentFile[att]);
-                                            mail.Attachments.Clear();
                                         }
                                     }
                                 }
@@ -439,7 +438,6 @@ namespace PelroRio.Services.SendEmailSettings
                                                 else
                                                 {
                                                     Logit.LogErrorMessage("Termsheet attachment path not found: " + AttachmentFilePath);
-                                                    mail.Attachments.Clear();
                                                 }
                                             }
                                             else

@@ -411,10 +411,8 @@ public partial class SendEmail : ISendEmailSetting
                                 else
                                 {
                                     Logit.LogErrorMessage("Termsheet attachment path not found: " + stringSeparators[i]);
-                                    // A single missing file removes every attachment added so far.
-                                    // Later paths in the loop can still be added again, and the
-                                    // mail is still sent.
-                                    mail.Attachments.Clear();
+                                    // A missing file is skipped. Later paths in the loop are
+                                    // still added, and the mail is still sent.
                                 }
                             }
                             stringSeparators = null;
@@ -454,9 +452,8 @@ public partial class SendEmail : ISendEmailSetting
                                         else
                                         {
                                             Logit.LogErrorMessage("Termsheet attachment path not found: " + generatedFilePath);
-                                            // As in the caller-path branch, one missing generated
-                                            // file clears all attachments collected so far.
-                                            mail.Attachments.Clear();
+                                            // As in the caller-path branch, a missing generated
+                                            // file is skipped.
                                         }
                                     }
                                     else
