@@ -791,9 +791,9 @@ namespace PelroRio.Services.SendEmailSettings
                     return "";
                 }
 
-                // OpenWrite does not truncate an existing file. A shorter payload written over an
-                // older, longer file with the same name keeps the old trailing bytes.
-                using (Stream fileStream = System.IO.File.OpenWrite(sFilePath))
+                // Create truncates an existing file, so a shorter payload written over an older,
+                // longer file with the same name keeps none of the old bytes.
+                using (Stream fileStream = System.IO.File.Create(sFilePath))
                 {
                     fileStream.Write(FileArray, 0, FileArray.Length);
                 }
