@@ -492,8 +492,8 @@ namespace PelroRio.Services.SendEmailSettings
 
                 string strBase64 = Convert.ToBase64String(fileBytes, 0, fileBytes.Length);
                 Stream oStream = new MemoryStream(fileBytes);
-                // The image is decoded only to read its pixel size. The same stream is then handed
-                // to the PDF image.
+                // The image is decoded only to read its pixel size. The same stream is then rewound
+                // and handed to the PDF image.
                 System.Drawing.Image img = System.Drawing.Image.FromStream(oStream);
                 var base64 = "data:image/png;base64," + strBase64;
                 Logit.LogInformationMessage("FS Try 6");
@@ -505,6 +505,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Aspose.Pdf.Document doc = new Aspose.Pdf.Document();
                 Aspose.Pdf.Page page = doc.Pages.Add();
                 Aspose.Pdf.Image image = new Aspose.Pdf.Image();
+                oStream.Position = 0;
                 image.ImageStream = oStream;
 
                 //Set pdf page height and width
@@ -633,6 +634,7 @@ namespace PelroRio.Services.SendEmailSettings
                 Aspose.Pdf.Document doc = new Aspose.Pdf.Document();
                 Aspose.Pdf.Page page = doc.Pages.Add();
                 Aspose.Pdf.Image image = new Aspose.Pdf.Image();
+                oStream.Position = 0;
                 image.ImageStream = oStream;
 
                 //Set pdf page height and width
