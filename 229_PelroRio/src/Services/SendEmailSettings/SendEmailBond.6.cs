@@ -133,8 +133,11 @@ namespace PelroRio.Services.SendEmailSettings
                 // DataType is the key column of the rounding table built by
                 // InsertCcyRoundingInDatatable (DEP, ALT, RATE, PREM, SET). An unknown key falls
                 // back to 0 decimals, e.g. "1234.56" gives "1,235".
-                _dr = dtFormatingActualValue.Select("Currency='" + DataType + "'");
-                if (_dr.Length > 0)
+                if (dtFormatingActualValue.Columns.Contains("Currency"))
+                {
+                    _dr = dtFormatingActualValue.Select("Currency='" + DataType + "'");
+                }
+                if (_dr != null && _dr.Length > 0)
                 {
                     _Rounding = _dr[0]["Rounding"].ToString();
                 }
@@ -319,9 +322,10 @@ namespace PelroRio.Services.SendEmailSettings
 
                 TagValue = "";
                 Logit.LogDebugMessage("Function evaluate = " + functionTag);
-                ReplaceHashSymbolWithColonSymbol(ref functionTag, Logit);
+                string normalisedTag = functionTag;
+                ReplaceHashSymbolWithColonSymbol(ref normalisedTag, Logit);
 
-                tag_name = functionTag.Split(':');
+                tag_name = normalisedTag.Split(':');
                 if (tag_name.Length == 3)
                 {
                     functionName = tag_name[1].Trim();
@@ -415,12 +419,13 @@ namespace PelroRio.Services.SendEmailSettings
                 if (Email_Show_Limited_Log == "N") Logit.LogInformationMessage("Inside EvaluateFunction function");
                 TagValue = "";
                 if (Email_Show_Limited_Log == "N") Logit.LogInformationMessage("Function evaluate = " + functionTag);
-                ReplaceHashSymbolWithColonSymbol(ref functionTag, Logit);
+                string normalisedTag = functionTag;
+                ReplaceHashSymbolWithColonSymbol(ref normalisedTag, Logit);
 
                 // After '#' becomes ':', the number of parts selects the overload and the column
                 // read. For example "FUNCTION:F:COL" gives 3 parts: name F and result column COL.
                 // Two parts read the fixed column "output".
-                tag_name = functionTag.Split(':');
+                tag_name = normalisedTag.Split(':');
 
                 if (tag_name.Length == 3)
                 {
@@ -434,9 +439,8 @@ namespace PelroRio.Services.SendEmailSettings
                     foreach (DataRow dr in tag_info.Rows)
                     {
                         if (Email_Show_Limited_Log == "N") Logit.LogInformationMessage("Function actual value replace into tag_info datatabel_1 " + functionTag);
-                        // Every tag_info row whose bracket-free text equals the rewritten tag gets
-                        // the value. The comparison uses the ':' form, so a stored tag written
-                        // with '#' will not match here.
+                        // Every tag_info row whose bracket-free text equals the tag as written
+                        // gets the value, so a stored tag written with '#' matches too.
                         if (dr["TAGS_WITHOUT_BRACKETS"].ToString() == functionTag)
                         {
                             // Takes the first result row only. An empty result throws, which the
