@@ -119,7 +119,7 @@ namespace PelroRio.Services.RDRInterface
 
                 if (oLogger != null)
                     oLogger.LogDebugMessage(string.Format("RDR Counterparty :: Begin archive the file [{0}] to [{1}]", downloadedFileName, archiveFileName));
-                File.Copy(downloadedFileName, archiveFileName);//Copy file content to archive format file
+                File.Copy(downloadedFileName, archiveFileName, true);//Copy file content to archive format file
                 if (oLogger != null)
                     oLogger.LogDebugMessage(string.Format("RDR Counterparty :: End archive the file [{0}] to [{1}]", downloadedFileName, archiveFileName));
 
