@@ -36,16 +36,16 @@ namespace BackEnd.Tests
             _b.Rows("USP_PreTrade_Deals", "DealNo,Amount,TokenId", "D1,100,T-1", "D2,250,T-2");
         }
 
-        private static string JsonFile()
+        private static string JsonFile(string header = "")
         {
             string path = Path.Combine(Path.GetTempPath(), "pretrade-" + Guid.NewGuid().ToString("N") + ".json");
-            File.WriteAllText(path, "{\n\"Body\":\n{\n'deal': '[DealNo]',\n'amt': '[Amount]'\n}\n}\n");
+            File.WriteAllText(path, "{\n" + header + "\"Body\":\n{\n'deal': '[DealNo]',\n'amt': '[Amount]'\n}\n}\n");
             return path;
         }
 
         // Answers each request with its method, path and body (with its length: the connection stays open until the caller
         // closes the answer, and two held ones fill the per-host limit); the requests are listed.
-        private static List<string> Serve(Action call)
+        private static List<string> Serve(Action call, string header = null)
         {
             var seen = new List<string>();
             var listener = new HttpListener();
@@ -58,7 +58,8 @@ namespace BackEnd.Tests
                     while (true)
                     {
                         var context = listener.GetContext();
-                        string line = context.Request.HttpMethod + " " + context.Request.RawUrl + " " + new StreamReader(context.Request.InputStream).ReadToEnd();
+                        string line = context.Request.HttpMethod + " " + context.Request.RawUrl + " " + new StreamReader(context.Request.InputStream).ReadToEnd()
+                            + (header == null ? "" : " " + header + "=" + context.Request.Headers[header]);
                         lock (seen) seen.Add(line);
                         byte[] answer = Encoding.UTF8.GetBytes("got " + line);
                         context.Response.ContentLength64 = answer.Length;
@@ -88,6 +89,18 @@ namespace BackEnd.Tests
             Assert.Contains("got POST /deals/D2 {\"deal\": \"D2\",\"amt\": \"250\"}", body);
             Assert.Equal(2, seen.Count);
             Assert.Contains("USP_PreTrade_Deals @Book=FX1", _b.SqlOutput);
+        }
+
+        // The template's header block goes with each request as its headers, without the block's braces.
+        [Fact]
+        public void PreTradeAPIRouter_Function_SendsTheTemplatesHeaderBlock()
+        {
+            Template(JsonFile("\"Header\":\n{\n'X-Desk': 'FX'\n}\n"));
+            string body = null;
+            var seen = Serve(() => body = Call("PreTradeAPIRouter_Function", Request("POST")).Body, "X-Desk");
+
+            Assert.Contains("got POST /deals/D2 {\"deal\": \"D2\",\"amt\": \"250\"} X-Desk=FX", body);
+            Assert.Equal(2, seen.Count);
         }
 
         // Without a template file no body goes, with the given method; a missing template row (no URL) faults.
