@@ -80,6 +80,18 @@ namespace BackEnd.Tests
             Assert.Contains("@Entity=3 @ID=17", sql);
         }
 
+        // The rows are updated in one transaction, committed once after the last row.
+        [Fact]
+        public void DB_Update_PriceDetails_CommitsAllRowsTogether()
+        {
+            string rows = Row("<a:EPP_Entity_ID>3</a:EPP_Entity_ID><a:EPP_ID>17</a:EPP_ID>") + Row("<a:EPP_Entity_ID>3</a:EPP_Entity_ID><a:EPP_ID>18</a:EPP_ID>");
+
+            Assert.Contains(">true<", Call("DB_Update_PriceDetails", "<PriceValue " + Dc + ">" + rows + "</PriceValue>"));
+            string run = _b.SqlOutput;
+            run = run.Substring(run.LastIndexOf("BEGIN TRANSACTION"));
+            Assert.Contains("@Entity=3 @ID=18", run.Substring(0, run.IndexOf("COMMIT TRANSACTION")));
+        }
+
         [Fact]
         public void Get_GridDataValue_FiltersByProviderUnlessAll()
         {
