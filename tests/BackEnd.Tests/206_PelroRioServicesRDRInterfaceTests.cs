@@ -60,6 +60,9 @@ namespace BackEnd.Tests
             Assert.Contains("USP_SaveRDRCounterpartySetup @udt_RDRCounterpartySetup=[TVP: (Acme Ltd, L1, MX1, GB, E1, NULL, NULL, NULL, NULL); "
                 + "(Beta, L4, MX4, US, E4, NULL, NULL, NULL, NULL)]", _b.SqlOutput);
             Assert.Equal(file, File.ReadAllText(Path.Combine(local, "Archived_CPTY_206.txt")));
+
+            // A second import on the same day, whose archive is there already, saves too.
+            Assert.Contains(">true<", Call("RDR_Counterparty", "ImportCounterpartyData", Request()));
         }
 
         [Fact]
@@ -94,6 +97,10 @@ namespace BackEnd.Tests
             Assert.Contains("@MurexCode0=AAPL @MurexCode1=MSFT", sql);
             Assert.Matches(@"SP_SaveBasketArrayData @UDT_SP_Baskets=\[TVP: \(0, Tech, AAPL, MSFT, NULL, NULL, NULL, NULL, AST1,AST2, USD, , [^,]+, , NULL, , B1, XNAS\); "
                 + @"\(0, Tech, AAPL, MSFT, NULL, NULL, NULL, NULL, AST1,AST2, GBP, , [^,]+, , NULL, , B1, XLON\)\]", sql);
+
+            // A second import on the same day, whose archive is there already, saves too.
+            Assert.DoesNotContain("s:Fault", Call("RDR_Basket", "ImportBasketData", Request()));
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(_b.SqlOutput, "SP_SaveBasketArrayData").Count);
         }
 
         [Fact]
