@@ -380,9 +380,9 @@ namespace PelroRio.Service.PremiumCalculations
                 Double portfoliovalue = 0.0;
                 for (int i = 0; i < valuehistory.Length; i++)
                 {
-                    // Runs j over the holdings count while reading rows of result3, so result3
-                    // needs at least as many rows as there are holdings or indexing throws.
-                    for (int j = 0; j < valuehistory.Length; j++)
+                    // Runs j over the holdings count while reading rows of result3 (newest
+                    // closes first), or over all of result3 when it holds fewer rows.
+                    for (int j = 0; j < valuehistory.Length && j < result3.Rows.Count; j++)
                     {
                         String Sec_name = Convert.ToString(result3.Rows[j]["SA_Long_Name"]).Trim();
 
