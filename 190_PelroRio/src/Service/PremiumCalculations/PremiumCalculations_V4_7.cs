@@ -80,11 +80,10 @@ namespace PelroRio.Service.PremiumCalculations
                 }
                 else
                 {
-                    // Convert.ToInt16 throws OverflowException above 32767, so iterations and
-                    // Simulations must fit in a short on the solver path. On the PRICE path
-                    // Simulations is passed on as a string and is not limited this way.
+                    // Convert.ToInt16 throws OverflowException above 32767, so iterations must
+                    // fit in a short on the solver path. Simulations is read as an int.
                     int lngIterations = Convert.ToInt16(iterations);
-                    int lngSimulations = Convert.ToInt16(Simulations);
+                    int lngSimulations = Convert.ToInt32(Simulations);
                     objLog.LogDebugMessage("BackSolveHeston Called with params:" + Seeded + "~" + CalibrateY_N + "~" + AP_User + "~" + ConnectionTest + "~" + InitialSpot + "~" + StartDay + "~" + Rate + "~" + DividendYield + "~" + Volatility + "~" + TotalTenor + "~" + NumberOfUnderlyings + "~" + Correlation + "~" + Simulations + "~" + "~" + InitExpression + "~" + PathExpression + "~" + PayoffExpression + "~" + CurrencyStr + "~" + GreekListcsv + "~" + AssetList + "~" + Method + "~" + "~" + solveFor + "~" + targetPremium + "~" + varName + "~" + solveForRoot + "~" + iterations);
                     // Calibration runs only for an exact "Y" or "YES". Lowercase values and any
                     // other text skip both calibration branches and solve with whatever parameters
