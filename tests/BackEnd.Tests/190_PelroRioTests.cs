@@ -950,6 +950,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void MonteCarlo_SecuritiesAssetsInfoWrapper_AddsUpTheExposureOfTwoLotsOfAShare()
+        {
+            // Two lots of ABC and one close: the latest-data query answers one row for the two codes.
+            _b.Rows("EQCash_Holding_Details_ByFacility", "rCount:int,CEHDF_Stock_Code,CEHDF_Available_Qty:float", "2,ABC,10", "2,ABC,5");
+            _b.Rows("AssetDef", "rCount:int,Code,LongName", "1,ABC,Abc Corp");
+            _b.Rows("Security_Analytics", "rCount:int,SA_Long_Name,SA_ISIN,SA_Date:datetime,SA_Close:float", "1,ABC,ISIN1,2025-01-02,100");
+            _b.Rows("Security_Info", "rCount:int,SA_ISIN,SA_Long_Name,SA_Asset_Class,SA_Market_Type,SA_Market_Cap", "1,ISIN1,ABC,EQ,EQ,Large");
+
+            string table = MonteCarlo("SecuritiesAssetsInfoWrapper", "<customerID>C1</customerID><facilityCode>F1</facilityCode><solveFor>Security Exposure</solveFor>");
+            Assert.Single(Regex.Matches(table, "<Security_Name>"));
+            Assert.Equal(100, double.Parse(Regex.Match(table, "<Exposure[^>]*>([^<]*)<").Groups[1].Value, CultureInfo.InvariantCulture), 9);
+        }
+
+        [Fact]
         public void MonteCarlo_portfolioRebalancingWrapper_TacticalListsEquityThenOtherHoldings()
         {
             // Every fixing 100 (the stand-in answers them to every index query): no trend or price signal but the rate's
