@@ -555,6 +555,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetPremiumAndGreeksUsingGMC_GivesTheCegaOfTheOnePairOfTwoShares()
+        {
+            _b.Rows("AssetDef", "AssetId:int,AssetCode,LongName,QuotedAgainst,DecimalAmount:int,DecimalRate:int,YearBasisShortTerm,YearBasisLongTerm,SettlementCutOff,"
+                + "SettlementMode,AlternateIdentifierAlias,TypeMarket,TypeAsset,CategoryRisk,ActivationFlag:int,LotSize:decimal,Unit:decimal,RateInterpolationBasis,Misc1",
+                "1,ABC,Abc,USD,2,4,365,365,15:00,CLS,ABC,EQ,EQ,LOW,1,1,1,,", "2,DEF,Def,USD,2,4,365,365,15:00,CLS,DEF,EQ,EQ,LOW,1,1,1,,");
+            string[] greeks = Text("GetPremiumAndGreeksUsingGMC", "initialSpot=100,100", "strikeList=100,100", "volList=0.2,0.2", "rateList=0.05,0.05", "correlationList=0.5",
+                "tenor=365", CallScripts[0].Replace("initExpression", "init_Expressions"), "path_Expression=", CallScripts[2].Replace("payoffExpression", "payoff_Expression"),
+                "output_Expression=", "numSimulation=1000", "startDay=1", "templateName=T", "currency=USD", "shareList=ABC,DEF", "dayBasis=365", "greekSelect=CEGA",
+                "getMarketDataFromDB=N", "EntityID=4", "dividendYieldList=0,0").Split(';');
+
+            // The premium of the call on ABC, and the cega of the one pair.
+            Assert.Equal(2, greeks.Length);
+            Assert.InRange(double.Parse(greeks[0], CultureInfo.InvariantCulture), 9, 12);
+            double.Parse(greeks[1], CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
         public void GetPremiumAndGreeksUsingHestonMonteCarlo_PricesWithTheMarketsStoredHestonParameters()
         {
             _b.Settings("MonteCarloLogFilePath," + _b.DataFolder + ",4,");
