@@ -251,7 +251,7 @@ namespace PelroRio.Service.PremiumCalculations.ServiceFunctions
                                                                                     GaussRandom[i, ithSim, tenor] = 0;                                                                        // set GAUSSRANDOM AS 0 for each share
                                                                                     for (int j = 0; j < noOfUnderlying; j++)
                                                                                     {
-                                                                                        GaussRandom[i, ithSim, tenor] = GaussRandom[i, ithSim, tenor] + LowerMat[j, i] * epsilon_arr[j];      // we find dot product of CHOLESKY MATRIX AND RANDOM NUMBER array TO GET CORRELATED RANDOM NUMBERS 
+                                                                                        GaussRandom[i, ithSim, tenor] = GaussRandom[i, ithSim, tenor] + LowerMat[i, j] * epsilon_arr[j];      // we find dot product of CHOLESKY MATRIX AND RANDOM NUMBER array TO GET CORRELATED RANDOM NUMBERS 
                                                                                     }
                                                                                     GaussRandom[i, halfSims + ithSim, tenor] = GaussRandom[i, ithSim, tenor] * -1;
 
