@@ -209,7 +209,7 @@ namespace CsharpCMDMonteCarlo
             sb.AppendLine("\r\n" +
                           "                                              int seed=Convert.ToInt32(args[0]);\r\n" +
                           "\r\n" +
-                          "                                              int startDay=Convert.ToInt32(args[6]);\r\n" +
+                          "                                              startDay=Convert.ToInt32(args[6]);\r\n" +
                           "\r\n" +
 
                           "                                              string spotlist = args[1];\r\n" +
