@@ -272,6 +272,18 @@ namespace BackEnd.Tests
             Assert.Equal(bs[0], Numbers(Barrier("", "BUY"))[0], 9);
         }
 
+        [Fact]
+        public void BarrierCalculator_PricesADoubleNoTouchOnTheBarriersNaturalLogDistances()
+        {
+            FxMarket();
+
+            // Barriers some four standard deviations from the spot: the no-touch pays almost surely, so it is worth the EUR discount factor (in percent).
+            double dnt = Numbers(Text("BarrierCalculator", "SoftTenorCode=90", "currentDate=2026-01-15", "assetPair=EUR-USD", "spot=1.1", "strike=1.1", "KIbarrier=0.9",
+                "KObarrier=1.35", "Notional=1000000", "PricingModel=BS", "BuySell=BUY", "EntityID=4", "yearBasis=365", "optiontype=DNT", "investmentCurrency=EUR",
+                "premiumccy=EUR", "BarrierStyle=EUROPEAN", "BarrierList="))[0];
+            Close(Math.Exp(-Continuous(0.02, 90, 365) * 90 / 365) * 100, dnt, 0.1);
+        }
+
         private string SolveStrike(string premium)
         {
             return Text("SolveForStrikeForFXBarrier", "SoftTenorCode=90", "currentDate=2026-01-15", "assetPair=EUR-USD", "spot=1.1", "Premium=" + premium, "KIbarrier=0",
