@@ -1386,13 +1386,14 @@ namespace PelroRio.Services.ScheduleGeneration
                         if (strCfgKey.ToUpper() == "YES" || strCfgKey.ToUpper() == "Y")
                         { dynDtInUse = true; }
                         else
-                        { scheduleDict.Clear(); }
+                        { lock (scheduleDict) { scheduleDict.Clear(); } }
                     }
 
-                    if (scheduleDict.ContainsKey(scheduleCSV))
+                    ScheduleText[] _tempscheduleTextData;
+                    bool foundInMemory;
+                    lock (scheduleDict) { foundInMemory = scheduleDict.TryGetValue(scheduleCSV, out _tempscheduleTextData); }
+                    if (foundInMemory)
                     {
-                        ScheduleText[] _tempscheduleTextData;
-                        scheduleDict.TryGetValue(scheduleCSV, out _tempscheduleTextData);
                         oWatch.Stop();
                         if (cfgDebugOn.Trim().Equals("Y"))
                         {
@@ -1681,6 +1682,7 @@ namespace PelroRio.Services.ScheduleGeneration
                                     if (strScheduleArray[i].Contains("%"))
                                     {
                                         if (!double.TryParse(strScheduleArray[i].Replace("%", ""), out tempLowerStrikeDifferential)) tempLowerStrikeDifferential = 0;
+                                        if (strScheduleArray.Length <= i + 1 || !double.TryParse(strScheduleArray[i + 1], out tempLowerStrike)) tempLowerStrike = 0;
                                         tempLowerStrikeDifferential = tempLowerStrikeDifferential / 100 * tempLowerStrike;
                                     }
                                     else
@@ -1701,6 +1703,7 @@ namespace PelroRio.Services.ScheduleGeneration
                                     if (strScheduleArray[i].Contains("%"))
                                     {
                                         if (!double.TryParse(strScheduleArray[i].Replace("%", ""), out tempUpperStrikeDifferential)) tempUpperStrikeDifferential = 0;
+                                        if (strScheduleArray.Length <= i + 1 || !double.TryParse(strScheduleArray[i + 1], out tempUpperStrike)) tempUpperStrike = 0;
                                         tempUpperStrikeDifferential = tempUpperStrikeDifferential / 100 * tempUpperStrike;
                                     }
                                     else
@@ -1812,7 +1815,7 @@ namespace PelroRio.Services.ScheduleGeneration
                             iOldSetID = oResult_gsd.Length;
                             objScheduleText = new ScheduleText[dtScheduleTable.Rows.Count];
 
-                            if (strScheduleArray.Length < 19)
+                            if (strScheduleArray.Length <= 19)
                             {
 
                                 for (int i = 0; i < dtScheduleTable.Rows.Count; i++)
@@ -1988,7 +1991,7 @@ namespace PelroRio.Services.ScheduleGeneration
                     }
 
                     if (dynDtInUse)
-                    { scheduleDict.Add(scheduleCSV, objScheduleText); };
+                    { lock (scheduleDict) { scheduleDict[scheduleCSV] = objScheduleText; } };
 
                     changedDateDueToEOM = false;
                     settlementFrequency = "";
@@ -2730,7 +2733,7 @@ namespace PelroRio.Services.ScheduleGeneration
                 {
                     oLogger.LogInformationMessage("End call to DB function GetFixedHolidayDetails: " + DateTime.Now.ToString() + " " + DateTime.Now.Millisecond.ToString());
                 }
-                while (dtFromDate != dtToDate)
+                while (dtFromDate.Date < dtToDate.Date)
                 {
                     dtFromDate = dtFromDate.AddDays(1);
                     holidayCondition = false;
@@ -3590,7 +3593,7 @@ namespace PelroRio.Services.ScheduleGeneration
                 {
                     dtmFinalDate = finalDate.AddDays(-1);
 
-                    if (oDBProvider.GetWeekendFromDB("USD",ref datatableInvWeekend))
+                    if (oDBProvider.DB_Get_CcyWeekendDetails("USD", ref datatableInvWeekend, dtmFinalDate.DayOfWeek.ToString()))
                     {
                         if (datatableInvWeekend.Rows.Count == 0)
                         {
@@ -3885,7 +3888,7 @@ namespace PelroRio.Services.ScheduleGeneration
         {
             try
             {
-                scheduleDict.Clear();
+                lock (scheduleDict) { scheduleDict.Clear(); }
                 return oDBProvider.DB_resetStaticDictionaries(ccy);
             }
             catch (System.Exception ex)
