@@ -205,6 +205,9 @@ namespace BackEnd.Tests
             var body = Call("GenerateScheduleFromCSV", Schedule);
             Assert.Contains("15-Mar-2026</", body);
             Assert.Equal(3, Regex.Matches(body, "</[a-z0-9]*:?ScheduleText>").Count);
+            // 19 fields (three empty ones after the day count): no spotting fields, so the whole schedule.
+            body = Call("GenerateScheduleFromCSV", Schedule.Replace("ACT/360<", "ACT/360;;;<"));
+            Assert.Equal(3, Regex.Matches(body, "</[a-z0-9]*:?ScheduleText>").Count);
         }
 
         [Fact]
