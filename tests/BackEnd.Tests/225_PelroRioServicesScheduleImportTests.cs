@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -197,6 +198,8 @@ namespace BackEnd.Tests
             Assert.Contains("@ISIN=XS1 @RM_Action_Class=COUPON", sql);
             Assert.Contains("@str_RS_RM_ID=31", sql);
             Assert.Contains("@RS_Misc1=101 @RS_Misc2=4.5 @RS_Misc3=Q @coupon_Type=FIXED", sql);
+            // The payment date is the schedule's pre-date and the ex-dividend date its date, as Get_Rule_Details reads them back.
+            Assert.Matches(@"RS_Schedule_PreDate, RS_Schedule_Date,.*VALUES\(\s*@str_RS_RM_ID,\s*@str_DependantDate,\s*@str_ScheduleDate,", Regex.Replace(sql, @"\s+", " "));
         }
 
         // The bulk save of an event: the same under the event given, answering the rules' ids.
