@@ -62,6 +62,22 @@ namespace BackEnd.Tests
             Assert.Contains("RatesYieldCurve_IRS_Master values('USD','2026-05-06','2027-05-06','1Y','','IRS','','4.1','4.2','','2026-04-30'", sql);
         }
 
+        // Quotes with no creation date: the tables are still rewritten, the date left empty.
+        [Fact]
+        public void Bootstrap_QuotesWithoutACreationDateStillRewriteTheTables()
+        {
+            _b.Rows("RatesYieldCurve_IRS_Master", "Maturity_Label,Rate_BID,Rate_ASK,Created_At:datetime", "1Y,4.1,4.2,");
+            _b.Rows("RatesYieldCurve_LIBOR", "Maturity_Label,Rate_BID,Rate_ASK,Created_At:datetime", "O/N,1.1,1.2,");
+
+            var (status, body) = Bootstrap("2026-05-01T00:00:00");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("BootstrapScheduleGenerationResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("RatesYieldCurve_IRS_Master values('USD','2026-05-06','2027-05-06','1Y','','IRS','','4.1','4.2','',''", sql);
+            Assert.Contains("'O/N','','MM','','1.1','1.2','',''", sql);
+        }
+
         // No stored quotes: nothing is rewritten.
         [Fact]
         public void Bootstrap_NoQuotesLeavesTheTables()
