@@ -112,10 +112,10 @@ namespace PelroRio.Services.RuleSpread.SpecialSpread.DB_Provider
                 lstUpdateParm.Add(idbSpec.GetINParameter("@BookName", drproduct.ColBookCode == null ? "" : drproduct.ColBookCode, DbType.String));
                 strSqlCmd.AppendLine(" LocationName =@LocationName,");
                 lstUpdateParm.Add(idbSpec.GetINParameter("@LocationName", drproduct.ColLocationName == null ? "" : drproduct.ColLocationName, DbType.String));
-                // BookLocation takes the CM_Id found earlier for a named location. "Default"
-                // stores 0, matching the earlier lookup, which runs only for names other than
-                // "Default".
-                if (Core_String.gFixSQLString(drproduct.ColLocationName == null ? "" : drproduct.ColLocationName) != "Default")
+                // BookLocation takes the CM_Id found earlier for a named location. "Default",
+                // or a name that Location_Master does not hold, stores 0, matching the earlier
+                // lookup, which runs only for names other than "Default".
+                if (Core_String.gFixSQLString(drproduct.ColLocationName == null ? "" : drproduct.ColLocationName) != "Default" && dtLocationId.Rows.Count > 0)
                 {
                     strSqlCmd.AppendLine(" BookLocation = '" + dtLocationId.Rows[0]["CM_Id"].ToString() + "',");
                 }
