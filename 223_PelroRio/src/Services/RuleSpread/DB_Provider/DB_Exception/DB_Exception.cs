@@ -59,7 +59,7 @@ namespace PelroRio.Services.RuleSpread.DB_Provider.DB_Exception
                 else if (I_BandMode == "ERS") { level = "SELECT distinct ExceptionRuleID as EXID,RateSet,"; }
 
 
-                level = level + "SystemPriority as [SysPrty],ManualPriority =CASE  WHEN ManualPriority >0 THEN ManualPriority ELSE NULL END,case when upper(EX.Product) ='Default' then 'Default' else  PC.Product_Name END as Product,CustomerKey as [CKey],CustomerCode as [CustomerCode],UserKey as [UKey],UserCode as [UserCode],DealerKey as [DKey],DealerCode as [DealerCode],BookKey as [BKey],BookCode as [BookCode],DepositCurrency as [Currency],CurrencyPair,MaturityBand as [MaturityBand],NotionalBand as [NotionalBand],DeltaBand as [DeltaBand],LocationName,";
+                level = level + "SystemPriority as [SysPrty],ManualPriority =CASE  WHEN ManualPriority >0 THEN ManualPriority ELSE NULL END,case when upper(EX.Product) ='DEFAULT' then 'Default' else  PC.Product_Name END as Product,CustomerKey as [CKey],CustomerCode as [CustomerCode],UserKey as [UKey],UserCode as [UserCode],DealerKey as [DKey],DealerCode as [DealerCode],BookKey as [BKey],BookCode as [BookCode],DepositCurrency as [Currency],CurrencyPair,MaturityBand as [MaturityBand],NotionalBand as [NotionalBand],DeltaBand as [DeltaBand],LocationName,";
 
 
                 if (strEnableAdvancedSpreadRulesFeature.Trim().ToUpper() == "Y")
