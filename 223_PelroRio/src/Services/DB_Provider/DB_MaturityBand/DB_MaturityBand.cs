@@ -213,7 +213,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                 oParams[1] = oConn.GetINParameter("@strProduct", strProduct, DbType.String);
                 // Rows whose product code is 'Default' (compared upper-cased) show 'Default'
                 // rather than a product name. Other rows take the name from Product_Class.
-                strSQl.AppendLine("SELECT distinct ID,BandCode,BandDescription,LowerBound,UpperBound,ProductccyPair,DenominationDelta,BD_Entity_ID,case when upper(BD.Product_code) ='Default' then 'Default' else  PC.Product_Name END as Product_code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandDelta BD " + DB_Com_Methods.WNLC());
+                strSQl.AppendLine("SELECT distinct ID,BandCode,BandDescription,LowerBound,UpperBound,ProductccyPair,DenominationDelta,BD_Entity_ID,case when upper(BD.Product_code) ='DEFAULT' then 'Default' else  PC.Product_Name END as Product_code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandDelta BD " + DB_Com_Methods.WNLC());
                 strSQl.AppendLine("," + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC " + DB_Com_Methods.WNLC());
                 // "1=1" lets every optional filter below start with AND.
                 strSQl.AppendLine(" WHERE  1=1  ");
@@ -308,7 +308,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                 oParams[2] = oConn.GetINParameter("@ProductCode", Product, DbType.String);
 
 
-                strSQl.AppendLine("SELECT distinct id,BandCode,BandDescription ,LowerBound  ,UpperBound, ProductCcy,DenominationMat, BM_Entity_Id ,case when upper(BM.Product_Code) ='Default' then 'Default' else  PC.Product_Name END as Product_Code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandMaturity BM " + DB_Com_Methods.WNLC());
+                strSQl.AppendLine("SELECT distinct id,BandCode,BandDescription ,LowerBound  ,UpperBound, ProductCcy,DenominationMat, BM_Entity_Id ,case when upper(BM.Product_Code) ='DEFAULT' then 'Default' else  PC.Product_Name END as Product_Code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandMaturity BM " + DB_Com_Methods.WNLC());
                 strSQl.AppendLine("," + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC " + DB_Com_Methods.WNLC());
                 strSQl.AppendLine(" WHERE 1=1  ");
                 
@@ -392,7 +392,7 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                 }
                 oParams[2] = oConn.GetINParameter("@ProductCode", Product, DbType.String);
 
-                strSQl.AppendLine("SELECT distinct id,BandCode,BandDescription ,LowerBound  ,UpperBound, ProductCcy,DenominationCcy, BN_Entity_Id , case when upper(BN.Product_Code) ='Default' then 'Default' else  PC.Product_Name END as Product_Code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandNotional BN " + DB_Com_Methods.WNLC());
+                strSQl.AppendLine("SELECT distinct id,BandCode,BandDescription ,LowerBound  ,UpperBound, ProductCcy,DenominationCcy, BN_Entity_Id , case when upper(BN.Product_Code) ='DEFAULT' then 'Default' else  PC.Product_Name END as Product_Code FROM " + PELRORIO_DBN.Instance().DCDDBName + "..BandNotional BN " + DB_Com_Methods.WNLC());
                 strSQl.AppendLine("," + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC " + DB_Com_Methods.WNLC());
                 strSQl.AppendLine(" WHERE 1=1 ");
 
