@@ -72,9 +72,9 @@ namespace BackEnd.Tests
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
         }
 
-        private string InsertException()
+        private string InsertException(string row = null)
         {
-            return Call("RuleSpreadException", "IException", "ExceptionInsertQuoteValidityTimeData", ExceptionRow() + "<I_BandMode>ERS</I_BandMode><l_EntityID>6</l_EntityID>"
+            return Call("RuleSpreadException", "IException", "ExceptionInsertQuoteValidityTimeData", (row ?? ExceptionRow()) + "<I_BandMode>ERS</I_BandMode><l_EntityID>6</l_EntityID>"
                 + "<strProductCode>FXO</strProductCode>" + ExceptionSwitches + "<strShowRoutetoDealerOnRuleException>N</strShowRoutetoDealerOnRuleException>");
         }
 
@@ -200,6 +200,26 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void RuleSpreadException_SelectException_KeepsTheRulesOfTheNamedProductsCodeAndReadsEachModesOwnTable()
+        {
+            _b.Rows("Product_Class", "product_code", "FXO1");
+            _b.Rows("Exception_Rules", "EXID:bigint,Product", "81,FXO1", "82,FXO2");
+            const string Args = "<strCustomerLoadForNonLRC>N</strCustomerLoadForNonLRC><Entity_ID>3</Entity_ID><I_ProductCode>FX Option</I_ProductCode><I_DealerCode></I_DealerCode>"
+                + "<I_DepCcy></I_DepCcy><I_BkCode></I_BkCode><I_BandMode>{0}</I_BandMode><strEnableAdvancedSpreadRulesFeature>N</strEnableAdvancedSpreadRulesFeature>"
+                + "<strValidateAccreditedInvestorStatusDuringDealBooking>N</strValidateAccreditedInvestorStatusDuringDealBooking>"
+                + "<strValidateCustomerDormancyPeriod>N</strValidateCustomerDormancyPeriod><p_blnColExists>false</p_blnColExists>";
+
+            string body = Call("RuleSpreadException", "IException", "SelectException", string.Format(Args, "ERS"));
+            Call("RuleSpreadException", "IException", "SelectException", string.Format(Args, "VSP"));
+
+            Assert.Contains("EXID>81<", body);
+            Assert.DoesNotContain("EXID>82<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@I_ProductCode=FXO1", sql);
+            Assert.Contains("AND (VolSpread_Entity_Id = @Entity_ID)  ORDER By VolSpreadID", sql);
+        }
+
+        [Fact]
         public void RuleSpreadException_ExceptionInsertQuoteValidityTimeData_InsertsTheExceptionRuleAndItsAuditRow()
         {
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
@@ -210,6 +230,13 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("..Exception_Rules  (", sql);
             Assert.Contains("..Exception_Rules_Log (AuditID,", sql);
+
+            // A rule without remarks or manual priority goes in too, its rate set listed and quoted like the other values.
+            body = InsertException(ExceptionRow("ColRateSet=RS1").Replace("<a:ColManPriority>1</a:ColManPriority>", "").Replace("<a:ColRuleMsg>Blocked</a:ColRuleMsg>", ""));
+            Assert.Contains("ExceptionInsertQuoteValidityTimeDataResult>true<", body);
+            sql = _b.SqlOutput;
+            Assert.Contains("..Exception_Rules  (RateSet,SystemPriority,", sql);
+            Assert.Contains(" VALUES('RS1','',", sql);
         }
 
         [Fact]
@@ -248,6 +275,16 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("DELETE FROM VolSpread WHERE VolSpread_Entity_Id = '6' AND VolSpreadID IN (@QVTID)", sql);
             Assert.Contains("@QVTID=44", sql);
+        }
+
+        [Fact]
+        public void RuleSpreadException_DeleteExceptionQuoteValidityTime_DeletesTheQuoteValidityTimeOfTheEntity()
+        {
+            string body = Call("RuleSpreadException", "IException", "DeleteExceptionQuoteValidityTime",
+                "<drproduct/><l_EntityId>6</l_EntityId><I_QVTID>45</I_QVTID><I_BandMode>QVT</I_BandMode>");
+
+            Assert.Contains("DeleteExceptionQuoteValidityTimeResult>true<", body);
+            Assert.Contains("DELETE FROM Quote_Validity_Time  WHERE QVT_Entity_Id = '6' AND QuoteValidityId IN (@QVTID)", _b.SqlOutput);
         }
 
         [Fact]
