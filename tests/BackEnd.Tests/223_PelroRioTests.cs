@@ -347,6 +347,10 @@ namespace BackEnd.Tests
             Assert.Contains("..SpecialSpread(", sql);
             Assert.Contains("'CUST9',", sql);
             Assert.Contains("..SpecialSpread_Log(", sql);
+
+            // A location that Location_Master does not hold is stored as Default's 0.
+            Assert.Contains("DB_Insert_SpecialSpreadResult>true<", Call("Spreads", "ISpreads", "DB_Insert_SpecialSpread", "<l_EntityID>8</l_EntityID>"
+                + Spread("drproduct", "ColLocationName=Paris") + "<strproductcode>FXO</strproductcode>" + Switches));
         }
 
         [Fact]
