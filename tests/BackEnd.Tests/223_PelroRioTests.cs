@@ -362,6 +362,12 @@ namespace BackEnd.Tests
 
             Assert.Contains("DB_Insert_SpecialSpreadResult>false<", body);
             Assert.DoesNotContain("INSERT INTO", _b.SqlOutput);
+
+            // A rule that differs from the stored one only in its maturity band is no repeat.
+            _b.Rows("SpecialSpread", "SpreadID:int,Product,MaturityBand", "3,FXO,M1");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            Assert.Contains("DB_Insert_SpecialSpreadResult>true<", Call("Spreads", "ISpreads", "DB_Insert_SpecialSpread", "<l_EntityID>8</l_EntityID>"
+                + Spread("drproduct", "ColMaturityBand=M2", "ColLocationName=Default") + "<strproductcode>FXO</strproductcode>" + Switches));
         }
 
         [Fact]
