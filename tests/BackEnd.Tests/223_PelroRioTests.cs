@@ -431,6 +431,10 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("set Verification_Status = @Verification_Status", sql);
             Assert.Contains("@Verification_Status=Approved", sql);
+
+            // An item that is not rejected is passed over.
+            Assert.Contains("DB_Reject_status_MakerCheckerResult>true<", Call("Spreads", "ISpreads", "DB_Reject_status_MakerChecker", "<drproduct>"
+                + Spread("a:SpreadDetails", "ColFix=72", "Verification_status=Approved") + "</drproduct><l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>" + EntitySwitches));
         }
 
         [Fact]
