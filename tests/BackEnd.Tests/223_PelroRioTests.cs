@@ -475,6 +475,11 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("CheckedBy = @strUser", sql);
             Assert.Contains("@ColFix=41", sql);
+
+            // A stored rule without bid and offer values is logged with them empty.
+            _b.Rows("SpecialSpread", "SpreadID:int,Product,Spread_Entity_Id,BidValue:decimal,OfferValue:decimal," + AuditedColumns, "42,FXO,8,," + new string(',', AuditedColumns.Split(',').Length));
+            Assert.Contains("DB_Update_SpecialSpread_MakerCheckerResult>true<", Call("Spreads", "ISpreads", "DB_Update_SpecialSpread_MakerChecker", Spread("drproduct", "ColFix=42", "Verification_status=Pending")
+                + "<l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>" + EntitySwitches));
         }
 
         [Fact]
