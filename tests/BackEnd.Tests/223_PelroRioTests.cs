@@ -385,6 +385,7 @@ namespace BackEnd.Tests
             Assert.Contains("..SpecialSpread WITH(ROWLOCK) SET", sql);
             Assert.Contains("@SpreadID=21", sql);
             Assert.Equal(3, sql.Split(new[] { "SpecialSpread_Log(" }, StringSplitOptions.None).Length);
+            Assert.Contains(",(SELECT MAX(SequenceId)+1 FROM", sql);
         }
 
         [Fact]
