@@ -386,6 +386,10 @@ namespace BackEnd.Tests
             Assert.Contains("@SpreadID=21", sql);
             Assert.Equal(3, sql.Split(new[] { "SpecialSpread_Log(" }, StringSplitOptions.None).Length);
             Assert.Contains(",(SELECT MAX(SequenceId)+1 FROM", sql);
+
+            // A location that Location_Master does not hold is stored as Default's 0.
+            Assert.Contains("DB_Update_SpecialSpreadResult>true<", Call("Spreads", "ISpreads", "DB_Update_SpecialSpread", Spread("drproduct", "ColFix=21", "ColLocationName=Paris")
+                + "<I_SpreadID>21</I_SpreadID><l_EntityId>8</l_EntityId><strproductCode>FXO</strproductCode>" + EntitySwitches));
         }
 
         [Fact]
