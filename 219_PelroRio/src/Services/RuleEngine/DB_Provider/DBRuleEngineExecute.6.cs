@@ -374,7 +374,7 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                                                 lstParams.Add(oCon.GetINParameter("@PaymentYN", Rule.RM_Payment_YN.ToString(), DbType.String));
                                                 lstParams.Add(oCon.GetINParameter("@ScheduleDate", Rule.RS_Schedule_Date.ToString(), DbType.String));
                                                 lstParams.Add(oCon.GetINParameter("@SchedulePreDate", Rule.RS_Schedule_PreDate.ToString(), DbType.String));
-                                                lstParams.Add(oCon.GetINParameter("@UserID", Request.LoginID.ToString(), DbType.String));
+                                                lstParams.Add(oCon.GetINParameter("@ActionClass", Rule.RM_Action_Class.ToString(), DbType.String));
 
                                                 try
                                                 {
