@@ -75,14 +75,14 @@ namespace PelroRio.Services.RuleEngine.DB_Provider
                 if (!String.IsNullOrEmpty(Rule.RM_Otherwise_Text))
                 {
                     strSQL.Append(" ELSE ").AppendLine(Rule.RM_Otherwise_Text);
-                    strSQL.AppendLine(" END ");
                     Strsql4.Append(" ELSE ").AppendLine(Rule.RM_Payment_Type);
-                    Strsql4.AppendLine(" END ");
                     Strsql5.Append(" ELSE ").AppendLine(Rule.RM_Asset);
-                    Strsql5.AppendLine(" END ");
                     Strsql6.Append(" ELSE convert(nvarchar(50),LTRIM(STR(").AppendLine(Rule.RM_Formula).Append(",500,6)))");
-                    Strsql6.AppendLine(" END ");
                 }
+                strSQL.AppendLine(" END ");
+                Strsql4.AppendLine(" END ");
+                Strsql5.AppendLine(" END ");
+                Strsql6.AppendLine(" END ");
                 strSQL.AppendLine(", @RM_Payment_YN As RH_Payment_YN, 'Y' RH_Active_YN,");
                 strSQL.AppendLine(" @RM_GL_Amount_Code As GL_Amount_Code, @RM_Sub_Transaction_Code As RH_Misc1, ND.Customer_Id as 'RH_Misc2', NM.Curve_Code RH_Misc3,");
                 strSQL.AppendLine(" @UserID As Created_By, Getdate() Created_At, NULL Updated_By, NULL Updated_At,");
