@@ -65,6 +65,23 @@ namespace BackEnd.Tests
             Assert.Contains("UCP_Insert_Payment_Child_Token_EB @NoteMasterId=42", sql);
         }
 
+        // A group holding rule and a deal rule with no otherwise text: each CASE of their inserts is closed by END.
+        [Fact]
+        public void ExecuteAllRules_RulesWithoutOtherwiseTextCloseTheirCases()
+        {
+            OneRule();
+            string rule = ",7,42,2026-05-15,NONE,1,5,ELN,\"\",TC,2,F,Rule,N,GL,'CASH',DEAL";
+            _b.Rows("UDF_Attributes", "RM_ID:bigint,RM_Rule_Level,RS_ID:bigint,Note_Master_ID:bigint,RS_Schedule_Date:datetime,RM_Action_Class,Template_Sr_No:bigint,UA_Template_ID:bigint,Template_Code,RM_Otherwise_Text,Transaction_Code,RM_Default_Rounding,RM_Message_Format,RM_Description,User_Facing_Event,RM_Misc1,RM_Payment_Type,UA_Field_Name",
+                "3,GROUPHOLDING" + rule, "4,DEAL" + rule);
+
+            var (status, body) = Call("ExecuteAllRules", Request("42"));
+
+            Assert.True(status == 200, body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("Insert into crpact_transaction_master[^\n]*RH_Formula = Case +WHEN 1=2 THEN 'Not Possible' +END ", sql);
+            Assert.Matches("Rule_Output_History[^\n]*RH_Rule_Result= Case +WHEN 1=2 THEN 'Not Possible' +END ", sql);
+        }
+
         // One-way: a preview marks the schedule viewed ('V'); with the entity setting, aggregate tokens come before the child tokens.
         [Fact]
         public void ExecuteRules_PreviewWithAggregateTokens()
