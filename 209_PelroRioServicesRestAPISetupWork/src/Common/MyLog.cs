@@ -11,10 +11,9 @@ namespace PelroRio.Services.RestAPISetupWorkflow.Common
     class MyLog
     {
         /// <summary>
-        /// Static, so every new MyLog replaces the logger used by all instances; the last
-        /// constructor call wins for every caller.
+        /// Per instance, so each MyLog writes to the logger created for its own user.
         /// </summary>
-        private static Logger logObj;
+        private Logger logObj;
         private bool writedebuglog = false;
         public MyLog(string user)
         {
