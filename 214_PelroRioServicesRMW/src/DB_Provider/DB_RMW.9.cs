@@ -289,7 +289,7 @@ namespace PelroRio.Services.RMW.DB_Provider
                     if ((dtMetadataFields.Rows[intCount]["FieldType"].ToString().Trim().ToUpper() == "DATA") ||
                         (dtMetadataFields.Rows[intCount]["FieldType"].ToString().Trim().ToUpper() == "SPEEDOMETER"))
                     {
-                        if (!strImageDataFields.Contains((dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim() == "" ? "false" : dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim())))
+                        if (!Array.Exists(strImageDataFields.Split(','), f => f.Trim() == (dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim() == "" ? "false" : dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim())))
                         {
 
                             if (strTargetFields.Trim() == "")
@@ -319,7 +319,7 @@ namespace PelroRio.Services.RMW.DB_Provider
 
                             if (dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim() != "")
                             {
-                                if ((!strTargetFields.Contains(dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim())) && (!strImageDataFields.Contains(dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim())))
+                                if ((!strTargetFields.Contains(dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim())) && (!Array.Exists(strImageDataFields.Split(','), f => f.Trim() == dtMetadataFields.Rows[intCount]["ImageDataField"].ToString().Trim())))
                                 {
                                     if (strImageDataFields.Trim() == "")
                                     {
