@@ -741,10 +741,9 @@ namespace PelroRio.Services.RMW_SYVORIX.DB_Provider
         oCol.Add(IDBAccess.GetINParameter("@Filter_ToDate", strTo.ToString(), DbType.String));
         oCol.Add(IDBAccess.GetINParameter("@Active_YN_Flag", "Y", DbType.String));
         oCol.Add(IDBAccess.GetINParameter("@Entity_ID", strEntityId, DbType.String));
-        // When a template id is set (not "0"), Misc1 is sent as "ALL". When it is "0", the "0"
-        // itself is sent. This is the reverse of @TemplateID in
-        // DB_Get_New_Product_Details_ELNRELN.
-        if (I_strTemplateID != "0")
+        // A template id of "0" sends "ALL" for Misc1; any other id is sent as the value, as
+        // @TemplateID in DB_Get_New_Product_Details_ELNRELN.
+        if (I_strTemplateID == "0")
         {
           oCol.Add(IDBAccess.GetINParameter("@Misc1", "ALL", DbType.String));
         }
