@@ -327,6 +327,19 @@ namespace BackEnd.Tests
             Assert.Contains("RFM.RFMD_Layout_Code = 'Default'", body);
         }
 
+        // A text field's filter written with "is" takes the words after it, whatever other "is" the field's name holds.
+        [Fact]
+        public void GetWorkbenchfilter_details_TakesTheValueAfterIs()
+        {
+            _b.Rows("Workbench_Template_And_Filter_Fields_Map_for_filter", "Template_code,Issuer", "Bonds,Y~NM.Issuer");
+            _b.Rows("workbench_filter_fields_map_for_filter", "Filter_Name,Filter_Keywords,Filter_Type", "Issuer,issuer,STRING");
+
+            var (status, body) = Call("GetWorkbenchfilter_details", "<filter_text>issuer is hsbc</filter_text>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("( NM.Issuer like '%hsbc%' )", body);
+        }
+
         /// <summary>A fund's name from the table that the template of its note names.</summary>
         [Fact]
         public void GetFundName_ReadsTheTableOfTheNotesTemplate()
@@ -374,6 +387,13 @@ namespace BackEnd.Tests
             Assert.Contains("&lt;Product_Name&gt;ELN 1&lt;/Product_Name&gt;", body);
             Assert.Contains("@Misc1=7 ", _b.SqlOutput);
             Assert.Contains("@I_WhereClause=1=1 @TargetColumns=Coupon,Isin @PortfolioViewYN=N", _b.SqlOutput);
+
+            // A data field whose image field is part of one gathered before ("A" after "AB") still gives its column and its image field.
+            _b.Rows("USP_GetRMWMetadataFields", "FieldType,ImageDataField,TargetField", "DATA,AB,Coupon", "DATA,A,Yield");
+            (status, body) = Call("Get_Product_Details_Generic", "<strEntityID>3</strEntityID><strLogin>U1</strLogin><strShowMyLikes>N</strShowMyLikes><strCustomerID>7</strCustomerID><strProductFolder>F</strProductFolder><strFilterCriteria>X</strFilterCriteria><strPagingValue>10</strPagingValue><strCurrentPage>1</strCurrentPage><str_ShowMaturedProducts_YN>N</str_ShowMaturedProducts_YN><I_strWorkflowType>W</I_strWorkflowType><strView>N</strView><TemplateID>7</TemplateID><WhereClause>1=1</WhereClause><strrollover></strrollover><strDealNo></strDealNo>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("@TargetColumns=Coupon,Yield,AB,A,Isin @PortfolioViewYN=N", _b.SqlOutput);
         }
 
         /// <summary>A call's notes are inserted with the note in CH_Misc2's parameter and the customer in CH_Misc1's, trimmed.</summary>
