@@ -238,7 +238,9 @@ namespace BackEnd.Tests
 
             Assert.True(status == 200, body);
             Assert.Matches("ColumnMetadata>Alpha<.*ColumnMetadata>Zeta<", body);
-            Assert.Contains("USP_Products @DefinitionDBName=0 @CommonDBName=1", _b.SqlOutput);
+            string sql = _b.SqlOutput;
+            Assert.Contains("USP_Products @DefinitionDBName=0 @CommonDBName=1", sql);
+            Assert.Contains("COMMIT TRANSACTION", sql.Substring(sql.LastIndexOf("USP_Products @DefinitionDBName")));
         }
 
         // The saves of filters, common filters, actions and layout styles: a new one (-99) is inserted, an id updated.
@@ -324,6 +326,11 @@ namespace BackEnd.Tests
             Assert.Contains("@Id=7 @LayoutCode=GRID @FieldId=12 @DesignLabelID=Label0102 @CssStyle=s", sql);
             Assert.Contains("@RAM_Id=5 @RAM_DisplayName=Buy now", sql);
             Assert.Contains("where RAM_Id in (5)", sql);
+
+            // With neither fields nor actions, the transaction begun is still ended.
+            Assert.Equal(200, Call("UpdateFieldGridData", "<TemplateId>7</TemplateId><LayoutCode>GRID</LayoutCode>").Status);
+            sql = _b.SqlOutput;
+            Assert.Contains("COMMIT TRANSACTION", sql.Substring(sql.LastIndexOf("BEGIN TRANSACTION")));
         }
 
         // A link whose field the layout has is saved in mode U, and the id that the procedure gives back is returned.
