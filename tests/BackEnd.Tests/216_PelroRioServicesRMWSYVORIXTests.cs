@@ -207,5 +207,17 @@ namespace BackEnd.Tests
             Assert.Matches("BookingBranch>Hong Kong<.*CentreCode>HK<", body);
             Assert.Contains("NM.Note_Master_Id= @Order_Id @Order_Id=N1", _b.SqlOutput);
         }
+
+        // All schemes of a chosen template: the template's id is sent as its filter.
+        [Fact]
+        public void Get_Product_Details_ForAllScheme_SendsTheChosenTemplate()
+        {
+            _b.Rows("usp_Get_Product_Details_MultiOrderEntry_NEW_Version", "ISIN,Product_Name", "XS2,Bond B");
+
+            var (status, body) = Call("Get_Product_Details_ForAllScheme", "<strSchemeName>all</strSchemeName><strEntityId>E1</strEntityId><I_strLogin>U1</I_strLogin><I_strYieldfrom>1</I_strYieldfrom><I_strYieldTo>9</I_strYieldTo><I_strPriceFrom></I_strPriceFrom><I_strPriceTo></I_strPriceTo><I_strTenorDays></I_strTenorDays><strIncludeUpsizedProducts_YN>N</strIncludeUpsizedProducts_YN><I_strTemplateID>7</I_strTemplateID><I_str_Customer_Tier>all</I_str_Customer_Tier><str_ShowMaturedProducts_YN>N</str_ShowMaturedProducts_YN><strFilterCriteria></strFilterCriteria><strFrom>ALL</strFrom><strTo>ALL</strTo>");
+
+            Assert.True(status == 200, body);
+            Assert.Contains("@Misc1=7 ", _b.SqlOutput);
+        }
     }
 }
