@@ -762,6 +762,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 foreach (WorkflowBlotterMetaData record in records)
                 {
                     //Get Action from checker data table
+                    this.sql = new StringBuilder();
+                    if (this.oConn == null)
+                    {
+                        this.oConn = DB.PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(PelroRio.SVCLib.Core.DB.DBN.CommonDBName);
+                    }
                     this.sql.AppendLine(" Select WBM_Action from " + DB.PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Blotter_Metadata_Checker").Append(DB.DB_Com_Methods.WNLC());
                     this.sql.AppendLine(" Where WBM_Checker_id = " + record.WBM_Checker_id.ToString());
                     String l_strAction = this.oConn.GetDataTable(this.sql.ToString()).Rows[0]["WBM_Action"].ToString();
@@ -769,11 +774,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     {
                         if (l_strAction.ToUpper() == "INSERT")
                         {
-                            insertRecords(records, userId, workflowId);
+                            insertRecords(new WorkflowBlotterMetaData[] { record }, userId, workflowId);
                         }
                         else if (l_strAction.ToUpper() == "UPDATE")
                         {
-                            updatedRecords(records, userId);
+                            updatedRecords(new WorkflowBlotterMetaData[] { record }, userId);
                         }
 
                         //Mark Checker Record as Verified
@@ -821,10 +826,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             if (!this.oConn.ExecuteSQL(this.sql.ToString()))
                             {
                                 return false;
-                            }
-                            else
-                            {
-                                return true;
                             }
                         }
                     }
