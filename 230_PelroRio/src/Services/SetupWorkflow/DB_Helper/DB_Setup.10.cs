@@ -72,9 +72,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     string SActionValue = oConn.GetDataTable(SQL.ToString()).Rows[0]["FAC_Action"].ToString();
                     if (SActionValue.ToUpper() == "INSERT" || SActionValue.ToUpper() == "UPDATE")
                     {
-                        // The whole input array is passed for every element, so details are filled
-                        // once per INSERT or UPDATE row, not only for the current one.
-                        if (DB_Fill_AccessDetails(I_FillStruAddQueue, Login) == true)
+                        // Only the current element is passed, so details are filled for this row.
+                        if (DB_Fill_AccessDetails(new FirstAccessControl[] { I_FillStruAddQueue[iCnt] }, Login) == true)
                         {
                             SQL = new StringBuilder();
                             SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker").Append(DB_Com_Methods.WRLC());
@@ -91,6 +90,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             if (!oConn.ExecuteSQL(SQL.ToString()))
                                 return false;
                         }
+                        else
+                            return false;
 
                     }
                     else if (SActionValue.ToUpper() == "DELETE")
@@ -108,16 +109,17 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             SQL.AppendLine(@"     FAC_Deleted_By='" + Core_String.gFixSQLString(Login) + @"'  ");
                             SQL.AppendLine(" Where FAC_Checker_id = " + I_FillStruAddQueue[iCnt].FAC_Checker_id.ToString());
                             if (oConn == null) { oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName); }
-                            // Returns right after the first DELETE row that is processed, so any
-                            // later entries in the array are not examined.
-                            if (oConn.ExecuteSQL(SQL.ToString()))
-                                return true;
-                            return false;
+                            // A failed update stops the batch and returns false.
+                            if (!oConn.ExecuteSQL(SQL.ToString()))
+                                return false;
                         }
+                        else
+                            return false;
                     }
+                    else
+                        return false;
                 }
-                // Also reached when no row matched a handled action, or when every fill or delete
-                // step returned false, so true does not prove that anything was verified.
+                // Reached only when every row was verified.
                 return true;
             }
             catch (Exception)
@@ -389,7 +391,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         // Each row is committed or rolled back on its own, so a failure midway
                         // leaves earlier rows saved.
                         oConn.CommitTransaction(OnErrorAction.DoNothing, true);
-                        insert_flag = true;
+                        insert_flag = (Cnt == 0 || insert_flag);
                     }
                     else
                     {
@@ -397,7 +399,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         insert_flag = false;
                     }
                 }
-                // Reflects only the last row processed. An empty array returns false.
+                // True only when every row succeeded. An empty array returns false.
                 return insert_flag;
             }
             catch (Exception)
