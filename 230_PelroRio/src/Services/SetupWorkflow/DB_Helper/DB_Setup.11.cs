@@ -338,7 +338,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 blduat.AppendLine(" Where Scheme_Name='" + (strSchemeName ?? "").Replace("'", "''") + "' ");
                 dt1 = oConn.GetDataTable(blduat.ToString());
 
-                if (dt.Rows.Count > 0)
+                if (dt.Rows.Count > 0 && dt1.Rows.Count > 0)
                 {
                    return dt.Rows[0]["Product_ID"] + "," + dt1.Rows[0]["Scheme_Code"];
                 }
