@@ -71,7 +71,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         {
                             blnSucess = false;
                         }
-                        return blnSucess;
+                        if (!blnSucess)
+                            return blnSucess;
                     }
                     // With an empty list the loop body never runs and the call reports success
                     // without writing anything.
@@ -110,7 +111,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         {
                             blnSucess = false;
                         }
-                        return blnSucess;
+                        if (!blnSucess)
+                            return blnSucess;
                     }
                     blnSucess = true;
                 }
