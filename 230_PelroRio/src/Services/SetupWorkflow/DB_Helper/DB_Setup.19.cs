@@ -379,19 +379,28 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     string action = oConn.GetDataTable(EntCheTabSql.ToString()).Rows[0]["WEM_Action"].ToString();
                     if (action.ToUpper() == "INSERT" || action.ToUpper() == "UPDATE")
                     {
+                        bool applied = false;
                         if (action.ToUpper() == "INSERT")
                         {
-                            // The whole list is passed to iudWEMdetails, which applies only its
-                            // first item, and its return value is ignored here. The checker row is
-                            // marked verified even if the live change failed.
-                            iudWEMdetails(wemDetails, "INSERT", user);
+                            // Only the current item is passed to iudWEMdetails, and the checker
+                            // row is marked verified only if the live change succeeded.
+                            applied = iudWEMdetails(new List<WorkflowEntityMapping> { wem }, "INSERT", user);
                         }
                         else
                         {
                             if (action.ToUpper() == "UPDATE")
                             {
-                                iudWEMdetails(wemDetails, "UPDATE", user);
+                                applied = iudWEMdetails(new List<WorkflowEntityMapping> { wem }, "UPDATE", user);
                             }
+                        }
+                        if (!applied)
+                        {
+                            EntCheTabSql = new StringBuilder();
+                            if (oConn == null)
+                            {
+                                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                            }
+                            continue;
                         }
 
 
@@ -450,9 +459,9 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         }
                     }
                 }
-                // True is returned even when no item succeeded or the action matched none of
+                // False is returned when no item succeeded or the action matched none of
                 // INSERT, UPDATE or DELETE.
-                return true;
+                return false;
             }
             catch (Exception ex)
             {
