@@ -59,12 +59,14 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // only read O when the action is 'Update'.
                 sqlDB.AppendLine(" LEFT JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Sequenece_Master O WITH (NOLOCK) ON C.WSM_ID = O.WSM_ID ");
 
-                // The WHERE keyword is written only when a workflow id above zero is given. The
-                // mode filters below begin with AND and are appended after it.
+                // The WHERE keyword is always written, with the workflow id filter only when an id
+                // above zero is given. The mode filters below begin with AND and are appended after it.
                 if (workflowid > 0)
                 {
                     sqlDB.Append(" WHERE C.WSM_WTM_ID = ").Append(workflowid);
                 }
+                else
+                    sqlDB.Append(" WHERE 1 = 1 ");
 
                 // Checker mode lists requests that are still waiting: not verified, and not
                 // rejected, where a NULL rejected flag counts as not rejected. Viewer mode lists
