@@ -81,9 +81,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         }
 
         /// <summary>
-        /// Only element [0] of the array is sent, so later elements are ignored. A null array
-        /// throws NullReferenceException and an empty one throws IndexOutOfRangeException; both
-        /// happen after the parameter-count query has already run.
+        /// Each element of the array is sent in turn. A null array throws NullReferenceException
+        /// after the parameter-count query has already run, and an empty one saves nothing.
         /// </summary>
         internal bool DB_InsertUpdateWorkflowSequenceSettings_MultiEdit(Workflow_Sequence_Master_MultiEdit[] Workflow_Sequence_Master_MultiEdit)
         {
@@ -108,30 +107,32 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 // Same parameter-count rule as the single-column method: 6 adds @UseAsFilterYN,
                 // anything else sends five.
-                if (existence == 6)
+                for (int i = 0; i < Workflow_Sequence_Master_MultiEdit.Length; i++)
                 {
-                    oParam = new IDbDataParameter[]{
-                    new SqlParameter("@WBM_Column_Name",Workflow_Sequence_Master_MultiEdit[0].column_name),
-                    new SqlParameter("@Display_Priority",Workflow_Sequence_Master_MultiEdit[0].display_Priority),
-                    new SqlParameter("@WTM_Id",Workflow_Sequence_Master_MultiEdit[0].wtm_Id),
-                    new SqlParameter("@Selection_Key",Workflow_Sequence_Master_MultiEdit[0].selection_Key),
-                    new SqlParameter("@Selection_Level",Workflow_Sequence_Master_MultiEdit[0].selection_Level),
-                    new SqlParameter("@UseAsFilterYN",Workflow_Sequence_Master_MultiEdit[0].use_as_filter)};
-                }
-                else
-                {
-                    oParam = new IDbDataParameter[]{
-                    new SqlParameter("@WBM_Column_Name",Workflow_Sequence_Master_MultiEdit[0].column_name),
-                    new SqlParameter("@Display_Priority",Workflow_Sequence_Master_MultiEdit[0].display_Priority),
-                    new SqlParameter("@WTM_Id",Workflow_Sequence_Master_MultiEdit[0].wtm_Id),
-                    new SqlParameter("@Selection_Key",Workflow_Sequence_Master_MultiEdit[0].selection_Key),
-                    new SqlParameter("@Selection_Level",Workflow_Sequence_Master_MultiEdit[0].selection_Level)};
-                }
+                    if (existence == 6)
+                    {
+                        oParam = new IDbDataParameter[]{
+                        new SqlParameter("@WBM_Column_Name",Workflow_Sequence_Master_MultiEdit[i].column_name),
+                        new SqlParameter("@Display_Priority",Workflow_Sequence_Master_MultiEdit[i].display_Priority),
+                        new SqlParameter("@WTM_Id",Workflow_Sequence_Master_MultiEdit[i].wtm_Id),
+                        new SqlParameter("@Selection_Key",Workflow_Sequence_Master_MultiEdit[i].selection_Key),
+                        new SqlParameter("@Selection_Level",Workflow_Sequence_Master_MultiEdit[i].selection_Level),
+                        new SqlParameter("@UseAsFilterYN",Workflow_Sequence_Master_MultiEdit[i].use_as_filter)};
+                    }
+                    else
+                    {
+                        oParam = new IDbDataParameter[]{
+                        new SqlParameter("@WBM_Column_Name",Workflow_Sequence_Master_MultiEdit[i].column_name),
+                        new SqlParameter("@Display_Priority",Workflow_Sequence_Master_MultiEdit[i].display_Priority),
+                        new SqlParameter("@WTM_Id",Workflow_Sequence_Master_MultiEdit[i].wtm_Id),
+                        new SqlParameter("@Selection_Key",Workflow_Sequence_Master_MultiEdit[i].selection_Key),
+                        new SqlParameter("@Selection_Level",Workflow_Sequence_Master_MultiEdit[i].selection_Level)};
+                    }
 
-                if (oConn.ExecuteStoredProc("USP_InsertUpdateWorkflowSequenceSettings", oParam))
-                    return true;
-                else
-                    return false;
+                    if (!oConn.ExecuteStoredProc("USP_InsertUpdateWorkflowSequenceSettings", oParam))
+                        return false;
+                }
+                return true;
             }
             catch (Exception ex)
             {
@@ -162,6 +163,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 _sql.Append("( CASE WHEN WSS.WSS_Display_Priority IS NOT NULL THEN WSS.WSS_Display_Priority ELSE WBM.WBM_Sequence END) AS WSS_Display_Priority ");
                 _sql.Append(" FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Blotter_Metadata WBM WITH(NOLOCK) ");
                 _sql.Append(" LEFT OUTER JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Setting WSS WITH(NOLOCK) ON WBM.WBM_Id = WSS.WSS_WBM_Col_Id ");
+                // Only the saved setting of the requested level is joined. The subquery is
+                // compared with =, so it must yield at most one WSM_Id or SQL Server raises an error.
+                _sql.Append(" AND WSS.WSS_WSM_ID = ")
+                    .Append(" (Select WSM_Id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Master WHERE WSM_Selection_level = ")
+                    .Append("@selectionLevel").Append(" AND WSM_WTM_ID = @workflowID )");
                 // Columns that have any row in Column_User_Group are dropped by the CUG_Column_ID
                 // IS NULL test below.
                 _sql.Append(" LEFT JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Column_User_Group WITH(NOLOCK) ON WBM_Id = CUG_Column_ID ");
@@ -169,12 +175,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 _sql.Append(" WBM_Active_YN = 'Y' ");
                 _sql.Append(" AND CUG_Column_ID IS NULL");
                 _sql.Append(" AND WBM_WTM_Id=@workflowID");
-                // In SQL, AND binds tighter than OR. Rows matching this subquery are returned
-                // whatever their active flag or group mapping. The subquery is compared with =, so
-                // it must yield at most one WSM_Id or SQL Server raises an error.
-                _sql.Append(" OR WSS_WSM_ID = ")
-                    .Append(" (Select WSM_Id FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Sequenece_Master WHERE WSM_Selection_level = ")
-                    .Append("@selectionLevel").Append(" AND WSM_WTM_ID = @workflowID )");
 
                 // Null inputs become empty strings so both parameters always carry a value when
                 // the text query runs.
@@ -621,8 +621,8 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         }
 
         /// <summary>
-        /// Callers always get true: any exception from the accessor or the procedure is swallowed,
-        /// and the procedure's own result is not read.
+        /// Callers get true when no exception occurs; any exception from the accessor or the
+        /// procedure is rethrown, and the procedure's own result is not read.
         /// </summary>
         internal bool DB_MapUnmap_QueueUserGroup(string workflowId, string operation, string queueName, string userName, string loginId)
         {
@@ -643,13 +643,14 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             }
             catch
             {
+                throw;
             }
             return true;
         }
 
         /// <summary>
-        /// Always returns true. Exceptions are swallowed, so a failed mapping cannot be told apart
-        /// from a successful one.
+        /// Returns true when the procedure call completes. Exceptions are rethrown, so a failed
+        /// mapping can be told apart from a successful one.
         /// </summary>
         internal bool DB_MapUnmap_WorkflowUserGroup(string operation, string WorkflowName, string userName, string loginId)
         {
@@ -671,13 +672,14 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             }
             catch
             {
+                throw;
             }
             return true;
         }
 
         /// <summary>
-        /// Always returns true. Because the parameters are built inside the try, a null workflowID
-        /// throws on ToString() and that exception is swallowed too.
+        /// Returns true when the procedure call completes. Because the parameters are built inside
+        /// the try, a null workflowID throws on ToString() and that exception is rethrown too.
         /// </summary>
         internal bool DB_MapUnmap_QueueButton(string operation, string queueName, string buttonName, string workflowID, string loginId)
         {
@@ -698,12 +700,13 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             }
             catch
             {
+                throw;
             }
             return true;
         }
 
         /// <summary>
-        /// Always returns true. Exceptions from the procedure call are swallowed.
+        /// Returns true when the procedure call completes. Exceptions from the procedure call are rethrown.
         /// </summary>
         internal bool DB_MapUnmap_ButtonUserGroup(string operation, string buttonName, string userName, string workflowId, string loginId)
         {
@@ -724,6 +727,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             }
             catch
             {
+                throw;
             }
             return true;
 
@@ -731,7 +735,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
         }
 
         /// <summary>
-        /// Always returns true. Exceptions from the procedure call are swallowed.
+        /// Returns true when the procedure call completes. Exceptions from the procedure call are rethrown.
         /// </summary>
         internal bool DB_MapUnmap_ColumnUserGroup(string operation, string columnName, string userName, string workflowId, string loginId)
         {
@@ -752,6 +756,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             }
             catch
             {
+                throw;
             }
             return true;
         }
