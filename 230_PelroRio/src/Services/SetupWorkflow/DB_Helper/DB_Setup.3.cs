@@ -148,9 +148,9 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     stbSQl.Clear();
                     stbSQl.Append("SELECT TOP 1 QBM_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName);
-                    stbSQl.Append("..Queue_Button_Mapping WITH (NOLOCK) WHERE QBM_WB_ID='");
+                    stbSQl.Append("..Queue_Button_Mapping WITH (NOLOCK) WHERE QBM_QM_ID IN (SELECT QM_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..QueueMaster WITH (NOLOCK) WHERE QM_Workflow_Type_ID = ");
                     stbSQl.Append(WorkflowId);
-                    stbSQl.Append("' ORDER BY QBM_ID DESC");
+                    stbSQl.Append(") ORDER BY QBM_ID DESC");
                     parm[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
                     parm[1] = new SqlParameter("@tableName", "Queue_Button_Mapping");
                     parm[2] = new SqlParameter("@tableUniColumnName", "QBM_ID");
@@ -220,10 +220,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 if (ButtonID != "")
                 {
-                    strSQl.Append("SELECT TOP 1 BUG_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Button_User_Group_Map WITH (NOLOCK) WHERE BUG_Button_ID = ' ").Append(Core_String.gFixSQLString(ButtonID)).Append("' ORDER BY BUG_Button_ID DESC");
+                    strSQl.Append("SELECT TOP 1 BUG_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Button_User_Group_Map WITH (NOLOCK) WHERE BUG_Button_ID = '").Append(Core_String.gFixSQLString(ButtonID)).Append("' ORDER BY BUG_Button_ID DESC");
                     parm[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
                     parm[1] = new SqlParameter("@tableName", "Workflow_Button_User_Group_Map");
-                    parm[2] = new SqlParameter("@tableUniColumnName", "BUG_Button_ID");
+                    parm[2] = new SqlParameter("@tableUniColumnName", "BUG_ID");
                     parm[3] = new SqlParameter("@tableUniColumnValueChanged", oConn.ExecuteScalar(strSQl.ToString(), "").ToString());
                     parm[4] = new SqlParameter("@IUD_Type", "D");
                     parm[5] = new SqlParameter("@old_new_flag", "N");
