@@ -124,7 +124,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 objParam[0] = new System.Data.SqlClient.SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
                 objParam[1] = new System.Data.SqlClient.SqlParameter("@tableName", "Workflow_Buttons");
                 objParam[2] = new System.Data.SqlClient.SqlParameter("@tableUniColumnName", "WB_id");
-                objParam[3] = new System.Data.SqlClient.SqlParameter("@tableUniColumnValueChanged", oConn.ExecuteScalar(SQL.ToString(), "").ToString());
+                objParam[3] = new System.Data.SqlClient.SqlParameter("@tableUniColumnValueChanged", BtnID.ToString());
                 objParam[4] = new System.Data.SqlClient.SqlParameter("@IUD_Type", "U");
                 objParam[5] = new System.Data.SqlClient.SqlParameter("@old_new_flag", "O");
                 objParam[6] = new System.Data.SqlClient.SqlParameter("@actionby", Core_String.gFixSQLString(Login));
