@@ -628,7 +628,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Result>true<", body);
             string insert = _b.SqlOutput.Split('\n').Single(l => l.Contains("Workflow_Type_Master_Checker"));
-            Assert.Matches("'FXD'\\s*,'FX Deals'.*'N'.*'Insert'\\s*,'maker1'", insert);
+            Assert.Matches("'FXD'\\s*,N'FX Deals'.*'N'.*'Insert'\\s*,'maker1'", insert);
         }
 
         [Fact]
@@ -2873,7 +2873,7 @@ namespace BackEnd.Tests
             Assert.Contains("SaveWFTypeData_Checker_MultiEditResult>2<", body);
             var requests = Sql().Split('\n').Where(l => l.Contains("Workflow_Type_Master_Checker")).ToArray();
             Assert.Equal(2, requests.Length);
-            Assert.Contains("'BND' ,'BND deals'", requests[1]);
+            Assert.Contains("'BND' ,N'BND deals'", requests[1]);
             Assert.Contains(", 'Insert' ,'maker1' )", requests[1]);
         }
 

@@ -326,7 +326,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine(" ) ");
                 SQL.AppendLine(" VALUES(  ");
                 SQL.AppendLine(" '" + Core_String.gFixSQLString(wftypemaster[0].WTM_Code) + "'");
-                SQL.AppendLine(" ,'" + Core_String.gFixSQLString(wftypemaster[0].WTM_NAME) + "'");
+                SQL.AppendLine(" ,N'" + Core_String.gFixSQLString(wftypemaster[0].WTM_NAME) + "'");
                 SQL.AppendLine(" ,'" + Core_String.gFixSQLString(wftypemaster[0].WTM_ActiveYN) + "'");
                 SQL.AppendLine(" ,GETDATE()");
                 SQL.AppendLine(" ,'" + Core_String.gFixSQLString(wftypemaster[0].superType) + "'");
@@ -428,7 +428,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 // Query formation
                 SQL.AppendLine("  SELECT  WTM_Title ");
                 SQL.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master").Append(DB_Com_Methods.WNLC());
-                SQL.AppendLine("  WHERE  WTM_Title = '" + Core_String.gFixSQLString(strName) + "' ");
+                SQL.AppendLine("  WHERE  WTM_Title = N'" + Core_String.gFixSQLString(strName) + "' ");
                 SQL.AppendLine("     AND WTM_ActiveYN='Y' ");
 
                 // Execute query and return call
@@ -507,7 +507,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                     oSqlParameter[2] = new SqlParameter("@tableUniColumnName", "WTM_ID");
                     oSqlParameter[3] = new SqlParameter("@tableUniColumnValueChanged", WTMSelectedTypeID);
                     oSqlParameter[4] = new SqlParameter("@IUD_Type", "U");
-                    oSqlParameter[5] = new SqlParameter("@old_new_flag", "O");
+                    oSqlParameter[5] = new SqlParameter("@old_new_flag", "N");
                     oSqlParameter[6] = new SqlParameter("@actionby", Core_String.gFixSQLString(Login));
                     oSqlParameter[7] = new SqlParameter("@audit_ip", endpointProperty.Address);
                     oConn.ExecuteStoredProc("USP_AuditWorkflowTables", oSqlParameter);
