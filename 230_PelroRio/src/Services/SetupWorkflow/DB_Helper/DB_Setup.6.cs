@@ -61,7 +61,6 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine(" WHERE  WTM_ID in('" + Core_String.gFixSQLString(wftypemaster[0].WTM_ID.ToString()) + "') ");
 
                 
-                if ((oConn.ExecuteSQL(SQL.ToString())))
                 {
                     sqlParams[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
                     sqlParams[1] = new SqlParameter("@tableName", "Workflow_Type_Master");
@@ -161,7 +160,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 SQL.AppendLine(" VALUES(  ");
 
                 SQL.AppendLine(" '" + Core_String.gFixSQLString(wftypemaster[0].WTM_Code) + "'");
-                SQL.AppendLine(" ,'" + Core_String.gFixSQLString(wftypemaster[0].WTM_NAME) + "'");
+                SQL.AppendLine(" ,N'" + Core_String.gFixSQLString(wftypemaster[0].WTM_NAME) + "'");
                
                 SQL.AppendLine(" ,'" + Core_String.gFixSQLString(wftypemaster[0].WTM_ActiveYN) + "'");
                 SQL.AppendLine(" ,GETDATE()");
@@ -293,26 +292,26 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
                 for (int i = 0; i <= (wftypemaster.Length) - 1; i++)
                 {
-                    if (wftypemaster[0].WTM_ID.ToString() != null)
+                    if (wftypemaster[i].WTM_ID.ToString() != null)
                     {
-                        if (wftypemaster[0].WTM_ID.ToString().Equals("0"))
+                        if (wftypemaster[i].WTM_ID.ToString().Equals("0"))
                         {
-                            result = DB_SAVE_WFType_Data(wftypemaster, Login);
+                            result = DB_SAVE_WFType_Data(new WFTypeMaster[] { wftypemaster[i] }, Login);
                         }
                     }
-                    if (wftypemaster[0].WTM_ID.ToString() != null)
+                    if (wftypemaster[i].WTM_ID.ToString() != null)
                     {
-                        if (!wftypemaster[0].WTM_ID.ToString().Equals("0"))
+                        if (!wftypemaster[i].WTM_ID.ToString().Equals("0"))
                         {
-                            result = DB_UPDATE_WFType_Data(wftypemaster, Login);
+                            result = DB_UPDATE_WFType_Data(new WFTypeMaster[] { wftypemaster[i] }, Login);
                             if (result)
                             {
                                 SQL = new StringBuilder();
                                 SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Type_Master").Append(DB_Com_Methods.WRLC());
                                 SQL.AppendLine(" SET ");
 
-                                SQL.AppendLine("   WTM_ActiveYN ='" + Core_String.gFixSQLString(wftypemaster[0].WTM_ActiveYN) + "'");
-                                SQL.AppendLine(" Where WTM_ID = '" + Core_String.gFixSQLString(wftypemaster[0].WTM_ID.ToString()) + "'");
+                                SQL.AppendLine("   WTM_ActiveYN ='" + Core_String.gFixSQLString(wftypemaster[i].WTM_ActiveYN) + "'");
+                                SQL.AppendLine(" Where WTM_ID = '" + Core_String.gFixSQLString(wftypemaster[i].WTM_ID.ToString()) + "'");
 
                                 if (oConn == null)
                                 {
