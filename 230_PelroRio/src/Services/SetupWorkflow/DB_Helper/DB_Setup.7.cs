@@ -305,7 +305,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     AuditSQL.Clear();
                     AuditSQL.Append("SELECT DISTINCT WT_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map WITH (NOLOCK) WHERE WT_Template_ID = '").Append(intTemplateID.ToString() + "' ");
-                    AuditSQL.AppendLine(" and WT_Workflow_Type_ID in(select wtm_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC()).Append("  where WTM_Super_type='" + Core_String.gFixSQLString(SuperType) + "')");
+                    if (!string.IsNullOrEmpty(SuperType) & Config == "Y")// only the workflows of the selected super type
+                    {
+                        AuditSQL.AppendLine(" and WT_Workflow_Type_ID in(select wtm_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC()).Append("  where WTM_Super_type='" + Core_String.gFixSQLString(SuperType) + "')");
+                    }
                     AuditSQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
                     AuditSQL.Append("ORDER BY WT_ID DESC");
 
@@ -358,7 +361,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             AuditSQL.Remove(0, AuditSQL.Length);
 
                             AuditSQL.Append("SELECT TOP 1 WT_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map WITH (NOLOCK) WHERE WT_Template_ID = '").Append(intTemplateID.ToString() + "' ");
-                            AuditSQL.AppendLine(" and WT_Workflow_Type_ID in(select wtm_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC()).Append("  where WTM_Super_type='" + Core_String.gFixSQLString(SuperType) + "')");
+                            AuditSQL.AppendLine(" and WT_Workflow_Type_ID='" + Core_String.gFixSQLString(strID) + "'");
 
                             AuditSQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
                             AuditSQL.Append("ORDER BY WT_ID DESC");
@@ -435,7 +438,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     AuditSQL.Clear();
                     AuditSQL.Append("SELECT DISTINCT WT_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map WITH (NOLOCK) WHERE WT_Template_ID = '").Append(intTemplateID.ToString() + "' ");
-                    AuditSQL.AppendLine(" and WT_Workflow_Type_ID in(select wtm_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC()).Append("  where WTM_Super_type='" + Core_String.gFixSQLString(SuperType) + "')");
+                    if (!string.IsNullOrEmpty(SuperType) & Config == "Y")// only the workflows of the selected super type
+                    {
+                        AuditSQL.AppendLine(" and WT_Workflow_Type_ID in(select wtm_id from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC()).Append("  where WTM_Super_type='" + Core_String.gFixSQLString(SuperType) + "')");
+                    }
                     AuditSQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
                     AuditSQL.Append("ORDER BY WT_ID DESC");
 
@@ -607,7 +613,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 if(ActionFlag_ref.ToUpper()=="INSERT")
                 {
                     s[0] =  WorkflowTypeID;
-                    if (DB_Save_Template_WorkFlow_Mapping(TemplateId, s, SuperType, Config, Login, objectType, workflowName))
+                    if (DB_InsertTemplateWorkflowMapping(TemplateId, WorkflowTypeID, Login, objectType, workflowName))
                     {
                         SQL = new StringBuilder();
                         SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map_Checker").Append(DB_Com_Methods.WRLC());
@@ -628,7 +634,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 }
                 else if(ActionFlag_ref.ToUpper()=="DELETE")
                 {
-                    if(DB_DeleteTemplateWorkflowMapping(TemplateId, SuperType, Config, objectType))
+                    if(DB_DeleteTemplateWorkflowMappingByWorkflow(TemplateId, WorkflowTypeID, objectType))
                     {
                         SQL = new StringBuilder();
                         SQL.AppendLine(" UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Workflow_Map_Checker").Append(DB_Com_Methods.WRLC());
@@ -658,6 +664,81 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
         }
         #endregion
+
+        private void DB_AuditTemplateWorkflowMap(object WtId, string IUDType, string OldNewFlag, string ActionBy)
+        {
+            RemoteEndpointMessageProperty clientEndpoint = (RemoteEndpointMessageProperty)OperationContext.Current.IncomingMessageProperties[RemoteEndpointMessageProperty.Name];
+            IDbDataParameter[] p_auditParams = new IDbDataParameter[8];
+            p_auditParams[0] = new SqlParameter("@DBName", PELRORIO_DBN.Instance().CommonDBName);
+            p_auditParams[1] = new SqlParameter("@tableName", "Template_Workflow_Map");
+            p_auditParams[2] = new SqlParameter("@tableUniColumnName", "WT_ID");
+            p_auditParams[3] = new SqlParameter("@tableUniColumnValueChanged", WtId);
+            p_auditParams[4] = new SqlParameter("@IUD_Type", IUDType);
+            p_auditParams[5] = new SqlParameter("@old_new_flag", OldNewFlag);
+            p_auditParams[6] = new SqlParameter("@actionby", ActionBy);
+            p_auditParams[7] = new SqlParameter("@audit_ip", clientEndpoint.Address);
+            oConn.ExecuteStoredProc("USP_AuditWorkflowTables", p_auditParams);
+        }
+
+        private bool DB_InsertTemplateWorkflowMapping(string TemplateId, string WorkflowTypeID, string Login, string objectType, string workflowName)
+        {
+            try
+            {
+                if (DB_Check_Template_WorkFlow_Map(TemplateId, WorkflowTypeID, objectType).Rows.Count > 0)
+                {
+                    return true;
+                }
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                SQL = new StringBuilder();
+                SQL.AppendLine("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map ").Append(DB_Com_Methods.WRLC()).Append(" (WT_Template_id,WT_workflow_Type_id,WT_Active_YN,WT_Created_At,WT_Created_By,WT_Hedging_Type,WT_Workflow_Name)");
+                SQL.AppendLine("values(");
+                SQL.AppendLine("'" + Core_String.gFixSQLString(TemplateId) + "',");
+                SQL.AppendLine("'" + Core_String.gFixSQLString(WorkflowTypeID) + "',");
+                SQL.AppendLine("'Y',");
+                SQL.AppendLine("GETDATE(),");
+                SQL.AppendLine("'" + Core_String.gFixSQLString(Login) + "',");
+                SQL.AppendLine("'" + Core_String.gFixSQLString(objectType) + "',");
+                SQL.AppendLine("'" + Core_String.gFixSQLString(workflowName) + "')");
+                if (oConn.ExecuteSQL(SQL.ToString()))
+                {
+                    SQL = new StringBuilder();
+                    SQL.Append("SELECT TOP 1 WT_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map WITH (NOLOCK) WHERE WT_Template_ID = '").Append(Core_String.gFixSQLString(TemplateId) + "' ");
+                    SQL.AppendLine(" and WT_Workflow_Type_ID='" + Core_String.gFixSQLString(WorkflowTypeID) + "'");
+                    SQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
+                    SQL.Append("ORDER BY WT_ID DESC");
+                    DB_AuditTemplateWorkflowMap(oConn.ExecuteScalar(SQL.ToString(), "").ToString(), "I", "N", Core_String.gFixSQLString(Login));
+                }
+                return true;
+            }
+            catch (Exception)
+            { throw; }
+            finally
+            { oConn = null; SQL = null; }
+        }
+
+        private bool DB_DeleteTemplateWorkflowMappingByWorkflow(string TemplateId, string WorkflowTypeID, string objectType)
+        {
+            try
+            {
+                DataTable Dt = DB_Check_Template_WorkFlow_Map(TemplateId, WorkflowTypeID, objectType);
+                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                for (int x = 0; x < Dt.Rows.Count; x++)
+                {
+                    DB_AuditTemplateWorkflowMap(Int64.Parse(Dt.Rows[x][0].ToString()), "D", "O", "SYSTEM");
+                }
+                SQL = new StringBuilder();
+                SQL.AppendLine("Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Template_Workflow_Map ").Append(DB_Com_Methods.WRLC());
+                SQL.AppendLine("where WT_Template_ID='" + Core_String.gFixSQLString(TemplateId) + "'");
+                SQL.AppendLine("and WT_Workflow_Type_ID='" + Core_String.gFixSQLString(WorkflowTypeID) + "'");
+                SQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
+                oConn.ExecuteSQL(SQL.ToString());
+                return true;
+            }
+            catch (Exception)
+            { throw; }
+            finally
+            { oConn = null; SQL = null; }
+        }
 
         #region DB_RejectTemplateWorkFlowMapping
         internal bool DB_RejectTemplateWorkFlowMapping(string CheckerID, string Login)
