@@ -43,6 +43,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     if (I_FillStruAddQueue[i].FAC_ID == "0" || I_FillStruAddQueue[i].FAC_ID == null)
                     {
+                        SQL.Remove(0, SQL.Length);
                         SQL.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control ").Append(DB_Com_Methods.WRLC());
                         SQL.AppendLine("(FAC_WTM_id, FAC_Login_Group, FAC_Access_Type_ID, ");
                         SQL.AppendLine("FAC_Created_By, FAC_Created_At) Values (");
@@ -68,13 +69,13 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             Params[6] = new SqlParameter("@actionby", Core_String.gFixSQLString(Login));
                             Params[7] = new SqlParameter("@audit_ip", endpointProperty.Address);
                             oConn.ExecuteStoredProc("USP_AuditWorkflowTables", Params);
-                            return true;
                         }
                         else
                             result = false;
                     }
                     else
                     {
+                        SQL.Remove(0, SQL.Length);
                         SQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control ").Append(DB_Com_Methods.WRLC());
                         SQL.AppendLine("SET FAC_WTM_id = '" + EscapeSqlValue(I_FillStruAddQueue[i].FAC_WTID) + "'");
                         SQL.AppendLine(",FAC_Login_Group = '" + EscapeSqlValue(I_FillStruAddQueue[i].FAC_User_Group) + "'");
@@ -97,7 +98,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             Params[6] = new SqlParameter("@actionby", Core_String.gFixSQLString(Login));
                             Params[7] = new SqlParameter("@audit_ip", endpointProperty.Address);
                             oConn.ExecuteStoredProc("USP_AuditWorkflowTables", Params);
-                            return true;
+                            continue;
                         }
 
                         result = false;
@@ -152,6 +153,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 {
                     if (I_FillStruAddQueue[i].FAC_ID == "0" || I_FillStruAddQueue[i].FAC_ID == null)
                     {
+                        SQL.Remove(0, SQL.Length);
                         SQL.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker ").Append(DB_Com_Methods.WRLC());
                         SQL.AppendLine("( FAC_WTM_id, FAC_Login_Group, FAC_Access_Type_ID, ");
                         SQL.AppendLine("FAC_Created_By, FAC_Created_At ");
@@ -169,13 +171,13 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         if (oConn.ExecuteSQL(SQL.ToString()))
                         {
                             result = true;
-                            return true;
                         }
                         else
                             result = false;
                     }
                     else
                     {
+                        SQL.Remove(0, SQL.Length);
                         SQL.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..First_Access_Control_Checker ").Append(DB_Com_Methods.WRLC());
                         SQL.AppendLine("(FAC_ID, FAC_WTM_id, FAC_Login_Group, FAC_Access_Type_ID, ");
                         SQL.AppendLine("FAC_Created_By, FAC_Created_At");
@@ -193,7 +195,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                         if (oConn.ExecuteSQL(SQL.ToString()))
                         {
                             result = true;
-                            return true;
+                            continue;
                         }
                         else
                             result = false;
