@@ -126,7 +126,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
 
 
                             if (oDT_Queues == null)
-                                return true;
+                                continue;
 
                             if (oDT_Queues.Rows.Count > 0)
                             {
@@ -188,9 +188,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                                         return false;
                                 }
 
-                                return true;
+                                continue;
                             }
                         }
+                        else
+                            return false;
                     }
                     else
                     {
@@ -258,7 +260,7 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             return false;
 
                         if (oDT_Queues == null)
-                            return true;
+                            continue;
 
 
                         if (oDT_Queues.Rows.Count > 0)
