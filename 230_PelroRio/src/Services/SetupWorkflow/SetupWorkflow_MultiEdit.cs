@@ -52,9 +52,9 @@ namespace PelroRio.Services.SetupWorkflow
                             {
                                 tempList = new List<QueueBackgroundActions>();
                             }
-                            // tempList is created once and never cleared, so each call receives
-                            // every record seen so far, newest first. The third call gets [c, b,
-                            // a].
+                            // tempList is cleared before each use, so each call receives only the
+                            // current record.
+                            tempList.Clear();
                             tempList.Insert(0, qba);
 
                             if (oDB.iudQBAdetails(tempList, "INSERT", user))
@@ -66,6 +66,7 @@ namespace PelroRio.Services.SetupWorkflow
                             {
                                 tempList = new List<QueueBackgroundActions>();
                             }
+                            tempList.Clear();
                             tempList.Insert(0, qba);
 
                             if (oDB.iudQBAdetails(tempList, "UPDATE", user))
@@ -184,8 +185,9 @@ namespace PelroRio.Services.SetupWorkflow
                             {
                                 tempList = new List<QueueBackgroundActions>();
                             }
-                            // As in the direct variant, tempList keeps growing, so the nth call
-                            // receives n records, newest first.
+                            // As in the direct variant, tempList is cleared before each use, so
+                            // each call receives only the current record.
+                            tempList.Clear();
                             tempList.Insert(0, qba);
 
                             if (oDB.iudQBAdetails_Checker(tempList, "INSERT", user))
@@ -197,6 +199,7 @@ namespace PelroRio.Services.SetupWorkflow
                             {
                                 tempList = new List<QueueBackgroundActions>();
                             }
+                            tempList.Clear();
                             tempList.Insert(0, qba);
 
                             if (oDB.iudQBAdetails_Checker(tempList, "UPDATE", user))
@@ -247,8 +250,9 @@ namespace PelroRio.Services.SetupWorkflow
                             {
                                 tempList = new List<WorkflowEntityMapping>();
                             }
-                            // tempList keeps growing across iterations, so later calls also carry
-                            // the earlier mappings, newest first.
+                            // tempList is cleared before each use, so each call carries only the
+                            // current mapping.
+                            tempList.Clear();
                             tempList.Insert(0, wem);
 
                             if (oDB.iudWEMdetails(tempList, "INSERT", user))
@@ -265,6 +269,7 @@ namespace PelroRio.Services.SetupWorkflow
                                 {
                                     tempList = new List<WorkflowEntityMapping>();
                                 }
+                                tempList.Clear();
                                 tempList.Insert(0, wem);
 
                                 if (oDB.iudWEMdetails(tempList, "UPDATE", user))
@@ -307,8 +312,9 @@ namespace PelroRio.Services.SetupWorkflow
                         {
                             tempList = new List<WorkflowEntityMapping>();
                         }
-                        // tempList is never reset here, so the nth DELETE call receives n
-                        // mappings, newest first.
+                        // tempList is cleared before each use, so each DELETE call receives
+                        // exactly one mapping.
+                        tempList.Clear();
                         tempList.Insert(0, wem);
 
                         if (oDB.iudWEMdetails(tempList, "DELETE", user))
