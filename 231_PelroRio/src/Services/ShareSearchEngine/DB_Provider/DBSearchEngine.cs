@@ -67,15 +67,15 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (strApplyIssueDateFilter.Trim().ToUpper() == "Y")
                 {
-                    strFilterCriteria = " And NM.Product_Name like '%" + strFilterCriteria + "%' or NM.ISIN like '%" + strFilterCriteria + "%' And convert(date,NM.Value_Date,106)=convert(date,getdate(),106) And LipperFeed_YN='Y' "; ;
+                    strFilterCriteria = " And (NM.Product_Name like '%" + strFilterCriteria + "%' or NM.ISIN like '%" + strFilterCriteria + "%') And convert(date,NM.Value_Date,106)=convert(date,getdate(),106) And LipperFeed_YN='Y' "; ;
                 }
                 else if (strShowProductsMarkedForRestructure.Trim().ToUpper() == "Y")
                 {
-                    strFilterCriteria = " And NM.Product_Name like '%" + strFilterCriteria + "%'or NM.ISIN like '%" + strFilterCriteria + "%'  And Restructured_YN='Y' ";
+                    strFilterCriteria = " And (NM.Product_Name like '%" + strFilterCriteria + "%' or NM.ISIN like '%" + strFilterCriteria + "%')  And Restructured_YN='Y' ";
                 }
                 else
                 {
-                    strFilterCriteria = " And NM.Product_Name like '%" + strFilterCriteria + "%'or NM.ISIN like '%" + strFilterCriteria + "%'  ";
+                    strFilterCriteria = " And (NM.Product_Name like '%" + strFilterCriteria + "%' or NM.ISIN like '%" + strFilterCriteria + "%')  ";
                 }
 
                 parms.Add(oConn.GetINParameter("@FilterCriteria", strFilterCriteria, DbType.String));
@@ -472,7 +472,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
 
                 if (I_Calling_Mode.ToString().Trim().ToUpper() == "SSIVERIFY")
                 {                    
-                    SQL.AppendLine("  GROUP BY CD.customerID,CD.CustomerName,CDM.CDM_External_Id_1, CD.ExternalId,CD.CustomerType,CD.ExternalKey,AH.AH_Type_1 ");
+                    SQL.AppendLine("  GROUP BY CD.customerID,CD.CustomerName,CDM.CDM_External_Id_1, CD.ExternalId,CD.CustomerType,CD.ExternalKey" + (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableCustomerAccountHolderLookup", entityID, "") ? ",AH.AH_Type_1 " : " "));
                 }
 
                 SQL.AppendLine(" ORDER BY LTRIM(RTRIM(CD.CustomerName)) ");                
@@ -1338,7 +1338,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 SQL = new StringBuilder();
                 IDbDataParameter[] IdbParams = new IDbDataParameter[3];
 
-                SQL.AppendLine("SELECT  CD.customerID ,CD.CustomerName ,COALESCE(CDM.CDM_External_Id_1, '') AS AH_CIF_No , CD.ExternalKey AS AH_Doc_ID ,CD.ExternalKey AS [Doc_Type],CD.CustomerType ");
+                SQL.AppendLine("SELECT  CD.customerID ,CD.CustomerName ,COALESCE(CDM.CDM_External_Id_1, '') AS AH_CIF_No , CD.ExternalId AS AH_Doc_ID ,CD.ExternalKey AS [Doc_Type],CD.CustomerType ");
 
                 
 
@@ -1447,7 +1447,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 SQL = new StringBuilder();
-                IDbDataParameter[] IdbParams = new IDbDataParameter[2];
+                IDbDataParameter[] IdbParams = new IDbDataParameter[3];
 
                 SQL.AppendLine("SELECT  CD.customerID ,CD.CustomerName ,COALESCE(CDM.CDM_External_Id_1, '') AS AH_CIF_No , CD.ExternalId AS AH_Doc_ID ,CD.ExternalKey AS [Doc_Type],CD.CustomerType ");
 
@@ -1523,7 +1523,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 }
                 if (I_Calling_Mode.ToString().Trim().ToUpper() == "SSIVERIFY")
                 {
-                    SQL.AppendLine("     and CD.ExternalID = @QueryString ");
+                    SQL.AppendLine("     and CD.ExternalID = @QueryString1 ");
                 }
 
 
@@ -1538,6 +1538,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 }
 
                 IdbParams[1] = oConn.GetINParameter("@EntityID", EntityID, DbType.String);
+                IdbParams[2] = oConn.GetINParameter("@QueryString1", QueryString ?? "", DbType.String);
 
                 return oConn.GetDataTable(SQL.ToString(), IdbParams);
             }
@@ -1710,7 +1711,7 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 }
                 else if (Mode == CustomerSearchMode.ACCOUNTNUMBER)
                 {
-                    SQL.AppendLine("AND E.AccountNo like @QueryString");
+                    SQL.Append("AND CD.CustomerID IN (SELECT E.CustomerId FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..SSIDefinition E ").Append(DB_Com_Methods.WNLC()).AppendLine(" WHERE E.AccountNo like @QueryString)");
                 }
                 else if (Mode == CustomerSearchMode.DOCID)
                 {
@@ -1969,6 +1970,10 @@ namespace PelroRio.Services.ShareSearchEngine.DB_Provider
                 SQL.Append(" ,").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Customer_Account_Holder D ").AppendLine(DB_Com_Methods.WNLC());
                 SQL.Append(" ,").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..LRC_List_Customers_From_Login_Group_Based f ");
                 SQL.Append(" ,").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..CustomerDetails a ").AppendLine(DB_Com_Methods.WNLC());
+                if (Mode == CustomerSearchMode.ACCOUNTNUMBER)
+                {
+                    SQL.Append(" INNER JOIN ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..SSIDefinition E ").Append(DB_Com_Methods.WNLC()).AppendLine(" ON a.CustomerID = E.CustomerId");
+                }
 
                 SQL.AppendLine(" WHERE a.CustomerID = b.CDM_Customer_ID");
                 SQL.AppendLine(" AND a.CustomerID = d.CAH_Customer_Id");
