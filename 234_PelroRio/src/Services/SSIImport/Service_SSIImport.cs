@@ -184,7 +184,7 @@ namespace PelroRio.Services.SSIImport
 
                     // A timestamp down to the second keeps archive names apart; two files with the
                     // same name in the same second make CopyTo throw, and the loop stops.
-                    file.CopyTo(oHardDriveTemplate.ArchiveFilePath + "\\" + file.Name.Replace(file.Extension, "") + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + file.Extension);
+                    file.CopyTo(oHardDriveTemplate.ArchiveFilePath + "\\" + Path.GetFileNameWithoutExtension(file.Name) + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + file.Extension);
                     // The file is deleted only after the copy succeeds, so a failed copy leaves it
                     // in place for the next run.
                     file.Delete();
