@@ -394,7 +394,10 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                                 if (oConn.ExecuteSQL(SQL.ToString()))
                                 {
                                     if (objconfig.sUpdateLatestARMCodeInCustomerSetup == "N")
+                                    {
                                         blnDeleted = true;
+                                        continue;
+                                    }
 
                                     if (Set_ARM_Code_Latest(I_Customers[i].CustomerId, oConn))
                                     {
@@ -427,7 +430,10 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                             if (oConn.ExecuteSQL(SQL.ToString()))
                             {
                                 if (objconfig.sUpdateLatestARMCodeInCustomerSetup == "N")
+                                {
                                     blnDeleted = true;
+                                    continue;
+                                }
 
                                 if (Set_ARM_Code_Latest(I_Customers[i].CustomerId, oConn))
                                 {
