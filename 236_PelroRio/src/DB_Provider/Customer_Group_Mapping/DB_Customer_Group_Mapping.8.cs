@@ -46,7 +46,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                     rsTableMaxSeqId = oConn.GetDataTable(Query);
                     if ((rsTableMaxSeqId.Rows.Count != 0))
                     {
-                        if (rsTableMaxSeqId.Rows[0]["Cnt"] == null || Convert.ToInt32(rsTableMaxSeqId.Rows[0]["Cnt"]) == 0)
+                        if (rsTableMaxSeqId.Rows[0]["Cnt"] == null || rsTableMaxSeqId.Rows[0]["Cnt"] == DBNull.Value || Convert.ToInt32(rsTableMaxSeqId.Rows[0]["Cnt"]) == 0)
                         {
                             lngSequenceId = 1;
                         }
@@ -264,7 +264,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                             {
                                 if (I_CustomerGroup != null)
                                 {
-                                    if (String.IsNullOrEmpty(I_CustomerGroup[0].CustomerName.Trim()))
+                                    if (I_CustomerGroup[0].CustomerName == null || String.IsNullOrEmpty(I_CustomerGroup[0].CustomerName.Trim()))
                                     {
                                         Query += ",'" + SqlEscape(I_GroupName) + "'";
                                     }
@@ -272,6 +272,10 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                                     {
                                         Query += ",'" + SqlEscape(I_CustomerGroup[0].CustomerName) + "'";
                                     }
+                                }
+                                else
+                                {
+                                    Query += ",'" + SqlEscape(I_GroupName) + "'";
                                 }
                             }
                             else
