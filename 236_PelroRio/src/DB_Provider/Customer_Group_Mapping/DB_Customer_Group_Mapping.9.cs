@@ -215,7 +215,11 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                             blnReturn = true;
                         }
                         // Update Relationship Manager For Customer Code in CustomerMaster
-                        if (oConfig.sUpdateLatestARMCodeInCustomerSetup == "N")
+                        if (!blnReturn)
+                        {
+                            blnReturn = false;
+                        }
+                        else if (oConfig.sUpdateLatestARMCodeInCustomerSetup == "N")
                         {
                             blnReturn = true;
                         }
