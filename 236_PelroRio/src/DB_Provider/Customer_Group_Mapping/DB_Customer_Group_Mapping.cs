@@ -143,7 +143,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 if (oConfig.sShowDeactivatedRMsInMappingList == "N" | oConfig.sShowDeactivatedRMsInMappingList == "NO")
                 {
                     SQL.AppendLine(" AND DD.DealerName = LRM.Rel_Manager_Name ");
-                    SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
+                    if (I_EntityId != 0 && I_EntityId > 0)
+                        SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
                     SQL.AppendLine(" AND DD.DealerActivationFlag = 0");
                 }
 
@@ -175,7 +176,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 if (oConfig.sShowDeactivatedRMsInMappingList == "N" | oConfig.sShowDeactivatedRMsInMappingList == "NO")
                 {
                     SQL.AppendLine(" AND DD.DealerName = LRM.Rel_Manager_Name ");
-                    SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
+                    if (I_EntityId != 0 && I_EntityId > 0)
+                        SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
                     SQL.AppendLine(" AND DD.DealerActivationFlag = 0");
                 }
 
@@ -211,7 +213,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 if (oConfig.sShowDeactivatedRMsInMappingList == "N" | oConfig.sShowDeactivatedRMsInMappingList == "NO")
                 {
                     SQL.AppendLine(" AND DD.DealerName = LRM.Rel_Manager_Name ");
-                    SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
+                    if (I_EntityId != 0 && I_EntityId > 0)
+                        SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
                     SQL.AppendLine(" AND DD.DealerActivationFlag = 0");
                 }
 
@@ -243,7 +246,8 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 if (oConfig.sShowDeactivatedRMsInMappingList == "N" | oConfig.sShowDeactivatedRMsInMappingList == "NO")
                 {
                     SQL.AppendLine(" AND DD.DealerName = LRM.Rel_Manager_Name ");
-                    SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
+                    if (I_EntityId != 0 && I_EntityId > 0)
+                        SQL.AppendLine(" AND DD.Dealer_Entity_Id IN(" + I_EntityId.ToString() + ")");
                     SQL.AppendLine(" AND DD.DealerActivationFlag = 0");
                 }
                 if (I_strSelectedUser != null)
@@ -279,7 +283,7 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                 dtCust = oConn.GetDataTable(SQL.ToString(), iParams);
 
                 if (dtCust != null && dtCust.Rows.Count != 0)
-                    return Convert.ToInt32(dtCust.Rows[0]["Misc3"].ToString());
+                    return string.IsNullOrEmpty(dtCust.Rows[0]["Misc3"].ToString()) ? 0 : Convert.ToInt32(dtCust.Rows[0]["Misc3"].ToString());
                 else
                     return 0;
             }
