@@ -307,7 +307,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                         strQry = strQry + " OR Rel_Manager_Name = ''";
                     }
                     strQry = strQry + ")";
-                    strQry = strQry + " AND Access_Type='Y' AND Customer_GS_Type='G'" + strCommon;
+                    strQry = strQry + " AND Access_Type='Y' AND Customer_GS_Type='G'" + strJoinCGR + strCommon;
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DisableMMCustomerToRMMapping", I_EntityId,"") == "Y" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DisableMMCustomerToRMMapping", I_EntityId,"") == "YES")
                     {
                         strQry = strQry + " AND CS.Group_Name = Customer_Group_Name AND ISNULL(CS.Misc3,'') <> '1'";
@@ -369,7 +369,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                         {
                             strQry = strQry + " UNION ";
 
-                            strQry = strQry + colNames + " WHERE RM_Group_Name='" + EscapeSqlValue(ParentRMGroup.ParentGroup) + "' AND Access_Type='Y'  AND Customer_GS_Type='G'" + strCommon;
+                            strQry = strQry + colNames + " WHERE RM_Group_Name='" + EscapeSqlValue(ParentRMGroup.ParentGroup) + "' AND Access_Type='Y'  AND Customer_GS_Type='G'" + strJoinCGR + strCommon;
                             if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DisableMMCustomerToRMMapping", I_EntityId,"") == "Y" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DisableMMCustomerToRMMapping", I_EntityId,"") == "YES")
                             {
                                 strQry = strQry + " AND CS.Group_Name = Customer_Group_Name AND ISNULL(CS.Misc3,'') <> '1'";
