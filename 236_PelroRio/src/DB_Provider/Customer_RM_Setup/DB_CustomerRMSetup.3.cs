@@ -389,7 +389,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 
             try
             {
-                if (EnableGroupBasedMapping ==  "Y")
+                if (EnableGroupBasedMapping == "Y" || EnableGroupBasedMapping == "YES")
                 {
                     if (oInput.Rel_Manager_Name.Length < 1)//RM creation time
                     {
@@ -398,10 +398,10 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                         strSQL1 = strSQL1 + "Convert(NVarchar(11),GetDate()) as valid_From, Convert(NVarchar(11),Dateadd(yy,10,GetDate()) ) as Valid_To,";
                         strSQL1 = strSQL1 + "'" + EscapeSqlText(oInput.UserID) + "' AS Created_By,GetDate() as Created_At";
 
-                        if (EnableCustomerRMMapHistory == "Y")
+                        if (EnableCustomerRMMapHistory == "Y" || EnableCustomerRMMapHistory == "YES")
                             strSQL1 = strSQL1 + ",'Y' AS MainRM_YN";
 
-                        if (StoreIDFieldsInLRCMappingTables == "YES")
+                        if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                             strSQL1 = strSQL1 + ",'0' as CustomerId,'0' as RM_Id";
 
                         strSQL1 = strSQL1 + ",'" + EscapeSqlText(oInput.RM_Group_Name) + "' as RM_Group_Name , '' as Rel_Manager_Name";
@@ -414,10 +414,10 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                         strSQL1 = strSQL1 + "Convert(NVarchar(11),GetDate()) as valid_From, Convert(NVarchar(11),Dateadd(yy,10,GetDate()) ) as Valid_To,";
                         strSQL1 = strSQL1 + "'" + EscapeSqlText(oInput.UserID) + "' AS Created_By,GetDate() as Created_At";
 
-                        if (EnableCustomerRMMapHistory == "Y")
+                        if (EnableCustomerRMMapHistory == "Y" || EnableCustomerRMMapHistory == "YES")
                             strSQL1 = strSQL1 + ",'Y' AS MainRM_YN";
 
-                        if (StoreIDFieldsInLRCMappingTables == "YES")
+                        if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                             strSQL1 = strSQL1 + ",'0' as CustomerId,RGD.RM_Id";
 
                         strSQL1 = strSQL1 + ",'" + EscapeSqlText(oInput.RM_Group_Name) + "' as RM_Group_Name , '" + EscapeSqlText(oInput.Rel_Manager_Name) + "' as Rel_Manager_Name";
@@ -442,10 +442,10 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     strSQL1 = strSQL1 + "Convert(NVarchar(11),GetDate()) as valid_From, Convert(NVarchar(11),Dateadd(yy,10,GetDate()) ) as Valid_To,";
                     strSQL1 = strSQL1 + "'" + EscapeSqlText(oInput.UserID) + "' AS Created_By,GetDate() as Created_At";
 
-                    if (EnableCustomerRMMapHistory == "Y")
+                    if (EnableCustomerRMMapHistory == "Y" || EnableCustomerRMMapHistory == "YES")
                         strSQL1 = strSQL1 + ",'Y' AS MainRM_YN";
 
-                    if (StoreIDFieldsInLRCMappingTables == "YES")
+                    if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                         strSQL1 = strSQL1 + ",CD.CustomerId,RGD.RM_Id";
 
                     strSQL1 = strSQL1 + ",RM_Group_Name , Rel_Manager_Name";
@@ -461,7 +461,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     if (oInput.Rel_Manager_Name.Length > 0)
                         strSQL1 = strSQL1 + " AND LTRIM(RTRIM(RGD.Rel_Manager_Name)) ='" + EscapeSqlText(oInput.Rel_Manager_Name) + "'";
 
-                    if (StoreIDFieldsInLRCMappingTables == "YES")
+                    if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                         strSQL1 = strSQL1 + " AND CG.CustomerId = CD.CustomerId";
                     else
                         strSQL1 = strSQL1 + " AND CG.CUstomerName = CD.CUstomerName";
