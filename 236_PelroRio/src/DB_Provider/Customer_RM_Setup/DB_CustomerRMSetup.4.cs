@@ -264,6 +264,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                                         }
                                         else
                                         {
+                                            strAuditType = "";
                                             if (string.IsNullOrEmpty(objRMGroups.ParentGroup))
                                             {
                                                 sRetComment = "Mapping for RM group '" + IA_CustomerMap[m].RM_Group_Name + "'";
@@ -413,7 +414,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     else
                     {
                         
-                        blnRetVal = true;
+                        blnRetVal = false;
                         if (createTransaction == true)
                         {
                             oConn.RollBackTransaction();
@@ -437,7 +438,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     }
                     else
                     {
-                        blnRetVal = true;
+                        blnRetVal = false;
                         if (createTransaction == true)
                         {
                             oConn.RollBackTransaction();
