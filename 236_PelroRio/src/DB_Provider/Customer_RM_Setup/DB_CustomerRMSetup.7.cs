@@ -104,7 +104,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     strSQL = strSQLBase + " WHERE Rel_Manager_Name=@I_strRelManagerName AND Access_Type='Y' AND Customer_GS_Type='G'" + strWhereCondition;
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DisableMMCustomerToRMMapping", I_EntityId, "") == "Y" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DisableMMCustomerToRMMapping", I_EntityId, "") == "YES")
                     {
-                        strSQL += " AND CS.Group_Name LIKE @strSearchMCustomerGorup AND Customer_Group_Name LIKE @strSearchMCustomerGorup AND CS.Misc3 <> '1'";
+                        strSQL += " AND CS.Group_Name = Customer_Group_Name AND CS.Group_Name LIKE @strSearchMCustomerGorup AND Customer_Group_Name LIKE @strSearchMCustomerGorup AND CS.Misc3 <> '1'";
                     }
 
                     strSQL += " GROUP BY Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type";
