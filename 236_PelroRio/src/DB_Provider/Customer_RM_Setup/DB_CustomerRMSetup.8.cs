@@ -108,7 +108,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 // The subquery's select list is CGR.CustomerID so it can sit inside the IN (...)
                 // below; it takes no order column, since ORDER BY is not allowed in that subquery.
-                l_strColumns = Get_Mapped_Group_Customers_SQL_CSP("DISTINCT CGR.CustomerID", oInput, strOrderByColumnName, PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId), PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId));
+                l_strColumns = Get_Mapped_Group_Customers_SQL_CSP("DISTINCT CGR.CustomerID", oInput, "", PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId), PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId));
 
                 l_strsql = "SELECT DISTINCT cd.CustomerName as Customer_Name,";
                 l_strsql += "CASE WHEN CD.CustomerID IN(" + l_strColumns + " ) THEN 'Y'";
