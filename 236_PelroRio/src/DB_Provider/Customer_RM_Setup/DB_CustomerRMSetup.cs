@@ -402,7 +402,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				SQL.AppendLine("SELECT RC.Customer_Group_Name ,CD.CustomerName as [Customer_Name], RM_GS_Type,Customer_GS_Type ");
 
 				/*******Store ID changes Start********/
-				if (StoreIDFieldsInLRCMappingTables=="YES")
+				if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
 				{
 
 					SQL.AppendLine(",CD.CustomerId");
@@ -431,7 +431,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				SQL.AppendLine(" SELECT RC.Customer_Group_Name ,CD.CustomerName as [Customer_Name],RM_GS_Type,Customer_GS_Type");
 
 				/*******Store ID changes Start********/
-				if (StoreIDFieldsInLRCMappingTables == "YES")
+				if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
 				{
 					SQL.AppendLine(",CD.CustomerId");
 				}
@@ -454,7 +454,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				}
 
 				/*******Store ID changes Start********/
-				if (StoreIDFieldsInLRCMappingTables == "YES")
+				if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
 				{
 					SQL.AppendLine(" AND CD.CustomeriD = RC.CustomerID ");
 				}
@@ -469,7 +469,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				SQL.AppendLine(" SELECT RC.Customer_Group_Name ,CD.CustomerName,RM_GS_Type,Customer_GS_Type");
 
 				/*******Store ID changes Start********/
-				if (StoreIDFieldsInLRCMappingTables ==  "YES")
+				if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
 				{
 					SQL.AppendLine(",CD.CustomerId");
 				}
@@ -492,7 +492,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				}
 				SQL.AppendLine(" AND RC.Access_Type='Y'");
 				/*******Store ID changes Start********/
-				if (StoreIDFieldsInLRCMappingTables == "YES")
+				if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
 				{
 					SQL.AppendLine(" AND CD.CustomeriD = RC.CustomerID ");
 				}
@@ -506,7 +506,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				SQL.AppendLine(" SELECT RC.Customer_Group_Name,CD.CustomerName , RM_GS_Type,Customer_GS_Type");
 
 				/*******Store ID changes Start********/
-				if (StoreIDFieldsInLRCMappingTables =="YES")
+				if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
 				{
 					SQL.AppendLine(",CD.CustomerId");
 				}
