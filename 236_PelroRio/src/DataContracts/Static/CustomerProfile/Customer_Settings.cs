@@ -515,6 +515,7 @@ namespace PelroRio.DataContracts.Static.CustomerProfile
 			this.sCaptureCollateralFieldsInCustomerSetup = "";
 			this.sAllowECommerceCustomerSetup = "";
 			this.sECommerceLoginGroupName = "";
+			this.sEnableAdvancedAccountHolderMetaDataSetup = "";
 			this.sJointAccountNameSeparatorValue = "";
 			this.sValidateSSIInfoBeforeAccountVerification = "";
 			this.sValidateKYCInfoBeforeAccountVerification = "";
@@ -627,10 +628,9 @@ namespace PelroRio.DataContracts.Static.CustomerProfile
 				// read again on the next call.
 				if (sMaxNoOfJointAcc == "")
 				{
-					// This reads the cached field, not the AllowJointAccount property. The "3"
-					// default therefore applies only if AllowJointAccount was read earlier on this
-					// instance; otherwise the field is still "" and the result is "0".
-					if (sAllowJointAccount == "Y")
+					// This reads the AllowJointAccount property, which loads the flag if needed, so
+					// the "3" default applies whenever joint accounts are allowed.
+					if (AllowJointAccount == "Y")
 					{
 						return "3";
 					}
@@ -1117,11 +1117,9 @@ namespace PelroRio.DataContracts.Static.CustomerProfile
 				{
 					sCustomerAccountUniquenessMethod = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CustomerAccountUniquenessMethod", CurrentEntityID, "").ToUpper();
 				}
-				// This reads the cached field of ValidateDocTypeAndDocIdInCustomerSetup, not the
-				// property. It only takes effect after that property has been read on this
-				// instance, and it only matches an explicit "N", since that property's default is
-				// "Y".
-				if (sValidateDocTypeAndDocIdInCustomerSetup == "N")
+				// This reads the ValidateDocTypeAndDocIdInCustomerSetup property, which loads it if
+				// needed. It only matches an explicit "N", since that property's default is "Y".
+				if (ValidateDocTypeAndDocIdInCustomerSetup == "N")
 				{
 					// Clearing the field also marks it as not loaded, so the next read fetches
 					// config again before this test runs again.
@@ -2813,7 +2811,7 @@ namespace PelroRio.DataContracts.Static.CustomerProfile
 		}
 
 		/// <summary>
-		/// Defaults to "Y". CustomerAccountUniquenessMethod reads this field directly and clears
+		/// Defaults to "Y". CustomerAccountUniquenessMethod reads this property and clears
 		/// its own value only when this holds "N".
 		/// </summary>
 		public string ValidateDocTypeAndDocIdInCustomerSetup
