@@ -11,9 +11,9 @@ namespace PelroRio.DataContracts.Static.CustomerProfile
         [DataMember()]
         public string CDM_Parent_Bank_Name { get; set; }
         /// <summary>
-        /// This property has no DataMember attribute, so it is not sent and always arrives empty on
-        /// the receiving side.
+        /// Parent bank account returned by the lookup.
         /// </summary>
+        [DataMember()]
         public string CDM_Parent_Bank_AC { get; set; }
     }
 }
