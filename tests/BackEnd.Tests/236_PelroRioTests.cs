@@ -2920,7 +2920,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("Rule_Desc>Cap<", body);
-            Assert.Contains("BETWEEN '01-Jan-2026' AND '31-Jan-2026'", _b.SqlOutput);
+            Assert.Contains("CONVERT(date, Created_At) BETWEEN CONVERT(date, Replace('01-Jan-2026','-',' '), 106) AND CONVERT(date, Replace('31-Jan-2026','-',' '), 106)", _b.SqlOutput);
         }
 
         [Fact]

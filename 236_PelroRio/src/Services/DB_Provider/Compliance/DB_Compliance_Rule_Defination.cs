@@ -148,7 +148,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
 
                 if (strFrom != "" && strTo != "")
                 {
-                    SQL.AppendLine(" AND Replace(convert(varchar(11),Created_At,106),' ','-') BETWEEN '" + SqlText(strFrom) + "' AND '" + SqlText(strTo) + "'");
+                    SQL.AppendLine(" AND CONVERT(date, Created_At) BETWEEN CONVERT(date, Replace('" + SqlText(strFrom) + "','-',' '), 106) AND CONVERT(date, Replace('" + SqlText(strTo) + "','-',' '), 106)");
                 }
 
                 SQL.AppendLine("  order by Rule_ID desc ");
@@ -304,7 +304,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                 SQL.AppendLine("	AND Active_YN = 'Y' ");
                 if (strFrom != "" && strTo != "")
                 {
-                    SQL.AppendLine(" AND Replace(convert(varchar(11),Created_At,106),' ','-') BETWEEN '" + SqlText(strFrom) + "' AND '" + SqlText(strTo) + "'");
+                    SQL.AppendLine(" AND CONVERT(date, Created_At) BETWEEN CONVERT(date, Replace('" + SqlText(strFrom) + "','-',' '), 106) AND CONVERT(date, Replace('" + SqlText(strTo) + "','-',' '), 106)");
                 }
 
                 SQL.AppendLine("  order by RDD_Rule_ID desc ");
@@ -566,7 +566,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                         SQL.AppendLine("N'" + SqlText(SaveData.Rows[i]["Control_Level_Msg"]) + "',");
                         SQL.AppendLine("'" + SqlText(SaveData.Rows[i]["Login_Id"]) + "',");
                         SQL.AppendLine("'" + SqlText(SaveData.Rows[i]["U_Id"]) + "',");
-                        SQL.AppendLine("'" + SqlText(SaveData.Rows[i]["Active_YN"]) + "'); ");
+                        SQL.AppendLine("'N'); ");
                     }
 
                 }
@@ -582,6 +582,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             }
             catch (Exception ex)
             {
+                oConn.RollBackTransaction(true);
                 throw ex;
             }
             finally
@@ -742,6 +743,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
                     if (oConn.GetDataTable(SQL.ToString()).Rows.Count > 0)
                     {
                         blnSts = true;
+                        break;
                     }
                     else
                     {
