@@ -142,7 +142,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("CTS_LastTxnDealNo>D-88<", body);
-            Assert.Contains("CTS.CTS_CustomerId = 'C''1'", _b.SqlOutput);
+            Assert.Contains("WHERE CD.CustomerId = 'C''1'", _b.SqlOutput);
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace PelroRio.Services.DB_Provider.DBCustomerDormancy
                 strQuery.AppendLine(" CTS_FirstTxnDealNo, CTS_LastTxnDateTime, CTS_LastTxnDealNo, CD.CustomerName as CTS_CustomerName");
                 strQuery.AppendLine(" FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails CD WITH(NOLOCK)");
                 strQuery.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Transaction_Summary CTS WITH(NOLOCK) ON CD.CustomerID = CTS.CTS_CustomerId ");
-                strQuery.AppendLine(" WHERE CTS.CTS_CustomerId = " + strSafeCustomerID + " AND CD.CustomerId = " + strSafeCustomerID);
+                strQuery.AppendLine(" WHERE CD.CustomerId = " + strSafeCustomerID);
 
                 return oDbAccess.GetDataTable(strQuery.ToString());
             }
