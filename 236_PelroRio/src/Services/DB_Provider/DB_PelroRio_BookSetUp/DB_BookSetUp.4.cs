@@ -61,9 +61,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
 
 
                 IDbDataParameter[] MemberMapParams = new IDbDataParameter[2];
-                // Finds an existing mapping for this book and entity. Any row found switches the
+                // Finds an existing book mapping for this book under any entity. Any row found switches the
                 // write from an insert to an update.
-                SQLUtil.AppendLine("SELECT Entity_MemberMap_Id,Entity_Id,Member_Type FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map " + DB_Com_Methods.WNLC() + " WHERE Member_ID=@Member_ID AND Entity_Id=@Entity_Id");
+                SQLUtil.AppendLine("SELECT Entity_MemberMap_Id,Entity_Id,Member_Type FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Member_Map " + DB_Com_Methods.WNLC() + " WHERE Member_ID=@Member_ID AND Member_Type='B'");
                 DataTable dtEntity_Member_Map = null;
                 dtEntity_Member_Map = new DataTable("Entity_Member");
                 dtEntity_Member_Map.Clear();
@@ -499,6 +499,15 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                         SQL.AppendLine(" AND LBM_LoginID = @LoginID ");
                     SQL.AppendLine(" Order By BookName");
                 }
+                else
+                {
+                    SQL.AppendLine("Select BD.BookId,BD.BookName From " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails BD " + DB_Com_Methods.WNLC() + " ," + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_Book_Map LBM " + DB_Com_Methods.WNLC() + " Where BookActivationFlag = '0' AND BD.BookID = LBM.LBM_BookID ");
+                    if (!string.IsNullOrEmpty(BookID))
+                        SQL.AppendLine(" AND LBM_BookID = @BookID ");
+                    if (!string.IsNullOrEmpty(LoginID))
+                        SQL.AppendLine(" AND LBM_LoginID = @LoginID ");
+                    SQL.AppendLine(" Order By BookName");
+                }
                 return (oConn.GetDataTable(SQL.ToString(), objSelParam));
             }
 
@@ -535,6 +544,11 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     // The login filter is always applied, so an empty LoginID excludes only
                     // mappings stored with an empty login.
                     SQL.AppendLine("Select BookId,BookName From " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails " + DB_Com_Methods.WNLC() + " Where BookActivationFlag = '0' AND Book_Entity_Id = @EntityId AND BookID NOT IN (Select LBM_BookId From " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_Book_Map LBM " + DB_Com_Methods.WNLC() + " Where LBM_LoginID = @LoginID )");
+                    SQL.AppendLine(" Order By BookName");
+                }
+                else
+                {
+                    SQL.AppendLine("Select BookId,BookName From " + PELRORIO_DBN.Instance().DCDDBName + "..BookDetails " + DB_Com_Methods.WNLC() + " Where BookActivationFlag = '0' AND BookID NOT IN (Select LBM_BookId From " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_Book_Map LBM " + DB_Com_Methods.WNLC() + " Where LBM_LoginID = @LoginID )");
                     SQL.AppendLine(" Order By BookName");
                 }
                 return (oConn.GetDataTable(SQL.ToString(), objSelParam));
