@@ -510,6 +510,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
                 else if (I_udtMapAction == MapAction.UnMap)
                 {
+                    oConn.BeginTransaction(OnErrorAction.Commit);
                     // Deleting from Login_Book_Map table 
                     for (l_iletrate = 0; l_iletrate <= IA_UdtDealerInfo.Length - 1; l_iletrate++)
                     {
