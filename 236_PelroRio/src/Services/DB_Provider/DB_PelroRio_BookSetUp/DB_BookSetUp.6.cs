@@ -518,9 +518,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                 }
 
                 dbParams[0] = oConn.GetINParameter("@Book_Group_Key", I_udtBookGroup.Book_Group_Key, DbType.String);
-                // This value goes in as a bound parameter and is still passed through
-                // gFixSQLString, so whatever that function changes is stored in the name.
-                dbParams[1] = oConn.GetINParameter("@Book_Group_Name", Core_String.gFixSQLString(I_udtBookGroup.Book_Group_Name.Trim()), DbType.String);
+                // This value goes in as a bound parameter, so the trimmed name is stored as given.
+                dbParams[1] = oConn.GetINParameter("@Book_Group_Name", I_udtBookGroup.Book_Group_Name.Trim(), DbType.String);
                 dbParams[2] = oConn.GetINParameter("@BG_Entity_Id", I_udtBookGroup.BG_Entity_Id.ToString(), DbType.String);
                 dbParams[3] = oConn.GetINParameter("@Book_Parent_Group_Key", I_udtBookGroup.Book_Parent_Group_key, DbType.String);
                 if (oConn.ExecuteSQL(SQL.ToString(), dbParams))
