@@ -193,6 +193,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                     }
                     else if (objupdate[i].Verification_Status=="Approved")
                     {
+                        strSQL.Clear();
                         strSQL.AppendLine(" update " + PELRORIO_DBN.Instance().CommonDBName + "..CounterParty_Master " + DB_Com_Methods.WRLC());
                         strSQL.AppendLine("set Last_Updated_By = @Last_Updated_By");
                         strSQL.AppendLine(", Last_Updated_At = @Last_Updated_At");
