@@ -625,7 +625,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
 
                 // Mapping removal works by group name: audit each RM map row, then audit each
                 // customer row, then delete both sets. Any failed audit stops the remaining steps.
-                if (bRemMap == true)
+                if (bRemMap == true && blnCustSegAudit)
                 {
                     #region Remove Mapping
                     strSQL = new StringBuilder();
@@ -749,6 +749,10 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                         {
                             blnCustSegAudit = false;
                         }
+                    }
+                    else
+                    {
+                        blnCustSegAudit = false;
                     }
 
                     #endregion
@@ -1564,58 +1568,82 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                                 oparam[24] = oConn.GetINParameter("@Collateral_CalculationYN", I_CustSeg_Log.Collateral_CalculationYN, DbType.String);
                             }
 
-                            // In this branch the audit fields are written whether or not the
-                            // caller selected them.
-                            if (string.IsNullOrEmpty(I_CustSeg_Log.Created_At.ToString().Trim()))
+                            // In this branch each audit field is written only when the caller
+                            // selected it, matching the strINTO column list.
+                            if (I_Customer_Segment_Fields.Created_At)
                             {
+                                if (string.IsNullOrEmpty(I_CustSeg_Log.Created_At.ToString().Trim()))
+                                {
 
-                                strSQL.AppendLine(",NULL");
+                                    strSQL.AppendLine(",NULL");
+                                }
+                                else
+                                {
+                                    strSQL.AppendLine(",@Created_At ");
+                                    oparam[25] = oConn.GetINParameter("@Created_At", Core_Date.PelroRioDateTime(I_CustSeg_Log.Created_At.ToString()), DbType.String);
+                                }
                             }
-                            else
+                            if (I_Customer_Segment_Fields.Created_By)
                             {
-                                strSQL.AppendLine(",@Created_At ");
-                                oparam[25] = oConn.GetINParameter("@Created_At", Core_Date.PelroRioDateTime(I_CustSeg_Log.Created_At.ToString()), DbType.String);
-                            }
-                            strSQL.AppendLine(",@Created_By ");
-                            oparam[26] = oConn.GetINParameter("@Created_By", I_CustSeg_Log.Created_By, DbType.String);
-
-                            if (string.IsNullOrEmpty(I_CustSeg_Log.Edited_At.ToString().Trim()))
-                            {
-                                strSQL.AppendLine(",NULL");
-                            }
-                            else
-                            {
-                                strSQL.AppendLine(",@Edited_At ");
-                                oparam[27] = oConn.GetINParameter("@Edited_At", Core_Date.PelroRioDateTime(I_CustSeg_Log.Edited_At.ToString()), DbType.String);
+                                strSQL.AppendLine(",@Created_By ");
+                                oparam[26] = oConn.GetINParameter("@Created_By", I_CustSeg_Log.Created_By, DbType.String);
                             }
 
-                            strSQL.AppendLine(",@Edited_By ");
-                            oparam[28] = oConn.GetINParameter("@Edited_By", I_CustSeg_Log.Edited_By, DbType.String);
-
-                            if (string.IsNullOrEmpty(I_CustSeg_Log.Verified_At.ToString().Trim()))
+                            if (I_Customer_Segment_Fields.Edited_At)
                             {
-                                strSQL.AppendLine(",NULL");
-
-                            }
-                            else
-                            {
-                                strSQL.AppendLine(",@Verified_At ");
-                                oparam[29] = oConn.GetINParameter("@Verified_At", Core_Date.PelroRioDateTime(I_CustSeg_Log.Verified_At.ToString()), DbType.String);
-                            }
-
-                            strSQL.AppendLine(",@Verified_By ");
-                            oparam[30] = oConn.GetINParameter("@Verified_By", I_CustSeg_Log.Verified_By, DbType.String);
-
-                            if (string.IsNullOrEmpty(I_CustSeg_Log.Deleted_At.ToString().Trim()))
-                            {
-                                strSQL.AppendLine(",NULL");
-                            }
-                            else
-                            {
-                                strSQL.AppendLine(",getdate()");
+                                if (string.IsNullOrEmpty(I_CustSeg_Log.Edited_At.ToString().Trim()))
+                                {
+                                    strSQL.AppendLine(",NULL");
+                                }
+                                else
+                                {
+                                    strSQL.AppendLine(",@Edited_At ");
+                                    oparam[27] = oConn.GetINParameter("@Edited_At", Core_Date.PelroRioDateTime(I_CustSeg_Log.Edited_At.ToString()), DbType.String);
+                                }
                             }
 
-                            strSQL.AppendLine(",@Deleted_By ");
+                            if (I_Customer_Segment_Fields.Edited_By)
+                            {
+                                strSQL.AppendLine(",@Edited_By ");
+                                oparam[28] = oConn.GetINParameter("@Edited_By", I_CustSeg_Log.Edited_By, DbType.String);
+                            }
+
+                            if (I_Customer_Segment_Fields.Verified_At)
+                            {
+                                if (string.IsNullOrEmpty(I_CustSeg_Log.Verified_At.ToString().Trim()))
+                                {
+                                    strSQL.AppendLine(",NULL");
+
+                                }
+                                else
+                                {
+                                    strSQL.AppendLine(",@Verified_At ");
+                                    oparam[29] = oConn.GetINParameter("@Verified_At", Core_Date.PelroRioDateTime(I_CustSeg_Log.Verified_At.ToString()), DbType.String);
+                                }
+                            }
+
+                            if (I_Customer_Segment_Fields.Verified_By)
+                            {
+                                strSQL.AppendLine(",@Verified_By ");
+                                oparam[30] = oConn.GetINParameter("@Verified_By", I_CustSeg_Log.Verified_By, DbType.String);
+                            }
+
+                            if (I_Customer_Segment_Fields.Deleted_At)
+                            {
+                                if (string.IsNullOrEmpty(I_CustSeg_Log.Deleted_At.ToString().Trim()))
+                                {
+                                    strSQL.AppendLine(",NULL");
+                                }
+                                else
+                                {
+                                    strSQL.AppendLine(",getdate()");
+                                }
+                            }
+
+                            if (I_Customer_Segment_Fields.Deleted_By)
+                            {
+                                strSQL.AppendLine(",@Deleted_By ");
+                            }
 
 
                             strSQL.AppendLine(")");
@@ -1757,6 +1785,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                     {
                         oConn.RollBackTransaction();
                     }
+                    return false;
                 }
                 return true;
             }
@@ -2166,7 +2195,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                     }
                 }
 
-                if (bRemMap == true)
+                if (bRemMap == true && blnCustSegAudit)
                 {
                     #region Remove Mapping
                     strSQL = new StringBuilder();
@@ -2273,6 +2302,10 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Customer_Group
                         {
                             blnCustSegAudit = false;
                         }
+                    }
+                    else
+                    {
+                        blnCustSegAudit = false;
                     }
 
                     #endregion
