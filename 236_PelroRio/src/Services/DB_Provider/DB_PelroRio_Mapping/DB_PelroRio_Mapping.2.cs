@@ -125,22 +125,28 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedMapping", long.Parse(I_EntityId), string.Empty))
                 {
                     strSQLMap0.Append(" UNION ");
-                    strSQLMap0.Append(" SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name ,");
-                    strSQLMap0.Append(" (SELECT TOP 1 RTRIM(LTRIM(ISNULL(LRM1.RM_GS_Type,'')))  ");
-                    strSQLMap0.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM1 WHERE(LRM.RM_Group_Key = LRM1.RM_Group_Key)  ");
-                    strSQLMap0.Append(" AND (LoginID =  @I_strSelectedUser ) ");
-                    strSQLMap0.Append(" ORDER BY LRM1.RM_GS_Type ) AS RM_GS_Type  ");
+                    strSQLMap0.Append(" SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name ");
+                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedAutoLRMap", long.Parse(I_EntityId), string.Empty) == true)
+                    {
+                        strSQLMap0.Append(", (SELECT TOP 1 RTRIM(LTRIM(ISNULL(LRM1.RM_GS_Type,'')))  ");
+                        strSQLMap0.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM1 WHERE(LRM.RM_Group_Key = LRM1.RM_Group_Key)  ");
+                        strSQLMap0.Append(" AND (LoginID =  @I_strSelectedUser ) ");
+                        strSQLMap0.Append(" ORDER BY LRM1.RM_GS_Type ) AS RM_GS_Type  ");
+                    }
                     strSQLMap0.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM ").Append(DB_Com_Methods.WNLC()).Append(",").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Master RM ").Append(DB_Com_Methods.WNLC());
                     strSQLMap0.Append(" WHERE(RM.RM_Group_Key = LRM.RM_Group_Key)");
                     strSQLMap0.Append(" AND (RM.RM_Entity_Id IN (").Append(I_EntityId).Append(")) ");
                     strSQLMap0.Append(" AND (LoginID = @I_strSelectedUser )");
                     strSQLMap0.Append(" AND (RTRIM(LTRIM(ISNULL(LRM.RM_Parent_Group_Key,''))) = '')  ");
                     strSQLMap0.Append(" UNION ");
-                    strSQLMap0.Append(" SELECT DISTINCT LoginID, RM.RM_Group_Key,  RM.RM_Group_Name ,");
-                    strSQLMap0.Append(" (SELECT TOP 1 RTRIM(LTRIM(ISNULL(LRM1.RM_GS_Type,'')))  ");
-                    strSQLMap0.Append(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM1 WHERE(LRM.RM_Group_Key = LRM1.RM_Group_Key) ");
-                    strSQLMap0.Append(" AND (LoginID =  @I_strSelectedUser)  ");
-                    strSQLMap0.Append(" ORDER BY LRM1.RM_GS_Type ) AS RM_GS_Type  ");
+                    strSQLMap0.Append(" SELECT DISTINCT LoginID, RM.RM_Group_Key,  RM.RM_Group_Name ");
+                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedAutoLRMap", long.Parse(I_EntityId), string.Empty) == true)
+                    {
+                        strSQLMap0.Append(", (SELECT TOP 1 RTRIM(LTRIM(ISNULL(LRM1.RM_GS_Type,'')))  ");
+                        strSQLMap0.Append(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM1 WHERE(LRM.RM_Group_Key = LRM1.RM_Group_Key) ");
+                        strSQLMap0.Append(" AND (LoginID =  @I_strSelectedUser)  ");
+                        strSQLMap0.Append(" ORDER BY LRM1.RM_GS_Type ) AS RM_GS_Type  ");
+                    }
                     strSQLMap0.Append(" FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM ").Append(DB_Com_Methods.WNLC()).Append(",").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Master RM ").Append(DB_Com_Methods.WNLC());
                     strSQLMap0.Append(" WHERE(RM.RM_Group_Name = LRM.RM_Parent_Group_Key)");
                     strSQLMap0.Append(" AND (RM.RM_Entity_Id IN (").Append(I_EntityId).Append(")) ");
@@ -217,10 +223,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedMapping", long.Parse(I_EntityId), string.Empty))
                 {
                     strSQLMap1.Append(" UNION ");
-                    strSQLMap1.Append(" SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name, LRM.RM_Parent_Group_Key,");
-                    strSQLMap1.Append(" (SELECT TOP 1 RTRIM(LTRIM(ISNULL(LRM1.RM_GS_Type,'')))  FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM1 ");
-                    strSQLMap1.Append(" WHERE(LRM.RM_Group_Key = LRM1.RM_Group_Key)  AND (LoginID = @I_strSelectedUser) ");
-                    strSQLMap1.Append(" ORDER BY LRM1.RM_GS_Type) AS RM_GS_Type  ");
+                    strSQLMap1.Append(" SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name, LRM.RM_Parent_Group_Key");
+                    if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableGroupBasedAutoLRMap", long.Parse(I_EntityId), string.Empty) == true)
+                    {
+                        strSQLMap1.Append(", (SELECT TOP 1 RTRIM(LTRIM(ISNULL(LRM1.RM_GS_Type,'')))  FROM ").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM1 ");
+                        strSQLMap1.Append(" WHERE(LRM.RM_Group_Key = LRM1.RM_Group_Key)  AND (LoginID = @I_strSelectedUser) ");
+                        strSQLMap1.Append(" ORDER BY LRM1.RM_GS_Type) AS RM_GS_Type  ");
+                    }
                     strSQLMap1.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName).Append("..Login_RM_Map LRM ").Append(DB_Com_Methods.WNLC()).Append(",").Append(PELRORIO_DBN.Instance().DefinitionDBName).Append("..RM_Group_Master RM ").Append(DB_Com_Methods.WNLC());
                     strSQLMap1.Append(" WHERE(RM.RM_Group_Key = LRM.RM_Group_Key)");
                     strSQLMap1.Append(" AND (RM.RM_Entity_Id IN (").Append(I_EntityId).Append(")) ");
