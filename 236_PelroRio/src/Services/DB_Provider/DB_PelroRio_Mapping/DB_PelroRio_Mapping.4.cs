@@ -362,6 +362,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                         }
                                         else
                                         {
+                                            stroperation = "";
                                             if (!string.IsNullOrEmpty(ParentChildRMGroupObj.ParentGroup))
                                             {
                                                 errorDesc = "Mapping for RM group '" + ParentChildRMGroupObj.ParentGroup + "'";
@@ -551,6 +552,10 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                         {
                             oConn.RollBackTransaction(true);
                             Connected = false;
+                        }
+                        else
+                        {
+                            throw new FaultException("Customer RM mapping could not be saved.");
                         }
                     }
                 }
