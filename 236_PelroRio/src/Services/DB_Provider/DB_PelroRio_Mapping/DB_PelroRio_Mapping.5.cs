@@ -108,11 +108,15 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 // sequence 1 but matches none of the branches below.
                 if (I_IUDType == "I")
                 {
-                    // When Audit_Id is an identity, strDML is still empty at this point and the
-                    // concatenation below starts with the bare values, not with strSQLLog.
+                    // When Audit_Id is an identity, the statement starts with strSQLLog and VALUES
+                    // without an Audit_Id value.
                     if (!isAuditIDExist)
                     {
                         strDML = strSQLLog + " VALUES (" + DB_Com_Methods.GetNextValue(oConn, PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map_Log", "Audit_Id").ToString() + ",";
+                    }
+                    else
+                    {
+                        strDML = strSQLLog + " VALUES (";
                     }
                     strDML = strDML +
                         "'" + EscapeSqlValue(IA_CustomerMap.RCM_Id) + "'," +
@@ -492,7 +496,8 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                         // With history enabled, other managers' mappings for the same customers
                         // are collected into #Temp_MainRM and set to MainRM_YN='N', so the manager
                         // just mapped becomes the main one.
-                        if (oConn.ExecuteSQL(strSQL) && EnableCustomerRMMapHistory == "Y")
+                        success2 = oConn.ExecuteSQL(strSQL);
+                        if (success2 && EnableCustomerRMMapHistory == "Y")
                         {
                             strSQL = Get_SQL_For_MainRM_Disable_Temp_Table(IA_RM_Group[i].RM_Manager_Name.ToString());
                             if (oConn.ExecuteSQL(strSQL))
@@ -514,11 +519,13 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                     success2 = false;
                                 }
                             }
+                            else
+                            {
+                                success2 = false;
+                            }
                         }
-                        // This assignment overrides the outcome of the insert and MainRM update
-                        // above, so only a failed temp-table build marks the pass as failed. A
-                        // later group can also reset an earlier failure to true.
-                        success2 = true;
+                        // success2 holds the outcome of the insert and, with history on, of the
+                        // MainRM update. A failed group stops the loop below.
                         oConn.ExecuteSQL("DROP TABLE #Temp_RCMap");
                         if (EnableCustomerRMMapHistory == "Y")
                         {
@@ -535,6 +542,11 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                         {
                             oConn.ExecuteSQL("DROP TABLE #Temp_MainRM");
                         }
+                    }
+
+                    if (!success2)
+                    {
+                        break;
                     }
                 }
 
@@ -746,10 +758,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                 }
 
                 // Starting at true means an empty array or all managers already existing still
-                // commits and returns true. Each new manager overwrites success, so only the last
-                // inserted one decides the result.
+                // commits and returns true. The loop stops at the first manager that fails.
                 success = true;
-                for (i = 0; i <= I_udtRMGroup.Length - 1; i++)
+                for (i = 0; success && i <= I_udtRMGroup.Length - 1; i++)
                 {
                     if (!isRMExist(I_udtRMGroup[i].RM_Group_Key, I_udtRMGroup[i].Rel_Manager_Name))
                     {
@@ -819,10 +830,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                 }
                                 if (oConn.ColumnExists("RM_Group_Details", "Mapping_Date"))
                                 {
-                                    // DBServerDateFunction output is wrapped in quotes here,
-                                    // unlike in the audit inserts, so the column receives that
-                                    // text rather than a computed date.
-                                    strSQL1 = strSQL1 + ",'" + DB_Com_Methods.DBServerDateFunction() + "'";
+                                    // DBServerDateFunction output is used unquoted, as in the
+                                    // audit inserts, so the column receives a computed date.
+                                    strSQL1 = strSQL1 + "," + DB_Com_Methods.DBServerDateFunction();
                                 }
                                 if (oConn.ColumnExists("RM_Group_Details", "Mapping_By"))
                                 {
