@@ -289,7 +289,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                     for (iPos = 0; iPos <= IA_RMGroup_Key_Name.Length - 1; iPos++)
                                     {
                                         #region BulkInsert Table Entries
-                                        if (DB_Customer_Data_For_RMGroup(IA_RMGroup_Key_Name[iPos].RM_Group_Name.ToString(), strStoreIDFieldsInLRCMappingTables, oDataTable1, oConn))
+                                        if (DB_Customer_Data_For_RMGroup(IA_RMGroup_Key_Name[iPos].RM_Group_Name.ToString(), strStoreIDFieldsInLRCMappingTables, ref oDataTable1, oConn))
                                         {
                                             intPosition = 0;
                                             intPosA = 0;

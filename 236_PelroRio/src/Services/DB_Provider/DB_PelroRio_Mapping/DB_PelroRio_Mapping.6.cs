@@ -109,7 +109,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                     {
                         // A missing or zero maximum means no history exists yet for this pair, so
                         // numbering starts at 1, the same as for an insert.
-                        if ((tblSeq.Rows[0]["Cnt"] == null) || Convert.ToInt32(tblSeq.Rows[0]["Cnt"]) == 0)
+                        if ((tblSeq.Rows[0]["Cnt"] == null) || tblSeq.Rows[0]["Cnt"] == DBNull.Value || Convert.ToInt32(tblSeq.Rows[0]["Cnt"]) == 0)
                         {
                             lngSeqNo = 1;
                         }
@@ -307,7 +307,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
         /// Reads the active (Access_Type 'Y') customer mappings of one RM group by name. The return
         /// value reports whether any rows were found.
         /// </summary>
-        public bool DB_Customer_Data_For_RMGroup(string i_strRMGrpName, string StoreIDFieldsInLRCMappingTables, DataTable O_dtCustomerMap, IFINIQDBAccess I_dbConn)
+        public bool DB_Customer_Data_For_RMGroup(string i_strRMGrpName, string StoreIDFieldsInLRCMappingTables, ref DataTable O_dtCustomerMap, IFINIQDBAccess I_dbConn)
         {
             bool blnRecordFound = false;
             string strSQLQuery = null;
