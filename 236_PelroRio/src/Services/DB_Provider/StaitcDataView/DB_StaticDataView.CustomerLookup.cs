@@ -78,9 +78,9 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
             string strDBFieldName = null;            
             DataTable dtCDL_Heading = null;
             DataRow dr = null;
-            // This value, not EntityID, is what gets passed to Get_Customer_Definition_Locale as
-            // its entity filter. EntityID only decides the config switch below.
-            long lLocaleId = 4L;
+            // This value is what gets passed to Get_Customer_Definition_Locale as its entity
+            // filter. EntityID also decides the config switch below.
+            long lLocaleId = EntityID;
             try
             {
                 strDBFieldName = "";
@@ -123,11 +123,11 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
                         foreach (object itemdr_loopVariable in dtCDL_Heading.Rows)
                         {
                             dr = (DataRow)itemdr_loopVariable;
-                            // A DBNull field name falls back to the default screen label, and
-                            // failing that to an empty label.
-                            if (!(dr["CDM_DB_Field_Name"] is DBNull) && !string.IsNullOrEmpty(dr["CDM_DB_Field_Name"].ToString()))
+                            // A DBNull local screen label falls back to the default screen label,
+                            // and failing that to an empty label.
+                            if (!(dr["CDL_Screen_Label"] is DBNull) && !string.IsNullOrEmpty(dr["CDL_Screen_Label"].ToString()))
                             {
-                                strDBFieldName = dr["CDM_DB_Field_Name"].ToString();
+                                strDBFieldName = dr["CDL_Screen_Label"].ToString();
                             }
                             else if (!(dr["CDM_Default_Screen_Label"] is DBNull) && !string.IsNullOrEmpty(dr["CDM_Default_Screen_Label"].ToString()))
                             {
@@ -139,9 +139,8 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
                             }
                             // The switch keys on the raw CDM_DB_Field_Name, not on strDBFieldName.
                             // A row whose field name is null or empty matches no case and leaves
-                            // that header at its default. When a case does match, the field name
-                            // was non-empty, so strDBFieldName holds that same field name.
-                            // CDL_Screen_Label is never read in this loop.
+                            // that header at its default. When a case does match, strDBFieldName
+                            // holds the local or default screen label for that field.
                             switch (dr["CDM_DB_Field_Name"].ToString())
                             {
                                 case "LONGNAME":
@@ -306,6 +305,7 @@ namespace PelroRio.Services.DB_Provider.StaitcDataView
                 }
                 strSQL.AppendLine(" FROM ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails");
+                strSQL.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM ON Customer_Entity_Id = EM.entity_id");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("CaptureAIOAccountNoInCustomerSetup", EntityID, ""))
                 {
                     // This is a comma join. Together with the condition added below, it drops
