@@ -250,8 +250,9 @@ namespace PelroRio.Services.Static.ChannelProductRelation.DB_Provider
                     }
                     else
                     {
-                        // This branch returns without committing or rolling back after the mapping
-                        // row was already changed.
+                        // This branch rolls back the mapping row change made above.
+                        oConn.RollBackTransaction(true);
+
                         return false;
                     }
 
