@@ -289,8 +289,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
         /// <summary>
         /// Deletes each given row from Common_Data after writing its "D" audit row. When the last
         /// row of a Data_Type is gone, the type's Login_DataType_Map entries are removed for every
-        /// login. The result reflects only the last element: an earlier failure is overwritten. An
-        /// empty array returns false.
+        /// login. The first element that fails ends the loop with false. An empty array returns
+        /// false.
         /// </summary>
         internal bool DB_DeleteData(CommonDataContract[] I_UdtCommonData, string str_Ip_address, string strUser)
         {
@@ -317,6 +317,10 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                         I_objDBFactory = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         bl_Flag = I_objDBFactory.ExecuteSQL(I_sbSql.ToString(), I_DBDataParams);
                     }
+                    else
+                    {
+                        bl_Flag = false;
+                    }
                     if (bl_Flag == true)
                     {
                         I_sbSql = new StringBuilder();
@@ -335,7 +339,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                     {
                         bl_Flag = false;
                     }
-                    
+                    if (!bl_Flag) { return false; }
                 }
                 return bl_Flag;
             }
@@ -442,10 +446,9 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                 }
                 sbQry.AppendLine(",IUDType,Old_New_Flag,SequenceID,AuditMisc1,AuditMisc2,AuditMisc3,AuditMisc4,AuditMisc5,AuditIp,Audit_Action_By,Audit_Action_At,CommonData_ID) ");
                 sb_Query = new StringBuilder();
-                // The AuditId is put straight into the SQL text by GetNextValue at this point. Any
-                // @AuditId parameter built further down is passed to the command but never
-                // referenced by this statement.
-                sb_Query.Append(" VALUES (" + DB_Com_Methods.GetNextValue(I_dbConn,  "Common_Data_Log", "AuditId").ToString());
+                // The AuditId is passed as the @AuditId parameter, which each insert further down
+                // sets from its own GetNextValue call.
+                sb_Query.Append(" VALUES ( @AuditId ");
                 sb_Query.AppendLine(",@I_strData_Type,@I_strData_Value,@I_strMisc1");
                 sb_Query.AppendLine(",@I_strMisc2,@I_strMisc3 ");
                 if (I_dbConn.ColumnExists("Common_Data", "Misc4"))
@@ -899,8 +902,8 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
 
         /// <summary>
         /// Updates each given row after writing its "U" audit pair. The audit is run first so it
-        /// can read the values before the update. As in delete, only the last element decides the
-        /// result, and an empty array returns false.
+        /// can read the values before the update. As in delete, the first element that fails ends
+        /// the loop with false, and an empty array returns false.
         /// </summary>
         internal bool DB_UpdateData(CommonDataContract[] I_UdtCommonData, string I_str_IPAddress, string I_StrUser)
         {
@@ -943,6 +946,7 @@ namespace PelroRio.Services.Static.Common_Data.DB_Provider
                     {
                         bl_Flag = false;
                     }
+                    if (!bl_Flag) { return false; }
                 }
 
                 return bl_Flag;
