@@ -170,8 +170,9 @@ namespace PelroRio.Services.Static.Common_Data_Admin.DB_Provider
                     {
                         objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                         blnFlag = objDBAccessor.ExecuteSQL(stb_sql.ToString(), arrDbParam);
+                        if (!blnFlag) { return false; }
                     }
-                    else { blnFlag = false; }
+                    else { return false; }
                 }
                 return blnFlag;
             }
