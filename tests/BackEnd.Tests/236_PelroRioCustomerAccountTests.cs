@@ -565,7 +565,7 @@ namespace BackEnd.Tests
             Assert.Contains(">CASH<", body);
             Assert.Contains("@VisibilityPattern=1%", _b.SqlOutput);
 
-            _b.Settings("ACCodeSource,NEW,3,NEW", "AllowSpecialProcessingForMetalsInDCD,N,3,N");
+            _b.Settings("ACCodeSource,NEW,3,NEW", "AllowSpecialProcessingForMetalsInDCD,Y,3,N");
             _b.Rows("ACTypeDefinition", "AC_Type_Code", "GOLD");
             (status, body) = Post("CustomerAccount", "Get_ACType_By_Visibility_Bitmap", "{\"VisibilityPattern\":\"1%\",\"EntityID\":3,\"RestrictionCode\":\"R1\",\"IsMultiEntityEnabled\":true}");
             Assert.True(200 == (int)status, body);

@@ -76,7 +76,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     SQL.AppendLine(" AND Visibility_Map like @VisibilityPattern  ");
                     // Leaves out account type codes that the restriction matrix lists as active
                     // for the DCD COMMODITY product under RestrictionCode.
-                    if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowSpecialProcessingForMetalsInDCD", EntityID, "").ToUpper().ToString().Substring(0, 1) == "Y" && !string.IsNullOrEmpty(RestrictionCode) || RestrictionCode != "")
+                    if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowSpecialProcessingForMetalsInDCD", EntityID, "").ToUpper().ToString().StartsWith("Y", StringComparison.Ordinal) && !string.IsNullOrEmpty(RestrictionCode))
                     {
                         SQL.AppendLine(" AND AC_Type_Code NOT IN");
                         SQL.AppendLine(" (");
