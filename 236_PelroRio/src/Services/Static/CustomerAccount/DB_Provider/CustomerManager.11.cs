@@ -109,7 +109,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         // null when that pair is empty. Rows are considered only when their first
                         // pair equals it, so a request without that pair never reaches the count
                         // check.
-                        if ((dr["ExternalKey"].ToString() + dr["ExternalId"].ToString()).ToUpper() == strArrCINs[0].ToUpper())
+                        if (strArrCINs[0] != null && (dr["ExternalKey"].ToString() + dr["ExternalId"].ToString()).ToUpper() == strArrCINs[0].ToUpper())
                         {
                             IsExt1Match = true;
                         }
@@ -304,8 +304,8 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         bool IsExt1Match;
                         // Here the comparison trims both sides but keeps case, unlike the IC-based
                         // method, which ignores case. If External_Id_1 was empty, slot 0 is null
-                        // and Trim throws, which surfaces through the catch block.
-                        if (dr["CDM_External_ID_1"].ToString().Trim() == strArrCINs[0].Trim())
+                        // and no row matches here.
+                        if (strArrCINs[0] != null && dr["CDM_External_ID_1"].ToString().Trim() == strArrCINs[0].Trim())
                         {
                             IsExt1Match = true;
                         }
@@ -357,9 +357,8 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             // requested IDs need the row to have two of columns 2–5 populated.
                             if (intRelExists == (strArrCINs.Length - 1))
                             {
-                                // This loop does not break on a miss, so RelStatus reflects only
-                                // the last requested ID. This differs from the IC-based method
-                                // above.
+                                // This loop stops at the first requested ID that matches no
+                                // column, as the IC-based method above does.
                                 for (int intCnt = 0; intCnt < strArrCINs.Length; intCnt++)
                                 {
                                                                                                             
@@ -379,6 +378,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                         else
                                         {
                                             RAE.RelStatus = false;
+                                            break;
                                         }
                                     }
                                     else
@@ -394,6 +394,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                         else
                                         {
                                             RAE.RelStatus = false;
+                                            break;
                                         }
                                     }
                                 }
@@ -440,10 +441,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 IDbDataParameter[] parameters = new IDbDataParameter[2];
                 strSQL = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName); 
-                // The select list has no CDM_External_ID_6, 7 or 8 columns. Callers read those
-                // columns from the row, so the "IXVITO" branches depend on what the result table
-                // holds for them.
-                strSQL.AppendLine("Select CDM.CDM_Customer_Id,CDM.CDM_CustomerName,CDM.CDM_External_ID_1 , CDM.CDM_External_ID_2, CDM.CDM_External_ID_3, CDM.CDM_External_ID_3, CDM.CDM_External_ID_4, CDM.CDM_External_ID_5 ");
+                // The select list also returns CDM_External_ID_6, 7 and 8, which the "IXVITO"
+                // branches of the callers read from the row.
+                strSQL.AppendLine("Select CDM.CDM_Customer_Id,CDM.CDM_CustomerName,CDM.CDM_External_ID_1 , CDM.CDM_External_ID_2, CDM.CDM_External_ID_3, CDM.CDM_External_ID_4, CDM.CDM_External_ID_5, CDM.CDM_External_ID_6, CDM.CDM_External_ID_7, CDM.CDM_External_ID_8 ");
                 strSQL .AppendLine (" FROM ").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..Customerdetails_Misc CDM ").Append(DB_Com_Methods.WNLC());
                 strSQL.AppendLine(" WHERE" );
                 strSQL .AppendLine(" ( CDM_External_Id_1 IN(SELECT VALUE FROM " + PELRORIO_DBN.Instance().CommonDBName + "..parmstolist (@CINs,','))  OR ");
@@ -582,7 +582,6 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         strSQL.AppendLine(" WHERE Customer_Id =@CustomerID ");
                         strSQL.AppendLine(" AND CPK.PKL_ID = PKL.PKL_ID ");
                         strSQL.AppendLine(" AND PKL.PKL_Override_Allowed_YN = 'N'");
-                        strSQL.AppendLine(" AND (WORSE_YN = 'N' OR WORSE_YN IS NULL) ");
                         strSQL.AppendLine(" AND WORSE_YN = 'Y'");                        
                     }
                 }
