@@ -127,9 +127,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
 
 
-                        // An empty or missing config value makes Substring(0, 1) throw, which ends
-                        // in the catch block and a rollback.
-                        if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
+                        // An empty or missing config value is treated as off, so the optional
+                        // step is skipped.
+                        if (!String.IsNullOrEmpty(PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", Convert.ToInt32(CustManager.Customer_Entity_Id), "")) && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                         {
 
                             if (oConn.ExecuteSQL(oStrCustomerDetails_Misc.ToString(), oDPCustomerDetails))
