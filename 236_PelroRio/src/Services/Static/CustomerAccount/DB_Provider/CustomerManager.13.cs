@@ -716,7 +716,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 					//Customer Parameter Changes -12 Jun 2009 -Added ForCustomer Signatories
 					//Currency Separation -23 June 2009 - Added Entity ID for insert & update query
 					if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableCustomerSignatories", Convert.ToInt32(CustManager.Customer_Entity_Id)) != ""
-					&& PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableCustomerSignatories ", Convert.ToInt32(CustManager.Customer_Entity_Id)).Substring(0, 1).ToUpper() == "Y")
+					&& PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableCustomerSignatories", Convert.ToInt32(CustManager.Customer_Entity_Id)).Substring(0, 1).ToUpper() == "Y")
 					{
 						parameters[74] = oConn.GetINParameter("@Signatory_Name1", CustManager.Signatory_Name1, DbType.String);
 						parameters[75] = oConn.GetINParameter("@Signatory_Name2", CustManager.Signatory_Name2, DbType.String);
