@@ -78,8 +78,6 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     blnResult = false;
                 }
 
-                blnResult = true;
-
             }
             catch (Exception ex)
             {
@@ -341,8 +339,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             + " AND Issuer_Id NOT IN(" + strIssuerList + ")", arrCustomerParams))
                         {
                             blnResult = false;
-                            if (IsTransactionStart == true)
-                                I_objDBConn.RollBackTransaction(true);
+                            IsQueryPass = false;
                         }
                     }
                 }
@@ -418,6 +415,8 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             }
             catch (Exception ex)
             {
+                if (IsTransactionStart == true)
+                    I_objDBConn.RollBackTransaction(true);
                 throw ex;
             }
             finally
@@ -717,8 +716,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             + " AND Issuer_Id NOT IN(" + strIssuerList + ")", arrCustomerParams))
                         {
                             blnResult = false;
-                            if (TransactionStart == true)
-                                objDBConn.RollBackTransaction(true);
+                            QueryPass = false;
                         }
                     }
                 }
@@ -797,6 +795,8 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
             }
             catch (Exception ex)
             {
+                if (TransactionStart == true)
+                    objDBConn.RollBackTransaction(true);
                 throw new PelroRioServiceException(ex);
             }
             finally
