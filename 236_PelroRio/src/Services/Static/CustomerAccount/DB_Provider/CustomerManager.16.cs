@@ -437,7 +437,13 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 string strReceiveResult = null;
                 if (clientStream.CanRead)
                 {
-                    clientStream.Read(byteArray, 0, byteArray.Length);
+                    int totalRead = 0;
+                    int bytesRead;
+                    while (totalRead < bytesToRead
+                        && (bytesRead = clientStream.Read(byteArray, totalRead, byteArray.Length - totalRead)) > 0)
+                    {
+                        totalRead += bytesRead;
+                    }
                     if (strOnlineCIFSystem == "SIBS")
                         strReceiveResult = System.Text.Encoding.GetEncoding(37).GetString(byteArray, 0, byteArray.Length);
                     else
