@@ -50,18 +50,17 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // writes nothing and returns false. Entries after index 0 are never read.
                 if (oCustHoldMailAddrData[0].Mode.ToString().ToUpper() == "ADD")
                 {
-                    sSql.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Address_Master ");
+                    sSql.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Address_Master ( ");
                     // The AM_ID column is listed only when Address_Master has no identity on
                     // AM_Id. The same check at line 76 decides whether a value is supplied, so the
                     // two checks must agree or the column and value counts will not match.
                     if (!I_objDBConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, "Address_Master", "AM_Id"))
                     {
-                        // The "(" that opens the column list is written only in this branch, and
-                        // every later column starts with a comma. The column list is well formed
-                        // only when this line runs.
-                        sSql.AppendLine("([AM_ID] ");
+                        // The AM_ID column carries its own trailing comma, so the column list is
+                        // well formed whether or not this line runs.
+                        sSql.AppendLine("[AM_ID] ,");
                     }
-                    sSql.AppendLine(",[AM_Address_Line1] ");
+                    sSql.AppendLine("[AM_Address_Line1] ");
                     sSql.AppendLine(",[AM_Address_Line2] ");
                     sSql.AppendLine(",[AM_Address_Line3] ");
                     sSql.AppendLine(",[AM_City] ");
@@ -86,9 +85,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         // rather than passed as a parameter. The same AMId string is later bound
                         // as @AMID, so the product link points at this new address row.
                         AMId = System.Convert.ToString(DB_Com_Methods.GetNextValue(I_objDBConn, PELRORIO_DBN.Instance().CommonDBName + "..Address_Master", "AM_Id"));
-                        sSql.AppendLine(AMId);
+                        sSql.AppendLine(AMId + ",");
                     }
-                    sSql.AppendLine(",@Line_1");
+                    sSql.AppendLine("@Line_1");
                     sSql.AppendLine(",@Line_2");
                     sSql.AppendLine(",@Line_3");
                     sSql.AppendLine(",@City");
@@ -147,14 +146,14 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     // A new builder is needed because the text of the first insert must not be
                     // carried into the second statement.
                     sSql = new StringBuilder();
-                    sSql.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Product_Address ");
-                    // As with Address_Master, the CPA_ID column and the opening "(" are written
-                    // only when the table has no identity on CPA_ID.
+                    sSql.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Product_Address ( ");
+                    // As with Address_Master, the CPA_ID column is written only when the table
+                    // has no identity on CPA_ID.
                     if (!I_objDBConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, "Customer_Product_Address", "CPA_ID"))
                     {
-                        sSql.AppendLine("([CPA_ID] ");
+                        sSql.AppendLine("[CPA_ID] ,");
                     }
-                    sSql.AppendLine(",[CPA_Customer_ID] ");
+                    sSql.AppendLine("[CPA_Customer_ID] ");
                     sSql.AppendLine(",[CPA_Product_ID] ");
                     sSql.AppendLine(",[CPA_AM_ID] ");
                     sSql.AppendLine(",[CPA_Hold_Mail_YN] ");
@@ -165,17 +164,15 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     sSql.AppendLine(",[CPA_Entity_Id]) ");
                     sSql.AppendLine("VALUES ( ");
 
-                    // This identity check uses the two-argument overload with no database name,
-                    // while line 134 names CommonDBName. The next id is read from DCDDBName while
-                    // the row goes into CommonDBName. The column list and the value list each
-                    // follow their own check.
-                    if (!I_objDBConn.IsIdentitySet("Customer_Product_Address", "CPA_ID"))
+                    // This identity check names CommonDBName, as the column-list check does, and
+                    // the next id is read from CommonDBName, where the row goes.
+                    if (!I_objDBConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, "Customer_Product_Address", "CPA_ID"))
                     {
-                        string CPA_Id = Convert.ToString(DB_Com_Methods.GetNextValue(I_objDBConn, PELRORIO_DBN.Instance().DCDDBName + "..Customer_Product_Address", "CPA_ID"));
-                        sSql.AppendLine(CPA_Id);
+                        string CPA_Id = Convert.ToString(DB_Com_Methods.GetNextValue(I_objDBConn, PELRORIO_DBN.Instance().CommonDBName + "..Customer_Product_Address", "CPA_ID"));
+                        sSql.AppendLine(CPA_Id + ",");
                     }
 
-                    sSql.AppendLine(",@sCustomerId");
+                    sSql.AppendLine("@sCustomerId");
                     sSql.AppendLine(",@Product");
                     sSql.AppendLine(",@AMID");
                     sSql.AppendLine(",@Hold_Mail_YN");
