@@ -45,9 +45,13 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     // list so both lists keep the same number of entries.
                     if (!I_objDBConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, "Address_Master", "AM_Id"))
                     {
-                        SQL_AdMaster.AppendLine("([AM_ID] ");
+                        SQL_AdMaster.AppendLine("([AM_ID], ");
                     }
-                    SQL_AdMaster.AppendLine(",[AM_Address_Line1] ");
+                    else
+                    {
+                        SQL_AdMaster.AppendLine("( ");
+                    }
+                    SQL_AdMaster.AppendLine("[AM_Address_Line1] ");
                     SQL_AdMaster.AppendLine(",[AM_Address_Line2] ");
                     SQL_AdMaster.AppendLine(",[AM_Address_Line3] ");
                     SQL_AdMaster.AppendLine(",[AM_City] ");
@@ -71,9 +75,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         // The generated id is kept in sAdMasterId because the link row inserted
                         // below refers back to it through @AMID.
                         sAdMasterId = Convert.ToString(DB_Com_Methods.GetNextValue(I_objDBConn, PELRORIO_DBN.Instance().CommonDBName + "..Address_Master", "AM_Id"));
-                        SQL_AdMaster.AppendLine(sAdMasterId);
+                        SQL_AdMaster.AppendLine(sAdMasterId + ",");
                     }
-                    SQL_AdMaster.AppendLine(",@Line_1");
+                    SQL_AdMaster.AppendLine("@Line_1");
                     SQL_AdMaster.AppendLine(",@Line_2");
                     SQL_AdMaster.AppendLine(",@Line_3");
                     SQL_AdMaster.AppendLine(",@City");
@@ -132,9 +136,13 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     SQL_AdMaster.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Product_Address ");
                     if (!I_objDBConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, "Customer_Product_Address", "CPA_ID"))
                     {
-                        SQL_AdMaster.AppendLine("([CPA_ID] ");
+                        SQL_AdMaster.AppendLine("([CPA_ID], ");
                     }
-                    SQL_AdMaster.AppendLine(",[CPA_Customer_ID] ");
+                    else
+                    {
+                        SQL_AdMaster.AppendLine("( ");
+                    }
+                    SQL_AdMaster.AppendLine("[CPA_Customer_ID] ");
                     SQL_AdMaster.AppendLine(",[CPA_Product_ID] ");
                     SQL_AdMaster.AppendLine(",[CPA_AM_ID] ");
                     SQL_AdMaster.AppendLine(",[CPA_Hold_Mail_YN] ");
@@ -144,12 +152,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     SQL_AdMaster.AppendLine(",[CPA_Created_By] ");
                     SQL_AdMaster.AppendLine(",[CPA_Entity_Id]) ");
                     SQL_AdMaster.AppendLine("VALUES ( ");
-                    if (!I_objDBConn.IsIdentitySet("Customer_Product_Address", "CPA_ID"))
+                    if (!I_objDBConn.IsIdentitySet(PELRORIO_DBN.Instance().CommonDBName, "Customer_Product_Address", "CPA_ID"))
                     {
-                        String SCPAId = Convert.ToString(DB_Com_Methods.GetNextValue(I_objDBConn, PELRORIO_DBN.Instance().DCDDBName + "..Customer_Product_Address", "CPA_ID"));
-                        SQL_AdMaster.AppendLine(SCPAId);
+                        String SCPAId = Convert.ToString(DB_Com_Methods.GetNextValue(I_objDBConn, PELRORIO_DBN.Instance().CommonDBName + "..Customer_Product_Address", "CPA_ID"));
+                        SQL_AdMaster.AppendLine(SCPAId + ",");
                     }
-                    SQL_AdMaster.AppendLine(",@sCustomerId");
+                    SQL_AdMaster.AppendLine("@sCustomerId");
                     SQL_AdMaster.AppendLine(",@Product");
                     SQL_AdMaster.AppendLine(",@AMID");
                     SQL_AdMaster.AppendLine(",@Hold_Mail_YN");
@@ -340,7 +348,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
         /// order: CustomerDetails, CustomerDetails_Misc, the DCD CustomerDetails, then the DCD
         /// CustomerGroup. Each insert runs only if the previous one succeeded. Returns null at the
         /// first failure, and rows already written by earlier inserts remain. On success it returns
-        /// a one-row table with the highest CustomerID.
+        /// a one-row table with the new CustomerID.
         /// </summary>
         public DataTable InsertCustomers(CustomerManagerData CustManager)
         {
@@ -369,9 +377,14 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 // The joint-holder columns are added only when the entity's AllowJointAccount
                 // setting is non-empty and starts with Y, in either case. An empty setting counts
                 // as not allowed.
-                if ( PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowJointAccount", Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowJointAccount", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
+                bool bAllowJoint = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowJointAccount", Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowJointAccount", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y";
+                if (bAllowJoint)
                 {
                     SQL.AppendLine(",JointAccountName1, CreditRating1, CreditRating2, SMS1, SMS2)");
+                }
+                else
+                {
+                    SQL.AppendLine(")");
                 }
 
                 SQL.AppendLine("VALUES (");
@@ -393,7 +406,14 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     SQL.AppendLine("1");
                 }
 
-                SQL.AppendLine(",GETDATE(), @editedby  , @txtOnlineAHName2 , @OnlineDocId2 , @OnlineDocId3 , @ddlOnlineDocType2 , @ddlOnlineDocType3)");
+                if (bAllowJoint)
+                {
+                    SQL.AppendLine(",GETDATE(), @editedby  , @txtOnlineAHName2 , @OnlineDocId2 , @OnlineDocId3 , @ddlOnlineDocType2 , @ddlOnlineDocType3)");
+                }
+                else
+                {
+                    SQL.AppendLine(",GETDATE(), @editedby)");
+                }
 
                 // The same lngNextID is bound in every insert, so the rows in all the schemas
                 // share one customer id.
@@ -496,12 +516,12 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
                             if (oConn.ExecuteSQL(SQL4.ToString(), p_Param3))
                             {
-                                // Reads the highest CustomerID in the table rather than returning
-                                // lngNextID itself.
-                                SQL2.AppendLine("SELECT max(CustomerID) as CustomerID from").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..CustomerDetails WITH (NOLOCK)");
-                                if (oConn.ExecuteSQL(SQL2.ToString()))
+                                // Reads back the CustomerID row that was just inserted with
+                                // lngNextID.
+                                SQL2.AppendLine("SELECT CustomerID as CustomerID from").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..CustomerDetails WITH (NOLOCK) WHERE CustomerID = @lngNextID");
+                                if (oConn.ExecuteSQL(SQL2.ToString(), p_Param3))
                                 {
-                                    return oConn.GetDataTable(SQL2.ToString());
+                                    return oConn.GetDataTable(SQL2.ToString(), p_Param3);
                                 }
                                 else
                                     return null;
