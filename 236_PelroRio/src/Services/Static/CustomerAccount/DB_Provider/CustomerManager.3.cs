@@ -118,6 +118,8 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
 
 				if(WhereCondition.Trim().Length > 0)
 					Sql.AppendLine(" WHERE " + WhereCondition + " ");
+				else
+					Sql.AppendLine(" WHERE 1=1 ");
 
 				if(ConsolCondition.Trim().Length  > 0)
 				{
