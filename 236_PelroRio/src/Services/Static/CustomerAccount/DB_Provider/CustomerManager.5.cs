@@ -213,7 +213,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     {
                         // "S" and "G" come from the same set of values that
                         // DB_Check_RC_Mapping_Existance filters on.
-                        oRM_Map[0].Customer_GS_Type = "S";
+                        oRM_Map[0].Customer_GS_Type = "G";
                     }
                     else
                     {
@@ -268,7 +268,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 else
                 {
                     //Get the RMs group by mapping between relationship managers in multiple groups.
-                    DataTable dtRMGroups = Get_Mapped_RMs(Core_String.gFixSQLString(CustManager.RelManager), bStoreIDFieldsInLRCMappingTables);
+                    DataTable dtRMGroups = Get_Mapped_RMs(Core_String.gFixSQLString(CustManager.BranchNo), bStoreIDFieldsInLRCMappingTables);
 
                     // Each row of dtRMGroups becomes one link, so a manager found in several teams
                     // gets one link per team.
@@ -305,7 +305,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             // Otherwise RM_ID and Customer_ID stay unset on these rows.
                             if (bStoreIDFieldsInLRCMappingTables)
                             {
-                                if (IsNullEmptyNothing(dr["RM_ID"]))
+                                if (!IsNullEmptyNothing(dr["RM_ID"]))
                                     oRM_Map[iCtr - 1].RM_ID = dr["RM_ID"].ToString();
                                 else
                                     oRM_Map[iCtr - 1].RM_ID = null;
