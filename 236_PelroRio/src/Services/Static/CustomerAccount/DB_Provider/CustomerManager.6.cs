@@ -258,8 +258,10 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerAsPriceProvider",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""))
                     {
-                        if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
-                        Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y"
+                        if ((PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""
+                        && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                         || (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerAsPriceProvider",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y" && CustomerInfo.CDM_Internal_External_Type))
                         {
@@ -369,6 +371,9 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         &&
                         PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerSuitabilityDate",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y"
+                        &&
+                        PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SuitabilityDateCheckInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""
                         &&
                         PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SuitabilityDateCheckInCustomerSetup",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y" && CustomerInfo.CDM_Suitability_Date_Flag)
@@ -758,8 +763,10 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerAsPriceProvider",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""))
                     {
-                        if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
-                        Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y"
+                        if ((PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""
+                        && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                         || (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerAsPriceProvider",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y" && CustomerInfo.CDM_Internal_External_Type))
                         {
@@ -1091,7 +1098,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     oParamValues[57] = oConn.GetINParameter("@Customer_Party_GL_Code", CustManager.Customer_Party_GL_Code, DbType.String);
                     oParamValues[58] = oConn.GetINParameter("@Limit_Status_Indicator", CustManager.Limit_Status_Indicator, DbType.String);
                     oParamValues[59] = oConn.GetINParameter("@CDM_Professional_Investor_YN", CustManager.CDM_Professional_Investor_YN, DbType.String);
-                    oParamValues[60] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.Customer_Party_GL_Code, DbType.String);
+                    oParamValues[60] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.CDM_Without_Personal_Guarantor_YN, DbType.String);
                     oParamValues[61] = oConn.GetINParameter("@CDM_Loan_Purpose", CustManager.CDM_Loan_Purpose, DbType.String);
                     oParamValues[62] = oConn.GetINParameter("@CDM_Base_Rate_Interest_Spread", CustManager.CDM_Base_Rate_Interest_Spread, DbType.String);
                     oParamValues[63] = oConn.GetINParameter("@CDM_Loan_scheme", CustManager.CDM_Loan_scheme, DbType.String);
@@ -1482,8 +1489,10 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerAsPriceProvider",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""))
                     {
-                        if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
-                        Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y"
+                        if ((PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "") != ""
+                        && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureInternalExternalTypeInCustomerSetup",
+                        Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                         || (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerAsPriceProvider",
                         Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y" && CustomerInfo.CDM_Internal_External_Type))
                         {
@@ -1823,7 +1832,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     oParamValues[57] = oConn.GetINParameter("@Customer_Party_GL_Code", CustManager.Customer_Party_GL_Code, DbType.String);
                     oParamValues[58] = oConn.GetINParameter("@Limit_Status_Indicator", CustManager.Limit_Status_Indicator, DbType.String);
                     oParamValues[59] = oConn.GetINParameter("@CDM_Professional_Investor_YN", CustManager.CDM_Professional_Investor_YN, DbType.String);
-                    oParamValues[60] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.Customer_Party_GL_Code, DbType.String);
+                    oParamValues[60] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.CDM_Without_Personal_Guarantor_YN, DbType.String);
                     oParamValues[61] = oConn.GetINParameter("@CDM_Loan_Purpose", CustManager.CDM_Loan_Purpose, DbType.String);
                     oParamValues[62] = oConn.GetINParameter("@CDM_Base_Rate_Interest_Spread", CustManager.CDM_Base_Rate_Interest_Spread, DbType.String);
                     oParamValues[63] = oConn.GetINParameter("@CDM_Loan_scheme", CustManager.CDM_Loan_scheme, DbType.String);
