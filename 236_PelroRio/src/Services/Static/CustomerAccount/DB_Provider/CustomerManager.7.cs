@@ -284,7 +284,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     }
                     // This column is logged only when the setting is present and starts with "Y"
                     // and the CustomerInfo flag is set.
-                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowOneTimeSSIKYCSetup", Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" && CustomerInfo.CDM_Verified_For_FirstTime && PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowOneTimeSSIKYCSetup ", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
+                    if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowOneTimeSSIKYCSetup", Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" && CustomerInfo.CDM_Verified_For_FirstTime && PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("AllowOneTimeSSIKYCSetup", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                     {
                         Query.AppendLine(",CDM_Verified_For_FirstTime ");
                     }
@@ -293,7 +293,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     if (PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerSuitabilityDate", Convert.ToInt32(CustManager.Customer_Entity_Id), "") != "" && PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureCustomerSuitabilityDate", Convert.ToInt32(CustManager.Customer_Entity_Id), "").Substring(0, 1).ToUpper() == "Y")
                     {
                         String captureSuitability = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureSuitabilityValidityPeriod", Convert.ToInt32(CustManager.Customer_Entity_Id), "");
-                        if (captureSuitability.Substring(0, 1).ToUpper() == "Y")
+                        if (captureSuitability != "" && captureSuitability.Substring(0, 1).ToUpper() == "Y")
                         {
 
                         }
@@ -687,7 +687,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             Query1.AppendLine(" ,@CDM_Professional_Investor_YN  ");
                             spValues[59] = oConn.GetINParameter("@CDM_Professional_Investor_YN", CustManager.CDM_Professional_Investor_YN, DbType.String);
                             Query1.AppendLine(" ,@CDM_Without_Personal_Guarantor_YN");
-                            spValues[60] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.Customer_Party_GL_Code, DbType.String);
+                            spValues[60] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.CDM_Without_Personal_Guarantor_YN, DbType.String);
                             Query1.AppendLine(" ,@CDM_Loan_Purpose");
                             spValues[61] = oConn.GetINParameter("@CDM_Loan_Purpose", CustManager.CDM_Loan_Purpose, DbType.String);
                             Query1.AppendLine(" ,@CDM_Base_Rate_Interest_Spread");
@@ -1608,7 +1608,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                                     Query1.AppendLine(" ,@CDM_Professional_Investor_YN  ");
                                     spValues[64] = oConn.GetINParameter("@CDM_Professional_Investor_YN", CustManager.CDM_Professional_Investor_YN, DbType.String);
                                     Query1.AppendLine(" ,@CDM_Without_Personal_Guarantor_YN");
-                                    spValues[65] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.Customer_Party_GL_Code, DbType.String);
+                                    spValues[65] = oConn.GetINParameter("@CDM_Without_Personal_Guarantor_YN", CustManager.CDM_Without_Personal_Guarantor_YN, DbType.String);
                                     Query1.AppendLine(" ,@CDM_Loan_Purpose");
                                     spValues[66] = oConn.GetINParameter("@CDM_Loan_Purpose", CustManager.CDM_Loan_Purpose, DbType.String);
                                     Query1.AppendLine(" ,@CDM_Base_Rate_Interest_Spread");
@@ -1719,6 +1719,7 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                             else
                             {
                                 // Returns false without running the new-values insert.
+                                if (LocalConnection) oConn.RollBackTransaction(true);
                                 return false;
                             }
                         }
