@@ -367,12 +367,10 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                     //Case 133081:[CUSTOMISATION] - HK - Regulatory Reporting Fields - SBL Loan Module - Files 1 to 15
                     SQL.AppendLine(",Doc_Issue_Country,Affiliate_code,Loan_grade,Borrower_grade,Connected_lending_party_indicator,credit_ac_no,EL_Per,PD,Asset_Class_Code");
                 }
-                // This is on only when CaptureHKMACustomerType is non-empty and both
-                // CaptureExtraFieldsInCustomerSetup and SaveAdditionalCustomerDetails start with
-                // Y. The first-character test here reads CaptureExtraFieldsInCustomerSetup, not
-                // CaptureHKMACustomerType.
+                // This is on only when both CaptureHKMACustomerType and
+                // SaveAdditionalCustomerDetails start with Y.
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureHKMACustomerType", int.Parse(EntityID), "") != "" && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", int.Parse(EntityID), "") != ""
-                    && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureExtraFieldsInCustomerSetup", int.Parse(EntityID), "").Substring(0, 1).ToUpper() == "Y" && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", int.Parse(EntityID), "").Substring(0, 1).ToUpper() == "Y")
+                    && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureHKMACustomerType", int.Parse(EntityID), "").Substring(0, 1).ToUpper() == "Y" && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", int.Parse(EntityID), "").Substring(0, 1).ToUpper() == "Y")
                 {
                     if (CustomerInfo.CDM_HKMA_Cust_Type_Code == true)
                     {
@@ -630,17 +628,18 @@ namespace PelroRio.Services.Static.CustomerAccount.DB_Provider
                 {
                     SQL.AppendLine(" WHERE CD.AccountNote = @NotesACNo ");
                 }
-                else if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CustomerSearchByAccountNoInCustomerSetup", Convert.ToInt32(EntityID), "").Substring(0, 1).ToUpper() == "Y" && AccountNo.Trim() != "")
+                else if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CustomerSearchByAccountNoInCustomerSetup", Convert.ToInt32(EntityID), "") != ""
+                    && PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CustomerSearchByAccountNoInCustomerSetup", Convert.ToInt32(EntityID), "").Substring(0, 1).ToUpper() == "Y" && AccountNo.Trim() != "")
                 {
                     //1919 Customer Approval on Account Number Basis
                     SQL.AppendLine(" WHERE CD.AccountNo = @AccountNo");
                 }
 
-                // The entity filter is appended with AND, so it relies on one of the WHERE
-                // branches above having been written.
+                // The entity filter is appended with AND when one of the WHERE branches above
+                // has been written, and starts the WHERE clause otherwise.
                 if (EntityID != null)
                 {
-                    SQL.AppendLine(" AND Customer_Entity_Id = @EntityID ");
+                    SQL.AppendLine(SQL.ToString().Contains(" WHERE ") ? " AND Customer_Entity_Id = @EntityID " : " WHERE Customer_Entity_Id = @EntityID ");
                 }
 
                 // All five parameters are always built, whichever criterion was used, and each is
