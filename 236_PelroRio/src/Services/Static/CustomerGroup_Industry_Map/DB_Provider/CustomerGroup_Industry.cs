@@ -152,13 +152,13 @@ namespace PelroRio.Services.Static.CustomerGroup_Industry_Map.DB_Provider
                 {
                     SQL = new StringBuilder();
                     IDbDataParameter[] oSQLParams1 = new IDbDataParameter[3];
-                    SQL.AppendLine(" SELECT IndustryId FROM " + PELRORIO_DBN.Instance().DefinitionDBName + " ..CustomerGroup_Industry_Map WHERE IndustryId = @IndustryId AND IndustryCode=@Industry_Code AND CustomerGroup = @CustGroup_Name ");
+                    SQL.AppendLine(" SELECT IndustryId FROM " + PELRORIO_DBN.Instance().DefinitionDBName + " ..CustomerGroup_Industry_Map WHERE IndustryId = @IndustryId AND IndustryCode=@Industry_Code AND CustomerGroup = @CustGroup_Name AND Active_YN <> 'N' ");
                     oSQLParams1[0] = new SqlParameter("@IndustryId", IA_CustGroup[iCount].IndustryId);
                     oSQLParams1[1] = new SqlParameter("@Industry_Code", IA_CustGroup[iCount].Industry_Code);
                     oSQLParams1[2] = new SqlParameter("@CustGroup_Name", IA_CustGroup[iCount].CustGroup_Name);
                     DataTable DTO_Check = new DataTable();
                     DTO_Check = oConn.GetDataTable(SQL.ToString(), oSQLParams1);
-                    if ((DTO_Check.Rows.Count >= 0))
+                    if ((DTO_Check.Rows.Count == 0))
                     {
                         //Code to Insert Data in to CustomerGroup_Industry_Map
 
