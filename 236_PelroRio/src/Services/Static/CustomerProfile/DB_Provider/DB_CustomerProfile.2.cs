@@ -204,6 +204,8 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         oRecordSet = rsRecordSet.Rows[iLcntr];
 
                         strSQL = new StringBuilder();
+                        strPrintName = "";
+                        strPrintName_Line2 = "";
 
                         var res = CustomerManager.LoadCustomer(I_str_AH_Entity_ID.ToString(), "", Convert.ToInt64(oRecordSet["CAH_Customer_Id"]), "", "", true, "");
 
@@ -221,7 +223,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             }
                             else
                             {
-                                if ((oCustomer[0].CustomerStatus.ToString().ToUpper().Trim() == "ALTERNATE") | (oCustomer[0].CustomerStatus.ToString().Trim().ToUpper().IndexOf("EITHER") > 0))
+                                if (oCustomer[0] != null && ((oCustomer[0].CustomerStatus.ToString().ToUpper().Trim() == "ALTERNATE") | (oCustomer[0].CustomerStatus.ToString().Trim().ToUpper().IndexOf("EITHER") >= 0)))
                                     strJointAccountSeparator = " &/OR ";
                                 else
                                     strJointAccountSeparator = " & ";
@@ -565,6 +567,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 strRecords = "SELECT AHI_Processed_YN FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Inserted " + DB_Com_Methods.WRPC() + " WHERE AHI_AH_Id = " + I_udt_AH.AH_Data.AH_ID.ToString();
                 rsRecordSet = oDBAccess.GetDataTable(strRecords);
+                strSQL = new StringBuilder();
 
                 if (rsRecordSet.Rows.Count > 0)
                 {
@@ -573,7 +576,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         strSQL = new StringBuilder();
                         strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Inserted " + DB_Com_Methods.WRLC() + " SET AHI_Doc_Type='" + FixSQLValue(I_udt_AH.AH_Data.AH_Doc_Type) + "',AHI_Doc_Id='" + FixSQLValue(I_udt_AH.AH_Data.AH_Doc_Id) + "'");
 
-                        if (PelroRioConfigs.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                        if (PelroRioConfigs.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                         {
                             strSQL.AppendLine( ", AHI_Relationship_No = '" + FixSQLValue(I_udt_AH.AH_Data.AH_Relationship_No) + "'");
                         }
@@ -610,7 +613,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                 strSQL = new StringBuilder();
                                 strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Inserted " + DB_Com_Methods.WRLC() + " SET AHI_Doc_Type='" + FixSQLValue(I_udt_AH.AH_Data.AH_Doc_Type) + "',AHI_Doc_Id='" + FixSQLValue(I_udt_AH.AH_Data.AH_Doc_Id) + "'");
 
-                                if (PelroRioConfigs.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                                if (PelroRioConfigs.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                                 {
                                     strSQL.AppendLine( ", AHI_Relationship_No = '" + FixSQLValue(I_udt_AH.AH_Data.AH_Relationship_No) + "'");
                                 }
@@ -620,7 +623,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     }
                 }
 
-                if (oDBAccess.ExecuteSQL(strSQL.ToString()))
+                if (strSQL.Length == 0 || oDBAccess.ExecuteSQL(strSQL.ToString()))
                 {
                     if (blnIsNewConn)
                     {
