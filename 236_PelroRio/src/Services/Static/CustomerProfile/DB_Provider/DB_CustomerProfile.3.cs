@@ -111,11 +111,14 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             I_strErrMsg = "Error : Update CustomerDetails (UPDATE ACCOUNTS)";
                             l_blnRet = false;
                             if (l_blnIsExtrenaldbConn == true) { l_dbCommonConn.RollBackTransaction(true); }
+                            return false;
                         }
                     }
-                    // This message replaces any earlier error text set inside the loop, so a
+                    // This message is set only when every update in the loop succeeded, so a
                     // caller sees the running count last.
                     I_strErrMsg = totalRowsAffected.ToString() + " Customer account(s) updated for eBBS Relationship no !";
+                    if (l_blnIsExtrenaldbConn == true) { l_dbCommonConn.CommitTransaction(OnErrorAction.DoNothing, true); }
+                    l_blnRet = true;
                 }
                 else
                 {
@@ -238,7 +241,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             // The config value is upper-cased and only its first character is
                             // compared, so "Yes" and "y" both switch relationship-number capture
                             // on.
-                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                             { strSQL.AppendLine(",AHD_Relationship_No = '" + SqlText(I_AHD_Relationship_No) + "'"); }
                             strSQL.AppendLine(" WHERE AHD_AH_Id = " + I_udt_AH.AH_Data.AH_ID);
                         }
@@ -253,7 +256,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 {
                     // With relationship capture on, a pending update is matched by relationship
                     // number; otherwise it is matched by document type and id.
-                    if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                    if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                     { l_udtFound = l_dbAccess.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Updated " + DB_Com_Methods.WRPC() + " WHERE AHU_AH_Id=" + I_udt_AH.AH_Data.AH_ID + " AND AHU_Relationship_No='" + SqlText(I_AHD_Relationship_No) + "' AND AHU_Processed_YN='N'"); }
                     else
                     { l_udtFound = l_dbAccess.GetDataTable("SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Updated " + DB_Com_Methods.WRPC() + " WHERE AHU_AH_Id=" + I_udt_AH.AH_Data.AH_ID + " AND AHU_Doc_Type='" + SqlText(I_AHD_Doc_Type) + "' AND AHU_doc_Id='" + SqlText(I_AHD_Doc_ID) + "' AND AHU_Processed_YN='N'"); }
@@ -285,7 +288,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         {
                             strSQL = new System.Text.StringBuilder();
                             strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Deleted SET AHD_Doc_Type='" + SqlText(I_AHD_Doc_Type) + "', " + "AHD_Doc_Id='" + SqlText(I_AHD_Doc_ID) + "', " + "AHD_Processed_YN='N', AHD_Created_At=GetDate(), AHD_Created_By='" + SqlText(UserID) + "'");
-                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                             { strSQL.AppendLine(",AHD_Relationship_No = '" + SqlText(I_AHD_Relationship_No) + "'"); }
                             strSQL.AppendLine(" WHERE AHD_AH_Id = " + I_udt_AH.AH_Data.AH_ID);
                         }
@@ -340,7 +343,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     strSQL = strSQL + " AHD_Entity_ID, ";
                 }
                 strSQL = strSQL + " AHD_Created_At, AHD_Created_By";
-                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                 {
                     strSQL = strSQL + ",AHD_Relationship_No ";
                 }
@@ -361,7 +364,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 strSQL = strSQL + ", GetDate() ";
                 strSQL = strSQL + ", '" + SqlText(UserID) + "'";
 
-                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                 {
                     strSQL = strSQL + ",'" + SqlText(I_AHD_Relationship_No) + "'";
                 }
@@ -392,6 +395,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             IFINIQDBAccess l_dbAccess = null;
             bool l_blnIsExtrenalDBAccess = false;
             bool correct = false;
+            bool l_blnRunSQL = false;
             try
             {
                 // The INSERT built below takes its processed flag from this field, so it must be
@@ -414,12 +418,14 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                     l_dbAccess.BeginTransaction(OnErrorAction.DoNothing);
                 }
 
+                strSQL = new System.Text.StringBuilder();
                 strSQL.AppendLine(Build_Q_AH_Inserted_SQL(I_udt_AH, UserID));
 
                 // Only the first row's processed flag is examined if several exist.
                 l_strSQL = "SELECT AHI_Processed_YN FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Inserted " + DB_Com_Methods.WRPC() + " WHERE " + "AHI_AH_Id = " + I_udt_AH.AH_Data.AH_ID;
 
                 l_udtFound = l_dbAccess.GetDataTable(l_strSQL);
+                l_blnRunSQL = (l_udtFound.Rows.Count == 0);
 
                 if (l_udtFound.Rows.Count > 0)
                 {
@@ -431,9 +437,10 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         strSQL = new System.Text.StringBuilder();
                         strSQL.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Inserted" + DB_Com_Methods.WRLC() + " SET " + "AHI_Doc_Type='" + SqlText(I_udt_AH.AH_Data.AH_Doc_Type) + "'," + "AHI_Doc_Id='" + SqlText(I_udt_AH.AH_Data.AH_Doc_Id) + "'");
 
-                        if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                        if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                         { strSQL.AppendLine(", AHI_Relationship_No = '" + SqlText(I_udt_AH.AH_Data.AH_Relationship_No) + "'"); }
                         strSQL.AppendLine(" WHERE " + "AHI_AH_Id=" + I_udt_AH.AH_Data.AH_ID.ToString());
+                        l_blnRunSQL = true;
                     }
                     else if (Convert.ToString(l_udt_Inserted["AHI_Processed_YN"]) == "Y")
                     {
@@ -444,7 +451,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             l_strSQL = "SELECT * FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Q_AH_Deleted " + DB_Com_Methods.WNLC() + " WHERE AHD_AH_Id = " + I_udt_AH.AH_Data.AH_ID;
                             // A pending delete is matched by relationship number when capture is
                             // on; otherwise it is matched by document type and id.
-                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                             { l_strSQL = l_strSQL + " AND AHD_Relationship_No ='" + SqlText(I_udt_AH.AH_Data.AH_Relationship_No) + "'"; }
                             else
                             { l_strSQL = l_strSQL + " AND AHD_Doc_Type ='" + SqlText(I_udt_AH.AH_Data.AH_Doc_Type) + "' AND AHD_Doc_ID ='" + SqlText(I_udt_AH.AH_Data.AH_Doc_Id) + "'"; }
@@ -483,9 +490,10 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                     + " ,AHI_Doc_ID ='" + SqlText(I_udt_AH.AH_Data.AH_Doc_Id) + "'"
                                     + " ,AHI_Created_At=GetDate()"
                                     + " ,AHI_Created_By='" + SqlText(UserID) + "'");
-                                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                                 { strSQL.AppendLine(", AHI_Relationship_No = '" + SqlText(I_udt_AH.AH_Data.AH_Relationship_No) + "'"); }
                                 strSQL.AppendLine(" WHERE " + "AHI_AH_Id=" + I_udt_AH.AH_Data.AH_ID.ToString());
+                                l_blnRunSQL = true;
                             }
                         }
                         else
@@ -508,6 +516,27 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         if (l_blnIsExtrenalDBAccess == true)
                         {
 
+                            l_dbAccess.RollBackTransaction(true);
+                        }
+                        correct = false;
+                        l_blnRunSQL = false;
+                    }
+                }
+
+                if (l_blnRunSQL == true)
+                {
+                    if (l_dbAccess.ExecuteSQL(strSQL.ToString()))
+                    {
+                        if (l_blnIsExtrenalDBAccess == true)
+                        {
+                            l_dbAccess.CommitTransaction(OnErrorAction.DoNothing, true);
+                        }
+                        correct = true;
+                    }
+                    else
+                    {
+                        if (l_blnIsExtrenalDBAccess == true)
+                        {
                             l_dbAccess.RollBackTransaction(true);
                         }
                         correct = false;
@@ -555,7 +584,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 }
 
                 strSQL = strSQL + " AHI_Created_At, AHI_Created_By ";
-                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                 {
                     strSQL = strSQL + ",AHI_Relationship_No ";
                 }
@@ -574,7 +603,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 strSQL = strSQL + ", GetDate() ";
                 strSQL = strSQL + ", '" + SqlText(UserID) + "'";
-                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("CaptureEBBSRelationshipNo", I_udt_AH.AH_Data.AH_Entity_Id, "").ToUpper().ToString().StartsWith("Y"))
                 {
                     strSQL = strSQL + ",'" + SqlText(I_udt_AH.AH_Data.AH_Relationship_No) + "'";
                 }
