@@ -276,6 +276,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                 {
                                     dbAccess.RollBackTransaction(true);
                                     status = false;
+                                    return status;
                                 }
                             }
                             else
@@ -284,6 +285,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                 {
                                     dbAccess.RollBackTransaction(true);
                                     status = false;
+                                    return status;
                                 }
                             }
                         }
