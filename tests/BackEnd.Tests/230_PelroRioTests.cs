@@ -657,6 +657,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Result>true<", body);
             Assert.Matches("SET WTM_ActiveYN='N'.*WTM_Super_type='Deal'.*WTM_LastModified_By= 'maker1'.*WHERE  WTM_ID in\\(4,5\\)", _b.SqlOutput);
+            Assert.Contains("@IUD_Type=U @old_new_flag=N", _b.SqlOutput);
         }
 
         [Fact]
