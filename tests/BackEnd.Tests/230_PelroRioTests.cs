@@ -713,6 +713,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Result>true<", body);
             Assert.Matches("WTM_Code= 'FXD'\\s*,WTM_Title = N'FX Deals'.*WHERE  WTM_ID in\\('4'\\)", _b.SqlOutput);
+            Assert.Single(_b.SqlOutput.Split('\n').Where(l => l.Contains("UPDATE") && l.Contains("Workflow_Type_Master")));
         }
 
         [Fact]
