@@ -884,6 +884,20 @@ namespace BackEnd.Tests
             string[] sql = _b.SqlOutput.Split('\n');
             Assert.Matches("'3',\\s*'5',\\s*'Y'", sql.Single(l => l.Contains("Insert into")));
             Assert.Matches("WT_Verified_YN='Y'.*WT_Verified_By='checker1'.*WT_Checker_id = '9'", sql.Single(l => l.Contains("UPDATE")));
+            Assert.DoesNotContain(sql, l => l.Contains("Delete from"));
+        }
+
+        [Fact]
+        public void VerifyTemplateWorkFlowMapping_DeletesOnlyTheRequestedTypesMapping()
+        {
+            _b.Rows("Template_Workflow_Map_Checker", "WT_Checker_id,WT_Action", "9,DELETE");
+
+            var (status, body) = Call("VerifyTemplateWorkFlowMapping", "<TemplateId>3</TemplateId><WorkflowTypeID>5</WorkflowTypeID><SuperType>Deal</SuperType><Config>Y</Config>"
+                + "<Login>checker1</Login><objectType>H</objectType><ActionFlag>DELETE</ActionFlag><CheckerID>9</CheckerID><workflowName>FX Deals</workflowName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Matches("where WT_Template_ID='3'\\s*and WT_Workflow_Type_ID='5'", _b.SqlOutput.Split('\n').Single(l => l.Contains("Delete from")));
         }
 
         [Fact]
