@@ -1045,6 +1045,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FillAccessDetails_UpdatesEachControlOfTheList()
+        {
+            string second = Regex.Match(Fac("x", "6"), "<a:FirstAccessControl>.*</a:FirstAccessControl>").Value;
+
+            var (status, body) = Call("FillAccessDetails", Fac("I_FillStruAddQueue", "5").Replace("</I_FillStruAddQueue>", second + "</I_FillStruAddQueue>") + "<Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            Assert.Contains("@tableUniColumnValueChanged=6 @IUD_Type=U", _b.SqlOutput);
+        }
+
+        [Fact]
         public void FillAccessDetails_Checker_RecordsAnInsertRequestOfANewControl()
         {
             var (status, body) = Call("FillAccessDetails_Checker", Fac("I_FillStruAddQueue", null) + "<Login>maker1</Login>");
