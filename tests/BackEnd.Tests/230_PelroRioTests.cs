@@ -1242,6 +1242,22 @@ namespace BackEnd.Tests
             Assert.Matches("FAC_Verified_YN='Y'.*FAC_Deleted_By='checker1'\\s*Where FAC_Checker_id = 7", sql);
         }
 
+        [Fact]
+        public void VerifySecondAccessControl_AppliesEachRequestOfTheBatchOnce()
+        {
+            _b.Rows("First_Access_Control_Checker", "FAC_Checker_id:bigint,FAC_Action", "7,DELETE", "8,UPDATE", "10,UPDATE");
+            System.Func<string, string, string> entry = (id, checker) => Regex.Match(Fac("x", id, checker), "<a:FirstAccessControl>.*</a:FirstAccessControl>").Value;
+
+            var (status, body) = Call("VerifySecondAccessControl", Fac("I_FillStruAddQueue", "6", "8").Replace("</I_FillStruAddQueue>", entry("5", "7") + entry("9", "10") + "</I_FillStruAddQueue>")
+                + "<DeleteFlag>false</DeleteFlag><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches("FAC_Verified_By='checker1'\\s*Where FAC_Checker_id = 10", sql);
+            Assert.DoesNotContain("where FAC_ID = '5'", sql);
+        }
+
         // SetupWorkflow: VerifySecondAccessControl_Checker .. Check_DuplicateColumnUser
         private const string Bm = "http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.WorkflowBlotterMetadata";
 
