@@ -1491,6 +1491,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("FillProductIDSchemeIDResult>4,S1<", body);
+            Assert.Contains("FillProductIDSchemeIDResult i:nil=\"true\"", Call("FillProductIDSchemeID", "<strProdName>102</strProdName><strSchemeName>Bronze</strSchemeName>").Body);
         }
 
         [Fact]
