@@ -2283,6 +2283,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void iudQBAdetails_Checker_RecordsAnInsertRequestForEachNewAction()
+        {
+            var (status, body) = Call("iudQBAdetails_Checker", "<qbaDetailslist xmlns:a=\"" + Wf + "\">" + Qba(0, 5, 9) + Qba(0, 6, 10) + "</qbaDetailslist><dbMode>INSERT</dbMode><user>maker1</user>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("iudQBAdetails_CheckerResult>true<", body);
+            var inserts = _b.SqlOutput.Split('\n').Where(l => l.Contains("Queue_Background_Actions_Checker")).ToArray();
+            Assert.Equal(2, inserts.Length);
+            Assert.Contains("@queueid=6 @buttonid=10", inserts[1]);
+        }
+
+        [Fact]
         public void VerifyRejectQBAData_VerifyInsertsTheNewActionThenMarksTheCheckerRow()
         {
             _b.Rows("Queue_Background_Actions_Checker", "QBA_Checker_ID:int,QBA_ID,QBA_QM_ID:bigint,QBA_WB_ID:bigint,QBA_Execution_Priority:int", "7,,5,9,2", "8,3,6,9,1");
