@@ -2592,6 +2592,8 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("WSM_Selection_key>SG -&gt; HK<", body);
             Assert.Contains("WHERE C.WSM_WTM_ID = 4 AND (C.WSM_VerifiedYN = 'N'", Sql());
+            Call("getWorkflowSequenceMasterData_Checker", "<workflowId>0</workflowId><mode>Checker</mode>");
+            Assert.Contains("WHERE 1 = 1 AND (C.WSM_VerifiedYN = 'N'", Sql());
         }
 
         [Fact]
