@@ -2720,6 +2720,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void getWorkflowBlotterMetaData_WSS_AnswersOnlyTheActiveColumnsOfTheWorkflow()
+        {
+            _b.Rows("Workflow_Blotter_Metadata", "WBM_Blotter_Header,WBM_Active_YN", "Trade,Y", "Old,N");
+
+            var (status, body) = Call("getWorkflowBlotterMetaData_WSS", "<workflowId>4</workflowId><Selection_level>Entity</Selection_level>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("WBM_Blotter_Header>Trade<", body);
+            Assert.DoesNotContain(">Old<", body);
+        }
+
+        [Fact]
         public void GetUserId_AnswersTheUserOfTheLogin()
         {
             _b.Rows("Login", "U_Id,L_Id", "U7,ops1", "U8,ops2");
