@@ -257,19 +257,19 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
             try
             {
                 SQL = new StringBuilder();
-                if (oConn == null)
-                {
-                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                }
                 for (int icount = 0; icount <= buttonmaster.Length - 1; icount++)
                 {
                     SQL = new StringBuilder();
+                    if (oConn == null)
+                    {
+                        oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                    }
                     SQL.AppendLine(" Select WB_Action from " + PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Buttons_Checker").Append(DB_Com_Methods.WNLC());
                     SQL.AppendLine(" Where WB_Checker_id = '" + Core_String.gFixSQLString(Convert.ToString(buttonmaster[icount].WB_Checker_id)) + "'");
                     string WorkFlowAction = oConn.GetDataTable(SQL.ToString()).Rows[0]["WB_Action"].ToString();
                     if (WorkFlowAction.ToUpper() == "INSERT" || WorkFlowAction.ToUpper() == "UPDATE")
                     {
-                       res= DB_SaveButtonDetails(buttonmaster, WFId, Login);
+                       res= DB_SaveButtonDetails(new ButtonMaster[] { buttonmaster[icount] }, WFId, Login);
                         if (res)
                         {
                             SQL = new StringBuilder();
@@ -284,12 +284,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             {
                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
-                            if (oConn.ExecuteSQL(SQL.ToString()))
+                            if (!oConn.ExecuteSQL(SQL.ToString()))
                             {
-                                return true;
+                                return false;
                             }
-
-                            return false;
                         }
                     }
                     else if (WorkFlowAction.ToUpper() == "DELETE")
@@ -315,12 +313,10 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                             {
                                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                             }
-                            if (oConn.ExecuteSQL(SQL.ToString()))
+                            if (!oConn.ExecuteSQL(SQL.ToString()))
                             {
-                                return true;
+                                return false;
                             }
-
-                            return false;
                         }
                     }
                 }
