@@ -123,6 +123,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void iudQBAdetails_Checker_multiEdit_RecordsEachNewActionOnce()
+        {
+            string qba = "<a:QueueBackgroundActions><a:QBA_ID>0</a:QBA_ID><a:QBA_QM_ID>{0}</a:QBA_QM_ID><a:QBA_WB_ID>9</a:QBA_WB_ID></a:QueueBackgroundActions>";
+
+            var (status, body) = MultiEdit("iudQBAdetails_Checker_multiEdit", "<qbaDetailslist xmlns:a=\"" + Wf + "\">" + string.Format(qba, 15) + string.Format(qba, 16)
+                + "</qbaDetailslist><user>maker1</user>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("iudQBAdetails_Checker_multiEditResult>2<", body);
+            Assert.Equal(new[] { "15", "16" }, Regex.Matches(_b.SqlOutput, "@queueid=(\\d+)").Cast<Match>().Select(m => m.Groups[1].Value));
+        }
+
+        [Fact]
         public void getQueueBackGroundActionsByModeButtonID_CallsTheButtonsFunctionWithTheButtonWhereItTakesThree()
         {
             _b.Rows("Workflow_Buttons", "WB_execution_object_subtype", "[fn_ExeArgs]");
