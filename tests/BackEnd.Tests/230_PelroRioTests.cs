@@ -452,6 +452,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SaveButtonDetailsWFB_SavesEveryButtonOfAWorkflowWithoutQueues()
+        {
+            var (status, body) = Call("SaveButtonDetailsWFB", "<buttonmaster xmlns:a=\"" + Wf + "\">" + Button("0", "Approve") + Button("9", "Release") + Button("0", "Reject")
+                + "</buttonmaster><WFId>4</WFId><Login>maker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Equal(new[] { "Approve", "Reject" }, sql.Where(l => l.Contains("INSERT INTO") && l.Contains("Workflow_Buttons ")).Select(l => Regex.Match(l, "N'(\\w+)'").Groups[1].Value));
+            Assert.Contains("WB_ID = '9'", sql.Single(l => l.Contains("UPDATE") && l.Contains("Workflow_Buttons ")));
+        }
+
+        [Fact]
         public void SaveButtonDetailsWFB_Checker_RecordsANewButtonWithAFreeGeneratedCode()
         {
             _b.Rows("SysColumns", "COLUMN_NAME", "WB_Code");
