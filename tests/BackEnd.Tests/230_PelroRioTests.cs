@@ -541,6 +541,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void VerifyButtonDetails_SavesAndMarksVerifiedEachRequestOfTheBatch()
+        {
+            _b.Rows("Workflow_Buttons_Checker", "WB_Checker_id,WB_Action", "7,UPDATE", "8,UPDATE");
+            string buttons = Button("9", "Approve").Replace("<a:WFBID>", "<a:WB_Checker_id>7</a:WB_Checker_id><a:WFBID>")
+                + Button("10", "Reject").Replace("<a:WFBID>", "<a:WB_Checker_id>8</a:WB_Checker_id><a:WFBID>");
+
+            var (status, body) = Call("VerifyButtonDetails", "<buttonmaster xmlns:a=\"" + Wf + "\">" + buttons + "</buttonmaster><DeleteFlag>false</DeleteFlag><WFId>4</WFId><Login>checker1</Login>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Result>true<", body);
+            string[] sql = _b.SqlOutput.Split('\n');
+            Assert.Equal(new[] { "9", "10" }, sql.Where(l => l.Contains("UPDATE") && l.Contains("Workflow_Buttons ")).Select(l => Regex.Match(l, "WB_ID = '(\\d+)'").Groups[1].Value));
+            Assert.Equal(new[] { "7", "8" }, sql.Where(l => l.Contains("WB_Verified_YN='Y'")).Select(l => Regex.Match(l, "WB_Checker_id = '(\\d+)'").Groups[1].Value));
+        }
+
+        [Fact]
         public void VerifyButtonDetails_Checker_InsertsTheRequestedNewButtonAndNothingForNoRequest()
         {
             _b.Rows("Workflow_Buttons_Checker", CheckerColumns, "7,INSERT,,Approve,usp_Approve,15,16,1,Y,4,Y,Y,N,s,t,s2,t2,st,r1,r2,r3,N,m,x,u,ur,e,c,m1,m3,m4,m5,maker1");
