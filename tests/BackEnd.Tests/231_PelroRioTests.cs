@@ -66,6 +66,7 @@ namespace BackEnd.Tests
             Assert.Contains("@Entity_ID=3", sql);
             Assert.Contains("@Misc4=ops", sql);
             Assert.Contains("NM.Product_Name like '%HS%'", sql);
+            Assert.Contains("(NM.Product_Name like '%HS%' or NM.ISIN like '%HS%')", sql);
         }
 
         [Fact]
@@ -141,6 +142,17 @@ namespace BackEnd.Tests
             _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName", "81,Wong", "92,Ho");
 
             string body = Ok("CustomerDeactivedSearch?QueryString=81&Mode=CustomerID&EntityID=3&LoginId=ops&LRCMode=NONLRC&I_Calling_Mode=DEAL&deacivate=None");
+
+            Assert.Contains("\"CustomerID\":81", body);
+            Assert.DoesNotContain("\"CustomerID\":92", body);
+        }
+
+        [Fact]
+        public void CustomerDeactivedSearch_NonLrc_SsiVerifyKeepsTheCustomerOfTheDocumentId()
+        {
+            _b.Rows("CustomerDetails_Misc", "CustomerID:bigint,CustomerName,AH_Doc_ID,ExternalID", "81,Wong,A123,A123", "92,Ho,A1234,A1234");
+
+            string body = Ok("CustomerDeactivedSearch?QueryString=A123&Mode=DOCID&EntityID=3&LoginId=ops&LRCMode=NONLRC&I_Calling_Mode=SSIVERIFY&deacivate=None");
 
             Assert.Contains("\"CustomerID\":81", body);
             Assert.DoesNotContain("\"CustomerID\":92", body);
