@@ -315,14 +315,13 @@ namespace PelroRio.DB_Provider.Customer_Group_Mapping
                             strSql = strAuditInsertColumns + I_CustomerGroup[I_Index].CustomerId.ToString() + ",'" + EscapeSqlText(I_CustomerGroup[I_Index].CustomerName) + "'";
                             // With auto-create switched on, the CustomerGroup column of the new
                             // image holds the customer name, or the group name when the trimmed
-                            // customer name is empty. With auto-create off, it always holds the
-                            // group name. CustomerName must be non-null here, because it is
-                            // trimmed.
+                            // customer name is null or empty. With auto-create off, it always
+                            // holds the group name.
                             if (oConfig.sAutoCreateCustomerGroupOnAccountCreation == "Y")
                             {
                                 if (I_CustomerGroup != null)
                                 {
-                                    if (String.IsNullOrEmpty(I_CustomerGroup[I_Index].CustomerName.Trim()))
+                                    if (I_CustomerGroup[I_Index].CustomerName == null || String.IsNullOrEmpty(I_CustomerGroup[I_Index].CustomerName.Trim()))
                                     {
                                         strSql = strSql + ",'" + EscapeSqlText(I_GroupName) + "'";
                                     }
