@@ -753,6 +753,27 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerGroupSetUp_Insert_Update_Delete_Customer_Segment_ADeleteUnderTheCollateralFlagLogsOnlyTheSelectedAuditFields()
+        {
+            _b.Settings("CaptureCollateralCalculationFlagInCustGroupSetUp,Y,6,N");
+            try
+            {
+                var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Insert_Update_Delete_Customer_Segment", Csf + "<I_Option>optDelete</I_Option><I_UdtCustSeg " + Cs + ">"
+                    + "<a:Group_Id>31</a:Group_Id><a:Group_Name>Gold</a:Group_Name><a:Group_Code>GE</a:Group_Code><a:Valid_From>2026-01-01T00:00:00</a:Valid_From><a:Valid_Till>2027-01-01T00:00:00</a:Valid_Till>"
+                    + "<a:Deleted_By>MKR</a:Deleted_By></I_UdtCustSeg><strMode>MAKER</strMode><I_EntityId>6</I_EntityId><bRemMap>false</bRemMap>");
+
+                Assert.True(200 == (int)status, body);
+                Assert.Contains("Insert_Update_Delete_Customer_SegmentResult>true<", body);
+                // The new image's values follow the columns selected (Created_At alone, empty).
+                Assert.Contains("'D','N',@Deleted_By,getdate(),@intSequenceId,@ip_address,'','','','','' ,@Collateral_CalculationYN  ,NULL )", _b.SqlOutput);
+            }
+            finally
+            {
+                _b.Settings();
+            }
+        }
+
+        [Fact]
         public void CustomerGroupSetUp_Insert_Update_Delete_Customer_Segment_SYVORIX_UpdatesTheGroupByItsCode()
         {
             var (status, body) = Soap("PelroRio_CustomerGroup_SetUp", "IPelroRio_CustomerGroup_SetUp", "Insert_Update_Delete_Customer_Segment_SYVORIX", Csf + "<I_Option>optUpdate</I_Option><I_UdtCustSeg " + Cs + ">"
