@@ -1098,6 +1098,13 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Get_isCustomerGroupMassMarketResult>1<", body);
             Assert.Contains("Where Group_Name = @CustGrp @CustGrp=Retail", _b.SqlOutput);
+
+            // A group whose Misc3 is empty is no mass-market group.
+            _b.Rows("Customer_Segment", "Group_Name,Misc3", "Retail,");
+            (status, body) = GroupMap("Get_isCustomerGroupMassMarket", "<CustGrp>Retail</CustGrp>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Get_isCustomerGroupMassMarketResult>0<", body);
         }
 
         [Fact]
