@@ -1934,6 +1934,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerGroupMapping_Delete_Group_Customers_LeavesTheARMCodeWhenTheSettingIsOff()
+        {
+            _b.Rows("SysColumns", "COLUMN_NAME");
+            _b.Rows("CustomerGroup_Log", "Cnt:int,CustomerGroup", "4,Wealth");
+            string customer = "<a:CustomerGroupData><a:CustomerGroup>Retail</a:CustomerGroup><a:CustomerId>601</a:CustomerId><a:CustomerName>Amend Co</a:CustomerName></a:CustomerGroupData>";
+
+            var (status, body) = GroupMap("Delete_Group_Customers", "<I_EntityId>3</I_EntityId><I_GroupName>Retail</I_GroupName><I_Customers " + Cg + ">" + customer + "<a:CustomerGroupData/></I_Customers>"
+                + "<blnRemoveMap>false</blnRemoveMap><blnSetLatest>true</blnSetLatest><I_CustomerGroup " + Cg + ">" + customer + "</I_CustomerGroup><strUser>OPS</strUser><IPAddress>127.0.0.1</IPAddress>"
+                + "<objconfit " + Cg + "><a:sUpdateLatestARMCodeInCustomerSetup>N</a:sUpdateLatestARMCodeInCustomerSetup></objconfit>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Delete_Group_CustomersResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("..CustomerGroup WHERE CustomerGroup='Retail' AND CustomerID = '601'", sql);
+            Assert.DoesNotContain("SET BranchNo", sql);
+        }
+
+        [Fact]
         public void CustomerRMSetup_Read_Mapped_Customers_From_Customer_Group_ReadsTheRMsActiveCustomersOfTheGroup()
         {
             _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type,RM_Group_Name", "Retail,Acme,S,S,Team A", "Retail,Other,S,S,Team B");
