@@ -3033,6 +3033,20 @@ namespace BackEnd.Tests
             Assert.Contains("VALUES(@IndustryId,@Industry_Code,@CustGroup_ID,@CustGroup_Name,@CreatedAt,@CreatedBy,'Y' )", sql);
             Assert.Contains(" Set Active_YN ='N' ,Verified_At = @VerifiedAt , Verified_By =@VerifiedBy ", sql);
         }
+
+        [Fact]
+        public void CustomerGroupIndustryMap_Insert_CustGroup_Industry_Map_AddsNoSecondRowForAMappingThatExists()
+        {
+            _b.Rows("CustomerGroup_Industry_Map", "IndustryId:bigint,IndustryCode,CustomerGroup,Active_YN", "5,AG,Gold,Y");
+
+            var (status, body) = Soap("CustomerGroup_Industry_Map", "ICustomerGroup_Industry_Map", "Insert_CustGroup_Industry_Map",
+                "<saveIndustry " + Cim + "><a:saveIndustry><a:CustGroup_ID>31</a:CustGroup_ID><a:CustGroup_Name>Gold</a:CustGroup_Name><a:IndustryId>5</a:IndustryId><a:Industry_Code>AG</a:Industry_Code></a:saveIndustry></saveIndustry>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_CustGroup_Industry_MapResult>false<", body);
+            Assert.Contains("@Industry_Code=AG", _b.SqlOutput);
+            Assert.DoesNotContain("INSERT INTO", _b.SqlOutput);
+        }
         [Fact]
         public void LoginChannelProductMap_DB_Get_Channel_Product_Map_ReadsTheLoginsProductsOfTheChannel()
         {
