@@ -396,7 +396,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
 
                 if (strFrom != "" && strTo != "")
                 {
-                    SQL.AppendLine(" AND Replace(convert(varchar(11),RCML_Inserted_at,106),' ','-') BETWEEN '" + EscapeSql(strFrom) + "' AND '" + EscapeSql(strTo) + "'");
+                    SQL.AppendLine(" AND CONVERT(date, RCML_Inserted_at) BETWEEN CONVERT(date, Replace('" + EscapeSql(strFrom) + "','-',' '), 106) AND CONVERT(date, Replace('" + EscapeSql(strTo) + "','-',' '), 106)");
                 }
 
                 SQL.AppendLine("  order by RCML_ID desc ");
