@@ -391,7 +391,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_BookSetUp
                         {
                             SQLExec.AppendLine(",@CML_Location");
                         }
-                        SQLExec.AppendLine(",'U',@LoginID,@Date,'N',@strSequenceId ");
+                        SQLExec.AppendLine(",'" + IUDTFlag + "',@LoginID,@Date,'N',@strSequenceId ");
                         SQLExec.AppendLine(" )");
                     }
 
