@@ -363,7 +363,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                             sqlInsertAudit.AppendLine(",@CML_Location");
                         }
                         
-                        sqlInsertAudit.AppendLine(",'U',@LoginID,@Date,'N',@strSequenceId ");
+                        sqlInsertAudit.AppendLine(",'" + IUDTFlag + "',@LoginID,@Date,'N',@strSequenceId ");
                         sqlInsertAudit.AppendLine(" )");
                     }
 
