@@ -68,6 +68,7 @@ namespace PelroRio.Services.DB_Provider.Compliance
             }
             catch (Exception ex)
             {
+                oConn.RollBackTransaction(true);
                 throw ex;
             }
             finally
