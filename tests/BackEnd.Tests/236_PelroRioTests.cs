@@ -1661,6 +1661,13 @@ namespace BackEnd.Tests
             Assert.Contains("where Rule_Id = '7';", sql);
             Assert.Contains("(Rule_desc,Limit_Ccy,Limit_Amount", sql);
             Assert.Contains("'New',", sql);
+
+            // A new active rule is stored as not verified yet.
+            int start = _b.SqlOutput.Length;
+            var (_, active) = Soap("Compliance_Rule", "ICompliance_Rule", "Save_Compliance_Rule_Definition", "<objRuleDefinition " + Cr + ">"
+                + "<a:Rule_Definition><a:Active_YN>Y</a:Active_YN><a:Created_By>MK1</a:Created_By><a:Limit_Ccy>EUR</a:Limit_Ccy><a:Rule_Desc>Live</a:Rule_Desc><a:U_Id>U9</a:U_Id></a:Rule_Definition></objRuleDefinition>");
+            Assert.Contains("Save_Compliance_Rule_DefinitionResult>true<", active);
+            Assert.Matches("'U9',\\s+'N'\\);", _b.SqlOutput.Substring(start));
         }
 
         [Fact]
@@ -2996,6 +3003,10 @@ namespace BackEnd.Tests
             Assert.Contains("IsDuplicateRecords_ComplianceRuleCustMapResult>false<", map);
             Assert.Contains(" AND Limit_Ccy = 'USD'", _b.SqlOutput);
             Assert.Contains(" AND RCM_Account_Type = 'SAV'", _b.SqlOutput);
+            // A later rule that is no duplicate does not hide an earlier one that is.
+            var (_, several) = Soap("Compliance_Rule", "ICompliance_Rule", "IsDuplicateRecords_Compliance_Rule_Definition", "<objRuleDefinition " + Cr + ">"
+                + "<a:Rule_Definition><a:Limit_Ccy>USD</a:Limit_Ccy><a:Rule_Desc>Cap</a:Rule_Desc></a:Rule_Definition><a:Rule_Definition><a:Limit_Ccy>EUR</a:Limit_Ccy><a:Rule_Desc>New</a:Rule_Desc></a:Rule_Definition></objRuleDefinition>");
+            Assert.Contains("IsDuplicateRecords_Compliance_Rule_DefinitionResult>true<", several);
         }
 
         private const string Cim = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static.CustomerGroup_Industry_Map\"";
