@@ -34,8 +34,12 @@ namespace BackEnd.Tests
         [InlineData("Get_All_ActiveBooks", "<EntityID>3</EntityID>", "BookDetails", "BookId:bigint,BookName", "11,Main", "BookName>Main<", "AND Book_Entity_Id = @EntityID")]
         [InlineData("Get_All_Mapped_ActiveBooks", "<LoginID>U1</LoginID><BookID>11</BookID><EntityID>3</EntityID>", "BookDetails", "BookId:bigint,BookName", "11,Main", "BookName>Main<",
             "AND LBM_LoginID = @LoginID")]
+        [InlineData("Get_All_Mapped_ActiveBooks", "<LoginID>U1</LoginID><BookID>11</BookID><EntityID>0</EntityID>", "BookDetails", "BookId:bigint,BookName", "11,Main", "BookName>Main<",
+            "Where BookActivationFlag = '0' AND BD.BookID = LBM.LBM_BookID")]
         [InlineData("Get_All_UnMapped_ActiveBooks", "<LoginID>U1</LoginID><BookID></BookID><EntityId>3</EntityId>", "BookDetails", "BookId:bigint,BookName", "12,Spare", "BookName>Spare<",
             "BookID NOT IN (Select LBM_BookId")]
+        [InlineData("Get_All_UnMapped_ActiveBooks", "<LoginID>U1</LoginID><BookID></BookID><EntityId>0</EntityId>", "BookDetails", "BookId:bigint,BookName", "12,Spare", "BookName>Spare<",
+            "Where BookActivationFlag = '0' AND BookID NOT IN (Select LBM_BookId")]
         [InlineData("Get_All_Active_MappedLogins", "<BookID>11</BookID><EntityId>3</EntityId>", "Login_Book_Map", "L_ID", "U1", "L_ID>U1<", "AND LBM_BookID = @BookID")]
         [InlineData("Get_All_Active_UnMappedLogins", "<BookID>11</BookID><EntityId>3</EntityId>", "Login", "L_Id", "U2", "L_ID>U2<", "Where LBM_Entity_Id = @EntityId")]
         [InlineData("GetAllActiveUserGroupSpecificLogins_UnMapped", "<BookID>11</BookID><EntityId>3</EntityId><UserGroup>G1</UserGroup>", "Login", "L_Id", "U2", "L_ID>U2<",
@@ -147,6 +151,25 @@ namespace BackEnd.Tests
             Assert.Contains("INSERT INTO BookMisc(BookID,BookName,BookType", sql);
             Assert.Contains("@strNextID= 42", sql);
             Assert.Contains("@I_EntityId=3 @I_BookId=42", sql);
+        }
+
+        [Fact]
+        public void Insert_Update_BookDetails_MovesTheBooksEntityMappingToTheNewEntity()
+        {
+            _b.Rows("Entity_Member_Map", "Entity_MemberMap_Id:int,Entity_Id:int,Member_Type,Member_ID", "9,3,B,11");
+            int start = _b.SqlOutput.Length;
+
+            var (status, body) = Soap("Insert_Update_BookDetails", "<IUDType>optUpdate</IUDType><I_udtBookDetails " + Dc + "><a:Bookname>Main</a:Bookname><a:BookId>11</a:BookId>"
+                + "<a:PhoneNumber>555</a:PhoneNumber><a:ActivationFlag>0</a:ActivationFlag><a:Misc1>M1</a:Misc1><a:BookType>T</a:BookType><a:Book_Entity_Id>4</a:Book_Entity_Id></I_udtBookDetails>"
+                + "<blnTragetFreqVal>false</blnTragetFreqVal><blnMICRCode>false</blnMICRCode><ip_address>127.0.0.1</ip_address><UserID>ADMIN</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Insert_Update_BookDetailsResult>true<", body);
+            string sql = _b.SqlOutput.Substring(start);
+            // The book's one mapping, stored under entity 3, is moved: no second mapping is inserted.
+            Assert.Contains("..Entity_Member_Map SET Entity_Id=@I_EntityId", sql);
+            Assert.Contains("@I_EntityId=4 @I_BookId=11", sql);
+            Assert.DoesNotContain("..Entity_Member_Map(", sql);
         }
 
         [Fact]
