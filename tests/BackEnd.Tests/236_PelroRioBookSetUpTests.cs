@@ -202,6 +202,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void DB_UpdateLoginBookAssignment_UnmapsThePairsInOneTransaction()
+        {
+            int start = _b.SqlOutput.Length;
+
+            var (status, body) = Soap("DB_UpdateLoginBookAssignment", "<I_udtMapAction>UnMap</I_udtMapAction><IA_UdtDealerInfo " + Dc + ">"
+                + "<a:ObjectInfo><a:ObjectId>11</a:ObjectId><a:ObjectName>U1</a:ObjectName></a:ObjectInfo><a:ObjectInfo><a:ObjectId>12</a:ObjectId><a:ObjectName>U1</a:ObjectName></a:ObjectInfo>"
+                + "</IA_UdtDealerInfo><I_EntityId>3</I_EntityId><ip_address>127.0.0.1</ip_address><UserID>ADMIN</UserID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_UpdateLoginBookAssignmentResult>true<", body);
+            string sql = _b.SqlOutput.Substring(start);
+            Assert.Matches("BEGIN TRANSACTION[\\s\\S]*DELETE FROM Login_Book_Map [^\\n]*@LBM_BookId=11[\\s\\S]*DELETE FROM Login_Book_Map [^\\n]*@LBM_BookId=12[\\s\\S]*COMMIT TRANSACTION", sql);
+        }
+
+        [Fact]
         public void Insert_Update_Book_Group_Master_InsertsTheGroupAndLogsIt()
         {
             var (status, body) = Soap("Insert_Update_Book_Group_Master", "<I_IudPreImage " + Dc + " /><I_Option>optInsert</I_Option><I_udtBookGroup " + Dc + ">"
