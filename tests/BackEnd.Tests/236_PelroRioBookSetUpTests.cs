@@ -347,6 +347,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void update_status_TwoApprovalsWriteEachCounterpartyOnce()
+        {
+            int start = _b.SqlOutput.Length;
+            string record = "<a:CounterParty_Master><a:CM_Code>C{0}</a:CM_Code><a:CM_Name>Name{0}</a:CM_Name><a:CM_Behaviour>B</a:CM_Behaviour><a:Misc1>M1</a:Misc1>"
+                + "<a:Created_At>01-Dec-2026</a:Created_At><a:CM_ID>{0}</a:CM_ID><a:CM_Active_YN>Y</a:CM_Active_YN><a:Misc5>M5</a:Misc5><a:CM_Entity_Id>3</a:CM_Entity_Id>"
+                + "<a:Verification_Status>Approved</a:Verification_Status><a:Last_Updated_By>CHECKER</a:Last_Updated_By><a:Product_Type>FX</a:Product_Type></a:CounterParty_Master>";
+
+            var (status, body) = Soap("update_status", "<objupdate " + Dc + ">" + string.Format(record, 5) + string.Format(record, 6) + "</objupdate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("update_statusResult>true<", body);
+            string sql = _b.SqlOutput.Substring(start);
+            // One UPDATE for each record: the second call does not run the first record's UPDATE again.
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(sql, ",CM_Name = @CM_Name, CM_Behaviour = @CM_Behaviour").Count);
+            Assert.Contains("@CM_Name=Name6 @CM_ID=6", sql);
+        }
+
+        [Fact]
         public void Delete_CounterPartyDetails_DeletesTheCounterpartyOfThatCodeAndEntity()
         {
             var (status, body) = Soap("Delete_CounterPartyDetails", "<I_CounterPatyDetails " + Dc + "><a:CM_Code>C5</a:CM_Code><a:CM_ID>5</a:CM_ID><a:CM_Entity_Id>3</a:CM_Entity_Id></I_CounterPatyDetails>");
