@@ -574,6 +574,17 @@ namespace BackEnd.Tests
             Assert.Contains("Entity_ID = @EntityID  AND", sql);
             Assert.Contains("AND PRM_Entity_ID = @EntityID", sql);
             Assert.Contains("@RestrictionCode=R1", sql);
+
+            // With the metals setting off, or not set, the restriction code leaves no account type out.
+            int seen = sql.Length;
+            _b.Settings("ACCodeSource,NEW,3,NEW", "AllowSpecialProcessingForMetalsInDCD,N,3,N");
+            (status, body) = Post("CustomerAccount", "Get_ACType_By_Visibility_Bitmap", "{\"VisibilityPattern\":\"1%\",\"EntityID\":3,\"RestrictionCode\":\"R1\",\"IsMultiEntityEnabled\":true}");
+            Assert.True(200 == (int)status, body);
+            _b.Settings("ACCodeSource,NEW,3,NEW");
+            (status, body) = Post("CustomerAccount", "Get_ACType_By_Visibility_Bitmap", "{\"VisibilityPattern\":\"1%\",\"EntityID\":3,\"RestrictionCode\":\"R1\",\"IsMultiEntityEnabled\":true}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">GOLD<", body);
+            Assert.DoesNotContain("Product_Restriction_Matrix", _b.SqlOutput.Substring(seen));
         }
 
         [Fact]
