@@ -486,7 +486,9 @@ namespace BackEnd.Tests
             (status, body) = Post("CustomerAccount", "CheckSSIAndKYCForAccountVerification", "{\"Flag\":\"KYC\",\"CustomerID\":\"501\",\"EntityId\":\"3\"}");
             Assert.True(200 == (int)status, body);
             Assert.Contains("<Cnt>0<", body);
-            Assert.Contains("AND WORSE_YN = 'Y'", _b.SqlOutput);
+            string kycSql = _b.SqlOutput;
+            Assert.Contains("AND WORSE_YN = 'Y'", kycSql);
+            Assert.DoesNotContain("WORSE_YN = 'N'", kycSql);
         }
 
         [Fact]
@@ -690,6 +692,12 @@ namespace BackEnd.Tests
 
             _b.Rows("Customerdetails", RelHeader, "777,PP,X1,,,,,,,,,,,,");
             Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "IC_Based_Account_RelationShip_Exist", RelCust).Item2);
+
+            // A request without the first id pair answers, rows or not.
+            _b.Rows("Customerdetails", RelHeader, "777,PP,X1,S,1,,,,,,,,,,");
+            (status, body) = Post("CustomerAccount", "IC_Based_Account_RelationShip_Exist", RelCust.Replace("\"ExternalId\":\"X1\"", "\"ExternalId\":\"\""));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<RelStatus>false<", body);
         }
 
         [Fact]
@@ -705,6 +713,10 @@ namespace BackEnd.Tests
 
             _b.Rows("Customerdetails_Misc", header, "777,X1,Z9,,,");
             Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "OCIS_Based_Account_Relationship_Exist", RelCust).Item2);
+
+            // Every requested id must be on the row: one holding the first and the last but not the second is no match.
+            _b.Rows("Customerdetails_Misc", header, "777,X1,Q9,Z3,,");
+            Assert.Contains("<RelStatus>false<", Post("CustomerAccount", "OCIS_Based_Account_Relationship_Exist", RelCust.Replace("\"External_Id_3\":\"\"", "\"External_Id_3\":\"Z3\"")).Item2);
         }
 
         [Fact]
