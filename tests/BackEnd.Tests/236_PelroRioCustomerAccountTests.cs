@@ -252,6 +252,13 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains(">true<", body);
             Assert.Contains("Verified_At=NULL", _b.SqlOutput);
+
+            // An entity without the SaveAdditionalCustomerDetails setting skips the optional step.
+            _b.Settings();
+            (status, body) = Post("CustomerAccount", "Verify_Customer", "{\"CustManager\":" + Cust
+                + ",\"EditedFields\":false,\"VerifiedDeactivatedFields\":false,\"LoginID\":\"U1\",\"GlobalServerDate\":\"02-Jan-2026\",\"IPAddress\":\"1.2.3.4\"}");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
         }
 
         [Fact]
