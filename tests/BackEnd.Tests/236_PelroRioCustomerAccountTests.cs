@@ -283,6 +283,13 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("ACME", body);
             Assert.Contains("@lngNextID=42", _b.SqlOutput);
+
+            // Another customer written meanwhile under a higher id is not the one answered.
+            _b.Rows("CustomerDetails", "MAXVAL:int,CustomerID:int,CustomerName", "41,42,ACME", "41,43,Other");
+            (status, body) = Post("CustomerAccount", "InsertCustomers", Cust);
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ACME", body);
+            Assert.DoesNotContain("Other", body);
         }
 
         [Fact]
