@@ -760,5 +760,36 @@ namespace BackEnd.Tests
             Assert.Contains("<strResponseString>ACCEPTED<", body);
             Assert.Equal((byte)'A', received[51]);
         }
+
+        [Fact]
+        public void sendReceiveRequestString_ReadsAReplyThatComesInPiecesUpToItsConfiguredLength()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            _b.Settings("ServerIPAddress,127.0.0.1,3,", "ServerPortNumber," + port + ",3,", "OnlineCIFSystem,ISO,3,", "OnlineCIFNoOFBytes,200,3,");
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var stream = client.GetStream();
+                    stream.Read(new byte[100], 0, 100);
+                    byte[] first = System.Text.Encoding.ASCII.GetBytes("00 " + new string('A', 97));
+                    stream.Write(first, 0, first.Length);
+                    System.Threading.Thread.Sleep(300);
+                    byte[] second = System.Text.Encoding.ASCII.GetBytes(new string('B', 100));
+                    stream.Write(second, 0, second.Length);
+                    // The connection stays open until the client closes it.
+                    stream.Read(new byte[1], 0, 1);
+                }
+            });
+
+            var (status, body) = Post("CustomerAccount", "sendReceiveRequestString", "[{\"strRequestString\":\"" + new string('R', 60) + "\",\"I_EntiyID\":\"3\",\"strHexaLen\":\"A\"}]");
+            server.Wait(5000);
+            listener.Stop();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<strResponseString>" + new string('A', 97) + new string('B', 100) + "<", body);
+        }
     }
 }
