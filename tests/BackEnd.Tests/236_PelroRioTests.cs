@@ -362,6 +362,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CommonData_DB_DeleteData_AnswersFalseWhenTheAuditOfAnyRowFails()
+        {
+            _b.Rows("Common_Data_Log", "Cnt:int", "4");
+            _b.Rows("Common_Data", "Data_Type,Data_Value,CommonData_ID:int", "Country,India,5");
+            string stored = "<a:CommonDataContract><a:CommonData_ID>5</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>India</a:Data_Value></a:CommonDataContract>";
+            string missing = "<a:CommonDataContract><a:CommonData_ID>6</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>Peru</a:Data_Value></a:CommonDataContract>";
+
+            var (status, missingLast) = Soap("CommonDataService", "ICommonData", "DB_DeleteData", "<I_UdtCommonData " + Cd + ">" + stored + missing + "</I_UdtCommonData><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS</strUser>");
+            var (_, missingFirst) = Soap("CommonDataService", "ICommonData", "DB_DeleteData", "<I_UdtCommonData " + Cd + ">" + missing + stored + "</I_UdtCommonData><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS</strUser>");
+
+            Assert.True(200 == (int)status, missingLast);
+            Assert.Contains("DB_DeleteDataResult>false<", missingLast);
+            Assert.Contains("DB_DeleteDataResult>false<", missingFirst);
+        }
+
+        [Fact]
         public void CommonData_DB_InsertData_MapsANewTypeToTheLoginThenInsertsAndLogsTheValue()
         {
             _b.Rows("Common_Data", "CommonData_ID:int,Data_Type,Data_Value", "5,Country,India");
