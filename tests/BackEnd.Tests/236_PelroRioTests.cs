@@ -843,6 +843,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PelroRioMapping_Read_2_Login_RM_Mapping_LeavesTheTypeColumnOutOfTheGroupBasedBranchWithoutAutoMapping()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,7,", "ShowDeactivatedRMsInMappingList,Y,7,");
+            _b.Rows("Login_RM_Map", "LoginID,RM_Group_Key,RM_Group_Name,RM_Parent_Group_Key", "LM7,12,Team B,G1");
+
+            var (status, body) = Mapping("Read_2_Login_RM_Mapping", "<I_strSelectedUser>LM7</I_strSelectedUser><I_EntityId>7</I_EntityId>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RM_Group_Name>Team B<", body);
+            Assert.Contains(" UNION  SELECT DISTINCT LoginID, LRM.RM_Group_Key, RM.RM_Group_Name, LRM.RM_Parent_Group_Key FROM ", _b.SqlOutput);
+        }
+
+        [Fact]
         public void PelroRioMapping_Get_RMGroups_2_OrdersByTheGivenDisplayOrderKey()
         {
             _b.Rows("RM_Group_Master", "RM_Group_Key,RM_Group_Name,RM_Parent_Group_key,Rel_Manager_Name", "G1,Team A,,Ann");
