@@ -2978,6 +2978,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CommonDataAdmin_DB_DeleteData_AnswersFalseWhenAnEarlierRowsAuditFails()
+        {
+            _b.Rows("Common_Data", "Data_Type,CommonData_ID:int", "Country,5");
+            string missing = "<a:CommonDataContract><a:CommonData_ID>6</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>Peru</a:Data_Value></a:CommonDataContract>";
+            string stored = "<a:CommonDataContract><a:CommonData_ID>5</a:CommonData_ID><a:Data_Type>Country</a:Data_Type><a:Data_Value>India</a:Data_Value></a:CommonDataContract>";
+
+            var (status, body) = Soap("CommonDataAdminService", "ICommonDataAdmin", "DB_DeleteData", "<I_UdtCommonData " + Cda + ">" + missing + stored + "</I_UdtCommonData><str_Ip_address>127.0.0.1</str_Ip_address><strUser>OPS</strUser>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DB_DeleteDataResult>false<", body);
+        }
+
+        [Fact]
         public void CommonDataAdmin_DB_InsertModewiseData_InsertsAnUnverifiedValueUnderTheUsersEntityAndAuditsIt()
         {
             _b.Rows("Common_Data", "CommonData_ID:int,Data_Type,Data_Value", "5,Country,India");
