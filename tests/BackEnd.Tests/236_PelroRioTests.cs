@@ -3957,6 +3957,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void PelroRioMapping_Insert_RM_Into_RMGroup_StampsTheServersDateAsTheMappingDateUnderGroupBasedMapping()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,4,");
+            _b.Rows("RM_Group_Details", "nextVal:int,RM_Group_Key", "7,G2");
+            _b.Rows("SysColumns", "COLUMN_NAME", "Mapping_Date");
+            string args = "<IA_RMGroup_Key_Name " + Rg + " /><I_udtRMGroup " + Rg + "><a:RM_Group><a:AutoMap_YN>N</a:AutoMap_YN><a:RM_Group_Key>G1</a:RM_Group_Key><a:RM_Group_Name>Team A</a:RM_Group_Name>"
+                + "<a:Rel_Manager_Name>Cy Lam</a:Rel_Manager_Name></a:RM_Group></I_udtRMGroup><I_udtLoginRMMap /><I_strRefreshLRCMapping>NO</I_strRefreshLRCMapping><intEntityId>4</intEntityId>"
+                + "<strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress><DelayAutoMappingInRMGrouping>Y</DelayAutoMappingInRMGrouping><DelayAutoRCMappingInRMGrouping>N</DelayAutoRCMappingInRMGrouping>";
+
+            var (status, body) = Mapping("Insert_RM_Into_RMGroup", args);
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("VALUES ('R8','G1','Cy Lam','N','N', getdate() ,'OPS')", _b.SqlOutput);
+        }
+
+        [Fact]
         public void PelroRioMapping_DB_Insert_Update_RM_Group_InsertsTheGroupForTheEntityAfterItsAudit()
         {
             var (status, body) = Mapping("DB_Insert_Update_RM_Group", "<I_Option>optInsert</I_Option><I_udtRMData " + Rg + "><a:RM_Group_Key>G9</a:RM_Group_Key><a:RM_Group_Name>Team B</a:RM_Group_Name></I_udtRMData>"
