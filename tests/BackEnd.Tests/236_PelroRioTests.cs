@@ -107,6 +107,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerAccount_GetCustomer_WithNoCriterionFiltersOnTheEntityAlone()
+        {
+            // No CustomerSearchByAccountNoInCustomerSetup for the entity: the setting reads empty.
+            _b.Settings("SaveAdditionalCustomerDetails,N,6,N");
+            _b.Rows("CustomerDetails", "CustomerID,CustomerName,Customer_Entity_Id", "501,Acme Ltd,6");
+
+            var (status, body) = _b.PostJson(_b.Address(Part, "CustomerAccount") + "/GetCustomer",
+                "{\"EntityID\":\"6\",\"CustomerName\":\"\",\"CustomePAN\":-1,\"NotesACNo\":\"\",\"AccountNo\":\"\",\"EditedCols\":false,\"CustomerLRCCheck\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"CustomerID\":501", body);
+            Assert.Contains("WHERE Customer_Entity_Id = @EntityID", _b.SqlOutput);
+        }
+
+        [Fact]
         public void DealerBookMapping_DB_Get_Entity_List_From_Login_AnswersTheLoginsEntities()
         {
             // One for the family of reads that bind their arguments and answer the rows (Get_Book_List, Get_Dealer_List, Get_SearchBook_List, DB_Get_MappedBooks, ...).
