@@ -306,6 +306,26 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void InsertCustomer_WithAdditionalDetailsWritesTheMiscRowAndItsAuditWithTheCustomersOwnValues()
+        {
+            // Only some of the entity's settings are set; the others (internal/external type, suitability validity) read empty.
+            _b.Settings("SaveAdditionalCustomerDetails,Y,3,N", "CaptureCustomerAsPriceProvider,Y,3,N", "CaptureCollateralFieldsInCustomerSetup,Y,3,N",
+                "AllowOneTimeSSIKYCSetup,Y,3,N", "CaptureCustomerSuitabilityDate,Y,3,N");
+            _b.Rows("SysColumns", "COLUMN_NAME", "CDM_Verified_For_FirstTime");
+            _b.Rows("LatestDealNumber", "DealNumber:bigint", "42");
+
+            var (status, body) = Post("CustomerAccount", "InsertCustomer", "{\"CustManager\":" + Cust.Replace("\"ContactPerson\":\"\"", "\"ContactPerson\":\"\",\"CDM_Without_Personal_Guarantor_YN\":\"Y\",\"Customer_Party_GL_Code\":\"GL9\"")
+                + ",\"BlnAllowNotesACNo\":true,\"AllowCCYAcNo\":false,\"EditedFields\":false,\"BlnAutoRCMapping\":false,\"blnVerifiedDeactivatedFields\":false,\"GlobalServerDate\":\"02-Jan-2026\",\"LoginID\":\"U1\",\"IPAddress\":\"1.2.3.4\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("<CustomerID>42<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("CustomerDetails_Misc_Log", sql);
+            Assert.Contains("@CDM_Without_Personal_Guarantor_YN=Y", sql);
+            Assert.DoesNotContain("@CDM_Without_Personal_Guarantor_YN=GL9", sql);
+        }
+
+        [Fact]
         public void UpdateCustomer_UpdatesTheCustomer()
         {
             _b.Rows("CustomerDetails", "CustomerID:int", "501");
@@ -569,6 +589,18 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("SELECT CustomerID,CustomerName,PrintName,CustomerType FROM", sql);
             Assert.Contains("AND CustomerType <> 'CONSOL'", sql);
+        }
+
+        [Fact]
+        public void Read_CustomerID_Name_WithoutAConditionStillOpensTheWhereClauseForTheConsolFilter()
+        {
+            _b.Rows("CustomerDetails", "CustomerID:bigint,CustomerName", "501,ACME");
+
+            var (status, body) = Post("CustomerAccount", "Read_CustomerID_Name", "{\"LoginID\":\"U1\",\"EntityID\":\"3\",\"WhereCondition\":\"\",\"ConsolCondition\":\"Y\",\"LoadAllCustomers\":\"Y\",\"CustomerLRCCheck\":\"N\"}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME<", body);
+            Assert.Matches("(?s)CustomerDetails CD.*?WHERE.*?AND CustomerType <> 'CONSOL'", _b.SqlOutput);
         }
 
         [Fact]
