@@ -293,7 +293,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
 				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
 				// Reuses the mapped-customers query with a single CustomerID column so it can
 				// serve as the IN subquery; its select list must stay one column.
-				GroupCustomers = Get_Mapped_Group_Customers_SQL("DISTINCT CGR.CustomerID", oInput, strOrderByColumnName, PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, ""), PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId, ""));
+				GroupCustomers = Get_Mapped_Group_Customers_SQL("DISTINCT CGR.CustomerID", oInput, "", PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, ""), PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("StoreIDFieldsInLRCMappingTables", I_EntityId, ""));
 				SQLUnMapped = "SELECT DISTINCT cd.CustomerName as Customer_Name,";
 				SQLUnMapped = SQLUnMapped + "CASE WHEN CD.CustomerID IN(" + GroupCustomers + " ) THEN 'Y'";
 				if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, "") == "Y" || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("EnableGroupBasedMapping", I_EntityId, "") == "YES")
