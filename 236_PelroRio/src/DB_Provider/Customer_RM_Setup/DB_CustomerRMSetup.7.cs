@@ -241,7 +241,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                 oRCGMData.RM_Group_Name = I_strRMGroupName;
                 oRCGMData.Customer_Group_Name = I_strCustomerGroupName;
                 //Check configmaster whether id is yes,y.
-                SQL = Get_Mapped_Group_Customers_SQL("DISTINCT CD.CustomerID", oRCGMData, strOrderByColumnName, EnableGroupBasedMapping, storeCustomerId);
+                SQL = Get_Mapped_Group_Customers_SQL("DISTINCT CD.CustomerID", oRCGMData, "", EnableGroupBasedMapping, storeCustomerId);
                 strSQL = "Select A.Customer_Name  ";
                 // ToUpper is applied only to the "YES" test, so "yes" is accepted here but a
                 // lowercase "y" is not.
