@@ -223,7 +223,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     {
                         SQL.AppendLine(" AND RCM.RM_Group_Name='" + SqlLiteral(I_sRMGroupName) + "'");
                     }
-                    if (StoreIDFieldsInLRCMappingTables == "YES")
+                    if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                     {
                         SQL.AppendLine(" AND CD.CustomerId = RCM.CustomerId ");
                     }
@@ -278,7 +278,7 @@ namespace PelroRio.DB_Provider.Customer_RM_Setup
                     {
                         SQL.AppendLine(" AND RCM.RM_Group_Name='" + SqlLiteral(I_sRMGroupName) + "'");
                     }
-                    if (StoreIDFieldsInLRCMappingTables == "YES")
+                    if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
                     {
                         SQL.AppendLine(" AND CD.CustomerId = RCM.CustomerId ");
                     }
