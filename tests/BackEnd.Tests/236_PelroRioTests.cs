@@ -2114,6 +2114,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerRMSetup_Read_Mapped_CustomerGroups_And_Single_Customers_JoinsTheMappedGroupsToTheirCustomersForAManagerOrAGroupAlone()
+        {
+            _b.Settings("EnableGroupBasedMapping,Y,5,");
+            _b.Rows("RM_Group_Master", "Parent,Child", "Team P,");
+            _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type", "Retail,Acme,S,G");
+
+            var (status, body) = RmSetup("Read_Mapped_CustomerGroups", "{\"oInput\":{\"RM_Group_Name\":\"\",\"Rel_Manager_Name\":\"Ann\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_Entity_Id\":5}");
+            var (groupStatus, groupBody) = RmSetup("Read_Mapped_CustomerGroups", "{\"oInput\":{\"RM_Group_Name\":\"Team A\",\"Rel_Manager_Name\":\"\",\"EntityID\":5},\"strOrderByColumnName\":\"\",\"I_Entity_Id\":5}");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.True(200 == (int)groupStatus, groupBody);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE (LTRIM(RTRIM(Rel_Manager_Name))='Ann' OR Rel_Manager_Name = '') AND Access_Type='Y' AND Customer_GS_Type='G' AND CD.CustomerName = CG.CustomerName AND CG.CustomerGroup = CGR.Customer_Group_Name AND CD.CustomerActivationFlag=0", sql);
+            Assert.Contains("WHERE RM_Group_Name='Team P' AND Access_Type='Y'  AND Customer_GS_Type='G' AND CD.CustomerName = CG.CustomerName AND CG.CustomerGroup = CGR.Customer_Group_Name AND CD.CustomerActivationFlag=0", sql);
+        }
+
+        [Fact]
         public void CustomerRMSetup_Read_Mapped_Customer_Names_ReadsTheManagersCustomersAndIgnoresAnUnsafeOrder()
         {
             _b.Rows("RM_Customer_Group_Map", "Customer_Group_Name,Customer_Name,RM_GS_Type,Customer_GS_Type,CustomerID", "Retail,Acme,S,S,501");
@@ -2141,6 +2159,7 @@ namespace BackEnd.Tests
             Assert.Contains("SELECT CustomerGroup , Customer_Name, RM_GS_Type,Customer_GS_Type,Access_Type,Valid_From,Valid_To,Created_By,Created_At,RM_Group_Name,Rel_Manager_Name FROM #Temp_RCMap", sql);
             Assert.Contains("DROP TABLE #Temp_RCMap", sql);
         }
+
 
         [Fact]
         public void CustomerRMSetup_DB_Update_DeleteSelected_Customer_AuditsEachSelectedMappingAndDeletesThem()
@@ -2353,6 +2372,7 @@ namespace BackEnd.Tests
             Assert.Contains("AND (Rel_Manager_Name = 'Ann' OR COALESCE(Rel_Manager_Name,'') = '')  AND RM_Group_Name = 'Team A') THEN 'Y'", sql);
             Assert.Contains("AND RM_Group_Name = 'Team P') THEN 'Y'ELSE 'N' END AS MAPPED_YN", sql);
         }
+
             private (System.Net.HttpStatusCode, string) LoginRm(string operation, string body)
         {
             return Soap("LoginRMMap", "ILoginRMMap", operation, body);
