@@ -2160,6 +2160,21 @@ namespace BackEnd.Tests
             Assert.Contains("DROP TABLE #Temp_RCMap", sql);
         }
 
+        [Fact]
+        public void CustomerRMSetup_Bulk_Insert_CustomerGroup_RM_Mapping_FillsTheTemporaryTableWithTheColumnsTheInsertTakesUnderTheSettings()
+        {
+            _b.Settings("EnableGroupBasedMapping,YES,5,", "EnableCustomerRMMapHistory,YES,5,", "StoreIDFieldsInLRCMappingTables,Y,5,");
+
+            var (status, body) = RmSetup("Bulk_Insert_CustomerGroup_RM_Mapping", "{\"I_strCustGroupName\":[\"Retail\"]," + RmInput + ",\"I_EntityId\":5}");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("SELECT 'Retail' as CustomerGroup,'' as Customer_Name,'S' RM_GS_Type,'G' Customer_GS_Type", sql);
+            Assert.Contains("GetDate() as Created_At,'Y' AS MainRM_YN,'0' as CustomerId,RGD.RM_Id,'Team A' as RM_Group_Name , 'Ann' as Rel_Manager_Name INTO #Temp_RCMap", sql);
+            Assert.Contains("Created_At,MainRM_YN,CustomerId,RM_Id,RM_Group_Name,Rel_Manager_Name", sql);
+        }
 
         [Fact]
         public void CustomerRMSetup_DB_Update_DeleteSelected_Customer_AuditsEachSelectedMappingAndDeletesThem()
