@@ -2388,6 +2388,17 @@ namespace BackEnd.Tests
             Assert.Contains("AND RM_Group_Name = 'Team P') THEN 'Y'ELSE 'N' END AS MAPPED_YN", sql);
         }
 
+        [Fact]
+        public void CustomerRMSetup_Get_Map_UnMapped_Customers_From_Group_For_Mapping_CSP_LeavesTheOrderColumnOutOfTheSubquery()
+        {
+            _b.Rows("RM_Customer_Group_Map", "Customer_Name,MAPPED_YN,Customer_GS_Type", "Acme,Y,G");
+
+            var (status, body) = RmSetup("Get_Map_UnMapped_Customers_From_Group_For_Mapping_CSP", "{" + RmInput + ",\"strOrderByColumnName\":\"Customer_Name DESC\",\"I_EntityId\":5}");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("\"MAPPED_YN\":\"Y\"", body);
+            Assert.DoesNotContain("Order by Customer_Name DESC", _b.SqlOutput);
+        }
             private (System.Net.HttpStatusCode, string) LoginRm(string operation, string body)
         {
             return Soap("LoginRMMap", "ILoginRMMap", operation, body);
