@@ -62,6 +62,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                    {
                        foreach (System.Data.DataRow O_row in O_dltCustomerDetails.Rows)
                        {
+                           O_objSQL = new StringBuilder();
                            O_objSQL.AppendLine("UPDATE "
                                    + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc " + DB_Com_Methods.WRLC() + " SET ");
 
@@ -210,6 +211,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                            if (I_strUseAdvancedAuditTrailLogic == "Y" | I_strUseAdvancedAuditTrailLogic == "YES")
                                O_objCustomerData_For_Audit_Trail = O_objCustomerRF.GetCustomer(I_entityId.ToString(), "", (long)O_objCustomerAH.Rows[I]["CAH_Customer_ID"], "", "", true, "");
                            O_drow = O_objCustomerAH.Rows[I];
+                           O_objSQL = new StringBuilder();
                            switch (Convert.ToString(O_drow["CAH_Sequence_Id"].ToString().Trim()))
                            {
                                case "1":
@@ -371,12 +373,17 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                        break;
                                    }
                                }
+                               else
+                               {
+                                   O_bln_IsSuccessful = false;
+                                   break;
+                               }
                            }
                        }
                        if (O_bln_IsSuccessful)
                        {
                            O_objSQL = new StringBuilder();
-                           O_objSQL.AppendLine("SELECT CustomerId,Signatory_CIN1,Signatory_CIN2,Signatory_CIN3,Signatory_CIN4 FROM "
+                           O_objSQL.AppendLine("SELECT CustomerId,Signatory_CIN1,Signatory_CIN2,Signatory_CIN3,Signatory_CIN4,Signatory_CIN5 FROM "
                                + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails" + DB_Com_Methods.WNLC() + " WHERE Signatory_CIN1='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "' OR Signatory_CIN2='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "' OR Signatory_CIN3='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "' OR Signatory_CIN4='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "'");
 
                            O_AH_Data = O_objDBaccess.GetDataTable(O_objSQL.ToString());
@@ -386,7 +393,10 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                            {
                                for (i = 0; i <= O_AH_Data.Rows.Count - 1; i++)
                                {
-                                   if ((string)O_AH_Data.Rows[i]["Signatory_CIN1"] == O_strEHD_PrimaryKey_Relationsip_No)
+                                   O_objSQL = new StringBuilder();
+                                   if (I_strUseAdvancedAuditTrailLogic == "Y" | I_strUseAdvancedAuditTrailLogic == "YES")
+                                       O_objCustomerData_For_Audit_Trail = O_objCustomerRF.GetCustomer(I_entityId.ToString(), "", Convert.ToInt64(O_AH_Data.Rows[i]["CustomerId"]), "", "", true, "");
+                                   if (Convert.ToString(O_AH_Data.Rows[i]["Signatory_CIN1"]) == O_strEHD_PrimaryKey_Relationsip_No)
                                    {
                                        O_objSQL.AppendLine("UPDATE "
                                        + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WRLC() + " SET Signatory_CIN1='" + Core_String.gFixSQLString(I_str_New_Doc_Type) + " - " + Core_String.gFixSQLString(I_str_New_Doc_No) + "'");
@@ -402,7 +412,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                        }
                                        O_objSQL.AppendLine(" WHERE CustomerId=" + O_AH_Data.Rows[i]["CustomerId"] + " AND Signatory_CIN1='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "'");
                                    }
-                                   else if ((string)O_AH_Data.Rows[i]["Signatory_CIN2"] == O_strEHD_PrimaryKey_Relationsip_No)
+                                   else if (Convert.ToString(O_AH_Data.Rows[i]["Signatory_CIN2"]) == O_strEHD_PrimaryKey_Relationsip_No)
                                    {
                                        O_objSQL.AppendLine("UPDATE "
                                        + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WRLC() + " SET Signatory_CIN2='" + Core_String.gFixSQLString(I_str_New_Doc_Type) + " - " + Core_String.gFixSQLString(I_str_New_Doc_No) + "'");
@@ -418,7 +428,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                        }
                                        O_objSQL.AppendLine(" WHERE CustomerId=" + O_AH_Data.Rows[i]["CustomerId"] + " AND Signatory_CIN2='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "'");
                                    }
-                                   else if ((string)O_AH_Data.Rows[i]["Signatory_CIN3"] == O_strEHD_PrimaryKey_Relationsip_No)
+                                   else if (Convert.ToString(O_AH_Data.Rows[i]["Signatory_CIN3"]) == O_strEHD_PrimaryKey_Relationsip_No)
                                    {
                                        O_objSQL.AppendLine("UPDATE "
                                        + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WRLC() + " SET Signatory_CIN3='" + Core_String.gFixSQLString(I_str_New_Doc_Type) + " - " + Core_String.gFixSQLString(I_str_New_Doc_No) + "'");
@@ -434,7 +444,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                        }
                                        O_objSQL.AppendLine(" WHERE CustomerId=" + O_AH_Data.Rows[i]["CustomerId"] + " AND Signatory_CIN3='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "'");
                                    }
-                                   else if ((string)O_AH_Data.Rows[i]["Signatory_CIN4"] == O_strEHD_PrimaryKey_Relationsip_No)
+                                   else if (Convert.ToString(O_AH_Data.Rows[i]["Signatory_CIN4"]) == O_strEHD_PrimaryKey_Relationsip_No)
                                    {
                                        O_objSQL.AppendLine("UPDATE "
                                        + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WRLC() + " SET Signatory_CIN4='" + Core_String.gFixSQLString(I_str_New_Doc_Type) + " - " + Core_String.gFixSQLString(I_str_New_Doc_No) + "'");
@@ -450,7 +460,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                        }
                                        O_objSQL.AppendLine(" WHERE CustomerId=" + O_AH_Data.Rows[i]["CustomerId"] + " AND Signatory_CIN4='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "'");
                                    }
-                                   else if ((string)O_AH_Data.Rows[i]["Signatory_CIN5"] == O_strEHD_PrimaryKey_Relationsip_No)
+                                   else if (Convert.ToString(O_AH_Data.Rows[i]["Signatory_CIN5"]) == O_strEHD_PrimaryKey_Relationsip_No)
                                    {
                                        O_objSQL.AppendLine("UPDATE "
                                        + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails " + DB_Com_Methods.WRLC() + " SET Signatory_CIN5='" + Core_String.gFixSQLString(I_str_New_Doc_Type) + " - " + Core_String.gFixSQLString(I_str_New_Doc_No) + "'");
@@ -466,7 +476,11 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                        }
                                        O_objSQL.AppendLine(" WHERE CustomerId=" + O_AH_Data.Rows[i]["CustomerId"] + " AND Signatory_CIN5='" + Core_String.gFixSQLString(O_strEHD_PrimaryKey_Relationsip_No) + "'");
                                    }
-                                   if (I_strUseAdvancedAuditTrailLogic.Substring(1, 1) != "Y")
+                                   else
+                                   {
+                                       continue;
+                                   }
+                                   if (I_strUseAdvancedAuditTrailLogic.Substring(0, 1) != "Y")
                                    {
                                        if (ExecuteSQLWithRecordCount(O_objDBaccess, O_objCmd, O_objSQL.ToString(), O_objAHNameChangeAndUpdateCount.O_intTemp) == 1)
                                        {
@@ -493,6 +507,11 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                                                break;
                                            }
                                        }
+                                       else
+                                       {
+                                           O_bln_IsSuccessful = false;
+                                           break;
+                                       }
 
                                    }
                                }
@@ -508,6 +527,8 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                            else
                            {
                                O_objEditAHResponse.ErrorMessage = "Error : Update Signatory CIN (UPDATE ACCOUNTS) : CIN Change";
+                               if (O_blnErrorStatus)
+                                   O_objDBaccess.RollBackTransaction(true);
                                return false;
                            }
                        }
