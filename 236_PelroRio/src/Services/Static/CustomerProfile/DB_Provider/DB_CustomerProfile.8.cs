@@ -367,6 +367,11 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
             try
             {
                 DataTable dt_Customer = new DataTable("Dummy");
+                foreach (string strColumn in new string[] { "AH_Visually_Impaired_YN", "AH_Risk_Profile_Rating", "AH_IPQ_Last_Update_Date", "AH_IPQ_Last_Update_Within_OneYear", "AH_Education_Level", "AH_IPQ_EducationLevel_Score", "AH_IPQ_TimeHorizon_Score", "AH_Customer_Expected_Time_Horizon", "AH_Net_Worth_Declaration", "AH_CIF_No", "AH_Name", "AH_Address_1", "AH_Address_2", "AH_Address_3", "AH_City", "AH_State", "AH_Doc_Id", "AH_Contact_1", "AH_Contact_2", "AH_Contact_3", "AH_Contact_4", "AH_Email", "AH_Country_Residence", "AH_Country_Nationality", "AH_Doc_Type" })
+                {
+                    dt_Customer.Columns.Add(strColumn);
+                }
+                dt_Customer.Columns.Add("AH_Birth_Date", typeof(DateTime));
 
                 objParamEntityCode[0] = objDBCon.GetINParameter("@EntityId", EntityId, DbType.String);
                 dtbl_Entity_Code = new DataTable("EntityCode");
@@ -398,6 +403,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                 if (dtbl_IPQ_Score.Rows.Count > 0)
                 {
+                    dt_Customer.Rows.Add(dt_Customer.NewRow());
                     // Each score row's first column is text split by '|'. A row's kind is decided
                     // by which keyword its text contains, checked in this order, and every matched
                     // branch continues to the next row. A row that contains several keywords is
@@ -435,7 +441,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             dt_Customer.Rows[0]["AH_IPQ_Last_Update_Date"] = dtbl_IPQ_Score.Rows[intCnt].ItemArray[0].ToString().Substring(0, dtbl_IPQ_Score.Rows[intCnt].ItemArray[0].ToString().IndexOf("|"));
                             if (DateTime.TryParse(dtbl_IPQ_Score.Rows[intCnt].ItemArray[0].ToString().Substring(0, dtbl_IPQ_Score.Rows[intCnt].ItemArray[0].ToString().IndexOf("|")), out dtCheck))
                             {
-                                dtbl_IPQ_Score.Rows[intCnt].ItemArray[0].ToString().Substring(0, dtbl_IPQ_Score.Rows[intCnt].ItemArray[0].ToString().IndexOf("|"));
+                                dt_Customer.Rows[0]["AH_IPQ_Last_Update_Within_OneYear"] = dtCheck >= DateTime.Today.AddYears(-1) ? "Y" : "N";
                             }
                             else
                             {
@@ -520,6 +526,10 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                     if (dtbl_IPQ_Details.Rows.Count > 0)
                     {
+                        if (dt_Customer.Rows.Count == 0)
+                        {
+                            dt_Customer.Rows.Add(dt_Customer.NewRow());
+                        }
                         // Details are read by column position, not by name, so the procedure's
                         // column order must stay as these ordinals expect. Index 1 is skipped, and
                         // country of residence at 25 is read before nationality at 24.
