@@ -83,7 +83,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 FDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor();
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT  CCM_Code,CCM_Description,CCM_SBU_Code  FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Constitution_Master").Append(DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" WHERE  CCM_Active_YN = 'Y'");
+                strSQL.AppendLine(" WHERE  CCM_Entity_Id = @EntityId AND CCM_Active_YN = 'Y'");
                 if (!string.IsNullOrEmpty(CCM_Code))
                 {
                     strSQL.AppendLine(" AND CCM_Code =@CCM_Code ");
