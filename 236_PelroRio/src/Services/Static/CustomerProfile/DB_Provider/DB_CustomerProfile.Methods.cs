@@ -130,6 +130,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
 
                         sbSQL = new StringBuilder();
                         sbSQL6 = new StringBuilder();
+                        strPrintName_Line1FSD = "";
                         // This replaces the array sized by the resize above. If LoadCustomer
                         // returns no rows, it stays a one-element array holding null, so the [0]
                         // accesses further down would throw.
@@ -146,7 +147,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         {
                             // The config flag reads inverted. When it is off the separator is
                             // always " / ". When it is on, the customer status picks it:
-                            // "ALTERNATE", or "EITHER" found after the first character, gives "
+                            // "ALTERNATE", or "EITHER" found anywhere in it, gives "
                             // &/OR ", and anything else gives " & ".
                             if (!PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("UseDefaultJointAccountNameSeparator", I_lngEntityID, ""))
                             {
@@ -155,7 +156,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                             else
                             {
                                 if (AllCustomerManagerRecords[0].CustomerStatus.ToString().ToUpper().Trim() == "ALTERNATE"
-                                    | AllCustomerManagerRecords[0].CustomerStatus.ToString().Trim().ToUpper().IndexOf("EITHER") > 0)
+                                    | AllCustomerManagerRecords[0].CustomerStatus.ToString().Trim().ToUpper().IndexOf("EITHER") >= 0)
                                 {
                                     strJoinSep = " &/OR ";
                                 }
@@ -482,7 +483,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         if (ExecuteSQLWithRecordCount(objDataBase, objSQLCom, sbSQL.ToString(), NUDT.O_intTemp) == 1)
                         {
                             // This part has been enhanced to handle additional tables in PELRORIO
-                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", I_lngEntityID, "").ToUpper().ToString().Substring(0, 1) == "Y")
+                            if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("SaveAdditionalCustomerDetails", I_lngEntityID, "").ToUpper().ToString().StartsWith("Y", StringComparison.Ordinal))
                             {
                                 sbSQL5.AppendLine("UPDATE " + PELRORIO_DBN.Instance().CustomerDbName + "..CustomerDetails_Misc");
                                 sbSQL5.AppendLine(" SET CDM_CustomerName='" + Core_String.gFixSQLString(strCustomerName) + "'");
