@@ -202,6 +202,16 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                         strSQL.AppendLine(" SELECT UDFSerialNo3 [SerialNo] FROM " + PELRORIO_DBN.Instance().CommonDBName + " ..Account_Holder WITH(ROWLOCK)" +
                                            "  Where AH_ID=@AH_ID ");
                     }
+                    else if (UdfDetails.UDFType.ToString() == "4")
+                    {
+                        strSQL.AppendLine(" SELECT UDFSerialNo4 [SerialNo] FROM " + PELRORIO_DBN.Instance().CommonDBName + " ..Account_Holder WITH(ROWLOCK)" +
+                                           "  Where AH_ID=@AH_ID ");
+                    }
+                    else if (UdfDetails.UDFType.ToString() == "5")
+                    {
+                        strSQL.AppendLine(" SELECT UDFSerialNo5 [SerialNo] FROM " + PELRORIO_DBN.Instance().CommonDBName + " ..Account_Holder WITH(ROWLOCK)" +
+                                           "  Where AH_ID=@AH_ID ");
+                    }
                 }
                 else
                 {
@@ -218,6 +228,16 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 else if (UdfDetails.UDFType.ToString() == "3")
                 {
                     strSQL.AppendLine(" SELECT UDFSerialNo3 [SerialNo] FROM " + PELRORIO_DBN.Instance().CustomerDbName + " ..CustomerDetails_Misc WITH(ROWLOCK)" +
+                                       "  Where CDM_Customer_Id=@AH_ID ");
+                }
+                else if (UdfDetails.UDFType.ToString() == "4")
+                {
+                    strSQL.AppendLine(" SELECT UDFSerialNo4 [SerialNo] FROM " + PELRORIO_DBN.Instance().CustomerDbName + " ..CustomerDetails_Misc WITH(ROWLOCK)" +
+                                       "  Where CDM_Customer_Id=@AH_ID ");
+                }
+                else if (UdfDetails.UDFType.ToString() == "5")
+                {
+                    strSQL.AppendLine(" SELECT UDFSerialNo5 [SerialNo] FROM " + PELRORIO_DBN.Instance().CustomerDbName + " ..CustomerDetails_Misc WITH(ROWLOCK)" +
                                        "  Where CDM_Customer_Id=@AH_ID ");
                 }
                    
@@ -329,7 +349,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 arrParam[0] = objDB.GetINParameter("@I_strWhereCond", I_strWhereCond, DbType.String);
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT Data_Value AS [Value],Misc1 AS [Text], Data_Value,Misc1,Misc2 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Common_Data " +DB_Com_Methods.WNLC());
-                strSQL.AppendLine(" WHERE @I_strWhereCond ORDER BY Data_Value");
+                strSQL.AppendLine(" WHERE " + I_strWhereCond + " ORDER BY Data_Value");
                 return objDB.GetDataTable(strSQL.ToString(), arrParam);
             }
             catch (Exception ex)
@@ -378,7 +398,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 //Check Table Exists
-                if (objDB.IsTableExists("Customer_Relationship_Master")) { return null; }
+                if (!objDB.IsTableExists("Customer_Relationship_Master")) { return null; }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM  " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Relationship_Master " + DB_Com_Methods.WNLC() + "");
                 if (I_lngEntityId > 0)
@@ -407,7 +427,7 @@ namespace PelroRio.Services.Static.CustomerProfile.DB_Provider
                 objDB = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CustomerDbName);
                 arrParam[0] = objDB.GetINParameter("@I_lngEntityId", I_lngEntityId.ToString(), DbType.Int64);
                 //Check Table Exists
-                if (objDB.IsTableExists("Customer_Segment_Indicator")) { return null; }
+                if (!objDB.IsTableExists("Customer_Segment_Indicator")) { return null; }
                 strSQL = new StringBuilder();
                 strSQL.AppendLine("SELECT * FROM " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Segment_Indicator " + DB_Com_Methods.WNLC() + "");
                 if (I_lngEntityId > 0)
