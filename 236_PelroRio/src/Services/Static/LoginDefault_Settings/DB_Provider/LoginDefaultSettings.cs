@@ -250,7 +250,11 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
             {
                 SQL =  new StringBuilder();
                 string strControlType = "";
-                strControlType = I_Condition.Substring(I_Condition.IndexOf("Member_Type") + 13, 1);
+                int iMemberTypePos = I_Condition.IndexOf("Member_Type");
+                if (iMemberTypePos >= 0 && I_Condition.Length > iMemberTypePos + 13)
+                {
+                    strControlType = I_Condition.Substring(iMemberTypePos + 13, 1);
+                }
                 if (strControlType.ToUpper().Equals("T"))
                 {
                     SQL.AppendLine("SELECT " + I_FieldName + " FROM " + I_TableName + DB_Com_Methods.WNLC());
@@ -736,6 +740,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
         internal DateTime DateAddW(string TheDate, long Interval)
         {
             long temptest = 0;
+            long lngOddDays = 0;
             string strWeekDay = null;
 
             DateTime DateAddW = Convert.ToDateTime(TheDate);
@@ -762,6 +767,15 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
 
                     temptest = Convert.ToInt64(Interval / 5);
                     DateAddW = DateAddW.AddDays(temptest * 7);
+                    lngOddDays = Interval - (temptest * 5);
+                    if ((int)DateAddW.DayOfWeek + lngOddDays > 5)
+                    {
+                        DateAddW = DateAddW.AddDays(lngOddDays + 2);
+                    }
+                    else
+                    {
+                        DateAddW = DateAddW.AddDays(lngOddDays);
+                    }
 
                     return DateAddW;
                 }
@@ -777,7 +791,16 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                     DateAddW = DateAddW.AddDays(2);
                 }
                 temptest = Convert.ToInt64(Interval / 5);
-                DateAddW = DateAddW.AddDays(temptest * 7);
+                DateAddW = DateAddW.AddDays(-(temptest * 7));
+                lngOddDays = Interval - (temptest * 5);
+                if ((int)DateAddW.DayOfWeek - lngOddDays < 1)
+                {
+                    DateAddW = DateAddW.AddDays(-(lngOddDays + 2));
+                }
+                else
+                {
+                    DateAddW = DateAddW.AddDays(-lngOddDays);
+                }
                 return DateAddW;
             }
             catch (Exception ex)
@@ -938,7 +961,7 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                     B_AuditIdExists_InLogTbl = true;
                 }
 
-                if (!m_dbcon.IsIdentitySet("PersonalSettings_Log", "PS_Entity_ID"))
+                if (!m_dbcon.ColumnExists("PersonalSettings_Log", "PS_Entity_ID"))
                 {
                     B_exists = false;
                 }
@@ -1013,7 +1036,11 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                     strOldNewFlag = "O";
                     StrSQL = new StringBuilder();
                     StrSQL.AppendLine("SELECT ");
-                    StrSQL.AppendLine(" PSId , ObjectName, LoginName, FieldCode1, TextSetting1, FieldCode2,");
+                    if (!B_IdentityExists_InLogTbl)
+                    {
+                        StrSQL.AppendLine(" PSId ,");
+                    }
+                    StrSQL.AppendLine(" ObjectName, LoginName, FieldCode1, TextSetting1, FieldCode2,");
                     StrSQL.AppendLine(" TextSetting2 , FieldCode3, TextSetting3, FieldCode4, TextSetting4,");
                     StrSQL.AppendLine(" FieldCode5 , TextSetting5, FieldCode6, TextSetting6, FieldCode7, TextSetting7 ");
                     if (StoreIDFieldsInLRCMappingTables == "Y" || StoreIDFieldsInLRCMappingTables == "YES")
@@ -1744,6 +1771,10 @@ namespace PelroRio.Services.Static.LoginDefault_Settings.DB_Provider
                     {
                         m_dbcon.RollBackTransaction(true);
                     }
+                }
+                else
+                {
+                    m_dbcon.RollBackTransaction(true);
                 }
                 return blnSaveStatus;
 
