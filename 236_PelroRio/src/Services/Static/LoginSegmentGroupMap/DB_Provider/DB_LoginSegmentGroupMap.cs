@@ -587,6 +587,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             strSQL.AppendLine("SET verified_by = '" + SqlText(objloginSegmentGroupMap[i].verified_by) + "',verified_At = '" + SqlText(objloginSegmentGroupMap[i].verified_At) + "',verified_YN='Y' ");
                             strSQL.AppendLine("where LSG_LoginID = '" + SqlText(objloginSegmentGroupMap[i].LSG_LoginID) + "' AND LSG_Group_Id='" + objloginSegmentGroupMap[i].LSG_Group_Id + "' ");
                         }
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
 
                        
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
@@ -871,6 +872,7 @@ namespace PelroRio.Services.Static.LoginSegmentGroupMap.DB_Provider
                             strSQL.AppendLine("SET verified_by = '" + SqlText(objStaffIndicatorMap[i].verified_by) + "',verified_At = '" + SqlText(objStaffIndicatorMap[i].verified_At) + "',verified_YN='Y' ");
                             strSQL.AppendLine("where LSI_LoginID = '" + SqlText(objStaffIndicatorMap[i].LSI_LoginID) + "' AND LSI_Group_Id='" + objStaffIndicatorMap[i].LSI_Group_Id + "' ");
                         }
+                        DatAccess.BeginTransaction(OnErrorAction.RollBack);
 
 
                         if (DatAccess.ExecuteSQL(strSQL.ToString()))
