@@ -61,8 +61,8 @@ namespace PelroRio.Services.Static.MetaDataSetup
                         //To find out Entities Count Except SYS,AUT and REG.
                         strSQL = new StringBuilder();
                         strSQL.AppendLine("select ENTITY_ID, ENTITY_NAME from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master where entity_name not like '%sys%' and entity_name not like '%aut%' and entity_name not like '%reg%' ");
-                        // The whole CSV string is bound as one string parameter to the IN list.
-                        strSQL.AppendLine(" And Entity_Id in (@strCSV_MappedEntities) order by Entity_name");
+                        // The whole CSV string is bound as one string parameter and each id is matched within it.
+                        strSQL.AppendLine(" And ',' + REPLACE(@strCSV_MappedEntities, ' ', '') + ',' like '%,' + CONVERT(varchar(20), Entity_Id) + ',%' order by Entity_name");
                     }
 
                     IDbDataParameter[] inparams = new IDbDataParameter[1];
@@ -195,7 +195,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                         strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM ");
                         strSQL.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Definition_Local CDL ON EM.entity_Id = CDL.CDL_Entity_Id ");
                         strSQL.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CustomerDbName + "..Customer_Definition_Master CDM ON CDM.CDM_Id = CDL.CDL_CDM_Id ");
-                        strSQL.AppendLine(" Where  EM.Entity_Id  in (@strCSV_MappedEntities) ");
+                        strSQL.AppendLine(" Where  ',' + REPLACE(@strCSV_MappedEntities, ' ', '') + ',' like '%,' + CONVERT(varchar(20), EM.Entity_Id) + ',%' ");
                         if (!string.IsNullOrEmpty(I_strCriteria))
                         {
                             strSQL.AppendLine("And upper(CDM.CDM_DB_Field_Name) like @I_strCriteria ");
@@ -415,11 +415,11 @@ namespace PelroRio.Services.Static.MetaDataSetup
 
                     if (strDetail == "New")
                     {
-                        // The "I" audit row is written before the insert runs, and the audit
-                        // result alone is what this path returns.
-                        blnTrans = Customer_Definition_Audit_Trail_SQL("I", Id.ToString(), CurrentHostIPAddress, UserID);
+                        // The "I" audit row is written after the insert runs, and this path
+                        // returns true only when both succeed.
                         if (objDBAccessor.ExecuteSQL(strSQL.ToString(), inparams))
                         {
+                            blnTrans = Customer_Definition_Audit_Trail_SQL("I", Id.ToString(), CurrentHostIPAddress, UserID);
                             if (blnTrans == true)
                             {
                                 objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
@@ -636,9 +636,9 @@ namespace PelroRio.Services.Static.MetaDataSetup
                         strGetsql.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM with (NOLOCK)");
                         strGetsql.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Details ADL ON EM.entity_Id = ADL.CAD_Entity_Id ");
                         strGetsql.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Master ADM ON ADM.CAM_Id = ADL.CAD_CAM_Id");
-                        // Both branches bind the CSV as a single string parameter. Unlike the
+                        // Both branches match each id within the CSV string parameter. Unlike the
                         // customer query, SYSADM here does not use strEntity_Criteria.
-                        strGetsql.AppendLine(" WHERE EM.Entity_Id IN  (@strCSV_MappedEntities) ");
+                        strGetsql.AppendLine(" WHERE ',' + REPLACE(@strCSV_MappedEntities, ' ', '') + ',' like '%,' + CONVERT(varchar(20), EM.Entity_Id) + ',%' ");
                         if (!string.IsNullOrEmpty(I_strCriteria))
                         {
                             strGetsql.AppendLine("And upper(ADM.CAM_DB_Field_Name) like @I_strCriteria ");
@@ -653,7 +653,7 @@ namespace PelroRio.Services.Static.MetaDataSetup
                         strGetsql.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Master EM with (NOLOCK) ");
                         strGetsql.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Details ADL ON EM.entity_Id = ADL.CAD_Entity_Id ");
                         strGetsql.AppendLine(" LEFT OUTER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Account_Holder_Definition_Master ADM ON ADM.CAM_Id = ADL.CAD_CAM_Id ");
-                        strGetsql.AppendLine(" WHERE EM.Entity_Id IN  (@strCSV_MappedEntities) ");
+                        strGetsql.AppendLine(" WHERE ',' + REPLACE(@strCSV_MappedEntities, ' ', '') + ',' like '%,' + CONVERT(varchar(20), EM.Entity_Id) + ',%' ");
                         if (!string.IsNullOrEmpty(I_strCriteria))
                         {
                             strGetsql.AppendLine(" And upper(ADM.CAM_DB_Field_Name) like @I_strCriteria ");
@@ -1363,9 +1363,9 @@ namespace PelroRio.Services.Static.MetaDataSetup
 
                     if (strDetail == "New")
                     {
-                        blnTrans = Customer_Definition_Audit_Trail_SQL_New("I", Id.ToString(), CurrentHostIPAddress, UserID);
                         if (objDBAccessor.ExecuteSQL(strSQL.ToString(), inparams))
                         {
+                            blnTrans = Customer_Definition_Audit_Trail_SQL_New("I", Id.ToString(), CurrentHostIPAddress, UserID);
                             if (blnTrans == true)
                             {
                                 objDBAccessor.CommitTransaction(OnErrorAction.RollBack, true);
