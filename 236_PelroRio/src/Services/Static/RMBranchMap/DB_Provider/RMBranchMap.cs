@@ -210,7 +210,11 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 							array2[4] = iFINIQDBAccess.GetINParameter("@Created_AT", Convert.ToString(Core_Date.PelroRioDateTime(I_Details[intCounter].CreatedAt)) ?? string.Empty, DbType.String);
 							strSQL.AppendLine("INSERT INTO RM_Branch_Map with (ROWLOCK) (RM_ID,Book_ID, Entity_ID,Created_By,Created_AT)  ");
 							strSQL.AppendLine(" Values(@iDealerID,@Book_ID,@iEntityID,@Created_By,@Created_AT)");
-							iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2);
+							if (!iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2))
+							{
+								iFINIQDBAccess.RollBackTransaction();
+								return false;
+							}
 						}
 					}
 					else
@@ -226,7 +230,11 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 							array2[4] = iFINIQDBAccess.GetINParameter("@Created_AT", Convert.ToString(Core_Date.PelroRioDateTime(I_Details[intCounter].CreatedAt)) ?? string.Empty, DbType.String);
 							strSQL.AppendLine("INSERT INTO RM_Branch_Map (RM_ID,Book_ID,Created_By,Created_AT) ");
 							strSQL.AppendLine(" Values(@iDealerID,@Book_ID,@Created_By,@Created_AT)");
-							iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2);
+							if (!iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2))
+							{
+								iFINIQDBAccess.RollBackTransaction();
+								return false;
+							}
 						}
 					}
 					iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack);
@@ -289,7 +297,11 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 							array2[4] = iFINIQDBAccess.GetINParameter("@Created_AT", Convert.ToString(Core_Date.PelroRioDateTime(I_Details[intCounter].CreatedAt)) ?? string.Empty, DbType.String);
 							strSQL.AppendLine("INSERT INTO RM_Branch_Map with (ROWLOCK) (Book_ID,RM_ID, Entity_ID,Created_By,Created_AT)  ");
 							strSQL.AppendLine(" Values(@Book_ID,@RM_ID,@iEntityID,@Created_By,@Created_AT)");
-							iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2);
+							if (!iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2))
+							{
+								iFINIQDBAccess.RollBackTransaction();
+								return false;
+							}
 						}
 					}
 					else
@@ -305,7 +317,11 @@ namespace PelroRio.Services.Static.RMBranchMap.DB_Provider
 							array2[4] = iFINIQDBAccess.GetINParameter("@Created_AT", Convert.ToString(Core_Date.PelroRioDateTime(I_Details[intCounter].CreatedAt)) ?? string.Empty, DbType.String);
 							strSQL.AppendLine("INSERT INTO RM_Branch_Map with (ROWLOCK) (Book_ID,RM_ID,Created_By,Created_AT)  ");
 							strSQL.AppendLine(" Values(@Book_ID,@RM_ID,@Created_By,@Created_AT)");
-							iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2);
+							if (!iFINIQDBAccess.ExecuteSQL(strSQL.ToString(), array2))
+							{
+								iFINIQDBAccess.RollBackTransaction();
+								return false;
+							}
 						}
 					}
 					iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack);
