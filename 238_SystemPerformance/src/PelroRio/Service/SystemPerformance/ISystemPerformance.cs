@@ -307,6 +307,7 @@ namespace PelroRio.Service.SystemPerformance
 						CPUUsage = double.Parse(operatingSystem["PercentProcessorTime"].ToString()) / logicalCores; //number of cores
 						processCpuInfo.CPUUtilization = CPUUsage.ToString();
 					}
+					processCpuInfo.StatusCode = 1;
 				}
 			}
 			catch (Exception ex)
