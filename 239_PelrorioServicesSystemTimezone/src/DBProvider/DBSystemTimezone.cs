@@ -1244,7 +1244,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -1273,7 +1273,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -1301,7 +1301,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -1340,7 +1340,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
@@ -1364,7 +1364,7 @@ namespace Pelrorio.Services.SystemTimezone.DBProvider
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.InnerException.ToString());
+                throw new Exception((ex.InnerException ?? ex).ToString(), ex);
             }
             finally
             {
