@@ -246,6 +246,9 @@ namespace PelroRio.Services.TaskSchedule.DB_Provider
                             {
                                 switch (Convert.ToString(dr.GetRecordValue("Weekmask")).Length)
                                 {
+                                    case 0:
+                                        oSQLString.Append("@Weekmask ,");
+                                        break;
                                     case 1:
                                         strweekmask = "NNNNNN";
                                         oSQLString.Append("@Weekmask ,");
