@@ -99,13 +99,12 @@ namespace PelroRio.Services.TempBlacklist
                     oLogger.LogInformationMessage("Temp Blacklist :: End read counterparty file");
 
                 // The archive name is "Archived_" plus the local name, run through Format again;
-                // File.Copy throws if that archive file already exists, which aborts the import
-                // before the save.
+                // an existing archive file with that name is overwritten.
                 string ArchivedFilePath = Path.Combine(objTemplateDetails.ArchiveFilePath, String.Format("Archived_" + localFileName, DateTime.Now));
                 if (oLogger != null)
                     oLogger.LogDebugMessage(String.Format("Temp Blacklist :: Begin archive the file [{0}] to [{1}]", downloadedFilePath, ArchivedFilePath));
 
-                File.Copy(downloadedFilePath, ArchivedFilePath);
+                File.Copy(downloadedFilePath, ArchivedFilePath, true);
 
                 if (oLogger != null)
                     oLogger.LogDebugMessage(String.Format("Temp Blacklist :: End archive the file [{0}] to [{1}]", downloadedFilePath, ArchivedFilePath));
