@@ -146,11 +146,10 @@ namespace PelroRio.Services.TradeCapture.DB_Provider
                 if (I_dbConn.GetDataTable(strSQL.ToString(), lstParameters.ToArray()).Rows.Count > 0)
                 {
                     strSQL.Remove(0, strSQL.Length);
-                strSQL.AppendLine(@" Select ISNULL(NM.maximum_issue_size-SUM(NORM.Nominal_Amount),0) as Remaining_Issue_Size from " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Master NM " + DB_Com_Methods.WNLC() + "," + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Order_RM NORM " + DB_Com_Methods.WNLC() + @" ");
+                strSQL.AppendLine(@" Select ISNULL(NM.maximum_issue_size-ISNULL(SUM(NORM.Nominal_Amount),0),0) as Remaining_Issue_Size from " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Master NM " + DB_Com_Methods.WNLC() + " left join " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Order_RM NORM " + DB_Com_Methods.WNLC() + @" ");
                 // Orders whose 7th Order_Status_Flag character is 'Y' are left out of the sum. If
-                // every order is left out, the grouped query returns no row and the method returns
-                // an empty string rather than the maximum.
-                strSQL.AppendLine(" Where NM.Note_Master_Id=NORM.Note_Master_Id and NM.Note_Master_Id=@I_strNoteMasterID and substring(NORM.Order_Status_Flag,7,1) <> 'Y' group by NM.maximum_issue_size ");
+                // every order is left out, the sum counts as 0 and the method returns the maximum.
+                strSQL.AppendLine(" on NM.Note_Master_Id=NORM.Note_Master_Id and substring(NORM.Order_Status_Flag,7,1) <> 'Y' Where NM.Note_Master_Id=@I_strNoteMasterID group by NM.maximum_issue_size ");
                 }
                 else
                 {
