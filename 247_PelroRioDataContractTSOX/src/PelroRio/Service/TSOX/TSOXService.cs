@@ -801,8 +801,8 @@ namespace PelroRio.Service.TSOX
 
         /// <summary>
         /// The amend is two steps in this order. First the old order is marked as replaced, then
-        /// the replacement is initialized under a new ID. Nothing wraps the two steps in one
-        /// transaction, so if the second fails, the old order stays marked as replaced.
+        /// the replacement is initialized under a new ID. Both steps run in one transaction, so
+        /// if the second fails, the old order's status change is rolled back.
         /// </summary>
         public CommonReportResponse AmendTSOXorderWrapper(string RO_ID, string OrderQty, string UserId, string Units)
         {
@@ -811,6 +811,7 @@ namespace PelroRio.Service.TSOX
             CommonReportResponse commonReportResponse = null;
             commonReportResponse = new CommonReportResponse(false, string.Empty);
             string OrderCancelID = "";
+            IFINIQDBAccess oTxnAccess = null;
 
 
             try
@@ -820,8 +821,10 @@ namespace PelroRio.Service.TSOX
                     oDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
 
-                // This nested call nulls oDBAccess in its finally block. The later calls re-create
-                // the accessor themselves.
+                // This nested call nulls oDBAccess in its finally block. The accessor is restored
+                // before the second step so that both steps share one transaction.
+                oDBAccess.BeginTransaction(OnErrorAction.RollBack);
+                oTxnAccess = oDBAccess;
                 commonReportResponse = UpdateTSOXReplaceOrder(RO_ID, UserId); // Updates the Old order's status as REPLACED in order status table
 
                 if (commonReportResponse.StatusFlag == true)
@@ -829,14 +832,19 @@ namespace PelroRio.Service.TSOX
                     // GetNewOrderID works only from the ID string and does not check the database
                     // for an existing ID.
                     OrderCancelID = GetNewOrderID(RO_ID); // Returns the "RO_Id"+ "A1"(if A is not available)/"A" + Number(if A is available)
+                    oDBAccess = oTxnAccess;
                     commonReportResponse = InitializeReplaceOrder(OrderCancelID, RO_ID, OrderQty, UserId, Units);
                 }
                 if (commonReportResponse.StatusFlag == true)
                 {
+                    oTxnAccess.CommitTransaction(OnErrorAction.RollBack, true);
+                    oTxnAccess = null;
                     commonReportResponse = new CommonReportResponse(true, "Record(s) Updated Successfully.");
                 }
                 else
                 {
+                    oTxnAccess.RollBackTransaction(true);
+                    oTxnAccess = null;
                     commonReportResponse = new CommonReportResponse(false, "Record(s) cannot be updated.");
                 }
 
@@ -846,6 +854,10 @@ namespace PelroRio.Service.TSOX
             {
                 commonReportResponse = new CommonReportResponse(false, "Error occurred while updating record(s).");
                 oLogger.LogErrorMessage("Error in AmendTSOXorderWrapper:" + ex.ToString());
+                if (oTxnAccess != null)
+                {
+                    oTxnAccess.RollBackTransaction(true);
+                }
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -2211,13 +2223,12 @@ namespace PelroRio.Service.TSOX
                                          "ServiceLogPath", "")),
                                          false, "DEBUG", "INTERNAL", false);
 
-                // A bad size value in this fallback throws out of InitializeLogger itself, because
-                // nothing catches it here.
                 if (PELRORIO_INI_READER.Instance().Read("LOG",
                        "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG",
                        "ControlLogFileGrowth", "NO") == "Y") {
-                    oNewLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG",
-                        "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    oNewLogger.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG",
+                        "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
                 return oNewLogger;
             }
