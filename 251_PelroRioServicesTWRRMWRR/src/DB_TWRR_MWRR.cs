@@ -85,12 +85,11 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("Period_RR");
                     dt.AcceptChanges();
 
-                    // Needs at least two rows. With a single row this indexing throws, the catch
-                    // logs it, and an empty result is returned. Row 1's Invested amount is folded
-                    // into Balance and zeroed, so the first period's return and row 1's cash flow
-                    // treat that deposit as part of the starting money rather than as a flow.
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    // Row 0's Invested amount is folded into Balance and zeroed, so the opening
+                    // deposit is part of the starting money rather than a flow. Later rows keep
+                    // their Invested amounts as flows.
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     for (int i = 0; i <= dt.Rows.Count - 1; i++)
@@ -230,8 +229,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("PV_CashFlow");
                     dt.AcceptChanges();
 
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     //Calculate CashFlow.
@@ -669,8 +668,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("Period_RR");
                     dt.AcceptChanges();
 
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     for (int i = 0; i <= dt.Rows.Count - 1; i++)
@@ -792,8 +791,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("PV_CashFlow");
                     dt.AcceptChanges();
 
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     //Calculate CashFlow.
@@ -1272,10 +1271,10 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("Period_RR");
                     dt.AcceptChanges();
 
-                    // Same precondition as the overall calculation: at least two rows for the
-                    // month. Row 1's Invested is folded into Balance and zeroed.
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    // As in the overall calculation, row 0's Invested is folded into Balance and
+                    // zeroed; later rows keep theirs as flows.
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     for (int i = 0; i <= dt.Rows.Count - 1; i++)
@@ -1398,8 +1397,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("PV_CashFlow");
                     dt.AcceptChanges();
 
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     //Calculate CashFlow.
@@ -1581,8 +1580,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("Period_RR");
                     dt.AcceptChanges();
 
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     for (int i = 0; i <= dt.Rows.Count - 1; i++)
@@ -1705,8 +1704,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt.Columns.Add("PV_CashFlow");
                     dt.AcceptChanges();
 
-                    dt.Rows[1]["Balance"] = Convert.ToDecimal(dt.Rows[1]["Balance"]) + Convert.ToDecimal(dt.Rows[1]["Invested"]);
-                    dt.Rows[1]["Invested"] = "0";
+                    dt.Rows[0]["Balance"] = Convert.ToDecimal(dt.Rows[0]["Balance"]) + Convert.ToDecimal(dt.Rows[0]["Invested"]);
+                    dt.Rows[0]["Invested"] = "0";
                     dt.AcceptChanges();
 
                     //Calculate CashFlow.
@@ -2317,9 +2316,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt1.Columns.Add("PV_CashFlow");
                     dt1.AcceptChanges();
 
-                    // Unlike the batch methods, this folds row 0 rather than row 1, so it also
-                    // works with a single row. The first row's own Invested is then left out of
-                    // its cash flow.
+                    // As in the batch methods, this folds row 0, so it also works with a single
+                    // row. The first row's own Invested is then left out of its cash flow.
                     dt1.Rows[0]["Balance"] = Convert.ToDecimal(dt1.Rows[0]["Balance"]) + Convert.ToDecimal(dt1.Rows[0]["Invested"]);
                     dt1.Rows[0]["Invested"] = "0";
                     dt1.AcceptChanges();
@@ -2447,8 +2445,8 @@ namespace PelroRio.Services.TWRR_MWRR
                     dt1.Columns.Add("Period_RR");
                     dt1.AcceptChanges();
 
-                    // The batch methods fold row 1, but this folds row 0. Because MWRR has already
-                    // zeroed row 0's Invested on this same table, this adds 0.
+                    // As in the batch methods, this folds row 0. Because MWRR has already zeroed
+                    // row 0's Invested on this same table, this adds 0.
                     dt1.Rows[0]["Balance"] =  Convert.ToDecimal(dt1.Rows[0]["Balance"]) + Convert.ToDecimal(dt1.Rows[0]["Invested"]);
                     dt1.Rows[0]["Invested"] = "0";
                     dt1.AcceptChanges();
