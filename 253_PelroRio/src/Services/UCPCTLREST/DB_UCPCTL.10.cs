@@ -12,8 +12,8 @@ namespace PelroRio.Services.UCPCTLREST
     {
         /// <summary>
         /// Adds one day's batch counts to the control summary row keyed by active flag, creator,
-        /// report type and frequency. The first call of a server day inserts the row and later
-        /// calls that day add to it, so repeated batches accumulate instead of creating duplicate
+        /// report type and frequency. The first call for a reporting date inserts the row and later
+        /// calls for that date add to it, so repeated batches accumulate instead of creating duplicate
         /// rows.
         /// </summary>
         public bool DB_Insert_MGR_control_Summary(UCP_MGR_control_SummaryDTO UMCSDTO)
@@ -30,10 +30,9 @@ namespace PelroRio.Services.UCPCTLREST
                 SQLData.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + " ..UCP_MGR_control_Summary WITH(NOLOCK)  ");
                 SQLData.AppendLine("  WHERE  ");
                 SQLData.AppendLine("  UMCS_Active_YN = @UMCS_Active_YN ");
-                // The match uses the server's current date, not the @UMCS_Reporting_Date
-                // parameter. That parameter is written only on insert, so a call for another
-                // reporting date still lands on today's row.
-                SQLData.AppendLine("  AND convert(date, UMCS_Reporting_Date ,106) = convert(date, Getdate() ,106)  ");
+                // The match uses the @UMCS_Reporting_Date parameter, the same value written on
+                // insert, so later calls for that reporting date land on the inserted row.
+                SQLData.AppendLine("  AND convert(date, UMCS_Reporting_Date ,106) = convert(date, @UMCS_Reporting_Date ,106)  ");
                 SQLData.AppendLine("  AND UMCS_Created_by = @UMCS_Created_by ");
                 SQLData.AppendLine("  AND UMCS_Report_Type = @UMCS_Report_Type ");
                 SQLData.AppendLine("  AND UMCS_Reporting_Frequency = @UMCS_Reporting_Frequency ");
@@ -98,7 +97,7 @@ namespace PelroRio.Services.UCPCTLREST
                 // ignored.
                 SQLData.AppendLine(" WHERE 	 ");
                 SQLData.AppendLine(" UMCS_Active_YN = @UMCS_Active_YN ");
-                SQLData.AppendLine(" AND convert(date, UMCS_Reporting_Date ,106) = convert(date, Getdate() ,106)  ");
+                SQLData.AppendLine(" AND convert(date, UMCS_Reporting_Date ,106) = convert(date, @UMCS_Reporting_Date ,106)  ");
                 SQLData.AppendLine(" AND UMCS_Created_by = @UMCS_Created_by ");
                 SQLData.AppendLine(" AND UMCS_Report_Type = @UMCS_Report_Type ");
                 SQLData.AppendLine(" AND UMCS_Reporting_Frequency = @UMCS_Reporting_Frequency ");
