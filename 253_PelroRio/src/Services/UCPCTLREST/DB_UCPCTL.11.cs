@@ -901,7 +901,8 @@ namespace PelroRio.Services.UCPCTLREST
                 fINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.APP);
 
                 //Execute SP
-                fINIQDBAccess.ExecuteStoredProc(SpName, dbClauses);
+                if (!fINIQDBAccess.ExecuteStoredProc(SpName, dbClauses))
+                    throw new Exception("Stored procedure '" + SpName + "' did not complete.");
             }
             catch (Exception ex)
             {
