@@ -187,7 +187,7 @@ namespace PelroRio.Services.UCPCTLREST
                     SQLData.AppendLine(",UDF.UDF_HelpText");
                     SQLData.AppendLine(",UDF.UDF_Color");
                     SQLData.AppendLine(",UDF.UDF_Feature1,UDF.UDF_Feature2");
-                    SQLData.AppendLine(",UDF.Index_Coordinates as ApplicationType");
+                    SQLData.AppendLine(",ULM.ULM_Application  as ApplicationType");
                     SQLData.AppendLine(",coalesce( UDF_CustomTab_Reference,'') as CustomTabReference ");
                     SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)");
                     SQLData.AppendLine("join " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_LayoutMapping ULM WITH(NOLOCK) ON UDF.Template_ID=ULM.ULM_Template_ID AND UDF.Sr_No=ULM.ULM_UDFSr_no");
@@ -206,7 +206,8 @@ namespace PelroRio.Services.UCPCTLREST
                     // These modes open an existing deal, so the stored row for iTemplateSrNo must
                     // exist. Without it there are no current values, and the method returns null.
                     if (UCPMODE == "UCPWFL" || UCPMODE == "UCPFED" || UCPMODE == "UCPORD" || UCPMODE == "UCPPRC" ||
-                        UCPMODE == "UCPNFE" || UCPMODE == "FEDMAK" || UCPMODE == "FEDCHK" || UCPMODE == "FEDREJ")
+                        UCPMODE == "UCPNFE" || UCPMODE == "FEDMAK" || UCPMODE == "FEDCHK" || UCPMODE == "FEDREJ" ||
+                        UCPMODE == "DLSADD" || UCPMODE == "DLSAMD" || UCPMODE == "UCPUNW")
                     {
                         SQLData = new StringBuilder();
                         SQLData.AppendLine("SELECT * ");
