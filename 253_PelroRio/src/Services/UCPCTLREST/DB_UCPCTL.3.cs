@@ -284,7 +284,7 @@ namespace PelroRio.Services.UCPCTLREST
 
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO_COMMON_DB);
                 SQLData = new StringBuilder();
-                SQLData.AppendLine("select  * from ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".").Append(Username).Append(".").Append(sTemplateCode);
+                SQLData.AppendLine("select  * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".").Append(Username).Append(".").AppendLine(sTemplateCode);
                 SQLData.AppendLine("where Sr_No=" + iSrNo);
 
                 return oConn.GetDataTable(SQLData.ToString());
