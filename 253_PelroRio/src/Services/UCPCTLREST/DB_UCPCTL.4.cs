@@ -27,33 +27,40 @@ namespace PelroRio.Services.UCPCTLREST
         internal PushTokenResponse DB_WFLButtonSPAction(PushTokenRequest iPushTokenRequest)
         {
             PushTokenResponse pPushTokenResponse;
+            // The transaction is held in a local accessor, as DB_pushToken overwrites and clears
+            // the shared oConn field.
+            IFINIQDBAccess oTranConn = null;
             try
             {
                 //create DB accessor
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
-                oConn.BeginTransaction(OnErrorAction.ThrowException);
+                oTranConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
+                oTranConn.BeginTransaction(OnErrorAction.ThrowException);
 
                 pPushTokenResponse = DB_pushToken(iPushTokenRequest);
                 if (pPushTokenResponse != null)
                 {
-                    if (ValidateActions(iPushTokenRequest.NoteMasterID, iPushTokenRequest.NoteDealId, iPushTokenRequest.SPName, oConn, iPushTokenRequest.UserID))
+                    if (ValidateActions(iPushTokenRequest.NoteMasterID, iPushTokenRequest.NoteDealId, iPushTokenRequest.SPName, oTranConn, iPushTokenRequest.UserID))
                     {
-                        oConn.CommitTransaction(OnErrorAction.ThrowException, true);
+                        oTranConn.CommitTransaction(OnErrorAction.ThrowException, true);
 
                         return pPushTokenResponse;
                     }
                     else
                     {
-                        oConn.RollBackTransaction(true);
+                        oTranConn.RollBackTransaction(true);
                         return null;
                     }
                 }
                 else
+                {
+                    oTranConn.RollBackTransaction(true);
                     return null;
+                }
             }
             catch (Exception ex)
             {
-                oConn.RollBackTransaction(true);
+                if (oTranConn != null)
+                    oTranConn.RollBackTransaction(true);
                 throw ex;
             }
             finally
@@ -67,18 +74,17 @@ namespace PelroRio.Services.UCPCTLREST
             IDbDataParameter[] Params = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.PELRORIO);
                 if (string.IsNullOrEmpty(sNOteDealId))
                 {
-                    Params[0] = oConn.GetINParameter("@DealId", iNoteMasterId.ToString(), DbType.String);
+                    Params[0] = objDBAccess.GetINParameter("@DealId", iNoteMasterId.ToString(), DbType.String);
                 }
                 else
                 {
-                    Params[0] = oConn.GetINParameter("@DealId", sNOteDealId, DbType.String);
+                    Params[0] = objDBAccess.GetINParameter("@DealId", sNOteDealId, DbType.String);
                 }
-                Params[1] = oConn.GetINParameter("@Action_Login", UserID, DbType.String);
-                oConn.ExecuteSQL("SET ARITHABORT ON");
-                if (oConn.ExecuteStoredProc(strProcedureName, Params))
+                Params[1] = objDBAccess.GetINParameter("@Action_Login", UserID, DbType.String);
+                objDBAccess.ExecuteSQL("SET ARITHABORT ON");
+                if (objDBAccess.ExecuteStoredProc(strProcedureName, Params))
                 {
                     return true;
                 }
@@ -371,7 +377,7 @@ namespace PelroRio.Services.UCPCTLREST
                     objLog.writelog(LogType.Info, "Product Creation Completed");
                 }
                 while (iCount < iRetry);
-                return dtResponse;
+                throw new Exception("Product creation failed: deadlock persisted after " + iCount.ToString() + " attempts");
             }
             catch (Exception ex)
             {
