@@ -182,8 +182,8 @@ namespace PelroRio.Services.UCPCTLREST
                         }
                         SQLData.AppendLine("AND (ND.Active_YNFlag='Y'");
                         SQLData.AppendLine("OR (ND.Active_YNFlag='N' AND (isnull(Nd.Deletion_Reason,'') <>'Uplift' AND isnull(Nd.Deletion_Reason,'') <>'Unwind' AND isnull(Nd.Deletion_Reason,'') <>'Transfer' ");
-                        SQLData.AppendLine("AND isnull(Nd.Deletion_Reason, '') <> 'Split' AND isnull(Nd.Deletion_Reason, '') <> 'Switch'");
-                        SQLData.AppendLine("AND  isnull(Nd.Deletion_Reason,'') ='Closeout' )) )");
+                        SQLData.AppendLine("AND isnull(Nd.Deletion_Reason, '') <> 'Split' AND isnull(Nd.Deletion_Reason, '') <> 'Switch')");
+                        SQLData.AppendLine("or  isnull(Nd.Deletion_Reason,'') ='Closeout' ) )");
                         SQLData.AppendLine("order by ND.Deal_Customer_Type,ND.Note_Deal_Id ");
                         oDT = oConn.GetDataTable(SQLData.ToString());
                     }
