@@ -185,7 +185,7 @@ namespace PelroRio.Services.UCPCTLREST
                 {
                     SQLData.AppendLine("AND RM.User_Facing_event='Y'");
                 }
-                SQLData.AppendLine("ORDER BY RM_Seq_No,RS_Schedule_Date");
+                SQLData.AppendLine("ORDER BY RM_Seq_No,CONVERT(DATE, RS.RS_Schedule_Date, 106)");
 
 
 
@@ -325,7 +325,7 @@ namespace PelroRio.Services.UCPCTLREST
                 SQLData.AppendLine("JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Override_META_DATA UDF1 WITH (NOLOCK) ON UDF.Sr_No = UDF1.Sr_No");
                 SQLData.AppendLine("AND UDF.Template_ID =" + Template_ID.ToString());
                 SQLData.AppendLine("AND SubTemplate_Id = '" + SubTemplate_ID.ToString() + "'");
-                SQLData.AppendLine("AND UDF1.Active_YN='Y'");
+                SQLData.AppendLine("AND ISNULL(UDF1.Active_YN, 'Y')='Y'");
                 SQLData.AppendLine(")");
 
                 // UNION, not UNION ALL, so identical rows from the two halves appear once.
@@ -369,8 +369,8 @@ namespace PelroRio.Services.UCPCTLREST
                 SQLData.AppendLine("AND ULM_LayoutStyle='" + EscapeQuotes(LayoutCode) + "'");
                 SQLData.AppendLine("AND ULM_Application='Deal Entry'");
 
-                // A NULL Active_YN counts as active for overrides, unlike the exclusion list
-                // above, which needs an explicit 'Y'.
+                // A NULL Active_YN counts as active for overrides, as the exclusion list
+                // above does.
                 SQLData.AppendLine(" AND ISNULL(Active_YN, 'Y')='Y' ");
                 SQLData.AppendLine("AND SubTemplate_Id = '" + SubTemplate_ID.ToString() + "'");
                 return PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.COMMONDB).GetDataTable(SQLData.ToString());
