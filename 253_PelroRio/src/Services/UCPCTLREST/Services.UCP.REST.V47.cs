@@ -97,8 +97,9 @@ namespace PelroRio.Services.UCPCTLREST
                 if (uSerRequest == null)
                 {
                     uSerRequest = new UCPServiceRequest();
-                    uSerRequest.PelroRioRequestHeader = RISRequest.PelroRioRequestHeader;
-                    uSerRequest.PelroRioRequestBody = GetRISRequestArray(RISRequest);
+                    if (RISRequest != null)
+                        uSerRequest.PelroRioRequestHeader = RISRequest.PelroRioRequestHeader;
+                    uSerRequest.PelroRioRequestBody = (RISRequest != null && RISRequest.PelroRioRequestBody != null) ? GetRISRequestArray(RISRequest) : new UCPImportData[0];
                 }
 
                 uResponse = new UCPServiceResponse();
@@ -470,7 +471,7 @@ namespace PelroRio.Services.UCPCTLREST
 
                 // For new ("N") and "L" requests, a transaction reference already on file is
                 // treated as a duplicate application.
-                if (RISRequest.PelroRioRequestBody.ProcessMode == "L" || RISRequest.PelroRioRequestBody.ProcessMode == "N")
+                if (PMode == "L" || PMode == "N")
                 {
                     if (oDB.IsTransRefNoExists(RISRequest.PelroRioRequestBody.TransactionRefNo))
                     {
@@ -571,7 +572,7 @@ namespace PelroRio.Services.UCPCTLREST
                 }
                 // A new plan is refused when the same unique reference already has a pending
                 // (7239) or active (7240) plan.
-                if (RISRequest.PelroRioRequestBody.ProcessMode == "N")
+                if (PMode == "N")
                 {
 
                     if (oDB.IsTransRefNoExistsWithStatusP(RISRequest.PelroRioRequestBody.uniqueMIDENORefNumber))
@@ -587,7 +588,7 @@ namespace PelroRio.Services.UCPCTLREST
                     }
                 }
                 // Manage and terminate share error code 7242 and differ only in the message.
-                if (RISRequest.PelroRioRequestBody.ProcessMode == "M")
+                if (PMode == "M")
                 {
                     if (oDB.IsAllowedToManage(RISRequest.PelroRioRequestBody.UTAccount.ToString(), RISRequest.PelroRioRequestBody.FundCode.ToString(), RISRequest.PelroRioRequestBody.PaymentMode.ToString()))
                     {
@@ -595,7 +596,7 @@ namespace PelroRio.Services.UCPCTLREST
                         throw new Exception("RIS Manage can be performed only for Confirmed RIS.");
                     }
                 }
-                if (RISRequest.PelroRioRequestBody.ProcessMode == "T")
+                if (PMode == "T")
                 {
                     if (oDB.IsAllowedToManage(RISRequest.PelroRioRequestBody.UTAccount.ToString(), RISRequest.PelroRioRequestBody.FundCode.ToString(), RISRequest.PelroRioRequestBody.PaymentMode.ToString()))
                     {
