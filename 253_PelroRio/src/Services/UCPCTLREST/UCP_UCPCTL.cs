@@ -865,7 +865,7 @@ namespace PelroRio.Services.UCPCTLREST
                             if ((sPaymentLag == "") && (strExternalSchedCSV != ""))
                             {
                                 strSettlementlag = strExternalSchedCSV.Split(',');
-                                if (strSettlementlag[1] != null)
+                                if (strSettlementlag.Length > 1 && strSettlementlag[1] != null)
                                 {
                                     sPaymentLag = strSettlementlag[1].ToString();
                                     if (sPaymentLag == "")
@@ -1959,7 +1959,7 @@ namespace PelroRio.Services.UCPCTLREST
             using (OleDbConnection conn = new OleDbConnection())
             {
                 DataTable dtexcel = new DataTable();
-                string connectionString = "Provider=" + strOLEDBVersion + ";Data Source=" + path + ";Extended Properties='Excel 12.0 Xml;HDR=YES;'";
+                string connectionString = "Provider=" + strOLEDBVersion + ";Data Source=\"" + path.Replace("\"", "\"\"") + "\";Extended Properties='Excel 12.0 Xml;HDR=YES;'";
                 string bndrExt = Path.GetExtension(path);
                 if (bndrExt == ".xlsx" || bndrExt.ToLower() == ".xls")
                 {
@@ -2472,6 +2472,7 @@ namespace PelroRio.Services.UCPCTLREST
                                     }
                                     break;
                             }
+                            sValue = "";
                             DataRow[] drTmp = dtRepriceLayoutData.Select("Field_Name='" + strInputField.Trim() + "'");
                             if (drTmp.Length != 0)
                             {
