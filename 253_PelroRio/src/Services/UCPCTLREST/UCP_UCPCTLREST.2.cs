@@ -216,6 +216,7 @@ namespace PelroRio.Services.UCPCTLREST
                                     {
                                         // The token has been upper-cased, so it only matches a
                                         // layout row whose Field_Name is stored in upper case.
+                                        sUCPFieldValue = "";
                                         DataRow[] dr1 = dtRepriceLayoutData.Select("Field_Name='" + tmpFuncName.Trim() + "'");
                                         if (dr1.Length != 0)
                                         {
@@ -254,8 +255,8 @@ namespace PelroRio.Services.UCPCTLREST
                                             }
                                         }
                                         // Quotes inside the value are doubled so the value stays a
-                                        // single quoted SQL literal. If no layout row matched, the
-                                        // value left from the previous token or row is sent again.
+                                        // single quoted SQL literal. If no layout row matched, an
+                                        // empty value is sent.
                                         sValue = sValue + "'" + (sUCPFieldValue ?? "").Replace("'", "''") + "',";
                                     }
                                     else
