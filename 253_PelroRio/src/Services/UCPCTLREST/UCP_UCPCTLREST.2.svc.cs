@@ -743,12 +743,18 @@ namespace PelroRio.Services.UCPCTLREST
                 oLogger.LogErrorMessage(ex.ToString());
 
                 // Rebuilds the request when the failure happened before it was built, so the error
-                // response carries the caller's header and mapped body.
+                // response carries whichever of the caller's header and mapped body were supplied.
                 if (RequestUT == null)
                 {
                     RequestUT = new UCPServiceRequest();
-                    RequestUT.PelroRioRequestHeader = UTRequest.PelroRioRequestHeader;
-                    RequestUT.PelroRioRequestBody = GetUTRequestArray(UTRequest);
+                    if (UTRequest != null)
+                    {
+                        RequestUT.PelroRioRequestHeader = UTRequest.PelroRioRequestHeader;
+                        if (UTRequest.PelroRioRequestBody != null)
+                        {
+                            RequestUT.PelroRioRequestBody = GetUTRequestArray(UTRequest);
+                        }
+                    }
                 }
 
                 Response = new UCPServiceResponse();
