@@ -496,7 +496,7 @@ namespace PelroRio.Services.UCPCTLREST
                     }
                 }
                 
-                if ((Convert.ToDouble(UTRequest.PelroRioRequestBody.RealizedAmountUnits) / 10000) > 999999999)
+                if (!string.IsNullOrEmpty(UTRequest.PelroRioRequestBody.RealizedAmountUnits) && (Convert.ToDouble(UTRequest.PelroRioRequestBody.RealizedAmountUnits) / 10000) > 999999999)
                 {
                     RimsErrorCode = "7129";
 
@@ -659,7 +659,7 @@ namespace PelroRio.Services.UCPCTLREST
                     // This check applies to both SB and RD. It triggers on OA as the payment mode
                     // or CPFISOA as the settlement mode, whichever transaction type is being
                     // checked.
-                    if (UTRequest.PelroRioRequestBody.ModeofPayment.ToUpper().Trim() == "OA" || UTRequest.PelroRioRequestBody.ModeofSettlement.ToUpper().Trim() == "CPFISOA")
+                    if ((UTRequest.PelroRioRequestBody.ModeofPayment ?? string.Empty).ToUpper().Trim() == "OA" || (UTRequest.PelroRioRequestBody.ModeofSettlement ?? string.Empty).ToUpper().Trim() == "CPFISOA")
                     {
                         if (UTRequest.PelroRioRequestBody.CPFInvestmentACNo == string.Empty || UTRequest.PelroRioRequestBody.CPFInvestmentACNo == null ||
                             string.IsNullOrWhiteSpace(UTRequest.PelroRioRequestBody.CPFInvestmentACNo))
@@ -674,7 +674,7 @@ namespace PelroRio.Services.UCPCTLREST
                 // SRS as either the payment mode or the settlement mode requires both the SRS
                 // operator and the SRS account number. These are two checks in a row with separate
                 // codes.
-                if (UTRequest.PelroRioRequestBody.ModeofPayment.ToUpper().Trim() == "SRS" || UTRequest.PelroRioRequestBody.ModeofSettlement.ToUpper().Trim() == "SRS")
+                if ((UTRequest.PelroRioRequestBody.ModeofPayment ?? string.Empty).ToUpper().Trim() == "SRS" || (UTRequest.PelroRioRequestBody.ModeofSettlement ?? string.Empty).ToUpper().Trim() == "SRS")
                 {
                     if (UTRequest.PelroRioRequestBody.SRSOperator == string.Empty || UTRequest.PelroRioRequestBody.SRSOperator == null || string.IsNullOrWhiteSpace(UTRequest.PelroRioRequestBody.SRSOperator))
                     {
@@ -683,7 +683,7 @@ namespace PelroRio.Services.UCPCTLREST
                         throw new System.Exception("SRSOperator is blank.");
                     }
                 }
-                if (UTRequest.PelroRioRequestBody.ModeofPayment.ToUpper().Trim() == "SRS" || UTRequest.PelroRioRequestBody.ModeofSettlement.ToUpper().Trim() == "SRS")
+                if ((UTRequest.PelroRioRequestBody.ModeofPayment ?? string.Empty).ToUpper().Trim() == "SRS" || (UTRequest.PelroRioRequestBody.ModeofSettlement ?? string.Empty).ToUpper().Trim() == "SRS")
                 {
                     if (UTRequest.PelroRioRequestBody.SRSACNo == string.Empty || UTRequest.PelroRioRequestBody.SRSACNo == null || string.IsNullOrWhiteSpace(UTRequest.PelroRioRequestBody.SRSACNo))
                     {
