@@ -452,7 +452,7 @@ namespace PelroRio.Services.UCPCTLREST
                                 // sFName is cleared so the UDF names start from index 0. The same
                                 // grow-by-one sizing applies.
                                 sFName = null;
-                                for (int i = 0; i <= dt.Rows.Count - 1; i++)
+                                for (int i = 0; dt != null && i <= dt.Rows.Count - 1; i++)
                                 {
                                     if (sFName == null)
                                     {
@@ -634,8 +634,12 @@ namespace PelroRio.Services.UCPCTLREST
             {
                 UCPServiceResponse Response = new UCPServiceResponse();
                 Response.PelroRioResponseHeader = new PelroRioResponseHeader();
-                Response.PelroRioResponseHeader.PelroRioProductParameters = UCPServiceRequest.PelroRioRequestHeader.PelroRioProductParameters;
-                Response.PelroRioResponseHeader.PelroRioResponseContext = UCPServiceRequest.PelroRioRequestHeader.PelroRioRequesterContext;
+                // A request that came without a header (a null request) gets an empty one.
+                if (UCPServiceRequest.PelroRioRequestHeader != null)
+                {
+                    Response.PelroRioResponseHeader.PelroRioProductParameters = UCPServiceRequest.PelroRioRequestHeader.PelroRioProductParameters;
+                    Response.PelroRioResponseHeader.PelroRioResponseContext = UCPServiceRequest.PelroRioRequestHeader.PelroRioRequesterContext;
+                }
 
                 // A blank or whitespace-only OrderNo or DealNo is sent as "", never null.
                 if (string.IsNullOrEmpty(oPrdDetail.OrderNo) || string.IsNullOrWhiteSpace(oPrdDetail.OrderNo))
