@@ -74,7 +74,7 @@ namespace PelroRio.DB_Provider.Equity_VolatilitySurface
             objDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             try
             {
-                StrSql.AppendLine("select EVS_Ticker as 'Ticker', EVS_Soft_Maturity as 'Soft_Maturity', EVS_Expiry_Days as 'Expiry_Days', Convert(nvarchar,EVS_Strike *100)  AS 'Strike', EVS_Volatility_Bid as 'Volatility_Bid' , EVS_Volatility_Ask,EVS_ID, Convert(nvarchar,(EVS_Volatility_Bid +ISNULL( EVS_Volatility_Ask,0))/2) as 'Volatility_Mid' ");
+                StrSql.AppendLine("select EVS_Ticker as 'Ticker', EVS_Soft_Maturity as 'Soft_Maturity', EVS_Expiry_Days as 'Expiry_Days', Convert(nvarchar,EVS_Strike *100)  AS 'Strike', EVS_Volatility_Bid as 'Volatility_Bid' , EVS_Volatility_Ask,EVS_ID, Convert(nvarchar,(EVS_Volatility_Bid +ISNULL( EVS_Volatility_Ask,EVS_Volatility_Bid))/2) as 'Volatility_Mid' ");
                 StrSql.AppendLine(" from " + PELRORIO_DBN.Instance().CommonDBName + "..Equity_Volatility_Surface WITH(NOLOCK)");
                 if (exchange != "All" && share == "All")
                 {
