@@ -1,6 +1,7 @@
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Text;
 
 namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
@@ -72,9 +73,9 @@ namespace PelroRio.DB_Provider.Equity_Volatility_ThreePoint
             {
                 StrSql.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..EquityVolatility_ThreePoint ");
                 StrSql.AppendLine(" (AssetSymbol,MaturityDays,SoftMaturity,Strike90pc,StrikeATM,Strike110pc) VALUES(");
-                // Numeric fields go in unquoted through ToString, so their text depends on the
-                // current culture's number format; only the symbol and soft maturity are quoted.
-                StrSql.AppendLine("'" + SqlText(EquityVolData.AssetSymbol.ToString()) + "'," + EquityVolData.MaturityDays.ToString() + ",'" + SqlText(EquityVolData.SoftMaturity.ToString()) + "'," + EquityVolData.Strike90pc.ToString() + "," + EquityVolData.StrikeATM.ToString() + "," + EquityVolData.Strike110pc.ToString() + ")");
+                // Numeric fields go in unquoted, formatted with the invariant culture's number
+                // format; only the symbol and soft maturity are quoted.
+                StrSql.AppendLine("'" + SqlText(EquityVolData.AssetSymbol.ToString()) + "'," + Convert.ToString(EquityVolData.MaturityDays, CultureInfo.InvariantCulture) + ",'" + SqlText(EquityVolData.SoftMaturity.ToString()) + "'," + Convert.ToString(EquityVolData.Strike90pc, CultureInfo.InvariantCulture) + "," + Convert.ToString(EquityVolData.StrikeATM, CultureInfo.InvariantCulture) + "," + Convert.ToString(EquityVolData.Strike110pc, CultureInfo.InvariantCulture) + ")");
 
                 return objDBAccessor.ExecuteSQL(StrSql.ToString());
             }
