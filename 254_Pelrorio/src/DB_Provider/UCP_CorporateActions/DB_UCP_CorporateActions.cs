@@ -53,7 +53,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -85,7 +85,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -161,7 +161,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
         }
 
@@ -179,7 +179,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
 
         }
@@ -216,7 +216,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
 
 
@@ -452,7 +452,8 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                                             {
 
 
-                                                dtrr = dtCTM.Select("CTM_Customer_ID='" + FixSQL(dtCTM.Rows[i]["CTM_Customer_ID"].ToString()) + "' AND CTM_Rule_Level='HOLDING' AND CTM_Payment_Type='SHARE'");
+                                                System.Data.DataRow[] dtrrShare = dtCTM.Select("CTM_Customer_ID='" + FixSQL(dtCTM.Rows[i]["CTM_Customer_ID"].ToString()) + "' AND CTM_Rule_Level='HOLDING' AND CTM_Payment_Type='SHARE'");
+                                                if (dtrrShare.Length != 0) dtrr = dtrrShare;
 
                                                 int iVal;
                                                 if (int.TryParse((dtrr[0]["CTM_Actual_Pay_Amt"].ToString() == "" ? "0" : dtrr[0]["CTM_Actual_Pay_Amt"].ToString()), out iVal))
@@ -627,12 +628,12 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                 }
                 catch (Exception ex)
                 {
-                    throw ex.InnerException;
+                    throw ex.InnerException ?? ex;
                 }
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -665,7 +666,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
 
 
@@ -736,13 +737,13 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
                 }
                 catch (Exception ex)
                 {
-                    throw ex.InnerException;
+                    throw ex.InnerException ?? ex;
                 }
 
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -921,7 +922,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
 
                                 SQLData.AppendLine(" Select Code, ID from ").Append(this.servername).Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine(".dbo.AssetDef WITH (NOLOCK)");
                                 SQLData.AppendLine(" Where TypeAsset = 'EQ' and ActivationFlag = 1 ");
-                                if (!string.IsNullOrEmpty(I_strSubType))
+                                if (!string.IsNullOrEmpty(I_strSubType) && I_strSubType.Trim().ToUpper() != "EQ")
                                 {
                                     SQLData.AppendLine("and SettlementMode='" + FixSQL(I_strSubType) + "'");
                                 }
@@ -976,7 +977,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1007,7 +1008,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
         }
         catch (Exception ex)
         {
-            throw ex.InnerException;
+            throw ex.InnerException ?? ex;
         }
 			finally {
 					oConn = null;
@@ -1064,7 +1065,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1091,7 +1092,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1126,7 +1127,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1161,7 +1162,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1208,7 +1209,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1238,7 +1239,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1328,7 +1329,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1358,7 +1359,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1398,7 +1399,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1427,7 +1428,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1458,7 +1459,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1504,7 +1505,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1538,7 +1539,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1574,7 +1575,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1605,7 +1606,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1627,7 +1628,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1684,7 +1685,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1705,7 +1706,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1725,7 +1726,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1747,7 +1748,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1791,7 +1792,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1814,7 +1815,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1851,7 +1852,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1887,7 +1888,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1917,7 +1918,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
@@ -1940,7 +1941,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActions
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
             finally
             {
