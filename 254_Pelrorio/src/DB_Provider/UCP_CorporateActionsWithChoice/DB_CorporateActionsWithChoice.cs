@@ -220,14 +220,14 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                         strSQL.AppendLine(" and CD.CustomerType not  in('Single','Joint')");
                         break;
                     case "UNDERLYING":
-                        // This switch trims and upper-cases the subtype. The EQ branch then
-                        // filters SettlementMode by the raw @SubType value as passed in.
+                        // This switch trims and upper-cases the subtype. The EQ branch does not
+                        // filter SettlementMode by the asset-type code.
                         switch (I_strSubType.Trim().ToUpper())
                         {
                             case "EQ":
                                 strSQL.Append(" Select Code, ID from ").Append(strFromDB).Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine(".dbo.AssetDef WITH (NOLOCK)");
                                 strSQL.AppendLine(" Where TypeAsset = 'EQ' and ActivationFlag = 1 ");
-                                if (!string.IsNullOrEmpty(I_strSubType))
+                                if (!string.IsNullOrEmpty(I_strSubType) && I_strSubType.Trim().ToUpper() != "EQ")
                                 {
                                     strSQL.AppendLine("and SettlementMode=@SubType");
                                 }
@@ -702,8 +702,8 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                 {
                     strSQL = new StringBuilder();
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                    // The update matches rows by CIF, note and corporate action, while the
-                    // existence check matches by customer id, note and corporate action.
+                    // The update matches rows by customer id, note and corporate action, as the
+                    // existence check does.
                     strSQL.AppendLine("UPDATE ");
                     strSQL.Append(strFromDB).Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine(".dbo.Customer_CRPACT_Response_By_Product WITH (ROWLOCK) ");
                     strSQL.Append("SET CRBP_Client_Response_YN = '").Append(SqlText(UpdateContract.Response)).AppendLine("'");
@@ -736,7 +736,7 @@ namespace PelroRio.DB_Provider.UCP_CorporateActionsWithChoice
                     strSQL.Append(",CRBP_Warrants_Allocated='").Append(SqlText(UpdateContract.warrAllocated)).AppendLine("'");
                     strSQL.Append(",CRBP_Warrants_Opted='").Append(SqlText(UpdateContract.warrOpted)).AppendLine("'");
                     strSQL.AppendLine("WHERE ");
-                    strSQL.Append(" CRBP_CIF = '").Append(SqlText(UpdateContract.CIF)).AppendLine("'");
+                    strSQL.Append(" CRBP_Customer_Id = '").Append(SqlText(UpdateContract.CustId)).AppendLine("'");
                     strSQL.Append(" AND CRBP_Note_Master_ID='").Append(SqlText(UpdateContract.noteMasterId)).AppendLine("'");
                     strSQL.Append(" AND CRBP_Corporate_Action='").Append(SqlText(UpdateContract.CorpAction)).AppendLine("'");
                 }
