@@ -247,9 +247,9 @@ namespace PelroRio.DB_Provider.UCP_EquityDividend
                         SQLData.AppendLine(" INSERT INTO " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Dividend_Rate WITH (ROWLOCK)  ");
                         SQLData.AppendLine("(NDR_AD_ID, NDR_ID, NDR_Dividend_Amt,NDR_Ex_Dividend_Date ) VALUES (");
                         SQLData.AppendLine("(select ID from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef with(NOLOCK) where Code = '" + SqlText(strEQ[i].Code) + "'),");
-                        // The new ID is the current maximum plus one; on an empty table max is
-                        // null and the ID becomes null.
-                        SQLData.AppendLine("(select max(NDR_ID)+1 from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Dividend_Rate WITH (ROWLOCK)) ,'" + SqlText(strEQ[i].NDR_Dividend_Amt) + "'");
+                        // The new ID is the current maximum plus one; on an empty table the
+                        // ID starts at 1.
+                        SQLData.AppendLine("(select isnull(max(NDR_ID),0)+1 from " + PELRORIO_DBN.Instance().CommonDBName + "..Note_Dividend_Rate WITH (ROWLOCK)) ,'" + SqlText(strEQ[i].NDR_Dividend_Amt) + "'");
                         SQLData.AppendLine(",'" + strEQ[i].NDR_Ex_Dividend_Date.ToString("MM/dd/yyyy") + "')");
                     }
 
