@@ -4,6 +4,7 @@ using PelroRio.UCP.DataContract.UCP_Fees;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -244,7 +245,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
                         SQLData.AppendLine("UPDATE");
                         SQLData.AppendLine(PELRORIO_DBN.Instance().CommonDBName + ".dbo.Fee_Transaction_Master WITH (ROWLOCK)");
                         SQLData.AppendLine("SET");
-                        if (IsNumericOnly(objFessDetails[idx].FTM_Actual_Fee_Amt) && IsNumericOnly(objFessDetails[idx].FTM_Default_Rounding))
+                        if (decimal.TryParse(objFessDetails[idx].FTM_Actual_Fee_Amt, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _) && IsNumericOnly(objFessDetails[idx].FTM_Default_Rounding))
                         {
                             SQLData.AppendLine("FTM_Actual_Fee_Amt = ROUND(" + objFessDetails[idx].FTM_Actual_Fee_Amt + "," + objFessDetails[idx].FTM_Default_Rounding + ")");
                         }
@@ -252,7 +253,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
                         {
                             SQLData.AppendLine("FTM_Actual_Fee_Amt = '" + SqlEscape(objFessDetails[idx].FTM_Actual_Fee_Amt.Replace(",", "")) + "'");
                         }
-                        if (IsNumericOnly(objFessDetails[idx].FTM_Proposed_Fee_Amt) && IsNumericOnly(objFessDetails[idx].FTM_Default_Rounding))
+                        if (decimal.TryParse(objFessDetails[idx].FTM_Proposed_Fee_Amt, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out _) && IsNumericOnly(objFessDetails[idx].FTM_Default_Rounding))
                         {
                             SQLData.AppendLine(",FTM_Proposed_Fee_Amt = ROUND(" + objFessDetails[idx].FTM_Proposed_Fee_Amt + "," + objFessDetails[idx].FTM_Default_Rounding + ")");
                         }
@@ -264,7 +265,7 @@ namespace PelroRio.DB_Provider.UCP_Fees
                         SQLData.AppendLine(",FTM_Settlement_Currency='" + SqlEscape(objFessDetails[idx].Sett_Currency) + "'");
                         SQLData.AppendLine(",FTM_Exchange_Rate='" + SqlEscape(objFessDetails[idx].Exchange_Rate) + "' ");
                         SQLData.AppendLine(",FTM_Remark='" + SqlEscape(objFessDetails[idx].FTM_Remark) + "' ");
-                        SQLData.AppendLine(",FTM_Misc3= case when CONVERT(float,ROUND(REPLACE( replace(ISNULL( FTM_Actual_Fee_Amt,0.0),'NA',0.0),',',''),2)) <> ROUND('" + SqlEscape(objFessDetails[idx].FTM_Actual_Fee_Amt) + "',2) or FTM_Misc3  = 'Y' then 'Y' else 'N' end ");
+                        SQLData.AppendLine(",FTM_Misc3= case when CONVERT(float,ROUND(REPLACE( replace(ISNULL( FTM_Actual_Fee_Amt,0.0),'NA',0.0),',',''),2)) <> ROUND('" + SqlEscape(objFessDetails[idx].FTM_Actual_Fee_Amt.Replace(",", "")) + "',2) or FTM_Misc3  = 'Y' then 'Y' else 'N' end ");
                         SQLData.AppendLine("WHERE FTM_ID = '" + SqlEscape(objFessDetails[idx].FTM_Id) + "'");
                         _FTM_IDs = _FTM_IDs + "'" + objFessDetails[idx].FTM_Id + "',";
                     }
@@ -677,6 +678,10 @@ namespace PelroRio.DB_Provider.UCP_Fees
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        return false;
                     }
                     return true;
                 }
@@ -1155,7 +1160,10 @@ namespace PelroRio.DB_Provider.UCP_Fees
 
 
 
-                    oConn.ExecuteStoredProc("USP_SaveFeeNewLeg", oParams);
+                    if (!oConn.ExecuteStoredProc("USP_SaveFeeNewLeg", oParams))
+                    {
+                        return false;
+                    }
                 }
 
                 return true;
