@@ -98,7 +98,7 @@ namespace PelroRio.DB_Provider.UCP_Holiday
                         // Each new ID is computed as the current maximum plus one at execution
                         // time. Inserts run one after another inside the batch, so each sees the
                         // previous row's ID.
-                        SQLData.AppendLine(",(select max(id)+1 from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar WITH(NOLOCK))");
+                        SQLData.AppendLine(",(select isnull(max(id),0)+1 from " + PELRORIO_DBN.Instance().DefinitionDBName + "..HolidayCalendar WITH(UPDLOCK, HOLDLOCK))");
                         SQLData.AppendLine(")");
                         oDataParam.Add(oConn.GetINParameter("@HolidayCcy" + i, struct_holiday[i].HolidayCcy ?? ""));
                         oDataParam.Add(oConn.GetINParameter("@HolidayDate" + i, struct_holiday[i].HolidayDate ?? ""));
