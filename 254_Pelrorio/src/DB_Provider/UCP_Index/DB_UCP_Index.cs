@@ -182,9 +182,9 @@ namespace PelroRio.DB_Provider.UCP_Index
                 SQLData.AppendLine("");
                 if (oReq.Dateflag)
                 {
-                    // Ordering here is by the quoted alias, which resolves to the formatted text
-                    // column, not the date itself.
-                    SQLData.AppendLine(" Select  Replace(Convert(VARCHAR(11), CONVERT(DATE, IH_Fixing_Date, 106), 106), ' ', '-')  AS FIXING_DATE,replace(convert(varchar(20),IH_Fixing_Date,6),' ','-') as IH_Fixing_Date,IH_Fixing_Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Index_History with(NOLOCK) WHERE IH_IM_ID = @lstIndex ORDER BY 'FIXING_DATE' asc");
+                    // Ordering here is by the date itself, not the formatted text
+                    // column.
+                    SQLData.AppendLine(" Select  Replace(Convert(VARCHAR(11), CONVERT(DATE, IH_Fixing_Date, 106), 106), ' ', '-')  AS FIXING_DATE,replace(convert(varchar(20),IH_Fixing_Date,6),' ','-') as IH_Fixing_Date,IH_Fixing_Value FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).AppendLine("..Index_History with(NOLOCK) WHERE IH_IM_ID = @lstIndex order by Convert(Datetime,IH_Fixing_Date) asc");
 
                 }
                 else if (!oReq.Dateflag)
