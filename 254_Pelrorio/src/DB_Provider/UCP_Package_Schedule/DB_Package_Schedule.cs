@@ -3,6 +3,7 @@ using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Security;
 using System.Text;
 
 namespace PelroRio.DB_Provider.UCP_Package_Schedule
@@ -114,6 +115,8 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
                     // false.
                     if (dtPackageSchedule.Rows.Count > 0)
                     {
+                        if (xmlEvents == null)
+                            return false;
                         myParms[0] = oConnWork.GetINParameter("@NoteMasterID", sNoteMasterID, DbType.String);
                         myParms[1] = oConnWork.GetINParameter("@RuleId", rulesId, DbType.String);
                         myParms[2] = oConnWork.GetINParameter("@xmlRuleSchedules", xmlEvents, DbType.String);
@@ -164,10 +167,10 @@ namespace PelroRio.DB_Provider.UCP_Package_Schedule
                     for (i = 0; i <= dtPackageSchedule.Rows.Count - 1; i++)
                     {
                         sPath = sPath + "<PS";
-                        // Values are concatenated without XML escaping, so a quote or ampersand in
-                        // a description would break the XML.
-                        sPath = sPath + " RuleID=\"" + dtPackageSchedule.Rows[i]["Rule_ID"].ToString() + "\"";
-                        sPath = sPath + " RuleDescription=\"" + dtPackageSchedule.Rows[i]["Rule_Description"].ToString() + "\"";
+                        // Rule ID and description are XML-escaped before being placed in the
+                        // attributes.
+                        sPath = sPath + " RuleID=\"" + SecurityElement.Escape(dtPackageSchedule.Rows[i]["Rule_ID"].ToString()) + "\"";
+                        sPath = sPath + " RuleDescription=\"" + SecurityElement.Escape(dtPackageSchedule.Rows[i]["Rule_Description"].ToString()) + "\"";
                         sPath = sPath + " PSD=\"" + Core_Date.PelroRioDate(dtPackageSchedule.Rows[i]["Period_Start_Date"].ToString()) + "\"";
                         sPath = sPath + " PED=\"" + Core_Date.PelroRioDate(dtPackageSchedule.Rows[i]["Period_End_Date"].ToString()) + "\"";
                         sPath = sPath + " SD=\"" + Core_Date.PelroRioDate(dtPackageSchedule.Rows[i]["Settlement_Date"].ToString()) + "\"/>";
