@@ -494,13 +494,12 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
                 String[] CSArray = new string[20];
                 CSArray = customerSegment.Split('~');
                 
+                SQLData.AppendLine("SET XACT_ABORT ON");
+                SQLData.AppendLine("BEGIN TRAN");
                 SQLData.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Counterparty_Mapping With(ROWLOCK)");
                 SQLData.AppendLine("Set PTM_Active_YN='N'  where PTM_Note_Master_ID=" + SqlStringLiteral(NoteMasterID));
-                // The deactivate runs as its own statement before the inserts and is not in a
-                // shared transaction here. If the inserts fail, the note is left with no active
-                // segments. The return value of this update is not checked.
-                oConn.ExecuteSQL(SQLData.ToString());
-                SQLData = new StringBuilder();
+                // The deactivate and the inserts run as one batch in a single transaction, so if
+                // an insert fails the existing mappings stay active.
                 for (int i = 0; i < CSArray.Length; i++)
                 {
                     
@@ -513,6 +512,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
                     SQLData.AppendLine(SqlStringLiteral(NoteMasterID) + ",(Select CM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..Counterparty_Master WITH(NOLOCK) where CM_Name=" + SqlStringLiteral(CSArray[i]) + "),'Y')");
                     SQLData.AppendLine("");
                 }
+                SQLData.AppendLine("COMMIT TRAN");
                 if (oConn.ExecuteSQL(SQLData.ToString()))
                     return true;
                 else
@@ -542,10 +542,10 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
             {
                 string[] ArrRMName = new string[20];
                 ArrRMName = RMName.Split('~');
+                SQLData.AppendLine("SET XACT_ABORT ON");
+                SQLData.AppendLine("BEGIN TRAN");
                 SQLData.AppendLine("Update " + PELRORIO_DBN.Instance().CommonDBName + "..Product_RMClass_Mapping With(ROWLOCK)");
                 SQLData.AppendLine("Set PRM_Active_YN='N'  where PRM_Note_Master_ID=" + SqlStringLiteral(NoteMasterID));
-                oConn.ExecuteSQL(SQLData.ToString());
-                SQLData = new StringBuilder();
                 for (int i = 0; i < ArrRMName.Length; i++)
                 {
                     
@@ -556,6 +556,7 @@ namespace Pelrorio.DB_Provider.UCP_Subscription
                     SQLData.AppendLine(SqlStringLiteral(NoteMasterID) + ",(Select RCM_ID from " + PELRORIO_DBN.Instance().CommonDBName + "..RM_Class_Master WITH(NOLOCK) where RCM_Name=" + SqlStringLiteral(ArrRMName[i]) + "),'Y')");
                     SQLData.AppendLine("");
                 }
+                SQLData.AppendLine("COMMIT TRAN");
                 if (oConn.ExecuteSQL(SQLData.ToString()))
                     return true;
                 else
