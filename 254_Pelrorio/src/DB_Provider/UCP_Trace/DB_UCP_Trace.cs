@@ -341,6 +341,7 @@ namespace PelroRio.DB_Provider.UCP_Trace
                 oDBPrm[3] = new SqlParameter("@Verified", "Y");
                 oDBPrm[4] = new SqlParameter("@Error", sErrMsg);
                 oDBPrm[4].Direction = ParameterDirection.Output;
+                oDBPrm[4].Size = -1;
 
                 return oConn.GetDataTableFromStProc("[UCP_getLayoutDesign]", oDBPrm);
 
