@@ -47,10 +47,9 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                // This reads InnerException, so an exception that has none raises a
-                // NullReferenceException here. That replaces the original error before it can be
-                // wrapped.
-                oLogger.LogErrorMessage("Error occurred in function 'DB_GetPendingEventData' : " + ex.InnerException.ToString());
+                // This reads InnerException when there is one, and the exception itself otherwise,
+                // so the original error is always wrapped.
+                oLogger.LogErrorMessage("Error occurred in function 'DB_GetPendingEventData' : " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -80,7 +79,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_gettemplate_schedule_names' in Database.cs" + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_gettemplate_schedule_names' in Database.cs" + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -106,7 +105,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'getSchemeCodes' in Database.cs" + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'getSchemeCodes' in Database.cs" + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -136,7 +135,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error in function 'getTemplateName' in Database.cs" + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'getTemplateName' in Database.cs" + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -160,7 +159,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error occurred in function 'DB_getRules' : " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error occurred in function 'DB_getRules' : " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -186,7 +185,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error occurred in function 'DB_fetchRuleExp' : " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error occurred in function 'DB_fetchRuleExp' : " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -216,7 +215,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error occurred in function 'DB_getProcessedEventsData' : " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error occurred in function 'DB_getProcessedEventsData' : " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -254,7 +253,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error occurred in function 'DB_EVTFIX_Process_Detail' : " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error occurred in function 'DB_EVTFIX_Process_Detail' : " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -283,7 +282,7 @@ namespace PelroRio.Service.RuleProcessing
             }
             catch (Exception ex)
             {
-                oLogger.LogErrorMessage("Error occurred in function 'DB_GetEntityDetails' : " + ex.InnerException.ToString());
+                oLogger.LogErrorMessage("Error occurred in function 'DB_GetEntityDetails' : " + (ex.InnerException ?? ex).ToString());
                 throw new PelroRioServiceException(ex);
             }
             finally
@@ -329,8 +328,8 @@ namespace PelroRio.Service.RuleProcessing
             {
                 // The no-rules case is found by a case-insensitive match on the message text of
                 // the inner exception. If the procedure's error text changes, this turns into a
-                // thrown error. A missing InnerException makes this line throw.
-                if (ex.InnerException.Message.ToUpper().Contains("NO RULES"))
+                // thrown error. A missing InnerException is also raised as a thrown error.
+                if (ex.InnerException != null && ex.InnerException.Message.ToUpper().Contains("NO RULES"))
                 {
                     oLogger.LogDebugMessage("Error occurred in function 'DB_ResetEvents' : ");
                     return DC_Rule_Reset_Status.NO_RULES_FOUND;
