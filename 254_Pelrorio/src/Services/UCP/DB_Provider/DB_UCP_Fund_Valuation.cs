@@ -93,7 +93,7 @@ namespace PelroRio.Services.UCP.DB_Provider
                     strSQL.AppendLine("WHERE IH_IM_ID = (SELECT IM_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Index_Master WITH(NOLOCK) WHERE IM_Index_Code LIKE '%' + ND.Asset_Code)");
                     strSQL.AppendLine("ORDER BY IH_Fixing_Date DESC) - ND.Customer_Price) / ND.Customer_Price) * 100 END AS 'Performance'");
                     strSQL.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..note_deals ND with(NOLOCK) ");
-                    strSQL.AppendLine("INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Sector_Analysis USA with(NOLOCK) ");
+                    strSQL.AppendLine("INNER JOIN (SELECT DISTINCT UT_Code FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Sector_Analysis with(NOLOCK)) USA ");
                     strSQL.AppendLine("on ND.Asset_Code = USA.UT_Code");
                     strSQL.AppendLine("WHERE Customer_Id = @custId");
                     strSQL.AppendLine("AND Active_YNFlag = 'Y'");
