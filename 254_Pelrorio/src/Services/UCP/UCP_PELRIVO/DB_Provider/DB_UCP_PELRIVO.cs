@@ -71,6 +71,11 @@ namespace PelroRio.Services.UCP.UCP_PELRIVO.DB_Provider
             }
         }
 
+        private static string EscapeCommentValue(string value)
+        {
+            return value.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("'", "''");
+        }
+
         public string DB_Get_Template_Name(int NoteMasterID)
         {
             string val = "";
@@ -159,15 +164,15 @@ namespace PelroRio.Services.UCP.UCP_PELRIVO.DB_Provider
                         RM_Formula = dt.Rows[i].ItemArray[2].ToString();
 
                         // Builds a single-quoted JSON-like array of the rule's metadata; values
-                        // are inserted without escaping, only the description has newlines
-                        // flattened.
-                        Comment = "'[{\"Override_EndDate\":\"" + dt.Rows[i].ItemArray[3].ToString() + "\",\"Override_StartDate\":\"" + dt.Rows[i].ItemArray[4].ToString() + "\",";
-                        Comment = Comment + "\"RM_ACTION_CLASS\":\"" + dt.Rows[i].ItemArray[1].ToString() + "\",";
-                        Comment = Comment + "\"RM_Asset\":\"" + dt.Rows[i].ItemArray[5].ToString() + "\",\"RM_Description\":\"" + (dt.Rows[i].ItemArray[6].ToString()).Replace(Environment.NewLine, " ") + "\",";
-                        Comment = Comment + "\"RM_Frequency\":\"" + dt.Rows[i].ItemArray[7].ToString() + "\",\"RM_Misc2\":\"" + dt.Rows[i].ItemArray[8].ToString() + "\",";
-                        Comment = Comment + "\"RM_Payment_Type\":\"" + dt.Rows[i].ItemArray[9].ToString() + "\",";
-                        Comment = Comment + "\"RM_Rule_Level\":\"" + dt.Rows[i].ItemArray[10].ToString() + "\",\"RM_Scheme_Alias\":\"" + dt.Rows[i].ItemArray[11].ToString() + "\",";
-                        Comment = Comment + "\"User_Facing_event\":\"" + dt.Rows[i].ItemArray[12].ToString() + "\"}]'";
+                        // are escaped for the JSON text and the single-quoted wrapper; only the
+                        // description has newlines flattened.
+                        Comment = "'[{\"Override_EndDate\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[3].ToString()) + "\",\"Override_StartDate\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[4].ToString()) + "\",";
+                        Comment = Comment + "\"RM_ACTION_CLASS\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[1].ToString()) + "\",";
+                        Comment = Comment + "\"RM_Asset\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[5].ToString()) + "\",\"RM_Description\":\"" + EscapeCommentValue((dt.Rows[i].ItemArray[6].ToString()).Replace(Environment.NewLine, " ")) + "\",";
+                        Comment = Comment + "\"RM_Frequency\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[7].ToString()) + "\",\"RM_Misc2\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[8].ToString()) + "\",";
+                        Comment = Comment + "\"RM_Payment_Type\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[9].ToString()) + "\",";
+                        Comment = Comment + "\"RM_Rule_Level\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[10].ToString()) + "\",\"RM_Scheme_Alias\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[11].ToString()) + "\",";
+                        Comment = Comment + "\"User_Facing_event\":\"" + EscapeCommentValue(dt.Rows[i].ItemArray[12].ToString()) + "\"}]'";
 
                         page_Content.AppendLine("    - Comment: " + Comment);
 
