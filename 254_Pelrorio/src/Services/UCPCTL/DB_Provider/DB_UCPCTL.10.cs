@@ -205,16 +205,15 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("AND ULM_LayoutStyle='" + LayoutCode?.Replace("'", "''") + "'");
                 SQLData.AppendLine("AND ULM_Application='Deal Entry'");
 
-                // Same override exclusion as the metadata query, but here it requires
-                // UDF1.Active_YN = 'Y' exactly, so an override row with a NULL flag does not hide
-                // its base row.
+                // Same override exclusion as the metadata query: an override row whose
+                // UDF1.Active_YN is 'Y' or NULL hides its base row.
                 SQLData.AppendLine("AND UDF.SR_NO NOT IN (");
                 SQLData.AppendLine("SELECT UDF1.Sr_No");
                 SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)");
                 SQLData.AppendLine("JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_Override_META_DATA UDF1 WITH (NOLOCK) ON UDF.Sr_No = UDF1.Sr_No");
                 SQLData.AppendLine("AND UDF.Template_ID =" + Template_ID);
                 SQLData.AppendLine("AND SubTemplate_Id = '" + SubTemplate_ID + "'");
-                SQLData.AppendLine("AND UDF1.Active_YN='Y'");
+                SQLData.AppendLine("AND ISNULL(UDF1.Active_YN, 'Y')='Y'");
                 SQLData.AppendLine(")");
 
                 // Both halves must keep the identical column list and order; adding a column to
@@ -257,8 +256,8 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("AND Index_CoOrdinates = 'Deal Entry'");
                 SQLData.AppendLine("AND ULM_LayoutStyle='" + LayoutCode?.Replace("'", "''") + "'");
                 SQLData.AppendLine("AND ULM_Application='Deal Entry'");
-                // The override half treats a NULL Active_YN as active, unlike the exclusion
-                // subquery above.
+                // The override half treats a NULL Active_YN as active, as the exclusion
+                // subquery above does.
                 SQLData.AppendLine(" AND ISNULL(Active_YN, 'Y')='Y' ");
                 SQLData.AppendLine("AND SubTemplate_Id = '" + SubTemplate_ID + "'");
 
