@@ -94,6 +94,10 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                             GetConfiguredUsers.AppendLine("where USAM_Target_Value = @TargetValue");
                             objParams.Add(oConn.GetINParameter("@TargetValue", entityId ?? string.Empty, DbType.String));
                         }
+                        else
+                        {
+                            GetConfiguredUsers.AppendLine("where 1 = 0");
+                        }
                     GetConfiguredUsers.AppendLine("INSERT INTO @Dealer_Templates ");
                     GetConfiguredUsers.AppendLine("SELECT * FROM [dbo].[ParmsToList](@sValues, ',')");
                     GetConfiguredUsers.AppendLine("select @count = count(*) from @Dealer_Templates");
