@@ -299,10 +299,16 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                             SQLData.AppendLine(" AND NM.Note_Master_Id=NORM.Note_Master_ID and CD.CustomerName= NORM.Customer_Name");
                             SQLData.AppendLine(" AND NM.Note_Master_ID ='" + sNoteMasterId + "'  AND NM.Active_YN_Flag='Y' ");
                             SQLData.AppendLine("AND NORM.Active_YNFlag='Y'");
-                            // No paging and no Template_Master active check are applied on this
-                            // path, so strPageNo is ignored and all orders for the note are
-                            // returned.
+                            // Paging and the Template_Master active check are applied on this
+                            // path in the same way as in the other order selects.
+                            SQLData.AppendLine(" AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y' ");
                             SQLData.AppendLine("order by NORM.Deal_Customer_Type,NORM.RO_Id ");
+                            if (strPageNo != "")
+                            {
+                                int i = Convert.ToInt32(strPageNo);
+                                SQLData.AppendLine("OFFSET 10 * (" + i.ToString() + " - 1) ROWS");
+                                SQLData.AppendLine("FETCH NEXT 10 ROWS ONLY OPTION(RECOMPILE);");
+                            }
                             
                         }
                         else
