@@ -448,8 +448,9 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                             lst.Add(oConn.GetINParameter(sName, sId, DbType.String));
                         }
                         // The IN list is built from the generated parameter names only, so each
-                        // note master id reaches the query as a bound value.
-                        SQLData.AppendLine(" where SR_No in (select Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "..note_master with(nolock) where Note_Master_Id in (" + string.Join(",", noteMasterParams) + "))");
+                        // note master id reaches the query as a bound value; with no ids it holds
+                        // NULL, which matches no row.
+                        SQLData.AppendLine(" where SR_No in (select Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "..note_master with(nolock) where Note_Master_Id in (" + (noteMasterParams.Count > 0 ? string.Join(",", noteMasterParams) : "NULL") + "))");
                         dtParentDetails = oConn.GetDataTable(SQLData.ToString(), lst.ToArray());
                         return Database_Transaction_Response.Db_Successful;
                     }
