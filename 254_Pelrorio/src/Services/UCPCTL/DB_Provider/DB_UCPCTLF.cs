@@ -375,7 +375,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("UNION");
                 SQLData.AppendLine(" Select Code, ID,'SHARE' as Type,'' AS DocId,DecimalAmount AS DecimalAmount,DecimalRate AS DecimalRate,'' As CustomSort  from ").Append(PELRORIO_DBN.Instance().DefinitionDBName).AppendLine("..AssetDef WITH (NOLOCK) ");
                 SQLData.AppendLine(" Where TypeAsset = 'EQ' and ActivationFlag = 1 ");
-                SQLData.AppendLine(" and (Misc1 == null or  misc1 NOT IN ('W','R')) ");
+                SQLData.AppendLine(" and (Misc1 is null or  misc1 NOT IN ('W','R')) ");
 
                 SQLData.AppendLine("UNION");
                 // Fixed pairs: Yes is 0 and No is 1, and likewise Y is 0 and N is 1.
