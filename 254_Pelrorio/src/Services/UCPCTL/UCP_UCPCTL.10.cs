@@ -1142,35 +1142,35 @@ namespace PelroRio.Services.UCPCTL
                                                 if (funcParamArray.Contains(kvp.Key.ToString()))
                                                 {
                                                     dtResult.Rows.Add();
-                                                    dtResult.Rows[counter].ItemArray[0] = jkRes[kvp.Key.ToString()];
+                                                    dtResult.Rows[counter][0] = jkRes[kvp.Key.ToString()];
                                                     counter++;
                                                 }
                                                 else
                                                 {
                                                     dtResult.Rows.Add();
-                                                    dtResult.Rows[counter].ItemArray[0] = "";
+                                                    dtResult.Rows[counter][0] = "";
                                                     counter++;
                                                 }
                                                 continue;
                                             }
                                             else
                                             {
-                                                lstResponseKeys[counter] = kvp.Key.ToString();
+                                                lstResponseKeys.Add(kvp.Key.ToString());
                                                 Dictionary<object, object> jkRes1 = new JavaScriptSerializer().Deserialize<Dictionary<object, object>>(new JavaScriptSerializer().Serialize(kvp.Value));
                                                 Dictionary<object, object> response = new JavaScriptSerializer().Deserialize<Dictionary<object, object>>(new JavaScriptSerializer().Serialize(kvp.Value));
                                                 foreach (var kvp1 in jkRes1)
                                                 {
 
-                                                    if (funcParamArray.Contains(kvp.Key.ToString()))
+                                                    if (funcParamArray.Contains(kvp1.Key.ToString()))
                                                     {
                                                         dtResult.Rows.Add();
-                                                        dtResult.Rows[counter].ItemArray[0] = jkRes1[kvp.Key.ToString()];
+                                                        dtResult.Rows[counter][0] = jkRes1[kvp1.Key.ToString()];
                                                         counter++;
                                                     }
                                                     else
                                                     {
                                                         dtResult.Rows.Add();
-                                                        dtResult.Rows[counter].ItemArray[0] = "";
+                                                        dtResult.Rows[counter][0] = "";
                                                         counter++;
                                                     }
                                                 }
@@ -1190,6 +1190,7 @@ namespace PelroRio.Services.UCPCTL
                                     {
                                         int index = counter;
                                         string tbl1 = dtResult.Rows[counter].ItemArray[0].ToString();
+                                        sResult = tbl1;
 
                                         sTargetField = strReturn[index].ToString();
                                         iCol = Array.FindIndex(oFieldDetails, x => x.FieldName != null && x.FieldName.ToString().ToUpper().Trim() == sTargetField.ToUpper());
