@@ -71,6 +71,8 @@ namespace PelroRio.Services.UCPCTL
                             HandleNestedJSON(NEWJSONObj, ref i, ref Ojson, STRiNPut, item.Key.ToString());
                         }
                     }
+                    if (!string.IsNullOrEmpty(key) && Ojson.ContainsKey(key))
+                        Ojson[key] = JSONObj;
                 }
             }
             catch (Exception exp)
