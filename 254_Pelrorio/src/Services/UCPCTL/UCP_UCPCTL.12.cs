@@ -104,7 +104,7 @@ namespace PelroRio.Services.UCPCTL
                         {
                             // Get innerLength from first index of "("
                             innerendIfIndex = getCloseIndex(str.IndexOf("("), str.Remove(0, firstIndex));
-                            str_Builder.AppendLine(generateFormulaCode(str.Substring(firstIndex + 1, Convert.ToInt32(innerendIfIndex) - firstIndex + 4)));
+                            str_Builder.AppendLine(generateFormulaCode(str.Substring(firstIndex + 1, Convert.ToInt32(innerendIfIndex) - 1)));
                         }
                         else
                         {
@@ -115,7 +115,7 @@ namespace PelroRio.Services.UCPCTL
 
                         if (strArray[1].ToUpper().StartsWith("IF"))
                         {
-                            str_Builder.AppendLine(generateFormulaCode(str.Substring(Convert.ToInt32(innerendIfIndex) + firstIndex, totalLength - Convert.ToInt32(innerendIfIndex) - 5)));
+                            str_Builder.AppendLine(generateFormulaCode(str.Substring(Convert.ToInt32(innerendIfIndex) + firstIndex, totalLength - Convert.ToInt32(innerendIfIndex) - firstIndex)));
                         }
                         else
                         {
@@ -857,12 +857,13 @@ namespace PelroRio.Services.UCPCTL
                                     break;
                                 case "EVTFIX":
 
-                                    if (!string.IsNullOrEmpty(GetCustomerCountFromROH(int.Parse(iPreviousNoteMasterId), ChildProducts[iSchemaLoop].UBB_Rule_Level.ToString(), ChildProducts[iSchemaLoop].UBB_Action_Class.ToString())))
+                                    string sCustCountXml = GetCustomerCountFromROH(int.Parse(iPreviousNoteMasterId), ChildProducts[iSchemaLoop].UBB_Rule_Level.ToString(), ChildProducts[iSchemaLoop].UBB_Action_Class.ToString());
+                                    if (!string.IsNullOrEmpty(sCustCountXml))
                                     {
                                         MgrOut = new DataSet();
                                         XmlTextReader XMLTableReader = null;
 
-                                        XMLTableReader = new XmlTextReader(new StringReader(AppTableData.ToString()));
+                                        XMLTableReader = new XmlTextReader(new StringReader(sCustCountXml));
                                         XMLTableReader.XmlResolver = null;
                                         MgrOut.ReadXml(XMLTableReader);
                                         if (MgrOut.Tables.Count > 0)
@@ -870,7 +871,7 @@ namespace PelroRio.Services.UCPCTL
                                             dtCustData = MgrOut.Tables[0];
                                         }
 
-                                        for (int iCustLoop = 0; iCustLoop < dtCustData.Rows.Count - 1; iCustLoop++)
+                                        for (int iCustLoop = 0; iCustLoop < dtCustData.Rows.Count; iCustLoop++)
                                         {
                                          
                                                 iCustId= int.Parse(dtCustData.Rows[iCustLoop]["CustId"].ToString());
