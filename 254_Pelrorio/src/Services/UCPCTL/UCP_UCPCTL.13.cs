@@ -434,12 +434,11 @@ namespace PelroRio.Services.UCPCTL
                                 // same FieldName, here or in the custom tab, fail the whole read.
                                 // The custom-tab loops add into this same dictionary.
                                 dropdowns.Add(fd.FieldName, dt_dropdown);
-                                if (fd.DefaultValue.Trim() == "")
+                                if (fd.DefaultValue.Trim() == "" && dr.Length > 0)
                                 {
-                                    // Throws IndexOutOfRange if the common data has no row of this
-                                    // Type, because the dropdown built above may be empty. With a
-                                    // match, the first row's Code becomes the field's current
-                                    // value.
+                                    // Skipped if the common data has no row of this Type, because
+                                    // the dropdown built above may be empty. With a match, the
+                                    // first row's Code becomes the field's current value.
                                     sDefaultValue = dtcommon_data.Select("Type='" + fd.SourcingLink + "'")[0]["Code"].ToString();
                                     fd.CurrentValue = sDefaultValue != "" ? sDefaultValue : "";
                                 }
@@ -479,18 +478,18 @@ namespace PelroRio.Services.UCPCTL
                             }
 
                             dropdowns.Add(oCustomTabDetailsNBR[i].FieldName, dt_dropdown);
-                            if (oCustomTabDetailsNBR[i].DefaultValue.Trim() == "")
+                            if (oCustomTabDetailsNBR[i].DefaultValue.Trim() == "" && dr.Length > 0)
                             {
-                                // Same first-row default as for the main fields. It throws when
-                                // the sourcing link has no common-data rows.
+                                // Same first-row default as for the main fields. It is skipped
+                                // when the sourcing link has no common-data rows.
                                 sDefaultValue = dtcommon_data.Select("Type='" + oCustomTabDetailsNBR[i].SourcingLink + "'")[0]["Code"].ToString();
                                 oCustomTabDetailsNBR[i].CurrentValue = sDefaultValue != "" ? sDefaultValue : "";
                             }
                         }
 
-                        // Writes DefaultValue, not the CurrentValue set just above, so a
-                        // common-data default shows only in CurrentValue.
-                        dtcustom.Rows[rowindex][oCustomTabDetailsNBR[i].FieldName] = oCustomTabDetailsNBR[i].DefaultValue;
+                        // A common-data field without a configured default writes the
+                        // CurrentValue set just above; other fields write DefaultValue.
+                        dtcustom.Rows[rowindex][oCustomTabDetailsNBR[i].FieldName] = (oCustomTabDetailsNBR[i].DataType.ToUpper() == "COMMON DATA" && oCustomTabDetailsNBR[i].SourcingLink != "" && oCustomTabDetailsNBR[i].DefaultValue.Trim() == "") ? oCustomTabDetailsNBR[i].CurrentValue : oCustomTabDetailsNBR[i].DefaultValue;
                     }
 
                 }
@@ -528,7 +527,7 @@ namespace PelroRio.Services.UCPCTL
                             }
 
                             dropdowns.Add(oCustomTabDetails[i].ColumnName, dt_dropdown);
-                            if (oCustomTabDetails[i].DefaultValue.Trim() == "")
+                            if (oCustomTabDetails[i].DefaultValue.Trim() == "" && dr.Length > 0)
                             {
                                 // Unlike the other two loops, this writes the default into
                                 // DefaultValue, which is copied into the dtcustom row just below.
