@@ -266,6 +266,7 @@ namespace PelroRio.Services.UCPCTL
                             }
                             // This matches on Field_Name in the layout table. Only the first
                             // matching row's type and default are used.
+                            defaultValue = string.Empty;
                             DataRow[] rows = dtRepriceLayoutData.Select("Field_Name='" + strCSVinputValue.Trim() + "'");
                             if (rows.Length > 0)
                             {
@@ -710,8 +711,8 @@ namespace PelroRio.Services.UCPCTL
                             // fields.
                             if (TrnappData.GetUpperBound(0) > 0)
                             {
-                                // The loop stops before the last element of oUCPAppTablesData.
-                                for (int iAppIndex = 0; iAppIndex < oUCPAppTablesData.GetUpperBound(0); iAppIndex++)
+                                // The loop covers every element of oUCPAppTablesData.
+                                for (int iAppIndex = 0; iAppIndex <= oUCPAppTablesData.GetUpperBound(0); iAppIndex++)
                                 {
                                     UCPAppTablesData tmpUCPAppTablesData = Array.Find(TrnappData, p => p.Field_Name == oUCPAppTablesData[iAppIndex].Field_Name);
 
@@ -777,7 +778,7 @@ namespace PelroRio.Services.UCPCTL
 
                                 if ((TrnappData != null) && (dummyTagAlias.Count() > 0) && (TrnappData.GetUpperBound(0) > 0))
                                 {
-                                    for (int iAppIndex = 0; iAppIndex < oUCPAppTablesData.GetUpperBound(0); iAppIndex++)
+                                    for (int iAppIndex = 0; iAppIndex <= oUCPAppTablesData.GetUpperBound(0); iAppIndex++)
                                     {
                                         UCPAppTablesData tmpUCPAppTablesData = Array.Find(TrnappData, p => p.Field_Name == oUCPAppTablesData[iAppIndex].Field_Name);
 
@@ -837,9 +838,9 @@ namespace PelroRio.Services.UCPCTL
 
                 if (arrFunctionDefn != null)
                 {
-                    // At least two function definitions are required. With fewer, no checks run
+                    // At least one function definition is required. With none, no checks run
                     // and the save is accepted.
-                    if (arrFunctionDefn.GetUpperBound(0) > 0)
+                    if (arrFunctionDefn.GetUpperBound(0) >= 0)
                     {
                         DataTable dtFunctionDefinition = arrFunctionDefn.ToDataTable<FunctionData>();
                         // Only interface-triggered Hard Block and Warning functions run here, in
