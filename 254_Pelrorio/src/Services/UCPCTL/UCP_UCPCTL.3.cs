@@ -480,7 +480,7 @@ namespace PelroRio.Services.UCPCTL
                             if (sPayLag == "")
                             {
                                 sPayLagValues = sSettlementOffsetDays.Split(new char[] { ',' });
-                                if (sPayLagValues[1] != null)
+                                if (sPayLagValues.Length > 1 && sPayLagValues[1] != null)
                                 {
                                     sPayLag = sPayLagValues[1].ToString();
                                     if (sPayLag == "")
@@ -539,7 +539,7 @@ namespace PelroRio.Services.UCPCTL
                                         dtSchedules.Rows.Add();
                                         dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_Fixing_Date"] = (Convert.ToDateTime(dtScheduleCSV.Rows[i]["FixingDate"])).ToString("dd-MMM-yyyy");
                                         dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_Settlement_Date"] = (Convert.ToDateTime(dtScheduleCSV.Rows[i]["SettlementDate"])).ToString("dd-MMM-yyyy");
-                                        dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_Accrual_EndDate"] = dtScheduleCSV.Rows[i]["FixingDate"].ToString();
+                                        dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_Accrual_EndDate"] = dtScheduleCSV.Rows[i]["EndDate"].ToString();
                                         dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_Accrual_StartDate"] = dtScheduleCSV.Rows[i]["StartDate"].ToString();
                                         dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_Active_YN"] = "Y";
                                         dtSchedules.Rows[dtSchedules.Rows.Count - 1]["PS_TSM_Code"] = dtTemplateScheduleMaster.Rows[j]["TSM_ScheduleCode"].ToString();
