@@ -243,10 +243,10 @@ namespace PelroRio.Services.UCPCTL
 
                     // From here on, dtFunctionDefinition holds only "Load" functions and functions
                     // with a blank page cycle. The "Unload" functions were split out first,
-                    // because this step overwrites the source table. CopyToDataTable throws if no
-                    // row matches, so a template whose functions are all "Unload" ends up in the
-                    // outer catch.
-                    dtFunctionDefinition = (dtFunctionDefinition.Select().AsEnumerable().Where(rows => rows["PageCycle"].ToString() == "Load" || rows["PageCycle"].ToString().Trim() == "")).CopyToDataTable();
+                    // because this step overwrites the source table. If no row matches, the table
+                    // keeps its columns but has no rows.
+                    var loadItems = dtFunctionDefinition.Select().AsEnumerable().Where(rows => rows["PageCycle"].ToString() == "Load" || rows["PageCycle"].ToString().Trim() == "");
+                    dtFunctionDefinition = loadItems.Count() > 0 ? loadItems.CopyToDataTable() : dtFunctionDefinition.Clone();
                 }
                 else
                     LogExecution.debugMessage("No Functions found for template ID: " + sTemplateID + Environment.NewLine);
@@ -293,7 +293,7 @@ namespace PelroRio.Services.UCPCTL
                                         // The formatted value is stored in dtCustCpty, so the grid
                                         // functions and intersection mappings that run afterwards
                                         // see the uploaded data, not the defaults.
-                                        dtCustCpty.Rows[i][sLocObject] = getFormatttedCustomerGridValuesGeneric(drData[dr["ExcelColumnName"].ToString()].ToString().Trim(), sLocObject);
+                                        dtCustCpty.Rows[i][sLocObject] = getFormatttedCustomerGridValuesGeneric(drData[dr["ExcelColumnName"].ToString().Trim()].ToString().Trim(), sLocObject);
                                     }
                                 }
 
@@ -613,7 +613,7 @@ namespace PelroRio.Services.UCPCTL
                 {
                     for (int i = 0; i <= dtCustomerGridDynamicColumnDetails.Rows.Count - 1; i++)
                     {
-                        if (dtCustomerGridDynamicColumnDetails.Rows[i]["Type"].ToString().ToUpper() == "DATE")
+                        if (dtCustomerGridDynamicColumnDetails.Rows[i]["Type"].ToString().ToUpper() == "DATE" && dtCustCpty.Columns.Contains(dtCustomerGridDynamicColumnDetails.Rows[i]["ColumnName"].ToString()))
                         {
                             for (int j = 0; j <= dtCustCpty.Rows.Count - 1; j++)
                             {
@@ -621,7 +621,7 @@ namespace PelroRio.Services.UCPCTL
                                     dtCustCpty.Rows[j][dtCustomerGridDynamicColumnDetails.Rows[i]["ColumnName"].ToString()] = Core_Date.PelroRioDate(Convert.ToDateTime(DateTime.Now));
                             }
                         }
-                        else if (dtCustomerGridDynamicColumnDetails.Rows[i]["Type"].ToString().ToUpper() == "DATETIME")
+                        else if (dtCustomerGridDynamicColumnDetails.Rows[i]["Type"].ToString().ToUpper() == "DATETIME" && dtCustCpty.Columns.Contains(dtCustomerGridDynamicColumnDetails.Rows[i]["ColumnName"].ToString()))
                         {
                             for (int j = 0; j <= dtCustCpty.Rows.Count - 1; j++)
                             {
