@@ -126,6 +126,7 @@ namespace PelroRio.Services.UCPCTL
                                             {
                                                 columname = columname.Replace("RS.", "");
                                                 dtRuleScheduleMessageFormat.Rows[0][iTmpRMS] = dtdetails.Rows[rsVal][columname];
+                                                sCalculationformula = sCalculationformula.Replace("RS.", "");
                                             }
                                         }
                                     }
