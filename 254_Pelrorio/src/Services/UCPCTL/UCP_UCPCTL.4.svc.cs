@@ -170,7 +170,7 @@ namespace PelroRio.Services.UCPCTL
                         break;
                     case "NETTCP":
                         _mc = new MetadataExchangeClient(new NetTcpBinding { Name = "IMetadataExchangeNetTcp", MaxReceivedMessageSize = 6000000, Security = { Mode = SecurityMode.Transport }, TransferMode = TransferMode.Buffered });
-                        _mc.GetMetadata(mexAddress, mode);
+                        mode = System.ServiceModel.Description.MetadataExchangeClientMode.MetadataExchange;
                         break;
                     default:
                         _mc = new MetadataExchangeClient(new BasicHttpBinding { Name = "IMetadataExchangeHttp", MaxReceivedMessageSize = 6000000, Security = { Mode = BasicHttpSecurityMode.None } });
@@ -187,7 +187,7 @@ namespace PelroRio.Services.UCPCTL
                     if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ReferWCFServiceCertificate", 4L, "").ToUpper() == "YES"
                         || PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ReferWCFServiceCertificate", 4L, "").ToString().ToUpper().StartsWith("Y"))
                     {
-                        System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 | System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
+                        System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                     }
 
                 }
@@ -404,11 +404,13 @@ namespace PelroRio.Services.UCPCTL
                         {
                             if (dt != null)
                             {
-                                dt.Rows.Add(dtFunctionDeals.Select(strFilter));
+                                foreach (DataRow _drDeal in dtFunctionDeals.Select(strFilter))
+                                    dt.ImportRow(_drDeal);
                             }
                             else
                             {
-                                dt.Rows.Add(dtFunctionDeals.Select(strFilter));
+                                foreach (DataRow _drDeal in dtFunctionDeals.Select(strFilter))
+                                    dt.ImportRow(_drDeal);
                             }
                         }
                     }
@@ -538,7 +540,7 @@ namespace PelroRio.Services.UCPCTL
                         }
 
                         //CAPTN 85
-                        if (dtCGColumnDetails.Select("FieldName='" + strInputField.Trim().Replace("CG.", "") + "'").Length > 0 & (sFunctionMode.ToUpper() == "DEAL" | sFunctionMode.ToUpper() == "CLIENT" | sFunctionMode.ToUpper() == "MARKET"))
+                        if (dtCGColumnDetails != null && dtCGColumnDetails.Select("FieldName='" + strInputField.Trim().Replace("CG.", "") + "'").Length > 0 & (sFunctionMode.ToUpper() == "DEAL" | sFunctionMode.ToUpper() == "CLIENT" | sFunctionMode.ToUpper() == "MARKET"))
                         {
                             FunctionName = FunctionName.Replace(strInputField, strInputField.Trim().Replace("CG.", "").ToString().Replace(",", ""));
                             if (strCodeParas == null)
@@ -552,7 +554,7 @@ namespace PelroRio.Services.UCPCTL
                                 strCodeParas[strCodeParas.Length - 1] = strInputField.Trim().Replace("CG.", "").ToString().Replace(",", "");
                             }
                         }
-                        else if (dtcustom.Columns.Contains(strInputField.Trim().Replace("CT.", "")) & sFunctionMode.ToUpper() == "CUSTOM")
+                        else if (dtcustom != null && dtcustom.Columns.Contains(strInputField.Trim().Replace("CT.", "")) & sFunctionMode.ToUpper() == "CUSTOM")
                         {
                             FunctionName = FunctionName.Replace(strInputField, strInputField.Trim().Replace("CT.", "").ToString().Replace(",", ""));
                             if (strCodeParas == null)
@@ -567,7 +569,7 @@ namespace PelroRio.Services.UCPCTL
                             }
                         }
                         //  Basketexit
-                        else if (dtcustom.Columns.Contains(strInputField.Trim().Replace("BA.", "")) & sFunctionMode.ToUpper() == "CUSTOM")
+                        else if (dtcustom != null && dtcustom.Columns.Contains(strInputField.Trim().Replace("BA.", "")) & sFunctionMode.ToUpper() == "CUSTOM")
                         {
                             FunctionName = FunctionName.Replace(strInputField, strInputField.Trim().Replace("BA.", "").ToString().Replace(",", ""));
                             if (strCodeParas == null)
