@@ -680,7 +680,7 @@ namespace PelroRio.Services.UCPCTL
                                                                     if (drColumn != null && drColumn.Length == 0)
                                                                         dtFormulaTable.Rows.Add(new object[] { strInputField.Trim().Replace("CG.", "").ToString().Replace(",", ""), dtCustCpty.Rows[iCallingRowIndex][strInputField.Trim().Replace("CG.", "")].ToString().Replace(",", "") });
                                                                 }
-                                                                else if (dtcustom != null && dtcustom.Columns.Contains(strInputField.Trim().Replace("CT.", "")))
+                                                                else if (dtcustom != null && dtcustom.Columns.Contains(strInputField.Trim().Replace("CT.", "")) && iCallingRowIndex > -1)
                                                                 {
                                                                     if (string.IsNullOrEmpty(dtcustom.Rows[iCallingRowIndex][strInputField.Trim().Replace("CT.", "")].ToString().Trim()))
                                                                     {
@@ -692,7 +692,7 @@ namespace PelroRio.Services.UCPCTL
                                                                     if (drColumn != null && drColumn.Length == 0)
                                                                         dtFormulaTable.Rows.Add(new object[] { strInputField.Trim().Replace("CT.", "").ToString().Replace(",", ""), dtcustom.Rows[iCallingRowIndex][strInputField.Trim().Replace("CT.", "")].ToString().Replace(",", "") });
                                                                 }
-                                                                else if (dtcustom != null && dtcustom.Columns.Contains(strInputField.Trim().Replace("BA.", "")))
+                                                                else if (dtcustom != null && dtcustom.Columns.Contains(strInputField.Trim().Replace("BA.", "")) && iCallingRowIndex > -1)
                                                                 {
                                                                     if (string.IsNullOrEmpty(dtcustom.Rows[iCallingRowIndex][strInputField.Trim().Replace("BA.", "")].ToString().Trim()))
                                                                     {
