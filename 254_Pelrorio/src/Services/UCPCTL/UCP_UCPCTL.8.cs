@@ -784,6 +784,7 @@ namespace PelroRio.Services.UCPCTL
                 oProductDetailsResponse = new ProductDetailsResponse[1];
                 oProductDetailsResponse[0] = new ProductDetailsResponse();
 
+                blnHardBlockError = true;
                 oProductDetailsResponse[0].WarningMessage = ex.Message.ToString();
                 return oProductDetailsResponse;
 
