@@ -235,7 +235,7 @@ namespace PelroRio.Services.UCPCTL
                 throw ex;
             }
             finally
-            { dt.Dispose(); }
+            { if (dt != null) dt.Dispose(); }
         }
 
 
