@@ -613,7 +613,8 @@ namespace PelroRio.Services.UCPCTL
                         dtFunctionUnload = rows.CopyToDataTable();
                     else
                         dtFunctionUnload = new DataTable();// we are adding blank table , as afterwards .Rows.Count will fail if no Unload functions are present as dtfunctionload will be null
-                    dtFunctionDefinition = dtFunctionDefinition.Select().AsEnumerable().Where(rows1 => rows1["PageCycle"].ToString() == "Load" || rows1["PageCycle"].ToString().Trim() == "").CopyToDataTable();
+                    var loadRows = dtFunctionDefinition.Select().AsEnumerable().Where(rows1 => rows1["PageCycle"].ToString() == "Load" || rows1["PageCycle"].ToString().Trim() == "");
+                    dtFunctionDefinition = loadRows.Any() ? loadRows.CopyToDataTable() : dtFunctionDefinition.Clone();
                 }
                 else
                 {
@@ -752,10 +753,10 @@ namespace PelroRio.Services.UCPCTL
                                                 { dtCustCpty.Rows[iStart]["clmnCustomerLeg"] = "Customer"; }
 
                                                 if ((dtGetMigratedField.Rows[j]["UDFFieldName"].ToString().ToUpper() == "CLMNCUSTOMERDEALDIRECTION") && drsl[0][dtGetMigratedField.Rows[j]["ExcelColumnName"].ToString()].ToString() == "")
-                                                { dtCustCpty.Rows[iStart]["clmnCustomerLeg"] = "Buy"; }
+                                                { dtCustCpty.Rows[iStart]["clmnCustomerDealDirection"] = "Buy"; }
 
                                                 if ((dtGetMigratedField.Rows[j]["UDFFieldName"].ToString().ToUpper() == "CLMNCUSTOMERRMID") && drsl[0][dtGetMigratedField.Rows[j]["ExcelColumnName"].ToString()].ToString() == "")
-                                                { dtCustCpty.Rows[iStart]["clmnCustomerLeg"] = "0"; }
+                                                { dtCustCpty.Rows[iStart]["clmnCustomerRMId"] = "0"; }
                                             }
                                         }
                                         // Each matched customer order is removed, so it is not
@@ -825,9 +826,9 @@ namespace PelroRio.Services.UCPCTL
                                     if (dtGetMigratedField.Select("UDFFieldName='clmnCustomerLeg'").Length == 0)
                                         dtCustCpty.Rows[i]["clmnCustomerLeg"] = "Customer";
                                     if (dtGetMigratedField.Select("UDFFieldName='clmnCustomerDealDirection'").Length == 0)
-                                        dtCustCpty.Rows[i]["clmnCustomerLeg"] = "Buy";
+                                        dtCustCpty.Rows[i]["clmnCustomerDealDirection"] = "Buy";
                                     if (dtGetMigratedField.Select("UDFFieldName='clmnCustomerRMId'").Length == 0)
-                                        dtCustCpty.Rows[i]["clmnCustomerLeg"] = "0";
+                                        dtCustCpty.Rows[i]["clmnCustomerRMId"] = "0";
 
                                     for (int j = 0; j < dtGetMigratedField.Rows.Count; j++)
                                     {
@@ -842,9 +843,9 @@ namespace PelroRio.Services.UCPCTL
                                             if ((dtGetMigratedField.Rows[j]["UDFFieldName"].ToString().ToUpper() == "CLMNCUSTOMERLEG") && targetTable.Rows[i][dtGetMigratedField.Rows[j]["ExcelColumnName"].ToString()].ToString() == "")
                                             { dtCustCpty.Rows[i]["clmnCustomerLeg"] = "Customer"; }
                                             if ((dtGetMigratedField.Rows[j]["UDFFieldName"].ToString().ToUpper() == "CLMNCUSTOMERDEALDIRECTION") && targetTable.Rows[i][dtGetMigratedField.Rows[j]["ExcelColumnName"].ToString()].ToString() == "")
-                                            { dtCustCpty.Rows[i]["clmnCustomerLeg"] = "Buy"; }
+                                            { dtCustCpty.Rows[i]["clmnCustomerDealDirection"] = "Buy"; }
                                             if ((dtGetMigratedField.Rows[j]["UDFFieldName"].ToString().ToUpper() == "CLMNCUSTOMERRMID") && targetTable.Rows[i][dtGetMigratedField.Rows[j]["ExcelColumnName"].ToString()].ToString() == "")
-                                            { dtCustCpty.Rows[i]["clmnCustomerLeg"] = "0"; }
+                                            { dtCustCpty.Rows[i]["clmnCustomerRMId"] = "0"; }
                                         }
                                     }
                                 }
@@ -1189,7 +1190,7 @@ namespace PelroRio.Services.UCPCTL
 
                     dtcustom.Rows.Add();
                     irowNumber = dtcustom.Rows.Count - 1;
-                    for (int iStart = 0; iStart <= oCustomTabDetails.Length - 1; iStart++)
+                    for (int iStart = 0; iStart <= (sBasketSize == "7" ? oCustomTabDetailsNBR.Length : oCustomTabDetails.Length) - 1; iStart++)
                     {
                         if (sBasketSize == "7")
                         {
@@ -1220,7 +1221,7 @@ namespace PelroRio.Services.UCPCTL
                     {
                         dtcustom.Rows.Add();
                         irowNumber = dtcustom.Rows.Count - 1;
-                        for (int iStart = 0; iStart <= oCustomTabDetails.Length - 1; iStart++)
+                        for (int iStart = 0; iStart <= (sBasketSize == "7" ? oCustomTabDetailsNBR.Length : oCustomTabDetails.Length) - 1; iStart++)
                         {
                             if (sBasketSize == "7")
                             {
@@ -1248,7 +1249,7 @@ namespace PelroRio.Services.UCPCTL
                         {
                             dtcustom.Rows.Add();
                             irowNumber = dtcustom.Rows.Count - 1;
-                            for (int iStart = 0; iStart <= oCustomTabDetails.Length - 1; iStart++)
+                            for (int iStart = 0; iStart <= (sBasketSize == "7" ? oCustomTabDetailsNBR.Length : oCustomTabDetails.Length) - 1; iStart++)
                             {
                                 if (sBasketSize == "7")
                                 {
@@ -1295,7 +1296,7 @@ namespace PelroRio.Services.UCPCTL
 
                     dtcustom.Rows.Add();
                     irowNumber = dtcustom.Rows.Count - 1;
-                    for (int iStart = 0; iStart <= oCustomTabDetails.Length - 1; iStart++)
+                    for (int iStart = 0; iStart <= (sBasketSize == "7" ? oCustomTabDetailsNBR.Length : oCustomTabDetails.Length) - 1; iStart++)
                     {
                         if (sBasketSize == "7")
                         {
@@ -1323,7 +1324,7 @@ namespace PelroRio.Services.UCPCTL
                     {
                         dtcustom.Rows.Add();
                         irowNumber = dtcustom.Rows.Count - 1;
-                        for (int iStart = 0; iStart <= oCustomTabDetails.Length - 1; iStart++)
+                        for (int iStart = 0; iStart <= (sBasketSize == "7" ? oCustomTabDetailsNBR.Length : oCustomTabDetails.Length) - 1; iStart++)
                         {
                             if (sBasketSize == "7")
                             {
@@ -1360,7 +1361,7 @@ namespace PelroRio.Services.UCPCTL
 
                     dtcustom.Rows.Add();
                     irowNumber = dtcustom.Rows.Count - 1;
-                    for (int iStart = 0; iStart <= oCustomTabDetails.Length - 1; iStart++)
+                    for (int iStart = 0; iStart <= (sBasketSize == "7" ? oCustomTabDetailsNBR.Length : oCustomTabDetails.Length) - 1; iStart++)
                     {
                         if (sBasketSize == "7")
                         {
