@@ -833,13 +833,12 @@ namespace PelroRio.Services.UCPCTL
                             }
 
                         }
-                        // The payment lag fallback reads index 1 even when the config is empty or
-                        // has no comma. Split then returns one element, so [1] throws
-                        // IndexOutOfRangeException.
+                        // The payment lag fallback reads index 1 only when the config has one.
+                        // An empty config or one with no comma leaves the payment lag empty.
                         if (sPaymentLag == "")
                         {
                             strSettlementOffset1 = strSettlementOffsetConfig.Split(',');
-                            if (strSettlementOffset1[1] != null)
+                            if (strSettlementOffset1.Length > 1 && strSettlementOffset1[1] != null)
                             {
                                 sPaymentLag = strSettlementOffset1[1].ToString();
                                 if (sPaymentLag == "")
