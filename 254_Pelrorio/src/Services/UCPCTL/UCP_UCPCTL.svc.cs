@@ -97,6 +97,7 @@ namespace PelroRio.Services.UCPCTL
                     #endregion
                 }
 
+                oMutatingSchedule = null;
                 iCnt = 0;
                 while (iCnt <= dsMutateDS.Tables.Count - 1)
                 {
@@ -113,8 +114,8 @@ namespace PelroRio.Services.UCPCTL
                                 for (int i = 0; i <= dsMutateDS.Tables[iCnt].Rows.Count - 1; i++)
                                 {
                                     // Records are appended to the shared oMutatingSchedule field,
-                                    // starting at cnt 0. Each call overwrites earlier entries but
-                                    // keeps any tail beyond the new count. Resizing by one per row
+                                    // starting at cnt 0. Each call starts from a cleared array.
+                                    // Resizing by one per row
                                     // makes building the array quadratic for large uploads.
                                     Array.Resize(ref oMutatingSchedule, cnt + 1);
                                     oMutatingSchedule[cnt] = new PelroRio.DataContracts.UCPCTL.MutatingSchedule();
@@ -278,6 +279,7 @@ namespace PelroRio.Services.UCPCTL
                                             {
 
                                                 string RSField = sarryformula[iCntudf].ToString().ToUpper().Replace("@", "").Replace("UDF.", "");
+                                                svalue = "";
                                                 if (RSField.StartsWith("RS"))
                                                 {
                                                     if (dtdetails.Rows.Count > 0)
@@ -341,6 +343,7 @@ namespace PelroRio.Services.UCPCTL
                                         else if (arrysRSMessageformat[1].ToString().ToUpper().StartsWith("RS"))
                                         {
                                             string RSField = arrysRSMessageformat[1].ToString().ToUpper().Replace("RS.", "");
+                                            sValue = "";
                                             if (dtdetails.Rows.Count > 0)
                                             {
                                                 for (int k = 0; k < dtdetails.Rows.Count; k++)
@@ -353,8 +356,8 @@ namespace PelroRio.Services.UCPCTL
                                                 }
 
 
-                                                sResultMessage = sResultMessage + sValue + ":";
                                             }
+                                            sResultMessage = sResultMessage + sValue + ":";
                                         }
                                         else
                                         {
@@ -848,6 +851,7 @@ namespace PelroRio.Services.UCPCTL
                     }
 
 
+                    sFormula = sFormula.Replace("UDF.", "");
                     CheckFormulaTerms("@" + sFormula);
                     // Commas are removed here as well as quotes, so "1,234.5" reaches SQL as
                     // '1234.5'. The GetFormulaValues path keeps commas.
@@ -937,6 +941,7 @@ namespace PelroRio.Services.UCPCTL
                     }
 
 
+                    sFormula = sFormula.Replace("UDF.", "");
                     CheckFormulaTerms("@" + sFormula);
                     dsformula = dsformula.AppendLine("Declare @" + sFormula + " float ='" + sValue.Replace("'", "''") + "'");
                 }
