@@ -232,7 +232,6 @@ namespace PelroRio.Services.UCPExecuteFunction
                         }
                         else
                         {
-                            bITisOut = false;
                             strDataType = dtSPParameters.Rows[i]["DATATYPE"].ToString().ToUpper();
                             switch (strDataType)
                             {
