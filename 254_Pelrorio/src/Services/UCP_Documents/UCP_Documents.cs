@@ -105,8 +105,7 @@ namespace PelroRio.Services.UCP_Documents
         #region Swift Advise
 
         /// <summary>
-        /// Writes the bytes to a fixed file name in the entity's DOCGEN_TEMP_PATH folder, so two
-        /// concurrent calls for the same entity write to the same file.
+        /// Writes the bytes to a file name unique to each call in the entity's DOCGEN_TEMP_PATH folder.
         /// </summary>
         public string GenerateFilesFromByte(byte[] FileData, long ientity)
         {
@@ -117,10 +116,9 @@ namespace PelroRio.Services.UCP_Documents
                 strFolderPath = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
                 // The file keeps a .PDF extension, but it is opened below as a Word package, so
                 // the bytes must be a .docx for the call to succeed.
-                strFolderPath = strFolderPath+"\\Temp_SwiftAdvise.PDF";
+                strFolderPath = strFolderPath+"\\Temp_SwiftAdvise_" + Guid.NewGuid().ToString("N") + ".PDF";
 
-                // WriteAllBytes overwrites any earlier temp file; the file is not deleted
-                // afterwards and stays on disk after the call.
+                // Each call writes its own temp file, which is deleted when the call ends.
                 File.WriteAllBytes(strFolderPath, FileData);
                 // Opened for editing although only read; a non-Open XML payload throws here.
                 using (var wordDocument = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(strFolderPath, true))
@@ -138,6 +136,8 @@ namespace PelroRio.Services.UCP_Documents
             }
             finally
             {
+                if (File.Exists(strFolderPath))
+                    File.Delete(strFolderPath);
             }
         }
 
