@@ -109,7 +109,7 @@ namespace PelroRio.Services.UCP_Holiday
                 {
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
-                msConnectionString = "Provider=" + strOLEDBVersion + ";Data Source=" + strFilePath + ";Extended Properties=Excel 8.0;";
+                msConnectionString = "Provider=" + strOLEDBVersion + ";Data Source=\"" + strFilePath.Replace("\"", "\"\"") + "\";Extended Properties=Excel 8.0;";
                 OleDbDataAdapter cmdExcel = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", msConnectionString);
                 cmdExcel.TableMappings.Add("Table", "ExcelTest");
 
