@@ -228,11 +228,10 @@ namespace PelroRio.Services.UCP_Payment
 
             try
             {
-                // The file name is fixed, so concurrent calls for the same entity write over the
-                // same file.
+                // Each call writes its own uniquely named file, which is removed afterwards.
                 strFile =
 
-                PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "") + "\\Temp_SwiftAdvise.DOCX";
+                PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "") + "\\Temp_SwiftAdvise_" + Guid.NewGuid().ToString("N") + ".DOCX";
 
                 // Convert.FromBase64String throws FormatException on input that is not valid
                 // base64, before anything is written.
@@ -256,7 +255,8 @@ namespace PelroRio.Services.UCP_Payment
             }
             finally
             {
-
+                if (!string.IsNullOrEmpty(strFile) && File.Exists(strFile))
+                    File.Delete(strFile);
             }
         }
         
