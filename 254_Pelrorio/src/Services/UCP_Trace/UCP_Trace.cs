@@ -215,10 +215,9 @@ namespace PelroRio.Services.UCP_Trace
             }
             finally
             {
-                // The finally block clears the shared oDB field after every call, successful or
-                // not. Any later call on this same instance then fails with a
-                // NullReferenceException, so this must stay the last use of the instance.
-                oDB = null;
+                // The finally block gives the shared oDB field a fresh data-layer instance after
+                // every call, successful or not, so later calls on this same instance still work.
+                oDB = new DB_UCP_Trace();
             }
         }
 
