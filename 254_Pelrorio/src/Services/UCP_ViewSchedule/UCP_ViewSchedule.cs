@@ -59,14 +59,17 @@ namespace PelroRio.Services.UCP_ViewSchedule
             }
             else if (sType == "Date")
             {
-                // A "Date" cell is first read as an index into the shared string table. If that
-                // fails (not an integer, or no such index), its text is treated as an OLE
-                // Automation date. For example, 45000 becomes a DateTime formatted with the server
-                // culture.
+                // A "Date" cell typed as a shared string is read as an index into the shared string
+                // table. Any other cell's text is treated as an OLE Automation date. For example,
+                // 45000 becomes a DateTime formatted with the server culture.
                 try
                 {
                     value = cell.CellValue.InnerText;
-                    return doc.WorkbookPart.SharedStringTablePart.SharedStringTable.ChildElements.GetItem(int.Parse(value)).InnerText;
+                    if (cell.DataType != null && cell.DataType.Value == CellValues.SharedString)
+                    {
+                        return doc.WorkbookPart.SharedStringTablePart.SharedStringTable.ChildElements.GetItem(int.Parse(value)).InnerText;
+                    }
+                    return DateTime.FromOADate(Convert.ToDouble(value)).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -86,6 +89,20 @@ namespace PelroRio.Services.UCP_ViewSchedule
             }
             return value;
 
+        }
+
+        /// <summary>
+        /// Zero-based column index from a cell reference such as "C5".
+        /// </summary>
+        private static int GetColumnIndex(string sReference)
+        {
+            int iIndex = 0;
+            foreach (char c in sReference)
+            {
+                if (!char.IsLetter(c)) break;
+                iIndex = iIndex * 26 + (char.ToUpperInvariant(c) - 'A' + 1);
+            }
+            return iIndex - 1;
         }
 
         /// <summary>
@@ -149,12 +166,15 @@ namespace PelroRio.Services.UCP_ViewSchedule
                                 oTable.Rows.Add();
 
                                 int i = 0;
-                                // Cells are placed by position, not by cell reference, so a
-                                // skipped empty cell shifts later values left. Cells beyond the
-                                // header count are dropped.
+                                // Cells are placed by their cell reference when present, otherwise
+                                // by position. Cells beyond the header count are dropped.
                                 foreach (DocumentFormat.OpenXml.OpenXmlElement oCell in oRow.Descendants<Cell>())
                                 {
-                                    if (i <= oTable.Columns.Count - 1)
+                                    if (((Cell)oCell).CellReference != null)
+                                    {
+                                        i = GetColumnIndex(((Cell)oCell).CellReference.Value);
+                                    }
+                                    if (i >= 0 && i <= oTable.Columns.Count - 1)
                                     {
                                         oTable.Rows[oTable.Rows.Count - 1][i] = GetValue(doc, (Cell)oCell, "Date");
                                         i++;
