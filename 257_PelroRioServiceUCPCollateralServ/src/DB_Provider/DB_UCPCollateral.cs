@@ -631,13 +631,13 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                                     new SqlParameter("@AccNO",SaveAliasMasterData.AccNo),
                                     new SqlParameter("@Customer_ID",SaveAliasMasterData.Customer_ID),
                                     new SqlParameter("@Syscode",SaveAliasMasterData.SysCode),
-                                    new SqlParameter("@[TYPE]",SaveAliasMasterData.Type),
+                                    new SqlParameter("@TYPE",SaveAliasMasterData.Type),
                                     new SqlParameter("@Master_Id",SaveAliasMasterData.Master_id),
                                     new SqlParameter("@Code",SaveAliasMasterData.Code),
                                     new SqlParameter("@Reference",SaveAliasMasterData.Reference),
                                     new SqlParameter("@Currency",SaveAliasMasterData.Currency),
                                     new SqlParameter("@Amount",SaveAliasMasterData.Amount),
-                                    new SqlParameter("@[Desc]",SaveAliasMasterData.Desc),
+                                    new SqlParameter("@Desc",SaveAliasMasterData.Desc),
                                     new SqlParameter("@ExchRate",SaveAliasMasterData.ExchRate),
                                     new SqlParameter("@HKDEqvAmt",SaveAliasMasterData.HKDEqvAmt),
                                     new SqlParameter("@Facility_Type",SaveAliasMasterData.Facility_Type),
@@ -770,13 +770,13 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                     sbQuery.AppendLine("      @AccNO,   ");
                     sbQuery.AppendLine("      @Customer_ID,   ");
                     sbQuery.AppendLine("      @Syscode,   ");
-                    sbQuery.AppendLine("      @[TYPE],   ");
+                    sbQuery.AppendLine("      @TYPE,   ");
                     sbQuery.AppendLine("      @Master_Id,   ");
                     sbQuery.AppendLine("      @Code,   ");
                     sbQuery.AppendLine("      @Reference,   ");
                     sbQuery.AppendLine("      @Currency,   ");
                     sbQuery.AppendLine("      @Amount,   ");
-                    sbQuery.AppendLine("      @[Desc],   ");
+                    sbQuery.AppendLine("      @Desc,   ");
                     sbQuery.AppendLine("      @ExchRate,   ");
                     sbQuery.AppendLine("      @HKDEqvAmt,   ");
                     sbQuery.AppendLine("      @Facility_Type,   ");
@@ -847,13 +847,13 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                                     new SqlParameter("@AccNO",SaveAliasMasterData.AccNo),
                                     new SqlParameter("@Customer_ID",SaveAliasMasterData.Customer_ID),
                                     new SqlParameter("@Syscode",SaveAliasMasterData.SysCode),
-                                    new SqlParameter("@[TYPE]",SaveAliasMasterData.Type),
+                                    new SqlParameter("@TYPE",SaveAliasMasterData.Type),
                                     new SqlParameter("@Master_Id",SaveAliasMasterData.Master_id),
                                     new SqlParameter("@Code",SaveAliasMasterData.Code),
                                     new SqlParameter("@Reference",SaveAliasMasterData.Reference),
                                     new SqlParameter("@Currency",SaveAliasMasterData.Currency),
                                     new SqlParameter("@Amount",SaveAliasMasterData.Amount),
-                                    new SqlParameter("@[Desc]",SaveAliasMasterData.Desc),
+                                    new SqlParameter("@Desc",SaveAliasMasterData.Desc),
                                     new SqlParameter("@ExchRate",SaveAliasMasterData.ExchRate),
                                     new SqlParameter("@HKDEqvAmt",SaveAliasMasterData.HKDEqvAmt),
                                     new SqlParameter("@Facility_Type",SaveAliasMasterData.Facility_Type),
@@ -921,13 +921,13 @@ namespace PelroRio.Service.UCPCollateralService.DB_Provider
                     sbQuery.AppendLine("AccNo =@AccNO,");
                     sbQuery.AppendLine("Customer_ID =@Customer_ID,");
                     sbQuery.AppendLine("SysCode =@Syscode,");
-                    sbQuery.AppendLine("[Type] =@[TYPE],");
+                    sbQuery.AppendLine("[Type] =@TYPE,");
                     sbQuery.AppendLine("Master_id =@Master_Id,");
                     sbQuery.AppendLine("Code =@Code,");
                     sbQuery.AppendLine("Reference =@Reference,");
                     sbQuery.AppendLine("Currency =@Currency,");
                     sbQuery.AppendLine("Amount =@Amount,");
-                    sbQuery.AppendLine("[Desc] =@[Desc],");
+                    sbQuery.AppendLine("[Desc] =@Desc,");
                     sbQuery.AppendLine("ExchRate =@ExchRate,");
                     sbQuery.AppendLine("HKDEqvAmt =@HKDEqvAmt,");
                     sbQuery.AppendLine("Facility_Type =@Facility_Type,");
