@@ -162,7 +162,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("SELECT");
                     if (!(_oDBTrans.IsIdentitySet("UCP_CustomTab", "CT_ID")))
                     {
-                        strSQL.Append("'").Append(nValue).AppendLine("',");
+                        strSQL.Append("'").Append(nValue++).AppendLine("',");
                     }
                     strSQL.Append(_sTemplateCode);
                     strSQL.Append(",'").Append(EscapeSql(dttRow["CT_UCP_CloneOutward"].ToString())).AppendLine("'");
