@@ -3,6 +3,7 @@ using PelroRio.SVCLib.Core;
 using PelroRio.SVCLib.Core.DB;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using PelroRio.Services.UCPExport.Common;
 
@@ -20,6 +21,7 @@ namespace PelroRio.DataClass.UCPExport
             try
             {
                 double dIntersectionFM_Id = 0;
+                strSQL = new StringBuilder();
                 if (_oDBTrans == null)
                 {
                     // When no accessor is passed in, a new one is created from the factory for
@@ -40,7 +42,7 @@ namespace PelroRio.DataClass.UCPExport
                     if (!_oDBTrans.IsIdentitySet("UCP_Intersection_Field_Master", "UCIF_Id"))
                     {
                         //Get the next Id for the Intersection_Field_Master.
-                        dIntersectionFM_Id = DB_Com_Methods.GetNextValue(_oDBTrans, "UCP_Intersection_Field_Master", "UCIF_Id");
+                        dIntersectionFM_Id = dIntersectionFM_Id == 0 ? DB_Com_Methods.GetNextValue(_oDBTrans, "UCP_Intersection_Field_Master", "UCIF_Id") : dIntersectionFM_Id + 1;
                         strSQL.AppendLine("UCIF_Id, ");
                     }
 
@@ -202,9 +204,9 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_Misc3"].ToString().Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_Misc4"].ToString().Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_CreatedBy"].ToString().Replace("'", "''") + "'");
-                    // The creation time is copied as the text produced by ToString, so its format
-                    // follows the current culture of this process.
-                    strSQL.AppendLine("       ,  '" + drDecRow["UCGM_CreatedAt"].ToString().Replace("'", "''") + "'");
+                    // The creation time is copied as text. A date value is written in a form that
+                    // does not depend on the current culture of this process.
+                    strSQL.AppendLine("       ,  '" + ToSqlDateText(drDecRow["UCGM_CreatedAt"]).Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_VisibleYN"].ToString().Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCG_Grid_Type"].ToString().Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_Sourcing_Link"].ToString().Replace("'", "''") + "'");
@@ -425,6 +427,16 @@ namespace PelroRio.DataClass.UCPExport
             // A null value is written as an empty literal. Quotes are doubled, so O'Neil becomes
             // 'O''Neil'.
             return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
+
+        private static string ToSqlDateText(object value)
+        {
+            // A date value is written in ISO 8601 form; any other value uses its own text.
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
+            }
+            return value.ToString();
         }
     }
 }
