@@ -93,6 +93,7 @@ namespace PelroRio.DataClass.UCPExport
                     if (!_oDBTrans.IsIdentitySet("Basket_Array_Column_Metadata", "BACM_ID"))
                     {
                         strSQL.Append("'").Append(iUCP_Collateral).AppendLine("',");
+                        iUCP_Collateral++;
                     }
                     // The template ID comes from _strNewTemplateCode, not from drRow, so the rows
                     // are re-keyed to the target template. A null code throws inside ToSqlLiteral.
@@ -268,6 +269,7 @@ namespace PelroRio.DataClass.UCPExport
                     if (!_oDBTrans.IsIdentitySet("Basket_Array_Function_Definition", "BAFD_ID"))
                     {
                         strSQL.Append("'").Append(iUCP_Collateral).AppendLine("',");
+                        iUCP_Collateral++;
                     }
                     // Rows are re-keyed to _strNewTemplateCode, and the template ID stored in the
                     // source row is ignored.
