@@ -30,7 +30,7 @@ namespace PelroRio.DataClass.UCPExport
                 sUpdateSql.AppendLine(" join "+ PELRORIO_DBN.Instance().CommonDBName + "..Template_Master TM on TM.Template_id=st.ST_Template_ID ");
                 sUpdateSql.AppendLine("where tm.Template_Code  = '" + EscapeSqlLiteral(_sOriginalTemplateCode) + "'");
                 dtAlias = oConn.GetDataTable(sUpdateSql.ToString());
-                if (dtAlias.Rows.Count > 0)
+                if (dtAlias.Rows.Count > 0 && _dtDocgenTagInfo.Rows.Count > 0)
                 {
                     strSQL.AppendLine("   INSERT INTO [dbo].[UCP_TO_Exposure_Mapping] ");
                     strSQL.AppendLine("   (  ");
@@ -111,7 +111,7 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine(" select ");
                         if (!_oDBTrans.IsIdentitySet("UCP_TO_Exposure_Mapping", "UEM_ID"))
                         {
-                            strSQL.Append("'").Append(identity).AppendLine("',");
+                            strSQL.Append("'").Append(identity++).AppendLine("',");
                         }
                         strSQL.AppendLine(_strNewTemplateCode);
                         strSQL.AppendLine("    ,  '" + EscapeSqlLiteral(dtAlias.Rows[0]["Scheme_Alias"].ToString()) + "'");
@@ -135,10 +135,10 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Facility_Type"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["LiquidYN"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Package_Number"].ToString()) + "'");
-                        strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Date1"].ToString()) + "'");
-                        strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Date2"].ToString()) + "'");
-                        strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Date3"].ToString()) + "'");
-                        strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Date4"].ToString()) + "'");
+                        strSQL.AppendLine("       ,  '" + SqlDateLiteral(dr["Date1"]) + "'");
+                        strSQL.AppendLine("       ,  '" + SqlDateLiteral(dr["Date2"]) + "'");
+                        strSQL.AppendLine("       ,  '" + SqlDateLiteral(dr["Date3"]) + "'");
+                        strSQL.AppendLine("       ,  '" + SqlDateLiteral(dr["Date4"]) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Num1"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Num2"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Num3"].ToString()) + "'");
@@ -172,7 +172,7 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["EXP_RemainingNotional"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["EXP_MTMCurrency"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["EXP_MTMAmount"].ToString()) + "'");
-                        strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["EXP_MTMRevaluationTime"].ToString()) + "'");
+                        strSQL.AppendLine("       ,  '" + SqlDateLiteral(dr["EXP_MTMRevaluationTime"]) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["EXP_ProductIdentifier"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["COL_SSIAccountNo"].ToString()) + "'");
                         strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["EXP_ExternalRef1"].ToString()) + "'");
@@ -186,7 +186,7 @@ namespace PelroRio.DataClass.UCPExport
                     if (_mode.ToUpper() == "IMPORT")
                     {
                         _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
-                        if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
+                        if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), newtemplatecode) == true)
                         {
                             _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                             return Database_Transaction_Response.Success;
@@ -274,7 +274,7 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine(" select ");
                         if (!_oDBTrans.IsIdentitySet("UCP_Layout_Zone_Master", "ULZM_ID"))
                         {
-                            strSQL.Append("'").Append(identity).AppendLine("',");
+                            strSQL.Append("'").Append(identity++).AppendLine("',");
                         }
                         DataTable dtUCPtemplate = new DataTable();
                         StringBuilder sUpdateSqltem = new StringBuilder();
@@ -301,7 +301,7 @@ namespace PelroRio.DataClass.UCPExport
                     if (_mode.ToUpper() == "IMPORT")
                     {
                         _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
-                        if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
+                        if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), newtemplatecode) == true)
                         {
                             _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                             return Database_Transaction_Response.Success;
