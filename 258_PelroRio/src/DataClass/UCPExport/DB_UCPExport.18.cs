@@ -86,7 +86,8 @@ namespace PelroRio.DataClass.UCPExport
                     // The event master row is shared by event code across schemes, so it is
                     // inserted only when the code is not already present. An existing row is left
                     // unchanged.
-                    strSQL.AppendLine("IF NOT EXISTS (SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Tranche_Event_Master ").Append(DB_Com_Methods.WNLC()).AppendLine(" where TEM_Code ='" + Core_String.gFixSQLString(dtr["RM_ACTION_CLASS"].ToString()) + "')");
+                    if (dt.Rows.Count > 0)
+                        strSQL.AppendLine("IF NOT EXISTS (SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Tranche_Event_Master ").Append(DB_Com_Methods.WNLC()).AppendLine(" where TEM_Code ='" + Core_String.gFixSQLString(dtr["RM_ACTION_CLASS"].ToString()) + "')");
                     // With no source row for the action class, no insert body is written for the
                     // event master.
                     if (dt.Rows.Count > 0)
@@ -151,6 +152,8 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine("IF  EXISTS (SELECT * FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Event_Configuration_Master ").Append(DB_Com_Methods.WNLC()).AppendLine(" where Event_Name ='" + Core_String.gFixSQLString(dtr["RM_ACTION_CLASS"].ToString()) + "' and Scheme_Code= '" + Core_String.gFixSQLString(_sSchemeCode) + "' and ECM_Entity_ID=(select entity_id from entity_master where entity_code = '" + Core_String.gFixSQLString(EntityCode) + "'))");
                         strSQL.AppendLine("BEGIN");
                         strSQL.AppendLine("Delete from " + PELRORIO_DBN.Instance().CommonDBName + "..Event_Configuration_Master where Scheme_Code='" + Core_String.gFixSQLString(_sSchemeCode) + "' and ECM_Entity_ID= (select entity_id from entity_master where entity_code = '" + Core_String.gFixSQLString(EntityCode) + "') and Event_Name ='" + Core_String.gFixSQLString(dtr["RM_ACTION_CLASS"].ToString()) + "'");
+                        strSQL.AppendLine("End ");
+                        strSQL.AppendLine("BEGIN");
                         strSQL.AppendLine("INSERT INTO [dbo].[Event_Configuration_Master]( "); // EntityID is added to insert in migrate
                         if (!_oDBTrans.IsIdentitySet("[Event_Configuration_Master]", "ECM_Id"))
                             strSQL.AppendLine("ECM_Id, ");
@@ -170,7 +173,7 @@ namespace PelroRio.DataClass.UCPExport
 
                         strSQL.AppendLine("'" + Core_String.gFixSQLString(dt1.Rows[0]["Event_Name"].ToString()) + "'");
                         strSQL.AppendLine(",'" + Core_String.gFixSQLString(dt1.Rows[0]["Warning_Days"].ToString()) + "'");
-                        strSQL.AppendLine(",'" + Core_String.gFixSQLString(dt1.Rows[0]["Scheme_Code"].ToString()) + "'");
+                        strSQL.AppendLine(",'" + Core_String.gFixSQLString(_sSchemeCode) + "'");
                         strSQL.AppendLine(",'" + Core_String.gFixSQLString(dt1.Rows[0]["Colour"].ToString()) + "'");
                         strSQL.AppendLine(",'" + Core_String.gFixSQLString(dt1.Rows[0]["Warning_Remark"].ToString()) + "'");
                         strSQL.AppendLine(",'" + Core_String.gFixSQLString(dt1.Rows[0]["Active_YN"].ToString()) + "'");
@@ -426,7 +429,7 @@ namespace PelroRio.DataClass.UCPExport
                                         " ,UA_Updated_At " + Environment.NewLine + " ,UA_Misc1 " + Environment.NewLine + " ,UA_Misc2 ) ");
                                     strSQL.AppendLine("SELECT");
                                     if (!_oDBTrans.IsIdentitySet("UDF_Attributes_Source", "UA_ID"))
-                                        strSQL.Append("( Select ISNULL(MAX(UA_ID),0) + ").Append(1).Append(" From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Rule_Master_Source ").Append(DB_Com_Methods.WNLC()).AppendLine("),");
+                                        strSQL.Append("( Select ISNULL(MAX(UA_ID),0) + ").Append(1).Append(" From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Attributes_Source ").Append(DB_Com_Methods.WNLC()).AppendLine("),");
                                     strSQL.Append(_sTemplateCodeNew);
                                     strSQL.Append(",'").Append(Core_String.gFixSQLString(_sSchemeCode)).AppendLine("'");
                                     strSQL.AppendLine(",'RULE'");
@@ -554,7 +557,7 @@ namespace PelroRio.DataClass.UCPExport
                                 " ,UA_Updated_At " + Environment.NewLine + " ,UA_Misc1 " + Environment.NewLine + " ,UA_Misc2 ) ");
                             strSQL.AppendLine("SELECT");
                             if (!_oDBTrans.IsIdentitySet("UDF_Attributes_Source", "UA_ID"))
-                                strSQL.Append("( Select ISNULL(MAX(UA_ID),0) + ").Append(i + 1).Append(" From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Rule_Master_Source ").Append(DB_Com_Methods.WNLC()).AppendLine("),");
+                                strSQL.Append("( Select ISNULL(MAX(UA_ID),0) + ").Append(i + 1).Append(" From ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Attributes_Source ").Append(DB_Com_Methods.WNLC()).AppendLine("),");
                             strSQL.Append(_sTemplateCodeNew);
                             strSQL.Append(",'").Append(Core_String.gFixSQLString(_sSchemeCode.ToString())).AppendLine("'");
                             strSQL.AppendLine(",'INDEX'");
@@ -719,7 +722,7 @@ namespace PelroRio.DataClass.UCPExport
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), _strTemplateCode))
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
