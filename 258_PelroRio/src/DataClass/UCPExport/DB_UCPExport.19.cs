@@ -151,7 +151,7 @@ namespace PelroRio.DataClass.UCPExport
                         // differ.
                         if (oConn.IsIdentitySet("DOCGEN_TABLE_ALIAS", "ALIAS_ID") == false)
                         {
-                            strSQL.Append("'").Append(_imaxStatus1).AppendLine("' ,");
+                            strSQL.Append("'").Append(_imaxStatus1++).AppendLine("' ,");
                         }
 
                         strSQL.AppendLine("       '" + EscapeSqlLiteral(UID["DATABASE_NAME"].ToString()) + "'");
@@ -179,7 +179,7 @@ namespace PelroRio.DataClass.UCPExport
                             strSQL.AppendLine("  select ");
                             if (oConn.IsIdentitySet("DOCGEN_TABLE_ALIAS", "ALIAS_ID") == false)
                             {
-                                strSQL.Append("'").Append(_imaxStatus1).AppendLine("' ,");
+                                strSQL.Append("'").Append(_imaxStatus1++).AppendLine("' ,");
                             }
 
                             strSQL.AppendLine("       '" + EscapeSqlLiteral(UID["DATABASE_NAME"].ToString()) + "'");
@@ -284,7 +284,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("  select ");
                     if (_oDBTrans.IsIdentitySet("DOcGen_Tag_Info", "DTI_TAG_ID") == false)
                     {
-                        strSQL.Append("'").Append(_imaxStatus).AppendLine("',");
+                        strSQL.Append("'").Append(_imaxStatus++).AppendLine("',");
                     }
 
                     strSQL.AppendLine("        '" + EscapeSqlLiteral(UID["DTI_TAG_VALUE"].ToString()) + "' ");
@@ -355,7 +355,7 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL1.AppendLine("  select ");
                         if (oConn.IsIdentitySet("DOCGEN_TABLE_ALIAS", "ALIAS_ID") == false)
                         {
-                            strSQL1.Append("'").Append(_imaxStatus).AppendLine("' ,");
+                            strSQL1.Append("'").Append(_imaxStatus++).AppendLine("' ,");
                         }
 
                         strSQL1.AppendLine("       '" + EscapeSqlLiteral(UID["DATABASE_NAME"].ToString()) + "'");
@@ -380,7 +380,7 @@ namespace PelroRio.DataClass.UCPExport
                             strSQL1.AppendLine("  select ");
                             if (oConn.IsIdentitySet("DOCGEN_TABLE_ALIAS", "ALIAS_ID") == false)
                             {
-                                strSQL1.Append("'").Append(_imaxStatus).AppendLine("' ,");
+                                strSQL1.Append("'").Append(_imaxStatus++).AppendLine("' ,");
                             }
 
                             strSQL1.AppendLine("       '" + EscapeSqlLiteral(UID["DATABASE_NAME"].ToString()) + "'");
@@ -402,8 +402,8 @@ namespace PelroRio.DataClass.UCPExport
                     _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
 
                     // Both statements run on one transaction, and either failure rolls both back.
-                    // The && operator skips the alias insert when the tag insert fails.
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()) == true && _oDBTrans.ExecuteSQL(strSQL1.ToString()) == true)
+                    // The && operator skips the tag insert when the alias insert fails.
+                    if (_oDBTrans.ExecuteSQL(strSQL1.ToString()) == true && _oDBTrans.ExecuteSQL(strSQL.ToString()) == true)
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
