@@ -5,6 +5,7 @@ using System.Linq;
 using PelroRio.SVCLib.Core.DB;
 using System.Text;
 using System.Security.Cryptography;
+using System.Globalization;
 using PelroRio.Services.UCPExport.Common;
 namespace PelroRio.DataClass.UCPExport
 {
@@ -25,8 +26,8 @@ namespace PelroRio.DataClass.UCPExport
             strSQL = new StringBuilder();
             // The template id is replaced by the T-SQL variable @TemplateId, so every generated
             // row refers to whatever template id the variable holds when the SQL runs.
-            // GenerateScript9 declares and sets that variable at the top of the script, so that
-            // declaration must come before this SQL is appended.
+            // GenerateScript8 declares and sets that variable at the top of the script, so that
+            // declaration must come before this SQL is appended; IMPORT mode declares it itself.
             _strNewTemplateCode = "@TemplateId";
             try
             {
@@ -39,8 +40,8 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.AppendLine("     INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Document_Map ");
                 strSQL.AppendLine("     ( ");
                 // An explicit TDP_Id is supplied only when the column is not an identity column.
-                // The value is fetched once, before the loop, so every row in this one statement
-                // carries the same nRecID.
+                // The value is fetched once, before the loop, and is increased by one for each
+                // row in this one statement.
                 if (!(_oDBTrans.IsIdentitySet("Template_Document_Map", "TDP_Id")))
                 {
                     nRecID = DB_Com_Methods.GetNextValue(_oDBTrans, "Template_Document_Map", "TDP_Id");
@@ -145,7 +146,7 @@ namespace PelroRio.DataClass.UCPExport
                     {
                         // nRecID is a double written inside quotes, so it reaches the database as
                         // a string literal.
-                        strSQL.Append("'").Append(nRecID).AppendLine("',");
+                        strSQL.Append("'").Append(nRecID++).AppendLine("',");
                     }
                     // The lookup runs on the target when the SQL is executed. If no row there has
                     // this code, the subquery yields NULL for the column instead of failing.
@@ -242,7 +243,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["UseCustomTags"].ToString()) + "'");
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Remarks"].ToString()) + "'");
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["ProductIdentifier"].ToString()) + "'");
-                    strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["effectiveFromdate"].ToString()) + "'");
+                    strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["effectiveFromdate"] is DateTime ? ((DateTime)dr["effectiveFromdate"]).ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) : dr["effectiveFromdate"].ToString()) + "'");
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["operationflag"].ToString()) + "'");
                     // ctr counts the rows already written so UNION ALL goes between rows but not
                     // after the last one. Three rows give two UNION ALLs, and all rows form one
@@ -272,7 +273,7 @@ namespace PelroRio.DataClass.UCPExport
                     // transaction, so either all rows are inserted or none are. A false result
                     // from ExecuteSQL rolls back.
                     _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), newtemplatecode))
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
@@ -444,6 +445,16 @@ namespace PelroRio.DataClass.UCPExport
                 oConn.RollBackTransaction(true);
                 throw ex;
             }
+        }
+        /// <summary>
+        /// IMPORT mode runs a section's SQL on its own, without the script header that declares
+        /// @TemplateId, so the variable is declared and set here the same way for the template code
+        /// (as text where that header declares it as NVARCHAR).
+        /// </summary>
+        private bool ExecuteSQLWithTemplateId(IFINIQDBAccess _oDBTrans, string _sql, string _sTemplateCode, bool _asText = false)
+        {
+            return _oDBTrans.ExecuteSQL(" declare @TemplateId as " + (_asText ? "NVARCHAR(300)" : "integer") + Environment.NewLine + " set @TemplateId=(Select " + (_asText ? "Convert(NVARCHAR, Template_Id)" : "Template_ID") + " from " + PELRORIO_DBN.Instance().CommonDBName + "..Template_Master   WITH (NOLOCK)   where Template_Code=@TemplateCode)" + Environment.NewLine + _sql,
+                new IDbDataParameter[] { new System.Data.SqlClient.SqlParameter("@TemplateCode", _sTemplateCode ?? "") });
         }
         /// <summary>
         /// Doubles single quotes so a value can sit inside a '...' literal; O'Neil becomes O''Neil.
