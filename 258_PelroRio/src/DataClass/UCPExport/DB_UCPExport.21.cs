@@ -34,8 +34,8 @@ namespace PelroRio.DataClass.UCPExport
                 StringBuilder strSY = new StringBuilder();
                 strSQL = new StringBuilder();
                 // The emitted SQL refers to the T-SQL variable @TemplateId, not to a literal id.
-                // The script therefore only runs after the declare/set header that
-                // GenerateScript10 writes. Because this assignment always happens, the value
+                // The exported script therefore only runs after the declare/set header that
+                // GenerateScript9 writes; IMPORT mode declares it itself. Because this assignment always happens, the value
                 // passed for this parameter is never used.
                 _strNewTemplateCode = "@TemplateId";
                 // With no caller transaction, the method opens its own accessor. The sub-template
@@ -142,7 +142,7 @@ namespace PelroRio.DataClass.UCPExport
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction();
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), newtemplatecode))
                     {
                         _oDBTrans.CommitTransaction();
                         return Database_Transaction_Response.Success;
@@ -241,9 +241,9 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine("SELECT");
                         if (!_oDBTrans.IsIdentitySet("xsl_email_mapping", "id"))
                         {
-                            // The subquery reads the table as it stands before the insert, so it
-                            // is worked out from the pre-insert maximum.
-                            strSQL.AppendLine("(SELECT ISNULL(MAX(id),0) FROM xsl_email_mapping WITH(NOLOCK)) + 1 ,");
+                            // The subquery reads the table as it stands before the insert, so each
+                            // branch adds its position to the pre-insert maximum.
+                            strSQL.AppendLine("(SELECT ISNULL(MAX(id),0) FROM xsl_email_mapping WITH(NOLOCK)) + " + (iCounter + 1) + " ,");
                         }
                         // xsl_Config_id is copied as the source value; it is not looked up again
                         // in the target.
@@ -270,12 +270,16 @@ namespace PelroRio.DataClass.UCPExport
                         iCounter += 1;
                     }
                 }
+                if (iCounter == 0)
+                {
+                    return Database_Transaction_Response.Success;
+                }
                 // IMPORT mode runs the single statement inside its own transaction. Other modes
                 // add it to sUCPSetupScripts.
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction();
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), newtemplatecode))
                     {
                         _oDBTrans.CommitTransaction();
                         return Database_Transaction_Response.Success;
@@ -397,7 +401,7 @@ namespace PelroRio.DataClass.UCPExport
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction();
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), newtemplatecode))
                     {
                         _oDBTrans.CommitTransaction();
                         return Database_Transaction_Response.Success;
