@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
@@ -16,6 +17,13 @@ namespace PelroRio.DataClass.UCPExport
             // O'Neil becomes O''Neil; a null or DBNull value gives an empty string, so the
             // generated column receives '' rather than NULL.
             return Convert.ToString(value)?.Replace("'", "''") ?? "";
+        }
+
+        private static string SqlDateLiteral(object value)
+        {
+            // A DateTime is written in ISO 8601 form so the server reads it the same way whatever
+            // the client culture; any other value is quoted as SqlLiteral does.
+            return value is DateTime ? ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture) : SqlLiteral(value);
         }
 
         public Database_Transaction_Response DB_Insert_CFIX_MessageDetails(DataTable _dtCFIXMessageDetails, DataTable _dtCFIXTagDetails, IFINIQDBAccess oConn, string _mode)
@@ -127,17 +135,18 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine(",MD_Misc4='" + SqlLiteral(_dr["MD_Misc4"]) + "'");
                     // On update the timestamps are copied from the source row as text, unlike the
                     // insert branch which uses getdate().
-                    strSQL.AppendLine(",MD_Updated_At='" + SqlLiteral(_dr["MD_Updated_At"]) + "'");
+                    strSQL.AppendLine(",MD_Updated_At='" + SqlDateLiteral(_dr["MD_Updated_At"]) + "'");
                     strSQL.AppendLine(",MD_Updated_By='" + SqlLiteral(_dr["MD_Updated_By"]) + "'");
                     strSQL.AppendLine(",MD_ViewType='" + SqlLiteral(_dr["MD_ViewType"]) + "'");
                     strSQL.AppendLine(",MD_Direction='" + SqlLiteral(_dr["MD_Direction"]) + "'");
                     strSQL.AppendLine(",MD_SourceDatadictionary='" + SqlLiteral(_dr["MD_SourceDatadictionary"]) + "'");
                     strSQL.AppendLine(",MD_SourceXSD='" + SqlLiteral(_dr["MD_SourceXSD"]) + "'");
                     strSQL.AppendLine(",MD_AppTableName='" + SqlLiteral(_dr["MD_AppTableName"]) + "'");
-                    strSQL.AppendLine(" WHERE MD_SD_ID ='" + SqlLiteral(_dr["MD_SD_ID"]) + "'");
+                    strSQL.Append(" WHERE MD_SD_ID =(select SD_ID  from SessionDetails").Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).AppendLine("')");
                     strSQL.AppendLine(" AND MD_PRODUCTTYPE ='" + SqlLiteral(_dr["MD_PRODUCTTYPE"]) + "'");
                     strSQL.AppendLine(" AND MD_MESSAGETYPE ='" + SqlLiteral(_dr["MD_MESSAGETYPE"]) + "'");
                     strSQL.AppendLine(" AND MD_EVENT ='" + SqlLiteral(_dr["MD_EVENT"]) + "'");
+                    strSQL.AppendLine(" AND MD_Direction ='" + SqlLiteral(_dr["MD_Direction"]) + "'");
                     strSQL.AppendLine(" Print 'Message  " + SqlLiteral(_dr["MD_ID"]) + " Updated successfully'");
                     strSQL.AppendLine("END");
 
@@ -155,7 +164,8 @@ namespace PelroRio.DataClass.UCPExport
                           .Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).Append("')  AND TD_MD_ID=(select MD_ID  from MessageDetails").Append(DB_Com_Methods.WNLC())
                           .Append(" where MD_SD_ID  =(select SD_ID  from SessionDetails").Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode))
                           .Append("') and  MD_ProductType='").Append(SqlLiteral(_dr["MD_ProductType"])).Append("' AND MD_MESSAGETYPE='").Append(SqlLiteral(_dr["MD_MessageType"])).Append("' AND MD_EVENT='")
-                          .Append(SqlLiteral(_dr["MD_EVENT"])).Append("' AND MD_Direction='").Append(SqlLiteral(_dr["MD_Direction"])).AppendLine("'))");
+                          .Append(SqlLiteral(_dr["MD_EVENT"])).Append("' AND MD_Direction='").Append(SqlLiteral(_dr["MD_Direction"])).Append("')")
+                          .Append(" AND TD_TagName='").Append(SqlLiteral(_dr2["TD_TagName"])).Append("' AND TD_TagNo='").Append(SqlLiteral(_dr2["TD_TagNo"])).AppendLine("')");
 
                         strSQL.AppendLine("BEGIN");
                         strSQL.AppendLine("INSERT INTO TAGDETAILS ");
@@ -216,13 +226,14 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine(",TD_Misc2='" + SqlLiteral(_dr2["TD_Misc2"]) + "'");
                         strSQL.AppendLine(",TD_Misc3='" + SqlLiteral(_dr2["TD_Misc3"]) + "'");
                         strSQL.AppendLine(",TD_Misc4='" + SqlLiteral(_dr2["TD_Misc4"]) + "'");
-                        strSQL.AppendLine(",TD_Created_At='" + SqlLiteral(_dr2["TD_Created_At"]) + "'");
+                        strSQL.AppendLine(",TD_Created_At='" + SqlDateLiteral(_dr2["TD_Created_At"]) + "'");
                         strSQL.AppendLine(",TD_Created_By='" + SqlLiteral(_dr2["TD_Created_By"]) + "'");
-                        strSQL.AppendLine(",TD_Updated_At='" + SqlLiteral(_dr2["TD_Updated_At"]) + "'");
+                        strSQL.AppendLine(",TD_Updated_At='" + SqlDateLiteral(_dr2["TD_Updated_At"]) + "'");
                         strSQL.AppendLine(",TD_Updated_By='" + SqlLiteral(_dr2["TD_Updated_By"]) + "'");
                         strSQL.AppendLine(",TD_FormatType='" + SqlLiteral(_dr2["TD_FormatType"]) + "'");
-                        strSQL.AppendLine(" WHERE TD_SD_ID ='" + SqlLiteral(_dr2["TD_SD_ID"]) + "'");
-                        strSQL.AppendLine(" AND TD_MD_ID ='" + SqlLiteral(_dr2["TD_MD_ID"]) + "'");
+                        strSQL.Append(" WHERE TD_SD_ID =(select SD_ID  from SessionDetails").Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).AppendLine("')");
+                        strSQL.Append(" AND TD_MD_ID =(select MD_ID  from MessageDetails").Append(DB_Com_Methods.WNLC()).Append(" where MD_SD_ID  =(select SD_ID  from SessionDetails").Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).Append("') and  MD_ProductType='").Append(SqlLiteral(_dr["MD_ProductType"])).Append("' AND MD_MESSAGETYPE='").Append(SqlLiteral(_dr["MD_MessageType"])).Append("' AND MD_EVENT='").Append(SqlLiteral(_dr["MD_EVENT"])).Append("' AND MD_Direction='").Append(SqlLiteral(_dr["MD_Direction"])).AppendLine("')");
+                        strSQL.AppendLine(" AND TD_TagName ='" + SqlLiteral(_dr2["TD_TagName"]) + "' AND TD_TagNo ='" + SqlLiteral(_dr2["TD_TagNo"]) + "'");
                         strSQL.AppendLine(" Print 'Tag Details  " + SqlLiteral(_dr2["TD_ID"]) + " Updated successfully'");
                         strSQL.AppendLine("END");
                     }
@@ -287,10 +298,19 @@ namespace PelroRio.DataClass.UCPExport
                     // session can be found by code.
                     _vSessionCode = oConn.ExecuteStringScalar(strSQLSlct.ToString(), "");
 
-                    // This existence check covers only the session, so once the target session has
-                    // any tag, every later row takes the update branch.
+                    // The tag's message keys are read by its source MD_ID so the target message can
+                    // be found by session code, product type, message type, event and direction.
+                    string _vSDIDSql = "(select SD_ID  from SessionDetails" + DB_Com_Methods.WNLC() + " where SD_SessionCode='" + SqlLiteral(_vSessionCode) + "')";
+                    string _vMDIDSql = "'" + SqlLiteral(_dr["TD_MD_ID"]) + "'";
+                    DataTable _dtMsg = oConn.GetDataTable("SELECT MD_ProductType, MD_MessageType, MD_Event, MD_Direction FROM MessageDetails" + DB_Com_Methods.WNLC() + " WHERE MD_ID = @MD_ID", new IDbDataParameter[] { new SqlParameter("@MD_ID", _dr["TD_MD_ID"]) });
+                    if (_dtMsg.Rows.Count > 0)
+                        _vMDIDSql = "(select MD_ID  from MessageDetails" + DB_Com_Methods.WNLC() + " where MD_SD_ID  =" + _vSDIDSql + " and  MD_ProductType='" + SqlLiteral(_dtMsg.Rows[0]["MD_ProductType"]) + "' AND MD_MESSAGETYPE='" + SqlLiteral(_dtMsg.Rows[0]["MD_MessageType"]) + "' AND MD_EVENT='" + SqlLiteral(_dtMsg.Rows[0]["MD_Event"]) + "' AND MD_Direction='" + SqlLiteral(_dtMsg.Rows[0]["MD_Direction"]) + "')";
+
+                    // This existence check covers the session, the message, and the tag name and
+                    // number.
                     strSQL.AppendLine("IF NOT EXISTS (SELECT * FROM TAGDETAILS ").Append(DB_Com_Methods.WNLC()).Append(" where TD_SD_ID  =(select SD_ID  from SessionDetails")
-                            .Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).Append("'))");
+                            .Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).Append("') AND TD_MD_ID=").Append(_vMDIDSql)
+                            .Append(" AND TD_TagName='").Append(SqlLiteral(_dr["TD_TagName"])).Append("' AND TD_TagNo='").Append(SqlLiteral(_dr["TD_TagNo"])).Append("')");
 
 
                     strSQL.AppendLine("BEGIN");
@@ -318,9 +338,9 @@ namespace PelroRio.DataClass.UCPExport
                     if (!oConn.IsIdentitySet("TAGDETAILS", "TD_ID"))
                         strSQL.AppendLine("(SELECT ISNULL(MAX(TD_ID),0) FROM TAGDETAILS WITH(NOLOCK)) + 1 ,");
                     strSQL.AppendLine("  (select SD_ID  from SessionDetails").Append(DB_Com_Methods.WNLC()).Append(" where SD_SessionCode='").Append(SqlLiteral(_vSessionCode)).Append("')");
-                    // TD_MD_ID is copied from the source row as is, unlike the message method
-                    // which resolves it in the target database by message keys.
-                    strSQL.AppendLine(" , '" + SqlLiteral(_dr["TD_MD_ID"]) + "'");
+                    // TD_MD_ID is resolved in the target database by message keys; it is copied
+                    // from the source row only when the source message is not found.
+                    strSQL.AppendLine(" , " + _vMDIDSql);
                     strSQL.AppendLine(" , '" + SqlLiteral(_dr["TD_TagName"]) + "'");
                     strSQL.AppendLine(" , '" + SqlLiteral(_dr["TD_TagNo"]) + "'");
                     strSQL.AppendLine(" , '" + SqlLiteral(_dr["TD_OriginalXSD"]) + "'");
@@ -341,9 +361,9 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine(" Print 'Event  " + SqlLiteral(_dr["TD_ID"]) + " already exist'");
                     strSQL.Append("Update TAGDETAILS").AppendLine(DB_Com_Methods.WRLC());
                     strSQL.AppendLine("Set");
-                    // The update also rewrites the session and message IDs with the source values.
-                    strSQL.AppendLine("TD_SD_ID='" + SqlLiteral(_dr["TD_SD_ID"]) + "'");
-                    strSQL.AppendLine(",TD_MD_ID='" + SqlLiteral(_dr["TD_MD_ID"]) + "'");
+                    // The update also rewrites the session and message IDs with the resolved target values.
+                    strSQL.AppendLine("TD_SD_ID=" + _vSDIDSql);
+                    strSQL.AppendLine(",TD_MD_ID=" + _vMDIDSql);
                     strSQL.AppendLine(",TD_TagName='" + SqlLiteral(_dr["TD_TagName"]) + "'");
                     strSQL.AppendLine(",TD_TagNo='" + SqlLiteral(_dr["TD_TagNo"]) + "'");
                     strSQL.AppendLine(",TD_OriginalXSD='" + SqlLiteral(_dr["TD_OriginalXSD"]) + "'");
@@ -352,13 +372,14 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine(",TD_Misc2='" + SqlLiteral(_dr["TD_Misc2"]) + "'");
                     strSQL.AppendLine(",TD_Misc3='" + SqlLiteral(_dr["TD_Misc3"]) + "'");
                     strSQL.AppendLine(",TD_Misc4='" + SqlLiteral(_dr["TD_Misc4"]) + "'");
-                    strSQL.AppendLine(",TD_Created_At='" + SqlLiteral(_dr["TD_Created_At"]) + "'");
+                    strSQL.AppendLine(",TD_Created_At='" + SqlDateLiteral(_dr["TD_Created_At"]) + "'");
                     strSQL.AppendLine(",TD_Created_By='" + SqlLiteral(_dr["TD_Created_By"]) + "'");
-                    strSQL.AppendLine(",TD_Updated_At='" + SqlLiteral(_dr["TD_Updated_At"]) + "'");
+                    strSQL.AppendLine(",TD_Updated_At='" + SqlDateLiteral(_dr["TD_Updated_At"]) + "'");
                     strSQL.AppendLine(",TD_Updated_By='" + SqlLiteral(_dr["TD_Updated_By"]) + "'");
                     strSQL.AppendLine(",TD_FormatType='" + SqlLiteral(_dr["TD_FormatType"]) + "'");
-                    strSQL.AppendLine(" WHERE TD_SD_ID ='" + SqlLiteral(_dr["TD_SD_ID"]) + "'");
-                    strSQL.AppendLine(" AND TD_MD_ID ='" + SqlLiteral(_dr["TD_MD_ID"]) + "'");
+                    strSQL.AppendLine(" WHERE TD_SD_ID =" + _vSDIDSql);
+                    strSQL.AppendLine(" AND TD_MD_ID =" + _vMDIDSql);
+                    strSQL.AppendLine(" AND TD_TagName ='" + SqlLiteral(_dr["TD_TagName"]) + "' AND TD_TagNo ='" + SqlLiteral(_dr["TD_TagNo"]) + "'");
                     strSQL.AppendLine(" Print 'Event  " + SqlLiteral(_dr["TD_ID"]) + " Updated successfully'");
                     strSQL.AppendLine("END");
                 }
