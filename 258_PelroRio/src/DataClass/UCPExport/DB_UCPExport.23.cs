@@ -164,7 +164,7 @@ namespace PelroRio.DataClass.UCPExport
                 // that exception is logged and rethrown.
                 if (!_AllFunScripts)
                 {
-                    SQLScripts.Add("\\Function_Scripts\\dbo." + Core_String.gFixSQLString(strSPName) + ".UserDefinedFunction.sql", strSQL.ToString());
+                    SQLScripts.Add("\\StoredProcedure_Scripts\\dbo." + Core_String.gFixSQLString(strSPName) + ".StoredProcedure.sql", strSQL.ToString());
                 }
 
 
