@@ -303,7 +303,7 @@ namespace PelroRio.DataClass.UCPExport
                         sbSQL.AppendLine(" WHERE entity_id = '" + TargetValue.Replace("'", "''") + "'");
                         // The entity id is swapped for entity_code here. The script maps it back
                         // to the target environment's entity_id when it runs.
-                        TargetValueCode = (string)oConn.ExecuteScalar(sbSQL.ToString(), "");
+                        TargetValueCode = Convert.ToString(oConn.ExecuteScalar(sbSQL.ToString(), ""));
                         // The existence check, the inserted value and the update's WHERE all
                         // resolve the entity from the same code. They have to stay in step, or the
                         // update would miss the row the check found.
