@@ -1301,6 +1301,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LoginDefaultSettings_DateAddW_AddsTheOddDaysOverTheWeekendAndGoesBackForANegativeCount()
+        {
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DateAddW", "<TheDate>2024-01-04</TheDate><Interval>3</Interval>");
+            var (_, back) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DateAddW", "<TheDate>2024-01-09</TheDate><Interval>-3</Interval>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DateAddWResult>2024-01-09T00:00:00<", body);
+            Assert.Contains("DateAddWResult>2024-01-04T00:00:00<", back);
+        }
+
+        [Fact]
         public void LoginDefaultSettings_ValidateMaturity_TakesDigitsWithMonthsOrWeeksOnly()
         {
             var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "ValidateMaturity", "<MaturityValue>3M 2W</MaturityValue>");
@@ -3203,6 +3214,17 @@ namespace BackEnd.Tests
             Assert.Contains("SELECT Tenor FROM Tenor_Master", sql);
             Assert.Contains(" GROUP BY Tenor", sql);
             Assert.Contains("(CASE RIGHT(Tenor,1) WHEN 'D' THEN 1 WHEN 'W' THEN 2 WHEN 'M' THEN 3 WHEN 'Y' THEN 4 END)", sql);
+        }
+
+        [Fact]
+        public void LoginDefaultSettings_DB_Set_Data_ReadsEveryDistinctValueWithoutACondition()
+        {
+            _b.Rows("Tenor_Master", "Tenor", "1M");
+
+            var (status, body) = Soap("LoginDefaultSettings", "ILoginDefaultSettings", "DB_Set_Data", "<I_TableName>Tenor_Master</I_TableName><I_FieldName>Tenor</I_FieldName><dbName>CommonDBName</dbName><I_Condition></I_Condition>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SELECT DISTINCT Tenor FROM Tenor_Master", _b.SqlOutput);
         }
 
         [Fact]
