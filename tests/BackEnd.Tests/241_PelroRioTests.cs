@@ -68,6 +68,17 @@ namespace BackEnd.Tests
             Assert.Contains("USP_SaveTempBlacklistData @murexCodes=M1,M2 ", _b.SqlOutput);
         }
 
+        // An archive of the same name, left by an earlier import of the day, is overwritten.
+        [Fact]
+        public void ImportTemlBlacklistData_OverwritesAnArchiveOfTheSameName()
+        {
+            string local = Remote("TBL_again.txt", "CODE\nM3\n");
+            File.WriteAllText(Path.Combine(local, "Archived_TBL_again.txt"), "CODE\nOLD\n");
+
+            Assert.Contains("ImportTemlBlacklistDataResult>true<", Import());
+            Assert.Contains("M3", File.ReadAllText(Path.Combine(local, "Archived_TBL_again.txt")));
+        }
+
         [Fact]
         public void GetINIParams_AnswersTheLogSettingsOfTheINI()
         {
