@@ -3670,8 +3670,8 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("entity_name>Singapore<", body);
             Assert.Contains("entity_id>3<", all);
-            Assert.Contains(" And Entity_Id in (@strCSV_MappedEntities) order by Entity_name", mapped);
-            Assert.DoesNotContain("Entity_Id in (@strCSV_MappedEntities)", _b.SqlOutput.Substring(mapped.Length));
+            Assert.Contains(" And ',' + REPLACE(@strCSV_MappedEntities, ' ', '') + ',' like '%,' + CONVERT(varchar(20), Entity_Id) + ',%' order by Entity_name", mapped);
+            Assert.DoesNotContain("CONVERT(varchar(20), Entity_Id)", _b.SqlOutput.Substring(mapped.Length));
         }
 
         [Fact]
@@ -3685,7 +3685,7 @@ namespace BackEnd.Tests
             Assert.Contains("Screen_Label>Reference<", body);
             Assert.Contains("CAM_ID>8<", body);
             string sql = _b.SqlOutput;
-            Assert.Contains(" Where  EM.Entity_Id  in (@strCSV_MappedEntities) ", sql);
+            Assert.Contains(" Where  ',' + REPLACE(@strCSV_MappedEntities, ' ', '') + ',' like '%,' + CONVERT(varchar(20), EM.Entity_Id) + ',%' ", sql);
             Assert.Contains("And upper(CDM.CDM_DB_Field_Name) like @I_strCriteria ", sql);
             Assert.Contains("@I_strCriteria=%ACC%", sql);
         }
