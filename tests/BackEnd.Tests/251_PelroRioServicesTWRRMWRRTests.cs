@@ -5,8 +5,9 @@ namespace BackEnd.Tests
     /// <summary>
     /// 251_PelroRioServicesTWRRMWRR: the time- and money-weighted rates of return, as the host hosts it. The snapshot rows
     /// below: 1000 at the start, 100 invested after a year (value 1150), 100 more at the end of the second (value 1300).
-    /// The batch reads fold the second row's investment into the start: periods of 15% and 4% chain to 19.60%, 9.36% a year
-    /// over 730 days; the money-weighted rate of -1000 now and 1200 after two years is found by bisection near 9.52%.
+    /// The batch reads fold only the first row's investment into the start, so the later 100s are flows: periods of 4.55% and 4%
+    /// chain to 8.73%, 4.27% a year over 730 days; the money-weighted rate of -1000 now, -100 after a year and 1200 after two
+    /// years is found by bisection near 4.64%.
     /// </summary>
     [Collection("BackEnd")]
     public class TwrrMwrrTests
@@ -38,8 +39,8 @@ namespace BackEnd.Tests
             var (_, annual) = Call("DB_GET_TWRR", "<strCustID>C1</strCustID><strAnnYN>Y</strAnnYN>");
 
             Assert.True(status == 200, whole);
-            Assert.Contains("DB_GET_TWRRResult>19.60<", whole);
-            Assert.Contains("DB_GET_TWRRResult>9.36<", annual);
+            Assert.Contains("DB_GET_TWRRResult>8.73<", whole);
+            Assert.Contains("DB_GET_TWRRResult>4.27<", annual);
             Assert.Contains("USP_Get_TWRR @customerid=C1", _b.SqlOutput);
         }
 
@@ -52,7 +53,7 @@ namespace BackEnd.Tests
             var (status, body) = Call("DB_GET_MWRR", "<strCustID>C1</strCustID>");
 
             Assert.True(status == 200, body);
-            Assert.Contains("DB_GET_MWRRResult>9.52<", body);
+            Assert.Contains("DB_GET_MWRRResult>4.64<", body);
         }
 
         // Each customer's annualised TWRR and MWRR are written by USP_Update_TWRRMWRR.
@@ -66,7 +67,7 @@ namespace BackEnd.Tests
 
             Assert.True(status == 200, body);
             Assert.Contains("insert_calculated_TWRRMWRRResult>true<", body);
-            Assert.Contains("USP_Update_TWRRMWRR @TWRRValue=9.36 @MWRRValue=9.52 @customerid=C1", _b.SqlOutput);
+            Assert.Contains("USP_Update_TWRRMWRR @TWRRValue=4.27 @MWRRValue=4.64 @customerid=C1", _b.SqlOutput);
         }
 
         // The same by customer and portfolio (facility).
@@ -82,7 +83,7 @@ namespace BackEnd.Tests
             Assert.Contains("insert_calculated_TWRRMWRR_FacilityResult>true<", body);
             string sql = _b.SqlOutput;
             Assert.Contains("USP_Get_TWRRMWRR_Facility @customerid=C1 @FacilityCode=F1", sql);
-            Assert.Contains("USP_Update_TWRRMWRR_Facility @TWRRValue=9.36 @MWRRValue=9.52 @customerid=C1 @FacilityCode=F1", sql);
+            Assert.Contains("USP_Update_TWRRMWRR_Facility @TWRRValue=4.27 @MWRRValue=4.64 @customerid=C1 @FacilityCode=F1", sql);
         }
 
         // The same by customer and month.
@@ -98,7 +99,7 @@ namespace BackEnd.Tests
             Assert.Contains("insert_calculated_TWRRMWRRMonthlyResult>true<", body);
             string sql = _b.SqlOutput;
             Assert.Contains("USP_Get_TWRR_Monthly @customerid=C1 @Year=2025 @Month=12", sql);
-            Assert.Contains("USP_Update_TWRRMWRR_Monthly @TWRRValue=9.36 @MWRRValue=9.52 @customerid=C1 @Date_Year=2025 @Date_Month=12", sql);
+            Assert.Contains("USP_Update_TWRRMWRR_Monthly @TWRRValue=4.27 @MWRRValue=4.64 @customerid=C1 @Date_Year=2025 @Date_Month=12", sql);
         }
 
         // The same by customer, portfolio and month.
@@ -114,7 +115,7 @@ namespace BackEnd.Tests
             Assert.Contains("insert_calculated_TWRRMWRR_FacilityMonthlyResult>true<", body);
             string sql = _b.SqlOutput;
             Assert.Contains("USP_Get_TWRRMWRR_Facility_Monthly @customerid=C1 @FacilityCode=F1 @Year=2025 @Month=12", sql);
-            Assert.Contains("USP_Update_TWRRMWRR_Facility_Monthly @TWRRValue=9.36 @MWRRValue=9.52 @customerid=C1 @FacilityCode=F1 @Date_Year=2025 @Date_Month=12", sql);
+            Assert.Contains("USP_Update_TWRRMWRR_Facility_Monthly @TWRRValue=4.27 @MWRRValue=4.64 @customerid=C1 @FacilityCode=F1 @Date_Year=2025 @Date_Month=12", sql);
         }
 
         // No customer, or one whose rates can't be worked out (all snapshots on one day: no annual TWRR, MWRR 0), writes nothing: false.
@@ -132,7 +133,7 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("USP_Update_TWRRMWRR", _b.SqlOutput);
         }
 
-        // A range of a customer: the first row's investment is folded instead, so the second one's 100 is a flow
+        // A range of a customer: as in the batch reads the first row's investment is folded, so the second one's 100 is a flow
         // (TWRR 4.55% and 4%: 8.73%, 4.27% a year; MWRR 4.64%).
         [Fact]
         public void DB_GET_NewCallingConvention_TWRMWR_GivesTheThreeRatesOfTheRange()
