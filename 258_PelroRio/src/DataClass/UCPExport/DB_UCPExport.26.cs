@@ -149,7 +149,7 @@ namespace PelroRio.DataClass.UCPExport
 
         /// <summary>
         /// Copies a template's rows of one table: the template column takes @TemplateId (declared
-        /// by the calling script), an identity column is left to the table, and the template's
+        /// by the calling script, or here in IMPORT mode), an identity column is left to the table, and the template's
         /// previous rows are deleted first. IMPORT runs it at once in its own transaction; any
         /// other mode appends it to sUCPSetupScripts.
         /// </summary>
@@ -194,7 +194,7 @@ namespace PelroRio.DataClass.UCPExport
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), _strTemplateCode, _table == "TELVODEX_Template_Document_Map"))
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
