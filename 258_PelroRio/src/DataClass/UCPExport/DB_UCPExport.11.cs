@@ -513,7 +513,7 @@ namespace PelroRio.DataClass.UCPExport
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
-                    if (_oDBTrans.ExecuteSQL(strSQL.ToString()))
+                    if (ExecuteSQLWithTemplateId(_oDBTrans, strSQL.ToString(), _strTemplateCode))
                     {
                         _oDBTrans.CommitTransaction(OnErrorAction.RollBack, true);
                         return Database_Transaction_Response.Success;
