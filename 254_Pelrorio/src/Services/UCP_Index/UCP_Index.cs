@@ -156,7 +156,7 @@ namespace PelroRio.Services.UCP_Index
                 {
                     throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
                 }
-                msConnectionString = "Provider=" + strOLEDBVersion + ";Data Source=" + strFilePath + ";Extended Properties=Excel 8.0;";
+                msConnectionString = "Provider=" + strOLEDBVersion + ";Data Source=\"" + strFilePath.Replace("\"", "\"\"") + "\";Extended Properties=Excel 8.0;";
                 // Only the sheet named Sheet1 is read; a workbook whose first sheet has another
                 // name fails in Fill.
                 OleDbDataAdapter cmdExcel = new OleDbDataAdapter("SELECT * FROM [Sheet1$]", msConnectionString);
