@@ -187,7 +187,7 @@ namespace PelroRio.Services.UCP_Package_Schedule
 
                 // The first sheet row is used as column headers, since the renames below look up
                 // columns by header text.
-                conexcelfilespath = "Provider=" + strOLEDBVer + ";Data Source=" + strTemplatePath + ";Extended Properties=Excel 8.0;";
+                conexcelfilespath = "Provider=" + strOLEDBVer + ";Data Source=\"" + strTemplatePath.Replace("\"", "\"\"") + "\";Extended Properties=Excel 8.0;";
 
                 string sqlexcel = "SELECT * FROM [Sheet1$]";
                 
