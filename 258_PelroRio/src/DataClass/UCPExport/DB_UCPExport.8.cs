@@ -227,7 +227,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("SELECT");
                     if (_oDBTrans.IsIdentitySet("UCP_layout_Override_Mapping", "ULOM_ID") == false)
                     {
-                        strSQL.Append("'").Append(dValue).AppendLine("',");
+                        strSQL.Append("'").Append(dValue++).AppendLine("',");
                     }
                     strSQL.Append("'").Append(Core_String.gFixSQLString(dr["ULOM_Level"].ToString())).AppendLine("'");
 
@@ -407,7 +407,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine(" SELECT");
                     if (!_oDBTrans.IsIdentitySet("UCP_LayoutMapping", "ULM_ID"))
                     {
-                        strSQL.Append("'").Append(dValue).AppendLine("',");
+                        strSQL.Append("'").Append(dValue++).AppendLine("',");
                     }
                     strSQL.Append(_sTemplateCode);
                     strSQL.Append(",'").Append(Core_String.gFixSQLString(dr["ULM_LayoutStyle"].ToString())).AppendLine("'");
