@@ -74,7 +74,7 @@ namespace PelroRio.DataClass.UCPExport
                         strSQL.AppendLine("SELECT");
                         if (!_oDBTrans.IsIdentitySet("UCP_LayoutMapping", "ULM_ID"))
                         {
-                            strSQL.Append("'").Append(UCP_LM_ID).AppendLine("',");
+                            strSQL.Append("'").Append(UCP_LM_ID++).AppendLine("',");
                         }
                         strSQL.Append("'").Append(EscapeSqlLiteral(_sTemplateCode)).AppendLine("'");
                         strSQL.Append(",'").Append(EscapeSqlLiteral(dtr["ULM_LayoutStyle"])).AppendLine("'");
@@ -182,7 +182,7 @@ namespace PelroRio.DataClass.UCPExport
 
                     if (!_oDBTrans.IsIdentitySet("UCP_LayoutMapping", "ULM_ID"))
                     {
-                        strSQL.Append("'").Append(UCP_LM_ID).AppendLine("',");
+                        strSQL.Append("'").Append(UCP_LM_ID++).AppendLine("',");
                     }
                     strSQL.Append("'").Append(EscapeSqlLiteral(_sTemplateCode)).Append("'");
                     strSQL.Append(",'").Append(EscapeSqlLiteral(dtr["ULM_LayoutStyle"])).AppendLine("'");
