@@ -468,6 +468,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void UCPExecuteFunction_ExecuteStoredProc_ReturnsTheOutputValueWhenAnInputParameterFollows()
+        {
+            _b.Rows("objects", "Name,is_output:bit,datatype", "UCP_RefFor,true,nvarchar", "UCP_RefFor,false,varchar");
+            _b.Rows("UCP_RefFor", "UCP_RefFor,Outcome", "REF-43,Done");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCPExecuteFunction"), "IUCPExecuteFunction", "ExecuteStoredProc",
+                "<sFunctionName>UCP_RefFor</sFunctionName><sDBname>PelroRio COMMON</sDBname><sParameters>'','61'</sParameters>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("REF-43", body);
+            Assert.DoesNotContain("Done", body);
+        }
+
+        [Fact]
         public void InsertMutationSchedule_SendsTheMutationsAsATable()
         {
             _b.Rows("UCP_InsertMutatingSchedule", "Result");
