@@ -177,8 +177,8 @@ namespace BackEnd.Tests
             Assert.Contains("WHERE TABLE_NAME ='FCN_T'", _b.SqlOutput);
         }
 
-        // An .xlsx workbook of one sheet "Coupons" with the shared strings Fixing, Settlement, Note; its row 2: two OA dates and shared string 2.
-        private static string Xlsx()
+        // An .xlsx workbook of one sheet "Coupons" with the shared strings Fixing, Settlement, Note; its row 2 (by default): two OA dates and shared string 3.
+        private static string Xlsx(string row2 = "<c r=\"A2\"><v>45000.5</v></c><c r=\"B2\"><v>45002.5</v></c><c r=\"C2\" t=\"s\"><v>3</v></c>")
         {
             const string Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main", Rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
             var ms = new System.IO.MemoryStream();
@@ -194,7 +194,7 @@ namespace BackEnd.Tests
                         + "<Relationship Id=\"S2\" Type=\"" + Rel + "/sharedStrings\" Target=\"sharedStrings.xml\"/></Relationships>"),
                     ("xl/sharedStrings.xml", "<sst xmlns=\"" + Main + "\"><si><t>Fixing</t></si><si><t>Settlement</t></si><si><t>Note</t></si><si><t>Step-up</t></si></sst>"),
                     ("xl/worksheets/sheet1.xml", "<worksheet xmlns=\"" + Main + "\"><sheetData><row r=\"1\"><c r=\"A1\" t=\"s\"><v>0</v></c><c r=\"B1\" t=\"s\"><v>1</v></c><c r=\"C1\" t=\"s\"><v>2</v></c></row>"
-                        + "<row r=\"2\"><c r=\"A2\"><v>45000.5</v></c><c r=\"B2\"><v>45002.5</v></c><c r=\"C2\" t=\"s\"><v>3</v></c></row></sheetData></worksheet>") })
+                        + "<row r=\"2\">" + row2 + "</row></sheetData></worksheet>") })
                 {
                     using (var w = new System.IO.StreamWriter(zip.CreateEntry(e.Item1).Open())) w.Write(e.Item2);
                 }
@@ -220,6 +220,19 @@ namespace BackEnd.Tests
                 "<FileData>" + Xlsx() + "</FileData><ientity>1</ientity><name>..\\..\\escape</name>");
             Assert.Equal(500, (int)status);
             Assert.False(System.IO.File.Exists(System.IO.Path.Combine(dir, "..", "..", "escape.xlsx")));
+        }
+
+        [Fact]
+        public void ViewSchedule_GenerateFilesFromByte_PlacesCellsByReferenceAndReadsSmallNumbersAsDates()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "u254e-docgen");
+            System.IO.Directory.CreateDirectory(dir);
+            _b.Settings("DOCGEN_TEMP_PATH," + dir + ",1,");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_ViewSchedule"), "IUCP_ViewSchedule", "GenerateFilesFromByte",
+                "<FileData>" + Xlsx("<c r=\"B2\"><v>2</v></c><c r=\"C2\" t=\"s\"><v>3</v></c>") + "</FileData><ientity>1</ientity><name>sched62</name>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("&lt;RS_Schedule_PreDate&gt;" + System.DateTime.FromOADate(2) + "&lt;", body);
+            Assert.Contains("&lt;Note&gt;Step-up&lt;/Note&gt;", body);
         }
     }
 }
