@@ -144,6 +144,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Insert_Field_Mapping_SendsTypeAndDescAsPlainParameters()
+        {
+            var (status, body) = Call("Insert_Field_Mapping", "<SaveAliasMasterData " + Dc + "><a:UEM_ID>0</a:UEM_ID><a:Type>CASH</a:Type><a:Desc>Margin</a:Desc></SaveAliasMasterData>");
+            Assert.True(status == HttpStatusCode.OK, body);
+            Assert.Contains("@TYPE=CASH", _b.SqlOutput);
+            Assert.Contains("@Desc=Margin", _b.SqlOutput);
+
+            (status, body) = Call("Insert_Field_Mapping", "<SaveAliasMasterData " + Dc + "><a:UEM_ID>8</a:UEM_ID><a:Type>CASH</a:Type><a:Desc>Margin</a:Desc></SaveAliasMasterData>");
+            Assert.True(status == HttpStatusCode.OK, body);
+            Assert.Contains("[Type] =@TYPE,", _b.SqlOutput);
+            Assert.Contains("[Desc] =@Desc,", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetGridData_AnswersTheMappings()
         {
             _b.Rows("UCP_TO_Exposure_Mapping", "UEM_ID:int,UEM_Template_ID:int,Currency", "9,31,HKD");
