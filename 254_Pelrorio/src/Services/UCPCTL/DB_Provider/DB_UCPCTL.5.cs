@@ -17,30 +17,37 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
         internal PushTokenResponse DB_WFLButtonSPAction(PushTokenRequest iPushTokenRequest, New_Log LogExecution)
         {
             PushTokenResponse objMessage = null;
+            // The transaction is held in a local accessor, as DB_pushToken overwrites the shared
+            // oConn field.
+            IFINIQDBAccess oTranConn = null;
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-                oConn.BeginTransaction();
+                oTranConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                oTranConn.BeginTransaction();
                 objMessage = DB_pushToken(iPushTokenRequest, LogExecution);
                 if (objMessage != null)
                 {
-                    if (ValidateActions(iPushTokenRequest.NoteMasterID, iPushTokenRequest.NoteDealId, iPushTokenRequest.SPName, oConn, iPushTokenRequest.UserID))
+                    if (ValidateActions(iPushTokenRequest.NoteMasterID, iPushTokenRequest.NoteDealId, iPushTokenRequest.SPName, oTranConn, iPushTokenRequest.UserID))
                     {
-                        oConn.CommitTransaction();
+                        oTranConn.CommitTransaction();
                         return objMessage;
                     }
                     else
                     {
-                        oConn.RollBackTransaction();
+                        oTranConn.RollBackTransaction();
                         return null;
                     }
                 }
                 else
+                {
+                    oTranConn.RollBackTransaction();
                     return null;
+                }
             }
             catch (Exception ex)
             {
-                oConn.RollBackTransaction();
+                if (oTranConn != null)
+                    oTranConn.RollBackTransaction();
                 throw ex;
             }
             finally
@@ -589,19 +596,18 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
             IDbDataParameter[] arrParams = new IDbDataParameter[2];
             try
             {
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 //Falls back to the note master id when no deal id is given
                 if (string.IsNullOrEmpty(sNOteDealId))
                 {
-                    arrParams[0] = oConn.GetINParameter("@DealId", iNoteMasterId.ToString(), DbType.String);
+                    arrParams[0] = objDBAccess.GetINParameter("@DealId", iNoteMasterId.ToString(), DbType.String);
                 }
                 else
                 {
-                    arrParams[0] = oConn.GetINParameter("@DealId", sNOteDealId, DbType.String);
+                    arrParams[0] = objDBAccess.GetINParameter("@DealId", sNOteDealId, DbType.String);
                 }
-                arrParams[1] = oConn.GetINParameter("@Action_Login", UserID, DbType.String);
-                oConn.ExecuteSQL("SET ARITHABORT ON");
-                if (oConn.ExecuteStoredProc(strProcedureName, arrParams))
+                arrParams[1] = objDBAccess.GetINParameter("@Action_Login", UserID, DbType.String);
+                objDBAccess.ExecuteSQL("SET ARITHABORT ON");
+                if (objDBAccess.ExecuteStoredProc(strProcedureName, arrParams))
                 {
                     return true;
                 }
