@@ -293,7 +293,7 @@ namespace PelroRio.Services.ExecuteFunctions
                     SQLData.AppendLine(",UDF1.UDF_FontSize");
                     SQLData.AppendLine(",UDF1.UDF_FontName");
                     SQLData.AppendLine(",case UDF1.UDF_Feature1 when '~' then '' when '~~' then '' else UDF1.UDF_Feature1 End as [UDF_Feature1],UDF.UDF_Feature2,UDF.Image_Data");
-                    SQLData.AppendLine(",UDF1.Index_Coordinates as ApplicationType");
+                    SQLData.AppendLine(",ULM.ULM_Application  as ApplicationType");
                     SQLData.AppendLine(",coalesce( UDF1.UDF_CustomTab_Reference,'') as CustomTabReference ");
                     SQLData.AppendLine(", isnull(UDF1.Field_Height,1) as ControlHeight ");
                     SQLData.AppendLine("FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)");
