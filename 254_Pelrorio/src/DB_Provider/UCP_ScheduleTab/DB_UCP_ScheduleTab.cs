@@ -62,7 +62,7 @@ namespace PelroRio.DB_Provider.UCP_ScheduleTab
                 }
 
                
-                StrSql.AppendLine("ORDER BY RM_Seq_No,RS_Schedule_Date");
+                StrSql.AppendLine("ORDER BY RM_Seq_No,CONVERT(DATE, RS.RS_Schedule_Date, 106)");
 
                 return objDBAccessor.GetDataTable(StrSql.ToString(),
                     new IDbDataParameter[] { new SqlParameter("@NoteMasterId", (object)I_strNoteMasterID ?? string.Empty) });
