@@ -620,6 +620,23 @@ namespace BackEnd.Tests
             Assert.Contains("Message>Product sent to - Checker.<", body);
             Assert.Contains("@DealId=61 @Action_Login=jdoe", _b.SqlOutput);
         }
+
+        [Fact]
+        public void WFLButtonSPAction_CommitsTheButtonsProcedureInItsTransactionOrRollsBackWithoutADeal()
+        {
+            PushRows("Checker");
+            _b.Rows("UCP_WFL_Validate", "Result");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "WFLButtonSPAction", PushRequest("UCP_WFL_Validate"));
+            Assert.True(200 == (int)status, body);
+            string sql = _b.SqlOutput;
+            Assert.Contains("COMMIT TRANSACTION", sql.Substring(sql.LastIndexOf("@DealId=61 @Action_Login=jdoe")));
+
+            _b.Rows("TokenInstance", "TI_DealNo,TI_Linked_Trade_Id");
+            (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "WFLButtonSPAction", PushRequest("UCP_WFL_Validate"));
+            Assert.True(200 == (int)status, body);
+            sql = _b.SqlOutput;
+            Assert.Contains("ROLLBACK TRANSACTION", sql.Substring(sql.LastIndexOf("BEGIN TRANSACTION")));
+        }
             [Fact]
         public void ReadFieldDetails_Wrapper_Angular_GivesACommonDataBasketColumnWithoutDefaultTheFirstCodeOfItsList()
         {
