@@ -38,10 +38,9 @@ namespace PelroRio.Services.UCP_Fund_Valuation
             }
             catch (Exception ex)
             {
-                // Throwing InnerException drops the outer exception. When the caught exception has
-                // no inner exception this becomes "throw null", which raises a
-                // NullReferenceException in place of the real error.
-                throw ex.InnerException;
+                // Throwing InnerException drops the outer exception; an exception with no inner
+                // exception is rethrown itself.
+                throw ex.InnerException ?? ex;
             }
         }
 
@@ -63,7 +62,7 @@ namespace PelroRio.Services.UCP_Fund_Valuation
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
         }
         
@@ -85,7 +84,7 @@ namespace PelroRio.Services.UCP_Fund_Valuation
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                throw ex.InnerException ?? ex;
             }
         }
         
