@@ -676,7 +676,7 @@ namespace BackEnd.Tests
 
             (status, body) = _b.Soap(_b.Address(Part, "UCP_Index"), "IUCP_Index", "DB_get_Date", string.Format(req, "true"));
             Assert.True(200 == (int)status, body);
-            Assert.Contains("WHERE IH_IM_ID = @lstIndex ORDER BY 'FIXING_DATE' asc", _b.SqlOutput);
+            Assert.Contains("WHERE IH_IM_ID = @lstIndex order by Convert(Datetime,IH_Fixing_Date) asc", _b.SqlOutput);
         }
 
         [Fact]
