@@ -710,6 +710,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CorporateActionsWithChoice_GetUDF_Values_ListsTheEquityUnderlyingsOfEveryMarket()
+        {
+            _b.Rows("AssetDef", "Code,ID,TypeAsset,ActivationFlag:int,SettlementMode", "VOD LN,5,EQ,1,XLON");
+
+            var (status, body) = Call("UCP_CorporateActionsWithChoice", "IUCP_CorporateActionsWithChoice", "GetUDF_Values", "<I_strType>underlying</I_strType><I_strSubType>EQ</I_strSubType><strEntityId>1</strEntityId><strNOtemasterId>62</strNOtemasterId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Code>VOD LN<", body);
+        }
+
+        [Fact]
         public void CorporateActionsWithChoice_SavedefaultRespones_TakesTheTemplateFromTheFirstResponse()
         {
             string rows = "<a:DC_UpdateContract><a:noteMasterId>62</a:noteMasterId><a:CorpAction>DIV_T</a:CorpAction><a:CustId>C1</a:CustId><a:Response>CASH</a:Response></a:DC_UpdateContract>";

@@ -748,7 +748,7 @@ namespace BackEnd.Tests
             Assert.Contains("Update_Cash_Share_PriceResult>true<", body);
             Assert.Contains(",CRBP_Cash_PC=NULL", _b.SqlOutput);
             Assert.Contains(",CRBP_TaxPerc= NULL", _b.SqlOutput);
-            Assert.Contains("CRBP_CIF = 'CIF7'", _b.SqlOutput);
+            Assert.Contains("CRBP_Customer_Id = 'C7'", _b.SqlOutput);
 
             (status, body) = _b.Soap(_b.Address(Part, "UCP_CorporateActionsWithChoice"), "IUCP_CorporateActionsWithChoice", "Update_Cash_Share_Price", string.Format(req, "RIGHTS_OFFER"));
             Assert.Contains("Update_Cash_Share_PriceResult>true<", body);
