@@ -1033,6 +1033,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void UCP_Package_Schedule_DB_UpdateSettlementDatePackagedSchedule_EscapesTheDescriptionInTheXml()
+        {
+            _b.Rows("Rule_Master", "RM_ID,RM_Template_ID,RM_Seq_No", "5,7,1");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Package_Schedule"), "IUCP_Package_Schedule", "DB_UpdateSettlementDatePackagedSchedule",
+                "<PackageSchedule xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Package_Schedule\"><a:UpdatePackageSchedule><a:Rule_Id>5</a:Rule_Id><a:Rule_Description>Coupon &amp; Fee</a:Rule_Description><a:Period>1</a:Period>"
+                + "<a:Period_Start_Date>2027-01-01T00:00:00</a:Period_Start_Date><a:Period_End_Date>2027-03-31T00:00:00</a:Period_End_Date><a:Settlement_Date>2027-04-02T00:00:00</a:Settlement_Date><a:No_of_Bussiness_Days>63</a:No_of_Bussiness_Days></a:UpdatePackageSchedule></PackageSchedule>"
+                + "<sNoteMasterID>40</sNoteMasterID><PackegedScheduleCSVName>PKG_CPN</PackegedScheduleCSVName>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RuleDescription=\"Coupon &amp; Fee\"", _b.SqlOutput);
+        }
+
+        [Fact]
         public void UCP_PayoffSimulationBasket_GetRecords_ReadsTheWhatIfPaths()
         {
             // Family "what-if path procedure": GetRecords
