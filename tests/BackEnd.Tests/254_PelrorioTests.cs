@@ -646,6 +646,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void UCP_Fees_DB_Insert_Update_Fee_Details_RoundsADecimalFeeAndKeepsAnEmptyOneAsText()
+        {
+            const string fees = "<objFessDetails xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.UCP.DataContract.UCP_Fees\"><a:InserUpdate_FessDetails>"
+                + "<a:FTM_Actual_Fee_Amt></a:FTM_Actual_Fee_Amt><a:FTM_Default_Rounding>2</a:FTM_Default_Rounding><a:FTM_Proposed_Fee_Amt>50.255</a:FTM_Proposed_Fee_Amt><a:FTM_Id>502</a:FTM_Id>"
+                + "</a:InserUpdate_FessDetails></objFessDetails>";
+            _b.Rows("Fee_Transaction_Master", "FTM_Id");
+
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_Fees"), "IUCP_Fees", "DB_Insert_Update_Fee_Details",
+                "<strNoteMasterId>62</strNoteMasterId><strDealId></strDealId>" + fees + "<EntityID>1</EntityID><UserID>jdoe</UserID><TradeDate>01-Dec-2026</TradeDate><valueDate>03-Dec-2026</valueDate>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("FTM_Actual_Fee_Amt = ''", _b.SqlOutput);
+            Assert.Contains(",FTM_Proposed_Fee_Amt = ROUND(50.255,2)", _b.SqlOutput);
+        }
+
+        [Fact]
         public void UCP_Amend_DB_GetAuditDetails_ReadsTheSerialsChangesInTheQueuesLayout()
         {
             _b.Rows("UCP_layout_Override_Mapping", "ULOM_Layout_Code,ULOM_Level,ULOM_Target_Value,ULOM_Mode,ULOM_Application",
