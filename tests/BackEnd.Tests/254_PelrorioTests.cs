@@ -706,7 +706,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Insert_HolidaysDetailResult>true<", body);
             Assert.Contains("where ID=@ID0", _b.SqlOutput);
-            Assert.Contains("(select max(id)+1 from", _b.SqlOutput);
+            Assert.Contains("(select isnull(max(id),0)+1 from", _b.SqlOutput);
             Assert.Contains("@HolidayName0=New Year @HolidayType0=Bank @ID0=12 @HolidayCcy1=EUR @HolidayDate1=25-Dec-2027 @HolidayName1=Christmas", _b.SqlOutput);
         }
 
