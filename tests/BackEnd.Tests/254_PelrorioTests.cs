@@ -727,7 +727,7 @@ namespace BackEnd.Tests
             _b.Rows("Note_Dividend_Rate", "NDR_ID,NDR_Dividend_Amt");
             (status, body) = _b.Soap(_b.Address(Part, "UCP_EquityDividend"), "IUCP_EquityDividend", "Insert_Note_Dividend", req);
             Assert.Contains("Insert_Note_DividendResult>true<", body);
-            Assert.Contains("(select max(NDR_ID)+1 from", _b.SqlOutput);
+            Assert.Contains("(select isnull(max(NDR_ID),0)+1 from", _b.SqlOutput);
         }
 
         [Fact]
