@@ -224,11 +224,11 @@ namespace PelroRio.Services.UCPCTLREST
                 if ((SLoginFvtsTemplates == "Y") & (StrMode == "UCPQEN"))
                 {
                     SQLData.AppendLine("JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Template ST ")
-                        .Append(DB_Com_Methods.WNLC()).Append(" ON ST.ST_Scheme_Code = SC.Scheme_Code");
+                        .Append(DB_Com_Methods.WNLC()).Append(" ON ST.ST_Scheme_Code = SC.Scheme_Code ");
                     SQLData.AppendLine("JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..template_master TM ")
-                        .Append(DB_Com_Methods.WNLC()).Append(" on TM.Template_id=ST.ST_Template_ID");
+                        .Append(DB_Com_Methods.WNLC()).Append(" on TM.Template_id=ST.ST_Template_ID ");
                     SQLData.AppendLine("JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Login_Favourites LF ")
-                        .Append(DB_Com_Methods.WNLC()).Append(" on LF.LF_Filter_Value=TM.template_id");
+                        .Append(DB_Com_Methods.WNLC()).Append(" on LF.LF_Filter_Value=TM.template_id ");
                 }
                 SQLData.AppendLine("where  Active_YN='Y' ");
                 // This must mirror the join condition at line 186. If the two drift apart, the
