@@ -321,7 +321,7 @@ namespace PelroRio.Services.UCPCTLREST
                             noteParameterNames.Add(sName);
                             noteParameter.Add(oConn.GetINParameter(sName, sId, DbType.String));
                         }
-                        SQLData.AppendLine(" where SR_No in (select Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "..note_master with(nolock) where Note_Master_Id in (" + string.Join(",", noteParameterNames) + "))");
+                        SQLData.AppendLine(" where SR_No in (select Template_Sr_No from " + PELRORIO_DBN.Instance().CommonDBName + "..note_master with(nolock) where Note_Master_Id in (" + (noteParameterNames.Count > 0 ? string.Join(",", noteParameterNames) : "NULL") + "))");
 
                         dtParentDetails = oConn.GetDataTable(SQLData.ToString(), noteParameter.ToArray());
                         return Database_Transaction_Response.SUCCESS;
