@@ -253,6 +253,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetDealDetails_PagesTheOrdersOfANoteWithoutDeals()
+        {
+            _b.Rows("Note_Order_RM", "RO_Id", "R15");
+            _b.Rows("Note_Master", "Template_ID:int,Customer_Name,Template_Code", "7,ACME Fund,FCN_T");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetDealDetails",
+                "<NoteMasterId>61</NoteMasterId><NoteDealId></NoteDealId><strPageNo>3</strPageNo>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(">ACME Fund<", body);
+            Assert.Contains("OFFSET 10 * (3 - 1) ROWS", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetEditRightsInfo_JoinsTheQueueAndGroupTabsAndTheLoginsRights()
         {
             _b.Rows("UCP_TabControl", "UTC_Tab_ID", "4", "5");
