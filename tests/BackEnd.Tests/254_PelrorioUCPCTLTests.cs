@@ -355,6 +355,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetScheme_WithTheLoginsFavouritesKeepsTheJoinsApartFromTheNextKeyword()
+        {
+            _b.Rows("UCP_Static_Access_Matrix", "USAM_MappedSchemes,USAM_Type,USAM_Target_Value");
+            _b.Rows("Scheme_Codes", "Scheme_Code:int,Scheme_Name", "5,FCN Scheme");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetScheme",
+                "<getLoginFvtsTemplates>Y</getLoginFvtsTemplates><StrMode>UCPQEN</StrMode><StrUserID>jdoe</StrUserID><sModuleId>31</sModuleId><sUserGroup>DESK</sUserGroup><iEntityId>1</iEntityId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Scheme_Name>FCN Scheme<", body);
+            Assert.Contains("Login_Favourites LF", _b.SqlOutput);
+            Assert.DoesNotContain("SC.Scheme_CodeJOIN", _b.SqlOutput);
+            Assert.DoesNotContain("ST.ST_Template_IDJOIN", _b.SqlOutput);
+            Assert.DoesNotContain("TM.template_idwhere", _b.SqlOutput);
+        }
+
+        [Fact]
         public void GetAmendedUnverifiedRecords_WritesTheUnverifiedRowsAsXmlAndNullWithoutThem()
         {
             // Family "rows written as XML, null without rows": GetAmendedUnverifiedRecords GetSimulationData GetAppTableDatainXMLFormat GetDynamicNoteDealsValues GetELNOrderDetails GetELNOrderDetailsPool GetParentValuesFromROH
