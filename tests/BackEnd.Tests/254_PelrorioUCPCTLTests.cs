@@ -687,5 +687,27 @@ namespace BackEnd.Tests
             Assert.Contains("fieldname>Ccy1<", body);
             Assert.DoesNotContain("Daily", body);
         }
+
+        [Fact]
+        public void ReadFieldDetails_Wrapper_Angular_ReadsACommonDataBasketColumnWithoutDefaultWhoseListIsEmpty()
+        {
+            _b.Rows("Scheme_Codes", "Basket_Size,Template_Code,Template_Id:int", "5,FCN_T,12");
+            _b.Rows("Common_Data", "ID:int,CODE,Type,Misc1,CustomSort", "0,EUR,CCY,,");
+            _b.Rows("Template_Master", "TM_AppUserName", "PelroRioApp");
+            _b.Rows("sysobjects", "name");
+            _b.Rows("Basket_Array_Column_Metadata", "ColumnName,DataType,SourcingLink,DefaultValue,tildaSepFormulaColumns", "Ccy1,Common Data,FREQ, ,~");
+            _b.Rows("UCP_Customer_Grid_Mapping", "UCGM_Field_Name");
+            _b.Rows("UCP_Intersection_Mapping", "UIM_ID:int");
+            _b.Rows("Basket_Array_Function_Definition", "Function_Execution");
+            _b.Rows("UCP_Function_Definition", "Function_Execution");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "ReadFieldDetails_Wrapper_Angular",
+                "<iDataRequest " + Dc + "><a:TemplateCode>FCN_T</a:TemplateCode><a:TemplateID>12</a:TemplateID><a:TemplateSrNo>0</a:TemplateSrNo><a:SubTemplateId>0</a:SubTemplateId>"
+                + "<a:EditModeMappedTOWFBMST></a:EditModeMappedTOWFBMST><a:UserGroup>Dealers</a:UserGroup><a:QueueId>0</a:QueueId><a:UCPMODE>UCPQEN</a:UCPMODE><a:LoginId>jdoe</a:LoginId>"
+                + "<a:EntityID>7</a:EntityID><a:sEntity_ID>7</a:sEntity_ID><a:sTemplate_ID>12</a:sTemplate_ID><a:Application>UCP</a:Application><a:LayoutCode>L1</a:LayoutCode></iDataRequest>"
+                + "<sHedging_Type>Product</sHedging_Type><NoteMasterId>0</NoteMasterId>");
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("ColumnName>Ccy1<", body);
+            Assert.DoesNotContain("EUR", body);
+        }
     }
 }
