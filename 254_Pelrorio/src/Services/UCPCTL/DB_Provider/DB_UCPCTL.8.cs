@@ -376,7 +376,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 SQLData.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + " ..UCP_MGR_control_Summary WITH(NOLOCK)  ");
                 SQLData.AppendLine("  WHERE  ");
                 SQLData.AppendLine("  UMCS_Active_YN = @UMCS_Active_YN ");
-                SQLData.AppendLine("  AND convert(date, UMCS_Reporting_Date ,106) = convert(date, Getdate() ,106)  ");
+                SQLData.AppendLine("  AND convert(date, UMCS_Reporting_Date ,106) = convert(date, @UMCS_Reporting_Date ,106)  ");
                 SQLData.AppendLine("  AND UMCS_Created_by = @UMCS_Created_by ");
                 SQLData.AppendLine("  AND UMCS_Report_Type = @UMCS_Report_Type ");
                 SQLData.AppendLine("  AND UMCS_Reporting_Frequency = @UMCS_Reporting_Frequency ");
@@ -429,7 +429,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
 
                 SQLData.AppendLine(" WHERE \t ");
                 SQLData.AppendLine(" UMCS_Active_YN = @UMCS_Active_YN ");
-                SQLData.AppendLine(" AND convert(date, UMCS_Reporting_Date ,106) = convert(date, Getdate() ,106)  ");
+                SQLData.AppendLine(" AND convert(date, UMCS_Reporting_Date ,106) = convert(date, @UMCS_Reporting_Date ,106)  ");
                 SQLData.AppendLine(" AND UMCS_Created_by = @UMCS_Created_by ");
                 SQLData.AppendLine(" AND UMCS_Report_Type = @UMCS_Report_Type ");
                 SQLData.AppendLine(" AND UMCS_Reporting_Frequency = @UMCS_Reporting_Frequency ");
