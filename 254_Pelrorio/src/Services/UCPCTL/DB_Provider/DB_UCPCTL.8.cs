@@ -169,7 +169,7 @@ namespace PelroRio.Services.UCPCTL.DB_Provider
                 {
                     SQLData.AppendLine("AND RM.User_Facing_event='Y'");
                 }
-                SQLData.AppendLine("ORDER BY RM_Seq_No,RS_Schedule_Date");
+                SQLData.AppendLine("ORDER BY RM_Seq_No,CONVERT(DATE, RS.RS_Schedule_Date, 106)");
                 return (oConn.GetDataTable(SQLData.ToString()));
             }
             catch (Exception ex)
