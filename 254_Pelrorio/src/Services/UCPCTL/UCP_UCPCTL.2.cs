@@ -85,10 +85,10 @@ namespace PelroRio.Services.UCPCTL
                     {
                         dtFunctionUnload = new DataTable();
                     }
-                    // A blank PageCycle counts as Load. CopyToDataTable throws
-                    // InvalidOperationException when no row matches, and the catch below wraps
-                    // that exception.
-                    dtFunctionDefinition = dtFunctionDefinition.Select().AsEnumerable().Where(rows => rows["PageCycle"].ToString() == "Load" || rows["PageCycle"].ToString().Trim()=="").CopyToDataTable();
+                    // A blank PageCycle counts as Load. When no row matches, the table keeps its
+                    // columns but has no rows.
+                    var dtload = dtFunctionDefinition.Select().AsEnumerable().Where(rows => rows["PageCycle"].ToString() == "Load" || rows["PageCycle"].ToString().Trim()=="");
+                    dtFunctionDefinition = dtload.Count() > 0 ? dtload.CopyToDataTable() : dtFunctionDefinition.Clone();
 
                     // InvokeFunctioninQENMode and the function runner expect a CallingIndex
                     // column, even when the template data has none.
