@@ -591,6 +591,28 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetRuleScheduleWrapper_GeneratesAMonthlyRuleWhoseOffsetSettingHasNoPaymentLag()
+        {
+            // No RM_Pre_Days and UCPSettlementOffsetDays without a comma: the payment lag stays empty instead of failing the call.
+            _b.Rows("Rule_Master_source", "RM_Id,RM_Frequency,Override_StartDate,Override_EndDate,RM_Misc2,RM_Description,RM_Action_Class,RM_Seq_No,RM_Message_Format,"
+                + "RM_FixingCurrency,RM_SettlementCurrency,RM_IntermediateCurrency,RM_ResetLag,RM_Pre_Days,RM_ScheduleConfig,RM_DayBasis,RM_Frequency_Source",
+                "3,MONTHLY,StartDt,EndDt,1.0,Coupon,Payment,1,CPN-MSG,SGA,SGA,SGA,0,,NNNNNNNNNNN,ACT/360,");
+            _b.Rows("AssetDef", "ID:int,Code,DecimalRate:int,DecimalAmount:int", "1,SGA,4,2");
+            _b.Rows("CrossDef", "ID:int,Code,DecimalRate:int,DecimalAmount:int");
+            _b.Rows("GetHolidayFromDB", "HolidayDate:datetime", "2020-01-01");
+            _b.Rows("GetWeekendFromDB", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+            _b.Rows("GetAllHolidaysBetweenGivenDatesv2", "HolidayDate:datetime");
+            _b.Rows("GetFixedHolidayDetails", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,1,1");
+            _b.Settings("UCPSettlementOffsetDays,0,7,");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetRuleScheduleWrapper",
+                ScheduleArgs(AppField("StartDt", "2026-01-15") + AppField("EndDt", "2026-04-15")));
+            _b.Settings();
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("RS_Schedule_Date>2026-03-15T00:00:00<", body);
+            Assert.Contains("RS_RM_ID>3<", body);
+        }
+
+        [Fact]
         public void GetProductScheduleWrapper_GivesATradeScheduleOneRowAndFailsWithoutItsStartField()
         {
             // Runs GetProductSchedule with the app table rows turned into a table: GetProductScheduleWrapper GetProductSchedule
