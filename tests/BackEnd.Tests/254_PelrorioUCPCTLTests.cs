@@ -631,6 +631,23 @@ namespace BackEnd.Tests
             Assert.Equal(500, (int)status);
         }
 
+        [Fact]
+        public void GetProductScheduleWrapper_GivesAMonthlyScheduleItsGeneratedAccrualEndDates()
+        {
+            _b.Rows("UCP_FetchTemplateScheduleData_CSharpRuleEngine", "TSM_Id:int,TSM_ScheduleCode,TSM_Frequency,TSM_Override_StartDate,TSM_Override_EndDate,TSM_Frequency_Source,"
+                + "TSM_FixingCurrency,TSM_SettlementCurrency,TSM_IntermediateCurrency,TSM_ResetLag,TSM_PaymentLag,TSM_ScheduleConfig,TSM_DayBasis",
+                "5,CPN,MONTHLY,StartDt,EndDt,,SGA,SGA,SGA,2,0,NNNNNNNNNNN,ACT/360");
+            _b.Rows("GetHolidayFromDB", "HolidayDate:datetime", "2020-01-01");
+            _b.Rows("GetWeekendFromDB", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,0,0");
+            _b.Rows("GetAllHolidaysBetweenGivenDatesv2", "HolidayDate:datetime");
+            _b.Rows("GetFixedHolidayDetails", "MON:int,TUE:int,WED:int,THU:int,FRI:int,SAT:int,SUN:int", "0,0,0,0,0,1,1");
+            var (status, body) = _b.Soap(_b.Address(Part, "UCP_UCPCTL"), "IUCP_UCPCTL", "GetProductScheduleWrapper",
+                ScheduleArgs(AppField("StartDt", "2026-01-15") + AppField("EndDt", "2026-04-15")));
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("PS_Accrual_EndDate>2026-02-15T00:00:00<", body);
+            Assert.DoesNotContain("PS_Fixing_Date>2026-02-15T00:00:00<", body);
+        }
+
         private static string PushRequest(string sp) =>
             "<iPushTokenRequest " + Dc + "><a:UserID>jdoe</a:UserID><a:NoteDealId></a:NoteDealId><a:NoteMasterID>61</a:NoteMasterID><a:TokenId>9</a:TokenId><a:QueueId>3</a:QueueId>"
             + "<a:Remark>ok</a:Remark><a:UserGroup>Dealers</a:UserGroup><a:GroupID>1</a:GroupID><a:ButtonName>Verify</a:ButtonName><a:ButtonID>4</a:ButtonID><a:SPName>" + sp + "</a:SPName><a:TemplateId>12</a:TemplateId></iPushTokenRequest>";
