@@ -139,6 +139,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SaveUCP_ARowWhoseImportFailsAbortsTheUploadWhenSetSo()
+        {
+            _b.Rows("Template_Master", "template_id:int,template_code,ActiveYN_Flag", "12,FCN_T,Y");
+            _b.Settings("UCPMGRAbortSubsequentRecordsOnError,Y,1,Y");
+            var (status, body) = Call("SaveUCP", Xml("sXMLExcel", "<NewDataSet><Deal><ISIN>XS1</ISIN></Deal><Deal><ISIN>XS2</ISIN></Deal></NewDataSet>")
+                + "<sUserID>jdoe</sUserID><sTemplateCode>FCN_T</sTemplateCode><sMode>INSERT</sMode><sNoteMasterId>0</sNoteMasterId><migrationMode>DOCGEN</migrationMode><entryType></entryType>");
+            _b.Settings();
+            Assert.True(200 == (int)status, body);
+            Assert.Contains(". Aborting further upload.<", body);
+        }
+
+        [Fact]
         public void SaveGenericUCPFromRFQ_SavesTheRfqUnderItsProductAndNothingWithoutOne()
         {
             _b.Rows("Template_Master", "template_id:int,template_code,ActiveYN_Flag", "12,FCN_T,Y");
