@@ -185,7 +185,8 @@ namespace PelroRio.Services.ELNRFQ
 
                 oLogger = new PelroRio.NDLib.Core.Com.Logger(LoginID, SystemName, "", sLogBaseDir, false, sLogLevel, sLogWriter);
                 selLogSizeControl = PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y";
-                if (selLogSizeControl) oLogger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                int maxSizeKb;
+                if (selLogSizeControl) oLogger.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 return oLogger;
             }
         }
