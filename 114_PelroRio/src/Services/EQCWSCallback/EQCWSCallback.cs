@@ -307,7 +307,7 @@ namespace PelroRio.Services.EQCWSCallback
                     "DEBUG", "INTERNAL");
                 if ((PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES")
                     || (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y"))
-                    oLogger.SetLogSizeControlParams(LogGrowthIsControlled: true, FileSizeLimitInKiloBytes: Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    oLogger.SetLogSizeControlParams(LogGrowthIsControlled: true, FileSizeLimitInKiloBytes: int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out int maxSizeKb) ? maxSizeKb : 1024);
                 return oLogger;
             }
         }
