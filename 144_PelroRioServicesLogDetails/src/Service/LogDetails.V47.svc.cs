@@ -66,13 +66,12 @@ namespace PelroRio.Services.LogDetails.Service
                 if ((PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES")
                     || (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y"))
                 {
-                    // Convert.ToInt32 throws on a non-numeric size; here in the catch block that
-                    // exception is not caught and reaches the caller.
+                    int maxSizeKb;
                     objLogger.SetLogSizeControlParams(true,
-                                                      Convert.ToInt32(
+                                                      int.TryParse(
                                                           PELRORIO_INI_READER.Instance().Read("LOG",
                                                                                            "MaximumSizeAllowedForLogFileInKiloBytes",
-                                                                                           "1024")));
+                                                                                           "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
                 return objLogger;
             }
