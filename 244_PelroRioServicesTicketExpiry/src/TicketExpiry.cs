@@ -84,7 +84,8 @@ namespace PelroRio.Services.TicketExpiry
                 logger = new Logger(LoginId, SystemName, "", LogPath, false, "Debug", "Internal");
                 if (PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "No") == "YES" || PELRORIO_INI_READER.Instance().Read("LOG", "LogLevel", "NO") == "Y")
                 {
-                    logger.SetLogSizeControlParams(true, Convert.ToInt32(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    logger.SetLogSizeControlParams(true, int.TryParse(PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
 
             }
