@@ -743,7 +743,8 @@ namespace PelroRio.Services.WorkflowCallback
 
                 if (Util.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || Util.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
                 {
-                    log.SetLogSizeControlParams(true, Convert.ToInt32(Util.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    log.SetLogSizeControlParams(true, int.TryParse(Util.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
                 return log;
             }
