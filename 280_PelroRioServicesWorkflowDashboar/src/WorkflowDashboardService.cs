@@ -61,7 +61,8 @@ namespace PelroRio.Services.WorkflowDashboard
                        "INTERNAL");
                 if (FinIQSVCLIBUTIL.PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "YES" || FinIQSVCLIBUTIL.PELRORIO_INI_READER.Instance().Read("LOG", "ControlLogFileGrowth", "NO") == "Y")
                 {
-                    oLogger.SetLogSizeControlParams(true, Convert.ToInt32(FinIQSVCLIBUTIL.PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024")));
+                    int maxSizeKb;
+                    oLogger.SetLogSizeControlParams(true, int.TryParse(FinIQSVCLIBUTIL.PELRORIO_INI_READER.Instance().Read("LOG", "MaximumSizeAllowedForLogFileInKiloBytes", "1024"), out maxSizeKb) ? maxSizeKb : 1024);
                 }
                 return oLogger;
             }
