@@ -3599,6 +3599,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerProfile_DB_Insert_Edit_AH_ADocumentChangeUpdatesTheCustomersNamingTheHolderAsSignatory()
+        {
+            _b.Rows("CustomerDetails", "CustomerId:bigint,Signatory_CIN1", "501,NRIC - S123");
+            string ah = Ah.Replace("<a:AH_ID>", "<a:AH_Doc_Id>S999</a:AH_Doc_Id><a:AH_Doc_Type>NRIC</a:AH_Doc_Type><a:AH_ID>")
+                .Replace("<a:AH_Type_1>", "<a:AH_Old_Doc_Id>S123</a:AH_Old_Doc_Id><a:AH_Old_Doc_Type>NRIC</a:AH_Old_Doc_Type><a:AH_Type_1>");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Insert_Edit_AH", ah + "<I_strInsertUpdateMode>E</I_strInsertUpdateMode><I_strLicensee></I_strLicensee>"
+                + "<LoginID>MK1</LoginID><Global_Server_Date>2026-12-13</Global_Server_Date><IPAddress>127.0.0.1</IPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("SET Signatory_CIN1='NRIC - S999'", _b.SqlOutput);
+        }
+
+        [Fact]
         public void CustomerProfile_DB_Insert_UpdateUdf_And_Get_UdfSerialNo_UseTheHolderForAProfileAndTheCustomerOtherwise()
         {
             _b.Rows("CustomerDetails_Misc", "SerialNo,CDM_Customer_Id", "SN-7,501");
