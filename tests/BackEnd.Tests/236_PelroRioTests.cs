@@ -2722,6 +2722,21 @@ namespace BackEnd.Tests
             Assert.Contains("sp_PelroRio_getIPQ_Score @CIF=CIF9 @REGION=SG", sql);
             Assert.Contains("sp_IPQ_Details @CIF=CIF9 @REGION=SG", sql);
         }
+
+        [Fact]
+        public void CustomerProfile_DB_Get_Customer_Data_From_IPQ_FlagsAnUpdateDateWithinTheLastYear()
+        {
+            string updated = System.DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd");
+            _b.Rows("Entity_Master", "Entity_Code", "SG");
+            _b.Rows("sp_PelroRio_getIPQ_Score", "Score", updated + "|UpdateDate|");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "DB_Get_Customer_Data_From_IPQ", "<CIFNo>CIF9</CIFNo><sp_Get_Customer_Details_From_IPQ></sp_Get_Customer_Details_From_IPQ>"
+                + "<LinkServerName></LinkServerName><LinkDatabaseName></LinkDatabaseName><EntityId>3</EntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("AH_IPQ_Last_Update_Date>" + updated + "<", body);
+            Assert.Contains("AH_IPQ_Last_Update_Within_OneYear>Y<", body);
+        }
             [Fact]
         public void CustomerProfile_DB_Get_ScheduleCode_AnswersTheEntitysScheduleCodes()
         {
