@@ -2755,6 +2755,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CustomerProfile_Get_Relationship_Pkg_Code_ReadsThePackagesWhenTheTableExists()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Customer_Relationship_Master,U");
+            _b.Rows("Customer_Relationship_Master", "CRM_Customer_Code,CRM_Customer_Type", "RP1,GOLD");
+
+            var (status, body) = Soap("CustomerProfile", "ICustomerProfile", "Get_Relationship_Pkg_Code", "<I_lngEntityId>3</I_lngEntityId>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("CRM_Customer_Type>GOLD<", body);
+        }
+
+        [Fact]
         public void CustomerProfile_Get_AH_Details_FindsTheHolderByIdElseByDocumentWithinTheEntity()
         {
             _b.Rows("Account_Holder", "AH_ID:bigint,AH_Doc_Type,AH_Doc_ID,AH_Name", "44,NRIC,S123,Acme");
