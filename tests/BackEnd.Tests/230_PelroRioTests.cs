@@ -924,7 +924,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Result>true<", body);
             string[] sql = _b.SqlOutput.Split('\n');
-            Assert.Matches("'3',\\s*'5',\\s*'Y'", sql.Single(l => l.Contains("Insert into")));
+            Assert.Matches("@WT_Template_ID=3 @WT_Workflow_Type_ID=5 ", sql.Single(l => l.Contains("Insert into")));
             Assert.Matches("WT_Verified_YN='Y'.*WT_Verified_By='checker1'.*WT_Checker_id = '9'", sql.Single(l => l.Contains("UPDATE")));
             Assert.DoesNotContain(sql, l => l.Contains("Delete from"));
         }
@@ -939,7 +939,7 @@ namespace BackEnd.Tests
 
             Assert.True(200 == (int)status, body);
             Assert.Contains("Result>true<", body);
-            Assert.Matches("where WT_Template_ID='3'\\s*and WT_Workflow_Type_ID='5'", _b.SqlOutput.Split('\n').Single(l => l.Contains("Delete from")));
+            Assert.Matches("@WT_Template_ID=3 @WT_Workflow_Type_ID=5 ", _b.SqlOutput.Split('\n').Single(l => l.Contains("Delete from")));
         }
 
         [Fact]

@@ -691,22 +691,17 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL = new StringBuilder();
                 SQL.AppendLine("Insert into ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map ").Append(DB_Com_Methods.WRLC()).Append(" (WT_Template_id,WT_workflow_Type_id,WT_Active_YN,WT_Created_At,WT_Created_By,WT_Hedging_Type,WT_Workflow_Name)");
-                SQL.AppendLine("values(");
-                SQL.AppendLine("'" + Core_String.gFixSQLString(TemplateId) + "',");
-                SQL.AppendLine("'" + Core_String.gFixSQLString(WorkflowTypeID) + "',");
-                SQL.AppendLine("'Y',");
-                SQL.AppendLine("GETDATE(),");
-                SQL.AppendLine("'" + Core_String.gFixSQLString(Login) + "',");
-                SQL.AppendLine("'" + Core_String.gFixSQLString(objectType) + "',");
-                SQL.AppendLine("'" + Core_String.gFixSQLString(workflowName) + "')");
-                if (oConn.ExecuteSQL(SQL.ToString()))
+                SQL.AppendLine("values(@WT_Template_ID, @WT_Workflow_Type_ID, 'Y', GETDATE(), @WT_Created_By, @WT_Hedging_Type, @WT_Workflow_Name)");
+                if (oConn.ExecuteSQL(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@WT_Template_ID", TemplateId), new SqlParameter("@WT_Workflow_Type_ID", WorkflowTypeID),
+                    new SqlParameter("@WT_Created_By", Login), new SqlParameter("@WT_Hedging_Type", objectType), new SqlParameter("@WT_Workflow_Name", workflowName) }))
                 {
                     SQL = new StringBuilder();
-                    SQL.Append("SELECT TOP 1 WT_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map WITH (NOLOCK) WHERE WT_Template_ID = '").Append(Core_String.gFixSQLString(TemplateId) + "' ");
-                    SQL.AppendLine(" and WT_Workflow_Type_ID='" + Core_String.gFixSQLString(WorkflowTypeID) + "'");
-                    SQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
+                    SQL.Append("SELECT TOP 1 WT_ID FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Workflow_Map WITH (NOLOCK) WHERE WT_Template_ID = @WT_Template_ID ");
+                    SQL.AppendLine(" and WT_Workflow_Type_ID=@WT_Workflow_Type_ID");
+                    SQL.AppendLine("and WT_Hedging_Type=@WT_Hedging_Type");
                     SQL.Append("ORDER BY WT_ID DESC");
-                    DB_AuditTemplateWorkflowMap(oConn.ExecuteScalar(SQL.ToString(), "").ToString(), "I", "N", Core_String.gFixSQLString(Login));
+                    DB_AuditTemplateWorkflowMap(oConn.ExecuteScalar(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@WT_Template_ID", TemplateId),
+                        new SqlParameter("@WT_Workflow_Type_ID", WorkflowTypeID), new SqlParameter("@WT_Hedging_Type", objectType) }, "").ToString(), "I", "N", Login);
                 }
                 return true;
             }
@@ -728,10 +723,11 @@ namespace PelroRio.Services.SetupWorkflow.DB_Helper
                 }
                 SQL = new StringBuilder();
                 SQL.AppendLine("Delete from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(" ..Template_Workflow_Map ").Append(DB_Com_Methods.WRLC());
-                SQL.AppendLine("where WT_Template_ID='" + Core_String.gFixSQLString(TemplateId) + "'");
-                SQL.AppendLine("and WT_Workflow_Type_ID='" + Core_String.gFixSQLString(WorkflowTypeID) + "'");
-                SQL.AppendLine("and WT_Hedging_Type='" + Core_String.gFixSQLString(objectType) + "'");
-                oConn.ExecuteSQL(SQL.ToString());
+                SQL.AppendLine("where WT_Template_ID=@WT_Template_ID");
+                SQL.AppendLine("and WT_Workflow_Type_ID=@WT_Workflow_Type_ID");
+                SQL.AppendLine("and WT_Hedging_Type=@WT_Hedging_Type");
+                oConn.ExecuteSQL(SQL.ToString(), new IDbDataParameter[] { new SqlParameter("@WT_Template_ID", TemplateId),
+                    new SqlParameter("@WT_Workflow_Type_ID", WorkflowTypeID), new SqlParameter("@WT_Hedging_Type", objectType) });
                 return true;
             }
             catch (Exception)
