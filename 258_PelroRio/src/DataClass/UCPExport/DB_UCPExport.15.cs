@@ -206,7 +206,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_CreatedBy"].ToString().Replace("'", "''") + "'");
                     // The creation time is copied as text. A date value is written in a form that
                     // does not depend on the current culture of this process.
-                    strSQL.AppendLine("       ,  '" + ToSqlDateText(drDecRow["UCGM_CreatedAt"]).Replace("'", "''") + "'");
+                    strSQL.AppendLine("       ,  '" + SqlDateLiteral(drDecRow["UCGM_CreatedAt"]) + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_VisibleYN"].ToString().Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCG_Grid_Type"].ToString().Replace("'", "''") + "'");
                     strSQL.AppendLine("       ,  '" + drDecRow["UCGM_Sourcing_Link"].ToString().Replace("'", "''") + "'");
@@ -427,16 +427,6 @@ namespace PelroRio.DataClass.UCPExport
             // A null value is written as an empty literal. Quotes are doubled, so O'Neil becomes
             // 'O''Neil'.
             return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
-        }
-
-        private static string ToSqlDateText(object value)
-        {
-            // A date value is written in ISO 8601 form; any other value uses its own text.
-            if (value is DateTime)
-            {
-                return ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
-            }
-            return value.ToString();
         }
     }
 }

@@ -243,7 +243,7 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["UseCustomTags"].ToString()) + "'");
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["Remarks"].ToString()) + "'");
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["ProductIdentifier"].ToString()) + "'");
-                    strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["effectiveFromdate"] is DateTime ? ((DateTime)dr["effectiveFromdate"]).ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) : dr["effectiveFromdate"].ToString()) + "'");
+                    strSQL.AppendLine("       ,  '" + SqlDateLiteral(dr["effectiveFromdate"]) + "'");
                     strSQL.AppendLine("       ,  '" + EscapeSqlLiteral(dr["operationflag"].ToString()) + "'");
                     // ctr counts the rows already written so UNION ALL goes between rows but not
                     // after the last one. Three rows give two UNION ALLs, and all rows form one
