@@ -88,9 +88,9 @@ namespace PelroRio.DataClass.UCPExport
 
                 strSQL.AppendLine("SELECT");
                 strSQL.AppendLine("(Select ISNULL(MAX(Scheme_Code),0) + 1 from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Codes ").Append(DB_Com_Methods.WNLC()).AppendLine(")");
-                strSQL.Append(",'").Append(newSchemeName).AppendLine("'");
-                strSQL.Append(",'").Append(newSchemeAlias).AppendLine("'");
-                strSQL.Append(", (select entity_id from entity_master  with(nolock) where entity_code = '" + entitycode + "')");
+                strSQL.Append(",'").Append(Core_String.gFixSQLString(newSchemeName)).AppendLine("'");
+                strSQL.Append(",'").Append(Core_String.gFixSQLString(newSchemeAlias)).AppendLine("'");
+                strSQL.Append(", (select entity_id from " + PELRORIO_DBN.Instance().CommonDBName + "..entity_master  with(nolock) where entity_code = '" + entitycode + "')");
                 strSQL.Append(",'").Append(dRowScheme["Entity_YN"].ToString()).AppendLine("'");
                 strSQL.Append(",'").Append(dRowScheme["Strategy_Prefix"].ToString().Replace("'","")).AppendLine("'");
                 strSQL.Append(",'SYSTEM'");
@@ -148,19 +148,19 @@ namespace PelroRio.DataClass.UCPExport
                     sUCPSetupScripts.AppendLine("/****** Scheme Master insert Script Date: " + System.DateTime.Now.ToString("yyyy-MMM-dd hh:mm:ss tt") + " ******/");
                     sUCPSetupScripts.AppendLine("IF EXISTS ( ");
                     sUCPSetupScripts.AppendLine("Select * from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes " + DB_Com_Methods.WNLC());
-                    sUCPSetupScripts.AppendLine("Where Scheme_Alias = '" + newSchemeAlias + "')");
+                    sUCPSetupScripts.AppendLine("Where Scheme_Alias = '" + Core_String.gFixSQLString(newSchemeAlias) + "')");
                     sUCPSetupScripts.AppendLine("BEGIN");
                     sUCPSetupScripts.AppendLine("print 'Update Scheme start'");
                     sUCPSetupScripts.AppendLine("update " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes");
 
-                    sUCPSetupScripts.AppendLine("set Scheme_Name='" + newSchemeName + "'");
+                    sUCPSetupScripts.AppendLine("set Scheme_Name='" + Core_String.gFixSQLString(newSchemeName) + "'");
                     sUCPSetupScripts.AppendLine(",Strategy_Prefix='" + Core_String.gFixSQLString(dRowScheme["Strategy_Prefix"].ToString().Trim()) + "'");
                     sUCPSetupScripts.AppendLine(",misc2=(select Product_Id from " + PELRORIO_DBN.Instance().CommonDBName + "..product_class WHERE Product_Code='" + strProductCode + "')");
                     sUCPSetupScripts.AppendLine(",WM_ActiveYN='" + dRowScheme["WM_ActiveYN"].ToString() + "'");
                     sUCPSetupScripts.AppendLine(",WM_YN='" + dRowScheme["WM_YN"].ToString() + "'");
                     sUCPSetupScripts.AppendLine(",Updated_At=getdate()");
                     sUCPSetupScripts.AppendLine(",Updated_By='SYSTEM'");
-                    sUCPSetupScripts.AppendLine("where Scheme_Alias='" + newSchemeAlias + "'");
+                    sUCPSetupScripts.AppendLine("where Scheme_Alias='" + Core_String.gFixSQLString(newSchemeAlias) + "'");
 
 
                     sUCPSetupScripts.AppendLine("print 'Update Scheme Successful.'");
@@ -299,7 +299,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.Append(",'SYSTEM'");
                 strSQL.AppendLine(",getdate()");
                 strSQL.Append(",'").Append(dRowTemplate["Display_YN"].ToString()).AppendLine("'");
-                strSQL.Append(",'").Append(dRowTemplate["Template_Longname"].ToString()).AppendLine("'");
+                strSQL.Append(",'").Append(Core_String.gFixSQLString(dRowTemplate["Template_Longname"].ToString())).AppendLine("'");
                 strSQL.Append(",'").Append(dRowTemplate["Template_Asset_Class"].ToString()).AppendLine("'");
                 strSQL.Append(",'").Append(Core_String.gFixSQLString(dRowTemplate["Template_Prefix"].ToString())).AppendLine("'");
                 strSQL.Append(",'").Append(dRowTemplate["Pricelist_YN"].ToString()).AppendLine("'");
@@ -351,7 +351,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.Append(",'").Append(dRowTemplate["DealEntryControlSequence"].ToString()).AppendLine("'");
                 strSQL.Append(",'").Append(Core_String.gFixSQLString(dRowTemplate["NP_Prefix"].ToString())).AppendLine("'");
                 strSQL.Append(",'").Append(dRowTemplate["Visual"].ToString()).AppendLine("'");
-                strSQL.Append(",").Append("(Select Scheme_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Codes ").Append(DB_Com_Methods.WNLC()).Append("Where Scheme_Alias = '" + _sSchemeCode + "')");
+                strSQL.Append(",").Append("(Select Scheme_Code from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Codes ").Append(DB_Com_Methods.WNLC()).Append("Where Scheme_Alias = '" + Core_String.gFixSQLString(_sSchemeCode) + "')");
                 strSQL.Append(",'").Append(dRowTemplate["Call_CoreBankYN"].ToString()).AppendLine("'");
                 strSQL.Append(",'").Append(dRowTemplate["Hold_Fund_Share"].ToString()).AppendLine("'");
                 strSQL.Append(",'").Append(dRowTemplate["Product_Catalogue_YN"].ToString()).AppendLine("'");
