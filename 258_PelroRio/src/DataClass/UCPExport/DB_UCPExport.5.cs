@@ -68,6 +68,8 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.AppendLine("order By Data_Type,data_value");
                 _dtUCPCommonMetadata = oConn.GetDataTable(strSQL.ToString());
                 //--Dynamic Cust
+                if (oConn.IsTableExists("UCP_Customer_Grid_Mapping"))
+                {
 
                 strSQL = new StringBuilder();
                 // This is the same lookup load as above, but the Data_Type values come from the
@@ -81,6 +83,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.AppendLine("and  UCGM_Type= 'COMMON DATA'").AppendLine(")");
                 strSQL.AppendLine("order By Data_Type,data_value");
                 _dtUCPCommonDynamicCust = oConn.GetDataTable(strSQL.ToString());
+                }
 
                 //--Select Meta data Override
 
