@@ -101,6 +101,10 @@ namespace PelroRio.DataClass.UCPExport
                     {
                     strSQL.AppendLine(",NULL");
                     }
+                    else if (row["Image_Data"] is byte[])
+                    {
+                    strSQL.Append(",0x").AppendLine(BitConverter.ToString((byte[])row["Image_Data"]).Replace("-", ""));
+                    }
                     else
                     {
                     strSQL.Append(",CONVERT(varbinary(MAX),'").Append(Core_String.gFixSQLString(row["Image_Data"].ToString())).AppendLine("')");
