@@ -457,7 +457,7 @@ namespace PelroRio.DataClass.UCPExport
                     _sOriginalTemplateCode = _strNewTempCode;
                     _strTemplateCode = _strNewTempCode;
                 }
-                if (_sSchemeCode == "")
+                if (_strNewSchemeAlias == "")
                 {
                     _strNewSchemeAlias = _sSchemeCode;
                 }
