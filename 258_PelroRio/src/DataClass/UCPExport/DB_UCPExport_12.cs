@@ -180,7 +180,7 @@ namespace PelroRio.DataClass.UCPExport
                     _strQuery.AppendLine(" WHERE SD_ID = '" + SqlLiteralText(dr["SD_ID"]) + "'");
                     _strSD_SessionCode = oConn.ExecuteStringScalar(_strQuery.ToString(), "");
 
-                    strSQL.AppendLine("IF NOT EXISTS (SELECT * FROM SessionDetails ").Append(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC()).AppendLine(" where SD_SessionCode = '" + SqlLiteralText(_strSD_SessionCode) + "')");
+                    strSQL.AppendLine("IF NOT EXISTS (SELECT * FROM SessionDetails ").Append(PelroRio.SVCLib.Core.DB.DB_Com_Methods.WNLC()).AppendLine(" where SD_SessionCode = '" + SqlLiteralText(dr["SD_SessionCode"]) + "')");
                     strSQL.AppendLine("BEGIN");
 
                     strSQL.AppendLine("INSERT INTO SessionDetails ");
