@@ -415,8 +415,10 @@ namespace PelroRio.DBClasses.UDFMetadata
                         SQL.AppendLine(" Where Data_Type = @Commondatavalue ");
                         break;
                     case "WFL BUTTON":
+                        SQL.Append(" Select '' as Code, '' as ID where 1 = 0 ");
                         break;
                     case "STATIC BUTTON":
+                        SQL.Append(" Select '' as Code, '' as ID where 1 = 0 ");
                         break;
 
                 }
@@ -983,7 +985,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         if (!(string.IsNullOrEmpty(g_strAlterTemplateTableScriptPath)))
                             g_strAlterTemplateTableScriptPath = g_strAlterTemplateTableScriptPath + "_Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
                         else
-                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
+                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"\..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
 
                         g_strAlterTableScript = SQL.ToString();
                         if (!(File.Exists(g_strAlterTemplateTableScriptPath)))
@@ -1022,7 +1024,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         if (!(string.IsNullOrEmpty(g_strAlterTemplateTableScriptPath)))
                             g_strAlterTemplateTableScriptPath = g_strAlterTemplateTableScriptPath + "_Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
                         else
-                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
+                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"\..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
 
                         g_strAlterTableScript = SQL.ToString();
                         if (!(File.Exists(g_strAlterTemplateTableScriptPath)))
@@ -1263,7 +1265,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         if (!(string.IsNullOrEmpty(g_strAlterTemplateTableScriptPath)))
                             g_strAlterTemplateTableScriptPath = g_strAlterTemplateTableScriptPath + "_Alter" + sTemplateCode + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
                         else
-                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"..\..\Dat\logs\" + "Alter" + sTemplateCode + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
+                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"\..\..\Dat\logs\" + "Alter" + sTemplateCode + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
 
                         g_strAlterTableScript = SQL.ToString();
                         if (!(File.Exists(g_strAlterTemplateTableScriptPath)))
@@ -1309,7 +1311,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                 {
                     SQL = new StringBuilder();
                     SQL.Append(" ALTER Table ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("." + UserName).Append(".").Append(QuoteIdentifier(TemplateName));
-                    SQL.AppendLine(" Drop CONSTRAINT MyUnique " + QuoteIdentifier(Inputs.FieldName) + " ");
+                    SQL.AppendLine(" Drop CONSTRAINT " + QuoteIdentifier("MyUnique" + Inputs.FieldName) + " ");
                     if (AutoCreateTable == "YES")
                     {
                         if (oConn.ExecuteSQL(SQL.ToString()))
@@ -1330,6 +1332,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                     }
                     else
                     {
+                        g_strAlterTemplateTableScriptPath = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPScriptGenerationPath", sEntityID, "");
                         SQL.Append(" ALTER Table ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("." + UserName).Append(".").Append(QuoteIdentifier(TemplateName));
                         SQL.AppendLine(" Drop Column " + QuoteIdentifier(Inputs.FieldName) + " ");
                         SQL.AppendLine(" delete from  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA  WITH (ROWLOCK) ");
@@ -1339,7 +1342,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         if (!(string.IsNullOrEmpty(g_strAlterTemplateTableScriptPath)))
                             g_strAlterTemplateTableScriptPath = g_strAlterTemplateTableScriptPath + "_Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
                         else
-                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
+                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"\..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
 
                         g_strAlterTableScript = SQL.ToString();
                         if (!(File.Exists(g_strAlterTemplateTableScriptPath)))
@@ -1373,6 +1376,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                     }
                     else
                     {
+                        g_strAlterTemplateTableScriptPath = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("UCPScriptGenerationPath", sEntityID, "");
                         SQL.AppendLine(" delete from  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA  WITH (ROWLOCK) ");
                         SQL.AppendLine(" where Field_Name='" + Core_String.gFixSQLString(Inputs.FieldName) + "'");
                         SQL.AppendLine(" and Template_ID='" + Core_String.gFixSQLString(TemplateID) + "'");
@@ -1380,7 +1384,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         if (!(string.IsNullOrEmpty(g_strAlterTemplateTableScriptPath)))
                             g_strAlterTemplateTableScriptPath = g_strAlterTemplateTableScriptPath + "_Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
                         else
-                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
+                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"\..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
 
                         g_strAlterTableScript = SQL.ToString();
                         if (!(File.Exists(g_strAlterTemplateTableScriptPath)))
@@ -1393,7 +1397,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         return true;
                     }
                 }
-                return true;
+                return false;
             }
             else
                 return false;
@@ -1591,7 +1595,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             else
             {
                 //updating the Sub Template 
-                SQL.Append(" UPDATE");
+                SQL.Append(" UPDATE ");
                 SQL.Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master WITH (ROWLOCK)");
                 SQL.Append(" Set TOM_Template_Name = '" + Core_String.gFixSQLString(StructSubTemplate.TemplateName) + "'");
                 SQL.Append(", TOM_SubTemplate_Code = '" + Core_String.gFixSQLString(StructSubTemplate.SubTemplateCode) + "'");
@@ -1625,9 +1629,9 @@ namespace PelroRio.DBClasses.UDFMetadata
             try
             {
                 SQL.Append(" SElect * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Template_Override_Master").Append(DB_Com_Methods.WNLC());
-                SQL.Append(" Where TOM_Active_YN='Y' and TOM_Template_ID='" + Core_String.gFixSQLString(TemplateID) + "' and ( TOM_SubTemplate_Code ='" + Core_String.gFixSQLString(subTemplate_Code) + "' OR TOM_SubTemplate_LongName ='" + Core_String.gFixSQLString(SubTemplate_LongName) + "'");
+                SQL.Append(" Where TOM_Active_YN='Y' and TOM_Template_ID='" + Core_String.gFixSQLString(TemplateID) + "' and ( TOM_SubTemplate_Code ='" + Core_String.gFixSQLString(subTemplate_Code) + "' OR TOM_SubTemplate_LongName ='" + Core_String.gFixSQLString(SubTemplate_LongName) + "')");
 
-                if (oConn.ExecuteSQL(SQL.ToString()))
+                if (oConn.GetDataTable(SQL.ToString()).Rows.Count > 0)
                 {
                     return true;
                 }
@@ -1682,7 +1686,7 @@ namespace PelroRio.DBClasses.UDFMetadata
             SQL = new StringBuilder();
             oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
             bool blnflag = false;
-            if (DB_KNOW_Records(Inputs.FieldName, Inputs.TemplateID, Inputs.SubTemplateId))
+            if (OverrideMetaDataExists(Inputs.FieldName, Inputs.TemplateID, Inputs.SubTemplateId))
             {
                 SQL = new StringBuilder();
                 SQL.AppendLine(" UPDATE");
@@ -1720,7 +1724,7 @@ namespace PelroRio.DBClasses.UDFMetadata
 
                 SQL.AppendLine(" ) Values");
                 SQL.AppendLine(" (");
-                SQL.AppendLine(" '" + Core_String.gFixSQLString(Inputs.FieldName) + "'");
+                SQL.AppendLine(" '" + Inputs.SrNo.ToString() + "'");
                 SQL.AppendLine(", '" + Core_String.gFixSQLString(Inputs.FieldName) + "'");
                 SQL.AppendLine(" ,'" + Core_String.gFixSQLString(Inputs.SubTemplateLongName) + "'");
                 SQL.AppendLine(", '" + Core_String.gFixSQLString(TemplateID) + "'");
@@ -2187,7 +2191,7 @@ namespace PelroRio.DBClasses.UDFMetadata
                         if (!(string.IsNullOrEmpty(g_strAlterTemplateTableScriptPath)))
                             g_strAlterTemplateTableScriptPath = g_strAlterTemplateTableScriptPath + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
                         else
-                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
+                            g_strAlterTemplateTableScriptPath = System.IO.Directory.GetCurrentDirectory() + @"\..\..\Dat\logs\" + "Alter" + TemplateName + "Table_" + Core_Date.PelroRioDate(System.DateTime.Now.Date) + "_" + System.DateTime.Now.Hour + System.DateTime.Now.Minute + System.DateTime.Now.Second + ".txt";
 
                         g_strAlterTableScript = SQL.ToString();
                         if (!(File.Exists(g_strAlterTemplateTableScriptPath)))
@@ -2385,6 +2389,19 @@ namespace PelroRio.DBClasses.UDFMetadata
             {
                 throw ex;
             }
+        }
+
+        private bool OverrideMetaDataExists(string FieldName, string TemplateID, string SubTemplateId)
+        {
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+            StringBuilder sbQuery = new StringBuilder();
+            sbQuery.Append(" select * from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_Override_META_DATA").Append(DB_Com_Methods.WNLC());
+            sbQuery.AppendLine(" Where Field_Name = @FieldName and Template_id = @TemplateID and SubTemplate_Id = @SubTemplateId ");
+            List<IDbDataParameter> param = new List<IDbDataParameter>();
+            param.Add(oConn.GetINParameter("@FieldName", FieldName, System.Data.DbType.String));
+            param.Add(oConn.GetINParameter("@TemplateID", TemplateID, System.Data.DbType.String));
+            param.Add(oConn.GetINParameter("@SubTemplateId", SubTemplateId, System.Data.DbType.String));
+            return oConn.GetDataTable(sbQuery.ToString(), param.ToArray()).Rows.Count > 0;
         }
 
         private static string QuoteIdentifier(string name)
