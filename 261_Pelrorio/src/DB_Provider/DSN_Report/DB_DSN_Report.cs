@@ -295,11 +295,11 @@ namespace PelroRio.DB_Provider.DSN_Report
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 pars[0] = Param("@TemplateId", strtemplateid);
                 SQL = new StringBuilder();
-                SQL.AppendLine(" select cust.Tab_Type as Type,cust.CT_TabName as Tab_Name,cust.CT_Tab_Field_Name as Intersection_Field,met.Field_Display_Name as UCP_Clone_Inward,met.Field_Display_Name as UCP_Clone_Outward,cust.CT_ActiveYN as Active_YN,cust.CT_WebServicePath as Web_Service_Path from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab cust ");
-                // The join needs the inward and outward clone fields to be the same field, because
-                // both must equal met.Field_Name. Both output columns therefore show the same
-                // display name.
-                SQL.AppendLine("left join " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA met  WITH (NOLOCK) on met.Field_Name = cust.CT_UCP_CloneInward and met.Field_Name = cust.CT_UCP_CloneOutward and met.Template_ID=cust.CT_Template_Id");
+                SQL.AppendLine(" select cust.Tab_Type as Type,cust.CT_TabName as Tab_Name,cust.CT_Tab_Field_Name as Intersection_Field,met.Field_Display_Name as UCP_Clone_Inward,metOut.Field_Display_Name as UCP_Clone_Outward,cust.CT_ActiveYN as Active_YN,cust.CT_WebServicePath as Web_Service_Path from " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_CustomTab cust ");
+                // The inward and outward clone fields are joined to the metadata separately, so
+                // each output column shows the display name of its own field.
+                SQL.AppendLine("left join " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA met  WITH (NOLOCK) on met.Field_Name = cust.CT_UCP_CloneInward and met.Template_ID=cust.CT_Template_Id");
+                SQL.AppendLine("left join " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA metOut  WITH (NOLOCK) on metOut.Field_Name = cust.CT_UCP_CloneOutward and metOut.Template_ID=cust.CT_Template_Id");
                 // Because met.Field_Name must be non-empty, custom tabs without a matching
                 // metadata row are left out, even though the join is written as a left join.
                 SQL.AppendLine(" Where CT_Template_Id= @TemplateId and met.Field_Name<>'' and CT_ActiveYN='Y'");
@@ -500,10 +500,10 @@ namespace PelroRio.DB_Provider.DSN_Report
                 SQL.AppendLine("SELECT UBB_Scheme_Id as Scheme,UBB_BB_Template_Id as Template,UBB_Recipe_Type as Recipe_Type,UBB_UDF_Parent as Parent_Field,UBB_UDF_Pointer as Child_Field,UBB_Active_YN as Active_YN,UBB_Misc1,UBB_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks ");
                 SQL.AppendLine(" Where UBB_Parent_Template_Id= @TemplateId and UBB_UDF_Parent <> 'Y' and UBB_Active_YN='Y' UNION");
                 SQL.AppendLine("SELECT UBB_Scheme_Id as Scheme,UBB_BB_Template_Id as Template,UBB_Recipe_Type,UBB_UDF_Parent as Parent_Field,UBB_UDF_Pointer as Child_Field,UBB_Active_YN as Active_YN,UBB_Misc1,UBB_ID FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks ");
-                // UBB_Misc1 is compared with UBB_ID by NOT IN. If any UBB_Misc1 of the template is
-                // NULL, NOT IN matches nothing and this half returns no rows.
+                // UBB_Misc1 is compared with UBB_ID by NOT IN. NULL values of UBB_Misc1 are left
+                // out of the subquery so that they do not make NOT IN match nothing.
                 SQL.AppendLine(" Where UBB_Parent_Template_Id= @TemplateId AND UBB_UDF_Parent = 'Y' and UBB_Active_YN='Y' AND UBB_ID NOT IN (SELECT UBB_Misc1 FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Building_Blocks");
-                SQL.AppendLine(" Where UBB_Parent_Template_Id= @TemplateId) order by UBB_BB_Template_Id");
+                SQL.AppendLine(" Where UBB_Parent_Template_Id= @TemplateId AND UBB_Misc1 IS NOT NULL) order by UBB_BB_Template_Id");
                 return oConn.GetDataTable(SQL.ToString(), new[] { Param("@TemplateId", templateid) });
             }
             catch (Exception ex)
@@ -546,13 +546,13 @@ namespace PelroRio.DB_Provider.DSN_Report
                 
                 SQL.Append("FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..TEMPLATE_MASTER TM").Append(DB_Com_Methods.WNLC());
                 SQL.AppendLine(" LEFT OUTER JOIN  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Template ST ").Append(DB_Com_Methods.WNLC());
-                SQL.AppendLine(" on ST.ST_Template_ID = Template_id ");
+                SQL.AppendLine(" on ST.ST_Template_ID = Template_id AND ST.ActiveYN_Flag='Y' ");
                 SQL.AppendLine(" LEFT OUTER JOIN  ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Scheme_Codes SC ").Append(DB_Com_Methods.WNLC());
-                SQL.AppendLine(" on ST.ST_Scheme_Code = SC.Scheme_Code ");
+                SQL.AppendLine(" on ST.ST_Scheme_Code = SC.Scheme_Code AND SC.Active_YN='Y' ");
                 SQL.AppendLine(" Where Template_Id=@TemplateId ");
-                // The conditions on ST and SC in the WHERE clause drop templates that have no
-                // active scheme, even though these tables are joined with left outer joins.
-                SQL.AppendLine(" AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y' AND ST.ActiveYN_Flag='Y' AND SC.Active_YN='Y' ");
+                // The active conditions on ST and SC sit in the join clauses, so templates that
+                // have no active scheme are still returned, with an empty scheme.
+                SQL.AppendLine(" AND ISNULL(TM.ActiveYN_Flag, 'Y')='Y' ");
                 
                 // If only one of Code or Name is given, neither filter is applied. The same test
                 // below decides whether their parameters are bound, so the SQL and the parameter
