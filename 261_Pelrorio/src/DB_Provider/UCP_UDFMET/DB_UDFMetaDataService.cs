@@ -433,9 +433,9 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                         SQL.AppendLine(" Where Data_Type = @Commondatavalue ");
                         break;
                     case "WFL BUTTON":
-                        break;
+                        return new DataTable();
                     case "STATIC BUTTON":
-                        break;
+                        return new DataTable();
                 }
 
                 // Every query above aliases its display column as Code, so one ORDER BY serves all
@@ -1205,7 +1205,7 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                             {
                                 // Select(...)[0] requires the field's Sr_No to be present in both
                                 // snapshots, otherwise an IndexOutOfRangeException is thrown.
-                                changedRecords = ChangedValuesBetweenDataRow(dtOldUdfMetaData.Select("Sr_No='" + Inputs[iCount].Sr_No.ToString() + "'")[0], dtNewUdfMetaData.Select("Sr_No='" + Inputs[iCount].Sr_No.ToString() + "'")[0], 1);
+                                changedRecords = MergeChangedRows(ChangedValuesBetweenDataRow(dtOldUdfMetaData.Select("Sr_No='" + Inputs[iCount].Sr_No.ToString() + "'")[0], dtNewUdfMetaData.Select("Sr_No='" + Inputs[iCount].Sr_No.ToString() + "'")[0], 1));
                                 // Mode 1 keeps the old base values and mode 2 the new ones, for
                                 // the same set of changed columns.
                                 changedFrmPage = ChangedValuesBetweenDataRow(dtOldUdfMetaData.Select("Sr_No='" + Inputs[iCount].Sr_No.ToString() + "'")[0], dtNewUdfMetaData.Select("Sr_No='" + Inputs[iCount].Sr_No.ToString() + "'")[0], 2);
@@ -1240,7 +1240,8 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
                                         // Picks the override columns that still equal the old base
                                         // value; those follow the base. Columns the sub-template
                                         // has changed keep their own value.
-                                        dtTemp = SameValuesBetweenDataTable(dtResult.Rows[j], changedRecords.Rows[0]); 
+                                        if (changedRecords.Rows.Count > 0)
+                                            dtTemp = SameValuesBetweenDataTable(dtResult.Rows[j], changedRecords.Rows[0]); 
                                     }
                                     else
                                     {
@@ -1450,6 +1451,22 @@ namespace PelroRio.DB_Provider.UCP_UDFMET
             catch { return changdRecords; }
         }
  
+
+        //Collects the one-value-per-row result of ChangedValuesBetweenDataRow into a single row
+        private static DataTable MergeChangedRows(DataTable changedRecords)
+        {
+            DataTable merged = changedRecords.Clone();
+            if (changedRecords.Rows.Count > 0)
+            {
+                DataRow mergedRow = merged.NewRow();
+                for (int j = 0; j < changedRecords.Columns.Count; j++)
+                {
+                    mergedRow[j] = changedRecords.Rows[j][j];
+                }
+                merged.Rows.Add(mergedRow);
+            }
+            return merged;
+        }
 
         /// <summary>
         /// Returns true if override rows exist for the field. An empty sub-template code counts
