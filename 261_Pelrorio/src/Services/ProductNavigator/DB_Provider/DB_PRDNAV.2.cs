@@ -231,8 +231,8 @@ namespace PelroRio.Services.ProductNavigator.DB_Provider
                     TemplateID = I_dbConn.GetDataTable(strSQL.ToString(), parms).Rows[0][0].ToString();
                     strSQL = new StringBuilder();
 
-                    strSQL.AppendLine(" select max(Version_No) As Version_No,Script_OTP From " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_ProductScripts_History  WITH (NOLOCK) ");
-                    strSQL.AppendLine(" where Template_ID=@Template_ID group by Version_No,Script_OTP  order by Version_No ");
+                    strSQL.AppendLine(" select top 1 Version_No As Version_No,Script_OTP From " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_ProductScripts_History  WITH (NOLOCK) ");
+                    strSQL.AppendLine(" where Template_ID=@Template_ID order by Version_No desc ");
                 }
                 else
                 {
