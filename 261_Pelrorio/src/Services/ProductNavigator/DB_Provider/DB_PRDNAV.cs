@@ -292,11 +292,12 @@ namespace PelroRio.Services.ProductNavigator.DB_Provider
 
                 tran = conn.BeginTransaction();
 
-                IDbDataParameter[] oDParam ={new SqlParameter("@iActivityID",ActivityId),new SqlParameter("@ActivityStatus",ActivityStatus),new SqlParameter("@Misc",Misc),new SqlParameter("@Misc1",Misc1),new SqlParameter("@Misc2",Misc2),new SqlParameter("@Misc3",Misc3),new SqlParameter("@Misc4",Misc4),new SqlParameter("@Misc5",Misc5)};
+                IDbDataParameter[] oDParam ={new SqlParameter("@iActivityID",ActivityId),new SqlParameter("@ActivityStatus",ActivityStatus),new SqlParameter("@Misc",Misc),new SqlParameter("@Misc1",Misc1),new SqlParameter("@Misc2",Misc2),new SqlParameter("@Misc3",Misc3),new SqlParameter("@Misc4",Misc4),new SqlParameter("@Misc5",Misc5),
+                                             new SqlParameter("@sUserID",DBNull.Value),new SqlParameter("@sTemplateName",DBNull.Value),new SqlParameter("@TemplateID",DBNull.Value),new SqlParameter("@UserSessionID",DBNull.Value)};
 
                 strSQL = new StringBuilder();
-                // @sUserID, @sTemplateName, @TemplateID and @UserSessionID appear in this text but
-                // are not added to Cmd.Parameters.
+                // @sUserID, @sTemplateName, @TemplateID and @UserSessionID appear in this text and
+                // are passed as NULL.
                 strSQL.AppendLine("EXEC [dbo].[UCP_CPA_ACTIVITY] @sUserID, @sTemplateName, @TemplateID, @UserSessionID, @Misc, @Misc1, @Misc2, @Misc3, @Misc4, @Misc5, @iActivityID, @ActivityStatus");
                 SqlCommand Cmd = new SqlCommand();
                 foreach (IDbDataParameter pam in oDParam)
