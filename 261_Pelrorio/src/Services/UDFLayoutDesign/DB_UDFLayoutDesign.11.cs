@@ -342,8 +342,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL.AppendLine(",'" + EscapeSql(I_ZoneMaster.ULZM_Zone_Code) + "','" + EscapeSql(I_ZoneMaster.ULZM_Zone_Title) + "'");
                 SQL.AppendLine(",'" + EscapeSql(I_ZoneMaster.ULZM_Start_Index) + "','" + EscapeSql(I_ZoneMaster.ULZM_End_Index) + "'");
                 SQL.AppendLine(",'" + EscapeSql(I_ZoneMaster.ULZM_ActiveYN) + "','" + EscapeSql(I_ZoneMaster.ULZM_Zone_Visibility) + "','" + EscapeSql(I_ZoneMaster.ULZM_ExpandedState) + "')");
-                oConn.ExecuteSQL(SQL.ToString());
-                return true;
+                return oConn.ExecuteSQL(SQL.ToString());
             }
             catch (Exception ex)
             {
@@ -370,8 +369,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL.AppendLine(", ULZM_ExpandedState='" + EscapeSql(I_ZoneMaster.ULZM_ExpandedState) + "'");
 
                 SQL.AppendLine(" WHERE ULZM_ID='" + EscapeSql(I_ZoneMaster.ULZM_ID.ToString()) + "'");
-                oConn.ExecuteSQL(SQL.ToString());
-                return true;
+                return oConn.ExecuteSQL(SQL.ToString());
 
             }
             catch (Exception ex)
