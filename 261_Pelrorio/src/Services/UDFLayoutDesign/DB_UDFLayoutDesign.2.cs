@@ -38,6 +38,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 // message.
                 oParams[4] = new SqlParameter("@Error", strErrMsg);
                 oParams[4].Direction = ParameterDirection.Output;
+                oParams[4].Size = -1;
 
                 // The procedure returns the tab layout rows for the template, application type and
                 // layout style.
@@ -639,9 +640,9 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL = new StringBuilder();
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 SQL.AppendLine(" SELECT Sr_No,Field_Display_Name as Display_Name,Field_Name,Field_PelroRio_Type FROM " + PELRORIO_DBN.Instance().CommonDBName + "..UDF_META_DATA UDF WITH (NOLOCK)  ");
-                // The join matches on display name, so a field only appears when a layout row has
-                // the same display name.
-                SQL.AppendLine("JOIN "+PELRORIO_DBN.Instance().CommonDBName+"..ucp_layoutmapping ULM on UDF.Field_Display_Name=ULM.ULM_DISPLAY_NAME");
+                // The join matches on display name within the same template, so a field only
+                // appears when a layout row of that template has the same display name.
+                SQL.AppendLine("JOIN "+PELRORIO_DBN.Instance().CommonDBName+"..ucp_layoutmapping ULM on UDF.Field_Display_Name=ULM.ULM_DISPLAY_NAME AND ULM.ULM_Template_ID=UDF.Template_ID");
                 SQL.AppendLine(" WHERE Template_ID ='" + SqlText(templateID) + "' ");
                 SQL.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
                 // A layout sequence of 0 marks a field that has not been placed, and those are
@@ -651,7 +652,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 {
                     // The search text is matched anywhere in the name. Any % or _ it contains
                     // still acts as a LIKE wildcard.
-                    SQL.AppendLine(" AND Display_Name like '%" + SqlText(UDFsearch) + "%'");
+                    SQL.AppendLine(" AND Field_Display_Name like '%" + SqlText(UDFsearch) + "%'");
                 }
                 // Only Deal Entry metadata rows are returned.
                 SQL.AppendLine(" AND Index_Coordinates='Deal Entry'");
