@@ -531,6 +531,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 bool bExists = false;
                 bool bTransCompleted = false;
+                bool bRowFailed = false;
                 // An empty array returns true without touching the database. A null array throws,
                 // and that exception is turned into a FaultException.
                 if (CustomerGridMapping.Length == 0)
@@ -580,14 +581,14 @@ namespace PelroRio.Services.UDFLayoutDesign
                         SQL.AppendLine(",UCGM_Column_Width='" + EscapeSql(CustomerGridMapping[i].UCGM_Column_Width.ToString()) + "'");
                         SQL.AppendLine(",UCGM_Default_value=N'" + EscapeSql(CustomerGridMapping[i].UCGM_Default_value) + "'");
                         SQL.AppendLine(",UCGM_Format='" + EscapeSql(CustomerGridMapping[i].UCGM_Format) + "'");
-                        SQL.AppendLine(",UCGM_NoteOrders_Clmn='" + EscapeSql(CustomerGridMapping[i].UCGM_NoteOrders_Clmn.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_NoteAccount_Clmn='" + EscapeSql(CustomerGridMapping[i].UCGM_NoteAccount_Clmn.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_NoteDealsMisc_Clmn ='" + EscapeSql(CustomerGridMapping[i].UCGM_NoteDealsMisc_Clmn.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_Feature1  ='" + EscapeSql(CustomerGridMapping[i].UCGM_Feature1.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_Feature2  ='" + EscapeSql(CustomerGridMapping[i].UCGM_Feature2.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_Free_Format_Tag  ='" + EscapeSql(CustomerGridMapping[i].UCGM_Free_Format_Tag.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_DealDetailsFieldProperties='" + EscapeSql(CustomerGridMapping[i].UCGM_DealDetailsFieldProperties.ToString()) + "'");
-                        SQL.AppendLine(",UCGM_Misc5='" + EscapeSql(CustomerGridMapping[i].UCGM_Misc5.ToString()) + "'");
+                        SQL.AppendLine(",UCGM_NoteOrders_Clmn='" + EscapeSql(CustomerGridMapping[i].UCGM_NoteOrders_Clmn) + "'");
+                        SQL.AppendLine(",UCGM_NoteAccount_Clmn='" + EscapeSql(CustomerGridMapping[i].UCGM_NoteAccount_Clmn) + "'");
+                        SQL.AppendLine(",UCGM_NoteDealsMisc_Clmn ='" + EscapeSql(CustomerGridMapping[i].UCGM_NoteDealsMisc_Clmn) + "'");
+                        SQL.AppendLine(",UCGM_Feature1  ='" + EscapeSql(CustomerGridMapping[i].UCGM_Feature1) + "'");
+                        SQL.AppendLine(",UCGM_Feature2  ='" + EscapeSql(CustomerGridMapping[i].UCGM_Feature2) + "'");
+                        SQL.AppendLine(",UCGM_Free_Format_Tag  ='" + EscapeSql(CustomerGridMapping[i].UCGM_Free_Format_Tag) + "'");
+                        SQL.AppendLine(",UCGM_DealDetailsFieldProperties='" + EscapeSql(CustomerGridMapping[i].UCGM_DealDetailsFieldProperties) + "'");
+                        SQL.AppendLine(",UCGM_Misc5='" + EscapeSql(CustomerGridMapping[i].UCGM_Misc5) + "'");
                         SQL.AppendLine(",UCGM_UpdatedBy='" + EscapeSql(sUser) + "'");
                         SQL.AppendLine(",UCGM_FLAG_CSV='" + EscapeSql(CustomerGridMapping[i].UCGM_FLAG_CSV) + "'");
                         SQL.AppendLine(",UCGM_UpdatedAt=getdate()");
@@ -627,9 +628,8 @@ namespace PelroRio.Services.UDFLayoutDesign
                         SQL.AppendLine(")");
                     }
 
-                    // Each row is executed on its own without a transaction. The flag keeps only
-                    // the last row's result, so an earlier failure is lost if a later row
-                    // succeeds, and the rows saved before a failure stay saved.
+                    // Each row is executed on its own without a transaction. A failure on any row
+                    // makes the result false, and the rows saved around a failure stay saved.
                     if (SQL.Length > 0)
                     {
                         if (oConn.ExecuteSQL(SQL.ToString(), parameters))
@@ -639,12 +639,13 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                         }
                         bTransCompleted = false;
+                        bRowFailed = true;
                         continue;
                         
                     }
                  }
 
-                if (bTransCompleted)
+                if (bTransCompleted && !bRowFailed)
                 {
                     return true;
                 }
