@@ -634,9 +634,9 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQLTemp.AppendLine("'" + Tab_Orientation + "'," + "");
                 SQLTemp.AppendLine("'" + FreshInputStyle + "'" + "");
                 SQLTemp.AppendLine(")");
-                // The highest mapping ID is taken to be the row just inserted, and zones that
+                // The ID of the row just inserted is read with SCOPE_IDENTITY(), and zones that
                 // pointed to the deleted row are moved to it.
-                SQLTemp.AppendLine(" update UCP_Layout_Zone_Master set ULZM_Layout_Mapping_ID = (select MAX(ID) from PelroRio_Common..UCP_Template_ApplicationLayout_Mapping) where ULZM_Layout_Mapping_ID = @Temp ");
+                SQLTemp.AppendLine(" update " + PELRORIO_DBN.Instance().CommonDBName + "..UCP_Layout_Zone_Master set ULZM_Layout_Mapping_ID = SCOPE_IDENTITY() where ULZM_Layout_Mapping_ID = @Temp ");
 
                 // The accessor's ExecuteSQL result decides the return value.
                 if (oConn.ExecuteSQL(SQLTemp.ToString()))
