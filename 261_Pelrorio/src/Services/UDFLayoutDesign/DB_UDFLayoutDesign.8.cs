@@ -301,11 +301,11 @@ namespace PelroRio.Services.UDFLayoutDesign
                         {
                             if (istablevalue == true)
                             {
-                                SQL.AppendLine(@"select * from  dbo." + SpName + @"(" + param[0].Param_Value + ")");
+                                SQL.AppendLine(@"select * from  dbo.[" + SpName.Replace("]", "]]") + @"](N'" + EscapeSqlLiteral(param[0].Param_Value) + "')");
                             }
                             else
                             {
-                                SQL.AppendLine(@"select    dbo." + SpName + @"(" + param[0].Param_Value + ")");
+                                SQL.AppendLine(@"select    dbo.[" + SpName.Replace("]", "]]") + @"](N'" + EscapeSqlLiteral(param[0].Param_Value) + "')");
                             }
 
                             DataTable ds = oConn.GetDataTable(SQL.ToString());
