@@ -99,7 +99,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 SQL.Append(" JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Workflow_Type_Master ").Append(DB_Com_Methods.WNLC());
                 SQL.Append("ON WB_Workflow_Type_ID = convert(NVARCHAR, WTM_ID) ");
                 SQL.Append(" JOIN ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..UDF_META_DATA UDF  ").Append(DB_Com_Methods.WNLC());
-                SQL.Append("ON WB_Code = UDF.Reference ");
+                SQL.Append("ON WB_Code = UDF.Reference AND UDF.field_pelrorio_type = 'WFL BUTTON' AND UDF.template_id = '" + QuoteSqlText(TemplateID) + "' ");
                 SQL.Append("Where convert(nvarchar,TM.WT_Template_ID)= '" + QuoteSqlText(TemplateID) + "' ");
                 // Only this half filters on WB_Active_YN. The first half lists buttons whatever
                 // their active flag.
