@@ -527,7 +527,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                             SQL.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
                             if (!string.IsNullOrEmpty(UDFsearch))
                             {
-                                SQL.AppendLine(" AND Display_Name like '%" + EscapeSql(UDFsearch) + "%'");
+                                SQL.AppendLine(" AND Field_Display_Name like '%" + EscapeSql(UDFsearch) + "%'");
                             }
                             SQL.AppendLine(" ORDER BY Display_Name");
                             break;
@@ -564,7 +564,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                     SQL.Append(" AND ISNULL(Active_YN, 'Y')='Y' ");
                     if (!string.IsNullOrEmpty(UDFsearch))
                     {
-                        SQL.AppendLine(" AND Display_Name like '%" + EscapeSql(UDFsearch) + "%'");
+                        SQL.AppendLine(" AND Field_Display_Name like '%" + EscapeSql(UDFsearch) + "%'");
                     }
                     SQL.AppendLine(" ORDER BY Display_Name");
                 }
@@ -657,6 +657,7 @@ namespace PelroRio.Services.UDFLayoutDesign
                 oData[3] = new SqlParameter("@Verified", sVerifyYN);
                 oData[4] = new SqlParameter("@Error", Verified);
                 oData[4].Direction = ParameterDirection.Output;
+                oData[4].Size = -1;
                 return oConn.GetDataTableFromStProc("[UCP_getLayoutDesign]", oData);
             }
             catch (Exception ex)
