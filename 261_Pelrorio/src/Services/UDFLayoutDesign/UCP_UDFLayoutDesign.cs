@@ -24,8 +24,7 @@ namespace PelroRio.Services.UDFLayoutDesign
         DB_UDFLayoutDesign oDB;
 
         /// <summary>
-        /// The instance built here is the only one available to methods that use oDB without
-        /// creating their own, and only until the first method that clears it.
+        /// Each method creates its own instance before use, so the one built here is replaced.
         /// </summary>
         public UCP_UDFLayoutDesign()
 		{ 
@@ -54,15 +53,15 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 	
 	/// <summary>
-	/// Uses oDB without creating one, so it needs the constructor's instance to still be in place.
-	/// After any earlier call on this object has cleared oDB, this method fails with a
-	/// NullReferenceException. The finally block then clears oDB for later callers too.
+	/// Creates its own oDB before use, so an earlier call that cleared oDB does not affect it.
+	/// The finally block then clears oDB for later callers too.
 	/// </summary>
 	public SchemeData[] GetScheme(string sModuleId)
         {
             DataTable dt = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 dt = oDB.DB_GetScheme(sModuleId);
                 if (dt.Rows.Count > 0)
                     return dt.ToList<SchemeData>().ToArray();
@@ -77,13 +76,14 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Like GetScheme, this relies on oDB not yet being cleared, and it clears oDB afterwards.
+        /// Like GetScheme, this creates its own oDB, and it clears oDB afterwards.
         /// </summary>
         public Product_Scheme_Template_Data[] GetProdSchemeTemplateForSearch()
         {
             DataTable dt = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 dt = oDB.DB_getProdSchemeByTemplate();
                 if (dt.Rows.Count > 0)
                     return dt.ToList<Product_Scheme_Template_Data>().ToArray();
@@ -152,8 +152,8 @@ namespace PelroRio.Services.UDFLayoutDesign
         #region"Templates"
 
         /// <summary>
-        /// Relies on the constructor's oDB still being set. It has no finally block, so it leaves
-        /// oDB as it found it. Errors are wrapped in PelroRioServiceException rather than rethrown
+        /// Creates its own oDB. It has no finally block, so it leaves that instance in
+        /// oDB. Errors are wrapped in PelroRioServiceException rather than rethrown
         /// as they are.
         /// </summary>
         public TemplateData[] GetTemplate(long I_lngScheme_ID)
@@ -161,6 +161,7 @@ namespace PelroRio.Services.UDFLayoutDesign
             DataTable dt = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 dt = oDB.DB_GetTemplate(I_lngScheme_ID);
                 if (dt.Rows.Count>0)
                     return dt.ToList<TemplateData>().ToArray();
@@ -309,13 +310,13 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Uses oDB without creating one and does not clear it, so it only works while the
-        /// constructor's instance is still set. Errors are wrapped in PelroRioServiceException.
+        /// Creates its own oDB and does not clear it. Errors are wrapped in PelroRioServiceException.
         /// </summary>
         public bool Save_Tab_Index(UDT_UCP_Layout[] oChangedLayoutFields)
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.DB_SaveTabIndexing(oChangedLayoutFields);
             }
             catch (Exception ex)
@@ -326,13 +327,13 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Same precondition as Save_Tab_Index: oDB must not have been cleared by an earlier call
-        /// on this object.
+        /// Creates its own oDB and does not clear it.
         /// </summary>
         public bool Reset_Tab_Index(int templateID)
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.DB_Reset_Tab_Index(templateID);
             }
             catch (Exception ex)
@@ -1476,14 +1477,15 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Relies on oDB still being set from the constructor and has no finally block, so it
-        /// leaves oDB unchanged. Errors are wrapped in PelroRioServiceException.
+        /// Creates its own oDB and has no finally block, so it leaves that instance in oDB.
+        /// Errors are wrapped in PelroRioServiceException.
         /// </summary>
         public ProductClassData[] GetProductClass()
         {
             DataTable dt = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 dt = oDB.DB_GetProductClass();
 
                 if (dt.Rows.Count > 0)
@@ -1500,14 +1502,14 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Uses oDB without creating one or clearing it, so it needs the constructor's instance
-        /// still in place.
+        /// Creates its own oDB and does not clear it.
         /// </summary>
         public bool SaveDSNLayout(UDT_UCP_Layout[] oChangedLayoutFields, string templateID, string ApplicationType)
         {
             try
             {
 
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.DB_SaveDSNLayout(oChangedLayoutFields, templateID , ApplicationType);
 
             }
@@ -1530,6 +1532,7 @@ namespace PelroRio.Services.UDFLayoutDesign
 
                 // The arguments are reordered on purpose to match DB_VerifyDSNLayout's
                 // (layoutStyle, ApplicationType, templateID, sUserID) order.
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.DB_VerifyDSNLayout(layoutStyle, ApplicationType, templateID, sUserID);
 
             }
@@ -1942,13 +1945,13 @@ namespace PelroRio.Services.UDFLayoutDesign
         }
 
         /// <summary>
-        /// Uses oDB without creating one, so it depends on the constructor's instance not having
-        /// been cleared yet. It clears oDB afterwards.
+        /// Creates its own oDB. It clears oDB afterwards.
         /// </summary>
         public bool Insert_Update_UCP_Function_Definition(ucp_FunctionDetails_data[] objFunctionDetails, string sUserID)
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 if (oDB.Insert_Update_UCP_Function_Definition(objFunctionDetails, sUserID))
                     return true;
                 else
@@ -2001,9 +2004,10 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 // The argument order here follows DB_SaveLayoutRowColCount, not this method's
                 // parameters. Swapping UCPColCnt/UCPRowCount or UDFRowCount/UDFColCount would
-                // silently store rows as columns. This call also uses oDB without creating one.
+                // silently store rows as columns.
                 if (oDB.DB_SaveLayoutRowColCount(ApplicationRowCount, ApplicationColCount,UCPColCnt,UCPRowCount,UDFRowCount, UDFColCount, Orientation, layoutStyle, ApplicationType
                 , templateID, loginuser, showRider,ColumnWidth,LabelWidth,BorderVisibility,
                 ShowPricingGrid,HideEmptyFields,PricingMode,TabSeqMode,DealEntryControlsVisibility, Tab_Orientation
@@ -2072,13 +2076,13 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
         #region WFL
 
         /// <summary>
-        /// There is no row check, so an empty result is an empty array. oDB is used without being
-        /// created, so this needs the constructor's instance still set.
+        /// There is no row check, so an empty result is an empty array.
         /// </summary>
         public FieldForWFL[] GetFillWFLButton(string TemplateID)
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.GetFillWFLButton(TemplateID).ToList<FieldForWFL>().ToArray();
             }
             catch (Exception ex)
@@ -2273,7 +2277,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
 
         #region rowwise
         /// <summary>
-        /// Uses oDB without creating it. The row count is read but not used, so no rows gives an
+        /// The row count is read but not used, so no rows gives an
         /// empty array, not null.
         /// </summary>
         public CurrencyFields[] getCurrencyFields(string oTemplateID)
@@ -2281,6 +2285,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             DataTable dataTable = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 dataTable = oDB.DB_getCurrencyFields(oTemplateID);
                 int count = dataTable.Rows.Count;
                 return dataTable.ToList<CurrencyFields>().ToArray();
@@ -2298,7 +2303,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
 
         #region "Default Combo"
         /// <summary>
-        /// Relies on the constructor's oDB still being set, and returns null when there are no
+        /// Returns null when there are no
         /// rows.
         /// </summary>
         public Apptable_Column[] Get_AppTableColumn(string oTemplateName)
@@ -2306,6 +2311,7 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
             DataTable datatable = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 datatable = oDB.DB_Get_AppTableColumn(oTemplateName);
                 if (datatable.Rows.Count > 0)
                     return datatable.ToList<Apptable_Column>().ToArray(); 
@@ -2467,13 +2473,13 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
         }
 
         /// <summary>
-        /// Uses oDB without creating one and has no finally block, so it needs the constructor's
-        /// instance and leaves oDB as it is.
+        /// Creates its own oDB and has no finally block, so it leaves that instance in oDB.
         /// </summary>
         public bool InsertUpdate_ZoneMaster_Records( GetZoneMaster objZoneMasterDetails)
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.DB_Insert_ZoneMaster_Data(objZoneMasterDetails);
             }
             catch (Exception ex)
@@ -2483,12 +2489,13 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
         }
 
         /// <summary>
-        /// Same precondition as InsertUpdate_ZoneMaster_Records.
+        /// Creates its own oDB and has no finally block, so it leaves that instance in oDB.
         /// </summary>
         public bool Update_ZoneMaster_Records(GetZoneMaster objZoneMasterDetails)
         {
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 return oDB.DB_Update_ZoneMaster_Data(objZoneMasterDetails);
             }
             catch (Exception ex)
@@ -2545,14 +2552,14 @@ string TabSeqMode,string DealEntryControlsVisibility, string Tab_Orientation, st
         #region
 
         /// <summary>
-        /// Uses oDB without creating one and has no finally block. It needs the constructor's
-        /// instance not to have been cleared by an earlier call.
+        /// Creates its own oDB and has no finally block, so it leaves that instance in oDB.
         /// </summary>
         public GetZoneMaster[] GetUCPZoneDetails(string templateid)
         {
             DataTable dt = new DataTable();
             try
             {
+                oDB = new DB_UDFLayoutDesign();
                 dt = oDB.DB_GetUCPZoneDetails(templateid);
 
                 if (dt.Rows.Count > 0)
