@@ -187,6 +187,7 @@ namespace UDFLibrary.DB_Provider
             SQL = new StringBuilder();
             try
             {
+                oConn.BeginTransaction(OnErrorAction.RollBack);
                 for (int i = 0; i <= EditedRows.Length - 1; i++)
                 {
                     bExists = false;
@@ -237,12 +238,17 @@ namespace UDFLibrary.DB_Provider
                         SQL.AppendLine(")");
                     }
                     if (!oConn.ExecuteSQL(SQL.ToString()))
+                    {
+                        oConn.RollBackTransaction(true);
                         return false;
+                    }
                 }
+                oConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return true;
             }
             catch (Exception ex)
             {
+                oConn.RollBackTransaction(true);
                 throw ex;
             }
         }
