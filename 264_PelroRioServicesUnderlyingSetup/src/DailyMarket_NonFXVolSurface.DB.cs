@@ -72,7 +72,7 @@ namespace PelroRio.Services.UnderlyingSetup
                 {
                     strSQL = "";
                     strSQL = "select CategoryRisk as Code from " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef with (nolock)\r\n";
-                    strSQL += " where Code= @strAsset1  or  Code= @StrAsset2 ";
+                    strSQL += " where (Code= @strAsset1  or  Code= @StrAsset2) ";
                     strSQL += " and ActivationFlag=1";
 
                     dbParams[0] = objDBAcc.GetINParameter("@strAsset1", strAsset1, DbType.String);

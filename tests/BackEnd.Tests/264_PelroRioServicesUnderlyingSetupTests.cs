@@ -229,7 +229,7 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("SELECT Id as Code FROM PelroRioDefinition..CrossDef", sql);
             Assert.Contains("SELECT Id as value FROM PelroRioDefinition..AssetDef", sql);
-            Assert.Contains("where Code= @strAsset1  or  Code= @StrAsset2  and ActivationFlag=1", sql);
+            Assert.Contains("where (Code= @strAsset1  or  Code= @StrAsset2)  and ActivationFlag=1", sql);
             Assert.Contains("@strAsset1=AAPL @strAsset2=MSFT", sql);
         }
 
