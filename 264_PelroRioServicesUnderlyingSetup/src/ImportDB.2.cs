@@ -644,9 +644,9 @@ namespace PelroRio.Services.UnderlyingSetup
                     strParams[35] = objDBAcc.GetINParameter("@Delisted", IUdt_AssetDef.Delisted, DbType.String);
                     strParams[36] = objDBAcc.GetINParameter("@Suspension_YN", IUdt_AssetDef.Suspended, DbType.String);
                     strParams[37] = objDBAcc.GetINParameter("@Restricted", IUdt_AssetDef.Restricted.ToString(), DbType.String);
-                    strParams[38] = objDBAcc.GetINParameter("@Equity_Asset_Class", IUdt_AssetDef.Equity_Asset_Class.ToString(), DbType.String);
+                    strParams[38] = objDBAcc.GetINParameter("@Equity_Asset_Class", IUdt_AssetDef.Equity_Asset_Class == null ? "" : IUdt_AssetDef.Equity_Asset_Class.ToString(), DbType.String);
                     strParams[39] = objDBAcc.GetINParameter("@Underlying_Risk_Rating", IUdt_AssetDef.Equity_Risk_Score.ToString(), DbType.String);
-                    strParams[40] = objDBAcc.GetINParameter("@AlternateLongName", IUdt_AssetDef.AlternateLongName.ToString(), DbType.String);
+                    strParams[40] = objDBAcc.GetINParameter("@AlternateLongName", IUdt_AssetDef.AlternateLongName == null ? "" : IUdt_AssetDef.AlternateLongName.ToString(), DbType.String);
                     strParams[41] = objDBAcc.GetINParameter("@RateInterpolationBasis", IUdt_AssetDef.RateInterpolationBasis == null ? string.Empty : IUdt_AssetDef.RateInterpolationBasis, DbType.String);
                     strParams[42] = objDBAcc.GetINParameter("@NDF", IUdt_AssetDef.NDF == null ? "" : IUdt_AssetDef.NDF, DbType.String);
                     strParams[43] = objDBAcc.GetINParameter("@Denominationcurrency", IUdt_AssetDef.Denominationcurrency == null ? "" : IUdt_AssetDef.Denominationcurrency, DbType.String);
@@ -664,7 +664,7 @@ namespace PelroRio.Services.UnderlyingSetup
                     // Code is only used in the WHERE clause, so this branch cannot rename an
                     // asset.
                     strParams[55] = objDBAcc.GetINParameter("@Code", IUdt_AssetDef.Code.ToString(), DbType.String);
-                    strParams[56] = objDBAcc.GetINParameter("@Sector", IUdt_AssetDef.Sector.ToString(), DbType.String);
+                    strParams[56] = objDBAcc.GetINParameter("@Sector", IUdt_AssetDef.Sector == null ? "" : IUdt_AssetDef.Sector.ToString(), DbType.String);
                     strParams[57] = objDBAcc.GetINParameter("@PublishToSales", IUdt_AssetDef.PublishToSales == null ? "" : IUdt_AssetDef.PublishToSales, DbType.String);
                     strParams[58] = objDBAcc.GetINParameter("@ExecutionVenue", IUdt_AssetDef.ExecutionVenue == null ? "" : IUdt_AssetDef.ExecutionVenue, DbType.String);
                     strParams[59] = objDBAcc.GetINParameter("@LTV", IUdt_AssetDef.LTV == null ? "" : IUdt_AssetDef.LTV, DbType.String);
@@ -733,10 +733,10 @@ namespace PelroRio.Services.UnderlyingSetup
                         sqlStr += ", Initial_LR = @LTV\r";
                         sqlStr += " WHERE\r";
                         sqlStr += " SCS_Code=@Code";
-                        strParams[0] = objDBAcc.GetINParameter("@LongName", IUdt_AssetDef.LongName.ToString(), DbType.String);
-                        strParams[1] = objDBAcc.GetINParameter("@QuotedAgainst", IUdt_AssetDef.QuotedAgainst.ToString(), DbType.String);
+                        strParams[0] = objDBAcc.GetINParameter("@LongName", IUdt_AssetDef.LongName == null ? "" : IUdt_AssetDef.LongName.ToString(), DbType.String);
+                        strParams[1] = objDBAcc.GetINParameter("@QuotedAgainst", IUdt_AssetDef.QuotedAgainst == null ? "" : IUdt_AssetDef.QuotedAgainst.ToString(), DbType.String);
                         strParams[2] = objDBAcc.GetINParameter("@ISINCode", IUdt_AssetDef.ISINCode == null ? "" : IUdt_AssetDef.ISINCode.ToString(), DbType.String);
-                        strParams[3] = objDBAcc.GetINParameter("@BloombergCode", IUdt_AssetDef.BloombergCode.ToString(), DbType.String);
+                        strParams[3] = objDBAcc.GetINParameter("@BloombergCode", IUdt_AssetDef.BloombergCode == null ? "" : IUdt_AssetDef.BloombergCode.ToString(), DbType.String);
                         strParams[4] = objDBAcc.GetINParameter("@userID", userID, DbType.String);
                         // The statement text never names @ID; the parameter is only carried along
                         // in the array.
@@ -748,7 +748,8 @@ namespace PelroRio.Services.UnderlyingSetup
                     }
                     else
                     {
-                        IDbDataParameter[] _sqlParams = new IDbDataParameter[8];
+                        IDbDataParameter[] _sqlParams = new IDbDataParameter[9];
+                        int Present_SM_ID = 0;
 
                         bool blnIdentity = false;
                         objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
@@ -761,7 +762,8 @@ namespace PelroRio.Services.UnderlyingSetup
                         else
                         {
                             sqlStr = "INSERT INTO " + PELRORIO_DBN.Instance().CollateralDBName + "..Coll_Security_Master  " + DB_Com_Methods.WRLC() + " (\r";
-                            sqlStr += " SCS_Code\r";
+                            sqlStr += " SM_ID\r";
+                            sqlStr += ", SCS_Code\r";
                         }
                         sqlStr += ", CCY\r";
                         sqlStr += ", SecurityName\r";
@@ -787,9 +789,10 @@ namespace PelroRio.Services.UnderlyingSetup
                         }
                         else
                         {
-                            DB_Com_Methods.GetNextValue(objDBAcc, "Coll_Security_Master", "SM_ID");
+                            Present_SM_ID = DB_Com_Methods.GetNextValue(objDBAcc, "Coll_Security_Master", "SM_ID");
                             sqlStr += " VALUES (\r";
-                            sqlStr += "@Code";
+                            sqlStr += "@SM_ID";
+                            sqlStr += ",@Code";
                         }
                         sqlStr += ",@QuotedAgainst";
                         sqlStr += ",@LongName";
@@ -832,6 +835,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         _sqlParams[6] = objDBAcc.GetINParameter("@RateCurrent", IUdt_AssetDef.RateCurrent.ToString(), DbType.String);
                         // As in the update path, a null LTV is stored as "0" in Initial_LR.
                         _sqlParams[7] = objDBAcc.GetINParameter("@LTV", IUdt_AssetDef.LTV == null ? "0" : IUdt_AssetDef.LTV, DbType.String);
+                        _sqlParams[8] = objDBAcc.GetINParameter("@SM_ID", Present_SM_ID.ToString(), DbType.String);
                         objDBAcc.ExecuteSQL(sqlStr, _sqlParams);
                     }
                     if (strLendingRatioYN_VALBETRO.ToString().ToUpper() == "Y" | strLendingRatioYN_VALBETRO.ToString().ToUpper() == "YES")
@@ -878,7 +882,8 @@ namespace PelroRio.Services.UnderlyingSetup
                     }
                     else
                     {
-                        IDbDataParameter[] _NEWPARMAMS = new IDbDataParameter[4];
+                        IDbDataParameter[] _NEWPARMAMS = new IDbDataParameter[5];
+                        int Present_LRM_ID = 0;
                         bool blnIdentity = false;
                         objDBAcc = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                         blnIdentity = objDBAcc.IsIdentitySet("Lending_Ratio_Master", "LRM_Id");
@@ -890,7 +895,8 @@ namespace PelroRio.Services.UnderlyingSetup
                         else
                         {
                             sqlStr = "INSERT INTO " + PELRORIO_DBN.Instance().CollateralDBName + "..Lending_Ratio_Master  " + DB_Com_Methods.WRLC() + " (\r";
-                            sqlStr += " Code\r";
+                            sqlStr += " LRM_ID\r";
+                            sqlStr += ", Code\r";
                         }
                         sqlStr += ", Customer_Level\r";
                         sqlStr += ", Security_Level\r";
@@ -914,9 +920,10 @@ namespace PelroRio.Services.UnderlyingSetup
                         }
                         else
                         {
-                            DB_Com_Methods.GetNextValue(objDBAcc, "Lending_Ratio_Master", "LRM_ID");
+                            Present_LRM_ID = DB_Com_Methods.GetNextValue(objDBAcc, "Lending_Ratio_Master", "LRM_ID");
                             sqlStr += " VALUES (\r";
-                            sqlStr += "@Code";
+                            sqlStr += "@LRM_ID";
+                            sqlStr += ",@Code";
                         }
                         // A new lending ratio row is the DEFAULT/SECURITY entry for pool '0' named
                         // 'SYSTEM', active and verified. Maintenance and Closeout are fixed at
@@ -940,6 +947,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         _NEWPARMAMS[1] = objDBAcc.GetINParameter("@QuotedAgainst", PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(IUdt_AssetDef.QuotedAgainst), DbType.String);
                         _NEWPARMAMS[2] = objDBAcc.GetINParameter("@userID", userID, DbType.String);
                         _NEWPARMAMS[3] = objDBAcc.GetINParameter("@LTV", IUdt_AssetDef.LTV == null ? "100" : IUdt_AssetDef.LTV, DbType.String);
+                        _NEWPARMAMS[4] = objDBAcc.GetINParameter("@LRM_ID", Present_LRM_ID.ToString(), DbType.String);
                         objDBAcc.ExecuteSQL(sqlStr, _NEWPARMAMS);
 
                     }
