@@ -325,10 +325,12 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = strSQL + ",Trade_Time_End " + "\r";
                     }
                     strSQL = strSQL + ", Spot_Factor" + "\r";
-                    // spot_factor_revalrate is always listed, even though the
-                    // Spot_Factor_RevalRate flag set above is never checked here. The column must
-                    // therefore exist on every schema this insert runs against.
-                    strSQL = strSQL + ", spot_factor_revalrate" + "\r";
+                    // spot_factor_revalrate is listed only when the Spot_Factor_RevalRate flag set
+                    // above is true, that is when the column exists in both tables.
+                    if (Spot_Factor_RevalRate)
+                    {
+                        strSQL = strSQL + ", spot_factor_revalrate" + "\r";
+                    }
                     if (Ext_Ref_location)
                     {
                         strSQL = strSQL + " , CD_Ext_Ref_Location" + "\r";
@@ -461,7 +463,10 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = strSQL + ", @Trade_Time_End " + "\r";
                     }
                     strSQL = strSQL + ",@Spot_Factor " + "\r";
-                    strSQL = strSQL + ",@Spot_Factor_RevalRate " + "\r";
+                    if (Spot_Factor_RevalRate)
+                    {
+                        strSQL = strSQL + ",@Spot_Factor_RevalRate " + "\r";
+                    }
 
                     if (Ext_Ref_location)
                     {
@@ -593,7 +598,10 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL = strSQL + ",Trade_Time_End = @Trade_Time_End " + "\r";
                     }
                     strSQL = strSQL + ",Spot_Factor = @Spot_Factor" + "\r";
-                    strSQL = strSQL + ",spot_factor_revalrate = @Spot_Factor_RevalRate" + "\r";
+                    if (Spot_Factor_RevalRate)
+                    {
+                        strSQL = strSQL + ",spot_factor_revalrate = @Spot_Factor_RevalRate" + "\r";
+                    }
                     if (Ext_Ref_location)
                     {
                         strSQL = strSQL + ",CD_Ext_Ref_Location = @Ext_Ref_location" + "\r";
