@@ -41,7 +41,7 @@ namespace PelroRio.Services.UnderlyingSetup
 					StrSql = "SELECT ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,GeoCity,GeoCountry\r";
 					StrSql += " ,GeoRegion,FixedHolidayFriday,FixedHolidaySaturday,FixedHolidaySunday,SettlementCutoff,SettlementMode,SettlementRealTime,Misc1\r";
 					StrSql += " ,Misc2,Misc3,Remark,DisplayPriority,DisplayColor,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric\r";
-					StrSql += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,Divide_Factor,QuoteType,DisplayPriority,DisplayColor\r";
+					StrSql += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,Divide_Factor,QuoteType,DisplayPriority,DisplayColor,Delisted\r";
 					
 					// Optional columns are added only when the table has them, so the same code
 					// runs against schemas with and without them. The value side of the log insert
@@ -92,7 +92,7 @@ namespace PelroRio.Services.UnderlyingSetup
 					StrSql = "SELECT ID,Code,LongName,QuotedAgainst,QuotationOrder,DecimalAmount,DecimalRate,YearBasisShortTerm,YearBasisLongTerm,GeoCity,GeoCountry\r";
 					StrSql += " ,GeoRegion,FixedHolidayFriday,FixedHolidaySaturday,FixedHolidaySunday,SettlementCutoff,SettlementMode,SettlementRealTime,Misc1\r";
 					StrSql += " ,Misc2,Misc3,Remark,DisplayPriority,DisplayColor,AlternateIdentifierAlias,AlternateIdentifierAmount,AlternateIdentifierNumeric\r";
-					StrSql += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,Divide_Factor,QuoteType,DisplayPriority,DisplayColor \r";
+					StrSql += " ,TypeMarket,TypeAsset,CategoryRisk,CategoryGroup,RiskIRVol,RiskFXVol,ActivationFlag,LotSize,Unit,Divide_Factor,QuoteType,DisplayPriority,DisplayColor,Delisted \r";
 					
 					if (DB_IsColumnExists("Assetdef", "Restricted")) {
 						StrSql += " , Restricted ";
@@ -391,8 +391,7 @@ namespace PelroRio.Services.UnderlyingSetup
 					StrSql_Log += ", @strOldNewFlag ";
 					StrSql_Log += ", @strSequenceId ";
 					StrSql_Log += ", @strCurrentHostIPAddress ";
-					// Delisted is read from the source row but is not in the SELECT list above, so
-					// its value depends on what Get_Record_Value returns for a missing column.
+					// Delisted is read from the source row selected above.
 					StrSql_Log += ", @Delisted ";
 					oDbParam_Insert[40] = objDBAcc.GetINParameter("@strDate2", xDateMiddleware_DD, DbType.String);
 					oDbParam_Insert[41] = objDBAcc.GetINParameter("@strTime2", xDateMiddleware_TT, DbType.String);
