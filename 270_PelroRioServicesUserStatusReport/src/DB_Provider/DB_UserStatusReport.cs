@@ -87,6 +87,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                             ParamCount++;
                             break;
                         case "ENTADM":
+                        default:
                             strSQL.AppendLine(" WHERE Login_entity_id IN (" + GetEntityIdParamList(I_EntityId, "@HomeEntityID", oSQLParameter, ref ParamCount) + ")");
                             break;
                     }    
@@ -140,6 +141,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                                         ParamCount++;
                                         break;
                                     case "ENTADM":
+                                    default:
                                         strSQL.AppendLine(" WHERE NL_Entity_Id IN (" + GetEntityIdParamList(I_EntityId, "@NLEntityID", oSQLParameter, ref ParamCount) + ")");
                                         oSQLParameter[ParamCount] = oConn.GetINParameter("@EntityID1", I_EntityId, DbType.String);
                                         ParamCount++;
@@ -183,6 +185,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                                         ParamCount++;
                                         break;                                    
                                     case "ENTADM":
+                                    default:
                                         strSQL.AppendLine(" WHERE NL_Entity_Id IN (" + GetEntityIdParamList(I_EntityId, "@NLEntityID", oSQLParameter, ref ParamCount) + ")");
                                         oSQLParameter[ParamCount] = oConn.GetINParameter("@EntityID2", I_EntityId, DbType.String);
                                         ParamCount++;
@@ -247,6 +250,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                                             ParamCount++;
                                             break;
                                         case "ENTADM":
+                                        default:
                                             strSQL.AppendLine(" WHERE NL_Entity_Id IN (" + GetEntityIdParamList(I_EntityId, "@NLEntityID", oSQLParameter, ref ParamCount) + ")");
                                             oSQLParameter[ParamCount] = oConn.GetINParameter("@EntityID3", I_EntityId, DbType.String);
                                             ParamCount++;
@@ -294,6 +298,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                                         ParamCount++;
                                         break;
                                     case "ENTADM":
+                                    default:
                                         strSQL.AppendLine(" WHERE NL_Entity_Id IN (" + GetEntityIdParamList(I_EntityId, "@NLEntityID", oSQLParameter, ref ParamCount) + ")");
                                         oSQLParameter[ParamCount] = oConn.GetINParameter("@EntityID2", I_EntityId, DbType.String);
                                         ParamCount++;
@@ -358,6 +363,7 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                                             ParamCount++;
                                             break;
                                         case"ENTADM":
+                                        default:
                                             strSQL.AppendLine(" WHERE NL_Entity_Id IN (" + GetEntityIdParamList(I_EntityId, "@NLEntityID", oSQLParameter, ref ParamCount) + ")");
                                             oSQLParameter[ParamCount] = oConn.GetINParameter("@EntityID4", I_EntityId, DbType.String);
                                             ParamCount++;
@@ -403,13 +409,14 @@ namespace PelroRio.Services.UserStatusReport.DB_Provider
                                         ParamCount++;
                                         break;
                                     case "ENTADM":
+                                    default:
                                         strSQL.AppendLine(" WHERE NL_Entity_Id IN (" + GetEntityIdParamList(I_EntityId, "@NLEntityID", oSQLParameter, ref ParamCount) + ")");
                                         oSQLParameter[ParamCount] = oConn.GetINParameter("@EntityID2", I_EntityId, DbType.String);
                                         ParamCount++;
                                         break;
                                 }
                             }
-                            strSQL.AppendLine(" AND U_ID Like @strSearch ");
+                            strSQL.AppendLine(" AND L_Id Like @strSearch ");
                             oSQLParameter[ParamCount] = oConn.GetINParameter("@strSearch ", "%" + strSearch + "%", DbType.String);
                             ParamCount++;
                         }
