@@ -289,7 +289,7 @@ namespace PelroRio.Services.VolQuery
         /// Derives the alternate-currency rate at each forward day from interpolated swap points
         /// and the USD rate, using covered interest parity. Points are scaled by 10^DecimalRate and
         /// divided by mid_Spot. USD rates stay in percent; the derived rate is multiplied by 100 to
-        /// match. The swap-point curve has only 10 slots, so Left_UBOUND must be at most 10.
+        /// match. The swap-point curve holds at least Left_UBOUND slots.
         /// </summary>
         public double calculateIRAndSwapInterpolationUsingSimpleMidIR(double[] Quoted_USD_ir_Days, double[] mid_USD_ir_Quoted, int USD_UBOUND, double[] Forward_Days, double[] alt_Quoted_Days, double[] mid_alt_Swap_Points_Quoted, int Left_UBOUND
            , double DecimalRate, double ALTCcy_Basis, int USDPosition, double originalUSDPosition, int whichIRNeeded, string InterpolationMethod, double mid_Spot, int IR_Day_Count, string CPFlag, string BSFlag, int CcyCount, ref double[] IR1, ref double[] IR2, String calculateContinuousSimple, string Entity_Id)
@@ -310,8 +310,8 @@ namespace PelroRio.Services.VolQuery
 
             double[] alt_SwapPts_Days = new double[10];
             double[] mid_alt_SwapPts_Quoted = new double[10];
-            double[] OpBuySell = new double[10];
-            double[] Mid_Ir = new double[10];
+            double[] OpBuySell = new double[Math.Max(10, Left_UBOUND)];
+            double[] Mid_Ir = new double[Math.Max(10, Left_UBOUND)];
             double mid_Swap_for_T_days = 0;
 
             CurrDay_IR = 0;
@@ -333,17 +333,15 @@ namespace PelroRio.Services.VolQuery
                 {
                     if (String.Compare(InterpolationMethod, "LINEAR", true) == 0)
                     {
-                        // The interpolation length comes from the full array length, not from
-                        // Left_UBOUND or USD_UBOUND. OpBuySell holds only 10 entries, so if
-                        // alt_Quoted_Days is longer, the length passed exceeds what OpBuySell
-                        // holds.
-                        mid_altccy_IR_for_T_days = objNumericalFunctions.Linear_Interpolation(alt_Quoted_Days, OpBuySell, alt_Quoted_Days.Count(), alt_Quoted_Days.Count(), tenor_days);
-                        mid_USD_IR_for_T_days = objNumericalFunctions.Linear_Interpolation(Quoted_USD_ir_Days, mid_USD_ir_Quoted, Quoted_USD_ir_Days.Count(), Quoted_USD_ir_Days.Count(), tenor_days);
+                        // The interpolation length comes from Left_UBOUND and USD_UBOUND, the
+                        // counts of entries actually used.
+                        mid_altccy_IR_for_T_days = objNumericalFunctions.Linear_Interpolation(alt_Quoted_Days, OpBuySell, Left_UBOUND, Left_UBOUND, tenor_days);
+                        mid_USD_IR_for_T_days = objNumericalFunctions.Linear_Interpolation(Quoted_USD_ir_Days, mid_USD_ir_Quoted, USD_UBOUND, USD_UBOUND, tenor_days);
                     }
                     else if (String.Compare(InterpolationMethod, "CUBICSPLINE", true) == 0)
                     {
-                        mid_altccy_IR_for_T_days = objNumericalFunctions.CubicSpline(alt_Quoted_Days, OpBuySell, alt_Quoted_Days.Count(), tenor_days);
-                        mid_USD_IR_for_T_days = objNumericalFunctions.CubicSpline(Quoted_USD_ir_Days, mid_USD_ir_Quoted, Quoted_USD_ir_Days.Count(), tenor_days);
+                        mid_altccy_IR_for_T_days = objNumericalFunctions.CubicSpline(alt_Quoted_Days, OpBuySell, Left_UBOUND, tenor_days);
+                        mid_USD_IR_for_T_days = objNumericalFunctions.CubicSpline(Quoted_USD_ir_Days, mid_USD_ir_Quoted, USD_UBOUND, tenor_days);
                     }
                     else
                     {
