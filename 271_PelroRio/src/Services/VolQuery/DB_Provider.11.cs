@@ -363,7 +363,7 @@ namespace PelroRio.Services.VolQuery
                 // Same closed form. NPA never reaches the bisection or Newton paths.
                 v = S0 * Math.Exp((r2 - r1 + 0.5 * vol * vol) * T_year - multi_flag * vol * Math.Sqrt(T_year) * NormSInv(T * givenDelta));
             }
-            else if (UseBisectionForStrike)
+            else if (UseBisectionForStrike && (String.Compare(callPutFlag, "C", true) == 0))
             {
                 v = bisectionForStrike(callPutFlag, deltaAdjType, deltaType, givenDelta, S0, r1, r2, T_year, vol);
             }
