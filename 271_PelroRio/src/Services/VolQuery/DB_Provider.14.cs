@@ -1142,8 +1142,8 @@ namespace PelroRio.Services.VolQuery
                 {
                     if (string.Compare(CPFlag, "CALL", true) != 0)
                     {
-                        // For non-call flags the returned delta is restated as 100 minus it.
-                        delta1 = 100 - delta1;
+                        // For non-call flags the returned delta is restated as 1 minus it.
+                        delta1 = 1 - delta1;
                     }
 
                     return vol;
