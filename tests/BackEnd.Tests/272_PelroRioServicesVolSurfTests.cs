@@ -478,7 +478,7 @@ namespace BackEnd.Tests
         }
 
         // The daily vols from the first quoted maturity (30 days) on, as many as the surface spans up to the 365-day horizon:
-        // the first carries the variance of its 30 days, sqrt(100 * 30), the rest the flat 10.
+        // the first, as the rest, the flat 10 (not the variance of its 30 days, sqrt(100 * 30)).
         [Fact]
         public void VolQuery_DailyVolDetails_AsksTheEngineUpToTheHorizon()
         {
@@ -486,7 +486,7 @@ namespace BackEnd.Tests
             string body = GetJson("VolQuery", "DailyVolDetails",
                 "Request", VolQueryRequest.Replace("\"DeltaAdjType\":\"Non Prem Adj\",", "").Replace("\"InputFixingDays\":[45],\"InputForwardDays\":[47],", ""));
             string[] daily = System.Text.RegularExpressions.Regex.Match(body, "\"OutputDailyVol\":\\[([^\\]]*)\\]").Groups[1].Value.Split(',');
-            Assert.Equal(System.Math.Sqrt(100 * 30), double.Parse(daily[30], System.Globalization.CultureInfo.InvariantCulture), 9);
+            Assert.Equal(10, double.Parse(daily[30], System.Globalization.CultureInfo.InvariantCulture), 9);
             Assert.Equal(new[] { "0", "10", "10", "0" }, new[] { daily[29], daily[31], daily[365], daily[366] });
             Assert.Contains("\"responseMsg\":true", body);
         }

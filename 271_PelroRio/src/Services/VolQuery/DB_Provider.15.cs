@@ -139,16 +139,11 @@ namespace PelroRio.Services.VolQuery
                     if (ActivateFlag[3] == 'Y')
                     {
                         if (pp1 < 0.00000001) pp1 = 0.00000001;
-                        else if (pp1 > 999)
+                        else if (pp1 > 9.99)
                         {
                             // This clamp block runs only when getBidAskVol did not return 1. In
-                            // that case any bid between 1e-8 and 999 is reset to Mid_Vol, and
-                            // anything above 999 becomes 0.0999.
-                            pp1 = 0.0999;
-                        }
-                        else
-                        {
-                            pp1 = Mid_Vol;
+                            // that case a bid above 9.99 becomes 9, as for the ask.
+                            pp1 = 9;
                         }
                     }
                     if (ActivateFlag[4] == 'Y')
@@ -251,7 +246,7 @@ namespace PelroRio.Services.VolQuery
             }
 
             //Call block of   PELRORIO_GETVOLATILITY_PREMIUM_GREEKS
-            if (string.Compare(PA_NPA_Flag, "NPA") == 0 || string.Compare(PA_NPA_Flag, " Non Prem Adj") == 0)
+            if (string.Compare(PA_NPA_Flag, "NPA") == 0 || string.Compare(PA_NPA_Flag, "Non Prem Adj") == 0)
             {
                 if (string.Compare(DeltaCcy, ccy1, true) == 0 && string.Compare(PremCcy, ccy2, true) == 0)
                 {
@@ -835,10 +830,10 @@ namespace PelroRio.Services.VolQuery
                         // Example: variance 0.3 at day 30 gives sqrt(0.01) = 0.10.
                         dblFinal_Period_Vol[tpot] = Math.Pow(var_interpolated2[tpot, 1] / tpot, 0.5);
                     }
-                    if (tpot == pp_days && tpot == 1)
+                    if (tpot == pp_days)
                     {
                         // The first day has no previous entry to subtract, so its daily vol comes
-                        // from its own total variance.
+                        // from its own total variance averaged over its days.
                         dblDailyVol[tpot] = Math.Pow(Math.Abs(var_interpolated2[tpot, 1] / tpot), 0.5);
                     }
                     else
