@@ -591,11 +591,14 @@ namespace PelroRio.Services.VolQuery
             // iteration cap for the delta-vol loop; 1000 when not configured
             string strIterationCount = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("VolQueryDLL_DeltaVol_LoopBreakingCount", 0, "");
             double iterationCount = 0;
-            // Only an empty config value sets the cap to 1000; any other value leaves
-            // iterationCount at 0, and the do/while then runs exactly one pass.
+            // An empty config value sets the cap to 1000; any other value is read as the cap.
             if (String.Compare(strIterationCount, "") == 0)
             {
                 iterationCount = 1000;
+            }
+            else
+            {
+                iterationCount = Convert.ToDouble(strIterationCount);
             }
 
             #region code to account for settlement date mismatch for security master greeks
@@ -742,7 +745,10 @@ namespace PelroRio.Services.VolQuery
                         if (Math.Abs(delta1 * 100) > maximumDeltaAllowedForLookup && String.Compare(PA_NPA_Flag, "NPA", true) == 0)
                         {
                             // make the delta flow into the interpolation scheme and ride on the curve - dirty fix
-                            delta1 = maximumDeltaAllowedForLookup / 100;
+                            if (VolMethodType.Trim().Equals("1") && String.Compare(CPFlag, "CALL", true) == 0)
+                                delta1 = minimumDeltaAllowedForLookup / 100;
+                            else
+                                delta1 = maximumDeltaAllowedForLookup / 100;
                             intToMin = true;
                         }
                     }
