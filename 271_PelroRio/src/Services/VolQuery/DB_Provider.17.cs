@@ -875,7 +875,7 @@ namespace PelroRio.Services.VolQuery
 
                 double dblAddForThisDate = 0;
                 int iCountAlphabet = 0;
-                double[] D = new double[iSubCount];
+                double[] D = new double[iSubCount + 1];
 
                 iDayCnt = Convert.ToInt32(SVs[0].VS_Mat);
                 k = 0;
@@ -1015,7 +1015,7 @@ namespace PelroRio.Services.VolQuery
                     // interval's variance.
                     AdjustingFactor[iCycleExpiryDays] = AdjustingFactor[iCycleExpiryDays] - dblWeekendVariance - dblOtherVariance;
 
-                    if (return_tenor_var[iCycleExpiryDays] < 0)
+                    if (AdjustingFactor[iCycleExpiryDays] < 0 && (dblWeekendVariance + dblOtherVariance) > 0)
                     {
                         return ProcessStatus.NEGATIVE_VARIANCE;
                     }
