@@ -61,8 +61,8 @@ namespace PelroRio.Services.VolQuery
 			HDays[0] = 0.0;
 			ExtrapolatePoint[0] = 0;
 
-			// Any exception is swallowed by the empty catch, and the method still returns
-			// PS_SUCCESSFUL. Outputs may then be only partly written.
+			// Any exception is caught, and the method returns PS_UNSUCCESSFUL. Outputs may
+			// then be only partly written.
 			try{
                 // find total days to vol days(HDays) and to big holiday days(NDays) ,row to
 				// start the estrapolation 	
@@ -419,6 +419,7 @@ namespace PelroRio.Services.VolQuery
 			} 
 			catch 
 			{ 			
+				return ProcessStatus.PS_UNSUCCESSFUL;
 			}
 			return ProcessStatus.PS_SUCCESSFUL;		
 		
@@ -718,6 +719,7 @@ namespace PelroRio.Services.VolQuery
 			} 
 			catch 
 			{ 			
+				return ProcessStatus.PS_UNSUCCESSFUL;
 			}
 			return ProcessStatus.PS_SUCCESSFUL;		
 		
@@ -1106,6 +1108,7 @@ namespace PelroRio.Services.VolQuery
 			} 
 			catch 
 			{ 			
+				return ProcessStatus.PS_UNSUCCESSFUL;
 			}
 			return ProcessStatus.PS_SUCCESSFUL;		
 		
@@ -1151,7 +1154,8 @@ namespace PelroRio.Services.VolQuery
                         // SD_ExpiryDays.
                         do
                         {
-                            // A row past every special day leaves flag at its previous value.
+                            // A row past every special day is not a special day, so flag stays true.
+                            flag = true;
                             for (int n = 0; n < SHCount; n++)
                             {
                                 if (row == SHd[n].SD_ExpiryDays)
@@ -1195,7 +1199,7 @@ namespace PelroRio.Services.VolQuery
                         // day already carries the end volatility.
                         for (i = 1; i <= total_decay_days - 1; i++)
                         {
-                            SHd[tempCnt + 1].SD_ExpiryDays = Convert.ToInt32(newExpiryDays[i - 1]);
+                            SHd[tempCnt + 1].SD_ExpiryDays = Convert.ToInt32(newExpiryDays[k - total_decay_days + i - 1]);
                             SHd[tempCnt + 1].SD_DailyVol = Math.Exp(decay * i) * ExpiryVol;
                             SHd[tempCnt + 1].SD_DecayDays = "0";
                             SHd[tempCnt + 1].SD_HolidayType = "OTHER";
