@@ -128,7 +128,8 @@ namespace PelroRio.Services.VolQuery
                 + "@CcyPair" + " when Left(" + "@CcyPair" + ",3) + ' - %%%' then " + "@CcyPair" + " when '%%% - ' + Right(" + "@CcyPair" + ",3) then " + "@CcyPair" + " Else Holiday_Pair" + " "
                 + " End" + "  as CcyPair "
                 + " , UPPER(Holiday_Type) As Holiday_Type"
-                + " , Misc1 as Decay_Days");
+                + " , Misc1 as Decay_Days"
+                + " , Holiday_Date As Expiary_Date");
                 oStmtBuilder.Append("  FROM ");
                 oStmtBuilder.Append(PELRORIO_DBN.Instance().DefinitionDBName);
                 oStmtBuilder.Append("..Special_Dates_Trader As OuterTab " + DB_Com_Methods.WNLC());
@@ -176,7 +177,11 @@ namespace PelroRio.Services.VolQuery
                 {
                     for (; DecayCount1 < oTable.Rows.Count; DecayCount1++)
                     {
-                        SHd[DecayCount1].SD_DecayDays = Convert.ToString(oTable.Rows[DecayCount1]["Decay_Days"]);
+                        for (int HolidayIndex = 0; HolidayIndex < SpecialHolidayCount; HolidayIndex++)
+                        {
+                            if (SHd[HolidayIndex].SD_ExpiryDate == Convert.ToString(oTable.Rows[DecayCount1]["Expiary_Date"]))
+                                SHd[HolidayIndex].SD_DecayDays = Convert.ToString(oTable.Rows[DecayCount1]["Decay_Days"]);
+                        }
                     }
                 }
 
@@ -513,9 +518,9 @@ namespace PelroRio.Services.VolQuery
                 oTable = new DataTable();
                 sbStmt = new StringBuilder();
                 sbStmt.Append("select cast(DATEDIFF(day, dateadd(day," + "@lower" + ",getdate()),");
-                sbStmt.Append("dateadd(" + "@datePart" + "," + "@tenorStr" + ",getdate())) as float) as maxDays");
+                sbStmt.Append("dateadd(" + sDatePart + "," + "@tenorStr" + ",getdate())) as float) as maxDays");
                 sbStmt.Append(",cast(DATEDIFF(day, dateadd(day," + "@upper" + ",getdate()),");
-                sbStmt.Append("dateadd(" + "@datePart" + "," + "@tenorStr" + ",getdate())) as float) as minDays");
+                sbStmt.Append("dateadd(" + sDatePart + "," + "@tenorStr" + ",getdate())) as float) as minDays");
 
                 parameters[0] = new SqlParameter("@lower", sBarriersLower);
                 parameters[1] = new SqlParameter("@datePart", sDatePart);
@@ -569,7 +574,7 @@ namespace PelroRio.Services.VolQuery
                 // Start:Changed to Include Sat/Sun Handling in maturity dates
                 // Query Starts with date addition which could be either Sat or Sun.If Sat makes it Monday or if Sun makes it Monday
                 sbStmt.Append("DECLARE @DateAfterAddition AS DATE\n");
-                sbStmt.Append("SET @DateAfterAddition = dateadd(" + "@datePart" + "," + "@tenorStr" + ",getdate())");
+                sbStmt.Append("SET @DateAfterAddition = dateadd(" + sDatePart + "," + "@tenorStr" + ",getdate())");
 
                 // now if the addition falls on Sunday then make it Monday
 
@@ -645,6 +650,7 @@ namespace PelroRio.Services.VolQuery
             catch (System.Exception Ex)
             {
                 oLogger.LogInformationMessage(Ex.GetBaseException().Message);
+                retStatus = ProcessStatus.PS_UNSUCCESSFUL;
             }
             finally
             {
