@@ -117,9 +117,10 @@ internal partial class DB_Provider
     }
 	catch(Exception e)
 	{
-		 // A failure here is logged and the method carries on. USD_Final_Counter then keeps
-		 // whatever value it reached before the error.
+		 // A failure here is logged and the method returns PS_UNSUCCESSFUL, as the USD curve
+		 // is needed by the rate calculation.
 		 oLogger.LogInformationMessage(e.GetBaseException().Message);
+		 return ProcessStatus.PS_UNSUCCESSFUL;
 	}
 	finally
 	{
@@ -317,11 +318,12 @@ internal partial class DB_Provider
 			   {
 					objIR_SWAP[USD_Counter]= new IR_SWAP_POINTS();
 			   }
-				// A NULL spot bid or ask is taken as 0, so a one-sided quote halves the mid. For
-				// example, a bid of 1.2000 with a NULL ask gives a mid of 0.6000.
+				// A NULL spot bid or ask leaves no valid mid, so the request fails as it does
+				// when no spot rate is found.
 				if (resultDataTable.Rows[USD_Counter]["SpotBid_AdjTod"].Equals(DBNull.Value))
 				{
-				  objIR_SWAP[USD_Counter].BID_Spot = 0.00;
+				  oLogger.LogInformationMessage("Error on Spot Rate ");
+				  return ProcessStatus.PS_UNSUCCESSFUL;
 				}
 				else
 				{	
@@ -329,7 +331,8 @@ internal partial class DB_Provider
 				}
 				if (resultDataTable.Rows[USD_Counter]["SpotAsk_AdjTod"].Equals(DBNull.Value))
 				{
-				  objIR_SWAP[USD_Counter].ASK_Spot = 0.00;
+				  oLogger.LogInformationMessage("Error on Spot Rate ");
+				  return ProcessStatus.PS_UNSUCCESSFUL;
 				}
 				else
 				{
