@@ -121,9 +121,9 @@ namespace PelroRio.Services.VolQuery
             }
             catch (Exception ex)
             {
-                // A failure in this block is logged only. The method then carries on with whatever
-                // objIR_SWAP already holds, and All_Rows may still be 0.
+                // A failure in this block is logged and the method reports it as unsuccessful.
                 oLogger.LogInformationMessage(ex.GetBaseException().Message);
+                return ProcessStatus.PS_UNSUCCESSFUL;
             }
             finally
             {
