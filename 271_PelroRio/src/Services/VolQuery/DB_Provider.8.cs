@@ -477,8 +477,8 @@ namespace PelroRio.Services.VolQuery
                             }
                             else if (whichIRNeeded == 1)
                             {
-                                IR1[index2] = RATE15_2;
-                                IR1[index2 + 1] = RATE16_2;
+                                IR1[index2] = RATE16_2;
+                                IR1[index2 + 1] = RATE15_2;
                             }
                             else
                             {
