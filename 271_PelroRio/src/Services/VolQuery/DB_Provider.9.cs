@@ -611,8 +611,8 @@ namespace PelroRio.Services.VolQuery
                             {
                                 if (whichIRNeeded == 1)
                                 {
-                                    IR1[ii] = bid_ir2;
-                                    IR1[ii + 1] = ask_ir2;
+                                    IR1[ii] = ask_ir2;
+                                    IR1[ii + 1] = bid_ir2;
                                 }
                                 else
                                 {
@@ -668,7 +668,7 @@ namespace PelroRio.Services.VolQuery
                             else
                             {
                                 // The orderings in this branch and in the USDPosition 1 branch
-                                // differ only in the put-side SELL case. Keep them in step
+                                // are the same. Keep them in step
                                 // deliberately when editing.
                                 if (whichIRNeeded == 1)
                                 {
