@@ -320,6 +320,8 @@ namespace PelroRio.Services.VolQuery
                     olibSB.Append(",SoftMaturity_Term2");
                     olibSB.Append(",Source_Delta_Type_Term2");
                     olibSB.Append(",Source_ATM_Type_Term2");
+                    olibSB.Append(",Source_Delta_Type_Term3");
+                    olibSB.Append(",Source_ATM_Type_Term3 ");
 
                     olibSB.Append("FROM " + PELRORIO_DBN.Instance().DefinitionDBName +"..crossdef  " + DB_Com_Methods.WNLC());
                     olibSB.Append(" where Code=" + ("@CcyPair"));
