@@ -369,13 +369,13 @@ namespace PelroRio.Services.VolQuery
                 TSD_Vol = objVolqueryRequest.inputExpiryDays[0];
 
                 int num_Wnds = Convert.ToInt32(TSD_Vol);
-                double[] VS_Mat = new double[num_Wnds];
+                double[] VS_Mat = new double[Math.Max(num_Wnds, i)];
                 double[] MidVolatilities = new double[num_Wnds];
                 bool NO_SDS_Matches = false;
                 string ExpandedPairs = "";
                 double[] ExpPairDirection = new double[num_Wnds];
-                double[] Wnd_IRCcy1 = new double[num_Wnds + 2];
-                double[] Wnd_IRCcy2 = new double[num_Wnds + 2];
+                double[] Wnd_IRCcy1 = new double[Math.Max(num_Wnds, i) + 2];
+                double[] Wnd_IRCcy2 = new double[Math.Max(num_Wnds, i) + 2];
 
                 int Global_NumStdVolSrf = i;
                 for (int m = 0; m < Global_NumStdVolSrf; m++)
@@ -525,6 +525,7 @@ namespace PelroRio.Services.VolQuery
 
                 double[] strikeArray = new double[dimension];
                 double[] previousOptionPrice = new double[dimension];
+                MidVolatilities = new double[Math.Max(num_Wnds, dimension)];
                 double arbitragePeakFirst = 0, arbitragePeakSecond = 0, finalArbitrageDouble = 0;
 
                 bool checkVolSurface = false;
