@@ -188,7 +188,7 @@ namespace PelroRio.Services.VolQuery
             }
             // Puts back the call/put flag exactly as the caller sent it. Up to here the
             // upper-cased and defaulted value was used, so IGP and the spread code get the raw
-            // text, and a lower-case "call" compares as not "CALL" further down.
+            // text.
             inputCPFlag = tempInputFlag;
 
             // Step 05.1: Change the Hidden Risk interpolation method
@@ -224,9 +224,9 @@ namespace PelroRio.Services.VolQuery
                 if (VolQueryProcess_FN_ == ProcessStatus.PS_SUCCESSFUL && String.Compare(inputTSDFlag, "XMLAPX") == 0)
                 {
                     // Spread widening runs only for XMLAPX quotes that came back successful and
-                    // carry a positive notional. The bid vol is pushed down and the ask vol up,
+                    // carry a positive USD notional. The bid vol is pushed down and the ask vol up,
                     // strike by strike.
-                    if (notional > 0 || USDNotional > 0)
+                    if (USDNotional > 0)
                     {
                         // For every strike up to StrikeCount, this reads inputSDValue, inputIR1,
                         // inputIR2, inputForward_Days and inputFixing_Days by index, so each must
@@ -242,7 +242,7 @@ namespace PelroRio.Services.VolQuery
                             double BidBestVol = Output_Bid_Vol_PC[i] / 100;
                             double BidImpFwdPts = inputForward_Days[i];
                             double BidCcy1T2 = inputFixing_Days[i];
-                            bool BidIsCall = (String.Compare(inputCPFlag, "CALL") == 0 ? true : false);
+                            bool BidIsCall = (String.Compare(inputCPFlag, "PUT", true) != 0 ? true : false);
 
                             double postSpreadBidVol = getPostSpreadedVol(BidSpotFx, BidFwdFx, BidBestCcy1IR, BidBestCcy2IR, BidBestVol, BidImpFwdPts, BidCcy1T2, BidIsCall, notional, USDNotional, adjustedSpread, inputCcy1Basis, "BID");
                             Output_Bid_Vol_PC[i] = postSpreadBidVol * 100;
@@ -254,7 +254,7 @@ namespace PelroRio.Services.VolQuery
                             double AskBestVol = Output_Ask_Vol_PC[i] / 100;
                             double AskImpFwdPts = inputForward_Days[i];
                             double AskCcy1T2 = inputFixing_Days[i];
-                            bool AskIsCall = (String.Compare(inputCPFlag, "CALL") == 0 ? true : false);
+                            bool AskIsCall = (String.Compare(inputCPFlag, "PUT", true) != 0 ? true : false);
 
                             double postSpreadAskVol = getPostSpreadedVol(AskSpotFx, AskFwdFx, AskBestCcy1IR, AskBestCcy2IR, AskBestVol, AskImpFwdPts, AskCcy1T2, AskIsCall, notional, USDNotional, adjustedSpread, inputCcy1Basis, "OFFER");
                             Output_Ask_Vol_PC[i] = postSpreadAskVol * 100;
@@ -372,8 +372,6 @@ namespace PelroRio.Services.VolQuery
                 newFinalprice = newprice - spreadSize;
 
             }
-            // Dividing by USDNotional fails when only notional was positive and USDNotional is 0:
-            // the result is NaN, and that goes into the solver.
             double spreadedPrice = (newFinalprice / USDNotional) * 100; //Premium in %
             // Turns the percent premium back into the same units as calcCall, so ImpliedVol
             // compares like with like.
