@@ -793,6 +793,13 @@ namespace PelroRio.Services.VolQuery
                             yVol[3] = _25dPV_Final_Period_Vol[Fixing_Days_Cnt] / 100;
                             yVol[4] = _10dPV_Final_Period_Vol[Fixing_Days_Cnt] / 100;
                         }
+                        if (string.Compare(VolType, "ATM", true) == 0 || string.Compare(VolType, "ATM-Cross", true) == 0)
+                        {
+                            yVol[0] = yVol[2];
+                            yVol[1] = yVol[2];
+                            yVol[3] = yVol[2];
+                            yVol[4] = yVol[2];
+                        }
                         // Tolerance and iteration count handed to the strike-to-delta solver.
                         double solve01 = 0.00000001;
                         int iteration = 5;
@@ -983,6 +990,7 @@ namespace PelroRio.Services.VolQuery
                         {
                             oLogger.LogInformationMessage("Final Mid Vol " + Output_Mid_Vol_PC[p].ToString());
                         }
+                        timeInterpolationMethod = method;
                     }
                     else if (string.Compare(SDFlag, "DELTA", true) == 0)
                     {
@@ -1020,6 +1028,13 @@ namespace PelroRio.Services.VolQuery
                             D_ATMVol = ATM_Final_Period_Vol[Fixing_Days_Cnt] / 100;
                             yVol[3] = _25dPV_Final_Period_Vol[Fixing_Days_Cnt] / 100;
                             yVol[4] = _10dPV_Final_Period_Vol[Fixing_Days_Cnt] / 100;
+                        }
+                        if (string.Compare(VolType, "ATM", true) == 0 || string.Compare(VolType, "ATM-Cross", true) == 0)
+                        {
+                            yVol[0] = yVol[2];
+                            yVol[1] = yVol[2];
+                            yVol[3] = yVol[2];
+                            yVol[4] = yVol[2];
                         }
                         if (Debug_ini)
                         {
