@@ -544,13 +544,15 @@ namespace PelroRio.Services.VolQuery
                 if (String.Compare(CPFlag, "CALL", true) == 0)
                 {
                     Strike_Buffer = K;
-                    // The request was built once, before the loop, and is passed unchanged on
-                    // every pass; only K and outputMid_1 change between passes.
+                    // The request was built once, before the loop; only its strike slot is
+                    // updated on each pass.
+                    iVolReq.inputSDValue[0] = K;
                     oVolResp = oVolQuery.PelroRio_VolQuery(iVolReq);
                 }
                 else
                 {
-                    Strike_Buffer = outputMid_1[0];
+                    Strike_Buffer = K;
+                    iVolReq.inputSDValue[0] = outputMid_1[0];
                     oVolResp = oVolQuery.PelroRio_VolQuery(iVolReq);
                 }
 
@@ -602,7 +604,7 @@ namespace PelroRio.Services.VolQuery
 
             // With no usable vol from the surface the strike is reported as 0 and the method
             // returns 0, so callers must treat 0 as "no strike found".
-            if (Iterations == 50 || volRequired == 0)
+            if (Math.Abs(K - Strike_Buffer) > Precision || volRequired == 0)
             {
                 strike = 0;
                 return 0;
