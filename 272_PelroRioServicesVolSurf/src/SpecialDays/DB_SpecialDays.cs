@@ -146,12 +146,13 @@ namespace PelroRio.Services.VolSurf.SpecialDays
                     // batch binds the current entry's values.
                     sbSql.Append(" Delete ");
                     sbSql.Append(" FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Special_Dates_Trader ").Append(DB_Com_Methods.WRLC()).Append(" WHERE  1 = 1 ");
-                    // When CcyPair is empty the date and type conditions are added twice, and the
-                    // pair condition below still requires Holiday_Pair to equal the empty string.
+                    // When CcyPair is empty only the date and type conditions are added;
+                    // otherwise the pair condition is added as well.
                     if (Request[i].CcyPair == "")
                     {
                         sbSql.Append("And Holiday_Date = ").Append(" @Date ").Append(" AND Definition_Type = ").Append(" @DefinitionType ");
                     }
+                    else
                     sbSql.Append("And Holiday_Date = ").Append(" @Date ").Append(" AND Definition_Type = ").Append(" @DefinitionType ").Append(" AND Holiday_Pair =  ").Append(" @CcyPair ");
 
                     objIns[0] = objAccessor.GetINParameter("@Date", Request[i].Date, DbType.String);
@@ -194,8 +195,8 @@ namespace PelroRio.Services.VolSurf.SpecialDays
                 objAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 IDbDataParameter[] objIns = new IDbDataParameter[5];
 
-                // For DCD the save goes to PairHolidayVolatility, while the list query reads DCD
-                // from the sales table.
+                // For DCD the save goes to the sales table, which is where the list query reads
+                // DCD from.
                 if (InserUpdatePairHolRequest.UserCalculatingVolsLocal != "" && InserUpdatePairHolRequest.UserCalculatingVolsLocal != null)
                 {
                     if (InserUpdatePairHolRequest.UserCalculatingVolsLocal.Trim().ToUpper() == "TRADERS")
@@ -208,7 +209,7 @@ namespace PelroRio.Services.VolSurf.SpecialDays
                     }
                     else if (InserUpdatePairHolRequest.UserCalculatingVolsLocal.Trim().ToUpper() == "DCD")
                     {
-                        TableName = "PairHolidayVolatility";
+                        TableName = "Special_Dates_Sales";
                     }
                 }
 
