@@ -1018,7 +1018,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
                             sbSql.AppendLine(" , VS.Interpolation_Method");
                             sbSql.AppendLine(" From " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH(NOLOCK)");
                             sbSql.AppendLine(" Left Outer join");
-                            sbSql.AppendLine(" (select Pair, min(Interpolation_Method) as Interpolation_Method from " + PELRORIO_DBN.Instance().RatesDBName + "..volatilitySurface (NOLOCK) group by Pair) VS");
+                            sbSql.AppendLine(" (select Pair" + (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableVolset", Request.EntityId) ? ", VOLSET" : "") + ", min(Interpolation_Method) as Interpolation_Method from " + PELRORIO_DBN.Instance().RatesDBName + "..volatilitySurface (NOLOCK) group by Pair" + (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableVolset", Request.EntityId) ? ", VOLSET" : "") + ") VS");
                             sbSql.AppendLine(" On VS.Pair = CD.Code");
                             // Append without a line break, so the volset filter is appended
                             // straight after the parameter name with its leading space.
@@ -1070,7 +1070,7 @@ namespace PelroRio.Services.VolSurf.VolQuery
                             sbSql.AppendLine("  ,VS.Interpolation_Method");
                             sbSql.AppendLine(" From " + PELRORIO_DBN.Instance().DefinitionDBName + "..CrossDef CD WITH(NOLOCK)");
                             sbSql.AppendLine("  Left Outer join");
-                            sbSql.AppendLine("  (select Pair, min(Interpolation_Method) as Interpolation_Method from " + PELRORIO_DBN.Instance().RatesDBName + "..volatilitySurface (NOLOCK) group by Pair) VS");
+                            sbSql.AppendLine("  (select Pair" + (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableVolset", Request.EntityId) ? ", VOLSET" : "") + ", min(Interpolation_Method) as Interpolation_Method from " + PELRORIO_DBN.Instance().RatesDBName + "..volatilitySurface (NOLOCK) group by Pair" + (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableVolset", Request.EntityId) ? ", VOLSET" : "") + ") VS");
                             sbSql.AppendLine("  On VS.Pair = CD.Code");
                             sbSql.AppendLine(" Where CD.Code = @CcyPair");
                             if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableVolset", Request.EntityId))
