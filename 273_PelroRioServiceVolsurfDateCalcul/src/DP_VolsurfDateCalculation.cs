@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Text;
 using PelroRio.NDLib.Core.Com;
 using PelroRio.SVCLib.Core.Com;
@@ -210,7 +211,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'GetVolatilitySurfaceData' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'GetVolatilitySurfaceData' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -260,7 +261,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getDrCrSettlementDays' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getDrCrSettlementDays' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -306,7 +307,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getDrCrSettlementDays' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getDrCrSettlementDays' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -345,7 +346,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getLeftRightCurrency' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getLeftRightCurrency' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -388,7 +389,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'getProductID' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'getProductID' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -437,7 +438,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'getProductID' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'getProductID' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -475,9 +476,9 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Date_Lookup WITH (NOLOCK)");
                 SqlQry.Append(" WHERE (");
                 SqlQry.Append(" 	Pair_Code IN (");
-                SqlQry.Append(" 		 '@Currency_Pair' ");
-                SqlQry.Append(" 		,'@Deposit_Currency - ANY' ");
-                SqlQry.Append(" 		,'ANY - @Alternate_Currency'");
+                SqlQry.Append(" 		 @Currency_Pair ");
+                SqlQry.Append(" 		,@Deposit_Currency + ' - ANY' ");
+                SqlQry.Append(" 		,'ANY - ' + @Alternate_Currency");
                 SqlQry.Append(" 		,'ANY - ANY'");
                 SqlQry.Append(" 		)");
                 SqlQry.Append(" 	OR (");
@@ -486,16 +487,16 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry.Append(" 		(Reverse_YN = 'Y')");
                 SqlQry.Append(" 		AND (");
                 SqlQry.Append(" 			Reverse_Pair IN (");
-                SqlQry.Append("										'@Currency_Pair'");
-                SqlQry.Append(" 										,'@Deposit_Currency - ANY'");
-                SqlQry.Append(" 										,'ANY - @Alternate_Currency'");
+                SqlQry.Append("										@Currency_Pair");
+                SqlQry.Append(" 										,@Deposit_Currency + ' - ANY'");
+                SqlQry.Append(" 										,'ANY - ' + @Alternate_Currency");
                 SqlQry.Append(" 										,'ANY - ANY'");
                 SqlQry.Append(" 										)");
                 SqlQry.Append(" 			)");
                 SqlQry.Append(" 		)");
                 SqlQry.Append(" 	)");
-                // @T_Date is sent as text made by DateTime.ToString, so the thread culture's date
-                // format must be one the server can convert. Only the date part is compared.
+                // @T_Date is sent as culture-independent yyyyMMdd text, which the server converts
+                // the same way under any date format setting. Only the date part is compared.
                 SqlQry.Append(" AND CONVERT(date, Transaction_Date) = CONVERT(date, @T_Date)");
                 SqlQry.Append(" AND UPPER(Tenor_Code) IN (");
                 // Tenor_Code matches either the upper-cased tenor or the tenor code exactly as
@@ -521,7 +522,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry.Append(" 	)");
 
                 paraArr[0] = Con.GetINParameter("@Alternate_Currency", Alternate_Currency, DbType.String);
-                paraArr[1] = Con.GetINParameter("@T_Date", T_date.ToString(), DbType.String);
+                paraArr[1] = Con.GetINParameter("@T_Date", T_date.ToString("yyyyMMdd", CultureInfo.InvariantCulture), DbType.String);
                 paraArr[2] = Con.GetINParameter("@Tenor", Tenor, DbType.String);
                 paraArr[3] = Con.GetINParameter("@Tenor_Code", TenorCode, DbType.String);
                 paraArr[4] = Con.GetINParameter("@DCDDEN_CheckValueDaysForDateLookUP", DCDDEN_CheckValueDaysForDateLookUP, DbType.String);
@@ -536,7 +537,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'GetDateLookUpCount' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'GetDateLookUpCount' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -575,18 +576,18 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry.Append(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Date_Lookup WITH (NOLOCK)");
                 SqlQry.Append(" WHERE (");
                 SqlQry.Append(" 	Pair_Code IN (");
-                SqlQry.Append(" 	           '@Currency_Pair'");
-                SqlQry.Append(" 		      ,'@Deposit_Currency - ANY' ");
-                SqlQry.Append(" 		      ,'ANY - @Alternate_Currency' ");
+                SqlQry.Append(" 	           @Currency_Pair");
+                SqlQry.Append(" 		      ,@Deposit_Currency + ' - ANY' ");
+                SqlQry.Append(" 		      ,'ANY - ' + @Alternate_Currency ");
                 SqlQry.Append(" 		      ,'ANY - ANY'");
                 SqlQry.Append(" 		     )");
                 SqlQry.Append(" 	OR (");
                 SqlQry.Append(" 		(Reverse_YN = 'Y')");
                 SqlQry.Append(" 		AND (");
                 SqlQry.Append(" 			Reverse_Pair IN (");
-                SqlQry.Append(" 				          '@Currency_Pair'");
-                SqlQry.Append(" 				         ,'@Deposit_Currency - ANY' ");
-                SqlQry.Append(" 				         ,'ANY - @Alternate_Currency' ");
+                SqlQry.Append(" 				          @Currency_Pair");
+                SqlQry.Append(" 				         ,@Deposit_Currency + ' - ANY' ");
+                SqlQry.Append(" 				         ,'ANY - ' + @Alternate_Currency ");
                 SqlQry.Append(" 				         ,'ANY - ANY'");
                 SqlQry.Append(" 				      )");
                 SqlQry.Append(" 			)");
@@ -613,7 +614,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
                 SqlQry.Append(" ORDER BY CONVERT(INT, Selection_Priority) DESC, Pair_Type");
 
                 paraArr[0] = Con.GetINParameter("@Alternate_Currency", Alternate_Currency, DbType.String);
-                paraArr[1] = Con.GetINParameter("@T_Date", T_date.ToString(), DbType.String);
+                paraArr[1] = Con.GetINParameter("@T_Date", T_date.ToString("yyyyMMdd", CultureInfo.InvariantCulture), DbType.String);
                 paraArr[2] = Con.GetINParameter("@Tenor", Tenor, DbType.String);
                 paraArr[3] = Con.GetINParameter("@Tenor_Code", TenorCode, DbType.String);
                 paraArr[4] = Con.GetINParameter("@DCDDEN_CheckValueDaysForDateLookUP", DCDDEN_CheckValueDaysForDateLookUP, DbType.String);
@@ -625,7 +626,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'getVSFMDates' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'getVSFMDates' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -663,7 +664,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getHOLDate' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getHOLDate' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -720,7 +721,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getGCCAssetDef' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getGCCAssetDef' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -781,7 +782,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_isDateModeExist' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_isDateModeExist' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -826,7 +827,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getHolidaySetting' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getHolidaySetting' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -877,7 +878,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getHolidayWeekdayForGCC' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getHolidayWeekdayForGCC' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -939,7 +940,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getHolidayAsset' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getHolidayAsset' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -990,7 +991,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getHolidayCalenderForGCC' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getHolidayCalenderForGCC' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -1071,7 +1072,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getHolidayCalender' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getHolidayCalender' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -1134,7 +1135,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getCcy_WD' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getCcy_WD' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -1189,7 +1190,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getOptionCutCcy' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getOptionCutCcy' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -1244,7 +1245,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_getCcyNDF' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_getCcyNDF' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
@@ -1290,7 +1291,7 @@ namespace PelroRio.Service.VolsurfDateCalculation
             }
             catch (Exception e)
             {
-                oLogger.LogErrorMessage("Error in function 'DB_GetProductIDForProductName' " + e.InnerException.ToString());
+                oLogger.LogErrorMessage("Error in function 'DB_GetProductIDForProductName' " + (e.InnerException != null ? e.InnerException.ToString() : e.ToString()));
                 throw new PelroRioServiceException(e);
             }
             finally
