@@ -62,9 +62,9 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_FXO_Pending_Price_RFQ_Details_WithRFQId' for DCDRFQID :" + RFQID + " " + exc.Message);
                 }
-                // The rethrow keeps only the inner exception's text; the outer message has already
-                // been logged above.
-                throw (new Exception(exc.InnerException.ToString()));
+                // The rethrow keeps only the inner exception's text when there is one; the outer
+                // message has already been logged above.
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -89,7 +89,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'usp_Get_FXO_Pending_Price_Order_Details_WithRFQId' for DCDRFQID :" + RFQID + " " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -118,7 +118,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'usp_Get_FXO_Pending_Price_Order_Details_WithRFQId' for RFQID :" + RFQID + " " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -155,7 +155,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_QueuetoWriteNamefromPPID' " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -190,7 +190,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_QueuetoReadNamefromPPID' " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -225,7 +225,10 @@ namespace PelroRio.Services.WCFMQService
                 
                 if (oConn.ExecuteStoredProc("usp_Update_FXO_Price_Response_Leg_Details", fParam))
                 {
-                    oLogger.LogInformationMessage("'usp_Update_FXO_Price_Response_Leg_Details' Executed successfully.");
+                    if (oLogger != null)
+                    {
+                        oLogger.LogInformationMessage("'usp_Update_FXO_Price_Response_Leg_Details' Executed successfully.");
+                    }
                     // Output parameters come back as null when the procedure leaves them unset;
                     // TwoStepExecYN then defaults to "N", so no booking is attempted.
                     if (fParam[3].Value == null)
@@ -390,7 +393,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Update_Response_Details' for SP : 'usp_Update_FXO_Price_Response_Leg_Details' with parameter xmlQuoteDetails: " + xmlQuoteDetails + " MsgType: " + MsgType + " " + exc.Message + " " + exc.StackTrace.ToString());
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -425,7 +428,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error occurred at function DB_get_QueueDetails_From_PP() " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -460,7 +463,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'usp_Update_FIX_Link_Status' for DCDRFQID :" + PP_ID + " " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -498,7 +501,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error occurred at function DB_get_QueueDetails_From_PP() " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -526,7 +529,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_EQC_Pending_Suitability_Request_Details_WithRFQId' for RFQID :" + RFQID + " " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -552,7 +555,7 @@ namespace PelroRio.Services.WCFMQService
                 //Update the Details
                 if (oConn.ExecuteStoredProc("usp_Update_Suitability_Response ", fParam.ToArray()))
                 {
-                    if (fParam[2]!=null)
+                    if (fParam[2].Value != null)
                     {
                         RFQID = fParam[2].Value.ToString();
                     }
@@ -569,7 +572,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Update_Suitaibility_Response' for RFQ ID  :" + RFQID + " " + exc.Message);
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
@@ -602,7 +605,7 @@ namespace PelroRio.Services.WCFMQService
                 {
                     oLogger.LogErrorMessage("Error in function 'DB_Get_FIXMessageMapping' for PPCode :" + PPCode + "  MessageType :" + MessageType + "  ProductType :" + ProductType + " " + exc.ToString());
                 }
-                throw (new Exception(exc.InnerException.ToString()));
+                throw (new Exception((exc.InnerException ?? exc).ToString()));
             }
             finally
             {
