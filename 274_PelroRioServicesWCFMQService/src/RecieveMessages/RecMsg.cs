@@ -301,8 +301,9 @@ namespace RecieveMessages
                 oLogger.LogErrorMessage("Error in function OnMessage() " + Ex.Message);
                 oLogger.LogErrorMessage(Ex.StackTrace);
 
-                // An exception here skips the commit, which leaves the message inside an
-                // uncommitted transaction in this session.
+                // An exception here skips the commit, so the open transaction is rolled back and
+                // the message is redelivered.
+                sessionC.Rollback();
                 throw Ex;
             }
         }
