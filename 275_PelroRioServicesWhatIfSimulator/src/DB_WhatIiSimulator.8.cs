@@ -34,6 +34,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 prm[2] = new SqlParameter("@Portfolio", Portfolio ?? "");
                 prm[3] = new SqlParameter("@shareCode", shareCode ?? "");
                 prm[4] = new SqlParameter("@Entity_ID", Entity_ID ?? "");
+                strSQL.AppendLine("Select isnull(sum(T.Qty),0) Qty from (");
                 strSQL.AppendLine("Select ");
                 // PLEDGEIN-SHR and PLEDGEOUT-SHRREL count as positive, and PLEDGEOUT-SHR and
                 // PLEDGEIN-SHRREL count as negative. ND.Misc15 must equal @TransCode, so each sum
@@ -140,6 +141,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 strSQL.AppendLine("\t,CEHDH.CEHDF_Pending_receive_Qty");
                 strSQL.AppendLine("\t,CEHDH.CEHDF_Pending_pay_Qty");
                 strSQL.AppendLine("\t,CEHDH.CEHDF_Pledgedin_Qty");
+                strSQL.AppendLine(") T");
                 // Qty is assigned only here. A failed query or conversion leaves it at 0.0 for the
                 // catch block.
                 Qty = Convert.ToDouble(I_dbConn.ExecuteStringScalar(strSQL.ToString(), prm, "0.0"));
@@ -167,7 +169,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 prm[0] = new SqlParameter("@customerID", customerID ?? "");
                 prm[1] = new SqlParameter("@ccy", ccy ?? "");
                 prm[2] = new SqlParameter("@collateralCode", collateralCode ?? "");
-                strSQL.AppendLine("select initial from " + PELRORIO_DBN.Instance().CollateralDBName +"..Lending_Ratio_Master ");
+                strSQL.AppendLine("select initial, 1 as pri from " + PELRORIO_DBN.Instance().CollateralDBName +"..Lending_Ratio_Master ");
                 strSQL.AppendLine("WHERE Customer_Level = 'INDIVIDUAL'");
                 strSQL.AppendLine("AND Security_Level = 'COLLATERAL'");
                 strSQL.AppendLine("AND ActiveYN = 'Y'");
@@ -176,10 +178,9 @@ namespace PelroRio.Services.WhatIfSimulator
                 strSQL.AppendLine(" and Code = @collateralCode");
                 strSQL.AppendLine(" and Currency  = @ccy");
                 // The union joins the customer's individual ratio with the SYSTEM default ratio.
-                // UNION drops exact duplicates, so equal ratios give one row and different ratios
-                // give two.
+                // The pri column orders the customer's own ratio before the default one.
                 strSQL.AppendLine(" union ");
-                strSQL.AppendLine("select initial from " + PELRORIO_DBN.Instance().CollateralDBName + "..Lending_Ratio_Master ");
+                strSQL.AppendLine("select initial, 2 as pri from " + PELRORIO_DBN.Instance().CollateralDBName + "..Lending_Ratio_Master ");
                 strSQL.AppendLine("WHERE Customer_Level = 'DEFAULT'");
                 strSQL.AppendLine("AND Security_Level = 'COLLATERAL'");
                 strSQL.AppendLine("AND Customer_Pool_name = 'SYSTEM'");
@@ -187,6 +188,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 strSQL.AppendLine("AND Verified_YN = 'Y'");
                 strSQL.AppendLine(" and Currency  = @ccy");
                 strSQL.AppendLine(" and Code = @collateralCode");
+                strSQL.AppendLine(" order by pri");
 
                 return Convert.ToDouble(I_dbConn.ExecuteStringScalar(strSQL.ToString(), prm, "0.0"));
             }
@@ -218,9 +220,9 @@ namespace PelroRio.Services.WhatIfSimulator
                 strSQL.AppendLine("select convert(varchar,customer_id) + ':' + colref + ':' + convert(varchar,Colamt) + ' Qty' as Name ,char8 as ID,customer_id ,abs(colAmt),currency,ColRef,CollateralDesc,char4,ExchRate,num2,char5,colamt,Char7,AccNo from " + PELRORIO_DBN.Instance().CollateralDBName + " ..Collateral_Deals");
                 strSQL.AppendLine("where CollateralDesc = 'PLEDGEIN-SHR' and Char10 = 'SIMULATION' and active_yn = 'Y' and colref = @stockCode and Char8 IN ");
                 strSQL.AppendLine("( select Char8 from " + PELRORIO_DBN.Instance().CollateralDBName + "..Collateral_Deals  where Customer_ID = @customerID and Char5 = @portfolio");
-                // In SQL, AND binds tighter than OR. Any row with Inserted_By equal to the entity
-                // is therefore returned whatever its code, stock or active flag.
-                strSQL.AppendLine("and CollateralDesc = 'PLEDGEOUT-SHR' and Char10 = 'SIMULATION' and ColRef = @stockCode AND updated_by = @Entity_ID) or Inserted_By = @Entity_ID");
+                // In SQL, AND binds tighter than OR. The entity test is bracketed, so the
+                // pledge-out row may match on either updated_by or Inserted_By.
+                strSQL.AppendLine("and CollateralDesc = 'PLEDGEOUT-SHR' and Char10 = 'SIMULATION' and ColRef = @stockCode AND (updated_by = @Entity_ID or Inserted_By = @Entity_ID))");
                 return returnTable = I_dbConn.GetDataTable(strSQL.ToString(), prm);
             }
             catch (Exception ex)
@@ -265,7 +267,7 @@ namespace PelroRio.Services.WhatIfSimulator
                 }
                 else if (coltype.ToUpper() == "INS")
                 {
-                    strSQL.AppendLine("and collateral_code='INS'");
+                    strSQL.AppendLine("and collateral_code in ('INS','IN')");
                 }
                 else if (coltype.ToUpper() == "DCI")
                 {
@@ -322,7 +324,9 @@ namespace PelroRio.Services.WhatIfSimulator
                 double transactionEventId = GetNextSimulation_Id(Entity_ID);
                 // Char5 holds the portfolio. The account falls back to the SGD account when the
                 // deal currency has none.
+                var txConn = I_dbConn;
                 string FDAccNo = Get_FDAccNo(structTpp.char5.ToString(), structTpp.Currency, structTpp.Customer_ID.ToString());
+                I_dbConn = txConn;
                 double ExchangeRate = Get_ExchangeRate(structTpp.Currency);
                 string colltype = Get_collateralID(structTpp.ColType.ToString().ToUpper());
                 strSQL = new StringBuilder(" ");
