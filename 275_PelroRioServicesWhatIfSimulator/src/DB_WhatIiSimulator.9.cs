@@ -360,6 +360,7 @@ namespace PelroRio.Services.WhatIfSimulator
                     I_dbConn.RollBackTransaction(true);
                     return blnSave;
                 }
+                I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
                 return blnSave;
             }
             catch (Exception ex)
@@ -640,17 +641,15 @@ namespace PelroRio.Services.WhatIfSimulator
                 StringBuilder strSB = new StringBuilder();
                 for (int i = 0; i < PSID.Length; i++)
                 {
+                    strSB.Clear();
                     strSB.AppendLine(" Delete from " + PELRORIO_DBN.Instance().CollateralDBName + "..Simulation_Stock_Price ");
                     strSB.AppendLine("   WHERE ");
 
                     strSB.AppendLine("   PS_ID  in ( " + ToSqlList(PSID[i]) + ")");
-                    if (I_dbConn.ExecuteSQL(strSB.ToString()))
-                    {
-                        I_dbConn.CommitTransaction(OnErrorAction.RollBack, true);
-                    }
-                    else
+                    if (!I_dbConn.ExecuteSQL(strSB.ToString()))
                     {
                         I_dbConn.RollBackTransaction(true);
+                        return false;
                     }
                 }
 
