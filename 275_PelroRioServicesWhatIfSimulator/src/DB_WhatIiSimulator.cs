@@ -115,9 +115,8 @@ namespace PelroRio.Services.WhatIfSimulator
             }
             catch (Exception)
             {
-                // On any failure the caller gets the empty table created above. An error therefore
-                // looks the same as a customer with no exposure.
-                return dtDetails;
+                // Any failure is passed on to the caller.
+                throw;
             }
         }
         internal double Get_UnitPrice(string strShareCode)
@@ -128,7 +127,7 @@ namespace PelroRio.Services.WhatIfSimulator
                                             };
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSQL = new StringBuilder(" ");
                 strSQL.AppendLine(@"SELECT  ");
                 strSQL.AppendLine(PELRORIO_DBN.Instance().CollateralDBName + @".dbo.GetMarketPrice(@shareCode) ");
@@ -166,9 +165,8 @@ namespace PelroRio.Services.WhatIfSimulator
             }
             catch
             {
-                // Any failure yields a rate of 0. A value converted with it comes out as 0, not as
-                // an error.
-                return 0;
+                // Any failure is passed on to the caller.
+                throw;
             }
         }
 
@@ -249,9 +247,9 @@ namespace PelroRio.Services.WhatIfSimulator
                                                     ,new SqlParameter("@CustomerID", CustomerID)
                                                };
 
-                // Only Note_Master_Id filters the rows. TOP 1 without ORDER BY returns any one
+                // Note_Master_Id and Customer_Id filter the rows. TOP 1 without ORDER BY returns any one
                 // matching row.
-                strSQL.AppendLine(" select top 1  Customer_FD_No from " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Deals " + DB_Com_Methods.WNLC() + " where Note_Master_Id = @NoteMasterId ");
+                strSQL.AppendLine(" select top 1  Customer_FD_No from " + PELRORIO_DBN.Instance().CommonDBName + @"..Note_Deals " + DB_Com_Methods.WNLC() + " where Note_Master_Id = @NoteMasterId and Customer_Id = @CustomerID ");
                 // An empty string is passed as the default for the scalar result.
                 return I_dbConn.ExecuteStringScalar(strSQL.ToString(), parameters, "");
 
