@@ -52,8 +52,8 @@ namespace PelroRio.Services.WorkflowBlotter.Common
             // instead.
             try
             {  
-                // When debug logging is off, every log type is dropped, including ERROR and INFO.
-                if (this.writedebuglog == true)
+                // When debug logging is off, only ERROR and INFO entries are written.
+                if (this.writedebuglog == true || logtype == Core_Log.LogType.Error_log || logtype == Core_Log.LogType.Info_Log)
                 {
                     // The timestamp is appended after the message, 12-hour clock with AM/PM, for
                     // example "msg : 05-Mar-2024 02:15:07.123 PM".
