@@ -1817,7 +1817,8 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 {
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
-                // CheckDupWFID matches only rows whose whole Misc2 equals wfID.
+                // CheckDupWFID matches only rows whose whole Misc2 equals wfID; the login's own
+                // list is checked below.
                 if (CheckDupWFID(wfID) == true)
                 {
                     return false;
@@ -1833,6 +1834,11 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                 DataTable favouritesTable = oConn.GetDataTable(sql.ToString(), param);
                 if (favouritesTable.Rows.Count > 0)
                 {
+                    // The login's own list is checked for the id as a whole element.
+                    if (("," + favouritesTable.Rows[0][0].ToString()).Contains("," + wfID + ","))
+                    {
+                        return false;
+                    }
                     // Misc2 stores ids with a trailing comma. "12,34," plus 56 gives "12,34,56,".
                     defaultStr = favouritesTable.Rows[0][0].ToString() + wfID + ",";
                 }
@@ -1942,7 +1948,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
             }
         }
         /// <summary>
-        /// Removes "id," from the login's Misc2 list. The list keeps its trailing-comma form.
+        /// Removes the id, as a whole element, from the login's Misc2 list. The list keeps its trailing-comma form.
         /// </summary>
         internal bool DB_DeleteWorkflowCustomSetting(string wfId, string L_Id)
         {
@@ -1955,7 +1961,7 @@ namespace PelroRio.Services.WorkflowBlotter.DB_Provider
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 sql.AppendLine(" UPDATE CS");
-                sql.AppendLine(" SET Misc2 =replace(Misc2, @wfId + ',','') FROM").AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Custom_Settings CS  ").Append(DB_Com_Methods.WRLC());
+                sql.AppendLine(" SET Misc2 =STUFF(replace(',' + Misc2, ',' + @wfId + ',', ','), 1, 1, '') FROM").AppendLine(PELRORIO_DBN.Instance().CommonDBName + "..Workflow_Custom_Settings CS  ").Append(DB_Com_Methods.WRLC());
                 sql.AppendLine("Where WCS_Login_Id = @L_Id");
                 IDbDataParameter[] param = new IDbDataParameter[2];
                 param[0] = sqlTextParameter("@wfId", wfId);
