@@ -230,13 +230,13 @@ namespace PelroRio.Services.WorkflowAPI
         {
             DataTable Dt_TWInfo = new DataTable();
 
-            string FromDate = iReq.TradeWorkflowAPIRequest.FromDate.Trim();
-            string ToDate = iReq.TradeWorkflowAPIRequest.ToDate.Trim();
+            string FromDate = iReq.TradeWorkflowAPIRequest.FromDate?.Trim();
+            string ToDate = iReq.TradeWorkflowAPIRequest.ToDate?.Trim();
             string WorkflowType = iReq.TradeWorkflowAPIRequest.WorkflowType.Trim();
             long NoOfRecords = iReq.TradeWorkflowAPIRequest.NoOfRecords;
             string EntCode = iReq.PelroRioRequestHeader.EntityCode.Trim();
             string Login = iReq.PelroRioRequestHeader.LoginID.Trim();
-            string CIF = iReq.TradeWorkflowAPIRequest.CIF.Trim();
+            string CIF = iReq.TradeWorkflowAPIRequest.CIF?.Trim();
 
             ListTradeWorkflowAPIResponseDTO listOrderWorkflowAPIResponse = new ListTradeWorkflowAPIResponseDTO();
 
@@ -460,8 +460,8 @@ namespace PelroRio.Services.WorkflowAPI
         {
             DataTable Dt_OWInfo = new DataTable();
 
-            string FromDate = iReq.OrderWorkflowAPIRequest.FromDate.Trim();
-            string ToDate = iReq.OrderWorkflowAPIRequest.ToDate.Trim();
+            string FromDate = iReq.OrderWorkflowAPIRequest.FromDate?.Trim();
+            string ToDate = iReq.OrderWorkflowAPIRequest.ToDate?.Trim();
             string WorkflowType = iReq.OrderWorkflowAPIRequest.WorkflowType.Trim();
             long NoOfRecords = iReq.OrderWorkflowAPIRequest.NoOfRecords;
             string EntCode = iReq.PelroRioRequestHeader.EntityCode.Trim();
