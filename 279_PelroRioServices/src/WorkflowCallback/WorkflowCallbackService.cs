@@ -131,16 +131,16 @@ namespace PelroRio.Services.WorkflowCallback
                     //then proceed with the update
                     if (!oSubscription.TryGetValue(subscriptionKey, out callback))
                     {
-                        return;
+                        continue;
                     }
                     //Check whether the channel is alive before proceeding to update
                     if (((IChannel)callback).State != CommunicationState.Opened)
                     {
-                        return;
+                        continue;
                     }
 
                     //Send message to callback subscribers(Clients)
-                    string msgTextToClient = string.Format("RFQRESPONSE|{0}|{1}", callback, callback);
+                    string msgTextToClient = string.Format("RFQRESPONSE|{0}|{1}", RFQId, RFQId);
                     await SendMessageToServer(CreateMessage(msgTextToClient));
                 }
 
@@ -200,6 +200,7 @@ namespace PelroRio.Services.WorkflowCallback
         public async Task SendMessageToServer(Message msg)
         {
             string msgTextToClient = string.Empty;
+            this.strType = string.Empty;
 
 
             try
@@ -346,7 +347,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oSubscription.TryGetValue(oOrderResponseContract[count].UserID, out callback))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting UserID.....");
-                                                return;
+                                                continue;
                                             }
                                             //Check whether the channel is alive before proceeding to update
                                             if (((IChannel)callback).State != CommunicationState.Opened)
@@ -403,7 +404,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oMasterSubscription.TryGetValue(oOrderResponseContract[count].UserID, out callbackMaster))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting UserID.....");
-                                                return;
+                                                continue;
                                             }
                                             this.oLogger.LogInformationMessage("callbackMaster object for User Id " + oOrderResponseContract[count].UserID + ". Connection state: " + ((IChannel)callbackMaster).State.ToString());
 
@@ -456,7 +457,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oMasterSubscription.TryGetValue(oOrderResponseContract[count].UserID, out callbackMaster))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting UserID.....");
-                                                return;
+                                                continue;
                                             }
                                             this.oLogger.LogInformationMessage("callbackMaster object for User Id " + oOrderResponseContract[count].UserID + ". Connection state: " + ((IChannel)callbackMaster).State.ToString());
 
@@ -509,7 +510,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oMasterSubscription.TryGetValue(oOrderResponseContract[count].UserID, out callbackMaster))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting UserID.....");
-                                                return;
+                                                continue;
                                             }
                                             this.oLogger.LogInformationMessage("callback object for User Id " + oOrderResponseContract[count].UserID + ". Connection state: " + ((IChannel)callbackMaster).State.ToString());
 
@@ -517,7 +518,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (((IChannel)callbackMaster).State != CommunicationState.Opened)
                                             {
                                                 this.oLogger.LogErrorMessage("Connection closed.....");
-                                                return;
+                                                continue;
                                             }
                                             msgTextToClient = MessageData[0] + "|" + MessageData[1] + "|" + MessageData[2] + "|" + MessageData[3] + "|" + MessageData[4];
                                             this.oLogger.LogInformationMessage("key before sending to client : " + oOrderResponseContract[count].UserID);
@@ -552,7 +553,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oMasterSubscription.TryGetValue(oOrderResponseContract[count].UserID, out callbackMaster))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting UserID.....");
-                                                return;
+                                                continue;
                                             }
                                             this.oLogger.LogInformationMessage("callback object for User Id " + oOrderResponseContract[count].UserID + ". Connection state: " + ((IChannel)callbackMaster).State.ToString());
 
@@ -595,7 +596,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oMasterSubscription.TryGetValue(oOrderResponseContract[count].UserID, out callbackMaster))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting UserID.....");
-                                                return;
+                                                continue;
                                             }
                                             this.oLogger.LogInformationMessage("callback object for User Id " + oOrderResponseContract[count].UserID + ". Connection state: " + ((IChannel)callbackMaster).State.ToString());
 
@@ -646,7 +647,7 @@ namespace PelroRio.Services.WorkflowCallback
                                             if (!oSubscription.TryGetValue(subscriptionKey, out callback))
                                             {
                                                 this.oLogger.LogErrorMessage("Error while getting RFQ value.....");
-                                                return;
+                                                continue;
                                             }
                                             this.oLogger.LogInformationMessage("Executed successfully : " + subscriptionKey);
 
