@@ -70,14 +70,14 @@ namespace PelroRio.Services.WorkflowGraph.Class.DB_Class
                 for (int i = 0; i <= dt.Rows.Count - 1; i++)
                 {
                     // A row counts as unplaced when both coordinates are NULL or both are 0. A row
-                    // with only one NULL falls to Convert.ToInt16, which turns DBNull into 0 and
-                    // throws on values beyond the Int16 range.
+                    // with only one NULL treats that NULL as 0 and passes the other value to
+                    // Convert.ToInt16, which throws on values beyond the Int16 range.
                     if (dt.Rows[i][5] == System.DBNull.Value && dt.Rows[i][6] == System.DBNull.Value)
                     {
                         count = count + 1;
                         rowsWithBothCoordinatesZero.Add(i);
                     }
-                    else if (Convert.ToInt16(dt.Rows[i][5]) == 0 && Convert.ToInt16(dt.Rows[i][6]) == 0)
+                    else if ((dt.Rows[i][5] == System.DBNull.Value || Convert.ToInt16(dt.Rows[i][5]) == 0) && (dt.Rows[i][6] == System.DBNull.Value || Convert.ToInt16(dt.Rows[i][6]) == 0))
                     {
                         count = count + 1;
                         rowsWithBothCoordinatesZero.Add(i); 
