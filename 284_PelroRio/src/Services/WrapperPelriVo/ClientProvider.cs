@@ -26,7 +26,8 @@ namespace PelroRio.Services.WrapperPelriVo
         {
             try
             {
-                oScriptExecutor = new ScriptExecutorService.ScriptExecutorClient();
+                if (oScriptExecutor == null)
+                    oScriptExecutor = new ScriptExecutorService.ScriptExecutorClient();
                 oScriptExecutor.Close();
             }
             catch (Exception exp)
