@@ -65,16 +65,19 @@ namespace BackEnd.Tests
         }
 
         /// <summary>
-        /// Calls ResponseAfterPlacingRFQ, whose one line ("Message while sending data -> ...", a send to every subscriber)
-        /// comes after what the calls before it wrote: the error lines written from <paramref name="from"/> up to it.
+        /// Calls ResponseAfterPlacingRFQ, whose lines ("Message while sending data -> ...", one a subscriber: a send to every
+        /// subscriber) come after what the calls before it wrote: the error lines written from <paramref name="from"/> up to them.
         /// </summary>
         private string[] Marked(string service, int from)
         {
             Push(service, "ResponseAfterPlacingRFQ", "nobody");
             string[] lines = NewErrors(Log(service), from, 1);
             for (var watch = Stopwatch.StartNew(); !lines.Any(l => l.Contains("Message while sending data -> ")) && watch.ElapsedMilliseconds < 15000; lines = NewErrors(Log(service), from, 1)) Thread.Sleep(100);
-            Assert.Contains("Message while sending data -> Could not load file or assembly 'System.ServiceModel.Channels", lines.Last());
-            return lines.Take(lines.Length - 1).ToArray();
+            for (int n = -1; n != lines.Length; lines = NewErrors(Log(service), from, 1)) { n = lines.Length; Thread.Sleep(300); }
+            string[] marks = lines.SkipWhile(l => !l.Contains("Message while sending data -> ")).ToArray();
+            Assert.NotEmpty(marks);
+            Assert.All(marks, l => Assert.Contains("Message while sending data -> Could not load file or assembly 'System.ServiceModel.Channels", l));
+            return lines.Take(lines.Length - marks.Length).ToArray();
         }
 
         /// <summary>

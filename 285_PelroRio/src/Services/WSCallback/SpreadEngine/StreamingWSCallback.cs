@@ -150,6 +150,8 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
             {
                 for (int ic = 0; ic < oCallbackData.LoginID.Length; ic++)
                 {
+                    try
+                    {
                     if (oCallbackData.LoginID[ic].IndexOf('#') < 0)
                     {
                         inputLoginID = oCallbackData.LoginID[ic].ToString();
@@ -187,6 +189,11 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                         }
                     }
                     oLoggerSR.LogInformationMessage("End of InvokeWSCallback method.");
+                    }
+                    catch (Exception exLogin)
+                    {
+                        oLoggerSR.LogErrorMessage(exLogin.GetBaseException().Message);
+                    }
                 }
             }
             catch (Exception ex)
@@ -201,10 +208,11 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                 oLoggerSR.LogInformationMessage("------------------ResponseAfterPlacingRFQ response start---------------");
                 if (oSubscriptionDictionarySR == null) { return; }
 
-                oLoggerSR.LogInformationMessage("Number of users present in Dict : " + oSubscriptionDictionarySR.Keys.Count.ToString());
-                for (int x = 0; x < oSubscriptionDictionarySR.Keys.Count; x++)
+                var subscribedKeys = oSubscriptionDictionarySR.Keys;
+                oLoggerSR.LogInformationMessage("Number of users present in Dict : " + subscribedKeys.Count.ToString());
+                for (int x = 0; x < subscribedKeys.Count; x++)
                 {
-                    oLoggerSR.LogInformationMessage("User : " + x.ToString() + " " + (oSubscriptionDictionarySR.Keys).ElementAt<string>(x));
+                    oLoggerSR.LogInformationMessage("User : " + x.ToString() + " " + subscribedKeys.ElementAt<string>(x));
                 }
                 try
                 {
@@ -224,7 +232,14 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                             continue;
                         }
                         oLoggerSR.LogInformationMessage("Successfully sent :-> " + i.ToString());
-                        await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        try
+                        {
+                            await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        }
+                        catch (Exception exSend)
+                        {
+                            oLoggerSR.LogErrorMessage("Message while sending data -> " + exSend.GetBaseException().Message);
+                        }
                        } 
                        oLoggerSR.LogInformationMessage("End of InvokeWSCallback method.");
                     }
