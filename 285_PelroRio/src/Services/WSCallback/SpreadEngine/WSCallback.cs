@@ -139,7 +139,14 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                         oLogger.LogInformationMessage(" Connection state closed for " + oCallbackData.LoginID[ic]);
                         continue;
                     }
-                    await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                    try
+                    {
+                        await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                    }
+                    catch (Exception exSend)
+                    {
+                        oLogger.LogErrorMessage("Error while sending data to " + oCallbackData.LoginID[ic] + " -> " + exSend.GetBaseException().Message);
+                    }
                 }
                 oLogger.LogInformationMessage("End of InvokeWSCallback method.");
             }
@@ -159,7 +166,14 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                 {
                     if (oSubscriptionDictionary.TryGetValue((oSubscriptionDictionary.Keys).ElementAt<string>(i), out callback) && ((IChannel)callback).State == CommunicationState.Opened)
                     {
-                        await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        try
+                        {
+                            await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        }
+                        catch (Exception exSend)
+                        {
+                            oLogger.LogErrorMessage("Message while sending data -> " + exSend.GetBaseException().Message);
+                        }
                     }
                 }
             }
