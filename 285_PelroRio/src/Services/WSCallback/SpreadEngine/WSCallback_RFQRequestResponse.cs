@@ -52,7 +52,14 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                     {
                         if (((IChannel)clientCallback).State == CommunicationState.Opened)
                         {
-                            await clientCallback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                            try
+                            {
+                                await clientCallback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                            }
+                            catch (Exception exSend)
+                            {
+                                oLogger.LogErrorMessage(exSend.GetBaseException().Message);
+                            }
                             
                         }
                         else
@@ -169,11 +176,12 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                             Parallel.For(icnt, oSubscriptionDictionaryForDIRequest.Keys.Count,
                             index =>
                             {
-                                if (oSubscriptionDictionaryForDIRequest.TryGetValue(oSubscriptionDictionaryForDIRequest.Keys.ElementAt(index), out callbackMaster))
+                                IWS callbackItem;
+                                if (oSubscriptionDictionaryForDIRequest.TryGetValue(oSubscriptionDictionaryForDIRequest.Keys.ElementAt(index), out callbackItem))
                                 {
-                                    if (((IChannel)callbackMaster).State == CommunicationState.Opened)
+                                    if (((IChannel)callbackItem).State == CommunicationState.Opened)
                                     {
-                                        callbackMaster.ExchangeWSMessage(CreateMessage(MessageData[1], MessageData[0]));
+                                        callbackItem.ExchangeWSMessage(CreateMessage(MessageData[1], MessageData[0]));
                                     }
                                 }
                             }
@@ -232,7 +240,14 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                     else
                     {
                         oLogger.LogInformationMessage("Successfully sent :-> " + count.ToString());
-                        await clientCallback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        try
+                        {
+                            await clientCallback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        }
+                        catch (Exception exSend)
+                        {
+                            oLogger.LogErrorMessage("Message while sending data -> " + exSend.GetBaseException().Message);
+                        }
                     }
                 }
                 oLogger.LogInformationMessage("End of InvokeWSCallback method.");
