@@ -166,8 +166,15 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                         clientCallback = entry.Value;
                         if (((IChannel)clientCallback).State == CommunicationState.Opened)
                         {
-                            await clientCallback.ExchangeWSMessage_RatesViewer(CreateMessage_RatesViewer(oCallbackData.MessageContent, oCallbackData.MesssageType));
-                            oLogger.LogInformationMessage("RV pushed successfully to user[" + entry.Key + "]");
+                            try
+                            {
+                                await clientCallback.ExchangeWSMessage_RatesViewer(CreateMessage_RatesViewer(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                                oLogger.LogInformationMessage("RV pushed successfully to user[" + entry.Key + "]");
+                            }
+                            catch (Exception exSend)
+                            {
+                                oLogger.LogErrorMessage(exSend.GetBaseException().Message);
+                            }
                         }
                         else
                         {
@@ -248,6 +255,7 @@ namespace PelroRio.Services.WSCallback.SpreadEngine
                 if (oSubscriptionDictionary_RatesViewer == null)
                 {
                     oSubscriptionDictionary_RatesViewer = new ConcurrentDictionary<string, IWS_RatesViewer>();
+                    oSubscriptionRequestDictionary_RatesViewer = new ConcurrentDictionary<string, string>();
                 }
                 if (!(oSubscriptionDictionary_RatesViewer.ContainsKey(LoginID)))
                 {
