@@ -200,6 +200,10 @@ namespace PelroRio.Services.WSCallback
                             await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
                             oLogger.LogInformationMessage(" User [" + oCallbackData.LoginID[index] + "] is subscribed, new message successfully exchanged");
                         }
+                        catch (Exception exSend)
+                        {
+                            oLogger.LogErrorMessage(exSend.GetBaseException().Message);
+                        }
                         finally
                         {
                             semaphoreSlim.Release();
@@ -224,18 +228,25 @@ namespace PelroRio.Services.WSCallback
             {
                 oLogger.LogInformationMessage("-----------------------------------Inside RespondClientWithLatestRFQ----------------------------");
                 IWS callback = null;
-                for (int index = 0; index < oSubscriptionDictionary.Count -1; index++)
+                for (int index = 0; index < oSubscriptionDictionary.Count; index++)
                     {
                         oLogger.LogInformationMessage("User : " + oSubscriptionDictionary.ElementAt(index).ToString());
                         callback = oSubscriptionDictionary.ElementAt(index).Value;
                         if (((ICommunicationObject)callback).State != CommunicationState.Opened)
                         {
-                            oLogger.LogInformationMessage(" Connection state closed for " + oCallbackData.LoginID[index]);
+                            oLogger.LogInformationMessage(" Connection state closed for " + oSubscriptionDictionary.ElementAt(index).Key);
                             continue;
                         }
                         else
                         {
-                            await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                            try
+                            {
+                                await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                            }
+                            catch (Exception exSend)
+                            {
+                                oLogger.LogErrorMessage(exSend.GetBaseException().Message);
+                            }
                         }
                     }
             }
@@ -340,7 +351,14 @@ namespace PelroRio.Services.WSCallback
                     else
                     {
                         oLogger.LogInformationMessage("Successfully sent :-> " + index.ToString());
-                        await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        try
+                        {
+                            await callback.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                        }
+                        catch (Exception exSend)
+                        {
+                            oLogger.LogErrorMessage("Message while sending data -> " + exSend.GetBaseException().Message);
+                        }
                     }                       
                 }
                 oLogger.LogInformationMessage("End of InvokeWSCallback method.");
@@ -359,7 +377,11 @@ namespace PelroRio.Services.WSCallback
 
 
                 if (oSubscriptionDictionary == null)
+                {
                     oSubscriptionDictionary = new ConcurrentDictionary<string, IWS>();
+                    if (oSubscriptionRequestDictionary == null)
+                        oSubscriptionRequestDictionary = new ConcurrentDictionary<string, Tuple<string, string>>();
+                }
 
                 if (!oSubscriptionDictionary.ContainsKey(LoginID))
                 {
