@@ -136,7 +136,14 @@ namespace PelroRio.Services.WSCallback
                         continue;
                     }
 
-                    await oCallbackService.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                    try
+                    {
+                        await oCallbackService.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                    }
+                    catch (Exception exSend)
+                    {
+                        oLogger.LogErrorMessage(exSend.GetBaseException().Message);
+                    }
                 }                
 
                 oLogger.LogInformationMessage("End of InvokeWSCallback method.");
@@ -182,7 +189,14 @@ namespace PelroRio.Services.WSCallback
                         else
                         {
                             oLogger.LogInformationMessage("Successfully sent :-> " + i.ToString());
-                            await oCallbackService.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                            try
+                            {
+                                await oCallbackService.ExchangeWSMessage(CreateMessage(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                            }
+                            catch (Exception exSend)
+                            {
+                                oLogger.LogErrorMessage("Message while sending data -> " + exSend.GetBaseException().Message);
+                            }
                         }
                     }
                     oLogger.LogInformationMessage("End of InvokeWSCallback method.");
@@ -441,8 +455,15 @@ namespace PelroRio.Services.WSCallback
                         oCallbackService = entry.Value;
                         if (((ICommunicationObject)oCallbackService).State == CommunicationState.Opened)
                         {
-                            await oCallbackService.ExchangeWSMessage_RatesViewer(CreateMessage_RatesViewer(oCallbackData.MessageContent, oCallbackData.MesssageType));
-                            oLogger.LogInformationMessage("RV pushed successfully to user["+ entry.Key + "]");
+                            try
+                            {
+                                await oCallbackService.ExchangeWSMessage_RatesViewer(CreateMessage_RatesViewer(oCallbackData.MessageContent, oCallbackData.MesssageType));
+                                oLogger.LogInformationMessage("RV pushed successfully to user["+ entry.Key + "]");
+                            }
+                            catch (Exception exSend)
+                            {
+                                oLogger.LogErrorMessage(exSend.GetBaseException().Message);
+                            }
                         }
                         else
                         {
@@ -510,6 +531,7 @@ namespace PelroRio.Services.WSCallback
                 if (oSubscriptionDictionary_RatesViewer == null)
                 {
                     oSubscriptionDictionary_RatesViewer = new ConcurrentDictionary<string, IWS_RatesViewer>();
+                    oSubscriptionRequestDictionary_RatesViewer = new ConcurrentDictionary<string, string>();
                 }
                 if (!oSubscriptionDictionary_RatesViewer.ContainsKey(LoginID))
                 {
