@@ -206,8 +206,15 @@ namespace PelroRio.Services.WSCallbackNotification
                     }
                     else
                     {
-                        oLogger.LogInformationMessage("Successfully sent :-> " + index.ToString());
-                        await callback.ExchangeWSMessage(CreateMessage_Notification(oCallbackData.MessageContent, oCallbackData.MesssageType,oCallbackData.EntityID));
+                        try
+                        {
+                            oLogger.LogInformationMessage("Successfully sent :-> " + index.ToString());
+                            await callback.ExchangeWSMessage(CreateMessage_Notification(oCallbackData.MessageContent, oCallbackData.MesssageType,oCallbackData.EntityID));
+                        }
+                        catch (Exception exSend)
+                        {
+                            oLogger.LogErrorMessage("Message while sending data -> " + exSend.GetBaseException().Message);
+                        }
                     }                       
                 }
             }
