@@ -119,17 +119,24 @@ namespace PelroRio.Services.WSWFCallback
                                             Parallel.ForEach(userscallbackdict, async channels =>
                                             {
 
-                                                if (((IChannel)channels.Value).State != System.ServiceModel.CommunicationState.Opened)
+                                                try
                                                 {
-                                                    oLogger.LogInformationMessage(((IChannel)channels.Value).State.ToString() + "L:->[" + loginID + "]||HC:->[" + channels.Key.ToString() + "]||CommunicationState:" + ((IChannel)channels.Value).State.ToString() + "||Removed from list");
-                                                    userscallbackdict.TryRemove(channels.Key, out IWSWF removed);
+                                                    if (((IChannel)channels.Value).State != System.ServiceModel.CommunicationState.Opened)
+                                                    {
+                                                        oLogger.LogInformationMessage(((IChannel)channels.Value).State.ToString() + "L:->[" + loginID + "]||HC:->[" + channels.Key.ToString() + "]||CommunicationState:" + ((IChannel)channels.Value).State.ToString() + "||Removed from list");
+                                                        userscallbackdict.TryRemove(channels.Key, out IWSWF removed);
+                                                    }
+                                                    else if (!channels.Key.Equals(channelHashCode))
+                                                    {
+                                                        oLogger.LogInformationMessage("L:->[" + loginID + "]||HC:->[" + channels.Key.ToString() + "]||Msg:->" + MessageData[0] + "..Exchange Successfull.");
+                                                        await channels.Value.ExchangeMessage(CreateMessage(MessageData[0], "NOTIFICATION"));
+
+
+                                                    }
                                                 }
-                                                else if (!channels.Key.Equals(channelHashCode))
+                                                catch (Exception ex)
                                                 {
-                                                    oLogger.LogInformationMessage("L:->[" + loginID + "]||HC:->[" + channels.Key.ToString() + "]||Msg:->" + MessageData[0] + "..Exchange Successfull.");
-                                                    await channels.Value.ExchangeMessage(CreateMessage(MessageData[0], "NOTIFICATION"));
-
-
+                                                    oLogger.LogErrorMessage("Message while sending data ->" + ex.GetBaseException().Message);
                                                 }
                                             });
                                         }
