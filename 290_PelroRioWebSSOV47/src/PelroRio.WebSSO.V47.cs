@@ -16,6 +16,7 @@ namespace PelroRio.WebSSO.V47
 {
     public class WebSSO : IWebSSO
     {
+        private static readonly object logFileLock = new object();
         public string CreateUniqueGUID()
         {
             return Guid.NewGuid().ToString();
@@ -640,6 +641,8 @@ namespace PelroRio.WebSSO.V47
         public void LogMessage(string PageName, string MethodName, string MessageText)
         {
             System.IO.StreamWriter file = null;
+            lock (logFileLock)
+            {
             try
             {
                 string WriteLogFile = System.Configuration.ConfigurationManager.AppSettings.Get("WriteLogFile").ToString();
@@ -672,6 +675,7 @@ namespace PelroRio.WebSSO.V47
                 {
                     file.Close();
                 }
+            }
             }
         }
     }
