@@ -59,7 +59,7 @@ namespace PelroRio.WebSSO.V47
                 this.LogMessage("GetIDPSigningKeysForValidatingAssetionSignature", " - WebSSO_MetaDataX509CertificateTagNameValue: " + sMetaDataX509CertificateTagName);
                 if (String.IsNullOrEmpty(sMetaDataX509CertificateTagName))
                 {
-                    sMetaDataX509CertificateTagName = "ds:X509Certificate";
+                    sMetaDataX509CertificateTagName = "//ds:X509Certificate";
                 }
             }
 
