@@ -10,10 +10,10 @@ namespace DrariRa {
         public static string Encrypt(string Key, string PlainText, PelroRio.SVCLib.Core.Cryptography.PelroRioCyptoContext CryptoContext) {
             try {
                 string retVal = string.Empty;
-                // The value is trimmed and uppercased. Any value other than DEFAULT or MSDN,
-                // including empty, makes Encrypt return an empty string.
+                // The value is trimmed and uppercased. An empty value selects DEFAULT. Any other
+                // value than DEFAULT or MSDN makes Encrypt return an empty string.
                 string UpVal = CFGSET.KeyGenerationMethod().Trim().ToUpper();
-                if (string.Compare(UpVal, "DEFAULT", false) == 0) {
+                if (string.Compare(UpVal, "", false) == 0 || string.Compare(UpVal, "DEFAULT", false) == 0) {
                     PELRORIO_ENCRYPT_DECRYPT Encryptor = new PELRORIO_ENCRYPT_DECRYPT();
                     retVal = Core_String.RemoveEscapeCharacter(Encryptor.Encrypt(PlainText));
                 }
@@ -38,9 +38,9 @@ namespace DrariRa {
             try {
                 string retVal = string.Empty;
                 string fin = string.Empty;
-                fin = CFGSET.KeyGenerationMethod();
-                // Unlike Encrypt, this value is not trimmed, so " MSDN" matches neither branch and
-                // returns an empty string. An empty value selects DEFAULT.
+                fin = CFGSET.KeyGenerationMethod().Trim();
+                // As in Encrypt, this value is trimmed, so " MSDN" selects MSDN. An empty value
+                // selects DEFAULT.
                 if (Operators.CompareString(fin, "", false) == 0 | Operators.CompareString((fin.ToUpper()), "DEFAULT", false) == 0) {
                     PELRORIO_ENCRYPT_DECRYPT Decryptor = new PELRORIO_ENCRYPT_DECRYPT();
                     retVal = Core_String.RemoveEscapeCharacter(Decryptor.Decrypt(Cipher));
