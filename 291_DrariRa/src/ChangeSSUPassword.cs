@@ -26,6 +26,7 @@ namespace DrariRa
             IFINIQDBAccess oDBAccess;
             bool UseOldPwdParam = false;
             bool UseNewPwdParam = false;
+            bool UseLoginParam = false;
 
             try
             {
@@ -60,6 +61,8 @@ namespace DrariRa
                         {
                             SQLCommandBuilder.Append(" NULL ");
                         }
+                        SQLCommandBuilder.Append(",@LOGINAME");
+                        UseLoginParam = true;
                         break;
                     default:break;
                 }
@@ -88,7 +91,8 @@ namespace DrariRa
                    List<IDbDataParameter> DataParams = new List<IDbDataParameter>();
                    if(UseOldPwdParam) DataParams.Add(oDBAccess.GetINParameter("@OLDPWD", OldPassword, DbType.String));
                    if(UseNewPwdParam) DataParams.Add(oDBAccess.GetINParameter("@NEWPWD", NewPassword, DbType.String));
-                   // Parameters are passed only when at least one password was non-empty.
+                   if(UseLoginParam) DataParams.Add(oDBAccess.GetINParameter("@LOGINAME", DatabaseUserName.Trim(), DbType.String));
+                   // Parameters are passed only when at least one was added.
                    if(DataParams.Count > 0) return oDBAccess.ExecuteSQL(SQLCommandBuilder.ToString(), DataParams.ToArray());
 
                    return oDBAccess.ExecuteSQL(SQLCommandBuilder.ToString());
