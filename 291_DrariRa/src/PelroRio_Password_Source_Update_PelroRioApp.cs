@@ -83,6 +83,7 @@ namespace DrariRa
 			string SQLStr = string.Empty;
 			IDbDataParameter[] OrderedDataParams = new IDbDataParameter[1];
             IFINIQDBAccess oDBAccess = null;
+            bool TransactionBegun = false;
 
             Logger().WriteDebug("PelroRio_Password_Source_Update_PelroRioApp: SavePasswordInPersistingDevice(): Begin saving password");
 
@@ -94,6 +95,7 @@ namespace DrariRa
 				// text.
 				OrderedDataParams[0] = oDBAccess.GetINParameter("@PWD", Cipher, DbType.String);
                 oDBAccess.BeginTransaction();
+                TransactionBegun = true;
 				if(oDBAccess.ExecuteSQL(SQLStr, OrderedDataParams))
 				{
 					oDBAccess.CommitTransaction();
@@ -109,6 +111,17 @@ namespace DrariRa
 			catch(Exception ex)
 			{
 				Logger().WriteError(ex.ToString());
+				if(TransactionBegun)
+				{
+					try
+					{
+						oDBAccess.RollBackTransaction();
+					}
+					catch(Exception exRollBack)
+					{
+						Logger().WriteError(exRollBack.ToString());
+					}
+				}
 				ProcessResponseMessage = ex.ToString();
 				return false;
 			}
