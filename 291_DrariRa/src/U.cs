@@ -87,7 +87,7 @@ namespace DrariRa {
             }
             catch (Exception ex) {
                 Logger().WriteError(ex.ToString());
-                return string.Equals(retVal, "", StringComparison.OrdinalIgnoreCase).ToString();
+                throw;
             }
         }
         /// <summary>
