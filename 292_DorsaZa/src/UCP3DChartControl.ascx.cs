@@ -34,9 +34,9 @@ namespace DorsaZa
             get { return myHiddenData.Value; }
             set {
                 myHiddenData.Value = value;
-                // The key "Script" with the page type is shared by every instance, so only the
-                // first control assigned on a page registers its plot call.
-                ScriptManager.RegisterStartupScript(this, this.Page.GetType(), "Script", "plotGraph('" + myHiddenData.ClientID + "', '" + myAxisName.ClientID + "',  '" +  myHiddenData.ClientID+ "');", true);
+                // The key includes this control's client id, so each instance on a page
+                // registers its own plot call.
+                ScriptManager.RegisterStartupScript(this, this.Page.GetType(), "Script" + this.ClientID, "plotGraph('" + myHiddenData.ClientID + "', '" + myAxisName.ClientID + "',  '" +  myAxisData.ClientID+ "');", true);
             }
         }
     }
