@@ -59,7 +59,7 @@ namespace BrireRen.Talvovio.Messaging
         [Obsolete("MaxSessions no longer has any effect on the maximum number of sessions allowed per context.")]
         public int MaxSessions
         {
-            get { return (int)GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxSessions).ToString()); }
+            get { return (int)(GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxSessions).ToString()) ?? TalvovioContexDefaultMaxSessions); }
             set { SetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxSessions).ToString(), value); }
         }
 
@@ -67,7 +67,7 @@ namespace BrireRen.Talvovio.Messaging
             + "per context.")]
         public int MaxFlows
         {
-            get { return (int)GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxFlows).ToString()); }
+            get { return (int)(GetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxFlows).ToString()) ?? TalvovioContextDefaultMaxFlows); }
             set { SetPropertyValue(Utilities.ToEnum<CSDKPROPERTY>((int)PROPERTY.MaxFlows).ToString(), value); }
         }
 
