@@ -977,7 +977,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                     m_applicationMessageId = value;
                     return;
                 }
-                else if (rc == ReturnCode.TALVOVIO_NOT_FOUND && value == null)
+                else if (rc == ReturnCode.TALVOVIO_NOT_FOUND && value != null)
                 {
                     throw new OperationErrorException(rc, "Not found, failed to set ApplicationMessageId to " + value, null, true);
                 }
@@ -1018,7 +1018,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                     m_applicationMessageType = value;
                     return;
                 }
-                else if (rc == ReturnCode.TALVOVIO_NOT_FOUND && value == null)
+                else if (rc == ReturnCode.TALVOVIO_NOT_FOUND && value != null)
                 {
                     throw new OperationErrorException(rc, "Not found, failed to set ApplicationMessageType to " + value, null, true);
                 }
