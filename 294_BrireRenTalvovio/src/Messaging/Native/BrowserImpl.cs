@@ -221,6 +221,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                         break;
                     case FlowEvent.DownError:
                     case FlowEvent.BindFailedError:
+                    case FlowEvent.ParentSessionDown:
                         {
                             // The exception must be set before m_closed; see the field comment.
                             m_closedException = CreateExcetpion(sender, args);
