@@ -18,6 +18,7 @@ namespace BrireRen.Talvovio.Messaging.Native {
     /// map.
     /// </summary>
     private static uint ID = 0;
+    private static readonly object s_idLock = new object();
 
     object m_mapLock = new object();
     Dictionary<uint, object> m_internalMap =
@@ -50,11 +51,15 @@ namespace BrireRen.Talvovio.Messaging.Native {
     /// </summary>
     internal uint CreateAndRegisterCorrelation(object correlationKey) {
       lock (m_mapLock) {
-        if (ID == SessionImpl.MAX_DTE_UNSUBSRIBE_CORRELATION_ID) {
-          ID = 0;
+        uint newId;
+        lock (s_idLock) {
+          if (ID == SessionImpl.MAX_DTE_UNSUBSRIBE_CORRELATION_ID) {
+            ID = 0;
+          }
+          newId = ++ID;
         }
-        m_internalMap.Add(++ID, correlationKey);
-        return ID;
+        m_internalMap.Add(newId, correlationKey);
+        return newId;
       }
     }
 
