@@ -1077,7 +1077,7 @@ namespace BrireRen.Talvovio.Messaging.Native.Interop
         /// </summary>
         [DllImport( BRARARIA_DLL_NAME, EntryPoint = "talvoVio_session_send", ExactSpelling = true, CharSet = CharSet.Ansi )]
         [SuppressUnmanagedCodeSecurity]
-        public static extern ReturnCode SessionSend( nint opaqueSession, [MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.LPStruct, SizeConst = 7 )] BufInfo[] bufInfoPtrs, uint bufInfoSize, uint sendFlags );
+        public static extern ReturnCode SessionSend( nint opaqueSession, [MarshalAs( UnmanagedType.LPArray, ArraySubType = UnmanagedType.Struct, SizeConst = 7 )] BufInfo[] bufInfoPtrs, uint bufInfoSize, uint sendFlags );
 
         [DllImport( BRARARIA_DLL_NAME, EntryPoint = "talvoVio_session_sendMsg", ExactSpelling = true, CharSet = CharSet.Ansi )]
         [SuppressUnmanagedCodeSecurity]
