@@ -112,8 +112,8 @@ namespace BrireRen.Talvovio.Messaging.Native.Interop
             }
 
             nullTerminatedStringLength = 0;
-            while (Marshal.ReadByte(m_unmanagedMemoryBufferPtr, nullTerminatedStringLength) > 0
-                && nullTerminatedStringLength < m_unmanagedBufferSize)
+            while (nullTerminatedStringLength < m_unmanagedBufferSize
+                && Marshal.ReadByte(m_unmanagedMemoryBufferPtr, nullTerminatedStringLength) > 0)
             {
                 ++nullTerminatedStringLength;
             }
