@@ -41,7 +41,8 @@ namespace BrireRen.Talvovio.Messaging.Native
         /// </summary>
         public override int GetHashCode()
         {
-            return this.Value.GetHashCode();
+            object value = this.Value;
+            return value == null ? 0 : value.GetHashCode();
         }
 
         public override bool Equals(object obj)
@@ -52,7 +53,7 @@ namespace BrireRen.Talvovio.Messaging.Native
                 return false;
             else
             {
-                if (this.Value.Equals(sdtObj.Value) == true)
+                if (object.Equals(this.Value, sdtObj.Value) == true)
                 {
                     return this.Type.Equals(sdtObj.Type);
                 }
@@ -63,7 +64,7 @@ namespace BrireRen.Talvovio.Messaging.Native
         public bool Equals(SDT.ISDTField p)
         {
             if (p == null) return false;
-            if (this.Value.Equals(p.Value) == true)
+            if (object.Equals(this.Value, p.Value) == true)
             {
                 return this.Type.Equals(p.Type);
             }
