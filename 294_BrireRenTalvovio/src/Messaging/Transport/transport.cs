@@ -129,7 +129,7 @@ namespace BrireRen.Talvovio.Messaging.Transport
             HttpWebRequest req = createRequest("connect");
 #pragma warning restore SYSLIB0014 // WebRequest, HttpWebRequest, ServicePoint, and WebClient are Obsolete
 
-            req.GetRequestStream();
+            req.GetRequestStream().Close();
         }
 
         public void close()
