@@ -37,6 +37,7 @@ namespace BrireRen.Talvovio.Utils.Types
             {
                 int len = 0;
                 m_unmanaged = Utilities.StringToHGlobalUTF8(this.m_name, out len);
+                m_unmanagedLength = (uint)len;
             }
         }
 
