@@ -72,9 +72,9 @@ namespace BrireRen.Talvovio.Utils.Types
  
         public static void ValidateIsType(Object value, Type t, string property)
         {
-            // Tests whether t can be assigned to the value's runtime type, so a value typed as a
-            // base class of t passes; a null value throws NullReferenceException.
-            if(!value.GetType().IsAssignableFrom(t))
+            // Tests whether the value's runtime type can be assigned to t, so a value of t or of a
+            // type derived from or implementing it passes; a null value throws NullReferenceException.
+            if(!t.IsAssignableFrom(value.GetType()))
             {
                 throw new ArgumentException(String.Format("Value for {0} must be of type {1}", property, t));
             }
