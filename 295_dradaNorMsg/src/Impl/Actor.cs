@@ -169,6 +169,7 @@ namespace dradaNor.Msg.Impl
 		{
 			lock (list.SyncRoot)
 			{
+				MsgException failure = null;
 				foreach (Actor actor in list)
 				{
 					try
@@ -178,8 +179,12 @@ namespace dradaNor.Msg.Impl
 					catch (MsgException e)
 					{
 						logger.Error("Actor.CommitTransaction", e);
+						if (failure == null)
+							failure = e;
 					}
 				}
+				if (failure != null)
+					throw failure;
 			}
 		}
 

@@ -254,13 +254,18 @@ namespace dradaNor.Msg.Impl
 				// commit the current transaction
 				protocol.CommitTransaction(transactionID);
 				
-				// commit the actors
-				actors.CommitTransaction();
-
-				// Start the new transaction
-				transactionID = protocol.BeginTransaction();
-				// Start transactions on actors..
-				actors.BeginTransaction(transactionID);
+				// commit the actors; a failed actor commit still opens the new transaction
+				try
+				{
+					actors.CommitTransaction();
+				}
+				finally
+				{
+					// Start the new transaction
+					transactionID = protocol.BeginTransaction();
+					// Start transactions on actors..
+					actors.BeginTransaction(transactionID);
+				}
 			}
 		}
 
