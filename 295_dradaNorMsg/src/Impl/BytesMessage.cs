@@ -93,8 +93,9 @@ namespace dradaNor.Msg.Impl
         /// <param name="info">SerializationInfo.<br/>The SerializationInfo to populate with data.</param>
         /// <param name="context">StreamingContext.<br/>The destination for this serialization.</param>
 		[SecurityPermissionAttribute(SecurityAction.Demand, SerializationFormatter=true)]
-		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			transport.BytesBody = bytesStream.ToArray();
 			base.GetObjectData(info, context);
 		}
 
@@ -106,6 +107,13 @@ namespace dradaNor.Msg.Impl
 		protected BytesMessage(SerializationInfo info, StreamingContext context)
 			: base(info, context)
 		{
+			byte[] bytesBody = transport != null ? transport.BytesBody : null;
+			if( bytesBody == null )
+				bytesStream = new MemoryStream();
+			else
+				bytesStream = new MemoryStream(bytesBody);
+			bytesWriter = new BinaryWriter(bytesStream);
+			bytesReader = new BinaryReader(bytesStream);
 		}
 
 		/// <summary>
@@ -329,7 +337,7 @@ namespace dradaNor.Msg.Impl
 		{
 			CheckReadBody();
 			try {
-				return bytesReader.ReadUInt16();
+				return (ushort) IPAddress.NetworkToHostOrder(bytesReader.ReadInt16());
 			}
 			catch (EndOfStreamException e) {
 				throw new MessageEOFException(e.Message, e);
@@ -347,9 +355,9 @@ namespace dradaNor.Msg.Impl
 		{
 			CheckReadBody();
 			try {
-				// The string is prefixed with its length in bytes as a signed big-endian 16-bit
+				// The string is prefixed with its length in bytes as an unsigned big-endian 16-bit
 				// value.
-				int length = IPAddress.NetworkToHostOrder(bytesReader.ReadInt16());
+				int length = (ushort) IPAddress.NetworkToHostOrder(bytesReader.ReadInt16());
 				return System.Text.Encoding.UTF8.GetString(bytesReader.ReadBytes(length));
 			}
 			catch (EndOfStreamException e) {
@@ -575,6 +583,8 @@ namespace dradaNor.Msg.Impl
 				// The prefix counts UTF-8 bytes, not characters: "hé" takes three bytes and is
 				// written as 00 03 68 C3 A9.
 				byte[] b = System.Text.Encoding.UTF8.GetBytes(value);
+				if (b.Length > 65535)
+					throw new ArgumentOutOfRangeException("value");
 				bytesWriter.Write(IPAddress.HostToNetworkOrder((short)b.Length));
 				bytesWriter.Write(b);
 			}
