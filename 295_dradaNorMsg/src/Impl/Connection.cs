@@ -159,7 +159,12 @@ namespace dradaNor.Msg.Impl
 						// with zero or less the first one is. Reporting also stops the loop.
 						if(numAttemptsTried > numAttempts || numAttempts <= 0) {
 							keepAliveInterrupted = true;
-							invokeExceptionListener(ex);
+							try {
+								invokeExceptionListener(ex);
+							}
+							catch(Exception listenerEx) {
+								logger.Debug("Connection.keepalive listener Exception: " + listenerEx);
+							}
 							numAttemptsTried = 0;
 						}
 					}
