@@ -1033,11 +1033,21 @@ namespace dradaNor.Msg.Impl
 				
 				MsgDeliveryMode = (DeliveryMode)info.GetValue("deliveryMode",typeof(DeliveryMode));
 
-				MsgDestination = (Destination)info.GetValue("destination",typeof(Destination));
+				bool hasDestination = false;
+				bool hasMessageID = false;
+				foreach (SerializationEntry entry in info)
+				{
+					if (entry.Name == "destination") hasDestination = true;
+					else if (entry.Name == "messageID") hasMessageID = true;
+				}
+
+				if (hasDestination)
+					MsgDestination = (Destination)info.GetValue("destination",typeof(Destination));
 
 				MsgExpiration = info.GetInt64("expiration");
 
-				MsgMessageID = (string)info.GetString("messageID");
+				if (hasMessageID)
+					MsgMessageID = (string)info.GetString("messageID");
 
 				MsgPriority = info.GetInt32("priority");
 			}
