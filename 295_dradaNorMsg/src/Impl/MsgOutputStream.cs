@@ -260,6 +260,10 @@ namespace dradaNor.Msg.Impl
 				// Flush must run before _closed is set, because it calls CheckClosed. After this
 				// point Write and Flush throw MsgException and a second Close does nothing.
 				Flush();
+				if (_streamId == null) 
+				{
+					_streamId = UUID.Generate();
+				}
 				base.Close();
 				_closed = true;
 				try 
