@@ -240,6 +240,10 @@ namespace dradaNor.Msg.Impl
 							queueBrowser.EndBrowse(this.browseID);;
 						}
 					}
+					else
+					{
+						this.currentMessage = null;
+					}
 					return !(this.currentMessage == null);
 				}
                 }
