@@ -52,6 +52,8 @@ namespace dradaNor.Msg.Impl
 
 		private bool closeOnException;
 
+		private bool dispatcherExited;
+
 		#endregion Fields
 
 		#region Constructor
@@ -156,6 +158,19 @@ namespace dradaNor.Msg.Impl
 			{
 				logger.Debug("Session Dispatcher - Interrupted");
 			}
+			catch (IllegalStateException) when (closed)
+			{
+				// Closed while a message was being dispatched: its acknowledge found the session closed.
+				logger.Debug("Session Dispatcher - Closed");
+			}
+			finally
+			{
+				lock (this)
+				{
+					dispatcherExited = true;
+					System.Threading.Monitor.PulseAll(this);
+				}
+			}
 
 			logger.Debug("<--- Session Dispatcher " + ToString());
 
@@ -194,10 +209,19 @@ namespace dradaNor.Msg.Impl
 					// Wake up the session dispatcher thread so that it can exit
 					messageQueue.Close();
 
-					// Wait for the session dispatcher thread to exit.
+					// Wait for the session dispatcher thread to exit. The wait releases the session
+					// lock so a listener in the dispatcher can finish a locked call. A close made
+					// on the dispatcher thread itself does not wait.
 					if (!closeOnException)
 					{
-						sessionThread.Join();
+						if (System.Threading.Thread.CurrentThread != sessionThread)
+						{
+							while (!dispatcherExited)
+							{
+								System.Threading.Monitor.Wait(this);
+							}
+							sessionThread.Join();
+						}
 					}
 					else
 					{
