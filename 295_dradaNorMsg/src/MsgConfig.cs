@@ -683,9 +683,9 @@ namespace dradaNor.Msg {
 		static MsgConfig() {
 			// get application configuration
 			object o = ConfigurationManager.GetSection("dradaNor.Msg");
-			// NameValueSectionHandler yields a Hashtable subclass, so this cast works for the
-			// section shown in the class example; any other section type leaves only built-in
-			// defaults.
+			// NameValueSectionHandler yields a NameValueCollection, as for the section shown in the
+			// class example; a Hashtable section is also read. Any other section type leaves only
+			// built-in defaults.
 			Hashtable ht = o as Hashtable;
 			if (ht != null) {
 
@@ -694,6 +694,11 @@ namespace dradaNor.Msg {
 					// Values are copied once, when the type is first used; later setter calls
 					// change only this in-memory collection, never the configuration file.
 					SetConfiguration((string) ien.Key, (string) ien.Value);
+				}
+			} else if (o is NameValueCollection) {
+				NameValueCollection nvc = (NameValueCollection) o;
+				foreach (string key in nvc.AllKeys) {
+					SetConfiguration(key, nvc[key]);
 				}
 			}
 		}
