@@ -253,8 +253,15 @@ namespace dradaNor.Msg
 
 			AdminObject.AdminObject obj = new AdminObject.AdminObject(adminConfig);
 
-			// Only a Queue definition yields a queue; every other type, ConnectionFactory and
-			// Invalid included, yields a topic.
+			// A Queue definition yields a queue and a Topic definition yields a topic; any other
+			// type, ConnectionFactory and Invalid included, ends in a MsgException.
+			if ( obj.Type != AdminObjectType.Queue && obj.Type != AdminObjectType.Topic )
+			{
+				// Wrong type, expected a Queue or a Topic
+				String errId = "MsgException.AdministeredObject.WrongType";
+				Object[] args = { "Destination", bindingName };
+				throw new MsgException(errId, args);
+			}
 			DestinationType type = (obj.Type == AdminObjectType.Queue
 			                        ? DestinationType.Queue
 			                        : DestinationType.Topic);
@@ -307,6 +314,13 @@ namespace dradaNor.Msg
 
 			AdminObject.AdminObject obj = new AdminObject.AdminObject(adminConfig);
 
+			if ( obj.Type != AdminObjectType.Queue && obj.Type != AdminObjectType.Topic )
+			{
+				// Wrong type, expected a Queue or a Topic
+				String errId = "MsgException.AdministeredObject.WrongType";
+				Object[] args = { "Destination", bindingName };
+				throw new MsgException(errId, args);
+			}
 			DestinationType type = (obj.Type == AdminObjectType.Queue
 			                        ? DestinationType.Queue
 			                        : DestinationType.Topic);
