@@ -92,7 +92,8 @@ using System.Text;
 						break;
 					
 					case '*':  case '.': case '[': case ']': case '^': case '$': case '\\': 
-						buffer.Append("\\\\\\\\");
+					case '+': case '?': case '(': case ')': case '|': case '{': case '}':
+						buffer.Append("\\");
                         buffer.Append(c);
 						break;
 					
