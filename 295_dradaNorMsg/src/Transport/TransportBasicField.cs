@@ -233,7 +233,7 @@ namespace dradaNor.Msg.Transport
 		{
 			_type = MessageType.FT_BYTE16;
 			// The buffer is reused only when the encoded length is unchanged. When it is reused,
-			// _fieldLength stays valid because calcLength depends only on type and length. A null
+			// _fieldLength is still recomputed because the previous type may differ. A null
 			// value throws on value.Length.
 			if (_value == null || _valueLength != value.Length * 2)
 			{
@@ -244,6 +244,7 @@ namespace dradaNor.Msg.Transport
 			else
 			{
 				_valueLength = TransportUtils.marshalString16(_value, 0, value);
+				_fieldLength = calcLength();
 			}
 			return _fieldLength;
 		}
@@ -258,9 +259,9 @@ namespace dradaNor.Msg.Transport
 			{
 				_value = new byte[length];
 				_valueLength = length;
-				_fieldLength = calcLength();
 			}
 			Array.Copy(value, 0, _value, 0, length);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -270,17 +271,16 @@ namespace dradaNor.Msg.Transport
 		public virtual int setCharValue(char value)
 		{
 			_type = MessageType.FT_CHAR;
-			// The buffer is reused when one exists, whatever type held it before. The fixed-size
-			// setters rely on the previous size matching, and _fieldLength is recomputed only on
-			// allocation.
-			if (_value == null)
+			// The buffer is reused only when it already holds a value of the same size, and
+			// _fieldLength is recomputed because the previous type may differ.
+			if (_value == null || _valueLength != 2)
 			{
 				_valueLength = 2;
 				_value = new byte[2];
-				_fieldLength = calcLength();
 			}
 			// The returned offset (2) becomes the length, so it must equal the buffer size.
 			_valueLength = TransportUtils.marshalShort(_value, 0, (short)value);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -290,13 +290,13 @@ namespace dradaNor.Msg.Transport
 		public virtual int setBooleanValue(bool value)
 		{
 			_type = MessageType.FT_BOOLEAN;
-			if (_value == null)
+			if (_value == null || _valueLength != 1)
 			{
 				_valueLength = 1;
 				_value = new byte[1];
-				_fieldLength = calcLength();
 			}
 			_value[0] = value ? (byte) 1 : (byte) 0;
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -306,16 +306,16 @@ namespace dradaNor.Msg.Transport
 		public virtual int setByteValue(byte value)
 		{
 			_type = MessageType.FT_BYTE;
-			if (_value == null)
+			if (_value == null || _valueLength != 1)
 			{
 				_valueLength = 1;
 				_value = new byte[] {value};
-				_fieldLength = calcLength();
 			}
 			else
 			{
 				_value[0] = value;
 			}
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -325,13 +325,13 @@ namespace dradaNor.Msg.Transport
 		public virtual int setShortValue(short value)
 		{
 			_type = MessageType.FT_SHORT;
-			if (_value == null)
+			if (_value == null || _valueLength != 2)
 			{
 				_valueLength = 2;
 				_value = new byte[2];
-				_fieldLength = calcLength();
 			}
 			TransportUtils.marshalShort(_value, 0, value);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -341,13 +341,13 @@ namespace dradaNor.Msg.Transport
 		public virtual int setIntValue(int value)
 		{
 			_type = MessageType.FT_INT;
-			if (_value == null)
+			if (_value == null || _valueLength != 4)
 			{
 				_valueLength = 4;
 				_value = new byte[4];
-				_fieldLength = calcLength();
 			}
 			TransportUtils.marshalInt(_value, 0, value);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -357,13 +357,13 @@ namespace dradaNor.Msg.Transport
 		public virtual int setLongValue(long value)
 		{
 			_type = MessageType.FT_LONG;
-			if (_value == null)
+			if (_value == null || _valueLength != 8)
 			{
 				_valueLength = 8;
 				_value = new byte[8];
-				_fieldLength = calcLength();
 			}
 			TransportUtils.marshalLong(_value, 0, value);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -376,13 +376,13 @@ namespace dradaNor.Msg.Transport
 			// getFloatValue.
 			int intValue = BitConverter.ToInt32(BitConverter.GetBytes(value), 0);
 			_type = MessageType.FT_FLOAT;
-			if (_value == null)
+			if (_value == null || _valueLength != 4)
 			{
 				_valueLength = 4;
 				_value = new byte[4];
-				_fieldLength = calcLength();
 			}
 			TransportUtils.marshalInt(_value, 0, intValue);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -393,13 +393,13 @@ namespace dradaNor.Msg.Transport
 		{
 			long intValue = BitConverter.DoubleToInt64Bits(value);
 			_type = MessageType.FT_DOUBLE;
-			if (_value == null)
+			if (_value == null || _valueLength != 8)
 			{
 				_valueLength = 8;
 				_value = new byte[8];
-				_fieldLength = calcLength();
 			}
 			TransportUtils.marshalLong(_value, 0, intValue);
+			_fieldLength = calcLength();
 			return _fieldLength;
 		}
 
@@ -526,9 +526,9 @@ namespace dradaNor.Msg.Transport
 					_type = MessageType.FT_NULL;
 					break;
 			}
-			// _valueLength is added on top of an offset already advanced past the value. The
-			// caller receives this sum.
-			return offset + _valueLength;
+			// The offset has already been advanced past the value. The caller receives this
+			// offset.
+			return offset;
 		}
 
 		private static void checkValueLength(byte[] data, int offset, int length)
