@@ -131,8 +131,8 @@ namespace dradaNor.Msg.Transport
 					setField(value,DataTypes.NULL,-1);
 
 				_valueLength += field.setNullValue();
-				_fieldLength = calcLength();
 				_valueLength = calcValueLength();
+				_fieldLength = calcLength();
 			}
 		}
 
@@ -212,7 +212,13 @@ namespace dradaNor.Msg.Transport
 			TransportStructField f = (TransportStructField)base.Clone();
 
 			// Clone the field list and the name hashtable.
-			f._fields = (ArrayList)(_fields != null ?_fields.Clone() : null);
+			f._fields = null;
+			if (_fields != null)
+			{
+				f._fields = new ArrayList(_fields.Count);
+				foreach (TransportField field in _fields)
+					f._fields.Add(field != null ? field.Clone() : null);
+			}
 			f._fieldNames = (Hashtable)(_fieldNames != null ? _fieldNames.Clone():null);
 
 			// Clone the offsets.
@@ -463,6 +469,9 @@ namespace dradaNor.Msg.Transport
 					_fieldOffsets = null;
 					_nFields--;
 					field = addField(name,fieldType);
+					_fields.RemoveAt(_fields.Count-1);
+					_fields[index] = field;
+					_fieldNames[name] = index;
 				}
 			}
 			else
@@ -514,9 +523,17 @@ namespace dradaNor.Msg.Transport
 				int index = (int)(Int32)_fieldNames[name];
 				_fields.RemoveAt(index);
 				_fieldNames.Remove(name);
+				foreach (object key in new ArrayList(_fieldNames.Keys))
+				{
+					int i = (int)_fieldNames[key];
+					if (i > index)
+						_fieldNames[key] = i - 1;
+				}
 				_nFields--;
 				_transportData = null;
 				_fieldOffsets = null;
+				_valueLength = calcValueLength();
+				_fieldLength = calcLength();
 			}
 			return;
 		}
