@@ -439,10 +439,10 @@ namespace dradaNor.Msg.Transport
 
 			try
 			{
-				DateTime date = (new DateTime(year,month-1,day,
+				DateTime date = (new DateTime(year,month,day,
 						hour,min,sec,msec));
 				if (utc)
-					date = date.ToUniversalTime();
+					date = DateTime.SpecifyKind(date, DateTimeKind.Utc);
 				return date.Ticks/10000; // DateTime ticks are 100 nanoseconds.  We store an mSec.
 			}
 			catch (Exception e)
