@@ -290,7 +290,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.Append(",Acknowledge_By = 'SYSTEM'");
                 strSQL.AppendLine(",Acknowledge_At = Getdate()");
                 strSQL.Append(",Display_YN = '").Append(dr["Display_YN"].ToString()).AppendLine("'");
-                strSQL.Append(",Template_Longname = '").Append(dr["Template_Longname"].ToString()).AppendLine("'");
+                strSQL.Append(",Template_Longname = '").Append(Core_String.gFixSQLString(dr["Template_Longname"].ToString())).AppendLine("'");
                 strSQL.Append(",Template_Asset_Class = '").Append(dr["Template_Asset_Class"].ToString()).AppendLine("'");
                 strSQL.Append(",Template_Prefix = '").Append(Core_String.gFixSQLString(dr["Template_Prefix"].ToString())).AppendLine("'");
                 strSQL.Append(",Alternate_Remark = '").Append(Core_String.gFixSQLString(dr["Alternate_Remark"].ToString())).AppendLine("'");
@@ -355,7 +355,7 @@ namespace PelroRio.DataClass.UCPExport
                 strSQL.Append(",Hold_Fund_Share = '").Append(dr["Hold_Fund_Share"].ToString()).AppendLine("'");
                 strSQL.Append(",Client_only = '").Append(dr["Client_only"].ToString()).AppendLine("'");
                 strSQL.Append(",Call_CoreBankYN = '").Append(dr["Call_CoreBankYN"].ToString()).AppendLine("'");
-                strSQL.Append(",TM_Scheme_Code = ").Append("(Select Scheme_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes " + DB_Com_Methods.WNLC() + "Where Scheme_Alias = '" + _sSchemeCode + "')");
+                strSQL.Append(",TM_Scheme_Code = ").Append("(Select Scheme_Code from " + PELRORIO_DBN.Instance().CommonDBName + "..Scheme_Codes " + DB_Com_Methods.WNLC() + "Where Scheme_Alias = '" + Core_String.gFixSQLString(_sSchemeCode) + "')");
                 strSQL.Append(",Visual = '").Append(dr["Visual"].ToString()).AppendLine("'");
                 strSQL.Append(",NP_Prefix = '").Append(Core_String.gFixSQLString(dr["NP_Prefix"].ToString())).AppendLine("'");
                 strSQL.Append(",TM_AppUserName = '").Append(Core_String.gFixSQLString(dr["TM_AppUserName"].ToString())).AppendLine("'");
