@@ -105,6 +105,8 @@ namespace PelroRio.DataClass.UCPExport
                     strSQL.Append(",'").Append(Core_String.gFixSQLString(dr["Unverified_Report_Sequence"].ToString())).AppendLine("'");
                     if (dr["Image_Data"] is DBNull == true)
                         strSQL.AppendLine(",NULL");
+                    else if (dr["Image_Data"] is byte[])
+                        strSQL.Append(",0x").AppendLine(BitConverter.ToString((byte[])dr["Image_Data"]).Replace("-", ""));
                     else
                         strSQL.Append(",CONVERT(varbinary(MAX),'").Append(Core_String.gFixSQLString(dr["Image_Data"].ToString())).AppendLine("')");
                     strSQL.Append(",'").Append(Core_String.gFixSQLString(dr["Tab_Sequence"].ToString())).AppendLine("'");
