@@ -97,6 +97,10 @@ namespace PelroRio.DataClass.UCPExport
                         cnt++;
                     }
                 }
+                if (cnt == 0)
+                {
+                    return Database_Transaction_Response.DB_SUCCESS;
+                }
                 if (_mode.ToUpper() == "IMPORT")
                 {
                     _oDBTrans.BeginTransaction(OnErrorAction.RollBack);
