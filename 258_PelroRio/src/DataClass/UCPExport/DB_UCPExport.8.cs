@@ -338,7 +338,7 @@ namespace PelroRio.DataClass.UCPExport
         {
             try
             {
-                int ix = 0;
+                int ix = 0, cnt = 0;
                 double dValue = 0;
                 strSQL = new StringBuilder();
                 StringBuilder strSQLNEW = new StringBuilder();
@@ -407,6 +407,7 @@ namespace PelroRio.DataClass.UCPExport
                         }
                     }
                     strSQL.AppendLine(" SELECT");
+                    cnt++;
                     if (!_oDBTrans.IsIdentitySet("UCP_LayoutMapping", "ULM_ID"))
                     {
                         strSQL.Append("'").Append(dValue++).AppendLine("',");
@@ -448,6 +449,10 @@ namespace PelroRio.DataClass.UCPExport
                     ix = ix + 1;
                     if (ix != _dtULM.Rows.Count)
                         strSQL.AppendLine("UNION ALL");
+                }
+                if (cnt == 0)
+                {
+                    return Database_Transaction_Response.Success;
                 }
                 if (_mode.ToUpper() == "IMPORT")
                 {
