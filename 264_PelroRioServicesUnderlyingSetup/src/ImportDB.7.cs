@@ -189,10 +189,10 @@ namespace PelroRio.Services.UnderlyingSetup
                 IDbDataParameter[] arrDBParam;
                 if (I_InsertUpdateType == "I")
                 {
-                    // The identity check selects the branch, but both branches insert the same
-                    // columns and take CurrencyPairId from the request's ID.
+                    // The identity check selects the branch. Both branches take CurrencyPairId from
+                    // the request's ID; only the non-identity branch also supplies SpotRateId.
                     bool blnCheckIden = objDBAcc.IsIdentitySet("RatesSpotRates", "SpotRateId");
-                    arrDBParam = new IDbDataParameter[7];
+                    arrDBParam = new IDbDataParameter[8];
                     arrDBParam[0] = objDBAcc.GetINParameter("@ID", mUdf_CrossDef.ID.ToString(), DbType.String);
                     arrDBParam[1] = objDBAcc.GetINParameter("@RateCurrent", mUdf_CrossDef.RateCurrent.ToString(), DbType.String);
                     // The date is the current clock through Core_Date.PelroRioDate, the time
@@ -228,10 +228,12 @@ namespace PelroRio.Services.UnderlyingSetup
                     else
                     {
                         int lngNextID = 0;
-                        // The next SpotRateId is read on this branch, but the statement below
-                        // inserts the same columns as the identity branch.
+                        // The next SpotRateId is read on this branch and inserted along with the
+                        // columns of the identity branch.
                         lngNextID = DB_Com_Methods.GetNextValue(objDBAcc, "RatesSpotRates", "SpotRateId");
+                        arrDBParam[7] = objDBAcc.GetINParameter("@SpotRateId", lngNextID.ToString(), DbType.String);
                         strSQL.Append("INSERT INTO ").Append(PELRORIO_DBN.Instance().RatesDBName).Append("..RatesSpotRates ").Append(DB_Com_Methods.WRLC()).Append(" (");
+                        strSQL.AppendLine(" SpotRateId,");
                         strSQL.AppendLine(" CurrencyPairId");
                         strSQL.AppendLine(", CurrencySpotRate");
                         strSQL.AppendLine(", CurrencyDate");
@@ -240,6 +242,7 @@ namespace PelroRio.Services.UnderlyingSetup
                         strSQL.AppendLine(", AlternateCurrency");
                         strSQL.AppendLine(", CurrencyPairMnemonic)");
                         strSQL.AppendLine(" VALUES (");
+                        strSQL.AppendLine("@SpotRateId,");
                         strSQL.AppendLine("@ID");
                         strSQL.AppendLine(",@RateCurrent ");
                         strSQL.AppendLine(",@CurrencyDate ");
