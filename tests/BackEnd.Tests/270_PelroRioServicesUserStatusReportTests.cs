@@ -57,6 +57,18 @@ namespace BackEnd.Tests
             Assert.Contains("AND U_ID Like @strSearch", listed);
         }
 
+        /// <summary>A role other than the three (a system authorizer) with no entity chosen reads its given entities' logins and brand-new logins.</summary>
+        [Fact]
+        public void DB_Get_UserStatus_ReportData_ForAnotherRoleTakesTheGivenEntities()
+        {
+            Call("DB_Get_UserStatus_ReportData", Report("Group", "", "TR", "3", "", "0", "SysAut"));
+            string sql = _b.SqlOutput;
+
+            Assert.Contains("WHERE Login_entity_id IN (@HomeEntityID_0)", sql);
+            Assert.Contains("WHERE NL_Entity_Id IN (@NLEntityID_0)", sql);
+            Assert.Contains("@HomeEntityID_0=3", sql);
+        }
+
         /// <summary>DB_GetGroup and DB_GetUserNames: the groups and the logins whose name holds the text.</summary>
         [Fact]
         public void DB_GetGroupAndDB_GetUserNames_SearchByContainedText()
