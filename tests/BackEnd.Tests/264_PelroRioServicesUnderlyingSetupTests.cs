@@ -426,6 +426,23 @@ namespace BackEnd.Tests
             Assert.Contains("USPAssetAdditionalDetails @UDTUnderlyingSetup=[TVP", sql);
         }
 
+        /// <summary>InsertUpdateAssetDefDetails_Collateral_AssetDef: an asset with no sector, asset class or alternate name is updated, and its
+        /// security master row, not yet there, is inserted with the next SM_ID where SM_ID is no identity.</summary>
+        [Fact]
+        public void InsertUpdateAssetDefDetails_Collateral_AssetDef_InsertsTheNewSecurityWithTheNextId()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("Coll_Security_Master", "MAXVAL:int,SCS_Code", "7,MSFT");
+
+            Assert.Contains("Result>true<", Call("InsertUpdateAssetDefDetails_Collateral_AssetDef", "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport><strUseNDFField>N</strUseNDFField><I_InsertUpdateType>U</I_InsertUpdateType><IUdt_AssetDef " + Dc
+                + "><a:BloombergCode>BB</a:BloombergCode><a:Code>AAPL</a:Code><a:Equity_Risk_Score>3</a:Equity_Risk_Score><a:ID>9</a:ID><a:LongName>Apple</a:LongName><a:QuotedAgainst>USD</a:QuotedAgainst><a:TypeAsset>EQ</a:TypeAsset><a:TypeMarket>EQ</a:TypeMarket></IUdt_AssetDef>"
+                + "<Global_Server_Date>2026-03-02 10:15:00</Global_Server_Date><userID>ops</userID><strLendingRatioYN_HLBS>N</strLendingRatioYN_HLBS>"));
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("@SM_ID,@Code", sql);
+            Assert.Contains("@SM_ID=8", sql);
+        }
+
         /// <summary>tempDCAssetDef_EQC answers the asset it is given.</summary>
         [Fact]
         public void TempDCAssetDef_EQC_AnswersTheAssetGiven()
