@@ -604,9 +604,9 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                         SQLData.AppendLine(" Where Data_Type = @Commondatavalue ");
                         break;
                     case "WFL BUTTON":
-                        break;
+                        return new DataTable();
                     case "STATIC BUTTON":
-                        break;
+                        return new DataTable();
                     default:
                         break;
                 }
