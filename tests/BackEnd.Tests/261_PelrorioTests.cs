@@ -803,6 +803,18 @@ namespace BackEnd.Tests
             Assert.Contains("where template_code = 'EQN')  and   Sr_No in ('4')", _b.SqlOutput);
             Assert.Contains("@CreatedBy=ops @Templatecode=EQN @EntityId=21", _b.SqlOutput);
         }
+
+        [Fact]
+        public void MetaData_SaveInto_LeavesTheOverridesAloneWhenNoBaseColumnChanged()
+        {
+            _b.Rows("UCP_Insert_UDFMET", "Script", "ALTER TABLE EQN ADD Cap");
+            _b.Rows("UDF_META_DATA", "Sr_No,Template_ID,Field_Name,Field_Display_Name", "4,12,Strike,Strike");
+            _b.Rows("UDF_Override_META_DATA", "Sr_No,Template_ID,SubTemplate_ID,Field_Display_Name", "4,12,7,Strike Asia");
+            string body = Meta("SaveInto", "<oChangedLayoutFields" + MetaNs + "><a:UDT_UDFMET><a:Field_Name>Strike</a:Field_Name><a:Sr_No>4</a:Sr_No><a:Template_Id>12</a:Template_Id></a:UDT_UDFMET>"
+                + "</oChangedLayoutFields><createdby>ops</createdby><s_templatecode>EQN</s_templatecode><EntityId>21</EntityId>");
+
+            Assert.Contains("Script>ALTER TABLE EQN ADD Cap<", body);
+        }
     
         [Fact]
         public void LayoutDesign_metadata_details_Custom_Tab_ListsTheTemplatesActiveCustomTabFields()
