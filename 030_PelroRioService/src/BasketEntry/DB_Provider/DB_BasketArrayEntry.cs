@@ -1175,14 +1175,14 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
                         {
                             if (istablevalue==true)
                             {
-                                Param_Builder.AppendLine("select * from  dbo." + SpName + "(" + param[0].Param_Value + ")");
+                                Param_Builder.AppendLine("select * from  dbo.[" + SpName.Replace("]", "]]") + "](@Param_Value)");
                             }
                             else
                             {
-                                Param_Builder.AppendLine("select    dbo." + SpName + "(" + param[0].Param_Value + ")");
+                                Param_Builder.AppendLine("select    dbo.[" + SpName.Replace("]", "]]") + "](@Param_Value)");
                             }
                             DataTable ResultValue_func = new DataTable("Table");
-                            ResultValue_func = oConn.GetDataTable(Param_Builder.ToString());
+                            ResultValue_func = oConn.GetDataTable(Param_Builder.ToString(), new IDbDataParameter[] { oConn.GetINParameter("@Param_Value", param[0].Param_Value, param[0].Param_BDType) });
                             StringWriter sw_func = new StringWriter();
                             ResultValue_func.WriteXml(sw_func);
                             XMLData = sw_func.ToString();
