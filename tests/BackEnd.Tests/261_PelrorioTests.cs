@@ -885,7 +885,7 @@ namespace BackEnd.Tests
             string fields = Layout("Get_UDFLayoutData", "<templateID>12</templateID><MarketClient></MarketClient><sApplicationtype>Web</sApplicationtype><UDFsearch>Str</UDFsearch>");
             Assert.Contains("Display_Name>Strike Level<", fields);
             Assert.DoesNotContain("Cap", fields);
-            Assert.Contains("AND Display_Name like '%Str%'", _b.SqlOutput);
+            Assert.Contains("AND Field_Display_Name like '%Str%'", _b.SqlOutput);
         }
 
         [Fact]
