@@ -1277,7 +1277,7 @@ namespace BackEnd.Tests
 
             _b.Rows("fn_Legs", "Leg", "L1");
             Assert.Contains("Leg&gt;L1&lt;", Run("fn_Legs", "Function", "", "true"));
-            Assert.Contains("select * from  dbo.fn_Legs(EQN)", _b.SqlOutput);
+            Assert.Contains("select * from  dbo.[fn_Legs](N'EQN')", _b.SqlOutput);
         }
 
         [Fact]
