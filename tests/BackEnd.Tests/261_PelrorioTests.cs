@@ -1122,6 +1122,15 @@ namespace BackEnd.Tests
             Assert.Matches(@"VALUES \(\s*N'Fee'", sql);
         }
 
+        [Fact]
+        public void LayoutDesign_Insert_Customer_GridCpty_Mapping_UpdatesAKnownColumnWithoutItsOptionalTexts()
+        {
+            _b.Rows("UCP_Customer_Grid_Mapping", "UCGM_Id:bigint,UCGM_Template_Id", "7,12");
+            Assert.Contains("Insert_Customer_GridCpty_MappingResult>true<", Layout("Insert_Customer_GridCpty_Mapping", "<oCustomerGridMapping" + LayoutNs + ">"
+                + Dto("UCP_Customer_Grid_Mapping", ("UCGM_Id", 7), ("UCGM_Display_Name", "Notional"), ("UCGM_Template_ID", 12)) + "</oCustomerGridMapping><sUser>ops</sUser>"));
+            Assert.Matches(@"SET UCGM_Display_Name =N'Notional'[^\n]*UCGM_NoteOrders_Clmn=''[^\n]*WHERE UCGM_Id = '7'", _b.SqlOutput);
+        }
+
         /// <summary>GetIntersectionFieldSequence and GetUDFFieldSeq: the template's grid fields in sequence, the second leaving out its visibility mapped fields.</summary>
         [Fact]
         public void LayoutDesign_FieldSequences_ReadTheGridFields()
