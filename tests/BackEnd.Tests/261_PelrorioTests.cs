@@ -1334,6 +1334,13 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LayoutDesign_SaveLayoutRowColCount_MovesTheZonesToTheRowItInserted()
+        {
+            Assert.Contains("SaveLayoutRowColCountResult>true<", Layout("SaveLayoutRowColCount", "<templateID>12</templateID><layoutStyle>Grid</layoutStyle><loginuser>ops</loginuser><ApplicationType>Web</ApplicationType>"));
+            Assert.Matches(@"update \S*UCP_Layout_Zone_Master set ULZM_Layout_Mapping_ID = SCOPE_IDENTITY\(\) where ULZM_Layout_Mapping_ID = @Temp", _b.SqlOutput);
+        }
+
+        [Fact]
         public void LayoutDesign_CopyToFunctionDefinition_CopiesTheChosenFunctionsToTheNewTemplate()
         {
             string[] columns = { "UFD_Function_Type", "UFD_Function_Name", "UFD_Function_Description", "UFD_Function_Output_Form", "UFD_Target_Field", "UFD_Misc1", "UFD_Active_YN", "UFD_Function_Prototype", "UFD_DB_Name",
