@@ -191,5 +191,17 @@ namespace BackEnd.Tests
             Assert.True(status == 200, body);
             Assert.Contains("usp_LayoutRun @Ccy=EUR", _b.SqlOutput);
         }
+
+        [Fact]
+        public void BasketEntrySetup_test_Execute_SP_PassesAFunctionsValueAsAParameter()
+        {
+            _b.Rows("fn_Legs", "Leg", "L1");
+            var (status, body) = Call("BasketEntrySetup", "test_Execute_SP", "<SpName>fn_Legs</SpName><strDBName>RATES</strDBName><param " + Dc + ">"
+                + "<a:ucp_layoudesign_testDTO><a:Param_BDType>String</a:Param_BDType><a:Param_Name>@Ccy</a:Param_Name><a:Param_Value>USD</a:Param_Value></a:ucp_layoudesign_testDTO></param>"
+                + "<SQLmode>FUNCTION</SQLmode><retRes></retRes><istablevalue>true</istablevalue>");
+            Assert.True(status == 200, body);
+            Assert.Contains("&lt;Leg&gt;L1&lt;/Leg&gt;", body);
+            Assert.Contains("select * from  dbo.[fn_Legs](@Param_Value) @Param_Value=USD", _b.SqlOutput);
+        }
     }
 }
