@@ -77,7 +77,7 @@ namespace PelroRio.Services.WhatIfSimulator
 
             try
             {
-                I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
+                IFINIQDBAccess I_dbConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CollateralDBName);
                 strSql = new StringBuilder();
                 parm = new IDbDataParameter[1];
                 parm[0] = new SqlParameter("@User", Entity_ID);
