@@ -433,6 +433,20 @@ namespace BackEnd.Tests
             Assert.Contains("@DailyVolatility=4.5", sql);
         }
 
+        // A DCD user's day is saved in the sales table, from which the list reads DCD's days.
+        [Fact]
+        public void SpecialDays_SaveSpecialDaysOfCurrencyPair_SavesADcdDayWhereTheListReadsIt()
+        {
+            _b.Rows("Special_Dates_Sales", "ID:int,Holiday_Pair,Holiday_Date", "4,EUR - USD,2026-12-24");
+            Assert.Equal("true", GetJson("SpecialDays", "SaveSpecialDaysOfCurrencyPair", "PairHolidayVolatilityRequest", "[{\"Active_YN\":\"Y\",\"Daily_Volatility\":\"4.5\","
+                + "\"DecayFactor\":\"2\",\"Definition_Type\":\"Trader\",\"Fixing_Holiday_YN\":\"N\",\"Holiday_Day\":\"Thursday\",\"Holiday_Pair\":\"EUR - USD\",\"Holiday_Type\":\"Other\","
+                + "\"Holiday_Volatility_YN\":\"Y\",\"ID\":\"\",\"Maturity\":\"\",\"Misc1\":\"\",\"Misc2\":\"\",\"Misc3\":\"\",\"Negate_YN\":\"N\",\"PeriodVol\":\"\",\"Permanent_YN_Flag\":\"N\","
+                + "\"Reverse_Pair\":\"NULL\",\"Reverse_YN\":\"N\",\"Selection_Priority\":\"1\",\"SpecialDayVolType\":\"ABS\",\"Updated_At\":\"2026-12-15\",\"Updated_By\":\"alice\","
+                + "\"Value_Holiday_YN\":\"N\",\"blnPerc\":false,\"holiday_date\":\"2026-12-24\"}]",
+                "InserUpdatePairHolRequest", "{\"DailyVolMode\":\"FIXED\",\"UserCalculatingVolsLocal\":\"DCD\"}"));
+            Assert.Contains("Special_Dates_Sales with (rowlock) set", _b.SqlOutput);
+        }
+
         // DailyVolRequest's members; a VolQueryRequest has the fixing and forward days, the customer side, the method type and the delta adjustment too.
         private const string VolQueryRequest = "{\"APUser\":\"u1\",\"BankBuySellFlag\":\"BUY\",\"CustomerBuySellFlag\":\"BUY\",\"DeltaAdjType\":\"Non Prem Adj\",\"EntityID\":\"0\","
             + "\"InputActivateFlag\":\"YYYYYYYYYYYYYYNN\",\"InputBidAskATMVolSpread\":\"DEFAULT\",\"InputCPFlag\":\"C\",\"InputCcy1Basis\":360,\"InputCcy2Basis\":360,\"InputCcyPair\":\"EUR - USD\","
