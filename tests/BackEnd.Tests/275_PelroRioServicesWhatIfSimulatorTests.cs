@@ -112,6 +112,15 @@ namespace BackEnd.Tests
             Assert.Contains("DB_Get_PortfolioFromNoteMasterIDResult>Margin-2<", body);
         }
 
+        // A note with deals of several customers: the portfolio is the given customer's.
+        [Fact]
+        public void DB_Get_PortfolioFromNoteMasterID_AnswersTheCustomersPortfolio()
+        {
+            _b.Rows("Note_Deals", "Customer_FD_No,Note_Master_Id,Customer_Id", "Other,N2,C8", "Margin-2,N2,C7");
+
+            Assert.Contains("DB_Get_PortfolioFromNoteMasterIDResult>Margin-2<", Call("DB_Get_PortfolioFromNoteMasterID", "<NoteMasterID>N2</NoteMasterID><CustomerID>C7</CustomerID>"));
+        }
+
         // In UCP mode replaced, inactive and unverified facilities are kept; in any other mode they are left out.
         [Fact]
         public void DB_Get_Facility_KeepsAllOnlyInUcpMode()
@@ -219,7 +228,7 @@ namespace BackEnd.Tests
         // or the currencies in collateral mode), the share codes, account types, settlement currencies, collateral ids,
         // stocks, exchange names and the user's price changes.
         [Theory]
-        [InlineData("Get_PledgeInDeals", "<customerID>C7</customerID><portfolio>P</portfolio><stockCode>S</stockCode><Entity_ID>1</Entity_ID>", "Collateral_Deals", "ColRef")]
+        [InlineData("Get_PledgeInDeals", "<customerID>C7</customerID><portfolio>P</portfolio><stockCode>S</stockCode><Entity_ID>1</Entity_ID>", "Collateral_Deals", "AccNo")]
         [InlineData("Get_Collateral_Simulation_deals", "<CustomerID>C7</CustomerID><Entity_ID>1</Entity_ID>", "COLLATERAL_DEALS", "AccNo")]
         [InlineData("Get_Exchange", "<DealMode>EQ</DealMode>", "Note_Exchange", "Exchange_Name")]
         [InlineData("Get_Exchange", "<DealMode>Collateral</DealMode>", "Note_Exchange", "CCY")]
@@ -287,6 +296,19 @@ namespace BackEnd.Tests
             Assert.Contains("..Collateral_Deals", sql);
             Assert.Contains("..Exposure_Deals", sql);
             Assert.Contains(",-10  ,'STK'  ,25", sql);
+        }
+
+        // The simulated sale's deals are committed by the transaction that the save began.
+        [Fact]
+        public void Save_Exposure_Collateral_Stock_CommitsBothDeals()
+        {
+            Call("Save_Exposure_Collateral_Stock", "<Entity_ID>1</Entity_ID><dc_collDeals xmlns:a=\"" + Dc + "\"><a:AccNo>1001</a:AccNo><a:Char7>MA</a:Char7>"
+                + "<a:ColRef>S</a:ColRef><a:CollateralDesc>d</a:CollateralDesc><a:Currency>SGD</a:Currency><a:Customer_ID>7</a:Customer_ID>"
+                + "<a:Inserted_By>bob</a:Inserted_By><a:Updated_By>bob</a:Updated_By><a:char5>P</a:char5><a:quantity>10</a:quantity><a:unitPrice>2.5</a:unitPrice>"
+                + "</dc_collDeals><direction>sell</direction>");
+
+            string sql = _b.SqlOutput;
+            Assert.Contains("COMMIT TRANSACTION", sql.Substring(sql.IndexOf("..Exposure_Deals")));
         }
 
         // Simulated cash collateral is written as a CASH exposure deal.
