@@ -66,6 +66,27 @@ namespace BackEnd.Tests
             Assert.Contains("usp_order_WorkflowAPI @WorkflowType=Order @FromDate=a @ToDate=b @NoOfRecords=5 @lEntityCode=SG @LoginID=bob", _b.SqlOutput);
         }
 
+        // CIF and the dates are optional: a request without them is processed, as the procedure's parameters left unset.
+        [Fact]
+        public void RequestsWithoutTheOptionalFields_AreProcessed()
+        {
+            Login();
+            _b.Rows("usp_trade_WorkflowAPI_Copy", "TradeID,ProductName,Status,Currency,Side,Quantity,MaturityDate,TradeDate,OrderID,SettlementDate,SettlementAmount,"
+                + "DealerPrice,CustomerPrice,TotalProceeds,DealerYield,CustomerYield,CreatedAt,UpdatedAt,CreatedBy,UpdatedBy,BBGID,ISIN,CIF,Spread",
+                "T1,Bond,Done,USD,Buy,100,,02-Jan-2026,O1,04-Jan-2026,,99.5,100.1,10010,,,,,,,BBG1,XS1,C77,0.6");
+            _b.Rows("usp_order_WorkflowAPI", "OrderID,Status,SourcingRM,ProductName,Currency,Side,Quantity,FilledQuantity,PendingQuantity,OrderExpiryDate,TradeDate,"
+                + "SettlementDate,DealerPrice,CreatedAt,UpdatedAt,CreatedBy,UpdatedBy,BBGID,ISIN,CIF,AssignedTo,OrderType,TIF,LimitInterbankPrice,SettlementCurrency",
+                "O1,Open,rm1,Bond,USD,Sell,100,40,60,,02-Jan-2026,,99.5,,,,,BBG1,XS1,C77,desk,Limit,GTC,99.4,EUR");
+
+            string trade = Call("GetTradeWorkflowDetails", "{" + Header + ",\"TradeWorkflowAPIRequest\":{\"WorkflowType\":\"Trade\",\"NoOfRecords\":50}}");
+            string order = Call("GetOrderWorkflowDetails", "{" + Header + ",\"OrderWorkflowAPIRequest\":{\"WorkflowType\":\"Order\",\"NoOfRecords\":5}}");
+
+            Assert.Contains("\"TradeID\":\"T1\"", trade);
+            Assert.Contains("\"Code\":\"0000\"", trade);
+            Assert.Contains("\"PendingQuantity\":\"60\"", order);
+            Assert.Contains("\"Code\":\"0000\"", order);
+        }
+
         // A type other than the operation's, or no rows, reads nothing or finds nothing: the request failed (1000).
         [Fact]
         public void NoRowsOrOtherType_Fails()
