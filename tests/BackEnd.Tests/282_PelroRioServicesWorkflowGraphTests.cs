@@ -67,6 +67,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GetWorkflowNodes_TakesALoneNullCoordinateAsZero()
+        {
+            _b.Rows("QueueMaster", Nodes, "1,A,2,0,A,120,80,Y,N,,7", "2,B,0,0,A,,0,Y,N,,7", "3,C,0,0,A,,300,Y,N,,7");
+
+            string json = Text(Ok("GetWorkflowNodes/7", "{\"getAllNodes\":true}"));
+
+            Assert.Contains("\"QM_PosX\":120,\"QM_PosY\":80", json);
+            var m = Regex.Match(json, "\"QM_ID\":2,.*?\"QM_PosX\":(\\d+),\"QM_PosY\":(\\d+)");
+            Assert.InRange(int.Parse(m.Groups[1].Value), 300, 1499);
+            Assert.InRange(int.Parse(m.Groups[2].Value), 50, 849);
+            Assert.Contains("\"QM_ID\":3,", json);
+        }
+
+        [Fact]
         public void GetWorkflowLinks_AnswersTheLinks()
         {
             _b.Rows("QueueMaster", "QM_ID:int,QM_Name,QM_Success_Queue:int,Qm_Fail_Queue:int,Button_name,Order_sym,QM_Workflow_Type_ID:int", "1,A,2,3,Auto,A,7");
