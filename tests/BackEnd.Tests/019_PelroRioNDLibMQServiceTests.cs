@@ -82,5 +82,23 @@ namespace BackEnd.Tests
             Assert.Contains("IsExported>false<", body);
             Assert.Null(consumer.ReceiveNoWait());
         }
+
+        [Fact]
+        public void Send_PropertySetTwice_ArrivesWithTheLastValue()
+        {
+            IConnection connection = MsgFactory.GetConnectionFactory(Broker).CreateConnection();
+            ISession session = connection.CreateSession(false, AcknowledgeMode.Auto);
+            IDestination queue = session.CreateQueue("PropertySetTwice");
+            IMessageConsumer consumer = session.CreateConsumer(queue);
+            connection.Start();
+            ITextMessage message = session.CreateTextMessage("deal 3");
+            message.SetStringProperty("status", "new");
+            message.SetStringProperty("status", "done");
+            session.CreateProducer(queue).Send(message);
+
+            var got = (ITextMessage)consumer.Receive(5000);
+            connection.Close();
+            Assert.Equal(new object[] { "deal 3", "done" }, new object[] { got.Text, got.GetStringProperty("status") });
+        }
     }
 }
