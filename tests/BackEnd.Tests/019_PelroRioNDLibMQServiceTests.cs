@@ -100,5 +100,16 @@ namespace BackEnd.Tests
             connection.Close();
             Assert.Equal(new object[] { "deal 3", "done" }, new object[] { got.Text, got.GetStringProperty("status") });
         }
+
+        [Fact]
+        public void BytesMessage_Short_ReadsBackAsUnsignedShort()
+        {
+            IConnection connection = MsgFactory.GetConnectionFactory(Broker).CreateConnection();
+            IBytesMessage message = connection.CreateSession(false, AcknowledgeMode.Auto).CreateBytesMessage();
+            message.WriteShort(1);
+            message.Reset();
+            connection.Close();
+            Assert.Equal(1, message.ReadUnsignedShort());
+        }
     }
 }
