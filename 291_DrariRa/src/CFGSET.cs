@@ -4,8 +4,7 @@ namespace DrariRa {
         public CFGSET() {
         }
         /// <summary>
-        /// Returns an empty string when the key is absent. Decrypt treats empty as DEFAULT; Encrypt
-        /// does not.
+        /// Returns an empty string when the key is absent. Encrypt and Decrypt treat empty as DEFAULT.
         /// </summary>
         public static string KeyGenerationMethod() {
             return PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", "");
