@@ -28,7 +28,7 @@ namespace BackEnd.Tests
         }
 
         // A password changed through the service is the one that 002's database factory then reads, for each of the three
-        // users, under the host's KeyGenerationMethod (DEFAULT) and under MSDN: the login and alt users' password files
+        // users, under the host's KeyGenerationMethod (DEFAULT), MSDN and none: the login and alt users' password files
         // (the settings' ReadFilePathName) are backed up beside themselves, overwritten with the padded cipher and their
         // backups deleted; the application user's cipher goes to the login database's store table (backed up first), which
         // the stand-in does not keep: the test writes the cipher that the service sent there. The INI and the factory's
@@ -37,6 +37,7 @@ namespace BackEnd.Tests
         [Theory]
         [InlineData("DEFAULT")]
         [InlineData("MSDN")]
+        [InlineData("")]
         public void UpdatePassword_IsThePasswordThatTheDatabaseFactoryThenReads(string method)
         {
             string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH;
