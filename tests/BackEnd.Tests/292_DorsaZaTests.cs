@@ -33,8 +33,10 @@ namespace BackEnd.Tests
                 ID = id;
                 myHiddenData = Data;
                 myAxisName = new HtmlInputHidden { ID = "myAxisName" };
+                myAxisData = new HtmlInputHidden { ID = "myAxisData" };
                 Controls.Add(Data);
                 Controls.Add(myAxisName);
+                Controls.Add(myAxisData);
             }
         }
 
@@ -69,12 +71,16 @@ namespace BackEnd.Tests
             var page = new Page();
             new Scripts(page);
             var chart = new Chart("c1");
+            var other = new Chart("c2");
             page.Controls.Add(chart);
+            page.Controls.Add(other);
 
             chart.PlotData = "1,2;3,4";
+            other.PlotData = "5,6";
 
             Assert.Equal("1,2;3,4", chart.Data.Value);
-            Assert.True(page.ClientScript.IsStartupScriptRegistered(typeof(Page), "Script"));
+            Assert.True(page.ClientScript.IsStartupScriptRegistered(typeof(Page), "Script" + chart.ClientID));
+            Assert.True(page.ClientScript.IsStartupScriptRegistered(typeof(Page), "Script" + other.ClientID));
         }
 
         [Fact]
