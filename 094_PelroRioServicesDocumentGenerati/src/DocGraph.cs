@@ -436,7 +436,7 @@ namespace PelroRio.Services.DocumentGeneration
                         ODefaultChart.Legends.Add(ODefaultLegend);
                     }
 
-                    //Update for Issue 14677 - to avoid chart display issue using date type x-axes
+                    //To avoid a chart display issue with date type x-axes
                     ODefaultChartArea.AxisX.Minimum = System.Convert.ToDateTime(DtChart.Rows[0][0].ToString()).ToOADate();
                     ODefaultChartArea.AxisX.Maximum = System.Convert.ToDateTime(DtChart.Rows[DtChart.Rows.Count - 1][0].ToString()).ToOADate();
                     ODefaultChartArea.AxisX.LabelStyle.IsEndLabelVisible = true;
@@ -710,7 +710,7 @@ namespace PelroRio.Services.DocumentGeneration
                     ODefaultChartArea.AxisX.LabelStyle.Format = gXasisLableFormat;
                     ODefaultChartArea.AxisY.LabelStyle.Format = gYasisLableFormat;
                     ODefaultChartArea.InnerPlotPosition.Auto = true;
-                    ODefaultChartArea.BackColor = System.Drawing.Color.Transparent; // Issue 16538
+                    ODefaultChartArea.BackColor = System.Drawing.Color.Transparent;
                     ODefaultChartArea.AlignmentStyle = System.Web.UI.DataVisualization.Charting.AreaAlignmentStyles.All;
                     if (gXAxisLable != "")
                         ODefaultChartArea.AxisX.Title = gXAxisLable;

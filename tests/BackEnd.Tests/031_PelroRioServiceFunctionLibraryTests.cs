@@ -83,7 +83,7 @@ namespace BackEnd.Tests
             Assert.Contains("<Underlying>MSFT</Underlying><Weight>0.4</Weight>", table);
         }
 
-        /// <summary>Minimum, Maximum, Count_DT, summary_DT, SummaryWithSeperator_DT and SumOf_DT over a table sent as XML (Minimum and Maximum compared the text, issue 46).</summary>
+        /// <summary>Minimum, Maximum, Count_DT, summary_DT, SummaryWithSeperator_DT and SumOf_DT over a table sent as XML (Minimum and Maximum compared the text).</summary>
         [Fact]
         public void TableFunctions_ComputeOverTheColumnOfTheXmlTable()
         {

@@ -183,7 +183,7 @@ namespace BackEnd.Tests
         /// <summary>
         /// The rule takes the note's template, the next rule id as its sequence, and pays the nominal at maturity; its schedule rows
         /// go to the rule last written. (GetNextValue and GetMaxValue cleared the caller's statement and accessor, so the save failed; an identity
-        /// RM_Id got a value and @RS_Misc3 was bound over by @coupon_type, issue 46.)
+        /// RM_Id got a value and @RS_Misc3 was bound over by @coupon_type.)
         /// </summary>
         [Fact]
         public void Insert_Rule_Master_Data_SavesTheRuleAndItsScheduleRows()

@@ -122,7 +122,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// The lines split on the separator go to the schema's snapshot table with the caller's processing date (a file without a header
-        /// loaded an empty one, issue 46), its procedure runs with the caller's mode, and the file is archived.
+        /// loaded an empty one), its procedure runs with the caller's mode, and the file is archived.
         /// </summary>
         [Fact]
         public void ReadPipeSeparatedFile_LoadsTheSplitLinesIntoTheSnapshot_CallsTheSchemasProcedure_AndArchivesTheFile()

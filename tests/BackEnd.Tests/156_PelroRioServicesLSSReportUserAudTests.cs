@@ -37,7 +37,7 @@ namespace BackEnd.Tests
                 + "<FromDate>2026-12-01T00:00:00</FromDate><ToDate>2026-12-14T00:00:00</ToDate>"
                 + "<strUseMakerCheckerForOverridingLoginStatus>N</strUseMakerCheckerForOverridingLoginStatus><strUseMakerCheckerForUserDeletion>Y</strUseMakerCheckerForUserDeletion>"));
             Assert.Contains("@EntityID=3,5", _b.SqlOutput);
-            // A single or no entity goes through the role rules: an entity admin's is the home entity (it went empty, issue 46).
+            // A single or no entity goes through the role rules: an entity admin's is the home entity (it went empty).
             Call("GetUserAuditData", "<FlagView>ALL</FlagView><strFilterData>jdoe</strFilterData><EntityID>4</EntityID><sRole>ENTADM</sRole><LoginId>admin</LoginId>"
                 + "<MappedEntityCSVList>4</MappedEntityCSVList><SelectedEntity></SelectedEntity><FromDate>2026-12-01T00:00:00</FromDate><ToDate>2026-12-14T00:00:00</ToDate>"
                 + "<strUseMakerCheckerForOverridingLoginStatus>N</strUseMakerCheckerForOverridingLoginStatus><strUseMakerCheckerForUserDeletion>Y</strUseMakerCheckerForUserDeletion>");

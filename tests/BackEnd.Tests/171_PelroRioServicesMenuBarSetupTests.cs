@@ -64,7 +64,7 @@ namespace BackEnd.Tests
             Assert.Contains("@strmenu=Reports", _b.SqlOutput);
         }
 
-        // Each rename is sent once, in the one transaction, which is committed (a pass sent the renames before it again, outside the transaction, issue 46).
+        // Each rename is sent once, in the one transaction, which is committed (a pass sent the renames before it again, outside the transaction).
         [Fact]
         public void UpdateMenuHeaders_RenamesEachCaptionWithItsQuotesDoubled()
         {

@@ -162,7 +162,7 @@ namespace BackEnd.Tests
             Assert.Contains("Where UCIF_Field_Name='Strike'", body);
             Assert.DoesNotContain("UCIF_Id,", body);
 
-            // Not an identity: the script writes the ids after the source's highest, one a field (each got the same, issue 46).
+            // Not an identity: the script writes the ids after the source's highest, one a field (each got the same).
             _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
             _b.Rows("UCP_Intersection_Field_Master", "UCIF_Id:int,UCIF_Field_Name,UCIF_Display_Name,UCIF_Active_YN,UCIF_Misc1,UCIF_Misc2,UCIF_Misc3,UCIF_Misc4,UCIF_Misc5,"
                 + "UCIF_Docgen_YN,UCIF_Docgen_Deal_Event,UCIF_Docgen_Product_Event,UCIF_Docgen_Event,UCIF_Docgen_Level", "57,Strike,Strike,Y,,,,,,N,,,,", "12,Barrier,Barrier,Y,,,,,,N,,,,");

@@ -49,7 +49,7 @@ namespace BackEnd.Tests
             Assert.Contains("TokenInstance TI WHERE TI_ID = @TokenID", sql);
             Assert.Contains("@SessionUserID=ops @TokenID=31", sql);
 
-            // A serial with no Reports row answers why, the report not generated (it faulted reading the filter keys, issue 46).
+            // A serial with no Reports row answers why, the report not generated (it faulted reading the filter keys).
             (status, body) = Call("GetUCPReportInfo", "<SerialNumber>RPT-99</SerialNumber><TokenID>32</TokenID><SessionUserID>ops</SessionUserID>"
                 + "<HomeEntityID>4</HomeEntityID><HomeEntityName>HOU</HomeEntityName>");
             Assert.True(200 == (int)status, body);

@@ -23,7 +23,7 @@ namespace BackEnd.Tests
 
         /// <summary>
         /// The maker-checker flag updates of an AssetDef row: DB_ActDeactAssetDef (D is stored as 0, anything else as 1, the activation
-        /// flag with it: it tested the stored flag for A, so it was always 0, issue 46),
+        /// flag with it: it tested the stored flag for A, so it was always 0),
         /// DB_ActDeactAssetDef_EQC (the same, in a transaction), DB_ActivateDeactivateAssetDef (the flag as given),
         /// Update_RejectFlagAssetDef_MIDENO and Update_VerifiyFlagAssetDef (N leaves the row pending, anything else verified).
         /// </summary>
