@@ -14,7 +14,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
     internal partial class DB_PelroRio_Bond_ORDENT
     {
         #region "Get Peer Details ID"
-        // The fields oConn and SQL are declared in DB_PelroRio_Bond_ORDENT.11.cs.
+        // The fields oConn and SQL are declared in DB_PelroRio_Bond_ORDENT.EquityOrderAndNotification.cs.
         /// <summary>
         /// Returns every dealer party row with code, ID and name. No filter is applied, and the
         /// parameter array stays empty.
