@@ -14,7 +14,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
 	internal partial class PelroRio_DB_DCI_Market_Data
 	{
 		
-		// SQL and oConn are declared in PelroRio_DB_DCI_Market_Data.10.cs.
+		// SQL and oConn are declared in PelroRio_DB_DCI_Market_Data.PublishDetails.cs.
 
         /// <summary>
         /// Reads the rate precision of the entity's configured base currency from assetdef. The

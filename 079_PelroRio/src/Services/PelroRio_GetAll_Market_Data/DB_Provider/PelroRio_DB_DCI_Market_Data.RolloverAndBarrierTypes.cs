@@ -21,7 +21,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Market_Data.DB_Provider
     /// </summary>
     partial class PelroRio_DB_DCI_Market_Data
     {
-        // SQL and oConn are declared in PelroRio_DB_DCI_Market_Data.10.cs.
+        // SQL and oConn are declared in PelroRio_DB_DCI_Market_Data.PublishDetails.cs.
 
         public  Response_DCI_Verify_RolloverDeal DB_Verify_RolloverDeal(Request_DCI_Verify_RolloverDeal Req)
         {
