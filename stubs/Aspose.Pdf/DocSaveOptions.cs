@@ -1,5 +1,5 @@
 // Replacement for Aspose.Pdf's DocSaveOptions (added for 094): the options of saving as a Word document (kept; the
-// converter is not rebuilt, see Document.094.cs).
+// converter is not rebuilt, see Document.HtmlLoadingAndConversion.cs).
 namespace Aspose.Pdf
 {
     public class DocSaveOptions : SaveOptions

@@ -1,5 +1,5 @@
 // Replacement for Aspose.Pdf's HtmlSaveOptions (added for 094): the options of saving as HTML (kept; the HTML writer is
-// not rebuilt, see Document.094.cs).
+// not rebuilt, see Document.HtmlLoadingAndConversion.cs).
 namespace Aspose.Pdf
 {
     public class HtmlSaveOptions : SaveOptions

@@ -1,4 +1,4 @@
-// Replacement for Aspose.Pdf's LoadOptions (added for 094): how a document is read (see Document.094.cs).
+// Replacement for Aspose.Pdf's LoadOptions (added for 094): how a document is read (see Document.HtmlLoadingAndConversion.cs).
 namespace Aspose.Pdf
 {
     public abstract class LoadOptions

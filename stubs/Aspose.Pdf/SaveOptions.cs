@@ -1,4 +1,4 @@
-// Replacement for Aspose.Pdf's SaveOptions (added for 094): the options of Document.Save (see Document.094.cs).
+// Replacement for Aspose.Pdf's SaveOptions (added for 094): the options of Document.Save (see Document.HtmlLoadingAndConversion.cs).
 namespace Aspose.Pdf
 {
     public abstract class SaveOptions
