@@ -8,7 +8,7 @@ namespace PelroRio.Services.MarketServices.DB
 {
     /// <summary>
     /// Data access for the FX rate set master (FX_RateSet_Master of the common database) and the lookups of its
-    /// setup screen, as Market.4.cs's rate set operations call it. It was not in the code: written from those
+    /// setup screen, as Market.HolidayAndRatesetMaster.cs's rate set operations call it. It was not in the code: written from those
     /// callers, the rate set contracts (DCFXRateSetMaster, DCRateSetMaster) and the columns that the other
     /// parts' SQL reads from the table. The lookups come from Common_Data by the data type that the operation names.
     /// </summary>
