@@ -16,7 +16,7 @@ namespace PelroRio.Services.MultiBlotterHedgeEntry.DB_Provider
 {
     internal partial class DB_MultiBlotterHedgeEntry
     {
-        // The fields (strSQL, ObjCon, oLogger, oConfigReader) are declared in Full_MultiBlotterHedgeEntry.V47.8106.21189.cs.
+        // The fields (strSQL, ObjCon, oLogger, oConfigReader) are declared in DB_MultiBlotterHedgeEntry.SchemeAndProductLookups.cs.
 
         #region CreateCounterpartyXML
         /// <summary>
