@@ -8,7 +8,7 @@ using System.ServiceModel;
 
 namespace PelroRio.Services.SetupWorkflow
 {
-    // The rest of ISetupWorkflow (ISetupWorkflow.2.cs), which also holds the operations that stood here twice.
+    // The rest of ISetupWorkflow (ISetupWorkflow.OperationContracts.cs), which also holds the operations that stood here twice.
     [RestServiceAttribute("*")]
     public partial interface ISetupWorkflow
     {
