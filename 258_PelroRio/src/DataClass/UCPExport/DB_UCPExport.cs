@@ -489,7 +489,7 @@ namespace PelroRio.DataClass.UCPExport
 
         }
 
-        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.EmailConfig.cs
     }
 
 }

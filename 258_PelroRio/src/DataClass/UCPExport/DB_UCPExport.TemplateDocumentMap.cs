@@ -460,6 +460,6 @@ namespace PelroRio.DataClass.UCPExport
         /// Doubles single quotes so a value can sit inside a '...' literal; O'Neil becomes O''Neil.
         /// Null becomes an empty string, so the SQL gets '' and not NULL.
         /// </summary>
-        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.EmailConfig.cs
     }
 }

@@ -391,6 +391,6 @@ namespace PelroRio.DataClass.UCPExport
         /// Doubles each single quote so the value can sit inside a T-SQL '...' literal, for example
         /// O'Neil becomes O''Neil. A null input is returned as null rather than as an empty string.
         /// </summary>
-        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.EmailConfig.cs
     }
 }

@@ -8,7 +8,7 @@ namespace PelroRio.DataClass.UCPExport
 {
     partial class DB_UCPExport
     {
-        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.EmailConfig.cs
 
         public Database_Transaction_Response DB_Insert_UCP_TO_Exposure_Mapping(DataTable _dtDocgenTagInfo, string _sOriginalTemplateCode, string newtemplatecode, string _strNewTemplateCode, IFINIQDBAccess _oDBTrans, string _mode)
         {

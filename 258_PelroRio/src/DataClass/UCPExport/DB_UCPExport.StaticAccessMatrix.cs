@@ -606,7 +606,7 @@ namespace PelroRio.DataClass.UCPExport
         /// Doubles single quotes so a value can sit inside a '...' literal, so O'Neil becomes
         /// O''Neil. Null and DBNull both become an empty string.
         /// </summary>
-        // EscapeSqlLiteral(object): one copy for the class stands in DB_UCPExport.10.cs
+        // EscapeSqlLiteral(object): one copy for the class stands in DB_UCPExport.DealMappingAndTabMaster.cs
 
         /// <summary>
         /// Builds a quoted IN list from a comma-separated value. Quotes are removed, each item is

@@ -566,6 +566,6 @@ namespace PelroRio.DataClass.UCPExport
         /// empty text. Values used inside DataTable.Select filters are not passed through this
         /// method.
         /// </summary>
-        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.EmailConfig.cs
     }
 }

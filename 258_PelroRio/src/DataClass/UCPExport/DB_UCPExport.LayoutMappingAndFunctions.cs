@@ -12,7 +12,7 @@ namespace PelroRio.DataClass.UCPExport
 {
     internal partial class DB_UCPExport
     {
-        // EscapeSqlLiteral(object): one copy for the class stands in DB_UCPExport.10.cs
+        // EscapeSqlLiteral(object): one copy for the class stands in DB_UCPExport.DealMappingAndTabMaster.cs
 
         internal Database_Transaction_Response DB_InsertLayoutMapping_DealEntry(DataTable _dtULM, string _sTemplateCode, string _sSchemeCode, IFINIQDBAccess _oDBTrans, string _mode, string UserID)
         {

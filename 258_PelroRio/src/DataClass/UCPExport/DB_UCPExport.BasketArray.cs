@@ -361,7 +361,7 @@ namespace PelroRio.DataClass.UCPExport
         /// This quotes a value as a T-SQL string literal by doubling each single quote. For
         /// example, O'Neil becomes 'O''Neil'. A null argument throws NullReferenceException.
         /// </summary>
-        // ToSqlLiteral: one copy for the class stands in DB_UCPExport.15.cs (the fuller: null gives '')
+        // ToSqlLiteral: one copy for the class stands in DB_UCPExport.DynamicCustGridAndLayout.cs (the fuller: null gives '')
         #endregion
     }
 }

@@ -359,7 +359,7 @@ namespace PelroRio.DataClass.UCPExport
             }
         }
 
-        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.21.cs
+        // EscapeSqlLiteral(string): one copy for the class stands in DB_UCPExport.EmailConfig.cs
 
         private static string QuoteSqlIdentifier(string value)
         {
