@@ -13,8 +13,8 @@ using System.Text;
 namespace PelroRio.Services.MarketServices.DB
 {
     // The holiday calendar reads and writes that Market.YieldCurveAndCalender.cs calls, which 001's DB_PelroRioCalenderFunction lacked:
-    // moved from 161's version of the class (161_PelroRioServicesMarketServicesSp/src/DB/DB_PelroRioCalenderFunction.2.cs,
-    // not in the build), with 001's database names, error action and holiday calendar contract.
+    // moved from 161's version of the class (161_PelroRioServicesMarketServicesSp/src/DB/DB_PelroRioCalenderFunction.2.cs),
+    // with 001's database names, error action and holiday calendar contract.
     partial class DB_PelroRioCalenderFunction
     {
         internal DataTable DB_GetDateLookUpAuditTrail(string strEntityID)
