@@ -1,83 +1,36 @@
+using System.ServiceModel;
 using PelroRio.NDLib.Core.ExtendedMethods;
 using PelroRio.SVCLib.Core.Com;
-using System.Runtime.Serialization;
-using System.ServiceModel;
 
 namespace PelroRio.Services.TradeLimit_ELI
 {
-    [DataContract]
-    public class TradeLimitDC
+    [ServiceContract]
+    internal interface ITradeLimit
     {
+        [OperationContract]
+        TradeLimitDC[] GetProductTradeLimitDetails(string Product_Code, string Sub_Product_Code, string Currency);
 
-        [DataMember]
-        public string ID { get; set; }
+        [OperationContract]
+        DC_CommonData[] Fill_SubProduct(string Product);
 
-        [DataMember]
-        public string Product { get; set; }
+        [OperationContract]
+        DC_Ccy[] getCcy();
 
-        [DataMember]
-        public string Ccy { get; set; }
+        [OperationContract]
+        bool SaveTradeLimit(string EntityID, string Product_Code, string Sub_Product_Code, string Currency, string MinLimit, string MaxLimit,
+          string MinOrderSize, string Denom, string PPCode, string LoginID);
 
-        [DataMember]
-        public string MIN_LIMIT { get; set; }
+        [OperationContract]
+        bool UpdateTradeLimit(string ID , string EntityID, string Product_Code, string Sub_Product_Code, string Currency, string MinLimit, string MaxLimit,
+           string MinOrderSize, string Denom, string PPCode, string LoginID);
 
-        [DataMember]
-        public string MAX_LIMIT { get; set; }
+        [OperationContract]
+        bool DeleteTradeLimit(string ID, string strConfigValue, string strProductCode, string strCcy);
 
-        [DataMember]
-        public string Min_Order_Size { get; set; }
+        [OperationContract]
+        DC_PP[] getPriceProvider(string Product_Code, string EntityID);
 
-        [DataMember]
-        public string Denom { get; set; }
-
-        [DataMember]
-        public string PPCode { get; set; }
-
-        [DataMember]
-        public string CREATED_AT { get; set; }
-
-        [DataMember]
-        public string CREATED_BY { get; set; }
-
-        [DataMember]
-        public string Updated_At { get; set; }
-
-        [DataMember]
-        public string Updated_By { get; set; }
-
-
-        public TradeLimitDC() { }
-
+        [OperationContract]
+        int getRetailEntityID();
     }
-
-    [DataContract]
-    public class DC_CommonData
-    {
-        [DataMember]
-        public string Data_Type { get; set; }
-
-        [DataMember]
-        public string Data_Value { get; set; }
-
-        [DataMember]
-        public string Misc1 { get; set; }
-
-        public DC_CommonData() { }
-    }
-    [DataContract]
-    public class DC_Ccy
-    {
-        [DataMember]
-        public string CODE { get; set; }
-        public DC_Ccy() { }
-    }
-    [DataContract]
-    public class DC_PP
-    {
-        [DataMember]
-        public string Price_Provider { get; set; }
-        public DC_PP() { }
-    }
-
-
 }

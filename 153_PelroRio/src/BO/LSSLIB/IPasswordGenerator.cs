@@ -1,33 +1,18 @@
+using System.Security;
+using System.Security.Cryptography;
+
+using PelroRio.SVCLib.Core.Cryptography;
+using PelroRio.NDLib.Core.Com;
+using PelroRio.SVCLib.Core.LSS;
+using PelroRio.SVCLib.Core.DB;
+
 namespace PelroRio.BO.LSSLIB
 {
     /// <summary>
-    /// Carries what a password alert needs: the user, the generated password and a recipient list
-    /// that, by its name, holds several addresses.
+    /// Creates a new password value.
     /// </summary>
-    sealed internal class PasswordAlertRequest
+    interface IPasswordGenerator
     {
-        public string UserToAlert;
-        public string UserPassword;
-        public string RecepientEmailAddressList;
-
-        public object AutomatorInputObject;
-
-    }
-
-    /// <summary>
-    /// Holds the outcome of an alert and keeps the request it answers.
-    /// </summary>
-    sealed internal class PasswordAlertResponse
-    {
-        public PasswordAlertRequest AutomatorRequest;
-        public bool Success;
-        public string ErrorMessage;
-
-        internal PasswordAlertResponse(PasswordAlertRequest oReq, bool bSuccess, string sErrorMessage)
-        {
-            AutomatorRequest = oReq;
-            Success = bSuccess;
-            ErrorMessage = sErrorMessage;
-        }
+        string Generate();
     }
 }
