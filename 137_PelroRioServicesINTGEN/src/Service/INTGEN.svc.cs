@@ -132,11 +132,11 @@ namespace PelroRio.Services.INTGEN.Service
 		{
 			this.oINTMAP = new FinIQINTMAPService();
 			PelroRioHardDriveTemplateDetailsDTO pelroRioHardDriveTemplateDetailsDTO = new PelroRioHardDriveTemplateDetailsDTO();
-			string text = string.Empty;
-			string text2 = string.Empty;
-			DataTable dataTable = new DataTable();
+			string sourceFilePath = string.Empty;
+			string chunkCountSize = string.Empty;
+			DataTable headerTable = new DataTable();
 			DataTable dt_INTGEN_Body = new DataTable();
-			DataTable dataTable2 = new DataTable();
+			DataTable footerTable = new DataTable();
 			string strProcessingDate = "";
 			DateTime headerDate;
 			int result;
@@ -226,12 +226,12 @@ namespace PelroRio.Services.INTGEN.Service
 					}
 					// The path of the matched file in the import folder, used for parsing and
 					// archiving. The line checks below use strImportFilePath instead.
-					text = pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath + "\\" + arg;
+					sourceFilePath = pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath + "\\" + arg;
 				}
-				string[] array;
+				string[] fileLines;
 				if (File.Exists(strImportFilePath))
 				{
-					array = File.ReadAllLines(strImportFilePath);
+					fileLines = File.ReadAllLines(strImportFilePath);
 				}
 				else
 				{
@@ -240,7 +240,7 @@ namespace PelroRio.Services.INTGEN.Service
 					result = 9;
 					return result;
 				}
-				if (array.Length == 0)
+				if (fileLines.Length == 0)
 				{
 					this.oLogger.LogErrorMessage("Imported file is empty!");
 					INTGEN.ResponseMsg = new int?(20);
@@ -249,39 +249,39 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				XDocument xdocument = XDocument.Load(this.oINTMAPSetting.TemplateDocumentPath);
 				XNamespace defaultNamespace = xdocument.Root.GetDefaultNamespace();
-				int num = 0;
+				int headerLength = 0;
 				if (fileSchema.IsFileHasHeader)
 				{
 					// Expected record lengths are the sum of every totalLength under the first
 					// Header, Body and Footer element of the template XML. For example, fields of
 					// 2, 8 and 10 give a header length of 20. Sections that are absent stay at 0.
-					num = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Header").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
+					headerLength = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Header").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
 				}
-				int num2 = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Body").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
-				int num3 = 0;
+				int bodyLength = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Body").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
+				int footerLength = 0;
 				if (fileSchema.IsFileHasFooter)
 				{
-					num3 = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Footer").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
+					footerLength = Convert.ToInt32(xdocument.Descendants(defaultNamespace + "Footer").ToList<XElement>().ElementAt(0).Descendants("totalLength").Select((XElement x) => (int)x).Sum());
 				}
 				DataSource dataSource = new DataSource();
 				dataSource = fileSchema.Body.dataSource;
 				try
 				{
-					dataSet = this.oFixedLengthFile.ReadFile(fileSchema, text);
+					dataSet = this.oFixedLengthFile.ReadFile(fileSchema, sourceFilePath);
 				}
 				catch (Exception ex)
 				{
 					// Parsing failed, so the raw lines are checked to give a more specific code
 					// than 100. Order: header record type, header length, footer length, then each
 					// middle line for being empty or having the wrong length.
-					if (fileSchema.IsFileHasHeader && !array[0].StartsWith(fileSchema.Header.Fields[0].defaultValue))
+					if (fileSchema.IsFileHasHeader && !fileLines[0].StartsWith(fileSchema.Header.Fields[0].defaultValue))
 					{
 						this.oLogger.LogErrorMessage("No header found.");
 						INTGEN.ResponseMsg = new int?(21);
 						result = 21;
 						return result;
 					}
-					if (fileSchema.IsFileHasHeader && array[0].Length != num)
+					if (fileSchema.IsFileHasHeader && fileLines[0].Length != headerLength)
 					{
 						this.oLogger.LogErrorMessage("Header Length Mistmatch.");
 						this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException()?.ToString());
@@ -290,7 +290,7 @@ namespace PelroRio.Services.INTGEN.Service
 						result = 23;
 						return result;
 					}
-					if (fileSchema.IsFileHasFooter && array[array.Length - 1].Length != num3)
+					if (fileSchema.IsFileHasFooter && fileLines[fileLines.Length - 1].Length != footerLength)
 					{
 						this.oLogger.LogErrorMessage("Footer Length Mistmatch.");
 						this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException()?.ToString());
@@ -302,20 +302,20 @@ namespace PelroRio.Services.INTGEN.Service
 					// Lines 1 to Length-2 are treated as body, which assumes both a header and a
 					// trailer are present. If every check passes, the original exception is logged
 					// and 100 is returned.
-					for (int i = 1; i <= array.Length - 2; i++)
+					for (int i = 1; i <= fileLines.Length - 2; i++)
 					{
-						if (array[i].Length == 0)
+						if (fileLines[i].Length == 0)
 						{
 							this.oLogger.LogErrorMessage("No detail record found at line no. " + (i + 1).ToString() + ".");
 							INTGEN.ResponseMsg = new int?(32);
 							result = 32;
 							return result;
 						}
-						if (array[i].Length != num2)
+						if (fileLines[i].Length != bodyLength)
 						{
 							this.oLogger.LogErrorMessage("Body Length Mistmatch.");
-							this.oLogger.LogInformationMessage("Body Length mismatch in  '" + array[i] + "'");
-							this.oLogger.LogInformationMessage("Body Length count   '" + array[i].Length.ToString() + "'");
+							this.oLogger.LogInformationMessage("Body Length mismatch in  '" + fileLines[i] + "'");
+							this.oLogger.LogInformationMessage("Body Length count   '" + fileLines[i].Length.ToString() + "'");
 							this.oLogger.LogErrorMessage("Error : " + ex.GetBaseException()?.ToString());
 							this.oLogger.LogErrorMessage("stack : " + ex.StackTrace.ToString());
 							INTGEN.ResponseMsg = new int?(34);
@@ -333,18 +333,18 @@ namespace PelroRio.Services.INTGEN.Service
 					result = 100;
 					return result;
 				}
-				dataTable = dataSet.Tables["Header"];
+				headerTable = dataSet.Tables["Header"];
 				dt_INTGEN_Body = dataSet.Tables["Body"];
-				dataTable2 = dataSet.Tables["Footer"];
+				footerTable = dataSet.Tables["Footer"];
 				// Length checks are repeated after a successful parse, because ReadFile can
 				// succeed on lines of the wrong length.
-				if (fileSchema.IsFileHasHeader && array[0].Length != num)
+				if (fileSchema.IsFileHasHeader && fileLines[0].Length != headerLength)
 				{
 					this.oLogger.LogErrorMessage("Header Length Mistmatch.");
 					INTGEN.ResponseMsg = new int?(23);
 					result = 23;
 				}
-				else if (fileSchema.IsFileHasFooter && array[array.Length - 1].Length != num3)
+				else if (fileSchema.IsFileHasFooter && fileLines[fileLines.Length - 1].Length != footerLength)
 				{
 					this.oLogger.LogErrorMessage("Footer Length Mistmatch.");
 					INTGEN.ResponseMsg = new int?(29);
@@ -352,31 +352,31 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				else
 				{
-					int num4 = 1;
+					int lineIndex = 1;
 					// The last body line is Length-2 when a trailer exists, and Length-1
 					// otherwise. Line 0 is always skipped as the header.
-					while (num4 <= Convert.ToInt32(fileSchema.IsFileHasFooter ? array.Length - 2 : array.Length - 1))
+					while (lineIndex <= Convert.ToInt32(fileSchema.IsFileHasFooter ? fileLines.Length - 2 : fileLines.Length - 1))
 					{
-						if (array[num4].Length != num2)
+						if (fileLines[lineIndex].Length != bodyLength)
 						{
 							this.oLogger.LogErrorMessage("Body Length Mistmatch .");
-							this.oLogger.LogInformationMessage("Body Length mismatch in  '" + array[num4] + "'");
-							this.oLogger.LogInformationMessage("Body Length count   '" + array[num4].Length.ToString() + "'");
+							this.oLogger.LogInformationMessage("Body Length mismatch in  '" + fileLines[lineIndex] + "'");
+							this.oLogger.LogInformationMessage("Body Length count   '" + fileLines[lineIndex].Length.ToString() + "'");
 							INTGEN.ResponseMsg = new int?(34);
 							result = 34;
 							return result;
 						}
-						num4++;
+						lineIndex++;
 					}
 					// The first field of each section holds the record type and must equal that
 					// field's defaultValue in the template.
-					if (fileSchema.IsFileHasHeader && dataTable.Rows[0].ItemArray[0].ToString() != fileSchema.Header.Fields[0].defaultValue)
+					if (fileSchema.IsFileHasHeader && headerTable.Rows[0].ItemArray[0].ToString() != fileSchema.Header.Fields[0].defaultValue)
 					{
 						this.oLogger.LogErrorMessage("Invalid record type in header.");
 						INTGEN.ResponseMsg = new int?(26);
 						result = 26;
 					}
-					else if (fileSchema.IsFileHasFooter && dataTable2.Rows[0].ItemArray[0].ToString() != fileSchema.Footer.Fields[0].defaultValue)
+					else if (fileSchema.IsFileHasFooter && footerTable.Rows[0].ItemArray[0].ToString() != fileSchema.Footer.Fields[0].defaultValue)
 					{
 						this.oLogger.LogErrorMessage("Invalid record type in trailer.");
 						INTGEN.ResponseMsg = new int?(30);
@@ -386,15 +386,15 @@ namespace PelroRio.Services.INTGEN.Service
 					{
 						// These count Header and Footer elements in the template XML, not in the
 						// data file.
-						int count = xdocument.Descendants(defaultNamespace + "Header").ToList<XElement>().Count;
-						int count2 = xdocument.Descendants(defaultNamespace + "Footer").ToList<XElement>().Count;
-						if (count > 1)
+						int headerCount = xdocument.Descendants(defaultNamespace + "Header").ToList<XElement>().Count;
+						int footerCount = xdocument.Descendants(defaultNamespace + "Footer").ToList<XElement>().Count;
+						if (headerCount > 1)
 						{
 							this.oLogger.LogErrorMessage("Multiple headers found.");
 							INTGEN.ResponseMsg = new int?(22);
 							result = 22;
 						}
-						else if (count2 > 1)
+						else if (footerCount > 1)
 						{
 							this.oLogger.LogErrorMessage("Multiple trailers found.");
 							INTGEN.ResponseMsg = new int?(28);
@@ -406,7 +406,7 @@ namespace PelroRio.Services.INTGEN.Service
 							// with that exact format and rewritten as dd-MMM-yyyy (for example,
 							// 20240131 with yyyyMMdd becomes 31-Jan-2024). Blank values become
 							// DBNull.
-							FieldSchema[] array2 = fileSchema.Body.Fields.FindAll((FieldSchema x) => x.dataFormat != "").ToArray<FieldSchema>();
+							FieldSchema[] bodyDateFields = fileSchema.Body.Fields.FindAll((FieldSchema x) => x.dataFormat != "").ToArray<FieldSchema>();
 							for (int j = 0; j < dt_INTGEN_Body.Rows.Count; j++)
 							{
 								if (dt_INTGEN_Body.Rows[j].ItemArray[0].ToString() != fileSchema.Body.Fields[0].defaultValue)
@@ -416,30 +416,30 @@ namespace PelroRio.Services.INTGEN.Service
 									result = 35;
 									return result;
 								}
-								for (int k = 0; k < array2.Length; k++)
+								for (int k = 0; k < bodyDateFields.Length; k++)
 								{
 									try
 									{
 										// sequence is 1-based in the template, so column index =
 										// sequence - 1.
-										if (dt_INTGEN_Body.Rows[j][array2[k].sequence - 1].ToString().Trim() == "")
+										if (dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1].ToString().Trim() == "")
 										{
 											this.oLogger.LogErrorMessage(string.Concat(new string[]
 											{
 												"Blank date value in record : ",
 												(j + 1).ToString(),
 												" : field : ",
-												array2[k].fieldName,
+												bodyDateFields[k].fieldName,
 												" : value : ",
-												dt_INTGEN_Body.Rows[j][array2[k].sequence - 1]?.ToString()
+												dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1]?.ToString()
 											}));
-											dt_INTGEN_Body.Rows[j][array2[k].sequence - 1] = DBNull.Value;
+											dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1] = DBNull.Value;
 										}
 										else
 										{
 											DataRow dataRow = dt_INTGEN_Body.Rows[j];
-											int index = array2[k].sequence - 1;
-											DateTime dateTime = DateTime.ParseExact(dt_INTGEN_Body.Rows[j][array2[k].sequence - 1].ToString(), array2[k].dataFormat, CultureInfo.InvariantCulture);
+											int index = bodyDateFields[k].sequence - 1;
+											DateTime dateTime = DateTime.ParseExact(dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1].ToString(), bodyDateFields[k].dataFormat, CultureInfo.InvariantCulture);
 											dataRow[index] = dateTime.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 										}
 									}
@@ -448,50 +448,50 @@ namespace PelroRio.Services.INTGEN.Service
 										// An all-zero date (00000000) is accepted as "no date" and
 										// cleared. Any other unparsable value stops the import
 										// with code 33.
-										if (!dt_INTGEN_Body.Rows[j][array2[k].sequence - 1].ToString().Equals("00000000"))
+										if (!dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1].ToString().Equals("00000000"))
 										{
 											this.oLogger.LogErrorMessage(string.Concat(new string[]
 											{
 												"Incorrect date format in record : ",
 												(j + 1).ToString(),
 												" : field : ",
-												array2[k].fieldName,
+												bodyDateFields[k].fieldName,
 												" : value : ",
-												dt_INTGEN_Body.Rows[j][array2[k].sequence - 1]?.ToString()
+												dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1]?.ToString()
 											}));
 											INTGEN.ResponseMsg = new int?(33);
 											result = 33;
 											return result;
 										}
-										dt_INTGEN_Body.Rows[j][array2[k].sequence - 1] = DBNull.Value;
+										dt_INTGEN_Body.Rows[j][bodyDateFields[k].sequence - 1] = DBNull.Value;
 									}
 								}
 							}
 							if (fileSchema.IsFileHasHeader)
 							{
-								FieldSchema[] array4 = fileSchema.Header.Fields.FindAll((FieldSchema x) => x.dataFormat != "").ToArray<FieldSchema>();
-								for (int l = 0; l < dataTable.Rows.Count; l++)
+								FieldSchema[] headerDateFields = fileSchema.Header.Fields.FindAll((FieldSchema x) => x.dataFormat != "").ToArray<FieldSchema>();
+								for (int l = 0; l < headerTable.Rows.Count; l++)
 								{
-									for (int m = 0; m < array4.Length; m++)
+									for (int m = 0; m < headerDateFields.Length; m++)
 									{
 										try
 										{
 											// Header dates are only validated here. They stay in
 											// their file format in the header table.
-											DateTime.ParseExact(dataTable.Rows[l][array4[m].sequence - 1].ToString(), array4[m].dataFormat, CultureInfo.InvariantCulture);
+											DateTime.ParseExact(headerTable.Rows[l][headerDateFields[m].sequence - 1].ToString(), headerDateFields[m].dataFormat, CultureInfo.InvariantCulture);
 										}
 										catch
 										{
-											if (!dataTable.Rows[l][array4[m].sequence - 1].ToString().Equals("00000000"))
+											if (!headerTable.Rows[l][headerDateFields[m].sequence - 1].ToString().Equals("00000000"))
 											{
 												this.oLogger.LogErrorMessage(string.Concat(new string[]
 												{
 													"Incorrect date format in record : ",
 													(l + 1).ToString(),
 													" : field : ",
-													array4[m].fieldName,
+													headerDateFields[m].fieldName,
 													" : value : ",
-													dataTable.Rows[l][array4[m].sequence - 1]?.ToString()
+													headerTable.Rows[l][headerDateFields[m].sequence - 1]?.ToString()
 												}));
 												INTGEN.ResponseMsg = new int?(33);
 												result = 33;
@@ -500,16 +500,16 @@ namespace PelroRio.Services.INTGEN.Service
 										}
 									}
 								}
-								if (dataTable.Columns.Contains("Business_Date"))
+								if (headerTable.Columns.Contains("Business_Date"))
 								{
-									FieldSchema[] array5 = Array.FindAll<FieldSchema>(array4, (FieldSchema a) => a.fieldName == "Business_Date");
+									FieldSchema[] businessDateFields = Array.FindAll<FieldSchema>(headerDateFields, (FieldSchema a) => a.fieldName == "Business_Date");
 									// USEBUSINESSDATEFORHEADERVALIDATION: a value starting with Y
 									// requires the header Business_Date to equal the
 									// ProcessingDate passed in (code 124 if not). In both the Y
 									// and N cases, the header date becomes the processing date
 									// stamped on every row.
 									this.ConfigBusinessDate = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("USEBUSINESSDATEFORHEADERVALIDATION", Convert.ToInt64(EntityId), "");
-									DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array5[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+									DateTime.TryParseExact(headerTable.Rows[0]["Business_Date"].ToString(), businessDateFields[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
 									strProcessingDate = Core_Date.PelroRioDate(headerDate);
 									this.oLogger.LogInformationMessage("Header Date : " + Core_Date.PelroRioDate(strProcessingDate));
 									this.oLogger.LogInformationMessage("Business Date : " + Core_Date.PelroRioDate(ProcessingDate));
@@ -527,7 +527,7 @@ namespace PelroRio.Services.INTGEN.Service
 									}
 									else if (this.ConfigBusinessDate.StartsWith("N", StringComparison.OrdinalIgnoreCase))
 									{
-										DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array5[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+										DateTime.TryParseExact(headerTable.Rows[0]["Business_Date"].ToString(), businessDateFields[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
 										strProcessingDate = Core_Date.PelroRioDate(headerDate);
 									}
 								}
@@ -544,7 +544,7 @@ namespace PelroRio.Services.INTGEN.Service
 							}
 							if (fileSchema.IsFileHasFooter)
 							{
-								if (dataTable2.Rows[0].ItemArray[0].ToString() != fileSchema.Footer.Fields[0].defaultValue)
+								if (footerTable.Rows[0].ItemArray[0].ToString() != fileSchema.Footer.Fields[0].defaultValue)
 								{
 									this.oLogger.LogErrorMessage("No trailer found.");
 									INTGEN.ResponseMsg = new int?(27);
@@ -553,7 +553,7 @@ namespace PelroRio.Services.INTGEN.Service
 								}
 								// The trailer's Total_Records must equal the number of parsed body
 								// rows.
-								if (Convert.ToInt64(dataTable2.Rows[0]["Total_Records"].ToString()) != (long)dt_INTGEN_Body.Rows.Count)
+								if (Convert.ToInt64(footerTable.Rows[0]["Total_Records"].ToString()) != dt_INTGEN_Body.Rows.Count)
 								{
 									this.oLogger.LogErrorMessage("Trailer: Trailer record count mismatched with details record count.");
 									INTGEN.ResponseMsg = new int?(31);
@@ -564,7 +564,7 @@ namespace PelroRio.Services.INTGEN.Service
 							// Fields flagged HashField = Y are summed across all body rows. The
 							// first is compared with the trailer's HASH_TOTAL, the second with
 							// HASH_TOTAL2, the third with HASH_TOTAL3, and so on.
-							FieldSchema[] array6 = fileSchema.Body.Fields.FindAll((FieldSchema x) => x.HashField == "Y").ToArray<FieldSchema>();
+							FieldSchema[] hashFields = fileSchema.Body.Fields.FindAll((FieldSchema x) => x.HashField == "Y").ToArray<FieldSchema>();
 							if (dt_INTGEN_Body.Rows.Count == 0)
 							{
 								this.oLogger.LogErrorMessage("No body found.");
@@ -574,21 +574,21 @@ namespace PelroRio.Services.INTGEN.Service
 							else
 							{
 								int x = 0;
-								while (x < array6.Length)
+								while (x < hashFields.Length)
 								{
 									// Each value goes through Convert.ToDecimal, so a non-numeric
 									// hash field throws and ends in code 100.
-									string left = Convert.ToDecimal(dt_INTGEN_Body.AsEnumerable().Sum((DataRow g) => Convert.ToDecimal(g.ItemArray[dt_INTGEN_Body.Columns[array6[x].fieldName].Ordinal].ToString()))).ToString();
+									string left = Convert.ToDecimal(dt_INTGEN_Body.AsEnumerable().Sum((DataRow g) => Convert.ToDecimal(g.ItemArray[dt_INTGEN_Body.Columns[hashFields[x].fieldName].Ordinal].ToString()))).ToString();
 									// Leading zeros are trimmed before comparing. For example,
 									// 000012345.50 compares equal to a sum of 12345.5.
-									if (x == 0 && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+									if (x == 0 && Convert.ToDecimal(footerTable.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
 									{
 										'0'
 									})) != Convert.ToDecimal(left))
 									{
 										this.oLogger.LogErrorMessage("Trailer: Hash Total does not match.");
-										this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array6[x].fieldName]?.ToString() + " Summation : " + left);
-										this.oLogger.LogErrorMessage("Trailer Hash Total: " + dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+										this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[hashFields[x].fieldName]?.ToString() + " Summation : " + left);
+										this.oLogger.LogErrorMessage("Trailer Hash Total: " + footerTable.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
 										{
 											'0'
 										}));
@@ -596,19 +596,19 @@ namespace PelroRio.Services.INTGEN.Service
 										result = 37;
 										return result;
 									}
-									if (x > 0 && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL" + (x + 1).ToString()].ToString().TrimStart(new char[]
+									if (x > 0 && Convert.ToDecimal(footerTable.Rows[0]["HASH_TOTAL" + (x + 1).ToString()].ToString().TrimStart(new char[]
 									{
 										'0'
 									})) != Convert.ToDecimal(left))
 									{
 										this.oLogger.LogErrorMessage("Trailer: Hash Total" + (x + 1).ToString() + " does not match.");
-										this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array6[x].fieldName]?.ToString() + " Summation : " + left);
+										this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[hashFields[x].fieldName]?.ToString() + " Summation : " + left);
 										this.oLogger.LogErrorMessage(string.Concat(new string[]
 										{
 											"Trailer Hash Total",
 											(x + 1).ToString(),
 											" : ",
-											dataTable2.Rows[0]["HASH_TOTAL" + (x + 1).ToString()].ToString().TrimStart(new char[]
+											footerTable.Rows[0]["HASH_TOTAL" + (x + 1).ToString()].ToString().TrimStart(new char[]
 											{
 												'0'
 											})
@@ -621,10 +621,10 @@ namespace PelroRio.Services.INTGEN.Service
 								}
 								// ChunkCountSize is the number of rows removed per delete call. It
 								// defaults to 5000 when the entity has no config value.
-								text2 = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ChunkCountSize", (long)Convert.ToInt32(EntityId), "");
-								if (text2 == null || text2 == "")
+								chunkCountSize = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ChunkCountSize", Convert.ToInt32(EntityId), "");
+								if (chunkCountSize == null || chunkCountSize == "")
 								{
-									text2 = "5000";
+									chunkCountSize = "5000";
 								}
 								if (P_Mode.ToUpper().Equals("FULLREFRESH"))
 								{
@@ -634,24 +634,24 @@ namespace PelroRio.Services.INTGEN.Service
 									// 5000 and then a final pass of 2000. When the quotient is 0
 									// (for example, 3000 rows), one pass of 5000 runs and then the
 									// 3000 remainder pass.
-									decimal d = (decimal)(Convert.ToInt64(mainTableCount) / Convert.ToInt64(text2));
-									decimal d2 = (decimal)(Convert.ToInt64(mainTableCount) % Convert.ToInt64(text2));
-									string value;
-									if (d == decimal.Zero)
+									decimal mainTableChunks = (decimal)(Convert.ToInt64(mainTableCount) / Convert.ToInt64(chunkCountSize));
+									decimal mainTableRemainder = (decimal)(Convert.ToInt64(mainTableCount) % Convert.ToInt64(chunkCountSize));
+									string mainTableChunkCount;
+									if (mainTableChunks == decimal.Zero)
 									{
-										value = "1";
+										mainTableChunkCount = "1";
 									}
 									else
 									{
-										value = Math.Ceiling(d).ToString();
+										mainTableChunkCount = Math.Ceiling(mainTableChunks).ToString();
 									}
-									this.oLogger.LogInformationMessage("Chunk Count : " + value.ToString() + ".");
+									this.oLogger.LogInformationMessage("Chunk Count : " + mainTableChunkCount.ToString() + ".");
 									int i = 0;
-									while ((long)i < Convert.ToInt64(value))
+									while (i < Convert.ToInt64(mainTableChunkCount))
 									{
 										// A failed chunk delete is only logged, and the loop
 										// continues.
-										if (this.oDB_INTGEN.DB_DeleteFromMainTable(text2, fileSchema.Body.dataSource.TableName))
+										if (this.oDB_INTGEN.DB_DeleteFromMainTable(chunkCountSize, fileSchema.Body.dataSource.TableName))
 										{
 											this.oLogger.LogInformationMessage("Records deleted from main table successfully for chunk " + i.ToString());
 										}
@@ -661,9 +661,9 @@ namespace PelroRio.Services.INTGEN.Service
 										}
 										i++;
 									}
-									if (d2 > decimal.Zero)
+									if (mainTableRemainder > decimal.Zero)
 									{
-										if (this.oDB_INTGEN.DB_DeleteFromMainTable(d2.ToString(), fileSchema.Body.dataSource.TableName))
+										if (this.oDB_INTGEN.DB_DeleteFromMainTable(mainTableRemainder.ToString(), fileSchema.Body.dataSource.TableName))
 										{
 											this.oLogger.LogInformationMessage("Records deleted from main table for chunk " + i.ToString() + ".");
 										}
@@ -677,22 +677,22 @@ namespace PelroRio.Services.INTGEN.Service
 								// file's rows are inserted, using the same chunk arithmetic as the
 								// main table.
 								string snapshotCount = this.oDB_INTGEN.GetSnapshotCount(fileSchema.Body.dataSource.SnapshotTableName);
-								decimal d3 = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(text2));
-								decimal d4 = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(text2));
-								string value2;
-								if (d3 == decimal.Zero)
+								decimal snapshotChunks = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(chunkCountSize));
+								decimal snapshotRemainder = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(chunkCountSize));
+								string snapshotChunkCount;
+								if (snapshotChunks == decimal.Zero)
 								{
-									value2 = "1";
+									snapshotChunkCount = "1";
 								}
 								else
 								{
-									value2 = Math.Ceiling(d3).ToString();
+									snapshotChunkCount = Math.Ceiling(snapshotChunks).ToString();
 								}
-								this.oLogger.LogInformationMessage("Chunk Count : " + value2.ToString() + ".");
+								this.oLogger.LogInformationMessage("Chunk Count : " + snapshotChunkCount.ToString() + ".");
 								int n = 0;
-								while ((long)n < Convert.ToInt64(value2))
+								while (n < Convert.ToInt64(snapshotChunkCount))
 								{
-									if (this.oDB_INTGEN.DB_DeleteFromSnapShot(text2, fileSchema.Body.dataSource.SnapshotTableName))
+									if (this.oDB_INTGEN.DB_DeleteFromSnapShot(chunkCountSize, fileSchema.Body.dataSource.SnapshotTableName))
 									{
 										this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + n.ToString() + ".");
 									}
@@ -702,9 +702,9 @@ namespace PelroRio.Services.INTGEN.Service
 									}
 									n++;
 								}
-								if (d4 > decimal.Zero)
+								if (snapshotRemainder > decimal.Zero)
 								{
-									if (this.oDB_INTGEN.DB_DeleteFromSnapShot(d4.ToString(), fileSchema.Body.dataSource.SnapshotTableName))
+									if (this.oDB_INTGEN.DB_DeleteFromSnapShot(snapshotRemainder.ToString(), fileSchema.Body.dataSource.SnapshotTableName))
 									{
 										this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + n.ToString() + ".");
 									}
@@ -717,37 +717,37 @@ namespace PelroRio.Services.INTGEN.Service
 								// validation, so the date and hash checks only see file columns.
 								// New rows pick up these defaults; existing rows get the
 								// DefaultValue when the column is added.
-								DataColumn dataColumn = new DataColumn("Processing_Date", typeof(string));
-								dataColumn.DefaultValue = strProcessingDate;
-								dt_INTGEN_Body.Columns.Add(dataColumn);
-								DataColumn dataColumn2 = new DataColumn("Validate_YN", typeof(string));
-								dataColumn2.DefaultValue = "";
-								dt_INTGEN_Body.Columns.Add(dataColumn2);
-								DataColumn dataColumn3 = new DataColumn("Reason", typeof(string));
-								dataColumn3.DefaultValue = "";
-								dt_INTGEN_Body.Columns.Add(dataColumn3);
+								DataColumn processingDateColumn = new DataColumn("Processing_Date", typeof(string));
+								processingDateColumn.DefaultValue = strProcessingDate;
+								dt_INTGEN_Body.Columns.Add(processingDateColumn);
+								DataColumn validateColumn = new DataColumn("Validate_YN", typeof(string));
+								validateColumn.DefaultValue = "";
+								dt_INTGEN_Body.Columns.Add(validateColumn);
+								DataColumn reasonColumn = new DataColumn("Reason", typeof(string));
+								reasonColumn.DefaultValue = "";
+								dt_INTGEN_Body.Columns.Add(reasonColumn);
 								dt_INTGEN_Body.AcceptChanges();
-								DataTable dataTable3 = new DataTable();
+								DataTable snapshotTable = new DataTable();
 								try
 								{
-									dataTable3 = dt_INTGEN_Body.Clone();
-									dataTable3.AcceptChanges();
-									dataTable3 = dt_INTGEN_Body.Copy();
-									dataTable3.AcceptChanges();
+									snapshotTable = dt_INTGEN_Body.Clone();
+									snapshotTable.AcceptChanges();
+									snapshotTable = dt_INTGEN_Body.Copy();
+									snapshotTable.AcceptChanges();
 									// Source-to-target column map. Each column maps to the column
 									// of the same name in the snapshot table.
-									string[,] array8 = new string[dataTable3.Columns.Count, 2];
-									int num6 = 0;
-									for (int c = 0; c < dataTable3.Columns.Count; c++)
+									string[,] columnMap = new string[snapshotTable.Columns.Count, 2];
+									int columnIndex = 0;
+									for (int c = 0; c < snapshotTable.Columns.Count; c++)
 									{
-										array8[num6, 0] = dataTable3.Columns[c].ColumnName;
-										array8[num6, 1] = dataTable3.Columns[c].ColumnName;
-										num6++;
+										columnMap[columnIndex, 0] = snapshotTable.Columns[c].ColumnName;
+										columnMap[columnIndex, 1] = snapshotTable.Columns[c].ColumnName;
+										columnIndex++;
 									}
 									// The generic SP runs only after the snapshot insert succeeds.
 									// Call_SP then loads the main table, so the snapshot must be
 									// filled first.
-									if (this.oDB_INTGEN.insertIntoMainTable(dataTable3, array8, fileSchema.Body.dataSource.SnapshotTableName))
+									if (this.oDB_INTGEN.insertIntoMainTable(snapshotTable, columnMap, fileSchema.Body.dataSource.SnapshotTableName))
 									{
 										this.oLogger.LogInformationMessage("Records inserted into snapshot table successfully.");
 										this.oLogger.LogInformationMessage("Generic SP call start.");
@@ -788,7 +788,7 @@ namespace PelroRio.Services.INTGEN.Service
 									return result;
 								}
 								this.oLogger.LogInformationMessage("Data Imported Successfully.");
-								string text3 = "SUCCESS";
+								string reportStatus = "SUCCESS";
 								// Control reports, and the clearing of their summary tables,
 								// happen only for files with a trailer. Files without a trailer
 								// count as SUCCESS.
@@ -796,15 +796,15 @@ namespace PelroRio.Services.INTGEN.Service
 								{
 									this.oReportGen = new Report_Gen(this.oLogger);
 									this.oReportGen.Clear_MGR_control_Summary(Template);
-									if (array6.Length != 0)
+									if (hashFields.Length != 0)
 									{
 										// Only the first hash field's breakdown is cleared.
-										this.oReportGen.Clear_MGR_Control_Summary_breakdown(array6[0].fieldName);
+										this.oReportGen.Clear_MGR_Control_Summary_breakdown(hashFields[0].fieldName);
 									}
 									this.oReportGen.Clear_MGR_Failed_Summary(Template);
-									text3 = this.oReportGen.GenerateReports(EntityId, Template, UserId, pelroRioHardDriveTemplateDetailsDTO, fileSchema, dt_INTGEN_Body, dataTable2);
+									reportStatus = this.oReportGen.GenerateReports(EntityId, Template, UserId, pelroRioHardDriveTemplateDetailsDTO, fileSchema, dt_INTGEN_Body, footerTable);
 								}
-								if (text3.Trim().ToUpper() == "SUCCESS")
+								if (reportStatus.Trim().ToUpper() == "SUCCESS")
 								{
 									if (this.ExportChannel == ExportChannelType.HardDrive)
 									{
@@ -825,37 +825,37 @@ namespace PelroRio.Services.INTGEN.Service
 											result = 15;
 											return result;
 										}
-										string text4 = Path.GetExtension(this.oINTMAPSetting.LocalFileName);
+										string fileExtension = Path.GetExtension(this.oINTMAPSetting.LocalFileName);
 										string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.oINTMAPSetting.LocalFileName);
 										string str = string.Empty;
 										string businessDate = string.Empty;
-										PelroRioBusinessDate.GetBusinessDate((long)Convert.ToInt32(EntityId), ref str, ref businessDate);
+										PelroRioBusinessDate.GetBusinessDate(Convert.ToInt32(EntityId), ref str, ref businessDate);
 										string archiveFile;
-										if (text4.Trim() != "")
+										if (fileExtension.Trim() != "")
 										{
 											// The archive name is the base name plus the entity
 											// business date formatted as _yyyyMMdd_hh-mm-ss-tt,
 											// for example _20240131_12-00-00-AM. The time part
 											// comes from the business date value, not the clock.
-											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + fileNameWithoutExtension + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt") + text4;
+											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + fileNameWithoutExtension + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt") + fileExtension;
 										}
 										else
 										{
 											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt");
 										}
-										string text5 = File.ReadAllText(text);
+										string fileContent = File.ReadAllText(sourceFilePath);
 										// The file is appended, then the source is deleted. An
 										// existing archive file of the same name grows instead of
 										// being replaced.
-										File.AppendAllText(archiveFile, text5);
-										File.Delete(text);
+										File.AppendAllText(archiveFile, fileContent);
+										File.Delete(sourceFilePath);
 									}
 									INTGEN.ResponseMsg = new int?(0);
 								}
 								else
 								{
 									INTGEN.ResponseMsg = new int?(100);
-									this.oLogger.LogErrorMessage("Reports not generated." + text3);
+									this.oLogger.LogErrorMessage("Reports not generated." + reportStatus);
 									this.oLogger.LogInformationMessage("File Data import Fail.");
 									// A report failure returns 1 to the caller while ResponseMsg
 									// holds 100.
@@ -940,15 +940,15 @@ namespace PelroRio.Services.INTGEN.Service
 			string result;
 			try
 			{
-				FileInfo[] array = null;
-				array = this.GetFile(LocalFile);
-				if (array.Length == 0)
+				FileInfo[] matchingFiles = null;
+				matchingFiles = this.GetFile(LocalFile);
+				if (matchingFiles.Length == 0)
 				{
 					result = null;
 				}
 				else
 				{
-					result = array[0].Name;
+					result = matchingFiles[0].Name;
 				}
 			}
 			catch (Exception ex)
@@ -998,34 +998,34 @@ namespace PelroRio.Services.INTGEN.Service
 			List<DataTable> result;
 			try
 			{
-				List<DataTable> list = new List<DataTable>();
-				int num = 0;
-				int num2 = 1;
-				int num3 = 0;
-				DataTable dataTable = mainTable.Clone();
-				dataTable.TableName = "ChunkDataTable" + num2.ToString();
-				dataTable.Clear();
+				List<DataTable> chunks = new List<DataTable>();
+				int chunkRowCount = 0;
+				int chunkNumber = 1;
+				int rowsRead = 0;
+				DataTable chunkTable = mainTable.Clone();
+				chunkTable.TableName = "ChunkDataTable" + chunkNumber.ToString();
+				chunkTable.Clear();
 				foreach (object obj in mainTable.Rows)
 				{
-					DataRow dataRow = (DataRow)obj;
-					num3++;
-					DataRow dataRow2 = dataTable.NewRow();
-					dataRow2.ItemArray = dataRow.ItemArray;
-					dataTable.Rows.Add(dataRow2);
-					num++;
+					DataRow sourceRow = (DataRow)obj;
+					rowsRead++;
+					DataRow chunkRow = chunkTable.NewRow();
+					chunkRow.ItemArray = sourceRow.ItemArray;
+					chunkTable.Rows.Add(chunkRow);
+					chunkRowCount++;
 					// The second test flushes the last, partial batch when the final row is
 					// reached.
-					if (num == batchSize | num3 == mainTable.Rows.Count)
+					if (chunkRowCount == batchSize | rowsRead == mainTable.Rows.Count)
 					{
-						list.Add(dataTable);
-						num2++;
-						dataTable = mainTable.Clone();
-						dataTable.TableName = "ChunkDataTable" + num2.ToString();
-						dataTable.Clear();
-						num = 0;
+						chunks.Add(chunkTable);
+						chunkNumber++;
+						chunkTable = mainTable.Clone();
+						chunkTable.TableName = "ChunkDataTable" + chunkNumber.ToString();
+						chunkTable.Clear();
+						chunkRowCount = 0;
 					}
 				}
-				result = list;
+				result = chunks;
 			}
 			catch (Exception ex)
 			{
@@ -1037,12 +1037,12 @@ namespace PelroRio.Services.INTGEN.Service
 
 		public string getTransctiondate(int EntityId)
 		{
-			string text = string.Empty;
-			text = this.oDB_INTGEN.DB_GetTransactionDate(EntityId);
+			string transactionDate = string.Empty;
+			transactionDate = this.oDB_INTGEN.DB_GetTransactionDate(EntityId);
 			string result;
-			if (text != null)
+			if (transactionDate != null)
 			{
-				result = text;
+				result = transactionDate;
 			}
 			else
 			{
@@ -1085,11 +1085,11 @@ namespace PelroRio.Services.INTGEN.Service
 		{
 			this.oINTMAP = new FinIQINTMAPService();
 			PelroRioHardDriveTemplateDetailsDTO pelroRioHardDriveTemplateDetailsDTO = new PelroRioHardDriveTemplateDetailsDTO();
-			string text = string.Empty;
-			string value = string.Empty;
-			DataTable dataTable = new DataTable();
+			string sourceFilePath = string.Empty;
+			string chunkCountSize = string.Empty;
+			DataTable headerTable = new DataTable();
 			DataTable dt_INTGEN_Body = new DataTable();
-			DataTable dataTable2 = new DataTable();
+			DataTable footerTable = new DataTable();
 			string strProcessingDate = string.Empty;
 			DateTime headerDate;
 			int result;
@@ -1150,12 +1150,12 @@ namespace PelroRio.Services.INTGEN.Service
 						return result;
 					}
 					this.oLogger.LogDebugMessage("Reading import filename.");
-					string text2 = "";
+					string localFileName = "";
 					if (IsbloombergFile)
 					{
 						// Bloomberg files are expected to be named with today's date as a prefix,
 						// for example 2024_01_31_<LocalFileName>.
-						text2 = DateTime.Now.Date.ToString("yyyy_MM_dd") + "_" + pelroRioHardDriveTemplateDetailsDTO.LocalFileName;
+						localFileName = DateTime.Now.Date.ToString("yyyy_MM_dd") + "_" + pelroRioHardDriveTemplateDetailsDTO.LocalFileName;
 					}
 					else
 					{
@@ -1172,30 +1172,30 @@ namespace PelroRio.Services.INTGEN.Service
 						if (!string.IsNullOrEmpty(strCustomFileName) && strCustomFileName.ToString().ToUpper().Trim() == "CUSTOMFILENAME")
 						{
 							this.oLogger.LogDebugMessage("Reading custom file name start");
-							text2 = this.oDB_INTGEN.DB_GetCustomFileName(this.oINTMAPSetting.LocalFileName, Event, Template, Product);
+							localFileName = this.oDB_INTGEN.DB_GetCustomFileName(this.oINTMAPSetting.LocalFileName, Event, Template, Product);
 							this.oLogger.LogDebugMessage("Reading custom file name end");
 						}
 						else
 						{
-							text2 = pelroRioHardDriveTemplateDetailsDTO.LocalFileName;
+							localFileName = pelroRioHardDriveTemplateDetailsDTO.LocalFileName;
 						}
 					}
-					this.oLogger.LogInformationMessage("File name - " + text2);
+					this.oLogger.LogInformationMessage("File name - " + localFileName);
 					string arg;
 					if (pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim() != "")
 					{
-						arg = this.TakeFileFromFolderWithoutExtension(text2 + "." + pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim());
+						arg = this.TakeFileFromFolderWithoutExtension(localFileName + "." + pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension.ToString().Trim());
 					}
 					else
 					{
-						arg = this.TakeFileFromFolderWithoutExtension(text2);
+						arg = this.TakeFileFromFolderWithoutExtension(localFileName);
 					}
 					if (arg == null)
 					{
 						this.oLogger.LogErrorMessage(string.Concat(new string[]
 						{
 							"File with local file name: ",
-							text2,
+							localFileName,
 							" with extension: ",
 							pelroRioHardDriveTemplateDetailsDTO.SourceFileExtension,
 							" does not exist at import file path location."
@@ -1204,12 +1204,12 @@ namespace PelroRio.Services.INTGEN.Service
 						result = 9;
 						return result;
 					}
-					text = pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath + "\\" + arg;
+					sourceFilePath = pelroRioHardDriveTemplateDetailsDTO.HD_ImportFilePath + "\\" + arg;
 				}
-				string[] array;
+				string[] fileLines;
 				if (File.Exists(strImportFilePath))
 				{
-					array = File.ReadAllLines(strImportFilePath);
+					fileLines = File.ReadAllLines(strImportFilePath);
 				}
 				else
 				{
@@ -1218,7 +1218,7 @@ namespace PelroRio.Services.INTGEN.Service
 					result = 9;
 					return result;
 				}
-				if (array.Length == 0)
+				if (fileLines.Length == 0)
 				{
 					this.oLogger.LogErrorMessage("Imported file is empty!");
 					INTGEN.ResponseMsg = new int?(20);
@@ -1227,64 +1227,64 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				DataSource dataSource = new DataSource();
 				dataSource = fileSchema.Body.dataSource;
-				List<string> list = new List<string>();
+				List<string> dataLines = new List<string>();
 				// Only lines between START-OF-DATA and END-OF-DATA are kept. The END test runs
 				// before the add and the START test after it, so neither marker line is included.
 				// The last character of each line is dropped.
 				if (IsbloombergFile)
 				{
-					bool flag = false;
-					foreach (string text3 in array)
+					bool inDataBlock = false;
+					foreach (string line in fileLines)
 					{
-						if (text3.Contains("END-OF-DATA"))
+						if (line.Contains("END-OF-DATA"))
 						{
-							flag = false;
+							inDataBlock = false;
 						}
-						if (flag && text3.Length > 0)
+						if (inDataBlock && line.Length > 0)
 						{
-							list.Add(text3.Remove(text3.Length - 1));
+							dataLines.Add(line.Remove(line.Length - 1));
 						}
-						if (text3.Contains("START-OF-DATA"))
+						if (line.Contains("START-OF-DATA"))
 						{
-							flag = true;
+							inDataBlock = true;
 						}
 					}
 				}
 				else
 				{
-					list = array.ToList<string>();
+					dataLines = fileLines.ToList<string>();
 				}
-				if (list.Count > 0)
+				if (dataLines.Count > 0)
 				{
 					// The header is always split on '|', whatever separator is passed.
 					if (fileSchema.IsFileHasHeader)
 					{
-						dataTable = this.oFixedLengthFile.GetHeaderTable(fileSchema.Header.Fields, "Header");
-						dataTable.Rows.Add(list.First<string>().Split(new char[]
+						headerTable = this.oFixedLengthFile.GetHeaderTable(fileSchema.Header.Fields, "Header");
+						headerTable.Rows.Add(dataLines.First<string>().Split(new char[]
 						{
 							'|'
 						}));
-						list.Remove(list.First<string>());
+						dataLines.Remove(dataLines.First<string>());
 					}
 					// The last remaining line is taken as the trailer only when the template
 					// defines trailer fields.
 					if (fileSchema.IsFileHasFooter && fileSchema.Footer.Fields.Count > 0)
 					{
-						dataTable2 = this.oFixedLengthFile.GetFooterTable(fileSchema.Footer.Fields);
-						dataTable2.Rows.Add(list.Last<string>().Split(new char[]
+						footerTable = this.oFixedLengthFile.GetFooterTable(fileSchema.Footer.Fields);
+						footerTable.Rows.Add(dataLines.Last<string>().Split(new char[]
 						{
 							'|'
 						}));
 						// List.Remove drops the first line equal to that text. If a body line has
 						// the same text as the trailer, that earlier line is removed instead.
-						list.Remove(list.Last<string>());
+						dataLines.Remove(dataLines.Last<string>());
 					}
 				}
 				// When the body has a column-name row, that row is the first line left after the
 				// header is removed, and it is discarded.
-				if (fileSchema.IsBodyhasColumns && list.Count > 0)
+				if (fileSchema.IsBodyhasColumns && dataLines.Count > 0)
 				{
-					list.Remove(list.First<string>());
+					dataLines.Remove(dataLines.First<string>());
 				}
 				dt_INTGEN_Body = this.oFixedLengthFile.GetBodyTable(fileSchema.Body.Fields);
 				// With no dbOperationSourceName, the rows go through UCPMigration. HEDGING_TYPE is
@@ -1313,18 +1313,18 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				if (IsbloombergFile)
 				{
-					string text4 = "";
-					foreach (string text5 in list)
+					string unquotedLine = "";
+					foreach (string bodyLine in dataLines)
 					{
 						// Double quotes are stripped from Bloomberg lines before splitting.
-						if (text5.Contains("\""))
+						if (bodyLine.Contains("\""))
 						{
-							text4 = text5.Replace("\"", "");
-							dt_INTGEN_Body.Rows.Add(text4.Split(separator.ToCharArray()));
+							unquotedLine = bodyLine.Replace("\"", "");
+							dt_INTGEN_Body.Rows.Add(unquotedLine.Split(separator.ToCharArray()));
 						}
 						else
 						{
-							dt_INTGEN_Body.Rows.Add(text5.Split(separator.ToCharArray()));
+							dt_INTGEN_Body.Rows.Add(bodyLine.Split(separator.ToCharArray()));
 						}
 					}
 					// In Bloomberg data, N.A., "N.A." and blank values become DBNull in every
@@ -1342,67 +1342,67 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				else
 				{
-					foreach (string text6 in list)
+					foreach (string bodyLine in dataLines)
 					{
 						// Quote characters are removed from the separator itself. Every remaining
 						// character acts as a delimiter.
-						dt_INTGEN_Body.Rows.Add(text6.Split(separator.Replace("\"", "").ToCharArray()));
+						dt_INTGEN_Body.Rows.Add(bodyLine.Split(separator.Replace("\"", "").ToCharArray()));
 					}
 				}
-				FieldSchema[] array3 = fileSchema.Body.Fields.FindAll((FieldSchema fs) => fs.dataFormat != "").ToArray<FieldSchema>();
+				FieldSchema[] dateFields = fileSchema.Body.Fields.FindAll((FieldSchema fs) => fs.dataFormat != "").ToArray<FieldSchema>();
 				// Fields with fractionalLength set must parse as decimal. Fields with
 				// integralLength set and no fraction must parse as Int64. Blank and N.A. become
 				// DBNull. The converted value is not stored back.
-				FieldSchema[] array4 = fileSchema.Body.Fields.FindAll((FieldSchema ft) => ft.fractionalLength != 0).ToArray<FieldSchema>();
-				FieldSchema[] array5 = fileSchema.Body.Fields.FindAll((FieldSchema fu) => fu.integralLength != 0 && fu.fractionalLength == 0).ToArray<FieldSchema>();
+				FieldSchema[] decimalFields = fileSchema.Body.Fields.FindAll((FieldSchema ft) => ft.fractionalLength != 0).ToArray<FieldSchema>();
+				FieldSchema[] integerFields = fileSchema.Body.Fields.FindAll((FieldSchema fu) => fu.integralLength != 0 && fu.fractionalLength == 0).ToArray<FieldSchema>();
 				for (int k = 0; k < dt_INTGEN_Body.Rows.Count; k++)
 				{
-					for (int l = 0; l < array3.Length; l++)
+					for (int l = 0; l < dateFields.Length; l++)
 					{
 						try
 						{
-							if (dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Trim() == "")
+							if (dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1].ToString().Trim() == "")
 							{
-								dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = DBNull.Value;
+								dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1] = DBNull.Value;
 							}
 							else
 							{
-								dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = DateTime.ParseExact(dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Trim(), array3[l].dataFormat.Trim(), CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+								dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1] = DateTime.ParseExact(dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1].ToString().Trim(), dateFields[l].dataFormat.Trim(), CultureInfo.InvariantCulture).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 							}
 						}
 						catch
 						{
 							// Values of 00000000 and N.A. are cleared instead of failing. Anything
 							// else unparsable gives code 33.
-							if (!dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Equals("00000000") && !dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().Equals(DBNull.Value) && !dt_INTGEN_Body.Rows[k][array3[l].sequence - 1].ToString().ToUpper().Trim().Equals("N.A."))
+							if (!dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1].ToString().Equals("00000000") && !dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1].ToString().Equals(DBNull.Value) && !dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1].ToString().ToUpper().Trim().Equals("N.A."))
 							{
 								this.oLogger.LogErrorMessage(string.Concat(new string[]
 								{
 									"Incorrect date format in record : ",
 									(k + 1).ToString(),
 									" : field : ",
-									array3[l].fieldName,
+									dateFields[l].fieldName,
 									" : value : ",
-									dt_INTGEN_Body.Rows[k][array3[l].sequence - 1]?.ToString()
+									dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1]?.ToString()
 								}));
 								INTGEN.ResponseMsg = new int?(33);
 								result = 33;
 								return result;
 							}
-							dt_INTGEN_Body.Rows[k][array3[l].sequence - 1] = DBNull.Value;
+							dt_INTGEN_Body.Rows[k][dateFields[l].sequence - 1] = DBNull.Value;
 						}
 					}
-					for (int m = 0; m < array4.Length; m++)
+					for (int m = 0; m < decimalFields.Length; m++)
 					{
 						try
 						{
-							if (dt_INTGEN_Body.Rows[k][array4[m].sequence - 1].ToString().Trim() == "" || dt_INTGEN_Body.Rows[k][array4[m].sequence - 1].ToString().Trim().ToUpper() == "N.A.")
+							if (dt_INTGEN_Body.Rows[k][decimalFields[m].sequence - 1].ToString().Trim() == "" || dt_INTGEN_Body.Rows[k][decimalFields[m].sequence - 1].ToString().Trim().ToUpper() == "N.A.")
 							{
-								dt_INTGEN_Body.Rows[k][array4[m].sequence - 1] = DBNull.Value;
+								dt_INTGEN_Body.Rows[k][decimalFields[m].sequence - 1] = DBNull.Value;
 							}
 							else
 							{
-								Convert.ToDecimal(dt_INTGEN_Body.Rows[k][array4[m].sequence - 1].ToString().Trim());
+								Convert.ToDecimal(dt_INTGEN_Body.Rows[k][decimalFields[m].sequence - 1].ToString().Trim());
 							}
 						}
 						catch
@@ -1412,26 +1412,26 @@ namespace PelroRio.Services.INTGEN.Service
 								"Incorrect decimal format in record : ",
 								(k + 1).ToString(),
 								" : field : ",
-								array4[m].fieldName,
+								decimalFields[m].fieldName,
 								" : value : ",
-								dt_INTGEN_Body.Rows[k][array4[m].sequence - 1]?.ToString()
+								dt_INTGEN_Body.Rows[k][decimalFields[m].sequence - 1]?.ToString()
 							}));
 							INTGEN.ResponseMsg = new int?(33);
 							result = 33;
 							return result;
 						}
 					}
-					for (int n = 0; n < array5.Length; n++)
+					for (int n = 0; n < integerFields.Length; n++)
 					{
 						try
 						{
-							if (dt_INTGEN_Body.Rows[k][array5[n].sequence - 1].ToString().Trim() == "" || dt_INTGEN_Body.Rows[k][array5[n].sequence - 1].ToString().Trim().ToUpper() == "N.A.")
+							if (dt_INTGEN_Body.Rows[k][integerFields[n].sequence - 1].ToString().Trim() == "" || dt_INTGEN_Body.Rows[k][integerFields[n].sequence - 1].ToString().Trim().ToUpper() == "N.A.")
 							{
-								dt_INTGEN_Body.Rows[k][array5[n].sequence - 1] = DBNull.Value;
+								dt_INTGEN_Body.Rows[k][integerFields[n].sequence - 1] = DBNull.Value;
 							}
 							else
 							{
-								Convert.ToInt64(dt_INTGEN_Body.Rows[k][array5[n].sequence - 1].ToString().Trim());
+								Convert.ToInt64(dt_INTGEN_Body.Rows[k][integerFields[n].sequence - 1].ToString().Trim());
 							}
 						}
 						catch
@@ -1441,9 +1441,9 @@ namespace PelroRio.Services.INTGEN.Service
 								"Incorrect number format in record : ",
 								(k + 1).ToString(),
 								" : field : ",
-								array5[n].fieldName,
+								integerFields[n].fieldName,
 								" : value : ",
-								dt_INTGEN_Body.Rows[k][array5[n].sequence - 1]?.ToString()
+								dt_INTGEN_Body.Rows[k][integerFields[n].sequence - 1]?.ToString()
 							}));
 							INTGEN.ResponseMsg = new int?(33);
 							result = 33;
@@ -1453,12 +1453,12 @@ namespace PelroRio.Services.INTGEN.Service
 				}
 				if (fileSchema.IsFileHasHeader)
 				{
-					FieldSchema[] array6 = fileSchema.Header.Fields.FindAll((FieldSchema fv) => fv.dataFormat != "").ToArray<FieldSchema>();
-					if (dataTable.Columns.Contains("Business_Date"))
+					FieldSchema[] headerDateFields = fileSchema.Header.Fields.FindAll((FieldSchema fv) => fv.dataFormat != "").ToArray<FieldSchema>();
+					if (headerTable.Columns.Contains("Business_Date"))
 					{
-						FieldSchema[] array7 = Array.FindAll<FieldSchema>(array6, (FieldSchema a) => a.fieldName == "Business_Date");
+						FieldSchema[] businessDateFields = Array.FindAll<FieldSchema>(headerDateFields, (FieldSchema a) => a.fieldName == "Business_Date");
 						this.ConfigBusinessDate = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("USEBUSINESSDATEFORHEADERVALIDATION", Convert.ToInt64(EntityId), "");
-						DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array7[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+						DateTime.TryParseExact(headerTable.Rows[0]["Business_Date"].ToString(), businessDateFields[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
 						strProcessingDate = Core_Date.PelroRioDate(headerDate);
 						this.oLogger.LogInformationMessage("Header Date : " + Core_Date.PelroRioDate(strProcessingDate));
 						this.oLogger.LogInformationMessage("Business Date : " + Core_Date.PelroRioDate(ProcessingDate));
@@ -1474,7 +1474,7 @@ namespace PelroRio.Services.INTGEN.Service
 						}
 						else if (this.ConfigBusinessDate.StartsWith("N", StringComparison.OrdinalIgnoreCase))
 						{
-							DateTime.TryParseExact(dataTable.Rows[0]["Business_Date"].ToString(), array7[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
+							DateTime.TryParseExact(headerTable.Rows[0]["Business_Date"].ToString(), businessDateFields[0].dataFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out headerDate);
 							strProcessingDate = Core_Date.PelroRioDate(headerDate);
 						}
 					}
@@ -1482,43 +1482,43 @@ namespace PelroRio.Services.INTGEN.Service
 					{
 						strProcessingDate = Core_Date.PelroRioDate(ProcessingDate);
 					}
-					if (dataTable.Rows.Count > 0)
+					if (headerTable.Rows.Count > 0)
 					{
-						int num = 0;
-						while (num < dataTable.Rows.Count)
+						int rowIndex = 0;
+						while (rowIndex < headerTable.Rows.Count)
 						{
-							int num2 = 0;
-							while (num2 < array6.Length)
+							int fieldIndex = 0;
+							while (fieldIndex < headerDateFields.Length)
 							{
 								try
 								{
-									DateTime.ParseExact(dataTable.Rows[num][array6[num2].sequence - 1].ToString(), array6[num2].dataFormat, CultureInfo.InvariantCulture);
+									DateTime.ParseExact(headerTable.Rows[rowIndex][headerDateFields[fieldIndex].sequence - 1].ToString(), headerDateFields[fieldIndex].dataFormat, CultureInfo.InvariantCulture);
 								}
 								catch
 								{
-									if (!dataTable.Rows[num][array6[num2].sequence - 1].ToString().Equals("00000000"))
+									if (!headerTable.Rows[rowIndex][headerDateFields[fieldIndex].sequence - 1].ToString().Equals("00000000"))
 									{
 										this.oLogger.LogErrorMessage(string.Concat(new string[]
 										{
 											"Incorrect date format in record : ",
-											(num + 1).ToString(),
+											(rowIndex + 1).ToString(),
 											" : field : ",
-											array6[num2].fieldName,
+											headerDateFields[fieldIndex].fieldName,
 											" : value : ",
-											dataTable.Rows[num][array6[num2].sequence - 1]?.ToString()
+											headerTable.Rows[rowIndex][headerDateFields[fieldIndex].sequence - 1]?.ToString()
 										}));
 										INTGEN.ResponseMsg = new int?(33);
 										result = 33;
 										return result;
 									}
 								}
-								num2++;
+								fieldIndex++;
 							}
-							num++;
+							rowIndex++;
 						}
 						// The header's Total_Records, if that column exists, must equal the body
 						// row count.
-						if (dataTable.Columns.Contains("Total_Records") && Convert.ToInt64(dataTable.Rows[0]["Total_Records"].ToString()) != (long)dt_INTGEN_Body.Rows.Count)
+						if (headerTable.Columns.Contains("Total_Records") && Convert.ToInt64(headerTable.Rows[0]["Total_Records"].ToString()) != dt_INTGEN_Body.Rows.Count)
 						{
 							this.oLogger.LogErrorMessage("Header: Header record count mismatched with details record count.");
 							INTGEN.ResponseMsg = new int?(31);
@@ -1538,12 +1538,12 @@ namespace PelroRio.Services.INTGEN.Service
 					result = 100;
 					return result;
 				}
-				FieldSchema[] array8 = fileSchema.Body.Fields.FindAll((FieldSchema fw) => fw.HashField == "Y").ToArray<FieldSchema>();
+				FieldSchema[] hashFields = fileSchema.Body.Fields.FindAll((FieldSchema fw) => fw.HashField == "Y").ToArray<FieldSchema>();
 				// Hash and count checks run only when a trailer row was read, and each only when
 				// its trailer column exists. Missing HASH_TOTALn columns are skipped, not failed.
-				if (dataTable2.Rows.Count > 0)
+				if (footerTable.Rows.Count > 0)
 				{
-					if (dataTable2.Columns.Contains("Total_Records") && Convert.ToInt64(dataTable2.Rows[0]["Total_Records"].ToString()) != (long)dt_INTGEN_Body.Rows.Count)
+					if (footerTable.Columns.Contains("Total_Records") && Convert.ToInt64(footerTable.Rows[0]["Total_Records"].ToString()) != dt_INTGEN_Body.Rows.Count)
 					{
 						this.oLogger.LogErrorMessage("Trailer: Trailer record count mismatched with details record count.");
 						INTGEN.ResponseMsg = new int?(31);
@@ -1552,18 +1552,18 @@ namespace PelroRio.Services.INTGEN.Service
 					}
 					else
 					{
-						int num3 = 0;
-						while (num3 < array8.Length)
+						int hashIndex = 0;
+						while (hashIndex < hashFields.Length)
 						{
-							string left = dt_INTGEN_Body.AsEnumerable().Sum((DataRow g) => Convert.ToDecimal(g.ItemArray[dt_INTGEN_Body.Columns[array8[num3].fieldName].Ordinal].ToString())).ToString();
-							if (num3 == 0 && dataTable2.Columns.Contains("HASH_TOTAL") && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+							string left = dt_INTGEN_Body.AsEnumerable().Sum((DataRow g) => Convert.ToDecimal(g.ItemArray[dt_INTGEN_Body.Columns[hashFields[hashIndex].fieldName].Ordinal].ToString())).ToString();
+							if (hashIndex == 0 && footerTable.Columns.Contains("HASH_TOTAL") && Convert.ToDecimal(footerTable.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
 							{
 								'0'
 							})) != Convert.ToDecimal(left))
 							{
 								this.oLogger.LogErrorMessage("Trailer: Hash Total does not match.");
-								this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array8[num3].fieldName]?.ToString() + " Summation : " + left);
-								this.oLogger.LogErrorMessage("Trailer Hash Total: " + dataTable2.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
+								this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[hashFields[hashIndex].fieldName]?.ToString() + " Summation : " + left);
+								this.oLogger.LogErrorMessage("Trailer Hash Total: " + footerTable.Rows[0]["HASH_TOTAL"].ToString().TrimStart(new char[]
 								{
 									'0'
 								}));
@@ -1571,21 +1571,21 @@ namespace PelroRio.Services.INTGEN.Service
 								result = 37;
 								return result;
 							}
-							if (num3 > 0)
+							if (hashIndex > 0)
 							{
-								if (dataTable2.Columns.Contains("HASH_TOTAL" + (num3 + 1).ToString()) && Convert.ToDecimal(dataTable2.Rows[0]["HASH_TOTAL" + (num3 + 1).ToString()].ToString().TrimStart(new char[]
+								if (footerTable.Columns.Contains("HASH_TOTAL" + (hashIndex + 1).ToString()) && Convert.ToDecimal(footerTable.Rows[0]["HASH_TOTAL" + (hashIndex + 1).ToString()].ToString().TrimStart(new char[]
 								{
 									'0'
 								})) != Convert.ToDecimal(left))
 								{
-									this.oLogger.LogErrorMessage("Trailer: Hash Total" + (num3 + 1).ToString() + " does not match.");
-									this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[array8[num3].fieldName]?.ToString() + " Summation : " + left);
+									this.oLogger.LogErrorMessage("Trailer: Hash Total" + (hashIndex + 1).ToString() + " does not match.");
+									this.oLogger.LogErrorMessage(dt_INTGEN_Body.Columns[hashFields[hashIndex].fieldName]?.ToString() + " Summation : " + left);
 									this.oLogger.LogErrorMessage(string.Concat(new string[]
 									{
 										"Trailer Hash Total",
-										(num3 + 1).ToString(),
+										(hashIndex + 1).ToString(),
 										" : ",
-										dataTable2.Rows[0]["HASH_TOTAL" + (num3 + 1).ToString()].ToString().TrimStart(new char[]
+										footerTable.Rows[0]["HASH_TOTAL" + (hashIndex + 1).ToString()].ToString().TrimStart(new char[]
 										{
 											'0'
 										})
@@ -1595,14 +1595,14 @@ namespace PelroRio.Services.INTGEN.Service
 									return result;
 								}
 							}
-							num3++;
+							hashIndex++;
 						}
 					}
 				}
-				value = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ChunkCountSize", (long)Convert.ToInt32(EntityId), "");
-				if (value == null || value == "")
+				chunkCountSize = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("ChunkCountSize", Convert.ToInt32(EntityId), "");
+				if (chunkCountSize == null || chunkCountSize == "")
 				{
-					value = "5000";
+					chunkCountSize = "5000";
 				}
 				// The UCP template code can come back as a numeric id. In that case it is
 				// translated to its code.
@@ -1615,7 +1615,7 @@ namespace PelroRio.Services.INTGEN.Service
 				// Runs the FULLREFRESH main-table purge, plus the UCP table purge when there is no
 				// dbOperationSourceName, before anything is loaded. A false result stops the
 				// import with 100.
-				if (!this.MainTableDelete(P_Mode, fileSchema.Body.dataSource.TableName, value, dataSource.dbOperationSourceName, mainTableCode))
+				if (!this.MainTableDelete(P_Mode, fileSchema.Body.dataSource.TableName, chunkCountSize, dataSource.dbOperationSourceName, mainTableCode))
 				{
 					INTGEN.ResponseMsg = new int?(100);
 					result = 100;
@@ -1623,26 +1623,26 @@ namespace PelroRio.Services.INTGEN.Service
 				else
 				{
 					this.oFixedLengthFile.LogIt = this.oLogger;
-					DataTable dataTable3 = new DataTable();
+					DataTable snapshotTable = new DataTable();
 					if (!string.IsNullOrEmpty(dataSource.dbOperationSourceName))
 					{
 						string snapshotCount = this.oDB_INTGEN.GetSnapshotCount(fileSchema.Body.dataSource.SnapshotTableName);
-						decimal d = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(value));
-						decimal d2 = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(value));
-						string value2;
-						if (d == decimal.Zero)
+						decimal snapshotChunks = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(chunkCountSize));
+						decimal snapshotRemainder = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(chunkCountSize));
+						string snapshotChunkCount;
+						if (snapshotChunks == decimal.Zero)
 						{
-							value2 = "1";
+							snapshotChunkCount = "1";
 						}
 						else
 						{
-							value2 = Math.Ceiling(d).ToString();
+							snapshotChunkCount = Math.Ceiling(snapshotChunks).ToString();
 						}
-						this.oLogger.LogInformationMessage("Chunk Count : " + value2.ToString() + ".");
+						this.oLogger.LogInformationMessage("Chunk Count : " + snapshotChunkCount.ToString() + ".");
 						int i = 0;
-						while ((long)i < Convert.ToInt64(value2))
+						while (i < Convert.ToInt64(snapshotChunkCount))
 						{
-							if (this.oDB_INTGEN.DB_DeleteFromSnapShot(value, fileSchema.Body.dataSource.SnapshotTableName))
+							if (this.oDB_INTGEN.DB_DeleteFromSnapShot(chunkCountSize, fileSchema.Body.dataSource.SnapshotTableName))
 							{
 								this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
 							}
@@ -1652,9 +1652,9 @@ namespace PelroRio.Services.INTGEN.Service
 							}
 							i++;
 						}
-						if (d2 > decimal.Zero)
+						if (snapshotRemainder > decimal.Zero)
 						{
-							if (this.oDB_INTGEN.DB_DeleteFromSnapShot(d2.ToString(), fileSchema.Body.dataSource.SnapshotTableName))
+							if (this.oDB_INTGEN.DB_DeleteFromSnapShot(snapshotRemainder.ToString(), fileSchema.Body.dataSource.SnapshotTableName))
 							{
 								this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
 							}
@@ -1663,32 +1663,32 @@ namespace PelroRio.Services.INTGEN.Service
 								this.oLogger.LogInformationMessage("Failed to delete records from snapshot table for chunk " + i.ToString() + ".");
 							}
 						}
-						DataColumn dataColumn = new DataColumn("Processing_Date", typeof(string));
-						dataColumn.DefaultValue = strProcessingDate;
-						dt_INTGEN_Body.Columns.Add(dataColumn);
+						DataColumn processingDateColumn = new DataColumn("Processing_Date", typeof(string));
+						processingDateColumn.DefaultValue = strProcessingDate;
+						dt_INTGEN_Body.Columns.Add(processingDateColumn);
 						// The column order here (Reason before Validate_YN) differs from the
 						// fixed-length import. The map below is built by name, so order only
 						// affects the DataTable.
-						DataColumn dataColumn2 = new DataColumn("Reason", typeof(string));
-						dataColumn2.DefaultValue = "";
-						dt_INTGEN_Body.Columns.Add(dataColumn2);
+						DataColumn reasonColumn = new DataColumn("Reason", typeof(string));
+						reasonColumn.DefaultValue = "";
+						dt_INTGEN_Body.Columns.Add(reasonColumn);
 						dt_INTGEN_Body.AcceptChanges();
-						DataColumn dataColumn3 = new DataColumn("Validate_YN", typeof(string));
-						dataColumn3.DefaultValue = "";
-						dt_INTGEN_Body.Columns.Add(dataColumn3);
-						dataTable3 = dt_INTGEN_Body.Clone();
-						dataTable3.AcceptChanges();
-						dataTable3 = dt_INTGEN_Body.Copy();
-						dataTable3.AcceptChanges();
-						string[,] array9 = new string[dataTable3.Columns.Count, 2];
-						int num4 = 0;
-						for (i = 0; i < dataTable3.Columns.Count; i++)
+						DataColumn validateColumn = new DataColumn("Validate_YN", typeof(string));
+						validateColumn.DefaultValue = "";
+						dt_INTGEN_Body.Columns.Add(validateColumn);
+						snapshotTable = dt_INTGEN_Body.Clone();
+						snapshotTable.AcceptChanges();
+						snapshotTable = dt_INTGEN_Body.Copy();
+						snapshotTable.AcceptChanges();
+						string[,] columnMap = new string[snapshotTable.Columns.Count, 2];
+						int columnIndex = 0;
+						for (i = 0; i < snapshotTable.Columns.Count; i++)
 						{
-							array9[num4, 0] = dataTable3.Columns[i].ColumnName;
-							array9[num4, 1] = dataTable3.Columns[i].ColumnName;
-							num4++;
+							columnMap[columnIndex, 0] = snapshotTable.Columns[i].ColumnName;
+							columnMap[columnIndex, 1] = snapshotTable.Columns[i].ColumnName;
+							columnIndex++;
 						}
-						if (this.oDB_INTGEN.insertIntoMainTable(dataTable3, array9, fileSchema.Body.dataSource.SnapshotTableName))
+						if (this.oDB_INTGEN.insertIntoMainTable(snapshotTable, columnMap, fileSchema.Body.dataSource.SnapshotTableName))
 						{
 							this.oLogger.LogInformationMessage("Records inserted into snapshot table successfully.");
 							// Here the generic SP runs only for files with a trailer, unlike the
@@ -1726,26 +1726,26 @@ namespace PelroRio.Services.INTGEN.Service
 								this.oReportGen = new Report_Gen(this.oLogger);
 								if (fileSchema.Body.Fields.FindAll((FieldSchema ge) => ge.ExtractionField == "Y").Count > 0)
 								{
-									FieldSchema[] array10 = fileSchema.Body.Fields.FindAll((FieldSchema gf) => gf.ExtractionField == "Y").ToArray<FieldSchema>();
-									fieldNames = string.Join(",", Array.ConvertAll<FieldSchema, string>(array10, (FieldSchema gg) => gg.fieldName.ToString()));
+									FieldSchema[] extractionFields = fileSchema.Body.Fields.FindAll((FieldSchema gf) => gf.ExtractionField == "Y").ToArray<FieldSchema>();
+									fieldNames = string.Join(",", Array.ConvertAll<FieldSchema, string>(extractionFields, (FieldSchema gg) => gg.fieldName.ToString()));
 									DataTable failedReportData = this.oReportGen.GetFailedReportData(fieldNames, fileSchema.Body.dataSource.SnapshotTableName);
 									if (failedReportData != null && failedReportData.Rows.Count > 0)
 									{
-										int num5 = 0;
-										StringBuilder stringBuilder = new StringBuilder();
-										while (num5 < failedReportData.Rows.Count)
+										int failedRowIndex = 0;
+										StringBuilder failedReasons = new StringBuilder();
+										while (failedRowIndex < failedReportData.Rows.Count)
 										{
-											if (num5 == failedReportData.Rows.Count - 1)
+											if (failedRowIndex == failedReportData.Rows.Count - 1)
 											{
-												stringBuilder.Append(failedReportData.Rows[num5]["Reason"].ToString());
+												failedReasons.Append(failedReportData.Rows[failedRowIndex]["Reason"].ToString());
 											}
 											else
 											{
-												stringBuilder.AppendLine(failedReportData.Rows[num5]["Reason"].ToString());
+												failedReasons.AppendLine(failedReportData.Rows[failedRowIndex]["Reason"].ToString());
 											}
-											num5++;
+											failedRowIndex++;
 										}
-										this.oLogger.LogWarningMessage(stringBuilder.ToString());
+										this.oLogger.LogWarningMessage(failedReasons.ToString());
 									}
 								}
 								else
@@ -1770,36 +1770,36 @@ namespace PelroRio.Services.INTGEN.Service
 						// The HEDGING_TYPE default from the template becomes the hedging type for
 						// every product. The template must define that field, since element [0] is
 						// required.
-						this.UCPMigration(dataXML, value, fileSchema.Body.dataSource.SnapshotTableName, Template, mainTableCode, Convert.ToInt32(EntityId), UserId, fileSchema.IsFileHasFooter, (from i in fileSchema.Body.Fields
+						this.UCPMigration(dataXML, chunkCountSize, fileSchema.Body.dataSource.SnapshotTableName, Template, mainTableCode, Convert.ToInt32(EntityId), UserId, fileSchema.IsFileHasFooter, (from i in fileSchema.Body.Fields
 						where i.fieldName == "HEDGING_TYPE"
 						select i).ToArray<FieldSchema>()[0].defaultValue, strProcessingDate);
 						if (this.oDB_INTGEN.DB_ShowLogs(Template))
 						{
-							string fieldNames2 = "";
+							string fieldNames = "";
 							this.oReportGen = new Report_Gen(this.oLogger);
 							if (fileSchema.Body.Fields.FindAll((FieldSchema gh) => gh.ExtractionField == "Y").Count > 0)
 							{
-								FieldSchema[] array11 = fileSchema.Body.Fields.FindAll((FieldSchema gn) => gn.ExtractionField == "Y").ToArray<FieldSchema>();
-								fieldNames2 = string.Join(",", Array.ConvertAll<FieldSchema, string>(array11, (FieldSchema go) => go.fieldName.ToString()));
-								DataTable failedReportData2 = this.oReportGen.GetFailedReportData(fieldNames2, fileSchema.Body.dataSource.SnapshotTableName);
-								if (failedReportData2 != null && failedReportData2.Rows.Count > 0)
+								FieldSchema[] extractionFields = fileSchema.Body.Fields.FindAll((FieldSchema gn) => gn.ExtractionField == "Y").ToArray<FieldSchema>();
+								fieldNames = string.Join(",", Array.ConvertAll<FieldSchema, string>(extractionFields, (FieldSchema go) => go.fieldName.ToString()));
+								DataTable failedReportData = this.oReportGen.GetFailedReportData(fieldNames, fileSchema.Body.dataSource.SnapshotTableName);
+								if (failedReportData != null && failedReportData.Rows.Count > 0)
 								{
 									this.oLogger.LogInformationMessage("Failed Records -");
-									int num6 = 0;
-									StringBuilder stringBuilder3 = new StringBuilder();
-									while (num6 < failedReportData2.Rows.Count)
+									int failedRowIndex = 0;
+									StringBuilder failedReasons = new StringBuilder();
+									while (failedRowIndex < failedReportData.Rows.Count)
 									{
-										if (num6 == failedReportData2.Rows.Count - 1)
+										if (failedRowIndex == failedReportData.Rows.Count - 1)
 										{
-											stringBuilder3.Append(failedReportData2.Rows[num6]["Reason"].ToString());
+											failedReasons.Append(failedReportData.Rows[failedRowIndex]["Reason"].ToString());
 										}
 										else
 										{
-											stringBuilder3.AppendLine(failedReportData2.Rows[num6]["Reason"].ToString());
+											failedReasons.AppendLine(failedReportData.Rows[failedRowIndex]["Reason"].ToString());
 										}
-										num6++;
+										failedRowIndex++;
 									}
-									this.oLogger.LogWarningMessage(stringBuilder3.ToString());
+									this.oLogger.LogWarningMessage(failedReasons.ToString());
 								}
 							}
 							else
@@ -1808,19 +1808,19 @@ namespace PelroRio.Services.INTGEN.Service
 							}
 						}
 					}
-					string text7 = "SUCCESS";
+					string reportStatus = "SUCCESS";
 					if (fileSchema.IsFileHasFooter && fileSchema.Footer.Fields.Count > 0)
 					{
 						this.oReportGen = new Report_Gen(this.oLogger);
 						this.oReportGen.Clear_MGR_control_Summary(Template);
-						if (array8.Length != 0)
+						if (hashFields.Length != 0)
 						{
-							this.oReportGen.Clear_MGR_Control_Summary_breakdown(array8[0].fieldName);
+							this.oReportGen.Clear_MGR_Control_Summary_breakdown(hashFields[0].fieldName);
 						}
 						this.oReportGen.Clear_MGR_Failed_Summary(Template);
-						text7 = this.oReportGen.GenerateReports(EntityId, Template, UserId, pelroRioHardDriveTemplateDetailsDTO, fileSchema, dt_INTGEN_Body, dataTable2);
+						reportStatus = this.oReportGen.GenerateReports(EntityId, Template, UserId, pelroRioHardDriveTemplateDetailsDTO, fileSchema, dt_INTGEN_Body, footerTable);
 					}
-					if (text7.Trim().ToUpper() == "SUCCESS")
+					if (reportStatus.Trim().ToUpper() == "SUCCESS")
 					{
 						if (this.ExportChannel == ExportChannelType.HardDrive)
 						{
@@ -1840,13 +1840,13 @@ namespace PelroRio.Services.INTGEN.Service
 							}
 							// Here the archive extension comes from SourceFileExtension, not from
 							// LocalFileName.
-							string text8 = this.oINTMAPSetting.SourceFileExtension;
+							string fileExtension = this.oINTMAPSetting.SourceFileExtension;
 							string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.oINTMAPSetting.LocalFileName);
 							string str = string.Empty;
 							string businessDate = string.Empty;
-							PelroRioBusinessDate.GetBusinessDate((long)Convert.ToInt32(EntityId), ref str, ref businessDate);
+							PelroRioBusinessDate.GetBusinessDate(Convert.ToInt32(EntityId), ref str, ref businessDate);
 							string archiveFile;
-							if (text8.Trim() != "")
+							if (fileExtension.Trim() != "")
 							{
 								archiveFile = string.Concat(new string[]
 								{
@@ -1855,23 +1855,23 @@ namespace PelroRio.Services.INTGEN.Service
 									fileNameWithoutExtension,
 									Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt"),
 									".",
-									text8
+									fileExtension
 								});
 							}
 							else
 							{
 								archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt");
 							}
-							string text9 = File.ReadAllText(text);
-							File.AppendAllText(archiveFile, text9);
-							File.Delete(text);
+							string fileContent = File.ReadAllText(sourceFilePath);
+							File.AppendAllText(archiveFile, fileContent);
+							File.Delete(sourceFilePath);
 						}
 						INTGEN.ResponseMsg = new int?(0);
 					}
 					else
 					{
 						INTGEN.ResponseMsg = new int?(100);
-						this.oLogger.LogErrorMessage("Reports not generated." + text7);
+						this.oLogger.LogErrorMessage("Reports not generated." + reportStatus);
 						this.oLogger.LogInformationMessage("File Data import Fail.");
 						result = 1;
 						return result;
@@ -1904,9 +1904,9 @@ namespace PelroRio.Services.INTGEN.Service
 			int result;
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
-				string text3 = string.Empty;
+				string archiveFile = string.Empty;
+				string workbookPath = string.Empty;
+				string dbOperationSourceName = string.Empty;
 				DataTable ucp_TableInputDataTable = new DataTable();
 				DataTable captureRecordsTable = new DataTable("dt_Name");
 				DataTable archivalDataTable = new DataTable("dt_UCP");
@@ -1921,27 +1921,27 @@ namespace PelroRio.Services.INTGEN.Service
 					this.ExportChannel = ExportChannelType.HardDrive;
 				}
 				this.oFileSchema = fixedLengthFile.GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
-				text3 = this.oFileSchema.Body.dataSource.dbOperationSourceName;
+				dbOperationSourceName = this.oFileSchema.Body.dataSource.dbOperationSourceName;
 				captureRecordsTable = db_INTGEN.GetTemplate_Event_ProductName(str_Template_Code, str_Event, str_Product);
 				fixedLengthFile.LogIt = this.oLogger;
 				// The workbook is read from LocalFolderName, not from the import path arguments.
-				text2 = Path.Combine(this.oINTMAPSetting.LocalFolderName, this.oINTMAPSetting.LocalFileName + "." + this.oINTMAPSetting.SourceFileExtension);
-				archivalDataTable = this.ImportDataFromExcelFile(EntityId, text2, sheetName);
+				workbookPath = Path.Combine(this.oINTMAPSetting.LocalFolderName, this.oINTMAPSetting.LocalFileName + "." + this.oINTMAPSetting.SourceFileExtension);
+				archivalDataTable = this.ImportDataFromExcelFile(EntityId, workbookPath, sheetName);
 				// ConfigChunkCount is rows per chunk and must parse as an integer.
-				List<DataTable> list = this.SplitTable(archivalDataTable, Convert.ToInt32(ConfigChunkCount));
+				List<DataTable> chunks = this.SplitTable(archivalDataTable, Convert.ToInt32(ConfigChunkCount));
 				try
 				{
-					for (int num2 = 0; num2 <= list.Count - 1; num2++)
+					for (int chunkIndex = 0; chunkIndex <= chunks.Count - 1; chunkIndex++)
 					{
-						ucp_TableInputDataTable = list[num2];
+						ucp_TableInputDataTable = chunks[chunkIndex];
 						ucp_TableInputDataTable.AcceptChanges();
-						if (db_INTGEN.Call_SP_FOR_EXCEL(ucp_TableInputDataTable, g_AP_User, sheetName, EntityId.ToString(), text3))
+						if (db_INTGEN.Call_SP_FOR_EXCEL(ucp_TableInputDataTable, g_AP_User, sheetName, EntityId.ToString(), dbOperationSourceName))
 						{
-							this.oLogger.LogInformationMessage("Records inserted into MAIN table succesfully for chunk count: " + (num2 + 1).ToString() + " of " + list.Count.ToString());
+							this.oLogger.LogInformationMessage("Records inserted into MAIN table succesfully for chunk count: " + (chunkIndex + 1).ToString() + " of " + chunks.Count.ToString());
 						}
 						else
 						{
-							this.oLogger.LogErrorMessage("Records insert into MAIN table unsuccesful for chunk no:" + (num2 + 1).ToString() + " of " + list.Count.ToString());
+							this.oLogger.LogErrorMessage("Records insert into MAIN table unsuccesful for chunk no:" + (chunkIndex + 1).ToString() + " of " + chunks.Count.ToString());
 							INTGEN.ResponseMsg = new int?(100);
 							result = 100;
 							return result;
@@ -1967,7 +1967,7 @@ namespace PelroRio.Services.INTGEN.Service
 							// The archive name uses the local clock time, for example
 							// _20240131_023015-PM.xlsx. The file is copied byte for byte and then
 							// the source is deleted.
-							text = string.Concat(new string[]
+							archiveFile = string.Concat(new string[]
 							{
 								this.oINTMAPSetting.ArchiveFilePath,
 								"\\",
@@ -1979,11 +1979,11 @@ namespace PelroRio.Services.INTGEN.Service
 						}
 						else
 						{
-							text = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + DateTime.Now.ToString("_yyyyMMdd_hhmmss-tt");
+							archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + DateTime.Now.ToString("_yyyyMMdd_hhmmss-tt");
 						}
-						byte[] bytes = File.ReadAllBytes(text2);
-						File.WriteAllBytes(text, bytes);
-						File.Delete(text2);
+						byte[] bytes = File.ReadAllBytes(workbookPath);
+						File.WriteAllBytes(archiveFile, bytes);
+						File.Delete(workbookPath);
 						this.oLogger.LogInformationMessage("File archived in: " + this.oINTMAPSetting.ArchiveFilePath + ".");
 					}
 					else
@@ -2041,38 +2041,38 @@ namespace PelroRio.Services.INTGEN.Service
 								// Excel row indexes are 1-based, so row 1 is the header row.
 								if (row.RowIndex.Value == 1U)
 								{
-									int num2 = 0;
+									int columnIndex = 0;
 									foreach (OpenXmlElement openXmlElement3 in row.Descendants<Cell>())
 									{
 										Cell cell = (Cell)openXmlElement3;
-										dataTable.Columns.Add(this.GetValue_interface(spreadsheetDocument, cell, num2, ientity));
-										num2++;
+										dataTable.Columns.Add(this.GetValue_interface(spreadsheetDocument, cell, columnIndex, ientity));
+										columnIndex++;
 									}
 								}
 								else if (row.RowIndex.Value > 1U)
 								{
 									// An empty row is added first, then filled cell by cell.
 									dataTable.Rows.Add(Array.Empty<object>());
-									int num3 = 0;
+									int cellIndex = 0;
 									foreach (OpenXmlElement openXmlElement4 in row.Elements<Cell>())
 									{
-										Cell cell2 = (Cell)openXmlElement4;
+										Cell cell = (Cell)openXmlElement4;
 										// Blank cells are left out of the XML. The column letter
 										// of each stored cell gives its real position, and the
 										// skipped positions are filled with "". For example, cells
 										// A and D give values at 0 and 3, with 1 and 2 set to "".
-										int num4 = Convert.ToInt32(INTGEN.ConvertColumnNameToNumber(INTGEN.GetColumnName(cell2.CellReference)));
-										if (num3 < num4)
+										int cellColumnIndex = Convert.ToInt32(INTGEN.ConvertColumnNameToNumber(INTGEN.GetColumnName(cell.CellReference)));
+										if (cellIndex < cellColumnIndex)
 										{
 											do
 											{
-												dataTable.Rows[dataTable.Rows.Count - 1][num3] = "";
-												num3++;
+												dataTable.Rows[dataTable.Rows.Count - 1][cellIndex] = "";
+												cellIndex++;
 											}
-											while (num3 < num4);
+											while (cellIndex < cellColumnIndex);
 										}
-										dataTable.Rows[dataTable.Rows.Count - 1][num3] = this.GetValue_interface(spreadsheetDocument, cell2, num3, ientity);
-										num3++;
+										dataTable.Rows[dataTable.Rows.Count - 1][cellIndex] = this.GetValue_interface(spreadsheetDocument, cell, cellIndex, ientity);
+										cellIndex++;
 									}
 								}
 							}
@@ -2109,18 +2109,18 @@ namespace PelroRio.Services.INTGEN.Service
 				{
 					throw new ArgumentException();
 				}
-				char[] array = columnName.ToCharArray();
-				Array.Reverse(array);
-				int num = 0;
-				for (int i = 0; i < array.Length; i++)
+				char[] columnLetters = columnName.ToCharArray();
+				Array.Reverse(columnLetters);
+				int columnNumber = 0;
+				for (int i = 0; i < columnLetters.Length; i++)
 				{
-					char c = array[i];
+					char c = columnLetters[i];
 					// The rightmost letter counts from 0 and the others from 1, which makes the
 					// result zero-based. For example, for AB: B gives 1, A gives 1 × 26, total 27.
-					int num2 = (i == 0) ? (c - 65) : (c - 64);
-					num += num2 * (int)Math.Pow(26.0, (double)i);
+					int letterValue = (i == 0) ? (c - 65) : (c - 64);
+					columnNumber += letterValue * (int)Math.Pow(26.0, i);
 				}
-				result = num;
+				result = columnNumber;
 			}
 			catch (Exception ex)
 			{
@@ -2155,7 +2155,7 @@ namespace PelroRio.Services.INTGEN.Service
 		{
 			// The template is read again on every cell.
 			NDLib.IO.File_Bulk.FixedLength.Structure.FileSchema fileSchema = new NDLib.IO.File_Bulk.FixedLengthFile(Convert.ToInt64(EntityId)).GetFileSchema(File.ReadAllText(this.oINTMAPSetting.TemplateDocumentPath));
-			NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema[] array = (from x in fileSchema.Body.Fields
+			NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema[] dateFields = (from x in fileSchema.Body.Fields
 			where x.dataFormat != "" && x.dbDataType.ToUpper().ToString().Trim() == "DATE"
 			select x).ToArray<NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema>();
 			string shortDatePattern = new CultureInfo("en").DateTimeFormat.ShortDatePattern;
@@ -2163,15 +2163,15 @@ namespace PelroRio.Services.INTGEN.Service
 			{
 				return "";
 			}
-			string text = cell.CellValue.Text;
+			string cellText = cell.CellValue.Text;
 			string result;
 			if (cell.DataType != null && cell.DataType.Value == CellValues.SharedString)
 			{
-				result = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.ChildElements.GetItem(int.Parse(text)).InnerText;
+				result = doc.WorkbookPart.SharedStringTablePart.SharedStringTable.ChildElements.GetItem(int.Parse(cellText)).InnerText;
 			}
 			else if (cell.CellValue != null)
 			{
-				if ((from stringToCheck in array
+				if ((from stringToCheck in dateFields
 				where stringToCheck.sequence == i + 1
 				select stringToCheck).ToArray<NDLib.IO.File_Bulk.FixedLength.Structure.FieldSchema>().Length != 0)
 				{
@@ -2197,7 +2197,7 @@ namespace PelroRio.Services.INTGEN.Service
 			}
 			else
 			{
-				result = Core_String.gFixSQLString(text);
+				result = Core_String.gFixSQLString(cellText);
 			}
 			return result;
 		}
@@ -2215,20 +2215,20 @@ namespace PelroRio.Services.INTGEN.Service
 				string snapshotCount = this.oDB_INTGEN.GetSnapshotCount(SnapshotTableName);
 				// Same chunk arithmetic as the other purges. For example, 7000 rows with a chunk
 				// of 5000 gives 1 pass of 5000 plus a remainder pass of 2000.
-				decimal d = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(ChunkCountSize1));
-				decimal d2 = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(ChunkCountSize1));
-				string value;
-				if (d == decimal.Zero)
+				decimal snapshotChunks = (decimal)(Convert.ToInt64(snapshotCount) / Convert.ToInt64(ChunkCountSize1));
+				decimal snapshotRemainder = (decimal)(Convert.ToInt64(snapshotCount) % Convert.ToInt64(ChunkCountSize1));
+				string snapshotChunkCount;
+				if (snapshotChunks == decimal.Zero)
 				{
-					value = "1";
+					snapshotChunkCount = "1";
 				}
 				else
 				{
-					value = Math.Ceiling(d).ToString();
+					snapshotChunkCount = Math.Ceiling(snapshotChunks).ToString();
 				}
-				this.oLogger.LogInformationMessage("Chunk Count : " + value.ToString() + ".");
+				this.oLogger.LogInformationMessage("Chunk Count : " + snapshotChunkCount.ToString() + ".");
 				int i = 0;
-				while ((long)i < Convert.ToInt64(value))
+				while (i < Convert.ToInt64(snapshotChunkCount))
 				{
 					if (this.oDB_INTGEN.DB_DeleteFromSnapShot(ChunkCountSize1, SnapshotTableName))
 					{
@@ -2240,9 +2240,9 @@ namespace PelroRio.Services.INTGEN.Service
 					}
 					i++;
 				}
-				if (d2 > decimal.Zero)
+				if (snapshotRemainder > decimal.Zero)
 				{
-					if (this.oDB_INTGEN.DB_DeleteFromSnapShot(d2.ToString(), SnapshotTableName))
+					if (this.oDB_INTGEN.DB_DeleteFromSnapShot(snapshotRemainder.ToString(), SnapshotTableName))
 					{
 						this.oLogger.LogInformationMessage("Records deleted from snapshot table successfully for chunk " + i.ToString() + ".");
 					}
@@ -2283,37 +2283,37 @@ namespace PelroRio.Services.INTGEN.Service
 						this.oLogger.LogWarningMessage(ex.StackTrace);
 					}
 				}
-				DataColumn dataColumn = new DataColumn("Processing_Date", typeof(string));
-				dataColumn.DefaultValue = BusinessDateTemp;
-				dataTable.Columns.Add(dataColumn);
-				DataColumn dataColumn2 = new DataColumn("Reason", typeof(string));
-				dataColumn2.DefaultValue = "";
-				dataTable.Columns.Add(dataColumn2);
-				DataColumn dataColumn3 = new DataColumn("ValidateYN", typeof(string));
-				dataColumn3.DefaultValue = "";
-				dataTable.Columns.Add(dataColumn3);
-				List<DataTable> list = this.SplitTable(dataTable, Convert.ToInt32(ChunkCountSize1));
-				this.oLogger.LogInformationMessage("Total Number Of Chunks " + list.Count.ToString() + ".");
+				DataColumn processingDateColumn = new DataColumn("Processing_Date", typeof(string));
+				processingDateColumn.DefaultValue = BusinessDateTemp;
+				dataTable.Columns.Add(processingDateColumn);
+				DataColumn reasonColumn = new DataColumn("Reason", typeof(string));
+				reasonColumn.DefaultValue = "";
+				dataTable.Columns.Add(reasonColumn);
+				DataColumn validateColumn = new DataColumn("ValidateYN", typeof(string));
+				validateColumn.DefaultValue = "";
+				dataTable.Columns.Add(validateColumn);
+				List<DataTable> chunks = this.SplitTable(dataTable, Convert.ToInt32(ChunkCountSize1));
+				this.oLogger.LogInformationMessage("Total Number Of Chunks " + chunks.Count.ToString() + ".");
 				// One extra map entry for ChunkCount, which each chunk table gets as a column
 				// defaulting to its 1-based chunk number.
-				string[,] array = new string[dataTable.Columns.Count + 1, 2];
-				int num = 0;
+				string[,] columnMap = new string[dataTable.Columns.Count + 1, 2];
+				int columnIndex = 0;
 				for (i = 0; i < dataTable.Columns.Count; i++)
 				{
-					array[num, 0] = dataTable.Columns[i].ColumnName;
-					array[num, 1] = dataTable.Columns[i].ColumnName;
-					num++;
+					columnMap[columnIndex, 0] = dataTable.Columns[i].ColumnName;
+					columnMap[columnIndex, 1] = dataTable.Columns[i].ColumnName;
+					columnIndex++;
 				}
-				array[num, 0] = "ChunkCount";
-				array[num, 1] = "ChunkCount";
-				for (i = 0; i <= list.Count - 1; i++)
+				columnMap[columnIndex, 0] = "ChunkCount";
+				columnMap[columnIndex, 1] = "ChunkCount";
+				for (i = 0; i <= chunks.Count - 1; i++)
 				{
 					// ChunkCount is added only to the chunk copies, not to dataTable, so the
 					// single-call SaveUCP XML has no ChunkCount.
-					DataColumn dataColumn4 = new DataColumn("ChunkCount", typeof(int));
-					dataColumn4.DefaultValue = i + 1;
-					list[i].Columns.Add(dataColumn4);
-					if (this.oDB_INTGEN.insertIntoMainTable(list[i], array, SnapshotTableName))
+					DataColumn chunkCountColumn = new DataColumn("ChunkCount", typeof(int));
+					chunkCountColumn.DefaultValue = i + 1;
+					chunks[i].Columns.Add(chunkCountColumn);
+					if (this.oDB_INTGEN.insertIntoMainTable(chunks[i], columnMap, SnapshotTableName))
 					{
 						this.oLogger.LogInformationMessage("Records inserted into snapshot table successfully for chunk count " + (i + 1).ToString() + ".");
 					}
@@ -2330,9 +2330,9 @@ namespace PelroRio.Services.INTGEN.Service
 					this.oLogger.LogInformationMessage("Generic SP call End.");
 				}
 				this.oLogger.LogInformationMessage("Adding column HEDGING_TYPE to final datatable");
-				DataColumn dataColumn5 = new DataColumn("HEDGING_TYPE");
-				dataColumn5.DefaultValue = HedgingType;
-				dataTable.Columns.Add(dataColumn5);
+				DataColumn hedgingTypeColumn = new DataColumn("HEDGING_TYPE");
+				hedgingTypeColumn.DefaultValue = HedgingType;
+				dataTable.Columns.Add(hedgingTypeColumn);
 				// HEDGING_TYPE is placed as the second column of the XML sent to UCP.
 				dataTable.Columns["HEDGING_TYPE"].SetOrdinal(1);
 				IUCP_UCPCTL iucp_UCPCTL = new UCP_UCPCTL();
@@ -2340,42 +2340,42 @@ namespace PelroRio.Services.INTGEN.Service
 				dataTable.WriteXml(stringWriter);
 				this.oLogger.LogInformationMessage("Data XML: " + stringWriter.ToString() + ".");
 				this.oLogger.LogInformationMessage("Start of UCP function.");
-				string text = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(string.Format("EnableBulkUCP_{0}", UCPTemplate), (long)Convert.ToInt32(EntityId), "");
-				this.oLogger.LogInformationMessage(string.Format("EnableBulkUCP_{0}", UCPTemplate) + " config value: " + text);
+				string enableBulkUcp = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue(string.Format("EnableBulkUCP_{0}", UCPTemplate), Convert.ToInt32(EntityId), "");
+				this.oLogger.LogInformationMessage(string.Format("EnableBulkUCP_{0}", UCPTemplate) + " config value: " + enableBulkUcp);
 				// Bulk creation is the default. It is used when EnableBulkUCP_<template> is empty
 				// or starts with Y.
-				if (string.IsNullOrEmpty(text) || text.ToUpper().Substring(0, 1) == "Y")
+				if (string.IsNullOrEmpty(enableBulkUcp) || enableBulkUcp.ToUpper().Substring(0, 1) == "Y")
 				{
 					this.oLogger.LogInformationMessage("Start of UCP bulk insertion.");
-					string text2 = "INSERT";
-					this.oLogger.LogInformationMessage("IU Mode:" + text2);
-					int num2 = 0;
-					while (num2 <= list.Count - 1)
+					string iuMode = "INSERT";
+					this.oLogger.LogInformationMessage("IU Mode:" + iuMode);
+					int chunkIndex = 0;
+					while (chunkIndex <= chunks.Count - 1)
 					{
-						ProductDetailsResponse[] array2 = new ProductDetailsResponse[list[num2].Rows.Count];
+						ProductDetailsResponse[] chunkResponses = new ProductDetailsResponse[chunks[chunkIndex].Rows.Count];
 						iucp_UCPCTL = new UCP_UCPCTL();
 						try
 						{
 							// Bulk creation reads the snapshot rows by chunk number, so the chunk
 							// numbers passed must match the ChunkCount values inserted above.
-							array2 = iucp_UCPCTL.UCP_BULKProductCreation(num2 + 1, UCPTemplate, HedgingType, Convert.ToInt32(EntityId), UserId, text2, "UCPQEN");
-							this.oLogger.LogInformationMessage("UCP_BULKProductCreation completed for chunk count: " + (num2 + 1).ToString() + " of " + list.Count.ToString() + " for " + list[num2].Rows.Count.ToString() + " records.");
-							if (array2 != null && array2.Length != 0)
+							chunkResponses = iucp_UCPCTL.UCP_BULKProductCreation(chunkIndex + 1, UCPTemplate, HedgingType, Convert.ToInt32(EntityId), UserId, iuMode, "UCPQEN");
+							this.oLogger.LogInformationMessage("UCP_BULKProductCreation completed for chunk count: " + (chunkIndex + 1).ToString() + " of " + chunks.Count.ToString() + " for " + chunks[chunkIndex].Rows.Count.ToString() + " records.");
+							if (chunkResponses != null && chunkResponses.Length != 0)
 							{
 								// A product counts as created only when its NoteMasterID is
 								// non-zero.
-								if ((from p in array2
+								if ((from p in chunkResponses
 								where p.NoteMasterID != 0L
 								select p).Any<ProductDetailsResponse>())
 								{
 									this.oLogger.LogInformationMessage("Data imported successfully.");
 								}
-								this.oLogger.LogInformationMessage("Number of record(s) successfully processed: " + (from p in array2
+								this.oLogger.LogInformationMessage("Number of record(s) successfully processed: " + (from p in chunkResponses
 								where p.NoteMasterID != 0L
 								select p).Count<ProductDetailsResponse>().ToString());
-								this.oLogger.LogInformationMessage("Note master ids generated: " + string.Join(",", from p in array2
+								this.oLogger.LogInformationMessage("Note master ids generated: " + string.Join(",", from p in chunkResponses
 								select p.ProductName + " | " + p.NoteMasterID.ToString()));
-								this.oLogger.LogInformationMessage("Warning messages (if any) generated: " + string.Join(",", from p in array2
+								this.oLogger.LogInformationMessage("Warning messages (if any) generated: " + string.Join(",", from p in chunkResponses
 								select p.ProductName + " | " + p.WarningMessage));
 							}
 							else
@@ -2385,31 +2385,31 @@ namespace PelroRio.Services.INTGEN.Service
 						}
 						catch (Exception ex2)
 						{
-							this.oLogger.LogErrorMessage("Note master ids generation unsuccesful for chunk count: " + (num2 + 1).ToString() + " of " + list.Count.ToString());
+							this.oLogger.LogErrorMessage("Note master ids generation unsuccesful for chunk count: " + (chunkIndex + 1).ToString() + " of " + chunks.Count.ToString());
 							// A failed chunk stops the remaining chunks. Chunks already created
 							// stay in place.
 							throw ex2;
 						}
-						num2++;
+						chunkIndex++;
 					}
 				}
 				else
 				{
-					ProductDetailsResponse[] array3 = iucp_UCPCTL.SaveUCP(stringWriter.ToString(), UserId, UCPTemplate, "INSERT", "-1", "", "");
-					if (array3 != null && array3.Length != 0)
+					ProductDetailsResponse[] responses = iucp_UCPCTL.SaveUCP(stringWriter.ToString(), UserId, UCPTemplate, "INSERT", "-1", "", "");
+					if (responses != null && responses.Length != 0)
 					{
-						if ((from p in array3
+						if ((from p in responses
 						where p.NoteMasterID != 0L
 						select p).Any<ProductDetailsResponse>())
 						{
 							this.oLogger.LogInformationMessage("Data imported successfully.");
 						}
-						this.oLogger.LogInformationMessage("Number of record(s) successfully processed: " + (from p in array3
+						this.oLogger.LogInformationMessage("Number of record(s) successfully processed: " + (from p in responses
 						where p.NoteMasterID != 0L
 						select p).Count<ProductDetailsResponse>().ToString());
-						this.oLogger.LogInformationMessage("Note master ids generated: " + string.Join(",", from p in array3
+						this.oLogger.LogInformationMessage("Note master ids generated: " + string.Join(",", from p in responses
 						select p.RowNumber.ToString() + " | " + p.NoteMasterID.ToString()));
-						this.oLogger.LogInformationMessage("Warning messages (if any) generated: " + string.Join(",", from p in array3
+						this.oLogger.LogInformationMessage("Warning messages (if any) generated: " + string.Join(",", from p in responses
 						select p.RowNumber.ToString() + " | " + p.WarningMessage));
 					}
 					else
@@ -2447,20 +2447,20 @@ namespace PelroRio.Services.INTGEN.Service
 				if (P_Mode.ToUpper().Equals("FULLREFRESH"))
 				{
 					string mainTableCount = this.oDB_INTGEN.GetMainTableCount(TableName);
-					decimal d = (decimal)(Convert.ToInt64(mainTableCount) / Convert.ToInt64(ChunkCountSize1));
-					decimal d2 = (decimal)(Convert.ToInt64(mainTableCount) % Convert.ToInt64(ChunkCountSize1));
-					string value;
-					if (d == decimal.Zero)
+					decimal mainTableChunks = (decimal)(Convert.ToInt64(mainTableCount) / Convert.ToInt64(ChunkCountSize1));
+					decimal mainTableRemainder = (decimal)(Convert.ToInt64(mainTableCount) % Convert.ToInt64(ChunkCountSize1));
+					string mainTableChunkCount;
+					if (mainTableChunks == decimal.Zero)
 					{
-						value = "1";
+						mainTableChunkCount = "1";
 					}
 					else
 					{
-						value = Math.Ceiling(d).ToString();
+						mainTableChunkCount = Math.Ceiling(mainTableChunks).ToString();
 					}
-					this.oLogger.LogInformationMessage("Chunk Count : " + value.ToString() + ".");
+					this.oLogger.LogInformationMessage("Chunk Count : " + mainTableChunkCount.ToString() + ".");
 					int i = 0;
-					while ((long)i < Convert.ToInt64(value))
+					while (i < Convert.ToInt64(mainTableChunkCount))
 					{
 						if (this.oDB_INTGEN.DB_DeleteFromMainTable(ChunkCountSize1, TableName))
 						{
@@ -2472,9 +2472,9 @@ namespace PelroRio.Services.INTGEN.Service
 						}
 						i++;
 					}
-					if (d2 > decimal.Zero)
+					if (mainTableRemainder > decimal.Zero)
 					{
-						if (this.oDB_INTGEN.DB_DeleteFromMainTable(d2.ToString(), TableName))
+						if (this.oDB_INTGEN.DB_DeleteFromMainTable(mainTableRemainder.ToString(), TableName))
 						{
 							this.oLogger.LogInformationMessage("Records deleted from main table for chunk " + i.ToString() + ".");
 						}
