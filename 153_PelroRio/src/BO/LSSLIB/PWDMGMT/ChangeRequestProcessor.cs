@@ -36,8 +36,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				try
 				{
 					oResp = new ChangeResponse(PelroRioPasswordChangeStatus.Unknown, "");
-					bool flag = !this.IsValidChangeRequestInput(oReqPwdChange, ref oResp);
-					if (flag)
+					if (!this.IsValidChangeRequestInput(oReqPwdChange, ref oResp))
 					{
 						result = oResp;
 					}
@@ -45,8 +44,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					{
 						// string.Compare is culture-sensitive and case-sensitive here. It rejects
 						// only an exact repeat of the old text.
-						bool flag2 = string.Compare(oReqPwdChange.OldPassword, oReqPwdChange.NewPassword) == 0;
-						if (flag2)
+						if (string.Compare(oReqPwdChange.OldPassword, oReqPwdChange.NewPassword) == 0)
 						{
 							oResp.Message = "Old/New Passwords are same!";
 							oResp.Status = PelroRioPasswordChangeStatus.InvalidNewPassword;
@@ -54,22 +52,19 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						}
 						else
 						{
-							bool flag3 = !this.oPwdValidator.IsValidPassword(oReqPwdChange, ref oResp);
-							if (flag3)
+							if (!this.oPwdValidator.IsValidPassword(oReqPwdChange, ref oResp))
 							{
 								result = oResp;
 							}
 							else
 							{
-								bool flag4 = !this.PasswordHistoryCheckSucceeded(oReqPwdChange, ref oResp);
-								if (flag4)
+								if (!this.PasswordHistoryCheckSucceeded(oReqPwdChange, ref oResp))
 								{
 									result = oResp;
 								}
 								else
 								{
-									bool flag5 = !this.ValidOldPassword(oReqPwdChange, ref oResp);
-									if (flag5)
+									if (!this.ValidOldPassword(oReqPwdChange, ref oResp))
 									{
 										oResp.Status = PelroRioPasswordChangeStatus.InvalidOldPassword;
 										oResp.Message = "Invalid Old Password!";
@@ -80,10 +75,10 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 										// The write runs only when modLSSCommon.IsSingleUser() is
 										// true. Otherwise no update happens and oResp keeps its
 										// Unknown status with an empty message.
-										bool flag6 = modLSSCommon.IsSingleUser() && this.DB_Change_Password(oReqPwdChange.LoginID, oReqPwdChange.NewPassword, LSS_PARAM.Instance().PasswordHistoryCount(oReqPwdChange.UserHomeEntityID), LSS_PARAM.Instance().UsePasswordHistory(oReqPwdChange.UserHomeEntityID), ChangeReasonMessage, oReqPwdChange.AuditIP, oReqPwdChange.AuditHostName, oReqPwdChange.AuditHostOSName, oReqPwdChange.AuditUserHomeEntityID, oReqPwdChange.ApplicationMode, oReqPwdChange.ApplicationStartupPath, oReqPwdChange.AuditUserSessionStartedAt);
+										bool passwordChanged = modLSSCommon.IsSingleUser() && this.DB_Change_Password(oReqPwdChange.LoginID, oReqPwdChange.NewPassword, LSS_PARAM.Instance().PasswordHistoryCount(oReqPwdChange.UserHomeEntityID), LSS_PARAM.Instance().UsePasswordHistory(oReqPwdChange.UserHomeEntityID), ChangeReasonMessage, oReqPwdChange.AuditIP, oReqPwdChange.AuditHostName, oReqPwdChange.AuditHostOSName, oReqPwdChange.AuditUserHomeEntityID, oReqPwdChange.ApplicationMode, oReqPwdChange.ApplicationStartupPath, oReqPwdChange.AuditUserSessionStartedAt);
 										// A false result from DB_Change_Password leaves the status
 										// at Unknown rather than setting a failure status.
-										if (flag6)
+										if (passwordChanged)
 										{
 											oResp.Status = PelroRioPasswordChangeStatus.PasswordModified;
 											oResp.Message = "Password changed successfully!";
@@ -120,8 +115,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 			try
 			{
 				result = this.oPwdValidator.IsValidPassword(oReqPwdChange);
-				bool flag = result.Status == PelroRioPasswordChangeStatus.ValidPassword;
-				if (flag)
+				if (result.Status == PelroRioPasswordChangeStatus.ValidPassword)
 				{
 					// The bool return is ignored. A history hit shows only through the status and
 					// message written into result.
@@ -132,8 +126,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 			{
 				ProjectData.SetProjectError(ex);
 				Exception ex2 = ex;
-				bool flag2 = !Information.IsNothing(result);
-				if (flag2)
+				if (!Information.IsNothing(result))
 				{
 					result.Message = ex2.Message;
 					result.Status = PelroRioPasswordChangeStatus.ExceptionOccurred;
@@ -153,8 +146,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// The 3 to 10 range is enforced only when multi-entity mode and password
 					// history are both on. Outside that, any configured count reaches the history
 					// lookup.
-					bool flag = PelroRio_LoginHandler.IsMultiEntityEnabled() && LSS_PARAM.Instance().UsePasswordHistory(oReq.UserHomeEntityID) && (LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID) < 3 || (long)LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID) > 10L);
-					if (flag)
+					if (PelroRio_LoginHandler.IsMultiEntityEnabled() && LSS_PARAM.Instance().UsePasswordHistory(oReq.UserHomeEntityID) && (LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID) < 3 || (long)LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID) > 10L))
 					{
 						oResp.Status = PelroRioPasswordChangeStatus.InvalidNewPassword;
 						oResp.Message = "Password history count must be between 3 to 10.";
@@ -164,9 +156,8 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					{
 						// Only SUCCEED, meaning a match was found, rejects the password. FAILED
 						// and DONOTAPPLICABLE both let the change go on.
-						Database_Transaction_Response flag2 = this.DB_Check_Password_In_History(oReq.LoginID, oReq.NewPassword, LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID));
-						bool flag3 = flag2 == Database_Transaction_Response.Db_Successful;
-						if (flag3)
+						Database_Transaction_Response historyCheckResult = this.DB_Check_Password_In_History(oReq.LoginID, oReq.NewPassword, LSS_PARAM.Instance().PasswordHistoryCount(oReq.UserHomeEntityID));
+						if (historyCheckResult == Database_Transaction_Response.Db_Successful)
 						{
 							oResp.Status = PelroRioPasswordChangeStatus.InvalidNewPassword;
 							oResp.Message = "Please try different password ..!";
@@ -215,16 +206,14 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// encryptor and "MSDN" selects the login-keyed processor. Any other value
 					// leaves LQ_VAL1 empty. The stored values can only match when they were
 					// written with the same method.
-					bool flag = Operators.CompareString(PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", ""), "", false) == 0 || Operators.CompareString(PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", ""), "DEFAULT", false) == 0;
-					if (flag)
+					if (Operators.CompareString(PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", ""), "", false) == 0 || Operators.CompareString(PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", ""), "DEFAULT", false) == 0)
 					{
 						PELRORIO_ENCRYPT_DECRYPT pelrorio_ENCRYPT_DECRYPT = new PELRORIO_ENCRYPT_DECRYPT();
 						LQ_VAL1 = pelrorio_ENCRYPT_DECRYPT.Encrypt(Strings.Trim(I_NewPwd));
 					}
 					else
 					{
-						bool flag2 = Operators.CompareString(PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", ""), "MSDN", false) == 0;
-						if (flag2)
+						if (Operators.CompareString(PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", ""), "MSDN", false) == 0)
 						{
 							// The MSDN path mixes the login id into the encryption, so the same
 							// password gives different values for different logins.
@@ -237,8 +226,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						// The full history loop runs only when the entity setting
 						// USEPASSWORDHISTORY starts with "Y", multi-entity mode is on and the
 						// count is above 3. Otherwise only Misc1 to Misc3 are compared.
-						bool flag3 = PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("USEPASSWORDHISTORY", 0L, "").ToUpper().StartsWith("Y") && PelroRio_LoginHandler.IsMultiEntityEnabled() && I_intPasswordHistoryCount > 3;
-						if (flag3)
+						if (PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("USEPASSWORDHISTORY", 0L, "").ToUpper().StartsWith("Y") && PelroRio_LoginHandler.IsMultiEntityEnabled() && I_intPasswordHistoryCount > 3)
 						{
 							// Num is the Misc column index and is bumped once more at step 4, so
 							// Misc4 is never read. With a count of 5 the loop reads Misc1, Misc2,
@@ -248,15 +236,13 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 							result = Database_Transaction_Response.DONOTAPPLICABLE;
 							for (int I_EntryStatus = 1; I_EntryStatus <= historyCount; I_EntryStatus++)
 							{
-								bool flag4 = I_EntryStatus == 4;
-								if (flag4)
+								if (I_EntryStatus == 4)
 								{
 									Num += 1L;
 								}
 								// A DBNull column becomes "" before comparing. The comparison is
 								// binary, so it is case-sensitive.
-								bool flag5 = Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc" + Conversions.ToString(Num)]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc" + Conversions.ToString(Num)]))))), CompareMethod.Binary) == 0;
-								if (flag5)
+								if (Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc" + Conversions.ToString(Num)]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc" + Conversions.ToString(Num)]))))), CompareMethod.Binary) == 0)
 								{
 									result = Database_Transaction_Response.Db_Successful;
 									// Stops at the first match. The rest of the history is not
@@ -270,8 +256,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						}
 						// Uses non-short-circuit Or, so all three columns are read even after a
 						// match. A missing column throws and is reported as FAILED.
-						bool flag6 = Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc1"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc1"])))))) == 0 | Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc2"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc2"])))))) == 0 | Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc3"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc3"])))))) == 0;
-						if (flag6)
+						if (Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc1"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc1"])))))) == 0 | Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc2"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc2"])))))) == 0 | Strings.StrComp(LQ_VAL1, Core_String.RemoveEscapeCharacter(Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(dataTable.Rows[0]["Misc3"]), "", RuntimeHelpers.GetObjectValue(dataTable.Rows[0]["Misc3"])))))) == 0)
 						{
 							result = Database_Transaction_Response.Db_Successful;
 						}
@@ -298,8 +283,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 
 		private string CALL_PELRORIO_ChangeLoginPassword(string I_LoginID, string strPwd, string strChangePasswordDate, string strExpiryPasswordDate, string strMisc, string strNextMisc, string LoginStatus, string LoginStatusReason, IFINIQDBAccess oDBAccessor)
 		{
-			bool flag = Information.IsNothing(oDBAccessor);
-			if (flag)
+			if (Information.IsNothing(oDBAccessor))
 			{
 				throw new Exception("Change login password cannot proceed without a DBAccessor!", null);
 			}
@@ -319,8 +303,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				// any text into it.
 				param[8] = oDBAccessor.GetOUTParameter("@ResultMsg", 1024, DbType.String);
 				oDBAccessor.ExecuteStoredProc("PELRORIO_ChangeLoginPassword", param);
-				bool flag2 = !(param[8].Value is DBNull) && Operators.CompareString(Strings.Trim(Conversions.ToString(param[8].Value)), "", false) > 0;
-				if (flag2)
+				if (!(param[8].Value is DBNull) && Operators.CompareString(Strings.Trim(Conversions.ToString(param[8].Value)), "", false) > 0)
 				{
 					throw new Exception("Failed to change password. PELRORIO_ChangeLoginPassword encountered problems!", null);
 				}
@@ -375,15 +358,13 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// checks read the INI file. Both sources must agree, or the stored value will
 					// not match later checks.
 					string keyGenerationMethod = LSS_PARAM.Instance().KeyGenerationMethod;
-					bool flag = Operators.CompareString(keyGenerationMethod, "", false) == 0 || Operators.CompareString(keyGenerationMethod, "DEFAULT", false) == 0;
-					if (flag)
+					if (Operators.CompareString(keyGenerationMethod, "", false) == 0 || Operators.CompareString(keyGenerationMethod, "DEFAULT", false) == 0)
 					{
 						LQ_VAL1 = pelrorio_ENCRYPT_DECRYPT.Encrypt(Strings.Trim(I_NewPwd));
 					}
 					else
 					{
-						bool flag2 = Operators.CompareString(keyGenerationMethod, "MSDN", false) == 0;
-						if (flag2)
+						if (Operators.CompareString(keyGenerationMethod, "MSDN", false) == 0)
 						{
 							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(Strings.Trim(I_LoginId), Strings.Trim(I_NewPwd), PelroRioCyptoContext.ApplicationUserPassword));
 							LQ_VAL1 = pelrorio_ED_PROCESSOR.Get_Encrypted_Val();
@@ -405,12 +386,12 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					DataTable dtLogin_Old = iFINIQDBAccess.GetDataTable(strQuery.ToString(), dbParam.ToArray());
 					dbParam = null;
 					string str_LoginStatus = strLoginStatus;
-					bool flag3 = dtLogin_Old != null && dtLogin_Old.Rows.Count > 0;
+					bool loginRowExists = dtLogin_Old != null && dtLogin_Old.Rows.Count > 0;
 					// A status of "N" becomes "E" when the Login row exists. Any other status is
 					// passed through unchanged.
 					if (Operators.CompareString(Strings.UCase(Strings.Trim(strLoginStatus)), "N", false) == 0)
 					{
-						if (flag3)
+						if (loginRowExists)
 						{
 							str_LoginStatus = "E";
 						}
@@ -418,22 +399,21 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					string hist_LOG_SEQ_ID = "";
 					// With no Login row, no update runs and hist_LOG_SEQ_ID stays "". The audit
 					// calls still run.
-					if (flag3)
+					if (loginRowExists)
 					{
 						hist_LOG_SEQ_ID = this.CALL_PELRORIO_ChangeLoginPassword(I_LoginId, LQ_VAL1, EncPWDChangedDate, EncPWDExpiryDate, pass_field_name, misc_2_field, str_LoginStatus, I_ChangeReason, iFINIQDBAccess);
 					}
 					// OldLogin carries the new values into the audit trail. It is built with
 					// status "E" even when no row exists.
 					PELRORIO_Login_Info OldLogin = new PELRORIO_Login_Info(I_LoginId, "E");
-					if (flag3)
+					if (loginRowExists)
 					{
 						OldLogin.p_Password = LQ_VAL1;
 						OldLogin.p_L_Status = "E";
 						OldLogin.p_L_Password_ChangeDate = EncPWDChangedDate;
 						OldLogin.p_L_Password_ExpiryDate = EncPWDExpiryDate;
 						OldLogin.p_Misc4 = misc_2_field;
-						bool flag4 = Operators.CompareString(Strings.UCase(Strings.Trim(strLoginStatus)), "N", false) == 0;
-						if (flag4)
+						if (Operators.CompareString(Strings.UCase(Strings.Trim(strLoginStatus)), "N", false) == 0)
 						{
 							OldLogin.p_L_Status = "E";
 						}
@@ -442,15 +422,14 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// dtLogin_Old was read before the update, so it supplies the pre-change values
 					// for the audit.
 					Database_Transaction_Response enmtRes = PELRORIO_LSS_AuditTrail.Instance().DB_InsertUpdate_Login_AuditTrail("Login", "U", ref OldLogin, I_LoginId, CurrentHostIPAddress, iFINIQDBAccess, dtLogin_Old);
-					bool flag5 = enmtRes == Database_Transaction_Response.Db_Successful;
-					if (flag5)
+					if (enmtRes == Database_Transaction_Response.Db_Successful)
 					{
 						// The second audit runs only after the first one succeeds, and it links to
 						// the SQL text returned by the update.
 						enmtRes = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Change Password", "User : " + I_LoginId, CurrentHostName, CurrentHostIPAddress, CurrentHostOSName, I_LoginId, SessionUserHomeEntityID, UserSessionStartedAt, ApplicationMode, ApplicationStartupPath, hist_LOG_SEQ_ID, "", iFINIQDBAccess);
 					}
-					bool flag6 = enmtRes == Database_Transaction_Response.Db_Successful;
-					if (flag6)
+					bool auditSucceeded = enmtRes == Database_Transaction_Response.Db_Successful;
+					if (auditSucceeded)
 					{
 						iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 					}
@@ -458,15 +437,14 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					{
 						iFINIQDBAccess.RollBackTransaction(true);
 					}
-					result = flag6;
+					result = auditSucceeded;
 				}
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
 					Exception ex2 = ex;
 					result = false;
-					bool flag7 = !Information.IsNothing(iFINIQDBAccess);
-					if (flag7)
+					if (!Information.IsNothing(iFINIQDBAccess))
 					{
 						iFINIQDBAccess.RollBackTransaction(true);
 					}
@@ -516,16 +494,14 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 		private bool IsValidChangeRequestInput(ChangeRequest oReq, ref ChangeResponse oRes)
 		{
 			bool result;
-			bool flag = Operators.CompareString(oReq.OldPassword, "", false) <= 0;
-			if (flag)
+			if (Operators.CompareString(oReq.OldPassword, "", false) <= 0)
 			{
 				oRes.Message = "Enter Old Password..!";
 				result = false;
 			}
 			else
 			{
-				bool flag2 = Operators.CompareString(oReq.NewPassword, "", false) <= 0;
-				if (flag2)
+				if (Operators.CompareString(oReq.NewPassword, "", false) <= 0)
 				{
 					oRes.Message = "Enter New Password..!";
 					result = false;
@@ -534,8 +510,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				{
 					// Compares the untrimmed values, so a difference only in trailing spaces
 					// counts as a mismatch.
-					bool flag3 = string.Compare(oReq.NewPassword, oReq.ConfirmedPassword) != 0;
-					if (flag3)
+					if (string.Compare(oReq.NewPassword, oReq.ConfirmedPassword) != 0)
 					{
 						oRes.Message = "New & Confirm passwords are not matching ..!";
 						result = false;
@@ -565,16 +540,14 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// The stored value comes from the Login table only.
 					string DB_VAL1 = LSSCommonDB.DB_Get_Password("Login", oReq.LoginID);
 					string keyGenerationMethod = PELRORIO_INI_READER.Instance().Read("BackEnd", "KeyGenerationMethod", "");
-					bool flag = Operators.CompareString(keyGenerationMethod, "", false) == 0 || Operators.CompareString(Strings.UCase(keyGenerationMethod), "DEFAULT", false) == 0;
-					if (flag)
+					if (Operators.CompareString(keyGenerationMethod, "", false) == 0 || Operators.CompareString(Strings.UCase(keyGenerationMethod), "DEFAULT", false) == 0)
 					{
 						PELRORIO_ENCRYPT_DECRYPT pelrorio_ENCRYPT_DECRYPT = new PELRORIO_ENCRYPT_DECRYPT();
 						LQ_VAL1 = pelrorio_ENCRYPT_DECRYPT.Encrypt(Strings.Trim(passwordText));
 					}
 					else
 					{
-						bool flag2 = Operators.CompareString(Strings.UCase(keyGenerationMethod), "MSDN", false) == 0;
-						if (flag2)
+						if (Operators.CompareString(Strings.UCase(keyGenerationMethod), "MSDN", false) == 0)
 						{
 							PELRORIO_ED_PROCESSOR pelrorio_ED_PROCESSOR = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject(oReq.LoginID, Strings.Trim(passwordText), PelroRioCyptoContext.ApplicationUserPassword));
 							LQ_VAL1 = pelrorio_ED_PROCESSOR.Get_Encrypted_Val();
@@ -582,8 +555,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					}
 					// The comparison is binary. A method outside DEFAULT and MSDN leaves LQ_VAL1
 					// empty, so it matches only an empty stored value.
-					bool flag3 = Strings.StrComp(DB_VAL1, LQ_VAL1, CompareMethod.Binary) == 0;
-					if (flag3)
+					if (Strings.StrComp(DB_VAL1, LQ_VAL1, CompareMethod.Binary) == 0)
 					{
 						result = true;
 						return result;
@@ -623,18 +595,15 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 			try
 			{
 				oResp = new ChangeResponse(PelroRioPasswordChangeStatus.Unknown, "");
-				bool flag = !this.IsValidOverrideRequestInput(oReqPwdOverride, ref oResp);
-				if (flag)
+				if (!this.IsValidOverrideRequestInput(oReqPwdOverride, ref oResp))
 				{
 					result = oResp;
 				}
 				else
 				{
-					bool Flag = SkipPasswordValidationMethod || this.oPwdValidator.IsValidPassword(oReqPwdOverride, ref oResp);
-					if (Flag)
+					if (SkipPasswordValidationMethod || this.oPwdValidator.IsValidPassword(oReqPwdOverride, ref oResp))
 					{
-						bool flag2 = !this.PasswordHistoryCheckSucceeded(oReqPwdOverride, ref oResp);
-						if (flag2)
+						if (!this.PasswordHistoryCheckSucceeded(oReqPwdOverride, ref oResp))
 						{
 							result = oResp;
 						}
@@ -643,8 +612,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 							int iChangeStatus = this.DB_Override_Password(oReqPwdOverride.GroupID, oReqPwdOverride.LoginID, oReqPwdOverride.NewPassword, Conversions.ToString(oReqPwdOverride.UserHomeEntityID), ReasonMessage, oReqPwdOverride.AuditActionBy, oReqPwdOverride.AuditIP, oReqPwdOverride.AuditHostName, oReqPwdOverride.AuditHostOSName, Conversions.ToString(oReqPwdOverride.AuditUserHomeEntityID), Conversions.ToString(oReqPwdOverride.AuditUserSessionStartedAt), oReqPwdOverride.ApplicationMode, oReqPwdOverride.ApplicationStartupPath);
 							// Only 1 counts as success. A 3 means the audit failed and the change
 							// was rolled back.
-							bool flag3 = iChangeStatus == 1;
-							if (flag3)
+							if (iChangeStatus == 1)
 							{
 								oResp.Message = "Password overridden successfully for user '" + oReqPwdOverride.LoginID + "'";
 								oResp.Status = PelroRioPasswordChangeStatus.PasswordModified;
@@ -682,8 +650,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 		private bool IsValidOverrideRequestInput(ChangeRequest oReq, ref ChangeResponse oRes)
 		{
 			bool result;
-			bool flag = Strings.Len(Strings.Trim(oReq.GroupID)) < 1;
-			if (flag)
+			if (Strings.Len(Strings.Trim(oReq.GroupID)) < 1)
 			{
 				oRes.Message = "Invalid Group Name.";
 				oRes.Status = PelroRioPasswordChangeStatus.InvalidGroupName;
@@ -691,8 +658,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 			}
 			else
 			{
-				bool flag2 = Strings.Len(Strings.Trim(oReq.LoginID)) < 1;
-				if (flag2)
+				if (Strings.Len(Strings.Trim(oReq.LoginID)) < 1)
 				{
 					oRes.Message = "Please enter User Name.";
 					oRes.Status = PelroRioPasswordChangeStatus.InvalidUserName;
@@ -700,8 +666,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				}
 				else
 				{
-					bool flag3 = Strings.Len(Strings.Trim(oReq.NewPassword)) < 1;
-					if (flag3)
+					if (Strings.Len(Strings.Trim(oReq.NewPassword)) < 1)
 					{
 						oRes.Message = "Please enter New password.";
 						oRes.Status = PelroRioPasswordChangeStatus.InvalidNewPassword;
@@ -709,8 +674,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					}
 					else
 					{
-						bool flag4 = Strings.StrComp(oReq.NewPassword, oReq.ConfirmedPassword, CompareMethod.Binary) != 0;
-						if (flag4)
+						if (Strings.StrComp(oReq.NewPassword, oReq.ConfirmedPassword, CompareMethod.Binary) != 0)
 						{
 							oRes.Message = "New & Confirm passwords are not matching.\r\nPlease enter same value for New & Confirm Password.";
 							oRes.Status = PelroRioPasswordChangeStatus.PasswordMismatch;
@@ -750,15 +714,13 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					int intPasswordHistoryCount = LSS_PARAM.Instance().PasswordHistoryCount(Conversions.ToLong(I_EntityID));
 					bool bUsePasswordHistory = LSS_PARAM.Instance().UsePasswordHistory(Conversions.ToLong(I_EntityID));
 					LSSCommonDB.ComputePasswordHistoryFields(intPasswordHistoryCount, bUsePasswordHistory, I_LoginId, ref pass_field_name, ref misc_2_field);
-					bool flag = Operators.CompareString(LSS_PARAM.Instance().KeyGenerationMethod, "", false) == 0 || Operators.CompareString(Strings.UCase(LSS_PARAM.Instance().KeyGenerationMethod), "DEFAULT", false) == 0;
-					if (flag)
+					if (Operators.CompareString(LSS_PARAM.Instance().KeyGenerationMethod, "", false) == 0 || Operators.CompareString(Strings.UCase(LSS_PARAM.Instance().KeyGenerationMethod), "DEFAULT", false) == 0)
 					{
 						LQ_VAL2 = pelrorio_ENCRYPT_DECRYPT.Encrypt(Strings.Trim(I_NewPwd));
 					}
 					else
 					{
-						bool flag2 = Operators.CompareString(Strings.UCase(LSS_PARAM.Instance().KeyGenerationMethod), "MSDN", false) == 0;
-						if (flag2)
+						if (Operators.CompareString(Strings.UCase(LSS_PARAM.Instance().KeyGenerationMethod), "MSDN", false) == 0)
 						{
 							// This passes the Create store action, which the change and history
 							// paths do not pass.
@@ -774,9 +736,9 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					iFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
 					// A blank status means no usable Login row, so the NewLogin table is used
 					// instead.
-					bool flag3 = Operators.CompareString(Strings.Trim(strLoginStatus), "", false) != 0;
+					bool hasLoginStatus = Operators.CompareString(Strings.Trim(strLoginStatus), "", false) != 0;
 					DataTable dtLogin_Old;
-					if (flag3)
+					if (hasLoginStatus)
 					{
 						string strSQL = "";
 						strSQL = "SELECT * FROM Login WITH(NOLOCK) WHERE L_Id = @L_Id";
@@ -795,8 +757,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						iFINIQDBAccess.ExecuteStoredProc("PELRORIO_OverrideLoginPassword", param2);
 						// Any @ResultMsg that sorts above "" counts as a failure and is thrown so
 						// the catch rolls back.
-						bool flag4 = !(param2[7].Value is DBNull) && Operators.ConditionalCompareObjectGreater(param2[7].Value, "", false);
-						if (flag4)
+						if (!(param2[7].Value is DBNull) && Operators.ConditionalCompareObjectGreater(param2[7].Value, "", false))
 						{
 							throw new Exception("Failed to override password. PELRORIO_OverrideLoginPassword encountered problems!", null);
 						}
@@ -811,19 +772,18 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						dtLogin_Old = iFINIQDBAccess.GetDataTable(strSQL, SqlParams.ToArray());
 						// A NewLogin user must exist. Otherwise the override throws and rolls
 						// back.
-						bool flag5 = !Information.IsNothing(dtLogin_Old) && dtLogin_Old.Rows.Count > 0;
-						if (!flag5)
+						bool userExists = !Information.IsNothing(dtLogin_Old) && dtLogin_Old.Rows.Count > 0;
+						if (!userExists)
 						{
 							throw new Exception("Password override failed! No user found with user id = " + Strings.Trim(I_LoginId));
 						}
-						IDataParameter[] array = new IDataParameter[4];
-						array[0] = iFINIQDBAccess.GetINParameter("@LoginID", Strings.Trim(I_LoginId), DbType.String);
-						array[1] = iFINIQDBAccess.GetINParameter("@NewPassword", LQ_VAL2, DbType.String);
-						array[2] = iFINIQDBAccess.GetOUTParameter("@ResultMsg", 1024, DbType.String);
-						IDataParameter[] param3 = array;
+						IDataParameter[] newLoginParams = new IDataParameter[4];
+						newLoginParams[0] = iFINIQDBAccess.GetINParameter("@LoginID", Strings.Trim(I_LoginId), DbType.String);
+						newLoginParams[1] = iFINIQDBAccess.GetINParameter("@NewPassword", LQ_VAL2, DbType.String);
+						newLoginParams[2] = iFINIQDBAccess.GetOUTParameter("@ResultMsg", 1024, DbType.String);
+						IDataParameter[] param3 = newLoginParams;
 						iFINIQDBAccess.ExecuteStoredProc("PELRORIO_OverrideNewLoginPassword", param3);
-						bool flag6 = !(param3[2].Value is DBNull) && Operators.ConditionalCompareObjectGreater(param3[2].Value, "", false);
-						if (flag6)
+						if (!(param3[2].Value is DBNull) && Operators.ConditionalCompareObjectGreater(param3[2].Value, "", false))
 						{
 							throw new Exception("Failed to override password. PELRORIO_OverrideNewLoginPassword encountered problems!", null);
 						}
@@ -832,13 +792,11 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					}
 					// DB_OP_TABLE selects which log table's sequence the audit uses.
 					Database_Transaction_Response returnValue = this.DB_InsertUpdate_PasswordOverride_AuditTrail(DB_OP_TABLE, "U", I_LoginId, Conversions.ToLong(I_EntityID), AuditActionBy, AuditIP, dtLogin_Old, iFINIQDBAccess);
-					bool flag7 = returnValue == Database_Transaction_Response.Db_Successful;
-					if (flag7)
+					if (returnValue == Database_Transaction_Response.Db_Successful)
 					{
 						returnValue = PELRORIO_Audit_Manager.DB_AddUpdateAudit(DBN.CommonDBName, "Override Password", "User : " + I_LoginId, CurrentHostName, AuditIP, CurrentHostOSName, AuditActionBy, Conversions.ToInteger(SessionUserHomeEntityID), Conversions.ToDate(UserSessionStartedAt), ApplicationMode, ApplicationStartupPath, audit_SQL, "", iFINIQDBAccess);
 					}
-					bool flag8 = returnValue == Database_Transaction_Response.Db_Successful;
-					if (flag8)
+					if (returnValue == Database_Transaction_Response.Db_Successful)
 					{
 						iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
 						result = 1;
@@ -853,8 +811,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				{
 					ProjectData.SetProjectError(ex);
 					Exception ex2 = ex;
-					bool flag9 = !Information.IsNothing(iFINIQDBAccess);
-					if (flag9)
+					if (!Information.IsNothing(iFINIQDBAccess))
 					{
 						iFINIQDBAccess.RollBackTransaction(true);
 					}
@@ -889,16 +846,15 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 		private string NULL_If_NewLogin(DataRow dR, string sFieldName, string sTableName)
 		{
 			string strReturn = "";
-			bool flag = Operators.CompareString(sTableName.ToUpper(), "LOGIN", false) == 0;
+			bool isLoginTable = Operators.CompareString(sTableName.ToUpper(), "LOGIN", false) == 0;
 			string result;
-			if (flag)
+			if (isLoginTable)
 			{
 				strReturn = DB_Com_Methods.Get_Record_Value(dR, sFieldName);
 			}
 			else
 			{
-				bool flag2 = Operators.CompareString(sTableName.ToUpper(), "NEWLOGIN", false) == 0;
-				if (flag2)
+				if (Operators.CompareString(sTableName.ToUpper(), "NEWLOGIN", false) == 0)
 				{
 					strReturn = "";
 				}
@@ -923,8 +879,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 				bool bBeganTran = false;
 				try
 				{
-					bool flag = Information.IsNothing(oDBAccessor);
-					if (flag)
+					if (Information.IsNothing(oDBAccessor))
 					{
 						oDBAccessor = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 						bBeganTran = true;
@@ -933,24 +888,20 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					// Keeps at most the first 20 characters of the address.
 					HostIP = Strings.Left(HostIP, 20);
 					// When the table does not exist, nothing is written and SUCCEED is returned.
-					bool flag2 = oDBAccessor.IsTableExists(I_strTableName);
-					if (flag2)
+					if (oDBAccessor.IsTableExists(I_strTableName))
 					{
 						// Without the pre-change row there is nothing to log, and FAILED makes the
 						// caller roll back.
-						bool flag3 = Information.IsNothing(dtLogin_Old) || dtLogin_Old.Rows.Count <= 0;
-						if (flag3)
+						if (Information.IsNothing(dtLogin_Old) || dtLogin_Old.Rows.Count <= 0)
 						{
 							result = Database_Transaction_Response.DB_Unsuccessful;
 							return result;
 						}
-						bool flag4 = bBeganTran;
-						if (flag4)
+						if (bBeganTran)
 						{
 							oDBAccessor.BeginTransaction(OnErrorAction.RollBack);
 						}
-						bool flag5 = Operators.CompareString(Strings.Trim(I_strTableName), "Login", false) == 0;
-						if (flag5)
+						if (Operators.CompareString(Strings.Trim(I_strTableName), "Login", false) == 0)
 						{
 							// The audit id and sequence id come from the log table that matches
 							// the source table. Any other name leaves both at 0.
@@ -959,8 +910,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						}
 						else
 						{
-							bool flag6 = Operators.CompareString(Strings.Trim(I_strTableName), "NewLogin", false) == 0;
-							if (flag6)
+							if (Operators.CompareString(Strings.Trim(I_strTableName), "NewLogin", false) == 0)
 							{
 								LOG_SEQ_ID = DB_Com_Methods.GetNextValue(oDBAccessor, "NewLogin_Log", "SequenceID");
 								AUDIT_ID = DB_Com_Methods.GetNextValue(oDBAccessor, "NewLogin_Log", "AuditId");
@@ -1010,8 +960,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 						parameters[34] = oDBAccessor.GetOUTParameter("@ResultMsg", 512, DbType.String);
 						// A false return from the procedure fails the audit. A rollback happens
 						// here only when this method began the transaction.
-						bool flag7 = !oDBAccessor.ExecuteStoredProc("PELRORIO_PASSWORD_OVERRIDE_AUDITTRAIL", parameters);
-						if (flag7)
+						if (!oDBAccessor.ExecuteStoredProc("PELRORIO_PASSWORD_OVERRIDE_AUDITTRAIL", parameters))
 						{
 							if (bBeganTran)
 							{
@@ -1032,8 +981,7 @@ namespace PelroRio.BO.LSSLIB.PWDMGMT
 					ProjectData.SetProjectError(ex);
 					Exception ex2 = ex;
 					result = Database_Transaction_Response.DB_Unsuccessful;
-					bool flag8 = bBeganTran && !Information.IsNothing(oDBAccessor);
-					if (flag8)
+					if (bBeganTran && !Information.IsNothing(oDBAccessor))
 					{
 						oDBAccessor.RollBackTransaction(true);
 					}
