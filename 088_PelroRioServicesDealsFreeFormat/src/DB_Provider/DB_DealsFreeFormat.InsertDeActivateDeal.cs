@@ -10,35 +10,35 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
     {
         public bool DB_Insert_DeActivate_Deal_From_Screen(SaveDealDataDataContract oSaveDealDataDataContract, ConfigsDataContract oConfigsDataContract, ParameterForDealDataContract oParameterForDealDataContract, CIPInfoDataContract oCIPInfoDataContract, IFINIQDBAccess oConn = null)
         {
-            bool flag = false;
-            bool flag2 = false;
+            bool blnSuccess = false;
+            bool blnLocalConnection = false;
             IFINIQDBAccess iFINIQDBAccess = null;
             try
             {
                 this.SQL = new StringBuilder();
                 DataTable dataTable = new DataTable();
-                IDbDataParameter[] array = new IDbDataParameter[7];
-                long num = 0L;
+                IDbDataParameter[] seqIdParams = new IDbDataParameter[7];
+                long fxDealNo = 0L;
                 if (oConn != null)
                 {
                     iFINIQDBAccess = oConn;
-                    flag2 = false;
+                    blnLocalConnection = false;
                 }
                 else
                 {
                     iFINIQDBAccess = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
-                    flag2 = true;
+                    blnLocalConnection = true;
                 }
-                if (flag2)
+                if (blnLocalConnection)
                 {
                     iFINIQDBAccess.BeginTransaction(OnErrorAction.RollBack);
                 }
                 this.SQL = new StringBuilder();
                 if (oConfigsDataContract.AutogenOptionExportDetails == "Y")
                 {
-                    num = this.Get_Next_FX_DealNo(iFINIQDBAccess);
+                    fxDealNo = this.Get_Next_FX_DealNo(iFINIQDBAccess);
                 }
-                long num2 = 0L;
+                long auditSequenceId = 0L;
                 if (oConfigsDataContract.DealsAuditTrailRunningSequenceID.ToUpper() == "Y" || oConfigsDataContract.DealsAuditTrailRunningSequenceID.ToUpper() == "YES")
                 {
                     this.SQL = new StringBuilder();
@@ -54,14 +54,14 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                     this.SQL.Append(" FROM ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Deals_Audit DA WITH (NOLOCK)");
                     this.SQL.Append(" WHERE OptionID =@OptionID");
                 }
-                array[0] = iFINIQDBAccess.GetINParameter("@OptionID", oSaveDealDataDataContract.Deals_OptionId.ToString(), DbType.String);
-                DataTable dataTable2 = new DataTable();
-                dataTable2 = iFINIQDBAccess.GetDataTable(this.SQL.ToString(), array);
-                if (dataTable2.Rows.Count > 0)
+                seqIdParams[0] = iFINIQDBAccess.GetINParameter("@OptionID", oSaveDealDataDataContract.Deals_OptionId.ToString(), DbType.String);
+                DataTable seqIdTable = new DataTable();
+                seqIdTable = iFINIQDBAccess.GetDataTable(this.SQL.ToString(), seqIdParams);
+                if (seqIdTable.Rows.Count > 0)
                 {
-                    num2 = (long)Convert.ToInt32(dataTable2.Rows[0]["Seq_ID"]);
+                    auditSequenceId = Convert.ToInt32(seqIdTable.Rows[0]["Seq_ID"]);
                 }
-                if (this.DB_Insert_DeActivate_Deal_From_Screen_AuditTrail(oSaveDealDataDataContract, oConfigsDataContract, "AuditType.Audit_PreUpdate", num2, oSaveDealDataDataContract.O_lngOptionID, iFINIQDBAccess))
+                if (this.DB_Insert_DeActivate_Deal_From_Screen_AuditTrail(oSaveDealDataDataContract, oConfigsDataContract, "AuditType.Audit_PreUpdate", auditSequenceId, oSaveDealDataDataContract.O_lngOptionID, iFINIQDBAccess))
                 {
                     this.SQL = new StringBuilder();
                     this.SQL.Append("UPDATE Deals WITH(ROWLOCK) SET OptionActivationFlag = '1'");
@@ -127,49 +127,49 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                 this.SQL.Append(" WHERE OptionID = '").Append(oSaveDealDataDataContract.Deals_OptionId).Append("'");
                                 if (!iFINIQDBAccess.ExecuteSQL(this.SQL.ToString()))
                                 {
-                                    flag = false;
-                                    if (flag2)
+                                    blnSuccess = false;
+                                    if (blnLocalConnection)
                                     {
                                         iFINIQDBAccess.RollBackTransaction(true);
                                     }
-                                    return flag;
+                                    return blnSuccess;
                                 }
-                                if (this.DB_Insert_DeActivate_Deal_From_Screen_AuditTrail(oSaveDealDataDataContract, oConfigsDataContract, "AuditType.Audit_PostUpdate", num2, oSaveDealDataDataContract.O_lngOptionID, iFINIQDBAccess))
+                                if (this.DB_Insert_DeActivate_Deal_From_Screen_AuditTrail(oSaveDealDataDataContract, oConfigsDataContract, "AuditType.Audit_PostUpdate", auditSequenceId, oSaveDealDataDataContract.O_lngOptionID, iFINIQDBAccess))
                                 {
                                     oSaveDealDataDataContract.Deals_OptionActivationFlag = "0";
-                                    string text = "";
-                                    string text2 = "";
+                                    string entityCode = "";
+                                    string referenceNumber = "";
                                     if (oConfigsDataContract.IsMultiEntityEnabled == "Y")
                                     {
                                         this.SQL = new StringBuilder();
                                         this.SQL.AppendLine("SELECT Entity_Code FROM ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Entity_Master WITH(NOLOCK) WHERE Entity_ID = " + oConfigsDataContract.lngEntityId);
-                                        DataTable dataTable3 = new DataTable();
-                                        dataTable3 = iFINIQDBAccess.GetDataTable(this.SQL.ToString());
-                                        if (dataTable3.Rows.Count > 0)
+                                        DataTable entityCodeTable = new DataTable();
+                                        entityCodeTable = iFINIQDBAccess.GetDataTable(this.SQL.ToString());
+                                        if (entityCodeTable.Rows.Count > 0)
                                         {
-                                            text = dataTable3.Rows[0]["Entity_Code"].ToString();
+                                            entityCode = entityCodeTable.Rows[0]["Entity_Code"].ToString();
                                         }
                                     }
                                     if (oConfigsDataContract.DealReferenceByEntity.Trim().ToUpper() == "Y" || oConfigsDataContract.DealReferenceByEntity.Trim().ToUpper() == "YES")
                                     {
-                                        if (text.Trim().Length == oConfigsDataContract.Entity_Code_Character_Length)
+                                        if (entityCode.Trim().Length == oConfigsDataContract.Entity_Code_Character_Length)
                                         {
-                                            text2 = text + oSaveDealDataDataContract.O_lngOptionID.ToString("#00000000");
+                                            referenceNumber = entityCode + oSaveDealDataDataContract.O_lngOptionID.ToString("#00000000");
                                         }
                                         else
                                         {
                                             this.dtReturnDataAMD.Rows[0]["strMessage"] = "Entity code must be " + oConfigsDataContract.Entity_Code_Character_Length.ToString() + " character in length, please contact System Administrator";
-                                            flag = false;
-                                            if (flag2)
+                                            blnSuccess = false;
+                                            if (blnLocalConnection)
                                             {
                                                 iFINIQDBAccess.RollBackTransaction(true);
                                             }
-                                            return flag;
+                                            return blnSuccess;
                                         }
                                     }
                                     else
                                     {
-                                        text2 = "DC" + Convert.ToDateTime(oConfigsDataContract.Global_Server_Date).Year.ToString().Substring(2) + oSaveDealDataDataContract.O_lngOptionID.ToString("#000000");
+                                        referenceNumber = "DC" + Convert.ToDateTime(oConfigsDataContract.Global_Server_Date).Year.ToString().Substring(2) + oSaveDealDataDataContract.O_lngOptionID.ToString("#000000");
                                     }
                                     this.SQL = new StringBuilder();
                                     this.SQL.AppendLine("INSERT INTO Deals (");
@@ -375,11 +375,11 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                     this.SQL.Append(" ) VALUES (");
                                     this.SQL.Append(oSaveDealDataDataContract.O_lngOptionID);
                                     this.SQL.Append(" ,SUBSTRING(CONVERT(CHAR(12),'").Append(oSaveDealDataDataContract.Deals_OptionDate).Append("'").Append(" ,106),1,7) + ', ' + CAST(YEAR('").Append(oSaveDealDataDataContract.Deals_OptionDate).Append("'").Append(") AS VARCHAR) ");
-                                    DataTable dataTable4 = new DataTable();
-                                    dataTable4 = iFINIQDBAccess.GetDataTable("SELECT CONVERT(Char(8), GetDate(), 8) AS ServerTime");
-                                    if (dataTable4.Rows.Count > 0)
+                                    DataTable serverTimeTable = new DataTable();
+                                    serverTimeTable = iFINIQDBAccess.GetDataTable("SELECT CONVERT(Char(8), GetDate(), 8) AS ServerTime");
+                                    if (serverTimeTable.Rows.Count > 0)
                                     {
-                                        oSaveDealDataDataContract.Deals_OptionTime = dataTable4.Rows[0]["ServerTime"].ToString();
+                                        oSaveDealDataDataContract.Deals_OptionTime = serverTimeTable.Rows[0]["ServerTime"].ToString();
                                     }
                                     this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.Deals_OptionTime).Append("'");
                                     this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.Deals_CustomerId).Append("'");
@@ -407,9 +407,9 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                     this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.Deals_AnnualPremium).Append("'");
                                     this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.Deals_RoundingFactor.ToString("N10")).Append("'");
                                     this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.Deals_TotalYield).Append("'");
-                                    int num3;
-                                    bool flag3 = int.TryParse(oConfigsDataContract.CustomerYieldRoundingDecimals.ToString(), out num3);
-                                    if (!string.IsNullOrEmpty(oConfigsDataContract.CustomerYieldRoundingDecimals.ToString().Trim()) && flag3)
+                                    int yieldRoundingDecimals;
+                                    bool isYieldRoundingNumeric = int.TryParse(oConfigsDataContract.CustomerYieldRoundingDecimals.ToString(), out yieldRoundingDecimals);
+                                    if (!string.IsNullOrEmpty(oConfigsDataContract.CustomerYieldRoundingDecimals.ToString().Trim()) && isYieldRoundingNumeric)
                                     {
                                         this.SQL.Append(" ,'").Append(Convert.ToDouble(oSaveDealDataDataContract.Deals_OptionEnhancedYield).ToString("N" + oConfigsDataContract.CustomerYieldRoundingDecimals.ToString())).Append("'");
                                     }
@@ -806,7 +806,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_OriginalSalesSpread).Append("'");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_OriginalVol).Append("'");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_BestQuotedYld).Append("'");
-                                        this.SQL.Append(" ,'").Append(text2).Append("'");
+                                        this.SQL.Append(" ,'").Append(referenceNumber).Append("'");
                                         if (oConfigsDataContract.AutogenOptionExportDetails == "Y")
                                         {
                                             if ((oSaveDealDataDataContract.DealsMisc_Misc5 == "MultiEntry" && oConfigsDataContract.DCDDEN_CaptureConsolidatedFXOptionInfo) || oSaveDealDataDataContract.DealsMisc_Misc5 == "Split")
@@ -852,9 +852,9 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                         this.SQL.Append(" ,'NULL' ");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_GoodOrderYN).Append("'");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_GoodOrderLabel).Append("'");
-                                        int num4 = Convert.ToInt32(this.CrossDefDecimalRate(this.dtCrossDef, oSaveDealDataDataContract.strGoodOrderCcyPair));
-                                        this.SQL.Append(" ,'").Append(this.FormatRateUsingAssetDecimalRate(oSaveDealDataDataContract.DealsMisc_GoodOrderSpotRate, num4)).Append("'");
-                                        this.SQL.Append(" ,'").Append(this.FormatRateUsingAssetDecimalRate(oSaveDealDataDataContract.DealsMisc_GoodOrderStrikeRate, num4)).Append("'");
+                                        int goodOrderRateDecimals = Convert.ToInt32(this.CrossDefDecimalRate(this.dtCrossDef, oSaveDealDataDataContract.strGoodOrderCcyPair));
+                                        this.SQL.Append(" ,'").Append(this.FormatRateUsingAssetDecimalRate(oSaveDealDataDataContract.DealsMisc_GoodOrderSpotRate, goodOrderRateDecimals)).Append("'");
+                                        this.SQL.Append(" ,'").Append(this.FormatRateUsingAssetDecimalRate(oSaveDealDataDataContract.DealsMisc_GoodOrderStrikeRate, goodOrderRateDecimals)).Append("'");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_GoodOrderCcy1).Append("'");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_GoodOrderCcy2).Append("'");
                                         this.SQL.Append(" ,'").Append(oSaveDealDataDataContract.DealsMisc_GoodOrderInfo).Append("'");
@@ -881,15 +881,15 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                         if (oConfigsDataContract.AllowTaxExemptionForSpecialCustomers == "Y")
                                         {
                                             StringBuilder stringBuilder = new StringBuilder();
-                                            DataTable dataTable5 = new DataTable();
-                                            IDbDataParameter[] array2 = new IDbDataParameter[1];
+                                            DataTable taxStatusTable = new DataTable();
+                                            IDbDataParameter[] customerIdParams = new IDbDataParameter[1];
                                             stringBuilder.Append("SELECT Customer_Tax_Status FROM ").Append(PELRORIO_DBN.Instance().CustomerDbName).Append("..CustomerDetails WITH(NOLOCK)");
                                             stringBuilder.Append(" WHERE CustomerID = @CustomerID");
-                                            array2[0] = iFINIQDBAccess.GetINParameter("@CustomerID", oSaveDealDataDataContract.Deals_CustomerId ?? string.Empty, DbType.String);
-                                            dataTable5 = iFINIQDBAccess.GetDataTable(stringBuilder.ToString(), array2);
-                                            if (dataTable5.Rows.Count > 0)
+                                            customerIdParams[0] = iFINIQDBAccess.GetINParameter("@CustomerID", oSaveDealDataDataContract.Deals_CustomerId ?? string.Empty, DbType.String);
+                                            taxStatusTable = iFINIQDBAccess.GetDataTable(stringBuilder.ToString(), customerIdParams);
+                                            if (taxStatusTable.Rows.Count > 0)
                                             {
-                                                this.SQL.Append(" ,'" + dataTable5.Rows[0]["Customer_Tax_Status"].ToString() + "' ");
+                                                this.SQL.Append(" ,'" + taxStatusTable.Rows[0]["Customer_Tax_Status"].ToString() + "' ");
                                             }
                                         }
                                         if (oConfigsDataContract.CaptureEquivalentAmountsAtDealLevel == "Y")
@@ -1205,7 +1205,7 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                                 }
                                                 else
                                                 {
-                                                    this.SQL.Append(" ," + num + "");
+                                                    this.SQL.Append(" ," + fxDealNo + "");
                                                 }
                                             }
                                             if (oParameterForDealDataContract.p_blnIsExistDealsInfo_AC_OrdIntAmt_BeforeTax)
@@ -1280,21 +1280,21 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                                 this.SQL.Append(" ,'").Append(oConfigsDataContract.UserID).Append("')");
                                                 if (iFINIQDBAccess.ExecuteSQL(this.SQL.ToString()))
                                                 {
-                                                    if (this.DB_Insert_DeActivate_Deal_From_Screen_AuditTrail(oSaveDealDataDataContract, oConfigsDataContract, "AuditType.Audit_Insert", num2, oSaveDealDataDataContract.O_lngOptionID, iFINIQDBAccess))
+                                                    if (this.DB_Insert_DeActivate_Deal_From_Screen_AuditTrail(oSaveDealDataDataContract, oConfigsDataContract, "AuditType.Audit_Insert", auditSequenceId, oSaveDealDataDataContract.O_lngOptionID, iFINIQDBAccess))
                                                     {
                                                         if (oConfigsDataContract.AutogenOptionExportDetails == "Y")
                                                         {
                                                             OutputSaveDealDataDataContract outputSaveDealDataDataContract = new OutputSaveDealDataDataContract();
-                                                            this.SetDealsFXData(oSaveDealDataDataContract.O_lngOptionID, num, 1, oSaveDealDataDataContract, oParameterForDealDataContract, oConfigsDataContract, ref outputSaveDealDataDataContract, iFINIQDBAccess);
+                                                            this.SetDealsFXData(oSaveDealDataDataContract.O_lngOptionID, fxDealNo, 1, oSaveDealDataDataContract, oParameterForDealDataContract, oConfigsDataContract, ref outputSaveDealDataDataContract, iFINIQDBAccess);
                                                             if (outputSaveDealDataDataContract.Process_Status)
                                                             {
-                                                                if (this.DB_Insert_DealsFX_Table(num, outputSaveDealDataDataContract, oParameterForDealDataContract, oConfigsDataContract, oSaveDealDataDataContract, iFINIQDBAccess))
+                                                                if (this.DB_Insert_DealsFX_Table(fxDealNo, outputSaveDealDataDataContract, oParameterForDealDataContract, oConfigsDataContract, oSaveDealDataDataContract, iFINIQDBAccess))
                                                                 {
                                                                     if ((oSaveDealDataDataContract.DealsMisc_Misc5 == "MultiEntry" && oConfigsDataContract.DCDDEN_CaptureConsolidatedFXOptionInfo) || oSaveDealDataDataContract.DealsMisc_Misc5 == "Split")
                                                                     {
                                                                         this.SQL = new StringBuilder();
                                                                         this.SQL.Append("UPDATE DI");
-                                                                        this.SQL.Append(" SET Option_Link_No ='").Append(num).Append("'");
+                                                                        this.SQL.Append(" SET Option_Link_No ='").Append(fxDealNo).Append("'");
                                                                         this.SQL.Append(" FROM");
                                                                         this.SQL.Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Deals_Info DI With(NOLOCK),");
                                                                         this.SQL.Append(PELRORIO_DBN.Instance().DCDDBName).Append("..DealsMisc DM With(NOLOCK),");
@@ -1304,113 +1304,113 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                                                         this.SQL.Append(" AND D.OptionID = DM.OptionID AND D.OptionActivationFlag = '0'");
                                                                         if (!iFINIQDBAccess.ExecuteSQL(this.SQL.ToString()))
                                                                         {
-                                                                            flag = false;
-                                                                            if (flag2)
+                                                                            blnSuccess = false;
+                                                                            if (blnLocalConnection)
                                                                             {
                                                                                 iFINIQDBAccess.RollBackTransaction(true);
                                                                             }
-                                                                            return flag;
+                                                                            return blnSuccess;
                                                                         }
                                                                     }
-                                                                    int num5;
-                                                                    bool flag4 = int.TryParse(outputSaveDealDataDataContract.Parent_Ref.ToString(), out num5);
+                                                                    int parentRefNumber;
+                                                                    bool isParentRefNumeric = int.TryParse(outputSaveDealDataDataContract.Parent_Ref.ToString(), out parentRefNumber);
                                                                     if (!string.IsNullOrEmpty(outputSaveDealDataDataContract.Parent_Ref))
                                                                     {
-                                                                        if (flag4)
+                                                                        if (isParentRefNumeric)
                                                                         {
-                                                                            if (this.DB_Update_DealsFX_Table(outputSaveDealDataDataContract.Parent_Ref, num, oSaveDealDataDataContract, oConfigsDataContract, oParameterForDealDataContract, iFINIQDBAccess))
+                                                                            if (this.DB_Update_DealsFX_Table(outputSaveDealDataDataContract.Parent_Ref, fxDealNo, oSaveDealDataDataContract, oConfigsDataContract, oParameterForDealDataContract, iFINIQDBAccess))
                                                                             {
-                                                                                flag = true;
+                                                                                blnSuccess = true;
                                                                             }
                                                                             else
                                                                             {
-                                                                                flag = false;
-                                                                                if (flag2)
+                                                                                blnSuccess = false;
+                                                                                if (blnLocalConnection)
                                                                                 {
                                                                                     iFINIQDBAccess.RollBackTransaction(true);
                                                                                 }
-                                                                                return flag;
+                                                                                return blnSuccess;
                                                                             }
                                                                         }
                                                                     }
                                                                     if (oParameterForDealDataContract.p_blnIsDataChanged && (oSaveDealDataDataContract.DealsMisc_Misc5 == "Split" || (oSaveDealDataDataContract.DealsMisc_Misc5 == "MultiEntry" && oConfigsDataContract.DCDDEN_CaptureConsolidatedFXOptionInfo)))
                                                                     {
-                                                                        num = 0L;
-                                                                        num = this.Get_Next_FX_DealNo(iFINIQDBAccess);
+                                                                        fxDealNo = 0L;
+                                                                        fxDealNo = this.Get_Next_FX_DealNo(iFINIQDBAccess);
                                                                         oSaveDealDataDataContract.DealsMisc_Misc5 = "Amendment";
-                                                                        this.SetDealsFXData(oSaveDealDataDataContract.O_lngOptionID, num, 2, oSaveDealDataDataContract, oParameterForDealDataContract, oConfigsDataContract, ref outputSaveDealDataDataContract, iFINIQDBAccess);
+                                                                        this.SetDealsFXData(oSaveDealDataDataContract.O_lngOptionID, fxDealNo, 2, oSaveDealDataDataContract, oParameterForDealDataContract, oConfigsDataContract, ref outputSaveDealDataDataContract, iFINIQDBAccess);
                                                                         if (outputSaveDealDataDataContract.Process_Status)
                                                                         {
                                                                             if (oSaveDealDataDataContract.DealsMisc_OptionType == "KIOC" || oSaveDealDataDataContract.DealsMisc_OptionType == "KIOP" || oSaveDealDataDataContract.DealsMisc_OptionType == "RKIOC" || oSaveDealDataDataContract.DealsMisc_OptionType == "RKIOP")
                                                                             {
-                                                                                int num6;
-                                                                                bool flag5 = int.TryParse(outputSaveDealDataDataContract.Parent_Ref.ToString(), out num6);
-                                                                                if (!string.IsNullOrEmpty(outputSaveDealDataDataContract.Parent_Ref) && flag5 && !this.DB_Update_DealsFX_Table(outputSaveDealDataDataContract.Parent_Ref, num, oSaveDealDataDataContract, oConfigsDataContract, oParameterForDealDataContract, iFINIQDBAccess))
+                                                                                int amendedParentRefNumber;
+                                                                                bool isAmendedParentRefNumeric = int.TryParse(outputSaveDealDataDataContract.Parent_Ref.ToString(), out amendedParentRefNumber);
+                                                                                if (!string.IsNullOrEmpty(outputSaveDealDataDataContract.Parent_Ref) && isAmendedParentRefNumeric && !this.DB_Update_DealsFX_Table(outputSaveDealDataDataContract.Parent_Ref, fxDealNo, oSaveDealDataDataContract, oConfigsDataContract, oParameterForDealDataContract, iFINIQDBAccess))
                                                                                 {
-                                                                                    flag = false;
-                                                                                    if (flag2)
+                                                                                    blnSuccess = false;
+                                                                                    if (blnLocalConnection)
                                                                                     {
                                                                                         iFINIQDBAccess.RollBackTransaction(true);
                                                                                     }
-                                                                                    return flag;
+                                                                                    return blnSuccess;
                                                                                 }
                                                                             }
                                                                             else
                                                                             {
                                                                                 this.SQL = new StringBuilder();
                                                                                 this.SQL.Append("UPDATE ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..Deals_Info WITH(ROWLOCK)");
-                                                                                this.SQL.Append(" SET Option_Link_No = '").Append(num).Append("'");
+                                                                                this.SQL.Append(" SET Option_Link_No = '").Append(fxDealNo).Append("'");
                                                                                 this.SQL.Append(" WHERE OptionID = " + outputSaveDealDataDataContract.Misc_Long4);
                                                                                 if (!iFINIQDBAccess.ExecuteSQL(this.SQL.ToString()))
                                                                                 {
-                                                                                    flag = false;
-                                                                                    if (flag2)
+                                                                                    blnSuccess = false;
+                                                                                    if (blnLocalConnection)
                                                                                     {
                                                                                         iFINIQDBAccess.RollBackTransaction(true);
                                                                                     }
-                                                                                    return flag;
+                                                                                    return blnSuccess;
                                                                                 }
                                                                             }
                                                                         }
                                                                         else
                                                                         {
-                                                                            flag = false;
-                                                                            if (flag2)
+                                                                            blnSuccess = false;
+                                                                            if (blnLocalConnection)
                                                                             {
                                                                                 iFINIQDBAccess.RollBackTransaction(true);
                                                                             }
-                                                                            return flag;
+                                                                            return blnSuccess;
                                                                         }
                                                                     }
                                                                 }
                                                                 else
                                                                 {
-                                                                    flag = false;
-                                                                    if (flag2)
+                                                                    blnSuccess = false;
+                                                                    if (blnLocalConnection)
                                                                     {
                                                                         iFINIQDBAccess.RollBackTransaction(true);
                                                                     }
-                                                                    return flag;
+                                                                    return blnSuccess;
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                flag = false;
-                                                                if (flag2)
+                                                                blnSuccess = false;
+                                                                if (blnLocalConnection)
                                                                 {
                                                                     iFINIQDBAccess.RollBackTransaction(true);
                                                                 }
-                                                                return flag;
+                                                                return blnSuccess;
                                                             }
                                                         }
                                                         else
                                                         {
-                                                            flag = false;
-                                                            if (flag2)
+                                                            blnSuccess = false;
+                                                            if (blnLocalConnection)
                                                             {
                                                                 iFINIQDBAccess.RollBackTransaction(true);
                                                             }
-                                                            return flag;
+                                                            return blnSuccess;
                                                         }
                                                     }
                                                     if (oSaveDealDataDataContract.p_strCustomerType != "NON-INDIVIDUAL" && oConfigsDataContract.ValidateAccountHoldersAge == "Y")
@@ -1428,55 +1428,55 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                                         this.SQL.Append(" )");
                                                         if (iFINIQDBAccess.ExecuteSQL(this.SQL.ToString()))
                                                         {
-                                                            flag = true;
+                                                            blnSuccess = true;
                                                         }
                                                         else
                                                         {
-                                                            flag = false;
-                                                            if (flag2)
+                                                            blnSuccess = false;
+                                                            if (blnLocalConnection)
                                                             {
                                                                 iFINIQDBAccess.RollBackTransaction(true);
                                                             }
-                                                            return flag;
+                                                            return blnSuccess;
                                                         }
                                                     }
                                                     if (oConfigsDataContract.DCDMOD_EnableKYCCheck)
                                                     {
-                                                        bool flag6 = false;
+                                                        bool blnIsIndividual = false;
                                                         if (oSaveDealDataDataContract.Old_Customer_ID.ToString() != oSaveDealDataDataContract.Deals_CustomerId)
                                                         {
                                                             if (this.DB_IUD_DealsOutput(oSaveDealDataDataContract.O_lngOptionID, oConfigsDataContract, oSaveDealDataDataContract, oCIPInfoDataContract, iFINIQDBAccess))
                                                             {
-                                                                flag = true;
+                                                                blnSuccess = true;
                                                             }
                                                             else
                                                             {
-                                                                flag = false;
-                                                                if (flag2)
+                                                                blnSuccess = false;
+                                                                if (blnLocalConnection)
                                                                 {
                                                                     iFINIQDBAccess.RollBackTransaction(true);
                                                                 }
-                                                                return flag;
+                                                                return blnSuccess;
                                                             }
                                                         }
-                                                        else if (this.DB_Is_PAN_Individual(oSaveDealDataDataContract.Deals_CustomerId.ToString(), ref flag6, iFINIQDBAccess))
+                                                        else if (this.DB_Is_PAN_Individual(oSaveDealDataDataContract.Deals_CustomerId.ToString(), ref blnIsIndividual, iFINIQDBAccess))
                                                         {
-                                                            flag = true;
-                                                            if (flag6)
+                                                            blnSuccess = true;
+                                                            if (blnIsIndividual)
                                                             {
-                                                                oCIPInfoDataContract.IsIndividualAccount = flag6;
+                                                                oCIPInfoDataContract.IsIndividualAccount = blnIsIndividual;
                                                                 if (this.DB_IUD_DealsOutput(oSaveDealDataDataContract.O_lngOptionID, oConfigsDataContract, oSaveDealDataDataContract, oCIPInfoDataContract, iFINIQDBAccess))
                                                                 {
-                                                                    flag = true;
+                                                                    blnSuccess = true;
                                                                 }
                                                                 else
                                                                 {
-                                                                    flag = false;
-                                                                    if (flag2)
+                                                                    blnSuccess = false;
+                                                                    if (blnLocalConnection)
                                                                     {
                                                                         iFINIQDBAccess.RollBackTransaction(true);
                                                                     }
-                                                                    return flag;
+                                                                    return blnSuccess;
                                                                 }
                                                             }
                                                             else
@@ -1485,83 +1485,83 @@ namespace PelroRio.Services.DealsFreeFormat.DB_Provider
                                                             }
                                                         }
                                                     }
-                                                    if (flag2)
+                                                    if (blnLocalConnection)
                                                     {
                                                         iFINIQDBAccess.CommitTransaction(OnErrorAction.RollBack, true);
                                                     }
-                                                    return flag;
+                                                    return blnSuccess;
                                                 }
-                                                flag = false;
-                                                if (flag2)
+                                                blnSuccess = false;
+                                                if (blnLocalConnection)
                                                 {
                                                     iFINIQDBAccess.RollBackTransaction(true);
                                                 }
-                                                return flag;
+                                                return blnSuccess;
                                             }
-                                            flag = false;
-                                            if (flag2)
+                                            blnSuccess = false;
+                                            if (blnLocalConnection)
                                             {
                                                 iFINIQDBAccess.RollBackTransaction(true);
                                             }
-                                            return flag;
+                                            return blnSuccess;
                                         }
-                                        flag = false;
-                                        if (flag2)
+                                        blnSuccess = false;
+                                        if (blnLocalConnection)
                                         {
                                             iFINIQDBAccess.RollBackTransaction(true);
                                         }
-                                        return flag;
+                                        return blnSuccess;
                                     }
-                                    flag = false;
-                                    if (flag2)
+                                    blnSuccess = false;
+                                    if (blnLocalConnection)
                                     {
                                         iFINIQDBAccess.RollBackTransaction(true);
                                     }
-                                    return flag;
+                                    return blnSuccess;
                                 }
-                                flag = false;
-                                if (flag2)
+                                blnSuccess = false;
+                                if (blnLocalConnection)
                                 {
                                     iFINIQDBAccess.RollBackTransaction(true);
                                 }
-                                return flag;
+                                return blnSuccess;
                             }
-                            flag = false;
-                            if (flag2)
+                            blnSuccess = false;
+                            if (blnLocalConnection)
                             {
                                 iFINIQDBAccess.RollBackTransaction(true);
                             }
-                            return flag;
+                            return blnSuccess;
                         }
-                        flag = false;
-                        if (flag2)
+                        blnSuccess = false;
+                        if (blnLocalConnection)
                         {
                             iFINIQDBAccess.RollBackTransaction(true);
                         }
-                        return flag;
+                        return blnSuccess;
                     }
-                    flag = false;
-                    if (flag2)
+                    blnSuccess = false;
+                    if (blnLocalConnection)
                     {
                         iFINIQDBAccess.RollBackTransaction(true);
                     }
-                    return flag;
+                    return blnSuccess;
                 }
-                flag = false;
-                if (flag2)
+                blnSuccess = false;
+                if (blnLocalConnection)
                 {
                     iFINIQDBAccess.RollBackTransaction(true);
                 }
-                return flag;
+                return blnSuccess;
             }
             catch (Exception)
             {
-                flag = false;
-                if (flag2)
+                blnSuccess = false;
+                if (blnLocalConnection)
                 {
                     iFINIQDBAccess.RollBackTransaction(true);
                 }
-                return flag;
+                return blnSuccess;
             }
         }
     }
