@@ -32,24 +32,24 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
+				string tempFolderPath = string.Empty;
+				string connectionString = string.Empty;
 				DataTable dataTable = new DataTable();
-				string text3 = "";
-				text = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
-				if (text == string.Empty)
+				string oleDbVersion = "";
+				tempFolderPath = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
+				if (tempFolderPath == string.Empty)
 				{
-					text = "C:\\temp";
+					tempFolderPath = "C:\\temp";
 				}
-				string filePath = GetUploadFilePathInFolder(text, name, ".xlsx");
+				string filePath = GetUploadFilePathInFolder(tempFolderPath, name, ".xlsx");
 				System.IO.File.WriteAllBytes(filePath, FileData);
-				text3 = PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("MicrosoftComponents", "OLEDBVersion", "");
-				if (text3 == "")
+				oleDbVersion = PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("MicrosoftComponents", "OLEDBVersion", "");
+				if (oleDbVersion == "")
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				text2 = GetExcelConnectionString(text3, filePath);
-				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
+				connectionString = GetExcelConnectionString(oleDbVersion, filePath);
+				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", connectionString);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
 				dataTable.Columns["Currency Pair"].ColumnName = "Code";
@@ -70,24 +70,24 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
+				string tempFolderPath = string.Empty;
+				string connectionString = string.Empty;
 				DataTable dataTable = new DataTable();
-				string text3 = "";
-				text = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
-				if (text == string.Empty)
+				string oleDbVersion = "";
+				tempFolderPath = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
+				if (tempFolderPath == string.Empty)
 				{
-					text = "C:\\temp";
+					tempFolderPath = "C:\\temp";
 				}
-				string filePath = GetUploadFilePathInFolder(text, name, ".xlsx");
+				string filePath = GetUploadFilePathInFolder(tempFolderPath, name, ".xlsx");
 				System.IO.File.WriteAllBytes(filePath, FileData);
-				text3 = PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("MicrosoftComponents", "OLEDBVersion", "");
-				if (text3 == "")
+				oleDbVersion = PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("MicrosoftComponents", "OLEDBVersion", "");
+				if (oleDbVersion == "")
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				text2 = GetExcelConnectionString(text3, filePath);
-				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
+				connectionString = GetExcelConnectionString(oleDbVersion, filePath);
+				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", connectionString);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
 				dataTable.Columns["HolidayCcy"].ColumnName = "HolidayCcy";
@@ -356,24 +356,24 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
+				string tempFolderPath = string.Empty;
+				string connectionString = string.Empty;
 				DataTable dataTable = new DataTable();
-				string text3 = "";
-				text = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
-				if (text == string.Empty)
+				string oleDbVersion = "";
+				tempFolderPath = PelroRio.SVCLib.Core.LSS.PELRORIO_ENTITY_CONFIG.Instance().GetConfigValue("DOCGEN_TEMP_PATH", ientity, "");
+				if (tempFolderPath == string.Empty)
 				{
-					text = "C:\\temp";
+					tempFolderPath = "C:\\temp";
 				}
-				string filePath = GetUploadFilePathInFolder(text, name, ".xls");
+				string filePath = GetUploadFilePathInFolder(tempFolderPath, name, ".xls");
 				System.IO.File.WriteAllBytes(filePath, FileData);
-				text3 = PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("MicrosoftComponents", "OLEDBVersion", "");
-				if (text3 == "")
+				oleDbVersion = PelroRio.SVCLib.Core.Util.PELRORIO_INI_READER.Instance().Read("MicrosoftComponents", "OLEDBVersion", "");
+				if (oleDbVersion == "")
 				{
 					throw new Exception("Error : OLEDB Version mentioned in INIXML file is not matched with that installed in machine");
 				}
-				text2 = GetExcelConnectionString(text3, filePath);
-				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", text2);
+				connectionString = GetExcelConnectionString(oleDbVersion, filePath);
+				var oleDbDataAdapter = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM [Sheet1$]", connectionString);
 				oleDbDataAdapter.TableMappings.Add("Table", "ExcelTest");
 				oleDbDataAdapter.Fill(dataTable);
 				dataTable.Columns["Currency Pair"].ColumnName = "Ccy_Pair";
@@ -402,17 +402,17 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 #if MISSING_IN_CODE // its data layer DB_SpotRates.DB_GetSegments is nowhere in the code (see README)
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegments[] GetSegments(string I_LoginGroup, string I_EntityId)
 		{
-			var obj = new DataTable();
+			var dataTable = new DataTable();
 			try
 			{
-				obj = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetSegments(I_LoginGroup, I_EntityId);
-				if (obj == null)
+				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetSegments(I_LoginGroup, I_EntityId);
+				if (dataTable == null)
 				{
 					return null;
 				}
-				if (obj.Rows.Count > 0)
+				if (dataTable.Rows.Count > 0)
 				{
-					return obj.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegments>().ToArray();
+					return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegments>().ToArray();
 				}
 				else
 				{
@@ -428,17 +428,17 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetCcyPairsMappedToSegments[] GetCcyPairsMappedToSegment(string I_LoginGroup, string I_Segment, string I_LoginId)
 		{
-			var obj = new DataTable();
+			var dataTable = new DataTable();
 			try
 			{
-				obj = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetCcyPairsMappedToSegment(I_LoginGroup, I_Segment, I_LoginId);
-				if (obj == null)
+				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetCcyPairsMappedToSegment(I_LoginGroup, I_Segment, I_LoginId);
+				if (dataTable == null)
 				{
 					return null;
 				}
-				if (obj.Rows.Count > 0)
+				if (dataTable.Rows.Count > 0)
 				{
-					return obj.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetCcyPairsMappedToSegments>().ToArray();
+					return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetCcyPairsMappedToSegments>().ToArray();
 				}
 				else
 				{
@@ -465,17 +465,17 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegmentStreamingTime[] GetSegmentsStreamingTime(string CustomerSegment, string I_EntityId)
 		{
-			var obj = new DataTable();
+			var dataTable = new DataTable();
 			try
 			{
-				obj = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetSegmentsStreamingTime(CustomerSegment, I_EntityId);
-				if (obj == null)
+				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetSegmentsStreamingTime(CustomerSegment, I_EntityId);
+				if (dataTable == null)
 				{
 					return null;
 				}
-				if (obj.Rows.Count > 0)
+				if (dataTable.Rows.Count > 0)
 				{
-					return obj.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegmentStreamingTime>().ToArray();
+					return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetSegmentStreamingTime>().ToArray();
 				}
 				else
 				{
@@ -490,17 +490,17 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
 
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetBidAskSpread[] GetBidAskSpreadForIndicativeSpreadGroup(string CustomerSegment, string I_EntityId, string CcyPair)
 		{
-			var obj = new DataTable();
+			var dataTable = new DataTable();
 			try
 			{
-				obj = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetBidAskSpreadForIndicativeSpreadGroup(CustomerSegment, I_EntityId, CcyPair);
-				if (obj == null)
+				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetBidAskSpreadForIndicativeSpreadGroup(CustomerSegment, I_EntityId, CcyPair);
+				if (dataTable == null)
 				{
 					return null;
 				}
-				if (obj.Rows.Count > 0)
+				if (dataTable.Rows.Count > 0)
 				{
-					return obj.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetBidAskSpread>().ToArray();
+					return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetBidAskSpread>().ToArray();
 				}
 				else
 				{
@@ -513,23 +513,23 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
 			finally
 			{
-				obj = null;
+				dataTable = null;
 			}
 		}
 
 		public PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetBidAskSpread[] DB_GetBidAskSpreadForTraderSpreadGroup(string CustomerSegment, string I_EntityId, string CcyPair)
 		{
-			var obj = new DataTable();
+			var dataTable = new DataTable();
 			try
 			{
-				obj = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetBidAskSpreadForTraderSpreadGroup(CustomerSegment, I_EntityId, CcyPair);
-				if (obj == null)
+				dataTable = PelroRio.Services.MarketServices.SpreadEngine.DB.DB_SpotRates.GetInstance().DB_GetBidAskSpreadForTraderSpreadGroup(CustomerSegment, I_EntityId, CcyPair);
+				if (dataTable == null)
 				{
 					return null;
 				}
-				if (obj.Rows.Count > 0)
+				if (dataTable.Rows.Count > 0)
 				{
-					return obj.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetBidAskSpread>().ToArray();
+					return dataTable.ToList<PelroRio.Services.MarketServices.SpreadEngine.DataContract.DCGetBidAskSpread>().ToArray();
 				}
 				else
 				{
@@ -542,7 +542,7 @@ namespace PelroRio.Services.MarketServices.SpreadEngine
             }
 			finally
 			{
-				obj = null;
+				dataTable = null;
 			}
 		}
 	}
