@@ -15,7 +15,7 @@ namespace PelroRio.Services.VolQuery
         public double calculateIRUsingIRInterpolation_ForAdjSpot(double[] Quoted_USD_ir_Days, double[] bid_USD_ir_Quoted, double[] ask_USD_ir_Quoted, int USD_UBOUND, double[] Forward_Days, double[] alt_Quoted_Days, double[] bid_alt_Swap_Points_Quoted, double[] ask_alt_Swap_Points_Quoted, int Left_UBOUND, double DecimalRate, double ALTCcy_Basis, int USDPosition, double originalUSDPosition, int whichIRNeeded, string InterpolationMethod, double bid_Spot, double mid_Spot, double ask_Spot, int IR_Day_Count, string CPFlag, string BSFlag, int CcyCount, ref double[] IR1, ref double[] IR2, string Entity_Id, bool isO_N_Defined, bool isT_N_Defined, double todToSpotDays)
         {
             // This is the USD day-count basis used in the money-market conversion.
-            double num1 = 360.0;
+            double usdDayCountBasis = 360.0;
             double RATE1 = 0.0;
             double RATE2 = 0.0;
             double RATE3 = 0.0;
@@ -31,14 +31,14 @@ namespace PelroRio.Services.VolQuery
             int index1 = 0;
             int index2 = 0;
             int index3 = 0;
-            double sqrtT = 0.0;
+            double forwardDay = 0.0;
             double[] the_alt_bid_IR_Quoted = new double[200];
             double[] the_alt_ask_IR_Quoted = new double[200];
             double[] altBidIr = new double[200];
             double[] altAskIr = new double[200];
             double[] result1 = new double[10];
             double[] result2 = new double[10];
-            double num2 = 0.0;
+            double swapPointsResult = 0.0;
             // Convert.ToInt32 throws on text that is not numeric, which happens before any rate is
             // computed.
             this.EntityId = Convert.ToInt32(Entity_Id);
@@ -70,7 +70,7 @@ namespace PelroRio.Services.VolQuery
                 // result1 carries the other currency's rate when USD is in position 2, and result2
                 // carries it when USD is in position 1. Element 0 and element 1 are assigned to
                 // bid or ask according to option type and side.
-                num2 = this.calculateIRUsingSwapPointsInterpolation_New(Quoted_USD_ir_Days, bid_USD_ir_Quoted, ask_USD_ir_Quoted, USD_UBOUND, alt_Quoted_Days[index3], alt_Quoted_Days, bid_alt_Swap_Points_Quoted, ask_alt_Swap_Points_Quoted, Left_UBOUND, DecimalRate, ALTCcy_Basis, USDPosition, originalUSDPosition, whichIRNeeded, InterpolationMethod, bid_Spot, mid_Spot, ask_Spot, 1, CPFlag, BSFlag, CcyCount, ref result1, ref result2, shouldBeDeferred);
+                swapPointsResult = this.calculateIRUsingSwapPointsInterpolation_New(Quoted_USD_ir_Days, bid_USD_ir_Quoted, ask_USD_ir_Quoted, USD_UBOUND, alt_Quoted_Days[index3], alt_Quoted_Days, bid_alt_Swap_Points_Quoted, ask_alt_Swap_Points_Quoted, Left_UBOUND, DecimalRate, ALTCcy_Basis, USDPosition, originalUSDPosition, whichIRNeeded, InterpolationMethod, bid_Spot, mid_Spot, ask_Spot, 1, CPFlag, BSFlag, CcyCount, ref result1, ref result2, shouldBeDeferred);
                 shouldBeDeferred = false;
                 // The call-type flags are CALL, OT1C, OT2C, UAIC and DAOC, and the put-type flags
                 // are PUT, DNT, DNT2, DAIP and UAOP. Comparisons ignore case. Any other CPFlag
@@ -249,15 +249,15 @@ namespace PelroRio.Services.VolQuery
             // advances by two because each date stores one bid/ask pair.
             for (; index1 < IR_Day_Count; ++index1)
             {
-                sqrtT = Forward_Days[index1];
+                forwardDay = Forward_Days[index1];
                 // The curves are read at the forward date shifted by the today-to-spot days,
                 // because the quoted day counts are measured from today.
-                double num3 = sqrtT + todToSpotDays;
+                double daysFromToday = forwardDay + todToSpotDays;
                 try
                 {
                     if (string.Compare(InterpolationMethod, "LINEAR", true) == 0)
                     {
-                        double x = sqrtT + todToSpotDays;
+                        double x = forwardDay + todToSpotDays;
                         RATE1 = this.objNumericalFunctions.Linear_Interpolation(Quoted_USD_ir_Days, bid_USD_ir_Quoted, USD_UBOUND, USD_UBOUND, x);
                         RATE2 = this.objNumericalFunctions.Linear_Interpolation(Quoted_USD_ir_Days, ask_USD_ir_Quoted, USD_UBOUND, USD_UBOUND, x);
                         RATE7 = this.objNumericalFunctions.Linear_Interpolation(Quoted_USD_ir_Days, bid_USD_ir_Quoted, USD_UBOUND, USD_UBOUND, todToSpotDays);
@@ -276,7 +276,7 @@ namespace PelroRio.Services.VolQuery
                     }
                     else if (string.Compare(InterpolationMethod, "CUBICSPLINE", true) == 0)
                     {
-                        double x = sqrtT + todToSpotDays;
+                        double x = forwardDay + todToSpotDays;
                         RATE1 = this.objNumericalFunctions.CubicSpline(Quoted_USD_ir_Days, bid_USD_ir_Quoted, USD_UBOUND, x);
                         RATE2 = this.objNumericalFunctions.CubicSpline(Quoted_USD_ir_Days, ask_USD_ir_Quoted, USD_UBOUND, x);
                         RATE7 = this.objNumericalFunctions.CubicSpline(Quoted_USD_ir_Days, bid_USD_ir_Quoted, USD_UBOUND, todToSpotDays);
@@ -304,26 +304,26 @@ namespace PelroRio.Services.VolQuery
                     // Removes the today-to-spot stub so the rate covers spot to the forward date
                     // only: R = (R(T+s)*(T+s) - R(s)*s) / T. Example: T = 90, s = 2, R(92) = 5.0,
                     // R(2) = 4.0 gives (460 - 8) / 90 = 5.0222.
-                    double RATE13 = (RATE1 * num3 - RATE7 * todToSpotDays) / (num3 - todToSpotDays);
-                    double RATE14 = (RATE2 * num3 - RATE8 * todToSpotDays) / (num3 - todToSpotDays);
-                    double RATE15 = (RATE3 * num3 - RATE9 * todToSpotDays) / (num3 - todToSpotDays);
-                    double RATE16 = (RATE4 * num3 - RATE10 * todToSpotDays) / (num3 - todToSpotDays);
-                    double RATE17 = (RATE5 * num3 - RATE11 * todToSpotDays) / (num3 - todToSpotDays);
-                    double RATE18 = (RATE6 * num3 - RATE12 * todToSpotDays) / (num3 - todToSpotDays);
+                    double RATE13 = (RATE1 * daysFromToday - RATE7 * todToSpotDays) / (daysFromToday - todToSpotDays);
+                    double RATE14 = (RATE2 * daysFromToday - RATE8 * todToSpotDays) / (daysFromToday - todToSpotDays);
+                    double RATE15 = (RATE3 * daysFromToday - RATE9 * todToSpotDays) / (daysFromToday - todToSpotDays);
+                    double RATE16 = (RATE4 * daysFromToday - RATE10 * todToSpotDays) / (daysFromToday - todToSpotDays);
+                    double RATE17 = (RATE5 * daysFromToday - RATE11 * todToSpotDays) / (daysFromToday - todToSpotDays);
+                    double RATE18 = (RATE6 * daysFromToday - RATE12 * todToSpotDays) / (daysFromToday - todToSpotDays);
                     // This is the number of days from spot to the forward date. It is also the
                     // divisor above and below, so every Forward_Days entry must be non-zero for
                     // the results to be finite.
-                    double num4 = num3 - todToSpotDays;
+                    double spotToForwardDays = daysFromToday - todToSpotDays;
                     // Converts the continuous act/365 rate into a simple money-market rate on the
                     // currency's basis: (exp(r*t/365) - 1) * basis / t * 100. Example: r = 5, t =
                     // 90, basis 360 gives (exp(0.012329) - 1) * 4 * 100 = 4.962. The USD legs use
                     // 360 and the other currency uses ALTCcy_Basis.
-                    double RATE13_2 = (Math.Exp(RATE13 / 100.0 * num4 / 365.0) - 1.0) * num1 / num4 * 100.0;
-                    double RATE14_2 = (Math.Exp(RATE14 / 100.0 * num4 / 365.0) - 1.0) * num1 / num4 * 100.0;
-                    double RATE15_2 = (Math.Exp(RATE15 / 100.0 * num4 / 365.0) - 1.0) * ALTCcy_Basis / num4 * 100.0;
-                    double RATE16_2 = (Math.Exp(RATE16 / 100.0 * num4 / 365.0) - 1.0) * ALTCcy_Basis / num4 * 100.0;
-                    double RATE17_2 = (Math.Exp(RATE17 / 100.0 * num4 / 365.0) - 1.0) * ALTCcy_Basis / num4 * 100.0;
-                    double RATE18_2 = (Math.Exp(RATE18 / 100.0 * num4 / 365.0) - 1.0) * ALTCcy_Basis / num4 * 100.0;
+                    double RATE13_2 = (Math.Exp(RATE13 / 100.0 * spotToForwardDays / 365.0) - 1.0) * usdDayCountBasis / spotToForwardDays * 100.0;
+                    double RATE14_2 = (Math.Exp(RATE14 / 100.0 * spotToForwardDays / 365.0) - 1.0) * usdDayCountBasis / spotToForwardDays * 100.0;
+                    double RATE15_2 = (Math.Exp(RATE15 / 100.0 * spotToForwardDays / 365.0) - 1.0) * ALTCcy_Basis / spotToForwardDays * 100.0;
+                    double RATE16_2 = (Math.Exp(RATE16 / 100.0 * spotToForwardDays / 365.0) - 1.0) * ALTCcy_Basis / spotToForwardDays * 100.0;
+                    double RATE17_2 = (Math.Exp(RATE17 / 100.0 * spotToForwardDays / 365.0) - 1.0) * ALTCcy_Basis / spotToForwardDays * 100.0;
+                    double RATE18_2 = (Math.Exp(RATE18 / 100.0 * spotToForwardDays / 365.0) - 1.0) * ALTCcy_Basis / spotToForwardDays * 100.0;
                     if (USDPosition == 1 && originalUSDPosition == 1.0)
                     {
                         // The USD rate is written only when CcyCount is 0. On other calls, that
