@@ -897,7 +897,7 @@ namespace PelroRio.Services.VolQuery
                     dblWeekendVariance = 0;
                     OriginalX[j - iDayCnt] = j;
 
-                    bool flag1 = false;
+                    bool isWeekendDay = false;
 
                     // Walks every day of the current tenor interval and records weekend and OTHER
                     // days, their counts, and their fixed or weighted vol in D.
@@ -916,13 +916,13 @@ namespace PelroRio.Services.VolQuery
                             {
                                 break;
                             }
-                            // WEEKEND rows are checked first. Only when none matches (flag1 still
+                            // WEEKEND rows are checked first. Only when none matches (isWeekendDay still
                             // false) are OTHER rows looked at for the same day, so a day listed as
                             // both is treated as a weekend.
                             if (iDay == SHd[iSD_Row].SD_ExpiryDays && String.Compare("WEEKEND", SHd[iSD_Row].SD_HolidayType, true) == 0)
                             {
                                 NowSP++;
-                                flag1 = true;
+                                isWeekendDay = true;
                                 Tempc[iCountAlphabet] = 'H';
                                 // Percentage and weight
                                 if (SHd[iSD_Row].SD_VolDef.ToUpper() == "PERC" || SHd[iSD_Row].SD_VolDef.ToUpper() == "PERCENTAGE" || SHd[iSD_Row].SD_VolDef.ToUpper() == "P")
@@ -946,7 +946,7 @@ namespace PelroRio.Services.VolQuery
                             }
                         }
 
-                        if (!flag1)
+                        if (!isWeekendDay)
                         {
                             for (iSD_Row = 0; iSD_Row <= recSHCount - 1; iSD_Row++)
                             {
@@ -1002,7 +1002,7 @@ namespace PelroRio.Services.VolQuery
                         }
 
                         iCountAlphabet = iCountAlphabet + 1;
-                        flag1 = false;
+                        isWeekendDay = false;
 
                     }
 
