@@ -254,28 +254,28 @@ namespace PelroRio.Services.Maths
         public void Print_PriceComparision(string Mats, string Deltas)
         {
 
-            string text1 = "";
+            string pricesText = "";
             for (int i = 0; i < Mats.Split(',').Length; i++)
             {
                 for (int j = 0; j < Deltas.Split(',').Length; j++)
                 {
-                    text1 = text1 + BS_Prices_CF[i, j].ToString() + "\t";
+                    pricesText = pricesText + BS_Prices_CF[i, j].ToString() + "\t";
 
                 }
-                text1 = text1 + "\n";
+                pricesText = pricesText + "\n";
             }
 
             for (int i = 0; i < Mats.Split(',').Length; i++)
             {
                 for (int j = 0; j < Deltas.Split(',').Length; j++)
                 {
-                    text1 = text1 + Heston_Prices_CF[i, j].ToString() + "\t";
+                    pricesText = pricesText + Heston_Prices_CF[i, j].ToString() + "\t";
 
                 }
-                text1 = text1 + "\n";
+                pricesText = pricesText + "\n";
             }
 
-            System.IO.File.WriteAllText((@"C:\Users\jdoe\Desktop\Codes Txt\Heston_Prices.txt"), text1);
+            System.IO.File.WriteAllText((@"C:\Users\jdoe\Desktop\Codes Txt\Heston_Prices.txt"), pricesText);
 
         }
 
