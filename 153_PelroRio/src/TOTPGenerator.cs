@@ -52,57 +52,57 @@ namespace PelroRio
 
         private static HashMode GetOTPHashAlgorithm()
         {
-            string text1 = PELRORIO_INI_READER.Instance().Read("OTP", "OTPHashAlgorithm", "SHA256").Trim().ToUpper();
-            if (Operators.CompareString(text1, "SHA1", false) == 0)
+            string hashAlgorithm = PELRORIO_INI_READER.Instance().Read("OTP", "OTPHashAlgorithm", "SHA256").Trim().ToUpper();
+            if (Operators.CompareString(hashAlgorithm, "SHA1", false) == 0)
             {
                 return HashMode.Sha1;
             }
 
-            if (Operators.CompareString(text1, "SHA256", false) == 0)
+            if (Operators.CompareString(hashAlgorithm, "SHA256", false) == 0)
             {
                 return HashMode.Sha256;
             }
 
-            if (Operators.CompareString(text1, "SHA512", false) == 0)
+            if (Operators.CompareString(hashAlgorithm, "SHA512", false) == 0)
             {
                 return HashMode.Sha512;
             }
 
-            throw new NotSupportedException("Password hash algorithm [" + text1 + "] is not supported by PelroRio OTP generator!");
+            throw new NotSupportedException("Password hash algorithm [" + hashAlgorithm + "] is not supported by PelroRio OTP generator!");
         }
 
         private static int GetOTPLength()
         {
-            int num = 6;
-            if (!int.TryParse(PELRORIO_INI_READER.Instance().Read("OTP", "OTPSize", ""), out num))
+            int otpLength = 6;
+            if (!int.TryParse(PELRORIO_INI_READER.Instance().Read("OTP", "OTPSize", ""), out otpLength))
             {
-                num = 6;
+                otpLength = 6;
             }
 
             // Lengths outside 4–10 quietly fall back to 6 rather than failing.
-            if ((num < 4) || (num > 10))
+            if ((otpLength < 4) || (otpLength > 10))
             {
-                num = 6;
+                otpLength = 6;
             }
 
-            return num;
+            return otpLength;
         }
 
         private static int GetOTPInterval()
         {
-            int num = 30;
-            if (!int.TryParse(PELRORIO_INI_READER.Instance().Read("OTP", "OTPInterval", ""), out num))
+            int otpInterval = 30;
+            if (!int.TryParse(PELRORIO_INI_READER.Instance().Read("OTP", "OTPInterval", ""), out otpInterval))
             {
-                num = 30;
+                otpInterval = 30;
             }
 
             // Intervals outside 15–300 seconds fall back to 30.
-            if ((num < 15) || (num > 300))
+            if ((otpInterval < 15) || (otpInterval > 300))
             {
-                num = 30;
+                otpInterval = 30;
             }
 
-            return num;
+            return otpInterval;
         }
 
         internal static string GenerateOTP(string SecretKey)
