@@ -73,8 +73,7 @@ namespace PelroRio.Services.EmailSettings
         {
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     // The numeric suffixes trace progress: 1 means the logger already existed, 2
                     // means it had to be rebuilt, and 3 means the database call returned.
@@ -112,8 +111,7 @@ namespace PelroRio.Services.EmailSettings
         {
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetExistingToCccBcc1");
                 }
@@ -142,8 +140,7 @@ namespace PelroRio.Services.EmailSettings
         {
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetTemplteCode1");
                 }
@@ -172,8 +169,7 @@ namespace PelroRio.Services.EmailSettings
             string result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("InsertEmailSetting1");
                 }
@@ -204,8 +200,7 @@ namespace PelroRio.Services.EmailSettings
             bool result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("DeleteEmailSetting1");
                 }
@@ -234,8 +229,7 @@ namespace PelroRio.Services.EmailSettings
             bool result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("CopyEmailSetting1");
                 }
@@ -264,8 +258,7 @@ namespace PelroRio.Services.EmailSettings
             bool result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("CheckDuplicateEmailSetting_Update1");
                 }
@@ -295,8 +288,7 @@ namespace PelroRio.Services.EmailSettings
             bool result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("CheckDuplicateEmailSetting_Insert1");
                 }
@@ -325,8 +317,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.PelroRioEmailIDForPopupSelectionDTO[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetEmailPopupSelectionForPopup1");
                 }
@@ -355,8 +346,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.PelroRioEmailIDForPopupSelectionDTO[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetEmailPopupForLogin_Group1");
                 }
@@ -385,8 +375,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.PelroRioEmailIDForReceiverInfo[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("ReceiverInfo1");
                 }
@@ -412,8 +401,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.PelroRioEmail_Group[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetEmail_Group1");
                 }
@@ -444,8 +432,7 @@ namespace PelroRio.Services.EmailSettings
             int result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("UpdateEmailSetting1");
                 }
@@ -474,8 +461,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.GetProductForReceiverInfo[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetProductCode1");
                 }
@@ -505,8 +491,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.GetMappedEmailGroupDTO[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetMappedEmailGrops1");
                 }
@@ -535,8 +520,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.GetEntityDTO[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetEntity1");
                 }
@@ -562,8 +546,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.EmailAlertNameDTO[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetEmailAlert1");
                 }
@@ -592,8 +575,7 @@ namespace PelroRio.Services.EmailSettings
             PelroRio.DataContracts.EmailSettings.GetProductDetails[] result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("get_ProductDetails1");
                 }
@@ -623,8 +605,7 @@ namespace PelroRio.Services.EmailSettings
             bool result;
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("CheckIfAlertNameExists1");
                 }
@@ -656,8 +637,7 @@ namespace PelroRio.Services.EmailSettings
             DataTable dataTable = new DataTable();
             try
             {
-                bool flag = this.Logit != null;
-                if (flag)
+                if (this.Logit != null)
                 {
                     this.Logit.LogInformationMessage("GetEventCode1");
                 }
