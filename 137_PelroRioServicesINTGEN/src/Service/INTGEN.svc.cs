@@ -827,21 +827,20 @@ namespace PelroRio.Services.INTGEN.Service
 										}
 										string fileExtension = Path.GetExtension(this.oINTMAPSetting.LocalFileName);
 										string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.oINTMAPSetting.LocalFileName);
-										string str = string.Empty;
 										string businessDate = string.Empty;
-										PelroRioBusinessDate.GetBusinessDate(Convert.ToInt32(EntityId), ref str, ref businessDate);
+										string localDateTime = string.Empty;
+										PelroRioBusinessDate.GetBusinessDate(Convert.ToInt32(EntityId), ref businessDate, ref localDateTime);
 										string archiveFile;
 										if (fileExtension.Trim() != "")
 										{
-											// The archive name is the base name plus the entity
-											// business date formatted as _yyyyMMdd_hh-mm-ss-tt,
-											// for example _20240131_12-00-00-AM. The time part
-											// comes from the business date value, not the clock.
-											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + fileNameWithoutExtension + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt") + fileExtension;
+											// The archive name is the base name plus the entity's
+											// local date and time formatted as _yyyyMMdd_hh-mm-ss-tt,
+											// for example _20240131_12-00-00-AM.
+											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + fileNameWithoutExtension + Convert.ToDateTime(localDateTime).ToString("_yyyyMMdd_hh-mm-ss-tt") + fileExtension;
 										}
 										else
 										{
-											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt");
+											archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(localDateTime).ToString("_yyyyMMdd_hh-mm-ss-tt");
 										}
 										string fileContent = File.ReadAllText(sourceFilePath);
 										// The file is appended, then the source is deleted. An
@@ -1842,9 +1841,9 @@ namespace PelroRio.Services.INTGEN.Service
 							// LocalFileName.
 							string fileExtension = this.oINTMAPSetting.SourceFileExtension;
 							string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.oINTMAPSetting.LocalFileName);
-							string str = string.Empty;
 							string businessDate = string.Empty;
-							PelroRioBusinessDate.GetBusinessDate(Convert.ToInt32(EntityId), ref str, ref businessDate);
+							string localDateTime = string.Empty;
+							PelroRioBusinessDate.GetBusinessDate(Convert.ToInt32(EntityId), ref businessDate, ref localDateTime);
 							string archiveFile;
 							if (fileExtension.Trim() != "")
 							{
@@ -1853,14 +1852,14 @@ namespace PelroRio.Services.INTGEN.Service
 									this.oINTMAPSetting.ArchiveFilePath,
 									"\\",
 									fileNameWithoutExtension,
-									Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt"),
+									Convert.ToDateTime(localDateTime).ToString("_yyyyMMdd_hh-mm-ss-tt"),
 									".",
 									fileExtension
 								});
 							}
 							else
 							{
-								archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(businessDate).ToString("_yyyyMMdd_hh-mm-ss-tt");
+								archiveFile = this.oINTMAPSetting.ArchiveFilePath + "\\" + this.oINTMAPSetting.LocalFileName + Convert.ToDateTime(localDateTime).ToString("_yyyyMMdd_hh-mm-ss-tt");
 							}
 							string fileContent = File.ReadAllText(sourceFilePath);
 							File.AppendAllText(archiveFile, fileContent);
