@@ -307,6 +307,10 @@ namespace BackEnd.Tests
             Assert.Contains("EXEC USP_MultiProductOrderEntry_Save @OrderCreationMode=NEW @xmlNote_Order_Details=<ROOT>", sql);
             Assert.Contains("Nominal_Amount =\"1000\"", sql);
             Assert.Contains("@Customer_ID=C7 @Template_ID=5 @Template_SR_No=1 @AssetType=BOND @Order_Entry_By=ops @NOTE_MASTER_ID_FOR_NEW_SP_ADDON=12", sql);
+
+            // A product name holding quotes stays one attribute value.
+            Assert.Contains(">R42<", Post("Save_Order", SaveOrder("N").Replace("Gov 2030", "Gov \\\"Green\\\" 2030")));
+            Assert.Contains("Product_Name = \"Gov &quot;Green&quot; 2030\"", _b.SqlOutput);
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 StringBuilder sbSaveorder = new StringBuilder();
                 sbSaveorder.Append("<ROOT> <Note_Order_Details ");
                 sbSaveorder.Append(" Note_Master_Id = \"" + objSaveXML.Note_Master_Id + "\"");
-                sbSaveorder.Append(" Product_Name = \"" + objSaveXML.Product_Name.Trim().Replace("&", "&amp;") + "\"");
+                sbSaveorder.Append(" Product_Name = \"" + EscapeAttr(objSaveXML.Product_Name.Trim()) + "\"");
                 sbSaveorder.Append(" Template_Sr_No = \"" + Convert.ToString(objSaveXML.Template_Sr_No) + "\"");
                 sbSaveorder.Append(" Tenor = \"" + objSaveXML.Tenor + "\"");
                 sbSaveorder.Append(" YearBasis = \"0\"");
@@ -61,7 +61,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 sbSaveorder.Append(" Active_YNFlag = \"Y\"");
                 sbSaveorder.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 sbSaveorder.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
-                sbSaveorder.Append(" TSM_Employee_Name = \"" + objSaveXML.TSM_Employee_Name.Replace("&", "&amp;") + "\"");
+                sbSaveorder.Append(" TSM_Employee_Name = \"" + EscapeAttr(objSaveXML.TSM_Employee_Name) + "\"");
                 sbSaveorder.Append(" TSM_Employee_ID = \"" + objSaveXML.TSM_Employee_ID + "\"");
                 sbSaveorder.Append(" Tranche_YN_Flag = \"" + objSaveXML.Tranche_YN_Flag + "\"");
                 sbSaveorder.Append(" Profit_PA = \"" + objSaveXML.Profit_PA + "\"");
@@ -104,7 +104,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 sbSaveorder.Append(" NA_ACC_CR_Ccy = \"" + objSaveXML.NA_ACC_CR_Ccy + "\"");
                 sbSaveorder.Append(" NA_ACC_Amt_Primary = \"" + objSaveXML.NA_ACC_Amt_Primary + "\"");
                 sbSaveorder.Append(" NA_ACC_Ccy_Primary = \"" + objSaveXML.NA_ACC_Ccy_Primary + "\"");
-                sbSaveorder.Append(" NA_ACC_Remark_Primary = \"" + objSaveXML.NA_ACC_Remark_Primary + "\"");
+                sbSaveorder.Append(" NA_ACC_Remark_Primary = \"" + EscapeAttr(objSaveXML.NA_ACC_Remark_Primary) + "\"");
                 sbSaveorder.Append(" NA_ACC_Ccy_Payout = \"" + objSaveXML.NA_ACC_Ccy_Payout + "\"");
 
                 sbSaveorder.Append(" Upfront = \"" + objSaveXML.Upfront + "\"");
@@ -187,7 +187,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 if (objSaveXML.Order_Rejection_Remark != null)
                 {
-                    sbSaveorder.Append(" Order_Rejection_Remark = \"" + Convert.ToString(objSaveXML.Order_Rejection_Remark.Replace(",", "").ToString()) + "\"");
+                    sbSaveorder.Append(" Order_Rejection_Remark = \"" + EscapeAttr(objSaveXML.Order_Rejection_Remark.Replace(",", "").ToString()) + "\"");
                     sbSaveorder.Append(" Order_Rejected_At = \"" + objSaveXML.Order_Rejected_At.Replace(",", "").ToString() + "\"");
                     sbSaveorder.Append(" Order_Rejected_By = \"" + objSaveXML.Order_Rejected_By.Replace(",", "").ToString() + "\"");
                 }

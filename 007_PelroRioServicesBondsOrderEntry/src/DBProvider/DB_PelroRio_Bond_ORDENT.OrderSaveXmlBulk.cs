@@ -16,7 +16,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 StringBuilder XML = new StringBuilder();
                 XML.Append("<ROOT> <Note_Order_Details ");
                 XML.Append(" Note_Master_Id = \""+ objSaveXML.Note_Master_Id + "\"");
-                XML.Append(" Product_Name = \"" + objSaveXML.Product_Name.Trim().Replace("&","&amp;") + "\"");
+                XML.Append(" Product_Name = \"" + EscapeAttr(objSaveXML.Product_Name.Trim()) + "\"");
                 XML.Append(" Template_Sr_No = \"" + Convert.ToString(objSaveXML.Template_Sr_No) + "\"");
                 XML.Append(" Tenor = \"" + objSaveXML.Tenor + "\"");
                 XML.Append(" YearBasis = \"0\"");                
@@ -94,7 +94,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 XML.Append(" NA_ACC_CR_Ccy = \"" + objSaveXML.NA_ACC_CR_Ccy + "\"");
                 XML.Append(" NA_ACC_Amt_Primary = \"" + objSaveXML.NA_ACC_Amt_Primary + "\"");
                 XML.Append(" NA_ACC_Ccy_Primary = \"" + objSaveXML.NA_ACC_Ccy_Primary + "\"");
-                XML.Append(" NA_ACC_Remark_Primary = \"" + objSaveXML.NA_ACC_Remark_Primary + "\"");
+                XML.Append(" NA_ACC_Remark_Primary = \"" + EscapeAttr(objSaveXML.NA_ACC_Remark_Primary) + "\"");
                 XML.Append(" NA_ACC_Ccy_Payout = \"" + objSaveXML.NA_ACC_Ccy_Payout + "\"");
                 XML.Append(" Upfront = \"" + objSaveXML.Upfront + "\"");
                 XML.Append(" Order_Type = \"" + objSaveXML.Order_Type + "\"");
@@ -171,7 +171,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 if (objSaveXML.Order_Rejection_Remark != null)
                 {
-                    XML.Append(" Order_Rejection_Remark = \""+ Convert.ToString(objSaveXML.Order_Rejection_Remark.Replace(",","")) + "\"");
+                    XML.Append(" Order_Rejection_Remark = \""+ EscapeAttr(objSaveXML.Order_Rejection_Remark.Replace(",","")) + "\"");
                     XML.Append(" Order_Rejected_At = \"" + objSaveXML.Order_Rejected_At.Replace(",", "") + "\"");
                     XML.Append(" Order_Rejected_By = \"" + objSaveXML.Order_Rejected_By.Replace(",", "") + "\"");
                 }

@@ -27,7 +27,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
 
                 strXML.Append("<ROOT> <Note_Order_Details ");
                 strXML.Append(" Note_Master_Id = \"" + objSaveXML.Note_Master_Id + "\"");
-                strXML.Append(" Product_Name = \"" + objSaveXML.Product_Name.Trim().Replace("&", "&amp;") + "\"");
+                strXML.Append(" Product_Name = \"" + EscapeAttr(objSaveXML.Product_Name.Trim()) + "\"");
                 strXML.Append(" Template_Sr_No = \"" + Convert.ToString(objSaveXML.Template_Sr_No) + "\"");
                 strXML.Append(" Tenor = \"" + objSaveXML.Tenor + "\"");
                 strXML.Append(" YearBasis = \"0\"");
@@ -55,7 +55,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strXML.Append(" Active_YNFlag = \"Y\"");
                 strXML.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 strXML.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
-                strXML.Append(" TSM_Employee_Name = \"" + objSaveXML.TSM_Employee_Name.Replace("&", "&amp;") + "\"");
+                strXML.Append(" TSM_Employee_Name = \"" + EscapeAttr(objSaveXML.TSM_Employee_Name) + "\"");
                 strXML.Append(" TSM_Employee_ID = \"" + objSaveXML.TSM_Employee_ID + "\"");
                 strXML.Append(" Tranche_YN_Flag = \"" + objSaveXML.Tranche_YN_Flag + "\"");
 
@@ -101,7 +101,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strXML.Append(" NA_ACC_CR_Ccy = \"" + objSaveXML.NA_ACC_CR_Ccy + "\"");
                 strXML.Append(" NA_ACC_Amt_Primary = \"" + objSaveXML.NA_ACC_Amt_Primary + "\"");
                 strXML.Append(" NA_ACC_Ccy_Primary = \"" + objSaveXML.NA_ACC_Ccy_Primary + "\"");
-                strXML.Append(" NA_ACC_Remark_Primary = \"" + objSaveXML.NA_ACC_Remark_Primary + "\"");
+                strXML.Append(" NA_ACC_Remark_Primary = \"" + EscapeAttr(objSaveXML.NA_ACC_Remark_Primary) + "\"");
                 strXML.Append(" NA_ACC_Ccy_Payout = \"" + objSaveXML.NA_ACC_Ccy_Payout + "\"");
                 strXML.Append(" Order_Type = \"" + objSaveXML.Order_Type + "\"");
                 strXML.Append(" IPO_Order_Type = \"" + objSaveXML.IPO_Order_Type + "\"");
@@ -189,7 +189,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                     strXML.Append(" NORM_YieldToPut = \"" + objSaveXML.NORM_YieldToPut + "\"");
                 if (objSaveXML.Order_Rejection_Remark != null)
                 {
-                    strXML.Append(" Order_Rejection_Remark = \"" + Convert.ToString(objSaveXML.Order_Rejection_Remark.Replace(",", "")) + "\"");
+                    strXML.Append(" Order_Rejection_Remark = \"" + EscapeAttr(objSaveXML.Order_Rejection_Remark.Replace(",", "")) + "\"");
                     strXML.Append(" Order_Rejected_At = \"" + objSaveXML.Order_Rejected_At + "\"");
                     strXML.Append(" Order_Rejected_By = \"" + objSaveXML.Order_Rejected_By + "\"");
                 }

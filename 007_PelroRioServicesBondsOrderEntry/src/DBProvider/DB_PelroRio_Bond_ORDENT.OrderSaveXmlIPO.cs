@@ -18,7 +18,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strBuilder.Append("<ROOT> <Note_Order_Details ");
 
                 strBuilder.Append(" Note_Master_Id = \"" + objSaveXML.Note_Master_Id + "\"");
-                strBuilder.Append(" Product_Name = \"" + objSaveXML.Product_Name.Trim().Replace("&", "&amp;") + "\"");
+                strBuilder.Append(" Product_Name = \"" + EscapeAttr(objSaveXML.Product_Name.Trim()) + "\"");
                 strBuilder.Append(" Template_Sr_No = \"" + Convert.ToString(objSaveXML.Template_Sr_No) + "\"");
                 strBuilder.Append(" Tenor = \"" + objSaveXML.Tenor + "\"");
                 strBuilder.Append(" YearBasis = \"0\"");
@@ -55,7 +55,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strBuilder.Append(" Active_YNFlag = \"Y\"");
                 strBuilder.Append(" Template_ID  = \"" + objSaveXML.Template_ID + "\"");
                 strBuilder.Append(" RM_Employee_ID = \"" + objSaveXML.RM_Employee_ID + "\"");
-                strBuilder.Append(" TSM_Employee_Name = \"" + objSaveXML.TSM_Employee_Name.Replace("&", "&amp;") + "\"");
+                strBuilder.Append(" TSM_Employee_Name = \"" + EscapeAttr(objSaveXML.TSM_Employee_Name) + "\"");
                 strBuilder.Append(" TSM_Employee_ID = \"" + objSaveXML.TSM_Employee_ID + "\"");
                 strBuilder.Append(" Tranche_YN_Flag = \"" + objSaveXML.Tranche_YN_Flag + "\"");
                 strBuilder.Append(" Profit_PA = \"" + objSaveXML.Profit_PA + "\"");
@@ -96,7 +96,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strBuilder.Append(" NA_ACC_CR_Ccy = \"" + objSaveXML.NA_ACC_CR_Ccy + "\"");
                 strBuilder.Append(" NA_ACC_Amt_Primary = \"" + objSaveXML.NA_ACC_Amt_Primary + "\"");
                 strBuilder.Append(" NA_ACC_Ccy_Primary = \"" + objSaveXML.NA_ACC_Ccy_Primary + "\"");
-                strBuilder.Append(" NA_ACC_Remark_Primary = \"" + objSaveXML.NA_ACC_Remark_Primary + "\"");
+                strBuilder.Append(" NA_ACC_Remark_Primary = \"" + EscapeAttr(objSaveXML.NA_ACC_Remark_Primary) + "\"");
                 strBuilder.Append(" NA_ACC_Ccy_Payout = \"" + objSaveXML.NA_ACC_Ccy_Payout + "\"");
                 strBuilder.Append(" Order_Type = \"" + objSaveXML.Order_Type + "\"");
                 strBuilder.Append(" IPO_Order_Type = \"" + objSaveXML.IPO_Order_Type + "\"");
@@ -181,7 +181,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 }
                 if (objSaveXML.Order_Rejection_Remark != null)
                 {
-                    strBuilder.Append(" Order_Rejection_Remark = \"" + Convert.ToString(objSaveXML.Order_Rejection_Remark.Replace(",", "")) + "\"");
+                    strBuilder.Append(" Order_Rejection_Remark = \"" + EscapeAttr(objSaveXML.Order_Rejection_Remark.Replace(",", "")) + "\"");
                     strBuilder.Append(" Order_Rejected_At = \"" + (objSaveXML.Order_Rejected_At) + "\"");
                     strBuilder.Append(" Order_Rejected_By = \"" + (objSaveXML.Order_Rejected_By) + "\"");
                 }
