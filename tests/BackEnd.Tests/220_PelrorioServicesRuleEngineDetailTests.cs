@@ -78,7 +78,7 @@ namespace BackEnd.Tests
             Assert.Contains("IsValueExistResult>false<", missing);
             string sql = _b.SqlOutput;
             Assert.Contains("@I_STRFIELDVALUE=CPN @I_STRFIELDVALUE1=1", sql);
-            Assert.Contains("AND    RM_ID", sql);
+            Assert.Contains("AND    [RM_ID]", sql);
             Assert.Contains("<>     @I_STRFIELDVALUE2", sql);
         }
 

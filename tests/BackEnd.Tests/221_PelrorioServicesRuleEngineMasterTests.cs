@@ -140,10 +140,15 @@ namespace BackEnd.Tests
                 + "<a:I_STRFIELDNAME4>RM_ID</a:I_STRFIELDNAME4><a:I_STRFIELDVALUE4>12</a:I_STRFIELDVALUE4><a:MODE></a:MODE><a:I_ENTITY_ID></a:I_ENTITY_ID></I_IsValueExist>";
             Assert.Contains("IsValueExistResult>false<", Call("IsValueExist", parm));
             // Without a mode, the rule being edited (field 4) is left out of the check.
-            Assert.Contains("<>     '12'", _b.SqlOutput);
+            Assert.Contains("<>     @I_STRFIELDVALUE4", _b.SqlOutput);
+            Assert.Contains("@I_STRFIELDVALUE4=12", _b.SqlOutput);
 
             _b.Rows("Rule_Master", "RM_Seq_No:int", "3");
             Assert.Contains("IsValueExistResult>true<", Call("IsValueExist", parm.Replace("<a:MODE></a:MODE>", "<a:MODE>I</a:MODE>")));
+
+            // A text value is compared as text: another rule's code is no match.
+            _b.Rows("Rule_Master", "RM_Code", "CPN");
+            Assert.Contains("IsValueExistResult>false<", Call("IsValueExist", parm.Replace("RM_Seq_No</a:I_STRFIELDNAME><a:I_STRFIELDVALUE>3<", "RM_Code</a:I_STRFIELDNAME><a:I_STRFIELDVALUE>fxd<")));
         }
 
         [Fact]

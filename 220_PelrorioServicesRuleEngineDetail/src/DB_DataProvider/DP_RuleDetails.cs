@@ -14,6 +14,11 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
         StringBuilder strSQL;
         IFINIQDBAccess Con;
 
+        private static string QuoteSqlIdentifier(string name)
+        {
+            return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";
+        }
+
         private static string SqlText(string value)
         {
             return "'" + PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(value ?? "") + "'";
@@ -102,11 +107,11 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
                 if (I_IsValueExist.MODE.Trim().Length > 0)
                 {
                     oDbDataParameter = new IDbDataParameter[2];
-                    strSQL.AppendLine(" SELECT " + I_IsValueExist.I_STRFIELDNAME);
-                    strSQL.AppendLine(" FROM   " + I_IsValueExist.I_STRTABLENAME);
-                    strSQL.AppendLine(" WHERE  " + I_IsValueExist.I_STRFIELDNAME);
+                    strSQL.AppendLine(" SELECT " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
+                    strSQL.AppendLine(" FROM   " + QuoteSqlIdentifier(I_IsValueExist.I_STRTABLENAME));
+                    strSQL.AppendLine(" WHERE  " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
                     strSQL.AppendLine(" =     @I_STRFIELDVALUE");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME1);
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME1));
                     strSQL.AppendLine(" =      @I_STRFIELDVALUE1");
                     oDbDataParameter[0] = Con.GetINParameter("@I_STRFIELDVALUE", I_IsValueExist.I_STRFIELDVALUE.Trim().ToUpper(), System.Data.DbType.String);
                     oDbDataParameter[1] = Con.GetINParameter("@I_STRFIELDVALUE1", I_IsValueExist.I_STRFIELDVALUE1 ?? "", System.Data.DbType.String);
@@ -115,13 +120,13 @@ namespace Pelrorio.Services.RuleEngineDetails.DB_DataProvider
                 else
                 {
                     oDbDataParameter = new IDbDataParameter[3];
-                    strSQL.AppendLine(" SELECT " + I_IsValueExist.I_STRFIELDNAME);
-                    strSQL.AppendLine(" FROM   " + I_IsValueExist.I_STRTABLENAME);
-                    strSQL.AppendLine(" WHERE  " + I_IsValueExist.I_STRFIELDNAME);
+                    strSQL.AppendLine(" SELECT " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
+                    strSQL.AppendLine(" FROM   " + QuoteSqlIdentifier(I_IsValueExist.I_STRTABLENAME));
+                    strSQL.AppendLine(" WHERE  " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
                     strSQL.AppendLine(" =     @I_STRFIELDVALUE");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME1);
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME1));
                     strSQL.AppendLine(" =      @I_STRFIELDVALUE1");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME2);
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME2));
                     strSQL.AppendLine(" <>     @I_STRFIELDVALUE2");
                     oDbDataParameter[0] = Con.GetINParameter("@I_STRFIELDVALUE", I_IsValueExist.I_STRFIELDVALUE.Trim().ToUpper(), System.Data.DbType.String);
                     oDbDataParameter[1] = Con.GetINParameter("@I_STRFIELDVALUE1", I_IsValueExist.I_STRFIELDVALUE1 ?? "", System.Data.DbType.String);

@@ -461,6 +461,11 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
             }
         }
 
+        private static string QuoteSqlIdentifier(string name)
+        {
+            return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";
+        }
+
         public bool DB_IsValueExist_InRule_Master(DC_IsValueExist_Parm I_IsValueExist)
         {
             DataTable Dtb_Temp = null;
@@ -472,33 +477,38 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
 
                 if (I_IsValueExist.MODE.Trim().Length > 0)
                 {
-                    strSQL.AppendLine(" SELECT " + I_IsValueExist.I_STRFIELDNAME);
-                    strSQL.AppendLine(" FROM   " + I_IsValueExist.I_STRTABLENAME);
-                    strSQL.AppendLine(" WHERE  " + I_IsValueExist.I_STRFIELDNAME);
-                    strSQL.AppendLine(" =     " + I_IsValueExist.I_STRFIELDVALUE.Trim().ToUpper() + " ");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME2);
-                    strSQL.AppendLine(" =      " + I_IsValueExist.I_STRFIELDVALUE2 + " ");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME3);
-                    strSQL.AppendLine(" =      " + I_IsValueExist.I_STRFIELDVALUE3 + " ");
+                    strSQL.AppendLine(" SELECT " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
+                    strSQL.AppendLine(" FROM   " + QuoteSqlIdentifier(I_IsValueExist.I_STRTABLENAME));
+                    strSQL.AppendLine(" WHERE  " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
+                    strSQL.AppendLine(" =     @I_STRFIELDVALUE");
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME2));
+                    strSQL.AppendLine(" =      @I_STRFIELDVALUE2");
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME3));
+                    strSQL.AppendLine(" =      @I_STRFIELDVALUE3");
                     strSQL.AppendLine(" AND RM_Entity_ID is null");
                     strSQL.AppendLine(" AND RM_Active_YN ='Y'");
                 }
                 else
                 {
-                    strSQL.AppendLine(" SELECT " + I_IsValueExist.I_STRFIELDNAME);
-                    strSQL.AppendLine(" FROM   " + I_IsValueExist.I_STRTABLENAME);
-                    strSQL.AppendLine(" WHERE  " + I_IsValueExist.I_STRFIELDNAME);
-                    strSQL.AppendLine(" =      " + I_IsValueExist.I_STRFIELDVALUE.Trim().ToUpper() + " ");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME2);
-                    strSQL.AppendLine(" =      " + I_IsValueExist.I_STRFIELDVALUE2 + " ");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME3);
-                    strSQL.AppendLine(" =      " + I_IsValueExist.I_STRFIELDVALUE3 + " ");
-                    strSQL.AppendLine(" AND    " + I_IsValueExist.I_STRFIELDNAME4);
-                    strSQL.AppendLine(" <>     '" + I_IsValueExist.I_STRFIELDVALUE4 + "'");
+                    strSQL.AppendLine(" SELECT " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
+                    strSQL.AppendLine(" FROM   " + QuoteSqlIdentifier(I_IsValueExist.I_STRTABLENAME));
+                    strSQL.AppendLine(" WHERE  " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME));
+                    strSQL.AppendLine(" =      @I_STRFIELDVALUE");
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME2));
+                    strSQL.AppendLine(" =      @I_STRFIELDVALUE2");
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME3));
+                    strSQL.AppendLine(" =      @I_STRFIELDVALUE3");
+                    strSQL.AppendLine(" AND    " + QuoteSqlIdentifier(I_IsValueExist.I_STRFIELDNAME4));
+                    strSQL.AppendLine(" <>     @I_STRFIELDVALUE4");
                     strSQL.AppendLine(" AND RM_Entity_ID is null");
                     strSQL.AppendLine(" AND RM_Active_YN ='Y'");
                 }
-                Dtb_Temp = Con.GetDataTable(strSQL.ToString());
+                IDbDataParameter[] oDbDataParameter = new IDbDataParameter[4];
+                oDbDataParameter[0] = Con.GetINParameter("@I_STRFIELDVALUE", I_IsValueExist.I_STRFIELDVALUE.Trim().ToUpper(), System.Data.DbType.String);
+                oDbDataParameter[1] = Con.GetINParameter("@I_STRFIELDVALUE2", I_IsValueExist.I_STRFIELDVALUE2 ?? "", System.Data.DbType.String);
+                oDbDataParameter[2] = Con.GetINParameter("@I_STRFIELDVALUE3", I_IsValueExist.I_STRFIELDVALUE3 ?? "", System.Data.DbType.String);
+                oDbDataParameter[3] = Con.GetINParameter("@I_STRFIELDVALUE4", I_IsValueExist.I_STRFIELDVALUE4 ?? "", System.Data.DbType.String);
+                Dtb_Temp = Con.GetDataTable(strSQL.ToString(), oDbDataParameter);
 
                 if (Dtb_Temp != null && Dtb_Temp.Rows.Count > 0)
                 {
