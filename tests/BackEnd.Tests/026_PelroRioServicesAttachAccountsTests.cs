@@ -56,9 +56,9 @@ namespace BackEnd.Tests
 
             string body = Call("GetPreviousLocalBusinessDay", "<DateToCheck>15-Mar-2026</DateToCheck><bankLocalCurrency>SGD</bankLocalCurrency>");
 
-            // Formatted by the thread's culture, which 024's and 137's jobs set to "en" on the pool threads they run on.
+            // Both formatted by the thread's culture, which 024's and 137's jobs set to "en" on the pool threads they run on.
             Assert.Matches("GetPreviousLocalBusinessDayResult>0?3/12/2026 (00:00:00|12:00:00 AM)<", body);
-            Assert.Contains("@Currency=SGD @Date=03/15/2026 00:00:00", _b.SqlOutput);
+            Assert.Matches("@Currency=SGD @Date=0?3/15/2026 (00:00:00|12:00:00 AM)", _b.SqlOutput);
         }
 
         [Fact]
