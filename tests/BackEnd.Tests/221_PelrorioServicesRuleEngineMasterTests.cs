@@ -184,18 +184,19 @@ namespace BackEnd.Tests
             Assert.Contains("@RuleCopyToTemplateID=4", _b.SqlOutput);
         }
 
-        // An update sets the rule by its id (a payment rule "Payment", no dates NULL) and relinks its UDF target under the next UA_Id.
+        // An update sets the rule by its id (a payment rule "Payment", no dates NULL, a quote in a text kept) and relinks its UDF target under the next UA_Id.
         [Fact]
         public void Save_RM_Master_data_UpdatesTheRuleAndRelinksItsTarget()
         {
             _b.Rows("UDF_Attributes", "MAXVAL:int", "7");
             string save = "<I_Save_Data " + Dc + "><a:Global_Server_Date>2026-03-14T00:00:00</a:Global_Server_Date><a:I_Product_ID>4</a:I_Product_ID><a:UserID>ops</a:UserID><a:strNewRuleEngineFlow_YN>N</a:strNewRuleEngineFlow_YN><a:strUpdateInsertMode>U</a:strUpdateInsertMode></I_Save_Data>";
-            string rule = "<I_Udt_RM_Master_Details " + Dc + "><a:DC_Save_RM_Master_data><a:STRRM_DESCRIPTION>Coupon</a:STRRM_DESCRIPTION><a:STRRM_END_DATE></a:STRRM_END_DATE><a:STRRM_ID>55</a:STRRM_ID><a:STRRM_NOTE_MASTER_ID>77</a:STRRM_NOTE_MASTER_ID><a:STRRM_PAYMENT_YN>y</a:STRRM_PAYMENT_YN><a:STRRM_PRE_DAYS>0</a:STRRM_PRE_DAYS><a:STRRM_SEQ_NO>1</a:STRRM_SEQ_NO><a:STRRM_START_DATE></a:STRRM_START_DATE><a:STRRM_TARGET>FIELD_X</a:STRRM_TARGET><a:STRRM_TEMPLATE_ID>4</a:STRRM_TEMPLATE_ID></a:DC_Save_RM_Master_data></I_Udt_RM_Master_Details>";
+            string rule = "<I_Udt_RM_Master_Details " + Dc + "><a:DC_Save_RM_Master_data><a:STRRM_DESCRIPTION>Coupon</a:STRRM_DESCRIPTION><a:STRRM_END_DATE></a:STRRM_END_DATE><a:STRRM_ID>55</a:STRRM_ID><a:STRRM_NOTE_MASTER_ID>77</a:STRRM_NOTE_MASTER_ID><a:STRRM_OTHERWISE_TEXT>At the holder's option</a:STRRM_OTHERWISE_TEXT><a:STRRM_PAYMENT_YN>y</a:STRRM_PAYMENT_YN><a:STRRM_PRE_DAYS>0</a:STRRM_PRE_DAYS><a:STRRM_SEQ_NO>1</a:STRRM_SEQ_NO><a:STRRM_START_DATE></a:STRRM_START_DATE><a:STRRM_TARGET>FIELD_X</a:STRRM_TARGET><a:STRRM_TEMPLATE_ID>4</a:STRRM_TEMPLATE_ID></a:DC_Save_RM_Master_data></I_Udt_RM_Master_Details>";
 
             Assert.Contains("Save_RM_Master_dataResult>true<", Call("Save_RM_Master_data", save + rule));
             string sql = _b.SqlOutput;
             Assert.Contains("RM_Start_Date = NULL", sql);
             Assert.Contains("RM_Payment_YN = 'Payment'", sql);
+            Assert.Contains("RM_Otherwise_Text = 'At the holder''s option'", sql);
             Assert.Contains("WHERE RM_ID = 55", sql);
             Assert.Contains("WHERE UA_Link_ID = '55'", sql);
             Assert.Matches("8 *, 4 *, '77' *, 'Rule' *, 'FIELD_X' *, '55' *, 'OPS'", sql);

@@ -208,6 +208,9 @@ namespace BackEnd.Tests
 
             Assert.Contains("\"AH_Id\":41", body);
             Assert.Contains("AH.AH_Doc_Id like @QueryString", _b.SqlOutput);
+
+            // An empty query answers no profiles, not the ones the previous search found.
+            Assert.DoesNotContain("\"AH_Id\":41", Ok("CustomerProfileSearch?QueryString=&Mode=DOCID&EntityID=3"));
         }
 
         [Fact]

@@ -555,11 +555,11 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                         if (I_Save_Data.strNewRuleEngineFlow_YN.Trim().ToUpper() == "YES" || I_Save_Data.strNewRuleEngineFlow_YN.Trim().ToUpper() == "Y")
                         {
                             strSQL.AppendLine(  ", RM_Payment_Type =  '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_PAYMENT_TYPE) + "'   ");
-                            strSQL.AppendLine(  ", RM_Asset = '" + I_Udt_RM_Master_Details[cnt].STRRM_ASSET + "'");
-                            strSQL.AppendLine(  ", RM_Formula = '" + I_Udt_RM_Master_Details[cnt].STRRM_FORMULA + "'");
+                            strSQL.AppendLine(  ", RM_Asset = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ASSET) + "'");
+                            strSQL.AppendLine(  ", RM_Formula = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_FORMULA) + "'");
                         }
-                        strSQL.AppendLine(", RM_Otherwise_Text = '" + I_Udt_RM_Master_Details[cnt].STRRM_OTHERWISE_TEXT + "'");
-                        strSQL.AppendLine(", RM_Frequency = '" + I_Udt_RM_Master_Details[cnt].STRRM_FREQUENCY + "'");
+                        strSQL.AppendLine(", RM_Otherwise_Text = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_OTHERWISE_TEXT) + "'");
+                        strSQL.AppendLine(", RM_Frequency = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_FREQUENCY) + "'");
                         if (I_Udt_RM_Master_Details[cnt].STRRM_START_DATE == "")
                         {
                             strSQL.AppendLine(", RM_Start_Date = NULL");
@@ -577,7 +577,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                             strSQL.AppendLine(  ", RM_End_Date = '" + Core_Date.PelroRioDate(I_Udt_RM_Master_Details[cnt].STRRM_END_DATE) + "'");
                         }
                         strSQL.AppendLine(  ", RM_Pre_Days = " + I_Udt_RM_Master_Details[cnt].STRRM_PRE_DAYS);
-                        strSQL.AppendLine(  ", RM_Rule_Level = '" + I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL + "'");
+                        strSQL.AppendLine(  ", RM_Rule_Level = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL) + "'");
                         if (I_Udt_RM_Master_Details[cnt].STRRM_PAYMENT_YN.Trim().ToUpper() == "Y")
                         {
                             strSQL.AppendLine(  ", RM_Payment_YN = 'Payment'");
@@ -586,24 +586,24 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                         {
                             strSQL.AppendLine(  ", RM_Payment_YN = 'NA'");
                         }
-                        strSQL.AppendLine(", RM_Action_Class  ='" + I_Udt_RM_Master_Details[cnt].STRRM_ACTION_CODE_NAME + "'");
-                        strSQL.AppendLine(  ", RM_Active_YN = '" + I_Udt_RM_Master_Details[cnt].STRRM_ACTIVE_YN + "'");
-                        strSQL.AppendLine(  ", RM_ODD_AT_START = '" + I_Udt_RM_Master_Details[cnt].STRRM_ODD_AT_START + "'");
+                        strSQL.AppendLine(", RM_Action_Class  ='" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ACTION_CODE_NAME) + "'");
+                        strSQL.AppendLine(  ", RM_Active_YN = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ACTIVE_YN) + "'");
+                        strSQL.AppendLine(  ", RM_ODD_AT_START = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ODD_AT_START) + "'");
                         strSQL.AppendLine(  ", RM_Updated_At = getdate() ");
-                        strSQL.AppendLine(  ", RM_Updated_By = '" + I_Save_Data.UserID + "'");
-                        strSQL.AppendLine(  ", RM_Misc1 = '" + I_Udt_RM_Master_Details[cnt].STRGL_AMOUNT_CODE + "'");
-                        strSQL.AppendLine(  ", RM_Pointer = '" + I_Udt_RM_Master_Details[cnt].STRPOINTER + "'");
-                        strSQL.AppendLine(  ", RM_Rule_Batch = '" + I_Udt_RM_Master_Details[cnt].STRRMRULEBATCH + "'");
-                        strSQL.AppendLine(  ", RM_Frequency_Source = '" + I_Udt_RM_Master_Details[cnt].STR_FREQUENCYSOURCE + "'");
-                        strSQL.AppendLine(  ", Token_InsertYN = '" + I_Udt_RM_Master_Details[cnt].STRTOKEN_YN + "'");
-                        strSQL.AppendLine(  ", User_Facing_event  = '" + I_Udt_RM_Master_Details[cnt].USERFACING_EVENT + "'");
-                        strSQL.AppendLine(  ", RM_Misc2 = '" + I_Udt_RM_Master_Details[cnt].USERFACING_SEQUENCE + "'");
-                        strSQL.AppendLine(  ", RM_FixingCurrency = '" + I_Udt_RM_Master_Details[cnt].RM_FixingCurrency + "'");
-                        strSQL.AppendLine(  ", RM_SettlementCurrency = '" + I_Udt_RM_Master_Details[cnt].RM_SettlementCurrency + "'");
-                        strSQL.AppendLine(  ", RM_IntermediateCurrency = '" + I_Udt_RM_Master_Details[cnt].RM_IntermediateCurrency + "'");
+                        strSQL.AppendLine(  ", RM_Updated_By = '" + Core_String.gFixSQLString(I_Save_Data.UserID) + "'");
+                        strSQL.AppendLine(  ", RM_Misc1 = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRGL_AMOUNT_CODE) + "'");
+                        strSQL.AppendLine(  ", RM_Pointer = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRPOINTER) + "'");
+                        strSQL.AppendLine(  ", RM_Rule_Batch = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRMRULEBATCH) + "'");
+                        strSQL.AppendLine(  ", RM_Frequency_Source = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STR_FREQUENCYSOURCE) + "'");
+                        strSQL.AppendLine(  ", Token_InsertYN = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRTOKEN_YN) + "'");
+                        strSQL.AppendLine(  ", User_Facing_event  = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].USERFACING_EVENT) + "'");
+                        strSQL.AppendLine(  ", RM_Misc2 = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].USERFACING_SEQUENCE) + "'");
+                        strSQL.AppendLine(  ", RM_FixingCurrency = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_FixingCurrency) + "'");
+                        strSQL.AppendLine(  ", RM_SettlementCurrency = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_SettlementCurrency) + "'");
+                        strSQL.AppendLine(  ", RM_IntermediateCurrency = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_IntermediateCurrency) + "'");
                         strSQL.AppendLine(  ", RM_ResetLag = '" + I_Udt_RM_Master_Details[cnt].RM_ResetLag.ToString() + "'");
-                        strSQL.AppendLine(  ", RM_ScheduleConfig = '" + I_Udt_RM_Master_Details[cnt].RM_ScheduleConfig + "'");
-                        strSQL.AppendLine(  ", RM_DayBasis = '" + I_Udt_RM_Master_Details[cnt].RM_DayBasis + "'");
+                        strSQL.AppendLine(  ", RM_ScheduleConfig = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_ScheduleConfig) + "'");
+                        strSQL.AppendLine(  ", RM_DayBasis = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_DayBasis) + "'");
                         strSQL.AppendLine(  "  WHERE RM_ID = " + I_Udt_RM_Master_Details[cnt].STRRM_ID);
                         if (Con.ExecuteSQL(strSQL.ToString()))
                         {
@@ -661,15 +661,15 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                         strSQL.AppendLine(" , " + I_Udt_RM_Master_Details[cnt].STRRM_TEMPLATE_ID + "");
                         strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_SEQ_NO + "'");
                         strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_DESCRIPTION) + "'");
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL + "'");
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_OTHERWISE_TEXT + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL) + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_OTHERWISE_TEXT) + "'");
                         if (I_Save_Data.strNewRuleEngineFlow_YN.Trim().ToUpper() == "YES" || I_Save_Data.strNewRuleEngineFlow_YN.Trim().ToUpper() == "Y")
                         {
-                            strSQL.AppendLine(",'''" + I_Udt_RM_Master_Details[cnt].STRRM_PAYMENT_TYPE + "'''");
-                            strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].STRRM_ASSET + "'");
-                            strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].STRRM_FORMULA + "'");
+                            strSQL.AppendLine(",'''" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_PAYMENT_TYPE) + "'''");
+                            strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ASSET) + "'");
+                            strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_FORMULA) + "'");
                         }
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_FREQUENCY + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_FREQUENCY) + "'");
                         if (I_Udt_RM_Master_Details[cnt].STRRM_START_DATE != "")
                         {
                             strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_START_DATE + "'");
@@ -695,26 +695,26 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                         {
                             strSQL.AppendLine(",  'NA'");
                         }
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].STRRM_ACTION_CODE_NAME + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].STRRM_ACTIVE_YN + "'");
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_ODD_AT_START + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ACTION_CODE_NAME) + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ACTIVE_YN) + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_ODD_AT_START) + "'");
                         strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_CREATED_AT + "'");
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_CREATED_BY + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_CREATED_BY) + "'");
                         strSQL.AppendLine(" , NULL");
                         strSQL.AppendLine(" , ''");
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRGL_AMOUNT_CODE + "'");
-                        strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRPOINTER + "'");
-                        strSQL.AppendLine(",'" + I_Udt_RM_Master_Details[cnt].STRRMRULEBATCH + "'");
-                        strSQL.AppendLine(", '"+ I_Udt_RM_Master_Details[cnt].STR_FREQUENCYSOURCE + "'");
-                        strSQL.AppendLine(",'"+I_Udt_RM_Master_Details[cnt].STRTOKEN_YN+"'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].USERFACING_EVENT + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].USERFACING_SEQUENCE + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].RM_FixingCurrency + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].RM_SettlementCurrency + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].RM_IntermediateCurrency + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRGL_AMOUNT_CODE) + "'");
+                        strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRPOINTER) + "'");
+                        strSQL.AppendLine(",'" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRMRULEBATCH) + "'");
+                        strSQL.AppendLine(", '"+ Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STR_FREQUENCYSOURCE) + "'");
+                        strSQL.AppendLine(",'"+Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRTOKEN_YN)+"'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].USERFACING_EVENT) + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].USERFACING_SEQUENCE) + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_FixingCurrency) + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_SettlementCurrency) + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_IntermediateCurrency) + "'");
                         strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].RM_ResetLag.ToString() + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].RM_ScheduleConfig + "'");
-                        strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].RM_DayBasis + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_ScheduleConfig) + "'");
+                        strSQL.AppendLine(", '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].RM_DayBasis) + "'");
                         strSQL.AppendLine(")");
                         if (Con.ExecuteSQL(strSQL.ToString()))
                         {
@@ -726,7 +726,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master " + DB_Com_Methods.WNLC());
                                 strSQL.AppendLine(" WHERE");
                                 strSQL.AppendLine(" RM_Template_ID = " + I_Save_Data.I_Product_ID.ToString() + "");
-                                strSQL.AppendLine(" AND RM_Rule_Level = '" + I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL + "'");
+                                strSQL.AppendLine(" AND RM_Rule_Level = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL) + "'");
                                 strSQL.AppendLine(" AND RM_Seq_No = " + I_Udt_RM_Master_Details[cnt].STRRM_SEQ_NO);
                                 strSQL.AppendLine(" AND RM_Note_Master_ID = '" + I_Udt_RM_Master_Details[cnt].STRRM_NOTE_MASTER_ID + "'");
                                 DataTable dt = Con.GetDataTable(strSQL.ToString());
@@ -761,7 +761,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                                 strSQL.AppendLine(" , 'RULE'");
                                 strSQL.AppendLine(" , 'OP_RULE_" + strdeal_Rule + "'");
                                 strSQL.AppendLine(" , '" + strdeal_Rule + "'");
-                                strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_CREATED_BY + "'");
+                                strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_CREATED_BY) + "'");
                                 strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_CREATED_AT + "'");
                                 strSQL.AppendLine(")");
                                 if (Con.ExecuteSQL(strSQL.ToString()))
@@ -780,7 +780,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                                 strSQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Rule_Master " + DB_Com_Methods.WNLC());
                                 strSQL.AppendLine(" WHERE");
                                 strSQL.AppendLine(" RM_Template_ID = " + I_Save_Data.I_Product_ID.ToString() + "");
-                                strSQL.AppendLine(" AND RM_Rule_Level = '" + I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL + "'");
+                                strSQL.AppendLine(" AND RM_Rule_Level = '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_RULE_LEVEL) + "'");
                                 strSQL.AppendLine(" AND RM_Seq_No = " + I_Udt_RM_Master_Details[cnt].STRRM_SEQ_NO);
                                 strSQL.AppendLine(" AND RM_Note_Master_ID = '" + I_Udt_RM_Master_Details[cnt].STRRM_NOTE_MASTER_ID + "'");
                                 DataTable dt = Con.GetDataTable(strSQL.ToString());
@@ -835,7 +835,7 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                             strSQL.AppendLine(", " + I_Udt_RM_Master_Details[cnt].STRRM_TEMPLATE_ID + "");
                             strSQL.AppendLine(", '" + I_Udt_RM_Master_Details[cnt].STRRM_NOTE_MASTER_ID + "'");
                             strSQL.AppendLine(" , 'Rule'");
-                            strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_TARGET + "'");
+                            strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Udt_RM_Master_Details[cnt].STRRM_TARGET) + "'");
                             if (I_Save_Data.strUpdateInsertMode == "U")
                             {
                                 strSQL.AppendLine(" , '" + I_Udt_RM_Master_Details[cnt].STRRM_ID + "'");
@@ -844,9 +844,9 @@ namespace Pelrorio.Services.RuleEngineMaster.DB_DataProvider
                             {
                                 strSQL.AppendLine(" , '" + (DB_Com_Methods.GetNextValue(Con, "Rule_Master", "RM_Id") - 1) + "'");
                             }
-                            strSQL.AppendLine(" , '" + I_Save_Data.UserID.Trim().ToUpper() + "'");
+                            strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Save_Data.UserID.Trim().ToUpper()) + "'");
                             strSQL.AppendLine(" , '" + I_Save_Data.Global_Server_Date.ToString() + "'");
-                            strSQL.AppendLine(" , '" + I_Save_Data.UserID.Trim().ToUpper() + "'");
+                            strSQL.AppendLine(" , '" + Core_String.gFixSQLString(I_Save_Data.UserID.Trim().ToUpper()) + "'");
                             strSQL.AppendLine(" , '" + I_Save_Data.Global_Server_Date.ToString() + "'");
                             strSQL.AppendLine(")");
                             if (Con.ExecuteSQL(strSQL.ToString()))

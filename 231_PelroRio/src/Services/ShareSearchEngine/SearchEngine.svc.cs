@@ -1044,8 +1044,7 @@ namespace PelroRio.Services.ShareSearchEngine
 
         /// <summary>
         /// Profile search. Unlike the customer searches, an empty table replaces the static list
-        /// with an empty array. An empty Query returns the static list left by the previous search,
-        /// which is shared across all callers because the field is static.
+        /// with an empty array. An empty Query returns an empty array, as the customer searches do.
         /// </summary>
         private CustomerProfileData[] SearchCustomerProfileOnMode(string Query, CustomerProfileSearchMode Mode, string EntityID, PickerProperties oPickerProperties)
         {
@@ -1064,7 +1063,7 @@ namespace PelroRio.Services.ShareSearchEngine
                     return CustomerProfileDetails;
 
                 }
-                return CustomerProfileDetails;
+                return new CustomerProfileData[0];
 
             }
             catch (Exception e)
