@@ -40,6 +40,39 @@ namespace BackEnd.Tests
             Assert.Contains("Scheme_Alias = 'NOPE'", _b.SqlOutput);
         }
 
+        // The export's script updates a template that the target already has: the texts of its row are written with their quotes doubled.
+        [Fact]
+        public void GetSchemeTemplateDetails_DoublesTheQuotesOfTheTemplateUpdate()
+        {
+            // One row, with every column that the script reads of them, for the scheme, the template, their mapping and a field.
+            string[] cols = ("Scheme_Alias Template_Code Misc1 Template_ID Scheme_Code Scheme_Name Scheme_Entity_ID Entity_YN Strategy_Prefix Active_YN FLOW_YN Misc3 Misc4 Misc5 "
+                + "Special_Regular Security_No_Type visibility_Map Offering LessThan GreaterThan LessThanOrEquealTo GreaterThanOrEquealTo SquareDot SubScript "
+                + "Superscript Docgen_Misc1 Docgen_Misc2 Docgen_Misc3 Docgen_Misc4 Docgen_Misc5 Docgen_Misc6 Docgen_Misc7 FXS_YN UCP_To_DOCGEN_EXE WM_ActiveYN WM_YN "
+                + "Template_Name Misc2 Display_YN Template_Longname Template_Asset_Class Template_Prefix Pricelist_YN Price_Yield_Calc_YN RELN_YN Alternate_Remark "
+                + "Series_No_Prefix Lot_Size_Display_String Alternate_Remark1 Alternate_Remark2 Alternate_Remark3 Alternate_Remark4 Alternate_Remark5 Alternate_Remark6 "
+                + "FX_YN Settlement_Bank Account_No Beneficiary Product_Display_Name Scheme_For_Docgen_Only Layout_Size Layout_Style UCP_CollaterExposure "
+                + "UCP_CollaterExposureType MarketBuy ClientBuy MarketSell ClientSell HedgingType Payoff_SQL CloseoutPriority Payoff_SQL2 Product_FinderYN MarketLeg "
+                + "ClientLeg Client_only Max_Client_Legs ShowClientGrid UCP_Schema UCP_DbName UCP_TableName SaveChild_YN Control_Type layoutSequence WFLURL PRDURL "
+                + "Rule_Engine_Indicator DealEntryControlSequence NP_Prefix Visual Call_CoreBankYN Hold_Fund_Share Product_Catalogue_YN TM_HedgingPointShift "
+                + "Buying_denomination Selling_denomination What_If_Prefix Template_Mapping FixingCurrency IntermediateCurrency SettlementCurrency Basket_Size "
+                + "TM_HideMarketLeg DealEntryControlsVisibility IsDocGenConfoWithTermsheet TM_AppUserName ActiveYN_Flag BlankNotionalYN RuleEngine_Prefix "
+                + "FollowUserFacingSeqinSchedule AllowScheduleFireAndForget UCPOpenWFLAfterDealSave RuleEngineFeeTable ScheduleLogic IncludeSavingTables "
+                + "ST_Exchange_Name ST_Ccy Field_Name Field_PelroRio_Type Field_Display_Name Field_Default_Value Field_Visible_YN REPORT_SEQUENCE UMD_Log_Display_YN "
+                + "Share_Ref FPML_Identifier Link_Sequence Reference Index_Coordinates Copy_Direction LHS_Shadow_Field ExistingFlag Unverified_Report_Sequence "
+                + "Report_Sequence_WEBRFQ Image_Data Tab_Sequence UDF_HelpText UDF_Color InterFace_Link Report_Sequence_RFQ Report_Column_Width Report_Header_Filter "
+                + "UDF_CustomTab_Reference Fixing_Report_Sequence UDF_Feature1 UDF_Feature2 UDF_Validation UDF_FontSize Field_Height UDF_Format Label_Width Column_Width "
+                + "CreatedBy UDF_FontName UDF_FontStyle UDF_InterfaceLink_DataType UDF_InterfaceLink_SourcingLink").Split(' ');
+            string row = string.Join(",", cols.Select(c => c == "Scheme_Alias" ? "ELNS" : c == "Template_Code" ? "ELN" : c == "Misc1" ? "Holder's note" : ""));
+            foreach (string table in new[] { "Scheme_Codes", "Template_Master", "Scheme_Template", "UDF_META_DATA" }) _b.Rows(table, string.Join(",", cols), row);
+            _b.Rows("UDF_Attributes_Source", "UA_Action_Type"); // no rows, but the column that the rules' script looks for
+
+            var (status, body) = Call("GetSchemeTemplateDetails", Details("EXPORT", "ELNS", "ELN"));
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Set Template_Name = 'ELN Copy'", body);
+            Assert.Contains("Misc1 = 'Holder''s note'", body);
+        }
+
         // A user's row: its default module and template are carried by code (from the product-scheme-template join),
         // so the script inserts it where its target value is new and updates it otherwise.
         [Fact]
