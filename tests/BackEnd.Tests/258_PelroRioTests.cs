@@ -40,9 +40,9 @@ namespace BackEnd.Tests
             Assert.Contains("Scheme_Alias = 'NOPE'", _b.SqlOutput);
         }
 
-        // The export's script updates a template that the target already has: the texts of its row are written with their quotes doubled.
+        // The export's script updates a template that the target already has and inserts it otherwise: either way the texts of its row are written with their quotes doubled.
         [Fact]
-        public void GetSchemeTemplateDetails_DoublesTheQuotesOfTheTemplateUpdate()
+        public void GetSchemeTemplateDetails_DoublesTheQuotesOfTheTemplatesTexts()
         {
             // One row, with every column that the script reads of them, for the scheme, the template, their mapping and a field.
             string[] cols = ("Scheme_Alias Template_Code Misc1 Template_ID Scheme_Code Scheme_Name Scheme_Entity_ID Entity_YN Strategy_Prefix Active_YN FLOW_YN Misc3 Misc4 Misc5 "
@@ -71,6 +71,7 @@ namespace BackEnd.Tests
             Assert.True(200 == (int)status, body);
             Assert.Contains("Set Template_Name = 'ELN Copy'", body);
             Assert.Contains("Misc1 = 'Holder''s note'", body);
+            Assert.Matches(",'ELN Copy'(\\s|&#xD;)+,'Holder''s note'", body);
         }
 
         // A user's row: its default module and template are carried by code (from the product-scheme-template join),
