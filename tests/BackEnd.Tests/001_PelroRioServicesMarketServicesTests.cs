@@ -739,6 +739,44 @@ namespace BackEnd.Tests
             Assert.Contains("@strBidSpot_wr=1.1 @strAskSpot_wr=1.3 @strMid_wr=1,001.5 @strTenorDays_wr=30", sql);
         }
 
+        /// <summary>Updating a known tenor logs its old and new image under the next sequence of its log (the new one under the old one's).</summary>
+        [Fact]
+        public void InsertRatesNDFRate_LogsTheUpdatedTenorUnderTheNextSequence()
+        {
+            _b.Rows("RatesYieldCurve", "Id:int,YCCurrency,YCTenorCode", "9,EUR,1M");
+            _b.Rows("RatesYieldCurve_log", "Cnt:int,RYH_RSR_ID:int", "7,9");
+
+            var (status, body) = Call("InsertRatesNDFRate_YieldCurve", "<strCCy>EUR</strCCy><strMaturity>1M</strMaturity><strRate>1.2</strRate><strMid>1.2</strMid>"
+                + "<strBidSpot>1.1</strBidSpot><strAskSpot>1.3</strAskSpot><strBidAskFwd></strBidAskFwd><I_Id></I_Id><I_Pair></I_Pair><StrTenorCode>1M</StrTenorCode>"
+                + "<strYieldCurveCode>Yield Curve</strYieldCurveCode><strTenorDays>30</strTenorDays><isMakerModeON>true</isMakerModeON><strYCchecker_YN>N</strYCchecker_YN>"
+                + "<StrUserID>ops</StrUserID><strCurrentHostIPAddress>10.0.0.1</strCurrentHostIPAddress>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("InsertRatesNDFRate_YieldCurveResult>true<", body);
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"INSERT INTO PelroRioRates..RatesYieldCurve_log[^\n]*@strOldNewFlag=O[^\n]*@strSequence_id=8", sql);
+            Assert.Matches(@"INSERT INTO PelroRioRates..RatesYieldCurve_log[^\n]*@strOldNewFlag=N[^\n]*@strSequence_id=7", sql);
+        }
+
+        /// <summary>A placeholder option spread is inserted for a maturity that the pair and entity lack, and not again for one they have.</summary>
+        [Fact]
+        public void InsertMissingCcyPairInRatesetOptionspread_InsertsOnlyAMissingMaturity()
+        {
+            _b.Rows("RateSet_OptionSpread", "MAXVAL:int,OptionId:int,CurrencyPairMnemonic,ROS_Entity_ID:int,OptionMaturity", "42,41,EUR-USD,1,30");
+            string Args(string maturity) => "<ID>3</ID><CODE>EUR-USD</CODE><CvpEntityText>Main</CvpEntityText><I_ROS_Entity_ID>1</I_ROS_Entity_ID><Data_Value>" + maturity
+                + "</Data_Value><currentDateTime>2026-04-01T10:00:00</currentDateTime>";
+
+            var (status, known) = Call("DB_InsertMissingCcyPair_In_Rateset_Optionspread", Args("30"));
+            string afterKnown = _b.SqlOutput;
+            var (_, missing) = Call("DB_InsertMissingCcyPair_In_Rateset_Optionspread", Args("60"));
+
+            Assert.True(200 == (int)status, known);
+            Assert.Contains("DB_InsertMissingCcyPair_In_Rateset_OptionspreadResult>true<", known);
+            Assert.Contains("DB_InsertMissingCcyPair_In_Rateset_OptionspreadResult>true<", missing);
+            Assert.DoesNotContain("INSERT INTO PelroRioRates..RateSet_OptionSpread", afterKnown);
+            Assert.Contains("INSERT INTO PelroRioRates..RateSet_OptionSpread", _b.SqlOutput);
+        }
+
         [Fact]
         public void InsertRateSetData_InsertsANewSpreadUnderTheNextIdAndLogsIt()
         {
@@ -804,6 +842,23 @@ namespace BackEnd.Tests
             string sql = _b.SqlOutput;
             Assert.Contains("Set LoanRate = @strMoneyMaturity", sql);
             Assert.Contains("@strCcy=EUR @strSoft_Maturity=30 @strMoneyMaturity=2.5 @moneyID=6", sql);
+        }
+
+        /// <summary>Each maturity sent is written in the one transaction, committed after the last.</summary>
+        [Fact]
+        public void SaveYieldSpreadMaturityBR_CommitsEveryMaturityAfterTheLastWrite()
+        {
+            _b.Rows("GETDATE", "D:datetime", "2026-04-01 10:00:00");
+            _b.Rows("Rateset_RatesMoney", "MoneyID:int,CurrencyMnemonic", "6,EUR");
+            string Dto(string soft, string rate) => "<g:getrateSetRateMoneyDTO><g:CurrencyMnemonic>EUR</g:CurrencyMnemonic><g:MoneyMaturity>" + rate + "</g:MoneyMaturity><g:Soft_Maturity>"
+                + soft + "</g:Soft_Maturity></g:getrateSetRateMoneyDTO>";
+
+            var (status, body) = Call("SaveYieldSpred_MaturityBR", "<ratesDTO xmlns:g=\"http://PelroRio/DataContracts/10/Feb/2016/getrateSetRateMoneyDTO/\">" + Dto("30", "2.5") + Dto("60", "2.75")
+                + "</ratesDTO><strEntity>MAIN</strEntity><intEntityID>1</intEntityID>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Succeed", body);
+            Assert.Matches(@"BEGIN TRANSACTION((?!COMMIT TRANSACTION)[\s\S])*@strSoft_Maturity=30 @strMoneyMaturity=2.5 @moneyID=6((?!COMMIT TRANSACTION)[\s\S])*@strSoft_Maturity=60 @strMoneyMaturity=2.75 @moneyID=6[\s\S]*COMMIT TRANSACTION", _b.SqlOutput);
         }
             [Fact]
         public void UpdateAssetDefDetails_UpdatesTheAssetOfTheIdAndCode()
@@ -925,6 +980,27 @@ namespace BackEnd.Tests
             Assert.Contains("Values(9,3,@CurrencySpotRate", _b.SqlOutput);
         }
 
+        /// <summary>The rates of two known pairs are updated in the one transaction, committed after the last.</summary>
+        [Fact]
+        public void SaveFixingSpotRatesNonUsd_CommitsTheRatesAfterTheLastWrite()
+        {
+            _b.Rows("sysobjects", "name,xtype", "Fixing_Rates_History,U");
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "0");
+            _b.Rows("RatesFixingSpotRates", "CurrencyPairMnemonic,SpotRateId:int", "EURUSD,8", "GBPUSD,9");
+
+            var (status, body) = Call("Save_FSRData", "<IA_udtFixingSpotRate " + Dc + ">" + Dcm("DCFixingSpotRate", "CurrencyDateTime=2026-04-01 10:00:00", "CurrencyPairMnemonic=EURUSD",
+                "CurrencySpotRate=1.1234", "DecimalRate=4") + Dcm("DCFixingSpotRate", "CurrencyDateTime=2026-04-01 10:00:00", "CurrencyPairMnemonic=GBPUSD", "CurrencySpotRate=1.2345",
+                "DecimalRate=4") + "</IA_udtFixingSpotRate><I_strOCL>TKY</I_strOCL><l_PP_Id>0</l_PP_Id><I_AllowUserToSaveFixingDate>N</I_AllowUserToSaveFixingDate>"
+                + "<strAllowMultipleOptionCut>N</strAllowMultipleOptionCut><strEnableAuditTrailFunctionalityForRatesImport>N</strEnableAuditTrailFunctionalityForRatesImport>"
+                + "<StrUserID>ops</StrUserID><StrCurrentHostIPAddress>x</StrCurrentHostIPAddress><AllowFixingRateUpdateInIndexTables>N</AllowFixingRateUpdateInIndexTables>"
+                + "<strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen>N</strUpdate_CutOff_Time_From_Fixing_Rate_Setup_Screen><strBusinessDate>2026-04-01</strBusinessDate>"
+                + "<Global_Server_Date>2026-04-01</Global_Server_Date><strShowPriceProvider>N</strShowPriceProvider><p_blnIs_PriceProvider_ID_Exists>false</p_blnIs_PriceProvider_ID_Exists>");
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("Save_FSRDataResult>true<", body);
+            Assert.Matches(@"BEGIN TRANSACTION((?!COMMIT TRANSACTION)[\s\S])*@CurrencySpotRate=1.1234((?!COMMIT TRANSACTION)[\s\S])*@CurrencySpotRate=1.2345[^\n]*\n[\s\S]*COMMIT TRANSACTION", _b.SqlOutput);
+        }
+
         [Fact]
         public void ReadFixingRates_MultipleCuts_JoinTheCutRatesAndListPairsWithoutUsd()
         {
@@ -973,6 +1049,30 @@ namespace BackEnd.Tests
             Assert.Contains("INSERT INTO PelroRioDefinition..AssetDef", sql);
             Assert.Contains("@Code=EUR", sql);
             Assert.Contains("INSERT INTO PelroRioCollateral..Coll_Security_Master", sql);
+        }
+
+        /// <summary>A long name and remark with an apostrophe are inserted as given (as the update binds them), with and without collateral.</summary>
+        [Fact]
+        public void InsertUpdateAssetDefDetails_InsertsAnApostropheOfTheNameAndRemarkAsGiven()
+        {
+            _b.Rows("COLUMNPROPERTY", "IsIdentity:int", "1");
+            string asset = "<IUdt_AssetDef " + Dc + ">" + Dcm(null, "BuddyCurrency=USD", "Code=EUR", "DecimalAmount=2", "DecimalRate=4", "Delisted=N", "GCC=N", "LongName=Bank's Euro",
+                "NDF=N", "RateInterpolationBasis=L", "Remark=Don't", "TypeAsset=FX", "TypeMarket=FX") + "</IUdt_AssetDef>";
+
+            var (status, plain) = Call("InsertUpdateAssetDefDeatis_AssetDef", "<AssetDef_ShowAdditionalFieldsforSI>N</AssetDef_ShowAdditionalFieldsforSI>"
+                + "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport><strUseNDFField>N</strUseNDFField><I_InsertUpdateType>I</I_InsertUpdateType>" + asset + "<userID>ops</userID>");
+            var (_, collateral) = Call("InsertUpdateAssetDefDetails_Collateral_AssetDef", "<ShowExtraFieldforChineasesupport>N</ShowExtraFieldforChineasesupport>"
+                + "<strUseNDFField>N</strUseNDFField><I_InsertUpdateType>I</I_InsertUpdateType>" + asset + "<Global_Server_Date>2026-04-01</Global_Server_Date>"
+                + "<userID>ops</userID><strLendingRatioYN_VALBETRO>N</strLendingRatioYN_VALBETRO>");
+
+            Assert.True(200 == (int)status, plain);
+            Assert.Contains("InsertUpdateAssetDefDeatis_AssetDefResult>true<", plain);
+            Assert.Contains("InsertUpdateAssetDefDetails_Collateral_AssetDefResult>true<", collateral);
+            string sql = _b.SqlOutput;
+            Assert.Contains("@LongName=Bank's Euro", sql);
+            Assert.Contains("@Remark=Don't", sql);
+            Assert.DoesNotContain("Bank''s", sql);
+            Assert.DoesNotContain("Don''t", sql);
         }
 
         [Fact]

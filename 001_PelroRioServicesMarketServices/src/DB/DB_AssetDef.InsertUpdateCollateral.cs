@@ -236,9 +236,8 @@ namespace PelroRio.Services.MarketServices.DB
                     oParam[0] = oConn.GetINParameter("@Code", IUdt_AssetDef.Code, System.Data.DbType.String);
                     oParam[1] = oConn.GetINParameter("@lngID", lngID.ToString(), System.Data.DbType.String);
 
-                    // On insert, LongName and Remark pass through Core_String.gFixSQLString. The
-                    // update branch binds them unchanged.
-                    oParam[2] = oConn.GetINParameter("@LongName", (IUdt_AssetDef.LongName == null) ? "" : Core_String.gFixSQLString(IUdt_AssetDef.LongName), DbType.String);
+                    // LongName and Remark are bound unchanged, as on update.
+                    oParam[2] = oConn.GetINParameter("@LongName", (IUdt_AssetDef.LongName == null) ? "" : IUdt_AssetDef.LongName, DbType.String);
                     // Null strings are stored as empty strings rather than database NULL. The same
                     // rule applies to every coalesced field below.
                     oParam[3] = oConn.GetINParameter("@QuotedAgainst", (IUdt_AssetDef.QuotedAgainst == null) ? "" : IUdt_AssetDef.QuotedAgainst, DbType.String);
@@ -261,7 +260,7 @@ namespace PelroRio.Services.MarketServices.DB
                     oParam[18] = oConn.GetINParameter("@Misc1", (IUdt_AssetDef.Misc1 == null) ? "" : IUdt_AssetDef.Misc1, DbType.String);
                     oParam[19] = oConn.GetINParameter("@Misc2", (IUdt_AssetDef.Misc2 == null) ? "" : IUdt_AssetDef.Misc2, DbType.String);
                     oParam[20] = oConn.GetINParameter("@Misc3", (IUdt_AssetDef.Misc3 == null) ? "" : IUdt_AssetDef.Misc3, DbType.String);
-                    oParam[21] = oConn.GetINParameter("@Remark", (IUdt_AssetDef.Remark == null) ? "" : Core_String.gFixSQLString(IUdt_AssetDef.Remark), DbType.String);
+                    oParam[21] = oConn.GetINParameter("@Remark", (IUdt_AssetDef.Remark == null) ? "" : IUdt_AssetDef.Remark, DbType.String);
                     oParam[22] = oConn.GetINParameter("@DisplayPriority", IUdt_AssetDef.DisplayPriority.ToString(), DbType.String);
                     oParam[23] = oConn.GetINParameter("@DisplayColor", IUdt_AssetDef.DisplayColor.ToString(), DbType.String);
                     oParam[24] = oConn.GetINParameter("@AlternateIdentifierAlias", (IUdt_AssetDef.AlternateIdentifierAlias == null) ? "" : IUdt_AssetDef.AlternateIdentifierAlias, DbType.String);
@@ -409,8 +408,8 @@ namespace PelroRio.Services.MarketServices.DB
                     strSQL += ", Unit= @Unit ";
                     strSQL += ", QuoteType= @QuoteType                                     ";
 
-                    // LongName and Remark are bound here without gFixSQLString, unlike in the
-                    // insert branch.
+                    // LongName and Remark are bound here without gFixSQLString, as in the insert
+                    // branch.
                     oParam[0] = oConn.GetINParameter("@LongName", (IUdt_AssetDef.LongName == null) ? "" : IUdt_AssetDef.LongName, DbType.String);
                     oParam[1] = oConn.GetINParameter("@QuotedAgainst", (IUdt_AssetDef.QuotedAgainst == null) ? "" : IUdt_AssetDef.QuotedAgainst, DbType.String);
                     oParam[2] = oConn.GetINParameter("@QuotationOrder", (IUdt_AssetDef.QuotationOrder == null) ? "" : IUdt_AssetDef.QuotationOrder, DbType.String);
@@ -672,11 +671,11 @@ namespace PelroRio.Services.MarketServices.DB
                         strSQL += ", 'N'\r";
                         strSQL += ")";
 
-                        // gFixSQLString is applied to QuotedAgainst, LongName, ISINCode and
-                        // BloombergCode before binding in this insert.
+                        // gFixSQLString is applied to QuotedAgainst, ISINCode and BloombergCode
+                        // before binding in this insert; LongName is bound unchanged, as on update.
                         oParamins[0] = oConn.GetINParameter("@Code", IUdt_AssetDef.Code.ToString(), DbType.String);
                         oParamins[1] = oConn.GetINParameter("@QuotedAgainst", Core_String.gFixSQLString(IUdt_AssetDef.QuotedAgainst), DbType.String);
-                        oParamins[2] = oConn.GetINParameter("@LongName", Core_String.gFixSQLString(IUdt_AssetDef.LongName), DbType.String);
+                        oParamins[2] = oConn.GetINParameter("@LongName", (IUdt_AssetDef.LongName == null) ? "" : IUdt_AssetDef.LongName, DbType.String);
                         oParamins[3] = oConn.GetINParameter("@ISINCode", (IUdt_AssetDef.ISINCode == null) ? "" : Core_String.gFixSQLString(IUdt_AssetDef.ISINCode), DbType.String);
                         oParamins[4] = oConn.GetINParameter("@BloombergCode", Core_String.gFixSQLString(IUdt_AssetDef.BloombergCode), DbType.String);
                         oParamins[5] = oConn.GetINParameter("@userID", userID, DbType.String);

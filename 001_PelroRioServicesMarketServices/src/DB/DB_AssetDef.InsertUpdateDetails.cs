@@ -272,9 +272,8 @@ namespace PelroRio.Services.MarketServices.DB
                     // the two branches.
                     sqlParameters[0] = oConn.GetINParameter("@Code", IUdt_AssetDef.Code, DbType.String);
                     sqlParameters[1] = oConn.GetINParameter("@lngID", lID.ToString(), DbType.String);
-                    // On insert, LongName and Remark pass through Core_String.gFixSQLString. The
-                    // update branch binds them unchanged.
-                    sqlParameters[2] = oConn.GetINParameter("@LongName", IUdt_AssetDef.LongName == null ? "" : Core_String.gFixSQLString(IUdt_AssetDef.LongName), DbType.String);
+                    // LongName and Remark are bound unchanged, as on update.
+                    sqlParameters[2] = oConn.GetINParameter("@LongName", IUdt_AssetDef.LongName == null ? "" : IUdt_AssetDef.LongName, DbType.String);
                     sqlParameters[3] = oConn.GetINParameter("@QuotedAgainst", IUdt_AssetDef.QuotedAgainst == null ? "" : IUdt_AssetDef.QuotedAgainst, DbType.String);
                     sqlParameters[4] = oConn.GetINParameter("@QuotationOrder", IUdt_AssetDef.QuotationOrder == null ? "" : IUdt_AssetDef.QuotationOrder, DbType.String);
                     // Numeric and flag fields are bound as their ToString() text with
@@ -295,7 +294,7 @@ namespace PelroRio.Services.MarketServices.DB
                     sqlParameters[18] = oConn.GetINParameter("@Misc1", IUdt_AssetDef.Misc1 == null ? "" : IUdt_AssetDef.Misc1, DbType.String);
                     sqlParameters[19] = oConn.GetINParameter("@Misc2", IUdt_AssetDef.Misc2 == null ? "" : IUdt_AssetDef.Misc2, DbType.String);
                     sqlParameters[20] = oConn.GetINParameter("@Misc3", IUdt_AssetDef.Misc3 == null ? "" : IUdt_AssetDef.Misc3, DbType.String);
-                    sqlParameters[21] = oConn.GetINParameter("@Remark", IUdt_AssetDef.Remark == null ? "" : Core_String.gFixSQLString(IUdt_AssetDef.Remark), DbType.String);
+                    sqlParameters[21] = oConn.GetINParameter("@Remark", IUdt_AssetDef.Remark == null ? "" : IUdt_AssetDef.Remark, DbType.String);
                     sqlParameters[22] = oConn.GetINParameter("@DisplayPriority", IUdt_AssetDef.DisplayPriority.ToString(), DbType.String);
                     sqlParameters[23] = oConn.GetINParameter("@DisplayColor", IUdt_AssetDef.DisplayColor.ToString(), DbType.String);
                     sqlParameters[24] = oConn.GetINParameter("@AlternateIdentifierAlias", IUdt_AssetDef.AlternateIdentifierAlias == null ? "" : IUdt_AssetDef.AlternateIdentifierAlias, DbType.String);

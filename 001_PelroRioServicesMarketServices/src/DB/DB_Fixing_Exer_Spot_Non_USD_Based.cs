@@ -1043,6 +1043,7 @@ namespace PelroRio.Services.MarketServices.DB
                 #endregion
                 #region if end statement block
                 if (blnCheck == true) {
+					oConn.CommitTransaction(OnErrorAction.RollBack, true);
 					return true;
                 } else {
 					return false;
@@ -1067,6 +1068,7 @@ namespace PelroRio.Services.MarketServices.DB
 			bool blnisIds = false;
 			DataTable dt_Index_History = null;
 			StringBuilder strSql = null;
+			bool flag = (object)oConn == null;
 
 			try {
 				strSql = new StringBuilder();
@@ -1291,7 +1293,9 @@ namespace PelroRio.Services.MarketServices.DB
 				throw new Exception("Error occurred at DB_InsertUpdate_Index :" + ex.Message, ex);
 			}
 			finally {
-				oConn = null;
+				if (flag) {
+					oConn = null;
+				}
 				strSql = null;
 			}
 		}
@@ -1489,8 +1493,8 @@ namespace PelroRio.Services.MarketServices.DB
             try {
                 if ((object)oConn == null) {
                     flag = true;
+                    oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 }
-                oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DefinitionDBName);
                 if (!string.IsNullOrEmpty(IPair)) {
                     strSql = new StringBuilder();
                     parameters = new List<IDbDataParameter>();
@@ -1529,6 +1533,7 @@ namespace PelroRio.Services.MarketServices.DB
         {
             StringBuilder strSql = null;
             DataTable dt = null;
+            bool flag = (object)oConn == null;
             try {
 
                 if ((object)oConn == null) {
@@ -1571,7 +1576,9 @@ namespace PelroRio.Services.MarketServices.DB
                 throw new Exception("Error occurred at IsRatesRecordExist :" + ex.Message, ex);
             } finally {
                 strSql = null;
-                oConn = null;
+                if (flag) {
+                    oConn = null;
+                }
                 parameters = null;
             }
         }

@@ -502,7 +502,9 @@ namespace PelroRio.Services.MarketServices.DB
 		/// <returns>MoneyID, or 0 if no data exists</returns>
 		internal int DB_checkIsDataExits(string strccy, string strSoft_Maturity, string strEntity)
 		{
-			oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
+			// An accessor already set (with its transaction) is kept.
+			if (oConn == null)
+				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.RatesDBName);
 			DataTable dt = new DataTable();
 			IDbDataParameter[] parameteres = new IDbDataParameter[3];
 			try
@@ -1270,11 +1272,8 @@ namespace PelroRio.Services.MarketServices.DB
 				}
 				if (oConn.ExecuteSQL(SQL.ToString(), parameteres))
 				{
-					// Commit and return sit inside the loop, so only ratesDTO[0] is written; later
-					// elements are never processed. An empty array skips the loop and returns true
-					// without executing anything.
-					oConn.CommitTransaction(OnErrorAction.RollBack, true);
-					return true;
+					// Every element is written in turn; the transaction is committed once, after
+					// the loop.
 				}
 				else
 				{
@@ -1282,6 +1281,7 @@ namespace PelroRio.Services.MarketServices.DB
 					return false;
 				}
 			}
+			oConn.CommitTransaction(OnErrorAction.RollBack, true);
 		   }
 			 catch (Exception ex) // IWDONEWKTRACK 1175 
 		   {

@@ -604,18 +604,16 @@ namespace PelroRio.Services.MarketServices.DB
 				strSQL.AppendLine(" upper(CurrencyPairMnemonic) =@I_strCcyPair");
 				strSQL.AppendLine(" AND");
 				strSQL.AppendLine(" ROS_Entity_ID =@I_intROS_Entity_ID");
-				// The existence check includes the freshly computed max+1 id, which no existing
-				// row holds yet, so in practice it matches only rows inserted concurrently.
-				strSQL.AppendLine(" AND OptionID =@msOptionId");
+				strSQL.AppendLine(" AND OptionMaturity =@I_Data_Value");
 				parameters.Add(oDBAccess.GetINParameter("@I_strCcyPair", I_strCcyPair, DbType.String));
 				parameters.Add(oDBAccess.GetINParameter("@I_intROS_Entity_ID", I_intROS_Entity_ID, DbType.String));
-				parameters.Add(oDBAccess.GetINParameter("@msOptionId", strOptionid, DbType.String));
+				parameters.Add(oDBAccess.GetINParameter("@I_Data_Value", I_Data_Value, DbType.String));
 				DataTable dtOptionSpread = oDBAccess.GetDataTable(strSQL.ToString(), parameters.ToArray());
-				parameters = new List<IDbDataParameter>();
-				// When a matching row exists, strSQL still holds the SELECT and parameters is
-				// empty, so the ExecuteSQL call below runs that SELECT text with no parameters.
+				// When a matching row exists, strSQL still holds the SELECT and parameters its
+				// parameters, so the ExecuteSQL call below runs that SELECT again and inserts nothing.
 				if (dtOptionSpread.Rows.Count <= 0)
 				{
+					parameters = new List<IDbDataParameter>();
 					strSQL = new System.Text.StringBuilder();
 					strSQL.AppendLine("INSERT INTO " + PELRORIO_DBN.Instance().RatesDBName + "..RateSet_OptionSpread (");
 					strSQL.AppendLine(" ROS_Entity_ID");

@@ -836,7 +836,7 @@ namespace PelroRio.Services.MarketServices.DB
             Boolean blnStatus = false;
             try
             {
-                IDbDataParameter[] dbParam = new IDbDataParameter[5];
+                IDbDataParameter[] dbParam = new IDbDataParameter[6];
                
                 if (oConn == null)
                 {
@@ -870,10 +870,9 @@ namespace PelroRio.Services.MarketServices.DB
                      }
                     else
                      {
-                         // Cnt is turned into a string and "1" is appended as text, not added, so
-                         // a stored maximum of 7 gives "71", not "8". With no log rows yet, or a
+                         // One above the stored maximum: 7 gives 8. With no log rows yet, or a
                          // maximum of 0, the sequence starts at "1".
-                         strSequence_id =Convert.ToString(dtCnt.Rows[0]["Cnt"]) + 1.ToString();
+                         strSequence_id = (Convert.ToInt64(dtCnt.Rows[0]["Cnt"]) + 1).ToString();
 
                      }
                 }
@@ -894,8 +893,8 @@ namespace PelroRio.Services.MarketServices.DB
                     insertUpdateFlag = "U";
                     strOldNewFlag = "N";
                     // "UN" rows take one less than the computed sequence so that they pair with
-                    // the "UO" row written before the update. With no rows yet this gives 0; with
-                    // a maximum of 7 it gives "71" - 1 = 70.
+                    // the "UO" row written before the update. With no rows yet this gives 0; after
+                    // a "UO" row written as 8 it gives 8.
                     strSequence_id = (Convert.ToInt64(strSequence_id) - 1L).ToString();
                 }
                 else if (Strings.Trim(insertUpdateFlag) == "D")
@@ -924,9 +923,7 @@ namespace PelroRio.Services.MarketServices.DB
 
                 strSQL = strSQL + " YcTenorCode,YCTenorDays, @insertUpdateFlag ,@strOldNewFlag, ";
                 strSQL = strSQL + " @strCurrentHostIPAddress as RYH_audit_ip , ";
-                // The client IP is written into both RYH_audit_ip and RYH_Sequence_id. Because of
-                // this, the sequence computed above never reaches the table.
-                strSQL = strSQL + "@strCurrentHostIPAddress  ,getdate() as Audit_Action_At, @strUserID as Audit_Action_By,YCRateMid ";
+                strSQL = strSQL + "@strSequence_id  ,getdate() as Audit_Action_At, @strUserID as Audit_Action_By,YCRateMid ";
                 strSQL = strSQL + " FROM " + PELRORIO_DBN.Instance().RatesDBName + "..RatesYieldCurve with(nolock) ";
                 strSQL = strSQL + " WHERE ID  = @ID)";
 
@@ -935,6 +932,7 @@ namespace PelroRio.Services.MarketServices.DB
                 dbParam[2] = oConn.GetINParameter("@strCurrentHostIPAddress", strCurrentHostIPAddress, DbType.String);
                 dbParam[3] = oConn.GetINParameter("@strUserID", strUserID, DbType.String);
                 dbParam[4] = oConn.GetINParameter("@ID", ID, DbType.String);
+                dbParam[5] = oConn.GetINParameter("@strSequence_id", strSequence_id, DbType.String);
 
                
 
