@@ -123,6 +123,18 @@ namespace BackEnd.Tests
 
         private const string Cust = "{\"cust_id\":\"C7\",\"ccy\":\"USD\",\"accType\":\"\",\"Note_Master_ID\":\"\"}";
 
+        // The personal settings of an entity are those of its rows only.
+        [Fact]
+        public void GetPersonalSettings_OfAnEntity_AnswersItsRows()
+        {
+            _b.Rows("PersonalSettings", "Login,Book,BookID,PS_Entity_Id", "ops,Gov,B9,1", "ops,Corp,B8,2");
+
+            string body = Post("GetPersonalSettings", "{\"strdcdqen\":\"BOND\",\"strloginid\":\"ops\",\"strentityid\":\"1\"}");
+            Assert.Contains("BookID>B9<", body);
+            Assert.DoesNotContain("B8", body);
+            Assert.Contains("@strentityid=1", _b.SqlOutput);
+        }
+
         [Fact]
         public void CustomerLookups_AnswerTheNameOfTheIdAndTheIdOfTheName()
         {
@@ -323,6 +335,23 @@ namespace BackEnd.Tests
 
             Assert.Contains(">D7<", Post("Save_Order", SaveOrder("Y")));
             Assert.Contains("NH_Product_Name= \"AT&amp;T 2030\"", _b.SqlOutput);
+        }
+
+        // A new order has all its shares pending (10 shares for a nominal of 1,000), as it has all its nominal: secondary and
+        // primary, one order and bulk.
+        [Theory]
+        [InlineData("Save_Order", "USP_MultiProductOrderEntry_Save", "O_strOrderID,O_errOut", "Secondary", "")]
+        [InlineData("Save_Order", "USP_MultiProductOrderEntry_Save", "O_strOrderID,O_errOut", "Primary", "")]
+        [InlineData("Save_Order_Bulk", "USP_MultiProductOrderEntry_Save_Bulk", "O_strOrderIDBulk,O_errOut", "Secondary", ",\"objStaicBulk\":[]")]
+        [InlineData("Save_Order_Bulk", "USP_MultiProductOrderEntry_Save_Bulk", "O_strOrderIDBulk,O_errOut", "Primary", ",\"objStaicBulk\":[]")]
+        public void SaveOrder_LeavesAllTheSharesPending(string operation, string procedure, string header, string orderType, string more)
+        {
+            _b.Rows(procedure, header, "R42,");
+
+            Assert.Contains(">R42<", Post(operation, SaveOrder("N").Replace("Secondary", orderType).TrimEnd('}') + more + "}"));
+            string sql = _b.SqlOutput;
+            Assert.Contains("NominalAmt_Pending=\"1000\"", sql);
+            Assert.Contains("NoOfShares_Pending =\"10\"", sql);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using PelroRio.SVCLib.Core.Cryptography;
 using PelroRio.SVCLib.Core.Util;
 using Xunit;
 
@@ -1350,6 +1351,33 @@ namespace BackEnd.Tests
                 File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<EnableMultiEntity>YES</EnableMultiEntity></BackEnd>"));
                 PELRORIO_INI_READER.Instance().Dispose();
                 test();
+            }
+            finally
+            {
+                File.WriteAllText(ini, shipped);
+                PELRORIO_INI_READER.Instance().Dispose();
+            }
+        }
+
+        // With the INI's Backend/HashAlgorithmForApplicationUserPassword at PBKDF2 (the MSDN key method's password saves), the
+        // user's password is encrypted with a key derived by PBKDF2 from a salt kept in the hash store under the user's login.
+        // The INI is read once a process: this sets it in the file that the reader reads and puts the file back after.
+        [Fact]
+        public void ApplicationUserPassword_WithPBKDF2Hashing_IsEncryptedWithTheSaltKeptInTheHashStore()
+        {
+            string ini = PELRORIO_INI_READER.Instance().FINIQINIPATH, shipped = File.ReadAllText(ini);
+            try
+            {
+                File.WriteAllText(ini, shipped.Replace("</BackEnd>", "<HashAlgorithmForApplicationUserPassword>PBKDF2</HashAlgorithmForApplicationUserPassword></BackEnd>"));
+                PELRORIO_INI_READER.Instance().Dispose();
+                int from = _b.SqlOutput.Length;
+
+                string cipher = new PELRORIO_ED_PROCESSOR(PELRORIO_CRYPARAM_FACTORY.CreateKVPairObject("jdoe", "Rowan73", PelroRioCyptoContext.ApplicationUserPassword,
+                    PelroRioHashParamStoreAction.SaveToStore)).Get_Encrypted_Val();
+
+                Assert.NotEqual("", cipher);
+                Assert.Contains("HashKeyParamStore", OwnSql(from));
+                Assert.Contains("@HKPS_KEY_TYPE=ApplicationUserPassword", OwnSql(from));
             }
             finally
             {

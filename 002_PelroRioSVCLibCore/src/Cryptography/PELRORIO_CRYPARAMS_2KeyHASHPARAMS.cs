@@ -157,9 +157,9 @@ namespace PelroRio.SVCLib.Core.Cryptography
             PELRORIO_CRYPARAMS_BASE Ret;
             try
             {
-                switch (EncyptionContext)
+                switch (CP.PasswordHashAlgorithm)
                 {
-                    case PelroRioCyptoContext.PBKDF2: // Password Based Key Derivative Function
+                    case CryptoHashAlgorithm.PBKDF2: // Password Based Key Derivative Function
                         Ret = new PELRORIO_HASH_PARAMS_PBKDF2(CP, EncyptionContext, HashParamAction);
                         break;
                     default:

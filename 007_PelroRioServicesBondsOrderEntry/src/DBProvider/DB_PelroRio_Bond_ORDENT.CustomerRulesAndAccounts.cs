@@ -73,10 +73,9 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 // FaultException.
                 if (strentityid.Trim() != "")
                 {
-                    // This appends a second WHERE clause after the first one, and the parameter
-                    // goes into slot 2 of the three-slot array. That slot stays null when the
-                    // entity is blank.
-                    SQL.AppendLine("  WHERE ObjectName LIKE @strentityid");
+                    // This adds the entity to the WHERE above, and the parameter goes into slot 2
+                    // of the three-slot array. That slot stays null when the entity is blank.
+                    SQL.AppendLine("  AND PS.PS_Entity_Id = @strentityid");
                     sqlparamarr[2] = oConn.GetINParameter("@strentityid", strentityid, DbType.String);
                 }
 

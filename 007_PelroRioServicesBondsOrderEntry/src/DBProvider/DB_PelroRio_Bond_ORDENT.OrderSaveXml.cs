@@ -52,7 +52,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 sbSaveorder.Append(" Note_Type = \"" + EscapeAttr(objSaveXML.Note_Type) + "\"");
                 sbSaveorder.Append(" Filled_Status = \"OPEN\"");
                 sbSaveorder.Append(" NominalAmt_Pending=\"" + (Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "").ToString())).ToString() + "\"");
-                sbSaveorder.Append(" NoOfShares_Pending =\"" + (Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "").ToString())).ToString() + "\"");
+                sbSaveorder.Append(" NoOfShares_Pending =\"" + (Convert.ToDouble(objSaveXML.No_Of_Shares.Replace(",", "").ToString())).ToString() + "\"");
                 sbSaveorder.Append(" Soft_Margin =\"0\"");
                 sbSaveorder.Append(" Hard_Margin =\"" + (Convert.ToDouble(objSaveXML.Hard_Margin.Replace(",", "").ToString())).ToString() + "\"");
                 sbSaveorder.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");

@@ -48,7 +48,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 XML.Append(" Note_Type = \""+ EscapeAttr(objSaveXML.Note_Type) + "\"");
                 XML.Append(" Filled_Status = \"OPEN\"");
                 XML.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
-                XML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
+                XML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.No_Of_Shares.Replace(",", "")).ToString() + "\"");
                 XML.Append(" Soft_Margin =\"0\"");
                 XML.Append(" Hard_Margin =\"" + Convert.ToDouble(objSaveXML.Hard_Margin.Replace(",", "")).ToString() + "\"");
                 XML.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");

@@ -48,7 +48,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 strXML.Append(" Note_Type = \"" + EscapeAttr(objSaveXML.Note_Type) + "\"");
                 strXML.Append(" Filled_Status = \"OPEN\"");
                 strXML.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
-                strXML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")).ToString() + "\"");
+                strXML.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.No_Of_Shares.Replace(",", "")).ToString() + "\"");
                 strXML.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");
                 strXML.Append(" Created_At = \"" + PelroRio.NDLib.Core.Com.Core_Date.PelroRioCurrentDateTime() + "\"");
                 strXML.Append(" Remark = \"" + EscapeAttr(PelroRio.NDLib.Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");

@@ -48,7 +48,7 @@ namespace PelroRio.Services.Bonds.OrderEntry.DBProvider
                 }
 
                 strBuilder.Append(" NominalAmt_Pending=\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")) + "\"");
-                strBuilder.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.Nominal_Amount.Replace(",", "")) + "\"");
+                strBuilder.Append(" NoOfShares_Pending =\"" + Convert.ToDouble(objSaveXML.No_Of_Shares.Replace(",", "")) + "\"");
                 strBuilder.Append(" Created_By = \"" + EscapeAttr(objSaveXML.Created_By) + "\"");
                 strBuilder.Append(" Created_At = \"" + Core.Com.Core_Date.PelroRioCurrentDateTime() + "\"");
                 strBuilder.Append(" Remark = \"" + EscapeAttr(Core.Com.Core_String.gFixSQLString(objSaveXML.Remark)) + "\"");
