@@ -190,10 +190,11 @@ namespace BackEnd.Tests
             Assert.Contains("AND UPPER(SICurrency) IN (UPPER(@I_strCurrency), 'DEFAULT')", sql);
         }
 
-        /// <summary>Fill_AC_Lookup_Drop_Down, Get_AC_Type_Info and Get_Their_AcCode read the event's account types from ACTypeDefinition (the deal's entity when multi-entity).</summary>
+        /// <summary>Fill_AC_Lookup_Drop_Down, Get_AC_Type_Info and Get_Their_AcCode read the event's account types from ACTypeDefinition (the deal's entity when multi-entity), where that table exists.</summary>
         [Fact]
         public void AccountTypeLookups_AnswerFromTheEventsAccountTypes()
         {
+            _b.Rows("sysobjects", "name,xtype", "ACTypeDefinition,U");
             _b.Rows("ACTypeDefinition", "AC_Type_ID,Entity_ID,AC_Type_Code,Our_Code,Our_SubCode,Export_Code,Visibility_Map,ActiveYN", "1,2,CA,OC1,S1,001,YYYYYY,Y", "2,2,FD,OC2,S2,002,YYYYYY,Y");
             string ids = "<g_EntityId>1</g_EntityId><g_DealEntityIdForSI>2</g_DealEntityIdForSI><g_EnableMultiEntity>Y</g_EnableMultiEntity>";
 

@@ -174,6 +174,32 @@ namespace BackEnd.Tests
             _b.Settings();
         }
 
+        [Fact]
+        public void CustomerDetails_THKCUS_Rpt_TheOlderQueryReadsTheAskedInsertsAndTheDeletesOfTheUser()
+        {
+            _b.Settings("EnablebackwordCompatibilityForAUDTRL,Yes,7,N");
+            Call("CustomerDetails_THKCUS_Rpt", Customer("ALL", "1", true, false, false));
+            string inserts = Line("CUSTOMERDETAILS_LOG CD_N");
+            Assert.Contains("CD_N.IUDType = 'I' AND CD_N.Old_New_Flag = 'N'", inserts);
+            Assert.DoesNotMatch(@"AND\s+AND", inserts);
+
+            Call("CustomerDetails_THKCUS_Rpt", Customer("bob", "1", true, true, false));
+            string both = Line("CD_O.IUDType = 'D'");
+            Assert.Contains("CD_N.IUDType = 'I'", both);
+            Assert.Contains("AND CD_O.AuditActionBy = @strLoginID", both);
+            _b.Settings();
+        }
+
+        [Fact]
+        public void CustomerDetails_THKCUS_Rpt_WithABranchFiltersTheUserAndTheDeletesDateInTheSameWhere()
+        {
+            Call("CustomerDetails_THKCUS_Rpt", Customer("bob", "1", false, true, false, "", "HK"));
+            string deletes = Line("CD_O.IUDType = 'D'");
+            string outer = deletes.Substring(deletes.LastIndexOf(") CLOG"));
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(outer, @"(?i)\bwhere\b"));
+            Assert.Contains("LEFT(ISNULL(NULLIF(Audit_Action_At_N,''),Audit_Action_At_O),11)", outer);
+        }
+
         private static string Profile(bool actionType, bool ins, bool oldU, bool newU, bool update)
         {
             return "<filter>1</filter><I_Type>T</I_Type><I_lngEntity>7</I_lngEntity><I_strLogin>ops</I_strLogin><I_From_Date>2026-03-01</I_From_Date><I_To_Date>2026-03-31</I_To_Date>"

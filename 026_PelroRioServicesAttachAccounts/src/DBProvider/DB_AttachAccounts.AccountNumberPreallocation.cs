@@ -665,7 +665,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                 
                 StringBuilder strSB;
 
-                if (oDBA.IsTableExists("ACTypeDefinition"))
+                if (!oDBA.IsTableExists("ACTypeDefinition"))
                 {
                     return null;
                 }

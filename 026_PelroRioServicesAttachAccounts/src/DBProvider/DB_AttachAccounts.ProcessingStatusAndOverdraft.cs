@@ -65,9 +65,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     { l_sb_Update_Value.AppendLine(" ,Entered_By = '" + Get_SQL_Safe_Value(I_User) + "'"); }
                 }
 
-                // The flag tested here and the columns written below do not share a name. Keep
-                // each flag with the columns it already drives when editing these blocks.
-                if (I_Udt_PS_Dates.Amended_At)
+                if (I_Udt_PS_Dates.Completed_At)
                 {
                     if (l_sb_Update_Value.ToString().Trim().Length > 0)
                     { l_sb_Update_Value.AppendLine(" ,"); }
@@ -78,7 +76,7 @@ namespace PelroRio.Services.AttachAccounts.DBProvider
                     { l_sb_Update_Value.AppendLine(" ,Completed_By = '" + Get_SQL_Safe_Value(I_User) + "'"); }
                 }
 
-                if (I_Udt_PS_Dates.Completed_At)
+                if (I_Udt_PS_Dates.Amended_At)
                 {
                     if (l_sb_Update_Value.ToString().Trim().Length > 0)
                     { l_sb_Update_Value.AppendLine(" ,"); }

@@ -126,7 +126,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                     strInsert.AppendLine(" AND ");
                     // The entity id is a long, so its decimal text is placed in the SQL directly
                     // and compared with Customer_Entity_Id as a string.
-                    strInsert.AppendLine(" CD_N.Customer_Entity_Id =  '" + I_lngEntity.ToString() + "'    AND ");
+                    strInsert.AppendLine(" CD_N.Customer_Entity_Id =  '" + I_lngEntity.ToString() + "'    ");
 
 
 
@@ -137,7 +137,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                     {
                         if (filter == "1")
                         {
-                            strInsert.AppendLine(" CD_N.AuditActionBy =  @strLoginID    ");
+                            strInsert.AppendLine(" AND CD_N.AuditActionBy =  @strLoginID    ");
                         }
                         else
                         {
@@ -184,11 +184,11 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                     {
                         if (filter == "1")
                         {
-                            strDelete.AppendLine("ND CD_N.AuditActionBy = @strLoginID   ");
+                            strDelete.AppendLine(" AND CD_O.AuditActionBy = @strLoginID   ");
                         }
                         else
                         {
-                            strDelete.AppendLine(" AND CD_N.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= @strLoginID  )");
+                            strDelete.AppendLine(" AND CD_O.AuditActionBy in(select l_id from " + PELRORIO_DBN.Instance().CommonDBName + "..login where U_id= @strLoginID  )");
                         }
                     }
 
@@ -269,11 +269,11 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                     strUpdate_Old.AppendLine(" ) CLOG Order By CustomerId ,SequenceID,AuditId_O");
                     strSQL.AppendLine("SELECT * FROM (");
 
-                    if (I_blnUpdateNewFlag && I_blnDeleteFlag && !blnOldNew_Status)
+                    if (I_blnInsertFlag && I_blnDeleteFlag && !blnOldNew_Status)
                     {
-                        strSQL.AppendLine(" " + strInsert + " UNION  strDelete " + strUpdate_Old);
+                        strSQL.AppendLine(" " + strInsert + " UNION " + strDelete + strUpdate_Old);
                     }
-                    else if (I_blnUpdateNewFlag && blnOldNew_Status)
+                    else if (I_blnInsertFlag && blnOldNew_Status)
                     {
                         strSQL.AppendLine(" " + strInsert + " UNION " + strUpdate + strUpdate_Old);
                     }
@@ -281,7 +281,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                     {
                         strSQL.AppendLine(" " + strDelete + " UNION " + strUpdate + strUpdate_Old);
                     }
-                    else if (I_blnUpdateNewFlag)
+                    else if (I_blnInsertFlag)
                     {
                         strSQL = new StringBuilder();
                         strSQL.AppendLine("SELECT * FROM (");
@@ -300,7 +300,7 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                         strSQL.AppendLine(" " + strUpdate + strUpdate_Old);
                     }
 
-                    if (blnOldNew_Status && I_blnDeleteFlag && I_blnUpdateNewFlag)
+                    if (blnOldNew_Status && I_blnDeleteFlag && I_blnInsertFlag)
                     {
                         strSQL = new StringBuilder();
                         strSQL.AppendLine("SELECT * FROM (");
@@ -845,13 +845,12 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                             // This filter runs on the outer derived table. The first 11 characters
                             // of Audit_Action_At_N, "dd-mon-yyyy", are turned back into a date and
                             // compared with the parameters read in style 106. Delete rows carry ''
-                            // in Audit_Action_At_N, and '' converts to the base date, so those
-                            // rows only pass when that date falls inside the range.
-                            strUpdate_Old.AppendLine(" ) CLOG WHERE CONVERT(SMALLDATETIME,LEFT(Audit_Action_At_N,11)) BETWEEN CONVERT(smalldatetime, @FromDate ,106) AND CONVERT(smalldatetime, @ToDate ,106) ");
+                            // in Audit_Action_At_N, so their Audit_Action_At_O is read instead.
+                            strUpdate_Old.AppendLine(" ) CLOG WHERE CONVERT(SMALLDATETIME,LEFT(ISNULL(NULLIF(Audit_Action_At_N,''),Audit_Action_At_O),11)) BETWEEN CONVERT(smalldatetime, @FromDate ,106) AND CONVERT(smalldatetime, @ToDate ,106) ");
                         }
                         else
                         {
-                            strUpdate_Old.AppendLine(" ) CLOG WHERE CONVERT(SMALLDATETIME,LEFT(Audit_Action_At_N,11)) BETWEEN CONVERT(smalldatetime, @FromDate ,106) AND CONVERT(smalldatetime, @ToDate ,106) ");
+                            strUpdate_Old.AppendLine(" ) CLOG WHERE CONVERT(SMALLDATETIME,LEFT(ISNULL(NULLIF(Audit_Action_At_N,''),Audit_Action_At_O),11)) BETWEEN CONVERT(smalldatetime, @FromDate ,106) AND CONVERT(smalldatetime, @ToDate ,106) ");
                         }
                     }
                     else
@@ -863,8 +862,8 @@ namespace PelroRio.Services.AuditTrail.DB_DataProvider
                     {
                         // On the outer query, a row matches when the user made either side of the
                         // change.
-                        strUpdate_Old.AppendLine(" where clog.audit_action_by_N=  @strLoginID   ");
-                        strUpdate_Old.AppendLine(" OR clog.audit_action_by_O=  @strLoginID   ");
+                        strUpdate_Old.AppendLine((string.IsNullOrEmpty(strBranchName) ? " where" : " AND (") + " clog.audit_action_by_N=  @strLoginID   ");
+                        strUpdate_Old.AppendLine(" OR clog.audit_action_by_O=  @strLoginID   " + (string.IsNullOrEmpty(strBranchName) ? "" : ")"));
                     }
                     // The order is by new account number, then customer, sequence and old audit
                     // id. Because NULLs sort first in SQL Server, delete rows, which have no new
