@@ -652,6 +652,30 @@ namespace BackEnd.Tests
             Assert.DoesNotContain("INSERT INTO", _b.SqlOutput);
         }
 
+        // An update of a maturity, notional or delta band names the band by its ID within the entity, as the delete and the reads do,
+        // so another entity's band of that ID stays as it is.
+        [Fact]
+        public void MaturityBand_Insert_Update_ALL_Band_Data_UpdatesTheBandOfTheEntity()
+        {
+            _b.Rows("BandNotional_Log", "AuditID:int", "9");
+            _b.Rows("BandDelta_Log", "AuditID:int", "9");
+
+            foreach (string mode in new[] { "BandMaturity", "BandNotional", "BandDelta" })
+            {
+                string body = Call("MaturityBand", "IMaturityBand", "Insert_Update_ALL_Band_Data",
+                    "<oBand_Parameter " + Bands + "><a:Band_Parameter><a:BandCode>M4</a:BandCode><a:LowerBound>1</a:LowerBound><a:UpperBound>2</a:UpperBound>"
+                    + "<a:DenominationDelta>USD</a:DenominationDelta><a:ID>14</a:ID><a:DenominationCcy>USD</a:DenominationCcy></a:Band_Parameter></oBand_Parameter>"
+                    + "<BandMode>" + mode + "</BandMode><strI_Band_Entity>5</strI_Band_Entity><strUseProductBasedMaturityTier>N</strUseProductBasedMaturityTier>"
+                    + "<strProduct>FXO</strProduct><strUseProductBasedNotionalTier>N</strUseProductBasedNotionalTier>");
+
+                Assert.Contains("Insert_Update_ALL_Band_DataResult>true<", body);
+            }
+            string sql = _b.SqlOutput;
+            Assert.Contains("Product_code=@ProductCode WHERE ID=@ID AND BM_Entity_Id=@EntityID", sql);
+            Assert.Contains("Product_code=@ProductCode  WHERE ID= @ID AND BN_Entity_Id=@EntityID", sql);
+            Assert.Contains("Product_code=@ProductCode  WHERE ID= @ID AND BD_Entity_Id=@EntityID", sql);
+        }
+
         [Fact]
         public void MaturityBand_Delete_Band_Data_DeletesTheBandOfTheEntityAndLogsItsOldValues()
         {

@@ -4057,6 +4057,29 @@ namespace BackEnd.Tests
             Assert.Contains("..RM_Group_Details WHERE RM_Key = @RM_Key @RM_Key=K1", sql);
         }
 
+        // Under the audit of automatic mappings the delete's trail reads the customer and login mappings by the group and RM
+        // names: a name with an apostrophe goes in doubled, so the reads and the delete go on.
+        [Fact]
+        public void DeleteRMGroup_AuditsTheMappingsOfANameWithAnApostrophe()
+        {
+            _b.Settings("InsertAuditTrailForAutoLRCMapping,Y,4,");
+            var (status, body) = Soap("PelroRio_Dealer", "IPelroRio_Dealer", "DeleteRMGroup", "<I_blnDeleteGroup>false</I_blnDeleteGroup><I_udtRMGroup_Delete " + Rg + "><a:RM_Group>"
+                + "<a:RM_Group_Key></a:RM_Group_Key><a:RM_Group_Name>Team O'Hara</a:RM_Group_Name><a:RM_Key>K1</a:RM_Key><a:Rel_Manager_Name>Jo D'Souza</a:Rel_Manager_Name></a:RM_Group></I_udtRMGroup_Delete>"
+                + "<I_strParentKey>G1</I_strParentKey><I_EntityId>4</I_EntityId><O_strMainRMGroupYN></O_strMainRMGroupYN><EnableMainRMGroupHistory>N</EnableMainRMGroupHistory>");
+            var (groupStatus, groupBody) = Mapping("Delete_RM_Group", "<I_blnDeleteGroup>true</I_blnDeleteGroup><I_strRMGroupKeys>G1</I_strRMGroupKeys><I_strRMKey></I_strRMKey><I_strGroupName>Team O'Hara</I_strGroupName>"
+                + "<I_strRMName></I_strRMName><I_strParentKey></I_strParentKey><I_EntityId>4</I_EntityId><O_strMainRMGroupYN></O_strMainRMGroupYN><EnableMainRMGroupHistory>N</EnableMainRMGroupHistory><strAPUser>OPS</strAPUser><strIPAddress>127.0.0.1</strIPAddress>");
+            _b.Settings();
+
+            Assert.True(200 == (int)status, body);
+            Assert.Contains("DeleteRMGroupResult>true<", body);
+            Assert.True(200 == (int)groupStatus, groupBody);
+            Assert.Contains("Delete_RM_GroupResult>true<", groupBody);
+            string sql = _b.SqlOutput;
+            Assert.Contains("WHERE RM_Group_Name='Team O''Hara' AND LTRIM(RTRIM(Rel_manager_Name))='Jo D''Souza'", sql);
+            Assert.Contains("WHERE RM_Group_Key='G1' AND LTRIM(RTRIM(Rel_Manager_Name))='Jo D''Souza'", sql);
+            Assert.Contains("RM_Customer_Group_Map  WITH (NOLOCK)  WHERE RM_Group_Name='Team O''Hara'", sql);
+        }
+
         private const string Rg = "xmlns:a=\"http://schemas.datacontract.org/2004/07/PelroRio.DataContracts.Static\"";
 
         [Fact]

@@ -724,11 +724,11 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                         {
                             
                             case PelroRio_Options.Insert_Update.Update:
-                                // The update is keyed on ID alone. Entity and product are
+                                // The update is keyed on ID within the entity. Product is
                                 // overwritten from the request.
                                 strSQl.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..BandMaturity  " + DB_Com_Methods.WRLC() + " SET BandCode=@BandCode");
                                 strSQl.AppendLine(",BandDescription=@BandDescription,LowerBound=@LowerBound,UpperBound=@UpperBound");
-                                strSQl.AppendLine(",DenominationMat=@DenominationMat, ProductCcy=@ProductCcy,Product_code=@ProductCode WHERE ID=@ID");
+                                strSQl.AppendLine(",DenominationMat=@DenominationMat, ProductCcy=@ProductCcy,Product_code=@ProductCode WHERE ID=@ID AND BM_Entity_Id=@EntityID");
 
 
 
@@ -883,10 +883,10 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                             case PelroRio_Options.Insert_Update.Update:
 
 
-                                // The notional update is also keyed on ID alone.
+                                // The notional update is also keyed on ID within the entity.
                                 strSQl.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..BandNotional " + DB_Com_Methods.WRLC() + " SET ");
                                 strSQl.AppendLine(" BandCode =@BandCode, BandDescription = @BandDescription, LowerBound=@LowerBound , UpperBound=@UpperBound");
-                                strSQl.AppendLine(", DenominationCcy= @DenominationCcy ,ProductCcy=@BNProductCcy,Product_code=@ProductCode  WHERE ID= @ID");
+                                strSQl.AppendLine(", DenominationCcy= @DenominationCcy ,ProductCcy=@BNProductCcy,Product_code=@ProductCode  WHERE ID= @ID AND BN_Entity_Id=@EntityID");
 
 
                                 if (oConn.ExecuteSQL(strSQl.ToString(), oParams))
@@ -1045,10 +1045,10 @@ namespace PelroRio.Services.DB_Provider.DB_MaturityBand
                             case PelroRio_Options.Insert_Update.Update:
 
                                 // The delta update sets ProductCcyPair from the pair and is keyed
-                                // on ID alone.
+                                // on ID within the entity.
                                 strSQl.AppendLine("UPDATE " + PELRORIO_DBN.Instance().DCDDBName + "..BandDelta " + DB_Com_Methods.WRLC() + " SET ");
                                 strSQl.AppendLine(" BandCode =@BandCode, BandDescription = @BandDescription, LowerBound=@LowerBound , UpperBound=@UpperBound");
-                                strSQl.AppendLine(", DenominationDelta= @DenominationDelta ,ProductCcyPair=@BNProductCcy,Product_code=@ProductCode  WHERE ID= @ID");
+                                strSQl.AppendLine(", DenominationDelta= @DenominationDelta ,ProductCcyPair=@BNProductCcy,Product_code=@ProductCode  WHERE ID= @ID AND BD_Entity_Id=@EntityID");
 
 
                                 if (oConn.ExecuteSQL(strSQl.ToString(), oParams))

@@ -55,9 +55,9 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
 
                 if (I_strRMKey != "")
                 {
-                    strSQLQueryRMDetails = " SELECT * FROM RM_Group_Details RGD,RM_Group_Master RGM WHERE RM_Key = '" + I_strRMKey + "' AND RGD.RM_Group_Key = RGM.RM_Group_Key";
-                    strSQLQueryRMCus = " SELECT * FROM RM_Customer_Group_Map WHERE RM_Group_Name='" + I_strGroupName + "' AND LTRIM(RTRIM(Rel_manager_Name))='" + I_strRMName + "'";
-                    strSQLQueryLoRMMap = " SELECT * FROM Login_RM_Map WHERE RM_Group_Key='" + I_strParentKey + "' AND LTRIM(RTRIM(Rel_Manager_Name))='" + I_strRMName + "'";
+                    strSQLQueryRMDetails = " SELECT * FROM RM_Group_Details RGD,RM_Group_Master RGM WHERE RM_Key = '" + Core_String.gFixSQLString(I_strRMKey) + "' AND RGD.RM_Group_Key = RGM.RM_Group_Key";
+                    strSQLQueryRMCus = " SELECT * FROM RM_Customer_Group_Map WHERE RM_Group_Name='" + Core_String.gFixSQLString(I_strGroupName) + "' AND LTRIM(RTRIM(Rel_manager_Name))='" + Core_String.gFixSQLString(I_strRMName) + "'";
+                    strSQLQueryLoRMMap = " SELECT * FROM Login_RM_Map WHERE RM_Group_Key='" + Core_String.gFixSQLString(I_strParentKey) + "' AND LTRIM(RTRIM(Rel_Manager_Name))='" + Core_String.gFixSQLString(I_strRMName) + "'";
                 }
 
                 if (I_strRMGroupKeys != "")
@@ -81,7 +81,7 @@ namespace PelroRio.Services.DB_Provider.DB_PelroRio_Mapping
                                              " WHERE RGD.RM_Group_Key IN('" + I_strRMGroupKeys + "') AND RGD.RM_Group_Key = RGM.RM_Group_Key";
 
                     strSQLQueryRMCus = " SELECT * FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map " + DB_Com_Methods.WNLC() +
-                                        " WHERE RM_Group_Name='" + I_strGroupName + "'";
+                                        " WHERE RM_Group_Name='" + Core_String.gFixSQLString(I_strGroupName) + "'";
 
                     strSQLQueryLoRMMap = " SELECT * FROM " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map " + DB_Com_Methods.WNLC() +
                     " WHERE RM_Group_Key IN('" + I_strRMGroupKeys + "')";
