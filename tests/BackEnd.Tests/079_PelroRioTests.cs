@@ -690,6 +690,24 @@ namespace BackEnd.Tests
             Assert.Contains("@I_strSettingName=USEX @I_EntityId=4", sql);
         }
 
+        // Each variable that the query reads is sent: the mapped RMs' dealers of the entity (read as @I_EntityID, sent as @EntityID),
+        // the main RM's mapping checked on deal entry (@I_EntityID, not sent), the multi-period multi-leg tax (@MaturityDate, sent as @sMaturityDate).
+        [Theory]
+        [InlineData("FillCustomerControlMapRM", "<I_RMID>9</I_RMID><I_EntityID>4</I_EntityID><I_blnLoadAllMappedRMCustomer>true</I_blnLoadAllMappedRMCustomer><I_UserID>u1</I_UserID>", null)]
+        [InlineData("DB_Get_CustomerMainRM", "<LoginId>u1</LoginId><CustomerId>501</CustomerId><CustomerName>Tan</CustomerName><I_EntityID>4</I_EntityID>", "ValidateMainRMRCMappingOnDealEntry")]
+        [InlineData("DB_Get_Multileg_Total_Tax_Rate", "<TaxType>GST</TaxType><sMaturityDate>2026-06-10</sMaturityDate><I_EntityID>4</I_EntityID>", "DCDMOD_EnableMultiPeriodTaxSetup")]
+        public void StaticQueries_SendEachVariableTheyRead(string operation, string body, string setting)
+        {
+            _b.Settings(setting == null ? new string[0] : new[] { setting + ",Y,4,N" });
+
+            Static(operation, body);
+
+            string line = _b.SqlOutput.Split('\n').Last(l => l.StartsWith("SQL "));
+            string sql = line.Substring(0, line.IndexOf(" => "));
+            foreach (System.Text.RegularExpressions.Match read in System.Text.RegularExpressions.Regex.Matches(sql, @"@\w+(?![\w=])"))
+                Assert.Contains(read.Value + "=", sql, StringComparison.OrdinalIgnoreCase);
+        }
+
         // The query's columns are Language_Name and Language_Id, the contract's members LanguageName and LanguageId.
         [Fact]
         public void DB_Get_Language_AnswersTheLanguagesUnderTheContractsNames()

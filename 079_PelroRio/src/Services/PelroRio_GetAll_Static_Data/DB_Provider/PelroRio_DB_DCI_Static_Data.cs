@@ -950,7 +950,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                     SQL.AppendLine("  INNER JOIN " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails (NOLOCK) ");
                     SQL.AppendLine("  ON DealerName=Rel_Manager_Name ");
                     SQL.AppendLine("  WHERE loginID = @I_UserID ");
-                    SQL.AppendLine("  AND Dealer_Entity_Id= @I_EntityID ");
+                    SQL.AppendLine("  AND Dealer_Entity_Id= @EntityID ");
                     SQL.AppendLine("  AND DealerActivationFlag=0 ) ");
                 }
                 else
@@ -963,7 +963,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 SQL.AppendLine("  WHERE cs.misc3=1 ");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMultientity", I_EntityID, ""))
                 {
-                    SQL.AppendLine(" AND cs.cs_entity_id= = @EntityID )");
+                    SQL.AppendLine(" AND cs.cs_entity_id= @EntityID )");
                 }
                 else
                 {
@@ -972,7 +972,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 SQL.AppendLine(" AND C.DisabledFlag = '0'  AND D.Access_Type = 'Y' ");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("EnableMultientity", I_EntityID, ""))
                 {
-                    SQL.AppendLine(" AND C.Customer_Entity_Id = @EntityID ) ");
+                    SQL.AppendLine(" AND C.Customer_Entity_Id = @EntityID ");
                 }
                 // When enabled, only customers with an include ('I') mapping to product code 'DCD'
                 // are kept.
@@ -982,7 +982,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                     SQL.AppendLine("  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Product_Map CPM (NOLOCK) INNER JOIN " + PELRORIO_DBN.Instance().CommonDBName + "..Product_Class PC (NOLOCK) ");
                     SQL.AppendLine("  ON PC.Product_Id = CPM.CP_Product_Id ");
                     SQL.AppendLine("  WHERE PC.Product_Code = 'DCD' ");
-                    SQL.AppendLine("  AND CPM.CP_Include_Exclude = 'I' ) )");
+                    SQL.AppendLine("  AND CPM.CP_Include_Exclude = 'I' )");
                 }
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DCDDEN_SortCustomerBySubEntitySuffix", I_EntityID, ""))
                 {
@@ -1877,7 +1877,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                                 SQL.AppendLine("  WHERE Entity_Id = @I_EntityID AND (Customer_Tax_Residency='Y' OR Customer_Tax_Residency='YES') ");
                                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DCDMOD_EnableMultiPeriodTaxSetup", Int64.Parse(I_EntityID), ""))
                                 {
-                                    SQL.AppendLine("  AND CONVERT(DATETIME, Misc4) <= CONVERT(DATETIME,@MaturityDate) AND CONVERT(DATETIME, Misc5) >= CONVERT(DATETIME,@MaturityDate ");
+                                    SQL.AppendLine("  AND CONVERT(DATETIME, Misc4) <= CONVERT(DATETIME,@MaturityDate) AND CONVERT(DATETIME, Misc5) >= CONVERT(DATETIME,@MaturityDate) ");
                                 }
                             }
                             else
@@ -1888,10 +1888,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                                 SQL.AppendLine("  Tax_Underlined_Type, Customer_Tax_Residency, Tax_Threshold, ");
                                 SQL.AppendLine("  Misc1 Multi_Leg, Misc2 Rounding_Method ");
                                 SQL.AppendLine("  FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Tax_Master with (nolock) ");
-                                SQL.AppendLine("  WHERE Entity_Id = = @I_EntityID  AND (Customer_Tax_Residency <> 'Y' AND Customer_Tax_Residency <> 'YES') ");
+                                SQL.AppendLine("  WHERE Entity_Id = @I_EntityID  AND (Customer_Tax_Residency <> 'Y' AND Customer_Tax_Residency <> 'YES') ");
                                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DCDMOD_EnableMultiPeriodTaxSetup", Int64.Parse(I_EntityID), ""))
                                 {
-                                    SQL.AppendLine("  AND CONVERT(DATETIME, Misc4) <= CONVERT(DATETIME,@MaturityDate) AND CONVERT(DATETIME, Misc5) >= CONVERT(DATETIME,@MaturityDate ");
+                                    SQL.AppendLine("  AND CONVERT(DATETIME, Misc4) <= CONVERT(DATETIME,@MaturityDate) AND CONVERT(DATETIME, Misc5) >= CONVERT(DATETIME,@MaturityDate) ");
                                 }
                             }
 
@@ -1911,8 +1911,8 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                             SQL.AppendLine("  And CTR.CTR_Entity_Id = @I_EntityID ");
                             SQL.AppendLine("   AND ETM.Entity_ID =  @I_EntityID ");
                             SQL.AppendLine("  AND ETM.Tax_Type = CTR.Tax_Type ");
-                            SQL.AppendLine("  AND CONVERT(DATETIME, ETM.Misc4) <= CONVERT(DATETIME,@MaturityDate ");
-                            SQL.AppendLine("  AND CONVERT(DATETIME, ETM.Misc5) >= CONVERT(DATETIME,@MaturityDate ");
+                            SQL.AppendLine("  AND CONVERT(DATETIME, ETM.Misc4) <= CONVERT(DATETIME,@MaturityDate) ");
+                            SQL.AppendLine("  AND CONVERT(DATETIME, ETM.Misc5) >= CONVERT(DATETIME,@MaturityDate) ");
                         }
                         else
                         {
@@ -1921,7 +1921,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                             SQL.AppendLine("  SELECT Tax_Type, Tax_Rate, Tax_Free_Slab_Amt As [Tax_FreeSlab_Amt], Tax_Free_Slab_Ccy As [Tax_FreeSlab_Ccy], ");
                             SQL.AppendLine("  Tax_Underline_Type As [Tax_Underlined_Type], Tax_Threshold, ");
                             SQL.AppendLine("  Misc1 Multi_Leg, Misc2 Rounding_Method ");
-                            SQL.AppendLine("  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Tax_Rates CTR  with (nolock), ");
+                            SQL.AppendLine("  FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Customer_Tax_Rates CTR  with (nolock) ");
                             SQL.AppendLine(" Where CustomerId = @CustomerId  And CTR_Entity_Id = @I_EntityID ");
                         }
 
@@ -1971,15 +1971,15 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 SQL.AppendLine(" SELECT SUM(Tax_Rate) AS Tax_Rate ");
                 SQL.AppendLine(" FROM( ");
                 SQL.AppendLine(" SELECT Tax_Rate ");
-                SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Tax_Master ETM with (nolock) ");
-                SQL.AppendLine(" (SELECT TM_Child_Tax_ID FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Tax_Multileg with (nolock) ");
+                SQL.AppendLine(" FROM " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Tax_Master ETM with (nolock), ");
+                SQL.AppendLine(" (SELECT TM_Child_Tax_ID FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Tax_Multileg with (nolock), ");
                 SQL.AppendLine("  (SELECT TaxID FROM  " + PELRORIO_DBN.Instance().CommonDBName + "..Entity_Tax_Master with (nolock) ");
                 SQL.AppendLine("  WHERE LTRIM(RTRIM(Tax_Type)) = @TaxType ");
                 SQL.AppendLine("  AND Entity_ID = @I_EntityID ");
                 if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("DCDMOD_EnableMultiPeriodTaxSetup", Int64.Parse(I_EntityID), ""))
                 {
                     SQL.AppendLine("  AND CONVERT(DATETIME, Misc4) <= CONVERT(DATETIME, @MaturityDate) ");
-                    SQL.AppendLine("  AND CONVERT(DATETIME, Misc5) >= CONVERT(DATETIME, @MaturityDate) AS TID ");
+                    SQL.AppendLine("  AND CONVERT(DATETIME, Misc5) >= CONVERT(DATETIME, @MaturityDate) ) AS TID ");
                 }
                 else
                 {
@@ -1990,7 +1990,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 SQL.AppendLine("  ) TR ");
 
                 iDbParms[(0)] = oConn.GetINParameter("@TaxType", TaxType, System.Data.DbType.String);
-                iDbParms[(1)] = oConn.GetINParameter("@sMaturityDate", sMaturityDate, System.Data.DbType.String);
+                iDbParms[(1)] = oConn.GetINParameter("@MaturityDate", sMaturityDate, System.Data.DbType.String);
                 iDbParms[(2)] = oConn.GetINParameter("@I_EntityID", I_EntityID, System.Data.DbType.String);
 
                 dt = oConn.GetDataTable(SQL.ToString(), iDbParms);
@@ -2081,7 +2081,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
         /// </summary>
         public System.Data.DataTable DB_Get_CustomerMainRM(string LoginId, string CustomerId, string CustomerName, string I_EntityID)
         {
-            IDbDataParameter[] iDbParms = new IDbDataParameter[(3)];
+            IDbDataParameter[] iDbParms = new IDbDataParameter[(4)];
             try
             {
 
@@ -2136,10 +2136,10 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                     else
                     {
                         SQL.AppendLine("   (SELECT DISTINCT DD.DealerId, RCGM.Rel_Manager_Name, LRM.LoginId ");
-                        SQL.AppendLine("   FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD (NOLLOCK) ");
-                        SQL.AppendLine("   " + PELRORIO_DBN.Instance().DCDDBName + "..DealerMisc DM  (NOLLOCK) ");
-                        SQL.AppendLine("   " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM  (NOLLOCK) ");
-                        SQL.AppendLine("   " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map RCGM  (NOLLOCK) ");
+                        SQL.AppendLine("   FROM " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD (NOLOCK), ");
+                        SQL.AppendLine("   " + PELRORIO_DBN.Instance().DCDDBName + "..DealerMisc DM  (NOLOCK), ");
+                        SQL.AppendLine("   " + PELRORIO_DBN.Instance().DefinitionDBName + "..Login_RM_Map LRM  (NOLOCK), ");
+                        SQL.AppendLine("   " + PELRORIO_DBN.Instance().DefinitionDBName + "..RM_Customer_Group_Map RCGM  (NOLOCK) ");
                         SQL.AppendLine("    WHERE RCGM.Rel_Manager_Name = LRM.Rel_Manager_Name ");
                         if (PELRORIO_ENTITY_CONFIG.Instance().GetBoolConfigValue("StoreIDFieldsInLRCMappingTables", Int64.Parse(I_EntityID), ""))
                         {
@@ -2189,6 +2189,7 @@ namespace PelroRio.Services.PelroRio_GetAll_Static_Data.DB_Provider
                 iDbParms[(0)] = oConn.GetINParameter("@LoginId", LoginId, System.Data.DbType.String);
                 iDbParms[(1)] = oConn.GetINParameter("@CustomerId", CustomerId, System.Data.DbType.String);
                 iDbParms[(2)] = oConn.GetINParameter("@CustomerName", CustomerName, System.Data.DbType.String);
+                iDbParms[(3)] = oConn.GetINParameter("@I_EntityID", I_EntityID, System.Data.DbType.String);
 
                 return oConn.GetDataTable(SQL.ToString(), iDbParms);
             }
