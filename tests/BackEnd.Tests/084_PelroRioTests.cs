@@ -1696,6 +1696,14 @@ namespace BackEnd.Tests
             Assert.Contains("Get_SSI_PAN (@dealno)", sql);
         }
 
+        // A customer's settlement instructions are read by its ID past the 16-bit range, as the other customer lookups take it.
+        [Fact]
+        public void GetSSI_ReadsACustomerIdPastShort()
+        {
+            _b.Rows("SSIDefinition", "SICurrency,AccountNo,Customerid", "USD,004-5,40000");
+            Assert.Contains("AccountNo>004-5<", D("GetSSI", "<CustID>40000</CustID>"));
+        }
+
         // The entity's pairs in COUNTER state come back by their code.
         [Fact]
         public void Check_Entity_System_State_AnswersThePairCodes()
@@ -1973,6 +1981,15 @@ namespace BackEnd.Tests
             Assert.Contains("USP_MoveDiscardedTransactions @CS_dealNo=2600 @login_Id=ann", sql);
             Assert.Contains("@Action_Button_Name=Discard @CS_TokenID=9", sql);
             Assert.Contains("usp_GenerateTransactionNumbers @PRODUCTTYPE=FXPKG @CountOfRecords=1", sql);
+        }
+
+        // The transaction numbers are drawn for the product and count asked for.
+        [Fact]
+        public void GenerateTransactionNumbers_PassesTheProductAndCount()
+        {
+            _b.Rows("usp_GenerateTransactionNumbers", "TransactionNumber:bigint", "1000");
+            Assert.Contains("GenerateTransactionNumbersResult>1001<", D("GenerateTransactionNumbers", "<ProductType>FXSW</ProductType><CountOfRecord>3</CountOfRecord>"));
+            Assert.Contains("usp_GenerateTransactionNumbers @PRODUCTTYPE=FXSW @CountOfRecords=3", _b.SqlOutput);
         }
 
         // The release: a deal released already is refused with its reason; another is released, then audited as RELEASE.

@@ -1181,7 +1181,7 @@ namespace PelroRio.Services.DealEntry.FX
         }
 
 
-        public SSIDetails[] GetSSI(short CustID)
+        public SSIDetails[] GetSSI(long CustID)
         {
             DataTable dt = null;
             try

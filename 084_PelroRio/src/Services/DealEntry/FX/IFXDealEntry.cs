@@ -254,12 +254,8 @@ namespace PelroRio.Services.DealEntry.FX
         [OperationContract]
         ActiveCurrencies[] GetCurrencies();
 
-        /// <summary>
-        /// Customer ID here is a short, while the other customer lookups take Int64, so large
-        /// customer IDs cannot be passed to this call.
-        /// </summary>
         [OperationContract]
-        SSIDetails[] GetSSI(short CustID);
+        SSIDetails[] GetSSI(Int64 CustID);
 
         [OperationContract]
         DealerInterventionRFQData[] GetDealerIntverntionRFQData(string Mode, string Direction, string RFQIDs);

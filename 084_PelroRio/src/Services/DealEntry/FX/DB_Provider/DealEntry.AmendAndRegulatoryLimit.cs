@@ -393,7 +393,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         /// </summary>
         /// <param name="CustID"></param>
         /// <returns></returns>
-        internal DataTable GetSSI(short CustID)
+        internal DataTable GetSSI(long CustID)
         {
             try
             {

@@ -66,8 +66,8 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
 
                 IDbDataParameter[] full_dbparams = new IDbDataParameter[3];
-                full_dbparams[0] = new SqlParameter("@PRODUCTTYPE", "FXPKG");
-                full_dbparams[1] = new SqlParameter("@CountOfRecords", 1);
+                full_dbparams[0] = new SqlParameter("@PRODUCTTYPE", ProductType);
+                full_dbparams[1] = new SqlParameter("@CountOfRecords", CountOfRecord);
                 full_dbparams[2] = new SqlParameter("@TransactionNumber", TransactionNumber);
                 full_dbparams[2].Direction = ParameterDirection.Output;
 
