@@ -239,6 +239,19 @@ namespace BackEnd.Tests
             Assert.Contains("@TableName=FXT @FieldName=Sr_No", sql);
         }
 
+        // A new row's insert (and the note's) names the given fields and takes the given values ("**" stands for a comma).
+        [Fact]
+        public void SqlSaves_InsertsOfNewRows()
+        {
+            Assert.Contains("DB_Insert_DataResult>Success<", Q("DB_Insert_Data", "<strTableName>FXT</strTableName><intTemplateID>12</intTemplateID><P_strUseMetaDataFieldsInExcel>N</P_strUseMetaDataFieldsInExcel>"
+                + "<strFieldsName>Strike,Pairs</strFieldsName><strValues>1.3,'USD**THB'</strValues><btnUpdate>false</btnUpdate><sr_no>0</sr_no>"));
+            Assert.Contains("Insert_Intersection_DataResult>Success<", Q("Insert_Intersection_Data", "<strTableName>FXT</strTableName><intTemplateID>12</intTemplateID><P_strUseMetaDataFieldsInExcel>N</P_strUseMetaDataFieldsInExcel>"
+                + "<strFieldsName>Product_Name,Template_Sr_No</strFieldsName><strValues>'Eta',16</strValues><btnUpdate>false</btnUpdate>"));
+            string sql = _b.SqlOutput;
+            Assert.Matches(@"FXT\(\s*Strike,Pairs\s*\) OUTPUT Inserted.Sr_No\s+VALUES \(1.3,'USD,THB'\)", sql);
+            Assert.Matches(@"note_master\(\s*Product_Name,Template_Sr_No \) VALUES \('Eta',16 \)", sql);
+        }
+
         // A like or dislike of a product already visited updates its likes row and the login's detail row.
         [Fact]
         public void LikeAndDislike_OfAVisitedProduct()
@@ -936,6 +949,17 @@ namespace BackEnd.Tests
 
             Assert.Contains("Days>31<", body);
             Assert.Contains("Days>30<", body);
+        }
+
+        // A period's day count fraction is the fraction of a year it spans, also for a period across the year end (2 Dec 2025 to 2 Jan 2026).
+        [Fact]
+        public void Get_Scheduler_DataTable_gen_GivesTheDayCountFractions()
+        {
+            string Dcf(string from, string to, string convention) => S("Get_Scheduler_DataTable_gen", "<strSchedulede>" + from + ";" + to + ";" + to + ";;;MONTHLY;0;MONTHLY;0;USD;USD;USD;0;0;NNNNNNNNNNN;" + convention + "</strSchedulede>");
+
+            Assert.Contains("DCF>0.086111", Dcf("02-Mar-2026", "02-Apr-2026", "ACT/360"));
+            Assert.Contains("DCF>0.084931", Dcf("02-Dec-2025", "02-Jan-2026", "ACT/ACT"));
+            Assert.Contains("DCF>0.082191", Dcf("02-Dec-2025", "02-Jan-2026", "30/ACT"));
         }
     }
 

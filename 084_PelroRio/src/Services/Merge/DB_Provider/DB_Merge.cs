@@ -303,8 +303,9 @@ namespace PelroRio.Services.Merge.DB_Provider
                     oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
                 }
                 oConn.BeginTransaction(OnErrorAction.DoNothing);
-                // Each branch leaves SQL holding the dealsfx_misc update text. That update runs
-                // with the shared eight parameters set below, after the branch.
+                // Each branch leaves SQL holding the dealsfx_misc update text, or rolls back and
+                // returns false when its dealsfx update fails. That update runs with the shared
+                // eight parameters set below, after the branch.
                 if (!(UpdatedMergeInput.Mode == DealInsertionMode.MERGE))
                 {
                     SQL.AppendLine(" Update ").Append(PELRORIO_DBN.Instance().DCDDBName).Append("..dealsfx ").AppendLine(DB_Com_Methods.WRLC()).AppendLine("  set deal_status =@Deal_Status ");
@@ -330,6 +331,7 @@ namespace PelroRio.Services.Merge.DB_Provider
                     else
                     {
                         oConn.RollBackTransaction(true);
+                        return false;
                     }
                 }
                 else
@@ -352,6 +354,11 @@ namespace PelroRio.Services.Merge.DB_Provider
                         SQL.AppendLine(" ,RemainingAmtCCY1=@strAvailAmt1 ,RemainingAmtCCY2=@strAvailAmt2 ");
                         SQL.AppendLine(" ,Child_Ref_DealsFX= @strChildNo  ");
                         SQL.AppendLine(" where DFM_Deal_No = @strdealno ");
+                    }
+                    else
+                    {
+                        oConn.RollBackTransaction(true);
+                        return false;
                     }
                 }
                 // These eight parameters serve either dealsfx_misc statement built above. The
@@ -439,17 +446,16 @@ namespace PelroRio.Services.Merge.DB_Provider
                                     }
                                     else {
                                         oConn.RollBackTransaction(true);
+                                        return false;
                                     }
                             }
                                 else
                                 {
                                     oConn.RollBackTransaction(true);
+                                    return false;
                                 }
                             }
                             else { oConn.CommitTransaction(OnErrorAction.DoNothing, true); }
-                            // This line is also reached after a rollback on the nested failure
-                            // paths. The audit result is returned even though the amount updates
-                            // were undone.
                             return TransactionAuditResponse(UpdatedMergeInput.ParentDealNo, UpdatedMergeInput.Mode);
                         }
                         else
@@ -467,9 +473,6 @@ namespace PelroRio.Services.Merge.DB_Provider
                 {
                     oConn.RollBackTransaction(true);
                 }
-                // This line is reached when the first dealsfx update fails outside MERGE mode. The
-                // rollback has already run at that point, so the later ExecuteSQL runs against
-                // text that does not match the parameters set up for it.
                 return false;
                 }
             catch (Exception ex)

@@ -103,10 +103,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 else
                 {
                     SQL.AppendLine("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append(".PelroRioApp." + strTableName + "(");
-                    SQL.AppendLine("@strFieldsName" + "  " + ") OUTPUT Inserted.Sr_No" + "\t" + " VALUES" + " " + "(" + "@" + " " + "strValues" + ")");
-                    Array.Resize(ref prs, 2);
-                    prs[0] = oConn.GetINParameter("@strFieldsName", strFieldsName, DbType.String);
-                    prs[1] = oConn.GetINParameter("@strValues", strValues, DbType.String);
+                    SQL.AppendLine(strFieldsName + "  " + ") OUTPUT Inserted.Sr_No" + "\t" + " VALUES" + " " + "(" + strValues.Replace("**", ",") + ")");
                 }
                 #endregion
                 sr_no = Convert.ToInt32(oConn.ExecuteScalar(SQL.ToString(), prs, "0").ToString());
@@ -192,10 +189,7 @@ namespace PelroRio.Services.UCPQEN.DB_Provider
                 else
                 {
                     SQL.AppendLine("INSERT INTO ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..note_master(");
-                    SQL.AppendLine("@strFieldsName" + " " + ") VALUES" + " " + "(" + "@strValues" + " " + ")");
-                    Array.Resize(ref prs, 2);
-                    prs[0] = oConn.GetINParameter("@strFieldsName", strFieldsName, DbType.String);
-                    prs[1] = oConn.GetINParameter("@strValues", strValues, DbType.String);
+                    SQL.AppendLine(strFieldsName + " " + ") VALUES" + " " + "(" + strValues.Replace("**", ",") + " " + ")");
                 }
 
                 #endregion

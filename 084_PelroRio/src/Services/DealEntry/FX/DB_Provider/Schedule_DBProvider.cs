@@ -1360,10 +1360,10 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
         // DESCRIPTION : Subroutine to determine the "DayCountFraction"
         // INPUTS      : 
         //               
-        // OUTPUTS     : function of type long
+        // OUTPUTS     : function of type double
         // NOTE        : /
         //================================================================================
-        private long getDCF(DateTime fromDate, DateTime toDate, string Convention, string fixingFreq, int fixingFreqUserDef, string nextPeriodEndDate, DateTime endDate)
+        private double getDCF(DateTime fromDate, DateTime toDate, string Convention, string fixingFreq, int fixingFreqUserDef, string nextPeriodEndDate, DateTime endDate)
         {
             int numdays;
             int dd1;
@@ -1371,7 +1371,7 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
 
             string tDate, ffDate, ftDate, fDate;
 
-            long dayCount = 0;
+            double dayCount = 0;
             try
             {
                 tDate = System.DateTime.Parse("1-Jan-" + toDate.Year.ToString()).ToString();
@@ -1381,62 +1381,62 @@ namespace PelroRio.Services.DealEntry.FX.DB_Provider
                 if (Convention.Replace(" ", "").ToUpper() == "ACT/ACT(ISDA)" | Convention.Replace(" ", "").ToUpper() == "ACT/ACT")
                 {
                     if (fromDate.Year == toDate.Year)
-                        dayCount = (System.Convert.ToInt32((toDate - fromDate).Days) / (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1));
+                        dayCount = (System.Convert.ToInt32((toDate - fromDate).Days) / (System.Convert.ToDouble((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1));
                     else
-                        dayCount = (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - fromDate).Days) / (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1)) + ((System.Convert.ToInt32((toDate - System.DateTime.Parse(tDate)).Days) + 1) / (System.Convert.ToInt32((System.DateTime.Parse(fDate) - System.DateTime.Parse(tDate)).Days) + 1) + (toDate.Year - (fromDate.Year - 1)));
+                        dayCount = (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - fromDate).Days) / (System.Convert.ToDouble((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1)) + ((System.Convert.ToInt32((toDate - System.DateTime.Parse(tDate)).Days) + 1) / (System.Convert.ToDouble((System.DateTime.Parse(fDate) - System.DateTime.Parse(tDate)).Days) + 1) + (toDate.Year - fromDate.Year - 1));
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "ACT/ACT(ICMA)")
                 {
                     numdays = getFreq(fixingFreq, fixingFreqUserDef);
                     if (numdays > 0)
-                        dayCount = 1 / numdays;
+                        dayCount = 1d / numdays;
                     else if (fromDate.Year == toDate.Year)
-                        dayCount = (System.Convert.ToInt32((toDate - fromDate).Days) / (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1));
+                        dayCount = (System.Convert.ToInt32((toDate - fromDate).Days) / (System.Convert.ToDouble((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1));
                     else
-                        dayCount = (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - fromDate).Days) / (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1)) + ((System.Convert.ToInt32((toDate - System.DateTime.Parse(tDate)).Days) + 1) / (System.Convert.ToInt32((System.DateTime.Parse(fDate) - System.DateTime.Parse(tDate)).Days) + 1) + (toDate.Year - (fromDate.Year - 1)));
+                        dayCount = (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - fromDate).Days) / (System.Convert.ToDouble((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1)) + ((System.Convert.ToInt32((toDate - System.DateTime.Parse(tDate)).Days) + 1) / (System.Convert.ToDouble((System.DateTime.Parse(fDate) - System.DateTime.Parse(tDate)).Days) + 1) + (toDate.Year - fromDate.Year - 1));
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "ACT/365(FIXED)" | Convention.Replace(" ", "").ToUpper() == "ACT/365")
                 {
-                    dayCount = System.Convert.ToInt32((toDate - fromDate).Days) / 365;
+                    dayCount = System.Convert.ToInt32((toDate - fromDate).Days) / 365d;
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "ACT/360")
                 {
-                    dayCount = System.Convert.ToInt32((toDate - fromDate).Days) / 360;
+                    dayCount = System.Convert.ToInt32((toDate - fromDate).Days) / 360d;
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "30E/360(ISDA)")
                 {
                     dd1 = (((fromDate == new DateTime(fromDate.Year, fromDate.Month, DateTime.DaysInMonth(fromDate.Year, fromDate.Month)).Date) ? 30 : fromDate.Day));
                     dd3 = (((toDate.Day == 31) ? 30 : toDate.Day));
                     dd3 = (((toDate == new DateTime(toDate.Year, toDate.Month, DateTime.DaysInMonth(toDate.Year, toDate.Month)).Date) && toDate.Month == 2 && toDate != endDate) ? 30 : dd3);
-                    dayCount = (toDate.Year - fromDate.Year) + (((toDate.Month - fromDate.Month) / 12) + ((dd3) - (dd1)) / 360);
+                    dayCount = (toDate.Year - fromDate.Year) + (((toDate.Month - fromDate.Month) / 12d) + ((dd3) - (dd1)) / 360d);
                 }
                 // Calculating DayCount
                 else if (Convention.Replace(" ", "").ToUpper() == "30E/360")
                 {
                     dd1 = ((fromDate.Day == 31) ? 30 : fromDate.Day);
                     dd3 = ((toDate.Day == 31) ? 30 : toDate.Day);
-                    dayCount = (toDate.Year - fromDate.Year) + (((toDate.Month - fromDate.Month) / 12) + ((dd3) - (dd1)) / 360);
+                    dayCount = (toDate.Year - fromDate.Year) + (((toDate.Month - fromDate.Month) / 12d) + ((dd3) - (dd1)) / 360d);
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "30/360")
                 {
                     dd3 = ((toDate.Day == 31 && (fromDate.Day == 30 || fromDate.Day == 31)) ? 30 : toDate.Day);
                     dd1 = ((fromDate.Day == 31) ? 30 : fromDate.Day);
-                    dayCount = (toDate.Year - fromDate.Year) + (((toDate.Month - fromDate.Month) / 12) + ((dd3) - (dd1)) / 360);
+                    dayCount = (toDate.Year - fromDate.Year) + (((toDate.Month - fromDate.Month) / 12d) + ((dd3) - (dd1)) / 360d);
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "30/365")
                 {
                     dd3 = ((toDate.Day == 31 && (fromDate.Day == 30 || fromDate.Day == 31)) ? 30 : toDate.Day);
                     dd1 = ((fromDate.Day == 31) ? 30 : fromDate.Day);
-                    dayCount = (360 * (toDate.Year - fromDate.Year) + (30 * (toDate.Month - fromDate.Month) + ((dd3) - (dd1)))) / 365;
+                    dayCount = (360 * (toDate.Year - fromDate.Year) + (30 * (toDate.Month - fromDate.Month) + ((dd3) - (dd1)))) / 365d;
                 }
                 else if (Convention.Replace(" ", "").ToUpper() == "30/ACT")
                 {
                     dd3 = ((toDate.Day == 31 && (fromDate.Day == 30 || fromDate.Day == 31)) ? 30 : toDate.Day);
                     dd1 = ((fromDate.Day == 31) ? 30 : fromDate.Day);
                     if (fromDate.Year == toDate.Year)
-                        dayCount = ((360 * (toDate.Year - fromDate.Year) + (30 * (toDate.Month - fromDate.Month) + ((dd3) - (dd1)))) / (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1));
+                        dayCount = ((360 * (toDate.Year - fromDate.Year) + (30 * (toDate.Month - fromDate.Month) + ((dd3) - (dd1)))) / (System.Convert.ToDouble((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1));
                     else
-                        dayCount = (360 * (System.DateTime.Parse(ffDate).Year - fromDate.Year) + (30 * (System.DateTime.Parse(ffDate).Month - fromDate.Month) + (30 - (dd1)))) / (System.Convert.ToInt32((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1) + (360 * (toDate.Year - System.DateTime.Parse(tDate).Year + (toDate.Year - (fromDate.Year - 1))) + (30 * (toDate.Month - System.DateTime.Parse(tDate).Month) + (dd3))) / (System.Convert.ToInt32((System.DateTime.Parse(fDate) - System.DateTime.Parse(tDate)).Days) + 1);
+                        dayCount = (360 * (System.DateTime.Parse(ffDate).Year - fromDate.Year) + (30 * (System.DateTime.Parse(ffDate).Month - fromDate.Month) + (30 - (dd1)))) / (System.Convert.ToDouble((System.DateTime.Parse(ffDate) - System.DateTime.Parse(ftDate)).Days) + 1) + (360 * (toDate.Year - System.DateTime.Parse(tDate).Year + (toDate.Year - fromDate.Year - 1)) + (30 * (toDate.Month - System.DateTime.Parse(tDate).Month) + (dd3))) / (System.Convert.ToDouble((System.DateTime.Parse(fDate) - System.DateTime.Parse(tDate)).Days) + 1);
                 }
                 else
                 {
