@@ -854,14 +854,14 @@ namespace PelroRio.Services.CustomerEntitlementService
                             {
                                 case Database_Transaction_Response.Db_Successful:
                                     oLogger.LogInformationMessage("Login RM Mapping successful.");
-                                    strXML = "successful.";
+                                    strXML = "Successful.";
                                     break;
                                 case Database_Transaction_Response.Db_Error:
                                     oLogger.LogErrorMessage("Error occured while inserting  Login RM Mapping.");
                                     strXML = "UnSuccessful.";
                                     break;
                             }
-                            return "Successful.";
+                            return strXML;
                         }
                     }
                     else
