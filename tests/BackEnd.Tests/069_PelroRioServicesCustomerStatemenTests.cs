@@ -184,6 +184,26 @@ namespace BackEnd.Tests
             Assert.Equal("ACC9|--No Transaction--|700|650|640", string.Join("|", new[] { "Customer_Cash_AC_Number", "Note_Product_name", "OpeningBalance", "CloseBalance", "Ledger_Balance" }.Select(c => row[Array.IndexOf(columns, c)])));
         }
 
+        // A customer id that is not a number (C11) is taken as text: its details, transactions and holdings are kept.
+        [Fact]
+        public void GenerateCustomerStatement_OfACustomerIdThatIsNotANumber()
+        {
+            StatementFolder();
+            _b.Rows("CustomerDetails_misc", "CustomerID,CustomerName,AccountNo,SICurrency", "C11,ACC1 Jane,ACC1,SGD");
+            _b.Rows("Get_Transaction_Data_ForClientStatement_45", "CustomerID,Customer_Cash_AC_Number,Facility_Code,Facility_Name,Note_product_Name,Amount_in_A_C_ccy,Ccy1",
+                "C11,ACC1,SMF,Margin,Buy DBS,200,SGD");
+            _b.Rows("Get_Transaction_Data_ForClientStatement_45.2", "Customer_Cash_AC_Number,Ccy1,CustomerID", "ACC1,SGD,C11");
+            Balances("1000,C11,ACC1,SMF", "1200", "1200");
+            _b.Rows("Get_ClientStatement_HoldingV45", "CustomerID,Stock,Actual_Qty", "C11,DBS,100");
+
+            string report = new WebClient().DownloadString(_b.Address(Part, "CustomerStatement") + "/GenerateStatementReport/C11/01-Mar-2026/31-Mar-2026/5/u1/PDF").Replace("\r", "");
+
+            string[] lines = report.Split('\n');
+            Assert.Contains("\tBuy DBS\t", "\t" + lines[Array.IndexOf(lines, "DataSet ACCSTM_DataSet_Rpt_TrasactionsDetails") + 2] + "\t");
+            Assert.Contains("\tDBS\t", "\t" + lines[Array.IndexOf(lines, "DataSet ACCSTM_DataSet_Rpt_HoldingDetails") + 2] + "\t");
+            Assert.Contains("\tACC1 Jane\t", "\t" + lines[Array.IndexOf(lines, "DataSet ACCSTM_DataSet_Rpt_CustDetails") + 2] + "\t");
+        }
+
         [Fact]
         public void GenerateCustomerStatement_WithoutTheReportDefinitionAnswersNoReport()
         {

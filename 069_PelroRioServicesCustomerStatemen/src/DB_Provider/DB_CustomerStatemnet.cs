@@ -607,7 +607,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
                     dtdataStement.Columns.Add("CustomerID");
                 }
 
-                foundRow = dtdataStement.Select("CustomerID = " + sCustomerId);
+                foundRow = dtdataStement.Select("CustomerID = '" + sCustomerId + "'");
                 if (foundRow.Length > 0)
                 {
                     dtdataStement = foundRow.CopyToDataTable<DataRow>();
@@ -720,7 +720,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
 
                 dt = SetBalTable(dt, dtFrom, dtTo, _CustID, oDC_Tran_Details_Acc_details.oDCAccounts);
 
-                foundRow = dt.Select("CustomerID = " + _CustID);
+                foundRow = dt.Select("CustomerID = '" + _CustID + "'");
                 if (foundRow.Length > 0)
                 {
                     dt = foundRow.CopyToDataTable<DataRow>();
@@ -777,7 +777,7 @@ namespace PelroRio.Services.CustomerStatement.DB_Provider
 
                 string CustName = DBCSTS.DB_GetCustomerName(_CustID);
                 
-                foundRow = dt_Holding.Select("CustomerID = " + _CustID);
+                foundRow = dt_Holding.Select("CustomerID = '" + _CustID + "'");
                 if (foundRow.Length > 0)
                 {
                     dt = foundRow.CopyToDataTable<DataRow>();
