@@ -22,13 +22,25 @@ namespace BackEnd.Tests
             return answer;
         }
 
-        // One grid row (every member is required, in order).
+        // One grid row as the list given.
         private static string Row(string list, string mode, int entity, string checkbx)
+        {
+            return Rows(list, Item(mode, entity, checkbx));
+        }
+
+        // One grid row (every member is required, in order).
+        private static string Item(string mode, int entity, string checkbx)
         {
             string row = "<d:DateMode>" + mode + "</d:DateMode><d:entity_name/><d:DCY_HOL>Y</d:DCY_HOL><d:ACY_HOL>N</d:ACY_HOL><d:LCY_HOL>Y</d:LCY_HOL><d:GCY_HOL>N</d:GCY_HOL>"
                 + "<d:DCD_HOL>N</d:DCD_HOL><d:Direction>F</d:Direction><d:LCY_WeekEnd_HOL>Y</d:LCY_WeekEnd_HOL><d:WeekEnd_Direction>F</d:WeekEnd_Direction><d:HCY_HOL>N</d:HCY_HOL>"
                 + "<d:USD_HOL>Y</d:USD_HOL><d:MonthEnd_Direction>P</d:MonthEnd_Direction><d:GCY_IN_Deal_Pair_HOL>N</d:GCY_IN_Deal_Pair_HOL><d:EntityId>" + entity + "</d:EntityId><d:Checkbx>" + checkbx + "</d:Checkbx>";
-            return "<" + list + " xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DateDefination.DataContract\"><d:DC_GetGridData_on_Load>" + row + "</d:DC_GetGridData_on_Load></" + list + ">";
+            return "<d:DC_GetGridData_on_Load>" + row + "</d:DC_GetGridData_on_Load>";
+        }
+
+        // The grid rows as the list given.
+        private static string Rows(string list, params string[] items)
+        {
+            return "<" + list + " xmlns:d=\"http://schemas.datacontract.org/2004/07/PelroRio.Services.DateDefination.DataContract\">" + string.Concat(items) + "</" + list + ">";
         }
 
         [Fact]
@@ -55,7 +67,8 @@ namespace BackEnd.Tests
             Assert.Contains("where EntityId= '5'", _b.SqlOutput);
         }
 
-        // A checked row is a duplicate when its date mode has settings for its entity (none: EntityID NULL); an unchecked one is never.
+        // A checked row is a duplicate when its date mode has settings for its entity (none: EntityID NULL); an unchecked one is never;
+        // of several rows, any checked one.
         [Fact]
         public void ChkduplicateData_LooksForTheCheckedRowsSettings()
         {
@@ -64,6 +77,7 @@ namespace BackEnd.Tests
             Assert.Contains("Where DateMode='T' and EntityID is NULL", _b.SqlOutput);
             Assert.Contains("ChkduplicateDataResult>false<", Call("ChkduplicateData", Row("I_Chkduplicate", "X", 5, "True")));
             Assert.Contains("ChkduplicateDataResult>false<", Call("ChkduplicateData", Row("I_Chkduplicate", "T", 5, "false")));
+            Assert.Contains("ChkduplicateDataResult>true<", Call("ChkduplicateData", Rows("I_Chkduplicate", Item("X", 5, "True"), Item("T", 5, "True"))));
         }
 
         // Settings that stand are updated, new ones inserted (entity 0 as NULL); an unchecked row saves nothing.
@@ -78,6 +92,18 @@ namespace BackEnd.Tests
             _b.ClearRows();
             Assert.Contains("SaveDataResult>false<", Call("SaveData", Row("I_Save", "T", 5, "false")));
             Assert.DoesNotContain("NetQEN_HolidaySettings", _b.SqlOutput);
+        }
+
+        // Each checked row of the grid is saved (updated or inserted); an unchecked one is not.
+        [Fact]
+        public void SaveData_SavesEveryCheckedRow()
+        {
+            _b.Rows("NetQEN_HolidaySettings", Settings, "T,5,Asia,Y,F");
+            Assert.Contains("SaveDataResult>true<", Call("SaveData", Rows("I_Save", Item("X", 5, "false"), Item("T", 5, "True"), Item("N", 6, "True"))));
+            string sql = _b.SqlOutput;
+            Assert.Contains("GCY_IN_Deal_Pair_HOL='N'  Where DateMode='T' and EntityID='5'", sql);
+            Assert.Contains("Values ('N','Y','N','Y','N','N','F','6','Y','F','N','Y','P','N')", sql);
+            Assert.DoesNotContain("DateMode='X'", sql);
         }
 
         [Fact]

@@ -88,6 +88,9 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
                 strSQL = new StringBuilder();
                 Con = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
 
+                for (i = 0; i < I_Chkduplicate.Length && !blnresult; i++)
+                {
+                    strSQL.Clear();
                 if (I_Chkduplicate[i].Checkbx == "True")
                 {
                     if (I_Chkduplicate[i].EntityId == 0)
@@ -111,6 +114,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
                         blnresult = false;
                     }
                 }
+                }
                 return blnresult;
             }
             catch (Exception e)
@@ -133,6 +137,9 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
             {
                 strSQL1 = new StringBuilder();
                 Con1 = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
+                for (i = 0; i < I_Save.Length; i++)
+                {
+                    strSQL1.Clear();
                 if (I_Save[i].Checkbx == "True")
                 {
                     if (I_Save[i].EntityId == 0)
@@ -181,7 +188,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
                     else
                     {
                         strSQL1.Clear();
-                        if (DB_chkduplicte(I_Save) == false)
+                        if (DB_chkduplicte(new[] { I_Save[i] }) == false)
                         {
                             if (I_Save[i].EntityId == 0)
                             {
@@ -209,6 +216,7 @@ namespace PelroRio.Services.DateDefination.DB_DataProvider
                             blnresult = false;
                         }
                     }
+                }
                 }
                 return blnresult;
             }
