@@ -709,7 +709,7 @@ namespace PelroRio.Services.DealCancellation
                 }
                
                 ParamArray[0] = new SqlParameter("@OptionId_BlockNumber", OptionId_BlockNumber);
-                ParamArray[1] = new SqlParameter(" @BankBaseCcy  ", oConfigsDataContract.BankBaseCcy);
+                ParamArray[1] = new SqlParameter("@BankBaseCcy", oConfigsDataContract.BankBaseCcy);
                 dtMxInfo = oConn1.GetDataTable(strSQL.ToString(), ParamArray);
                 // If the first query finds nothing, the method stops and leaves
                 // Return_Murex_RecData unchanged.
@@ -762,7 +762,7 @@ namespace PelroRio.Services.DealCancellation
                 strSQL.Append(" sum(CONVERT(float, TotalMarginAmount)) TotalMarginAmount,");
                 strSQL.Append(" min(GoodOrderYN) GoodOrderYN,");
                 strSQL.Append(" MIN(Parent_Deal_Num) Parent_Deal_Num,");
-                strSQL.Append(" sum(convert(float,DM.Repayment2)) Repayment2");
+                strSQL.Append(" sum(convert(float,DM.Repayment2)) Repayment2,");
 
                 strSQL.Append(" MIN(DM.OptionType) AS OptionType,");
                 strSQL.Append(" sum(convert(float, DM.OptionPremiumAmount2)) AS OptionPremiumAmount2,");
@@ -793,11 +793,11 @@ namespace PelroRio.Services.DealCancellation
                 strSQL.Append(" From " + PELRORIO_DBN.Instance().DCDDBName + "..Dealsmisc DM WITH(NOLOCK), " + PELRORIO_DBN.Instance().DCDDBName + "..Deals D WITH(NOLOCK), " + PELRORIO_DBN.Instance().DefinitionDBName + "..AssetDef AD WITH(NOLOCK)");
                 strSQL.Append(" , " + PELRORIO_DBN.Instance().DCDDBName + "..Deals_Info DI WITH(NOLOCK), " + PELRORIO_DBN.Instance().DCDDBName + "..DealerDetails DD WITH(NOLOCK), " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX DF WITH(NOLOCK)");
 
-                strSQL.Append(" where DI.Option_Link_No =@OptionId_BlockNumber ");
-                strSQL.Append(" (DM.Misc5 = 'Split' OR DM.MISC5 = 'MULTIENTRY')");
+                strSQL.Append(" where DI.Option_Link_No =@OptionId_BlockNumber AND");
+                strSQL.Append(" (DM.Misc5 = 'Split' OR DM.MISC5 = 'MULTIENTRY') AND");
                 strSQL.Append(" D.OptionId = DM.OptionId AND");
                 strSQL.Append(" DI.OptionId = DM.OptionId and");
-                strSQL.Append(" D.OptionActivationFlag <> '1' and");
+                strSQL.Append(" D.OptionActivationFlag <> '1'");
                 strSQL.Append(" AND AD.Code=@BankBaseCcy ");
                 strSQL.Append(" AND DD.DealerName = DM.Business_Unit");
                 strSQL.Append(" AND DF.Deal_No = DI.Option_Link_No");
@@ -928,7 +928,7 @@ namespace PelroRio.Services.DealCancellation
                 oOutputSaveDealDataDataContract.Current_Spot = dtMxInfo.Rows[0]["GoodOrderSpotRate"].ToString();
                 oOutputSaveDealDataDataContract.Current_Mkt_Spot = dtMxInfo.Rows[0]["GoodOrderSpotRate"].ToString();
 
-                if (dtMxInfo.Rows[0]["DealsMisc_GoodOrderYN"].ToString() == "Y")
+                if (dtMxInfo.Rows[0]["GoodOrderYN"].ToString() == "Y")
                 {
                     oOutputSaveDealDataDataContract.Current_IR1 = dtMxInfo.Rows[0]["OriginalMktYield"].ToString();
                     oOutputSaveDealDataDataContract.Current_IR2 = dtMxInfo.Rows[0]["OriginalMktYieldCcy2"].ToString();
@@ -1003,7 +1003,7 @@ namespace PelroRio.Services.DealCancellation
                     oOutputSaveDealDataDataContract.Customer_Prem = Convert.ToString(Calculate_Option_Prem_Percentage(Convert.ToDouble(oOutputSaveDealDataDataContract.Premium_Payable.ToString().Replace(",", "")), Convert.ToDouble(dtMxInfo.Rows[0]["Repayment1"].ToString().Replace(",", ""))));
                 }
 
-                oOutputSaveDealDataDataContract.Pricing_ref1 = dtMxInfo.Rows[0]["Price_Provider_Id"].ToString();
+                oOutputSaveDealDataDataContract.Pricing_Ref1 = dtMxInfo.Rows[0]["Price_Provider_Id"].ToString();
                 // Optional columns are filled only if the column exists in this database's
                 // DealsFX.
                 if (oConn.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "DealsFX", "FX_Notional_Amt"))
@@ -1047,7 +1047,7 @@ namespace PelroRio.Services.DealCancellation
         {
             bool blnReturnValue = false;
             bool blnHook = false;
-            IDbDataParameter[] ParamArray = new SqlParameter[95];
+            IDbDataParameter[] ParamArray = new SqlParameter[96];
             try
             {
                 strSQL = new StringBuilder();
@@ -1139,7 +1139,7 @@ namespace PelroRio.Services.DealCancellation
                 ParamArray[77] = new SqlParameter("@DRM_ID ", oOutputSaveDealDataDataContract.DRM_ID);
                 ParamArray[78] = new SqlParameter("@MRM_ID", oOutputSaveDealDataDataContract.MRM_ID);
                 ParamArray[79] = new SqlParameter("@Trade_Date", Core_Date.PelroRioDate(oOutputSaveDealDataDataContract.Trade_Date));
-                ParamArray[80] = new SqlParameter("@Margin_IN_SGD", oOutputSaveDealDataDataContract.Margin_IN_SGD);
+                ParamArray[80] = new SqlParameter("@TSMRM_ID", oOutputSaveDealDataDataContract.TSMRM_ID);
                 ParamArray[81] = new SqlParameter("@Delta_Amount1", oOutputSaveDealDataDataContract.Delta_Amount1);
                 ParamArray[82] = new SqlParameter("@Delta_Amount2", oOutputSaveDealDataDataContract.Delta_Amount2);
                 ParamArray[83] = new SqlParameter("@Source_System ", oOutputSaveDealDataDataContract.Source_System);
@@ -1154,6 +1154,11 @@ namespace PelroRio.Services.DealCancellation
                 ParamArray[92] = new SqlParameter("@FX_Notional_Amt", oOutputSaveDealDataDataContract.FX_Notional_Amt);
                 ParamArray[93] = new SqlParameter("@FX_Local_Business_Date_On_Creation", oOutputSaveDealDataDataContract.FX_Local_Business_Date_On_Creation);
                 ParamArray[94] = new SqlParameter("@FX_Local_Business_DateTime_On_Creation ", oOutputSaveDealDataDataContract.FX_Local_Business_DateTime_On_Creation);
+                ParamArray[95] = new SqlParameter("@Misc_Short1", oOutputSaveDealDataDataContract.Misc_Short1);
+                foreach (IDbDataParameter oParam in ParamArray)
+                {
+                    if (oParam.Value == null) { oParam.Value = DBNull.Value; }
+                }
 
                 strSQL.Append("INSERT INTO " + PELRORIO_DBN.Instance().DCDDBName + "..DealsFX (");
 
@@ -1253,18 +1258,18 @@ namespace PelroRio.Services.DealCancellation
                 strSQL.Append(",Pricing_Ref1");
                 if (oConn.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "DealsFX", "FX_MM_Spread"))
                 {
-                    strSQL.Append(",@FX_MM_Spread_Amt");
+                    strSQL.Append(",FX_MM_Spread");
                 }
                 if (oConn.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "DealsFX", "FX_MM_Spread_AMT"))
                 {
-                    strSQL.Append(",@FX_Notional_Amt");
+                    strSQL.Append(",FX_MM_Spread_Amt");
                 }
                 if (oConn.ColumnExists(PELRORIO_DBN.Instance().DCDDBName, "DealsFX", "FX_Notional_Amt"))
                 {
-                    strSQL.Append(",@FX_MM_Spread");
+                    strSQL.Append(",FX_Notional_Amt");
                 }
-                strSQL.Append(",@FX_Local_Business_Date_On_Creation");
-                strSQL.Append(",@FX_Local_Business_DateTime_On_Creation");
+                strSQL.Append(",FX_Local_Business_Date_On_Creation");
+                strSQL.Append(",FX_Local_Business_DateTime_On_Creation");
                 strSQL.Append(") VALUES ( ");
 
                 strSQL.Append("@Deal_Class ");
@@ -1277,6 +1282,7 @@ namespace PelroRio.Services.DealCancellation
                 // outside this insert's transaction. A rollback here does not give the number
                 // back.
                 oOutputSaveDealDataDataContract.Deal_No = Get_Next_FX_DealNo().ToString();
+                ParamArray[5].Value = oOutputSaveDealDataDataContract.Deal_No;
                 strSQL.Append(",@Deal_No ");
                 strSQL.Append(",@Deal_Pair ");
                 strSQL.Append(",@Ccy1_Amt ");
@@ -1362,6 +1368,7 @@ namespace PelroRio.Services.DealCancellation
                 strSQL.Append(", @Delta_Amount2 ");
                 strSQL.Append(",@Source_System ");
                 strSQL.Append(",@Misc_long4");
+                strSQL.Append(",@Misc_Short1");
                 strSQL.Append(",@Opt_Export_Ready_YN ");
                 strSQL.Append(",@Opt_MX_Export_YN ");
                 strSQL.Append(",@Premium_Receivable ");
@@ -2303,12 +2310,12 @@ namespace PelroRio.Services.DealCancellation
         /// </summary>
         public long Get_Next_FX_DealNo()
         {
-            oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
+            IFINIQDBAccess oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.DCDDBName);
             long lngNextDealFXNo = 0;
             System.Data.DataTable Dt_DealNo = new DataTable();
             try
             {
-                strSQL = new StringBuilder();
+                StringBuilder strSQL = new StringBuilder();
                 strSQL.AppendLine("Update  " + PELRORIO_DBN.Instance().DCDDBName + "..LatestDealsFXNumber With (rowlock) ");
                 strSQL.AppendLine(" Set dealnumber = dealnumber + 1 ");
                 strSQL.AppendLine(" where producttype = 'FXO'");
@@ -2621,7 +2628,7 @@ namespace PelroRio.Services.DealCancellation
             try
             {
                 ParamArray[0] = new SqlParameter("@I_strOLN", I_strOLN);
-                ParamArray[1] = new SqlParameter(" @I_strParentDealNo", I_strParentDealNo);
+                ParamArray[1] = new SqlParameter("@I_strParentDealNo", I_strParentDealNo);
                 strSQL = new StringBuilder();
                 if (oConn == null)
                 {

@@ -128,13 +128,14 @@ namespace BackEnd.Tests
             Assert.DoesNotContain(">No<", body);
         }
 
-        private static string Cancel(string dealNo) =>
+        private static string Cancel(string dealNo, string reason = "CANCEL-client") =>
             "<oParameterForDeleteDataContract " + Ns + "><a:Deal_Status>Deleted</a:Deal_Status><a:EntityID>7</a:EntityID><a:Reason>CANCEL-client</a:Reason>"
             + "<a:ReasonCode>CANCEL_TRADE</a:ReasonCode><a:SubReason>4</a:SubReason><a:UserID>ops</a:UserID></oParameterForDeleteDataContract>"
             + "<ReadAttachedACDetailsDLADataContract " + Ns + "><a:ReadAttachedACDetailsDLADataContract><a:Deal_No>" + dealNo + "</a:Deal_No><a:ProductCode>DCI</a:ProductCode>"
-            + "<a:Reason>CANCEL-client</a:Reason></a:ReadAttachedACDetailsDLADataContract></ReadAttachedACDetailsDLADataContract>"
+            + "<a:Reason>" + reason + "</a:Reason></a:ReadAttachedACDetailsDLADataContract></ReadAttachedACDetailsDLADataContract>"
             + "<oConfigsDataContract " + Ns + "><a:AutoExportReadyCancelledDeals>Y</a:AutoExportReadyCancelledDeals><a:AutogenOptionExportDetails>N</a:AutogenOptionExportDetails>"
-            + "<a:DCDDEL_EnableBackwardCompatibility>N</a:DCDDEL_EnableBackwardCompatibility><a:EmailDealDeletionAction>N</a:EmailDealDeletionAction><a:EnableTimeZone>N</a:EnableTimeZone></oConfigsDataContract>";
+            + "<a:BankBaseCcy>USD</a:BankBaseCcy><a:DCDDEL_EnableBackwardCompatibility>N</a:DCDDEL_EnableBackwardCompatibility><a:EmailDealDeletionAction>N</a:EmailDealDeletionAction>"
+            + "<a:EnableTimeZone>N</a:EnableTimeZone><a:OptionExportCustomerPremiumValue>GROSS</a:OptionExportCustomerPremiumValue></oConfigsDataContract>";
 
         // The deal is deactivated, its options marked deleted and flagged for export, its reason, misc and processing
         // status stamped and its rollover undone (its parent's, where it has one), then committed.
@@ -158,6 +159,30 @@ namespace BackEnd.Tests
             }
             Assert.Contains("@I_strDealNo=1001", sql);
             Assert.Matches("Set Rollover_At = NULL .*@lngDeal_Num *=" + undone + "\\b", sql);
+        }
+
+        // A split deal's option is rebuilt from its linked deals (DealsMisc: the aggregate's row) under the next FXO deal number,
+        // and its linked deals are moved onto that number.
+        [Fact]
+        public void ProcessDCDDL_RebuildsTheOptionOfASplitDeal()
+        {
+            _b.Rows("Deals_Info", "OptionId,Option_Link_No", "1002,1001");
+            _b.Rows("LatestDealsFXNumber", "ProductType,DealNumber:int", "FXO,5001");
+            _b.Rows("DealsMisc", "OptionId,Parent_Deal_Num,OptionType,GoodOrderLabel,GoodOrderYN,Repayment1,Repayment2,GoodOrderStrikeRate,OptionPremiumAmount1,OptionPremiumAmount2,"
+                + "DT_Trade_Date,DT_Value_Date,DT_Fixing_Date,DT_Maturity_Date,Spot_Date,MaturityDays,GoodOrderSpotRate,MktPremium,EnteredDelta,OriginalDelta,OriginalVol,"
+                + "OriginalMktYield,OriginalMktYieldCcy2,Misc3,Misc4,Misc5,OptionTime,Margin_per_annum,Customer_yield,Customer_PAN,DRM_ID,Book_ID,MRM_ID,MktYield,AnnualPremium,"
+                + "OptionEnhancedYield,Profit_Centre,PremSpread,DepositCurrency,UnderlyingPair,Opt_Export_Ready_YN,Opt_MX_Export_YN,InterestAtMat,TaxAmount,Price_Provider_Id,OptionNotional,MMSpread",
+                "1001,,CALL,USD-XX-EUR,Y,100000,90000,1.1,120,50,03-Mar-2026,05-Mar-2026,01-Jun-2026,03-Jun-2026,05-Mar-2026,90,1.09,0.5,0.4,0.5,8,"
+                + "5,3,NY,100,Split,10:00,1,6,P1,D1,B1,M1,5,2,6,7,0.1,USD,AAAAAAAAAAAAAAAAAAAAAAA02|360|366,Y,N,1500,0,PP9,100000,0.2");
+
+            Assert.Contains(">true<", Call("ProcessDCDDL", Cancel("1001", "Split")));
+            string sql = _b.SqlOutput;
+            Assert.Contains("Repayment2, MIN(DM.OptionType)", sql);
+            Assert.Contains("where DI.Option_Link_No =@OptionId_BlockNumber AND (DM.Misc5 = 'Split' OR DM.MISC5 = 'MULTIENTRY') AND", sql);
+            Assert.Contains("D.OptionActivationFlag <> '1' AND AD.Code=@BankBaseCcy", sql);
+            Assert.Matches("INSERT INTO PelroRioDCD..DealsFX \\(Deal_Class,.*,Pricing_Ref1,FX_Local_Business_Date_On_Creation,FX_Local_Business_DateTime_On_Creation\\) VALUES \\(.*"
+                + "@Deal_Type ,@Deal_No ,.*,@Misc_long4,@Misc_Short1,.*@Deal_No=5001\\b.*@Pricing_Ref1=PP9\\b", sql);
+            Assert.Matches("Set Option_Link_No = @I_strOLN.*@I_strOLN=5001 @I_strParentDealNo=1001", sql);
         }
 
         // A failed step stops the deal's cancellation: nothing after it runs and the answer is false.
