@@ -289,7 +289,7 @@ namespace PelroRio.Service.FunctionLibrary
                     {
                         strresult = strresult + ",";
                     }
-                    strresult = strresult + row[ColName].ToString();
+                    strresult = strresult + row[0].ToString();
                     i++;
                 }
                 strlist.Add(strresult);

@@ -731,8 +731,8 @@ double xCnt, double yCnt, double tgtValue)
                     //To handle next coupon date is null
                     else if (datarr.Length == 0)
                     {
-                        double[] rtrnfrac = null;
-                        double[] adj = null;
+                        double[] rtrnfrac = new double[1];
+                        double[] adj = new double[1];
 
                         int ReturnValue = Convert.ToInt32(FindFrac(datarr, settlementToNext, coup, freq, conv, rtrnfrac, adj));
                         Yield = ((Convert.ToDouble(callprice) + adj[0]) / dirtyprice - 1) * freq[0] / rtrnfrac[0] * 100;

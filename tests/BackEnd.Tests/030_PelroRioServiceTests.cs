@@ -105,6 +105,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void BasketArrayEntry_insertBasketEntryDetails_RollsBackTheDeleteWhenARowFails()
+        {
+            var (status, _) = Call("BasketArrayEntry", "insertBasketEntryDetails", "<noteMasterid>63</noteMasterid><basketDetails " + Be + " xmlns:i=\"http://www.w3.org/2001/XMLSchema-instance\">"
+                + "<a:BasketEntryDetails><a:A>pear</a:A></a:BasketEntryDetails><a:BasketEntryDetails i:nil=\"true\"/></basketDetails><user>ann</user>");
+            Assert.Equal(500, status);
+            var sql = _b.SqlOutput;
+            int begin = sql.IndexOf("BEGIN TRANSACTION");
+            Assert.True(begin >= 0 && begin < sql.IndexOf("DELETE from PelroRioCommon..Basket_Array_Entry  where BAE_NM_ID=63"), sql);
+            Assert.Contains("ROLLBACK TRANSACTION", sql);
+            Assert.DoesNotContain("COMMIT TRANSACTION", sql);
+        }
+
+        [Fact]
         public void BasketArrayEntry_updateBasketEntryDetails_UpdatesEachRowById()
         {
             var (status, body) = Call("BasketArrayEntry", "updateBasketEntryDetails", "<noteMasterid>62</noteMasterid><basketDetails " + Be + ">"

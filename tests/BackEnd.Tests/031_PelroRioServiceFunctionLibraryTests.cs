@@ -79,6 +79,8 @@ namespace BackEnd.Tests
             _b.Rows("Basket_Array_Entry", "Underlying,Weight:decimal", "AAPL,0.6", "MSFT,0.4");
 
             Assert.Contains(">AAPL,MSFT<", Call("Summary", "<ColName>Underlying</ColName>"));
+            // A bracketed name is read by the one column it selects (the row has no column "[Underlying]").
+            Assert.Contains(">AAPL,MSFT<", Call("Summary", "<ColName>[Underlying]</ColName>"));
             string table = Call("GetDataTable", "");
             Assert.Contains("<Underlying>MSFT</Underlying><Weight>0.4</Weight>", table);
         }

@@ -128,8 +128,9 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 				sql.Append(" DELETE from ").Append(PELRORIO_DBN.Instance().CommonDBName).Append("..Basket_Array_Entry ");
 				sql.Append(" where BAE_NM_ID=").Append(noteMasterid);
 				oConn = PELRORIO_DB_FACTORY.CreateFactory().GetAccessor(DBN.CommonDBName);
-				// The delete and the inserts are separate statements with no transaction shown, so
-				// a failed insert can leave the note with only some of its rows.
+				// The delete and the inserts run in one transaction, so a failed insert rolls the
+				// delete back and the note keeps its old rows.
+				oConn.BeginTransaction(OnErrorAction.RollBack);
 				oConn.ExecuteSQL(sql.ToString());
 				// The builder is emptied so the insert text does not follow on from the delete
 				// text.
@@ -185,12 +186,15 @@ namespace PelroRio.Service.BasketEntry.DB_Provider
 					srcount++;
 				}
 
+				oConn.CommitTransaction(OnErrorAction.RollBack, true);
 				isSuccess = true;
 
 				return isSuccess;
 			}
 			catch(Exception ex)
 			{
+				if (oConn != null)
+					oConn.RollBackTransaction(true);
 				throw new Exception("Exception while inserting basket entry details for note master id '" + noteMasterid.ToString() + "': " + ex.GetBaseException().Message);
 			}
 			finally
